@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             value = values[key];
             // Stored as a character array, not an __IecString like the neighbouring fields. A
             // non-string value throws and is skipped.
-            this.StyleSettings.Label.lwd = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String) value);
+            this.StyleSettings.Label.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String) value);
           }
           catch {
           }
@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             value = values[key];
             // A new __IecString is created for each assignment, so the table value is not kept by
             // reference.
-            this.StyleSettings.Label.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) value);
+            this.StyleSettings.Label.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) value);
           }
           catch {
           }
@@ -477,7 +477,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            this.StyleSettings.Caption.lwg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String) value);
+            this.StyleSettings.Caption.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String) value);
           }
           catch {
           }
@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            this.StyleSettings.Caption.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) value);
+            this.StyleSettings.Caption.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) value);
           }
           catch {
           }
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The array is assigned by reference, not copied: later changes to the caller's array
             // show up in the meter. Any other array type throws InvalidCastException and is
             // skipped.
-            this.DataSet.Scale.lwz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterSegment[]) (value));
+            this.DataSet.Scale.Segments = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterSegment[]) (value));
           }
           catch {
           }
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            if (value is System.String && System.Int16.TryParse((value as System.String), out typed_value_4)) this.DataSet.Scale.lxd = typed_value_4; else if (!(value is System.String)) this.DataSet.Scale.lxd = System.Convert.ToInt16(value);
+            if (value is System.String && System.Int16.TryParse((value as System.String), out typed_value_4)) this.DataSet.Scale.Index = typed_value_4; else if (!(value is System.String)) this.DataSet.Scale.Index = System.Convert.ToInt16(value);
           }
           catch {
           }

@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         value = values[id];
                         // This converts the string to a char array, unlike the neighbouring label
                         // fields, which are wrapped in a new __IecString.
-                        Layout.Label.lwd = __Generated.__Predefined.__IecString.__toCharArray((System.String)value);
+                        Layout.Label.Chars = __Generated.__Predefined.__IecString.__toCharArray((System.String)value);
                     }
                     catch
                     {
@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        Layout.Label.lml = new __Generated.__Predefined.__IecString((System.String)value);
+                        Layout.Label.Text = new __Generated.__Predefined.__IecString((System.String)value);
                     }
                     catch
                     {
@@ -735,7 +735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        Layout.Caption.lwg = __Generated.__Predefined.__IecString.__toCharArray((System.String)value);
+                        Layout.Caption.Chars = __Generated.__Predefined.__IecString.__toCharArray((System.String)value);
                     }
                     catch
                     {
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        Layout.Caption.lml = new __Generated.__Predefined.__IecString((System.String)value);
+                        Layout.Caption.Text = new __Generated.__Predefined.__IecString((System.String)value);
                     }
                     catch
                     {
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         value = values[id];
                         // The array is stored by reference, so later changes the caller makes to
                         // it show up in this element.
-                        Data2.Data.lwx.lwz = (MeterSegment[])value;
+                        Data2.Data.Label.Segments = (MeterSegment[])value;
                     }
                     catch
                     {
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Data2.Data.lwx.lxd = shortValue; else if (!(value is System.String)) Data2.Data.lwx.lxd = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Data2.Data.Label.Index = shortValue; else if (!(value is System.String)) Data2.Data.Label.Index = Convert.ToInt16(value);
                     }
                     catch
                     {

@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Label.lwd = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+						LabelStyle.Label.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 					}
 					catch(Exception ex)
 					{
@@ -665,7 +665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Label.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
+						LabelStyle.Label.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
 					}
 					catch(Exception ex)
 					{
@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Caption.lwg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+						LabelStyle.Caption.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 					}
 					catch(Exception ex)
 					{
@@ -765,7 +765,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Caption.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
+						LabelStyle.Caption.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
 					}
 					catch(Exception ex)
 					{
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						// The array is taken over as given, not copied. It must hold at least lxd
 						// entries for DrawCurves and ComputeDataChecksum.
-						CurveData.Legend.lwz = ((MeterSegment[]) (val));
+						CurveData.Legend.Segments = ((MeterSegment[]) (val));
 					}
 					catch(Exception ex)
 					{
@@ -898,9 +898,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						short parsedShort;
 						if(val is string && short.TryParse(((string)val), out parsedShort))
-							CurveData.Legend.lxd = parsedShort;
+							CurveData.Legend.Index = parsedShort;
 						else if(!(val is string))
-							CurveData.Legend.lxd = System.Convert.ToInt16(val);
+							CurveData.Legend.Index = System.Convert.ToInt16(val);
 					}
 					catch(Exception ex)
 					{
@@ -1089,8 +1089,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			// Caption texts are refreshed from the style on each update before the external
 			// element call, with code 3, is made.
-			this.LabelText.Caption = this.LabelStyle.Label.lwd;
-			this.ValueText.Caption = this.LabelStyle.Caption.lwg;
+			this.LabelText.Caption = this.LabelStyle.Label.Chars;
+			this.ValueText.Caption = this.LabelStyle.Caption.Chars;
 			if(!(this.ElementCaller == globals.Visuelembase.Constants2.NullObject))
 			{
 				this.ElementCaller.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) (this)), ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) (null)), 3, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
@@ -1466,13 +1466,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			{
 				// Only the first lxd entries of lwz are drawn, so lwz must hold at least lxd
 				// entries.
-				if(this.CurveData.Legend.lxd > 0)
+				if(this.CurveData.Legend.Index > 0)
 				{
 					index = 0;
-					for(; !(index > (this.CurveData.Legend.lxd - 1)); index++)
+					for(; !(index > (this.CurveData.Legend.Index - 1)); index++)
 					{
-						lower = ((float) (this.CurveData.Legend.lwz[index].RangeBegin));
-						upper = ((float) (this.CurveData.Legend.lwz[index].RangeEnd));
+						lower = ((float) (this.CurveData.Legend.Segments[index].RangeBegin));
+						upper = ((float) (this.CurveData.Legend.Segments[index].RangeEnd));
 						if(upper < lower)
 						{
 							swap = ((float) (upper));
@@ -1495,8 +1495,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							rect.BottomRight.Y = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (lower)), GlobalContext))));
 							rect.TopLeft.X = this.InnerLeft;
 							rect.TopLeft.Y = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (upper)), GlobalContext))));
-							colors.SecondaryColor = (this.CurveData.Legend.lwz[index].Color & 0xFFFFFFFF);
-							colors.PrimaryColor = (this.CurveData.Legend.lwz[index].Color & 0xFFFFFFFF);
+							colors.SecondaryColor = (this.CurveData.Legend.Segments[index].Color & 0xFFFFFFFF);
+							colors.PrimaryColor = (this.CurveData.Legend.Segments[index].Color & 0xFFFFFFFF);
 							globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
@@ -1557,15 +1557,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) (GlobalContext);
 			long result = 0;
 			short index = 0;
-			if(this.CurveData.Legend.lxd > 0)
+			if(this.CurveData.Legend.Index > 0)
 			{
 				index = 0;
-				for(; !(index > (this.CurveData.Legend.lxd - 1)); index++)
+				for(; !(index > (this.CurveData.Legend.Index - 1)); index++)
 				{
 					// Values are multiplied by 1e6 before the conversion to an unsigned integer,
 					// so changes down to six decimal places alter the checksum.
-					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.lwz[index].RangeBegin * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
-					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.lwz[index].RangeEnd * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
+					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.Segments[index].RangeBegin * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
+					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.Segments[index].RangeEnd * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
 				}
 			}
 			result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.Scale.CurrentValue * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
@@ -2127,9 +2127,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			char[] text;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if(!(this.LabelStyle.Label.lwd == globals.Visuelembase.Constants2.NullObject))
+			if(!(this.LabelStyle.Label.Chars == globals.Visuelembase.Constants2.NullObject))
 			{
-				text = this.LabelStyle.Label.lwd;
+				text = this.LabelStyle.Label.Chars;
 				// Written out, this is InnerLeft + 2. The title starts 2 pixels inside the frame
 				// on each side and sits at the top of the plot.
 				rect.TopLeft.X = ((short) (((this.InnerTop + 2) + this.InnerLeft - this.InnerTop)));

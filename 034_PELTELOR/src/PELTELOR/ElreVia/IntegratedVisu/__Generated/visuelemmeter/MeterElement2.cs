@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 bandEnd = (short)(bandEnd - (short)(2));
             }
             markerIndex = (short)(0);
-            for(;!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
+            for(;!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
             {
                 // Ranges outside the scale, or (with a live value) starting above the current
                 // value, are skipped.
@@ -292,12 +292,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         // A reversed scale measures back from rangeEnd. The + 1 matches the
                         // one-pixel offset added in ValueToPixelOffset.
-                        endPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext));
+                        endPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext));
                         startPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(markerValue), GlobalContext));
                     }
                     else
                     {
-                        startPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext)) - (short)(1));
+                        startPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext)) - (short)(1));
                         endPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(markerValue), GlobalContext)) - (short)(1));
                         // A segment of one pixel or less collapses to a single position, so
                         // adjacent ranges don't leave one-pixel slivers.
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // The segment is skipped when it would start at the far end, or when its end
                     // equals the end of the range.
                     if(!(startPos == rangeEnd) & !(rangeEnd == endMark))
-                        this.DrawLine(painter, target, (short)(startPos), (short)(bandStart), (short)(endPos), (short)(bandEnd - (short)(1)), this.DataSet.lwx.lwz[(int)(markerIndex)].ane, this.DataSet.lwx.lwz[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
+                        this.DrawLine(painter, target, (short)(startPos), (short)(bandStart), (short)(endPos), (short)(bandEnd - (short)(1)), this.DataSet.Scale.Segments[(int)(markerIndex)].ane, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
                 }; 
             }; 
             return ret;
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             markerIndex = (short)(0);
-            while(!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1))))
+            while(!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1))))
             {
                 if(rangeEnd == rangeStart)
                 {
@@ -371,11 +371,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // value marks its lower bound.
                     if(this.DataSet.Thickness == (short)(2))
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxc), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxc), GlobalContext);
                     }
                     else
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext);
                     }
                 }
                 if(this.IsReversedScale(GlobalContext))
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                                 position = (short)(this.ContentLeft - (short)(1)); 
                         }
                     }
-                    colors.PrimaryColor = this.DataSet.lwx.lwz[(int)(markerIndex)].ane & 4294967295L;
+                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].ane & 4294967295L;
                     colors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                     points[0].Y = (short)(position);
                     points[0].X = (short)(lineStart);
@@ -453,16 +453,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             long  ret = default(long);  
             short rangeIndex = (short)(0);
             ret = (long)(0);
-            if((this.DataSet.lwx.lxd > (short)(0)))
+            if((this.DataSet.Scale.Index > (short)(0)))
             {
                 rangeIndex = (short)(0);
-                for(;!(rangeIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
+                for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
                 {
                     // Range bounds are scaled by 1e6 before conversion, so fractional changes down
                     // to a millionth still change the checksum. Negative values depend on how
                     // LREAL_TO_UDINT converts them.
-                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb * 1e+06f), ret, GlobalContext) & 4294967295L;
-                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc * 1e+06f), ret, GlobalContext) & 4294967295L;
+                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb * 1e+06f), ret, GlobalContext) & 4294967295L;
+                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc * 1e+06f), ret, GlobalContext) & 4294967295L;
                 }; 
             }
             // The linked element's checksum is folded in only when it is set.
@@ -637,15 +637,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             rangeIndex = (short)(0);
-            for(;!(rangeIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
+            for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
             {
                 // Range bounds are normalised so that lxb <= lxc. Every range test in this class
                 // assumes that order.
-                if(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb > this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+                if(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb > this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc)
                 {
-                    swapValue = (float)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb);
-                    this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb = (float)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc);
-                    this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc = (float)(swapValue);
+                    swapValue = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb);
+                    this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc);
+                    this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc = (float)(swapValue);
                 }; 
             }; 
             return ret;
@@ -676,13 +676,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float  ret = default(float);  
             // A live value inside the range limits the fill to the current value. In every other
             // case the range is filled to its upper bound.
-            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc)
             {
                 ret = (float)(this.CurrentValue);
             }
             else 
             {
-                ret = (float)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc);
+                ret = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc);
             }
             return ret;
         }
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 this.DrawPointerBand(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
                 // In Blink mode the ranges colour the bar itself, so separate range fills are
                 // drawn only without Blink.
-                if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
+                if(this.DataSet.Scale.Index > (short)(0) & !this.DataSet.Blink)
                 {
                     this.DrawRangeMarkersAlt(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
                 }
@@ -1169,13 +1169,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(inRange)
             {
-                inRange = (bool)(this.ScaleRange.Value <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc <= this.ScaleRange.ScaleMax);
+                inRange = (bool)(this.ScaleRange.Value <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb & this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc <= this.ScaleRange.ScaleMax);
             }
             if(inRange)
             {
                 if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning)
                 {
-                    inRange = (bool)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue);
+                    inRange = (bool)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue);
                 }
             }
             ret = (bool)(inRange);
@@ -1397,7 +1397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ElementKind = f.Visuelembase.Gi(GlobalContext);
             // A caption counts as custom whenever the label reference is set. That reserves double
             // label space in the layout.
-            if(!(this.StyleSettings.Label.lwd == f.Visuelembase.Constants2.NullObject))
+            if(!(this.StyleSettings.Label.Chars == f.Visuelembase.Constants2.NullObject))
             {
                 this.HasCustomLabel = (bool)(true); 
             }
@@ -1509,7 +1509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             if(showPointer)
             {
                 this.DrawTickRange(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
-                if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
+                if(this.DataSet.Scale.Index > (short)(0) & !this.DataSet.Blink)
                 {
                     this.DrawRangeMarkers(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
                 }
@@ -2746,21 +2746,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 bandEnd = (short)(bandEnd - (short)(2));
             }
             markerIndex = (short)(0);
-            for(;!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
+            for(;!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
             {
                 if(this.IsItemInRange((short)(markerIndex), GlobalContext))
                 {
                     markerValue = (float)(this.GetCurrentValueInRange((short)(markerIndex), GlobalContext));
                     if(this.IsReversedScale(GlobalContext))
                     {
-                        endPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext) - (short)(1));
+                        endPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext) - (short)(1));
                         startPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(markerValue), GlobalContext));
                     }
                     else 
                     {
                         // The axis ends are passed swapped here, so the offsets are negative and
                         // are subtracted to move upward from rangeStart.
-                        startPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext) + (short)(2));
+                        startPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext) + (short)(2));
                         endPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(markerValue), GlobalContext) + (short)(1));
                     }
                     if(this.ElementKind == (short)(10))
@@ -2775,7 +2775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     this.ClampToBoundary(endRef, startRef, GlobalContext);
                     endPos = endRef.value;
                     startPos = startRef.value;
-                    this.DrawLine(painter, target, bandStart, startPos, (short)(bandEnd - (short)(1)), endPos, this.DataSet.lwx.lwz[(int)(markerIndex)].ane, this.DataSet.lwx.lwz[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
+                    this.DrawLine(painter, target, bandStart, startPos, (short)(bandEnd - (short)(1)), endPos, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
                 }; 
             }; 
             return ret;
@@ -2788,10 +2788,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             IVisuTextTranslator translator = null;
             char[] fallbackText = null;
             translator = this.Visualisation.GetTranslator(GlobalContext);
-            this.MinLabel.Caption = this.StyleSettings.Label.lwd;
-            translator.GetLanguageText((IVisuStructElementTexts)(this.MinLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Label.lml.value, fallbackText, GlobalContext);
-            this.MaxLabel.Caption = this.StyleSettings.Caption.lwg;
-            translator.GetLanguageText((IVisuStructElementTexts)(this.MaxLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Caption.lml.value, fallbackText, GlobalContext);
+            this.MinLabel.Caption = this.StyleSettings.Label.Chars;
+            translator.GetLanguageText((IVisuStructElementTexts)(this.MinLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Label.Text.value, fallbackText, GlobalContext);
+            this.MaxLabel.Caption = this.StyleSettings.Caption.Chars;
+            translator.GetLanguageText((IVisuStructElementTexts)(this.MaxLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Caption.Text.value, fallbackText, GlobalContext);
             // A degenerate scale (min ≈ max) is replaced by 0..100, which keeps divisions by the
             // span finite.
             if((float)(System.Math.Abs(this.ScaleRange.ScaleMax - this.ScaleRange.Value)) < 1e-05f)
@@ -2803,7 +2803,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // scale maximum when static ranges are drawn, and the midpoint otherwise.
             if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Commands.IsRunning)
             {
-                if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
+                if(this.DataSet.Scale.Index > (short)(0) & !this.DataSet.Blink)
                 {
                     this.CurrentValue = (float)(this.ScaleRange.ScaleMax);
                 }
@@ -2940,7 +2940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             markerIndex = (short)(0);
-            while(!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1))))
+            while(!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1))))
             {
                 if(rangeEnd == rangeStart)
                 {
@@ -2950,11 +2950,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     if(this.DataSet.Thickness == (short)(2))
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxc), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxc), GlobalContext);
                     }
                     else 
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext);
                     }
                 }
                 if(this.IsReversedScale(GlobalContext))
@@ -2979,7 +2979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                                 position = (short)(this.ContentTop - (short)(1)); 
                         }
                     }
-                    colors.PrimaryColor = this.DataSet.lwx.lwz[(int)(markerIndex)].ane & 4294967295L;
+                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].ane & 4294967295L;
                     colors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                     points[0].X = (short)(position);
                     points[0].Y = (short)(lineStart);
@@ -3030,14 +3030,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // Range colours apply to the bar only in Blink mode. The first matching range wins,
             // and otherwise the base colour is used.
             color = this.DataSet.BorderColor & 4294967295L;
-            if((this.DataSet.lwx.lxd > (short)(0) & this.DataSet.Blink))
+            if((this.DataSet.Scale.Index > (short)(0) & this.DataSet.Blink))
             {
                 rangeIndex = (short)(0);
-                for(;!(rangeIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
+                for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
                 {
-                    if((this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue) & (this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc) & !found)
+                    if((this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue) & (this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc) & !found)
                     {
-                        color = this.DataSet.lwx.lwz[(int)(rangeIndex)].ane & 4294967295L;
+                        color = this.DataSet.Scale.Segments[(int)(rangeIndex)].ane & 4294967295L;
                         found = (bool)(true);
                     }
                 }; 

@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			bool autoScale = false;
-			if (Config.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
+			if (Config.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
 			{
 				autoScale = true;
 			}
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			long value = 0;
 			// When the brush matches Mdv.mdx, the colour comes from the shared style setting
 			// rather than from Config.Brush.mds.
-			if (Config.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
+			if (Config.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
 			{
 				key.__MOVE(__GlobalContext.MeterTransparentColorKey);
 				LongWrapper wrapper = new LongWrapper();
@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				checksum = Config.Brush.mds & 0xFFFFFFFF;
+				checksum = Config.Brush.Color & 0xFFFFFFFF;
 			}
 			result = checksum & 0xFFFFFFFF;
 			return result;
@@ -320,18 +320,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// The order of checks matters. An mdy match uses mdy directly. An mdx match builds
 			// "__VisualizationStyle." plus the name derived from Config.Caption. Any other value
 			// is taken as the style name itself.
-			if (Config.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.EmptyText))
+			if (Config.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.EmptyText))
 			{
 				style.__MOVE(context.Visuelemmeter.MeterDefaults.EmptyText);
 			}
-			else if (Config.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
+			else if (Config.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
 			{
 				styleName.__MOVE(context.Visuelembase.mdz(Config.Caption,GlobalContext));
 				style.__MOVE(__IecString.__CONCAT("__VisualizationStyle.",styleName));
 			}
 			else
 			{
-				style.__MOVE(Config.Brush.mdj);
+				style.__MOVE(Config.Brush.Caption);
 			}
 			result.__MOVE(style);
 			return result;

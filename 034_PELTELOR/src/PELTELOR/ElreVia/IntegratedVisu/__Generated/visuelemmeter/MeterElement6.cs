@@ -312,14 +312,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             long checksum = 0;
             short index = 0;
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     // Range bounds are scaled by one million and truncated to an integer before
                     // being added. Changes smaller than 1e-6 therefore do not alter the checksum.
                     // Each step is masked to 32 bits.
-                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.lwx.lwz[index].lxb * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
-                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.lwx.lwz[index].lxc * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
+                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].lxb * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
+                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].lxc * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
                 }
             }
             checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Range.MinValue * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
@@ -1503,8 +1503,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool forced = false;
             float lower = 0F;
             float upper = 0F;
-            lower = (float) Data2.Data.lwx.lwz[index].lxb;
-            upper = (float) Data2.Data.lwx.lwz[index].lxc;
+            lower = (float) Data2.Data.Label.Segments[index].lxb;
+            upper = (float) Data2.Data.Label.Segments[index].lxc;
             if (visible) {
                 // A range is drawn only if at least one bound lies inside the scale. When the
                 // scale is enabled and mjr is off, it is also drawn when it contains the minimum
@@ -1565,16 +1565,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.mjs) {
                 return __DrawRanges_result;
             }
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 innerScale.BuildTable(InnerRadius, GlobalContext);
                 outerScale.BuildTable(OuterRadius, GlobalContext);
                 PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
                         sameQuadrant = false;
-                        lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                        upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                        lower = (float) Data2.Data.Label.Segments[index].lxb;
+                        upper = (float) Data2.Data.Label.Segments[index].lxc;
                         // The range is clamped to the scale limits and ordered before being mapped
                         // to angles.
                         if (lower < Range.MinValue) {
@@ -1841,8 +1841,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         AdvancePoint(current, GlobalContext);
                         globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
-                        colors.SecondaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
-                        colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                        colors.SecondaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                         handler.DrawPolygonEdges(PaintPath, 0, ScaleTick, colors, true, false, Data, target, GlobalContext);
                     }
                 }
@@ -1984,11 +1984,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             index = 0;
             // Normalises every range so that lxb <= lxc. The range checks further down test
             // against lxb as the lower bound.
-            for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
-                if (Data2.Data.lwx.lwz[index].lxb > Data2.Data.lwx.lwz[index].lxc) {
-                    swap = (float) Data2.Data.lwx.lwz[index].lxb;
-                    Data2.Data.lwx.lwz[index].lxb = (float) Data2.Data.lwx.lwz[index].lxc;
-                    Data2.Data.lwx.lwz[index].lxc = (float) swap;
+            for (;!(index > Data2.Data.Label.Index - 1);index++) {
+                if (Data2.Data.Label.Segments[index].lxb > Data2.Data.Label.Segments[index].lxc) {
+                    swap = (float) Data2.Data.Label.Segments[index].lxb;
+                    Data2.Data.Label.Segments[index].lxb = (float) Data2.Data.Label.Segments[index].lxc;
+                    Data2.Data.Label.Segments[index].lxc = (float) swap;
                 }
             }
             // The configured count is truncated to 16 bits.
@@ -2097,7 +2097,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (visible) {
                 drawWhole = true;
                 if (Data2.Data.mjs) {
-                    if (Data2.Data.lwx.lxd > 0) {
+                    if (Data2.Data.Label.Index > 0) {
                         drawWhole = false;
                         index = 0;
                         finished = false;
@@ -2107,9 +2107,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         // from the last range to MaxValue. The ranges must be sorted by lower
                         // bound for the gaps to come out right.
                         while (!(finished)) {
-                            if (index < Data2.Data.lwx.lxd) {
-                                lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                                upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                            if (index < Data2.Data.Label.Index) {
+                                lower = (float) Data2.Data.Label.Segments[index].lxb;
+                                upper = (float) Data2.Data.Label.Segments[index].lxc;
                                 if (upper < lower) {
                                     swap = (float) upper;
                                     upper = (float) lower;
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                 startAngle = (float) ToRadians((float) lowerDegrees, GlobalContext);
                                 endAngle = (float) ToRadians((float) upperDegrees, GlobalContext);
                                 position = (float) upper;
-                                colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                                colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                                 startDegrees = (float) lowerDegrees;
                                 endDegrees = (float) upperDegrees;
                                 index++;
@@ -2472,16 +2472,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.mjs) {
                 return __DrawArcRanges_result;
             }
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 innerPointer.SetRadius2(InnerRadius, GlobalContext);
                 outerPointer.SetRadius2(OuterRadius, GlobalContext);
                 PaintData.vertices = globalContext.Visuelemmeter.MeterBuffers.Elements;
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
                         sameQuadrant = false;
-                        lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                        upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                        lower = (float) Data2.Data.Label.Segments[index].lxb;
+                        upper = (float) Data2.Data.Label.Segments[index].lxc;
                         if (lower < Range.MinValue) {
                             lower = (float) Range.MinValue;
                         }
@@ -2749,8 +2749,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
                         globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
-                        colors.SecondaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
-                        colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                        colors.SecondaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                         Data.GlobalData.ChartMath.RenderPolygonPath(PaintData, 0, ScaleTick, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
@@ -2798,7 +2798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             // Ranges count only when some are defined, mjr is off and colour-scale mode (mjs) is
             // off.
-            if (Data2.Data.lwx.lxd <= 0 | Data2.Data.mjr) {
+            if (Data2.Data.Label.Index <= 0 | Data2.Data.mjr) {
                 __HasRanges_result = false;
             } else {
                 __HasRanges_result = true;
@@ -2913,10 +2913,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             float radians = 0F;
             short step = 0;
             translator = Visualisation.GetTranslator(GlobalContext);
-            ScaleLabelOne.Caption = Layout.Label.lwd;
-            translator.GetLanguageText(ScaleLabelOne, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Label.lml.value, languageText, GlobalContext);
-            ScaleLabelTwo.Caption = Layout.Caption.lwg;
-            translator.GetLanguageText(ScaleLabelTwo, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Caption.lml.value, languageText, GlobalContext);
+            ScaleLabelOne.Caption = Layout.Label.Chars;
+            translator.GetLanguageText(ScaleLabelOne, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Label.Text.value, languageText, GlobalContext);
+            ScaleLabelTwo.Caption = Layout.Caption.Chars;
+            translator.GetLanguageText(ScaleLabelTwo, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Caption.Text.value, languageText, GlobalContext);
             // Without an enabled scale or client-specific data, the needle rests at the middle
             // angle.
             if (!(IsScaleEnabled(GlobalContext)) | !(globalContext.Visuelembase.Commands.IsRunning)) {
@@ -2987,11 +2987,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 __HasAlarmInRange_result = false;
                 return __HasAlarmInRange_result;
             }
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
-                    lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                    upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
+                    lower = (float) Data2.Data.Label.Segments[index].lxb;
+                    upper = (float) Data2.Data.Label.Segments[index].lxc;
                     if (lower < Range.MinValue) {
                         lower = (float) Range.MinValue;
                     }
@@ -3268,7 +3268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             short index = 0;
             float value = 0F;
             __FindRangeColor_result = defaultColor & 0xFFFFFFFF;
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 if ((useMinorStep)) {
                     // The value at a tick is MinValue plus the index times either the minor step
                     // or the major value step. The first range from startRange whose closed
@@ -3278,11 +3278,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 } else {
                     value = (float)(Range.MinValue + tickIndex * ValuePerTick);
                 }
-                if (!(startRange > Data2.Data.lwx.lxd - 1)) {
+                if (!(startRange > Data2.Data.Label.Index - 1)) {
                     index = startRange;
-                    for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
-                        if ((value >= Data2.Data.lwx.lwz[index].lxb & value <= Data2.Data.lwx.lwz[index].lxc)) {
-                            __FindRangeColor_result = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                    for (;!(index > Data2.Data.Label.Index - 1);index++) {
+                        if ((value >= Data2.Data.Label.Segments[index].lxb & value <= Data2.Data.Label.Segments[index].lxc)) {
+                            __FindRangeColor_result = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                             return __FindRangeColor_result;
                         }
                     }

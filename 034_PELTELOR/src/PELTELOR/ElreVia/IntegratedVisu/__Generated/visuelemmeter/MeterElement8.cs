@@ -449,7 +449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        Config.Brush.mdj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+                        Config.Brush.Caption = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
                     }
                     catch
                     {
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         long number;
-                        if (value is string && long.TryParse((string)value, out number)) Config.Brush.mds = number; else if (!(value is string)) Config.Brush.mds = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out number)) Config.Brush.Color = number; else if (!(value is string)) Config.Brush.Color = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -878,7 +878,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         value = values[id];
                         // Stored as a character array through __toCharArray, unlike the
                         // neighbouring __IecString fields.
-                        Layout.Label.lwd = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
+                        Layout.Label.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        Layout.Label.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+                        Layout.Label.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
                     }
                     catch
                     {
@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        Layout.Caption.lwg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
+                        Layout.Caption.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        Layout.Caption.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+                        Layout.Caption.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
                     }
                     catch
                     {
@@ -1055,7 +1055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         value = values[id];
                         // Only a MeterSegment[] is accepted as is. Any other array type fails the
                         // cast and the value is ignored.
-                        Data2.Data.lwx.lwz = (MeterSegment[])value;
+                        Data2.Data.Label.Segments = (MeterSegment[])value;
                     }
                     catch
                     {
@@ -1069,7 +1069,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Data2.Data.lwx.lxd = number; else if (!(value is string)) Data2.Data.lwx.lxd = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Data2.Data.Label.Index = number; else if (!(value is string)) Data2.Data.Label.Index = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short retVal = (short)0;
             short result = (short)0;
             short factor = (short)0;
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
+            if (Config.Brush.Caption.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 // The divisor comes from the general setting with a fallback of 13. Integer
                 // division truncates toward zero, so with the fallback an Extra1 of 200 gives 15
@@ -1463,7 +1463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             int retVal = 0;
             int result = 0;
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
+            if (Config.Brush.Caption.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }
@@ -1534,7 +1534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // The mdy case takes priority. When Config.Brush.mdj equals Mdv.mdy, the label is that
             // value itself, and the base label is never consulted.
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.EmptyText))
+            if (Config.Brush.Caption.Equals((object)_global.Visuelemmeter.MeterDefaults.EmptyText))
             {
                 result.__MOVE(_global.Visuelemmeter.MeterDefaults.EmptyText);
             }
@@ -1543,7 +1543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 // For mdx, the base label gets "-" plus an orientation suffix: 0 gives Top, 1
                 // Bottom, 2 Left and 3 Right. An unknown mmi leaves a trailing "-", for example
                 // "X-" instead of "X-Top".
-                if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
+                if (Config.Brush.Caption.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
                 {
                     label.__MOVE(base.GetEmptyLabel(GlobalContext));
                     // __MOVE copies the concatenation back into label, so each step builds on the
@@ -1588,7 +1588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             short retVal = (short)0;
             short result = (short)0;
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
+            if (Config.Brush.Caption.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleMovement", 40, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }

@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        Parameters.Brush.mdj = new __IecString((string) value);
+                        Parameters.Brush.Caption = new __IecString((string) value);
                     }
                     catch {
                     }
@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         // Numeric values go through Convert.ToInt64. Strings are parsed, and a
                         // string that fails to parse leaves the field unchanged without raising.
                         // For example, "12" sets the field to 12 and "x" keeps the old value.
-                        if (!(value is string)) Parameters.Brush.mds = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Parameters.Brush.mds = longValue;
+                        if (!(value is string)) Parameters.Brush.Color = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Parameters.Brush.Color = longValue;
                     }
                     catch {
                     }
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         value = values[id];
                         // Stores the text as a char array, unlike the neighbouring fields, which
                         // use __IecString.
-                        Layout.Label.lwd = __IecString.__toCharArray((string) value);
+                        Layout.Label.Chars = __IecString.__toCharArray((string) value);
                     }
                     catch {
                     }
@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        Layout.Label.lml = new __IecString((string) value);
+                        Layout.Label.Text = new __IecString((string) value);
                     }
                     catch {
                     }
@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        Layout.Caption.lwg = __IecString.__toCharArray((string) value);
+                        Layout.Caption.Chars = __IecString.__toCharArray((string) value);
                     }
                     catch {
                     }
@@ -703,7 +703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        Layout.Caption.lml = new __IecString((string) value);
+                        Layout.Caption.Text = new __IecString((string) value);
                     }
                     catch {
                     }
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         value = values[id];
                         // The array reference is stored as given and shared with the caller, not
                         // copied.
-                        Data2.Data.lwx.lwz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterSegment[]) value;
+                        Data2.Data.Label.Segments = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterSegment[]) value;
                     }
                     catch {
                     }
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Data2.Data.lwx.lxd = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Data2.Data.lwx.lxd = shortValue;
+                        if (!(value is string)) Data2.Data.Label.Index = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Data2.Data.Label.Index = shortValue;
                     }
                     catch {
                     }
@@ -936,7 +936,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int32 result = (Int32) 0;
             Int32 value = (Int32) 0;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
+            if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
             }
             else {
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool result = false;
             bool value = false;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
+            if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 value = true;
             }
             else {
@@ -994,16 +994,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString styleName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
+            if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 styleName.__MOVE(context.Visuelembase.mdz(Parameters.Caption, GlobalContext));
                 label.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", styleName));
             }
             else {
-                if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.EmptyText)) {
+                if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.EmptyText)) {
                     label.__MOVE(context.Visuelemmeter.MeterDefaults.EmptyText);
                 }
                 else {
-                    label.__MOVE(Parameters.Brush.mdj);
+                    label.__MOVE(Parameters.Brush.Caption);
                 }
             }
             // The result is a new string filled by __MOVE, so callers do not get a reference to
@@ -1019,7 +1019,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
+            if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
             }
             else {
@@ -1046,7 +1046,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             Int64 value = (Int64) 0;
             __IecString key = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             Int64 status = (Int64) 0;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
+            if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 key.__MOVE(__GlobalContext.PotentiometerTransparentColorKey);
                 LongWrapper wrapper = new LongWrapper();
                 wrapper.value = (System.Int64) status;
@@ -1058,7 +1058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 value =  (Int64)    (color & 4294967295);
             }
             else {
-                value =     (Int64)    (Parameters.Brush.mds & 4294967295);
+                value =     (Int64)    (Parameters.Brush.Color & 4294967295);
             }
             result =     (Int64)    (value & 4294967295);
             return result;

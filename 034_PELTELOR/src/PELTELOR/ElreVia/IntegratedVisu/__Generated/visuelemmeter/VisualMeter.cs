@@ -457,7 +457,7 @@ Activate(false, false, GlobalContext);
 			value = values[key];
 			// Here the string is converted to a character array. The neighbouring text fields
 			// instead get a new __IecString.
-			StyleSettings.Label.lwd = __Generated.__Predefined.__IecString.__toCharArray((string)value);
+			StyleSettings.Label.Chars = __Generated.__Predefined.__IecString.__toCharArray((string)value);
 		}
    		catch {}
 	} 
@@ -466,7 +466,7 @@ Activate(false, false, GlobalContext);
 	{
     	try {
 			value = values[key];
-			StyleSettings.Label.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+			StyleSettings.Label.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 			}
     	catch {}
     } 
@@ -532,7 +532,7 @@ Activate(false, false, GlobalContext);
 	{
     	try {
 			value = values[key];
-			StyleSettings.Caption.lwg = __Generated.__Predefined.__IecString.__toCharArray((string)value);
+			StyleSettings.Caption.Chars = __Generated.__Predefined.__IecString.__toCharArray((string)value);
 		}
    		catch {}
 	} 
@@ -541,7 +541,7 @@ Activate(false, false, GlobalContext);
 	{
     	try {
 			value = values[key];
-			StyleSettings.Caption.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+			StyleSettings.Caption.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 			}
     	catch {}
     } 
@@ -691,7 +691,7 @@ Activate(false, false, GlobalContext);
 			// The array reference from the table is stored as-is, so later changes to that array
 			// through the table are seen here. A value of another type fails the cast and is
 			// skipped.
-			DataSet.Scale.lwz = (MeterSegment[])value;
+			DataSet.Scale.Segments = (MeterSegment[])value;
    		} catch {}
     } 
 	key = (Int64)27094815;
@@ -700,9 +700,9 @@ Activate(false, false, GlobalContext);
     	try {
 			value = values[key];
 			if (value is string && Int16.TryParse((string) value, out Int16 __globalkey))
-				DataSet.Scale.lxd = __globalkey;
+				DataSet.Scale.Index = __globalkey;
 			else if (!(value is string))
-				DataSet.Scale.lxd = Convert.ToInt16(value);
+				DataSet.Scale.Index = Convert.ToInt16(value);
 		}
    		catch {}
 	} 
