@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         for (; (u <= (this.tuj - 1)); u = ((short)(u + 1))) {
                             w = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(this.tra.GetPntWorkingDataCurve(u, GlobalContext)));
                             if ((w != f.Visuelembase.Constants2.NullObject)) {
-                                if ((w.bgs & (w.VisuData.umb == false))) {
+                                if ((w.Enabled & (w.VisuData.umb == false))) {
                                     // A curve whose axis lookup gives -1, or whose axis or uez is
                                     // the yd sentinel, gets no tick. The tick height is the curve
                                     // value utl(u, m) mapped through the axis with ucn.

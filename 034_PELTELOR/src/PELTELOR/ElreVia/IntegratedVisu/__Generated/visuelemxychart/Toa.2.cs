@@ -519,7 +519,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			curve = (CurveWorkingData)tra . GetPntWorkingDataCurve ( tqv , GlobalContext );
 			if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) 
 			{
-				if ( uvt >= 0 & uvt < curve . unj ) 
+				if ( uvt >= 0 & uvt < curve . SampleCount ) 
 				{
 					if ( ! ( gxj . tpa[ tqv ] . tqn == globals.Visuelembase.Constants2.NullObject ) ) 
 					{
@@ -609,7 +609,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 						// Only visible curves whose tqk differs count as changed, and tqk is
 						// stored as its low 16 bits. Any change redraws just the plot area tou,
 						// passed to Bi with 1 per side, via uqj(false) instead of a full layout.
-						if ( curve . bgs & ! ( curve . VisuData . tqk == gxj . tpa[ curveIndex ] . tqk ) ) 
+						if ( curve . Enabled & ! ( curve . VisuData . tqk == gxj . tpa[ curveIndex ] . tqk ) ) 
 						{
 							gxj . tpa[ curveIndex ] . tqk = curve . VisuData . tqk & 65535;
 							gxj . tpa[ curveIndex ] . tql = true ;

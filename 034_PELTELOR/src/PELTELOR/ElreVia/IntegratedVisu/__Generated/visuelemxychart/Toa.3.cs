@@ -76,7 +76,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
         // an empty range of 0..0.
         at.unl= 0;
         at.unk= 0;
-        if (!(Boolean)at.bgs)
+        if (!(Boolean)at.Enabled)
         {
             this.upo(0,j,(UInt32)0U, GlobalContext);
         }
@@ -105,7 +105,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                     au= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( q, GlobalContext);
                     if (!( au==f.Visuelembase.Constants2.NullObject))
                     {
-                        if (!(Boolean)au.bgs)
+                        if (!(Boolean)au.IsEnabled)
                         {
                             this.upo(0,j,(UInt32)0U, GlobalContext);
                             continue;
@@ -179,11 +179,11 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     // when ums is zero or negative.
                                     if (at.VisuData.ums> 0)
                                     {
-                                        at.unj= at.VisuData.ums;
+                                        at.SampleCount= at.VisuData.ums;
                                     }
                                     else
                                     {
-                                        at.unj= 1;
+                                        at.SampleCount= 1;
                                     }
                                     if ( f.Visuelembase.Commands.IsRunning)
                                     {
@@ -199,7 +199,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     if (this.gxj.tpa[j].tqn!= f.Visuelembase.Constants2.NullObject)
                                     {
                                         o= 0;
-                                        while (!(o > at.unj - 1))
+                                        while (!(o > at.SampleCount - 1))
                                         {
                                             an= this.gxj.tpa[j].tqn[o];
                                             an.tqr= 0;
@@ -225,7 +225,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     {
                                         // If no buffer set exists, the buffer count is forced to
                                         // 0, so later code does not index into a missing array.
-                                        at.unj= 0;
+                                        at.SampleCount= 0;
                                         this.gxj.tpa[j].tqo= 0;
                                         ab.__MOVE( __ConversionFunctions.INT_TO_STRING( j));
                                         f.Visuelembase.Gd( this.uel, this.trc.ttc(f.Visuelemxychart.Trg.trp,(Boolean)false, GlobalContext), ab, f.Visuelemxychart.Uvk.djo, GlobalContext);
@@ -519,7 +519,7 @@ if (!( this.tra==f.Visuelembase.Constants2.NullObject))
     if ((UInt32)uey>= 0 & (UInt32)uey<= this.tuj - 1)
     {
         k= (CurveWorkingData)this.tra.GetPntWorkingDataCurve( uey, GlobalContext);
-        j= k.ung;
+        j= k.Category;
         if (j< 0| j> this.tuh - 1)
         {
             j= -1;
@@ -551,8 +551,8 @@ while (!(i > this.tuj - 1))
     k= (CurveWorkingData)this.tra.GetPntWorkingDataCurve( i, GlobalContext);
     if (!( k==f.Visuelembase.Constants2.NullObject)& !( j==f.Visuelembase.Constants2.NullObject))
     {
-        k.bgs= (Boolean)false;
-        k.ung= -1;
+        k.Enabled= (Boolean)false;
+        k.Category= -1;
         k.une= j.umc;
         k.unf= j.umd;
         k.DataProvider= this.tra.GetDataProviderCurve( i, GlobalContext);
@@ -649,7 +649,7 @@ while (!(j > this.tuj - 1))
     {
         // A curve counts as drawable (bgs) only when ly or ust gave it an axis and a data
         // provider. Otherwise an error naming curve j + 1 is reported.
-        if (o.ung== -1)
+        if (o.Category== -1)
         {
             q= false;
         }
@@ -666,7 +666,7 @@ while (!(j > this.tuj - 1))
     else
     {
         
-        o.bgs= true;
+        o.Enabled= true;
     }
     
     j+= 1;
@@ -782,8 +782,8 @@ while (!(i > this.tuh - 1))
     m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        m.bgs= (Boolean)false;
-        m.ukq= (Boolean)false;
+        m.IsEnabled= (Boolean)false;
+        m.IsActive= (Boolean)false;
     }
     i+= 1;
 }
@@ -914,7 +914,7 @@ if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
     m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( k, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.bgs)
+        if (m.IsEnabled)
         {
             m.CurrentPlotSettings.ude( true, GlobalContext);
         }
@@ -926,8 +926,8 @@ i= this.tui;
 m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
 if (!( m==f.Visuelembase.Constants2.NullObject))
 {
-    m.bgs= (Boolean)false;
-    m.ukq= (Boolean)false;
+    m.IsEnabled= (Boolean)false;
+    m.IsActive= (Boolean)false;
 }
 // The X axis is laid out last because it depends on the toq and tor results.
 this.usf(uwy, i, false, GlobalContext);
@@ -935,7 +935,7 @@ this.usf(uwy, i, false, GlobalContext);
 m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
 if (!( m==f.Visuelembase.Constants2.NullObject))
 {
-    if (m.ukq)
+    if (m.IsActive)
     {
         this.gxj.tou.TopLeft.X= this.gxj.tot.TopLeft.X;
         this.gxj.tou.BottomRight.X= (Int16)(this.gxj.tot.BottomRight.X + 1);

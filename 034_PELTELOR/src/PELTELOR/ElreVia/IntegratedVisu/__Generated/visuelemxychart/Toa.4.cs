@@ -137,13 +137,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         continue;
                     }
                     // end if
-                    if ((curve.bgs == false))
+                    if ((curve.Enabled == false))
                     {
                         continue;
                     }
                     // end if
                     // ---- Check axis id for y axis
-                    if (((isXAxis == false) && (curve.ung != vf)))
+                    if (((isXAxis == false) && (curve.Category != vf)))
                     {
                         // A y-axis takes only curves assigned to its own index. The x-axis takes
                         // every curve.
@@ -748,7 +748,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             axis.tzt(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(axisData.Tag), unitAlign, axisData.VisuSettings.twh, GlobalContext);
-            axisData.bgs = true;
+            axisData.IsEnabled = true;
             // section 'Handle axis structure'
             if ((gxj.toz[((int)(vf))].tqb.toh > 0))
             {
@@ -958,7 +958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // ---- .. once drawn mark axis as done
-            axisData.ukq = true;
+            axisData.IsActive = true;
         }
 		
  /// <summary>

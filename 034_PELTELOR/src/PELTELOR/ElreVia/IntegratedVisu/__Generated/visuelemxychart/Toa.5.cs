@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if (((workingDataCurve != _globalContext.Visuelembase.Constants2.NullObject) 
                             && (lyw != _globalContext.Visuelembase.Constants2.NullObject))) {
                     if (((uvt >= 0) 
-                                & (uvt < workingDataCurve.unj))) {
+                                & (uvt < workingDataCurve.SampleCount))) {
                         if ((lyw.tpa[tqv].tqn != _globalContext.Visuelembase.Constants2.NullObject)) {
                             enumEntry = lyw.tpa[tqv].tqn[uvt];
                             if ((enumEntry.azb != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if (found) {
                     // After a break, index still holds the axis that matched, which is why it is
                     // read after the loop.
-                    workingDataCurve.ung = index;
+                    workingDataCurve.Category = index;
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
                 currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
                 if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
-                    if (currentAxis.bgs) {
+                    if (currentAxis.IsEnabled) {
                         displayAreaRectangles = currentAxis.CurrentPlotSettings.udq(((short)(0)), GlobalContext);
                         transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
                         currentAxis.CurrentPlotSettings.Paint(transformation, isChartOnly, GlobalContext);
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
                 currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
                 if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
-                    if (currentAxis.bgs) {
+                    if (currentAxis.IsEnabled) {
                         displayAreaRectangles = currentAxis.CurrentPlotSettings.udq(((short)(0)), GlobalContext);
                         transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
                         this.urj(transformation, itemIndex, isChartOnly, GlobalContext);
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((uly != _globalContext.Visuelembase.Constants2.NullObject)) {
                 // A curve that is hidden or has the umb flag set always gets checksum 0, so
                 // switching it on or off shows up as changed data.
-                if (((uly.bgs != true) 
+                if (((uly.Enabled != true) 
                             || (uly.VisuData.umb == true))) {
                     return Out;
                 }
@@ -851,14 +851,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 for (i1 = 0; (i1 <= (tuh - 1)); i1 = ((short)((i1 + 1)))) {
                                     axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(i1, GlobalContext)));
                                     if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
-                                        if ((bool)(axis.bgs)) {
+                                        if ((bool)(axis.IsEnabled)) {
                                             _globalContext.Visuelembase.Cq(gxj.toz[i1].tpj.TopLeft, gxj.toz[i1].tpj.BottomRight, elcrsh, GlobalContext);
                                             if (_globalContext.Visuelembase.Cl(cpb, elcrsh, GlobalContext)) {
                                                 i2 = 0;
                                                 for (; (i2 <= (tuj - 1)); i2 = ((short)((i2 + 1)))) {
                                                     pntWDC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(i2, GlobalContext)));
                                                     if ((pntWDC != _globalContext.Visuelembase.Constants2.NullObject)) {
-                                                        if ((pntWDC.ung == i1)) {
+                                                        if ((pntWDC.Category == i1)) {
                                                             tyu.txp = pntWDC.VisuData.umc;
                                                             if ((ial != _globalContext.Visuelembase.Constants2.NullObject)) {
                                                                 ial.txp = tyu.txp;

@@ -670,7 +670,7 @@ public virtual System.Single uls(System.Int16 axisIndex, System.Int16 valueIndex
   axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(axisIndex, GlobalContext); //POINTER
   if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
   {
-   if (axis.bgs)
+   if (axis.IsEnabled)
    {
     axisValues = axis.CurrentPlotSettings; //POINTER
     if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
