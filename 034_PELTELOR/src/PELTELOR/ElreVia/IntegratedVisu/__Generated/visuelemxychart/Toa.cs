@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
-			if (curve.VisuData.ufk == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.Color == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// uqr gives the axis index for curve i, or -1. A curve left at the default colour
 			// follows that axis, or uses ihr when there is none.
@@ -316,9 +316,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.ufk) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.Color) & 16777215L) & 4294967295L;
 			}
-			curve.ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			curve.MinX = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (curve.VisuData.una == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.una) & 16777215L) & 4294967295L;
 			}
-			curve.unm = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			curve.MaxX = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (curve.VisuData.ump == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.ump) & 16777215L) & 4294967295L;
 			}
-			curve.unn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			curve.MinY = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (curve.VisuData.umq == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihs) & 4294967295L);
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.umq) & 16777215L) & 4294967295L;
 			}
-			curve.ukn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			curve.MaxY = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			// These clamps write back into the curve's configuration.
 			if (curve.VisuData.vi > globals.Visuelemxychart.Jjz.uup) curve.VisuData.vi = (short)globals.Visuelemxychart.Jjz.uup;
 			// This keeps umr within the curve indices. With tuj at 0 it becomes -1.
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
-			color = curve.ane & 16777215L & 4294967295L;
+			color = curve.MinX & 16777215L & 4294967295L;
 			}
 			}
 			}
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
-			color = curve.ane & 16777215L & 4294967295L;
+			color = curve.MinX & 16777215L & 4294967295L;
 			}
 			}
 			}
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
-			color = curve.ane & 16777215L & 4294967295L;
+			color = curve.MinX & 16777215L & 4294967295L;
 			}
 			}
 			else
@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			// A curve at the default colour is followed through its axis, as in the curve loop.
-			if (curve.VisuData.ufk == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.Color == globals.Visufplot.ColorPalette.NoColor)
 			{
 			j = this.uqr(i, GlobalContext);
 			if (j != -1)
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = curve.ane & 16777215L & 4294967295L;
+			color = curve.MinX & 16777215L & 4294967295L;
 			}
 			}
 			}
