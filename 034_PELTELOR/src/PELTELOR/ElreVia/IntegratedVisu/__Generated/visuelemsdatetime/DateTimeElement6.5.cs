@@ -328,8 +328,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
             }
             style = (global::System.Int16) this.State.Style;
-            if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 44)
-                 || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 43)))
+            if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 44)
+                 || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 43)))
             {
                 if ((((global::System.Int32)(style) == 19)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)))
@@ -360,13 +360,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     dateChanged = (global::System.Boolean) true;
                 }
                 
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 42)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 41)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 42)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 41)))
             {
                 RETVAL = this.ShiftDay(
                     dayOfWeek:this.State.TimerState.DayOfWeek - 1,
                     GlobalContext:GlobalContext);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 40)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 40)))
             {
                 RETVAL = this.TrySetTime(
                     ndy:this.State.SelectedItem,
@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     return RETVAL;
                     
                 }
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 45)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 45)))
             {
                 RETVAL = this.TrySetTime(
                     ndy:this.State.SelectedItem,
@@ -394,10 +394,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     return RETVAL;
                     
                 }
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 49)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 48)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 47)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 46)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 49)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 48)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 47)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 46)))
             {
                 if ((((global::System.Int32)(style) == 19)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
@@ -412,9 +412,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // gives 11%12+1 = 12, and month 5 gives 15%12+1 = 4.
                 this.State.TimerState.Month = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Month) + 10) % 12 + 1)) & 65535);
                 dateChanged = (global::System.Boolean) true;
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 52)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 51)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 50)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 52)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 51)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 50)))
             {
                 if ((((global::System.Int32)(style) == 19)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
@@ -433,8 +433,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     this.State.TimerState.Year = (global::System.UInt16) (1970 & 65535);
                 }
                 dateChanged = (global::System.Boolean) true;
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 61)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 60)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 61)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 60)))
             {
                 if ((((global::System.Int32)(style) == 18)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
@@ -446,8 +446,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // Steps the hour back by one in 24-hour form: (hour + 23) mod 24. Hour 0 gives 23,
                 // and hour 7 gives 6.
                 this.State.TimerState.Hour = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Hour) + 23) % 24)) & 65535);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 63)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 62)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 63)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 62)))
             {
                 if ((((global::System.Int32)(style) == 18)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
@@ -471,8 +471,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     
                 }
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 68)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 67)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 68)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 67)))
             {
                 if ((((global::System.Int32)(style) == 18)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
@@ -483,8 +483,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 // Steps the minute back by one with wrap-around in 0..59. Minute 0 gives 59.
                 this.State.TimerState.Minute = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Minute) + 59) % 60)) & 65535);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 70)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 69)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 70)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 69)))
             {
                 if ((((global::System.Int32)(style) == 18)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                 }
                 this.State.TimerState.Second = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Second) + 59) % 60)) & 65535);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 64)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 64)))
             {
                 if ((((global::System.Int32)(style) == 18)
                      | ((global::System.Int32)(style) == 20)))
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // Steps the sub-second value back by one with wrap-around in 0..999. A value of 0
                 // gives 999.
                 this.State.TimerState.Milliseconds = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Milliseconds) + 999) % 1000)) & 65535);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 65)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 65)))
             {
                 if (((!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
                      & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFour)))
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // State.Year is stepped within 0..999 here, not as a calendar year. The 1970 floor
                 // used by the calendar year branch does not apply.
                 this.State.Year = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.Year) + 999) % 1000)) & 65535);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 66)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 66)))
             {
                 if (((!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
                      & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFour)))
@@ -530,8 +530,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                 }
                 this.State.Month = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.Month) + 999) % 1000)) & 65535);
-            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 71)
-                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 72)))
+            } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 71)
+                        || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 72)))
             {
                 if ((((global::System.Int32)(style) == 18)
                      | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))

@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				return result;
 			}
 			style = this.State.Style;
-			if(DataSource.Segments[segment].vrn == 44 || DataSource.Segments[segment].vrn == 43)
+			if(DataSource.Segments[segment].code == 44 || DataSource.Segments[segment].code == 43)
 			{				
 				// In styles 19 and dxy the day segment cannot be typed into, so the entry is
 				// rejected outright.
@@ -92,9 +92,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 42 || DataSource.Segments[segment].vrn == 41)
+			else if(DataSource.Segments[segment].code == 42 || DataSource.Segments[segment].code == 41)
 			{
-				if(DataSource.Segments[segment].vrn == 42)
+				if(DataSource.Segments[segment].code == 42)
 				{
 					// The parsed weekday index comes back through the wrapper; parsedIndex keeps
 					// its value only when the lookup sets it.
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						return result;
 					}
 				}
-				else if(DataSource.Segments[segment].vrn == 41)
+				else if(DataSource.Segments[segment].code == 41)
 				{
 					ShortWrapper shortDayWrapper=new ShortWrapper(parsedIndex);
 					bool shortDayFound=FindDayIndex(text, 41, shortDayWrapper, GlobalContext);
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				result = ShiftDay(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(parsedIndex), GlobalContext);
 				clampDay = false;
 			}
-			else if(DataSource.Segments[segment].vrn == 40)
+			else if(DataSource.Segments[segment].code == 40)
 			{
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				dateChanged = true;
 				clampDay = false;
 			}
-			else if(DataSource.Segments[segment].vrn == 45)
+			else if(DataSource.Segments[segment].code == 45)
 			{
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
@@ -158,14 +158,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 49 || DataSource.Segments[segment].vrn == 48 || DataSource.Segments[segment].vrn == 47 || DataSource.Segments[segment].vrn == 46)
+			else if(DataSource.Segments[segment].code == 49 || DataSource.Segments[segment].code == 48 || DataSource.Segments[segment].code == 47 || DataSource.Segments[segment].code == 46)
 			{
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = false;
 					return result;
 				}
-				if(DataSource.Segments[segment].vrn == 47)
+				if(DataSource.Segments[segment].code == 47)
 				{
 					ShortWrapper longMonthWrapper=new ShortWrapper(parsedIndex);
 					bool longMonthFound=FindMonthIndex(text, 47, longMonthWrapper, GlobalContext);
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						return result;
 					}
 				}
-				else if(DataSource.Segments[segment].vrn == 46)
+				else if(DataSource.Segments[segment].code == 46)
 				{
 					ShortWrapper shortMonthWrapper=new ShortWrapper(parsedIndex);
 					bool shortMonthFound=FindMonthIndex(text, 46, shortMonthWrapper, GlobalContext);
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 52 || DataSource.Segments[segment].vrn == 51 || DataSource.Segments[segment].vrn == 50)
+			else if(DataSource.Segments[segment].code == 52 || DataSource.Segments[segment].code == 51 || DataSource.Segments[segment].code == 50)
 			{
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 63 || DataSource.Segments[segment].vrn == 62)
+			else if(DataSource.Segments[segment].code == 63 || DataSource.Segments[segment].code == 62)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 61 || DataSource.Segments[segment].vrn == 60)
+			else if(DataSource.Segments[segment].code == 61 || DataSource.Segments[segment].code == 60)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 68 || DataSource.Segments[segment].vrn == 67)
+			else if(DataSource.Segments[segment].code == 68 || DataSource.Segments[segment].code == 67)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 70 || DataSource.Segments[segment].vrn == 69)
+			else if(DataSource.Segments[segment].code == 70 || DataSource.Segments[segment].code == 69)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 64)
+			else if(DataSource.Segments[segment].code == 64)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 65)
+			else if(DataSource.Segments[segment].code == 65)
 			{
 				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 66)
+			else if(DataSource.Segments[segment].code == 66)
 			{
 				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					result = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 71 || DataSource.Segments[segment].vrn == 72)
+			else if(DataSource.Segments[segment].code == 71 || DataSource.Segments[segment].code == 72)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				return result;
 			}
 			style = this.State.Style;
-			if(DataSource.Segments[segment].vrn == 44 || DataSource.Segments[segment].vrn == 43)
+			if(DataSource.Segments[segment].code == 44 || DataSource.Segments[segment].code == 43)
 			{				
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive)
 				{
@@ -536,13 +536,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					dateChanged = true;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 42 || DataSource.Segments[segment].vrn == 41)
+			else if(DataSource.Segments[segment].code == 42 || DataSource.Segments[segment].code == 41)
 			{
 				// The weekday is advanced through ShiftDay, which moves the date to the next
 				// weekday.
 				result = ShiftDay(this.State.TimerState.DayOfWeek + 1, GlobalContext);
 			}
-			else if(DataSource.Segments[segment].vrn == 40)
+			else if(DataSource.Segments[segment].code == 40)
 			{
 				// Numeric weekday and day-of-year steps reuse TrySetTime so they get its range
 				// checks. A rejected value, such as day 366 in a non-leap year, ends the step with
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					return result;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 45)
+			else if(DataSource.Segments[segment].code == 45)
 			{
 				result = TrySetTime(this.State.SelectedItem, this.State.TimerState.DayOfYear + 1, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), GlobalContext);
 				if(!result)
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					return result;
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 49 || DataSource.Segments[segment].vrn == 48 || DataSource.Segments[segment].vrn == 47 || DataSource.Segments[segment].vrn == 46)
+			else if(DataSource.Segments[segment].code == 49 || DataSource.Segments[segment].code == 48 || DataSource.Segments[segment].code == 47 || DataSource.Segments[segment].code == 46)
 			{
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.State.TimerState.Month = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Month) % 12 + 1));
 				dateChanged = true;
 			}
-			else if(DataSource.Segments[segment].vrn == 52 || DataSource.Segments[segment].vrn == 51 || DataSource.Segments[segment].vrn == 50)
+			else if(DataSource.Segments[segment].code == 52 || DataSource.Segments[segment].code == 51 || DataSource.Segments[segment].code == 50)
 			{
 				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.State.TimerState.Year = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Year) + 1));
 				dateChanged = true;
 			}
-			else if(DataSource.Segments[segment].vrn == 63 || DataSource.Segments[segment].vrn == 62)
+			else if(DataSource.Segments[segment].code == 63 || DataSource.Segments[segment].code == 62)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 				}
 			}
-			else if(DataSource.Segments[segment].vrn == 61 || DataSource.Segments[segment].vrn == 60)
+			else if(DataSource.Segments[segment].code == 61 || DataSource.Segments[segment].code == 60)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				this.State.TimerState.Hour = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Hour) + 1) % 24));
 			}
-			else if(DataSource.Segments[segment].vrn == 68 || DataSource.Segments[segment].vrn == 67)
+			else if(DataSource.Segments[segment].code == 68 || DataSource.Segments[segment].code == 67)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				this.State.TimerState.Minute = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Minute) + 1) % 60));
 			}
-			else if(DataSource.Segments[segment].vrn == 70 || DataSource.Segments[segment].vrn == 69)
+			else if(DataSource.Segments[segment].code == 70 || DataSource.Segments[segment].code == 69)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				this.State.TimerState.Second = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Second) + 1) % 60));
 			}
-			else if(DataSource.Segments[segment].vrn == 64)
+			else if(DataSource.Segments[segment].code == 64)
 			{
 				// This read-only check tests the literal 20 where the other time segments test
 				// dub.
@@ -650,7 +650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				this.State.TimerState.Milliseconds = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Milliseconds) + 1) % 1000));
 			}
-			else if(DataSource.Segments[segment].vrn == 65)
+			else if(DataSource.Segments[segment].code == 65)
 			{
 				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
@@ -660,7 +660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The duration fields wrap from 999 back to 0.
 				this.State.Year = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.Year) + 1) % 1000));
 			}
-			else if(DataSource.Segments[segment].vrn == 66)
+			else if(DataSource.Segments[segment].code == 66)
 			{
 				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				this.State.Month = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.Month) + 1) % 1000));
 			}
-			else if(DataSource.Segments[segment].vrn == 71 || DataSource.Segments[segment].vrn == 72)
+			else if(DataSource.Segments[segment].code == 71 || DataSource.Segments[segment].code == 72)
 			{
 				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{

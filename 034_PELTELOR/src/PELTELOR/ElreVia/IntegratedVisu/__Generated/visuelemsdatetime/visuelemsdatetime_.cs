@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // These kinds record the field index of their cell, and HasSegmentMarks is
                     // set. When Ct.zl is set, the widest possible text for that kind replaces the
                     // weight. It is measured once per call and kept only if it is not -1.
-                    if ((this.DataSource.Segments[segment].vrn == 47)) {
+                    if ((this.DataSource.Segments[segment].code == 47)) {
                         this.HasSegmentMarks = true;
                         this.FirstPosition = fieldIndex;
                         if (ctx.Visuelembase.Commands.IsRunning) {
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                     else {
-                        if ((this.DataSource.Segments[segment].vrn == 46)) {
+                        if ((this.DataSource.Segments[segment].code == 46)) {
                             this.HasSegmentMarks = true;
                             this.DotPosition = fieldIndex;
                             if (ctx.Visuelembase.Commands.IsRunning) {
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             }
                         }
                         else {
-                            if ((this.DataSource.Segments[segment].vrn == 42)) {
+                            if ((this.DataSource.Segments[segment].code == 42)) {
                                 this.HasSegmentMarks = true;
                                 this.Bottom = fieldIndex;
                                 if (ctx.Visuelembase.Commands.IsRunning) {
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 }
                             }
                             else {
-                                if ((this.DataSource.Segments[segment].vrn == 41)) {
+                                if ((this.DataSource.Segments[segment].code == 41)) {
                                     this.HasSegmentMarks = true;
                                     this.CurrentIndex = fieldIndex;
                                     if (ctx.Visuelembase.Commands.IsRunning) {
