@@ -33,6 +33,11 @@ namespace ElreVia.Tests.IntegratedVisu
 
             public void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, IGlobalContext GlobalContext) { }
             public void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, IGlobalContext GlobalContext) { }
+            public void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, IGlobalContext GlobalContext) { }
+            public void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, IGlobalContext GlobalContext) { }
+            public void Clear(long color, IGlobalContext GlobalContext) { }
+            public void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, IGlobalContext GlobalContext) { }
+            public void FillRect(IBrush brush, IVisuStructRect rect, IGlobalContext GlobalContext) { }
         }
 
         [Fact]

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         for (; (u <= (this.tuj - 1)); u = ((short)(u + 1))) {
                             w = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(this.tra.GetPntWorkingDataCurve(u, GlobalContext)));
                             if ((w != f.Visuelembase.Constants2.NullObject)) {
-                                if ((w.Enabled & (w.VisuData.umb == false))) {
+                                if ((w.Enabled & (w.VisuData.Filled == false))) {
                                     // A curve whose axis lookup gives -1, or whose axis or uez is
                                     // the yd sentinel, gets no tick. The tick height is the curve
                                     // value utl(u, m) mapped through the axis with ucn.
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The working value ufv is written into the axis settings before those
                         // settings are deep-copied into q.ufc. Reversing the two steps would leave
                         // q.ufc.ufe holding whatever the provider returned instead of ufv.
-                        p.ufe = q.ufv;
+                        p.AxisName = q.ufv;
                         q.VisuSettings = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)(p.__getDeepCopy(GlobalContext)));
                         // Axis fonts and line levels are refreshed only while Ct.zl is false;
                         // otherwise q.ufc keeps the values that came with p.
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The same order applies here as for the axes. une and unf are carried
                         // back into the curve settings first, so the copy into s.ufc keeps them.
                         r.umc = s.une;
-                        r.umd = s.unf;
+                        r.AxisName = s.unf;
                         s.VisuData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(r.__getDeepCopy(GlobalContext)));
                     }
                 }

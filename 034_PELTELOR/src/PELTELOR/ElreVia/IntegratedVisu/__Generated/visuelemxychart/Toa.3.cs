@@ -81,7 +81,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
             this.upo(0,j,(UInt32)0U, GlobalContext);
         }
         else
-        { if ((Boolean)at.VisuData.umb)
+        { if ((Boolean)at.VisuData.Filled)
             {
                 this.upo(0,j,(UInt32)0U, GlobalContext);
             }
@@ -554,7 +554,7 @@ while (!(i > this.tuj - 1))
         k.Enabled= (Boolean)false;
         k.Category= -1;
         k.une= j.umc;
-        k.unf= j.umd;
+        k.unf= j.AxisName;
         k.DataProvider= this.tra.GetDataProviderCurve( i, GlobalContext);
     }
     
@@ -577,7 +577,7 @@ while (!(i > this.tuh))
     {
         m.VisuSettings.RangeMin= 0F;
         m.VisuSettings.RangeMax= 0F;
-        m.ufv= l.ufe;
+        m.ufv= l.AxisName;
     }
     i+= 1;
 }

@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     curveAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)(tra.GetPntAxis(index, GlobalContext)));
                     if (((curveConfiguration != _globalContext.Visuelembase.Constants2.NullObject) 
                                 & (curveAxis != _globalContext.Visuelembase.Constants2.NullObject))) {
-                        if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveConfiguration.umd), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveAxis.ufe), GlobalContext) == 0)) {
+                        if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveConfiguration.AxisName), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveAxis.AxisName), GlobalContext) == 0)) {
                             found = true;
                             break;
                         }
@@ -315,7 +315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // A curve that is hidden or has the umb flag set always gets checksum 0, so
                 // switching it on or off shows up as changed data.
                 if (((uly.Enabled != true) 
-                            || (uly.VisuData.umb == true))) {
+                            || (uly.VisuData.Filled == true))) {
                     return Out;
                 }
                 IntWrapper startRef = new IntWrapper();
