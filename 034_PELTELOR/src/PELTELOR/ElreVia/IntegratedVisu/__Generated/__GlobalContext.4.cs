@@ -258,10 +258,6 @@ return Mpi_INT;
 					return Mpi_BOOL_Tmp;
 
 									}
-									public   long VisuFctConvertDateToHighRes(global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate3 dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertDateToHighRes(dfn));
-									}
 									public   long VisuFctConvertHighResToDate(long rix, global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertHighResToDate(rix, dfn));
@@ -282,10 +278,6 @@ return Mpi_INT;
 					Mpi_BOOL_Tmp = ( ( max_val == (pti).ril )  & ( min_val == (pti).rim ) );
 
 					return Mpi_BOOL_Tmp;
-									}
-									public   long VisuFctConvertHighResToUtc(long rix, global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertHighResToUtc(rix, dfn));
 									}
 									/// <summary>
 									/// Inclusive extent between vn.vf and vo.vf, so 10 and 19 give

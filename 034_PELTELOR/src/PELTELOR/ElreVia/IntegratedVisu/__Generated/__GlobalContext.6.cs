@@ -147,22 +147,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     }
                 }
             }
-            public bool HasYAxis(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot plot, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-            {
-                __GlobalContext l = (__GlobalContext)(GlobalContext);
-                bool result;
-                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3 plot3 = null;
-                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis axis = null;
-                if (((plot3 = (plot as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3)) != null)) {
-                    axis = plot3.GetYAxis(l);
-                    // A Y axis equal to Constants2.yd counts as absent. Plots without IPlot3 never
-                    // have one.
-                    result = !((object)axis == l.Visuelembase.Constants2.yd);
-                } else {
-                    result = false;
-                }
-                return result;
-            }
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval CollectTimeRange(int position, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuTracePlotData[] data, short count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext l = (__GlobalContext)(GlobalContext);

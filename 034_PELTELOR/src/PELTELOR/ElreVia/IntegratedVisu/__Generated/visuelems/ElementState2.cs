@@ -1,55 +1,66 @@
-using PELTELOR.ElreVia;
-using PELTELOR.ElreVia.IntegratedVisu;
-using PELTELOR.ElreVia.ConvertedIECCode;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
-	public class ElementState2
-	{
-		public short ShortValue;
-		public long LongValue;
-		/// <summary>
-		/// The cast throws unless the context is a __GlobalContext; Prepare then zeroes both
-		/// fields.
-		/// </summary>
-		public ElementState2(IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Ext = (__GlobalContext)GlobalContext;
-			Prepare(false, false, GlobalContext);
-		}
-		public ElementState2()
-		{
-		}
-		public virtual void __init(IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Ext = (__GlobalContext)GlobalContext;
-			this.ShortValue = 0;
-			this.LongValue = 0L;
-		}
-		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
-		{
-			__GlobalContext __Ext = (__GlobalContext)GlobalContext;
-			__Generated.visuelems.ElementState2 __tmpCopyStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2();
-			// Both fields are value types, so copying them field by field already gives an
-			// independent copy.
-			__tmpCopyStruct.__MOVE(this, GlobalContext);
-			return __tmpCopyStruct;
-		}
-		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
-		{
-			// A non-ElementState2 argument throws InvalidCastException here; a null argument
-			// passes the cast and fails on the next line.
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2 source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2)obj;
-			this.ShortValue = source.ShortValue;
-			this.LongValue = source.LongValue;
-		}
-		/// <summary>
-		/// Always returns false.
-		/// </summary>
-		public virtual bool Prepare(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
-		{
-			__init(GlobalContext);
-			bool result = false;
-			return result;
-		}
-	}
+	using PELTELOR.ElreVia.ConvertedIECCode;
+    public class ElementState2 {
+        
+        public long Ticks;
+        
+        public long Stamp;
+        
+        public short Row;
+        
+        public short Column;
+        
+        
+        /// <summary>
+        /// Sets all four fields to zero through Reset. The parameterless constructor leaves them at
+        /// their default values, which are also zero.
+        /// </summary>
+        public ElementState2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext context = ((__GlobalContext)(GlobalContext));
+            this.Reset(false, false, GlobalContext);
+        }
+        
+        
+        public ElementState2() :
+                base() {
+        }
+        
+        
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext context = ((__GlobalContext)(GlobalContext));
+            this.Ticks = 0;
+            this.Stamp = 0;
+            this.Row = 0;
+            this.Column = 0;
+        }
+        
+        
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            __GlobalContext context = ((__GlobalContext)(GlobalContext));
+            // Uses the parameterless constructor, since __MOVE overwrites every field.
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2 copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2();
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+        
+        
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2 source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementState2)(obj));
+            this.Ticks = source.Ticks;
+            this.Stamp = source.Stamp;
+            this.Row = source.Row;
+            this.Column = source.Column;
+        }
+        
+        
+        /// <summary>
+        /// Always returns false, and the retain and copy-code flags are ignored.
+        /// </summary>
+        public virtual bool Reset(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            this.__init(GlobalContext);
+            bool result = default(bool);
+            return result;
+        }
+    }
 }

@@ -38,3 +38,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		}
 	}
 }
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
+{
+    #pragma warning disable 1591 // Disable compiler warning about missing XML comment
+    /// <summary>
+    /// <para>Generated from VisuElement</para>
+    /// </summary>
+	public partial class VisuElement
+	{
+        /// <summary>
+        /// <para>Generated from Constructor</para>
+        /// </summary>
+		public VisuElement(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext @GlobalContext)
+		{
+            // Construction runs ApplyActions with both flags false, which calls __init, so a new
+            // element starts with both linked elements null.
+            ApplyActions(false,false, @GlobalContext);
+		}
+		#pragma warning restore 1591 
+    }
+}
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
+{
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces;
+	public partial class VisuElement
+	{
+		#pragma warning disable 1591 // Disable compiler warning about missing XML comment
+		/// <summary>
+		/// Both links are null after construction or __init until set by __MOVE or by callers.
+		/// </summary>
+		public OnlineVariableValue firstElement;
+		public OnlineVariableValue secondElement;
+		#pragma warning restore 1591
+	}
+}

@@ -3,16 +3,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces;
 
-	public partial class VisuElement
-	{
-		#pragma warning disable 1591 // Disable compiler warning about missing XML comment
-		/// <summary>
-		/// Both links are null after construction or __init until set by __MOVE or by callers.
-		/// </summary>
-		public OnlineVariableValue firstElement;
-		public OnlineVariableValue secondElement;
-		#pragma warning restore 1591
-	}
 
 	public partial class IntVisuElemDataSourceBinding
 	{

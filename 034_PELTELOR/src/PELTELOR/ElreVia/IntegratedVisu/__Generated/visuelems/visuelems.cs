@@ -17,24 +17,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
     
     #pragma warning disable 1591 // Disable compiler warning about missing XML comment
     /// <summary>
-    /// <para>Generated from VisuElement</para>
-    /// </summary>
-	public partial class VisuElement
-	{
-        /// <summary>
-        /// <para>Generated from Constructor</para>
-        /// </summary>
-		public VisuElement(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext @GlobalContext)
-		{
-            // Construction runs ApplyActions with both flags false, which calls __init, so a new
-            // element starts with both linked elements null.
-            ApplyActions(false,false, @GlobalContext);
-		}
-		#pragma warning restore 1591 
-    }
-    
-    #pragma warning disable 1591 // Disable compiler warning about missing XML comment
-    /// <summary>
     /// <para>Generated from IntVisuElemDataSourceBinding</para>
     /// </summary>
 	public partial class IntVisuElemDataSourceBinding
