@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         // arm runs __init, so every field is given its default before the base
                         // class or any caller reads it.
-                        arm(false, false, GlobalContext);
+                        Activate(false, false, GlobalContext);
                     }
                     
                     public override void __init(IGlobalContext GlobalContext)
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia
                     /// <summary>
                     /// Reinitialises all fields; always returns false whatever the flags.
                     /// </summary>
-                    public override bool arm(bool clb, bool baj, IGlobalContext GlobalContext)
+                    public override bool Activate(bool clb, bool baj, IGlobalContext GlobalContext)
                     {
                         __init(GlobalContext);
                         bool arm = false;
@@ -2013,7 +2013,7 @@ namespace PELTELOR.ElreVia
                     {
                     }
                     
-                    public override void alb(IGlobalContext GlobalContext)
+                    public override void Deactivate(IGlobalContext GlobalContext)
                     {
                     }
                     
@@ -3004,7 +3004,7 @@ namespace PELTELOR.ElreVia
                     /// client, draws the header, row numbers and cells, then the error text and the
                     /// lower-right frame last, so that the frame lies on top.
                     /// </summary>
-                    public override bool amv(long nb, IGlobalContext GlobalContext)
+                    public override bool PaintContent(long nb, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;

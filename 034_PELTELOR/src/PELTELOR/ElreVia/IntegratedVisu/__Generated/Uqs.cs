@@ -61,7 +61,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         // Initialize always returns false after storing the visualisation and calling aov.
         var result = false;
         Visualisation = visualisation;
-        aov(visualisation, GlobalContext);
+        AttachVisualisation(visualisation, GlobalContext);
         return result;
     } // Initialize
 
@@ -532,7 +532,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         return result;
     } // uwv
 
-    public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
     } // alb
     

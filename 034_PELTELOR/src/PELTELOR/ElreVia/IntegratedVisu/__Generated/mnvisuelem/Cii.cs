@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Runs __init with the supplied context on every call, whatever bwz and baj hold. It
         /// always returns false, so callers never see a change reported from this element.
         /// </summary>
-        public override bool arm(bool bwz, bool baj, IGlobalContext GlobalContext)
+        public override bool Activate(bool bwz, bool baj, IGlobalContext GlobalContext)
         {
             // Initialisation is repeated on each cycle rather than guarded by a flag. Anything
             // __init resets is reset every time this method runs.

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			this.bxq = (string)"???";
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
-			this.arm( false, false, GlobalContext);
+			this.Activate( false, false, GlobalContext);
 		}
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -429,16 +429,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		/// Both flags are ignored; the call only re-runs __init, resetting all fields, and always
 		/// returns false.
 		/// </summary>
-		public override Boolean arm(Boolean bwz, Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override Boolean Activate(Boolean bwz, Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			Boolean arm_ret = (bool)false;
 			return arm_ret;
 		}
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
-		public override Boolean amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override Boolean RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Boolean amw_ret = (bool)false;
 			return amw_ret;
@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		/// Draws the frame as a rectangle with a single-width line using the global frame and fill
 		/// colours. Always returns false.
 		/// </summary>
-		public override Boolean amv(System.Int64 nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override Boolean PaintContent(System.Int64 nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			

@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxp = 0;
             this.bxq = "???";
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.arm(false, false, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.Activate(false, false, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         /// <summary>
         /// Resets every field to its start value: range 0..100, value 0, not dragging, and no
@@ -515,7 +515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxq = stError;
         }
 
-        public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool Activate(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.__init(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             bool arm = false;
             return arm;
@@ -560,10 +560,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return ebInvalidate;
         }
 
-        public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }
 
-        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool amv = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -963,7 +963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return GetUpdateRects;
         }
 
-        public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool amw = false;
             return amw;
         }

@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             //override init methods
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
-            arm(false, false, GlobalContext);
+            Activate(false, false, GlobalContext);
         
 
         }
@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bxq = stError;
         }
 
-        public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool Activate(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __init(GlobalContext);
             
@@ -472,7 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             return ReturnValue;
         }
 
-        public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
 
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// bound variable, snap to the nearest row when not dragging, draw ctz+1 rows, and overlay
         /// the background image. Clipping is removed at the end.
         /// </summary>
-        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
@@ -892,7 +892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             return ReturnValue;
         }
 
-        public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool ReturnValue = false;
             
@@ -955,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Hands this element and the visualisation to the list object so it can resolve its
         /// values. Nothing happens when no list is configured.
         /// </summary>
-        public override bool aov(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool AttachVisualisation(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             

@@ -18,7 +18,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         bxp = 0;
         bxq = "???";
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-        arm(false, false, GlobalContext);
+        Activate(false, false, GlobalContext);
     }
 
     /// <summary>
@@ -509,7 +509,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.bxq = stError;
     }
     
-    public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override bool Activate(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         __init(GlobalContext);
         bool ArmContains = false;
@@ -549,7 +549,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         return ret;
     }
 
-    public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         bool AnimBlink;
@@ -741,7 +741,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         return GetUpdateRects;
     }
     
-    public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         bool ModifyText = false;
         PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator Translator = null;
@@ -759,7 +759,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         return GetText;
     }
 
-    public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
     }
     

@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.bxp = 0;
             this.bxq = "???";
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.arm(false, false, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.Activate(false, false, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
 
         public override void __init(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -392,7 +392,7 @@ public void SetErrorText(string stError)
     this.bxq = stError;
 }
 
-        public override bool arm(bool bwz, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool Activate(bool bwz, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
             bool arm = false;
@@ -472,7 +472,7 @@ public void SetErrorText(string stError)
             return cxe;
         }
 
-        public override bool amv(System.Int64 nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool PaintContent(System.Int64 nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool amv = false;
@@ -750,7 +750,7 @@ public void SetErrorText(string stError)
             return result;
         }
 
-        public override bool amw(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool RefreshContent(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool amw = false;
@@ -1002,7 +1002,7 @@ public void SetErrorText(string stError)
             return SetStaticState;
         }
 
-        public override void alb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void Deactivate(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
 

@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
-        public override bool amv(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool PaintContent(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget canvas = null;

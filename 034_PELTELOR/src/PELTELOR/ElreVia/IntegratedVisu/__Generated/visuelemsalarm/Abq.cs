@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public Abq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
 		{
 			__GlobalContext myIecSfcGlobalContext = ((__GlobalContext) (GlobalContext));
-			this.arm(false,false,(GlobalContext));
+			this.Activate(false,false,(GlobalContext));
 		}
 		
 		/// <summary>
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// aum and aun are not used. The method only reinitializes and always returns false.
 		/// </summary>
-		public override System.Boolean arm(System.Boolean aum, System.Boolean aun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override System.Boolean Activate(System.Boolean aum, System.Boolean aun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			System.Boolean result = false;
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			return result;
 		}
 		
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		

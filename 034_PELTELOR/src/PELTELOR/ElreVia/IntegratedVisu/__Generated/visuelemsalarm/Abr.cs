@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     public Abr(IGlobalContext GlobalContext) : base(GlobalContext)
     {
 __GlobalContext GLOBAL_ARM_unique_0 = (__GlobalContext)GlobalContext;
- arm(false, false, GlobalContext);
+ Activate(false, false, GlobalContext);
 }
 
 public override void __init(IGlobalContext GlobalContext)
@@ -122,7 +122,7 @@ this.enm = ((short) f.enm);
 this.cim = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) f.cim;
 }
 
-public override bool arm(bool aum,bool aun,IGlobalContext GlobalContext)
+public override bool Activate(bool aum,bool aun,IGlobalContext GlobalContext)
 {
 this.__init(GlobalContext);
 bool __RESULT = false;
@@ -460,7 +460,7 @@ __RESULT = bCellFound || this.gmn(GlobalContext);
 return __RESULT;
 }
 
-public override void alb(IGlobalContext GlobalContext)
+public override void Deactivate(IGlobalContext GlobalContext)
 {
 }
 
@@ -1066,7 +1066,7 @@ return __RESULT;
 /// Drawing order: frame background, then the header, row numbers, cells and scrollbars, then the
 /// frame border. With zl, cell drawing is clipped to ehg and the clip is removed afterwards.
 /// </summary>
-public override bool amv(long nb,IGlobalContext GlobalContext)
+public override bool PaintContent(long nb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_19 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;

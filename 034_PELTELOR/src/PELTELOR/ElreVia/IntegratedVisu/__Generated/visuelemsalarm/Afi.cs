@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// </summary>
 		public Afi(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
 		{   __GlobalContext _GlobalContext = (__GlobalContext)(GlobalContext);
-			arm(false, false, GlobalContext);
+			Activate(false, false, GlobalContext);
 		}
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   base.__init(GlobalContext);
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// Both flags are ignored. This only re-runs __init, which resets ejm, gqu and grl to new
 		/// default objects.
 		/// </summary>
-		public override System.Boolean arm(System.Boolean aum, System.Boolean aun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override System.Boolean Activate(System.Boolean aum, System.Boolean aun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   __init(GlobalContext);
 			System.Boolean result = new System.Boolean();
 			
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			return result;
 		}
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		public override System.Int16 fzp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext vInstance;
             vInstance = ((__GlobalContext)(GlobalContext));
-            this.arm(false, false, GlobalContext);
+            this.Activate(false, false, GlobalContext);
         }
         
         /// <summary>
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// <summary>
         /// Re-initialises the element and always returns false.
         /// </summary>
-        public override bool arm(bool clb, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool Activate(bool clb, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
             bool vRETVAL_2070_1 = false;
@@ -1390,7 +1390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             return vRETVAL_864_1;
         }
         
-        public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
         

@@ -11,7 +11,7 @@ public class Rrh : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rr
 public Rrh(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
 :base(GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-arm(false, false, GlobalContext);
+Activate(false, false, GlobalContext);
 }
 /// <summary>
 /// Resets the cached query state used by tlt and recreates the configuration sub-objects. scd stays
@@ -704,7 +704,7 @@ hhk = dwError;
 public void SetErrorText(string stError){
 hhl = stError;
 }
-public override bool arm(bool dbh, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override bool Activate(bool dbh, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 this.__init(GlobalContext);
 bool retValue = (bool)false;
 return retValue;
@@ -1677,7 +1677,7 @@ retValue = (bool)(true);
 }
 return retValue;
 }
-public override void alb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override void Deactivate(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 }
 public override void sjp(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 tjc.SetClientData(Data, GlobalContext);

@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             return i;
         }
-        public override void alb ( IGlobalContext GlobalContext )
+        public override void Deactivate ( IGlobalContext GlobalContext )
         {}
         /// <summary>
         /// Invalidates a copy of amh, so amh itself is left unchanged. The copy is trimmed by rwa

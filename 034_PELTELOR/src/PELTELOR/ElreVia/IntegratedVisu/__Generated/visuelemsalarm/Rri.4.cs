@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void sqf(IGlobalContext GlobalContext)
 		{
 		}
-		public override bool amv(System.Int64 nb, IGlobalContext GlobalContext)
+		public override bool PaintContent(System.Int64 nb, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Boolean retVal = new System.Boolean();

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			: base(GlobalContext)
 		{
 			__GlobalContext ___globalContext = (__GlobalContext)GlobalContext;
-			arm(false, false, GlobalContext);
+			Activate(false, false, GlobalContext);
 		}
 		
 		public override void __init(IGlobalContext GlobalContext)
@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			hfv = source.hfv;
 		}
 		
-		public override bool arm(bool bIsMain, bool bCreateInstances, IGlobalContext GlobalContext)
+		public override bool Activate(bool bIsMain, bool bCreateInstances, IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 			bool _m_bSuccessfull = false;

@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 global::ChartMath.qj(
                     anx:frame,
                     aq:((System.Int16)(0)),
-                    amw:look,
+                    RefreshContent:look,
                     aky:colors,
                     ql:((System.Boolean)(true)),
                     priv_m:this.Data,

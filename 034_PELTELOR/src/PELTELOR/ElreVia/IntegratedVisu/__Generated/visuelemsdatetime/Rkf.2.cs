@@ -817,7 +817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// Runs __init on every call and always returns false.
 		/// </summary>
-		public override System.Boolean arm(System.Boolean ckh, System.Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override System.Boolean Activate(System.Boolean ckh, System.Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
 			System.Boolean ReturnValue_Visuelemsdatetime_Cy_arm = false;
 			return ReturnValue_Visuelemsdatetime_Cy_arm;
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Runs on every draw. The settings taken from the table (rkh, rmf) are refreshed each
 		/// time, and the block below runs only once.
 		/// </summary>
-		public override System.Boolean aov(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override System.Boolean AttachVisualisation(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 			System.Boolean ReturnValue_Visuelemsdatetime_Cy_aov = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] asr;

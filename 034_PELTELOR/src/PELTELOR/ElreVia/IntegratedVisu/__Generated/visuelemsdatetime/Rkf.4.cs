@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool lw_Result = default(bool);
             this.Visualisation = adv;
-            this.aov(adv, GlobalContext);
+            this.AttachVisualisation(adv, GlobalContext);
             return lw_Result;
         }
         
@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     lc_GlobalContext.Visuelembase.Bt(lsTmp, this.LineWidth, GlobalContext);
                     
                     if (this.Data.GlobalData.ChartMath.rb(lsTmp, this.Data, GlobalContext)) {
-                        lOutput = this.amv(nb, GlobalContext);
+                        lOutput = this.PaintContent(nb, GlobalContext);
                     }
                 }
             }

@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(maxLength);
 			return result;
 		}
-		public override void alb (IGlobalContext GlobalContext)
+		public override void Deactivate (IGlobalContext GlobalContext)
 		{
 		}
 		/// <summary>

@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 base(GlobalContext)
         {
             __GlobalContext __ctx = (__GlobalContext)GlobalContext;
-            this.arm(false, false, GlobalContext);
+            this.Activate(false, false, GlobalContext);
         }
         
         /// <summary>

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 //Declaration Code For Class PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uqs
 public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {	
-	public override bool aov( PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public override bool AttachVisualisation( PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		bool i = false;
@@ -563,7 +563,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	}
 	
 	
-	public override bool cmc( long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public override bool ComputeVisibility( long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		bool i = false;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );

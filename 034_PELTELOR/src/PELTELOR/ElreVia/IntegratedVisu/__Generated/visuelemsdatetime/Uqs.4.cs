@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // false.
                     if (this.Data.GlobalData.ChartMath.rb(bounds, this.Data, GlobalContext))
                     {
-                        ret = this.amv(nb, GlobalContext);
+                        ret = this.PaintContent(nb, GlobalContext);
                     }
                 }
             }

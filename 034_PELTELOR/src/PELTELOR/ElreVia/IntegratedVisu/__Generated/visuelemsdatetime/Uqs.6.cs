@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// the element type, set the format and bounds, read the value, handle edits and changes,
         /// then reformat the text. Later steps depend on fields set by earlier ones.
         /// </summary>
-        public override bool amw(IGlobalContext GlobalContext){
+        public override bool RefreshContent(IGlobalContext GlobalContext){
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
                 bool __functionValue = (bool)false;
                 {

@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		protected long gxs = 0L;
 		protected string gxt = "???";
 		public Uqs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {
-			var @this = (__GlobalContext)GlobalContext; arm(false,false,GlobalContext);
+			var @this = (__GlobalContext)GlobalContext; Activate(false,false,GlobalContext);
 		}
 		/// <summary>
 		/// Base state is set up first, then every field below is reset to its start value,

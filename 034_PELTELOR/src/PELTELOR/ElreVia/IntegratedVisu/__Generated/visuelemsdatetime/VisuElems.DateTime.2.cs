@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return daysInMonth;
 		}
 
-		public override bool amv(
+		public override bool PaintContent(
 					long							 nb,
 					PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

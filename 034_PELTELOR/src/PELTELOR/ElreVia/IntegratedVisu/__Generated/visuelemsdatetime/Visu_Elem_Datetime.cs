@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// when rla is set, reads the value once, applies a pending edit, follows outside changes,
         /// and relayouts when the sample text changes.
         /// </summary>
-        public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             bool RETVAL0 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn dateTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);

@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// a layout once, reads the value once, and then on every cycle refreshes, draws and
 		/// redraws when the value or the formatted width changes.
 		/// </summary>
-		public override  bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
         public __Predefined.__IecString kci;
         public __Predefined.__IecString kcj;
         public Kcg(IGlobalContext GlobalContext): base(GlobalContext) {
-            arm(false, false, GlobalContext);
+            Activate(false, false, GlobalContext);
         }
         public override void __init(IGlobalContext GlobalContext) {
             base.__init(GlobalContext);
@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             kci.__MOVE((__Predefined.__IecString)(orig.kci));
             kcj.__MOVE((__Predefined.__IecString)(orig.kcj));
         }
-        public override bool arm(bool cyt, bool baj, IGlobalContext GlobalContext) {
+        public override bool Activate(bool cyt, bool baj, IGlobalContext GlobalContext) {
             __init(GlobalContext);
             bool __functionValue;
             __functionValue = false;
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             __functionValue = false;
             return __functionValue;
         }
-        public override bool amv(long nb, IGlobalContext GlobalContext) {
+        public override bool PaintContent(long nb, IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool __functionValue;
             __functionValue = false;
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             Data = (visuelembase.ClientData2)qo;
             return __functionValue;
         }
-        public override void alb(IGlobalContext GlobalContext) {
+        public override void Deactivate(IGlobalContext GlobalContext) {
         }
         public virtual long jtr(IGlobalContext GlobalContext) {
             long __functionValue = (long)0;
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             __functionValue = (long)(value & (long)4294967295L);
             return __functionValue;
         }
-        public override bool aov(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, IGlobalContext GlobalContext) {
+        public override bool AttachVisualisation(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, IGlobalContext GlobalContext) {
             bool __functionValue;
             __functionValue = false;
             return __functionValue;

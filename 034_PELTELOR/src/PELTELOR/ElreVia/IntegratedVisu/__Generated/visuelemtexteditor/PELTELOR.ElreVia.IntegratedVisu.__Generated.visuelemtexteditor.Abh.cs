@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             : base(GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            this.arm(false, false, GlobalContext);
+            this.Activate(false, false, GlobalContext);
         }
 
         public override void __init(IGlobalContext GlobalContext)
@@ -930,7 +930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// <summary>
         /// Always returns false. Its only effect is to reset every field through __init.
         /// </summary>
-        public override bool arm(bool bgo, bool baj, IGlobalContext GlobalContext)
+        public override bool Activate(bool bgo, bool baj, IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
             bool result;
@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// published, then the blink phase advances, then the scrollbar corner and the scrollbars
         /// are drawn.
         /// </summary>
-        public override bool amv(long nb, IGlobalContext GlobalContext)
+        public override bool PaintContent(long nb, IGlobalContext GlobalContext)
         {
             bool result = false;
             FilledColorScheme fill;
@@ -2418,7 +2418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
         }
 
-        public override void alb(IGlobalContext GlobalContext)
+        public override void Deactivate(IGlobalContext GlobalContext)
         {
         }
 

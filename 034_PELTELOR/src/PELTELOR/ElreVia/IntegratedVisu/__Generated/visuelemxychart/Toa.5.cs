@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         /// finally uuj. Later layers draw over earlier ones, so this order decides what stays
         /// visible.
         /// </summary>
-        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             bool Result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme sizeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);

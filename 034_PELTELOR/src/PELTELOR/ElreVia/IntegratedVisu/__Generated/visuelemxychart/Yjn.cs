@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart{
 
 public partial class Yjn : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jeh,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jgb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb,PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IGenericAccess{
 
-public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 
 	__Generated.__GlobalContext ctx = (__Generated.__GlobalContext)GlobalContext;
 	bool ReturnValue = false;

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		{
 			__GlobalContext glctx = (__GlobalContext) GlobalContext;
 			// arm runs __init, so every field is reset at construction.
-			arm(false,false,GlobalContext);
+			Activate(false,false,GlobalContext);
 		}
 		#endregion
 		#region __init,__getDeepCopy, __MOVE func
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			cyd = stError;
 		}
 
-		public override  bool arm(bool bgo, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool Activate(bool bgo, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 			bool _armret = false;
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					glctx.Visuelembase.Bt(refRect,LineWidth,GlobalContext);
 					if (Data.GlobalData.ChartMath.rb(refRect, Data, GlobalContext))
 					{
-						_Paintret = amv( nb,GlobalContext);
+						_Paintret = PaintContent( nb,GlobalContext);
 					}
 				}
 			}
@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _Paintret;
 		} // Paint
 		
-		public override  bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amvret = false;
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _hxvret;
 		} // hxv
 		
-		public override  bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amwret = false;
@@ -746,7 +746,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			return _SetClientDataret;
 		} // SetClientData
 		
-		public override  void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		} // alb
 		
