@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia
                     /// is brought into view by scrolling rows and columns, and its rectangle is
                     /// reported as the focus area. Returns aaz when the request does not apply.
                     /// </summary>
-                    public virtual long adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long adq(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia
                         short qw = (short)0;
                         if (ach[(int)(adc)] == adb)
                         {
-                            if (acy(GlobalContext))
+                            if (ShouldRedraw(GlobalContext))
                             {
                                 j = ach[adc + 1];
                                 piv(0, GlobalContext);
@@ -1344,7 +1344,7 @@ namespace PELTELOR.ElreVia
                     /// the last visible one is clamped to that last row; with no rows at all the
                     /// remembered focus is cleared and nothing is drawn.
                     /// </summary>
-                    public virtual bool acc(visuelembase.Du ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+                    public virtual bool ProcessText(visuelembase.VisualElementState ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
                     {
                         add = (visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
                         ade = (visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
@@ -1527,7 +1527,7 @@ namespace PELTELOR.ElreVia
                     /// every other code is taken as key navigation (ads). Unless adq or ads run,
                     /// the result is aaz.
                     /// </summary>
-                    public virtual long acz(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long ComputeHitMask(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -2336,7 +2336,7 @@ namespace PELTELOR.ElreVia
                     /// scrolling happened. After a move the old and new focus areas are reported
                     /// and the position is stored in ouk/oul.
                     /// </summary>
-                    public virtual long ads(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long ads(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -2351,7 +2351,7 @@ namespace PELTELOR.ElreVia
                         short qw = (short)0;
                         q = (long)((uint)(f.Visuelembase.Cv.aay));
                         qw = (short)0;
-                        if (acy(GlobalContext))
+                        if (ShouldRedraw(GlobalContext))
                         {
                             if (f.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
                             {
@@ -4011,7 +4011,7 @@ namespace PELTELOR.ElreVia
                     /// <summary>
                     /// Navigation needs visible content and at least one row.
                     /// </summary>
-                    public virtual bool acy(IGlobalContext GlobalContext)
+                    public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
                     {
                         bool __vo = false;
                         __vo = jfx(GlobalContext) & (pef(GlobalContext) > 0);

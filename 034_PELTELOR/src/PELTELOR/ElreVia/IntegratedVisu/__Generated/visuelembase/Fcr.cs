@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// is tested, and a miss returns abc. Otherwise modeless dialogs are tested from the top
 		/// down, stopping at the first hit, and no hit returns aaz.
 		/// </summary>
-		public virtual long ace(ClientData2 qo, Du ux, Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual long ace(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			long result = 0L;

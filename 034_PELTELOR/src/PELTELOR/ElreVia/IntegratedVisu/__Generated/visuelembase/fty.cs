@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// first. A modal dialog ends the search and reports Cv.abc when it misses, so dialogs
 		/// below it are never reached. With no hit anywhere the result is Cv.aaz.
 		/// </summary>
-		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			long result = 0;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] fwh = null;
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
-								this.csd.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
+								this.csd.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
 								this.csd.InputData.afe.afu = true;
 								seo = fbf.dxl.abv;
 								ssx = ((fbf.dxl.agl & 4294967295));
@@ -2095,7 +2095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
 						seo.dxl.abw = this.fva[ls].abw;
 						seo.dxl.ecj = ((this.fva[ls].ecj & 65535));
-						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(this.csd.InputData.afe.__getDeepCopy(GlobalContext)));
+						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.afe.__getDeepCopy(GlobalContext)));
 						if (this.fva[ls].abw) {
 							ssx = ((this.fva[ls].agl & 4294967295));
 							seo.dxl.agl = ((this.fva[ls].agl & 4294967295));

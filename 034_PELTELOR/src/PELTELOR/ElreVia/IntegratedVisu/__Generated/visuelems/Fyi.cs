@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         /// frame handles the input itself, and bCall means it passes the input on to the elements
         /// of the shown screen at depth adc + 1.
         /// </summary>
-        public override long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -2006,7 +2006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void glm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du auxLm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState auxLm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState(GlobalContext);
             Int16 elemCnt = (short) 0;
             Boolean identical = false;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visualelement = null;
@@ -2014,7 +2014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // glm checks whether the path found for this frame matches the path saved before. The
             // saved path is always put back afterwards. Only on an exact match up to afv, with no
             // -1 entry, is ado called for ami.
-            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
+            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
@@ -2041,7 +2041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             this.ggh = false;
-            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) auxLm.__getDeepCopy ( GlobalContext );
+            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
                 __globalContext.Visuelembase.Commands.ItemHolder.ado(this.ami, GlobalContext);
@@ -2403,7 +2403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
 
 
-        public override bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy ( GlobalContext );

@@ -1042,7 +1042,7 @@ points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisu
 }
 }
 }
-public  virtual bool acc (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du renderInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook  lineStyle, short arg1, short arg2, long arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool ProcessText (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState renderInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook  lineStyle, short arg1, short arg2, long arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
  colors = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ) ( colors ).__getDeepCopy( GlobalContext );
@@ -1095,7 +1095,7 @@ bool result = (bool) false;
 this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
 return result;
 }
-public  virtual long acz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du firstInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du secondInfo, long firstValue, long secondValue, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short arg1, short arg2, short arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual long ComputeHitMask (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState firstInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState secondInfo, long firstValue, long secondValue, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short arg1, short arg2, short arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 long result = (long) 0;
@@ -1326,7 +1326,7 @@ public  virtual bool Destruct (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext 
 bool result = (bool) false;
 return result;
 }
-public  virtual bool acy (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool ShouldRedraw (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;

@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Scrolling and some moves give Cv.abd. Cv.aaz is returned when the move cannot go further
         /// and whenever acy is false. Only aay and abd update the focus.
         /// </summary>
-        public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             long result = 0;
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short columnCount = 0;
             long status = globals.Visuelembase.Cv.aay;
             short visibleColumns = 0;
-            if (acy(GlobalContext))
+            if (ShouldRedraw(GlobalContext))
             {
                 if (globals.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
                 {

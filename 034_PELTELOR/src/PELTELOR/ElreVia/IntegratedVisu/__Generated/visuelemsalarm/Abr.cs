@@ -152,7 +152,7 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_4.Visuelembase.Constants2.NullObject)
 
 }
 
-public virtual long adq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long adq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_5 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -169,7 +169,7 @@ short iEnd = 0;
 // The event is handled only when the value at the given slot matches adb. Any mismatch, or fzq
 // being false, answers with code aaz.
 if (ach[adc] == adb)
-{if (this.acy(GlobalContext))
+{if (this.ShouldRedraw(GlobalContext))
 {nTopBorderForUpdate = ach[adc + 1];
 // Selection scroll offsets are reset before they are recomputed below. Both are then derived only
 // from the clicked position.
@@ -715,7 +715,7 @@ adw.value = (this.cim.Style | this.cim.Size) & 0xffff;
 return __RESULT;
 }
 
-public virtual bool acy(IGlobalContext GlobalContext)
+public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
 {
 bool __RESULT = false;
 __RESULT = this.fzq(GlobalContext);
@@ -824,7 +824,7 @@ return __RESULT;
 /// or at the edge", aay means "handled", and abd means "handled, repaint". The selection and the
 /// invalidated cell are updated only for aay and abd.
 /// </summary>
-public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_17 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -837,7 +837,7 @@ short numRows = 0;
 short lastVisibleRow = 0;
 long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aay;
 short iEnd = 0;
-if (this.acy(GlobalContext))
+if (this.ShouldRedraw(GlobalContext))
 {if (GLOBAL_ARM_unique_17.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext))
 {nTopBorderForUpdate = ux.afp[adc + 1];
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wErl = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
@@ -1622,7 +1622,7 @@ bool __RESULT = false;
 return __RESULT;
 }
 
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext)
+public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_33 = (__GlobalContext)GlobalContext;
 add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy(GlobalContext);
@@ -2093,7 +2093,7 @@ return __RESULT;
 /// Action aau is a pointer selection, handled by adq. aav is ignored and keeps the aaz result.
 /// Every other action goes to keyboard navigation.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short[] ach,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy,long acf,long acg,short[] ach,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_44 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;

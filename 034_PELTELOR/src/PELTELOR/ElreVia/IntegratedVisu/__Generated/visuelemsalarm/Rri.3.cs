@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// row past mwh is clamped to mwh. If sih is 0 instead, rwy and rwz become -1 and nothing
         /// is drawn. Always returns false.
         /// </summary>
-        public virtual bool acc ( visuelembase.Du ux , visuelembase.FilledColorScheme @add , visuelembase.ElementLook ade , short adf , short adc , long wa , IGlobalContext GlobalContext )
+        public virtual bool ProcessText ( visuelembase.VisualElementState ux , visuelembase.FilledColorScheme @add , visuelembase.ElementLook ade , short adf , short adc , long wa , IGlobalContext GlobalContext )
         {
             @add = (visuelembase.FilledColorScheme) @add.__getDeepCopy ( GlobalContext );
             ade = (visuelembase.ElementLook) ade.__getDeepCopy ( GlobalContext );

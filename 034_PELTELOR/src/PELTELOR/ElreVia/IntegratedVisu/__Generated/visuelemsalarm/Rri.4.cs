@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bff.rsg = visibleRows;
 		}
 		}
-		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
+		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int64 retVal = new System.Int64();
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dataBlock = sjr(GlobalContext);
 				if (ach[__ConversionFunctions.DINT_TO_INT(adc)] == adb)
 				{
-					if (acy(GlobalContext))
+					if (ShouldRedraw(GlobalContext))
 					{
 						cellIndex = ach[adc + __ConversionFunctions.DINT_TO_INT(1)];
 						// Scrolling is reset to row 0 and column 0 before lmo runs, so the row and

@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		
 		/// <param name='GlobalContext'>Runtime context of current instance to enable access to class fields, FBs and the AccessFB.</param>
-		public virtual long acz(ClientData2 eventInfo,Du startPoint,Du endPoint,long eventType,long eventParam,short[] data,IVisualElementIEC element,short param1,short param2,short param3,IGlobalContext GlobalContext)
+		public virtual long ComputeHitMask(ClientData2 eventInfo,VisualElementState startPoint,VisualElementState endPoint,long eventType,long eventParam,short[] data,IVisualElementIEC element,short param1,short param2,short param3,IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
 			long result = (long)0;

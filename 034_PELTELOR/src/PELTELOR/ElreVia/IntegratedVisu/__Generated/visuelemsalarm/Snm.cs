@@ -52,7 +52,7 @@ public class Snm : PositionedVisualElement, IVisualElementIEC, IVisualElementIEC
         return Result;
     }
 
-    public virtual long acz(ClientData2 qo, Du ux, Du uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext) {
+    public virtual long ComputeHitMask(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext) {
         __GlobalContext context = (__GlobalContext)GlobalContext;
         long Result = 0;
         

@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// -1 when nothing in the element has focus. aaz is returned when focus leaves the element
         /// or the event is not taken. aay and abd end with the focus frame drawn.
         /// </summary>
-        public virtual  long ads( ClientData2 qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
+        public virtual  long ads( ClientData2 qo,VisualElementState ux,VisualElementState uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long result = 0;
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool arrowSelected = false;
             short cellIndex = 0;
             bool handled = false;
-            if (this.acy(GlobalContext))
+            if (this.ShouldRedraw(GlobalContext))
             {
                 if (__glob.Visuelembase.Bp(ux,uy,ada,adb,adc, GlobalContext))
                 {

@@ -300,7 +300,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	/// Key and focus handling. It returns aay, aaz or abd and moves utd between -1, the visible
 	/// slots and, with baq set, slot uss-1.
 	/// </summary>
-	public virtual long ads( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public virtual long ads( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
@@ -312,7 +312,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		bool o = false;
 		short p = 0;
 		bool q = false;
-		if ( acy( GlobalContext ) )
+		if ( ShouldRedraw( GlobalContext ) )
 		{
 			if ( GF.Visuelembase.Bp( ux, uy, ada, adb, adc, GlobalContext ) )
 			{

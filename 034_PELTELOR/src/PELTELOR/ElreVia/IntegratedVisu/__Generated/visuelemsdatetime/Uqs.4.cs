@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Paint a single time element.</b>
         ///     </para>
         /// </summary>
-        public virtual bool acc(Du ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 

@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             return handled;
         } // HandleInput
-        public virtual Boolean acy(IGlobalContext GlobalContext)
+        public virtual Boolean ShouldRedraw(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Boolean isInputEnabled = false;

@@ -57,10 +57,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 		}
 
-		public virtual long acz(
+		public virtual long ComputeHitMask(
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2	 		qo,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				uy,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				uy,
 					long							 		acf,
 					long							 		acg,
 					short[]						 	ach,
@@ -354,8 +354,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			Data.GlobalData.ChartMath.auw(clip,Data.PaintBuffer,GlobalContext);
 		}
 
-		public virtual bool acc(
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
+		public virtual bool ProcessText(
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme						 	add,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook						 	ade,
 					short							 	adf,

@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             return RETVAL0;
         }
 
-        public virtual bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             bool RETVAL0 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputConfig = null;

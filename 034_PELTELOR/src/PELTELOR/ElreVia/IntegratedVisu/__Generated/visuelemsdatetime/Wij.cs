@@ -67,7 +67,7 @@ return handled;}
 /// Draws through ads only when acf is neither aau nor aav. In all other cases the aaz code is
 /// returned, masked to 32 bits.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 long result=0L;
 result=__globalContext__.Visuelembase.Cv.aaz & 0xFFFFFFFF;
 if (!(acf==__globalContext__.Visuelembase.Cv.aau) & !(acf==__globalContext__.Visuelembase.Cv.aav)){
@@ -179,7 +179,7 @@ return result;}
 /// (x1,y2). The frame is then drawn, or deferred when the calendar is open and no field is
 /// selected.
 /// </summary>
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 @add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
 ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 bool result=false;

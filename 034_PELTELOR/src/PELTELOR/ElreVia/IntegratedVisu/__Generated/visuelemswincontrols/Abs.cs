@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// area. The clip rectangle is widened by 1 pixel at the bottom right so the cell's last
 		/// line is kept. The clip is always popped again after the child call.
 		/// </summary>
-		public virtual bool acc(Du ux,FilledColorScheme add,ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext){
+		public virtual bool ProcessText(VisualElementState ux,FilledColorScheme add,ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			add=(FilledColorScheme)add.__getDeepCopy(GlobalContext);
 			ade=(ElementLook)ade.__getDeepCopy(GlobalContext);
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gnu(fmf,((short)(((gch-1)))),GlobalContext);
 			}
 		}
-		public virtual bool acy(IGlobalContext GlobalContext){
+		public virtual bool ShouldRedraw(IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			VisuFbInputBase 			fnm=dux;
 			if(!dvv.ue&&!dvv.agy){
@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// reset to the origin, then advanced until the target row and column are visible. Example:
 		/// target row 9, gft=5 gives gdu=5 and a relative row of 4.
 		/// </summary>
-		public virtual long adq(ClientData2 qo,Du ux,Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long adq(ClientData2 qo,VisualElementState ux,VisualElementState uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;long 			Result=((long)(0));
 			short 			fpu=((short)(0));
 			short 			fqa=((short)(0));
@@ -761,7 +761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fqf=((short)(0));
 			short 			fqg=((short)(0));
 			if(((ach[adc]))==adb){
-				if(acy(GlobalContext)){
+				if(ShouldRedraw(GlobalContext)){
 					fpu=ach[adc+1];
 					gdu=((short)(0));
 					gbe=((short)(0));
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// to the end of the previous row through gia. Up and down scroll the rows when the focus
 		/// is at the view's edge.
 		/// </summary>
-		public virtual long ads(ClientData2 qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long ads(ClientData2 qo,VisualElementState ux,VisualElementState uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			long 			Result=((long)(0));
@@ -2287,7 +2287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fqr=((short)(0));
 			long 			fqs=((long)(h.Visuelembase.Cv.aay));
 			short 			fqt=((short)(0));
-			if(acy(GlobalContext)){
+			if(ShouldRedraw(GlobalContext)){
 				if(h.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)){
 					// A valid selection overrides the position taken from the navigation path.
 					if(gcz&&gda){
@@ -3374,7 +3374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			VisuRectangle 			Result=new VisuRectangle(GlobalContext);
 			return Result;
 		}
-		public virtual long acz(ClientData2 qo,Du ux,Du uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long ComputeHitMask(ClientData2 qo,VisualElementState ux,VisualElementState uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			long 			Result=((long)(0));

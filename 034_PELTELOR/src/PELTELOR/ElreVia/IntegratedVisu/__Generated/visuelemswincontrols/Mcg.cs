@@ -1411,7 +1411,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public override IECLONGINT ads(ClientData2 qo, Du ux, Du uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT ads(ClientData2 qo, VisualElementState ux, VisualElementState uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -2420,7 +2420,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return bRet;
 	}
-	public override IECLONGINT adq(ClientData2 qo, Du ux, Du uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT adq(ClientData2 qo, VisualElementState ux, VisualElementState uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;

@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public short nhi;
   public short mtb;
   public short nhj;
-  public Du nhk;
+  public VisualElementState nhk;
   public short nhl;
   public long nhm;
   public Nho nhn;
@@ -1258,7 +1258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// through mye, and aar goes up or down depending on whether the popup opens upward (nhn.mnm).
   /// Results other than aay and abd make the element give up focus and close the popup.
   /// </summary>
-  public override long ads (ClientData2 qo, Du ux, Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+  public override long ads (ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long ads = 0;
@@ -1744,7 +1744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// adq restores the focus recorded in ach: focusState 0 focuses the field, and 1 or 2 focus the
   /// selected list row. It gives up when the stored element index does not match adb.
   /// </summary>
-  public override long adq (ClientData2 qo, Du ux, Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+  public override long adq (ClientData2 qo, VisualElementState ux, VisualElementState uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long adq = 0;

@@ -1702,13 +1702,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Hit test for input routing. It is tested only while a file name is set. On a hit the
         /// element takes input focus and returns the result of the base hit handling.
         /// </summary>
-        public virtual long acz(ClientData2 qo, Du ux, Du uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+        public virtual long ComputeHitMask(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             long result = 0L;
             bool hit;
             result = context.Visuelembase.Cv.aaz & 4294967295L;
-            if (this.acy(GlobalContext))
+            if (this.ShouldRedraw(GlobalContext))
             {
                 if (acf == context.Visuelembase.Cv.aau)
                 {
@@ -1766,7 +1766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a frame of width adf around the element, only if the element's area lies in the
         /// clip region. The style objects are copied so the caller's objects stay unchanged.
         /// </summary>
-        public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             add = (FilledColorScheme)add.__getDeepCopy(GlobalContext);
@@ -3129,7 +3129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
         }
 
-        public virtual bool acy(IGlobalContext GlobalContext)
+        public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
         {
             bool result = false;
             result = this.gmf(GlobalContext);

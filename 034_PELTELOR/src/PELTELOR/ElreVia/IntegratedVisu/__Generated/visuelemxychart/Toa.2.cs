@@ -424,7 +424,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 	/// Decides whether this element takes an input event. Returns aaz unless the event is taken,
 	/// and then the value from Bq.
 	/// </summary>
-	public virtual Int64 acz ( ClientData2 qo , Du ux , Du uy , Int64 acf , Int64 acg , Int16[] ach , IVisualElementIEC aci , Int16 ada , Int16 adb , Int16 adc , IGlobalContext GlobalContext )
+	public virtual Int64 ComputeHitMask ( ClientData2 qo , VisualElementState ux , VisualElementState uy , Int64 acf , Int64 acg , Int16[] ach , IVisualElementIEC aci , Int16 ada , Int16 adb , Int16 adc , IGlobalContext GlobalContext )
 	{
 		
 		__GlobalContext globals = (__GlobalContext) GlobalContext;
@@ -433,7 +433,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		
 		// Masking with 4294967295 keeps the value in the unsigned 32-bit range inside an Int64.
 		result = (Int64)( (UInt32)( globals.Visuelembase.Cv . aaz ) & 4294967295 );
-		if ( acy ( GlobalContext ) ) 
+		if ( ShouldRedraw ( GlobalContext ) ) 
 		{
 			// aau is taken only when ach[adc] equals adb, and aav only when aci is this element's
 			// amo. Otherwise ksq(false) runs.

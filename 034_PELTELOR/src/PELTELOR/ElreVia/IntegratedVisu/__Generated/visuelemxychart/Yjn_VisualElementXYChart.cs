@@ -433,7 +433,7 @@ public virtual void zqz(int igk, short ynq, short zyg, IGlobalContext GlobalCont
     }
 }
 
-public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext) {
+public virtual bool ProcessText(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     // The copies are made so that changes made below do not reach the caller's objects.
     add = ((FilledColorScheme)(add.__getDeepCopy(GlobalContext)));
