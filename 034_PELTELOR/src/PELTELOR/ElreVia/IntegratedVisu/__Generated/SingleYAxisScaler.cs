@@ -36,10 +36,10 @@ public class SingleYAxisScaler : PELTELOR.ElreVia.IntegratedVisu.__Generated.vis
       public override void __MOVE(object obj, IGlobalContext GlobalContext)
       {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SingleYAxisScaler instance = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SingleYAxisScaler) obj;
-      PlotAxes = instance.PlotAxes;
-      AxisSettingsList = instance.AxisSettingsList;
-      AxisCount = instance.AxisCount;
-      MainAxisSettings = instance.MainAxisSettings;
+      AdditionalYAxes = instance.AdditionalYAxes;
+      AdditionalYAxisSettings = instance.AdditionalYAxisSettings;
+      AdditionalYAxisCount = instance.AdditionalYAxisCount;
+      PrimaryAxisSettings = instance.PrimaryAxisSettings;
       YAxisSettings = instance.YAxisSettings;
       }
       public override bool ResetState(bool retain,bool persistent, IGlobalContext GlobalContext)
@@ -67,11 +67,11 @@ public class SingleYAxisScaler : PELTELOR.ElreVia.IntegratedVisu.__Generated.vis
       if ((short) 0 == axis.GetAxisType(GlobalContext))
       {
       xAxis = axis;
-      xRange.pqs = (float) MainAxisSettings.GetMinVal(GlobalContext);
+      xRange.pqs = (float) PrimaryAxisSettings.GetMinVal(GlobalContext);
       // Guards against settings where max < min. The x range then collapses to min.
-      xRange.pqt = (float) Math.Max(MainAxisSettings.GetMinVal(GlobalContext), MainAxisSettings.GetMaxVal(GlobalContext));
+      xRange.pqt = (float) Math.Max(PrimaryAxisSettings.GetMinVal(GlobalContext), PrimaryAxisSettings.GetMaxVal(GlobalContext));
       xAxis.SetRange((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval) xRange, GlobalContext);
-      axis.SetUseTickMarkFixedDistance(MainAxisSettings.IsTickMarkFixedSpacing(GlobalContext), GlobalContext);
+      axis.SetUseTickMarkFixedDistance(PrimaryAxisSettings.IsTickMarkFixedSpacing(GlobalContext), GlobalContext);
       break;
       }
       }// for
@@ -79,7 +79,7 @@ public class SingleYAxisScaler : PELTELOR.ElreVia.IntegratedVisu.__Generated.vis
       // y axis scalation of this diagram
       ScaleDiagrams(diagrams, xRange, GlobalContext);
       }
-      public override void OnAfterInit(IGlobalContext GlobalContext)
+      public override void Cleanup(IGlobalContext GlobalContext)
       {
       }
         }
