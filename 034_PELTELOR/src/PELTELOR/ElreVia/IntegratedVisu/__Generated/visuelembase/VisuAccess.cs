@@ -613,14 +613,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   // ================================================ 
 
 
-  public interface ITextListProvider
-  {
-    /// <summary>
-    /// GetUsedTextids returns ints while the entry count is a short.
-    /// </summary>
-    short GetNumberOfEntriesOfTextlist(__IecString textListName, IGlobalContext GlobalContext);
-    int[] GetUsedTextids(__IecString textListName, IGlobalContext GlobalContext);
-  }
   // ================================================ 
 
 
