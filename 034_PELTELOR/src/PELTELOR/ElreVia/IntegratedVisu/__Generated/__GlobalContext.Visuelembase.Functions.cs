@@ -105,6 +105,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Sets the mask bits of a byte flag in place and keeps it within the low eight bits; the
+			/// counterpart of ClearWrapperBits. Always returns false.
+			/// </summary>
+			public bool Visu_FctSetByteFlag(ConvertedIECCode.ShortWrapper value, short mask, IGlobalContext GlobalContext)
+			{
+				value.value = (short) ((value.value | mask) & 255);
+				return false;
+			}
+
+			/// <summary>
 			/// Copies source into target from start until either array ends, so longer text is cut
 			/// off without notice. It then returns the index of the first NUL in target, searched
 			/// from 0, not from start. If no NUL is found, it returns the last written index + 1.
