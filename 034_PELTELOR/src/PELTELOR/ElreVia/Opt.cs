@@ -3239,7 +3239,7 @@ namespace PELTELOR.ElreVia
                         short ky = (short)0;
                         if (!"".Equals(nei))
                         {
-                            nej.Color = (long)((uint)(f.Visuelembase.E.aqa));
+                            nej.Color = (long)((uint)(f.Visuelembase.Constants2.ColorArgbMagenta));
                             wn = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                             ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                             wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ky / 2);

@@ -1295,7 +1295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.bwn = ((short)((this.bwn + 1)));
                     // debug output of the paint counter 
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__Cntxt0_1.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Cby.cbx) {
-                        this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
+                        this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.Constants2.ColorArgbMagenta & 4294967295);
                         OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
                         Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, VpiCurrent, GlobalContext);

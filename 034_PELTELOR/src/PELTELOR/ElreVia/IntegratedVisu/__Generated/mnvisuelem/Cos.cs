@@ -594,8 +594,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			lineStyle.agx = (long)1;
 			lineStyle.vi = (int)1;
 			// The colour values are masked to their low 32 bits.
-			colors.agp = __globalcontext.Visuelembase.E.apw & 4294967295L;
-			colors.qv = __globalcontext.Visuelembase.E.apv & 4294967295L;
+			colors.agp = __globalcontext.Visuelembase.Constants2.ColorWhite & 4294967295L;
+			colors.qv = __globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
 			 byk(Position, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.

@@ -600,8 +600,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             tmpBrush.agw = ((long)(1));
             tmpBrush.agx = ((long)(1));
             tmpBrush.vi = ((short)(1));
-            recTest.agp = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apv));
+            recTest.agp = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorWhite));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorArgbRed));
             this.byk(this.Position, tmpRect, GlobalContext);
             alignRect = __dummyGlobalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
             // The two corner points of tmpRect give the element's pixel size, which is passed to
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y - 0)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorArgbGray));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - ctq)));
@@ -869,7 +869,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorWhite));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - ctq)));
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + 1)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorArgbSilver));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - ctq)));
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
+            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorArgbDarkGray));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - ctq)));
@@ -1145,16 +1145,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y - 0)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y + 1))), __dummyGlobalContext.Visuelembase.Constants2.ColorWhite, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, __dummyGlobalContext.Visuelembase.Constants2.ColorWhite, GlobalContext);
             }
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y, __dummyGlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X, __dummyGlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
             }
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - 1)));

@@ -21,14 +21,14 @@ public partial class Csf
 		cjk = 0;
 		// qv and ane are read once at init, so later changes in the global context are not picked
 		// up until the next arm.
-		qv = _GlobalContext.Visuelembase.E.apx;
-		ane = _GlobalContext.Visuelembase.E.apw;
+		qv = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
+		ane = _GlobalContext.Visuelembase.Constants2.ColorWhite;
 		ceo = true;
 		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		// The mask keeps only the low 32 bits of the value, so a negative long such as -1 becomes
 		// 4294967295.
-		cep.bei = _GlobalContext.Visuelembase.E.apy&0xFFFFFFFFL;
-		cep.bej = _GlobalContext.Visuelembase.E.apx&0xFFFFFFFFL;
+		cep.bei = _GlobalContext.Visuelembase.Constants2.ColorArgbGray&0xFFFFFFFFL;
+		cep.bej = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver&0xFFFFFFFFL;
 		cep.bem = 0;
 		// Angle default of 90 here, differing from Csj which uses 0.
 		cep.ahw = 90;

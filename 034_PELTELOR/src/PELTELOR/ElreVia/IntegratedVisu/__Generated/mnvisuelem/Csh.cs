@@ -19,16 +19,16 @@ public partial class Csh
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
 		rq = 1;
 		cjk = 0;
-		qv = _GlobalContext.Visuelembase.E.apx;
+		qv = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
 		// Uses apv where Csf uses apw.
-		ane = _GlobalContext.Visuelembase.E.apv;
+		ane = _GlobalContext.Visuelembase.Constants2.ColorArgbRed;
 		ceo = true;
 		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		// Reads from the MnVisuElements global instances; the cast throws if that entry is another
 		// type.
 		cep.bei = ((__GlobalContextMnVisuElements)_GlobalContext.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Cby.cbz&0xFFFFFFFFL;
 		// Masking to the low 32 bits, as in Csf.
-		cep.bej = _GlobalContext.Visuelembase.E.apw&0xFFFFFFFFL;
+		cep.bej = _GlobalContext.Visuelembase.Constants2.ColorWhite&0xFFFFFFFFL;
 		cep.bem = 0;
 		// Angle default of 90, as in Csf.
 		cep.ahw = 90;

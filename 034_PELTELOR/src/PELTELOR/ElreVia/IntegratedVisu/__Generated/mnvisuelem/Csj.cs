@@ -19,14 +19,14 @@ public partial class Csj
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
 		rq = 1;
 		cjk = 0;
-		qv = _GlobalContext.Visuelembase.E.apx;
+		qv = _GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
 		// Uses apv for ane, as in Csh.
-		ane = _GlobalContext.Visuelembase.E.apv;
+		ane = _GlobalContext.Visuelembase.Constants2.ColorArgbRed;
 		ceo = true;
 		cep = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext));
 		// Both cep values come from the global context and are masked to their low 32 bits.
-		cep.bei = _GlobalContext.Visuelembase.E.apv&0xFFFFFFFFL;
-		cep.bej = _GlobalContext.Visuelembase.E.apw&0xFFFFFFFFL;
+		cep.bei = _GlobalContext.Visuelembase.Constants2.ColorArgbRed&0xFFFFFFFFL;
+		cep.bej = _GlobalContext.Visuelembase.Constants2.ColorWhite&0xFFFFFFFFL;
 		cep.bem = 0;
 		// Angle default of 0, unlike Csf and Csh which use 90.
 		cep.ahw = 0;

@@ -573,8 +573,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             lineInfo.agx = 5;
             lineInfo.vi = 1;
             
-            colorInfo.agp = __GlobalContext.Visuelembase.E.apw&4294967295L;
-            colorInfo.qv = __GlobalContext.Visuelembase.E.apv&4294967295L;
+            colorInfo.agp = __GlobalContext.Visuelembase.Constants2.ColorWhite&4294967295L;
+            colorInfo.qv = __GlobalContext.Visuelembase.Constants2.ColorArgbRed&4294967295L;
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.

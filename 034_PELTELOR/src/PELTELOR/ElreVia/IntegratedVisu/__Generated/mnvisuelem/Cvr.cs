@@ -37,13 +37,13 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         cdd = 0;
         cvu = 1;
         cvv = 0;
-        cvw = ____global__context.Visuelembase.E.apx;
+        cvw = ____global__context.Visuelembase.Constants2.ColorArgbSilver;
         cvx = 0;
-        cvy = ____global__context.Visuelembase.E.aqb;
+        cvy = ____global__context.Visuelembase.Constants2.ColorArgbBlue;
         ceo = true;
         cep =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
-        cep.bei = ____global__context.Visuelembase.E.aqb & (4294967295);
-        cep.bej = ____global__context.Visuelembase.E.apw & (4294967295);
+        cep.bei = ____global__context.Visuelembase.Constants2.ColorArgbBlue & (4294967295);
+        cep.bej = ____global__context.Visuelembase.Constants2.ColorWhite & (4294967295);
         bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
         bxg = null;
         cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);

@@ -657,8 +657,8 @@ public void SetErrorText(string stError)
                                 lineStyle.agw = 1L;
                                 lineStyle.agx = 1L;
                                 lineStyle.vi = 1;
-                                colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
-                                colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
+                                colors.agp = cGlobalContext.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFF;
+                                colors.qv = cGlobalContext.Visuelembase.Constants2.ColorArgbGray & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
                                 this.Data.GlobalData.ChartMath.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                             }
@@ -679,8 +679,8 @@ public void SetErrorText(string stError)
                         lineStyle.agw = 1L;
                         lineStyle.agx = 1L;
                         lineStyle.vi = 1;
-                        colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
-                        colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
+                        colors.agp = cGlobalContext.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFF;
+                        colors.qv = cGlobalContext.Visuelembase.Constants2.ColorArgbMagenta & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
                         this.Data.GlobalData.ChartMath.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);

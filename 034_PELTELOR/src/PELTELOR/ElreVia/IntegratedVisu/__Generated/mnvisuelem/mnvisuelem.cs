@@ -392,8 +392,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			clo = true;
 			rq = 1;
 			cjk = 0;
-			qv = context.Visuelembase.E.apx;
-			ane = context.Visuelembase.E.aqb;
+			qv = context.Visuelembase.Constants2.ColorArgbSilver;
+			ane = context.Visuelembase.Constants2.ColorArgbBlue;
 			ceo = false;
 			cep = new __Generated.visuelembase.Hm(GlobalContext);
 		}

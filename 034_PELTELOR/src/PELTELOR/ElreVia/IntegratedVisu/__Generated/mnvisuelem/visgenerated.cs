@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bbw = false;
             // The default comes from the shared global table, so changing that table changes the
             // default of every instance created afterwards.
-            this.bbx = @__GlobalContext.Visuelembase.E.apw;
+            this.bbx = @__GlobalContext.Visuelembase.Constants2.ColorWhite;
             this.afi = ((short)(0));
             // Creates a new nested object per instance, so instances never share it.
             this.bww = new ShapePoint(GlobalContext);
@@ -387,8 +387,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.agp = @__GlobalContext.Visuelembase.E.aqb;
-            this.qv = @__GlobalContext.Visuelembase.E.apx;
+            this.agp = @__GlobalContext.Visuelembase.Constants2.ColorArgbBlue;
+            this.qv = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.cei = false;
             // A new list holder per instance. Deep-copied in __MOVE.
             this.cej = new Cek(GlobalContext);
@@ -475,14 +475,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.ane = @__GlobalContext.Visuelembase.E.aqb;
+            this.ane = @__GlobalContext.Visuelembase.Constants2.ColorArgbBlue;
             // The gradient flag defaults to true here, whereas Cji defaults its flag to false.
             this.ceo = true;
             this.cep = new Hm(GlobalContext);
             // The mask keeps only the low 32 bits. For example, a source value of -1 becomes
             // 4294967295.
-            this.cep.bei = (@__GlobalContext.Visuelembase.E.aqb & 4294967295L);
-            this.cep.bej = (@__GlobalContext.Visuelembase.E.apw & 4294967295L);
+            this.cep.bei = (@__GlobalContext.Visuelembase.Constants2.ColorArgbBlue & 4294967295L);
+            this.cep.bej = (@__GlobalContext.Visuelembase.Constants2.ColorWhite & 4294967295L);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -621,10 +621,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // below.
             this.cjj = true;
             this.cjk = ((short)(5));
-            this.qv = @__GlobalContext.Visuelembase.E.apx;
+            this.qv = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.vi = ((short)(1));
             this.cdm = new __IecString("");
-            this.cjl = @__GlobalContext.Visuelembase.E.apw;
+            this.cjl = @__GlobalContext.Visuelembase.Constants2.ColorWhite;
             this.ceo = false;
             this.cep = new Hm(GlobalContext);
         }
@@ -690,7 +690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cjv = ((short)(2));
             this.cjw = ((short)(1));
             this.cjx = ((short)(3));
-            this.ane = @__GlobalContext.Visuelembase.E.apx;
+            this.ane = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.cjk = ((short)(0));
             this.vi = ((short)(1));
             this.rg = new visuelembase.FontSettings(GlobalContext);
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.ckf = 20f;
             this.ckg = 5f;
             this.cjx = ((short)(3));
-            this.ane = @__GlobalContext.Visuelembase.E.apx;
+            this.ane = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.cjk = ((short)(0));
             this.vi = ((short)(1));
             this.cdr = new Fenvavel(GlobalContext);

@@ -1221,7 +1221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			colorWrapper.value = colorFlags;
 			// The wrapper carries colorFlags by reference. The flags that come back are stored but
 			// not used afterwards.
-			Int64 color = g.Visuelembase.Commands.Style.GetColor("Element-Frame-Color", g.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) colorWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+			Int64 color = g.Visuelembase.Commands.Style.GetColor("Element-Frame-Color", g.Visuelembase.Constants2.ColorArgbGray, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) colorWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 			colorFlags = colorWrapper.value;
 			// Only the low 32 bits are kept, the same range as the other ARGB colours.
 			this.FrameColor = color & 0xFFFFFFFF;

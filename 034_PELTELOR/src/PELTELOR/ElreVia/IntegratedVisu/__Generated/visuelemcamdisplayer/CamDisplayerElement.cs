@@ -1406,7 +1406,7 @@ else
         lineStatus.value = status;
         // Each style lookup gets the status from the previous one through a wrapper, so the final
         // status reflects the whole chain. The result is not used afterwards.
-        long styleLineColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.Xqd.gcz.GetString(), __GlobalContext.Visuelembase.E.apy, lineStatus, GlobalContext);
+        long styleLineColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.Xqd.gcz.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, lineStatus, GlobalContext);
         status = lineStatus.value;
         lineColor = styleLineColor & 4294967295L;
         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper labelStatus = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();

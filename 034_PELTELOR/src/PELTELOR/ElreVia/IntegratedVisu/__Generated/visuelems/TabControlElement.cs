@@ -2190,8 +2190,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.SecondaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
-			FirstTabFill.SecondaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
-			FirstTabFill.PrimaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
+			FirstTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbGray & ((long) (4294967295));
+			FirstTabFill.PrimaryColor = lg.Visuelembase.Constants2.ColorArgbGray & ((long) (4294967295));
 			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
@@ -2234,10 +2234,10 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			InactiveStyle.StartTicks = lg.Visuelembase.Fq( BackColor, ((int) (161)), GlobalContext ) & ((long) (4294967295));
 			InactiveStyle.CurrentTicks = lg.Visuelembase.Fq( BackColor, ((int) (182)), GlobalContext ) & ((long) (4294967295));
 			InactiveStyle.DurationTicks = lg.Visuelembase.Fq( BackColor, ((int) (43)), GlobalContext ) & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.E.apv & ((long) (4294967295));
-			OtherTabFill.PrimaryColor = lg.Visuelembase.E.apv & ((long) (4294967295));
-			FirstTabFill.SecondaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
-			FirstTabFill.PrimaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbRed & ((long) (4294967295));
+			OtherTabFill.PrimaryColor = lg.Visuelembase.Constants2.ColorArgbRed & ((long) (4294967295));
+			FirstTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbGray & ((long) (4294967295));
+			FirstTabFill.PrimaryColor = lg.Visuelembase.Constants2.ColorArgbGray & ((long) (4294967295));
 			FocusFill.SecondaryColor = OtherTabFill.SecondaryColor & ((long) (4294967295));
 			FocusFill.PrimaryColor = OtherTabFill.SecondaryColor & ((long) (4294967295));
 		}

@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean isBlocking = false;
 			if (!"".Equals(qdd))
 			{
-				textColor.Color = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
+				textColor.Color = __gCtx.Visuelembase.Constants2.ColorArgbMagenta & 0xFFFFFFFF;
 				rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom

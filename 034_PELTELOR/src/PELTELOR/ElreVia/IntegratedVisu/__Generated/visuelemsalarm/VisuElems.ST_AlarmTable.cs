@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // element: the top edge is moved down by half its height.
             if(!"".Equals(sMessage))
             {
-                stPresetButtonText.Color = stGlobalContext.Visuelembase.E.aqa & 4294967295L;
+                stPresetButtonText.Color = stGlobalContext.Visuelembase.Constants2.ColorArgbMagenta & 4294967295L;
                 stEditAbsRect = ((ChildSlots)Bounds.__getDeepCopy( GlobalContext ));
                 nOldWidth = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                 stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (nOldWidth / 2))));

@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				exo.afj = secondShade &(long)4294967295;
 				LongWrapper gridState = new LongWrapper();
 				gridState.value = colorState;
-				color = context.Visuelembase.Commands.Style.GetColor("Element-Table-Grid-Color", context.Visuelembase.E.apy, gridState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor("Element-Table-Grid-Color", context.Visuelembase.Constants2.ColorArgbGray, gridState, GlobalContext)&(long)4294967295;
 				colorState = gridState.value;
 				// Only qv is set on gat. Its agp is supplied per call by gbr.
 				gat.PrimaryColor = color &(long)4294967295;
@@ -242,14 +242,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				selectionState.value = colorState;
 				// The selection lookup uses the same key as the fill lookup but a different
 				// fallback, E.apx. It also starts from the state left by the grid lookup.
-				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), context.Visuelembase.E.apx, selectionState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), context.Visuelembase.Constants2.ColorArgbSilver, selectionState, GlobalContext)&(long)4294967295;
 				colorState = selectionState.value;
 				// gay's qv is taken straight from E.apw and does not come from the theme lookup.
-				gay.PrimaryColor = context.Visuelembase.E.apw &(long)4294967295;
+				gay.PrimaryColor = context.Visuelembase.Constants2.ColorWhite &(long)4294967295;
 				gay.SecondaryColor = color &(long)4294967295;
 				LongWrapper frameState = new LongWrapper();
 				frameState.value = colorState;
-				color = context.Visuelembase.Commands.Style.GetColor("Element-Frame-Color", context.Visuelembase.E.apy, frameState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor("Element-Frame-Color", context.Visuelembase.Constants2.ColorArgbGray, frameState, GlobalContext)&(long)4294967295;
 				colorState = frameState.value;
 				// The frame color is stored first, then fed to shade again. cxd and ejh therefore
 				// hold shades of the frame color, not of the fill color.
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				cxd = secondShade &(long)4294967295;
 				ejh = firstShade &(long)4294967295;
 				// eji is taken from E.apw, the same value used for gay.qv.
-				eji = context.Visuelembase.E.apw &(long)4294967295;
+				eji = context.Visuelembase.Constants2.ColorWhite &(long)4294967295;
 			}
 	}
 	/// <summary>

@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 this.TextStyle.StartTicks = ((long)((color & 4294967295)));
                 LongWrapper __x5 = new LongWrapper();
                 __x5.value = lookupState;
-                long __x6 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableGridColor.GetString(), __f.Visuelembase.E.apy, __x5, GlobalContext);
+                long __x6 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableGridColor.GetString(), __f.Visuelembase.Constants2.ColorArgbGray, __x5, GlobalContext);
                 lookupState = __x5.value;
                 this.TextStyle.CurrentTicks = ((long)((__x6 & 4294967295)));
                 LongWrapper __x7 = new LongWrapper();
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             {
                 LongWrapper __x31 = new LongWrapper();
                 __x31.value = lookupState;
-                long __x32 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableGridColor.GetString(), __f.Visuelembase.E.apy, __x31, GlobalContext);
+                long __x32 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableGridColor.GetString(), __f.Visuelembase.Constants2.ColorArgbGray, __x31, GlobalContext);
                 lookupState = __x31.value;
                 this.TemplateElement.PrimaryColor = ((long)((__x32 & 4294967295)));
             }
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             {
                 LongWrapper __x33 = new LongWrapper();
                 __x33.value = lookupState;
-                long __x34 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementControlColor.GetString(), __f.Visuelembase.E.apx, __x33, GlobalContext);
+                long __x34 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementControlColor.GetString(), __f.Visuelembase.Constants2.ColorArgbSilver, __x33, GlobalContext);
                 lookupState = __x33.value;
                 color = ((long)((__x34 & 4294967295)));
             }
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             {
                 LongWrapper __x35 = new LongWrapper();
                 __x35.value = lookupState;
-                long __x36 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementFrameColor.GetString(), __f.Visuelembase.E.apy, __x35, GlobalContext);
+                long __x36 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementFrameColor.GetString(), __f.Visuelembase.Constants2.ColorArgbGray, __x35, GlobalContext);
                 lookupState = __x35.value;
                 this.AuxColor = ((long)((__x36 & 4294967295)));
             }
@@ -430,8 +430,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             this.LastStatus = ((long)((low & 4294967295)));
             this.CounterValue = ((long)((high & 4294967295)));
             // FinalValue and DescriptionElement.PrimaryColor share this theme value.
-            this.FinalValue = ((long)((__f.Visuelembase.E.apw & 4294967295)));
-            this.DescriptionElement.PrimaryColor = ((long)((__f.Visuelembase.E.apw & 4294967295)));
+            this.FinalValue = ((long)((__f.Visuelembase.Constants2.ColorWhite & 4294967295)));
+            this.DescriptionElement.PrimaryColor = ((long)((__f.Visuelembase.Constants2.ColorWhite & 4294967295)));
             this.DescriptionElement.SecondaryColor = ((long)((color & 4294967295)));
         }
         

@@ -1770,7 +1770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                         color = accent.SecondaryColor & 4294967295L;
                     } else {
-                        baseColor = globals.Visuelembase.E.apy & 4294967295L;
+                        baseColor = globals.Visuelembase.Constants2.ColorArgbGray & 4294967295L;
                         color = baseColor & 4294967295L;
                         color = globals.Visuelembase.Fq(color, 85, GlobalContext) & 4294967295L;
                     }

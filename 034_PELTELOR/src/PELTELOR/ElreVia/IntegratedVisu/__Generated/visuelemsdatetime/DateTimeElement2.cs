@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Every lookup reads status into a LongWrapper and writes the result back, so one
             // status value is passed along the whole chain. Nothing in this method reads status
             // afterwards.
-            long tmpVar0 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar0 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar1.value;
             // Each colour is masked with 0xFFFFFFFF to keep it as a 32-bit unsigned value held in
             // a long. The OR with zero changes nothing. For example, if the lookup returned -1
@@ -643,7 +643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar57 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar57.value = status;
-                        long tmpVar56 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar57)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar56 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar57)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar57.value;
                         this.AccentColors.SecondaryColor = ((long)((((tmpVar56) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -658,42 +658,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // SeparatorColors.
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar59 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar59.value = status;
-                long tmpVar58 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gix.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar59)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar58 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gix.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar59)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar59.value;
                 this.WeekdayColors.PrimaryColor = ((long)((((tmpVar58) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar61 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar61.value = status;
-                long tmpVar60 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giw.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar61)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar60 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giw.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar61)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar61.value;
                 this.DigitColors.PrimaryColor = ((long)((((tmpVar60) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar63 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar63.value = status;
-                long tmpVar62 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giu.GetString(), __GlobalContext.Visuelembase.E.apw, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar63)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar62 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giu.GetString(), __GlobalContext.Visuelembase.Constants2.ColorWhite, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar63)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar63.value;
                 this.DigitColors.SecondaryColor = ((long)((((tmpVar62) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar65 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar65.value = status;
-                long tmpVar64 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.git.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar65)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar64 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.git.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar65)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar65.value;
                 this.CaptionColors.PrimaryColor = ((long)((((tmpVar64) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar67 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar67.value = status;
-                long tmpVar66 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar67)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar66 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar67)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar67.value;
                 this.CaptionColors.SecondaryColor = ((long)((((tmpVar66) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar69 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar69.value = status;
-                long tmpVar68 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giv.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar69)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar68 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giv.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar69)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar69.value;
                 this.SeparatorColors.PrimaryColor = ((long)((((tmpVar68) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -701,29 +701,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             // BaseColors comes straight from E.apw and E.apv with no lookup, so it is the same for
             // every Variant.
-            this.BaseColors.SecondaryColor = ((long)((((__GlobalContext.Visuelembase.E.apw) | ((long)(0x00000000))
+            this.BaseColors.SecondaryColor = ((long)((((__GlobalContext.Visuelembase.Constants2.ColorWhite) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
-            this.BaseColors.PrimaryColor = ((long)((((__GlobalContext.Visuelembase.E.apv) | ((long)(0x00000000))
+            this.BaseColors.PrimaryColor = ((long)((((__GlobalContext.Visuelembase.Constants2.ColorArgbRed) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar81 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar81.value = status;
-            long tmpVar80 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gin.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar81)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar80 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gin.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar81)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar81.value;
             this.ShadowColors.PrimaryColor = ((long)((((tmpVar80) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar83 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar83.value = status;
-            long tmpVar82 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gim.GetString(), __GlobalContext.Visuelembase.E.apw, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar83)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar82 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gim.GetString(), __GlobalContext.Visuelembase.Constants2.ColorWhite, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar83)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar83.value;
             this.ShadowColors.SecondaryColor = ((long)((((tmpVar82) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar71 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar71.value = status;
-            long tmpVar70 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gip.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar71)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar70 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gip.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar71)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar71.value;
             // LeftColorValue is stored before LeftColors.PrimaryColor is copied from it, so the
             // getter and the scheme agree. RightColorValue and RightColors follow the same order
@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar73 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar73.value = status;
-            long tmpVar72 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giq.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar73)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar72 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giq.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar73)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar73.value;
             this.RightColorValue = ((long)((((tmpVar72) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar75 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar75.value = status;
-            long tmpVar74 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gio.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar75)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar74 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gio.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar75)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar75.value;
             // FrameColorValue and FrameColors.PrimaryColor come from different keys, gio and gir,
             // so they can differ. FrameColors.SecondaryColor is fixed to E.apw.
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar77 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar77.value = status;
-            long tmpVar76 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giy.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar77)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar76 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giy.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar77)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar77.value;
             this.HeaderColors.PrimaryColor = ((long)((((tmpVar76) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
@@ -784,12 +784,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.WeekStyle.ValueA = ((long)(0));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar79 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar79.value = status;
-            long tmpVar78 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gir.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar79)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar78 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gir.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar79)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar79.value;
             this.FrameColors.PrimaryColor = ((long)((((tmpVar78) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
-            this.FrameColors.SecondaryColor = ((long)((((__GlobalContext.Visuelembase.E.apw) | ((long)(0x00000000))
+            this.FrameColors.SecondaryColor = ((long)((((__GlobalContext.Visuelembase.Constants2.ColorWhite) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             this.ArrowStyle.Version = ((short)(1));

@@ -369,8 +369,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.axi = (System.Int16) (twe);
 			// ttf gets a default here. Style 10 overwrites it later, while the other styles keep
 			// this value.
-			this.ttf.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
-			this.ttf.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+			this.ttf.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbGray) & (System.Int64) (4294967295L));
+			this.ttf.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbGray) & (System.Int64) (4294967295L));
 			if ((this.axi == 8))
 			{
 				LongWrapper wrapperMme = new LongWrapper();
@@ -523,33 +523,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						this.ttd.SecondaryColor = (System.Int64) ((firstDerived) & (System.Int64) (4294967295L));
 						this.tte.PrimaryColor = (System.Int64) ((this.ttd.PrimaryColor) & (System.Int64) (4294967295L));
 						this.tte.SecondaryColor = (System.Int64) ((secondDerived) & (System.Int64) (4294967295L));
-						this.hnu.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-						this.hnu.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+						this.hnu.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
+						this.hnu.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
 					}
 				}
 				// These defaults apply to every style except 8. Style 8 sets ttr, ttp and tto from
 				// its theme colours and leaves ttq at its initial value.
-				this.ttr.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
-				this.ttp.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-				this.ttp.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
-				this.tto.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-				this.tto.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
-				this.ttq.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+				this.ttr.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbGray) & (System.Int64) (4294967295L));
+				this.ttp.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
+				this.ttp.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorWhite) & (System.Int64) (4294967295L));
+				this.tto.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
+				this.tto.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbSilver) & (System.Int64) (4294967295L));
+				this.ttq.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbGray) & (System.Int64) (4294967295L));
 			}
 			// Everything from here runs for every style and uses fixed base colours, so these
 			// fields do not depend on the theme.
-			this.qlk.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
-			this.qlk.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-			this.tth.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
-			this.tth.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
+			this.qlk.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorWhite) & (System.Int64) (4294967295L));
+			this.qlk.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
+			this.tth.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbSilver) & (System.Int64) (4294967295L));
+			this.tth.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorWhite) & (System.Int64) (4294967295L));
 			// tti, ttk and ttm are plain 32-bit colour values. ttj and ttl take the same values as
 			// tti and ttk, so the paired FilledColorScheme fields stay in step.
-			this.tti = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+			this.tti = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbGray) & (System.Int64) (4294967295L));
 			this.ttj.PrimaryColor = (System.Int64) ((this.tti) & (System.Int64) (4294967295L));
-			this.ttk = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
+			this.ttk = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbSilver) & (System.Int64) (4294967295L));
 			this.ttl.PrimaryColor = (System.Int64) ((this.ttk) & (System.Int64) (4294967295L));
-			this.ttm = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-			this.tts.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+			this.ttm = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
+			this.tts.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbGray) & (System.Int64) (4294967295L));
 			// The ElementLook settings below are fixed values for each slot. Only ttt has agx set to 2. ttv
 			// is not assigned here and keeps its values from __init.
 			this.ttt.Version = (System.Int32) (1);
@@ -570,8 +570,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.tty.Version = (System.Int32) (1);
 			this.tty.ValueB = (System.Int64) (0L);
 			this.tty.ValueA = (System.Int64) (0L);
-			this.ttn.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-			this.ttn.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
+			this.ttn.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorArgbRed) & (System.Int64) (4294967295L));
+			this.ttn.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Constants2.ColorWhite) & (System.Int64) (4294967295L));
 			this.ttz.Version = (System.Int32) (1);
 			this.ttz.ValueB = (System.Int64) (0L);
 			this.ttz.ValueA = (System.Int64) (1L);

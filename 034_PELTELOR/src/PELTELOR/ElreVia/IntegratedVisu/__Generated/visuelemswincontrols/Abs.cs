@@ -461,16 +461,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gem=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gbc.bae.afx=gem&4294967295;
 			gbd.bae.afx=gem&4294967295;
-			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.E.apx,null,GlobalContext)&4294967295;
-			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.E.apy,null,GlobalContext)&4294967295;
+			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.Constants2.ColorArgbSilver,null,GlobalContext)&4294967295;
+			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.Constants2.ColorArgbGray,null,GlobalContext)&4294967295;
 			flc.lg=geo;
 			flc.alb(GlobalContext);
 			fle=flc.lh;
 			flf=flc.li;
 			exv=flf&4294967295;
 			gep=fle&4294967295;
-			geq=h.Visuelembase.E.apw&4294967295;
-			ger=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
+			geq=h.Visuelembase.Constants2.ColorWhite&4294967295;
+			ger=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.Constants2.ColorWhite,null,GlobalContext)&4294967295;
 		}
 		public virtual bool beb(VisuEvent vk, IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
@@ -1793,8 +1793,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(gdg){
 							
 							flu=(ChildSlots)ami.GlobalData.ChartMath.re(gbo,GlobalContext);
-							flv.SecondaryColor=h.Visuelembase.E.apx&4294967295;
-							flv.PrimaryColor=h.Visuelembase.E.apw&4294967295;
+							flv.SecondaryColor=h.Visuelembase.Constants2.ColorArgbSilver&4294967295;
+							flv.PrimaryColor=h.Visuelembase.Constants2.ColorWhite&4294967295;
 							ami.GlobalData.ChartMath.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}

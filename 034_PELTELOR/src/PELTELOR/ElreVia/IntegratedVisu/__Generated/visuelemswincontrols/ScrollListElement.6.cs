@@ -160,8 +160,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 ContentElement.bae.afx = BackColor & 4294967295L;
                 EndColumn.bae.afx = BackColor & 4294967295L;
             }
-            BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), context.Visuelembase.E.apx, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-            EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), context.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), context.Visuelembase.Constants2.ColorArgbSilver, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), context.Visuelembase.Constants2.ColorArgbGray, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
             // The counter sample splits EndTicks into a high and a low part, which are stored
             // separately in BytesRead and LastStamp.
             sample.BaseValue = EndTicks;
@@ -170,8 +170,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             low = sample.ResultLow;
             LastStamp = low & 4294967295L;
             BytesRead = high & 4294967295L;
-            BytesWritten = context.Visuelembase.E.apw & 4294967295L;
-            BytesSkipped = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFillColor.GetString(), context.Visuelembase.E.apw, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BytesWritten = context.Visuelembase.Constants2.ColorWhite & 4294967295L;
+            BytesSkipped = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFillColor.GetString(), context.Visuelembase.Constants2.ColorWhite, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
         }
         /// <summary>
         /// Binds the client data to this element and its content and end-column children before

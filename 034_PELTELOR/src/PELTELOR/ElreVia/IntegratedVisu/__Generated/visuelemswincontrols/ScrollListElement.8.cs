@@ -571,8 +571,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (IsSorted)
 						{
 							o=Data.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext),GlobalContext);
-							p.SecondaryColor=f.Visuelembase.E.apx & 4294967295L;
-							p.PrimaryColor=f.Visuelembase.E.apw & 4294967295L;
+							p.SecondaryColor=f.Visuelembase.Constants2.ColorArgbSilver & 4294967295L;
+							p.PrimaryColor=f.Visuelembase.Constants2.ColorWhite & 4294967295L;
 							Data.GlobalData.ChartMath.qj(o,0,q,p,true,Data,r,GlobalContext);
 							// A sorted element paints only a filled default frame and skips the
 							// whole normal paint pass.

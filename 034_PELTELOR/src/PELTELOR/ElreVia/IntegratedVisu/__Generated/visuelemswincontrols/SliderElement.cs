@@ -2035,7 +2035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 			} else if (SliderStyle == 9) {
 				colors.PrimaryColor = (ThumbStyle.StartTicks & 4294967295);
-				colors.SecondaryColor = (context.Visuelembase.E.apw & 4294967295);
+				colors.SecondaryColor = (context.Visuelembase.Constants2.ColorWhite & 4294967295);
 				if (highlighted) {
 					colors.SecondaryColor = (ThumbStyle.StartTicks & 4294967295);
 				}

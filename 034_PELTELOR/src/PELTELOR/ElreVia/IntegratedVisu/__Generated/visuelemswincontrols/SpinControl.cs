@@ -1636,8 +1636,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
-				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.E.apv & 4294967295L;
-				ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.E.apv & 4294967295L;
+				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
+				ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
 				// In the other styles ActiveArrowColors starts as a copy of ArrowColors, so
 				// pressed and unpressed arrows look the same. DefaultActiveArrowColors is left
 				// unchanged.

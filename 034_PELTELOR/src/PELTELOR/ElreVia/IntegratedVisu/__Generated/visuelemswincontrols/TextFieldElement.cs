@@ -1779,8 +1779,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 drawn = true;
                 paintBuffer = Data.PaintBuffer;
                 painter = Data.GlobalData.ChartMath;
-                colors.SecondaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
-                colors.PrimaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
+                colors.SecondaryColor = _globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
+                colors.PrimaryColor = _globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
                 // The caret box starts after the frame padding and is Spacing pixels wide.
                 jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X = (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X + GetCursorPadding(GlobalContext));
                 jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X = jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X;
@@ -2091,8 +2091,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 painter = Data.GlobalData.ChartMath;
                 if (ShouldShowCursor(GlobalContext))
                 {
-                    colors.SecondaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
-                    colors.PrimaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
+                    colors.SecondaryColor = _globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
+                    colors.PrimaryColor = _globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
                 }
                 else
                 {
@@ -2126,7 +2126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             colors.PrimaryColor = ColorTopLeft & 4294967295L;
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], colors, look, apg, qo, GlobalContext);
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], colors, look, apg, qo, GlobalContext);
-            colors.PrimaryColor = _globalcontext.Visuelembase.E.apw & 4294967295L;
+            colors.PrimaryColor = _globalcontext.Visuelembase.Constants2.ColorWhite & 4294967295L;
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - 1);

@@ -224,13 +224,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       // Fixed constants that do not come from the theme.
       this.gdw = (long) 4292137160L;
       this.gdx = (long) 4286611584L;
-      this.gdv = __UseContext.Visuelembase.E.apv & (long) 4294967295L;
+      this.gdv = __UseContext.Visuelembase.Constants2.ColorArgbRed & (long) 4294967295L;
       long fentempgetColor0x5 = (long) 0;
       long tempxLONG6 = (long) 0;
       LongWrapper tempxref5 = new LongWrapper();
       tempxref5.value = tempxColorRef;
       fentempgetColor0x5 = __UseContext.Visuelembase.Commands.Style.GetColor("Element-Frame-Color",
-        __UseContext.Visuelembase.E.apy, tempxref5, GlobalContext);
+        __UseContext.Visuelembase.Constants2.ColorArgbGray, tempxref5, GlobalContext);
       tempxColorRef = tempxref5.value;
       tempxLONG6 = fentempgetColor0x5 & (long) 4294967295L;
       this.fbk = tempxLONG6 & (long) 4294967295L;
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       tempxLONG8 = tempstVisuHelper.li;
       this.drd = tempxLONG8 & (long) 4294967295L;
       this.fbl = tempxLONG7 & (long) 4294967295L;
-      this.fbm = __UseContext.Visuelembase.E.apw & (long) 4294967295L;
+      this.fbm = __UseContext.Visuelembase.Constants2.ColorWhite & (long) 4294967295L;
     }
 
     public virtual long get(IGlobalContext GlobalContext)

@@ -1940,8 +1940,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             FilledColorScheme fill;
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
-            fill.SecondaryColor = context.Visuelembase.E.apv & 4294967295L;
-            fill.PrimaryColor = context.Visuelembase.E.apv & 4294967295L;
+            fill.SecondaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
+            fill.PrimaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
             this.Data.GlobalData.ChartMath.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 

@@ -2090,8 +2090,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             look = new ElementLook(GlobalContext);
             FilledColorScheme colors;
             colors = new FilledColorScheme(GlobalContext);
-            colors.SecondaryColor = (Temp.Visuelembase.E.apv & 4294967295);
-            colors.PrimaryColor = (Temp.Visuelembase.E.apv & 4294967295);
+            colors.SecondaryColor = (Temp.Visuelembase.Constants2.ColorArgbRed & 4294967295);
+            colors.PrimaryColor = (Temp.Visuelembase.Constants2.ColorArgbRed & 4294967295);
             // Caret is caretWidth wide and one line height tall, drawn at the current text
             // position.
             Data.GlobalData.ChartMath.aud(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.qjq), (0), caretPadding, (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);

@@ -262,12 +262,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // Highlight and grid colours are fixed constants and are not read from the style.
             this.HighlightColor = 4292137160;
             this.GridColor = 4286611584;
-            this.FontHeight = ((long)((__context.Visuelembase.E.apv & ((long)(4294967295)))));
+            this.FontHeight = ((long)((__context.Visuelembase.Constants2.ColorArgbRed & ((long)(4294967295)))));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cursorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             cursorWrapper.value = flags;
             // The cursor colour's fallback comes from a context value rather than a literal,
             // unlike the other colour lookups.
-            long cursorValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), __context.Visuelembase.E.apy, cursorWrapper, ((IGlobalContext)(GlobalContext)));
+            long cursorValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), __context.Visuelembase.Constants2.ColorArgbGray, cursorWrapper, ((IGlobalContext)(GlobalContext)));
             flags = cursorWrapper.value;
             this.CursorColor = ((long)((cursorValue & ((long)(4294967295)))));
             // The cursor colour is fed into the sample, and its two results become the scroll
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             low = sample.ResultLow;
             this.ScrollOffsetY = ((long)((low & ((long)(4294967295)))));
             this.ScrollOffsetX = ((long)((high & ((long)(4294967295)))));
-            this.Margin = ((long)((__context.Visuelembase.E.apw & ((long)(4294967295)))));
+            this.Margin = ((long)((__context.Visuelembase.Constants2.ColorWhite & ((long)(4294967295)))));
         }
         
         public virtual long GetMargin(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -826,7 +826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     
       if (!"".Equals(errorText))
       {
-        locFText.Color = (_.Visuelembase.E.aqa) & 4294967295;
+        locFText.Color = (_.Visuelembase.Constants2.ColorArgbMagenta) & 4294967295;
         locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].Y - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y));
         locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));

@@ -58,10 +58,10 @@ iov = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __o
 
 			// The mask keeps only the low 32 bits of the global default. For example,
 			// 0x1_0000_0005 becomes 5.
-			pkv.SecondaryColor=g.Visuelembase.E.apw & 4294967295L;
+			pkv.SecondaryColor=g.Visuelembase.Constants2.ColorWhite & 4294967295L;
 
 
-			pkv.PrimaryColor=g.Visuelembase.E.apv & 4294967295L;
+			pkv.PrimaryColor=g.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
 
 
 			// Both rectangles get the same start state: vi is 1, agw is 0 and agx is 0.

@@ -65,8 +65,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
             // The 0xFFFFFFFF mask keeps only the low 32 bits of each value read from
             // Visuelembase.E.
-            qkx.SecondaryColor = __GCRef.Visuelembase.E.apw & 0xFFFFFFFF;
-            qkx.PrimaryColor = __GCRef.Visuelembase.E.apv & 0xFFFFFFFF;
+            qkx.SecondaryColor = __GCRef.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFF;
+            qkx.PrimaryColor = __GCRef.Visuelembase.Constants2.ColorArgbRed & 0xFFFFFFFF;
             // qky and jjt receive identical starting values here.
             qky.Version = 1;
             qky.ValueA = 0;

@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			// Masking with 0xFFFFFFFF keeps the lower 32 bits of apv, so the uint value stays
 			// unchanged.
-			this.ral.PrimaryColor = (context.Visuelembase.E.apv & unchecked((uint)(4294967295L)));
+			this.ral.PrimaryColor = (context.Visuelembase.Constants2.ColorArgbRed & unchecked((uint)(4294967295L)));
 			this.ram.Version = 1;
 			this.ram.ValueA = 1L;
 			this.ram.ValueB = 0L;

@@ -57,8 +57,8 @@ public class Sdo {
 		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
 		// The mask keeps only the low 32 bits as a non-negative value. A source with all 32 bits
 		// set, such as -1, becomes 4294967295.
-		rvb.SecondaryColor = (__INSTANCE.Visuelembase.E.apw & 4294967295);
-		rvb.PrimaryColor = (__INSTANCE.Visuelembase.E.apv & 4294967295);
+		rvb.SecondaryColor = (__INSTANCE.Visuelembase.Constants2.ColorWhite & 4294967295);
+		rvb.PrimaryColor = (__INSTANCE.Visuelembase.Constants2.ColorArgbRed & 4294967295);
 		// rvc and kom get the same defaults: vi 1, agw 0, agx 0.
 		rvc.Version = 1;
 		rvc.ValueA = 0;

@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // An empty text draws nothing and leaves the rectangle untouched.
       if (!("".Equals(text)))
       {
-        font.Color = (context.Visuelembase.E.aqa & 4294967295);
+        font.Color = (context.Visuelembase.Constants2.ColorArgbMagenta & 4294967295);
         // Works on a copy so that the element's own WorkingRect is not shifted by the per-line
         // offsets.
         rect = ((ChildSlots)(this.WorkingRect.__getDeepCopy(GlobalContext)));

@@ -809,9 +809,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // colors[k] and styles[k] belong to the same entry, so both tables must keep the same
             // length and order.
             colors = __Predefined.__ArrayCopy.__CREATE_13(__1DimArraySize, GlobalContext);
-            colors[0] = TargetGlobalContext.Visuelembase.E.aqa;
-            colors[1] = TargetGlobalContext.Visuelembase.E.aqb;
-            colors[2] = TargetGlobalContext.Visuelembase.E.aqc;
+            colors[0] = TargetGlobalContext.Visuelembase.Constants2.ColorArgbMagenta;
+            colors[1] = TargetGlobalContext.Visuelembase.Constants2.ColorArgbBlue;
+            colors[2] = TargetGlobalContext.Visuelembase.Constants2.ColorArgbGreen;
             colors[3] = 4294967040;
             colors[4] = 4294902015;
             colors[5] = 4290822144;

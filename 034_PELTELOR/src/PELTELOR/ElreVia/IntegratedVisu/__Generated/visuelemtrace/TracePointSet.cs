@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             // The mask keeps the low 32 bits, so the cast to uint cannot overflow; for example,
             // 0x1_0000_00FF becomes 0xFF.
-            this.Source.PrimaryColor = ((uint)((context.Visuelembase.E.apv & 4294967295L)));
+            this.Source.PrimaryColor = ((uint)((context.Visuelembase.Constants2.ColorArgbRed & 4294967295L)));
             this.Timing.Version = 1;
             this.Timing.ValueA = 1L;
             this.Timing.ValueB = 0L;

@@ -82,8 +82,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void Initialize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext	__globalContext = (__GlobalContext)GlobalContext;
-			Source.SecondaryColor = (long)(__globalContext.Visuelembase.E.apw & 4294967295L);
-			Source.PrimaryColor = (long)(__globalContext.Visuelembase.E.apv & 4294967295L);
+			Source.SecondaryColor = (long)(__globalContext.Visuelembase.Constants2.ColorWhite & 4294967295L);
+			Source.PrimaryColor = (long)(__globalContext.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
 			// Entry and Output get the same values; Initialize must run after __init or the fields
 			// it writes are discarded by the next reset.
 			Entry.Version = 1;

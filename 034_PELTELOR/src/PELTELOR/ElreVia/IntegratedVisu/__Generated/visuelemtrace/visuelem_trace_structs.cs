@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             __GlobalContext __global = ((__GlobalContext)(GlobalContext));
             // The mask keeps only the low 32 bits. For example, a 64-bit value 0x1_0000_00FF
             // becomes 0xFF.
-            this.colors.PrimaryColor = (__global.Visuelembase.E.apv & 4294967295L);
+            this.colors.PrimaryColor = (__global.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
             this.lineStyle.Version = 1;
             this.lineStyle.ValueA = 1;
             this.lineStyle.ValueB = 0;

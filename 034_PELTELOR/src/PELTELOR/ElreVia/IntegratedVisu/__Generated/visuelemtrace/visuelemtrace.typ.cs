@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			__GlobalContext __globalVar = (__GlobalContext)GlobalContext;
 			// Masking with 4294967295 keeps only the low 32 bits of apv. For example 0x1_0000_0005
 			// becomes 5.
-			pkv.PrimaryColor = __globalVar.Visuelembase.E.apv & 4294967295L;
+			pkv.PrimaryColor = __globalVar.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
 			
 			// Initialize must run after construction because __init only creates empty FilledColorScheme and ElementLook
 			// objects.

@@ -724,8 +724,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			Layout = new ColorValue(GlobalContext);
 			RenderState = new ColorSetting(GlobalContext);
 			// Both time bounds start from the same shared value, so the initial range is empty.
-			MinTime = gc.Visuelembase.E.apw;
-			MaxTime = gc.Visuelembase.E.apw;
+			MinTime = gc.Visuelembase.Constants2.ColorWhite;
+			MaxTime = gc.Visuelembase.Constants2.ColorWhite;
 			Footer = new __IecString();
 			Grid = new GradientColor(GlobalContext);
 			LineStyle = 0;

@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // the marker is drawn.
             li_savecol = (System.Int64)gyh.GetColor(GlobalContext)&(System.Int64)4294967295;
             
-            gyh.SetColor((System.Boolean)IsSelected(GlobalContext) ? (System.Int64)h.Visuelembase.E.apv : (System.Int64)h.Visuelembase.E.apy,GlobalContext);
+            gyh.SetColor((System.Boolean)IsSelected(GlobalContext) ? (System.Int64)h.Visuelembase.Constants2.ColorArgbRed : (System.Int64)h.Visuelembase.Constants2.ColorArgbGray,GlobalContext);
             
             // The triangle base runs from x-gxp to x+gxp at y=gyi, and its apex is at (x,
             // gyi+gxp). With gxp=8 and x=50 the base spans 42 to 58.

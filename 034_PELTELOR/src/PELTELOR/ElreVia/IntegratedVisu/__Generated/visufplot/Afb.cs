@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// The colour is masked to the low 32 bits so it can be put back on the pen unchanged
 			// after the tip is filled.
 			previousColor = (long) pen.GetColor(GlobalContext) & 4294967295L;
-			pen.SetColor(this.IsSelected(GlobalContext) ? __GLOBAL.Visuelembase.E.apv : __GLOBAL.Visuelembase.E.apy, GlobalContext);
+			pen.SetColor(this.IsSelected(GlobalContext) ? __GLOBAL.Visuelembase.Constants2.ColorArgbRed : __GLOBAL.Visuelembase.Constants2.ColorArgbGray, GlobalContext);
 			tipRight.hxh = (float) (float) (this.hxd + this.hxf);
 			tipRight.hxi = (float) yOffset;
 			tipLeft.hxh = (float) (float) (this.hxd - this.hxf);

@@ -572,14 +572,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.plm = (IDisplayDriver)(displayDriver);
          this.qcd = 0f;
          this.qce = 0f;
-         ((Pjy)penConfig).pjz = (context.Visuelembase.E.apv & 4294967295L);
+         ((Pjy)penConfig).pjz = (context.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
          ((Pjy)penConfig).pka = 0;
          qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcr.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcs.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qct.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcu.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
-         qcv.SetColor(context.Visuelembase.E.apv, GlobalContext);
+         qcv.SetColor(context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
          qcx = false;
          this.SetConfig((IVisuStructPlotAxisConfig)(config), GlobalContext);
       }

@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             LOC_xopt.IsVisible = false;
             LOC_xopt.ValueFormatter = null;
             // The mask keeps the low 32 bits, so a value wider than that never reaches the config.
-            LOC_xopt.Offset = (LOC_globals.Visuelembase.E.apv & 0xFFFFFFFF);
+            LOC_xopt.Offset = (LOC_globals.Visuelembase.Constants2.ColorArgbRed & 0xFFFFFFFF);
             LOC_xopt.Text.__MOVE(__GlobalContext.EmptyText);
             LOC_xopt.IsDirty = false;
             LOC_size.X = 0.0F;
@@ -305,13 +305,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             LOC_xopt.AxisKind = DINT_To_ViAxesAxisType.ViAxesAxisVertical;
             // The Y axis reuses the X axis config with only the orientation changed.
             this.YAxisLinear.Initialize(LOC_xopt, LOC_size, 1.0F, this.DisplayDriver, GlobalContext);
-            LOC_diagramconfig.BackgroundColor = (LOC_globals.Visuelembase.E.apw & 0xFFFFFFFF);
+            LOC_diagramconfig.BackgroundColor = (LOC_globals.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFF);
             LOC_diagramconfig.SelectedBackgroundColor = 0xFFF5F5DCL;
             this.MultiYAxisDiagram.Initialize(LOC_diagramconfig, this.XAxis, this.YAxis, this.DisplayDriver, GlobalContext);
             this.PlotCollection.AddDiagram(this.PlotDiagram, GlobalContext);
             this.PlotCollection.AddAxis(this.XAxis, GlobalContext);
             this.PlotCollection.AddAxis(this.YAxis, GlobalContext);
-            LOC_pen.Color = (LOC_globals.Visuelembase.E.apv & 0xFFFFFFFF);
+            LOC_pen.Color = (LOC_globals.Visuelembase.Constants2.ColorArgbRed & 0xFFFFFFFF);
             LOC_pen.Width = Visuparameter4.solid;
             // The cursor pen is configured here. Paint gives it to every cursor.
             this.Pen.ApplyConfig(LOC_pen, GlobalContext);
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             LOC_xopt.TickIndices = this.YSeriesView;
             LOC_xopt.IsVisible = false;
             LOC_xopt.ValueFormatter = null;
-            LOC_xopt.Offset = (LOC_globals.Visuelembase.E.apv & 0xFFFFFFFF);
+            LOC_xopt.Offset = (LOC_globals.Visuelembase.Constants2.ColorArgbRed & 0xFFFFFFFF);
             LOC_xopt.Text.__MOVE(__GlobalContext.EmptyText);
             LOC_xopt.IsDirty = false;
             LOC_pos.X = 0.0F;

@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             savedColor = ((long)((pen.GetColor(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) & 4294967295L)));
             // The marker's fill color depends on the selection state, while the vertical line
             // above keeps the pen's original color.
-            pen.SetColor(((this.IsSelected(GlobalContext) ? __globalcontext.Visuelembase.E.apv : __globalcontext.Visuelembase.E.apy)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            pen.SetColor(((this.IsSelected(GlobalContext) ? __globalcontext.Visuelembase.Constants2.ColorArgbRed : __globalcontext.Visuelembase.Constants2.ColorArgbGray)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             // The triangle's flat side lies on baseY and is 2*HalfWidth wide, with the tip
             // HalfWidth below. With XPosition 50, HalfWidth 8 and baseY 0 the corners are (58,0),
             // (42,0) and (50,8).

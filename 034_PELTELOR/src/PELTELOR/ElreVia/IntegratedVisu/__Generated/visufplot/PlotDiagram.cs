@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     // and shd with factor 2.
                     textPosition = _GlobalContext.Visufplot.VectorAdd(((PlotVector)(this.GetMinCorner(GlobalContext))), _GlobalContext.Visufplot.shd(((PlotVector)(this.GetSize(GlobalContext))), ((float)(2)), GlobalContext), GlobalContext);
                     // This changes the shared ActiveBrush color, which stays set after this call.
-                    ActiveBrush.SetColor(_GlobalContext.Visuelembase.E.apv, GlobalContext);
+                    ActiveBrush.SetColor(_GlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
                     drawContext.DrawText(errorText.GetString(), textPosition, this.XAxis.GetFont(GlobalContext), ActiveBrush, ((System.Int16)(1)), ((System.Int16)(4)), GlobalContext);
                     // Only the first non-empty error text is shown, even if later plots have one
                     // too.
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.YAxis = yAxis;
             this.Selected = false;
             this.DisplayDriver = displayDriver;
-            this.ActiveBrush.SetColor(_GlobalContext.Visuelembase.E.apv, GlobalContext);
+            this.ActiveBrush.SetColor(_GlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
         }
         
         /// <summary>

@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             look.ValueA = (long)0L;
             look.ValueB = (long)0L;
             look.Version = (short)1;
-            colors.PrimaryColor = (long)(long)f.Visuelembase.E.apv & (long)4294967295;
+            colors.PrimaryColor = (long)(long)f.Visuelembase.Constants2.ColorArgbRed & (long)4294967295;
             if ((int)marker == 0)
             {
                 colors.SecondaryColor = (long)4290773184L;
@@ -1007,9 +1007,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             __GlobalContext f = (__GlobalContext)GlobalContext;
             PenConfig penConfig = new PenConfig(GlobalContext);
             penConfig.Width = (short)0;
-            penConfig.Color = (long)(long)f.Visuelembase.E.apw & (long)4294967295;
+            penConfig.Color = (long)(long)f.Visuelembase.Constants2.ColorWhite & (long)4294967295;
             PrimaryPen.ApplyConfig((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)penConfig, (ConvertedIECCode.IGlobalContext)GlobalContext);
-            penConfig.Color = (long)(long)f.Visuelembase.E.apv & (long)4294967295;
+            penConfig.Color = (long)(long)f.Visuelembase.Constants2.ColorArgbRed & (long)4294967295;
             SecondaryPen.ApplyConfig((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)penConfig, (ConvertedIECCode.IGlobalContext)GlobalContext);
             TertiaryPen.ApplyConfig((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)penConfig, (ConvertedIECCode.IGlobalContext)GlobalContext);
             OptionFlags = (long)0L;

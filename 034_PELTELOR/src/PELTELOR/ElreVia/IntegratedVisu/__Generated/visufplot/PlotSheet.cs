@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             }
             if ((useBackground != false))
             {
-                drawContext.Clear(__gCtx.Visuelembase.E.apw, GlobalContext);
+                drawContext.Clear(__gCtx.Visuelembase.Constants2.ColorWhite, GlobalContext);
                 count = this.Diagrams.Count(GlobalContext);
                 for (index = 0; index <= count - 1; index++)
                 {

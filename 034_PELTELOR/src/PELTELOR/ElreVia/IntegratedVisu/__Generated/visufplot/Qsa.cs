@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             if (useBackground) {
                 // The sheet is cleared once before any diagram background, so the backgrounds lie
                 // on top of the clear colour.
-                drawContext.Clear(c.Visuelembase.E.apw, GlobalContext);
+                drawContext.Clear(c.Visuelembase.Constants2.ColorWhite, GlobalContext);
                 count = this.qsx.dhz(GlobalContext);
                 index = 0;
                 for (; index <= (count - 1); index++) {

@@ -510,14 +510,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.srz = 0;
             // Every pen first gets the base colour with qri 0; SetConfig below then overrides them
             // from the configuration, so these values only stay if SetConfig rejects the config.
-            penConfig.qrh = (__context.Visuelembase.E.apv & 4294967295);
+            penConfig.qrh = (__context.Visuelembase.Constants2.ColorArgbRed & 4294967295);
             penConfig.qri = 0;
             this.rke.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rkf.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rkg.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rkh.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rki.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
-            this.rkj.SetColor(__context.Visuelembase.E.apv, GlobalContext);
+            this.rkj.SetColor(__context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
             this.rkl = false;
             this.SetConfig(qsn, GlobalContext);
         }

@@ -426,14 +426,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // AxisToGlobal2 returns a fresh vector and GetOrigin returns the position.
             this.tem = 0;
             this.ten = 0;
-            penConfig.rdz = ((uint)(context.Visuelembase.E.apv));
+            penConfig.rdz = ((uint)(context.Visuelembase.Constants2.ColorArgbRed));
             penConfig.rea = 0;
             this.rwv.ApplyConfig(((Rdy)(penConfig)), GlobalContext);
             this.rww.ApplyConfig(((Rdy)(penConfig)), GlobalContext);
             this.rwx.ApplyConfig(((Rdy)(penConfig)), GlobalContext);
             this.rwy.ApplyConfig(((Rdy)(penConfig)), GlobalContext);
             this.rwz.ApplyConfig(((Rdy)(penConfig)), GlobalContext);
-            this.rxa.SetColor(context.Visuelembase.E.apv, GlobalContext);
+            this.rxa.SetColor(context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
             this.rxc = false;
             // SetConfig runs last so the config colours and pen settings override the defaults
             // applied just above. The type check in it always passes here, because rwf was just

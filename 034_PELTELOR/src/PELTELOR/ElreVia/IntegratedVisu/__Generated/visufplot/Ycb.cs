@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       line.ValueA = ((long)(0));
       line.ValueB = ((long)(0));
       line.Version = ((short)(1));
-      fill.PrimaryColor = ((long)((globals.Visuelembase.E.apv & 4294967295)));
+      fill.PrimaryColor = ((long)((globals.Visuelembase.Constants2.ColorArgbRed & 4294967295)));
       if ((ygf == 0)) {
         fill.SecondaryColor = ((long)(4290773184));
         polygon.Items[0].X = ((short)(10));
@@ -518,9 +518,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       Pud penConfig = new Pud(GlobalContext);
       penConfig.puf = ((short)(0));
-      penConfig.pue = ((long)((globals.Visuelembase.E.apw & 4294967295)));
+      penConfig.pue = ((long)((globals.Visuelembase.Constants2.ColorWhite & 4294967295)));
       this.yce.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
-      penConfig.pue = ((long)((globals.Visuelembase.E.apv & 4294967295)));
+      penConfig.pue = ((long)((globals.Visuelembase.Constants2.ColorArgbRed & 4294967295)));
       this.ycg.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
       this.yci.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
       this.ydz = ((long)(0));

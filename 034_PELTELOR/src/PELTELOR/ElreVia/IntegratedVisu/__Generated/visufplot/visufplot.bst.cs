@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					// The text position comes from the min corner and from the size passed through
 					// rkg with factor 2.
 					textPos = (Qik) globals.Visufplot.qmo ((Qik) ((Qik) (object) this.GetMinCorner (GlobalContext)), (Qik) globals.Visufplot.rkg ((Qik) ((Qik) (object) this.GetSize (GlobalContext)), (float) 2f, GlobalContext), GlobalContext);
-					this.qmh.SetColor (globals.Visuelembase.E.apv, GlobalContext);
+					this.qmh.SetColor (globals.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
 					drawContext.DrawText ((string) errorText.GetString (), (IVisuStructVector) (Qik) textPos, (IFont) this.rrr.GetFont (GlobalContext), (IBrush) this.qmh, (short) (short) 1, (short) (short) 4, GlobalContext);
 					// Only the first non-empty error is shown. Errors from later plots stay hidden
 					// until the earlier one clears.
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			this.rrs = (IPlotAxis) axisY;
 			this.qih = (bool) (bool) false;
 			this.qls = (IDisplayDriver) displayDriver;
-			this.qmh.SetColor (globals.Visuelembase.E.apv, GlobalContext);
+			this.qmh.SetColor (globals.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
 		}
 		/// <summary>
 		/// Computes the left offsets of the visible extra axes and returns their total width.
