@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper otherExtent = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
                     // The width limit passed is 32767, which is short.MaxValue. Only the first
                     // measured extent is used as the height.
-                    context.Visuelembase.MeasureText(measurer, charWidths, text, measure, (short)0, config.Title.FontName.GetString(), fontSize, config.Title.FontFlags, (short)32767, measuredExtent, otherExtent, GlobalContext);
+                    context.Visuelembase.MeasureStringApproximately(measurer, charWidths, text, measure, (short)0, config.Title.FontName.GetString(), fontSize, config.Title.FontFlags, (short)32767, measuredExtent, otherExtent, GlobalContext);
                     height = measuredExtent.value;
                 }
                 // The height is never smaller than the rounded font size, even when measuring

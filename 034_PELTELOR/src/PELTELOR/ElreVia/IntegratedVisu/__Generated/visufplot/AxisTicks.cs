@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredHeight = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
             // The measured text width is returned through measuredWidth. The height is not used
             // here.
-            context.Visuelembase.sjx(this.SimpleMeasurer, this.Widths, value, flag, 0, this.Text, this.FontId, this.Flags, 32767, measuredWidth, measuredHeight, GlobalContext);
+            context.Visuelembase.MeasureStringApproximately(this.SimpleMeasurer, this.Widths, value, flag, 0, this.Text, this.FontId, this.Flags, 32767, measuredWidth, measuredHeight, GlobalContext);
             width = measuredWidth.value;
             // Converts from measured units to plot units by dividing by Scale. For example, 60 at
             // Scale 1.5 gives 40. Scale starts at 0 and must be set before any text is measured.
