@@ -58,6 +58,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleKeys StyleKeys;
 
+            /// <summary>
+            /// The MathConstants that the constructor creates (its one field Pi); the callers' old holder
+            /// name Imj, whose one member erj they read as the float pi of their angles.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.MathConstants MathConstants;
+
             /// <summary>The code and flag constants that the constructor sets (long literals) and its cleared flags.</summary>
             public long BaseCode0, BaseCode1, BaseCode2, BaseCode3, BaseCode4, BaseCode5, BaseCode6, BaseCode7,
                 BaseCode8, BaseCode9, BaseCode10, BaseCode11, BaseCode12, BaseCode13, BaseCode14, BaseCode15,

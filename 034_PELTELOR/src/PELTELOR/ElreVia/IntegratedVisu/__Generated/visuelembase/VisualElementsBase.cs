@@ -806,23 +806,6 @@ public class RealOffset
 
 }
 
-public class MathConstants
-{
-  public float Pi;
-
-  public MathConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-  {
-    Pi = (float)((float)(3.1415927f));
-  }
-
-  public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-  {
-    __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
-
-  }
-
-}
-
 /// <summary>
 /// Transform modes passed to the element: 1 for offsets, 2 for extents, 3 for absolute positions.
 /// </summary>
