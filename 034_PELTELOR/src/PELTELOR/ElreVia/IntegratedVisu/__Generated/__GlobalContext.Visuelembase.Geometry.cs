@@ -82,6 +82,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bottomLeft.Y = (short) (bottomLeft.Y - bottom);
 			}
 
+			/// <summary>
+			/// Moves the rectangle's edges inwards by top, left, bottom and right, as DeflateRegion does for a
+			/// region (old names gnl and exk, called with the same insets: 0, 0, -1, -1; 1, 1, 0, 0; -2 all round).
+			/// </summary>
+			public void DeflateRect(VisuRectangle rect, int top, int left, int bottom, int right, IGlobalContext GlobalContext)
+			{
+				rect.TopLeft.X = (short) (rect.TopLeft.X + left);
+				rect.TopLeft.Y = (short) (rect.TopLeft.Y + top);
+				rect.BottomRight.X = (short) (rect.BottomRight.X - right);
+				rect.BottomRight.Y = (short) (rect.BottomRight.Y - bottom);
+			}
+
 			/// <summary>Widens the region by the line width on every side (old name Bt, called with the look's width).</summary>
 			public void InflateRegion(ChildSlots region, int width, IGlobalContext GlobalContext)
 			{
@@ -116,6 +128,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{
 				return first.TopLeft.X == second.TopLeft.X && first.TopLeft.Y == second.TopLeft.Y
 					&& first.BottomRight.X == second.BottomRight.X && first.BottomRight.Y == second.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// The sum of two points (old name Bsx: a bottom-right corner is the origin plus the size, as where
+			/// other callers call AddPoints; a point is moved by an offset).
+			/// </summary>
+			public VisuPoint AddPoints(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
+			{
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) (first.X + second.X);
+				result.Y = (short) (first.Y + second.Y);
+				return result;
 			}
 
 			/// <summary>

@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   offset = context.Visuelembase.jgg(offset, center, GlobalContext);
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
-  points[(int)index] = context.Visuelembase.Bsx(offset, points[(int)index], GlobalContext);
+  points[(int)index] = context.Visuelembase.AddPoints(offset, points[(int)index], GlobalContext);
   } 
   } 
   if( (Effect.ahq.X != 0) | (Effect.ahq.Y != 0) | (((int)Effect.aht) != 0)) { 
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   if( (((int)Effect.aht) != 0)) { 
   points[(int)index] = context.Visuelembase.Co(points[(int)index], origin, Effect.aht, GlobalContext);
   } 
-  points[(int)index] = context.Visuelembase.Bsx(Effect.ahq, points[(int)index], GlobalContext);
+  points[(int)index] = context.Visuelembase.AddPoints(Effect.ahq, points[(int)index], GlobalContext);
   } 
   } 
   return retValue;

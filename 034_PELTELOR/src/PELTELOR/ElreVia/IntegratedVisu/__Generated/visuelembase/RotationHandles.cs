@@ -135,27 +135,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   if( (((int)startHandle.X) != 0)) { 
   delta.X = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)startHandle.X) * cos)));
   delta.Y = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)startHandle.X) * sin)));
-  geometry.Items[0] = context.Visuelembase.Bsx(geometry.Items[0], delta, GlobalContext);
-  geometry.Items[3] = context.Visuelembase.Bsx(geometry.Items[3], delta, GlobalContext);
+  geometry.Items[0] = context.Visuelembase.AddPoints(geometry.Items[0], delta, GlobalContext);
+  geometry.Items[3] = context.Visuelembase.AddPoints(geometry.Items[3], delta, GlobalContext);
   } 
   if( (((int)startHandle.Y) != 0)) { 
   delta.X = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)startHandle.Y) * nsin)));
   delta.Y = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)startHandle.Y) * ncos)));
-  geometry.Items[0] = context.Visuelembase.Bsx(geometry.Items[0], delta, GlobalContext);
-  geometry.Items[1] = context.Visuelembase.Bsx(geometry.Items[1], delta, GlobalContext);
+  geometry.Items[0] = context.Visuelembase.AddPoints(geometry.Items[0], delta, GlobalContext);
+  geometry.Items[1] = context.Visuelembase.AddPoints(geometry.Items[1], delta, GlobalContext);
   } 
   // The end handle moves edge 1-2 the same way, while its Y offset moves corners 3 and 2.
   if( (((int)endHandle.X) != 0)) { 
   delta.X = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)endHandle.X) * cos)));
   delta.Y = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)endHandle.X) * sin)));
-  geometry.Items[1] = context.Visuelembase.Bsx(geometry.Items[1], delta, GlobalContext);
-  geometry.Items[2] = context.Visuelembase.Bsx(geometry.Items[2], delta, GlobalContext);
+  geometry.Items[1] = context.Visuelembase.AddPoints(geometry.Items[1], delta, GlobalContext);
+  geometry.Items[2] = context.Visuelembase.AddPoints(geometry.Items[2], delta, GlobalContext);
   } 
   if( (((int)endHandle.Y) != 0)) { 
   delta.X = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)endHandle.Y) * nsin)));
   delta.Y = (short)__ConversionFunctions.REAL_TO_INT(((float)(((float)endHandle.Y) * ncos)));
-  geometry.Items[3] = context.Visuelembase.Bsx(geometry.Items[3], delta, GlobalContext);
-  geometry.Items[2] = context.Visuelembase.Bsx(geometry.Items[2], delta, GlobalContext);
+  geometry.Items[3] = context.Visuelembase.AddPoints(geometry.Items[3], delta, GlobalContext);
+  geometry.Items[2] = context.Visuelembase.AddPoints(geometry.Items[2], delta, GlobalContext);
   } 
   return retValue;
  }

@@ -1284,7 +1284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 );
                 cmpvisuhandler.VisuRectangle clip2 = rect;
                 Client.GlobalData.ChartMath.sx(clip2, GlobalContext);
-                LocalContext.Visuelembase.gnl(
+                LocalContext.Visuelembase.DeflateRect(
                   frame,
                   inner,
                   inner,
@@ -1307,7 +1307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 );
                 cmpvisuhandler.VisuRectangle clip6 = frame;
                 Client.GlobalData.ChartMath.sx(clip6, GlobalContext);
-                LocalContext.Visuelembase.gnl(
+                LocalContext.Visuelembase.DeflateRect(
                   frame,
                   inner,
                   inner,

@@ -323,19 +323,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// ewi rejects them. The aft rectangle is always handled and is not reset.
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
-							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
+							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.afe.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.afs.__getDeepCopy(GlobalContext);
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
-							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
+							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.afe.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.aft.__getDeepCopy(GlobalContext);
-						__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
+						__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 						ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
 						ClientData.InputData.afe.afu = false;
 					}

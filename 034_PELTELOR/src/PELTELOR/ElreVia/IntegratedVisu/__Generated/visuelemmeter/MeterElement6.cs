@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __CheckRedraw_result = false;
             if (RangeCount > 0) {
                 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
-                globalContext.Visuelembase.gnl(rect, -1, -1, -1, -1, GlobalContext);
+                globalContext.Visuelembase.DeflateRect(rect, -1, -1, -1, -1, GlobalContext);
             } else {
                 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // with -1) before being invalidated.
                 if (RangeCount > 0) {
                     rect = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
-                    globalContext.Visuelembase.gnl(rect, -1, -1, -1, -1, GlobalContext);
+                    globalContext.Visuelembase.DeflateRect(rect, -1, -1, -1, -1, GlobalContext);
                     updated = (cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
                     rect = Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                 } else {
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     }
                     if (RangeCount > 0) {
                         rect = (cmpvisuhandler.VisuRectangle) RangeRectB.__getDeepCopy(GlobalContext);
-                        globalContext.Visuelembase.gnl(rect, -1, -1, -1, -1, GlobalContext);
+                        globalContext.Visuelembase.DeflateRect(rect, -1, -1, -1, -1, GlobalContext);
                         updated = (cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
                         rect = Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                     } else {
@@ -2770,7 +2770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // GetUpdateRects, so both tests cover the same area.
             if (RangeCount > 0) {
                 range = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
-                globalContext.Visuelembase.gnl(range, -1, -1, -1, -1, GlobalContext);
+                globalContext.Visuelembase.DeflateRect(range, -1, -1, -1, -1, GlobalContext);
             } else {
                 range = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }

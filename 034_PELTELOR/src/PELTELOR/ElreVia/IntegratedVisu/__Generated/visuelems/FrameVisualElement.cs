@@ -1211,7 +1211,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					tRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentIndex(GlobalContext)]).GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					// The child rectangle is widened by 2 on each side so that edge pixels drawn
 					// just outside it are repainted as well.
-					__globalContext.Visuelembase.gnl(tRect, - 2, -2, -2, -2, GlobalContext);
+					__globalContext.Visuelembase.DeflateRect(tRect, - 2, -2, -2, -2, GlobalContext);
 
 					// SelectedIndex is swapped to the outgoing screen only for the next paint and
 					// restored right after. Code between these two lines sees the old screen as
@@ -1238,7 +1238,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					
 					/*!!! creating invisible comparison and paint !!!*/
 					lRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					__globalContext.Visuelembase.gnl (lRect, - 2, -2, -2, -2, GlobalContext);
+					__globalContext.Visuelembase.DeflateRect (lRect, - 2, -2, -2, -2, GlobalContext);
 					
 					RefreshRootRegion(false, GlobalContext);
 
@@ -2279,11 +2279,11 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		if (LayoutMode == 1) {
 			mgN = ((short)((LineWidth+1) / 2));
 			mgN2 = ((short)(LineWidth / 2));
-			__globalContext.Visuelembase.gnl(__result, mgN, mgN, mgN2, mgN2, GlobalContext);
+			__globalContext.Visuelembase.DeflateRect(__result, mgN, mgN, mgN2, mgN2, GlobalContext);
 		} else
 		if (LayoutMode == 2) {
 			// Layout mode 2 insets only the top-left edges by one pixel.
-			__globalContext.Visuelembase.gnl(__result, 1, 1, 0, 0, GlobalContext);
+			__globalContext.Visuelembase.DeflateRect(__result, 1, 1, 0, 0, GlobalContext);
 		} // if
 		
 		return __result;

@@ -2068,19 +2068,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 half = (short)((this.aml + 1) / 2);
                 others = (short)(this.aml / 2);
-                __globalContext.Visuelembase.exk(retVal, half, half, others, others, GlobalContext);
+                __globalContext.Visuelembase.DeflateRect(retVal, half, half, others, others, GlobalContext);
             }
             else
             {
                 if (this.ggw == (int) 0)
                 {
-                    __globalContext.Visuelembase.exk(retVal, 0, 0, -1, -1, GlobalContext);
+                    __globalContext.Visuelembase.DeflateRect(retVal, 0, 0, -1, -1, GlobalContext);
                 }
                 else
                 {
                     if (this.ggw == (int) 2)
                     {
-                        __globalContext.Visuelembase.exk(retVal, 1, 1, 0, 0, GlobalContext);
+                        __globalContext.Visuelembase.DeflateRect(retVal, 1, 1, 0, 0, GlobalContext);
                     }
                 }
             }
@@ -2752,7 +2752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border
                     // drawn by the screen is included in the invalidated area.
-                    __globalContext.Visuelembase.exk(rect, -2, -2, -2, -2, GlobalContext);
+                    __globalContext.Visuelembase.DeflateRect(rect, -2, -2, -2, -2, GlobalContext);
                     // fyk is set to the selected index only for as long as gjq/gmi run, so that
                     // the new screen's area is clipped like the shown screen. It is restored
                     // straight afterwards. The final commit to the new index happens later,
@@ -2775,7 +2775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                     derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
 
-                    __globalContext.Visuelembase.exk(derivedRect, -2, -2, -2, -2, GlobalContext);
+                    __globalContext.Visuelembase.DeflateRect(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
                     this.ami.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);

@@ -1481,7 +1481,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     // In display mode 2 with a line width above 1, the rectangle is grown further
                     // by the call below.
                     if (DisplayMode == 2 & PlacementInfo.Version > 1) {
-                        __globalcontext.Visuelembase.gnl(RectElement, 0, 0, -1, -1, GlobalContext);
+                        __globalcontext.Visuelembase.DeflateRect(RectElement, 0, 0, -1, -1, GlobalContext);
                     }
                     
                     if (dirtyRectNeeded) {

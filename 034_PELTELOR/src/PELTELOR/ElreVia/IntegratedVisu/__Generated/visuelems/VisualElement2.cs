@@ -1847,7 +1847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         Context.Visuelembase.Cgk(_EMS_, this.ElementRect.Version, (float)Context.Visuelembase.gnk(this.Data, GlobalContext), GlobalContext);
                         // For Version above 1, the rectangle is adjusted by 4 on each side after
                         // the line-width inflation above.
-                        if (this.ElementRect.Version > (short)1) Context.Visuelembase.gnl(_EMS_, -4, -4, -4, -4, GlobalContext);
+                        if (this.ElementRect.Version > (short)1) Context.Visuelembase.DeflateRect(_EMS_, -4, -4, -4, -4, GlobalContext);
                         var param1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         Context.Visuelembase.Deq(_EMS_, Data.InputData.afe, 0, this, param1, GlobalContext);
                         i = param1.value;

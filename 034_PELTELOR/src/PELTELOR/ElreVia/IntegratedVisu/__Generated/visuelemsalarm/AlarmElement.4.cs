@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = origin.Y;
 			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(origin.X + size.X);
 			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.Bsx(origin, size, GlobalContext);
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.AddPoints(origin, size, GlobalContext);
 			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = origin.X;
 			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(origin.Y + size.Y);
 			return result;

@@ -1852,7 +1852,7 @@ origin.Y = (short)(origin.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Pred
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg = (short)(origin.Y);
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)(origin.X + visibleSize.X);
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)(origin.Y);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Bsx(origin, visibleSize, GlobalContext));
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.AddPoints(origin, visibleSize, GlobalContext));
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)(origin.X);
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)(origin.Y + visibleSize.Y);
 // tnh must run before tmc: tmc allocates each buffer with the sizes tnh has just written into kzg.

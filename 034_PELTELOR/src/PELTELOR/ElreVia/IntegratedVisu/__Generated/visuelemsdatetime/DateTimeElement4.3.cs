@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 rect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
                 // The bounds are shrunk by one at the right and bottom before transforming.
-                __GlobalContext.Visuelembase.gnl(rect, 0, 0, -1, -1, GlobalContext);
+                __GlobalContext.Visuelembase.DeflateRect(rect, 0, 0, -1, -1, GlobalContext);
                 VisuRectangle transformedRect = rect;
                 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
                 if (hasClip)

@@ -451,7 +451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					rect = __global.Visuelembase.RegionToRect(slots, GlobalContext);
 					// The rectangle is shrunk by 2 on the right and bottom before the transform
 					// and the clip are applied.
-					__global.Visuelembase.gnl(rect, 0, 0, -2, -2, GlobalContext);
+					__global.Visuelembase.DeflateRect(rect, 0, 0, -2, -2, GlobalContext);
 					Data.GlobalData.ChartMath.sx(rect, GlobalContext);
 					if (hasClip) { 
 						rect = __global.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);

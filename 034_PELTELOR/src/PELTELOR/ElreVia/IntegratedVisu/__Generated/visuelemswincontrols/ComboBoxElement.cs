@@ -2681,7 +2681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						this.SyncItemsFromBuffer(GlobalContext);
 						region=this.GetVisibleElement(GlobalContext);
 						this.UpdateDropDownPosition(GlobalContext);
-						global.Visuelembase.gnl(region,-1,0,0,0,GlobalContext);
+						global.Visuelembase.DeflateRect(region,-1,0,0,0,GlobalContext);
 						// CanShowDropDown decides whether the dialog opens above the box instead
 						// of below it.
 						if(this.CanShowDropDown(GlobalContext))

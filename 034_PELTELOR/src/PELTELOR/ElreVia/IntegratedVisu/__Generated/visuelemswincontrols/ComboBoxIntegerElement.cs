@@ -3153,7 +3153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							
 							if (!(DisplayMode == 8))
 							{
-									globals.Visuelembase.gnl(bounds, (short)((short) (1)), (short)((short) (1)), (short)((short) (0)), (short)((short) (1)), GlobalContext);
+									globals.Visuelembase.DeflateRect(bounds, (short)((short) (1)), (short)((short) (1)), (short)((short) (0)), (short)((short) (1)), GlobalContext);
 							}
 							
 							ItemData.pfl.byj = renderHandler.ComputeDrawResult(1, bounds, false, GlobalContext);
@@ -4144,7 +4144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
 							globals.Visuelembase.Hj(DropDownRect, dropDownArea, GlobalContext);
 							region = (VisuRectangle)(GetVisibleElement(GlobalContext));
-							globals.Visuelembase.gnl(region, (short)((short) (-1)), (short)((short) (0)), (short)((short) (0)), (short)((short) (0)), GlobalContext);
+							globals.Visuelembase.DeflateRect(region, (short)((short) (-1)), (short)((short) (0)), (short)((short) (0)), (short)((short) (0)), GlobalContext);
 							if (!ItemData.pff)
 							{
 									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
@@ -4246,7 +4246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = Data.GlobalData.ChartMath.sw(GetItemBounds(GlobalContext), GlobalContext);
 			if (!(DisplayMode == 8))
 			{
-					globals.Visuelembase.gnl(result, (short)((short) (1)), (short)((short) (1)), (short)((short) (0)), (short)((short) (1)), GlobalContext);
+					globals.Visuelembase.DeflateRect(result, (short)((short) (1)), (short)((short) (1)), (short)((short) (0)), (short)((short) (1)), GlobalContext);
 			}
 			return result;
 		}
