@@ -1,0 +1,73 @@
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
+using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
+using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
+using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The element base library's checksum and region functions (__Visuelembase), called as the
+    /// generated elements call them: through the global context.
+    /// </summary>
+    public class ElementBaseLibraryTests
+    {
+        /// <summary>
+        /// The context with the holders that these functions read, as the constructor
+        /// (__GlobalContext.2.2.cs, which waits on the core) sets them: the corner indexes and the
+        /// CRC-32 seed and table (the reflected table that its literals hold).
+        /// </summary>
+        private static __GlobalContext Context()
+        {
+            __GlobalContext context = new __GlobalContext();
+            context.Visuelembase = new __GlobalContext.__Visuelembase();
+            context.Visuelembase.Constants2 = new VisuConstants(context);
+            context.Visuelembase.Crc32Seed = 4294967295L;
+            context.Visuelembase.Crc32Table = new long[256];
+            for (long index = 0; index < 256; index++)
+            {
+                long entry = index;
+                for (int bit = 0; bit < 8; bit++)
+                    entry = (entry & 1) != 0 ? (entry >> 1) ^ 0xEDB88320L : entry >> 1;
+                context.Visuelembase.Crc32Table[index] = entry;
+            }
+            return context;
+        }
+
+        private static VisuPoint Point(__GlobalContext context, short x, short y)
+        {
+            VisuPoint point = new VisuPoint(context);
+            point.X = x;
+            point.Y = y;
+            return point;
+        }
+
+        [Fact]
+        public void AddChecksumChainsTheCrc32OfEachValueMostSignificantByteFirst()
+        {
+            __GlobalContext context = Context();
+            Assert.Equal(0x2144DF1CL, context.Visuelembase.VisuFctAddChecksum(0, 0, context));
+            long checksum = context.Visuelembase.VisuFctAddChecksum(0, 0x61626364L, context);
+            // The CRC-32 of the eight bytes "abcd1234".
+            Assert.Equal(1027584326L, context.Visuelembase.VisuFctAddChecksum(checksum, 0x31323334L, context));
+        }
+
+        [Fact]
+        public void RegionsKeepTheirEdgesAndAreDeflatedTopLeftBottomRight()
+        {
+            __GlobalContext context = Context();
+            __GlobalContext.__Visuelembase library = context.Visuelembase;
+            ChildSlots region = new ChildSlots(context);
+            library.SetRectangleCorners(Point(context, 10, 20), Point(context, 49, 29), region, context);
+            Assert.Equal(49, region.Items[library.Constants2.CornerTopRight].X);
+            Assert.Equal(20, region.Items[library.Constants2.CornerTopRight].Y);
+            Assert.True(library.IsPointInRegion(Point(context, 49, 29), region, context));
+            Assert.False(library.IsPointInRegion(Point(context, 50, 29), region, context));
+
+            library.DeflateRegion(region, 1, 2, -3, -4, context);
+            VisuRectangle rect = library.RegionToRect(region, context);
+            Assert.Equal(new short[] { 12, 21, 53, 32 }, new[] { rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y });
+        }
+    }
+}
