@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-LabelOffset", 50, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-LabelOffset", 50, null, GlobalContext));
             }
             i = j;
             return i;
@@ -1614,7 +1614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short k = 0;
             if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
             {
-                k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
+                k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
                 // Element kinds 8 and 10 measure against OriginalRect, and all other kinds measure
                 // against BaseRect. The single | evaluates both comparisons, which has no side
                 // effects here.
@@ -1640,7 +1640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
+                    k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
                     if (((this.ElementKind == ((int)(8))) 
                                 | (this.ElementKind == ((int)(10)))))
                     {
@@ -1669,7 +1669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             int j = 0;
             if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
             }
             else
             {
@@ -1679,7 +1679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
+                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
                 }
             }
             i = j;
@@ -1713,7 +1713,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-UnitOffset", 50, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-UnitOffset", 50, null, GlobalContext));
             }
             i = j;
             return i;
@@ -1788,7 +1788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short j = 0;
             if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
             }
             else
             {
@@ -1798,7 +1798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
+                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
                 }
             }
             i = j;
@@ -1845,7 +1845,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-NeedleMovement", 100, null, GlobalContext));
+            j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-NeedleMovement", 100, null, GlobalContext));
             i = j;
             return i;
         }

@@ -676,11 +676,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int16 result = default(System.Int16);
 			System.Int16 value = default(System.Int16);
             // DINT_TO_INT narrows the 32-bit style value to 16 bits for this Int16 result.
-            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) { value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)); } else
+            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) { value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)); } else
             {
                 if (Source2.Mode == 1) { value = Source2.Settings.ScaleMovement; } else
                 {
-                    value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
+                    value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
                 }
             }
 			result = value;
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int16 value = default(System.Int16);
             if (Source2.Mode == 1) { value = Source2.Settings.LabelOffset;} else 
             {
-                value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-LabelOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
+                value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-LabelOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
             }
 			result = value;
 			return result;
@@ -717,12 +717,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int32 value = default(System.Int32);
             if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) 
             {
-                value = globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext); 
+                value = globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext); 
             } else
             {
                 if (Source2.Mode == 1) { value = Source2.Settings.ScaleLength; } else
                 {
-                    value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
+                    value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
                 }
             }
 			result = value;
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int16 value = default(System.Int16);
             if (Source2.Mode == 1) { value = Source2.Settings.UnitOffset;} else
             {
-                value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-UnitOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
+                value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-UnitOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
             }
 			result = value;
 			return result;
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int16 value = default(System.Int16);
             if (Source2.Mode == 1) { value = Source2.Settings.OriginalOffset; } else
             {
-                value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-OriginalOffset", 0, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
+                value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-OriginalOffset", 0, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
             }
 			result = value;
 			return result;
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Int16 result = default(System.Int16);
 			System.Int16 value = default(System.Int16);
-			value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-NeedleMovement", 100, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
+			value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-NeedleMovement", 100, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
 			result = value;
 			return result;
 		}

@@ -32,106 +32,106 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // The header font comes from the HeaderFont style key, while all day cell
                     // fonts below use DefaultFont. The font color is looked up separately under
                     // its own key.
-                    Style.Element.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Themes.Current.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.HeaderFont).GetString(), lFontProps, "Element-DatePicker-Header-FontColor", 4278190080, tmp_out, GlobalContext);
+                    Style.Element.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.HeaderFont).GetString(), lFontProps, "Element-DatePicker-Header-FontColor", 4278190080, tmp_out, GlobalContext);
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
-                Style.Element.Arrow.Color = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-Header-ArrowColor", 4278190080, tmp_out, GlobalContext));
+                Style.Element.Arrow.Color = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowColor", 4278190080, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
-                Style.Element.Arrow.PressedColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-Header-ArrowPressedColor", 4278190080, tmp_out, GlobalContext));
+                Style.Element.Arrow.PressedColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowPressedColor", 4278190080, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
-                Style.Element.Background.FillColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-Header-BackgroundColor", 4292137160, tmp_out, GlobalContext));
+                Style.Element.Background.FillColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-BackgroundColor", 4292137160, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
                 {
 LongWrapper dummy0 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Themes.Current.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrentDay-FontColor", 4278190080, dummy0, GlobalContext);
+                Style.Layout.CurrentDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrentDay-FontColor", 4278190080, dummy0, GlobalContext);
 tmp = dummy0.value;
 }
                 {
 LongWrapper dummy1 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-CurrentDay-FrameColor", 4278190080, dummy1, GlobalContext));
+                Style.Layout.CurrentDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-FrameColor", 4278190080, dummy1, GlobalContext));
 tmp = dummy1.value;
 }
                 {
 LongWrapper dummy2 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.BackColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-CurrentDay-BackColor", 4294967295, dummy2, GlobalContext));
+                Style.Layout.CurrentDay.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-BackColor", 4294967295, dummy2, GlobalContext));
 tmp = dummy2.value;
 }
                 {
 LongWrapper dummy3 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Themes.Current.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-SelectedDay-FontColor", 4278190080, dummy3, GlobalContext);
+                Style.Layout.SelectedDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-SelectedDay-FontColor", 4278190080, dummy3, GlobalContext);
 tmp = dummy3.value;
 }
                 {
 LongWrapper dummy4 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-SelectedDay-FrameColor", 4292137160, dummy4, GlobalContext));
+                Style.Layout.SelectedDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-FrameColor", 4292137160, dummy4, GlobalContext));
 tmp = dummy4.value;
 }
                 {
 LongWrapper dummy5 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.BackColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-SelectedDay-BackColor", 4292137160, dummy5, GlobalContext));
+                Style.Layout.SelectedDay.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-BackColor", 4292137160, dummy5, GlobalContext));
 tmp = dummy5.value;
 }
                 {
 LongWrapper dummy6 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Themes.Current.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrMonth-FontColor", 4278190080, dummy6, GlobalContext);
+                Style.Layout.CurrentMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrMonth-FontColor", 4278190080, dummy6, GlobalContext);
 tmp = dummy6.value;
 }
                 {
 LongWrapper dummy7 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-CurrMonth-FrameColor", 4294967295, dummy7, GlobalContext));
+                Style.Layout.CurrentMonth.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-FrameColor", 4294967295, dummy7, GlobalContext));
 tmp = dummy7.value;
 }
                 {
 LongWrapper dummy8 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.BackColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-CurrMonth-BackColor", 4294967295, dummy8, GlobalContext));
+                Style.Layout.CurrentMonth.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-BackColor", 4294967295, dummy8, GlobalContext));
 tmp = dummy8.value;
 }
                 {
 LongWrapper dummy9 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Themes.Current.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-OtherMonth-FontColor", 4291282887, dummy9, GlobalContext);
+                Style.Layout.OtherMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-OtherMonth-FontColor", 4291282887, dummy9, GlobalContext);
 tmp = dummy9.value;
 }
                 {
 LongWrapper dummy10 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-OtherMonth-FrameColor", 4294967295, dummy10, GlobalContext));
+                Style.Layout.OtherMonth.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-FrameColor", 4294967295, dummy10, GlobalContext));
 tmp = dummy10.value;
 }
                 {
 LongWrapper dummy11 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.BackColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-OtherMonth-BackColor", 4294967295, dummy11, GlobalContext));
+                Style.Layout.OtherMonth.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-BackColor", 4294967295, dummy11, GlobalContext));
 tmp = dummy11.value;
 }
                 {
 LongWrapper dummy12 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Themes.Current.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-HeaderDay-FontColor", 4278190080, dummy12, GlobalContext);
+                Style.Layout.HeaderDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-HeaderDay-FontColor", 4278190080, dummy12, GlobalContext);
 tmp = dummy12.value;
 }
                 {
 LongWrapper dummy13 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-HeaderDay-FrameColor", 4294967295, dummy13, GlobalContext));
+                Style.Layout.HeaderDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-FrameColor", 4294967295, dummy13, GlobalContext));
 tmp = dummy13.value;
 }
                 {
 LongWrapper dummy14 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.BackColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-HeaderDay-BackColor", 4294967295, dummy14, GlobalContext));
+                Style.Layout.HeaderDay.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-BackColor", 4294967295, dummy14, GlobalContext));
 tmp = dummy14.value;
 }
                 {
 // This one wrapper carries tmp through three lookups in a row, and only its last value is copied
 // back into tmp.
 LongWrapper dummy15 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.LineColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-HeaderDay-LineColor", 4294967295, dummy15, GlobalContext));
-                Style.Layout.Background.FillColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-Background-BackColor", 4294967295, dummy15, GlobalContext));
-                Style.Layout.Background.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor("Element-DatePicker-MainArea-Background-FrameColor", 4292137160, dummy15, GlobalContext));
+                Style.Layout.HeaderDay.LineColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-LineColor", 4294967295, dummy15, GlobalContext));
+                Style.Layout.Background.FillColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-BackColor", 4294967295, dummy15, GlobalContext));
+                Style.Layout.Background.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-FrameColor", 4292137160, dummy15, GlobalContext));
 tmp = dummy15.value;
 }
             }
@@ -172,7 +172,7 @@ tmp = dummy15.value;
                 tmp_out.value = tmp;
                 // The color comes from the MainElementColor style key rather than a fixed
                 // DatePicker key, so it follows the theme's main element color.
-                Style.Element.Background.FrameColor = (uint)(lGlobalContext.Visuelembase.Themes.Current.GetColor(lGlobalContext.Visuelembase.StyleKeys.MainElementColor.GetString(), 4288256409, tmp_out, GlobalContext));
+                Style.Element.Background.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor(lGlobalContext.Visuelembase.StyleKeys.MainElementColor.GetString(), 4288256409, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
             }

@@ -926,12 +926,12 @@ public virtual void ApplyTextFormat(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
  IecString styleName;
  styleName = null;
 
-TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Config.StyleProvider.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
+TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
 // styleName refers to the same object as StyleName. The moves below therefore change the name that
 // is passed to the provider, so each lookup uses the centring value just moved in.
 styleName = StyleName;
 StyleName.__MOVE(__GlobalContext.AlignHCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than HCENTER or RIGHT, including an empty one, falls back to left alignment.
    if (alignment.Equals("HCENTER")) 
   {
@@ -949,7 +949,7 @@ if (alignment.Equals("RIGHT"))
    }
    }
 StyleName.__MOVE(__GlobalContext.AlignVCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than TOP or BOTTOM falls back to vertical centring.
    if (alignment.Equals("TOP")) 
   {
@@ -2068,10 +2068,10 @@ GenReturn = false;
   
   if (applyStyle)
   {
-   TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Config.StyleProvider.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
+   TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
    styleName = StyleName;
    StyleName.__MOVE(__GlobalContext.AlignHCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("HCENTER"))
    {
     TextFormat.Style = 1;
@@ -2088,7 +2088,7 @@ GenReturn = false;
     }
    }
    StyleName.__MOVE(__GlobalContext.AlignVCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("TOP"))
    {
     TextFormat.Size = 0;
@@ -2118,7 +2118,7 @@ GenReturn = false;
     defaultValue = 30;
     // 30 is used as the default when the style provider has no item height. Padding below defaults
     // to 2 in the same way.
-    ItemWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Config.StyleProvider.GetUDINT(g.Visuelembase.StyleKeys.ItemHeightKey.GetString(), defaultValue, null, GlobalContext));
+    ItemWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.ItemHeightKey.GetString(), defaultValue, null, GlobalContext));
    }
    else
    {
@@ -2134,7 +2134,7 @@ GenReturn = false;
    if (PaddingValue == -1)
    {
     defaultValue = 2;
-    Padding = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Config.StyleProvider.GetUDINT(g.Visuelembase.StyleKeys.PaddingKey.GetString(), defaultValue, null, GlobalContext));
+    Padding = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.PaddingKey.GetString(), defaultValue, null, GlobalContext));
    }
    else
    {
