@@ -74,21 +74,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         if (!handled & context.Visuelembase.exs(visuEvent, GlobalContext)) {
                             // CommitElementLayout and CommitElementDirect always bracket the event
                             // handling between them. Keep each pair together.
-                            context.Visuelembase.CommitElementLayout(visualisation, clientData, true, bounds, GlobalContext);
+                            context.Visuelembase.ApplyLayoutCore(visualisation, clientData, true, bounds, GlobalContext);
                             handled = context.Visuelembase.EventFlags.RenderSettings.gqr(visuEvent, clientData, GlobalContext);
-                            context.Visuelembase.CommitElementDirect(visualisation, clientData, true, bounds, GlobalContext);
+                            context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                         }
                         clientData.InputData.bni.gat(GlobalContext);
                         // Set before the layout commit and read again after handling, where a
                         // cleared flag triggers the reset below.
                         clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.akj) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
-                        context.Visuelembase.CommitElementLayout(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
+                        context.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
                         if (!handled & !command.acd(visuEvent, GlobalContext)) {
                             handled = context.Visuelembase.ProcessVisualEvent(visualisation, clientData, visuEvent, 0L, true, GlobalContext);
                         }
-                        context.Visuelembase.CommitElementDirect(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
+                        context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         if (!handled) {
                             // The special dispatch passes handled through a wrapper so the callee
                             // can set it.
@@ -98,9 +98,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 handled = handledWrapper.value;
                             }
                             else {
-                                context.Visuelembase.CommitElementLayout(visualisation, clientData, true, bounds, GlobalContext);
+                                context.Visuelembase.ApplyLayoutCore(visualisation, clientData, true, bounds, GlobalContext);
                                 context.Visuelembase.ProcessVisualEvent(visualisation, clientData, visuEvent, eventParameter, false, GlobalContext);
-                                context.Visuelembase.CommitElementDirect(visualisation, clientData, true, bounds, GlobalContext);
+                                context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                             }
                         }
                         if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akj | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext context = (__GlobalContext)(GlobalContext);
                 bool result = false;
-                context.Visuelembase.CommitElementDefault(visualisation, clientData, true, GlobalContext);
+                context.Visuelembase.ApplyLayoutAlt(visualisation, clientData, true, GlobalContext);
                 return result;
             }
             public bool ProbeEventTarget(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
