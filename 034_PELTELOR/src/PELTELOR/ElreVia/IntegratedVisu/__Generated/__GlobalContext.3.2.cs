@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
                     point = context.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
                 }
-                bool isTextInput = context.Visuelembase.IsTextInputEvent(visuEvent, GlobalContext);
+                bool isTextInput = context.Visuelembase.IsSimpleKind(visuEvent, GlobalContext);
                 // This is the only path that returns true. Every other path returns false, whether
                 // or not the event was handled.
                 if (clientData.InputData.afc.fki(GlobalContext) & !clientData.InputData.afc.fte(GlobalContext) & isTextInput) {
@@ -27,8 +27,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     return result;
                 }
                 else {
-                    bool isMasked = context.Visuelembase.IsMaskedEvent(visuEvent, GlobalContext);
-                    long eventValue = context.Visuelembase.GetEventValue(visuEvent, GlobalContext);
+                    bool isMasked = context.Visuelembase.HasAllFlags(visuEvent, GlobalContext);
+                    long eventValue = context.Visuelembase.GetEmptyValue(visuEvent, GlobalContext);
                     // A masked event with value 0 is first run through the step command. The event
                     // is then replaced by the step's copy, so everything after this point sees the
                     // stepped event.
@@ -38,20 +38,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         step.Execute(GlobalContext);
                         // Deep copy, so later changes to visuEvent do not alias step.Info.
                         visuEvent = ((cmpvisuhandler.VisuEvent)(step.Info.__getDeepCopy(GlobalContext)));
-                        context.Visuelembase.ProcessInputEvent(clientData, visuEvent, step, GlobalContext);
-                        bool matches = context.Visuelembase.MatchesEventCode(clientData.GlobalData.ffm, visuEvent, GlobalContext);
+                        context.Visuelembase.RefreshAndRoute(clientData, visuEvent, step, GlobalContext);
+                        bool matches = context.Visuelembase.MatchesDintValue(clientData.GlobalData.ffm, visuEvent, GlobalContext);
                         if (matches) {
                             clientData.GlobalData.bkc.fab(step, GlobalContext);
                         }
                     }
                     // Re-read because the step may have changed the event.
-                    bool isMaskedAfterStep = context.Visuelembase.IsMaskedEvent(visuEvent, GlobalContext);
+                    bool isMaskedAfterStep = context.Visuelembase.HasAllFlags(visuEvent, GlobalContext);
                     // Returns early unless the event is still masked.
                     if (context.Visuelembase.Commands.StyleFallback.bbl(visuEvent, clientData, GlobalContext) & !isMaskedAfterStep) {
                         return result;
                     }
                     else {
-                        handled = context.Visuelembase.HandleInputEvent(clientData, visuEvent, GlobalContext);
+                        handled = context.Visuelembase.HandleKeyInput(clientData, visuEvent, GlobalContext);
                         // An event that was not handled goes to the locked element only for the
                         // listed sources. If that element consumes it, layout is not committed.
                         if (!handled && !ReferenceEquals(clientData.InputData.afe.Element, context.Visuelembase.Constants2.NullObject) && clientData.InputData.afe.IsLocked) {
@@ -86,20 +86,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
                         if (!handled & !command.acd(visuEvent, GlobalContext)) {
-                            handled = context.Visuelembase.ProcessVisualEvent(visualisation, clientData, visuEvent, 0L, true, GlobalContext);
+                            handled = context.Visuelembase.ProcessEvent(visualisation, clientData, visuEvent, 0L, true, GlobalContext);
                         }
                         context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         if (!handled) {
                             // The special dispatch passes handled through a wrapper so the callee
                             // can set it.
-                            if (visuEvent.Source != context.Cmpvisuhandler.EventKind.akp && context.Visuelembase.TryHandleSpecialEvent(command, GlobalContext)) {
+                            if (visuEvent.Source != context.Cmpvisuhandler.EventKind.akp && context.Visuelembase.IsHandledByIv(command, GlobalContext)) {
                                 BoolWrapper handledWrapper = new BoolWrapper(handled);
-                                context.Visuelembase.DispatchElementEvent(clientData, visuEvent, handledWrapper, GlobalContext);
+                                context.Visuelembase.DispatchEventToElement(clientData, visuEvent, handledWrapper, GlobalContext);
                                 handled = handledWrapper.value;
                             }
                             else {
                                 context.Visuelembase.ApplyLayoutCore(visualisation, clientData, true, bounds, GlobalContext);
-                                context.Visuelembase.ProcessVisualEvent(visualisation, clientData, visuEvent, eventParameter, false, GlobalContext);
+                                context.Visuelembase.ProcessEvent(visualisation, clientData, visuEvent, eventParameter, false, GlobalContext);
                                 context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                             }
                         }
@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 elementId = ids[index];
                                 elementIndex = context.Visuelembase.IndexOfShort(elementId, elementIds, elementCount, GlobalContext);
                                 __Predefined.__GenericWrapper wrapper = new __Predefined.__GenericWrapper();
-                                bool selectable = context.Visuelembase.TryGetSelectable(elements[elementIndex], wrapper, GlobalContext);
+                                bool selectable = context.Visuelembase.TryGetElement(elements[elementIndex], wrapper, GlobalContext);
                                 handler = (visuelembase.IElementLayoutHandler)wrapper.value;
                                 if (selectable) {
                                     // Slots from level upward are reset before each hit test, so
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         elementId = ids[index];
                         elementIndex = context.Visuelembase.IndexOfShort(elementId, elementIds, elementCount, GlobalContext);
                         __Predefined.__GenericWrapper wrapper = new __Predefined.__GenericWrapper();
-                        bool selectable = context.Visuelembase.TryGetSelectable(elements[elementIndex], wrapper, GlobalContext);
+                        bool selectable = context.Visuelembase.TryGetElement(elements[elementIndex], wrapper, GlobalContext);
                         handler = (visuelembase.IElementLayoutHandler)wrapper.value;
                         if (selectable) {
                             context.Visuelembase.FillDefaultRange(candidateState, level, GlobalContext);
