@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bbw = false;
             // The default comes from the shared global table, so changing that table changes the
             // default of every instance created afterwards.
-            this.bbx = @__GlobalContext.Visuelembase.E.apw;
+            this.bbx = @__GlobalContext.Visuelembase.Constants2.ColorWhite;
             this.afi = ((short)(0));
             // Creates a new nested object per instance, so instances never share it.
             this.bww = new ShapePoint(GlobalContext);

@@ -25,8 +25,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.agp = @__GlobalContext.Visuelembase.E.aqb;
-            this.qv = @__GlobalContext.Visuelembase.E.apx;
+            this.agp = @__GlobalContext.Visuelembase.Constants2.ColorArgbBlue;
+            this.qv = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.cei = false;
             // A new list holder per instance. Deep-copied in __MOVE.
             this.cej = new Cek(GlobalContext);

@@ -19,14 +19,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.ane = @__GlobalContext.Visuelembase.E.aqb;
+            this.ane = @__GlobalContext.Visuelembase.Constants2.ColorArgbBlue;
             // The gradient flag defaults to true here, whereas Cji defaults its flag to false.
             this.ceo = true;
             this.cep = new Hm(GlobalContext);
             // The mask keeps only the low 32 bits. For example, a source value of -1 becomes
             // 4294967295.
-            this.cep.bei = (@__GlobalContext.Visuelembase.E.aqb & 4294967295L);
-            this.cep.bej = (@__GlobalContext.Visuelembase.E.apw & 4294967295L);
+            this.cep.bei = (@__GlobalContext.Visuelembase.Constants2.ColorArgbBlue & 4294967295L);
+            this.cep.bej = (@__GlobalContext.Visuelembase.Constants2.ColorWhite & 4294967295L);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {

@@ -32,10 +32,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // below.
             this.cjj = true;
             this.cjk = ((short)(5));
-            this.qv = @__GlobalContext.Visuelembase.E.apx;
+            this.qv = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.vi = ((short)(1));
             this.cdm = new __IecString("");
-            this.cjl = @__GlobalContext.Visuelembase.E.apw;
+            this.cjl = @__GlobalContext.Visuelembase.Constants2.ColorWhite;
             this.ceo = false;
             this.cep = new Hm(GlobalContext);
         }

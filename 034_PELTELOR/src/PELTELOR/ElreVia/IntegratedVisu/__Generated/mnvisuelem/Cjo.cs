@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.cjv = ((short)(2));
             this.cjw = ((short)(1));
             this.cjx = ((short)(3));
-            this.ane = @__GlobalContext.Visuelembase.E.apx;
+            this.ane = @__GlobalContext.Visuelembase.Constants2.ColorArgbSilver;
             this.cjk = ((short)(0));
             this.vi = ((short)(1));
             this.rg = new visuelembase.FontSettings(GlobalContext);

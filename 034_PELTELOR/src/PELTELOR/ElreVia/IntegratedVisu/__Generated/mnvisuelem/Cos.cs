@@ -612,8 +612,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			lineStyle.ValueB = (long)1;
 			lineStyle.Version = (int)1;
 			// The colour values are masked to their low 32 bits.
-			colors.SecondaryColor = __globalcontext.Visuelembase.E.apw & 4294967295L;
-			colors.PrimaryColor = __globalcontext.Visuelembase.E.apv & 4294967295L;
+			colors.SecondaryColor = __globalcontext.Visuelembase.Constants2.ColorWhite & 4294967295L;
+			colors.PrimaryColor = __globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
 			 byk(Position, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.

@@ -595,8 +595,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             lineInfo.ValueB = 5;
             lineInfo.Version = 1;
             
-            colorInfo.SecondaryColor = __GlobalContext.Visuelembase.E.apw&4294967295L;
-            colorInfo.PrimaryColor = __GlobalContext.Visuelembase.E.apv&4294967295L;
+            colorInfo.SecondaryColor = __GlobalContext.Visuelembase.Constants2.ColorWhite&4294967295L;
+            colorInfo.PrimaryColor = __GlobalContext.Visuelembase.Constants2.ColorArgbRed&4294967295L;
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.

@@ -806,7 +806,6 @@ public class RealOffset
 
 }
 
-
 /// <summary>
 /// Transform modes passed to the element: 1 for offsets, 2 for extents, 3 for absolute positions.
 /// </summary>
