@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pbc = n1; else if (!(genericValue is string)) Data3.pbc = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.Width = n1; else if (!(genericValue is string)) Data3.Width = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Style = n1; else if (!(genericValue is string)) Data3.jku.Style = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Style = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Style = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Size = n1; else if (!(genericValue is string)) Data3.jku.Size = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Size = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Size = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Alignment = n1; else if (!(genericValue is string)) Data3.jku.Alignment = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Alignment = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Alignment = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.jku.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.HeaderStyle.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Font.Height = n1; else if (!(genericValue is string)) Data3.jku.Font.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Font.Height = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Font.Style = n1; else if (!(genericValue is string)) Data3.jku.Font.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Font.Style = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Font.Weight = n1; else if (!(genericValue is string)) Data3.jku.Font.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Font.Weight = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Font.Color = n1; else if (!(genericValue is string)) Data3.jku.Font.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Font.Color = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Color = n1; else if (!(genericValue is string)) Data3.jku.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Color = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.jkv.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.HeaderSlot.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -476,7 +476,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jkv.Source.Height = n1; else if (!(genericValue is string)) Data3.jkv.Source.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderSlot.Source.Height = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.Source.Style = n1; else if (!(genericValue is string)) Data3.jkv.Source.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.Source.Style = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.Source.Weight = n1; else if (!(genericValue is string)) Data3.jkv.Source.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.Source.Weight = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.Source.Color = n1; else if (!(genericValue is string)) Data3.jkv.Source.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.Source.Color = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.ColorValue = n1; else if (!(genericValue is string)) Data3.jkv.ColorValue = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.ColorValue = n1; else if (!(genericValue is string)) Data3.HeaderSlot.ColorValue = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.RawBits = n1; else if (!(genericValue is string)) Data3.jkv.RawBits = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.RawBits = n1; else if (!(genericValue is string)) Data3.HeaderSlot.RawBits = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.jkv.ChangeFlags = n1; else if (!(genericValue is string)) Data3.jkv.ChangeFlags = Convert.ToInt32(genericValue);
+                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.HeaderSlot.ChangeFlags = n1; else if (!(genericValue is string)) Data3.HeaderSlot.ChangeFlags = Convert.ToInt32(genericValue);
                   }
                   catch
                   {
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Style = n1; else if (!(genericValue is string)) Data3.pmv.Style = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Style = n1; else if (!(genericValue is string)) Data3.RowStyle.Style = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Size = n1; else if (!(genericValue is string)) Data3.pmv.Size = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Size = n1; else if (!(genericValue is string)) Data3.RowStyle.Size = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Alignment = n1; else if (!(genericValue is string)) Data3.pmv.Alignment = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Alignment = n1; else if (!(genericValue is string)) Data3.RowStyle.Alignment = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.pmv.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.RowStyle.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Font.Height = n1; else if (!(genericValue is string)) Data3.pmv.Font.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Font.Height = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Font.Style = n1; else if (!(genericValue is string)) Data3.pmv.Font.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Font.Style = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Font.Weight = n1; else if (!(genericValue is string)) Data3.pmv.Font.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Font.Weight = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -644,7 +644,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Font.Color = n1; else if (!(genericValue is string)) Data3.pmv.Font.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Font.Color = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Color = n1; else if (!(genericValue is string)) Data3.pmv.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Color = n1; else if (!(genericValue is string)) Data3.RowStyle.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.pmw.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.RowSlot.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmw.Source.Height = n1; else if (!(genericValue is string)) Data3.pmw.Source.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowSlot.Source.Height = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -692,7 +692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.Source.Style = n1; else if (!(genericValue is string)) Data3.pmw.Source.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.Source.Style = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -704,7 +704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.Source.Weight = n1; else if (!(genericValue is string)) Data3.pmw.Source.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.Source.Weight = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.Source.Color = n1; else if (!(genericValue is string)) Data3.pmw.Source.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.Source.Color = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.ColorValue = n1; else if (!(genericValue is string)) Data3.pmw.ColorValue = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.ColorValue = n1; else if (!(genericValue is string)) Data3.RowSlot.ColorValue = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -740,7 +740,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.RawBits = n1; else if (!(genericValue is string)) Data3.pmw.RawBits = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.RawBits = n1; else if (!(genericValue is string)) Data3.RowSlot.RawBits = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.pmw.ChangeFlags = n1; else if (!(genericValue is string)) Data3.pmw.ChangeFlags = Convert.ToInt32(genericValue);
+                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.RowSlot.ChangeFlags = n1; else if (!(genericValue is string)) Data3.RowSlot.ChangeFlags = Convert.ToInt32(genericValue);
                   }
                   catch
                   {
@@ -1004,82 +1004,82 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                genericKey = 1411101200L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2064110715L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 4292594727L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3490674657L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2458436980L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1807248207L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2881127557L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1733033247L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1345248789L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1114900856L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2411007428L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1228887430L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3806725271L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3987583946L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2506990016L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3781043610L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2880254039L;
                if (values.ContainsKey(genericKey))
@@ -1125,92 +1125,92 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                genericKey = 2028009121L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3191134607L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3218484809L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2919971128L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 1546705513L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3398726742L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 596717991L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2814868741L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 1336542701L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3156165363L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 608928648L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2384768865L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2609865539L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 457570106L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 225859768L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3518252228L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 1613058539L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2286430467L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
             }
             catch (Exception e)
@@ -1297,9 +1297,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 			}
-			if(!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject))
+			if(!(this.Data3.HeaderSlot == global.Visuelembase.Constants2.NullObject))
 			{
-				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.jkv.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
+				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.HeaderSlot.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 			}
 			// The per-column text checksums only count when a call handler is bound. Otherwise no
 			// column text can change between redraws.
@@ -1397,7 +1397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// A bound value variable, dynamic style slots (jkv or pmw) or a child element make the
 			// element dynamic. StaticStateSet then stays false, and RefreshContent re-evaluates
 			// the toggle every cycle.
-			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)|!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject)|!(this.Data3.pmw == global.Visuelembase.Constants2.NullObject)|!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
+			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)|!(this.Data3.HeaderSlot == global.Visuelembase.Constants2.NullObject)|!(this.Data3.RowSlot == global.Visuelembase.Constants2.NullObject)|!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
 			{
 				this.StaticStateSet=false;
 			}
@@ -2578,13 +2578,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Core.GetUpdateCounter(GlobalContext),GlobalContext)&0xFFFFFFFF);
-				if(!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject))
+				if(!(this.Data3.HeaderSlot == global.Visuelembase.Constants2.NullObject))
 				{
-					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.jkv.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.HeaderSlot.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				}
-				if(!(this.Data3.pmw == global.Visuelembase.Constants2.NullObject))
+				if(!(this.Data3.RowSlot == global.Visuelembase.Constants2.NullObject))
 				{
-					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.pmw.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.RowSlot.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				}
 			}
 			return result;
@@ -2786,12 +2786,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// A pbc of 1 selects the dynamic font and colour slots, merged by jkw into the box
 				// and list styles. The arrow copies the box style.
-				if(this.Data3.pbc == 1)
+				if(this.Data3.Width == 1)
 				{
 					visuelembase.TextStyle textStyle=this.TextBox;
-					global.Visuelembase.jkw(this.Data3.jku,this.Data3.jkv,textStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
 					visuelembase.TextStyle listStyle=this.ListBox;
-					global.Visuelembase.jkw(this.Data3.pmv,this.Data3.pmw,listStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
 					this.ArrowBox=(visuelembase.TextStyle)(this.TextBox.__getDeepCopy(GlobalContext));
 					this.Core.IsSameState(this.TextBox,GlobalContext);
 				}
@@ -3030,12 +3030,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggj.GetString(),20,(LongWrapper)null,GlobalContext)));
 				}
-				if(this.Data3.pbc == 1)
+				if(this.Data3.Width == 1)
 				{
 					visuelembase.TextStyle textStyle=this.TextBox;
-					global.Visuelembase.jkw(this.Data3.jku,this.Data3.jkv,textStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
 					visuelembase.TextStyle listStyle=this.ListBox;
-					global.Visuelembase.jkw(this.Data3.pmv,this.Data3.pmw,listStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
 				}
 				else
 				{

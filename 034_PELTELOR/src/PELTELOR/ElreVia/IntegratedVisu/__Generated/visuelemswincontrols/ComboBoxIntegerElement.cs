@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public RangeSettings Layout;
 		public char[] RawTextBuffer;
 		public SizeSettings Selection;
-		public ValueBinding Bindings;
+		public PositionPair Bindings;
 		protected long ErrorCode = 0L;
 		protected String ErrorText = "???";
 		
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			DefaultItemSpacing = ((short) (20));
 			Layout = new RangeSettings(GlobalContext);
 			Selection = new SizeSettings(GlobalContext);
-			Bindings = new ValueBinding(GlobalContext);
+			Bindings = new PositionPair(GlobalContext);
 		}
 		
 		public override Object __getDeepCopy(IGlobalContext GlobalContext)
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Layout = (RangeSettings)_from.Layout.__getDeepCopy(GlobalContext);
 			RawTextBuffer = _from.RawTextBuffer;
 			Selection = (SizeSettings)_from.Selection.__getDeepCopy(GlobalContext);
-			Bindings = (ValueBinding)_from.Bindings.__getDeepCopy(GlobalContext);
+			Bindings = (PositionPair)_from.Bindings.__getDeepCopy(GlobalContext);
 		}
 		
 		/// <summary>
@@ -466,8 +466,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.pbc = tmp;
-						else if(!(item_value is System.String)) Bindings.pbc = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.Width = tmp;
+						else if(!(item_value is System.String)) Bindings.Width = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -477,8 +477,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.jku.Style = tmp;
-						else if(!(item_value is System.String)) Bindings.jku.Style = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.HeaderStyle.Style = tmp;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Style = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -488,8 +488,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.jku.Size = tmp;
-						else if(!(item_value is System.String)) Bindings.jku.Size = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.HeaderStyle.Size = tmp;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Size = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -499,8 +499,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.jku.Alignment = tmp;
-						else if(!(item_value is System.String)) Bindings.jku.Alignment = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.HeaderStyle.Alignment = tmp;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Alignment = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						Bindings.jku.Font.FaceName = new __IecString((String)item_value);
+						Bindings.HeaderStyle.Font.FaceName = new __IecString((String)item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -520,8 +520,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.jku.Font.Height = tmp;
-						else if(!(item_value is System.String)) Bindings.jku.Font.Height = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.HeaderStyle.Font.Height = tmp;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Font.Height = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -531,8 +531,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jku.Font.Style = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jku.Font.Style = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderStyle.Font.Style = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Font.Style = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -542,8 +542,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jku.Font.Weight = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jku.Font.Weight = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderStyle.Font.Weight = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Font.Weight = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -553,8 +553,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jku.Font.Color = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jku.Font.Color = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderStyle.Font.Color = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Font.Color = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -564,8 +564,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jku.Color = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jku.Color = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderStyle.Color = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderStyle.Color = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						Bindings.jkv.Source.FaceName = new __IecString((String)item_value);
+						Bindings.HeaderSlot.Source.FaceName = new __IecString((String)item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -585,8 +585,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.jkv.Source.Height = tmp;
-						else if(!(item_value is System.String)) Bindings.jkv.Source.Height = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.HeaderSlot.Source.Height = tmp;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.Source.Height = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -596,8 +596,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jkv.Source.Style = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jkv.Source.Style = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderSlot.Source.Style = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.Source.Style = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -607,8 +607,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jkv.Source.Weight = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jkv.Source.Weight = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderSlot.Source.Weight = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.Source.Weight = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -618,8 +618,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jkv.Source.Color = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jkv.Source.Color = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderSlot.Source.Color = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.Source.Color = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -629,8 +629,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jkv.ColorValue = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jkv.ColorValue = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderSlot.ColorValue = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.ColorValue = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -640,8 +640,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.jkv.RawBits = tmpLong;
-						else if(!(item_value is System.String)) Bindings.jkv.RawBits = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.HeaderSlot.RawBits = tmpLong;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.RawBits = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -651,8 +651,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int32.TryParse((String)item_value, out tmpInt)) Bindings.jkv.ChangeFlags = tmpInt;
-						else if(!(item_value is System.String)) Bindings.jkv.ChangeFlags = System.Convert.ToInt32(item_value);
+						if (item_value is System.String && Int32.TryParse((String)item_value, out tmpInt)) Bindings.HeaderSlot.ChangeFlags = tmpInt;
+						else if(!(item_value is System.String)) Bindings.HeaderSlot.ChangeFlags = System.Convert.ToInt32(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -662,8 +662,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.pmv.Style = tmp;
-						else if(!(item_value is System.String)) Bindings.pmv.Style = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.RowStyle.Style = tmp;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Style = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -673,8 +673,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.pmv.Size = tmp;
-						else if(!(item_value is System.String)) Bindings.pmv.Size = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.RowStyle.Size = tmp;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Size = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -684,8 +684,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.pmv.Alignment = tmp;
-						else if(!(item_value is System.String)) Bindings.pmv.Alignment = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.RowStyle.Alignment = tmp;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Alignment = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -695,7 +695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						Bindings.pmv.Font.FaceName = new __IecString((String)item_value);
+						Bindings.RowStyle.Font.FaceName = new __IecString((String)item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -705,8 +705,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.pmv.Font.Height = tmp;
-						else if(!(item_value is System.String)) Bindings.pmv.Font.Height = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.RowStyle.Font.Height = tmp;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Font.Height = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -716,8 +716,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmv.Font.Style = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmv.Font.Style = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowStyle.Font.Style = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Font.Style = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -727,8 +727,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmv.Font.Weight = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmv.Font.Weight = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowStyle.Font.Weight = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Font.Weight = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -738,8 +738,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmv.Font.Color = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmv.Font.Color = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowStyle.Font.Color = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Font.Color = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -749,8 +749,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmv.Color = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmv.Color = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowStyle.Color = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowStyle.Color = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -760,7 +760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						Bindings.pmw.Source.FaceName = new __IecString((String)item_value);
+						Bindings.RowSlot.Source.FaceName = new __IecString((String)item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -770,8 +770,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.pmw.Source.Height = tmp;
-						else if(!(item_value is System.String)) Bindings.pmw.Source.Height = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Bindings.RowSlot.Source.Height = tmp;
+						else if(!(item_value is System.String)) Bindings.RowSlot.Source.Height = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -781,8 +781,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmw.Source.Style = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmw.Source.Style = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowSlot.Source.Style = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowSlot.Source.Style = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -792,8 +792,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmw.Source.Weight = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmw.Source.Weight = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowSlot.Source.Weight = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowSlot.Source.Weight = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -803,8 +803,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmw.Source.Color = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmw.Source.Color = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowSlot.Source.Color = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowSlot.Source.Color = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -814,8 +814,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmw.ColorValue = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmw.ColorValue = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowSlot.ColorValue = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowSlot.ColorValue = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -825,8 +825,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.pmw.RawBits = tmpLong;
-						else if(!(item_value is System.String)) Bindings.pmw.RawBits = System.Convert.ToInt64(item_value);
+						if (item_value is System.String && Int64.TryParse((String)item_value, out tmpLong)) Bindings.RowSlot.RawBits = tmpLong;
+						else if(!(item_value is System.String)) Bindings.RowSlot.RawBits = System.Convert.ToInt64(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -836,8 +836,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int32.TryParse((String)item_value, out tmpInt)) Bindings.pmw.ChangeFlags = tmpInt;
-						else if(!(item_value is System.String)) Bindings.pmw.ChangeFlags = System.Convert.ToInt32(item_value);
+						if (item_value is System.String && Int32.TryParse((String)item_value, out tmpInt)) Bindings.RowSlot.ChangeFlags = tmpInt;
+						else if(!(item_value is System.String)) Bindings.RowSlot.ChangeFlags = System.Convert.ToInt32(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -1054,82 +1054,82 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				value = ((long) (1411101200));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (2064110715));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (4292594727));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (3490674657));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (2458436980));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (1807248207));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (2881127557));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (1733033247));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jkv = new RecordSlot(GlobalContext);
+					Bindings.HeaderSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (1345248789));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (1114900856));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (2411007428));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (1228887430));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (3806725271));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (3987583946));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (2506990016));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (3781043610));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmw = new RecordSlot(GlobalContext);
+					Bindings.RowSlot = new RecordSlot(GlobalContext);
 				}
 				value = ((long) (2880254039));
 				if (values.ContainsKey(value))
@@ -1175,92 +1175,92 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				value = ((long) (2028009121));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (3191134607));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (3218484809));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (2919971128));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (1546705513));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (3398726742));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (596717991));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (2814868741));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (1336542701));
 				if (values.ContainsKey(value))
 				{
-					Bindings.jku = new TextStyle(GlobalContext);
+					Bindings.HeaderStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (3156165363));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (608928648));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (2384768865));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (2609865539));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (457570106));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (225859768));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (3518252228));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (1613058539));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 				value = ((long) (2286430467));
 				if (values.ContainsKey(value))
 				{
-					Bindings.pmv = new TextStyle(GlobalContext);
+					Bindings.RowStyle = new TextStyle(GlobalContext);
 				}
 			}
 			catch (System.Exception ee)
@@ -1369,18 +1369,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// Bindings.pbc == 1 takes the styles from the bindings, and the theme font and
 					// alignment block below is then skipped.
-					if (Bindings.pbc == 1)
+					if (Bindings.Width == 1)
 					{
 						TextStyle textStyle = new TextStyle(GlobalContext);
 						
 						textStyle = TextBox;
 						
-						globals.Visuelembase.jkw(Bindings.jku, Bindings.jkv, textStyle, GlobalContext);
+						globals.Visuelembase.jkw(Bindings.HeaderStyle, Bindings.HeaderSlot, textStyle, GlobalContext);
 						TextStyle listStyle = new TextStyle(GlobalContext);
 						
 						listStyle = ListBox;
 						
-						globals.Visuelembase.jkw(Bindings.pmv, Bindings.pmw, listStyle, GlobalContext);
+						globals.Visuelembase.jkw(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 						useStyleSettings = false;
 					}
 					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggy.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
@@ -1631,9 +1631,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)((System.Int64) (1)), GlobalContext) & 0xFFFFFFFF);
 			}
-			if (!((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject))
+			if (!((Object)Bindings.HeaderSlot == globals.Visuelembase.Constants2.NullObject))
 			{
-				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)Bindings.jkv.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
+				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)Bindings.HeaderSlot.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 			}
 			if (ComboState.pld)
 			{
@@ -2582,13 +2582,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)(__ConversionFunctions.INT_TO_DWORD((System.Int16)ComboState.pla)), GlobalContext) & 0xFFFFFFFF);
 					}
-					if (!((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject))
+					if (!((Object)Bindings.HeaderSlot == globals.Visuelembase.Constants2.NullObject))
 					{
-							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.jkv.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
+							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.HeaderSlot.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 					}
-					if (!((Object)Bindings.pmw == globals.Visuelembase.Constants2.NullObject))
+					if (!((Object)Bindings.RowSlot == globals.Visuelembase.Constants2.NullObject))
 					{
-							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.pmw.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
+							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.RowSlot.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 					}
 			}
 			if (ComboState.pld)
@@ -2741,7 +2741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) | !((Object)TextBinding == globals.Visuelembase.Constants2.NullObject) | !((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject) | !((Object)Bindings.pmw == globals.Visuelembase.Constants2.NullObject) | !((Object)ChildElement == globals.Visuelembase.Constants2.NullObject))
+			if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) | !((Object)TextBinding == globals.Visuelembase.Constants2.NullObject) | !((Object)Bindings.HeaderSlot == globals.Visuelembase.Constants2.NullObject) | !((Object)Bindings.RowSlot == globals.Visuelembase.Constants2.NullObject) | !((Object)ChildElement == globals.Visuelembase.Constants2.NullObject))
 			{
 					StaticStateSet = false;
 			}
@@ -4368,18 +4368,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			if (IsHandlingInput)
 			{
-				if (Bindings.pbc == 1)
+				if (Bindings.Width == 1)
 				{
 					TextStyle textStyle = new TextStyle(GlobalContext);
 					
 					textStyle = TextBox;
 					
-					globals.Visuelembase.jkw(Bindings.jku, Bindings.jkv, textStyle, GlobalContext);
+					globals.Visuelembase.jkw(Bindings.HeaderStyle, Bindings.HeaderSlot, textStyle, GlobalContext);
 					TextStyle listStyle = new TextStyle(GlobalContext);
 					
 					listStyle = ListBox;
 					
-					globals.Visuelembase.jkw(Bindings.pmv, Bindings.pmw, listStyle, GlobalContext);
+					globals.Visuelembase.jkw(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 					ArrowBox = (TextStyle)(TextBox.__getDeepCopy(GlobalContext));
 				}
 			}
