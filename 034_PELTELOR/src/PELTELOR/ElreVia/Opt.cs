@@ -2703,7 +2703,7 @@ namespace PELTELOR.ElreVia
                         {
                             bn = pik(GlobalContext);
                             e = (long)((uint)(cs(GlobalContext)));
-                            csj = Data.ca.cc[(int)(acb)];
+                            csj = Data.Info.Items[(int)(acb)];
                             // These checks must all hold for any partial repaint; otherwise the
                             // stored checksum is refreshed and case 0 applies.
                             if ((fzt.ktw.ouz == bff.oqj) && (bn == fzt.ktw.ovb) && (fzt.ktw.ovc == fzt.ovc) && (fzt.ktw.ovd == fzt.ovd) && (e == csj.agu))

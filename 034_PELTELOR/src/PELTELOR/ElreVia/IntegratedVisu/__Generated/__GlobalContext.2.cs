@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                         else if ((keyEvent.Flags == 13)) {
                             context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
-                            if (clientData.InputData.afc.exj(GlobalContext)) {
+                            if (clientData.InputData.EditboxInput.exj(GlobalContext)) {
                                 context.Visuelembase.gas(clientData, GlobalContext);
                             }
                         }
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     if (((keyEvent.Flags == 13)
                                 && ((keyEvent.afg) == 0))) {
                         context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
-                        if (clientData.InputData.afc.exj(GlobalContext)) {
+                        if (clientData.InputData.EditboxInput.exj(GlobalContext)) {
                             context.Visuelembase.gas(clientData, GlobalContext);
                         }
                         handled = true;

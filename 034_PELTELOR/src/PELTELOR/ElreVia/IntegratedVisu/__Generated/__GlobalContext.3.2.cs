@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool isTextInput = context.Visuelembase.IsTextInputEvent(visuEvent, GlobalContext);
                 // This is the only path that returns true. Every other path returns false, whether
                 // or not the event was handled.
-                if (clientData.InputData.afc.fki(GlobalContext) & !clientData.InputData.afc.fte(GlobalContext) & isTextInput) {
+                if (clientData.InputData.EditboxInput.fki(GlobalContext) & !clientData.InputData.EditboxInput.fte(GlobalContext) & isTextInput) {
                     result = true;
                     return result;
                 }

@@ -78,43 +78,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// edit box returns here
-				if (clientData.InputData.afc.eol(GlobalContext))
+				if (clientData.InputData.EditboxInput.eol(GlobalContext))
 				{
 					// The handle is read before the aff branches, so the final tf call receives it
 					// even for an unknown aff value.
-					iResultHandle = clientData.InputData.afc.cdw(GlobalContext);
+					iResultHandle = clientData.InputData.EditboxInput.cdw(GlobalContext);
 					if (elementEvent.Flags == 1)
 					{
-						VisuErrorReturn = clientData.InputData.afc.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						VisuErrorReturn = clientData.InputData.EditboxInput.WriteInputString(ctxt.Visuelembase.GetEditboxInputString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						// nr receives the error code on success as well as on failure.
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						// On success the client data is stored before the input is reset. On any
 						// other code the code goes to eyf and the input stays open.
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
 						{
-							clientData.InputData.afc.SetClientData(clientData, GlobalContext);
-							clientData.InputData.afc.ResetInput(GlobalContext);
+							clientData.InputData.EditboxInput.SetClientData(clientData, GlobalContext);
+							clientData.InputData.EditboxInput.ResetInput(GlobalContext);
 						}
 						else
 						{
-							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.EditboxInput.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else if (elementEvent.Flags == 2)
 					{
-						clientData.InputData.afc.ResetInput(GlobalContext);
+						clientData.InputData.EditboxInput.ResetInput(GlobalContext);
 					}
 					else if (elementEvent.Flags == 3)
 					{
-						VisuErrorReturn = clientData.InputData.afc.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						VisuErrorReturn = clientData.InputData.EditboxInput.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
 						{
-							clientData.InputData.afc.ResetInput(GlobalContext);
+							clientData.InputData.EditboxInput.ResetInput(GlobalContext);
 						}
 						else
 						{
-							clientData.InputData.afc.eyf(VisuErrorReturn, GlobalContext);
+							clientData.InputData.EditboxInput.eyf(VisuErrorReturn, GlobalContext);
 						}
 					}
 					else
@@ -246,9 +246,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Visu_FctSetByteFlag writes through the wrapper, so agl must be copied in before
 				// the call and assigned back after it.
 				ShortWrapper VisuErrorReturn = new ShortWrapper();
-				VisuErrorReturn.value = clientData.agl;
+				VisuErrorReturn.value = clientData.Flags;
 				ctxt.Visuelembase.Visu_FctSetByteFlag(VisuErrorReturn, 2, GlobalContext);
-				clientData.agl = VisuErrorReturn.value;
+				clientData.Flags = VisuErrorReturn.value;
 				
 				clientData.GlobalData.Canvas.Invalidate(clientData.PrimaryStore, GlobalContext);
 				
@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// dispatched.
 					element.SetClientData(clientData, GlobalContext);
 					
-					if (clientData.InputData.afc.exj(GlobalContext))
+					if (clientData.InputData.EditboxInput.exj(GlobalContext))
 					{
 						// gas runs only when exj reports true and the diz bit is clear in flags.
 						if ((flags & ctxt.Visuelembase.DictionaryAccess.diz) == 0)

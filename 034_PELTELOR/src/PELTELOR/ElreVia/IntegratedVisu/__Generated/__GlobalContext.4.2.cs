@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				visuelembase.ShapeElement[] elements = null;
 				// crq is used as a zero-based index into the element array held in Info.cc. It is
 				// not range-checked here.
-				elements = ((visuelembase.ShapeElement[]) clientData.Info.cc);
+				elements = ((visuelembase.ShapeElement[]) clientData.Info.Items);
 				element = elements[clientData.Info.crq];
 				return element;
 			}

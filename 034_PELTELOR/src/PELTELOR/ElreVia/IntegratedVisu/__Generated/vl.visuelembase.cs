@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent simpleEvt = evt;
 				bool isSimple = GK.Visuelembase.IsSimpleKind(simpleEvt, GlobalContext);
 				// Non-short-circuit &: eol, exj and isSimple are all evaluated before the test.
-				if (clientData.InputData.afc.eol(GlobalContext) & !clientData.InputData.afc.exj(GlobalContext) & isSimple)
+				if (clientData.InputData.EditboxInput.eol(GlobalContext) & !clientData.InputData.EditboxInput.exj(GlobalContext) & isSimple)
 				{
 					handled = true;
 					return handled;

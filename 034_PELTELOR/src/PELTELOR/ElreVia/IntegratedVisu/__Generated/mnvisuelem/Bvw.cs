@@ -1020,7 +1020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // offscreen buffer; only a change causes an invalidation, so every field that
                 // affects painting must feed into cs.
                 wStaticState = (this.cs(GlobalContext) & 4294967295);
-                Offscreen = this.Data.ca.cc[((int)(acb))];
+                Offscreen = this.Data.Info.Items[((int)(acb))];
                 // The stored checksum is updated only after the new rectangle has been
                 // invalidated, so a failure in between leaves the old value and the area is
                 // redrawn on the next call.

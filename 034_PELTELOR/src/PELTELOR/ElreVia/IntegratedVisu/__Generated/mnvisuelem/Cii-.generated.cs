@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             ChecksumOld = ((cs(GlobalContext)) & (4294967295L));
             
             // VisuElem := BaseElem[hdVisElemInstance];
-            VisuElem = Data.ca.cc[acb];
+            VisuElem = Data.Info.Items[acb];
             
             // IF ChecksumOld <> VisuElem.ChecksumBase THEN
             if((ChecksumOld != VisuElem.agu)) {

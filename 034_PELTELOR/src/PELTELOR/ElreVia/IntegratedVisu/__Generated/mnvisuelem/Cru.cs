@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             newChecksum = ((this.cs(GlobalContext) & 4294967295));
             // This cache slot belongs to this element. It holds the last checksum in agu and the
             // last drawn area in ce.
-            tmpCache = this.Data.ca.cc[((short)(acb))];
+            tmpCache = this.Data.Info.Items[((short)(acb))];
             if ((newChecksum != tmpCache.agu)) {
                 uRect.TopLeft.Y = this.Position.Y;
                 uRect.TopLeft.X = this.Position.X;

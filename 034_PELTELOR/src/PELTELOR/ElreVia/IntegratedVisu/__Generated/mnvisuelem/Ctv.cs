@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 return ReturnValue;
             }
             checksum = (cs(GlobalContext))&4294967295L;
-            updateEntry = Data.ca.cc[acb];
+            updateEntry = Data.Info.Items[acb];
             if (checksum != updateEntry.agu) {
                 //Update the element area
                 updateRect.TopLeft.Y = Position.Y;

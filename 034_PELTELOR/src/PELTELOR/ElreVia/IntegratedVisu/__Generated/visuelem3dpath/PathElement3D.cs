@@ -1179,7 +1179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
 			// index must be a valid entry of Data.Info.cc, or the lookup throws.
-			child = this.Data.Info.cc[(int) index];
+			child = this.Data.Info.Items[(int) index];
 			if(this.Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext))
 			{
 				hasHandle = (Boolean) true;

@@ -62,7 +62,7 @@ public class Fbc
 		}
 		// agf is cleared before the element and its path update. The element's own Update is
 		// skipped while fbh is set.
-		this.evh.agi.agf = 0;
+		this.evh.ViewRange.agf = 0;
 		if (!this.fbh) {
 			((IVisualElementIEC)fbd).Update(GlobalContext);
 		}
@@ -147,11 +147,11 @@ public class Fbc
 		Int32 piLmType = new Int32();
 		// Paint options are sent only when flag bit 8 is set; the bit then goes through ezg and
 		// its value is written back to agl.
-		if (__oevctx.Visuelembase.fau(this.evh.agl, 8, GlobalContext)) {
+		if (__oevctx.Visuelembase.fau(this.evh.Flags, 8, GlobalContext)) {
 			ShortWrapper __vl_flags = new ShortWrapper();
-			__vl_flags.value = this.evh.agl;
+			__vl_flags.value = this.evh.Flags;
 			__oevctx.Visuelembase.ezg(__vl_flags, 8, GlobalContext);
-			this.evh.agl = __vl_flags.value;
+			this.evh.Flags = __vl_flags.value;
 			paintFlags = 0;
 			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czx) & 0xffffffff;
 			piLmType = __oevctx.Visuelembase.Commands.SettingsManager.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
@@ -360,7 +360,7 @@ public class Fbc
 		this.evh.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
 		PiPth = ((Dk)__oevctx.Visuelembase.Commands.Port).aeg(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
-		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
+		if (!__oevctx.Visuelembase.fau(this.evh.Flags, 4, GlobalContext)) {
 			if (p(GlobalContext)) {
 				evh.GlobalData.Canvas.SetClientData(evh, GlobalContext);
 				// When fenvavel reports true, the call ends after cdr and t (and dkz for ahn == 4), and
@@ -397,18 +397,18 @@ public class Fbc
 				if (!((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject)) {
 					fbx(PiPth, 0, GlobalContext);
 				}
-				if (evh.InputData.afc.eqg(GlobalContext)) {
+				if (evh.InputData.EditboxInput.eqg(GlobalContext)) {
 					__oevctx.Visuelembase.fas(evh, evh.GlobalData.dkr, GlobalContext);
 				}
 				__oevctx.Visuelembase.feb(evh, GlobalContext);
 				bStatusLineChange = evh.GlobalData.bkc.dmo(GlobalContext);
 				// Either flag bit 2 or a status-line change leads to the byte-flag call and eyx;
 				// bkg is called only for a real status-line change.
-				if (__oevctx.Visuelembase.fau(evh.agl, 2, GlobalContext) | bStatusLineChange) {
+				if (__oevctx.Visuelembase.fau(evh.Flags, 2, GlobalContext) | bStatusLineChange) {
 					ShortWrapper __vl_flags = new ShortWrapper();
-					__vl_flags.value = evh.agl;
+					__vl_flags.value = evh.Flags;
 					__oevctx.Visuelembase.Visu_FctSetByteFlag(__vl_flags, 2, GlobalContext);
-					evh.agl = __vl_flags.value;
+					evh.Flags = __vl_flags.value;
 					__oevctx.Visuelembase.eyx(evh, GlobalContext);
 					if (bStatusLineChange) {
 						evh.GlobalData.dli.bkg(GlobalContext);
@@ -600,13 +600,13 @@ public class Fbc
 						// Flag bits 1 and 2 go through ezg only after a full paint, and only when
 						// this element is the current visu of the client.
 						ShortWrapper flags1 = new ShortWrapper();
-						flags1.value = evh.agl;
+						flags1.value = evh.Flags;
 						__oevctx.Visuelembase.ezg(flags1, 1, GlobalContext);
-						evh.agl = flags1.value;
+						evh.Flags = flags1.value;
 						ShortWrapper flags2 = new ShortWrapper();
-						flags2.value = evh.agl;
+						flags2.value = evh.Flags;
 						__oevctx.Visuelembase.ezg(flags2, 2, GlobalContext);
-						evh.agl = flags2.value;
+						evh.Flags = flags2.value;
 					}
 				}
 				VisuElement_Paint = true;

@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if ((null != (object)fgx)) {
 					keepRatio.value = fgx.value;
 				}
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle centered = __GC.Visuelembase.fix(this.dio.InputData.afc.edo(GlobalContext), this.fdg, bzg, keepRatio, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle centered = __GC.Visuelembase.fix(this.dio.InputData.EditboxInput.edo(GlobalContext), this.fdg, bzg, keepRatio, GlobalContext);
 				if ((null != (object)fgx)) {
 					fgx.value = keepRatio.value;
 				}
@@ -1302,7 +1302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
-								this.dio.InputData.afc.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
+								this.dio.InputData.EditboxInput.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.HasFocus & this.dio.IsPending)))) {
@@ -1312,7 +1312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 					if (((modalEntry.dld.agl & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) != 0L)) {
-						this.dio.InputData.afc.edp(GlobalContext);
+						this.dio.InputData.EditboxInput.edp(GlobalContext);
 					}
 				}
 			}

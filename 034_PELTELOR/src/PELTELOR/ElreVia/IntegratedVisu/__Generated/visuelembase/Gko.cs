@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// The clip/offset value is stored before painting so both paints in this call see the
 			// same crq.
-			euo.ca.crq = crq;
+			euo.Info.crq = crq;
 			
 			// A null visualisation skips only its own paint, so one call can paint just the
 			// visualisation or just the element, as fk does with two separate calls.
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.Port).aeg( GlobalContext);
 			
 			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
-			if (!global.Visuelembase.fje( euo.agl, 4, GlobalContext))
+			if (!global.Visuelembase.fje( euo.Flags, 4, GlobalContext))
 			{
 				if (p(GlobalContext))
 				{
@@ -409,9 +409,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							if (glz(GlobalContext) | refreshFlag)
 							{
 							ShortWrapper flags = new ShortWrapper();
-							flags.value = euo.agl;
+							flags.value = euo.Flags;
 								global.Visuelembase.Visu_FctSetByteFlag( flags, 2, GlobalContext);
-							euo.agl = flags.value;
+							euo.Flags = flags.value;
 
 								global.Visuelembase.gmv( euo, GlobalContext);
 								glt(GlobalContext);
@@ -584,14 +584,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if ((object)gkp == (object)currentVisu)
 						{
 						ShortWrapper flags = new ShortWrapper();
-						flags.value = euo.agl;
+						flags.value = euo.Flags;
 							global.Visuelembase.goe( flags, 1, GlobalContext);
-						euo.agl = flags.value;
+						euo.Flags = flags.value;
 
 						ShortWrapper flags2 = new ShortWrapper();
-						flags2.value = euo.agl;
+						flags2.value = euo.Flags;
 							global.Visuelembase.goe( flags2, 2, GlobalContext);
-						euo.agl = flags2.value;
+						euo.Flags = flags2.value;
 						}
 					}
 					
@@ -706,12 +706,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Flag 16 makes this one-time: the option bit 2 is sent to the client only on the
 			// first call.
-			if (!global.Visuelembase.fje( euo.agl, 16, GlobalContext))
+			if (!global.Visuelembase.fje( euo.Flags, 16, GlobalContext))
 			{
 			ShortWrapper flags = new ShortWrapper();
-			flags.value = euo.agl;
+			flags.value = euo.Flags;
 				global.Visuelembase.Visu_FctSetByteFlag( flags, 16, GlobalContext);
-			euo.agl = flags.value;
+			euo.Flags = flags.value;
 
 				options = global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			bool flagSet = false;
 			
-			flagSet = global.Visuelembase.fje( euo.agl, 2, GlobalContext);
+			flagSet = global.Visuelembase.fje( euo.Flags, 2, GlobalContext);
 			
 			result = flagSet;
 			return result;
@@ -862,12 +862,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Runs once per set of flag 8, which is cleared first; capabilities always include
 			// dko, dkq and dkr, plus dkp when option bit 1 is set.
-			if (global.Visuelembase.fje( euo.agl, 8, GlobalContext))
+			if (global.Visuelembase.fje( euo.Flags, 8, GlobalContext))
 			{
 			ShortWrapper flags = new ShortWrapper();
-			flags.value = euo.agl;
+			flags.value = euo.Flags;
 				global.Visuelembase.goe( flags, 8, GlobalContext);
-			euo.agl = flags.value;
+			euo.Flags = flags.value;
 
 				capabilities = 0;
 				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
@@ -907,7 +907,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				so(GlobalContext);
 			}
 			
-			euo.agi.agf = 0;
+			euo.ViewRange.agf = 0;
 			
 			if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 			{

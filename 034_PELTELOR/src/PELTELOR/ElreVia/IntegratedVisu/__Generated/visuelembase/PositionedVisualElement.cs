@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
         // clientId indexes Data.Info.cc directly with no range check here, so an out-of-range id
         // throws.
-        clientElement = Data.Info.cc[(clientId)];
+        clientElement = Data.Info.Items[(clientId)];
         if (!(updateCounter == clientElement.agu)) {
           updateRect = this.ComputeRect(GlobalContext);
           Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);

@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.GlobalData.ahn = (byte)1;		// Activation is already set
 
 			// Paint colors
-			_theClient.Info.cc = new VisuElement2[nBPP];
+			_theClient.Info.Items = new VisuElement2[nBPP];
 			// The count stored in cd must match the length of the cc array, since the loop below
 			// fills exactly that many entries.
 			_theClient.Info.cd = nBPP;
@@ -147,8 +147,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// Each paint color slot gets its own element and rectangle. Until this loop runs,
 				// the entries of cc are null.
-				_theClient.Info.cc[i] = new VisuElement2(GlobalContext);
-				_theClient.Info.cc[i].ce = new VisuRectangle(GlobalContext);
+				_theClient.Info.Items[i] = new VisuElement2(GlobalContext);
+				_theClient.Info.Items[i].ce = new VisuRectangle(GlobalContext);
 			}
 			// This flag is set only after every step above succeeds. If any step throws, the next
 			// call to GetClientData or GetNextClient runs CreateClient again from the start.

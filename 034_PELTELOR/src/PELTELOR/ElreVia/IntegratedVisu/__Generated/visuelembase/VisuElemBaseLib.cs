@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // The counter is masked to its low 32 bits so it compares equal with the value stored
             // in AttrData.agu, which is masked the same way on write.
             EntryBefore = this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
-            AttrData = Data.Info.cc[OwnerIndex];
+            AttrData = Data.Info.Items[OwnerIndex];
             // A matching counter means nothing that feeds the checksum changed since the last call
             // for this owner, so no rectangle is queued and the stored one is kept.
             if (!(EntryBefore == AttrData.agu))

@@ -520,9 +520,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						paintEvent.Source = globals.Cmpvisuhandler.EventKind.akg & 4294967295L; 
 					}
 					globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
-					if (clientData.InputData.afc.fte(GlobalContext))
+					if (clientData.InputData.EditboxInput.fte(GlobalContext))
 					{
-						clientData.InputData.afc.dpy(clientData.InputData.Animation.TempStore, GlobalContext);
+						clientData.InputData.EditboxInput.dpy(clientData.InputData.Animation.TempStore, GlobalContext);
 					}
 				}
 				paintEvent.Source = savedSource & 4294967295L; 

@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fis = false;
 					}
-					if (ClientData.InputData.afc.fte(GlobalContext))
+					if (ClientData.InputData.EditboxInput.fte(GlobalContext))
 					{
 						__globalContext.Visuelembase.hhn(ClientData, GlobalContext);
 					}

@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
-								this.csd.InputData.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
+								this.csd.InputData.EditboxInput.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
 								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						}
 					}
 					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
-						this.csd.InputData.afc.erm(GlobalContext);
+						this.csd.InputData.EditboxInput.erm(GlobalContext);
 					}
 				}
 				mk = ((int)((mk + 1)));
@@ -853,7 +853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((null != fzw)) {
 					tmp8.value = fzw.value;
 				}
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp9 = __global.Visuelembase.gcm(this.csd.InputData.afc.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp9 = __global.Visuelembase.gcm(this.csd.InputData.EditboxInput.erl(GlobalContext), this.fuv, bzg, tmp8, GlobalContext);
 				if ((null != fzw)) {
 					fzw.value = tmp8.value;
 				}

@@ -610,7 +610,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             // redraw area is posted only when the counter differs or the refresh flag fired.
             counter=(long)  ((((long)(GetUpdateCounter(GlobalContext))))) & ((long)(4294967295L));
             //! get pointer to instance record of screen
-            screen=Data.Info.cc[(int)screenIndex];
+            screen=Data.Info.Items[(int)screenIndex];
             if (!(counter==((long)(screen.agu))))
             {
                 changed = true;

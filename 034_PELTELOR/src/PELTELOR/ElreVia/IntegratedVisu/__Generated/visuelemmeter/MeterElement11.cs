@@ -1002,7 +1002,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// The live-data counter is compared per client, so each client decides on its own
 			// whether to repaint.
 			checksum = (this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF);
-			state = this.Data.Info.cc[clientId];
+			state = this.Data.Info.Items[clientId];
 			if(!(checksum == state.agu))
 			{
 				// Only the plot interior is invalidated: from just inside the frame on the left

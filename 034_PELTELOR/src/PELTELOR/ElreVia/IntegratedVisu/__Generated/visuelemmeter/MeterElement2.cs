@@ -1787,7 +1787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             checksum = this.GetUpdateCounter(GlobalContext) & 4294967295L;
-            clientElement = (VisuElement2)(this.Data.Info.cc[(int)(clientIndex)]);
+            clientElement = (VisuElement2)(this.Data.Info.Items[(int)(clientIndex)]);
             this.Data.GlobalData.ChartMath.DrawElementHandle(handleBounds, GlobalContext);
             this.UpdateLayout(GlobalContext);
             // Length is measured along the bar axis and width across it. The axis is X when

@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The update counter combines the needle angle and the marker angle. A change in
             // either, or a range transition, invalidates the needle regions.
             counter = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
-            element = Data.Info.cc[clientId];
+            element = Data.Info.Items[clientId];
             NeedsUpdate = HasAlarmInRange(GlobalContext);
             if ((!(counter == element.agu) | NeedsUpdate)) {
                 if (NeedsUpdate) {

@@ -1956,7 +1956,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 return GetUpdateRects;
             }
             checksum= GetUpdateCounter(GlobalContext) & (long)(4294967295);
-            renderScene= Data.Info.cc[(int)(index)];
+            renderScene= Data.Info.Items[(int)(index)];
             // Invalidation only happens when the state checksum differs from the one stored for
             // this scene slot. An unchanged element costs one checksum call.
             if (!(checksum==renderScene.agu))

@@ -1500,7 +1500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// The checksum is kept to 32 bits, and the cached value is stored the same way, so the
 			// comparison below is on equal widths.
 			checksum = (GetUpdateCounter(GlobalContext) & 0xFFFFFFFFL);
-			cacheEntry = Data.Info.cc[(int)index];
+			cacheEntry = Data.Info.Items[(int)index];
 			if (!(checksum == cacheEntry.agu))
 			{
 				globals.Visuelembase.kva(GlobalContext);

@@ -655,7 +655,7 @@ return result;
 checksum = this.cs(GlobalContext) & 0xFFFFFFFF;
 // clientId indexes the per-client table directly. The call to ald above has to accept the id
 // before this index is used.
-clientEntry = this.ami.ca.cc[(int) clientId];
+clientEntry = this.ami.Info.Items[(int) clientId];
 // A rectangle is recomputed and invalidated only when the element's checksum has changed since
 // this client last saw it.
 if (!((bool) (checksum == clientEntry.agu)))

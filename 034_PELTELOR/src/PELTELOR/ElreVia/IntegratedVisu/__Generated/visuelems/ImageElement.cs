@@ -1500,7 +1500,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             }
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);
             // Throws if clientIndex is outside Data.Info.cc.
-            elementState = this.Data.Info.cc[((int)(clientIndex))];
+            elementState = this.Data.Info.Items[((int)(clientIndex))];
             if ((checksum != elementState.agu)) {
                 // Any change of content forces the element out of the static state before
                 // repainting.

@@ -1761,7 +1761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // The counter is masked to 32 bits so that it compares equal to the value stored
                 // in the per-client slot, which is masked the same way.
                 chkUpdateRect = ((this.GetUpdateCounter(GlobalContext)) & (4294967295L));
-                __r0 = this.Data.Info.cc[((int)(clientIndex))];
+                __r0 = this.Data.Info.Items[((int)(clientIndex))];
                 if ((!(chkUpdateRect == __r0.agu)))
                 {
                     if (this.Data.GlobalData.ChartMath.rt(xrcMeasure, GlobalContext))

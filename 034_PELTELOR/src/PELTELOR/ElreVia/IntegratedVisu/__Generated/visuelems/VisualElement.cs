@@ -1454,7 +1454,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 // Checksums are kept to the low 32 bits here and when stored below, so the
                 // comparison is never thrown off by upper bits.
                 checksum = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
-                pRInst = Data.Info.cc[(int)((int)index)];
+                pRInst = Data.Info.Items[(int)((int)index)];
                 if (checksum != pRInst.agu) {
                     
                     // When the handler yields an intersect rectangle, the reported area is cut to

@@ -1823,7 +1823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // The update counter is kept to 32 bits so that it compares equal to the 32-bit
                 // value stored in sw.agu.
                 dwFlags = (GetUpdateCounter(GlobalContext) & 4294967295L);
-                sw = Data.Info.cc[(int)clientIndex];
+                sw = Data.Info.Items[(int)clientIndex];
                 if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
                 {
                     Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);

@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				return result;
 			}
-			element = this.Data.Info.cc[clientIndex];
+			element = this.Data.Info.Items[clientIndex];
 			if (this.Data.GlobalData.ChartMath.rt(updateRect,GlobalContext))
 			{
 				result = this.RefreshState(element,updateRect,GlobalContext);

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			else
 			{
-				part = this.Data.ca.cc[(int) (index)];
+				part = this.Data.Info.Items[(int) (index)];
 				// When rt does not fill rect, shl gets null instead.
 				if (this.Data.GlobalData.ChartMath.rt(rect, GlobalContext))
 				{

@@ -1076,7 +1076,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 return msg;
             }
             counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
-            clientElement = this.Data.Info.cc[((int)(clientIndex))];
+            clientElement = this.Data.Info.Items[((int)(clientIndex))];
             // When the counter equals the stored value for this client, nothing has changed and no
             // area is invalidated.
             if ((!(counter == clientElement.agu)))

@@ -1073,7 +1073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             state.ovl = (RangeSnapshot)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
             forceUpdate = !(state.yfb == state.stq);
             counter = base.GetUpdateCounter(GlobalContext) & 4294967295L;
-            element = Data.Info.cc[(int)index];
+            element = Data.Info.Items[(int)index];
             if (!(counter == element.agu)) {
                 forceUpdate = true;
                 element.agu = counter & 4294967295L;

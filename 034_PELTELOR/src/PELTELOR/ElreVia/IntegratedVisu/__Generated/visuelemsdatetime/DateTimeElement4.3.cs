@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 return result;
             }
             counter = GetUpdateCounter(GlobalContext) & 4294967295;
-            clientElement = Data.Info.cc[clientId];
+            clientElement = Data.Info.Items[clientId];
             // The update area is queued only when the update counter differs from the one stored
             // for this client. Storing the counter afterwards prevents repeat invalidation.
             if (!(counter == clientElement.agu))

@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // The counter is masked to 32 bits so that it compares equal to the value stored in
             // element.agu, which is written back with the same mask.
             counter = (this.GetUpdateCounter(GlobalContext) & 4294967295L);
-            element = this.Data.ca.cc[index];
+            element = this.Data.Info.Items[index];
             // Redraw work is done only when the checksum of the child element and the current
             // frame differs from the one stored for this slot; an unchanged checksum means nothing
             // is queued.

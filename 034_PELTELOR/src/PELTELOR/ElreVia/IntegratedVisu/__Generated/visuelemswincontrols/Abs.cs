@@ -3107,7 +3107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fvo=((short)(0));
 			short 			fvp=((short)(0));
 			fvk=((long)(((long)(cs(GlobalContext)))))&4294967295;
-			fvl=ami.ca.cc[acb];
+			fvl=ami.Info.Items[acb];
 			if((fvk)!=fvl.agu){
 				
 				fvm=h.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);

@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				changed = true;
 			}
 			counter = (GetUpdateCounter(GlobalContext) & 4294967295);
-			clientSlot = Data.Info.cc[clientIndex];
+			clientSlot = Data.Info.Items[clientIndex];
 			if (counter != clientSlot.agu || changed) {
 				if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
 					hasHandle = true;

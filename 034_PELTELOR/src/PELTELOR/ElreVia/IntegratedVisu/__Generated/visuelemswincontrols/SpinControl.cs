@@ -1099,7 +1099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// The checksum is masked to 32 bits so it can be compared with the stored per-client
 			// value in agu, which is written with the same mask.
 			counter = GetUpdateCounter(GlobalContext) & 4294967295L;
-			clientElement = Data.Info.cc[(int)clientId];
+			clientElement = Data.Info.Items[(int)clientId];
 			// The update rectangle is recomputed only when the element's content checksum has
 			// changed since this client last drew.
 			if (counter != clientElement.agu)

@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // The stored checksum is updated only inside the changed branch, so an unchanged
             // element adds no rectangles.
             NewChecksum = GetUpdateCounter(GlobalContext) & (System.Int64)4294967295;
-            rcbDataElement = Data.Info.cc[clientId];
+            rcbDataElement = Data.Info.Items[clientId];
             if (!(NewChecksum == rcbDataElement.agu))
             {
                 if (Data.GlobalData.ChartMath.DrawElementHandle(TRANS8, GlobalContext))

@@ -1125,7 +1125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // The checksum is masked to 32 bits so that it compares equal to the stored agu
                 // value, which is kept masked in the same way.
                 loAdapt = GetUpdateCounter(GlobalContext) & 4294967295L;
-                updateEntry = this.Data.Info.cc[(int)acb];
+                updateEntry = this.Data.Info.Items[(int)acb];
                 if (!(loAdapt == updateEntry.agu))
                 {
                     if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;

@@ -814,7 +814,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					return GetUpdateRects;
 				}
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
-				clientSlot = Data.Info.cc[(int)(clientId)];
+				clientSlot = Data.Info.Items[(int)(clientId)];
 				if (updateCounter != clientSlot.agu)
 				{
 					// When this returns true, absR1 is merged into the update region.

@@ -1873,7 +1873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gub(GlobalContext);
             this.gtg(GlobalContext);
             checksum = this.cs(GlobalContext) & 4294967295L;
-            cache = this.Data.ca.cc[acb];
+            cache = this.Data.Info.Items[acb];
             // The whole element is repainted when the checksum changed or when focus was lost
             // since the last frame. The second case erases a leftover cursor.
             if (checksum != cache.agu || this.gqu(GlobalContext) && this.gmf(GlobalContext))

@@ -1917,7 +1917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.CheckPendingRequest(GlobalContext);
             Process(GlobalContext);
             checksum = (GetUpdateCounter(GlobalContext) & 4294967295);
-            clientElement = Data.Info.cc[clientIndex];
+            clientElement = Data.Info.Items[clientIndex];
             if (!(checksum == clientElement.agu) | LostFocus(GlobalContext) & this.HasTextVariable(GlobalContext) | state.qjv | !(state.Selection.IsFocused == state.IsFocused))
             {
                 state.qjv = false;

@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__VISU_dwChecksum = this.cs(GlobalContext) & (unchecked((UInt32)(0xFFFFFFFF))); 
 			// acb indexes the per-client state array directly, so it has to be a valid index there
 			// or the lookup throws.
-			__VISU_pState = this.ami.ca.cc[(System.Int32) acb];
+			__VISU_pState = this.ami.Info.Items[(System.Int32) acb];
 			// The client rectangle is queued for redraw only when the checksum differs from the
 			// value stored for this client index acb; storing it afterwards keeps a repeated check
 			// with the same value from adding the rectangle twice.

@@ -1073,7 +1073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       long locChecksum = 0;
     
       locChecksum = cs(GlobalContext) & 4294967295;
-      locRec = ami.ca.cc[elementIndex];
+      locRec = ami.Info.Items[elementIndex];
       // The region is invalidated only when the checksum differs from the one stored for this
       // element. When a clip region exists, the invalidated area is limited to that region.
       if (locChecksum != locRec.agu)

@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // value, which is also kept masked. A repaint region is only requested when the
             // counter differs.
             checksum = ((this.GetUpdateCounter(GlobalContext) & 4294967295));
-            elementData = this.Data.Info.cc[clientIndex];
+            elementData = this.Data.Info.Items[clientIndex];
             if ((checksum != elementData.agu)) {
                 // The previous handle rectangle, if one is drawn, is merged into the update area
                 // so the old handle position is repainted as well.

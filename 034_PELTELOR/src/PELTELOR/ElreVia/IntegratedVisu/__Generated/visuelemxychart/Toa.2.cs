@@ -565,7 +565,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		}
 		invalidate = false ;
 		checksum = (Int64)( (UInt32)( GetUpdateCounter ( GlobalContext ) ) & 4294967295 );
-		state = Data . ca . cc[ acb ];
+		state = Data . Info . Items[ acb ];
 		// A changed checksum, or tol or tox being set, starts a layout check. tol and tox are
 		// cleared only when an area is invalidated below.
 		if ( ! ( checksum == state . agu ) | gxj . tol | gxj . tox ) 

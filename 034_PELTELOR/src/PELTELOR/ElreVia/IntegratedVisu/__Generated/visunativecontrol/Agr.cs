@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				}
 				// The checksum is masked to 32 bits so it compares equal to the stored slot value.
 				stateChecksum = cs(GlobalContext) & 4294967295L;
-				clientSlot = Data.ca.cc[(int)((acb))];
+				clientSlot = Data.Info.Items[(int)((acb))];
 				// Only a changed checksum invalidates; the new rect is queued and, if the cached
 				// rect differs, the old area is queued too so stale pixels are cleared.
 				if (stateChecksum != clientSlot.agu)
@@ -564,7 +564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool rectReadLoaded = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
-			clientSlot = Data.ca.cc[(int)((acb))];
+			clientSlot = Data.Info.Items[(int)((acb))];
 			if (Data.GlobalData.ChartMath.rt(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;

@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // The rectangle is recomputed only when this checksum differs from the one stored
                 // on the element at the last update; equal checksums leave RectsUpdated false.
                 counter = ((GetUpdateCounter((LocalContext)) & 4294967295L));
-                element = Data.Info.cc[((int)(index))];
+                element = Data.Info.Items[((int)(index))];
                 if (!((counter == element.agu)))
                 {
                     rect = ComputeElementRect(index, (LocalContext));
@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             bool hasHandle = false;
 
             // Implementation of method 'ComputeElementRect':
-            element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2)(Data.Info.cc[((int)(index))]));
+            element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2)(Data.Info.Items[((int)(index))]));
 
 
             // When a handle rectangle is available, it is merged into the region offset so the
