@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                         if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
                             clientData.InputData.Timers.bmg(GlobalContext);
-                            clientData.InputData.bnh.bmd(GlobalContext);
+                            clientData.InputData.Palette.bmd(GlobalContext);
                         }
                         return result;
                     }

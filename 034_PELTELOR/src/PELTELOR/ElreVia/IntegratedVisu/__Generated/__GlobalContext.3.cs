@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				__GenericWrapper rSrcClient = new __GenericWrapper();
 				__GenericWrapper rTrgMemberClient = new __GenericWrapper();
-				bool tmpVisu_FindClientTypeMemberLink = clientData.InputData.bnh.bmc(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
+				bool tmpVisu_FindClientTypeMemberLink = clientData.InputData.Palette.TryFindElement(eventRef, rSrcClient, rTrgMemberClient, GlobalContext);
 				// Both casts run before the success check, so they also run on whatever bmc left
 				// in the wrappers when it returned false.
 				meClient = (IVisualElementIEC) rSrcClient.value;
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
 					{
 						__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
-						clientData.InputData.bnh.blr(returnEvent, GlobalContext);
+						clientData.InputData.Palette.blr(returnEvent, GlobalContext);
 					}
 					performCopy = true;
 				}

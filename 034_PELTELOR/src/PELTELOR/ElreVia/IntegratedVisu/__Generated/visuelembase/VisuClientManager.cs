@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.PaintBuffer.SetClientData(_theClient, GlobalContext);
 
 			// nur als Platzhalter
-			_theClient.InputData.bnh.Initialize(_theClient, GlobalContext);
+			_theClient.InputData.Palette.Initialize(_theClient, GlobalContext);
 			// The three input members are each bound to the same client instance. They must run
 			// after the paint buffer is bound to the client.
 			_theClient.InputData.Timers.Initialize(_theClient, GlobalContext);

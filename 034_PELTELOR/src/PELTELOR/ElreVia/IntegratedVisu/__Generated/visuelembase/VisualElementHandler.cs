@@ -992,7 +992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			else if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akn)
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper positionWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-				bool isInside = ClientData.InputData.bnh.blw(visuEvent, positionWrapper, GlobalContext);
+				bool isInside = ClientData.InputData.Palette.TryLookupElement(visuEvent, positionWrapper, GlobalContext);
 				// A release (akh/akn) is swallowed when fig differs from the value saved at the
 				// last press, hsi is false, and blw reports the point as not inside.
 				if (!(ClientData.GlobalData.fig == ClientData.GlobalData.fih) & (__globalContext.Visuelembase.Ear.hsi == false) & !isInside)

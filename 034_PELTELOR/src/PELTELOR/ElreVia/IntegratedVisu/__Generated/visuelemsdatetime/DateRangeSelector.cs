@@ -2286,7 +2286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (!hit) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper captured = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-                    bool hasCapture = Data.InputData.bnh.blw(inputEvent, captured, GlobalContext);
+                    bool hasCapture = Data.InputData.Palette.TryLookupElement(inputEvent, captured, GlobalContext);
                     capturedElement = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)captured.value;
                     if (hasCapture) {
                         // Outside the element, an event is taken only if this element holds the
@@ -2303,7 +2303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent captureEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
                             // Takes the input capture so the release arrives here even outside the
                             // element.
-                            Data.InputData.bnh.blv(self, captureEvent, GlobalContext);
+                            Data.InputData.Palette.blv(self, captureEvent, GlobalContext);
                         }
                         if (!TryMoveSelection(state.kca, state.ydu.yeo, state.ydu.yel, margin, GlobalContext)) {
                             if (!TryMoveSelection(state.kca, state.ydu.yep, state.ydu.yem, margin, GlobalContext)) {
@@ -2342,7 +2342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     } else {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh) {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
-                            Data.InputData.bnh.blr(releaseEvent, GlobalContext);
+                            Data.InputData.Palette.blr(releaseEvent, GlobalContext);
                             if (state.ydu.ydx) {
                                 // Pages the visible span and the selection back by one span, or
                                 // less if the lower limit is closer. Example: span 100 with 40

@@ -1454,13 +1454,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fzc=(ChildSlots)ami.GlobalData.ChartMath.re(amh,GlobalContext);
 			fzd=gbc;
 			fze=gbd;
-			if(ami.InputData.bnh.blx(fzd,GlobalContext) || ami.InputData.bnh.blx(fze,GlobalContext)){
+			if(ami.InputData.Palette.blx(fzd,GlobalContext) || ami.InputData.Palette.blx(fze,GlobalContext)){
 				return Result;
 			}
 			else{
 				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
 					VisuEvent 			fzh=vk;
-					ami.InputData.bnh.blv(this,fzh,GlobalContext);
+					ami.InputData.Palette.blv(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
 					ami.InputData.Timers.bme(this,fzi,GlobalContext);
 					gdc=((bool)(true));
@@ -1470,7 +1470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					if(gdc&&(gbu.X!=0||gbu.Y!=0)){
 						
 						VisuEvent 			fzj=vk;
-						ami.InputData.bnh.blr(fzj,GlobalContext);
+						ami.InputData.Palette.blr(fzj,GlobalContext);
 						VisuEvent 			fzk=vk;
 						ami.InputData.Timers.blr(fzk,GlobalContext);
 						ami.InputData.Bindings.Reset(ami.InputData,GlobalContext);

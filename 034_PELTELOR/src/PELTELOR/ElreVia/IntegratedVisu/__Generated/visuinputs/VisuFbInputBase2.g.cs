@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             }
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent lookupEvent = visuEvent;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper elementWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-            bool found = clientData.InputData.bnh.blw(lookupEvent, elementWrapper, GlobalContext);
+            bool found = clientData.InputData.Palette.TryLookupElement(lookupEvent, elementWrapper, GlobalContext);
             capturedElement = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)elementWrapper.value;
             if (found)
             {
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 if (globals.Visuelembase.jhq(visuEvent, GlobalContext))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent captureEvent = visuEvent;
-                    clientData.InputData.bnh.blv(element, captureEvent, GlobalContext);
+                    clientData.InputData.Palette.blv(element, captureEvent, GlobalContext);
                 }
                 if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                 {
