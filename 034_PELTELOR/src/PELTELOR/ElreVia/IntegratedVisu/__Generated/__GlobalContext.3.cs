@@ -148,10 +148,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_HandleEditboxResult;
 				}
 				
-				if (clientData.InputData.afd.fdl(GlobalContext))
+				if (clientData.InputData.Scrolling.IsInputDone(GlobalContext))
 				{
 					// the destination of the dialog can evaluate the whole event structure
-					clientData.InputData.afd.fdk(elementEvent, GlobalContext);
+					clientData.InputData.Scrolling.HandleEditboxResult(elementEvent, GlobalContext);
 				}
 				else
 				{

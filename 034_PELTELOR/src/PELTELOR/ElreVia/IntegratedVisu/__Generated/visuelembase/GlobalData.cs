@@ -21,6 +21,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public long ProtocolVersion;
         /// <summary>The visualisation that the client shows, old ahp.</summary>
         public IVisualisationIEC RootVisu;
+        /// <summary>The client's redraw flags, old dqq/edx.</summary>
+        public RedrawState RedrawState;
         public short awf;
         public bool awg;
         /// <summary>The client's starting view index: -1 until the first main view is set.</summary>
@@ -49,6 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ahn = 0;
             ProtocolVersion = 0;
             RootVisu = null;
+            RedrawState = new RedrawState(GlobalContext);
             awf = 0;
             awg = false;
             beg = -1;
@@ -72,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
 
         /// <summary>
-        /// RootVisu and bcb stay shared references; the strings are copied.
+        /// RootVisu and bcb stay shared references; the strings and RedrawState are copied.
         /// </summary>
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
@@ -83,6 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ahn = source.ahn;
             ProtocolVersion = source.ProtocolVersion;
             RootVisu = source.RootVisu;
+            RedrawState = (RedrawState)source.RedrawState.__getDeepCopy(GlobalContext);
             awf = source.awf;
             awg = source.awg;
             beg = source.beg;
