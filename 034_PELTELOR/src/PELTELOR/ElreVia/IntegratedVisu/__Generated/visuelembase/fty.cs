@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget wz = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui xa = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry xa = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
 			short xc = ((short)(0));
@@ -120,41 +120,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				xa = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((xa.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
+				if ((xa.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
 					if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					this.fxo(nb, xa, GlobalContext);
 					if (__global.Visuelembase.Dn(nb, GlobalContext)) {
-						xa.dxl.ecl = ((xa.dxl.ecl & ((long)(-2))) & 4294967295);
+						xa.Payload.Offset = ((xa.Payload.Offset & ((long)(-2))) & 4294967295);
 					}
 					// A dialog with flag bit 4 is painted a second time through afc.enw the first
 					// time only, as eci records. The display transform is swapped out around that
 					// call and then restored when rw reports dry and the client is not both scaled
 					// and agn.
-					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
-						if ((xa.dxl.eci == false)) {
-							xa.dxl.eci = true;
+					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
+						if ((xa.Payload.eci == false)) {
+							xa.Payload.eci = true;
 							lt.afl = __global.Visuelembase.Cs.bjc;
-							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.dxl.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.dxl.abv)).GetElementArray(tmp1, GlobalContext);
+								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
 								xb = tmp2;
 								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
-								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
-								this.csd.InputData.EditboxInput.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
-								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
+								this.fvu(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
+								this.csd.InputData.EditboxInput.enw(xb[lt.aff], this.csd, xa.Payload.Dialog, GlobalContext);
+								this.fzd(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
 								}
 							}
 						}
 					}
-					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
+					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						this.csd.InputData.EditboxInput.erm(GlobalContext);
 					}
 				}
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fwl = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fwl = null;
 			this.csd = qo;
 			this.fuu = this.csd.GlobalData.DialogElements;
 			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
@@ -361,8 +361,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				fwl = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((fwl.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fwl.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+				if ((fwl.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fwl.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				}
 				mk = ((int)((mk + 1)));
 			}
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual bool cib(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -385,11 +385,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool bmx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if (fbf.dxl.abw) {
+				if (fbf.Payload.IsEnabled) {
 					ux = true;
 					return ux;
 				}
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			bool nnm = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC fbx = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt weo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
@@ -463,15 +463,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
-				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
+				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				ux = qo.InputData.Animation;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementArray(tmp4, GlobalContext);
+				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.Payload.Dialog)).GetElementArray(tmp4, GlobalContext);
 				fwj = tmp4.value;
 				fwh = tmp5;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp6 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-				short[] tmp7 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementIdArray(tmp6, GlobalContext);
+				short[] tmp7 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.Payload.Dialog)).GetElementIdArray(tmp6, GlobalContext);
 				fwj = tmp6.value;
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
@@ -480,11 +480,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								|| (result == __global.Visuelembase.Cv.aay))) {
 						result = ((__global.Visuelembase.Cv.aay & 4294967295));
 						nnm = true;
-						this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+						this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 						return result;
 					}
 				}
-				if (((xob = (seo.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
+				if (((xob = (seo.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
 					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
@@ -494,18 +494,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
 				}
 				if ((result == __global.Visuelembase.Cv.aay)) {
-					uy.afr = seo.dxl.abv;
+					uy.afr = seo.Payload.Dialog;
 					nnm = true;
 				}
 				if (((result != __global.Visuelembase.Cv.aaz) 
 							|| (xom == false))) {
-					this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+					this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				}
 				else {
 					xof.Clear(GlobalContext);
 					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
 				}
-				if (seo.dxl.abw) {
+				if (seo.Payload.IsEnabled) {
 					if ((nnm == false)) {
 						result = ((__global.Visuelembase.Cv.abc & 4294967295));
 					}
@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tuu = null;
 			short tfo = ((short)(0));
 			int mk = 0;
@@ -596,20 +596,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((fbf.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
+				if ((fbf.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
+					this.fvu(null, fbf.Payload.Dialog, fbf.Payload.StateHandler, fbf.Payload.Timestamp, ((long)(0)), GlobalContext);
 					if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-					PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp1 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetElementArray(tmp0, GlobalContext);
+					PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp1 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.Payload.Dialog)).GetElementArray(tmp0, GlobalContext);
 					tfo = tmp0.value;
 					tuu = tmp1;
-					if (((fbf.dxl.ecl & ((long)(1))) != ((long)(0)))) {
+					if (((fbf.Payload.Offset & ((long)(1))) != ((long)(0)))) {
 						__global.Visuelembase.gbz(acb, ((short)((acb + tfo))), this.csd, GlobalContext);
 					}
-					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.dxl.abv)).GetUpdateRects(acb, GlobalContext);
-					this.fzd(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.Payload.Dialog)).GetUpdateRects(acb, GlobalContext);
+					this.fzd(null, fbf.Payload.Dialog, fbf.Payload.StateHandler, fbf.Payload.Timestamp, ((long)(0)), GlobalContext);
 					acb = ((short)((acb + tfo)));
 				}
 				mk = ((int)((mk + 1)));
@@ -634,17 +634,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC rd = null;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				rd = seo.dxl.abv;
-				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
+				rd = seo.Payload.Dialog;
+				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
 					if ((this.csd.InputData.Animation.afr == rd)) {
-						this.fvu(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-						__global.Visuelembase.gca(seo.dxl.abv, this.csd, GlobalContext);
-						this.fzd(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+						this.fvu(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
+						__global.Visuelembase.gca(seo.Payload.Dialog, this.csd, GlobalContext);
+						this.fzd(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 					}
 				}
 				mk = ((int)((mk + 1)));
@@ -658,12 +658,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual void fwr(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gcc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.fuw)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
 				mk = ((int)((mk - 1)));
 			}
 		}
@@ -701,7 +701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			ls = ((short)(0));
 			// The slot loop stops at Gbr.gbq - 1, while fva holds 21 entries. This matches fyi,
@@ -725,11 +725,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							// fys matches a close slot against this open entry. The match succeeds
 							// when the slot is for the same client, or when bit 64 is set, for any
 							// client.
-							if (this.fys(this.csd, this.fva[ls], fbf.dxl.abv, GlobalContext)) {
+							if (this.fys(this.csd, this.fva[ls], fbf.Payload.Dialog, GlobalContext)) {
 								this.csd.InputData.Timers.Reset(GlobalContext);
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
 								this.csd.InputData.Bindings.Reset(btz, GlobalContext);
-								if ((fbf.dxl.abw || ((qca = (fbf.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
+								if ((fbf.Payload.IsEnabled || ((qca = (fbf.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
 									this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
@@ -755,16 +755,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
-								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
+								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.Payload.Initializer.__getDeepCopy(GlobalContext)));
 								this.csd.InputData.Animation.afu = true;
-								seo = fbf.dxl.abv;
-								ssx = ((fbf.dxl.agl & 4294967295));
-								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
+								seo = fbf.Payload.Dialog;
+								ssx = ((fbf.Payload.Timestamp & 4294967295));
+								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.Payload.StateHandler.__getDeepCopy(GlobalContext)));
 								gai = this.GetClientInterface(seo, this.csd, GlobalContext);
 								this.fwb(seo, gai, fbf.ede, seo.GetResult(GlobalContext), GlobalContext);
-								this.fva[ls].bow = fbf.dxl.bow;
-								this.fva[ls].bum = fbf.dxl.bum;
-								this.fva[ls].chz = fbf.dxl.chz;
+								this.fva[ls].bow = fbf.Payload.bow;
+								this.fva[ls].bum = fbf.Payload.bum;
+								this.fva[ls].chz = fbf.Payload.chz;
 								// With no bum callback, the close is sent as a synthetic Fd.aks
 								// event through fwr to the root visualisation and to every open
 								// dialog. Otherwise the callback is invoked, using chy when it is
@@ -788,9 +788,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// entry is removed from the list, while the dialog can still be
 								// found.
 								this.fyq(false, GlobalContext);
-								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetSize(GlobalContext)));
+								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.Payload.Dialog)).GetSize(GlobalContext)));
 								wij = this.fxr(ich, vcs, ssx, (this.csd.IsPending & this.csd.HasFocus), GlobalContext);
-								this.fym(fbf.dxl.abv, vcs, wij, fbf.dxl.agl, GlobalContext);
+								this.fym(fbf.Payload.Dialog, vcs, wij, fbf.Payload.Timestamp, GlobalContext);
 								// The entry is removed only after its area has been queued for
 								// repaint. The break afterwards is needed because the list indices
 								// have shifted.
@@ -919,26 +919,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual void fxo(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fxo(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool fxr = true;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots fxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			this.fvu(this.csd.PaintBuffer, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
+			this.fvu(this.csd.PaintBuffer, fvl.Payload.Dialog, fvl.Payload.StateHandler, fvl.Payload.Timestamp, nb, GlobalContext);
 			if (((nb & ((long)(65536))) == ((long)(65536)))) {
 				fxr = false;
-				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
-				fxt.X = ((short)((fvl.dxl.rd.vn.vf + fxt.X)));
-				fxt.Y = ((short)((fvl.dxl.rd.vn.vg + fxt.Y)));
-				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
+				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.Payload.Dialog)).GetSize(GlobalContext)));
+				fxt.X = ((short)((fvl.Payload.StateHandler.TopLeft.X + fxt.X)));
+				fxt.Y = ((short)((fvl.Payload.StateHandler.TopLeft.Y + fxt.Y)));
+				__global.Visuelembase.Cq(fvl.Payload.StateHandler.TopLeft, fxt, fxs, GlobalContext);
 				if (this.csd.GlobalData.ChartMath.rb(fxs, this.csd, GlobalContext)) {
 					fxr = true;
 				}
 			}
 			if ((fxr == true)) {
-				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.Payload.Dialog)).Paint(nb, GlobalContext);
 			}
-			this.fzd(this.csd.PaintBuffer, fvl.dxl.abv, fvl.dxl.rd, fvl.dxl.agl, nb, GlobalContext);
+			this.fzd(this.csd.PaintBuffer, fvl.Payload.Dialog, fvl.Payload.StateHandler, fvl.Payload.Timestamp, nb, GlobalContext);
 		}
 		
 		public virtual bool fxp(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1054,7 +1054,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
@@ -1062,26 +1062,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
+				if (((seo.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 					ux = true;
 					return ux;
 				}
-				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 				tef = fyc.dry(GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
 				}
-				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
-				this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
-				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
-				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
+				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+				this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
 				}
-				if (seo.dxl.abw) {
+				if (seo.Payload.IsEnabled) {
 					ux = true;
 					if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
 						ux = false;
@@ -1226,7 +1226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
 			int rph = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
@@ -1238,23 +1238,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.dxl.ecj == rph)) {
-					if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
+				if ((seo.Payload.ecj == rph)) {
+					if (((seo.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						ux = true;
 						return ux;
 					}
-					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
-					this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
+					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
 					this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
-					this.csd.PaintBuffer.cnm(seo.dxl.ecj, GlobalContext);
-					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-					this.csd.PaintBuffer.cny(seo.dxl.ecj, GlobalContext);
+					this.csd.PaintBuffer.cnm(seo.Payload.ecj, GlobalContext);
+					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
+					this.csd.PaintBuffer.cny(seo.Payload.ecj, GlobalContext);
 					this.csd.GlobalData.ChartMath.ss(fom, GlobalContext);
-					this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
-					if (seo.dxl.abw) {
+					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+					if (seo.Payload.IsEnabled) {
 						ux = true;
 						if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
 							ux = false;
@@ -1309,12 +1309,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv = null;
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					abv = seo.dxl.abv;
+				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
+					abv = seo.Payload.Dialog;
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					gai = this.GetClientInterface(abv, this.csd, GlobalContext);
 					if ((gai != __global.Visuelembase.Constants2.NullObject)) {
@@ -1347,16 +1347,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle vcs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint nem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.dxl.abw == true)) {
+				if ((seo.Payload.IsEnabled == true)) {
 					ps = __global.Visuelembase.Bv(vk, GlobalContext);
-					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
-					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(seo.dxl.rd.__getDeepCopy(GlobalContext)));
+					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.Payload.Dialog)).GetSize(GlobalContext)));
+					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(seo.Payload.StateHandler.__getDeepCopy(GlobalContext)));
 					if (__global.Visuelembase.dub(vcs, GlobalContext)) {
-						fws = this.fxk(this.fuv, nem, null, seo.dxl.agl, GlobalContext);
+						fws = this.fxk(this.fuv, nem, null, seo.Payload.Timestamp, GlobalContext);
 					}
 					else {
 						this.fzc(fws, vcs, nem, GlobalContext);
@@ -1384,7 +1384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList2 gbt = null;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			if ((qo == __global.Visuelembase.Constants2.NullObject)) {
 				ux = false;
 				return ux;
@@ -1394,9 +1394,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			while ((mk <= (gbt.Tracker.GetCount(GlobalContext) - 1))) {
 				seo = gbt.Tracker.GetAt(mk, GlobalContext);
 				if (((seo != __global.Visuelembase.Constants2.NullObject) 
-							&& (seo.dxl.abv == abv))) {
+							&& (seo.Payload.Dialog == abv))) {
 					ux = true;
-					bou.value = seo.dxl.abw;
+					bou.value = seo.Payload.IsEnabled;
 					return ux;
 				}
 				mk = ((int)((mk + 1)));
@@ -1532,7 +1532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			this.fws(GlobalContext);
 			if (this.fux) {
@@ -1571,7 +1571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			if ((qo != this.csd)) {
 				return ux;
@@ -1579,8 +1579,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					this.CloseDialog(seo.dxl.abv, qo, GlobalContext);
+				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
+					this.CloseDialog(seo.Payload.Dialog, qo, GlobalContext);
 				}
 				mk = ((int)((mk + 1)));
 			}
@@ -1665,7 +1665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC seo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			int mk = 0;
 			int bh = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent stx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
@@ -1746,12 +1746,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).Update(GlobalContext);
+				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
+					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).Update(GlobalContext);
 				}
 				mk = ((int)((mk + 1)));
 			}
@@ -1769,15 +1769,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ux = null;
 			int mk = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
-					this.csd.GlobalData.Application.bmw(this.csd, seo.dxl.abv, GlobalContext);
+					this.csd.GlobalData.Application.bmw(this.csd, seo.Payload.Dialog, GlobalContext);
 				}
-				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
+				this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				mk = ((int)((mk + 1)));
 			}
 			return ux;
@@ -1789,7 +1789,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// to at least 0 and the colour used only when enabled. Bit 2 adds bit 16 and sets crg, so
 		/// this happens only once per dialog.
 		/// </summary>
-		public virtual void fzk(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fzk(long nb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fvl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fzr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fqm = false;
@@ -1805,12 +1805,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
 			this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
-			this.csd.PaintBuffer.cnm(fvl.dxl.ecj, GlobalContext);
-			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.dxl.crg) {
+			this.csd.PaintBuffer.cnm(fvl.Payload.ecj, GlobalContext);
+			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.Payload.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
-					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
-					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
+					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.Payload.Dialog)).GetSize(GlobalContext)));
+					fzr = this.fxr(fzs, fvl.Payload.StateHandler, fvl.Payload.Timestamp, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
 					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
 					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
 					if (tef) {
@@ -1821,11 +1821,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
 					nb = (((nb | ((long)(16)))) & 4294967295);
-					fvl.dxl.crg = true;
+					fvl.Payload.crg = true;
 				}
 			}
-			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
-			this.csd.PaintBuffer.cny(fvl.dxl.ecj, GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.Payload.Dialog)).Paint(nb, GlobalContext);
+			this.csd.PaintBuffer.cny(fvl.Payload.ecj, GlobalContext);
 			this.csd.GlobalData.ChartMath.ss(fya, GlobalContext);
 		}
 		
@@ -2043,7 +2043,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC hak = null;
 			long ssx = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
@@ -2085,20 +2085,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
 						}
 						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fva[ls].rd.__getDeepCopy(GlobalContext)));
-						seo.dxl.bow = this.fva[ls].bow;
-						seo.dxl.bum = this.fva[ls].bum;
-						seo.dxl.chz = this.fva[ls].chz;
+						seo.Payload.bow = this.fva[ls].bow;
+						seo.Payload.bum = this.fva[ls].bum;
+						seo.Payload.chz = this.fva[ls].chz;
 						hak = this.fva[ls].abv;
-						seo.dxl.abv = this.fva[ls].abv;
-						seo.dxl.rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fgh.__getDeepCopy(GlobalContext)));
+						seo.Payload.Dialog = this.fva[ls].abv;
+						seo.Payload.StateHandler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fgh.__getDeepCopy(GlobalContext)));
 						seo.ede = this.fva[ls].abx;
-						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
-						seo.dxl.abw = this.fva[ls].abw;
-						seo.dxl.ecj = ((this.fva[ls].ecj & 65535));
-						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.Animation.__getDeepCopy(GlobalContext)));
+						seo.Payload.ecf = ((this.fva[ls].ecf & 4294967295));
+						seo.Payload.IsEnabled = this.fva[ls].abw;
+						seo.Payload.ecj = ((this.fva[ls].ecj & 65535));
+						seo.Payload.Initializer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.Animation.__getDeepCopy(GlobalContext)));
 						if (this.fva[ls].abw) {
 							ssx = ((this.fva[ls].agl & 4294967295));
-							seo.dxl.agl = ((this.fva[ls].agl & 4294967295));
+							seo.Payload.Timestamp = ((this.fva[ls].agl & 4294967295));
 							if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 								this.fux = true;
 							}
@@ -2108,7 +2108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						}
 						// Bit 1 of ecl marks the new entry as needing a full redraw. Paint clears
 						// it once the entry has been drawn, and GetUpdateRects checks it first.
-						seo.dxl.ecl = (((seo.dxl.ecl | ((long)(1)))) & 4294967295);
+						seo.Payload.Offset = (((seo.Payload.Offset | ((long)(1)))) & 4294967295);
 						this.fuu.Tracker.Add(seo, GlobalContext);
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(hak)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
