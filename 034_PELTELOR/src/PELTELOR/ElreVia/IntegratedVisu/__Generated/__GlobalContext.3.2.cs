@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool isTextInput = context.Visuelembase.IsSimpleKind(visuEvent, GlobalContext);
                 // This is the only path that returns true. Every other path returns false, whether
                 // or not the event was handled.
-                if (clientData.InputData.afc.fki(GlobalContext) & !clientData.InputData.afc.fte(GlobalContext) & isTextInput) {
+                if (clientData.InputData.EditboxInput.fki(GlobalContext) & !clientData.InputData.EditboxInput.fte(GlobalContext) & isTextInput) {
                     result = true;
                     return result;
                 }
@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                         if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
                             clientData.InputData.Timers.bmg(GlobalContext);
-                            clientData.InputData.bnh.bmd(GlobalContext);
+                            clientData.InputData.Palette.bmd(GlobalContext);
                         }
                         return result;
                     }

@@ -1125,7 +1125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // The checksum is masked to 32 bits so that it compares equal to the stored agu
                 // value, which is kept masked in the same way.
                 loAdapt = GetUpdateCounter(GlobalContext) & 4294967295L;
-                updateEntry = this.Data.Info.cc[(int)acb];
+                updateEntry = this.Data.Info.Items[(int)acb];
                 if (!(loAdapt == updateEntry.Flags))
                 {
                     if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
@@ -2777,7 +2777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         {
                             if (insideElement)
                             {
-                                Data.InputData.bnh.blv(Owner, visuEvent, GlobalContext);
+                                Data.InputData.Palette.blv(Owner, visuEvent, GlobalContext);
                                 CursorState.IsEnabled = true;
                                 CursorState.OffsetX = eventPoint.X;
                                 handled = ProcessCursorInput(eventPoint, caretOffset, 1, GlobalContext);
