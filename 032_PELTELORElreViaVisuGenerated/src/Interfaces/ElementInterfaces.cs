@@ -73,10 +73,21 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IECGenericAccess { }
     public interface IEmbeddedVisualElement { }
     public interface IEventQueue { }
-    public interface IFrameElement { }
+    /// <summary>A frame element: the visualisations it shows and the one shown for a client (in FrameVisualElement's form).</summary>
+    public interface IFrameElement
+    {
+        short __getVisualizationCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisualisationIEC GetVisualization(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetVisuIndex(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IFrameElementBase { }
     public interface IFrameManagerBase { }
-    public interface IGeneratedElementObjectFactory { }
+    /// <summary>Creates an element by its IEC type name (an extension factory that __VisuElementFactory asks in turn).</summary>
+    public interface IGeneratedElementObjectFactory
+    {
+        IVisualElementIEC CreateElement(string stTypeName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IGeneratedElementObjectFactory2 { }
     public interface IGeneratedPaintResult { }
     public interface IGeneratedPaintResult2 { }
