@@ -96,16 +96,16 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         else if (isSet)
         {
             globals.Visuelemsdatetime.__Uqs__uul = nfo/* This */;
-            Data.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
-            Data.InputData  /* Options */.afe  /* Concrete */.afq = this;
+            Data.InputData  /* Options */.afe  /* Concrete */.IsLocked = isSet;
+            Data.InputData  /* Options */.afe  /* Concrete */.Element = this;
         }
         else
         {
             if (uwr(GlobalContext))
             {
                 globals.Visuelemsdatetime.__Uqs__uul = null;
-                Data.InputData  /* Options */.afe  /* Concrete */.afq = null;
-                Data.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
+                Data.InputData  /* Options */.afe  /* Concrete */.Element = null;
+                Data.InputData  /* Options */.afe  /* Concrete */.IsLocked = isSet;
             }
         }
     } // uwq

@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// Passes the element at clientData.InputData.afe.afo[0] to its layout handler through acc.
+            /// Passes the element at clientData.InputData.afe.PrimarySlots[0] to its layout handler through acc.
             /// Always returns 0.
             /// </summary>
             public   long RefreshElementAt(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -539,10 +539,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants2.NullObject)) {
                     context.Visuelembase.DebugFlags.gjd.gje(keyEvent, clientData, GlobalContext);
                 }
-                // Returns false when afe.afq differs from Constants.yd and afe.afw is set; no keys
+                // Returns false when afe.Element differs from Constants.yd and afe.IsLocked is set; no keys
                 // are processed then.
-                if ((((object)clientData.InputData.afe.afq != context.Visuelembase.Constants2.NullObject) 
-                            & clientData.InputData.afe.afw)) {
+                if ((((object)clientData.InputData.afe.Element != context.Visuelembase.Constants2.NullObject) 
+                            & clientData.InputData.afe.IsLocked)) {
                     return result;
                 }
                 

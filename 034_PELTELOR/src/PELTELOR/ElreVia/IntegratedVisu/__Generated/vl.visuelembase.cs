@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				processed = GK.Visuelembase.HandleKeyInput(clientData, evt, GlobalContext);
-				if (!processed && clientData.InputData.afe.afq != GK.Visuelembase.Constants2.NullObject && clientData.InputData.afe.afw)
+				if (!processed && clientData.InputData.afe.Element != GK.Visuelembase.Constants2.NullObject && clientData.InputData.afe.IsLocked)
 				{
 					bool isKeyEvent = false;
 					if (evt.Source == GK.Cmpvisuhandler.EventKind.akm | evt.Source == GK.Cmpvisuhandler.EventKind.akn)
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (isKeyEvent)
 					{
-						if (clientData.InputData.afe.afq.HandleInput(evt, GlobalContext))
+						if (clientData.InputData.afe.Element.HandleInput(evt, GlobalContext))
 						{
 							return handled;
 						}
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool ResetDirtyFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				bool result = default(bool);
-				clientData.InputData.afe.afu = true;
-				clientData.InputData.afe.cxr = 0;
+				clientData.InputData.afe.IsDirty = true;
+				clientData.InputData.afe.Handle = 0;
 				return result;
 			}
 			

@@ -439,7 +439,7 @@ public class Fbc
 					evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 				}
 				so(GlobalContext);
-				if (evh.InputData.afe.afu) {
+				if (evh.InputData.afe.IsDirty) {
 					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
@@ -451,12 +451,12 @@ public class Fbc
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.bx.tf(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.aft.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.TempStore.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.bx.tf(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
 					// request is handled once.
-					evh.InputData.afe.afu = false;
+					evh.InputData.afe.IsDirty = false;
 				}
 				bSkipBackGround = false;
 				// When awg is set, the background paint is skipped unless an event criterion is

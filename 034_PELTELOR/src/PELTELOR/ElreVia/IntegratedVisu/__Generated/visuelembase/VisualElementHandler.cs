@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 					}
 					SyncVisuState(GlobalContext);
-					if (ClientData.InputData.afe.afu)
+					if (ClientData.InputData.afe.IsDirty)
 					{
 						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 						// The grow margin is Version+1, plus the magnitude of adi when adi is
@@ -334,10 +334,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.afe.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.aft.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.TempStore.__getDeepCopy(GlobalContext);
 						__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 						ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
-						ClientData.InputData.afe.afu = false;
+						ClientData.InputData.afe.IsDirty = false;
 					}
 					// While awg is set, the normal update and paint steps are skipped. awg is
 					// cleared, with a forced refresh, only when PendingEvent is set and comes from

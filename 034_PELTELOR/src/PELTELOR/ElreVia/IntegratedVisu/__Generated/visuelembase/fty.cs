@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fwj = tmp6.value;
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
-					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.afv))], ux.SecondarySlots[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
+					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.Level))], ux.SecondarySlots[((int)(ux.Level))], ux.Level, GlobalContext) & 4294967295);
 					if (((result == __global.Visuelembase.Cv.abd) 
 								|| (result == __global.Visuelembase.Cv.aay))) {
 						result = ((__global.Visuelembase.Cv.aay & 4294967295));
@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
 								this.csd.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
-								this.csd.InputData.afe.afu = true;
+								this.csd.InputData.afe.IsDirty = true;
 								seo = fbf.dxl.abv;
 								ssx = ((fbf.dxl.agl & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));

@@ -2020,11 +2020,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ggh = true;
             __globalContext.Visuelembase.Commands.ItemHolder.acz(this.Data, this, GlobalContext);
             visualelement = this;
-            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
+            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.Element == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
                 for (
                     elemCnt = (short) 0;
-                    (elemCnt <= this.Data.InputData.afe.afv);
+                    (elemCnt <= this.Data.InputData.afe.Level);
                     elemCnt += 1
                 )
                 {
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         identical = false;
                         break;
                     }
-                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.afp[elemCnt] ? true : false;
+                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.SecondarySlots[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2424,7 +2424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 gd = this.Data.PaintBuffer;
                 // At the frame's own depth, the rectangle is drawn only when it lies inside the
                 // current clip (rb).
-                if (ux.afv == adc)
+                if (ux.Level == adc)
                 {
                       __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
                       __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);

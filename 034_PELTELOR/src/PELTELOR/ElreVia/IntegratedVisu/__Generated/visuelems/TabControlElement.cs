@@ -2120,7 +2120,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if( changed )
 		{
 			self = this;
-			if (((Object) (Data.InputData.afe.afq)) == ((Object) (self))) 
+			if (((Object) (Data.InputData.afe.Element)) == ((Object) (self))) 
 			{
 				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
 			}

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	public partial class DateTimeElement4 : PositionedVisualElement, IVisualElementIEC, IElementLayoutHandler, IElementLayout, IShortProvider
     {
         /// <summary>
-        /// Highlights one cell only when this element is the one registered in Data.InputData.afe.afq;
+        /// Highlights one cell only when this element is the one registered in Data.InputData.afe.Element;
         /// for any other element the call does nothing.
         /// </summary>
         public virtual void HighlightCell(Int16 index, IGlobalContext GlobalContext)
@@ -29,12 +29,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			#region Statements
             self = this;
-            if ((object) Data.InputData.afe.afq == (object) self)
+            if ((object) Data.InputData.afe.Element == (object) self)
             {
                 box = GetCellBox(index, GlobalContext);
 				Global.Visuelembase.Hj(box, slots, GlobalContext);
                 rectangle = Global.Visuelembase.Cg(slots, GlobalContext);
-                lastIndex = Data.InputData.afe.afv;
+                lastIndex = Data.InputData.afe.Level;
                 // Passes index as both start and end, with the stored afv value plus one as the
                 // third count argument, so a single cell is marked per call.
                 Global.Visuelembase.Bq(Data, Data.InputData.afe, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);

@@ -782,13 +782,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             VisuRectangle rect = new VisuRectangle(GlobalContext);
             IsReadOnly = false;
             element = Host.Footer;
-            if ((Data.InputData.afe.afq == element))
+            if ((Data.InputData.afe.Element == element))
             {
                 // The slot is cleared before the redraw request, so the request sees the reset
                 // state.
-                Data.InputData.afe.afo[((int)(Data.InputData.afe.afv))] = 0;
+                Data.InputData.afe.PrimarySlots[((int)(Data.InputData.afe.Level))] = 0;
                 rect = context.Visuelembase.Cg( Geometry, GlobalContext);
-                index = (short)(Data.InputData.afe.afv);
+                index = (short)(Data.InputData.afe.Level);
                 context.Visuelembase.Dak(Data,  Data.InputData.afe, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
             }
         }

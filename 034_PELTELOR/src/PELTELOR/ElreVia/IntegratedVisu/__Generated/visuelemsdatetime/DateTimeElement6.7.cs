@@ -400,9 +400,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool isActive;
 			// The element counts as active only when the flag afw is clear and afq refers to this
 			// element's Owner4.
-			if(!this.Data.InputData.afe.afw)
+			if(!this.Data.InputData.afe.IsLocked)
 			{
-                isActive = ReferenceEquals(this.Data.InputData.afe.afq, this.Owner4);
+                isActive = ReferenceEquals(this.Data.InputData.afe.Element, this.Owner4);
             }
 			else
 			{

@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             if (this.rpw(GlobalContext)) {
-                this.Data.InputData.afe.afw = false;
+                this.Data.InputData.afe.IsLocked = false;
             }
         }
         
@@ -636,18 +636,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             else {
                 if (lis) {
                     ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = this.ksh;
-                    this.Data.InputData.afe.afw = lis;
+                    this.Data.InputData.afe.IsLocked = lis;
                     // The focus entries in the shared context and in ami are set together, so rpw
                     // and afq stay in step.
-                    this.Data.InputData.afe.afq = this;
+                    this.Data.InputData.afe.Element = this;
                 }
                 else {
                     if (this.rpw(GlobalContext)) {
                         ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = null;
                         // afq and afw are cleared in the same step as __Rkf__rnq, so afq never
                         // points at an element that has given up the focus.
-                        this.Data.InputData.afe.afq = null;
-                        this.Data.InputData.afe.afw = lis;
+                        this.Data.InputData.afe.Element = null;
+                        this.Data.InputData.afe.IsLocked = lis;
                     }
                 }
             }

@@ -790,12 +790,12 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		i = utf.utq;
 		// Only when utq holds focus: its entry at the current depth afv is cleared, focus returns
 		// to this element, and utr is registered one level deeper.
-		if ( Data.InputData.afe.afq == (object) i )
+		if ( Data.InputData.afe.Element == (object) i )
 		{
-			Data.InputData.afe.afo[Data.InputData.afe.afv] = 0;
-			Data.InputData.afe.afq = this;
+			Data.InputData.afe.PrimarySlots[Data.InputData.afe.Level] = 0;
+			Data.InputData.afe.Element = this;
 			k = GF.Visuelembase.Cg( utr, GlobalContext );
-			j = Data.InputData.afe.afv;
+			j = Data.InputData.afe.Level;
 			GF.Visuelembase.Bq( Data, Data.InputData.afe, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}
 	}

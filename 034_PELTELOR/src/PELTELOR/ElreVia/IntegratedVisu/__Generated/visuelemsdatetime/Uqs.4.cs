@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                 // When afp at afv is 0 and the element's origin differs from the first corner of
                 // utr's clip, field 0 becomes selected.
-                if (ux.SecondarySlots[ux.afv] == 0)
+                if (ux.SecondarySlots[ux.Level] == 0)
                 {
                     clip = g.Visuelembase.Cg(this.utr, GlobalContext);
                     if (!((origin.X == clip.TopLeft.X) && (origin.Y == clip.TopLeft.Y)))

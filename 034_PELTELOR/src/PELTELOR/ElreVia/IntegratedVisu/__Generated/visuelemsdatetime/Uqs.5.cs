@@ -20,9 +20,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!Data.InputData.afe.afw)
+            if (!Data.InputData.afe.IsLocked)
             {
-                isFocused = Data.InputData.afe.afq == nfo;
+                isFocused = Data.InputData.afe.Element == nfo;
             }
             else
             {

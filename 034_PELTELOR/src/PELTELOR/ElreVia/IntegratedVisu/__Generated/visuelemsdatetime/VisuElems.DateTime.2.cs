@@ -47,12 +47,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			rly = false;
 			focusedElement = rlk.rlv;
-			if (object.ReferenceEquals(Data.InputData.afe.afq, focusedElement))
+			if (object.ReferenceEquals(Data.InputData.afe.Element, focusedElement))
 			{
-				Data.InputData.afe.afo[(int)Data.InputData.afe.afv] = 0;
-				Data.InputData.afe.afq = this;
+				Data.InputData.afe.PrimarySlots[(int)Data.InputData.afe.Level] = 0;
+				Data.InputData.afe.Element = this;
 				frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
-				focusIndex = Data.InputData.afe.afv;
+				focusIndex = Data.InputData.afe.Level;
 				__globalcontext.Visuelembase.Bq(Data,Data.InputData.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			else 
 			{
-				if (ux.SecondarySlots[(int)ux.afv] == 0)
+				if (ux.SecondarySlots[(int)ux.Level] == 0)
 				{
 					frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection

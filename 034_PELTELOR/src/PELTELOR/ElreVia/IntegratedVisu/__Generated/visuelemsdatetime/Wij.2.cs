@@ -570,15 +570,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			this.wli = false;
 			linkedElement = this.wkz.wlf;
-			if ((this.Data.InputData.afe.afq == linkedElement))
+			if ((this.Data.InputData.afe.Element == linkedElement))
 			{
 				// Causes the activation of the corresponding field! 
-				this.Data.InputData.afe.afo[(int)this.Data.InputData.afe.afv] = (short)0;
+				this.Data.InputData.afe.PrimarySlots[(int)this.Data.InputData.afe.Level] = (short)0;
 				// The slot at afv is cleared before ownership changes. Bq then receives afv + 1,
 				// so the index moves on by one.
-				this.Data.InputData.afe.afq = this;
+				this.Data.InputData.afe.Element = this;
 				bounds = __globalContext.Visuelembase.Cg(this.wlg,GlobalContext);
-				focusIndex = this.Data.InputData.afe.afv;
+				focusIndex = this.Data.InputData.afe.Level;
 				__globalContext.Visuelembase.Bq(
 					this.Data,	
 					this.Data.InputData.afe,

@@ -207,7 +207,7 @@ wlj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameCo
 wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
 wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 return result;}
-if (ux.SecondarySlots[(int)ux.afv]==0){
+if (ux.SecondarySlots[(int)ux.Level]==0){
 calendarRect=__globalContext__.Visuelembase.Cg(wlg, GlobalContext);
 // When the element's top-left corner no longer matches the calendar anchor wlg, the first field is
 // selected again.

@@ -2358,7 +2358,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
 								ami.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
-								ami.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								ami.InputData.afe.TempStore = g.Visuelembase.Cg(rcTemp, GlobalContext);
 								break;
 							}
 							else

@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          ami.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
-         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+         ami.InputData.afe.TempStore = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {

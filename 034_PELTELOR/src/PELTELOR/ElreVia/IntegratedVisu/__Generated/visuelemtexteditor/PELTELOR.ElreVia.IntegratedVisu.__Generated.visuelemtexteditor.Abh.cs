@@ -1730,7 +1730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (hit)
                 {
                     uy.Element = this;
-                    uy.afw = true;
+                    uy.IsLocked = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
                     result = context.Visuelembase.Bq(this.Data, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
@@ -2385,16 +2385,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             else if (gwm)
             {
                 ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = this.glg;
-                this.Data.InputData.afe.afw = gwm;
-                this.Data.InputData.afe.afq = this;
+                this.Data.InputData.afe.IsLocked = gwm;
+                this.Data.InputData.afe.Element = this;
             }
             else
             {
                 if (this.gol(GlobalContext))
                 {
                     ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = null;
-                    this.Data.InputData.afe.afq = null;
-                    this.Data.InputData.afe.afw = gwm;
+                    this.Data.InputData.afe.Element = null;
+                    this.Data.InputData.afe.IsLocked = gwm;
                 }
             }
         }

@@ -493,7 +493,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			if ( handled ) 
 			{
 				uy . Element = this ;
-				uy . afw = true ;
+				uy . IsLocked = true ;
 				lxp = true ;
 				ksq ( true , GlobalContext );
 				result = (Int64)( (UInt32)( globals.Visuelembase.Bq ( Data , uy , (VisuRectangle)GetSurroundingRect ( GlobalContext ) , ada , adb , adc , GlobalContext ) ) & 4294967295 );

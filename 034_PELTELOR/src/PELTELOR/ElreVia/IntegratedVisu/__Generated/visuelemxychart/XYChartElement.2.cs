@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// other element.
 			if (ChartState.ShowLegend)
 			{
-				if (!(Data.InputData.afe.afq == Owner) & !(Data.InputData.afe.afq == __GC.Visuelembase.Constants2.NullObject))
+				if (!(Data.InputData.afe.Element == Owner) & !(Data.InputData.afe.Element == __GC.Visuelembase.Constants2.NullObject))
 				{
 					SetActiveClient(false, GlobalContext);
 				}

@@ -607,8 +607,8 @@ using System.Drawing;
                     // data points at this element's Owner at a time.
                     if ((this.ActiveClient != __applContext.Visuelembase.Constants2.NullObject))
                     {
-                        this.ActiveClient.InputData.afe.afq = null;
-                        this.ActiveClient.InputData.afe.afw = false;
+                        this.ActiveClient.InputData.afe.Element = null;
+                        this.ActiveClient.InputData.afe.IsLocked = false;
                         if ((this.ListenerHandle != (-1)))
                         {
                             state.ShowLegend = false;
@@ -616,8 +616,8 @@ using System.Drawing;
                     }
                     // The current Data client becomes the focus holder and the legend is shown.
                     this.ActiveClient = this.Data;
-                    this.ActiveClient.InputData.afe.afq = this.Owner;
-                    this.ActiveClient.InputData.afe.afw = true;
+                    this.ActiveClient.InputData.afe.Element = this.Owner;
+                    this.ActiveClient.InputData.afe.IsLocked = true;
                     this.ChartState.ShowLegend = true;
                     active = true;
                 }
@@ -632,7 +632,7 @@ using System.Drawing;
                     }
                     if ((this.ActiveClient == __applContext.Visuelembase.Constants2.NullObject))
                     {
-                        this.Data.InputData.afe.afw = false;
+                        this.Data.InputData.afe.IsLocked = false;
                         this.ChartState.ShowLegend = false;
                         active = false;
                     }
