@@ -2702,7 +2702,7 @@ namespace PELTELOR.ElreVia
                         if ((f.Visuelembase.Commands.IsRunning & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bn = pik(GlobalContext);
-                            e = (long)((uint)(cs(GlobalContext)));
+                            e = (long)((uint)(GetUpdateCounter(GlobalContext)));
                             csj = Data.ca.cc[(int)(acb)];
                             // These checks must all hold for any partial repaint; otherwise the
                             // stored checksum is refreshed and case 0 applies.

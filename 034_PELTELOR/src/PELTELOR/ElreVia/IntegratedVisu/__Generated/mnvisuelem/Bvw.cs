@@ -1019,7 +1019,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // The checksum of the current state is compared with the value stored for this
                 // offscreen buffer; only a change causes an invalidation, so every field that
                 // affects painting must feed into cs.
-                wStaticState = (this.cs(GlobalContext) & 4294967295);
+                wStaticState = (this.GetUpdateCounter(GlobalContext) & 4294967295);
                 Offscreen = this.Data.ca.cc[((int)(acb))];
                 // The stored checksum is updated only after the new rectangle has been
                 // invalidated, so a failure in between leaves the old value and the area is

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // ChecksumOld := CheckSumEx() AND 16#FFFFFFFF;
-            ChecksumOld = ((cs(GlobalContext)) & (4294967295L));
+            ChecksumOld = ((GetUpdateCounter(GlobalContext)) & (4294967295L));
             
             // VisuElem := BaseElem[hdVisElemInstance];
             VisuElem = Data.ca.cc[acb];

@@ -932,7 +932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(!__dummyGlobalContext.Visuelembase.ald(((short)(acb)), __dummyGlobalContext.Visuelembase.Commands.bw, GlobalContext)) {
                 return GetUpdateRects;
             }
-            newChecksum = ((this.cs(GlobalContext) & 4294967295));
+            newChecksum = ((this.GetUpdateCounter(GlobalContext) & 4294967295));
             // This cache slot belongs to this element. It holds the last checksum in agu and the
             // last drawn area in ce.
             tmpCache = this.Data.ca.cc[((short)(acb))];

@@ -865,7 +865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if (__GlobalContext.Visuelembase.ald(acb, __GlobalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
                 return ReturnValue;
             }
-            checksum = (cs(GlobalContext))&4294967295L;
+            checksum = (GetUpdateCounter(GlobalContext))&4294967295L;
             updateEntry = Data.ca.cc[acb];
             if (checksum != updateEntry.agu) {
                 //Update the element area

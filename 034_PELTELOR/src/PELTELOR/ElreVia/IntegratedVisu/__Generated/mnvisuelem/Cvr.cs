@@ -705,7 +705,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         }
         // The checksum is cut to 32 bits so it can be compared with the stored agu, which is also
         // kept masked.
-        nb = this.cs(GlobalContext) & (4294967295);
+        nb = this.GetUpdateCounter(GlobalContext) & (4294967295);
         abUpdateRects = this.Data.ca.cc[(System.Int32)(acb)];
         // A changed checksum invalidates the full element bounds. An unchanged checksum
         // invalidates nothing, even if the geometry moved.

@@ -716,7 +716,7 @@ public void SetErrorText(string stError)
                 time = __ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount);
                 this.cwm = (this.cwm + (time - this.cwn));
                 this.cwn = time;
-                flags = ((System.Int64)(this.cs((GlobalContext)))) & 0xFFFFFFFF;
+                flags = ((System.Int64)(this.GetUpdateCounter((GlobalContext)))) & 0xFFFFFFFF;
                 state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S)(this.Data.ca.cc[((System.Int32)(acb))]));
                 // Invalidation happens only when the checksum differs from the one stored for this
                 // client slot. That comparison is what limits redraws to real state changes.

@@ -143,7 +143,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 		ret = (short)__globalcontext.Visuelembase.Cs.zi;
 		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.Cs.bjf ) {
 		   if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
-		      ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 = __ConversionFunctions.BOOL_TO_DWORD(Child.Toggle.agy) & (long)4294967295;
+		      ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 = __ConversionFunctions.BOOL_TO_DWORD(Child.Toggle.IsFocused) & (long)4294967295;
 		      ret = (short)__globalcontext.Visuelembase.Cs.zf;
 		   }
 		}else {

@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
         }
 
-        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fqn.GetChecksum(GlobalContext), GlobalContext) & 4294967295;
             }
 
-            result = base.cs(GlobalContext) & 4294967295;
+            result = base.GetUpdateCounter(GlobalContext) & 4294967295;
             retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, result, GlobalContext) & 4294967295;
             if (this.afi == (int) 3)
             {

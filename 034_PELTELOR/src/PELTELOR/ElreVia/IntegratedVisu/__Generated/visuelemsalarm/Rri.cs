@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if(___globalContext.Visuelembase.Commands.IsRunning & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				bWithoutCsAlarms = rwb(GlobalContext);
-				nNewTOfs = (long)(((uint)(cs(GlobalContext))));
+				nNewTOfs = (long)(((uint)(GetUpdateCounter(GlobalContext))));
 				// A partial redraw is only considered when sew has counted down and the stored
 				// state in nqw still matches. If the offset returned by cs has changed, the code
 				// falls back to a full redraw and stores the new offset in agu.

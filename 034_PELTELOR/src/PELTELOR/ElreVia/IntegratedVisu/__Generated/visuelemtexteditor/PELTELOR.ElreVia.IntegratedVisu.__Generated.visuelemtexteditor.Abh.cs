@@ -1872,7 +1872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             this.gub(GlobalContext);
             this.gtg(GlobalContext);
-            checksum = this.cs(GlobalContext) & 4294967295L;
+            checksum = this.GetUpdateCounter(GlobalContext) & 4294967295L;
             cache = this.Data.ca.cc[acb];
             // The whole element is repainted when the checksum changed or when focus was lost
             // since the last frame. The second case erases a leftover cursor.

@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					return _GetUpdateRectsret;
 				}
 				// The checksum is masked to 32 bits so it compares equal to the stored slot value.
-				stateChecksum = cs(GlobalContext) & 4294967295L;
+				stateChecksum = GetUpdateCounter(GlobalContext) & 4294967295L;
 				clientSlot = Data.ca.cc[(int)((acb))];
 				// Only a changed checksum invalidates; the new rect is queued and, if the cached
 				// rect differs, the old area is queued too so stale pixels are cleared.
