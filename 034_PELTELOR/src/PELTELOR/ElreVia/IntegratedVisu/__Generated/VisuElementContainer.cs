@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public TextVariableElement elementRenderState;
         public OnlineStringVariable baseElement01;
         public EditboxElement baseElement02;
-        public Cell cell;
+        public visuelems.VisualElement cell;
 
         /// <summary>
         /// Most element groups from here on follow one pattern. A ToggleVariableInput/ToggleInputVariable
@@ -53,29 +53,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public TextVariableElement elementRenderState2;
         public OnlineStringVariable baseElement01_2;
         public EditboxElement baseElement02_2;
-        public VisuElement01 visuElement01;
-        public VisuElement02 visuElement02;
+        public Job visuElement01;
+        public VisuElement visuElement02;
 
         public ToggleVariableInput inputElement01_2;
         public ToggleInputVariable inputElement02_2;
         public TextVariableElement elementRenderState3;
         public OnlineStringVariable baseElement01_3;
         public EditboxElement baseElement02_3;
-        public VisuElement03 visuElement03;
+        public visuelems.VisualElement2 visuElement03;
 
         public ToggleVariableInput inputElement01_3;
         public ToggleInputVariable inputElement02_3;
         public TextVariableElement elementRenderState4;
         public OnlineStringVariable baseElement01_4;
         public EditboxElement baseElement02_4;
-        public VisuElement04 visuElement04;
+        public GroupElement visuElement04;
 
         public ToggleVariableInput inputElement01_4;
         public ToggleInputVariable inputElement02_4;
         public TextVariableElement elementRenderState5;
         public OnlineStringVariable baseElement01_5;
         public EditboxElement baseElement02_5;
-        public VisuElement05 visuElement05;
+        public visuelems.VisuElement2 visuElement05;
 
         public ToggleVariableInput inputElement01_5;
         public ToggleInputVariable inputElement02_5;
@@ -95,27 +95,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public TextVariableElement elementRenderState7;
         public OnlineStringVariable baseElement01_7;
         public EditboxElement baseElement02_7;
-        public VisuElement06 visuElement06;
+        public ImageElement visuElement06;
         public OnlineVariableValue baseElement03_2;
         public TextVariableElement elementRenderState8;
         public OnlineStringVariable baseElement01_8;
         public EditboxElement baseElement02_8;
-        public VisuElement01 visuElement01_2;
-        public VisuElement07 visuElement07;
+        public Job visuElement01_2;
+        public TabControlElement visuElement07;
 
         public ToggleVariableInput inputElement01_7;
         public ToggleInputVariable inputElement02_7;
         public TextVariableElement elementRenderState9;
         public OnlineStringVariable baseElement01_9;
         public EditboxElement baseElement02_9;
-        public VisuElement08 visuElement08;
+        public visuelems.LineElement visuElement08;
 
         public ToggleVariableInput inputElement01_8;
         public ToggleInputVariable inputElement02_8;
         public TextVariableElement elementRenderState10;
         public OnlineStringVariable baseElement01_10;
         public EditboxElement baseElement02_10;
-        public VisuElement09 visuElement09;
+        public GroupBoxElement visuElement09;
 
         /// <summary>
         /// The meter groups open with a BaseElement04 where the earlier groups had a render state,
@@ -126,142 +126,142 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public RealVariable baseElement04;
         public OnlineStringVariable baseElement01_11;
         public EditboxElement baseElement02_11;
-        public MeterElement01 meterElement01;
+        public MeterElement meterElement01;
 
         public RealVariable baseElement04_2;
         public OnlineStringVariable baseElement01_12;
         public EditboxElement baseElement02_12;
-        public MeterElement02 meterElement02;
+        public VisualMeter meterElement02;
 
         public RealVariable baseElement04_3;
         public OnlineStringVariable baseElement01_13;
         public EditboxElement baseElement02_13;
-        public MeterElement03 meterElement03;
+        public MeterElement4 meterElement03;
 
         public RealVariable baseElement04_4;
         public OnlineStringVariable baseElement01_14;
         public EditboxElement baseElement02_14;
-        public MeterElement04 meterElement04;
+        public MeterElement8 meterElement04;
 
         public RealVariable baseElement04_5;
         public OnlineStringVariable baseElement01_15;
         public EditboxElement baseElement02_15;
-        public MeterElement05 meterElement05;
+        public MeterVisual meterElement05;
 
         public RealVariable baseElement04_6;
         public OnlineStringVariable baseElement01_16;
         public EditboxElement baseElement02_16;
-        public MeterElement06 meterElement06;
+        public Meter360Element meterElement06;
 
         public RealVariable baseElement04_7;
         public OnlineStringVariable baseElement01_17;
         public EditboxElement baseElement02_17;
         public OnlineVariableValue baseElement03_3;
-        public MeterElement07 meterElement07;
+        public Msg meterElement07;
 
         public RealVariable baseElement04_8;
         public OnlineStringVariable baseElement01_18;
         public EditboxElement baseElement02_18;
         public OnlineVariableValue baseElement03_4;
-        public MeterElement08 meterElement08;
+        public MeterElement10 meterElement08;
 
         public RealVariable baseElement04_9;
         public OnlineStringVariable baseElement01_19;
         public EditboxElement baseElement02_19;
         public BaseElement05 baseElement05;
-        public MeterElement09 meterElement09;
+        public MeterElement11 meterElement09;
 
         public BoolVariable baseElement06;
         public OnlineStringVariable baseElement01_20;
         public EditboxElement baseElement02_20;
-        public SpecialControl01 specialControl01;
+        public visuelemsspecialcontrols.VisualElement specialControl01;
 
         public BoolVariable baseElement06_2;
         public OnlineStringVariable baseElement01_21;
         public EditboxElement baseElement02_21;
-        public SpecialControl02 specialControl02;
+        public StatusControl specialControl02;
 
         public BoolVariable baseElement06_3;
         public OnlineStringVariable baseElement01_22;
         public EditboxElement baseElement02_22;
-        public SpecialControl03 specialControl03;
+        public PushButton specialControl03;
 
         public BoolVariable baseElement06_4;
         public OnlineStringVariable baseElement01_23;
         public EditboxElement baseElement02_23;
-        public SpecialControl04 specialControl04;
+        public PushSwitchElement specialControl04;
 
         public BoolVariable baseElement06_5;
         public OnlineStringVariable baseElement01_24;
         public EditboxElement baseElement02_24;
-        public SpecialControl05 specialControl05;
+        public PushButton2 specialControl05;
 
         public BoolVariable baseElement06_6;
         public OnlineStringVariable baseElement01_25;
         public EditboxElement baseElement02_25;
-        public SpecialControl06 specialControl06;
+        public SpecialControlElement3 specialControl06;
 
         public BoolVariable baseElement06_7;
         public OnlineStringVariable baseElement01_26;
         public EditboxElement baseElement02_26;
-        public SpecialControl07 specialControl07;
+        public ArrowElement specialControl07;
 
         /// <summary>
         /// This group has a BaseElement06 but no BaseElement01/BaseElement02 pair, and it holds
         /// three special controls instead of one.
         /// </summary>
         public BoolVariable baseElement06_8;
-        public SpecialControl08 specialControl08;
-        public SpecialControl09 specialControl09;
-        public SpecialControl10 specialControl10;
+        public SpecialControl specialControl08;
+        public WaitingCube specialControl09;
+        public WaitingFlowerElement specialControl10;
 
         public TextVariableElement elementRenderState11;
         public WinControl01 winControl01;
         public WinControl02 winControl02;
         public BaseElement07 baseElement07;
         public OnlineVariableValue baseElement03_5;
-        public WinControl03 winControl03;
+        public TableVisualElement winControl03;
 
-        public WinControl04 winControl04;
+        public WinControlElement2 winControl04;
         public TextVariableElement elementRenderState12;
         public OnlineStringVariable baseElement01_27;
         public EditboxElement baseElement02_27;
         public OnlineVariableValue baseElement03_6;
         public BoolVariable baseElement06_9;
-        public WinControl05 winControl05;
+        public TextFieldElement winControl05;
 
         public ToggleVariableInput inputElement01_10;
         public ToggleInputVariable inputElement02_10;
         public BoolVariable baseElement06_10;
-        public WinControl06 winControl06;
+        public StyledVisualElement winControl06;
 
         public TextVariableElement elementRenderState13;
         public OnlineStringVariable baseElement01_28;
         public EditboxElement baseElement02_28;
-        public WinControl07 winControl07;
+        public TextElement winControl07;
         public OnlineVariableValue baseElement03_7;
-        public WinControl08 winControl08;
+        public BarGraphElement winControl08;
         public BoolVariable baseElement06_11;
-        public WinControl09 winControl09;
+        public RadioButtonGroup winControl09;
 
         public TextVariableElement elementRenderState14;
         public OnlineStringVariable baseElement01_29;
         public EditboxElement baseElement02_29;
         public BaseElement07 baseElement07_2;
-        public WinControl10 winControl10;
+        public ComboBoxIntegerElement winControl10;
         public OnlineVariableValue baseElement03_8;
         public TextVariableElement elementRenderState15;
         public RealVariable baseElement04_10;
-        public WinControl11 winControl11;
+        public SliderElement winControl11;
 
-        public WinControl12 winControl12;
+        public SpinControl winControl12;
 
         public ToggleVariableInput inputElement01_11;
         public ToggleInputVariable inputElement02_11;
         public TextVariableElement elementRenderState16;
         public OnlineStringVariable baseElement01_30;
         public EditboxElement baseElement02_30;
-        public WinControl13 winControl13;
+        public visuelemswincontrols.VisualElement winControl13;
 
         public ToggleVariableInput inputElement01_12;
         public ToggleInputVariable inputElement02_12;
@@ -269,49 +269,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public OnlineStringVariable baseElement01_31;
         public EditboxElement baseElement02_31;
         public BaseElement07 baseElement07_3;
-        public WinControl14 winControl14;
+        public ComboBoxElement winControl14;
 
         public TextEditorElement textEditorElement;
 
-        public PlotElement01 plotElement01;
-        public PlotElement02 plotElement02;
-        public TraceElement01 traceElement01;
+        public PlotCursor plotElement01;
+        public Plot plotElement02;
+        public PlotSeries traceElement01;
         public SingleYAxisScaler singleYAxisScaler;
         public PlotScaleOnlineHelper plotScaleOnlineHelper;
         public BaseElement08 baseElement08;
-        public TraceElement02 traceElement02;
+        public TraceElement traceElement02;
 
-        public PlotElement01 plotElement01_2;
-        public PlotElement02 plotElement02_2;
-        public TraceElement03 traceElement03;
-        public TraceElement04 traceElement04;
-        public PlotElement03 plotElement03;
-        public PlotElement04 plotElement04;
-        public TraceElement05 traceElement05;
+        public PlotCursor plotElement01_2;
+        public Plot plotElement02_2;
+        public PlotTraceData traceElement03;
+        public TraceAxisScaler traceElement04;
+        public VisuPlotAxis plotElement03;
+        public TrendTimeFormatter plotElement04;
+        public TraceOnlineHelper traceElement05;
         public TrendElement trendElement;
-        public TraceElement06 traceElement06;
+        public TraceLegendElement traceElement06;
 
         public TextVariableElement elementRenderState18;
         public OnlineStringVariable baseElement01_32;
         public EditboxElement baseElement02_32;
         public BoolVariable baseElement06_12;
-        public NativeControlElement01 nativeControlElement01;
-        public NativeControlElement02 nativeControlElement02;
+        public VisuNativeElement nativeControlElement01;
+        public WebBrowserElement nativeControlElement02;
 
         public TextVariableElement elementRenderState19;
         public AlarmElement01 alarmElement01;
         public BaseElement07 baseElement07_4;
         public OnlineVariableValue baseElement03_9;
         public BoolVariable baseElement06_13;
-        public AlarmElement02 alarmElement02;
-        public AlarmElement03 alarmElement03;
+        public ColorVariableElement alarmElement02;
+        public AlarmTableElement alarmElement03;
 
         public TextVariableElement elementRenderState20;
         public OnlineVariableElement onlineVariableElement;
         public BaseElement07 baseElement07_5;
         public AlarmVisualElement alarmVisualElement;
 
-        public CameraDisplayElement cameraDisplayElement;
+        public CamDisplayerElement cameraDisplayElement;
         public PathElement3D pathElement3D;
 
         public BaseElement09 baseElement09;
@@ -466,14 +466,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public IClientManager4 clientManager4;
         public IClientManager5 clientManager5;
         public IClientManagerListener clientManagerListener;
-        public BaseService06 baseService06;
-        public BaseService07 baseService07;
+        public IVisualizationSetListener baseService06;
+        public IClientSizeListener baseService07;
         /// <summary>
         /// This is a second IClientManager slot, separate from clientManager. The two may hold
         /// different objects, and both start null.
         /// </summary>
         public IClientManager additionalClientManager;
-        public BaseService08 baseService08;
+        public IHandleResolver baseService08;
         public IComplexElementCall complexElementCall;
         public BaseService09 baseService09;
         public VisualOwner visualOwner;
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseService16 baseService16;
         public IDialogManagerBase dialogManagerBase;
         public IDialogManager dialogManager;
-        public TraversalCallback traversalCallback;
+        public IReadyCheck traversalCallback;
         public IDialogManagerSupportsCallingElement dialogManagerSupportsCallingElement;
         public BaseService17 baseService17;
         public BaseService18 baseService18;
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public IVisualElementIEC visualElementIec;
         public IVisualElementIEC2 visualElementIec2;
         public IVisualElementIEC3 visualElementIec3;
-        public VisualElementBaseCrf visualElementBaseCrf;
+        public IPaintable visualElementBaseCrf;
         public IVisualElementOfflineScalingIEC visualElementOfflineScaling;
         public ITickReceiver tickReceiver;
         public ITickListener tickListener;
@@ -578,17 +578,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseElement64 baseElement64;
         public BaseElement65 baseElement65;
         public ClientData2 clientData2;
-        public BaseElement66 baseElement66;
-        public ColorParams colorParams;
-        public BaseElement67 baseElement67;
-        public BaseElement68 baseElement68;
+        public VisuClientTagData baseElement66;
+        public FilledColorScheme colorParams;
+        public OutlinedColorScheme baseElement67;
+        public TextHolder baseElement68;
         /// <summary>
         /// This is the visuelembase ElementData, not the visuelems one held in elementData above.
         /// </summary>
         public visuelembase.ElementData baseElementData;
-        public BaseElement69 baseElement69;
-        public DrawStyleParams drawStyleParams;
-        public BaseElement70 baseElement70;
+        public visuelembase.VisuElement2 baseElement69;
+        public ElementPairState drawStyleParams;
+        public ElementLook baseElement70;
         /// <summary>
         /// This is the visuelembase ElementHandle, not the cmpvisuhandler one held in
         /// handlerElementHandle above.
@@ -596,11 +596,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public visuelembase.ElementHandle elementHandle;
         public ElementState elementState;
         public ElementStyle elementStyle;
-        public BaseElement71 baseElement71;
-        public DisplayRequest displayRequest;
-        public BaseElement72 baseElement72;
-        public BaseElement73 baseElement73;
-        public BaseElement74 baseElement74;
+        public FontSettings baseElement71;
+        public ElementLayer displayRequest;
+        public Ek baseElement72;
+        public BarSettings baseElement73;
+        public El baseElement74;
         public PositionedElement positionedElement;
         public SlotTable slotTable;
         public CornerSet cornerSet;
@@ -608,24 +608,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public Point2D point2D;
         public ValueRow valueRow;
         public PolygonData polygonData;
-        public BaseElement75 baseElement75;
+        public IndexRange baseElement75;
         public Rect rect;
-        public BaseElement76 baseElement76;
+        public ElementCollection baseElement76;
         public IntSegment intSegment;
         public Segment segment;
         public VisuHandlerItem visuHandlerItem;
-        public VisualElementBaseIz visualElementBaseIz;
-        public BaseElement77 baseElement77;
-        public BaseElement78 baseElement78;
-        public BaseElement79 baseElement79;
-        public ShortTriplet shortTriplet;
-        public ShortPair shortPair;
-        public ShortRange shortRange;
-        public BaseElement80 baseElement80;
-        public CharBufferPair charBufferPair;
-        public TextStruct textStruct;
-        public DisplayParams displayParams;
-        public ShortArrayHolder shortArrayHolder;
+        public ElementState4 visualElementBaseIz;
+        public ColorValue baseElement77;
+        public ShortPoint baseElement78;
+        public StyleSet baseElement79;
+        public ScaleState shortTriplet;
+        public PlayState shortPair;
+        public GridPosition shortRange;
+        public Offsets baseElement80;
+        public TextBuffer charBufferPair;
+        public TextStyle textStruct;
+        public SysTimeDate displayParams;
+        public SampleBuffer shortArrayHolder;
         /// <summary>
         /// The constructor does not assign this array, so it stays null until other code sets it.
         /// Code reading it must check for null first.
@@ -647,33 +647,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             elementRenderState = new TextVariableElement(GlobalContext);
             baseElement01 = new OnlineStringVariable(GlobalContext);
             baseElement02 = new EditboxElement(GlobalContext);
-            cell = new Cell(GlobalContext);
+            cell = new visuelems.VisualElement(GlobalContext);
             inputElement01 = new ToggleVariableInput(GlobalContext);
             inputElement02 = new ToggleInputVariable(GlobalContext);
             baseElement03 = new OnlineVariableValue(GlobalContext);
             elementRenderState2 = new TextVariableElement(GlobalContext);
             baseElement01_2 = new OnlineStringVariable(GlobalContext);
             baseElement02_2 = new EditboxElement(GlobalContext);
-            visuElement01 = new VisuElement01(GlobalContext);
-            visuElement02 = new VisuElement02(GlobalContext);
+            visuElement01 = new Job(GlobalContext);
+            visuElement02 = new VisuElement(GlobalContext);
             inputElement01_2 = new ToggleVariableInput(GlobalContext);
             inputElement02_2 = new ToggleInputVariable(GlobalContext);
             elementRenderState3 = new TextVariableElement(GlobalContext);
             baseElement01_3 = new OnlineStringVariable(GlobalContext);
             baseElement02_3 = new EditboxElement(GlobalContext);
-            visuElement03 = new VisuElement03(GlobalContext);
+            visuElement03 = new visuelems.VisualElement2(GlobalContext);
             inputElement01_3 = new ToggleVariableInput(GlobalContext);
             inputElement02_3 = new ToggleInputVariable(GlobalContext);
             elementRenderState4 = new TextVariableElement(GlobalContext);
             baseElement01_4 = new OnlineStringVariable(GlobalContext);
             baseElement02_4 = new EditboxElement(GlobalContext);
-            visuElement04 = new VisuElement04(GlobalContext);
+            visuElement04 = new GroupElement(GlobalContext);
             inputElement01_4 = new ToggleVariableInput(GlobalContext);
             inputElement02_4 = new ToggleInputVariable(GlobalContext);
             elementRenderState5 = new TextVariableElement(GlobalContext);
             baseElement01_5 = new OnlineStringVariable(GlobalContext);
             baseElement02_5 = new EditboxElement(GlobalContext);
-            visuElement05 = new VisuElement05(GlobalContext);
+            visuElement05 = new visuelems.VisuElement2(GlobalContext);
             inputElement01_5 = new ToggleVariableInput(GlobalContext);
             inputElement02_5 = new ToggleInputVariable(GlobalContext);
             elementRenderState6 = new TextVariableElement(GlobalContext);
@@ -685,181 +685,181 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             elementRenderState7 = new TextVariableElement(GlobalContext);
             baseElement01_7 = new OnlineStringVariable(GlobalContext);
             baseElement02_7 = new EditboxElement(GlobalContext);
-            visuElement06 = new VisuElement06(GlobalContext);
+            visuElement06 = new ImageElement(GlobalContext);
             baseElement03_2 = new OnlineVariableValue(GlobalContext);
             elementRenderState8 = new TextVariableElement(GlobalContext);
             baseElement01_8 = new OnlineStringVariable(GlobalContext);
             baseElement02_8 = new EditboxElement(GlobalContext);
-            visuElement01_2 = new VisuElement01(GlobalContext);
-            visuElement07 = new VisuElement07(GlobalContext);
+            visuElement01_2 = new Job(GlobalContext);
+            visuElement07 = new TabControlElement(GlobalContext);
             inputElement01_7 = new ToggleVariableInput(GlobalContext);
             inputElement02_7 = new ToggleInputVariable(GlobalContext);
             elementRenderState9 = new TextVariableElement(GlobalContext);
             baseElement01_9 = new OnlineStringVariable(GlobalContext);
             baseElement02_9 = new EditboxElement(GlobalContext);
-            visuElement08 = new VisuElement08(GlobalContext);
+            visuElement08 = new visuelems.LineElement(GlobalContext);
             inputElement01_8 = new ToggleVariableInput(GlobalContext);
             inputElement02_8 = new ToggleInputVariable(GlobalContext);
             elementRenderState10 = new TextVariableElement(GlobalContext);
             baseElement01_10 = new OnlineStringVariable(GlobalContext);
             baseElement02_10 = new EditboxElement(GlobalContext);
-            visuElement09 = new VisuElement09(GlobalContext);
+            visuElement09 = new GroupBoxElement(GlobalContext);
             inputElement01_9 = new ToggleVariableInput(GlobalContext);
             inputElement02_9 = new ToggleInputVariable(GlobalContext);
             baseElement04 = new RealVariable(GlobalContext);
             baseElement01_11 = new OnlineStringVariable(GlobalContext);
             baseElement02_11 = new EditboxElement(GlobalContext);
-            meterElement01 = new MeterElement01(GlobalContext);
+            meterElement01 = new MeterElement(GlobalContext);
             baseElement04_2 = new RealVariable(GlobalContext);
             baseElement01_12 = new OnlineStringVariable(GlobalContext);
             baseElement02_12 = new EditboxElement(GlobalContext);
-            meterElement02 = new MeterElement02(GlobalContext);
+            meterElement02 = new VisualMeter(GlobalContext);
             baseElement04_3 = new RealVariable(GlobalContext);
             baseElement01_13 = new OnlineStringVariable(GlobalContext);
             baseElement02_13 = new EditboxElement(GlobalContext);
-            meterElement03 = new MeterElement03(GlobalContext);
+            meterElement03 = new MeterElement4(GlobalContext);
             baseElement04_4 = new RealVariable(GlobalContext);
             baseElement01_14 = new OnlineStringVariable(GlobalContext);
             baseElement02_14 = new EditboxElement(GlobalContext);
-            meterElement04 = new MeterElement04(GlobalContext);
+            meterElement04 = new MeterElement8(GlobalContext);
             baseElement04_5 = new RealVariable(GlobalContext);
             baseElement01_15 = new OnlineStringVariable(GlobalContext);
             baseElement02_15 = new EditboxElement(GlobalContext);
-            meterElement05 = new MeterElement05(GlobalContext);
+            meterElement05 = new MeterVisual(GlobalContext);
             baseElement04_6 = new RealVariable(GlobalContext);
             baseElement01_16 = new OnlineStringVariable(GlobalContext);
             baseElement02_16 = new EditboxElement(GlobalContext);
-            meterElement06 = new MeterElement06(GlobalContext);
+            meterElement06 = new Meter360Element(GlobalContext);
             baseElement04_7 = new RealVariable(GlobalContext);
             baseElement01_17 = new OnlineStringVariable(GlobalContext);
             baseElement02_17 = new EditboxElement(GlobalContext);
             baseElement03_3 = new OnlineVariableValue(GlobalContext);
-            meterElement07 = new MeterElement07(GlobalContext);
+            meterElement07 = new Msg(GlobalContext);
             baseElement04_8 = new RealVariable(GlobalContext);
             baseElement01_18 = new OnlineStringVariable(GlobalContext);
             baseElement02_18 = new EditboxElement(GlobalContext);
             baseElement03_4 = new OnlineVariableValue(GlobalContext);
-            meterElement08 = new MeterElement08(GlobalContext);
+            meterElement08 = new MeterElement10(GlobalContext);
             baseElement04_9 = new RealVariable(GlobalContext);
             baseElement01_19 = new OnlineStringVariable(GlobalContext);
             baseElement02_19 = new EditboxElement(GlobalContext);
             baseElement05 = new BaseElement05(GlobalContext);
-            meterElement09 = new MeterElement09(GlobalContext);
+            meterElement09 = new MeterElement11(GlobalContext);
             baseElement06 = new BoolVariable(GlobalContext);
             baseElement01_20 = new OnlineStringVariable(GlobalContext);
             baseElement02_20 = new EditboxElement(GlobalContext);
-            specialControl01 = new SpecialControl01(GlobalContext);
+            specialControl01 = new visuelemsspecialcontrols.VisualElement(GlobalContext);
             baseElement06_2 = new BoolVariable(GlobalContext);
             baseElement01_21 = new OnlineStringVariable(GlobalContext);
             baseElement02_21 = new EditboxElement(GlobalContext);
-            specialControl02 = new SpecialControl02(GlobalContext);
+            specialControl02 = new StatusControl(GlobalContext);
             baseElement06_3 = new BoolVariable(GlobalContext);
             baseElement01_22 = new OnlineStringVariable(GlobalContext);
             baseElement02_22 = new EditboxElement(GlobalContext);
-            specialControl03 = new SpecialControl03(GlobalContext);
+            specialControl03 = new PushButton(GlobalContext);
             baseElement06_4 = new BoolVariable(GlobalContext);
             baseElement01_23 = new OnlineStringVariable(GlobalContext);
             baseElement02_23 = new EditboxElement(GlobalContext);
-            specialControl04 = new SpecialControl04(GlobalContext);
+            specialControl04 = new PushSwitchElement(GlobalContext);
             baseElement06_5 = new BoolVariable(GlobalContext);
             baseElement01_24 = new OnlineStringVariable(GlobalContext);
             baseElement02_24 = new EditboxElement(GlobalContext);
-            specialControl05 = new SpecialControl05(GlobalContext);
+            specialControl05 = new PushButton2(GlobalContext);
             baseElement06_6 = new BoolVariable(GlobalContext);
             baseElement01_25 = new OnlineStringVariable(GlobalContext);
             baseElement02_25 = new EditboxElement(GlobalContext);
-            specialControl06 = new SpecialControl06(GlobalContext);
+            specialControl06 = new SpecialControlElement3(GlobalContext);
             baseElement06_7 = new BoolVariable(GlobalContext);
             baseElement01_26 = new OnlineStringVariable(GlobalContext);
             baseElement02_26 = new EditboxElement(GlobalContext);
-            specialControl07 = new SpecialControl07(GlobalContext);
+            specialControl07 = new ArrowElement(GlobalContext);
             baseElement06_8 = new BoolVariable(GlobalContext);
-            specialControl08 = new SpecialControl08(GlobalContext);
-            specialControl09 = new SpecialControl09(GlobalContext);
-            specialControl10 = new SpecialControl10(GlobalContext);
+            specialControl08 = new SpecialControl(GlobalContext);
+            specialControl09 = new WaitingCube(GlobalContext);
+            specialControl10 = new WaitingFlowerElement(GlobalContext);
             elementRenderState11 = new TextVariableElement(GlobalContext);
             winControl01 = new WinControl01(GlobalContext);
             winControl02 = new WinControl02(GlobalContext);
             baseElement07 = new BaseElement07(GlobalContext);
             baseElement03_5 = new OnlineVariableValue(GlobalContext);
-            winControl03 = new WinControl03(GlobalContext);
-            winControl04 = new WinControl04(GlobalContext);
+            winControl03 = new TableVisualElement(GlobalContext);
+            winControl04 = new WinControlElement2(GlobalContext);
             elementRenderState12 = new TextVariableElement(GlobalContext);
             baseElement01_27 = new OnlineStringVariable(GlobalContext);
             baseElement02_27 = new EditboxElement(GlobalContext);
             baseElement03_6 = new OnlineVariableValue(GlobalContext);
             baseElement06_9 = new BoolVariable(GlobalContext);
-            winControl05 = new WinControl05(GlobalContext);
+            winControl05 = new TextFieldElement(GlobalContext);
             inputElement01_10 = new ToggleVariableInput(GlobalContext);
             inputElement02_10 = new ToggleInputVariable(GlobalContext);
             baseElement06_10 = new BoolVariable(GlobalContext);
-            winControl06 = new WinControl06(GlobalContext);
+            winControl06 = new StyledVisualElement(GlobalContext);
             elementRenderState13 = new TextVariableElement(GlobalContext);
             baseElement01_28 = new OnlineStringVariable(GlobalContext);
             baseElement02_28 = new EditboxElement(GlobalContext);
-            winControl07 = new WinControl07(GlobalContext);
+            winControl07 = new TextElement(GlobalContext);
             baseElement03_7 = new OnlineVariableValue(GlobalContext);
-            winControl08 = new WinControl08(GlobalContext);
+            winControl08 = new BarGraphElement(GlobalContext);
             baseElement06_11 = new BoolVariable(GlobalContext);
-            winControl09 = new WinControl09(GlobalContext);
+            winControl09 = new RadioButtonGroup(GlobalContext);
             elementRenderState14 = new TextVariableElement(GlobalContext);
             baseElement01_29 = new OnlineStringVariable(GlobalContext);
             baseElement02_29 = new EditboxElement(GlobalContext);
             baseElement07_2 = new BaseElement07(GlobalContext);
-            winControl10 = new WinControl10(GlobalContext);
+            winControl10 = new ComboBoxIntegerElement(GlobalContext);
             baseElement03_8 = new OnlineVariableValue(GlobalContext);
             elementRenderState15 = new TextVariableElement(GlobalContext);
             baseElement04_10 = new RealVariable(GlobalContext);
-            winControl11 = new WinControl11(GlobalContext);
-            winControl12 = new WinControl12(GlobalContext);
+            winControl11 = new SliderElement(GlobalContext);
+            winControl12 = new SpinControl(GlobalContext);
             inputElement01_11 = new ToggleVariableInput(GlobalContext);
             inputElement02_11 = new ToggleInputVariable(GlobalContext);
             elementRenderState16 = new TextVariableElement(GlobalContext);
             baseElement01_30 = new OnlineStringVariable(GlobalContext);
             baseElement02_30 = new EditboxElement(GlobalContext);
-            winControl13 = new WinControl13(GlobalContext);
+            winControl13 = new visuelemswincontrols.VisualElement(GlobalContext);
             inputElement01_12 = new ToggleVariableInput(GlobalContext);
             inputElement02_12 = new ToggleInputVariable(GlobalContext);
             elementRenderState17 = new TextVariableElement(GlobalContext);
             baseElement01_31 = new OnlineStringVariable(GlobalContext);
             baseElement02_31 = new EditboxElement(GlobalContext);
             baseElement07_3 = new BaseElement07(GlobalContext);
-            winControl14 = new WinControl14(GlobalContext);
+            winControl14 = new ComboBoxElement(GlobalContext);
             textEditorElement = new TextEditorElement(GlobalContext);
-            plotElement01 = new PlotElement01(GlobalContext);
-            plotElement02 = new PlotElement02(GlobalContext);
-            traceElement01 = new TraceElement01(GlobalContext);
+            plotElement01 = new PlotCursor(GlobalContext);
+            plotElement02 = new Plot(GlobalContext);
+            traceElement01 = new PlotSeries(GlobalContext);
             singleYAxisScaler = new SingleYAxisScaler(GlobalContext);
             plotScaleOnlineHelper = new PlotScaleOnlineHelper(GlobalContext);
             baseElement08 = new BaseElement08(GlobalContext);
-            traceElement02 = new TraceElement02(GlobalContext);
-            plotElement01_2 = new PlotElement01(GlobalContext);
-            plotElement02_2 = new PlotElement02(GlobalContext);
-            traceElement03 = new TraceElement03(GlobalContext);
-            traceElement04 = new TraceElement04(GlobalContext);
-            plotElement03 = new PlotElement03(GlobalContext);
-            plotElement04 = new PlotElement04(GlobalContext);
-            traceElement05 = new TraceElement05(GlobalContext);
+            traceElement02 = new TraceElement(GlobalContext);
+            plotElement01_2 = new PlotCursor(GlobalContext);
+            plotElement02_2 = new Plot(GlobalContext);
+            traceElement03 = new PlotTraceData(GlobalContext);
+            traceElement04 = new TraceAxisScaler(GlobalContext);
+            plotElement03 = new VisuPlotAxis(GlobalContext);
+            plotElement04 = new TrendTimeFormatter(GlobalContext);
+            traceElement05 = new TraceOnlineHelper(GlobalContext);
             trendElement = new TrendElement(GlobalContext);
-            traceElement06 = new TraceElement06(GlobalContext);
+            traceElement06 = new TraceLegendElement(GlobalContext);
             elementRenderState18 = new TextVariableElement(GlobalContext);
             baseElement01_32 = new OnlineStringVariable(GlobalContext);
             baseElement02_32 = new EditboxElement(GlobalContext);
             baseElement06_12 = new BoolVariable(GlobalContext);
-            nativeControlElement01 = new NativeControlElement01(GlobalContext);
-            nativeControlElement02 = new NativeControlElement02(GlobalContext);
+            nativeControlElement01 = new VisuNativeElement(GlobalContext);
+            nativeControlElement02 = new WebBrowserElement(GlobalContext);
             elementRenderState19 = new TextVariableElement(GlobalContext);
             alarmElement01 = new AlarmElement01(GlobalContext);
             baseElement07_4 = new BaseElement07(GlobalContext);
             baseElement03_9 = new OnlineVariableValue(GlobalContext);
             baseElement06_13 = new BoolVariable(GlobalContext);
-            alarmElement02 = new AlarmElement02(GlobalContext);
-            alarmElement03 = new AlarmElement03(GlobalContext);
+            alarmElement02 = new ColorVariableElement(GlobalContext);
+            alarmElement03 = new AlarmTableElement(GlobalContext);
             elementRenderState20 = new TextVariableElement(GlobalContext);
             onlineVariableElement = new OnlineVariableElement(GlobalContext);
             baseElement07_5 = new BaseElement07(GlobalContext);
             alarmVisualElement = new AlarmVisualElement(GlobalContext);
-            cameraDisplayElement = new CameraDisplayElement(GlobalContext);
+            cameraDisplayElement = new CamDisplayerElement(GlobalContext);
             pathElement3D = new PathElement3D(GlobalContext);
             baseElement09 = new BaseElement09(GlobalContext);
             dateTimeElement01 = new DateTimeElement01(GlobalContext);
@@ -1105,22 +1105,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement64 = new BaseElement64(GlobalContext);
             baseElement65 = new BaseElement65(GlobalContext);
             clientData2 = new ClientData2(GlobalContext);
-            baseElement66 = new BaseElement66(GlobalContext);
-            colorParams = new ColorParams(GlobalContext);
-            baseElement67 = new BaseElement67(GlobalContext);
-            baseElement68 = new BaseElement68(GlobalContext);
+            baseElement66 = new VisuClientTagData(GlobalContext);
+            colorParams = new FilledColorScheme(GlobalContext);
+            baseElement67 = new OutlinedColorScheme(GlobalContext);
+            baseElement68 = new TextHolder(GlobalContext);
             baseElementData = new visuelembase.ElementData(GlobalContext);
-            baseElement69 = new BaseElement69(GlobalContext);
-            drawStyleParams = new DrawStyleParams(GlobalContext);
-            baseElement70 = new BaseElement70(GlobalContext);
+            baseElement69 = new visuelembase.VisuElement2(GlobalContext);
+            drawStyleParams = new ElementPairState(GlobalContext);
+            baseElement70 = new ElementLook(GlobalContext);
             elementHandle = new visuelembase.ElementHandle(GlobalContext);
             elementState = new ElementState(GlobalContext);
             elementStyle = new ElementStyle(GlobalContext);
-            baseElement71 = new BaseElement71(GlobalContext);
-            displayRequest = new DisplayRequest(GlobalContext);
-            baseElement72 = new BaseElement72(GlobalContext);
-            baseElement73 = new BaseElement73(GlobalContext);
-            baseElement74 = new BaseElement74(GlobalContext);
+            baseElement71 = new FontSettings(GlobalContext);
+            displayRequest = new ElementLayer(GlobalContext);
+            baseElement72 = new Ek(GlobalContext);
+            baseElement73 = new BarSettings(GlobalContext);
+            baseElement74 = new El(GlobalContext);
             positionedElement = new PositionedElement(GlobalContext);
             slotTable = new SlotTable(GlobalContext);
             cornerSet = new CornerSet(GlobalContext);
@@ -1128,24 +1128,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             point2D = new Point2D(GlobalContext);
             valueRow = new ValueRow(GlobalContext);
             polygonData = new PolygonData(GlobalContext);
-            baseElement75 = new BaseElement75(GlobalContext);
+            baseElement75 = new IndexRange(GlobalContext);
             rect = new Rect(GlobalContext);
-            baseElement76 = new BaseElement76(GlobalContext);
+            baseElement76 = new ElementCollection(GlobalContext);
             intSegment = new IntSegment(GlobalContext);
             segment = new Segment(GlobalContext);
             visuHandlerItem = new VisuHandlerItem(GlobalContext);
-            visualElementBaseIz = new VisualElementBaseIz(GlobalContext);
-            baseElement77 = new BaseElement77(GlobalContext);
-            baseElement78 = new BaseElement78(GlobalContext);
-            baseElement79 = new BaseElement79(GlobalContext);
-            shortTriplet = new ShortTriplet(GlobalContext);
-            shortPair = new ShortPair(GlobalContext);
-            shortRange = new ShortRange(GlobalContext);
-            baseElement80 = new BaseElement80(GlobalContext);
-            charBufferPair = new CharBufferPair(GlobalContext);
-            textStruct = new TextStruct(GlobalContext);
-            displayParams = new DisplayParams(GlobalContext);
-            shortArrayHolder = new ShortArrayHolder(GlobalContext);
+            visualElementBaseIz = new ElementState4(GlobalContext);
+            baseElement77 = new ColorValue(GlobalContext);
+            baseElement78 = new ShortPoint(GlobalContext);
+            baseElement79 = new StyleSet(GlobalContext);
+            shortTriplet = new ScaleState(GlobalContext);
+            shortPair = new PlayState(GlobalContext);
+            shortRange = new GridPosition(GlobalContext);
+            baseElement80 = new Offsets(GlobalContext);
+            charBufferPair = new TextBuffer(GlobalContext);
+            textStruct = new TextStyle(GlobalContext);
+            displayParams = new SysTimeDate(GlobalContext);
+            shortArrayHolder = new SampleBuffer(GlobalContext);
         }
         /// <summary>
         /// Refreshes the shared element base reached through the context. No field of this
