@@ -96,7 +96,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         else if (isSet)
         {
             globals.Visuelemsdatetime.__Uqs__uul = nfo/* This */;
-            Data.InputData  /* Options */.Animation  /* Concrete */.afw = isSet;
+            Data.InputData  /* Options */.Animation  /* Concrete */.IsLocked = isSet;
             Data.InputData  /* Options */.Animation  /* Concrete */.Element = this;
         }
         else
@@ -105,7 +105,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 globals.Visuelemsdatetime.__Uqs__uul = null;
                 Data.InputData  /* Options */.Animation  /* Concrete */.Element = null;
-                Data.InputData  /* Options */.Animation  /* Concrete */.afw = isSet;
+                Data.InputData  /* Options */.Animation  /* Concrete */.IsLocked = isSet;
             }
         }
     } // uwq

@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				processed = GK.Visuelembase.HandleKeyInput(clientData, evt, GlobalContext);
-				if (!processed && clientData.InputData.Animation.Element != GK.Visuelembase.Constants2.NullObject && clientData.InputData.Animation.afw)
+				if (!processed && clientData.InputData.Animation.Element != GK.Visuelembase.Constants2.NullObject && clientData.InputData.Animation.IsLocked)
 				{
 					bool isKeyEvent = false;
 					if (evt.Source == GK.Cmpvisuhandler.EventKind.akm | evt.Source == GK.Cmpvisuhandler.EventKind.akn)
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool ResetDirtyFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				bool result = default(bool);
-				clientData.InputData.Animation.afu = true;
-				clientData.InputData.Animation.cxr = 0;
+				clientData.InputData.Animation.IsDirty = true;
+				clientData.InputData.Animation.Handle = 0;
 				return result;
 			}
 			

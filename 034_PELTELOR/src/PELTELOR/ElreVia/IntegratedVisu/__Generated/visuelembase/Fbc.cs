@@ -439,7 +439,7 @@ public class Fbc
 					evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 				}
 				so(GlobalContext);
-				if (evh.InputData.Animation.afu) {
+				if (evh.InputData.Animation.IsDirty) {
 					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
@@ -451,12 +451,12 @@ public class Fbc
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.aft.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
 					// request is handled once.
-					evh.InputData.Animation.afu = false;
+					evh.InputData.Animation.IsDirty = false;
 				}
 				bSkipBackGround = false;
 				// When awg is set, the background paint is skipped unless an event criterion is

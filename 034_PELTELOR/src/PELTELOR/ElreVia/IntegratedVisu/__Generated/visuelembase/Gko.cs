@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The two frame rectangles are grown by the frame width plus one, and by the
 					// extra amount when adi is negative; e.g. vi 2 and adi -3 give an offset of 6
 					// on every side.
-					if (euo.InputData.Animation.afu)
+					if (euo.InputData.Animation.IsDirty)
 					{
 						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.GetConfigCopy( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
@@ -351,10 +351,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.aft.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
-						euo.InputData.Animation.afu = false;
+						euo.InputData.Animation.IsDirty = false;
 					}
 					
 					paintSkipped = false;

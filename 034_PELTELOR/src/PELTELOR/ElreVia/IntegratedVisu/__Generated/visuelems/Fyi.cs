@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
         }
 
-        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fqn.GetChecksum(GlobalContext), GlobalContext) & 4294967295;
             }
 
-            result = base.cs(GlobalContext) & 4294967295;
+            result = base.GetUpdateCounter(GlobalContext) & 4294967295;
             retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, result, GlobalContext) & 4294967295;
             if (this.afi == (int) 3)
             {
@@ -2020,11 +2020,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ggh = true;
             __globalContext.Visuelembase.Commands.ItemHolder.OpenElement(this.Data, this, GlobalContext);
             visualelement = this;
-            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
+            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.Element == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
                 for (
                     elemCnt = (short) 0;
-                    (elemCnt <= this.Data.InputData.afe.afv);
+                    (elemCnt <= this.Data.InputData.afe.Level);
                     elemCnt += 1
                 )
                 {
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         identical = false;
                         break;
                     }
-                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.afp[elemCnt] ? true : false;
+                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.SecondarySlots[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2424,7 +2424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 gd = this.Data.PaintBuffer;
                 // At the frame's own depth, the rectangle is drawn only when it lies inside the
                 // current clip (rb).
-                if (ux.afv == adc)
+                if (ux.Level == adc)
                 {
                       __globalContext.Visuelembase.InflateRegion(localAux, ade.vi, GlobalContext);
                       __globalContext.Visuelembase.DeflateRegion(transAux, adf, adf, adf, adf, GlobalContext);

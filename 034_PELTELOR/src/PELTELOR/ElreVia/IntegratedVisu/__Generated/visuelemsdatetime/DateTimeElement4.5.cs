@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	public partial class DateTimeElement4 : PositionedVisualElement, IVisualElementIEC, IElementLayoutHandler, IElementLayout, IShortProvider
     {
         /// <summary>
-        /// Highlights one cell only when this element is the one registered in Data.InputData.afe.afq;
+        /// Highlights one cell only when this element is the one registered in Data.InputData.afe.Element;
         /// for any other element the call does nothing.
         /// </summary>
         public virtual void HighlightCell(Int16 index, IGlobalContext GlobalContext)
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 box = GetCellBox(index, GlobalContext);
 				Global.Visuelembase.Hj(box, slots, GlobalContext);
                 rectangle = Global.Visuelembase.RegionToRect(slots, GlobalContext);
-                lastIndex = Data.InputData.Animation.afv;
+                lastIndex = Data.InputData.Animation.Level;
                 // Passes index as both start and end, with the stored afv value plus one as the
                 // third count argument, so a single cell is marked per call.
                 Global.Visuelembase.Bq(Data, Data.InputData.Animation, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);

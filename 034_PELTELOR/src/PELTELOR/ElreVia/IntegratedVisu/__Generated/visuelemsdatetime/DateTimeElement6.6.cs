@@ -786,9 +786,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // The slot is cleared before the redraw request, so the request sees the reset
                 // state.
-                Data.InputData.Animation.PrimarySlots[((int)(Data.InputData.Animation.afv))] = 0;
+                Data.InputData.Animation.PrimarySlots[((int)(Data.InputData.Animation.Level))] = 0;
                 rect = context.Visuelembase.RegionToRect( Geometry, GlobalContext);
-                index = (short)(Data.InputData.Animation.afv);
+                index = (short)(Data.InputData.Animation.Level);
                 context.Visuelembase.Dak(Data,  Data.InputData.Animation, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
             }
         }

@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool isActive;
 			// The element counts as active only when the flag afw is clear and afq refers to this
 			// element's Owner4.
-			if(!this.Data.InputData.Animation.afw)
+			if(!this.Data.InputData.Animation.IsLocked)
 			{
                 isActive = ReferenceEquals(this.Data.InputData.Animation.Element, this.Owner4);
             }

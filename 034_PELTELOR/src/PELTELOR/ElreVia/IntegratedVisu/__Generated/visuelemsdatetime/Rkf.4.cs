@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             if (this.rpw(GlobalContext)) {
-                this.Data.InputData.Animation.afw = false;
+                this.Data.InputData.Animation.IsLocked = false;
             }
         }
         
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             else {
                 if (lis) {
                     ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = this.ksh;
-                    this.Data.InputData.Animation.afw = lis;
+                    this.Data.InputData.Animation.IsLocked = lis;
                     // The focus entries in the shared context and in ami are set together, so rpw
                     // and afq stay in step.
                     this.Data.InputData.Animation.Element = this;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // afq and afw are cleared in the same step as __Rkf__rnq, so afq never
                         // points at an element that has given up the focus.
                         this.Data.InputData.Animation.Element = null;
-                        this.Data.InputData.Animation.afw = lis;
+                        this.Data.InputData.Animation.IsLocked = lis;
                     }
                 }
             }

@@ -792,10 +792,10 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// to this element, and utr is registered one level deeper.
 		if ( Data.InputData.Animation.Element == (object) i )
 		{
-			Data.InputData.Animation.PrimarySlots[Data.InputData.Animation.afv] = 0;
+			Data.InputData.Animation.PrimarySlots[Data.InputData.Animation.Level] = 0;
 			Data.InputData.Animation.Element = this;
 			k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
-			j = Data.InputData.Animation.afv;
+			j = Data.InputData.Animation.Level;
 			GF.Visuelembase.Bq( Data, Data.InputData.Animation, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}
 	}

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!Data.InputData.Animation.afw)
+            if (!Data.InputData.Animation.IsLocked)
             {
                 isFocused = Data.InputData.Animation.Element == nfo;
             }

@@ -49,10 +49,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			focusedElement = rlk.rlv;
 			if (object.ReferenceEquals(Data.InputData.Animation.Element, focusedElement))
 			{
-				Data.InputData.Animation.PrimarySlots[(int)Data.InputData.Animation.afv] = 0;
+				Data.InputData.Animation.PrimarySlots[(int)Data.InputData.Animation.Level] = 0;
 				Data.InputData.Animation.Element = this;
 				frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
-				focusIndex = Data.InputData.Animation.afv;
+				focusIndex = Data.InputData.Animation.Level;
 				__globalcontext.Visuelembase.Bq(Data,Data.InputData.Animation,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			else 
 			{
-				if (ux.SecondarySlots[(int)ux.afv] == 0)
+				if (ux.SecondarySlots[(int)ux.Level] == 0)
 				{
 					frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection

@@ -573,12 +573,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if ((this.Data.InputData.Animation.Element == linkedElement))
 			{
 				// Causes the activation of the corresponding field! 
-				this.Data.InputData.Animation.PrimarySlots[(int)this.Data.InputData.Animation.afv] = (short)0;
+				this.Data.InputData.Animation.PrimarySlots[(int)this.Data.InputData.Animation.Level] = (short)0;
 				// The slot at afv is cleared before ownership changes. Bq then receives afv + 1,
 				// so the index moves on by one.
 				this.Data.InputData.Animation.Element = this;
 				bounds = __globalContext.Visuelembase.RegionToRect(this.wlg,GlobalContext);
-				focusIndex = this.Data.InputData.Animation.afv;
+				focusIndex = this.Data.InputData.Animation.Level;
 				__globalContext.Visuelembase.Bq(
 					this.Data,	
 					this.Data.InputData.Animation,

@@ -2358,7 +2358,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
 								Dataa.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
-								Dataa.InputData.afe.aft = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
+								Dataa.InputData.afe.TempStore = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
 							}
 							else

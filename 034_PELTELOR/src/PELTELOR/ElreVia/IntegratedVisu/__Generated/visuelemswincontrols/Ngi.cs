@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          Dataa.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
-         Dataa.InputData.afe.aft = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
+         Dataa.InputData.afe.TempStore = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {

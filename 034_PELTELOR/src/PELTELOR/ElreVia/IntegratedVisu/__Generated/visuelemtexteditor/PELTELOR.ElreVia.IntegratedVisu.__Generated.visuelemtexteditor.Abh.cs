@@ -1730,7 +1730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (hit)
                 {
                     uy.Element = this;
-                    uy.afw = true;
+                    uy.IsLocked = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
                     result = context.Visuelembase.Bq(this.Data, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
@@ -2385,7 +2385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             else if (gwm)
             {
                 ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = this.glg;
-                this.Data.InputData.Animation.afw = gwm;
+                this.Data.InputData.Animation.IsLocked = gwm;
                 this.Data.InputData.Animation.Element = this;
             }
             else
@@ -2394,7 +2394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = null;
                     this.Data.InputData.Animation.Element = null;
-                    this.Data.InputData.Animation.afw = gwm;
+                    this.Data.InputData.Animation.IsLocked = gwm;
                 }
             }
         }

@@ -608,7 +608,7 @@ using System.Drawing;
                     if ((this.ActiveClient != __applContext.Visuelembase.Constants2.NullObject))
                     {
                         this.ActiveClient.InputData.Animation.Element = null;
-                        this.ActiveClient.InputData.Animation.afw = false;
+                        this.ActiveClient.InputData.Animation.IsLocked = false;
                         if ((this.ListenerHandle != (-1)))
                         {
                             state.ShowLegend = false;
@@ -617,7 +617,7 @@ using System.Drawing;
                     // The current Data client becomes the focus holder and the legend is shown.
                     this.ActiveClient = this.Data;
                     this.ActiveClient.InputData.Animation.Element = this.Owner;
-                    this.ActiveClient.InputData.Animation.afw = true;
+                    this.ActiveClient.InputData.Animation.IsLocked = true;
                     this.ChartState.ShowLegend = true;
                     active = true;
                 }
@@ -632,7 +632,7 @@ using System.Drawing;
                     }
                     if ((this.ActiveClient == __applContext.Visuelembase.Constants2.NullObject))
                     {
-                        this.Data.InputData.Animation.afw = false;
+                        this.Data.InputData.Animation.IsLocked = false;
                         this.ChartState.ShowLegend = false;
                         active = false;
                     }
