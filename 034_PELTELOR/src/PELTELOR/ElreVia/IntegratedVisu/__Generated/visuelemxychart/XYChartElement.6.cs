@@ -74,10 +74,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       }
       // The side areas and edges are saved before layout so that an axis with Position 0 can
       // restore them at the end and leave no footprint.
-      savedRightArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)this.ChartState.zpy.__getDeepCopy(GlobalContext);
-      savedLeftArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)this.ChartState.zpx.__getDeepCopy(GlobalContext);
-      savedLeft = this.ChartState.zpv;
-      savedRight = this.ChartState.zpw;
+      savedRightArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)this.ChartState.AxisHandleY.__getDeepCopy(GlobalContext);
+      savedLeftArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)this.ChartState.AxisHandleX.__getDeepCopy(GlobalContext);
+      savedLeft = this.ChartState.LeftMargin;
+      savedRight = this.ChartState.TopMargin;
       axisData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext);
       plotElement = axisData.CurrentPlotSettings;
       axis = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)this.DataProvider.GetPntAxis(axisIndex, GlobalContext);
@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           minValue = axisData.MinLimit;
           maxValue = axisData.MaxLimit;
-          if (!this.ChartState.zqi[axisIndex].zrk.Region.FaceName.Equals("")) {
-            font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.zqi[axisIndex].zrk.Region.__getDeepCopy(GlobalContext);
+          if (!this.ChartState.AxisSettings[axisIndex].zrk.Region.FaceName.Equals("")) {
+            font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[axisIndex].zrk.Region.__getDeepCopy(GlobalContext);
           }
           else {
             font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.AxisStyles[this.AxisStyleIndex].__getDeepCopy(GlobalContext);
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           labelHeight = (short)0;
           labelWidth = (short)0;
           // Label work is done only when zpo, used as the label width, is positive.
-          if (this.ChartState.zqi[axisIndex].zrk.zpo > 0) {
+          if (this.ChartState.AxisSettings[axisIndex].zrk.zpo > 0) {
             labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)area.__getDeepCopy(GlobalContext);
             if (!isXAxis) {
               if (axisData.VisuSettings.Position == 2) {
@@ -248,13 +248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else {
               plotFlags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) & 4294967295L;
             }
-            axisData.aage.aagp = this.ChartState.zqi[axisIndex].zrk.oyd;
+            axisData.aage.aagp = this.ChartState.AxisSettings[axisIndex].zrk.oyd;
             axisData.aage.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
             axisData.aage.zzz = plotFlags;
             // oyd is handed to aage, and whatever value aage holds after Deactivate is written
             // back, so the call may update it.
             axisData.aage.Deactivate(GlobalContext);
-            this.ChartState.zqi[axisIndex].zrk.oyd = axisData.aage.aagp;
+            this.ChartState.AxisSettings[axisIndex].zrk.oyd = axisData.aage.aagp;
             labelElement = axisData.GridDescriptor;
             if (!(labelElement == globals.Visuelembase.Constants2.NullObject)) {
               labelRotated = false;
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               labelElement.SetColor(2, axisData.Offset, GlobalContext);
               labelElement.SetRotationLocked(true, GlobalContext);
               extent = (short)0;
-              labelWidth = this.ChartState.zqi[axisIndex].zrk.zpo;
-              labelHeight = this.ChartState.zqi[axisIndex].zrk.lyf;
+              labelWidth = this.ChartState.AxisSettings[axisIndex].zrk.zpo;
+              labelHeight = this.ChartState.AxisSettings[axisIndex].zrk.lyf;
               // For a rotated label, width and height pass through the ChartMath helpers, and the
               // spacing is labelHeight/4 clamped to 2..4. For an upright label it is clamped to
               // 1..2. For example, a height of 12 gives 3 when rotated and 2 when upright.
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               }
               // The height is scaled by one plus the zpn factor and then padded by the spacing.
               // With height 10, zpn 1 and spacing 2, the result is 22.
-              labelHeight = (short)(labelHeight + labelHeight * this.ChartState.zqi[axisIndex].zrk.zpn);
+              labelHeight = (short)(labelHeight + labelHeight * this.ChartState.AxisSettings[axisIndex].zrk.zpn);
               labelHeight = (short)(labelHeight + extent);
             }
           }
@@ -329,11 +329,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // number width is known.
             if (axisData.VisuSettings.Position == 2) {
               plotFlags = (plotFlags | globals.Visufplot.zvd.aaeo) & 4294967295L;
-              axisRect.BottomRight.X = this.ChartState.zpw;
+              axisRect.BottomRight.X = this.ChartState.TopMargin;
               axisRect.TopLeft.X = (short)(axisRect.BottomRight.X - 10);
             }
             else {
-              axisRect.TopLeft.X = this.ChartState.zpv;
+              axisRect.TopLeft.X = this.ChartState.LeftMargin;
               axisRect.BottomRight.X = (short)(axisRect.TopLeft.X + 10);
             }
             axisRect.BottomRight.Y = (short)(area.BottomRight.Y - this.aape);
@@ -359,22 +359,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
           }
           else {
-            axisRect.TopLeft.X = this.ChartState.zpx.TopLeft.X;
-            axisRect.BottomRight.X = this.ChartState.zpy.BottomRight.X;
+            axisRect.TopLeft.X = this.ChartState.AxisHandleX.TopLeft.X;
+            axisRect.BottomRight.X = this.ChartState.AxisHandleY.BottomRight.X;
             // The X axis band starts below the first side area that has width, checked in this
             // order: zpx, zpy, then zpz when neither of its Y values is the 9999 marker. If none
             // applies, the band is sized upward from the bottom from text, label, tick and a 6
             // pixel margin.
-            if (!(this.ChartState.zpx.TopLeft.X == this.ChartState.zpx.BottomRight.X)) {
-              axisRect.TopLeft.Y = (short)(this.ChartState.zpx.BottomRight.Y + 1);
+            if (!(this.ChartState.AxisHandleX.TopLeft.X == this.ChartState.AxisHandleX.BottomRight.X)) {
+              axisRect.TopLeft.Y = (short)(this.ChartState.AxisHandleX.BottomRight.Y + 1);
             }
             else {
-              if (!(this.ChartState.zpy.TopLeft.X == this.ChartState.zpy.BottomRight.X)) {
-                axisRect.TopLeft.Y = (short)(this.ChartState.zpy.BottomRight.Y + 1);
+              if (!(this.ChartState.AxisHandleY.TopLeft.X == this.ChartState.AxisHandleY.BottomRight.X)) {
+                axisRect.TopLeft.Y = (short)(this.ChartState.AxisHandleY.BottomRight.Y + 1);
               }
               else {
-                if (!(this.ChartState.zpz.TopLeft.Y == 9999) && !(this.ChartState.zpz.BottomRight.Y == 9999)) {
-                  axisRect.TopLeft.Y = (short)(this.ChartState.zpz.BottomRight.Y + 1);
+                if (!(this.ChartState.LegendHandle.TopLeft.Y == 9999) && !(this.ChartState.LegendHandle.BottomRight.Y == 9999)) {
+                  axisRect.TopLeft.Y = (short)(this.ChartState.LegendHandle.BottomRight.Y + 1);
                 }
                 else {
                   axisRect.TopLeft.Y = (short)(area.BottomRight.Y - textHeight - labelHeight - tickLength - 6);
@@ -388,14 +388,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // The X scale spans the gap between the left and right side areas and is inset by 1 on
             // each occupied side, but only when AutoScaleEnabled is false.
-            scaleRect.TopLeft.X = this.ChartState.zpx.BottomRight.X;
-            if (!(this.ChartState.zpx.TopLeft.X == this.ChartState.zpx.BottomRight.X)) {
+            scaleRect.TopLeft.X = this.ChartState.AxisHandleX.BottomRight.X;
+            if (!(this.ChartState.AxisHandleX.TopLeft.X == this.ChartState.AxisHandleX.BottomRight.X)) {
               if (!this.AutoScaleEnabled) {
                 scaleRect.TopLeft.X = (short)(scaleRect.TopLeft.X + 1);
               }
             }
-            scaleRect.BottomRight.X = this.ChartState.zpy.TopLeft.X;
-            if (!(this.ChartState.zpy.TopLeft.X == this.ChartState.zpy.BottomRight.X)) {
+            scaleRect.BottomRight.X = this.ChartState.AxisHandleY.TopLeft.X;
+            if (!(this.ChartState.AxisHandleY.TopLeft.X == this.ChartState.AxisHandleY.BottomRight.X)) {
               if (!this.AutoScaleEnabled) {
                 scaleRect.BottomRight.X = (short)(scaleRect.BottomRight.X - 1);
               }
@@ -577,12 +577,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // With the abjv flag set, the X scale is inset by SampleCount on each side that has no
             // side area, leaving room for an end number there.
             if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjv) != 0L) {
-              if (this.ChartState.zpy.TopLeft.X == this.ChartState.zpy.BottomRight.X) {
+              if (this.ChartState.AxisHandleY.TopLeft.X == this.ChartState.AxisHandleY.BottomRight.X) {
                 scaleRect.BottomRight.X = (short)(scaleRect.BottomRight.X - viewport.SampleCount);
                 plotElement.SetEventHandler(1, scaleRect, GlobalContext);
                 plotElement.SetMinMax(minValue, maxValue, GlobalContext);
               }
-              if (this.ChartState.zpx.TopLeft.X == this.ChartState.zpx.BottomRight.X) {
+              if (this.ChartState.AxisHandleX.TopLeft.X == this.ChartState.AxisHandleX.BottomRight.X) {
                 scaleRect.TopLeft.X = (short)(scaleRect.TopLeft.X + viewport.SampleCount);
                 plotElement.SetEventHandler(1, scaleRect, GlobalContext);
                 plotElement.SetMinMax(minValue, maxValue, GlobalContext);
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           plotElement.SetText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(axisData.Tag), imageMode, axisData.VisuSettings.ImageTransparentColor, GlobalContext);
           axisData.IsEnabled = true;
-          if (this.ChartState.zqi[axisIndex].zrk.zpo > 0) {
+          if (this.ChartState.AxisSettings[axisIndex].zrk.zpo > 0) {
             if (!isXAxis) {
               labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)axisRect.__getDeepCopy(GlobalContext);
               // A rotated label is a vertical strip of labelHeight width at the outer edge, moved
@@ -688,37 +688,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           // side starts beyond it.
           if (!isXAxis) {
             if (axisData.VisuSettings.Position == 2) {
-              this.ChartState.zpw = (short)(axisRect.TopLeft.X - 1);
+              this.ChartState.TopMargin = (short)(axisRect.TopLeft.X - 1);
             }
             else {
-              this.ChartState.zpv = (short)(axisRect.BottomRight.X + 1);
+              this.ChartState.LeftMargin = (short)(axisRect.BottomRight.X + 1);
             }
             // The side area for the axis's position is widened to include this axis and takes its
             // vertical span. Positions other than 1 and 2 record only the vertical span in zpz.
             if (axisData.VisuSettings.Position == 2) {
-              if (axisRect.TopLeft.X < this.ChartState.zpy.TopLeft.X) {
-                this.ChartState.zpy.TopLeft.X = axisRect.TopLeft.X;
+              if (axisRect.TopLeft.X < this.ChartState.AxisHandleY.TopLeft.X) {
+                this.ChartState.AxisHandleY.TopLeft.X = axisRect.TopLeft.X;
               }
-              if (axisRect.BottomRight.X > this.ChartState.zpy.BottomRight.X) {
-                this.ChartState.zpy.BottomRight.X = axisRect.BottomRight.X;
+              if (axisRect.BottomRight.X > this.ChartState.AxisHandleY.BottomRight.X) {
+                this.ChartState.AxisHandleY.BottomRight.X = axisRect.BottomRight.X;
               }
-              this.ChartState.zpy.TopLeft.Y = axisRect.TopLeft.Y;
-              this.ChartState.zpy.BottomRight.Y = axisRect.BottomRight.Y;
+              this.ChartState.AxisHandleY.TopLeft.Y = axisRect.TopLeft.Y;
+              this.ChartState.AxisHandleY.BottomRight.Y = axisRect.BottomRight.Y;
             }
             else {
               if (axisData.VisuSettings.Position == 1) {
-                if (axisRect.TopLeft.X < this.ChartState.zpx.TopLeft.X) {
-                  this.ChartState.zpx.TopLeft.X = axisRect.TopLeft.X;
+                if (axisRect.TopLeft.X < this.ChartState.AxisHandleX.TopLeft.X) {
+                  this.ChartState.AxisHandleX.TopLeft.X = axisRect.TopLeft.X;
                 }
-                if (axisRect.BottomRight.X > this.ChartState.zpx.BottomRight.X) {
-                  this.ChartState.zpx.BottomRight.X = axisRect.BottomRight.X;
+                if (axisRect.BottomRight.X > this.ChartState.AxisHandleX.BottomRight.X) {
+                  this.ChartState.AxisHandleX.BottomRight.X = axisRect.BottomRight.X;
                 }
-                this.ChartState.zpx.TopLeft.Y = axisRect.TopLeft.Y;
-                this.ChartState.zpx.BottomRight.Y = axisRect.BottomRight.Y;
+                this.ChartState.AxisHandleX.TopLeft.Y = axisRect.TopLeft.Y;
+                this.ChartState.AxisHandleX.BottomRight.Y = axisRect.BottomRight.Y;
               }
               else {
-                this.ChartState.zpz.TopLeft.Y = axisRect.TopLeft.Y;
-                this.ChartState.zpz.BottomRight.Y = axisRect.BottomRight.Y;
+                this.ChartState.LegendHandle.TopLeft.Y = axisRect.TopLeft.Y;
+                this.ChartState.LegendHandle.BottomRight.Y = axisRect.BottomRight.Y;
               }
             }
           }
@@ -728,10 +728,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           // An axis at Position 0 gives back all the space it recorded and hides its plot element,
           // so it occupies no room.
           if (axisData.VisuSettings.Position == 0) {
-            this.ChartState.zpy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)savedRightArea.__getDeepCopy(GlobalContext);
-            this.ChartState.zpx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)savedLeftArea.__getDeepCopy(GlobalContext);
-            this.ChartState.zpv = savedLeft;
-            this.ChartState.zpw = savedRight;
+            this.ChartState.AxisHandleY = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)savedRightArea.__getDeepCopy(GlobalContext);
+            this.ChartState.AxisHandleX = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)savedLeftArea.__getDeepCopy(GlobalContext);
+            this.ChartState.LeftMargin = savedLeft;
+            this.ChartState.TopMargin = savedRight;
             if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
               axisData.CurrentPlotSettings.SetVisible(false, GlobalContext);
             }
@@ -739,14 +739,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           // The final rectangles and viewport are stored per axis, and the zre and zrg flags are
           // set to show they are valid.
           if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
-            this.ChartState.zqi[axisIndex].zqk = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
-            this.ChartState.zqi[axisIndex].zql = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
-            this.ChartState.zqi[axisIndex].zqm = plotElement.GetElementHandle(GlobalContext);
-            this.ChartState.zqi[axisIndex].zre = true;
+            this.ChartState.AxisSettings[axisIndex].zqk = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].zql = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].zqm = plotElement.GetElementHandle(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].zre = true;
           }
           if (!(axisData.GridDescriptor == globals.Visuelembase.Constants2.NullObject)) {
-            this.ChartState.zqi[axisIndex].zrf = axisData.GridDescriptor.GetBaseElement(GlobalContext);
-            this.ChartState.zqi[axisIndex].zrg = true;
+            this.ChartState.AxisSettings[axisIndex].zrf = axisData.GridDescriptor.GetBaseElement(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].zrg = true;
           }
           axisData.IsActive = true;
         }
