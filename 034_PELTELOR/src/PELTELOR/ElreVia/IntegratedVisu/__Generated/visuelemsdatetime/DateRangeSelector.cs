@@ -567,10 +567,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     Data.GlobalData.ChartMath.DrawRegionEdges(plotModel.ValueElement18, frameStyle, valueProvider.CloneHourStyle(GlobalContext), valueProvider.CloneTopColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
                     if (state.ydu.yec) {
-                        Data.GlobalData.ChartMath.DrawRegionEdges(rangeModel.LowerBound.yez, frameStyle, valueProvider.CloneHourStyle(GlobalContext), valueProvider.CloneBottomColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawRegionEdges(rangeModel.LowerBound.element2, frameStyle, valueProvider.CloneHourStyle(GlobalContext), valueProvider.CloneBottomColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
                     }
                     if (state.ydu.yed) {
-                        Data.GlobalData.ChartMath.DrawRegionEdges(rangeModel.LowerBound.yfa, frameStyle, valueProvider.CloneHourStyle(GlobalContext), valueProvider.CloneBottomColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawRegionEdges(rangeModel.LowerBound.element3, frameStyle, valueProvider.CloneHourStyle(GlobalContext), valueProvider.CloneBottomColors(GlobalContext), noClip, Data, Data.PaintBuffer, GlobalContext);
                     }
                     if (sectionFlags.IsMonthVisible) {
                         // Each button is drawn in accent colors when scaleCalculator reports that
@@ -637,9 +637,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // The window counts as pressed while it is being dragged (yeh) or was grabbed
                     // (yei).
                     pressed = state.ydu.yef.yeh | state.ydu.yef.yei;
-                    DrawPointer(rangeModel.LowerBound.yey, pressed, true, true, noClip, Data, timeValues, true, false, GlobalContext);
-                    DrawDateLabel(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X, state.ydu.yel, state.ydu.yeo, GlobalContext);
-                    DrawDateLabel(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X, state.ydu.yem, state.ydu.yep, GlobalContext);
+                    DrawPointer(rangeModel.LowerBound.element1, pressed, true, true, noClip, Data, timeValues, true, false, GlobalContext);
+                    DrawDateLabel(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X, state.ydu.yel, state.ydu.yeo, GlobalContext);
+                    DrawDateLabel(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X, state.ydu.yem, state.ydu.yep, GlobalContext);
                     DrawRangeBars(pressed, GlobalContext);
                     // The highlighted span rectangle yen is drawn only while one of the two date
                     // pointers is being dragged.
@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         public virtual long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long result = 0L;
-            result = rangeModel.LowerBound.thu;
+            result = rangeModel.LowerBound.defaultStart;
             return result;
         }
         public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool IsDefaultRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             bool result = false;
-            result = rangeModel.LowerBound.thu == globals.Visuelemsdatetime.You.yov & rangeModel.LowerBound.thv == globals.Visuelemsdatetime.You.yow;
+            result = rangeModel.LowerBound.defaultStart == globals.Visuelemsdatetime.You.yov & rangeModel.LowerBound.defaultEnd == globals.Visuelemsdatetime.You.yow;
             return result;
         }
         /// <summary>
@@ -858,25 +858,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual void NormalizeRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long swap = 0L;
             // Equal limits also take this path; after the swap they stay equal.
-            if (!(rangeModel.LowerBound.yet > rangeModel.LowerBound.yes)) {
-                swap = rangeModel.LowerBound.yet;
-                rangeModel.LowerBound.yet = rangeModel.LowerBound.yes;
-                rangeModel.LowerBound.yes = swap;
-                rangeModel.LowerBound.thu = rangeModel.LowerBound.yes;
-                rangeModel.LowerBound.thv = rangeModel.LowerBound.yet;
+            if (!(rangeModel.LowerBound.rangeEnd > rangeModel.LowerBound.rangeStart)) {
+                swap = rangeModel.LowerBound.rangeEnd;
+                rangeModel.LowerBound.rangeEnd = rangeModel.LowerBound.rangeStart;
+                rangeModel.LowerBound.rangeStart = swap;
+                rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.rangeStart;
+                rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.rangeEnd;
             }
-            if (rangeModel.LowerBound.yeu < rangeModel.LowerBound.thu | rangeModel.LowerBound.thv < rangeModel.LowerBound.yeu) {
-                rangeModel.LowerBound.yeu = rangeModel.LowerBound.thu;
+            if (rangeModel.LowerBound.firstValue < rangeModel.LowerBound.defaultStart | rangeModel.LowerBound.defaultEnd < rangeModel.LowerBound.firstValue) {
+                rangeModel.LowerBound.firstValue = rangeModel.LowerBound.defaultStart;
             }
-            if (rangeModel.LowerBound.yev < rangeModel.LowerBound.thu | rangeModel.LowerBound.thv < rangeModel.LowerBound.yev) {
-                rangeModel.LowerBound.yev = rangeModel.LowerBound.thv;
+            if (rangeModel.LowerBound.secondValue < rangeModel.LowerBound.defaultStart | rangeModel.LowerBound.defaultEnd < rangeModel.LowerBound.secondValue) {
+                rangeModel.LowerBound.secondValue = rangeModel.LowerBound.defaultEnd;
             }
             // Equal ends are swapped too, which leaves them equal. The selection can therefore
             // still have zero width.
-            if (!(rangeModel.LowerBound.yev > rangeModel.LowerBound.yeu)) {
-                swap = rangeModel.LowerBound.yev;
-                rangeModel.LowerBound.yev = rangeModel.LowerBound.yeu;
-                rangeModel.LowerBound.yeu = swap;
+            if (!(rangeModel.LowerBound.secondValue > rangeModel.LowerBound.firstValue)) {
+                swap = rangeModel.LowerBound.secondValue;
+                rangeModel.LowerBound.secondValue = rangeModel.LowerBound.firstValue;
+                rangeModel.LowerBound.firstValue = swap;
             }
         }
         /// <summary>
@@ -896,9 +896,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             long center = 0L;
             long newSpan = 0L;
             double ratio = 0d;
-            span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
+            span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
             // ValueToPixel uses the current span, so this width is measured before any change.
-            pixelWidth = (short)(ValueToPixel(rangeModel.LowerBound.yev, GlobalContext) - ValueToPixel(rangeModel.LowerBound.yeu, GlobalContext));
+            pixelWidth = (short)(ValueToPixel(rangeModel.LowerBound.secondValue, GlobalContext) - ValueToPixel(rangeModel.LowerBound.firstValue, GlobalContext));
             if (!(pixelWidth > plotModel.ShortValue4)) {
                 // Example: ShortValue3 = 500 px gives ShortValue4 = 50 and DoubleValue = 0.4. A
                 // span of 1000 then becomes 400, and delta = 600 is the amount to cut off.
@@ -908,48 +908,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // startShift and endShift stay 0 there, so the lines after this branch leave the
                 // result as it is.
                 if (fromStart & fromEnd) {
-                    center = rangeModel.LowerBound.yeu + (rangeModel.LowerBound.yev - rangeModel.LowerBound.yeu) / 2L;
-                    rangeModel.LowerBound.thu = center - newSpan / 2L;
-                    rangeModel.LowerBound.thv = center + newSpan / 2L;
+                    center = rangeModel.LowerBound.firstValue + (rangeModel.LowerBound.secondValue - rangeModel.LowerBound.firstValue) / 2L;
+                    rangeModel.LowerBound.defaultStart = center - newSpan / 2L;
+                    rangeModel.LowerBound.defaultEnd = center + newSpan / 2L;
                 } else {
                     if (fromStart) {
                         // The cut is split in proportion to where the selection sits. Each side is
                         // capped so the visible span never passes the selection on that side.
-                        ratio = (float)(rangeModel.LowerBound.yev - rangeModel.LowerBound.thu) / (float)span;
-                        startShift = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT(ratio * delta), rangeModel.LowerBound.yeu - rangeModel.LowerBound.thu);
-                        endShift = System.Math.Min(delta - startShift, rangeModel.LowerBound.thv - rangeModel.LowerBound.yev);
+                        ratio = (float)(rangeModel.LowerBound.secondValue - rangeModel.LowerBound.defaultStart) / (float)span;
+                        startShift = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT(ratio * delta), rangeModel.LowerBound.firstValue - rangeModel.LowerBound.defaultStart);
+                        endShift = System.Math.Min(delta - startShift, rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.secondValue);
                     } else {
                         if (fromEnd) {
-                            ratio = (float)(rangeModel.LowerBound.yeu - rangeModel.LowerBound.thu) / (float)span;
-                            endShift = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((1d - ratio) * (float)delta), rangeModel.LowerBound.thv - rangeModel.LowerBound.yev);
-                            startShift = System.Math.Min(delta - endShift, rangeModel.LowerBound.yeu - rangeModel.LowerBound.thu);
+                            ratio = (float)(rangeModel.LowerBound.firstValue - rangeModel.LowerBound.defaultStart) / (float)span;
+                            endShift = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((1d - ratio) * (float)delta), rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.secondValue);
+                            startShift = System.Math.Min(delta - endShift, rangeModel.LowerBound.firstValue - rangeModel.LowerBound.defaultStart);
                         }
                     }
                 }
-                rangeModel.LowerBound.thu = rangeModel.LowerBound.thu + startShift;
-                rangeModel.LowerBound.thv = rangeModel.LowerBound.thv - endShift;
+                rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.defaultStart + startShift;
+                rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.defaultEnd - endShift;
             } else {
                 // Growth is capped by the outer limits yes and yet. The span therefore never
                 // leaves the limits, even if that means it grows by less than asked.
                 if (!(pixelWidth < plotModel.ShortValue5)) {
-                    delta = rangeModel.LowerBound.yev - rangeModel.LowerBound.yeu;
+                    delta = rangeModel.LowerBound.secondValue - rangeModel.LowerBound.firstValue;
                     // Example: a selection of 300 gives newSpan 1200. With a span of 1000, delta
                     // is 200 to add.
                     newSpan = 4L * delta;
                     delta = newSpan - span;
                     if (fromStart) {
-                        ratio = (float)(rangeModel.LowerBound.yev - rangeModel.LowerBound.thu) / (float)span;
-                        startGrow = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT(ratio * delta), rangeModel.LowerBound.thu - rangeModel.LowerBound.yes);
-                        endGrow = System.Math.Min(delta - startGrow, rangeModel.LowerBound.yet - rangeModel.LowerBound.thv);
+                        ratio = (float)(rangeModel.LowerBound.secondValue - rangeModel.LowerBound.defaultStart) / (float)span;
+                        startGrow = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT(ratio * delta), rangeModel.LowerBound.defaultStart - rangeModel.LowerBound.rangeStart);
+                        endGrow = System.Math.Min(delta - startGrow, rangeModel.LowerBound.rangeEnd - rangeModel.LowerBound.defaultEnd);
                     } else {
                         if (fromEnd) {
-                            ratio = (float)(rangeModel.LowerBound.yeu - rangeModel.LowerBound.thu) / (float)span;
-                            endGrow = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((1d - ratio) * (float)delta), rangeModel.LowerBound.yet - rangeModel.LowerBound.thv);
-                            startGrow = System.Math.Min(delta - endGrow, rangeModel.LowerBound.thu - rangeModel.LowerBound.yes);
+                            ratio = (float)(rangeModel.LowerBound.firstValue - rangeModel.LowerBound.defaultStart) / (float)span;
+                            endGrow = System.Math.Min(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((1d - ratio) * (float)delta), rangeModel.LowerBound.rangeEnd - rangeModel.LowerBound.defaultEnd);
+                            startGrow = System.Math.Min(delta - endGrow, rangeModel.LowerBound.defaultStart - rangeModel.LowerBound.rangeStart);
                         }
                     }
-                    rangeModel.LowerBound.thu = rangeModel.LowerBound.thu - startGrow;
-                    rangeModel.LowerBound.thv = rangeModel.LowerBound.thv + endGrow;
+                    rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.defaultStart - startGrow;
+                    rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.defaultEnd + endGrow;
                 }
             }
         }
@@ -998,29 +998,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short startX = 0;
             short endX = 0;
             short middle = 0;
-            topLeft.X = ValueToPixel(rangeModel.LowerBound.yeu, GlobalContext);
+            topLeft.X = ValueToPixel(rangeModel.LowerBound.firstValue, GlobalContext);
             topLeft.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
-            bottomRight.X = ValueToPixel(rangeModel.LowerBound.yev, GlobalContext);
+            bottomRight.X = ValueToPixel(rangeModel.LowerBound.secondValue, GlobalContext);
             bottomRight.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
-            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yey, GlobalContext);
+            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.element1, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(rangeModel.LowerBound.yey, 2, 0, 1, 0, GlobalContext);
+                globals.Visuelembase.Bi(rangeModel.LowerBound.element1, 2, 0, 1, 0, GlobalContext);
             }
             startX = topLeft.X;
             endX = bottomRight.X;
             topLeft.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
             // The left area runs from the axis start to the selection start.
             bottomRight.X = startX;
-            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yez, GlobalContext);
+            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.element2, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(rangeModel.LowerBound.yez, 2, 1, 2, 1, GlobalContext);
+                globals.Visuelembase.Bi(rangeModel.LowerBound.element2, 2, 1, 2, 1, GlobalContext);
             }
             // The right area runs from the selection end to the axis end.
             topLeft.X = endX;
             bottomRight.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
-            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yfa, GlobalContext);
+            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.element3, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(rangeModel.LowerBound.yfa, 2, 1, 2, 1, GlobalContext);
+                globals.Visuelembase.Bi(rangeModel.LowerBound.element3, 2, 1, 2, 1, GlobalContext);
             }
             middle = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 2);
             // The handles are ShortValue1 tall and centred vertically in the element.
@@ -1028,13 +1028,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bottomRight.Y = (short)(middle + plotModel.ShortValue1 / 2);
             if (!((object)state == globals.Visuelembase.Constants2.NullObject)) {
                 if (showStart) {
-                    topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ShortValue2 / 2);
-                    bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + plotModel.ShortValue2 / 2);
+                    topLeft.X = (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ShortValue2 / 2);
+                    bottomRight.X = (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + plotModel.ShortValue2 / 2);
                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
                 }
                 if (showEnd) {
-                    topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - plotModel.ShortValue2 / 2);
-                    bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X + plotModel.ShortValue2 / 2);
+                    topLeft.X = (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - plotModel.ShortValue2 / 2);
+                    bottomRight.X = (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X + plotModel.ShortValue2 / 2);
                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yep, GlobalContext);
                 }
             }
@@ -1070,7 +1070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
             // The current range must be snapshotted into ovl before the tracker checks below
             // compare it with ovu.
-            state.ovl = (RangeSnapshot)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
+            state.ovl = (TimeRangeData)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
             forceUpdate = !(state.yfb == state.stq);
             counter = base.GetUpdateCounter(GlobalContext) & 4294967295L;
             element = Data.Info.cc[(int)index];
@@ -1128,9 +1128,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // Snapshots are taken only after measurement is done. Until then every call keeps
             // reporting the same changes.
             if (state.stq) {
-                rangeModel.UpperBound = (RangeSnapshot)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
+                rangeModel.UpperBound = (TimeRangeData)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
                 state.yeq = (SelectionSnapshot)state.ydu.__getDeepCopy(GlobalContext);
-                state.ovu = (RangeSnapshot)state.ovl.__getDeepCopy(GlobalContext);
+                state.ovu = (TimeRangeData)state.ovl.__getDeepCopy(GlobalContext);
             }
             return result;
         }
@@ -1202,7 +1202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     tickValue = scale.ComputeOffset(kind, level, index, GlobalContext);
                     // Tick values are absolute times. Subtracting the visible start gives the
                     // offset along the axis.
-                    relative = tickValue - rangeModel.LowerBound.thu;
+                    relative = tickValue - rangeModel.LowerBound.defaultStart;
                     position = globals.Visufplot.VectorAdd(plotModel.PlotOptions, globals.Visufplot.VectorMultiply((float)(float)relative, origin, GlobalContext), GlobalContext);
                     bottom.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.X);
                     bottom.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.Y);
@@ -1236,8 +1236,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short result = 0;
             long span = 0L;
             short offset = 0;
-            span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
-            offset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(plotModel.ShortValue3 * ((double)(value - rangeModel.LowerBound.thu) / (double)span));
+            span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
+            offset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(plotModel.ShortValue3 * ((double)(value - rangeModel.LowerBound.defaultStart) / (double)span));
             result = (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + offset);
             return result;
         }
@@ -1266,8 +1266,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // With timeScale 1 the visible span is scaled by 1000 once here, matching the
                 // finer unit that SetAbsolute selects.
                 if (timeScale == 1) {
-                    rangeModel.LowerBound.thu = rangeModel.LowerBound.thu * 1000L;
-                    rangeModel.LowerBound.thv = rangeModel.LowerBound.thv * 1000L;
+                    rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.defaultStart * 1000L;
+                    rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.defaultEnd * 1000L;
                 }
             }
             ApplyDateFormat(true, GlobalContext);
@@ -1285,12 +1285,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         public virtual long GetMaxVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long result = 0L;
-            result = rangeModel.LowerBound.thv;
+            result = rangeModel.LowerBound.defaultEnd;
             return result;
         }
         public virtual long GetOffset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long result = 0L;
-            result = rangeModel.LowerBound.yet;
+            result = rangeModel.LowerBound.rangeEnd;
             return result;
         }
         public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1308,7 +1308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         public virtual long GetRange2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long result = 0L;
-            result = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
+            result = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
             return result;
         }
         /// <summary>
@@ -1351,9 +1351,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (drag.yei) {
                 drag.yek = state.kca.X;
                 drag.yej = drag.yek;
-                topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
+                topLeft.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
                 topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
-                bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
+                bottomRight.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
                 bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
                 globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
             } else {
@@ -1386,71 +1386,71 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (unit == 1) {
             } else if (unit == 2) {
                 // unit 1 leaves both steps as they were, except in the fine unit below.
-                rangeModel.LowerBound.yex = 1L;
-                rangeModel.LowerBound.yew = 1L;
+                rangeModel.LowerBound.secondOffset = 1L;
+                rangeModel.LowerBound.firstOffset = 1L;
             } else if (unit == 3) {
-                rangeModel.LowerBound.yex = 500L;
-                rangeModel.LowerBound.yew = 100L;
+                rangeModel.LowerBound.secondOffset = 500L;
+                rangeModel.LowerBound.firstOffset = 100L;
             } else if (unit == 4) {
-                rangeModel.LowerBound.yex = millisPerSecond;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 10L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 10L;
             } else if (unit == 5) {
-                rangeModel.LowerBound.yex = millisPerSecond * 15L;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 5L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * 15L;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 5L;
             } else if (unit == 6) {
-                rangeModel.LowerBound.yex = millisPerSecond * 30L;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 6L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * 30L;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 6L;
             } else if (unit == 7) {
-                rangeModel.LowerBound.yex = millisPerSecond * secondsPerMinute;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 10L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * secondsPerMinute;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 10L;
             } else if (unit == 8) {
-                rangeModel.LowerBound.yex = millisPerSecond * secondsPerMinute * 15L;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 5L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * secondsPerMinute * 15L;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 5L;
             } else if (unit == 9) {
-                rangeModel.LowerBound.yex = millisPerSecond * secondsPerMinute * 30L;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 6L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * secondsPerMinute * 30L;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 6L;
             } else if (unit == 10) {
-                rangeModel.LowerBound.yex = millisPerSecond * secondsPerMinute * minutesPerHour;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 4L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * secondsPerMinute * minutesPerHour;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 4L;
             } else if (unit == 11) {
-                rangeModel.LowerBound.yew = millisPerSecond * secondsPerMinute * minutesPerHour;
-                rangeModel.LowerBound.yex = rangeModel.LowerBound.yew * 6L;
+                rangeModel.LowerBound.firstOffset = millisPerSecond * secondsPerMinute * minutesPerHour;
+                rangeModel.LowerBound.secondOffset = rangeModel.LowerBound.firstOffset * 6L;
             } else if (unit == 12) {
-                rangeModel.LowerBound.yex = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay;
-                rangeModel.LowerBound.yew = rangeModel.LowerBound.yex / 4L;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay;
+                rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.secondOffset / 4L;
             } else if (unit == 13) {
-                rangeModel.LowerBound.yew = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay;
-                rangeModel.LowerBound.yex = rangeModel.LowerBound.yew * daysPerWeek;
+                rangeModel.LowerBound.firstOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay;
+                rangeModel.LowerBound.secondOffset = rangeModel.LowerBound.firstOffset * daysPerWeek;
             } else if (unit == 14) {
-                rangeModel.LowerBound.yex = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
-                rangeModel.LowerBound.yew = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * daysPerWeek;
+                rangeModel.LowerBound.secondOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
+                rangeModel.LowerBound.firstOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * daysPerWeek;
             } else if (unit == 15) {
-                rangeModel.LowerBound.yew = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
-                rangeModel.LowerBound.yex = rangeModel.LowerBound.yew * 3L;
+                rangeModel.LowerBound.firstOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
+                rangeModel.LowerBound.secondOffset = rangeModel.LowerBound.firstOffset * 3L;
             } else if (unit == 16) {
-                rangeModel.LowerBound.yew = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
-                rangeModel.LowerBound.yex = rangeModel.LowerBound.yew * 6L;
+                rangeModel.LowerBound.firstOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
+                rangeModel.LowerBound.secondOffset = rangeModel.LowerBound.firstOffset * 6L;
             } else if (unit == 17) {
-                rangeModel.LowerBound.yew = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
-                rangeModel.LowerBound.yex = rangeModel.LowerBound.yew * 12L;
+                rangeModel.LowerBound.firstOffset = millisPerSecond * secondsPerMinute * minutesPerHour * hoursPerDay * 30L;
+                rangeModel.LowerBound.secondOffset = rangeModel.LowerBound.firstOffset * 12L;
             } else {
                 // Integer division by the axis width in pixels. Example: range 50 000 over 500 px
                 // gives yew = 100 and yex = 1000.
-                rangeModel.LowerBound.yew = range / plotModel.ShortValue3;
-                rangeModel.LowerBound.yex = 10L * rangeModel.LowerBound.yew;
+                rangeModel.LowerBound.firstOffset = range / plotModel.ShortValue3;
+                rangeModel.LowerBound.secondOffset = 10L * rangeModel.LowerBound.firstOffset;
             }
             // In the fine unit every step is scaled by 1000, so each button moves the same real
             // time. Units 1 and 2 get fixed fine steps instead.
             if (plotModel.IsEnabled) {
                 if (unit == 1) {
-                    rangeModel.LowerBound.yex = 1000L;
-                    rangeModel.LowerBound.yew = 50L;
+                    rangeModel.LowerBound.secondOffset = 1000L;
+                    rangeModel.LowerBound.firstOffset = 50L;
                 } else if (unit == 2) {
-                    rangeModel.LowerBound.yex = 1000L;
-                    rangeModel.LowerBound.yew = 100L;
+                    rangeModel.LowerBound.secondOffset = 1000L;
+                    rangeModel.LowerBound.firstOffset = 100L;
                 } else {
-                    rangeModel.LowerBound.yex = rangeModel.LowerBound.yex * 1000L;
-                    rangeModel.LowerBound.yew = rangeModel.LowerBound.yew * 1000L;
+                    rangeModel.LowerBound.secondOffset = rangeModel.LowerBound.secondOffset * 1000L;
+                    rangeModel.LowerBound.firstOffset = rangeModel.LowerBound.firstOffset * 1000L;
                 }
             }
         }
@@ -1683,8 +1683,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // overlay style.
             if (plotModel.IsVisible) {
                 if (plotModel.Layout.bkp) {
-                    start.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
-                    end.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
+                    start.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
+                    end.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
                     if (plotModel.Layout.bkq == 1) {
                         start.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
                         end.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
@@ -1718,7 +1718,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme accent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             short inset = 0;
             renderer = Data.GlobalData.ChartMath;
-            rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rangeModel.LowerBound.yey.__getDeepCopy(GlobalContext);
+            rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rangeModel.LowerBound.element1.__getDeepCopy(GlobalContext);
             if (!(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X < 15)) {
                 if (visuMode == 8) {
                     bar.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2 - 3);
@@ -1862,48 +1862,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             long newEnd = 0L;
             bool centre = false;
             if (from < to) {
-                rangeModel.LowerBound.yeu = from;
-                rangeModel.LowerBound.yev = to;
+                rangeModel.LowerBound.firstValue = from;
+                rangeModel.LowerBound.secondValue = to;
             } else {
-                rangeModel.LowerBound.yeu = to;
-                rangeModel.LowerBound.yev = from;
+                rangeModel.LowerBound.firstValue = to;
+                rangeModel.LowerBound.secondValue = from;
             }
-            rangeModel.LowerBound.yeu = System.Math.Max(rangeModel.LowerBound.yeu, rangeModel.LowerBound.yes);
-            rangeModel.LowerBound.yev = System.Math.Min(rangeModel.LowerBound.yev, rangeModel.LowerBound.yet);
+            rangeModel.LowerBound.firstValue = System.Math.Max(rangeModel.LowerBound.firstValue, rangeModel.LowerBound.rangeStart);
+            rangeModel.LowerBound.secondValue = System.Math.Min(rangeModel.LowerBound.secondValue, rangeModel.LowerBound.rangeEnd);
             // Compared against the snapshot from the last refresh, not against the arguments.
-            startMoved = !(rangeModel.LowerBound.yeu == rangeModel.UpperBound.yeu);
-            endMoved = !(rangeModel.LowerBound.yev == rangeModel.UpperBound.yev);
-            width = rangeModel.LowerBound.yev - rangeModel.LowerBound.yeu;
+            startMoved = !(rangeModel.LowerBound.firstValue == rangeModel.UpperBound.firstValue);
+            endMoved = !(rangeModel.LowerBound.secondValue == rangeModel.UpperBound.secondValue);
+            width = rangeModel.LowerBound.secondValue - rangeModel.LowerBound.firstValue;
             if (startMoved & !endMoved) {
                 // Example: a selection of 100 starting at 1000 gives a span start of 700, or yes
                 // if that is larger.
-                rangeModel.LowerBound.thu = System.Math.Max(rangeModel.LowerBound.yeu - 3L * width, rangeModel.LowerBound.yes);
+                rangeModel.LowerBound.defaultStart = System.Math.Max(rangeModel.LowerBound.firstValue - 3L * width, rangeModel.LowerBound.rangeStart);
             } else {
                 if (!startMoved & endMoved) {
-                    rangeModel.LowerBound.thv = System.Math.Min(rangeModel.LowerBound.yev + 3L * width, rangeModel.LowerBound.yet);
+                    rangeModel.LowerBound.defaultEnd = System.Math.Min(rangeModel.LowerBound.secondValue + 3L * width, rangeModel.LowerBound.rangeEnd);
                 } else {
                     if (startMoved & endMoved) {
                         centre = true;
                         if (keepEnd) {
-                            span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
-                            newEnd = rangeModel.LowerBound.yet;
+                            span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
+                            newEnd = rangeModel.LowerBound.rangeEnd;
                             newStart = newEnd - span;
-                            if (newStart <= rangeModel.LowerBound.yeu & rangeModel.LowerBound.yeu <= newEnd & newStart <= rangeModel.LowerBound.yev & rangeModel.LowerBound.yeu <= newEnd) {
-                                rangeModel.LowerBound.thv = newEnd;
-                                rangeModel.LowerBound.thu = newStart;
+                            if (newStart <= rangeModel.LowerBound.firstValue & rangeModel.LowerBound.firstValue <= newEnd & newStart <= rangeModel.LowerBound.secondValue & rangeModel.LowerBound.firstValue <= newEnd) {
+                                rangeModel.LowerBound.defaultEnd = newEnd;
+                                rangeModel.LowerBound.defaultStart = newStart;
                                 centre = false;
                             }
                         }
                         if (centre) {
-                            rangeModel.LowerBound.thu = System.Math.Max(rangeModel.LowerBound.yeu - width, rangeModel.LowerBound.yes);
-                            rangeModel.LowerBound.thv = System.Math.Min(rangeModel.LowerBound.yev + width, rangeModel.LowerBound.yet);
+                            rangeModel.LowerBound.defaultStart = System.Math.Max(rangeModel.LowerBound.firstValue - width, rangeModel.LowerBound.rangeStart);
+                            rangeModel.LowerBound.defaultEnd = System.Math.Min(rangeModel.LowerBound.secondValue + width, rangeModel.LowerBound.rangeEnd);
                         }
                     }
                 }
             }
             // Rebuilds the pixel rectangles for the new values before the change is reported.
             UpdateAxisRects(true, true, GlobalContext);
-            changed = !(from == rangeModel.LowerBound.yeu) | !(to == rangeModel.LowerBound.yev);
+            changed = !(from == rangeModel.LowerBound.firstValue) | !(to == rangeModel.LowerBound.secondValue);
             return changed;
         }
         public virtual bool DrawPointer(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, bool pressed, bool drawFrame, bool fill, bool noClip, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues times, bool highlight, bool primary, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1947,8 +1947,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// notified only if clamping changed it.
         /// </summary>
         public virtual void SetViewRange(long from, long to, bool keepEnd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            if (!(rangeModel.LowerBound.yeu == rangeModel.UpperBound.yeu) | !(rangeModel.LowerBound.yev == rangeModel.UpperBound.yev)) {
-                SetRangeBounds(rangeModel.LowerBound.yeu, rangeModel.LowerBound.yev, keepEnd, GlobalContext);
+            if (!(rangeModel.LowerBound.firstValue == rangeModel.UpperBound.firstValue) | !(rangeModel.LowerBound.secondValue == rangeModel.UpperBound.secondValue)) {
+                SetRangeBounds(rangeModel.LowerBound.firstValue, rangeModel.LowerBound.secondValue, keepEnd, GlobalContext);
                 NotifyRangeChanged(GlobalContext);
             } else {
                 if (SetRangeBounds(from, to, keepEnd, GlobalContext)) {
@@ -1967,12 +1967,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool UpdateDirtyState(long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool dirty = false;
             if ((flags & 2L) != 0L) {
-                state.ovl = (RangeSnapshot)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
+                state.ovl = (TimeRangeData)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
                 dirty = syncedSelector.HasMinuteChanged(GlobalContext) | syncedSelector.HasHourChanged(GlobalContext) | syncedSelector.HasYearChanged(GlobalContext) | syncedSelector.HasDateChanged(GlobalContext) | syncedSelector.HasSecondChanged(GlobalContext) | syncedSelector.HasDayChanged(GlobalContext) | syncedSelector.HasMonthChanged(GlobalContext) | syncedSelector.HasEndChanged(GlobalContext) | syncedSelector.HasTimeChanged(GlobalContext) | syncedSelector.HasDisplayChanged(GlobalContext) | syncedSelector.HasStartChanged(GlobalContext) | syncedSelector.HasRangeChanged(GlobalContext) | syncedSelector.HasAnyChange(GlobalContext) | !(state.yfb == state.stq);
                 if (state.stq) {
-                    rangeModel.UpperBound = (RangeSnapshot)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
+                    rangeModel.UpperBound = (TimeRangeData)rangeModel.LowerBound.__getDeepCopy(GlobalContext);
                     state.yeq = (SelectionSnapshot)state.ydu.__getDeepCopy(GlobalContext);
-                    state.ovu = (RangeSnapshot)state.ovl.__getDeepCopy(GlobalContext);
+                    state.ovu = (TimeRangeData)state.ovl.__getDeepCopy(GlobalContext);
                 }
             }
             return dirty;
@@ -1996,10 +1996,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange GetScale(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange(GlobalContext);
-            range.StartPoint.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
-            range.StartPoint.Y = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
-            range.EndPoint.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
-            range.EndPoint.Y = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
+            range.StartPoint.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
+            range.StartPoint.Y = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+            range.EndPoint.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
+            range.EndPoint.Y = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
             return range;
         }
         /// <summary>
@@ -2010,20 +2010,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool startInside = false;
             bool endInside = false;
             if (min < max) {
-                rangeModel.LowerBound.yes = min;
-                rangeModel.LowerBound.yet = max;
+                rangeModel.LowerBound.rangeStart = min;
+                rangeModel.LowerBound.rangeEnd = max;
             } else {
-                rangeModel.LowerBound.yes = max;
-                rangeModel.LowerBound.yet = min;
+                rangeModel.LowerBound.rangeStart = max;
+                rangeModel.LowerBound.rangeEnd = min;
             }
-            startInside = rangeModel.LowerBound.yes <= rangeModel.LowerBound.thu & rangeModel.LowerBound.thu <= rangeModel.LowerBound.yet;
-            endInside = rangeModel.LowerBound.yes <= rangeModel.LowerBound.thv & rangeModel.LowerBound.thv <= rangeModel.LowerBound.yet;
+            startInside = rangeModel.LowerBound.rangeStart <= rangeModel.LowerBound.defaultStart & rangeModel.LowerBound.defaultStart <= rangeModel.LowerBound.rangeEnd;
+            endInside = rangeModel.LowerBound.rangeStart <= rangeModel.LowerBound.defaultEnd & rangeModel.LowerBound.defaultEnd <= rangeModel.LowerBound.rangeEnd;
             if (!(startInside & endInside)) {
                 reset = true;
             }
             if (reset) {
-                rangeModel.LowerBound.thu = rangeModel.LowerBound.yes;
-                rangeModel.LowerBound.thv = rangeModel.LowerBound.yet;
+                rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.rangeStart;
+                rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.rangeEnd;
             }
         }
         /// <summary>
@@ -2066,8 +2066,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// weighted from the start and once from the end.
         /// </summary>
         public virtual void SetSpan(long from, long to, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            rangeModel.LowerBound.yeu = from;
-            rangeModel.LowerBound.yev = to;
+            rangeModel.LowerBound.firstValue = from;
+            rangeModel.LowerBound.secondValue = to;
             ZoomRange(true, false, GlobalContext);
             ZoomRange(false, true, GlobalContext);
         }
@@ -2093,7 +2093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // A pointer being dragged keeps the handle position set by HandleInput and is not
             // recomputed here.
             UpdateAxisRects(!globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext), !globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext), GlobalContext);
-            if (!(rangeModel.LowerBound.yeu == rangeModel.UpperBound.yeu) | !(rangeModel.LowerBound.yev == rangeModel.UpperBound.yev)) {
+            if (!(rangeModel.LowerBound.firstValue == rangeModel.UpperBound.firstValue) | !(rangeModel.LowerBound.secondValue == rangeModel.UpperBound.secondValue)) {
                 NotifyRangeChanged(GlobalContext);
             }
             return result;
@@ -2102,7 +2102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             // Without a linked element the change stays local.
             if (!((object)linkedElement == globals.Visuelembase.Constants2.NullObject)) {
-                linkedElement.SetRange(rangeModel.LowerBound.yeu, rangeModel.LowerBound.yev, GlobalContext);
+                linkedElement.SetRange(rangeModel.LowerBound.firstValue, rangeModel.LowerBound.secondValue, GlobalContext);
             }
         }
         public virtual bool DrawValueMarkers(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, bool pressed, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, short direction, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool solid, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -2307,7 +2307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                         if (!TryMoveSelection(state.kca, state.ydu.yeo, state.ydu.yel, margin, GlobalContext)) {
                             if (!TryMoveSelection(state.kca, state.ydu.yep, state.ydu.yem, margin, GlobalContext)) {
-                                if (!TryMoveSelection(state.kca, rangeModel.LowerBound.yey, state.ydu.yef, margin, GlobalContext)) {
+                                if (!TryMoveSelection(state.kca, rangeModel.LowerBound.element1, state.ydu.yef, margin, GlobalContext)) {
                                     state.ydu.ydy = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement06, GlobalContext);
                                     if (!state.ydu.ydy) {
                                         state.ydu.ydz = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement07, GlobalContext);
@@ -2316,9 +2316,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             if (!state.ydu.ydx) {
                                                 state.ydu.yea = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement08, GlobalContext);
                                                 if (!state.ydu.yea) {
-                                                    state.ydu.yec = globals.Visuelembase.Cl(state.kca, rangeModel.LowerBound.yez, GlobalContext);
+                                                    state.ydu.yec = globals.Visuelembase.Cl(state.kca, rangeModel.LowerBound.element2, GlobalContext);
                                                     if (!state.ydu.yec) {
-                                                        state.ydu.yed = globals.Visuelembase.Cl(state.kca, rangeModel.LowerBound.yfa, GlobalContext);
+                                                        state.ydu.yed = globals.Visuelembase.Cl(state.kca, rangeModel.LowerBound.element3, GlobalContext);
                                                         if (!state.ydu.yed) {
                                                             // The reset, year and month buttons only react when
                                                             // their section is visible.
@@ -2347,67 +2347,67 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // Pages the visible span and the selection back by one span, or
                                 // less if the lower limit is closer. Example: span 100 with 40
                                 // left to yes shifts by 40.
-                                shift = System.Math.Min(rangeModel.LowerBound.thu - rangeModel.LowerBound.yes, rangeModel.LowerBound.thv - rangeModel.LowerBound.thu);
-                                rangeModel.LowerBound.thu = rangeModel.LowerBound.thu - shift;
-                                rangeModel.LowerBound.thv = rangeModel.LowerBound.thv - shift;
-                                rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu - shift;
-                                rangeModel.LowerBound.yev = rangeModel.LowerBound.yev - shift;
+                                shift = System.Math.Min(rangeModel.LowerBound.defaultStart - rangeModel.LowerBound.rangeStart, rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart);
+                                rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.defaultStart - shift;
+                                rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.defaultEnd - shift;
+                                rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue - shift;
+                                rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue - shift;
                             } else {
                                 if (state.ydu.yea) {
-                                    shift = System.Math.Min(rangeModel.LowerBound.yet - rangeModel.LowerBound.thv, rangeModel.LowerBound.thv - rangeModel.LowerBound.thu);
-                                    rangeModel.LowerBound.thu = rangeModel.LowerBound.thu + shift;
-                                    rangeModel.LowerBound.thv = rangeModel.LowerBound.thv + shift;
-                                    rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu + shift;
-                                    rangeModel.LowerBound.yev = rangeModel.LowerBound.yev + shift;
+                                    shift = System.Math.Min(rangeModel.LowerBound.rangeEnd - rangeModel.LowerBound.defaultEnd, rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart);
+                                    rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.defaultStart + shift;
+                                    rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.defaultEnd + shift;
+                                    rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue + shift;
+                                    rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue + shift;
                                 } else {
                                     if (state.ydu.ydz) {
                                         // Small step: moves the selection by yew at most, without
                                         // leaving the visible span.
-                                        shift = System.Math.Min(rangeModel.LowerBound.yew, rangeModel.LowerBound.thv - rangeModel.LowerBound.yev);
-                                        rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu + shift;
-                                        rangeModel.LowerBound.yev = rangeModel.LowerBound.yev + shift;
+                                        shift = System.Math.Min(rangeModel.LowerBound.firstOffset, rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.secondValue);
+                                        rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue + shift;
+                                        rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue + shift;
                                     } else {
                                         if (state.ydu.ydy) {
-                                            shift = System.Math.Min(rangeModel.LowerBound.yew, rangeModel.LowerBound.yeu - rangeModel.LowerBound.thu);
-                                            rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu - shift;
-                                            rangeModel.LowerBound.yev = rangeModel.LowerBound.yev - shift;
+                                            shift = System.Math.Min(rangeModel.LowerBound.firstOffset, rangeModel.LowerBound.firstValue - rangeModel.LowerBound.defaultStart);
+                                            rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue - shift;
+                                            rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue - shift;
                                         } else {
                                             if (state.ydu.yec) {
                                                 // Large step: moves the selection by yex at most,
                                                 // without leaving the visible span.
-                                                shift = System.Math.Min(rangeModel.LowerBound.yex, rangeModel.LowerBound.yeu - rangeModel.LowerBound.thu);
-                                                rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu - shift;
-                                                rangeModel.LowerBound.yev = rangeModel.LowerBound.yev - shift;
+                                                shift = System.Math.Min(rangeModel.LowerBound.secondOffset, rangeModel.LowerBound.firstValue - rangeModel.LowerBound.defaultStart);
+                                                rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue - shift;
+                                                rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue - shift;
                                             } else {
                                                 if (state.ydu.yed) {
-                                                    shift = System.Math.Min(rangeModel.LowerBound.yex, rangeModel.LowerBound.thv - rangeModel.LowerBound.yev);
-                                                    rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu + shift;
-                                                    rangeModel.LowerBound.yev = rangeModel.LowerBound.yev + shift;
+                                                    shift = System.Math.Min(rangeModel.LowerBound.secondOffset, rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.secondValue);
+                                                    rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue + shift;
+                                                    rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue + shift;
                                                 } else {
                                                     if (state.ydu.yee) {
                                                         // Reset shows the full limits and leaves the
                                                         // selection unchanged.
-                                                        rangeModel.LowerBound.thu = rangeModel.LowerBound.yes;
-                                                        rangeModel.LowerBound.thv = rangeModel.LowerBound.yet;
+                                                        rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.rangeStart;
+                                                        rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.rangeEnd;
                                                     } else {
                                                         if (state.ydu.ydw) {
                                                             // Jumps to the lower limit, keeping the widths of
                                                             // the span and the selection. The selection is
                                                             // placed at the span start.
-                                                            shift = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
-                                                            rangeModel.LowerBound.thu = rangeModel.LowerBound.yes;
-                                                            rangeModel.LowerBound.thv = rangeModel.LowerBound.yes + shift;
-                                                            shift = rangeModel.LowerBound.yev - rangeModel.LowerBound.yeu;
-                                                            rangeModel.LowerBound.yeu = rangeModel.LowerBound.thu;
-                                                            rangeModel.LowerBound.yev = rangeModel.LowerBound.thu + shift;
+                                                            shift = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
+                                                            rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.rangeStart;
+                                                            rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.rangeStart + shift;
+                                                            shift = rangeModel.LowerBound.secondValue - rangeModel.LowerBound.firstValue;
+                                                            rangeModel.LowerBound.firstValue = rangeModel.LowerBound.defaultStart;
+                                                            rangeModel.LowerBound.secondValue = rangeModel.LowerBound.defaultStart + shift;
                                                         } else {
                                                             if (state.ydu.yeb) {
-                                                                shift = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
-                                                                rangeModel.LowerBound.thv = rangeModel.LowerBound.yet;
-                                                                rangeModel.LowerBound.thu = rangeModel.LowerBound.yet - shift;
-                                                                shift = rangeModel.LowerBound.yev - rangeModel.LowerBound.yeu;
-                                                                rangeModel.LowerBound.yev = rangeModel.LowerBound.thv;
-                                                                rangeModel.LowerBound.yeu = rangeModel.LowerBound.thv - shift;
+                                                                shift = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
+                                                                rangeModel.LowerBound.defaultEnd = rangeModel.LowerBound.rangeEnd;
+                                                                rangeModel.LowerBound.defaultStart = rangeModel.LowerBound.rangeEnd - shift;
+                                                                shift = rangeModel.LowerBound.secondValue - rangeModel.LowerBound.firstValue;
+                                                                rangeModel.LowerBound.secondValue = rangeModel.LowerBound.defaultEnd;
+                                                                rangeModel.LowerBound.firstValue = rangeModel.LowerBound.defaultEnd - shift;
                                                             }
                                                         }
                                                     }
@@ -2428,8 +2428,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             state.ydu.yec = false;
                             state.ydu.yed = false;
                             state.ydu.yee = false;
-                            span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
-                            selectionWidth = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X);
+                            span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
+                            selectionWidth = (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X);
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper startShift = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             bool startDragged = TryDragPointer(state.kca, state.ydu.yel, startShift, GlobalContext);
                             delta = startShift.value;
@@ -2445,7 +2445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     }
                                 } else {
                                     if (delta < 0) {
-                                        delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X)));
+                                        delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X)));
                                     }
                                 }
                                 // Pixel to time: span × delta / axis width. Example: span 60 000,
@@ -2457,7 +2457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 delta = endShift.value;
                                 if (endDragged) {
                                     if (delta > 0) {
-                                        delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X));
+                                        delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X));
                                     } else {
                                         if (delta < 0) {
                                             delta = (short)(-System.Math.Min((short)(-delta), (short)(selectionWidth - plotModel.ShortValue4)));
@@ -2469,8 +2469,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     endDelta = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((double)(span * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_LINT(delta)) / (double)plotModel.ShortValue3);
                                 }
                             }
-                            rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu + startDelta;
-                            rangeModel.LowerBound.yev = rangeModel.LowerBound.yev + endDelta;
+                            rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue + startDelta;
+                            rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue + endDelta;
                             // After a handle drag the visible span is rescaled around the new
                             // selection, weighted from the side that was dragged.
                             if (globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext)) {
@@ -2488,7 +2488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             globals.Visuelembase.kiy(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
                         } else {
                             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj) {
-                                span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
+                                span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
                                 middle = (short)(bounds.Y + bounds.Extra2 / 2);
                                 topLeft.Y = (short)(middle - plotModel.ShortValue1 / 2);
                                 bottomRight.Y = (short)(middle + plotModel.ShortValue1 / 2);
@@ -2498,25 +2498,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // before the window end.
                                 if (globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext)) {
                                     pointerX = System.Math.Max(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X, state.kca.X);
-                                    pointerX = System.Math.Min(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X - plotModel.ShortValue4));
+                                    pointerX = System.Math.Min(pointerX, (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X - plotModel.ShortValue4));
                                     topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
                                     bottomRight.X = (short)(pointerX + plotModel.ShortValue2 / 2);
                                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
                                     topLeft.Y = (short)(bounds.Y + 1);
                                     bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - 2);
                                     topLeft.X = pointerX;
-                                    bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
+                                    bottomRight.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
                                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                 } else {
                                     if (globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext)) {
                                         pointerX = System.Math.Min(state.kca.X, plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X);
-                                        pointerX = System.Math.Max(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X + plotModel.ShortValue4));
+                                        pointerX = System.Math.Max(pointerX, (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X + plotModel.ShortValue4));
                                         topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
                                         bottomRight.X = (short)(pointerX + plotModel.ShortValue2 / 2);
                                         globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yep, GlobalContext);
                                         topLeft.Y = (short)(bounds.Y + 1);
                                         bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - 2);
-                                        topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
+                                        topLeft.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
                                         bottomRight.X = pointerX;
                                         globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                     } else {
@@ -2528,16 +2528,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 // Moving the whole window keeps both ends inside the
                                                 // axis. Both ends shift by the same time, so the
                                                 // width does not change.
-                                                delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X));
+                                                delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X));
                                             } else {
                                                 if (delta < 0) {
-                                                    delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X)));
+                                                    delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X)));
                                                 }
                                             }
                                             startDelta = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((double)(span * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_LINT(delta)) / (double)plotModel.ShortValue3);
                                             endDelta = startDelta;
-                                            rangeModel.LowerBound.yeu = rangeModel.LowerBound.yeu + startDelta;
-                                            rangeModel.LowerBound.yev = rangeModel.LowerBound.yev + endDelta;
+                                            rangeModel.LowerBound.firstValue = rangeModel.LowerBound.firstValue + startDelta;
+                                            rangeModel.LowerBound.secondValue = rangeModel.LowerBound.secondValue + endDelta;
                                         }
                                     }
                                 }
@@ -2562,7 +2562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         }
         public virtual long GetTimestamp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long result = 0L;
-            result = rangeModel.LowerBound.yes;
+            result = rangeModel.LowerBound.rangeStart;
             return result;
         }
     }

@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			bool __result = false;
 			bool __expr0 = false;
-			__expr0 = (HasElementChanged(Range.UpperBound.yey, Range.LowerBound.yey, GlobalContext));
+			__expr0 = (HasElementChanged(Range.UpperBound.element1, Range.LowerBound.element1, GlobalContext));
 			if (! __expr0)
 			{
 				__expr0 = (Current.yeq.yec != Current.ydu.yec || Current.yeq.yed != Current.ydu.yed);

@@ -41,16 +41,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// True when thv differs from either yet or yev; it is false only when all three are equal.
 		/// </summary>
-		public virtual bool HasUnequalBounds(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool HasUnequalBounds(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.thv != value.yet || value.thv != value.yev);
+			__result = (value.defaultEnd != value.rangeEnd || value.defaultEnd != value.secondValue);
 			return __result;
 		}
-		public virtual bool IsAfterStart(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool IsAfterStart(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.yeu > value.thu);
+			__result = (value.firstValue > value.defaultStart);
 			return __result;
 		}
 		public virtual void Refresh(IGlobalContext GlobalContext)
@@ -59,41 +59,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		/// Strict comparison, so equal values count as not before the end.
 		/// </summary>
-		public virtual bool IsBeforeEnd(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool IsBeforeEnd(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.thv < value.yet);
+			__result = (value.defaultEnd < value.rangeEnd);
 			return __result;
 		}
-		public virtual bool IsBeforeStart(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool IsBeforeStart(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.yev < value.thv);
+			__result = (value.secondValue < value.defaultEnd);
 			return __result;
 		}
 		/// <summary>
 		/// Strict comparison; thu equal to yes gives false.
 		/// </summary>
-		public virtual bool IsAfterEnd(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool IsAfterEnd(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.thu > value.yes);
+			__result = (value.defaultStart > value.rangeStart);
 			return __result;
 		}
-		public virtual bool HasUnequalLower(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool HasUnequalLower(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.thu != value.yes || value.thu != value.yeu);
+			__result = (value.defaultStart != value.rangeStart || value.defaultStart != value.firstValue);
 			return __result;
 		}
 		/// <summary>
 		/// Mixes fields: thu is checked against yes and thv against yet, so a difference in either
 		/// pair gives true.
 		/// </summary>
-		public virtual bool HasUnequalMixed(RangeSnapshot value, IGlobalContext GlobalContext)
+		public virtual bool HasUnequalMixed(TimeRangeData value, IGlobalContext GlobalContext)
 		{
 			bool __result = false;
-			__result = (value.thu != value.yes || value.thv != value.yet);
+			__result = (value.defaultStart != value.rangeStart || value.defaultEnd != value.rangeEnd);
 			return __result;
 		}
 	}

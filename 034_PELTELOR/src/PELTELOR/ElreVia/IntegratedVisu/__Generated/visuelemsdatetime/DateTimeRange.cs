@@ -12,8 +12,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	/// </summary>
 	public class DateTimeRange
 	{
-		public RangeSnapshot LowerBound;
-		public RangeSnapshot UpperBound;
+		public TimeRangeData LowerBound;
+		public TimeRangeData UpperBound;
 		public DateTimeRange(IGlobalContext GlobalContext)
 		{
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
@@ -22,8 +22,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
-			LowerBound = new RangeSnapshot(GlobalContext);
-			UpperBound = new RangeSnapshot(GlobalContext);
+			LowerBound = new TimeRangeData(GlobalContext);
+			UpperBound = new TimeRangeData(GlobalContext);
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 		{
@@ -38,8 +38,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			DateTimeRange src = (DateTimeRange)obj;
-			LowerBound = (RangeSnapshot)src.LowerBound.__getDeepCopy(GlobalContext);
-			UpperBound = (RangeSnapshot)src.UpperBound.__getDeepCopy(GlobalContext);
+			LowerBound = (TimeRangeData)src.LowerBound.__getDeepCopy(GlobalContext);
+			UpperBound = (TimeRangeData)src.UpperBound.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool Reset(bool initRetains, bool inCopyCode, IGlobalContext GlobalContext)
 		{
