@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					colors.PrimaryColor=(this.OffsetY & 0xFFFFFFFFL);
 				}
 				globals.Visuelembase.Hj(rect,slots,GlobalContext);
-				globals.Visuelembase.Commands.Drawer.axf(slots,false,colors,1,Data,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.DrawByStateSimple(slots,false,colors,1,Data,GlobalContext);
 				return result;
 			}
 			// The arrow is a downward triangle whose half-width is a fifth of the box height minus
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				globals.Visuelembase.Commands.Drawer.amx(slots,ItemData.isInitialized,true,true,true,Data,DrawState,false,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(slots,ItemData.isInitialized,true,true,true,Data,DrawState,false,GlobalContext);
 			}
 			DrawItemList(rect,size,GlobalContext);
 		}
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(92,"VisuFbComboBoxInteger.HanldeOpen: The element id for the input position cannot be determined"),globals.Cmplog.Evw.evy,GlobalContext);
+				globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(92,"VisuFbComboBoxInteger.HanldeOpen: The element id for the input position cannot be determined"),globals.Cmplog.EventFlags.FlagA,GlobalContext);
 			}
 			return result;
 		}
@@ -984,15 +984,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					return result;
 				}
-				globals.Visuelembase.Commands.Drawer.amx(innerSlots,ItemData.isInitialized,true,true,false,Data,DrawState,true,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(innerSlots,ItemData.isInitialized,true,true,false,Data,DrawState,true,GlobalContext);
 			}
 			else
 			{
-				globals.Visuelembase.Commands.Drawer.apj(innerSlots,false,Data,colors,false,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.DrawSelectionFrame(innerSlots,false,Data,colors,false,GlobalContext);
 				if(!IsContentHidden)
 				{
 					globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
-					globals.Visuelembase.Commands.Drawer.amx(innerSlots,ItemData.isInitialized,true,false,true,Data,DrawState,false,GlobalContext);
+					globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(innerSlots,ItemData.isInitialized,true,false,true,Data,DrawState,false,GlobalContext);
 				}
 			}
 			return result;
