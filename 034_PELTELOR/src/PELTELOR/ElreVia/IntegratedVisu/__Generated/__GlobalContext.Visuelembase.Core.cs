@@ -27,6 +27,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// Logs a message made of a source text and the message after it (old name Gc: "...: Unknown
+            /// wParam1: " and the value, or the XY chart's component and message, as ReportError is called).
+            /// </summary>
+            public void ReportError(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(source, message), logClass, GlobalContext);
+            }
+
+            /// <summary>The same with a third text after the message (the curve's number).</summary>
+            public void Gd(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                ReportError(source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(message, detail), logClass, GlobalContext);
+            }
+
+            /// <summary>
             /// The host functions that the element base library calls (the converter's external functions):
             /// each hands its arguments to the visualisation instance's method of the same name, which
             /// forwards them to the host's IRequiredExternalMethods.

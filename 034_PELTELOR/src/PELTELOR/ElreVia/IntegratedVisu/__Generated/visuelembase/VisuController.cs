@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// The sentinel visu for this client is logged with the client id, and the event is
 				// then dropped.
-				__globalContext.Visuelembase.Gc(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
+				__globalContext.Visuelembase.ReportError(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			if (redrawRequested)
 			{

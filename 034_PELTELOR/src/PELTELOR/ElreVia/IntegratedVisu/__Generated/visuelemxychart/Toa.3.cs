@@ -616,7 +616,7 @@ if (this.gyy==-1)
     this.gyy= 0;
     if (this.gyy==-1)
     {
-        f.Visuelembase.Gc( uel, trc.ttc( f.Visuelemxychart.Trg.trj, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
+        f.Visuelembase.ReportError( uel, trc.ttc( f.Visuelemxychart.Trg.trj, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
     }
 }
 if (this.suh==-1)
@@ -628,7 +628,7 @@ if (this.suh==-1)
         this.suh= 0;
         if (this.suh==-1)
         {
-            f.Visuelembase.Gc( uel, trc.ttc( f.Visuelemxychart.Trg.trk, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
+            f.Visuelembase.ReportError( uel, trc.ttc( f.Visuelemxychart.Trg.trk, true, GlobalContext), f.Visuelemxychart.Uvk.djo, GlobalContext);
         }
     }
 }
@@ -1002,7 +1002,7 @@ while (!(i > this.uen - 1))
 // is reported.
 if (i > this.uen - 1)
 {
-    f.Visuelembase.Gc( uel, trc.ttc(f.Visuelemxychart.Trg.tru,false, GlobalContext), f.Visuelemxychart.Uvk.djn, GlobalContext);
+    f.Visuelembase.ReportError( uel, trc.ttc(f.Visuelemxychart.Trg.tru,false, GlobalContext), f.Visuelemxychart.Uvk.djn, GlobalContext);
 }
 }
 

@@ -765,7 +765,7 @@ using System.Drawing;
             // ClientSlotCount, and an error message is reported.
             if ((slot > (this.ClientSlotCount - 1)))
             {
-                __applContext.Visuelembase.Gc(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.aamq.aane, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
+                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.aamq.aane, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
             }
         }
         

@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 }
                 else
                 {
-                    globals.Visuelembase.Gc(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(63, "VisuFbInputBase.prvCheckMouseOwnerShipEvents: Unknown wParam1: "), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_STRING(visuEvent.Flags), globals.Cmplog.EventFlags.FlagA, GlobalContext);
+                    globals.Visuelembase.ReportError(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(63, "VisuFbInputBase.prvCheckMouseOwnerShipEvents: Unknown wParam1: "), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_STRING(visuEvent.Flags), globals.Cmplog.EventFlags.FlagA, GlobalContext);
                 }
                 handled = true;
             }
