@@ -254,13 +254,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             arrowHead[1] = new Qpm(GlobalContext);
             arrowHead[2] = new Qpm(GlobalContext);
             qqd.DrawLine(qqe, ((IVisuStructVector)(qxq)), ((IVisuStructVector)(qxr)), GlobalContext);
-            direction = __context.Visufplot.qud(qxr, qxq, GlobalContext);
-            scaledUnit = __context.Visufplot.rri(__context.Visufplot.rrk(__context.Visufplot.rrl(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.qvj(direction, GlobalContext), GlobalContext);
-            rotationLeft = __context.Visufplot.rrm(rrh, GlobalContext);
-            rotationRight = __context.Visufplot.rrm((0 - rrh), GlobalContext);
+            direction = __context.Visufplot.VectorSub(qxr, qxq, GlobalContext);
+            scaledUnit = __context.Visufplot.rri(__context.Visufplot.VectorScale(__context.Visufplot.VectorNormalize(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+            rotationLeft = __context.Visufplot.RotationMatrix(rrh, GlobalContext);
+            rotationRight = __context.Visufplot.RotationMatrix((0 - rrh), GlobalContext);
             arrowHead[0] = ((Qpm)(qxr.__getDeepCopy(GlobalContext)));
-            arrowHead[1] = __context.Visufplot.qtq(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
-            arrowHead[2] = __context.Visufplot.qtq(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[1] = __context.Visufplot.VectorAdd(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[2] = __context.Visufplot.VectorAdd(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
             qqd.FillPolygon(qqe.GetBrush(GlobalContext), arrowHead, ((short)(3)), GlobalContext);
         }
         
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 ratio = ((float)((((double)(this.sry)) / ((double)(span)))));
             }
             delta = ((Qpm)(this.GetDelta(GlobalContext)));
-            GetOrigin = __context.Visufplot.qtq(this.rjp, __context.Visufplot.rrk(delta, ratio, GlobalContext), GlobalContext);
+            GetOrigin = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.VectorScale(delta, ratio, GlobalContext), GlobalContext);
             return GetOrigin;
         }
         
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // zero.
             if ((range != 0)) {
                 ratio = ((float)((((double)(offset)) / ((double)(range)))));
-                AxisToGlobal2 = __context.Visufplot.qtq(this.rjp, __context.Visufplot.rvb(ratio, delta, GlobalContext), GlobalContext);
+                AxisToGlobal2 = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.rvb(ratio, delta, GlobalContext), GlobalContext);
             }
             return AxisToGlobal2;
         }
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             delta = ((Qpm)(this.GetDelta(GlobalContext)));
             // The axis is drawn from pos to pos + delta, with the arrowhead at the far end, using
             // the axis line pen rke.
-            this.axf(qqd, this.rke, pos, __context.Visufplot.qtq(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
+            this.axf(qqd, this.rke, pos, __context.Visufplot.VectorAdd(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
         }
         
         public virtual void Initialize(Rgo qsn, Qpm qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
@@ -539,12 +539,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 if ((1 == this.GetAxisType(GlobalContext))) {
                     offset.qpn = 5;
                     offset.qpo = 0;
-                    textPos = __context.Visufplot.qtq(__context.Visufplot.qtq(this.rjp, delta, GlobalContext), offset, GlobalContext);
+                    textPos = __context.Visufplot.VectorAdd(__context.Visufplot.VectorAdd(this.rjp, delta, GlobalContext), offset, GlobalContext);
                 }
                 else {
                     offset.qpn = 50;
                     offset.qpo = 15;
-                    textPos = __context.Visufplot.qud(__context.Visufplot.qtq(this.rjp, delta, GlobalContext), offset, GlobalContext);
+                    textPos = __context.Visufplot.VectorSub(__context.Visufplot.VectorAdd(this.rjp, delta, GlobalContext), offset, GlobalContext);
                 }
                 hasDrawContext2 = (!((drawContext2 = (qqd as IDrawContext2)) == null));
                 // Plain text is used when the caption string is non-empty and rhk equals E.yd, or
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A zero length skips the division, and the result is 0 whatever the minimum is.
             if ((length != 0)) {
                 unit = this.rmc(GlobalContext);
-                projection = __context.Visufplot.rrc(unit, __context.Visufplot.qud(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
+                projection = __context.Visufplot.rrc(unit, __context.Visufplot.VectorSub(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
                 ratio = (projection / length);
                 range = this.GetRange2(GlobalContext);
                 // The result is converted to LINT, so the fraction of a value between whole axis

@@ -247,15 +247,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             points[1] = new Rce(GlobalContext);
             points[2] = new Rce(GlobalContext);
             drawContext.DrawLine(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen)(pen)), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(start)), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(end)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            direction = context.Visufplot.rgw(end, start, GlobalContext);
-            arrowBase = context.Visufplot.sdv(context.Visufplot.sdx(context.Visufplot.sdy(direction, GlobalContext), arrowLength, GlobalContext), context.Visufplot.ric(direction, GlobalContext), GlobalContext);
-            rotationLeft = context.Visufplot.sdz(arrowWidth, GlobalContext);
-            rotationRight = context.Visufplot.sdz(0f - arrowWidth, GlobalContext);
+            direction = context.Visufplot.VectorSub(end, start, GlobalContext);
+            arrowBase = context.Visufplot.sdv(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), arrowLength, GlobalContext), context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+            rotationLeft = context.Visufplot.RotationMatrix(arrowWidth, GlobalContext);
+            rotationRight = context.Visufplot.RotationMatrix(0f - arrowWidth, GlobalContext);
             // The tip of the arrowhead sits exactly on the line end; the two rotated points form
             // its base.
             points[0] = ((Rce)(end.__getDeepCopy(GlobalContext)));
-            points[1] = context.Visufplot.rgj(end, rotationLeft.rym(arrowBase, GlobalContext), GlobalContext);
-            points[2] = context.Visufplot.rgj(end, rotationRight.rym(arrowBase, GlobalContext), GlobalContext);
+            points[1] = context.Visufplot.VectorAdd(end, rotationLeft.rym(arrowBase, GlobalContext), GlobalContext);
+            points[2] = context.Visufplot.VectorAdd(end, rotationRight.rym(arrowBase, GlobalContext), GlobalContext);
             drawContext.FillPolygon(pen.GetBrush(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(points)), ((short)(3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 fraction = ((float)(((float)((((double)(this.tem)) / ((double)(span)))))));
             }
             delta = ((Rce)(this.GetDelta(GlobalContext)));
-            result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.rgj(this.rwg, context.Visufplot.sdx(((Rce)(delta)), fraction, GlobalContext), GlobalContext)));
+            result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorAdd(this.rwg, context.Visufplot.VectorScale(((Rce)(delta)), fraction, GlobalContext), GlobalContext)));
             return result;
         }
         
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // position + 0.25 * delta. Values outside the range give fractions below 0 or
                 // above 1, which land off the drawn axis.
                 fraction = ((float)(((float)((((double)(offset)) / ((double)(range)))))));
-                result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.rgj(this.rwg, context.Visufplot.sho(fraction, delta, GlobalContext), GlobalContext)));
+                result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorAdd(this.rwg, context.Visufplot.sho(fraction, delta, GlobalContext), GlobalContext)));
             }
             return result;
         }
@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             delta = ((Rce)(this.GetDelta(GlobalContext)));
             // The arrowhead is 10 units long; the value passed as its width is a context setting
             // divided by 7.
-            this.axf(drawContext, this.rwv, start, context.Visufplot.rgj(start, delta, GlobalContext), 10, ((float)((context.Visufplot.Rif.erg / 7d))), GlobalContext);
+            this.axf(drawContext, this.rwv, start, context.Visufplot.VectorAdd(start, delta, GlobalContext), 10, ((float)((context.Visufplot.Rif.erg / 7d))), GlobalContext);
         }
         
         public virtual void DrawDescription(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -509,12 +509,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 if ((1 == this.GetAxisType(GlobalContext))) {
                     offset.rcf = 5;
                     offset.rcg = 0;
-                    textPos = context.Visufplot.rgj(context.Visufplot.rgj(this.rwg, delta, GlobalContext), offset, GlobalContext);
+                    textPos = context.Visufplot.VectorAdd(context.Visufplot.VectorAdd(this.rwg, delta, GlobalContext), offset, GlobalContext);
                 }
                 else {
                     offset.rcf = 50;
                     offset.rcg = 15;
-                    textPos = context.Visufplot.rgw(context.Visufplot.rgj(this.rwg, delta, GlobalContext), offset, GlobalContext);
+                    textPos = context.Visufplot.VectorSub(context.Visufplot.VectorAdd(this.rwg, delta, GlobalContext), offset, GlobalContext);
                 }
                 drawContext2 = drawContext as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext2;
                 hasDrawContext2 = (drawContext2 != null);
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 unit = this.ryt(GlobalContext);
                 // Projects the offset from the axis position onto the unit direction, so a point
                 // off the axis line still maps to the value at its foot on the axis.
-                projection = context.Visufplot.sdp(unit, context.Visufplot.rgw(((Rce)(point)), this.rwg, GlobalContext), GlobalContext);
+                projection = context.Visufplot.sdp(unit, context.Visufplot.VectorSub(((Rce)(point)), this.rwg, GlobalContext), GlobalContext);
                 // The projection is in screen units, so dividing by the length gives the fraction
                 // of the range. The unit vector for a vertical axis points up (0, -1) because
                 // screen y grows downward.
