@@ -415,7 +415,7 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                     // no line lies on top of the axis.
                     if (r.Y< v.TopLeft.Y)
                     {
-                        f.Visufplot.uay( tzr,r,s,this.tzl,(Int16)1,t, tzs, GlobalContext);
+                        f.Visufplot.DrawLine( tzr,r,s,this.tzl,(Int16)1,t, tzs, GlobalContext);
                     }
                     m= false;
                 }
@@ -439,7 +439,7 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                     // axis borders themselves.
                     if ((r.X> w)& (r.X< x))
                     {
-                        f.Visufplot.uay( tzr,r,s,this.tzl,(Int16)1,t, tzs, GlobalContext);
+                        f.Visufplot.DrawLine( tzr,r,s,this.tzl,(Int16)1,t, tzs, GlobalContext);
                     }
                     m= false;
                 }

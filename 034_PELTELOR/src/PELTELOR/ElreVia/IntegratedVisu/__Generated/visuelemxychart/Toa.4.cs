@@ -1171,7 +1171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // Grid line
                             lineRect.TopLeft.Y = pos;
                             lineRect.BottomRight.Y = lastPos;
-                            globals.Visufplot.ukj(tzr, lineRect, 1, color, color, null, tzs, GlobalContext);
+                            globals.Visufplot.DrawConnectorLine(tzr, lineRect, 1, color, color, null, tzs, GlobalContext);
                         }
                         // end if
                         // Remember height of this grid

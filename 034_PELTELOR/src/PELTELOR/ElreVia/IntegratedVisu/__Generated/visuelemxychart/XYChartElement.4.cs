@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  current.X = values[valueIndex];
                                  current.Y = values[valueIndex+1];
                                  if ( pointIndex!=0 ) {
-                                    ctx.Visufplot.aafd( paint, previous, current, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, previous, current, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
                                  previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
@@ -399,11 +399,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     lineStart = (cmpvisuhandler.VisuPoint)previous.__getDeepCopy( GlobalContext );
                                     lineEnd.X = current.X;
                                     lineEnd.Y = previous.Y;
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                     lineStart.X = current.X;
                                     lineStart.Y = previous.Y;
                                     lineEnd = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
                                  previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
@@ -426,11 +426,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     lineStart = (cmpvisuhandler.VisuPoint)previous.__getDeepCopy( GlobalContext );
                                     lineEnd.X = previous.X;
                                     lineEnd.Y = current.Y;
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                     lineStart.X = previous.X;
                                     lineStart.Y = current.Y;
                                     lineEnd = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
                                  previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  color = curve.MinX&4294967295;
                               }
 
-                              ctx.Visufplot.aaex( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
+                              ctx.Visufplot.DrawConnectorLine( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
                               lineStart.X = (short)(bar.TopLeft.X+1);
                               lineStart.Y = bar.BottomRight.Y;
                               lineEnd.X = (short)(bar.BottomRight.X-1);
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  color = curve.MinX&4294967295;
                               }
 
-                              ctx.Visufplot.aaex( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
+                              ctx.Visufplot.DrawConnectorLine( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
                               lineStart.X = (short)(bar.TopLeft.X+1);
                               lineStart.Y = bar.BottomRight.Y;
                               lineEnd.X = (short)(bar.BottomRight.X-1);

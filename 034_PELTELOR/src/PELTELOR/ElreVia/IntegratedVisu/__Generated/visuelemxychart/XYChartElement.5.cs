@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								if (color == this.MaxTime) {
 									band.TopLeft.Y = currentPosition;
 									band.BottomRight.Y = lastPosition;
-									globals.Visufplot.aaex(paintContext,band,(short)1,color,color,null,drawFlag,GlobalContext);
+									globals.Visufplot.DrawConnectorLine(paintContext,band,(short)1,color,color,null,drawFlag,GlobalContext);
 								}
 								lastPosition = currentPosition;
 							}
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							color = (long)(this.MaxTime & 4294967295L);
 							band.TopLeft.Y = (short)((int)focusArea.TopLeft.Y - (int)((short)1));
 							band.BottomRight.Y = (short)currentPosition;
-							globals.Visufplot.aaex(paintContext,band,(short)1,color,color,null,drawFlag,GlobalContext);
+							globals.Visufplot.DrawConnectorLine(paintContext,band,(short)1,color,color,null,drawFlag,GlobalContext);
 						}
 					}
 				}

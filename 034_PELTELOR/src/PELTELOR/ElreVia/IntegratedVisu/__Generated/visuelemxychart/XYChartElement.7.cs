@@ -598,7 +598,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 corners[2].Y = point.Y;
                 corners[3].X = point.X;
                 corners[3].Y = ( short ) ( point.Y + ( lineWidth + 2 ) );
-                globals.Visufplot.abkf( paintContext, corners, 4, color, forceRedraw, GlobalContext );
+                globals.Visufplot.DrawPolyline( paintContext, corners, 4, color, forceRedraw, GlobalContext );
             }
             else if ( curve.VisuData.PointStyle == 2 ) {
                 corners[0].X = ( short ) ( point.X - ( lineWidth + 2 ) );

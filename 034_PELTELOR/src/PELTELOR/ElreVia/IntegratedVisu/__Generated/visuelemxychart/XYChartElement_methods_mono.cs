@@ -248,7 +248,7 @@ using System.Drawing;
                 // masked to 32 bits so the value stays in DWORD range.
                 dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcl) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
-                __applContext.Visufplot.unb(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
+                __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
                 // The short casts wrap silently. A padding at the short limit would wrap instead
                 // of saturating.
                 points[0].X = ((short)((points[0].X + 1)));
@@ -261,7 +261,7 @@ using System.Drawing;
                 points[3].Y = points[2].Y;
                 dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcm) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
-                __applContext.Visufplot.unb(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
+                __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
             }
         }
         

@@ -984,7 +984,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             cmpvisuhandler.VisuRectangle area = new cmpvisuhandler.VisuRectangle(GlobalContext);
             PlotBrush brush = new PlotBrush(GlobalContext);
             area = (cmpvisuhandler.VisuRectangle)ClipArea.__getDeepCopy(GlobalContext);
-            f.Visufplot.aaex(paintContext, area, styleIndex, color, color, style, direct, GlobalContext);
+            f.Visufplot.DrawConnectorLine(paintContext, area, styleIndex, color, color, style, direct, GlobalContext);
         }
 
         public virtual short MeasureTextBounds(ConvertedIECCode.ShortWrapper width, ConvertedIECCode.ShortWrapper height, ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1171,7 +1171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // bottom.
                     captionRect.BottomRight.X = (short)((short)(captionRect.BottomRight.X + 1));
                     captionRect.BottomRight.Y = (short)((short)(captionRect.BottomRight.Y + 1));
-                    f.Visufplot.aafh(paintContext, Caption, captionRect, captionFlags, captionId, direct, GlobalContext);
+                    f.Visufplot.DrawTextInSegment(paintContext, Caption, captionRect, captionFlags, captionId, direct, GlobalContext);
                 }
                 if ((flags & f.Visufplot.zvd.axb) != 0L)
                 {

@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         // at 32767.
                         TextRect.BottomRight.X = (short)(TextRect.BottomRight.X + 1);
                         TextRect.BottomRight.Y = (short)(TextRect.BottomRight.Y + 1);
-                        Context.Visufplot.aafh(pArgs, this.Text, TextRect, TextFlags, HighColor, pDesignMode, GlobalContext);
+                        Context.Visufplot.DrawTextInSegment(pArgs, this.Text, TextRect, TextFlags, HighColor, pDesignMode, GlobalContext);
                     }
 		}
 

@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       VisuRectangle rect = new VisuRectangle(GlobalContext);
       Pwe brush = new Pwe(GlobalContext);
       rect = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
-      globals.Visufplot.ygg(xvc, rect, cbt, ane, ane, qlo, xvd, GlobalContext);
+      globals.Visufplot.DrawConnectorLine(xvc, rect, cbt, ane, ane, qlo, xvd, GlobalContext);
     }
     
     /// <summary>
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           // The title rectangle grows by one pixel at the bottom right before drawing.
           titleRect.BottomRight.X = ((short)((titleRect.BottomRight.X + 1)));
           titleRect.BottomRight.Y = ((short)((titleRect.BottomRight.Y + 1)));
-          globals.Visufplot.xwk(xvc, this.xvn, titleRect, titleFlags, titleColor, 
+          globals.Visufplot.DrawTextInSegment(xvc, this.xvn, titleRect, titleFlags, titleColor, 
             xvd, GlobalContext);
         }
         // Axis line placement: along the top edge of ydy when horizontal, along the left edge when
@@ -1401,7 +1401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       }
       else {
       }
-      globals.Visufplot.xwf(xvc, start, end, ptb.GetColor(GlobalContext), 1, dashing, xvd, GlobalContext);
+      globals.Visufplot.DrawLine(xvc, start, end, ptb.GetColor(GlobalContext), 1, dashing, xvd, GlobalContext);
     }
     
     /// <summary>
