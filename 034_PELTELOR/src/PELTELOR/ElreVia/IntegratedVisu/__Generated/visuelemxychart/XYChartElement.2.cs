@@ -579,13 +579,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// they count upward from the bottom edge, so values grow upward.
 				if (axisIndex == ActiveAxisIndex)
 				{
-					extent = __GC.Visufplot.tut(rect, GlobalContext);
+					extent = __GC.Visufplot.GetHorizontalExtent(rect, GlobalContext);
 					startPixel = (short)(startPixel - rect.TopLeft.X);
 					endPixel = (short)(endPixel - rect.TopLeft.X);
 				}
 				else
 				{
-					extent = __GC.Visufplot.tuu(rect, GlobalContext);
+					extent = __GC.Visufplot.GetVerticalExtent(rect, GlobalContext);
 					startPixel = (short)(rect.BottomRight.Y - startPixel);
 					endPixel = (short)(rect.BottomRight.Y - endPixel);
 				}

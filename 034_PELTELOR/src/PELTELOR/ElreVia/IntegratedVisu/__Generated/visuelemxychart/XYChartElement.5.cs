@@ -535,21 +535,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if ((int)this.AxisConfig.CursorEnabled != (int)((short)0)) {
 				// MinValue marks an unset cursor. It is only started when the plot extent is more
 				// than 1 pixel: X at the middle, Y at the middle measured up from the bottom.
-				if (!(this.ChartState.OffsetX != this.MinValue) & (int)globals.Visufplot.tut(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
-					this.ChartState.OffsetX = (short)((int)this.ChartState.TooltipHandle.TopLeft.X + (int)((int)globals.Visufplot.tut(this.ChartState.TooltipHandle,GlobalContext) / (short)2));
+				if (!(this.ChartState.OffsetX != this.MinValue) & (int)globals.Visufplot.GetHorizontalExtent(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
+					this.ChartState.OffsetX = (short)((int)this.ChartState.TooltipHandle.TopLeft.X + (int)((int)globals.Visufplot.GetHorizontalExtent(this.ChartState.TooltipHandle,GlobalContext) / (short)2));
 				}
-				if (!(this.ChartState.OffsetY != this.MinValue) & (int)globals.Visufplot.tuu(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
-					this.ChartState.OffsetY = (short)((int)this.ChartState.TooltipHandle.BottomRight.Y - (int)((int)globals.Visufplot.tuu(this.ChartState.TooltipHandle,GlobalContext) / (short)2));
+				if (!(this.ChartState.OffsetY != this.MinValue) & (int)globals.Visufplot.GetVerticalExtent(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
+					this.ChartState.OffsetY = (short)((int)this.ChartState.TooltipHandle.BottomRight.Y - (int)((int)globals.Visufplot.GetVerticalExtent(this.ChartState.TooltipHandle,GlobalContext) / (short)2));
 				}
-				if (!(this.ChartState.DeltaX != this.MinValue) & (int)globals.Visufplot.tut(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
+				if (!(this.ChartState.DeltaX != this.MinValue) & (int)globals.Visufplot.GetHorizontalExtent(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
 					// The Delta cursor starts at 1/2 + 1/10 of the extent so it does not sit on
 					// top of the Offset cursor. Example: width 200 gives 100 + 20 = 120 pixels
 					// from the left.
-					index = (short)((int)globals.Visufplot.tut(this.ChartState.TooltipHandle,GlobalContext) / (int)((short)2) + (int)((int)globals.Visufplot.tut(this.ChartState.TooltipHandle,GlobalContext) / (short)10));
+					index = (short)((int)globals.Visufplot.GetHorizontalExtent(this.ChartState.TooltipHandle,GlobalContext) / (int)((short)2) + (int)((int)globals.Visufplot.GetHorizontalExtent(this.ChartState.TooltipHandle,GlobalContext) / (short)10));
 					this.ChartState.DeltaX = (short)((int)this.ChartState.TooltipHandle.TopLeft.X + (int)index);
 				}
-				if (!(this.ChartState.DeltaY != this.MinValue) & (int)globals.Visufplot.tuu(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
-					index = (short)((int)globals.Visufplot.tuu(this.ChartState.TooltipHandle,GlobalContext) / (int)((short)2) + (int)((int)globals.Visufplot.tuu(this.ChartState.TooltipHandle,GlobalContext) / (short)10));
+				if (!(this.ChartState.DeltaY != this.MinValue) & (int)globals.Visufplot.GetVerticalExtent(this.ChartState.TooltipHandle,GlobalContext) > (int)((short)1)) {
+					index = (short)((int)globals.Visufplot.GetVerticalExtent(this.ChartState.TooltipHandle,GlobalContext) / (int)((short)2) + (int)((int)globals.Visufplot.GetVerticalExtent(this.ChartState.TooltipHandle,GlobalContext) / (short)10));
 					this.ChartState.DeltaY = (short)((int)this.ChartState.TooltipHandle.BottomRight.Y - (int)index);
 				}
 			}

@@ -111,7 +111,7 @@ public class PlotController
 		rectangle.BottomRight.Y = element.Items[(int)__context.Visuelembase.Constants2.CornerBottomRight].Y;
 		// The rectangle's top-left coordinates go into the first two BeginDrawing arguments, and
 		// the last two come from tut and tuu applied to the whole rectangle.
-		result = this.BeginDrawing(rectangle.TopLeft.X, rectangle.TopLeft.Y, __context.Visufplot.tut(rectangle, GlobalContext), __context.Visufplot.tuu(rectangle, GlobalContext), GlobalContext);
+		result = this.BeginDrawing(rectangle.TopLeft.X, rectangle.TopLeft.Y, __context.Visufplot.GetHorizontalExtent(rectangle, GlobalContext), __context.Visufplot.GetVerticalExtent(rectangle, GlobalContext), GlobalContext);
 		return result;
 	}
 	
@@ -123,7 +123,7 @@ public class PlotController
 		// anything that follows.
 		rectangle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rectangle.__getDeepCopy(GlobalContext);
 		IVisuPaintContext result = (IVisuPaintContext)null;
-		result = this.BeginDrawing(rectangle.TopLeft.X, rectangle.TopLeft.Y, __context.Visufplot.tut(rectangle, GlobalContext), __context.Visufplot.tuu(rectangle, GlobalContext), GlobalContext);
+		result = this.BeginDrawing(rectangle.TopLeft.X, rectangle.TopLeft.Y, __context.Visufplot.GetHorizontalExtent(rectangle, GlobalContext), __context.Visufplot.GetVerticalExtent(rectangle, GlobalContext), GlobalContext);
 		return result;
 	}
 	

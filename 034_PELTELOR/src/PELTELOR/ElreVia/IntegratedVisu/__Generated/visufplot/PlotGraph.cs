@@ -2432,11 +2432,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             RangeEnd = (double)end;
             if ((OptionFlags & f.Visufplot.zvd.axb) == f.Visufplot.zvd.axb)
             {
-                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.tut(DataArea, GlobalContext), GlobalContext);
+                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.GetHorizontalExtent(DataArea, GlobalContext), GlobalContext);
             }
             else
             {
-                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.tuu(DataArea, GlobalContext), GlobalContext);
+                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.GetVerticalExtent(DataArea, GlobalContext), GlobalContext);
             }
         }
 
