@@ -265,9 +265,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          points[2] = new PlotVector(GlobalContext);
          direction = (PlotVector)context.Visufplot.VectorSub(end, start, GlobalContext);
          // The arrow vector is derived from the axis direction and arrowLength.
-         arrowVector = (PlotVector)context.Visufplot.qjv(context.Visufplot.qjx(context.Visufplot.qjy(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
-         rotation = (Qeg)context.Visufplot.qjz((float)arrowAngle, GlobalContext);
-         counterRotation = (Qeg)context.Visufplot.qjz((float)(0.0f - arrowAngle), GlobalContext);
+         arrowVector = (PlotVector)context.Visufplot.qjv(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+         rotation = (Qeg)context.Visufplot.RotationMatrix((float)arrowAngle, GlobalContext);
+         counterRotation = (Qeg)context.Visufplot.RotationMatrix((float)(0.0f - arrowAngle), GlobalContext);
          points[0] = (PlotVector)((PlotVector)end).__getDeepCopy(GlobalContext);
          points[1] = (PlotVector)context.Visufplot.VectorAdd(end, rotation.qeh(arrowVector, GlobalContext), GlobalContext);
          points[2] = (PlotVector)context.Visufplot.VectorAdd(end, counterRotation.qeh(arrowVector, GlobalContext), GlobalContext);
@@ -626,7 +626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             ratio = (float)((float)qcd / (float)span);
          }
          delta = (PlotVector)GetDelta(GlobalContext);
-         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qjx(delta, (float)ratio, GlobalContext), GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorScale(delta, (float)ratio, GlobalContext), GlobalContext);
          return result;
       }
       

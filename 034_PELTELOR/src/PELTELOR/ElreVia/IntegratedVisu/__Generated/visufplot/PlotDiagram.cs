@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         if (((additionalYAxis = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                             if (additionalYAxis.HasVisibleVariables(GlobalContext)) {
                                 if (((axis2 = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis2)) != null)) {
-                                    spacing = _GlobalContext.Visufplot.sqm(axis, measurer, labelSizes, GlobalContext);
+                                    spacing = _GlobalContext.Visufplot.MeasureAxisLabel(axis, measurer, labelSizes, GlobalContext);
                                     // Offset accumulates over visible axes only, so a hidden axis
                                     // leaves no gap.
                                     offset = ((System.Int16)((offset 

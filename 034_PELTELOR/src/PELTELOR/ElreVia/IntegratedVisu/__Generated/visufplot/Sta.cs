@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             IVisuStructVector GetDelta = new Qpm(GlobalContext);
             Qpm unit = new Qpm(GlobalContext);
             unit = this.rmc(GlobalContext);
-            GetDelta = __context.Visufplot.rvb(this.rjq, unit, GlobalContext);
+            GetDelta = __context.Visufplot.VectorMultiply(this.rjq, unit, GlobalContext);
             return GetDelta;
         }
         
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // zero.
             if ((range != 0)) {
                 ratio = ((float)((((double)(offset)) / ((double)(range)))));
-                AxisToGlobal2 = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.rvb(ratio, delta, GlobalContext), GlobalContext);
+                AxisToGlobal2 = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.VectorMultiply(ratio, delta, GlobalContext), GlobalContext);
             }
             return AxisToGlobal2;
         }
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A zero length skips the division, and the result is 0 whatever the minimum is.
             if ((length != 0)) {
                 unit = this.rmc(GlobalContext);
-                projection = __context.Visufplot.rrc(unit, __context.Visufplot.VectorSub(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
+                projection = __context.Visufplot.VectorDot(unit, __context.Visufplot.VectorSub(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
                 ratio = (projection / length);
                 range = this.GetRange2(GlobalContext);
                 // The result is converted to LINT, so the fraction of a value between whole axis

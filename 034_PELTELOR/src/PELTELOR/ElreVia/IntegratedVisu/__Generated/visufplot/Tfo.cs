@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new Rce(GlobalContext);
             Rce unit = new Rce(GlobalContext);
             unit = this.ryt(GlobalContext);
-            result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.sho(this.rwh, unit, GlobalContext)));
+            result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorMultiply(this.rwh, unit, GlobalContext)));
             return result;
         }
         
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // position + 0.25 * delta. Values outside the range give fractions below 0 or
                 // above 1, which land off the drawn axis.
                 fraction = ((float)(((float)((((double)(offset)) / ((double)(range)))))));
-                result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorAdd(this.rwg, context.Visufplot.sho(fraction, delta, GlobalContext), GlobalContext)));
+                result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorAdd(this.rwg, context.Visufplot.VectorMultiply(fraction, delta, GlobalContext), GlobalContext)));
             }
             return result;
         }
