@@ -514,6 +514,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         
         public short IndexD;
         
+        public short nme;
+        
         public bool FlagE;
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PointC;
@@ -564,6 +566,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.Values = null;
             this.IndexC = 0;
             this.IndexD = 0;
+            this.nme = 0;
             this.FlagE = false;
             this.PointC = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             this.DataA = 0;
@@ -612,6 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.Values = _obj.Values;
             this.IndexC = _obj.IndexC;
             this.IndexD = _obj.IndexD;
+            this.nme = _obj.nme;
             this.FlagE = _obj.FlagE;
             this.PointC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(_obj.PointC.__getDeepCopy(GlobalContext)));
             this.DataA = _obj.DataA;
