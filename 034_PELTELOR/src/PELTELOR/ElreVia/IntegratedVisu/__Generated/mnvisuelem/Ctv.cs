@@ -221,13 +221,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)2880254039L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.Source.ue = (bool)currentObject;
+                    bxl.Source.IsEnabled = (bool)currentObject;
                 }
             
                 currentId = (long)2496894244L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.Source.agy = (bool)currentObject;
+                    bxl.Source.IsFocused = (bool)currentObject;
                 }
             
                 currentId = (long)1992176533L;

@@ -309,8 +309,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     CallHandler = (IComplexElementCall)value;
                 if (TryRead(values, 1128707560L, ref key, ref value))
                 {
-                    ElementBinding.dy = (string)value;
-                    ElementBinding.ea = this;
+                    ElementBinding.VariableName = (string)value;
+                    ElementBinding.Element = this;
                 }
                 if (TryRead(values, 1890135627L, ref key, ref value))
                     DefaultIndex = Convert.ToInt16(value);
@@ -345,26 +345,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Setting a handler name binds fof to this element and clears ff.
                 if (TryRead(values, 2477733581L, ref key, ref value))
                 {
-                    ClickBinding.ez = (string)value;
-                    ClickBinding.ea = this;
+                    ClickBinding.VarText = (string)value;
+                    ClickBinding.OwningElement = this;
                     ClickBinding.ff = false;
                 }
                 if (TryRead(values, 2477733598L, ref key, ref value))
-                    ClickBinding.blk = (string)value;
+                    ClickBinding.TextConversion = (string)value;
                 if (TryRead(values, 4168582468L, ref key, ref value))
                 {
-                    ClickBinding.fa = (string)value;
-                    ClickBinding.ea = this;
+                    ClickBinding.VarTooltip = (string)value;
+                    ClickBinding.OwningElement = this;
                     ClickBinding.ff = false;
                 }
                 if (TryRead(values, 4168582485L, ref key, ref value))
-                    ClickBinding.bll = (string)value;
+                    ClickBinding.TooltipConversion = (string)value;
                 if (TryRead(values, 2589246937L, ref key, ref value))
-                    ClickBinding.eu = Convert.ToInt32(value);
+                    ClickBinding.TypeCode = Convert.ToInt32(value);
                 if (TryRead(values, 2852968045L, ref key, ref value))
                 {
-                    ClickBinding.bwv = (string)value;
-                    ClickBinding.ea = this;
+                    ClickBinding.TextListName = (string)value;
+                    ClickBinding.OwningElement = this;
                     ClickBinding.ff = false;
                 }
                 if (TryRead(values, 1999528970L, ref key, ref value))
@@ -391,13 +391,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 1357845152L, ref key, ref value))
                     HelpElement.db.bef = Convert.ToInt16(value);
                 if (TryRead(values, 3812933378L, ref key, ref value))
-                    HelpElement.dc = Convert.ToInt32(value);
+                    HelpElement.ChangeFlags = Convert.ToInt32(value);
                 if (TryRead(values, 2880254039L, ref key, ref value))
-                    DataBinder.ei.ue = (bool)value;
+                    DataBinder.Source.ue = (bool)value;
                 if (TryRead(values, 2496894244L, ref key, ref value))
-                    DataBinder.ei.agy = (bool)value;
+                    DataBinder.Source.agy = (bool)value;
                 if (TryRead(values, 1992176533L, ref key, ref value))
-                    DataBinder.ej = Convert.ToInt32(value);
+                    DataBinder.ChangeMask = Convert.ToInt32(value);
                 if (TryRead(values, 2831247615L, ref key, ref value))
                     InputBinding = (__Generated.visuinputs.VisuFbInputBase)value;
                 if (TryRead(values, 1636615684L, ref key, ref value))

@@ -497,8 +497,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ElementBinding.dy = ((string)(value));
-     ElementBinding.ea = this;
+     ElementBinding.VariableName = ((string)(value));
+     ElementBinding.Element = this;
     }
     id = 1890135627L;
     if (values.ContainsKey(id))
@@ -594,8 +594,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ClickBinding.ez = ((string)(value));
-     ClickBinding.ea = this;
+     ClickBinding.VarText = ((string)(value));
+     ClickBinding.OwningElement = this;
      // Setting any of these three texts also sets the owner and clears ff.
      ClickBinding.ff = false;
     }
@@ -603,34 +603,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ClickBinding.blk = ((string)(value));
+     ClickBinding.TextConversion = ((string)(value));
     }
     id = 4168582468L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ClickBinding.fa = ((string)(value));
-     ClickBinding.ea = this;
+     ClickBinding.VarTooltip = ((string)(value));
+     ClickBinding.OwningElement = this;
      ClickBinding.ff = false;
     }
     id = 4168582485L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ClickBinding.bll = ((string)(value));
+     ClickBinding.TooltipConversion = ((string)(value));
     }
     id = 2589246937L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ClickBinding.eu = System.Convert.ToInt32(value);
+     ClickBinding.TypeCode = System.Convert.ToInt32(value);
     }
     id = 2852968045L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     ClickBinding.bwv = ((string)(value));
-     ClickBinding.ea = this;
+     ClickBinding.TextListName = ((string)(value));
+     ClickBinding.OwningElement = this;
      ClickBinding.ff = false;
     }
     id = 1999528970L;
@@ -708,25 +708,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     HelpElement.dc = System.Convert.ToInt32(value);
+     HelpElement.ChangeFlags = System.Convert.ToInt32(value);
     }
     id = 2880254039L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     DataBinder.ei.ue = ((bool)(value));
+     DataBinder.Source.ue = ((bool)(value));
     }
     id = 2496894244L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     DataBinder.ei.agy = ((bool)(value));
+     DataBinder.Source.agy = ((bool)(value));
     }
     id = 1992176533L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     DataBinder.ej = System.Convert.ToInt32(value);
+     DataBinder.ChangeMask = System.Convert.ToInt32(value);
     }
     id = 2831247615L;
     if (values.ContainsKey(id))

@@ -452,19 +452,19 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				ChildElement.ei.ue = (IECBOOL)(bool)val;
+				ChildElement.Source.ue = (IECBOOL)(bool)val;
 			}
 			id = (IECDWORD)2496894244;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				ChildElement.ei.agy = (IECBOOL)(bool)val;
+				ChildElement.Source.agy = (IECBOOL)(bool)val;
 			}
 			id = (IECDWORD)1992176533;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				ChildElement.ej = Convert.ToInt32(val);
+				ChildElement.ChangeMask = Convert.ToInt32(val);
 			}
 			id = (IECDWORD)4010712728;
 			if (values.ContainsKey(id))
@@ -476,31 +476,31 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				Position.vf = Convert.ToInt16(val);
+				Position.X = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)357335551;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				Position.vg = Convert.ToInt16(val);
+				Position.Y = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)2422045748;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				Position.uc = Convert.ToInt16(val);
+				Position.Extra1 = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)2134141914;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				Position.ud = Convert.ToInt16(val);
+				Position.Extra2 = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)3719097617;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				Position.ahw = Convert.ToInt16(val);
+				Position.Extra3 = Convert.ToInt16(val);
 			}
 		}
 		catch (Exception exc)
@@ -2753,9 +2753,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			if (!(ChildElement == g.Visuelembase.Constants2.NullObject))
 			{
-				ChildElement.ek = gxr;
-				ChildElement.alb(GlobalContext);
-				gxr = (Ef)ChildElement.ek.__getDeepCopy(GlobalContext);
+				ChildElement.Target = gxr;
+				ChildElement.Commit(GlobalContext);
+				gxr = (Ef)ChildElement.Target.__getDeepCopy(GlobalContext);
 			}
 			if (g.Visuelembase.Commands.IsRunning & !(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -2857,10 +2857,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);
 		}
-		i_ptTopLeft.X = (IECINT)Position.vf;
-		i_ptTopLeft.Y = (IECINT)Position.vg;
-		i_ptBottomRight.X = (IECINT)(Position.vf + Position.uc);
-		i_ptBottomRight.Y = (IECINT)(Position.vg + Position.ud);
+		i_ptTopLeft.X = (IECINT)Position.X;
+		i_ptTopLeft.Y = (IECINT)Position.Y;
+		i_ptBottomRight.X = (IECINT)(Position.X + Position.Extra1);
+		i_ptBottomRight.Y = (IECINT)(Position.Y + Position.Extra2);
 		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, Bounds, GlobalContext);
 		if (mgl.hdo)
 		{
@@ -3172,7 +3172,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECBOOL bUseStyleFont = (IECBOOL)false;
 		IECINT i_iIndex = (IECINT)0;
 		rslt = false;
-		if ((kca) & !(Position.ud == (IECINT)0) & !(Position.uc == (IECINT)0))
+		if ((kca) & !(Position.Extra2 == (IECINT)0) & !(Position.Extra1 == (IECINT)0))
 		{
 			Visualisationualisation = adv;
 			sSelectionText = ipx;

@@ -418,17 +418,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 2880254039L; // KeyEvent.modifier.shift
     if (values.ContainsKey (key)) {
      value = values [key];
-     ChildElement.ei.ue = (bool)value;
+     ChildElement.Source.ue = (bool)value;
     }
     key = 2496894244L; // KeyEvent.modifier.control
     if (values.ContainsKey (key)) {
      value = values [key];
-     ChildElement.ei.agy = (bool)value;
+     ChildElement.Source.agy = (bool)value;
     }
     key = 1992176533L; // KeyEvent.keycode
     if (values.ContainsKey (key)) {
      value = values [key];
-     ChildElement.ej = Convert.ToInt32(value);
+     ChildElement.ChangeMask = Convert.ToInt32(value);
     }
     
     key = 4010712728L; // Startup.initdesired
@@ -441,27 +441,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 1649127785L; // Update.m_nctrlx
     if (values.ContainsKey (key)) {
      value = values [key];
-     Position.vf = Convert.ToInt16(value);
+     Position.X = Convert.ToInt16(value);
     }
     key = 357335551L; // Update.m_nctrly
     if (values.ContainsKey (key)) {
      value = values [key];
-     Position.vg = Convert.ToInt16(value);
+     Position.Y = Convert.ToInt16(value);
     }
     key = 2422045748L; // Update.m_nctrlw
     if (values.ContainsKey (key)) {
      value = values [key];
-     Position.uc = Convert.ToInt16(value);
+     Position.Extra1 = Convert.ToInt16(value);
     }
     key = 2134141914L; // Update.m_nctrlh
     if (values.ContainsKey (key)) {
      value = values [key];
-     Position.ud = Convert.ToInt16(value);
+     Position.Extra2 = Convert.ToInt16(value);
     }
     key = 3719097617L; // Update.m_nbordersize
     if (values.ContainsKey (key)) {
      value = values [key];
-     Position.ahw = Convert.ToInt16(value);
+     Position.Extra3 = Convert.ToInt16(value);
     }
    } catch (System.Exception e){
     System.Console.WriteLine("Invalid assignment: id = " + key + ", value = " + value);
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
    int defaultRows = 0;
    // The single & operators evaluate every operand, so amg is read even when adv is null.
-   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  Position.ud!=0 &  Position.uc!=0) {
+   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  Position.Extra2!=0 &  Position.Extra1!=0) {
     Visualisationualisation = adv;
     baseName = jah;
     kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
@@ -1992,21 +1992,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
    if(Dataa.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
-    bottomRight.X = (short)(Position.vf + Position.uc - 1);
-    bottomRight.Y = (short)(Position.vg + Position.ud - 1);
+    bottomRight.X = (short)(Position.X + Position.Extra1 - 1);
+    bottomRight.Y = (short)(Position.Y + Position.Extra2 - 1);
    }
    else  {
-    bottomRight.X = (short)(Position.vf + Position.uc);
-    bottomRight.Y = (short)(Position.vg + Position.ud);
+    bottomRight.X = (short)(Position.X + Position.Extra1);
+    bottomRight.Y = (short)(Position.Y + Position.Extra2);
    }
-   topLeft.X = Position.vf;
-   topLeft.Y = Position.vg;
+   topLeft.X = Position.X;
+   topLeft.Y = Position.Y;
    __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,Bounds,GlobalContext);
    if(!StaticStateSet) {
     if(!object.ReferenceEquals(ChildElement,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-     ChildElement.ek = hgm;
-     ChildElement.alb(GlobalContext);
-     hgm = (Ef)ChildElement.ek.__getDeepCopy(GlobalContext);
+     ChildElement.Target = hgm;
+     ChildElement.Commit(GlobalContext);
+     hgm = (Ef)ChildElement.Target.__getDeepCopy(GlobalContext);
     }
     IsEnabled = !hgm.ue;
    }

@@ -75,15 +75,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public short glk ;
 
-        public Acb gll ;
+        public TextFontSettings gll ;
 
-        public Acc glm ;
+        public TextEditorBindings glm ;
 
         public short glt ;
 
         public short glu ;
 
-        public Acg glv ;
+        public CursorState glv ;
 
         public short glx ;
 
@@ -143,13 +143,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gli = (short)2;
             this.glj = (short)1;
             this.glk = (short)1;
-            this.gll = new Acb(GlobalContext);
-            this.glm = new Acc(GlobalContext);
+            this.gll = new TextFontSettings(GlobalContext);
+            this.glm = new TextEditorBindings(GlobalContext);
             // Maximum line length in characters. gmd clamps requested columns to glt-1, and goj
             // derives the largest first visible column from it.
             this.glt = (short)200;
             this.glu = (short)1;
-            this.glv = new Acg(GlobalContext);
+            this.glv = new CursorState(GlobalContext);
             // Scrollbar thickness in pixels. gsr subtracts it from the text area for both bars and
             // the corner patch.
             this.glx = (short)20;
@@ -217,11 +217,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gli = abh.gli;
             this.glj = abh.glj;
             this.glk = abh.glk;
-            this.gll = (Acb)abh.gll.__getDeepCopy(GlobalContext);
-            this.glm = (Acc)abh.glm.__getDeepCopy(GlobalContext);
+            this.gll = (TextFontSettings)abh.gll.__getDeepCopy(GlobalContext);
+            this.glm = (TextEditorBindings)abh.glm.__getDeepCopy(GlobalContext);
             this.glt = abh.glt;
             this.glu = abh.glu;
-            this.glv = (Acg)abh.glv.__getDeepCopy(GlobalContext);
+            this.glv = (CursorState)abh.glv.__getDeepCopy(GlobalContext);
             this.glx = abh.glx;
             this.cyb = (Ef)abh.cyb.__getDeepCopy(GlobalContext);
             this.ddf = abh.ddf;
@@ -242,200 +242,200 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.gll.aha = new __IecString((string)value);
+                    this.gll.FontName = new __IecString((string)value);
                 }
 
                 key = 1984918409L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.gll.ahb = System.Convert.ToInt16(value);
+                    this.gll.FontSize = System.Convert.ToInt16(value);
                 }
 
                 key = 3844697057L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.gln.gcx = (string)value;
+                    this.glm.FlagBindings.gcx = (string)value;
                     // Each animation source is given a back reference to this element as its
                     // owner. The same applies to every ea assignment below.
-                    this.glm.gln.ea = (object)this;
+                    this.glm.FlagBindings.ea = (object)this;
                 }
 
                 key = 2773717400L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.gln.gck.dy = (string)value;
-                    this.glm.gln.gck.ea = (object)this;
+                    this.glm.FlagBindings.EnabledFlag.VariableName = (string)value;
+                    this.glm.FlagBindings.EnabledFlag.Element = (object)this;
                 }
 
                 key = 3363031502L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.gln.gcl.dy = (string)value;
-                    this.glm.gln.gcl.ea = (object)this;
+                    this.glm.FlagBindings.VisibleFlag.VariableName = (string)value;
+                    this.glm.FlagBindings.VisibleFlag.Element = (object)this;
                 }
 
                 key = 656806963L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.gln.gcm.dy = (string)value;
-                    this.glm.gln.gcm.ea = (object)this;
+                    this.glm.FlagBindings.ActiveFlag.VariableName = (string)value;
+                    this.glm.FlagBindings.ActiveFlag.Element = (object)this;
                 }
 
                 key = 244359812L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.gln.gcn.dy = (string)value;
-                    this.glm.gln.gcn.ea = (object)this;
+                    this.glm.FlagBindings.LockedFlag.VariableName = (string)value;
+                    this.glm.FlagBindings.LockedFlag.Element = (object)this;
                 }
 
                 key = 4132196440L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glo.gdg = (string)value;
-                    this.glm.glo.ea = (object)this;
+                    this.glm.TextBinding.gdg = (string)value;
+                    this.glm.TextBinding.ea = (object)this;
                 }
 
                 key = 1204353502L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glo.gda.dy = (string)value;
-                    this.glm.glo.gda.ea = (object)this;
+                    this.glm.TextBinding.ReadyFlag.VariableName = (string)value;
+                    this.glm.TextBinding.ReadyFlag.Element = (object)this;
                 }
 
                 key = 3432595691L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glo.gdb.dy = (string)value;
-                    this.glm.glo.gdb.ea = (object)this;
+                    this.glm.TextBinding.EnabledFlag.VariableName = (string)value;
+                    this.glm.TextBinding.EnabledFlag.Element = (object)this;
                 }
 
                 key = 2740536970L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glp.gaz.dy = (string)value;
-                    this.glm.glp.gaz.ea = (object)this;
+                    this.glm.NumericBinding.RealValue.VariableName = (string)value;
+                    this.glm.NumericBinding.RealValue.Element = (object)this;
                 }
 
                 key = 123609923L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glp.gba.dy = (string)value;
-                    this.glm.glp.gba.ea = (object)this;
+                    this.glm.NumericBinding.IntValue.VariableName = (string)value;
+                    this.glm.NumericBinding.IntValue.Element = (object)this;
                 }
 
                 key = 20794913L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glp.gbb.dy = (string)value;
-                    this.glm.glp.gbb.ea = (object)this;
+                    this.glm.NumericBinding.LongValue.VariableName = (string)value;
+                    this.glm.NumericBinding.LongValue.Element = (object)this;
                 }
 
                 key = 1903412763L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glp.gbc.dy = (string)value;
-                    this.glm.glp.gbc.ea = (object)this;
+                    this.glm.NumericBinding.BoolFlag.VariableName = (string)value;
+                    this.glm.NumericBinding.BoolFlag.Element = (object)this;
                 }
 
                 key = 3040124908L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbm.dy = (string)value;
-                    this.glm.glq.gbm.ea = (object)this;
+                    this.glm.EventBinding.FirstValue.VariableName = (string)value;
+                    this.glm.EventBinding.FirstValue.Element = (object)this;
                 }
 
                 key = 2490138821L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbn.dy = (string)value;
-                    this.glm.glq.gbn.ea = (object)this;
+                    this.glm.EventBinding.SecondValue.VariableName = (string)value;
+                    this.glm.EventBinding.SecondValue.Element = (object)this;
                 }
 
                 key = 752466370L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbo.dy = (string)value;
-                    this.glm.glq.gbo.ea = (object)this;
+                    this.glm.EventBinding.ThirdValue.VariableName = (string)value;
+                    this.glm.EventBinding.ThirdValue.Element = (object)this;
                 }
 
                 key = 2144758302L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbp.dy = (string)value;
-                    this.glm.glq.gbp.ea = (object)this;
+                    this.glm.EventBinding.FourthValue.VariableName = (string)value;
+                    this.glm.EventBinding.FourthValue.Element = (object)this;
                 }
 
                 key = 3851881092L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbq.dy = (string)value;
-                    this.glm.glq.gbq.ea = (object)this;
+                    this.glm.EventBinding.FifthValue.VariableName = (string)value;
+                    this.glm.EventBinding.FifthValue.Element = (object)this;
                 }
 
                 key = 3768631304L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbr.dy = (string)value;
-                    this.glm.glq.gbr.ea = (object)this;
+                    this.glm.EventBinding.SixthValue.VariableName = (string)value;
+                    this.glm.EventBinding.SixthValue.Element = (object)this;
                 }
 
                 key = 4003330562L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbs.dy = (string)value;
-                    this.glm.glq.gbs.ea = (object)this;
+                    this.glm.EventBinding.SeventhValue.VariableName = (string)value;
+                    this.glm.EventBinding.SeventhValue.Element = (object)this;
                 }
 
                 key = 720702088L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glq.gbt.dy = (string)value;
-                    this.glm.glq.gbt.ea = (object)this;
+                    this.glm.EventBinding.Flag.VariableName = (string)value;
+                    this.glm.EventBinding.Flag.Element = (object)this;
                 }
 
                 key = 4191017272L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.ErrorHandling.gdk.dy = (string)value;
-                    this.glm.ErrorHandling.gdk.ea = (object)this;
+                    this.glm.ErrorHandling.ValueRef.VariableName = (string)value;
+                    this.glm.ErrorHandling.ValueRef.Element = (object)this;
                 }
 
                 key = 3573892134L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.glr.dy = (string)value;
-                    this.glm.glr.ea = (object)this;
+                    this.glm.PrimaryFlag.VariableName = (string)value;
+                    this.glm.PrimaryFlag.Element = (object)this;
                 }
 
                 key = 1876760264L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glm.gls.dy = (string)value;
-                    this.glm.gls.ea = (object)this;
+                    this.glm.SecondaryFlag.VariableName = (string)value;
+                    this.glm.SecondaryFlag.Element = (object)this;
                 }
 
                 key = 4129786484L;
@@ -456,14 +456,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glv.ggz = System.Convert.ToInt16(value);
+                    this.glv.Step = System.Convert.ToInt16(value);
                 }
 
                 key = 1058055463L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.glv.glw = System.Convert.ToInt16(value);
+                    this.glv.Index = System.Convert.ToInt16(value);
                 }
 
                 key = 1580344149L;
@@ -528,378 +528,378 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 key = 2773717400L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gck)
+                    if (null == this.glm.FlagBindings.EnabledFlag)
                     {
-                        this.glm.gln.gck = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.EnabledFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 2951001096L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gck)
+                    if (null == this.glm.FlagBindings.EnabledFlag)
                     {
-                        this.glm.gln.gck = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.EnabledFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 3363031502L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gcl)
+                    if (null == this.glm.FlagBindings.VisibleFlag)
                     {
-                        this.glm.gln.gcl = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.VisibleFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 3267685470L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gcl)
+                    if (null == this.glm.FlagBindings.VisibleFlag)
                     {
-                        this.glm.gln.gcl = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.VisibleFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 656806963L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gcm)
+                    if (null == this.glm.FlagBindings.ActiveFlag)
                     {
-                        this.glm.gln.gcm = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.ActiveFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 764490147L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gcm)
+                    if (null == this.glm.FlagBindings.ActiveFlag)
                     {
-                        this.glm.gln.gcm = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.ActiveFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 244359812L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gcn)
+                    if (null == this.glm.FlagBindings.LockedFlag)
                     {
-                        this.glm.gln.gcn = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.LockedFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 69699348L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gln.gcn)
+                    if (null == this.glm.FlagBindings.LockedFlag)
                     {
-                        this.glm.gln.gcn = new BoolVariable(GlobalContext);
+                        this.glm.FlagBindings.LockedFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 1204353502L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glo.gda)
+                    if (null == this.glm.TextBinding.ReadyFlag)
                     {
-                        this.glm.glo.gda = new BoolVariable(GlobalContext);
+                        this.glm.TextBinding.ReadyFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 1300225102L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glo.gda)
+                    if (null == this.glm.TextBinding.ReadyFlag)
                     {
-                        this.glm.glo.gda = new BoolVariable(GlobalContext);
+                        this.glm.TextBinding.ReadyFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 3432595691L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glo.gdb)
+                    if (null == this.glm.TextBinding.EnabledFlag)
                     {
-                        this.glm.glo.gdb = new BoolVariable(GlobalContext);
+                        this.glm.TextBinding.EnabledFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 3324929403L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glo.gdb)
+                    if (null == this.glm.TextBinding.EnabledFlag)
                     {
-                        this.glm.glo.gdb = new BoolVariable(GlobalContext);
+                        this.glm.TextBinding.EnabledFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 2740536970L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gaz)
+                    if (null == this.glm.NumericBinding.RealValue)
                     {
-                        this.glm.glp.gaz = new OnlineVariableValue(GlobalContext);
+                        this.glm.NumericBinding.RealValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3542147067L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gaz)
+                    if (null == this.glm.NumericBinding.RealValue)
                     {
-                        this.glm.glp.gaz = new OnlineVariableValue(GlobalContext);
+                        this.glm.NumericBinding.RealValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 123609923L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gba)
+                    if (null == this.glm.NumericBinding.IntValue)
                     {
-                        this.glm.glp.gba = new OnlineVariableValue(GlobalContext);
+                        this.glm.NumericBinding.IntValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 4109974792L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gba)
+                    if (null == this.glm.NumericBinding.IntValue)
                     {
-                        this.glm.glp.gba = new OnlineVariableValue(GlobalContext);
+                        this.glm.NumericBinding.IntValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 20794913L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gbb)
+                    if (null == this.glm.NumericBinding.LongValue)
                     {
-                        this.glm.glp.gbb = new OnlineVariableValue(GlobalContext);
+                        this.glm.NumericBinding.LongValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3264013316L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gbb)
+                    if (null == this.glm.NumericBinding.LongValue)
                     {
-                        this.glm.glp.gbb = new OnlineVariableValue(GlobalContext);
+                        this.glm.NumericBinding.LongValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 1903412763L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gbc)
+                    if (null == this.glm.NumericBinding.BoolFlag)
                     {
-                        this.glm.glp.gbc = new BoolVariable(GlobalContext);
+                        this.glm.NumericBinding.BoolFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 2076500875L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glp.gbc)
+                    if (null == this.glm.NumericBinding.BoolFlag)
                     {
-                        this.glm.glp.gbc = new BoolVariable(GlobalContext);
+                        this.glm.NumericBinding.BoolFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 3040124908L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbm)
+                    if (null == this.glm.EventBinding.FirstValue)
                     {
-                        this.glm.glq.gbm = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.FirstValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3264824993L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbm)
+                    if (null == this.glm.EventBinding.FirstValue)
                     {
-                        this.glm.glq.gbm = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.FirstValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 2490138821L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbn)
+                    if (null == this.glm.EventBinding.SecondValue)
                     {
-                        this.glm.glq.gbn = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.SecondValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3892455158L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbn)
+                    if (null == this.glm.EventBinding.SecondValue)
                     {
-                        this.glm.glq.gbn = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.SecondValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 752466370L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbo)
+                    if (null == this.glm.EventBinding.ThirdValue)
                     {
-                        this.glm.glq.gbo = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.ThirdValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 948458886L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbo)
+                    if (null == this.glm.EventBinding.ThirdValue)
                     {
-                        this.glm.glq.gbo = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.ThirdValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 2144758302L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbp)
+                    if (null == this.glm.EventBinding.FourthValue)
                     {
-                        this.glm.glq.gbp = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.FourthValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3668350979L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbp)
+                    if (null == this.glm.EventBinding.FourthValue)
                     {
-                        this.glm.glq.gbp = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.FourthValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3851881092L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbq)
+                    if (null == this.glm.EventBinding.FifthValue)
                     {
-                        this.glm.glq.gbq = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.FifthValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 2160121302L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbq)
+                    if (null == this.glm.EventBinding.FifthValue)
                     {
-                        this.glm.glq.gbq = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.FifthValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3768631304L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbr)
+                    if (null == this.glm.EventBinding.SixthValue)
                     {
-                        this.glm.glq.gbr = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.SixthValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 2977268087L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbr)
+                    if (null == this.glm.EventBinding.SixthValue)
                     {
-                        this.glm.glq.gbr = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.SixthValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 4003330562L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbs)
+                    if (null == this.glm.EventBinding.SeventhValue)
                     {
-                        this.glm.glq.gbs = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.SeventhValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3596868190L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbs)
+                    if (null == this.glm.EventBinding.SeventhValue)
                     {
-                        this.glm.glq.gbs = new OnlineVariableValue(GlobalContext);
+                        this.glm.EventBinding.SeventhValue = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 720702088L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbt)
+                    if (null == this.glm.EventBinding.Flag)
                     {
-                        this.glm.glq.gbt = new BoolVariable(GlobalContext);
+                        this.glm.EventBinding.Flag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 541208344L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glq.gbt)
+                    if (null == this.glm.EventBinding.Flag)
                     {
-                        this.glm.glq.gbt = new BoolVariable(GlobalContext);
+                        this.glm.EventBinding.Flag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 4191017272L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.ErrorHandling.gdk)
+                    if (null == this.glm.ErrorHandling.ValueRef)
                     {
-                        this.glm.ErrorHandling.gdk = new OnlineVariableValue(GlobalContext);
+                        this.glm.ErrorHandling.ValueRef = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3863662735L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.ErrorHandling.gdk)
+                    if (null == this.glm.ErrorHandling.ValueRef)
                     {
-                        this.glm.ErrorHandling.gdk = new OnlineVariableValue(GlobalContext);
+                        this.glm.ErrorHandling.ValueRef = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
                 key = 3573892134L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glr)
+                    if (null == this.glm.PrimaryFlag)
                     {
-                        this.glm.glr = new BoolVariable(GlobalContext);
+                        this.glm.PrimaryFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 3753009590L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.glr)
+                    if (null == this.glm.PrimaryFlag)
                     {
-                        this.glm.glr = new BoolVariable(GlobalContext);
+                        this.glm.PrimaryFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 1876760264L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gls)
+                    if (null == this.glm.SecondaryFlag)
                     {
-                        this.glm.gls = new BoolVariable(GlobalContext);
+                        this.glm.SecondaryFlag = new BoolVariable(GlobalContext);
                     }
                 }
 
                 key = 1701458776L;
                 if (values.ContainsKey((object)key))
                 {
-                    if (null == this.glm.gls)
+                    if (null == this.glm.SecondaryFlag)
                     {
-                        this.glm.gls = new BoolVariable(GlobalContext);
+                        this.glm.SecondaryFlag = new BoolVariable(GlobalContext);
                     }
                 }
             }
@@ -1222,9 +1222,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = context.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(this.eth.gje), GlobalContext) & 4294967295L;
             // The extra flag is included only when its animation source exists, which avoids
             // reading a missing source.
-            if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.gls))
+            if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.SecondaryFlag))
             {
-                result = context.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(this.glm.gls.GetValue(GlobalContext)), GlobalContext) & 4294967295L;
+                result = context.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(this.glm.SecondaryFlag.GetValue(GlobalContext)), GlobalContext) & 4294967295L;
             }
 
             // The error code is included, so setting or clearing an error repaints the element.
@@ -1421,34 +1421,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // The cursor line and column are written out only when gtg flagged a cursor move.
             if (this.eth.gkc)
             {
-                this.glm.glp.fns((short)(this.eth.giz + this.eth.exz), GlobalContext);
-                this.glm.glp.gbf(this.eth.giy + this.eth.gix, GlobalContext);
+                this.glm.NumericBinding.fns((short)(this.eth.giz + this.eth.exz), GlobalContext);
+                this.glm.NumericBinding.gbf(this.eth.giy + this.eth.gix, GlobalContext);
             }
 
             offset = this.gsx(false, GlobalContext) & 4294967295L;
-            this.glm.glp.fod(offset, GlobalContext);
+            this.glm.NumericBinding.fod(offset, GlobalContext);
             offset = this.ggy.gig(this.eth.gjf, GlobalContext) & 4294967295L;
-            this.glm.glq.gbw(offset, GlobalContext);
+            this.glm.EventBinding.gbw(offset, GlobalContext);
             offset = this.ggy.gig(this.eth.gjg, GlobalContext) & 4294967295L;
-            this.glm.glq.gcb(offset, GlobalContext);
+            this.glm.EventBinding.gcb(offset, GlobalContext);
             line = this.gqa(this.eth.gjf, true, GlobalContext);
             column = this.gtk(this.eth.gjf, line, GlobalContext);
-            this.glm.glq.gca(line + this.eth.gix, GlobalContext);
-            this.glm.glq.gbv(column, GlobalContext);
+            this.glm.EventBinding.gca(line + this.eth.gix, GlobalContext);
+            this.glm.EventBinding.gbv(column, GlobalContext);
             line = this.gqa(this.eth.gjg, false, GlobalContext);
             column = this.gtk(this.eth.gjg, line, GlobalContext);
-            this.glm.glq.gbu(line + this.eth.gix, GlobalContext);
-            this.glm.glq.gcc(column, GlobalContext);
+            this.glm.EventBinding.gbu(line + this.eth.gix, GlobalContext);
+            this.glm.EventBinding.gcc(column, GlobalContext);
             // The flag is written only when its output exists. It is true when the file is marked
             // changed or a numbered variant (gjz > 0) is open.
-            if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.glr))
+            if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.PrimaryFlag))
             {
                 if (!this.gtp(GlobalContext))
                 {
                     modified = this.eth.gjx.gka || 0 < this.eth.gjx.gjz;
                 }
 
-                this.glm.glr.SetValue(modified, GlobalContext);
+                this.glm.PrimaryFlag.SetValue(modified, GlobalContext);
             }
         }
 
@@ -1992,9 +1992,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result = false;
             this.Visualisation = adv;
             this.gsr(GlobalContext);
-            this.giw.FaceName.__MOVE(this.gll.aha);
+            this.giw.FaceName.__MOVE(this.gll.FontName);
             // Example: size 12 becomes 16. Integer division truncates, so 10 becomes 13.
-            this.giw.Height = (short)(this.gll.ahb * 4 / 3);
+            this.giw.Height = (short)(this.gll.FontSize * 4 / 3);
             if (this.eus == -1)
             {
                 this.eus = 0;
@@ -2695,9 +2695,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 this.eth.gkc = !(this.eth.gjj.giy == this.eth.giy && this.eth.gjj.giz == this.eth.giz) ? true : scrolled;
                 this.eth.gjh = this.gsx(true, GlobalContext) & 4294967295L;
                 // When that input exists, glu follows its inverse.
-                if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.gls))
+                if (!(context.Visuelembase.Constants2.NullObject == (object)this.glm.SecondaryFlag))
                 {
-                    if (this.glm.gls.GetValue(GlobalContext))
+                    if (this.glm.SecondaryFlag.GetValue(GlobalContext))
                     {
                         this.glu = (short)0;
                     }
@@ -3148,20 +3148,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short column;
             int line;
             short visibleLines;
-            if (this.glm.glp.gbh(GlobalContext))
+            if (this.glm.NumericBinding.gbh(GlobalContext))
             {
-                column = this.glm.glp.gbd(GlobalContext);
-                line = this.glm.glp.gbg(GlobalContext);
-                this.glm.glp.gbe(GlobalContext);
+                column = this.glm.NumericBinding.gbd(GlobalContext);
+                line = this.glm.NumericBinding.gbg(GlobalContext);
+                this.glm.NumericBinding.gbe(GlobalContext);
                 this.gmd(column, line, GlobalContext);
                 this.gri(true, GlobalContext);
             }
 
-            if (this.glm.glq.gbz(GlobalContext))
+            if (this.glm.EventBinding.gbz(GlobalContext))
             {
                 this.glm.ErrorHandling.gdl(context.Visuelemtexteditor.Aco.gut, GlobalContext);
-                gtf.value = this.glm.glq.gbx(GlobalContext);
-                this.glm.glq.gby(GlobalContext);
+                gtf.value = this.glm.EventBinding.gbx(GlobalContext);
+                this.glm.EventBinding.gby(GlobalContext);
                 if (__ConversionFunctions.DINT_TO_UDINT(gtf.value) < this.eth.gjd)
                 {
                     visibleLines = System.Math.Min(this.gex, __ConversionFunctions.UDINT_TO_INT(this.eth.gjd));
