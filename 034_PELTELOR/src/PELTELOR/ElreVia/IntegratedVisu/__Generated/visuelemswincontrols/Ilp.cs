@@ -120,8 +120,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             DefaultIndex = source.DefaultIndex;
             ColumnCount2 = source.ColumnCount2;
             LastSelectedIndex = source.LastSelectedIndex;
-            BaseStateeState = (ShapePoint)source.BaseStateeState.__getDeepCopy(GlobalContext);
-            PointerStatenterState = (Et)source.PointerStatenterState.__getDeepCopy(GlobalContext);
+            BaseState = (ShapePoint)source.BaseState.__getDeepCopy(GlobalContext);
+            PointerState = (Et)source.PointerState.__getDeepCopy(GlobalContext);
             BoundsData = (Eu)source.BoundsData.__getDeepCopy(GlobalContext);
             ClickBinding = source.ClickBinding;
             OverlayPen = source.OverlayPen;
@@ -319,23 +319,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 1970058906L, ref key, ref value))
                     LastSelectedIndex = Convert.ToInt16(value);
                 if (TryRead(values, 1649127785L, ref key, ref value))
-                    BaseStateeState.vf = Convert.ToInt16(value);
+                    BaseState.vf = Convert.ToInt16(value);
                 if (TryRead(values, 357335551L, ref key, ref value))
-                    BaseStateeState.vg = Convert.ToInt16(value);
+                    BaseState.vg = Convert.ToInt16(value);
                 if (TryRead(values, 2422045748L, ref key, ref value))
-                    BaseStateeState.uc = Convert.ToInt16(value);
+                    BaseState.uc = Convert.ToInt16(value);
                 if (TryRead(values, 2134141914L, ref key, ref value))
-                    BaseStateeState.ud = Convert.ToInt16(value);
+                    BaseState.ud = Convert.ToInt16(value);
                 if (TryRead(values, 3719097617L, ref key, ref value))
-                    BaseStateeState.ahw = Convert.ToInt16(value);
+                    BaseState.ahw = Convert.ToInt16(value);
                 if (TryRead(values, 494569607L, ref key, ref value))
-                    PointerStatenterState.agv.qv = Convert.ToInt64(value);
+                    PointerState.agv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 2812299069L, ref key, ref value))
-                    PointerStatenterState.agv.agp = Convert.ToInt64(value);
+                    PointerState.agv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 135947015L, ref key, ref value))
-                    PointerStatenterState.cv.qv = Convert.ToInt64(value);
+                    PointerState.cv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 493260384L, ref key, ref value))
-                    PointerStatenterState.cv.agp = Convert.ToInt64(value);
+                    PointerState.cv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 2678395525L, ref key, ref value))
                     BoundsData.vi = Convert.ToInt16(value);
                 if (TryRead(values, 1782330054L, ref key, ref value))

@@ -162,8 +162,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.DefaultIndex = __typed.DefaultIndex;
    this.ColumnCount2 = __typed.ColumnCount2;
    this.LastSelectedIndex = __typed.LastSelectedIndex;
-   this.BaseStateeState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__typed.BaseStateeState.__getDeepCopy(GlobalContext)));
-   this.PointerStatenterState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)(__typed.PointerStatenterState.__getDeepCopy(GlobalContext)));
+   this.BaseState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__typed.BaseState.__getDeepCopy(GlobalContext)));
+   this.PointerState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)(__typed.PointerState.__getDeepCopy(GlobalContext)));
    this.BoundsData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu)(__typed.BoundsData.__getDeepCopy(GlobalContext)));
    this.ClickBinding = __typed.ClickBinding;
    this.OverlayPen = __typed.OverlayPen;
@@ -522,55 +522,55 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     BaseStateeState.vf = System.Convert.ToInt16(value);
+     BaseState.vf = System.Convert.ToInt16(value);
     }
     id = 357335551L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     BaseStateeState.vg = System.Convert.ToInt16(value);
+     BaseState.vg = System.Convert.ToInt16(value);
     }
     id = 2422045748L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     BaseStateeState.uc = System.Convert.ToInt16(value);
+     BaseState.uc = System.Convert.ToInt16(value);
     }
     id = 2134141914L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     BaseStateeState.ud = System.Convert.ToInt16(value);
+     BaseState.ud = System.Convert.ToInt16(value);
     }
     id = 3719097617L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     BaseStateeState.ahw = System.Convert.ToInt16(value);
+     BaseState.ahw = System.Convert.ToInt16(value);
     }
     id = 494569607L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     PointerStatenterState.agv.qv = System.Convert.ToInt64(value);
+     PointerState.agv.qv = System.Convert.ToInt64(value);
     }
     id = 2812299069L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     PointerStatenterState.agv.agp = System.Convert.ToInt64(value);
+     PointerState.agv.agp = System.Convert.ToInt64(value);
     }
     id = 135947015L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     PointerStatenterState.cv.qv = System.Convert.ToInt64(value);
+     PointerState.cv.qv = System.Convert.ToInt64(value);
     }
     id = 493260384L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     PointerStatenterState.cv.agp = System.Convert.ToInt64(value);
+     PointerState.cv.agp = System.Convert.ToInt64(value);
     }
     id = 2678395525L;
     if (values.ContainsKey(id))

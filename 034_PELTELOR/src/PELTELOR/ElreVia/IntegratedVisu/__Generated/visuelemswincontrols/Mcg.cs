@@ -125,13 +125,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 	public override void __MOVE(Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		Mcg vn = (Mcg)obj;
-		Dataa = vn.Dataa;
+		Data = vn.Data;
 		StaticStateSet = (IECBOOL)vn.StaticStateSet;
 		IsEnabled = (IECBOOL)vn.IsEnabled;
 		LineWidth = vn.LineWidth;
-		Visualisationualisation = vn.Visualisationualisation;
+		Visualisation = vn.Visualisation;
 		LastIndex = vn.LastIndex;
-		Ownerer = vn.Ownerer;
+		Owner = vn.Owner;
 		Position = (ShapePoint)vn.Position.__getDeepCopy(GlobalContext);
 		Bounds = (ChildSlots)vn.Bounds.__getDeepCopy(GlobalContext);
 		mci = (ShapePoint)vn.mci.__getDeepCopy(GlobalContext);
@@ -788,11 +788,11 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
-			Dataa.GlobalData.ChartMath.ss(mhj, GlobalContext);
+			Data.GlobalData.ChartMath.ss(mhj, GlobalContext);
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				Dataa.GlobalData.bx.bzw(GlobalContext);
+				Data.GlobalData.bx.bzw(GlobalContext);
 				hll.mcr.mcu = (BOOL)false;
 			}
 		}
@@ -829,8 +829,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		// built only when the scroll bar is shown.
 		hll.mcn = (IECBOOL)true;
 		hll.kby = (IECBOOL)true;
-		hll.mcq = Dataa.GlobalData.ChartMath.rw(GlobalContext);
-		mdp.mef(og, Dataa, this, hll.mcq, GlobalContext);
+		hll.mcq = Data.GlobalData.ChartMath.rw(GlobalContext);
+		mdp.mef(og, Data, this, hll.mcq, GlobalContext);
 		mfw(GlobalContext);
 		if (mfv(GlobalContext))
 		{
@@ -841,9 +841,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				hll.mcr.mcu = (BOOL)true;
 			}
 		}
-		if (!(Dataa == g.Visuelembase.Constants2.NullObject))
+		if (!(Data == g.Visuelembase.Constants2.NullObject))
 		{
-			hll.mco = (BOOL)mfg(Dataa, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
+			hll.mco = (BOOL)mfg(Data, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
 			if (mgg)
 			{
 				// When the direction flips between opening and closing, the scroll bar is moved
@@ -917,7 +917,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								mhh = (IECINT)(mhh + 1);
 								if (mkf(GlobalContext))
 								{
-									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), Dataa, 0, GlobalContext);
+									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), Data, 0, GlobalContext);
 								}
 								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
 							}
@@ -987,7 +987,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								mhh = (IECINT)(mhh - 1);
 								if (mkf(GlobalContext))
 								{
-									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), Dataa, 0, GlobalContext);
+									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), Data, 0, GlobalContext);
 								}
 								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
 							}
@@ -1057,12 +1057,12 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		VisuHandler.VisuPoint fOffsetLocal = new VisuHandler.VisuPoint(GlobalContext);
 		IECBOOL vb = (IECBOOL)true;
-		i_hmDrawDC = Dataa.PaintBuffer;
+		i_hmDrawDC = Data.PaintBuffer;
 		i_rClipRegion = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-		local_fmm_elmid = Dataa.GlobalData.ChartMath.rw(GlobalContext);
+		local_fmm_elmid = Data.GlobalData.ChartMath.rw(GlobalContext);
 		fOffsetLocal.X = (IECINT)mci.uc;
 		fOffsetLocal.Y = (IECINT)mci.ud;
-		Dataa.GlobalData.ChartMath.azu(fOffsetLocal, GlobalContext);
+		Data.GlobalData.ChartMath.azu(fOffsetLocal, GlobalContext);
 		if (hll.mcp)
 		{
 			// The popup state is reset only when the element origin has moved by more than one
@@ -1076,9 +1076,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			if (!(Dataa == g.Visuelembase.Constants2.NullObject))
+			if (!(Data == g.Visuelembase.Constants2.NullObject))
 			{
-				hll.mco = (BOOL)mfg(Dataa, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
+				hll.mco = (BOOL)mfg(Data, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
 				mgf.amg.vg = (IECINT)((IECINT)1);
 				mgf.hpj(GlobalContext);
 				mck = hll.mco;
@@ -1166,13 +1166,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			Dataa.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Dataa, i_hmDrawDC, GlobalContext);
+			Data.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
 				{
 					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
-					Dataa.GlobalData.ChartMath.ry(new __IecString(Visualisationualisation.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, Dataa, i_hmDrawDC, GlobalContext);
+					Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, Data, i_hmDrawDC, GlobalContext);
 				}
 			}
 		}
@@ -1184,7 +1184,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECLONGINT tRet = 0;
 		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
 		local_fmm_elmid = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-		rslt = (IECBOOL)Dataa.GlobalData.ChartMath.rb(local_fmm_elmid, Dataa, GlobalContext);
+		rslt = (IECBOOL)Data.GlobalData.ChartMath.rb(local_fmm_elmid, Data, GlobalContext);
 		return rslt;
 	}
 	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1221,7 +1221,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 							mhh = (IECINT)(mhh - 1);
 							if (mkf(GlobalContext))
 							{
-								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), Dataa, 0, GlobalContext);
+								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), Data, 0, GlobalContext);
 							}
 							mja.value = true;
 							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
@@ -1324,7 +1324,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 									mhh = (IECINT)(mhh + 1);
 									if (mkf(GlobalContext))
 									{
-										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), Dataa, 0, GlobalContext);
+										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), Data, 0, GlobalContext);
 									}
 									vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
 								}
@@ -1510,7 +1510,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				i_iIndex = (IECINT)mae;
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-				g.Visuelembase.Bq(Dataa, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+				g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.afq = this;
 				return rslt;
 			}
@@ -1539,9 +1539,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
 			}
-			g.Visuelembase.Bq(Dataa, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+			g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 			uy.afq = this;
-			g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+			g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 			mae = (IECINT)i_iIndex;
 		}
 		else
@@ -1605,7 +1605,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		IECBOOL bOddRow = (IECBOOL)false;
 		IECBOOL bSelected = (IECBOOL)false;
-		qp = (RenderTarget)Dataa.PaintBuffer;
+		qp = (RenderTarget)Data.PaintBuffer;
 		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recordStringFont = (visuelembase.FontSettings)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.Color & 4294967295L);
@@ -1648,7 +1648,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					and.PrimaryColor = (IECDWORD)(mhd & 4294967295L);
 				}
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
-				Dataa.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Dataa, qp, GlobalContext);
+				Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -1682,7 +1682,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						Dataa.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Dataa, qp, GlobalContext);
+						Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 					else
 					{
@@ -1701,7 +1701,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						Dataa.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Dataa, qp, GlobalContext);
+						Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -1714,8 +1714,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				gwa.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(((IECINT)i)));
 			}
 			l_txt.np = null;
-			iTt = Visualisationualisation.GetTranslator(GlobalContext);
-			iTt.GetLanguageText(l_txt, gwa, Visualisationualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
+			iTt = Visualisation.GetTranslator(GlobalContext);
+			iTt.GetLanguageText(l_txt, gwa, Visualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
 			nxt = l_txt.np;
 			// When no translation exists, the row shows its index. In list mode such rows are
 			// skipped, and then the row rectangles do not advance.
@@ -1753,7 +1753,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
 					}
 					g.Visuelembase.Hj(joq, amq, GlobalContext);
-					Dataa.GlobalData.ChartMath.ry(new __IecString(Visualisationualisation.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, Dataa, qp, GlobalContext);
+					Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, Data, qp, GlobalContext);
 				}
 				g.Visuelembase.Hj(lyn, amq, GlobalContext);
 				if (bDraw)
@@ -1762,7 +1762,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.Color = (IECDWORD)(mhe & 4294967295L);
 				}
-				Dataa.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Dataa, qp, GlobalContext);
+				Data.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.Color = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1890,16 +1890,16 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			// live layer is never requested again.
 			if (hll.mcr.huv == -1)
 			{
-				hll.mcr.huv = Dataa.cdc.dqi(GlobalContext);
+				hll.mcr.huv = Data.cdc.dqi(GlobalContext);
 			}
 			iLastVisibleRow = (IECINT)mks(GlobalContext);
-			targetCount = (IECINT)(Dataa.ago.vo.vg - Dataa.ago.vn.vg);
-			iRows = (IECINT)Dataa.GlobalData.ChartMath.auu(lmb, GlobalContext);
+			targetCount = (IECINT)(Data.ago.vo.vg - Data.ago.vn.vg);
+			iRows = (IECINT)Data.GlobalData.ChartMath.auu(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
 			if (g.Visuelembase.Commands.IsEnabled)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - Dataa.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + Dataa.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - Data.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + Data.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
@@ -1908,10 +1908,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
-			iScrollAbove = (IECINT)Dataa.GlobalData.ChartMath.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
+			iScrollAbove = (IECINT)Data.GlobalData.ChartMath.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
 			// This is the pixel distance that can still be scrolled below the last visible row. It
 			// falls by the partial-row offset mcw.
-			iScrollBelow = (IECINT)Dataa.GlobalData.ChartMath.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
+			iScrollBelow = (IECINT)Data.GlobalData.ChartMath.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
 			if (iScrollAbove < iMaxAbove)
 			{
 				iOffsetTop = (IECINT)iScrollAbove;
@@ -1923,7 +1923,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				// Once the scroll offset is capped at iMaxAbove, mcx holds the pixel remainder
 				// that keeps rows aligned. With lmb 21, a converted offset of 50 and mcw 0, it is
 				// (21 - 50 % 21) % 21 = 13.
-				hll.mcr.mcx = (IECINT)((lmb - (Dataa.GlobalData.ChartMath.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
+				hll.mcr.mcx = (IECINT)((lmb - (Data.GlobalData.ChartMath.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
 			}
 			iOffsetBottom = Math.Min(iScrollBelow, iMaxBelow);
 			hll.mcr.mcv.vf = 0;
@@ -1931,12 +1931,12 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			// The first visible row is clamped so it never falls below the range start: with mgn
 			// 10, iOffsetTop 60, mcw 0 and iRows 20, it is max(iMinValue, 10 - (60 + 20) / 20) =
 			// 6.
-			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - Dataa.GlobalData.ChartMath.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
+			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - Data.GlobalData.ChartMath.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
 			// The last visible row never passes the last row of the range, iMinValue + mke - 1.
 			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
-			hll.mcr.mcv.uc = (IECINT)Dataa.GlobalData.ChartMath.auv(mci.uc, GlobalContext);
+			hll.mcr.mcv.uc = (IECINT)Data.GlobalData.ChartMath.auv(mci.uc, GlobalContext);
 			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
-			Dataa.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
+			Data.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
 			// The list counts as open only when the layer call has left a valid handle.
 			if (!(hll.mcr.huv == -1))
 			{
@@ -2009,7 +2009,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			hll.mcr.mct = (IECBOOL)false;
-			Dataa.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
+			Data.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
 			// hvb runs twice. The first call rebuilds the layer, because mct was just cleared. The
 			// second call finds mct already set and returns false, so mcu always ends up false
 			// here.
@@ -2033,24 +2033,24 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			mhi = (IECBOOL)false;
 			hll.mda = (IECDWORD)(checksum & 4294967295L);
-			if (Dataa.GlobalData.ChartMath.rt(i_rcActual, GlobalContext))
+			if (Data.GlobalData.ChartMath.rt(i_rcActual, GlobalContext))
 			{
 				callUpdateScreen = (IECBOOL)true;
 			}
 			i_rcFromWindowRoot = cqq(GlobalContext);
-			Dataa.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
+			Data.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
 				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
-			Dataa.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
+			Data.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
 				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
-					Dataa.GlobalData.bx.tf(hll.mdb, GlobalContext);
+					Data.GlobalData.bx.tf(hll.mdb, GlobalContext);
 				}
 				hll.mdb = (VisuHandler.VisuRectangle)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
 			}
@@ -2088,7 +2088,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
-		res = (IECBOOL)Dataa.GlobalData.ChartMath.rb(amq, Dataa, GlobalContext);
+		res = (IECBOOL)Data.GlobalData.ChartMath.rb(amq, Data, GlobalContext);
 		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
 		// painted.
 		res |= hll.mcr.mcu;
@@ -2148,7 +2148,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = Dataa.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
+		rslt = Data.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
 		if (!(kkh == 8))
 		{
 			g.Visuelembase.evb(rslt, 1, 1, 0, 1, GlobalContext);
@@ -2174,8 +2174,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct && hll.mcr.huv != -1)
 		{
-			Dataa.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
-			Dataa.cdc.dqj(hll.mcr.huv, GlobalContext);
+			Data.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
+			Data.cdc.dqj(hll.mcr.huv, GlobalContext);
 			// The handle is reset to -1 after it is released, so hvb will request a new one on the
 			// next open.
 			hll.mcr.huv = -1;
@@ -2189,13 +2189,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		Dus i_param = new Dus(GlobalContext);
 		VisuHandler.VisuPoint i_extendedOffset = new VisuHandler.VisuPoint(GlobalContext);
-		i_param.ahn = Dataa.GlobalData.ahn;
+		i_param.ahn = Data.GlobalData.ahn;
 		i_param.dvk = bls;
 		i_param.alb(GlobalContext);
 		bls = (VisuHandler.VisuEvent)i_param.dvk;
 		if (i_param.dvd)
 		{
-			i_extendedOffset = g.Visuelembase.Cal(i_param, Dataa.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+			i_extendedOffset = g.Visuelembase.Cal(i_param, Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
 			// The vertical offset is negated before it is applied, so the list content moves
 			// against the direction of the gesture.
 			i_extendedOffset.Y = (IECINT)(-i_extendedOffset.Y);
@@ -2203,7 +2203,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			// and mcw to size it.
 			mkb(i_extendedOffset.Y, GlobalContext);
 			mkd(GlobalContext);
-			Dataa.GlobalData.dte.bkg(GlobalContext);
+			Data.GlobalData.dte.bkg(GlobalContext);
 			bRet = (IECBOOL)true;
 		}
 		return bRet;
@@ -2277,11 +2277,11 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
-			i_offsetTopLeftRelativeVisuRoot = Dataa.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
 				q_visuelem = mgf;
-				if (Dataa.InputData.bnh.blx(q_visuelem, GlobalContext))
+				if (Data.InputData.bnh.blx(q_visuelem, GlobalContext))
 				{
 					bRet = (IECBOOL)mgf.HandleInput(vk, GlobalContext);
 					return bRet;
@@ -2347,18 +2347,18 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 									// In list mode the written value is the list entry at the row
 									// index, not the row index itself.
 									l_offsetValue = mgu[selection];
-									jag.WriteRawValue(l_offsetValue, Dataa, 0, GlobalContext);
+									jag.WriteRawValue(l_offsetValue, Data, 0, GlobalContext);
 								}
 								else
 								{
-									jag.WriteValue((float)selection, Dataa, 0, GlobalContext);
+									jag.WriteValue((float)selection, Data, 0, GlobalContext);
 								}
 								bRet = (IECBOOL)true;
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
-								Dataa.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
-								Dataa.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								Data.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
+								Data.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
 								break;
 							}
 							else
@@ -2438,12 +2438,12 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
 				{
 					uy.afq = this;
-					rslt = (IECDWORD)(g.Visuelembase.Bq(Dataa, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
+					rslt = (IECDWORD)(g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
 						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-						g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
 					}
@@ -2454,7 +2454,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 							i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-							g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+							g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
 							mhg = (IECINT)i_iIndex;
 							mhg = (IECINT)(mhg - 1);
@@ -2469,7 +2469,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-						g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						mhg = (IECINT)i_iIndex;
 						mhg = (IECINT)(mhg - 1);
@@ -2571,19 +2571,19 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
-			mhj = Dataa.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
+			mhj = Data.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
 			qp.byi(hll.mcr.byj, 0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				Dataa.GlobalData.bx.bzv(GlobalContext);
+				Data.GlobalData.bx.bzv(GlobalContext);
 			}
 		}
 	}
 	public override BOOL cqs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		BOOL res = false;
-		mdp.meg(Dataa, GlobalContext);
+		mdp.meg(Data, GlobalContext);
 		hll.mcn = (IECBOOL)false;
 		mhh = (IECINT)0;
 		hll.kby = (IECBOOL)true;
@@ -2593,7 +2593,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		mhi = (IECBOOL)true;
 		if (mfv(GlobalContext))
 		{
-			Dataa.GlobalData.dte.bkg(GlobalContext);
+			Data.GlobalData.dte.bkg(GlobalContext);
 			huq(GlobalContext);
 		}
 		return res;
@@ -2661,7 +2661,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.VisuEvent)vk, GlobalContext);
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
-				i_offsetTopLeftRelativeVisuRoot = Dataa.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
@@ -2696,14 +2696,14 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (!bRet)
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				i_offsetTopLeftRelativeVisuRoot = Dataa.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
 					{
 						if (!(LastIndex < 0))
 						{
-							p_visuelem.DispatchMouseEvent((VisuHandler.VisuEvent)vk, Dataa, this, LastIndex, GlobalContext);
+							p_visuelem.DispatchMouseEvent((VisuHandler.VisuEvent)vk, Data, this, LastIndex, GlobalContext);
 						}
 					}
 				}
@@ -2788,9 +2788,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				{
 					mgx.__MOVE(gwa.Text);
 					mgl.hdo = (IECBOOL)true;
-					if (!(Visualisationualisation.GetNamespace(GlobalContext) == g.Visuelembase.Constants2.NullObject))
+					if (!(Visualisation.GetNamespace(GlobalContext) == g.Visuelembase.Constants2.NullObject))
 					{
-						str_NamespaceLang.__MOVE(Visualisationualisation.GetNamespace(GlobalContext));
+						str_NamespaceLang.__MOVE(Visualisation.GetNamespace(GlobalContext));
 						if (!str_NamespaceLang.Equals(""))
 						{
 							str_NamespaceLang.__MOVE(__IecString.__CONCAT(str_NamespaceLang, "."));
@@ -2799,8 +2799,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					}
 				}
 				bwu.np = null;
-				iTt = Visualisationualisation.GetTranslator(GlobalContext);
-				iTt.GetLanguageText(bwu, gwa, Visualisationualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
+				iTt = Visualisation.GetTranslator(GlobalContext);
+				iTt.GetLanguageText(bwu, gwa, Visualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
 			}
 			else
 			{
@@ -2852,7 +2852,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (Dataa.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
+		if (Data.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);
@@ -2866,7 +2866,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			mkl(GlobalContext);
 			mjl(r_actualClipRect, GlobalContext);
-			mgf.Initialize(Visualisationualisation, GlobalContext);
+			mgf.Initialize(Visualisation, GlobalContext);
 			mgl.hdo = (IECBOOL)false;
 		}
 		if (mgg)
@@ -2876,7 +2876,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (!(mha == mdo))
 			{
 				mjl(r_actualClipRect, GlobalContext);
-				mgf.Initialize(Visualisationualisation, GlobalContext);
+				mgf.Initialize(Visualisation, GlobalContext);
 			}
 			mha = (IECINT)mdo;
 			if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
@@ -2990,12 +2990,12 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (hll.mcn & IsEnabled & mkg(nb, i_rDisabledClipRegion, GlobalContext))
 			{
 				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
-				i_hmDrawDC = Dataa.PaintBuffer;
+				i_hmDrawDC = Data.PaintBuffer;
 				i_rCaptRect = (ShapePoint)(mci.__getDeepCopy(GlobalContext));
 				fmm_arcid.ValueB = 5;
 				if (!(kkh == 8))
 				{
-					Dataa.GlobalData.ChartMath.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, Dataa, i_hmDrawDC, GlobalContext);
+					Data.GlobalData.ChartMath.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, Data, i_hmDrawDC, GlobalContext);
 				}
 				fmm_arcid.ValueB = 0;
 				i_rCaptRect.Y = (IECINT)1;
@@ -3060,14 +3060,14 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
-						Dataa.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
-						Dataa.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Dataa, i_hmDrawDC, GlobalContext);
+						Data.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
+						Data.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 						argt_rect[0].X = (IECINT)(i_recArea.X + 8);
 						argt_rect[0].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
 						argt_rect[1].X = (IECINT)(i_recArea.X + i_recArea.Extra1 - 1);
 						argt_rect[1].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
-						Dataa.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
-						Dataa.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Dataa, i_hmDrawDC, GlobalContext);
+						Data.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
+						Data.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 					}
 					fmm_arcid.ValueA = 0;
 				}
@@ -3082,7 +3082,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{
-					Dataa.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, Dataa, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
+					Data.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, Data, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
 				}
 				if (mkf(GlobalContext))
 				{
@@ -3105,9 +3105,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
 					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
-					if (Dataa.GlobalData.ChartMath.rb(i_rClipRegion, Dataa, GlobalContext))
+					if (Data.GlobalData.ChartMath.rb(i_rClipRegion, Data, GlobalContext))
 					{
-						Dataa.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, Dataa, Dataa.PaintBuffer, GlobalContext);
+						Data.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, Data, Data.PaintBuffer, GlobalContext);
 					}
 					mdc = (IECBOOL)false;
 				}
@@ -3134,9 +3134,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (fbInputDrawhandle != null)
 			{
-				fmm_elmid = Dataa.GlobalData.ChartMath.ss(hll.mcq, GlobalContext);
-				i_rcFr = Dataa.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
-				Dataa.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
+				fmm_elmid = Data.GlobalData.ChartMath.ss(hll.mcq, GlobalContext);
+				i_rcFr = Data.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
+				Data.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
 				if (!(kkh == 8))
 				{
 					g.Visuelembase.evb(i_rcFr, 1, 1, 0, 1, GlobalContext);
@@ -3148,10 +3148,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				fbInputDrawhandle.ceh(i_rcFr, (IECBOOL)false, GlobalContext);
 				// The layer content is shifted up by the scroll offset, converted to device units.
-				i_prop.bjq.vg = (IECINT)(-Dataa.GlobalData.ChartMath.cgf(hll.mcr.mcv.vg, GlobalContext));
+				i_prop.bjq.vg = (IECINT)(-Data.GlobalData.ChartMath.cgf(hll.mcr.mcv.vg, GlobalContext));
 				i_prop.bjv = 1f;
-				i_offset.X = (IECINT)Dataa.GlobalData.ChartMath.bzj(hll.mcr.mcv.uc, GlobalContext);
-				i_offset.Y = (IECINT)Dataa.GlobalData.ChartMath.cgf(hll.mcr.mcv.ud, GlobalContext);
+				i_offset.X = (IECINT)Data.GlobalData.ChartMath.bzj(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.Y = (IECINT)Data.GlobalData.ChartMath.cgf(hll.mcr.mcv.ud, GlobalContext);
 				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
 				if (hll.mcr.mct)
 				{
@@ -3174,7 +3174,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		rslt = false;
 		if ((kca) & !(Position.Extra2 == (IECINT)0) & !(Position.Extra1 == (IECINT)0))
 		{
-			Visualisationualisation = adv;
+			Visualisation = adv;
 			sSelectionText = ipx;
 			kkh = g.Visuelembase.Gi(GlobalContext);
 			bUseStyleFont = (IECBOOL)true;
@@ -3362,7 +3362,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			heq = (IECINT)mhr.mhw;
 			mgf.bad.bbs = 1;
 			mgf.bad.bbu = 0;
-			mgf.Initialize(Visualisationualisation, GlobalContext);
+			mgf.Initialize(Visualisation, GlobalContext);
 			StaticStateSet = (IECBOOL)false;
 			kca = (IECBOOL)false;
 			mdp.mec(this, GlobalContext);

@@ -102,13 +102,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override void __MOVE (Object obj, IGlobalContext GlobalContext) 
   {
    Ngi __s = (Ngi)obj;
-   Dataa = __s.Dataa;
+   Data = __s.Data;
    StaticStateSet = __s.StaticStateSet;
    IsEnabled = __s.IsEnabled;
    LineWidth = __s.LineWidth;
-   Visualisationualisation = __s.Visualisationualisation;
+   Visualisation = __s.Visualisation;
    LastIndex = __s.LastIndex;
-   Ownerer = __s.Ownerer;
+   Owner = __s.Owner;
    Position = (ShapePoint)__s.Position.__getDeepCopy(GlobalContext);
    Bounds = (ChildSlots)__s.Bounds.__getDeepCopy(GlobalContext);
    mng = (ShapePoint)__s.mng.__getDeepCopy(GlobalContext);
@@ -705,11 +705,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots visibleRect = new ChildSlots(GlobalContext);
    ChildSlots bounds = new ChildSlots(GlobalContext);
    if(nhn.mnl) {
-    visibleRect = Dataa.GlobalData.ChartMath.re(Bounds,GlobalContext);
+    visibleRect = Data.GlobalData.ChartMath.re(Bounds,GlobalContext);
    }
    else  {
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
-    visibleRect = Dataa.GlobalData.ChartMath.re(bounds,GlobalContext);
+    visibleRect = Data.GlobalData.ChartMath.re(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    int defaultRows = 0;
    // The single & operators evaluate every operand, so amg is read even when adv is null.
    if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  Position.Extra2!=0 &  Position.Extra1!=0) {
-    Visualisationualisation = adv;
+    Visualisation = adv;
     baseName = jah;
     kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
     if(lxg.mjh==1) {
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!IsHandlingInput) {
      mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
     }
-    ngl.SetOwner(Ownerer,GlobalContext);
+    ngl.SetOwner(Owner,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
     ngl.amg = (ShapePoint)Position.__getDeepCopy(GlobalContext);
     ngl.amg.vg=(short)(0);
@@ -1007,14 +1007,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool drawSelection = false;
    DynamicTexts dynamicTexts = new DynamicTexts(GlobalContext);
    IVisuTextTranslator translator = null;
-   clip = Dataa.PaintBuffer;
+   clip = Data.PaintBuffer;
    rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-   nhn.mnq = Dataa.GlobalData.ChartMath.rw(GlobalContext);
+   nhn.mnq = Data.GlobalData.ChartMath.rw(GlobalContext);
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
    if(!nhn.mno) {
-    if(!object.ReferenceEquals(Dataa,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-     nhn.mnm = mrm(Dataa,ngl.amg.ud,nhn.mnq,GlobalContext);
+    if(!object.ReferenceEquals(Data,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
+     nhn.mnm = mrm(Data,ngl.amg.ud,nhn.mnq,GlobalContext);
      mni = nhn.mnm;
      if(nhn.mnm) {
       ngl.amg.vg=(short)(0);
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     Dataa.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Dataa,clip,GlobalContext);
+     Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1095,7 +1095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
             Eg VAR_tmp_52;
             VAR_tmp_52 = elementTexts;
-            char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,Visualisationualisation,VAR_tmp_52,GlobalContext);
+            char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,Visualisation,VAR_tmp_52,GlobalContext);
             text = formatted;
             text = ngl.lpo(selectedIndex,column,text,GlobalContext);
             elementTexts.np = text;
@@ -1104,11 +1104,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if(!mde.Equals("")) {
              dynamicTexts.Text.__MOVE(mde);
              dynamicTexts.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(selectedIndex));
-             translator = Visualisationualisation.GetTranslator(GlobalContext);
-             translator.GetLanguageText(elementTexts,dynamicTexts,Visualisationualisation.GetNamespace(GlobalContext),null,null,GlobalContext);
+             translator = Visualisation.GetTranslator(GlobalContext);
+             translator.GetLanguageText(elementTexts,dynamicTexts,Visualisation.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            Dataa.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Dataa,clip,GlobalContext);
+            Data.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1146,7 +1146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
            text = imageTexts.np;
            text = ngl.lpo(selectedIndex,column,text,GlobalContext);
-           Dataa.GlobalData.ChartMath.ry(new __IecString(Visualisationualisation.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,Dataa,Dataa.PaintBuffer,GlobalContext);
+           Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,Data,Data.PaintBuffer,GlobalContext);
           }
          }
         }
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        Dataa.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Dataa,clip,GlobalContext);
+        Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
        }
       }
      }
@@ -1382,15 +1382,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
      nhj = row;
     }
-    __GlobVarAccess.Visuelembase.Bq(Dataa,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+    __GlobVarAccess.Visuelembase.Bq(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
     uy.afq = this;
-    __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+    __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
     mlc = focusState;
    }
    else  {
     mlc = -1;
     nhn.mnl = false;
-    mop.mpv(Dataa,GlobalContext);
+    mop.mpv(Data,GlobalContext);
     nhj = -1;
    }
    ads = result&  0xFFFFFFFF;
@@ -1466,7 +1466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ngl.loe(ngk,GlobalContext);
      ngk = false;
     }
-    Dataa.ca.crq = __GlobVarAccess.Visuelembase.Commands.cpp;
+    Data.ca.crq = __GlobVarAccess.Visuelembase.Commands.cpp;
     ngl.Paint(nb,GlobalContext);
     if(moc) {
      focusState = mlc;
@@ -1487,8 +1487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
-      if(Dataa.GlobalData.ChartMath.rb(rect,Dataa,GlobalContext)) {
-       Dataa.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,Dataa,Dataa.PaintBuffer,GlobalContext);
+      if(Data.GlobalData.ChartMath.rb(rect,Data,GlobalContext)) {
+       Data.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,Data,Data.PaintBuffer,GlobalContext);
       }
      }
      moc = false;
@@ -1516,7 +1516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long flags = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-   cmc = Dataa.GlobalData.ChartMath.rb(rect,Dataa,GlobalContext);
+   cmc = Data.GlobalData.ChartMath.rb(rect,Data,GlobalContext);
    return cmc;
   }
   /// <summary>
@@ -1533,8 +1533,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     hug.moa = checksum&  0xFFFFFFFF;
     rect = cqq(GlobalContext);
     VisuRectangle VAR_tmp_77 = rect;
-    Dataa.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
-    Dataa.GlobalData.bx.tf(rect,GlobalContext);
+    Data.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
+    Data.GlobalData.bx.tf(rect,GlobalContext);
    }
    if(nhn.mnl) {
     ngl.GetUpdateRects(acb,GlobalContext);
@@ -1655,20 +1655,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     point=__GlobVarAccess.Visuelembase.Bv(vk,GlobalContext);
     firstChild = ngl.kup;
     secondChild = ngl.kut;
-    if(Dataa.InputData.bnh.blx(firstChild,GlobalContext)) {
+    if(Data.InputData.bnh.blx(firstChild,GlobalContext)) {
      mry = ngl.kup.HandleInput(vk,GlobalContext);
      return mry;
     }
-    if(Dataa.InputData.bnh.blx(secondChild,GlobalContext)) {
+    if(Data.InputData.bnh.blx(secondChild,GlobalContext)) {
      mry = ngl.kut.HandleInput(vk,GlobalContext);
      return mry;
     }
     if(!mry) {
      if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-      point = Dataa.GlobalData.ChartMath.sy(point,GlobalContext);
+      point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
-       if(Dataa.InputData.bnh.blx(firstChild,GlobalContext) |Dataa.InputData.bnh.blx(secondChild,GlobalContext)) {
+       if(Data.InputData.bnh.blx(firstChild,GlobalContext) |Data.InputData.bnh.blx(secondChild,GlobalContext)) {
         childActive = true;
        }
        nhg = ngl.lmn(GlobalContext);
@@ -1676,15 +1676,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         selected = ngl.lmk(GlobalContext);
         if(!(selected==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
          mrs(GlobalContext);
-         jko.WriteValue(selected,Dataa,0,GlobalContext);
+         jko.WriteValue(selected,Data,0,GlobalContext);
          nhn.mnl = false;
          nhn.nhp = false;
          nhh = selected;
          nhn.kmj = true;
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
-         Dataa.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
-         Dataa.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+         Data.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
+         Data.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {
@@ -1698,7 +1698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         nhj = -1;
        }
        if(!nhn.mnl) {
-        mop.mpv(Dataa,GlobalContext);
+        mop.mpv(Data,GlobalContext);
        }
        mry = true;
       }
@@ -1759,11 +1759,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusState = ach[adc+1];
      if(focusState>=0 &  focusState<=2) {
       uy.afq = this;
-      adq = __GlobVarAccess.Visuelembase.Bq(Dataa,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
+      adq = __GlobVarAccess.Visuelembase.Bq(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
-       __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
       }
@@ -1772,7 +1772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        selected = ngl.lmk(GlobalContext);
        rect = nij(selected,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
-       __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
       }
@@ -1782,7 +1782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       selected = ngl.lmk(GlobalContext);
       rect = nij(selected,GlobalContext);
       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
-      __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+      __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
       mlc = focusState;
       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
      }
@@ -1854,12 +1854,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool cqs (IGlobalContext GlobalContext)
   {
    bool cqs = false;
-   mop.mpv(Dataa,GlobalContext);
+   mop.mpv(Data,GlobalContext);
    hug.mnl = false;
    hug.kmj = true;
    nhn.nhp = false;
    if(msb(GlobalContext)) {
-    Dataa.GlobalData.dwc.bkg(GlobalContext);
+    Data.GlobalData.dwc.bkg(GlobalContext);
    }
    return cqs;
   }
@@ -1888,7 +1888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
-    point = Dataa.GlobalData.ChartMath.sy(point,GlobalContext);
+    point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(msb(GlobalContext)) {
        topLevel = true;
       }
-      mop.mpt(popupRect,Dataa,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      mop.mpt(popupRect,Data,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
       HandleInput = true;
       nhn.kmj = true;
       ngk = true;
@@ -1916,7 +1916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       nhn.mnl = false;
       nhn.nhp = false;
       HandleInput = true;
-      mop.mpv(Dataa,GlobalContext);
+      mop.mpv(Data,GlobalContext);
       HandleInput = true;
      }
     }
@@ -1931,11 +1931,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-     point = Dataa.GlobalData.ChartMath.sy(point,GlobalContext);
+     point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(LastIndex < 0)) {
-        inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),Dataa,this,LastIndex,GlobalContext);
+        inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),Data,this,LastIndex,GlobalContext);
        }
       }
      }
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(Dataa.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
+   if(Data.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
     bottomRight.X = (short)(Position.X + Position.Extra1 - 1);
     bottomRight.Y = (short)(Position.Y + Position.Extra2 - 1);
    }
@@ -2010,8 +2010,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     IsEnabled = !hgm.ue;
    }
-   if(!object.ReferenceEquals(Dataa,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  Dataa.GlobalData.ahn==8) {
-    nhn.mnm = mrm(Dataa,ngl.amg.ud,nhn.mnq,GlobalContext);
+   if(!object.ReferenceEquals(Data,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  Data.GlobalData.ahn==8) {
+    nhn.mnm = mrm(Data,ngl.amg.ud,nhn.mnq,GlobalContext);
     if(!nik(GlobalContext)) {
      if(nhn.mnm) {
       mnh.vg = ngl.amg.vg;
