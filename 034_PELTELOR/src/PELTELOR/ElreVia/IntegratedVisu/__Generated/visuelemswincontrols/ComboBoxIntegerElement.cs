@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						item_value = values[value];
 						// Boolean keys are applied only when the value is boxed bool; strings are
 						// ignored.
-						if (item_value is System.Boolean) Selection.muv = (System.Boolean)item_value;
+						if (item_value is System.Boolean) Selection.useFixedSize = (System.Boolean)item_value;
 				}
 				catch( System.Exception e){}
 				}
@@ -434,8 +434,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Selection.awj = tmp;
-						else if(!(item_value is System.String)) Selection.awj = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Selection.minSize = tmp;
+						else if(!(item_value is System.String)) Selection.minSize = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -445,8 +445,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Selection.awk = tmp;
-						else if(!(item_value is System.String)) Selection.awk = System.Convert.ToInt16(item_value);
+						if (item_value is System.String && Int16.TryParse((String)item_value, out tmp)) Selection.size = tmp;
+						else if(!(item_value is System.String)) Selection.size = System.Convert.ToInt16(item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						if (item_value is System.Boolean) Selection.pmt = (System.Boolean)item_value;
+						if (item_value is System.Boolean) Selection.autoSize = (System.Boolean)item_value;
 				}
 				catch( System.Exception e){}
 				}
@@ -1503,16 +1503,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggt.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 				}
-				if (Selection.muv)
+				if (Selection.useFixedSize)
 				{
 					// An upper limit below the lower one is raised to the lower one, which gives a
 					// single-value range rather than a negative count.
-					if ((Selection.awk < Selection.awj))
+					if ((Selection.size < Selection.minSize))
 					{
-						Selection.awk = Selection.awj;
+						Selection.size = Selection.minSize;
 					}
-					MinIndex = (short)Selection.awj;
-					MaxIndex = (short)Selection.awk;
+					MinIndex = (short)Selection.minSize;
+					MaxIndex = (short)Selection.size;
 				}
 				else
 				{
@@ -1697,7 +1697,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else if(SourceMode == 3)
 				{
-					ComboState.indexCurrentFirstRow = (short)Selection.awj;
+					ComboState.indexCurrentFirstRow = (short)Selection.minSize;
 				}
 				else if(SourceMode == 4)
 				{
@@ -1726,7 +1726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				ComboState.indexCurrentFirstRow = (short)Selection.awj;
+				ComboState.indexCurrentFirstRow = (short)Selection.minSize;
 			}
 		}
 		/// <summary>
@@ -2857,7 +2857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							if (!found)
 							{
-									if (!(ValueList.GetTextId(index, GlobalContext) < Selection.awj))
+									if (!(ValueList.GetTextId(index, GlobalContext) < Selection.minSize))
 									{
 											MinIndex = (short)(index);
 											found = true;
@@ -2865,7 +2865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							if (found)
 							{
-									if (!(ValueList.GetTextId(index, GlobalContext) > Selection.awk))
+									if (!(ValueList.GetTextId(index, GlobalContext) > Selection.size))
 									{
 											VisibleItemCount = (short)(VisibleItemCount + ((short) (1)));
 											lastMatch = (short)((short)(index));
@@ -2888,7 +2888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									if (!found)
 									{
-											if (!((long) (ValueArray.GetValue(index)) < Selection.awj))
+											if (!((long) (ValueArray.GetValue(index)) < Selection.minSize))
 											{
 													MinIndex = (short)(index);
 													found = true;
@@ -2896,7 +2896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 									if (found)
 									{
-											if (!((long) (ValueArray.GetValue(index)) > Selection.awk))
+											if (!((long) (ValueArray.GetValue(index)) > Selection.size))
 											{
 													VisibleItemCount = (short)(VisibleItemCount + ((short) (1)));
 													lastMatch = (short)(index);
@@ -2964,15 +2964,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// plb and plc hold the awj/awk limits from the last call. A change in either limit
 			// resets the start row, closes the list and clears the pixel offset, then the new
 			// limits are stored.
-			if (!(ComboState.plb == Selection.awj) | !(ComboState.plc == Selection.awk))
+			if (!(ComboState.plb == Selection.minSize) | !(ComboState.plc == Selection.size))
 			{
 					ComboState.scrollUp = true;
 					ApplyScrollPosition(GlobalContext);
 					CommitEdit(GlobalContext);
 					ComboState.status.offsetX = (short)((short) (0));
 			}
-			ComboState.plb = (short)Selection.awj;
-			ComboState.plc = (short)Selection.awk;
+			ComboState.plb = (short)Selection.minSize;
+			ComboState.plc = (short)Selection.size;
 		}
 		/// <summary>
 		/// Input while the list is open. The order is: E.dew close event, then the scroll list,
@@ -3079,7 +3079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 															// With pmt, the item's value from the list or array
 															// is written. Otherwise the row index itself is
 															// written as the value.
-															if (Selection.pmt)
+															if (Selection.autoSize)
 															{
 																	if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject))
 																	{
@@ -3280,10 +3280,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		}
 		public virtual void ResetSelection(IGlobalContext GlobalContext)
 		{
-			Selection.pmt = false;
-			Selection.muv = false;
-			MinIndex = (short)Selection.awj;
-			MaxIndex = (short)Selection.awk;
+			Selection.autoSize = false;
+			Selection.useFixedSize = false;
+			MinIndex = (short)Selection.minSize;
+			MaxIndex = (short)Selection.size;
 			VisibleItemCount = (short)(MaxIndex - MinIndex + ((short) (1)));
 			ClampSelection(GlobalContext);
 		}
@@ -3443,13 +3443,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			for (; !(row > GetLastVisibleRow(GlobalContext)); row++)
 			{
-					if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
+					if ((Selection.autoSize & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
 					{
 							itemValue = ((long) (ValueList.GetTextId(row, GlobalContext)));
 					}
 					else
 					{
-							if ((Selection.pmt & !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
+							if ((Selection.autoSize & !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 							{
 									itemValue = ((long) (ValueArray.GetValue((System.Int32)(row))));
 							}
@@ -3491,7 +3491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// With a text list or array, a row is selected when its value equals
 							// the raw bound value. Otherwise it is selected when the row index
 							// equals the numeric value.
-							if ((Selection.pmt & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject))))
+							if ((Selection.autoSize & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject))))
 							{
 									if (itemValue == ValueBinding.GetRawValue(GlobalContext))
 									{
@@ -3546,13 +3546,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
+					if ((Selection.autoSize & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
 					{
 							TextBinding.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(itemValue));
 					}
 					else
 					{
-							if ((Selection.pmt & !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
+							if ((Selection.autoSize & !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 							{
 									TextBinding.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(itemValue));
 							}
@@ -3568,7 +3568,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					text = texts.Caption;
 					// In index mode a missing translation falls back to the row number. In value
 					// mode a missing translation leaves the row without text.
-					if ((text == globals.Visuelembase.Constants2.NullObject & !Selection.pmt))
+					if ((text == globals.Visuelembase.Constants2.NullObject & !Selection.autoSize))
 					{
 							if (!globals.Visuelembase.Commands.IsPaused)
 							{
@@ -3583,7 +3583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					else
 					{
-							if ((text == globals.Visuelembase.Constants2.NullObject & Selection.pmt))
+							if ((text == globals.Visuelembase.Constants2.NullObject & Selection.autoSize))
 							{
 									text = null;
 							}
@@ -3593,7 +3593,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (HasPrefixText)
 							{
 									prefixText.__MOVE(__IecString.__CONCAT(PrefixBinding.Text, "."));
-									if ((Selection.pmt & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
+									if ((Selection.autoSize & !((Object)ValueList == globals.Visuelembase.Constants2.NullObject)))
 									{
 											prefixText.__MOVE(__IecString.__CONCAT(prefixText, __ConversionFunctions.LINT_TO_STRING(itemValue)));
 									}
@@ -3643,8 +3643,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		}
 		public virtual void SetRangeFromSettings(IGlobalContext GlobalContext)
 		{
-			MinIndex = (short)Selection.awj;
-			MaxIndex = (short)Selection.awk;
+			MinIndex = (short)Selection.minSize;
+			MaxIndex = (short)Selection.size;
 			VisibleItemCount = (short)(MaxIndex - MinIndex + ((short) (1)));
 			ClampSelection(GlobalContext);
 		}
@@ -4213,25 +4213,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// ValueList is cleared on every refresh, so after this call the value source is only
 			// the array loaded from ItemListName.
 			ValueList = null;
-			if (Selection.muv & Selection.pmt)
+			if (Selection.useFixedSize & Selection.autoSize)
 			{
 					SourceMode = (short)((short) (1));
 			}
 			else
 			{
-					if (!Selection.muv & Selection.pmt)
+					if (!Selection.useFixedSize & Selection.autoSize)
 					{
 							SourceMode = (short)((short) (2));
 					}
 					else
 					{
-							if (Selection.muv & !Selection.pmt)
+							if (Selection.useFixedSize & !Selection.autoSize)
 							{
 									SourceMode = (short)((short) (3));
 							}
 							else
 							{
-									if (!Selection.muv & !Selection.pmt)
+									if (!Selection.useFixedSize & !Selection.autoSize)
 									{
 											SourceMode = (short)((short) (4));
 									}
@@ -4276,7 +4276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject))
 					{
 						// In mode 1, a value with no matching text also counts as out of range.
-						if (value.value < Selection.awj | value.value > Selection.awk | !hasText.value)
+						if (value.value < Selection.minSize | value.value > Selection.size | !hasText.value)
 						{
 							outOfRange.value = true;
 						}
@@ -4295,7 +4295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else if(SourceMode == 3)
 				{
-					if (ValueBinding.GetValue(GlobalContext) < Selection.awj | ValueBinding.GetValue(GlobalContext) > Selection.awk)
+					if (ValueBinding.GetValue(GlobalContext) < Selection.minSize | ValueBinding.GetValue(GlobalContext) > Selection.size)
 					{
 						outOfRange.value = true;
 					}
@@ -4393,7 +4393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (globals.Visuelembase.Commands.IsRunning & !((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
 				{
-					if (Selection.pmt & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
+					if (Selection.autoSize & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 					{
 						TextBinding.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(ValueBinding.GetRawValue(GlobalContext)));
 					}
