@@ -1635,7 +1635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)Bindings.HeaderSlot.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 			}
-			if (ComboState.pld)
+			if (ComboState.showScrollbar)
 			{
 				if (!ListBox2.Toggle.IsEnabled)
 				{
@@ -1956,7 +1956,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			UpdateDropDownPosition(GlobalContext);
 			if (CanShowDropDown(GlobalContext))
 			{
-					if (ComboState.pld)
+					if (ComboState.showScrollbar)
 					{
 							overlayActive = true;
 							UpdateOverlay(true, GlobalContext);
@@ -1971,7 +1971,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (!((Object)Data == globals.Visuelembase.Constants2.NullObject))
 			{
 					ItemData.isVisible = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.zoomElement, GlobalContext);
-					if (ComboState.pld)
+					if (ComboState.showScrollbar)
 					{
 							// Lays the scroll list out again when the open direction changed since
 							// the last layout.
@@ -2448,7 +2448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (HasPrefixText)
 							{
 									textRect.X = (short)((short)(prefixRect.X + ((short) (4)) + prefixRect.Extra1));
-									if (ComboState.pld)
+									if (ComboState.showScrollbar)
 									{
 											textRect.Extra1 = (short)((short)(ItemRect.Extra1 - prefixRect.Extra1 - ListBox2.Position.Extra1 - ElementMargin - ((short) (8))));
 									}
@@ -2591,7 +2591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)Bindings.RowSlot.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF);
 					}
 			}
-			if (ComboState.pld)
+			if (ComboState.showScrollbar)
 			{
 					if (!ListBox2.Toggle.IsEnabled)
 					{
@@ -2964,15 +2964,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// plb and plc hold the awj/awk limits from the last call. A change in either limit
 			// resets the start row, closes the list and clears the pixel offset, then the new
 			// limits are stored.
-			if (!(ComboState.plb == Selection.minSize) | !(ComboState.plc == Selection.size))
+			if (!(ComboState.visibleRows == Selection.minSize) | !(ComboState.rowHeight == Selection.size))
 			{
 					ComboState.scrollUp = true;
 					ApplyScrollPosition(GlobalContext);
 					CommitEdit(GlobalContext);
 					ComboState.status.offsetX = (short)((short) (0));
 			}
-			ComboState.plb = (short)Selection.minSize;
-			ComboState.plc = (short)Selection.size;
+			ComboState.visibleRows = (short)Selection.minSize;
+			ComboState.rowHeight = (short)Selection.size;
 		}
 		/// <summary>
 		/// Input while the list is open. The order is: E.dew close event, then the scroll list,
@@ -3136,7 +3136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			ZoomableElement savedZoom = new ZoomableElement(GlobalContext);
 
-			if ((ItemData.isInitialized & ComboState.pld) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !IsListBoxActive(GlobalContext))
+			if ((ItemData.isInitialized & ComboState.showScrollbar) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !IsListBoxActive(GlobalContext))
 			{
 					if (globals.Visuelembase.kus(this, GlobalContext))
 					{
@@ -3191,7 +3191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-					isActive = ComboState.pld && !CanShowDropDown(GlobalContext);
+					isActive = ComboState.showScrollbar && !CanShowDropDown(GlobalContext);
 			}
 			
 			result = (bool)(isActive);
@@ -4482,11 +4482,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// rows on the page.
 			if (VisibleCount == 0 | VisibleCount >= VisibleItemCount)
 			{
-				ComboState.pld = false;
+				ComboState.showScrollbar = false;
 			}
 			else
 			{
-				ComboState.pld = true;
+				ComboState.showScrollbar = true;
 			}
 			DropDownRect = (ShapePoint)(Position.__getDeepCopy(GlobalContext));
 			// Drop-down height is the item height plus one page plus 2. Example with item height
@@ -4514,21 +4514,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (ComboState.scrollDown)
 			{
 				ApplyScrollPosition(GlobalContext);
-				ComboState.pld = true;
+				ComboState.showScrollbar = true;
 				SetDropdownRect(dropDownRect, GlobalContext);
 				ListBox2.Initialize(Visualisation, GlobalContext);
 				ComboState.scrollDown = false;
 			}
-			if (ComboState.pld)
+			if (ComboState.showScrollbar)
 			{
 				// The scroll list is initialised again only when the page size differs from the
 				// one stored in ple.
-				if (!(ComboState.ple == VisibleCount))
+				if (!(ComboState.scrollbarWidth == VisibleCount))
 				{
 					SetDropdownRect(dropDownRect, GlobalContext);
 					ListBox2.Initialize(Visualisation, GlobalContext);
 				}
-				ComboState.ple = VisibleCount;
+				ComboState.scrollbarWidth = VisibleCount;
 				if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.Njq.njr))
 				{
 					if (SourceMode == 1)
