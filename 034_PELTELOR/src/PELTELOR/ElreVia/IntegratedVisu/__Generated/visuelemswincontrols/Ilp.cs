@@ -120,8 +120,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             DefaultIndex = source.DefaultIndex;
             ColumnCount2 = source.ColumnCount2;
             LastSelectedIndex = source.LastSelectedIndex;
-            BaseStateeState = (ShapePoint)source.BaseStateeState.__getDeepCopy(GlobalContext);
-            PointerStatenterState = (Et)source.PointerStatenterState.__getDeepCopy(GlobalContext);
+            BaseState = (ShapePoint)source.BaseState.__getDeepCopy(GlobalContext);
+            PointerState = (Et)source.PointerState.__getDeepCopy(GlobalContext);
             BoundsData = (Eu)source.BoundsData.__getDeepCopy(GlobalContext);
             ClickBinding = source.ClickBinding;
             OverlayPen = source.OverlayPen;
@@ -309,8 +309,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     CallHandler = (IComplexElementCall)value;
                 if (TryRead(values, 1128707560L, ref key, ref value))
                 {
-                    ElementBinding.dy = (string)value;
-                    ElementBinding.ea = this;
+                    ElementBinding.VariableName = (string)value;
+                    ElementBinding.Element = this;
                 }
                 if (TryRead(values, 1890135627L, ref key, ref value))
                     DefaultIndex = Convert.ToInt16(value);
@@ -319,23 +319,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 1970058906L, ref key, ref value))
                     LastSelectedIndex = Convert.ToInt16(value);
                 if (TryRead(values, 1649127785L, ref key, ref value))
-                    BaseStateeState.vf = Convert.ToInt16(value);
+                    BaseState.vf = Convert.ToInt16(value);
                 if (TryRead(values, 357335551L, ref key, ref value))
-                    BaseStateeState.vg = Convert.ToInt16(value);
+                    BaseState.vg = Convert.ToInt16(value);
                 if (TryRead(values, 2422045748L, ref key, ref value))
-                    BaseStateeState.uc = Convert.ToInt16(value);
+                    BaseState.uc = Convert.ToInt16(value);
                 if (TryRead(values, 2134141914L, ref key, ref value))
-                    BaseStateeState.ud = Convert.ToInt16(value);
+                    BaseState.ud = Convert.ToInt16(value);
                 if (TryRead(values, 3719097617L, ref key, ref value))
-                    BaseStateeState.ahw = Convert.ToInt16(value);
+                    BaseState.ahw = Convert.ToInt16(value);
                 if (TryRead(values, 494569607L, ref key, ref value))
-                    PointerStatenterState.agv.qv = Convert.ToInt64(value);
+                    PointerState.agv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 2812299069L, ref key, ref value))
-                    PointerStatenterState.agv.agp = Convert.ToInt64(value);
+                    PointerState.agv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 135947015L, ref key, ref value))
-                    PointerStatenterState.cv.qv = Convert.ToInt64(value);
+                    PointerState.cv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 493260384L, ref key, ref value))
-                    PointerStatenterState.cv.agp = Convert.ToInt64(value);
+                    PointerState.cv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 2678395525L, ref key, ref value))
                     BoundsData.vi = Convert.ToInt16(value);
                 if (TryRead(values, 1782330054L, ref key, ref value))
@@ -345,26 +345,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Setting a handler name binds fof to this element and clears ff.
                 if (TryRead(values, 2477733581L, ref key, ref value))
                 {
-                    ClickBinding.ez = (string)value;
-                    ClickBinding.ea = this;
+                    ClickBinding.VarText = (string)value;
+                    ClickBinding.OwningElement = this;
                     ClickBinding.ff = false;
                 }
                 if (TryRead(values, 2477733598L, ref key, ref value))
-                    ClickBinding.blk = (string)value;
+                    ClickBinding.TextConversion = (string)value;
                 if (TryRead(values, 4168582468L, ref key, ref value))
                 {
-                    ClickBinding.fa = (string)value;
-                    ClickBinding.ea = this;
+                    ClickBinding.VarTooltip = (string)value;
+                    ClickBinding.OwningElement = this;
                     ClickBinding.ff = false;
                 }
                 if (TryRead(values, 4168582485L, ref key, ref value))
-                    ClickBinding.bll = (string)value;
+                    ClickBinding.TooltipConversion = (string)value;
                 if (TryRead(values, 2589246937L, ref key, ref value))
-                    ClickBinding.eu = Convert.ToInt32(value);
+                    ClickBinding.TypeCode = Convert.ToInt32(value);
                 if (TryRead(values, 2852968045L, ref key, ref value))
                 {
-                    ClickBinding.bwv = (string)value;
-                    ClickBinding.ea = this;
+                    ClickBinding.TextListName = (string)value;
+                    ClickBinding.OwningElement = this;
                     ClickBinding.ff = false;
                 }
                 if (TryRead(values, 1999528970L, ref key, ref value))
@@ -391,13 +391,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 1357845152L, ref key, ref value))
                     HelpElement.db.bef = Convert.ToInt16(value);
                 if (TryRead(values, 3812933378L, ref key, ref value))
-                    HelpElement.dc = Convert.ToInt32(value);
+                    HelpElement.ChangeFlags = Convert.ToInt32(value);
                 if (TryRead(values, 2880254039L, ref key, ref value))
-                    DataBinder.ei.ue = (bool)value;
+                    DataBinder.Source.ue = (bool)value;
                 if (TryRead(values, 2496894244L, ref key, ref value))
-                    DataBinder.ei.agy = (bool)value;
+                    DataBinder.Source.agy = (bool)value;
                 if (TryRead(values, 1992176533L, ref key, ref value))
-                    DataBinder.ej = Convert.ToInt32(value);
+                    DataBinder.ChangeMask = Convert.ToInt32(value);
                 if (TryRead(values, 2831247615L, ref key, ref value))
                     InputBinding = (__Generated.visuinputs.VisuFbInputBase)value;
                 if (TryRead(values, 1636615684L, ref key, ref value))
