@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint originalSize=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
                 
                 // Without the boy flag, rect, fitHeight and correction are left as passed in.
-                if ((!clientData.boy)) {
+                if ((!clientData.IsReady)) {
                     return result;
                 }
                 
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fitted=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
                 
-                if ((!clientData.boy)) {
+                if ((!clientData.IsReady)) {
                     return result;
                 }
                 
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // below means infoValue is not 0.
                         infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
                     }
-                    if (clientData.boy) {
+                    if (clientData.IsReady) {
                         if (!(infoValue < 1)) {
                     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
@@ -309,10 +309,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                     }
                     if (!(infoValue < 1)) {
-                        clientData.GlobalData.ChartMath.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ChartMath.cli((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.IsReady, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                     else {
-                        clientData.GlobalData.ChartMath.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ChartMath.rk((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.IsReady, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
                 // An untransformed view box ends the method here.
@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
                         infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
                     }
-                    if (clientData.boy) {
+                    if (clientData.IsReady) {
                         if (!(infoValue < 1)) {
                     PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper fitHeight=new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper correction=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
@@ -375,10 +375,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                     }
                     if (!(infoValue < 1)) {
-                        clientData.GlobalData.ChartMath.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ChartMath.clh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.IsReady, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                     else {
-                        clientData.GlobalData.ChartMath.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.boy, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
+                        clientData.GlobalData.ChartMath.sn((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.IsReady, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
                 if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.egs, GlobalContext)) {

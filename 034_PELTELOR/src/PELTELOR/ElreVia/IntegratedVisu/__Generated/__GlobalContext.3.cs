@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					clientData.HasFocus = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
 					clientData.IsPending = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
-					clientData.boy = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					clientData.IsReady = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
 					
 					//check position and size
 					windowPosordered = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.AutoDetectKey.GetString(), false, GlobalContext);
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// agn is true for any nonzero aff. For example, aff = 6 gives agn, boy and cjk
 					// all true, while aff = 1 gives agn true and boy and cjk false.
 					clientData.HasFocus = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.Flags);
-					clientData.boy = (elementEvent.Flags & 2) > 0;
+					clientData.IsReady = (elementEvent.Flags & 2) > 0;
 					clientData.IsPending = (elementEvent.Flags & 4) > 0;
 				}
 				

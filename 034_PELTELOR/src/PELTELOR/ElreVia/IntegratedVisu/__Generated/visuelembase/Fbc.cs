@@ -496,7 +496,7 @@ public class Fbc
 					// The background fill runs only when boy is set and the Paint(65536) call
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
-					if (evh.boy & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
+					if (evh.IsReady & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
 						BckCol.qv = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						BckCol.agp = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;

@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The background is cleared only if the counter moved during painting and
 						// bx holds update rectangles.
-						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.Canvas.GetCount(GlobalContext) > 0)
+						if (euo.IsReady & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.Canvas.GetCount(GlobalContext) > 0)
 						{
 							fillColors.qv = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							fillColors.agp = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;

@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if ( handle != -1 )
 			{
 				ClientData.PaintBuffer.byf(handle, GlobalContext);
-				ClientData.cdc.dta(handle, GlobalContext);
+				ClientData.Timer.Release(handle, GlobalContext);
 				
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = bounds;
 				
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 			// dsz returning -1 means there is no handle. In that case result, scrollPosition and
 			// size are left unchanged and -1 is returned.
-			handle = ClientData.cdc.dsz(GlobalContext);
+			handle = ClientData.Timer.Allocate(GlobalContext);
 			if ( handle != -1 )
 			{
 				// The +1 makes both ends count, since these are inclusive pixel ranges. An area

@@ -1979,7 +1979,7 @@ public void SetErrorText(string stError)
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
 				paintBuffer.byf(this.SelectionState.vfk.nma[selected].byd, GlobalContext);
-				this.Data.Timer.evf( this.SelectionState.vfk.nma[selected].byd, GlobalContext);
+				this.Data.Timer.Release( this.SelectionState.vfk.nma[selected].byd, GlobalContext);
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
@@ -2357,24 +2357,24 @@ public void SetErrorText(string stError)
 		/// </summary>
 		public virtual void RefreshItemBackground(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.SelectionState.vfk.nma[0].byd = Data.Timer.eve( GlobalContext);
+		this.SelectionState.vfk.nma[0].byd = Data.Timer.Allocate( GlobalContext);
 		
 		Data.PaintBuffer.byc( this.SelectionState.vfk.nma[0].byd, this.SelectionState.vfk.nma[0].size.X, this.SelectionState.vfk.nma[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
-			this.SelectionState.vfk.nma[1].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.vfk.nma[1].byd = Data.Timer.Allocate( GlobalContext);
 			
 			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[1].byd, this.SelectionState.vfk.nma[1].size.X, this.SelectionState.vfk.nma[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[2].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.vfk.nma[2].byd = Data.Timer.Allocate( GlobalContext);
 			
 			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[2].byd, this.SelectionState.vfk.nma[2].size.X, this.SelectionState.vfk.nma[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[3].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.vfk.nma[3].byd = Data.Timer.Allocate( GlobalContext);
 			
 			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[3].byd, this.SelectionState.vfk.nma[3].size.X, this.SelectionState.vfk.nma[3].size.Y, 1L, GlobalContext);
 		}

@@ -817,24 +817,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// </summary>
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
-			Cursor.nma[0].byd = Data.Timer.eve(GlobalContext);
+			Cursor.nma[0].byd = Data.Timer.Allocate(GlobalContext);
 			Data.PaintBuffer.byc(Cursor.nma[0].byd, Cursor.nma[0].size.vf, Cursor.nma[0].size.vg, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
-				Cursor.nma[1].byd = Data.Timer.eve(GlobalContext);
+				Cursor.nma[1].byd = Data.Timer.Allocate(GlobalContext);
 				Data.PaintBuffer.byc(Cursor.nma[1].byd, Cursor.nma[1].size.vf, Cursor.nma[1].size.vg, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
-				Cursor.nma[2].byd = Data.Timer.eve(GlobalContext);
+				Cursor.nma[2].byd = Data.Timer.Allocate(GlobalContext);
 				Data.PaintBuffer.byc(Cursor.nma[2].byd, Cursor.nma[2].size.vf, Cursor.nma[2].size.vg, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
-				Cursor.nma[3].byd = Data.Timer.eve(GlobalContext);
+				Cursor.nma[3].byd = Data.Timer.Allocate(GlobalContext);
 				Data.PaintBuffer.byc(Cursor.nma[3].byd, Cursor.nma[3].size.vf, Cursor.nma[3].size.vg, 1L, GlobalContext);
 			}
 		}
