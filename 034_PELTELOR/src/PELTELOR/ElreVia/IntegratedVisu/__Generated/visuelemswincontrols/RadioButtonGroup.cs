@@ -784,7 +784,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                         updateRect = g.Visuelembase.UnionRect(updateRect, handleRect, GlobalContext);
                     }
                     
-                    Data.GlobalData.Invalidator.Invalidate(updateRect, GlobalContext);
+                    Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                     clientState.Checksum = checksum & 0xFFFFFFFF;
                     // When the rectangle has moved, the old area is invalidated too, so no stale
                     // pixels remain where the element used to be.
@@ -793,7 +793,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                         bool sameRect = g.Visuelembase.RectEquals(clientState.LastRect, updateRect, GlobalContext);
                         if (!sameRect)
                         {
-                            Data.GlobalData.Invalidator.Invalidate(clientState.LastRect, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(clientState.LastRect, GlobalContext);
                         }
                         clientState.LastRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                     }

@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // The area is invalidated before the state is reset, so the region the edit
                 // covered is repainted.
                 area = GetInvalidateRect(true, GlobalContext);
-                Data.GlobalData.Display.Invalidate(area, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(area, GlobalContext);
                 HasPendingEdit(GlobalContext);
                 OnReset2(GlobalContext);
                 // EditMode is cleared last. That way HasPendingEdit and OnReset2 still run while
