@@ -73,16 +73,41 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IECGenericAccess { }
     public interface IEmbeddedVisualElement { }
     public interface IEventQueue { }
-    public interface IFrameElement { }
+    /// <summary>A frame element: the visualisations it shows and the one shown for a client (in FrameVisualElement's form).</summary>
+    public interface IFrameElement
+    {
+        short __getVisualizationCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisualisationIEC GetVisualization(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetVisuIndex(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IFrameElementBase { }
     public interface IFrameManagerBase { }
-    public interface IGeneratedElementObjectFactory { }
+    /// <summary>Creates an element by its IEC type name (an extension factory that __VisuElementFactory asks in turn).</summary>
+    public interface IGeneratedElementObjectFactory
+    {
+        IVisualElementIEC CreateElement(string stTypeName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IGeneratedElementObjectFactory2 { }
     public interface IGeneratedPaintResult { }
     public interface IGeneratedPaintResult2 { }
     public interface IGeneratedVisualizationInstance2 { }
     public interface IGenericAccess { }
-    public interface IInputDelegate { }
+    /// <summary>The host's input handling that an input block (visuinputs.VisuFbInputBase2) hands the element's mouse events
+    /// and dialog/capture notifications to, by element id, in the form of its calls.</summary>
+    public interface IInputDelegate
+    {
+        void ExecuteMouseClick(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseDblClick(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseDown(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseUp(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseMove(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseEnter(IVisuStructClientData clientData, int elementId);
+        void ExecuteMouseLeave(IVisuStructClientData clientData, int elementId);
+        void ExecuteDialogClosed(int elementId);
+        void ExecuteLooseCapture(int elementId);
+        long GetElementInfo(IVisuStructClientData clientData, int elementId);
+    }
     public interface IInternCommandManagerBase { }
     /// <summary>The host's functions that the generated instance class (__VisualizationInstanceClass) forwards to.</summary>
     public interface IRequiredExternalMethods
@@ -158,9 +183,28 @@ namespace PELTELOR.ElreVia.VisuGenerated
         double GetValueAsDouble(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         string GetValueAsString(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         PELTELOR.ElreVia.Core.Online.VarRefState GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        object GetValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void WriteValue(object value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void WriteValueAsDouble(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void WriteValueAsString(string value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>The checksum of the last value read (the elements repaint when it changes).</summary>
+        long GetChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>Starts reading the variable (called after RegisterVariable).</summary>
+        void Resume(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>Gives up the registration (RegisterVariable registers it again).</summary>
+        void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface IVisuOnlineVariable2 { }
-    public interface IVisuOnlineVariable3 { }
+    /// <summary>A registered variable that also gives its IEC type code (29 when it has none) and its value as a DINT.</summary>
+    public interface IVisuOnlineVariable2
+    {
+        short GetType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetValueAsLong(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    /// <summary>A registered variable that checks its IEC type against the accepted type codes.</summary>
+    public interface IVisuOnlineVariable3
+    {
+        bool AssertHasType(short[] acceptedTypes, short count, bool report, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IVisuStructClientData { }
     public interface IVisuStructClientData2 { }
     public interface IVisuStructClientTagData { }
@@ -173,7 +217,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisuStructFont { }
     public interface IVisuStructGlobalClientData { }
     public interface IVisuStructTextProperties { }
-    public interface IVisuTextTranslator { }
+    /// <summary>Translates an element's texts into the current language (136's DummyTranslator, 034's LanguageTextTranslator).</summary>
+    public interface IVisuTextTranslator
+    {
+        IVisuStructElementTexts GetLanguageText(IVisuStructElementTexts elementTexts, IVisuStructDynamicTexts dynamicTexts, string textListPrefix, char[] defaultCaption, char[] defaultHint, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisu_EditboxInput { }
     public interface IVisu_InputData { }
     public interface IVisu_InternCommandParameters { }
@@ -181,7 +229,26 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElement { }
     public interface IVisualElementAccess { }
     public interface IVisualElementFillColor { }
-    public interface IVisualElementIEC { }
+    /// <summary>An element as the host and its parent call it (136's DummyVisualization holds these members as its
+    /// IVisualElementIEC region, VisualisationElement in the same form).</summary>
+    public interface IVisualElementIEC
+    {
+        IVisuStructClientData GetClientData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetClientData(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool ContainsPoint(IVisuStructPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Paint(long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetTextProperties(IVisuStructFont font, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper alignment, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short ElementInfo(IVisu_StructElementInfo elementInfo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetUpdateRects(short clientId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool HandleInput(IVisuStructEvent inputEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisualElementIEC2 { }
     public interface IVisualElementIEC3 { }
     public interface IVisualElementIECGenericAccess
@@ -195,15 +262,26 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElementStaticIEC { }
     public interface IVisualElementText { }
     public interface IVisualElementTextColor { }
+    /// <summary>A dialog: its interface variables are copied in and out, and it gives a result (in the form of 034's Mpq).</summary>
     public interface IVisualisationDialogIEC
     {
         bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetDialogInterface(IDialogInterface dialogInterface, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetDialogInterface(IDialogInterface dialogInterface, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetDialogInterfaceSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetResult(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IVisualisationIEC
+    /// <summary>A visualisation is an element too (DummyVisualization implements this interface alone and holds both
+    /// regions; the callers initialise and paint visualisations through the element members).</summary>
+    public interface IVisualisationIEC : IVisualElementIEC
     {
         IVisualElementIEC[] GetElementArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short[] GetElementIdArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetVisuFlagsInternal(long flags, long mask, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructPoint GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuTextTranslator GetTranslator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetName(bool qualified, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetNamespace(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -61,7 +61,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         // Initialize always returns false after storing the visualisation and calling aov.
         var result = false;
         Visualisation = visualisation;
-        aov(visualisation, GlobalContext);
+        AttachVisualisation(visualisation, GlobalContext);
         return result;
     } // Initialize
 
@@ -96,7 +96,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         else if (isSet)
         {
             globals.Visuelemsdatetime.__Uqs__uul = nfo/* This */;
-            Data.InputData  /* Options */.Animation  /* Concrete */.afw = isSet;
+            Data.InputData  /* Options */.Animation  /* Concrete */.IsLocked = isSet;
             Data.InputData  /* Options */.Animation  /* Concrete */.Element = this;
         }
         else
@@ -105,7 +105,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 globals.Visuelemsdatetime.__Uqs__uul = null;
                 Data.InputData  /* Options */.Animation  /* Concrete */.Element = null;
-                Data.InputData  /* Options */.Animation  /* Concrete */.afw = isSet;
+                Data.InputData  /* Options */.Animation  /* Concrete */.IsLocked = isSet;
             }
         }
     } // uwq
@@ -147,7 +147,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         var selectedDate = new systimertc.Gth(GlobalContext);
         var stateApplied = false;
         var previousState = new visuelembase.Dna(GlobalContext);
-        if ((ugv.usz  /* Flags */ & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+        if ((ugv.usz  /* Flags */ & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
         {
             // When the trigger state is applied here, every exit from the visible branch,
             // including the early return on Capture, restores previousState so the imposed state
@@ -179,7 +179,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 // The input point is converted and then passed through the Imp transform before
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
-                position = globals.Visuelembase.Bv(input, GlobalContext);
+                position = globals.Visuelembase.GetEventPoint(input, GlobalContext);
                 position = Data.GlobalData  /* Access */.ChartMath  /* Imp */.sy(position, GlobalContext);
                 if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
@@ -208,12 +208,12 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
-                                if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+                                if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                                 {
                                     // XOR on a bit already tested as set always clears it; without
                                     // the test the toggle would set Visible again on a closed
                                     // picker.
-                                    ugv.usz ^= globals.Visuelemsdatetime.Uyc.uyd/* Visible */;
+                                    ugv.usz ^= globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */;
                                 }
                                 // The hit index is always reset to one below uKindOfOption, here
                                 // and on the other two close paths, so any code reading iHit after
@@ -246,9 +246,9 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
-                                if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+                                if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                                 {
-                                    ugv.usz ^= globals.Visuelemsdatetime.Uyc.uyd/* Visible */;
+                                    ugv.usz ^= globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */;
                                 }
                                 if (utt  /* bUseWDMScrolling */)
                                 {
@@ -266,9 +266,9 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                     // unhandled.
                     if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                     {
-                        if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+                        if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                         {
-                            ugv.usz ^= globals.Visuelemsdatetime.Uyc.uyd/* Visible */;
+                            ugv.usz ^= globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */;
                         }
                         if (utt  /* bUseWDMScrolling */)
                         {
@@ -310,31 +310,31 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 {
                     // A new ShortWrapper is created each call, so any length written back by uiv
                     // is not seen in the local length variable.
-                    uua.uiv(__GlobalContext.__lit17, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayMon, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit18, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayTue, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit19, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayWed, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit20, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayThu, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit21, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayFri, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit22, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySat, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit23, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySun, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
@@ -349,7 +349,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 }
                 // The shared buffer is reset to the empty literal before the next name is loaded
                 // so no characters of a longer previous name remain.
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -360,31 +360,31 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 if (day == 1)
                 {
-                    uua.uiv(__GlobalContext.__lit24, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayMonday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit25, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayTuesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit26, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayWednesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit27, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayThursday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit28, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayFriday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit29, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySaturday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit30, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySunday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
@@ -395,7 +395,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                     found = true;
                     return found;
                 }
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -441,41 +441,41 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 if (day == 1)
                 {
-                    uua.uiv(__GlobalContext.__lit17, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayMon, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit18, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayTue, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit19, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayWed, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit20, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayThu, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit21, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayFri, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit22, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySat, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit23, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySun, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
                 }
-                currentLength = globals.Stringutils.dmn(buffer, GlobalContext);
+                currentLength = globals.Stringutils.esg(buffer, GlobalContext);
                 if (currentLength > maxLength)
                 {
                     maxLength = currentLength;
                 }
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -486,41 +486,41 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 if (day == 1)
                 {
-                    uua.uiv(__GlobalContext.__lit24, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayMonday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit25, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayTuesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit26, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayWednesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit27, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayThursday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit28, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayFriday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit29, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySaturday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit30, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySunday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
                 }
-                currentLength = globals.Stringutils.dmn(buffer, GlobalContext);
+                currentLength = globals.Stringutils.esg(buffer, GlobalContext);
                 if (currentLength > maxLength)
                 {
                     maxLength = currentLength;
                 }
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -532,7 +532,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         return result;
     } // uwv
 
-    public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
     } // alb
     

@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// Passes the element at clientData.InputData.afe.afo[0] to its layout handler through acc.
+            /// Passes the element at clientData.InputData.afe.PrimarySlots[0] to its layout handler through acc.
             /// Always returns 0.
             /// </summary>
             public   long RefreshElementAt(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState);
                 
                 // Nothing is done while adm reports abf.
-                if ((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
+                if ((context.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
                     {
                         // GetElementArray reports the element count through the wrapper; count is
                         // read back from it, not taken from the array length.
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {
-                            handler.acc(index, context.Visuelembase.Commands.ItemHolder.adt(GlobalContext), context.Visuelembase.Commands.ItemHolder.adk(GlobalContext), context.Visuelembase.Commands.ItemHolder.adi(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
+                            handler.acc(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
                         }
                     }
                 }
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 
                 if (((elementEvent.Source == context.Cmpvisuhandler.EventKind.akn) 
                             | (elementEvent.Source == context.Cmpvisuhandler.EventKind.akm))) {
-                    result = ((elementEvent.afg == 0)
+                    result = ((elementEvent.Sequence == 0)
                                 & !((elementEvent.Flags >= 112)
                                 & (elementEvent.Flags <= 141)));
                     return result;
@@ -531,7 +531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.afg, clientData, GlobalContext)) {
+                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
@@ -539,69 +539,69 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants2.NullObject)) {
                     context.Visuelembase.DebugFlags.gjd.gje(keyEvent, clientData, GlobalContext);
                 }
-                // Returns false when afe.afq differs from Constants.yd and afe.afw is set; no keys
+                // Returns false when afe.Element differs from Constants.yd and afe.IsLocked is set; no keys
                 // are processed then.
                 if ((((object)clientData.InputData.Animation.Element != context.Visuelembase.Constants2.NullObject) 
-                            & clientData.InputData.Animation.afw)) {
+                            & clientData.InputData.Animation.IsLocked)) {
                     return result;
                 }
                 
                 // For any adm result other than abh or abi the event goes to ado and is reported
                 // as not handled.
-                if (((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseTwo) 
-                            & (context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseThree))) {
-                    context.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
+                if (((context.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) != context.Visuelembase.Constants.PhaseTwo) 
+                            & (context.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) != context.Visuelembase.Constants.PhaseThree))) {
+                    context.Visuelembase.Commands.ItemHolder.Activate(clientData, GlobalContext);
                     return result;
                 }
                 // When code 9 arrives with any yh bit in afg, those bits are cleared so the checks
                 // below see the event without yh; modifierRemoved then makes the code-9 calls pass
                 // cwf instead of aaw. No path below returns before the bits are put back at the
                 // end.
-                if ((((keyEvent.afg & context.Visuelembase.Constants2.DefaultFour) != 0) 
+                if ((((keyEvent.Sequence & context.Visuelembase.Constants2.DefaultFour) != 0) 
                             & (keyEvent.Flags == 9))) {
                     modifierRemoved = true;
-                    keyEvent.afg = (keyEvent.afg & ~context.Visuelembase.Constants2.DefaultFour);
+                    keyEvent.Sequence = (keyEvent.Sequence & ~context.Visuelembase.Constants2.DefaultFour);
                 }
                 // Only an akm event with code 9 and afg 0 (after yh was stripped) sets agk.cub;
                 // the akm branch below does not act on code 9 itself.
                 if (((keyEvent.Source == context.Cmpvisuhandler.EventKind.akm)
-                            && ((keyEvent.afg == 0)) && ((keyEvent.Flags == 9))))  {
+                            && ((keyEvent.Sequence == 0)) && ((keyEvent.Flags == 9))))  {
                     clientData.InputData.cub = true;
                 }
                 // Read after the set above, and cub is kept in clientData across calls, so an akn
                 // code-9 event reaches ads only if an akm code-9 event came before it.
                 tabPressed = clientData.InputData.cub;
                 if ((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn)) {
-                    if ((keyEvent.afg == 0)) {
+                    if ((keyEvent.Sequence == 0)) {
                         handled = true;
                         if ((keyEvent.Flags == 9)) {
                             if (tabPressed) {
-                                context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusOne, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
+                                context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusOne, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             }
                             // cub is cleared on every akn code-9 event with afg 0, whether or not
                             // ads ran, so each akn needs its own preceding akm.
                             clientData.InputData.cub = false;
                         }
                         else if ((keyEvent.Flags == 37)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusFive, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusFive, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 38)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusSix, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusSix, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 39)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusSeven, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusSeven, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 40)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusEight, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusEight, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 36)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusThree, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusThree, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 35)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusFour, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusFour, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 13)) {
-                            context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.RequestMode(clientData, keyEvent, GlobalContext);
                             if (clientData.InputData.EditboxInput.exj(GlobalContext)) {
                                 context.Visuelembase.gas(clientData, GlobalContext);
                             }
@@ -616,9 +616,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // afg must equal yf exactly after yh was stripped, so yf together with yh
                         // matches but yf with any other bit does not. This path neither checks nor
                         // clears cub.
-                        if ((keyEvent.afg == context.Visuelembase.Constants2.DefaultOne)
+                        if ((keyEvent.Sequence == context.Visuelembase.Constants2.DefaultOne)
                                     && ((keyEvent.Flags == 9)))  {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusTwo, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusTwo, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             handled = true;
                         }
                     }
@@ -627,8 +627,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     // Code 13 with afg 0 is handled on akm as well as akn, so for one akm and one
                     // akn event adp and the exj check run twice.
                     if (((keyEvent.Flags == 13)
-                                && ((keyEvent.afg) == 0))) {
-                        context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
+                                && ((keyEvent.Sequence) == 0))) {
+                        context.Visuelembase.Commands.ItemHolder.RequestMode(clientData, keyEvent, GlobalContext);
                         if (clientData.InputData.EditboxInput.exj(GlobalContext)) {
                             context.Visuelembase.gas(clientData, GlobalContext);
                         }
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // Puts the yh bits back so the caller's keyEvent keeps its modifiers after the
                 // checks above saw them cleared.
                 if (modifierRemoved) {
-                    keyEvent.afg = (keyEvent.afg | context.Visuelembase.Constants2.DefaultFour);
+                    keyEvent.Sequence = (keyEvent.Sequence | context.Visuelembase.Constants2.DefaultFour);
                 }
                 result = handled;
                 return result;

@@ -258,10 +258,6 @@ return Mpi_INT;
 					return Mpi_BOOL_Tmp;
 
 									}
-									public   long VisuFctConvertDateToHighRes(global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate3 dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertDateToHighRes(dfn));
-									}
 									public   long VisuFctConvertHighResToDate(long rix, global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertHighResToDate(rix, dfn));
@@ -282,10 +278,6 @@ return Mpi_INT;
 					Mpi_BOOL_Tmp = ( ( max_val == (pti).ril )  & ( min_val == (pti).rim ) );
 
 					return Mpi_BOOL_Tmp;
-									}
-									public   long VisuFctConvertHighResToUtc(long rix, global::PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dfn, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;return (__globalContext.__theglobalvisualizationinstance__.VisuFctConvertHighResToUtc(rix, dfn));
 									}
 									/// <summary>
 									/// Inclusive extent between vn.vf and vo.vf, so 10 and 19 give
@@ -490,7 +482,7 @@ return Mpi_INT;
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						(__globalContext.Visuelembase).Cq(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
+						(__globalContext.Visuelembase).SetRectangleCorners(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
 						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext);
 						Mpi_BOOL = true;
 					}

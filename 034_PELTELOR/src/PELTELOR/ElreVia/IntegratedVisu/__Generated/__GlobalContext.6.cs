@@ -101,9 +101,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         #region VISU_SIMPLE_ELEMENT_CLASSES
         public partial class __Visuelemtrace
         {
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ValueCodeTable ValueCodeTable;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TimeoutSettings TimeoutSettings;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SizeSettings SizeSettings;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.NullState __Tos__NullState;
             public bool HasAdditionalYAxes(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -146,22 +143,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                     }
                 }
-            }
-            public bool HasYAxis(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot plot, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-            {
-                __GlobalContext l = (__GlobalContext)(GlobalContext);
-                bool result;
-                PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3 plot3 = null;
-                PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis axis = null;
-                if (((plot3 = (plot as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot3)) != null)) {
-                    axis = plot3.GetYAxis(l);
-                    // A Y axis equal to Constants2.yd counts as absent. Plots without IPlot3 never
-                    // have one.
-                    result = !((object)axis == l.Visuelembase.Constants2.yd);
-                } else {
-                    result = false;
-                }
-                return result;
             }
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval CollectTimeRange(int position, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuTracePlotData[] data, short count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

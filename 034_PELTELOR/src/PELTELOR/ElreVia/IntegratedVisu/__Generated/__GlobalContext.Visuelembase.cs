@@ -51,6 +51,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollbarStyleKeys ScrollbarStyleKeys;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder ItemListHolder;
 
+            /// <summary>
+            /// The style key texts (StyleKeys, moved from the _3S copy) that the constructor creates; the
+            /// callers' old holder name Gcs, whose members follow the key order (defaults agree: gcy
+            /// Element-Control-Color 0xFFD4D0C8, gdc the selection's 0xFF0A246A, ggj ScrollBar-Size 20).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleKeys StyleKeys;
+
+            /// <summary>
+            /// The MathConstants that the constructor creates (its one field Pi); the callers' old holder
+            /// name Imj, whose one member erj they read as the float pi of their angles.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.MathConstants MathConstants;
+
             /// <summary>The code and flag constants that the constructor sets (long literals) and its cleared flags.</summary>
             public long BaseCode0, BaseCode1, BaseCode2, BaseCode3, BaseCode4, BaseCode5, BaseCode6, BaseCode7,
                 BaseCode8, BaseCode9, BaseCode10, BaseCode11, BaseCode12, BaseCode13, BaseCode14, BaseCode15,
@@ -69,6 +82,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 BaseCode111, BaseCode112, BaseCode113, BaseCode114, BaseCode115, BaseCode116, BaseCode117,
                 BaseCode118, BaseCode119, BaseCode120, BaseCode121, BaseCode122, BaseCode123, BaseCode124;
             public long BaseFlag1, BaseFlag2, BaseFlag4, BaseFlag8;
+            public short BaseKind1, BaseKind2, BaseKind3, BaseKind4, BaseKind5, BaseKind6, BaseKind7;
+            public short BaseMode1, BaseMode2, BaseMode3, BaseMode4, BaseMode5, BaseMode6, BaseMode7, BaseMode8;
             public bool SharedFlag1, SharedFlag2, BackgroundFlag;
 
             /// <summary>

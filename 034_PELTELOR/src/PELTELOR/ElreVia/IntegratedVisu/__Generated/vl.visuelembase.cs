@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
 				{
-					point = GK.Visuelembase.Bv(evt, GlobalContext);
+					point = GK.Visuelembase.GetEventPoint(evt, GlobalContext);
 				}
 				
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent simpleEvt = evt;
@@ -63,13 +63,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Evaluated again because evt may have been replaced above.
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent flagsEvt2 = evt;
 				bool hasFlags = GK.Visuelembase.HasAllFlags(flagsEvt2, GlobalContext);
-				if (GK.Visuelembase.Commands.aqh.bbl(evt, clientData, GlobalContext) && !hasFlags)
+				if (GK.Visuelembase.Commands.StyleFallback.TryHandle(evt, clientData, GlobalContext) && !hasFlags)
 				{
 					return handled;
 				}
 				
 				processed = GK.Visuelembase.HandleKeyInput(clientData, evt, GlobalContext);
-				if (!processed && clientData.InputData.Animation.Element != GK.Visuelembase.Constants2.NullObject && clientData.InputData.Animation.afw)
+				if (!processed && clientData.InputData.Animation.Element != GK.Visuelembase.Constants2.NullObject && clientData.InputData.Animation.IsLocked)
 				{
 					bool isKeyEvent = false;
 					if (evt.Source == GK.Cmpvisuhandler.EventKind.akm | evt.Source == GK.Cmpvisuhandler.EventKind.akn)
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							if (layoutHandler.acy(GlobalContext))
 							{
 								handled = true;
-								GK.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.Timers.fdq, GlobalContext);
+								GK.Visuelembase.Commands.ItemHolder.OpenElement(clientData, clientData.InputData.Timers.fdq, GlobalContext);
 							}
 							
 						}
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (!handled)
 					{
-						GK.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
+						GK.Visuelembase.Commands.ItemHolder.Activate(clientData, GlobalContext);
 					}
 					
 				}
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool ResetDirtyFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				bool result = default(bool);
-				clientData.InputData.Animation.afu = true;
-				clientData.InputData.Animation.cxr = 0;
+				clientData.InputData.Animation.IsDirty = true;
+				clientData.InputData.Animation.Handle = 0;
 				return result;
 			}
 			
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						startPosition = GK.Visuelembase.FindIndex(current.SecondarySlots[level], ids, count, GlobalContext);
 					}
 					
-					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.aft.__getDeepCopy(GlobalContext);
+					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.TempStore.__getDeepCopy(GlobalContext);
 					originCenter = GK.Visuelembase.GetCenter(originHandle, GlobalContext);
 					position = startPosition;
 					for (; position >= 0 ; position = (short) (position - 1))
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 									return result;
 								}
 								
-								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.aft.__getDeepCopy(GlobalContext);
+								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.TempStore.__getDeepCopy(GlobalContext);
 								// Providers supply their own rectangle for the overlap test. The
 								// centre used for distance still comes from candidate.aft.
 								if ((provider = handler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualProvider) != null)
@@ -599,8 +599,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 											// the next iteration. afu and cxr are set after the
 											// copy, so best keeps the handler's values.
 											best = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) candidate.__getDeepCopy(GlobalContext);
-											candidate.afu = true;
-											candidate.cxr = 0;
+											candidate.IsDirty = true;
+											candidate.Handle = 0;
 											found = true;
 											bestOverlaps = overlaps;
 										}

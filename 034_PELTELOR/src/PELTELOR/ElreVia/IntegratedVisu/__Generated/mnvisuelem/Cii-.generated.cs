@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // ChecksumOld := CheckSumEx() AND 16#FFFFFFFF;
-            ChecksumOld = ((cs(GlobalContext)) & (4294967295L));
+            ChecksumOld = ((GetUpdateCounter(GlobalContext)) & (4294967295L));
             
             // VisuElem := BaseElem[hdVisElemInstance];
             VisuElem = Data.Info.Items[acb];
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // comparison decides whether the previous area also needs redrawing.
                     tempVar_4 = VisuElem.ce;
                     tempVar_5 = ccr;
-                    tempVar_6 = __global.Visuelembase.Ca(tempVar_4, tempVar_5, GlobalContext);
+                    tempVar_6 = __global.Visuelembase.RectsEqual(tempVar_4, tempVar_5, GlobalContext);
                     
                     // IF VisuElem.OldBounds differs from Bounds THEN VisuHandler.AddToUpdateRangeMax(VisuElem.OldBounds);
                     if((!tempVar_6)) {
@@ -325,16 +325,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             
             // vi and the style are taken from the range itself; the line width in agx is
             // overwritten further down when auto outline is off.
-            RenderOptions.vi = ckw.cky.cel[byr].rq;
+            RenderOptions.Version = ckw.cky.cel[byr].rq;
             
             // RenderOptions.Style := cii.RangeRenderData.RangeArc[byRangeIndex].Style;
-            RenderOptions.agx = ((ckw.cky.cel[byr].cjk) & (4294967295L));
+            RenderOptions.ValueB = ((ckw.cky.cel[byr].cjk) & (4294967295L));
             
             // RenderOptions.Origin := cii.RangeRenderData.RangeArc[byRangeIndex].Pivot;
-            Borders.agp = ((ckw.cky.cel[byr].ane) & (4294967295L));
+            Borders.SecondaryColor = ((ckw.cky.cel[byr].ane) & (4294967295L));
             
             // RenderOptions.Shading := cii.RangeRenderData.RangeArc[byRangeIndex].Shading;
-            Borders.qv = ((ckw.cky.cel[byr].qv) & (4294967295L));
+            Borders.PrimaryColor = ((ckw.cky.cel[byr].qv) & (4294967295L));
             
             // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_FoldingLimited) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_FoldingEntire) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
             if(((ckw.cky.cel[byr].cld == 0x00) || (ckw.cky.cel[byr].cld == 0x01) || (ckw.cky.cel[byr].cld == 0x02) || (ckw.cky.cel[byr].cld == 0x03))) {
@@ -543,13 +543,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if((ArcOffset.BottomRight.Y > ArcOffset.TopLeft.Y)) {
                         
                         // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                        __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                        __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                         
                         // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                         if((!ckw.cky.cel[byr].clo)) {
                             
                             // RenderOptions.Style.LineWidth := 5;
-                            RenderOptions.agx = 5L;
+                            RenderOptions.ValueB = 5L;
                             
                         }
                         
@@ -567,7 +567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             
                             // The custom outline style replaces the pivot origin that was taken
                             // from the range.
-                            Borders.agp = ((PivotProperties.bei) & (4294967295L));
+                            Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
                             
                             // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) THEN
                             if((ckw.cky.cel[byr].cld == 0x00)) {
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds2 );
-                                    __global.Visuelembase.Cq(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
                                     
                                     // The left connector is drawn before the band and the right
                                     // connector after it. Both connectors are rebuilt in every
@@ -595,7 +595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                                __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                                __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
                                 Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                 
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
-                                    __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
                                     Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                     
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds2 );
-                                    __global.Visuelembase.Cq(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
                                     
                                     // Here a full folding arc draws only the band, while a
                                     // segmented arc also draws the two connectors around it.
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                                __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                                __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
                                 Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
@@ -646,7 +646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
-                                    __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
                                     Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                     
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if((ckw.cky.cel[byr].cld == 0x05)) {
                             
                             // RenderOptions.Style.LineWidth := 0;
-                            RenderOptions.agw = 0L;
+                            RenderOptions.ValueA = 0L;
                             
                             // A pointer appends two more vertices at cir[cnt] and cir[cnt + 1].
                             // This means cir must hold at least cnt + 2 entries, and those two
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((!ckw.cky.cel[byr].clo)) {
                                 
                                 // RenderOptions.Style.LineWidth := 5;
-                                RenderOptions.agx = 5L;
+                                RenderOptions.ValueB = 5L;
                                 
                             }
                             
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // PivotOffset.y := PivotProperties.Pivot.y;
                                 PivotOffset.Y = PivotProperties.bel;
                                 
-                                Borders.agp = ((PivotProperties.bei) & (4294967295L));
+                                Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
                                 
                                 // With a custom outline, the appended array is drawn through the
                                 // pivot properties copied from cep. Without one, it is drawn by
@@ -785,13 +785,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             ArcOffset.BottomRight.Y = ((short)((int)(cir[i].vg) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                            __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                            __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                             
                             // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                             if((!ckw.cky.cel[byr].clo)) {
                                 
                                 // RenderOptions.Style.LineWidth := 5;
-                                RenderOptions.agx = 5L;
+                                RenderOptions.ValueB = 5L;
                                 
                             }
                             
@@ -807,7 +807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // PivotOffset.y := PivotProperties.Pivot.y;
                                 PivotOffset.Y = PivotProperties.bel;
                                 
-                                Borders.agp = ((PivotProperties.bei) & (4294967295L));
+                                Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
                                 
                                 // A bar with a custom outline is drawn through the pivot
                                 // properties; otherwise the plain rectangle call below is used.
@@ -906,7 +906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     bxl.alb(GlobalContext);
                     
                     // typTextPropsOld := cii.TextConfig.TextProperties;
-                    bxm = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)bxl.ek.__getDeepCopy(GlobalContext);
+                    bxm = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)bxl.ek.__getDeepCopy(GlobalContext);
                     
                 }
                 

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             short lastIndex;
             short scaled;
             short swap;
-            lineStyle.agw = 1;
+            lineStyle.ValueA = 1;
             // Returns early when the element has a bound reference that is not the shared default
             // instance and that reference's ue flag is set.
             if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.Constants2.NullObject && ckw.cky.cel[((int)(byr))].bxl.ei.ue) return result;
@@ -34,10 +34,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // division below away from zero.
             if (cnt(byr, GlobalContext) <= 0 | cnv(byr, GlobalContext) <= 0) return result;
             if (!ckw.cky.cel[((int)(byr))].cln) return result;
-            lineStyle.vi = ckw.cky.cel[((int)(byr))].rq;
-            lineStyle.agx = ((long)(ckw.cky.cel[((int)(byr))].cjk & 0xffffffff));
-            colors.agp = ((long)(ckw.cky.cel[((int)(byr))].ane & 0xffffffff));
-            colors.qv = ((long)(ckw.cky.cel[((int)(byr))].qv & 0xffffffff));
+            lineStyle.Version = ckw.cky.cel[((int)(byr))].rq;
+            lineStyle.ValueB = ((long)(ckw.cky.cel[((int)(byr))].cjk & 0xffffffff));
+            colors.SecondaryColor = ((long)(ckw.cky.cel[((int)(byr))].ane & 0xffffffff));
+            colors.PrimaryColor = ((long)(ckw.cky.cel[((int)(byr))].qv & 0xffffffff));
             lastIndex = cnt(byr, GlobalContext);
             if (ckw.cky.cel[((int)(byr))].cld == 0 | ckw.cky.cel[((int)(byr))].cld == 1 | ckw.cky.cel[((int)(byr))].cld == 2 | ckw.cky.cel[((int)(byr))].cld == 3)
             {
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // are skipped.
                     if (bar.BottomRight.Y > bar.TopLeft.Y)
                     {
-                        __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
+                        __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                         if (ckw.cky.cel[((int)(byr))].cld == 1)
                         {
                             Data.GlobalData.ChartMath.qj(rect, 1, lineStyle, colors, true, Data, qp, GlobalContext);
@@ -145,14 +145,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // The left link is drawn before the bar and the right link after
                                 // it. The same rect object is reused, so each Cq call must come
                                 // before its draw call.
-                                __GlobalContext.Visuelembase.Cq(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
+                                __GlobalContext.Visuelembase.SetRectangleCorners(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
                                 Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
-                            __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
+                            __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             Data.GlobalData.ChartMath.qj(rect, 0, lineStyle, colors, true, Data, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
-                                __GlobalContext.Visuelembase.Cq(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
+                                __GlobalContext.Visuelembase.SetRectangleCorners(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
                                 Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
                         }
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             bar.BottomRight.X = (short)(cir[(int)(index)].vf + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
+                            __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             Data.GlobalData.ChartMath.qj(rect, 2, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
                     }
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             upperLeft.Y = Position.Y;
             lowerRight.X = (short)(Position.X + Position.Extra1);
             lowerRight.Y = (short)(Position.Y + Position.Extra2);
-            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, Bounds, GlobalContext);
+            __GlobalContext.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, Bounds, GlobalContext);
             // Mode 0 uses the full height. Mode 2 reserves cjb at one edge, mode 1 offsets by cjb,
             // and mode 3 reserves cjb at both edges. Any other value leaves cis and ciq unchanged.
             if (cjn.cjx == 0)
@@ -369,11 +369,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            colors.agp = ((long)(cjn.ane & 0xffffffff));
-            colors.qv = ((long)(cjn.ane & 0xffffffff));
-            lineStyle.agw = 1;
-            lineStyle.agx = 0;
-            lineStyle.vi = cns(GlobalContext);
+            colors.SecondaryColor = ((long)(cjn.ane & 0xffffffff));
+            colors.PrimaryColor = ((long)(cjn.ane & 0xffffffff));
+            lineStyle.ValueA = 1;
+            lineStyle.ValueB = 0;
+            lineStyle.Version = cns(GlobalContext);
             // Tick length is one percent of the plot height, rounded.
             tickLength = __ConversionFunctions.REAL_TO_INT((float)((0.01 * ciq)));
             for (tick = 1; tick <= (cin - 1); tick++)
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             upperLeft.Y = qk.Y;
             lowerRight.X = (short)((qk.X + qk.Extra1) - 1);
             lowerRight.Y = (short)((qk.Y + qk.Extra2) - 1);
-            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, bdu, GlobalContext);
+            __GlobalContext.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, bdu, GlobalContext);
             return result;
         }
         /// <summary>

@@ -5,6 +5,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
 	public class Cos : __Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
 	{
+        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // the generic setters and CreateAnimationInstances assign to it.
+        public long bxp;
+        public string bxq;
+        public short cou;
+        public short cov;
+        public bool bwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cox cow;
+        public short cqx;
+        public short cqy;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cqz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crn[] cra;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crc crb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cri crh;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crm crl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase bxk;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
 		/// <summary>
 		/// Calling arm runs __init, so every field gets its default value as soon as the object is
 		/// built.
@@ -17,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			this.bxq = (string)"???";
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
-			this.arm( false, false, GlobalContext);
+			this.Activate( false, false, GlobalContext);
 		}
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -47,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// HandleInput compares them against a global reference before use.
 			this.bxl = null;
 			this.bxk = null;
-			this.bxm = new __Generated.visuelembase.Ef(GlobalContext);
+			this.bxm = new __Generated.visuelembase.ElementFlags2(GlobalContext);
 		}
 		/// <summary>
 		/// Builds a fresh element, which runs __init, then overwrites its fields from this one
@@ -91,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			this.crl = (__Generated.mnvisuelem.Crm)__obj.crl.__getDeepCopy(GlobalContext);
 			this.bxl = __obj.bxl;
 			this.bxk = __obj.bxk;
-			this.bxm = (__Generated.visuelembase.Ef)__obj.bxm.__getDeepCopy(GlobalContext);
+			this.bxm = (__Generated.visuelembase.ElementFlags2)__obj.bxm.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Applies values keyed by numeric id. Several entries write into objects that
@@ -108,8 +126,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.cqz.dy = (string) value;
-                    this.cqz.ea = this;
+                    this.cqz.VariableName = (string) value;
+                    this.cqz.Element = this;
                 }
                 id = 635394591L;
                 if (values.ContainsKey(id))
@@ -127,68 +145,68 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crb.cre.dy = (string) value;
-                    this.crb.cre.ea = this;
+                    this.crb.cre.VariableName = (string) value;
+                    this.crb.cre.Element = this;
                 }
                 id = 1319216364L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crb.crf.dy = (string) value;
-                    this.crb.crf.ea = this;
+                    this.crb.crf.VariableName = (string) value;
+                    this.crb.crf.Element = this;
                 }
                 id = 2717061645L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crb.crg.dy = (string) value;
-                    this.crb.crg.ea = this;
+                    this.crb.crg.VariableName = (string) value;
+                    this.crb.crg.Element = this;
                 }
                 id = 468862362L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crh.cre.dy = (string) value;
-                    this.crh.cre.ea = this;
+                    this.crh.cre.VariableName = (string) value;
+                    this.crh.cre.Element = this;
                 }
                 id = 4089968616L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crh.crj.dy = (string) value;
-                    this.crh.crj.ea = this;
+                    this.crh.crj.VariableName = (string) value;
+                    this.crh.crj.Element = this;
                 }
                 id = 837650621L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crh.crk.dy = (string) value;
-                    this.crh.crk.ea = this;
+                    this.crh.crk.VariableName = (string) value;
+                    this.crh.crk.Element = this;
                 }
                 id = 3118825096L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crl.cre.dy = (string) value;
-                    this.crl.cre.ea = this;
+                    this.crl.cre.VariableName = (string) value;
+                    this.crl.cre.Element = this;
                 }
                 id = 2880254039L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxl.ei.ue = (bool) value;
+                    this.bxl.Source.IsEnabled = (bool) value;
                 }
                 id = 2496894244L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxl.ei.agy = (bool) value;
+                    this.bxl.Source.IsFocused = (bool) value;
                 }
                 id = 1992176533L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxl.ej = System.Convert.ToInt32(value);
+                    this.bxl.ChangeMask = System.Convert.ToInt32(value);
                 }
                 id = 2831247615L;
                 if (values.ContainsKey(id))
@@ -429,16 +447,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		/// Both flags are ignored; the call only re-runs __init, resetting all fields, and always
 		/// returns false.
 		/// </summary>
-		public override Boolean arm(Boolean bwz, Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override Boolean Activate(Boolean bwz, Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			Boolean arm_ret = (bool)false;
 			return arm_ret;
 		}
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
-		public override Boolean amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override Boolean RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Boolean amw_ret = (bool)false;
 			return amw_ret;
@@ -470,9 +488,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// the record with that object.
 			if (!((object) this.bxl == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 			{
-				this.bxl.ek = this.bxm;
-				this.bxl.alb(GlobalContext);
-				this.bxm = (__Generated.visuelembase.Ef)this.bxl.ek.__getDeepCopy(GlobalContext);
+				this.bxl.Target = this.bxm;
+				this.bxl.Commit(GlobalContext);
+				this.bxm = (__Generated.visuelembase.ElementFlags2)this.bxl.Target.__getDeepCopy(GlobalContext);
 			}
 			// Both disabled and hidden states cause an early exit with false, after state is
 			// refreshed but before any press or position handling, so the event is left for other
@@ -488,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
 				}
 			}
-			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
+			eventPoint = __globalcontext.Visuelembase.GetEventPoint(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
@@ -552,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// a right edge of 59. Sums beyond the Int16 range wrap.
 			bottomRight.X = ((System.Int16)((System.Int16)(qk.X + qk.Extra1) - 1));
 			bottomRight.Y = ((System.Int16)((System.Int16)(qk.Y + qk.Extra2) - 1));
-			 __globalcontext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+			 __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
 			return byk_ret;
 		}
 		public virtual Boolean bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -573,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		/// Draws the frame as a rectangle with a single-width line using the global frame and fill
 		/// colours. Always returns false.
 		/// </summary>
-		public override Boolean amv(System.Int64 nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override Boolean PaintContent(System.Int64 nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
@@ -590,12 +608,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			System.Int64 counter = (long)0;
 			__Generated.__Predefined.__IecString text = new __Generated.__Predefined.__IecString();
 			__Generated.visuelembase.FontSettings style = new __Generated.visuelembase.FontSettings(GlobalContext);
-			lineStyle.agw = (long)1;
-			lineStyle.agx = (long)1;
-			lineStyle.vi = (int)1;
+			lineStyle.ValueA = (long)1;
+			lineStyle.ValueB = (long)1;
+			lineStyle.Version = (int)1;
 			// The colour values are masked to their low 32 bits.
-			colors.agp = __globalcontext.Visuelembase.E.apw & 4294967295L;
-			colors.qv = __globalcontext.Visuelembase.E.apv & 4294967295L;
+			colors.SecondaryColor = __globalcontext.Visuelembase.Constants2.ColorWhite & 4294967295L;
+			colors.PrimaryColor = __globalcontext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
 			 byk(Position, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.

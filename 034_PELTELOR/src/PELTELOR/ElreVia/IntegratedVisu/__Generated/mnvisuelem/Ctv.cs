@@ -15,6 +15,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     /// </summary>
     public class Ctv : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
     {
+        public long bxp;
+        public string bxq;
+        public bool bwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho cda;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cdz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cjq;
+        public short ctw;
+        public short ctx;
+        public short cty;
+        public short ctz;
+        public short cua;
+        public short cub;
+        public short cuc;
+        public short cud;
+        public short cue;
+        public short cuf;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cug;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cuh;
+        public bool cui;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings cuj;
         /// <summary>
         /// The constructor sets the error fields, then calls arm, which runs __init. Every element
         /// field therefore starts from the defaults set there.
@@ -31,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             //override init methods
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
-            arm(false, false, GlobalContext);
+            Activate(false, false, GlobalContext);
         
 
         }
@@ -69,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
         
             cuj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
-            bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
         }
 
         public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -118,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bxl = source.bxl;
             
             cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.cuj.__getDeepCopy(GlobalContext);
-            bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)source.bxm.__getDeepCopy(GlobalContext);
+            bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)source.bxm.__getDeepCopy(GlobalContext);
         }
 
         /// <summary>
@@ -184,8 +206,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)4214583724L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cdz.dy = (string)currentObject;
-                    cdz.ea = this;
+                    cdz.VariableName = (string)currentObject;
+                    cdz.Element = this;
                 }
             
                 // cjq.de overrides the value count taken from the list when the wheel is in list
@@ -193,55 +215,55 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)1230003520L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cjq.de = Convert.ToInt16 (currentObject);
+                    cjq.CurrentValue = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)2880254039L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.ei.ue = (bool)currentObject;
+                    bxl.Source.ue = (bool)currentObject;
                 }
             
                 currentId = (long)2496894244L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.ei.agy = (bool)currentObject;
+                    bxl.Source.agy = (bool)currentObject;
                 }
             
                 currentId = (long)1992176533L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.ej = Convert.ToInt32 (currentObject);
+                    bxl.ChangeMask = Convert.ToInt32 (currentObject);
                 }
             
                 currentId = (long)4127561890L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.aha = new __Predefined.__IecString((string)currentObject);
+                    cuj.FaceName = new __Predefined.__IecString((string)currentObject);
                 }
             
                 currentId = (long)1984918409L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.ahb = Convert.ToInt16 (currentObject);
+                    cuj.Height = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)3658875053L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.agl = Convert.ToInt64 (currentObject);
+                    cuj.Style = Convert.ToInt64 (currentObject);
                 }
             
                 currentId = (long)2209459318L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.ahc = Convert.ToInt64 (currentObject);
+                    cuj.Weight = Convert.ToInt64 (currentObject);
                 }
             
                 currentId = (long)3074755070L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.ahd = Convert.ToInt64 (currentObject);
+                    cuj.Color = Convert.ToInt64 (currentObject);
                 }
             
                 // amg is the element rectangle: x (vf), y (vg), width (uc) and height (ud). Row
@@ -429,7 +451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bxq = stError;
         }
 
-        public override bool arm(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool Activate(bool bwz, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __init(GlobalContext);
             
@@ -458,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             ReturnValue = __Predefined.__ConversionFunctions.INT_TO_UDINT(cuc)&4294967295L;
             ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,__Predefined.__ConversionFunctions.BOOL_TO_UDINT(bwc),GlobalContext)&4294967295L;
             if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,cjq.cs(GlobalContext),GlobalContext)&4294967295L;
+                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,cjq.GetChecksum(GlobalContext),GlobalContext)&4294967295L;
             }
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).cs(GlobalContext),GlobalContext)&4294967295L;
@@ -472,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             return ReturnValue;
         }
 
-        public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
 
@@ -481,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// bound variable, snap to the nearest row when not dragging, draw ctz+1 rows, and overlay
         /// the background image. Clipping is removed at the end.
         /// </summary>
-        public override bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
@@ -549,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             byk(Position, drawRect, GlobalContext);
             // amh keeps a copy of the element's corner rectangle as last drawn.
             Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)drawRect.__getDeepCopy(GlobalContext);
-            clipRegion = __GlobalContext.Visuelembase.Cg(Bounds,GlobalContext);
+            clipRegion = __GlobalContext.Visuelembase.RegionToRect(Bounds,GlobalContext);
             clipSize.X = (short)(drawRect.Items[1].X-drawRect.Items[0].X);
             clipSize.Y = (short)(drawRect.Items[1].Y-drawRect.Items[0].Y);
             // The clip region must be cleared with the same parameters by sn at the end of the
@@ -569,12 +591,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     cub = cty;
                 }
             }
-            lineInfo.agw = 1;
-            lineInfo.agx = 5;
-            lineInfo.vi = 1;
+            lineInfo.ValueA = 1;
+            lineInfo.ValueB = 5;
+            lineInfo.Version = 1;
             
-            colorInfo.agp = __GlobalContext.Visuelembase.E.apw&4294967295L;
-            colorInfo.qv = __GlobalContext.Visuelembase.E.apv&4294967295L;
+            colorInfo.SecondaryColor = __GlobalContext.Visuelembase.Constants2.ColorWhite&4294967295L;
+            colorInfo.PrimaryColor = __GlobalContext.Visuelembase.Constants2.ColorArgbRed&4294967295L;
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.
@@ -587,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // cue 160.
             if (__GlobalContext.Visuelembase.Commands.IsRunning == true) {
                 if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                    valueCount = (short)(cjq.de);
+                    valueCount = (short)(cjq.CurrentValue);
                 }
                 cud = (short)(valueCount+1);
                 cue = (short)(cud*rowHeight);
@@ -865,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if (__GlobalContext.Visuelembase.ald(acb, __GlobalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
                 return ReturnValue;
             }
-            checksum = (cs(GlobalContext))&4294967295L;
+            checksum = (GetUpdateCounter(GlobalContext))&4294967295L;
             updateEntry = Data.Info.Items[acb];
             if (checksum != updateEntry.agu) {
                 //Update the element area
@@ -881,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     previousRect = updateEntry.ce;
                     newRect = updateRect;
-                    isCovered = __GlobalContext.Visuelembase.Ca(previousRect, newRect, GlobalContext);
+                    isCovered = __GlobalContext.Visuelembase.RectsEqual(previousRect, newRect, GlobalContext);
                     if (!isCovered) {
                         Data.GlobalData.Canvas.Invalidate(updateEntry.ce,GlobalContext);
                     }
@@ -892,7 +914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             return ReturnValue;
         }
 
-        public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool ReturnValue = false;
             
@@ -916,7 +938,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if ((bxm.ue || bxm.agy)) {
                 return ReturnValue;
             }
-            relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
+            relativePoint = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
             transformedPoint = Data.GlobalData.ChartMath.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
@@ -941,7 +963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             // distance moved since the last event. Example: moves from y 100 to
                             // 110 to 125 add 10, then 15. Moving down raises cuc toward earlier
                             // rows.
-                            cuc = (short)(cuc+(transformedPoint.Y-cuh.vg));
+                            cuc = (short)(cuc+(transformedPoint.Y-cuh.Y));
                             cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         }
                     }
@@ -955,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Hands this element and the visualisation to the list object so it can resolve its
         /// values. Nothing happens when no list is configured.
         /// </summary>
-        public override bool aov(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool AttachVisualisation(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
@@ -1000,7 +1022,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             topLeft.Y = qk.Y;
             bottomRight.X = (short)(qk.X+qk.Extra1-1);
             bottomRight.Y = (short)(qk.Y+qk.Extra2-1);
-            __GlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            __GlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
             return ReturnValue;
         }
 

@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
-        public override bool amv(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool PaintContent(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget canvas = null;
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 byk(Position, rectangle, GlobalContext);
                 // A redraw happens either when cgw requests one or when rb reports that the
                 // current rectangle needs painting.
-                if (cgw(GlobalContext) | Data.GlobalData.ChartMath.rb(rectangle, Data, GlobalContext)) {
+                if (cgw(GlobalContext) | Data.GlobalData.ChartMath.DrawRegion(rectangle, Data, GlobalContext)) {
                     offset = 0;
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         if (ckw.cky.cel[index].cld == 0 | ckw.cky.cel[index].cld == 1 | ckw.cky.cel[index].cld == 2) {
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     cob(GlobalContext);
                     // The area from the previous frame is taken before amh is replaced below, so
                     // both the old and new regions are known.
-                    oldArea = context.Visuelembase.Cg(Bounds, GlobalContext);
+                    oldArea = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
                     size.X = (short)(rectangle.Items[1].X - rectangle.Items[0].X);
                     size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     cnz(canvas, GlobalContext);
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // this frame's plot area; sharing the instance would let later changes to
                     // rectangle alter the stored area.
                     Bounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rectangle.__getDeepCopy(GlobalContext);
-                    newArea = context.Visuelembase.Cg(Bounds, GlobalContext);
+                    newArea = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
                     size.X = (short)(rectangle.Items[1].X - rectangle.Items[0].X);
                     size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
@@ -120,11 +120,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            colors.agp = ckb.ane & 4294967295L;
-            colors.qv = ckb.ane & 4294967295L;
-            lineStyle.agw = 1L;
-            lineStyle.agx = 0L;
-            lineStyle.vi = cns(GlobalContext);
+            colors.SecondaryColor = ckb.ane & 4294967295L;
+            colors.PrimaryColor = ckb.ane & 4294967295L;
+            lineStyle.ValueA = 1L;
+            lineStyle.ValueB = 0L;
+            lineStyle.Version = cns(GlobalContext);
             // Tick length is 1% of the plot width, rounded. For example, cip = 250 gives 3 pixels.
             tickLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip));
             // Ticks run from 1 to cik - 1, so the two ends of the scale get no short tick.
@@ -172,11 +172,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short valueType = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideValue = null;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
-            colors.agp = cjn.ane & 4294967295L;
-            colors.qv = cjn.ane & 4294967295L;
-            lineStyle.agw = 1L;
-            lineStyle.agx = cjn.cjk & 4294967295L;
-            lineStyle.vi = cjn.vi;
+            colors.SecondaryColor = cjn.ane & 4294967295L;
+            colors.PrimaryColor = cjn.ane & 4294967295L;
+            lineStyle.ValueA = 1L;
+            lineStyle.ValueB = cjn.cjk & 4294967295L;
+            lineStyle.Version = cjn.vi;
             lastTick = (short)(cim - 1);
             for (tickIndex = 0; tickIndex <= lastTick; tickIndex++) {
                 // Both side margins are removed from the width; the + 1 counts the end pixel of
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // flags 2|4 are passed. The right label uses 0|4.
                     area.BottomRight.X = (short)(cit - gap);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
-                    context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
+                    context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
                     Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The right label box is cja wide, measured from the plot's right edge.
                     area.BottomRight.X = (short)(cit + cip + cja);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
-                    context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
+                    context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
                     Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
             }

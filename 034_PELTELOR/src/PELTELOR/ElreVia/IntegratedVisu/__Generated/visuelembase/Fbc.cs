@@ -128,7 +128,7 @@ public class Fbc
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_CheckVisibility = new Boolean();
-		if (!evh.PaintBuffer.p(GlobalContext)) {
+		if (!evh.PaintBuffer.IsIdle(GlobalContext)) {
 			return VisuElement_CheckVisibility;
 		}
 		// For ahn == 4 with no event criterion, dks must also report visible.
@@ -153,20 +153,20 @@ public class Fbc
 			__oevctx.Visuelembase.ezg(__vl_flags, 8, GlobalContext);
 			this.evh.Flags = __vl_flags.value;
 			paintFlags = 0;
-			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czx) & 0xffffffff;
+			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag1) & 0xffffffff;
 			piLmType = __oevctx.Visuelembase.Commands.SettingsManager.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
 			// Bit 0 of the DINT setting ctm adds czy to the paint flags; each OR is masked to 32
 			// bits.
 			if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(piLmType) & 1) != 0) {
-				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czy) & 0xffffffff;
+				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag2) & 0xffffffff;
 			}
-			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czz | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__daa) & 0xffffffff;
+			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag4 | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag8) & 0xffffffff;
 			evh.PaintBuffer.bhz(paintFlags, GlobalContext);
 			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
 			// 125.
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode1, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode2, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode3, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
@@ -207,7 +207,7 @@ public class Fbc
 		} else {
 			// Reaching here means alb did not set dib; the message is logged and no events are
 			// converted.
-			__oevctx.Visuelembase.Gb(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.EventFlags.FlagB, GlobalContext);
+			__oevctx.Visuelembase.LogMessage(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.EventFlags.FlagB, GlobalContext);
 		}
 	}
 	public virtual Boolean fbt(IGlobalContext GlobalContext)
@@ -286,7 +286,7 @@ public class Fbc
 		evh.GlobalData.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
-		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
+		if (__oevctx.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __oevctx.Visuelembase.Constants.PhaseOne | __oevctx.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __oevctx.Visuelembase.Constants.PhaseThree) {
 			__oevctx.Visuelembase.fdv(evh, eventCrit, GlobalContext);
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
@@ -310,25 +310,25 @@ public class Fbc
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent EvCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
 		// the constructor while the other fields are still filled.
-		if (touchEvent.ei == 1) {
+		if (touchEvent.Index == 1) {
 			EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
 		} else {
-			if (touchEvent.ei == 2) {
+			if (touchEvent.Index == 2) {
 				EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
 			} else {
-				if (touchEvent.ei == 3) {
+				if (touchEvent.Index == 3) {
 					EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 				}
 			}
 		}
-		EvCrit.ajl = true;
+		EvCrit.IsActive = true;
 		EvCrit.Flags = __oevctx.Visuelembase.fdx(touchEvent.Origin, GlobalContext) & 0xffffffff;
-		EvCrit.afg = touchEvent.bid & 0xffffffff;
+		EvCrit.Sequence = touchEvent.Id & 0xffffffff;
 		// The touch id goes into the upper 16 bits with bmq in the lower ones, and bmr is added
 		// when bnl is set; the result is masked to 32 bits.
-		EvCrit.afg = (EvCrit.afg << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
+		EvCrit.Sequence = (EvCrit.Sequence << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
 		if (touchEvent.IsActive) {
-			EvCrit.afg = (EvCrit.afg | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
+			EvCrit.Sequence = (EvCrit.Sequence | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
 		}
 		return EvCrit;
 	}
@@ -367,7 +367,7 @@ public class Fbc
 				// returns false without updating or painting.
 				if (evh.PaintBuffer.fenvavel(GlobalContext)) {
 					evh.PaintBuffer.cdr(GlobalContext);
-					evh.PaintBuffer.t(GlobalContext);
+					evh.PaintBuffer.SetBusy(GlobalContext);
 					if (evh.GlobalData.ahn == 4) {
 						evh.GlobalData.dks.dkz(GlobalContext);
 					}
@@ -381,7 +381,7 @@ public class Fbc
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
 				// once per change.
 				if (!((Object)fbd == (Object)evh.GlobalData.RootVisu)) {
-					__oevctx.Visuelembase.Commands.aqh.bbn(evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.StyleFallback.ClearTarget(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
 					evh.GlobalData.bkc.Reset(GlobalContext);
 					evh.GlobalData.ChartMath.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
@@ -439,24 +439,24 @@ public class Fbc
 					evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 				}
 				so(GlobalContext);
-				if (evh.InputData.Animation.afu) {
-					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
+				if (evh.InputData.Animation.IsDirty) {
+					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
 					// are shrunk by -6 on every side.
 					i = (Int16)(upperRect.vi + 1);
-					if (__oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0) {
-						i -= __oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
+					if (__oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext) < 0) {
+						i -= __oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 					}
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.aft.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
 					// request is handled once.
-					evh.InputData.Animation.afu = false;
+					evh.InputData.Animation.IsDirty = false;
 				}
 				bSkipBackGround = false;
 				// When awg is set, the background paint is skipped unless an event criterion is
@@ -489,14 +489,14 @@ public class Fbc
 				if (!bSkipBackGround) {
 					// cpa is masked to 32 bits so the comparison below matches the 32-bit value
 					// stored in the Int64.
-					lastChecksum = evh.PaintBuffer.r(GlobalContext).cpa & 0xffffffff;
+					lastChecksum = evh.PaintBuffer.GetBuffer(GlobalContext).SecondaryValue & 0xffffffff;
 					if (!fbh) {
 						((IVisualElementIEC)fbd).Paint(65536, GlobalContext);
 					}
 					// The background fill runs only when boy is set and the Paint(65536) call
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
-					if (evh.IsReady & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
+					if (evh.IsReady & !(evh.PaintBuffer.GetBuffer(GlobalContext).SecondaryValue == lastChecksum)) {
 						BckCol.qv = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						BckCol.agp = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;
@@ -516,17 +516,17 @@ public class Fbc
 							visuRect.BottomRight.X = 0;
 							visuRect.BottomRight.Y = (Int16)(visuRect.BottomRight.Y + 1);
 						}
-						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.PrimaryStore.BottomRight, UpperRectArr, GlobalContext);
+						__oevctx.Visuelembase.SetRectangleCorners(visuRect.BottomRight, evh.PrimaryStore.BottomRight, UpperRectArr, GlobalContext);
 						// The -10 arguments are applied to the rectangle array Cq just filled,
 						// before it is handed to bop as the fill area.
-						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
+						__oevctx.Visuelembase.DeflateRegion(UpperRectArr, 0, 0, -10, -10, GlobalContext);
 						// sr(1) before the fill and sr(0) after it bracket the background draw;
 						// both calls must stay paired around bop.
-						evh.GlobalData.ChartMath.sr(1, evh, GlobalContext);
+						evh.GlobalData.ChartMath.DrawPixel(1, evh, GlobalContext);
 						evh.GlobalData.ChartMath.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
-						evh.GlobalData.ChartMath.sr(0, evh, GlobalContext);
+						evh.GlobalData.ChartMath.DrawPixel(0, evh, GlobalContext);
 					}
-					__oevctx.Visuelembase.Commands.btr.ezv(evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.Log.ezv(evh, GlobalContext);
 					if (!(evh.InputData.Scale == evh.InputData.afa)) {
 						IntWrapper zoomValue = new IntWrapper();
 						zoomValue.value = evh.InputData.Scale;
@@ -540,7 +540,7 @@ public class Fbc
 						((IVisualElementIEC)fbd).Paint(3, GlobalContext);
 					}
 					mustRepaintStatusLine = false;
-					if (__oevctx.Visuelembase.Commands.aqh.bbq(evh, GlobalContext)) {
+					if (__oevctx.Visuelembase.Commands.StyleFallback.HasTarget(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
 					if (!((Object)evh.InputData.Animation.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.Animation.afr == (Object)fbd) {
@@ -554,13 +554,13 @@ public class Fbc
 					// The child path is painted in two passes (458760, then 11) with dql cleared
 					// before each; ru runs between them.
 					PiPth.Paint(458760, GlobalContext);
-					evh.GlobalData.ChartMath.ru(GlobalContext);
+					evh.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 					evh.GlobalData.dqh.dql = false;
 					PiPth.Paint(11, GlobalContext);
 					PiPth.acc(GlobalContext);
 					fcd(evh.IsPending, GlobalContext);
 					__oevctx.Visuelembase.fcs(fbd, evh, mustRepaintStatusLine, GlobalContext);
-					__oevctx.Visuelembase.Commands.aqh.bbo(3, evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.StyleFallback.NotifyTarget(3, evh, GlobalContext);
 					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					if (fbg) {
 						evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
@@ -588,7 +588,7 @@ public class Fbc
 						}
 					}
 				}
-				evh.PaintBuffer.t(GlobalContext);
+				evh.PaintBuffer.SetBusy(GlobalContext);
 				if (evh.GlobalData.ahn == 4) {
 					evh.GlobalData.dks.dkz(GlobalContext);
 				}

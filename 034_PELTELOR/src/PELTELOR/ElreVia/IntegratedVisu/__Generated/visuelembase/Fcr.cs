@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 				__GC.Visuelembase.Epi.erj = true;
 			}
-			if ((this.fdc.clw(abv, GlobalContext) == __GC.Cmperrors2interfaces.Ezr.ezs)) {
+			if ((this.fdc.clw(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				result = __GC.Visuelembase.Fhc.fhb;
 				return result;
 			}
@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			if ((efi == false)) {
-				__GC.Visuelembase.Gb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of '", firstName), "' are already open."), __GC.Cmplog.EventFlags.FlagB, GlobalContext);
+				__GC.Visuelembase.LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of '", firstName), "' are already open."), __GC.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			return result;
 		}
@@ -417,15 +417,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				short[] __result_4 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementIdArray(__CALLARG_3, GlobalContext);
 				count = __CALLARG_3.value;
 				elementIds = __result_4;
-				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Cv.abj, __GC.Visuelembase.Cv.abj, 0, GlobalContext) & 4294967295L);
-				if ((result == __GC.Visuelembase.Cv.aay)) {
+				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
+				if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 					// On a hit, the dialog itself is recorded in uy as the element that was hit.
 					uy.afr = modalEntry.dld.abv;
 					hit = true;
 				}
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hit == false)) {
-					result = (__GC.Visuelembase.Cv.abc & 4294967295L);
+					result = (__GC.Visuelembase.Constants.LevelFour & 4294967295L);
 				}
 				return result;
 			}
@@ -446,8 +446,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							short[] __result_6 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetElementIdArray(__CALLARG_5, GlobalContext);
 							count = __CALLARG_5.value;
 							elementIds = __result_6;
-							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Cv.abj, __GC.Visuelembase.Cv.abj, 0, GlobalContext) & 4294967295L);
-							if ((result == __GC.Visuelembase.Cv.aay)) {
+							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
+							if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 								uy.afr = dialog;
 								hit = true;
 							}
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 				}
-				result = (__GC.Visuelembase.Cv.aaz & 4294967295L);
+				result = (__GC.Visuelembase.Constants.LevelOne & 4294967295L);
 				return result;
 			}
 		}
@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// stamp with the client's dpn.
 					this.fdl[slot].dpn = (this.fdn & 4294967295L);
 					result = slot;
-					__GC.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__GC.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return result;
 				}
 			}
@@ -917,11 +917,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			Dt info = new Dt(GlobalContext);
+			ElementInfo info = new ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
-			info.afl = __GC.Visuelembase.Cs.bje;
+			info.RequestedInfo = __GC.Visuelembase.Cs.bje;
 			if (((object)abv != __GC.Visuelembase.Constants2.NullObject)) {
-				info.__aff = bjn;
+				info.Param1Object = bjn;
 				dialogInterface = this.GetClientInterface(abv, this.dio, GlobalContext);
 				if (((object)dialogInterface != __GC.Visuelembase.Constants2.NullObject)) {
 					abv.SetDialogInterface(dialogInterface, GlobalContext);
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (((this.fdf.dpo.cmi(GlobalContext) > 0) 
 						& __GC.Visuelembase.dih(vk, GlobalContext))) {
 				modalEntry = this.fdf.dpo.clc((this.fdf.dpo.cmi(GlobalContext) - 1), GlobalContext);
-				eventPoint = __GC.Visuelembase.Bv(vk, GlobalContext);
+				eventPoint = __GC.Visuelembase.GetEventPoint(vk, GlobalContext);
 				dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
 				storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(modalEntry.dld.rd.__getDeepCopy(GlobalContext)));
 				if (__GC.Visuelembase.dhe(storedRect, GlobalContext)) {
@@ -1231,7 +1231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			RenderTarget paintTarget = null;
 			Cla modalEntry = null;
 			Clf modelessEntry = null;
-			Dt info = new Dt(GlobalContext);
+			ElementInfo info = new ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements = null;
 			short count = 0;
 			Ddw savedClip = new Ddw(GlobalContext);
@@ -1252,8 +1252,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modelessEntry.dld.abv)).GetSize(GlobalContext)));
 						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
-						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
+						__GC.Visuelembase.SetRectangleCorners(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
+						if (this.dio.GlobalData.ChartMath.DrawRegion(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
@@ -1272,8 +1272,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
 						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
-						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
+						__GC.Visuelembase.SetRectangleCorners(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
+						if (this.dio.GlobalData.ChartMath.DrawRegion(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
@@ -1290,7 +1290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (((modalEntry.dld.agl & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) != 0L)) {
 						if ((modalEntry.dld.dpr == false)) {
 							modalEntry.dld.dpr = true;
-							info.afl = __GC.Visuelembase.Cs.bjc;
+							info.RequestedInfo = __GC.Visuelembase.Cs.bjc;
 							if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(info)), GlobalContext) == __GC.Visuelembase.Cs.zf)) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_14 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
@@ -1302,7 +1302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
-								this.dio.InputData.EditboxInput.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
+								this.dio.InputData.EditboxInput.dzx(elements[info.Param1], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.HasFocus & this.dio.IsPending)))) {
@@ -1345,7 +1345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdl[slot].agl = (bjl & 4294967295L);
 					this.fdl[slot].dpn = (this.fdn & 4294967295L);
 					result = true;
-					__GC.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__GC.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return result;
 				}
 			}
@@ -1464,7 +1464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			result = __GC.Visuelembase.Fhc.fhi;
-			if ((this.fdc.clv(abv, GlobalContext) == __GC.Cmperrors2interfaces.Ezr.ezs)) {
+			if ((this.fdc.clv(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				result = __GC.Visuelembase.Fhc.fhb;
 			}
 			return result;

@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
 			
-			if (!euo.PaintBuffer.p(GlobalContext))
+			if (!euo.PaintBuffer.IsIdle(GlobalContext))
 			{
 				return result;
 			}
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (euo.PaintBuffer.fenvavel(GlobalContext))
 					{
 						euo.PaintBuffer.cdr(GlobalContext);
-						euo.PaintBuffer.t(GlobalContext);
+						euo.PaintBuffer.SetBusy(GlobalContext);
 						
 						if (euo.GlobalData.ahn == 4)
 						{
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// last cycle; ahp is updated right after.
 					if (!((object)gkp == (object)euo.GlobalData.RootVisu))
 					{
-						global.Visuelembase.Commands.aqh.bbn( euo, GlobalContext);
+						global.Visuelembase.Commands.StyleFallback.ClearTarget( euo, GlobalContext);
 						
 						global.Visuelembase.gmm( euo, gkp, GlobalContext);
 						
@@ -336,14 +336,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The two frame rectangles are grown by the frame width plus one, and by the
 					// extra amount when adi is negative; e.g. vi 2 and adi -3 give an offset of 6
 					// on every side.
-					if (euo.InputData.Animation.afu)
+					if (euo.InputData.Animation.IsDirty)
 					{
-						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.adk( GlobalContext).__getDeepCopy(GlobalContext);
+						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.GetConfigCopy( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
 						
-						if (global.Visuelembase.Commands.ItemHolder.adi( GlobalContext) < 0)
+						if (global.Visuelembase.Commands.ItemHolder.GetPriority( GlobalContext) < 0)
 						{
-							frameOffset -= global.Visuelembase.Commands.ItemHolder.adi( GlobalContext);
+							frameOffset -= global.Visuelembase.Commands.ItemHolder.GetPriority( GlobalContext);
 						}
 						
 						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.afs.__getDeepCopy(GlobalContext);
@@ -351,10 +351,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.aft.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
-						euo.InputData.Animation.afu = false;
+						euo.InputData.Animation.IsDirty = false;
 					}
 					
 					paintSkipped = false;
@@ -453,17 +453,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								clearRect.BottomRight.Y = (short)(clearRect.BottomRight.Y + offset);
 							}
 							
-							global.Visuelembase.Cq( clearRect.BottomRight, euo.PrimaryStore.BottomRight, clearArea, GlobalContext);
+							global.Visuelembase.SetRectangleCorners( clearRect.BottomRight, euo.PrimaryStore.BottomRight, clearArea, GlobalContext);
 							// The cleared area is shrunk by 10 on the right and bottom via Bi.
-							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
+							global.Visuelembase.DeflateRegion( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
 							// only.
-							euo.GlobalData.ChartMath.sr( 1, euo, GlobalContext);
+							euo.GlobalData.ChartMath.DrawPixel( 1, euo, GlobalContext);
 							euo.GlobalData.ChartMath.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.PaintBuffer, false, GlobalContext);
-							euo.GlobalData.ChartMath.sr( 0, euo, GlobalContext);
+							euo.GlobalData.ChartMath.DrawPixel( 0, euo, GlobalContext);
 						}
 						
-						global.Visuelembase.Commands.btr.gni( euo, GlobalContext);
+						global.Visuelembase.Commands.Log.gni( euo, GlobalContext);
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						refreshFlag = false;
 						
-						if (global.Visuelembase.Commands.aqh.bbq( euo, GlobalContext))
+						if (global.Visuelembase.Commands.StyleFallback.HasTarget( euo, GlobalContext))
 						{
 							refreshFlag = true;
 						}
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						paintFlags = (paintFlags | extraFlags) & 4294967295;
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
-						euo.GlobalData.ChartMath.ru(GlobalContext);
+						euo.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 						euo.GlobalData.RedrawState.ForceRedraw = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						element.acc(GlobalContext);
 						gmd( euo.IsPending, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
-						global.Visuelembase.Commands.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
+						global.Visuelembase.Commands.StyleFallback.NotifyTarget( 3 | extraFlags, euo, GlobalContext);
 						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
 						
 						if (gks)
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 					
-					euo.PaintBuffer.t(GlobalContext);
+					euo.PaintBuffer.SetBusy(GlobalContext);
 					
 					if (euo.GlobalData.ahn == 4)
 					{
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				global.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
+				global.Visuelembase.LogMessage( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		}
 
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
 				{
-					euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlc, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+					euo.PaintBuffer.cfr( global.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 				}
 			}
 		}
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.GlobalData.RedrawState.BindPending = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
-			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abi)
+			if (global.Visuelembase.Commands.ItemHolder.GetFlags( GlobalContext) == global.Visuelembase.Constants.PhaseOne | global.Visuelembase.Commands.ItemHolder.GetFlags( GlobalContext) == global.Visuelembase.Constants.PhaseThree)
 			{
 				global.Visuelembase.gqh( euo, bls, GlobalContext);
 			}
@@ -803,35 +803,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// States 1, 2 and 3 map to akg, akj and akh; any other state leaves the event kind at
 			// its default.
-			if (gof.ei == 1)
+			if (gof.Index == 1)
 			{
 				result.Source = global.Cmpvisuhandler.EventKind.akg & 4294967295;
 			}
 			else
 			{
-				if (gof.ei == 2)
+				if (gof.Index == 2)
 				{
 					result.Source = global.Cmpvisuhandler.EventKind.akj & 4294967295;
 				}
 				else
 				{
-					if (gof.ei == 3)
+					if (gof.Index == 3)
 					{
 						result.Source = global.Cmpvisuhandler.EventKind.akh & 4294967295;
 					}
 				}
 			}
 			
-			result.ajl = true;
+			result.IsActive = true;
 			result.Flags = global.Visuelembase.gqj( gof.Origin, GlobalContext) & 4294967295;
-			result.afg = gof.bid & 4294967295;
+			result.Sequence = gof.Id & 4294967295;
 			// The id is moved to the upper 16 bits with bmq in the lower part; e.g. id 3 gives
 			// 0x30000 | bmq, masked to 32 bits.
-			result.afg = (result.afg << 16 | global.Visuelembase.E.bmq) & 4294967295;
+			result.Sequence = (result.Sequence << 16 | global.Visuelembase.E.bmq) & 4294967295;
 			
 			if (gof.IsActive)
 			{
-				result.afg = (result.afg | global.Visuelembase.E.bmr) & 4294967295;
+				result.Sequence = (result.Sequence | global.Visuelembase.E.bmr) & 4294967295;
 			}
 			
 			return result;
@@ -870,20 +870,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.Flags = flags.value;
 
 				capabilities = 0;
-				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag1) & 4294967295;
 				options = global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 1) != 0)
 				{
-					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkp) & 4294967295;
+					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag2) & 4294967295;
 				}
 				
-				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag4 | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag8) & 4294967295;
 				euo.PaintBuffer.bhz( capabilities, GlobalContext);
 				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
 				euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 			}
 		}

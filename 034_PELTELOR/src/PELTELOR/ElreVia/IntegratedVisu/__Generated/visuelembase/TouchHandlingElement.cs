@@ -466,12 +466,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle current = Bounds;
         cmpvisuhandler.VisuRectangle previous = PreviousBounds;
         bool unchanged = 
-          LocalContext.Visuelembase.Ca(current, previous, GlobalContext);
+          LocalContext.Visuelembase.RectsEqual(current, previous, GlobalContext);
         cmpvisuhandler.VisuRectangle currentAgain = Bounds;
         cmpvisuhandler.VisuRectangle previousAgain = PreviousBounds;
         // A change counts as either a different rectangle or a different Index. A different Index
         // alone changes the frame insets in ComputeBounds.
-        VAR_OUTPUT = ((! LocalContext.Visuelembase.Ca(currentAgain, previousAgain, GlobalContext)) || 
+        VAR_OUTPUT = ((! LocalContext.Visuelembase.RectsEqual(currentAgain, previousAgain, GlobalContext)) || 
                         (! (Bounds.Index == PreviousBounds.Index)));
         // Bounds is copied into PreviousBounds on every call. A second call with no change in
         // between therefore returns false. ApplyScrollOffsets relies on this to detect real
@@ -992,7 +992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         if (RegistrationId == - 1) {
             RegistrationId = 0;
             if (RegistrationId == - 1) {
-                LocalContext.Visuelembase.Gb(
+                LocalContext.Visuelembase.LogMessage(
                   new __Predefined.__IecString(
                     71,
                     "VisuFbTouchHandling.Initialize: Registering client specific data failed"
@@ -1021,7 +1021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         if (! inCopyCode) {
             OnReset(inCopyCode, GlobalContext);
             if (RegistrationId != - 1) {
-                LocalContext.Visuelembase.Commands.aqj.ml(RegistrationId, GlobalContext);
+                LocalContext.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
                 RegistrationId = 0;
             }
         }
@@ -1284,7 +1284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 );
                 cmpvisuhandler.VisuRectangle clip2 = rect;
                 Client.GlobalData.ChartMath.sx(clip2, GlobalContext);
-                LocalContext.Visuelembase.gnl(
+                LocalContext.Visuelembase.DeflateRect(
                   frame,
                   inner,
                   inner,
@@ -1307,7 +1307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 );
                 cmpvisuhandler.VisuRectangle clip6 = frame;
                 Client.GlobalData.ChartMath.sx(clip6, GlobalContext);
-                LocalContext.Visuelembase.gnl(
+                LocalContext.Visuelembase.DeflateRect(
                   frame,
                   inner,
                   inner,

@@ -79,8 +79,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.EventFlags.gxp = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.TouchhandlingFlagsKey.GetString(), 0, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.gxq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.MultitouchWithScrollbarsKey.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.gwy = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.ResponsiveVisualizationSizeKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
-				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.TextMarginHorizontal.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.TextMarginVertical.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
 				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
 				// Cleared before StartVisu, so the settings are read only once per start. This
 				// holds even when StartVisu sets IsStopped because no settings are available.
@@ -269,14 +269,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			char[] messageName;
 			ZoomableElement zoomable = new ZoomableElement(GlobalContext);
 			bool isReady = __globalContext.Visuelembase.Commands.IsPaused;
-			if (client.PaintBuffer.p(GlobalContext))
+			if (client.PaintBuffer.IsIdle(GlobalContext))
 			{
 				client.PaintBuffer.Reset(GlobalContext);
 				client.GlobalData.Canvas.SetClientData(client, GlobalContext);
 				client.GlobalData.Canvas.Addinfinite(GlobalContext);
 				client.GlobalData.ChartMath.ss(zoomable, GlobalContext);
 				client.PaintBuffer.pi(client.GlobalData.Canvas, GlobalContext);
-				__globalContext.Visuelembase.Cq(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
+				__globalContext.Visuelembase.SetRectangleCorners(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
 				colors.SecondaryColor = 4290822336;
 				colors.PrimaryColor = 4290822336;
 				font.Color = 4290777104;
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					isReady = false;
 				}
 				client.GlobalData.ChartMath.rz(area, font, message, isReady, 5, true, client, client.PaintBuffer, GlobalContext);
-				client.PaintBuffer.t(GlobalContext);
+				client.PaintBuffer.SetBusy(GlobalContext);
 				// The value of ahn picks which output path flushes the buffer. Any value other
 				// than 4 or 8 flushes nothing here.
 				if (client.GlobalData.ahn == 4)
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if ((object)__globalContext.Visuelembase.Commands.SettingsManager == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
-				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+				__globalContext.Visuelembase.LogMessage(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			else
 			{
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.Commands.ScratchBuffer = __globalContext.Visuelembase.Commands.TempString.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
 				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.Component;
-				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
+				__globalContext.Visuelembase.Commands.Pump.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
 				WasVisuReady = __globalContext.Visuelembase.Commands.IsPaused;
@@ -545,11 +545,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// The sentinel visu for this client is logged with the client id, and the event is
 				// then dropped.
-				__globalContext.Visuelembase.Gc(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
+				__globalContext.Visuelembase.ReportError(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			if (redrawRequested)
 			{
-				client.GlobalData.ChartMath.ru(GlobalContext);
+				client.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			}
 		}
 		

@@ -166,29 +166,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             AttrData = Data.Info.Items[OwnerIndex];
             // A matching counter means nothing that feeds the checksum changed since the last call
             // for this owner, so no rectangle is queued and the stored one is kept.
-            if (!(EntryBefore == AttrData.agu))
+            if (!(EntryBefore == AttrData.Flags))
             {
                 NewRect = CreateRect(GlobalContext);
 
                 // The new area is queued first; when the old area differs it is queued as well, so
                 // both where the element was and where it now is get repainted.
                 Data.GlobalData.Canvas.Invalidate(NewRect, GlobalContext);
-                AttrData.agu = EntryBefore & 0xFFFFFFFF;
+                AttrData.Flags = EntryBefore & 0xFFFFFFFF;
                 // With no earlier rectangle stored for this owner, nothing is queued for the old
                 // area and AttrData.ce stays as it was.
-                if (!((object)AttrData.ce == __Global.Visuelembase.Constants2.NullObject))
+                if (!((object)AttrData.Bounds == __Global.Visuelembase.Constants2.NullObject))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle B = NewRect;
-                    bool bRectangleEqual = __Global.Visuelembase.Ca(A, B, GlobalContext);
+                    bool bRectangleEqual = __Global.Visuelembase.RectsEqual(A, B, GlobalContext);
 
                     if (!bRectangleEqual)
                     {
-                        Data.GlobalData.Canvas.Invalidate(AttrData.ce, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(AttrData.Bounds, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to NewRect cannot alter the
                     // remembered area compared against on the next call.
-                    AttrData.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)NewRect.__getDeepCopy(GlobalContext);
+                    AttrData.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)NewRect.__getDeepCopy(GlobalContext);
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         ChildSlots SimpRect = new ChildSlots(GlobalContext);
 
         SimpRect = Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext);
-        retVal = __Global.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)Pos
+        retVal = __Global.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)Pos
    , SimpRect, GlobalContext);
         return retVal;
     }
@@ -269,12 +269,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // Extra3 is added to aht only for the TransformPoints call and subtracted straight
             // after, leaving the link's setting as it was; an early exit between the two would
             // leave it shifted.
-            PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht + Bounds.Extra3);
+            PrimaryLink.Effect.InteriorRotation = (short)(PrimaryLink.Effect.InteriorRotation + Bounds.Extra3);
             // Four points are transformed in place, the corners held in WorkingRect.Items.
             PrimaryLink.TransformPoints(4,
               WorkingRect.Items, null, GlobalContext);
 
-            PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht - Bounds.Extra3);
+            PrimaryLink.Effect.InteriorRotation = (short)(PrimaryLink.Effect.InteriorRotation - Bounds.Extra3);
         }
         if (!((object)SecondaryLink == __Global.Visuelembase.Constants2.NullObject))
         {
@@ -313,11 +313,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             bClip = true;
         }
-        TempRect = __Global.Visuelembase.Cg(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
-        __Global.Visuelembase.Bu(TempRect, Priority, GlobalContext);
+        TempRect = __Global.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
+        __Global.Visuelembase.InflateRect(TempRect, Priority, GlobalContext);
         if (bClip)
         {
-            TempRect = __Global.Visuelembase.Cd(TempRect, ClipRect, GlobalContext);
+            TempRect = __Global.Visuelembase.IntersectRects(TempRect, ClipRect, GlobalContext);
         }
         retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)TempRect.__getDeepCopy(GlobalContext);
         return retVal;
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             BottomRight.X = (short)(BottomRight.X + Offset.OffsetX);
             BottomRight.Y = (short)(BottomRight.Y + Offset.OffsetY);
         }
-        __Global.Visuelembase.Cq(TopLeft, BottomRight, WorkingRect, GlobalContext);
+        __Global.Visuelembase.SetRectangleCorners(TopLeft, BottomRight, WorkingRect, GlobalContext);
     }
 
 
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             if (!(this.ClientDataHandle == -1))
             {
-                __Global.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
+                __Global.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
                 ClientDataHandle = 0;
             }
         }
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         __GlobalContext __Global = (__GlobalContext)GlobalContext;
         PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-        retVal = __Global.Visuelembase.Cg(WorkingRect, GlobalContext);
+        retVal = __Global.Visuelembase.RegionToRect(WorkingRect, GlobalContext);
         return retVal;
     }
 
@@ -531,8 +531,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         rectOffs = (ChildSlots)this.WorkingRect.__getDeepCopy(GlobalContext);
 
 
-        __Global.Visuelembase.Bt(rectOffs, Priority, GlobalContext);
-        retVal = Data.GlobalData.ChartMath.rb(rectOffs, Data, GlobalContext);
+        __Global.Visuelembase.InflateRegion(rectOffs, Priority, GlobalContext);
+        retVal = Data.GlobalData.ChartMath.DrawRegion(rectOffs, Data, GlobalContext);
 
         return retVal;
     }

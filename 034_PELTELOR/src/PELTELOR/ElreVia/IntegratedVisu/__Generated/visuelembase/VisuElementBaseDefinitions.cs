@@ -28,12 +28,6 @@ public class StyleFlags
 	public const short Flag8192 = 8192;
 	public const short Flag16384 = 16384;
 }
-public class StatusCodes
-{
-	public const short None = 0;
-	public const short Enabled = 1;
-	public const short Disabled = 2;
-}
 
 #endregion
 
@@ -872,7 +866,7 @@ public class TooltipController
 		if   (
 		      false
 		      || elementEvent.Source == __globalcontext.Cmpvisuhandler.EventKind.akp
-		      && !(elementEvent.agc == __globalcontext.Visuelembase.Constants2.NullObject)
+		      && !(elementEvent.Data == __globalcontext.Visuelembase.Constants2.NullObject)
 		     )
 		{
 			UpdateSnapshot(elementEvent, GlobalContext);

@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             entry = ((FrameEntry)(tmp0));
             if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                result.__MOVE(__GlobalContext.FrameNotFoundError);
+                result.__MOVE(__GlobalContext.FrameNotFoundMessage);
                 return result;
             }
             else
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if (((visuIndex < 0) 
                             | (visuIndex >= entry.Frame.__getVisualizationCount(((IGlobalContext)(GlobalContext))))))
                 {
-                    result.__MOVE(__GlobalContext.InvalidIndexError);
+                    result.__MOVE(__GlobalContext.InvalidIndexMessage);
                     return result;
                 }
                 else
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             {
                 // Any outcome of Add other than the hjn code, for example a full list, is reported
                 // as NotAllowed.
-                if ((this.Elements.Add(path, frame, GlobalContext) == __globalContext.Cmperrors2interfaces.Hjm.hjn))
+                if ((this.Elements.Add(path, frame, GlobalContext) == __globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
                 {
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
                 }

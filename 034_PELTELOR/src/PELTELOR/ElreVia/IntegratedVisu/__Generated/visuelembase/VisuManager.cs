@@ -230,7 +230,7 @@ return RESULT;
   short RESULT = 0;
 
       RESULT = p.Visuelembase.Cu.aah;
-      if (Visualisations.czd(visu, GlobalContext) == p.Cmperrors2interfaces.Gcj.gck)
+      if (Visualisations.czd(visu, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
         RESULT = p.Visuelembase.Cu.aai;
         RequestRedraw(GlobalContext);
@@ -254,7 +254,7 @@ return RESULT;
       mainVisu = GetVisuByIndex(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
       if (mainVisu != p.Visuelembase.Constants2.NullObject)
       {
-        clientData.GlobalData.ChartMath.ru(GlobalContext);
+        clientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 
         MainVisuName.__MOVE(mainVisu.GetName(true, GlobalContext));
         // Set only here and by SetMainChanged. IsMainChanged never clears it.
@@ -277,7 +277,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
 
-      if (Visualisations.cze(visu, GlobalContext) == p.Cmperrors2interfaces.Gcj.gck)
+      if (Visualisations.cze(visu, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
         RESULT = p.Visuelembase.Cu.aai;
         RequestRedraw(GlobalContext);

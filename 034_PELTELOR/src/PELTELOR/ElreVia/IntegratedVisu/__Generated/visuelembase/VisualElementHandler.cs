@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool IsReady(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			if (!ClientData.PaintBuffer.p(GlobalContext))
+			if (!ClientData.PaintBuffer.IsIdle(GlobalContext))
 			{
 				return result;
 			}
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (ClientData.PaintBuffer.fenvavel(GlobalContext))
 					{
 						ClientData.PaintBuffer.cdr(GlobalContext);
-						ClientData.PaintBuffer.t(GlobalContext);
+						ClientData.PaintBuffer.SetBusy(GlobalContext);
 						FinishCycle(GlobalContext);
 						ClientData.GlobalData.fiq = false;
 						return result;
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// when it differs from the one recorded in ahp, which is updated right after.
 					if (!((object)Visualisation == (object)ClientData.GlobalData.RootVisu))
 					{
-						__globalContext.Visuelembase.Commands.aqh.bbn(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.StyleFallback.ClearTarget(ClientData, GlobalContext);
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
@@ -257,13 +257,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (ClientData.GlobalData.fir)
 					{
 						fake_mouse_event.Source = 128;
-						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
+						__globalContext.Visuelembase.Commands.ItemHolder.RequestMode(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fir = false;
 					}
 					else if (ClientData.GlobalData.fis)
 					{
 						fake_mouse_event.Source = 256;
-						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
+						__globalContext.Visuelembase.Commands.ItemHolder.RequestMode(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fis = false;
 					}
 					if (ClientData.InputData.EditboxInput.fte(GlobalContext))
@@ -307,37 +307,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 					}
 					SyncVisuState(GlobalContext);
-					if (ClientData.InputData.Animation.afu)
+					if (ClientData.InputData.Animation.IsDirty)
 					{
-						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
+						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext);
 						// The grow margin is Version+1, plus the magnitude of adi when adi is
 						// negative. Example: Version 2 and adi -3 give 6, so each rectangle is
 						// passed to gnl with -6 on all four sides.
 						v_delta_max = (short)(new_pos_info.Version + 1);
-						if (__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0)
+						if (__globalContext.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext) < 0)
 						{
-							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
+							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.dmq.__getDeepCopy(GlobalContext);
 						// The dmq and afs rectangles are handled and reset to null_rect only when
 						// ewi rejects them. The aft rectangle is always handled and is not reset.
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
-							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
+							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.Animation.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
-							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
+							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.Animation.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.aft.__getDeepCopy(GlobalContext);
-						__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
+						__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 						ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
-						ClientData.InputData.Animation.afu = false;
+						ClientData.InputData.Animation.IsDirty = false;
 					}
 					// While awg is set, the normal update and paint steps are skipped. awg is
 					// cleared, with a forced refresh, only when PendingEvent is set and comes from
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
 						}
-						__globalContext.Visuelembase.Commands.btr.hja(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.Log.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
 						if (!(ClientData.InputData.Scale == ClientData.InputData.afa))
@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
 						}
 						results_have_to_be_updated = false;
-						if (__globalContext.Visuelembase.Commands.aqh.bbq(ClientData, GlobalContext))
+						if (__globalContext.Visuelembase.Commands.StyleFallback.HasTarget(ClientData, GlobalContext))
 						{
 							results_have_to_be_updated = true;
 						}
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
-						ClientData.GlobalData.ChartMath.ru(GlobalContext);
+						ClientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
@@ -451,10 +451,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if (ClientData.InputData.cxp)
 						{
 							ClientData.InputData.cxp = false;
-							__globalContext.Visuelembase.Commands.ItemHolder.ads(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+							__globalContext.Visuelembase.Commands.ItemHolder.ReplacePage(ClientData, __globalContext.Visuelembase.Constants.StatusOne, __globalContext.Visuelembase.Constants.ModeOne, GlobalContext);
 						}
 						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
-						__globalContext.Visuelembase.Commands.aqh.bbo(3, ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.StyleFallback.NotifyTarget(3, ClientData, GlobalContext);
 						__globalContext.Visuelembase.hpg(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						if (IsTraceEnabled)
 						{
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.bzc(ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.cdd = 2;
 					}
-					ClientData.PaintBuffer.t(GlobalContext);
+					ClientData.PaintBuffer.SetBusy(GlobalContext);
 					FinishCycle(GlobalContext);
 					// Stores the tick count of this completed cycle. Environment.TickCount wraps
 					// after about 24.9 days.
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// once.
 					if (ClientData.GlobalData.exd > 5)
 					{
-						__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(51, "CurrentClientId has been invalid for several cycles"), __globalContext.Cmplog.EventFlags.FlagE, GlobalContext);
+						__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(51, "CurrentClientId has been invalid for several cycles"), __globalContext.Cmplog.EventFlags.FlagE, GlobalContext);
 					}
 					ClientData.GlobalData.fiq = false;
 					result = false;
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
+				__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		} //end of ExecuteTouchToMouse
 		public virtual bool RouteInputEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
 			}
 			__globalContext.Visuelembase.hpm(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
-			if (__globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abg | __globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abi)
+			if (__globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseOne | __globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseThree)
 			{
 				__globalContext.Visuelembase.hrw(ClientData, visuEvent, GlobalContext);
 			} //end of if 
@@ -879,21 +879,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.hpi(flagWrapper, 8, GlobalContext);
 				ClientData.Flags = flagWrapper.value;
 				new_event_bitmask = 0;
-				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__egz);
+				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag1);
 				vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// Bit 0 of the configured priority value adds the eha bit.
 				if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 1) != 0)
 				{
-					new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__eha);
+					new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag2);
 				}
 				SetStage(0, GlobalContext);
-				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__ehb | __globalContext.Visuelembase.__Bf__ehc);
+				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag4 | __globalContext.Visuelembase.BaseFlag8);
 				ClientData.PaintBuffer.bhz(new_event_bitmask, GlobalContext);
 				// The values are scaled by 100 before conversion. Example: a cho of 1.25 is sent
 				// as 125.
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehk, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehl, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehm, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
 				// When ahn is 4, dif is skipped.
 				if (__ConversionFunctions.INT_TO_UINT(ClientData.GlobalData.ahn) != 4)
 				{
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Bit 1 of the same priority value sets the ehn entry to 1.
 			if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 2) != 0)
 			{
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehn, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 			}
 		} //end of SetSpecialFlag
 		public virtual void RequestUpdate(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, bool sync, bool partial, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

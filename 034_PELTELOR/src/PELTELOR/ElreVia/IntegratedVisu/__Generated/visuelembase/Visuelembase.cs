@@ -4,59 +4,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
     using System;
-    /// <summary>
-    /// The constructor sets each counter to its own slot number, so Slot5 is 5 and Generic holds 6.
-    /// No field holds 13; Slot14 follows Slot12.
-    /// </summary>
-    public class ElementCounters
-    {
-        public long Slot0;
-        public long Slot1;
-        public long Slot2;
-        public long Slot3;
-        public long Slot4;
-        public long Slot5;
-        public long Generic;
-        public long Slot7;
-        public long Slot8;
-        public long Slot9;
-        public long Slot10;
-        public long Slot11;
-        public long Slot12;
-        public long Slot14;
-
-        /// <summary>
-        /// Like the other constructors in this file, it needs a context that is a __GlobalContext.
-        /// Any other IGlobalContext implementation makes the casts here or in __Init throw
-        /// InvalidCastException.
-        /// </summary>
-        public ElementCounters(IGlobalContext GlobalContext)
-        {
-            Slot0 = (long)(0);
-            Slot1 = (long)(1);
-            Slot2 = (long)(2);
-            Slot3 = (long)(3);
-            Slot4 = (long)(4);
-            Slot5 = (long)(5);
-            Generic = (long)(6);
-            Slot7 = (long)(7);
-            Slot8 = (long)(8);
-            Slot9 = (long)(9);
-            Slot10 = (long)(10);
-            Slot11 = (long)(11);
-            Slot12 = (long)(12);
-            Slot14 = (long)(14);
-        }
-
-        /// <summary>
-        /// Leaves every counter as the constructor set it; calling it again does not restore the
-        /// initial numbers.
-        /// </summary>
-        public void __Init(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-        }
-    }
     public class ValueElement2
     {
         public long Value;
@@ -340,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short index = 0;
             // The event position comes from Bv and is then mapped through clientData.GlobalData.ChartMath.sy. A
             // null clientData, or a null agg or ahg, throws a NullReferenceException here.
-            position = __globalContext.Visuelembase.Bv(elementEvent, GlobalContext);
+            position = __globalContext.Visuelembase.GetEventPoint(elementEvent, GlobalContext);
             rtrn = clientData.GlobalData.ChartMath.sy(position, GlobalContext);
             return rtrn;
         }
@@ -546,84 +493,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void Fill(short[] buffer, int count, IGlobalContext GlobalContext)
         {
             int index = (int)(0);
-        }
-    }
-    public class HandlerState
-    {
-        /// <summary>
-        /// Reset and the constructor always replace this with a new ElementHandle, so it is
-        /// non-null after construction.
-        /// </summary>
-        public VisuRectangle Handler;
-        public short FirstValue;
-        public short SecondValue;
-        public short ThirdValue;
-        public short FourthValue;
-
-        public HandlerState(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-            this.Reset(false, false, GlobalContext);
-        }
-
-        public virtual void __init(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-            // Each reset creates a new handle instead of clearing the old one, so references taken
-            // to the previous Handler keep the old object.
-            Handler = new VisuRectangle(GlobalContext);
-            FirstValue = (short)(0);
-            SecondValue = (short)(0);
-            ThirdValue = (short)(0);
-            FourthValue = (short)(0);
-        }
-
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState __copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState(GlobalContext);
-            __copy.__MOVE(this, GlobalContext);
-            return __copy;
-        }
-
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
-        {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState asnParameter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.HandlerState)obj;
-            // Unlike the links in ElementLinks, the handle is deep-copied, so changes through one
-            // HandlerState's Handler do not reach its copy. asnParameter.Handler must not be null.
-            Handler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)asnParameter.Handler.__getDeepCopy(GlobalContext);
-            FirstValue = asnParameter.FirstValue;
-            SecondValue = asnParameter.SecondValue;
-            ThirdValue = asnParameter.ThirdValue;
-            FourthValue = asnParameter.FourthValue;
-
-        }
-
-        public virtual bool Reset(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
-        {
-            this.__init(GlobalContext);
-            bool rtrn = false;
-            return rtrn;
-        }
-    }
-    /// <summary>
-    /// Each flag is a distinct power of two, so flags combine with bitwise OR and are tested with
-    /// AND. For example, Visible | Enabled gives 3, and 3 &amp; Locked gives 0. All six fit within
-    /// a short, up to 63.
-    /// </summary>
-    public class ElementFlags
-    {
-        public const short None = 0;
-        public const short Visible = 1;
-        public const short Enabled = 2;
-        public const short Selected = 4;
-        public const short Focused = 8;
-        public const short Locked = 16;
-        public const short Hidden = 32;
-
-        public ElementFlags()
-        {
-
         }
     }
 }

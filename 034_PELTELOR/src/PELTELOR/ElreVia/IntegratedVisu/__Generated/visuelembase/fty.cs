@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget wz = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry xa = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
 			short xc = ((short)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						if ((xa.Payload.eci == false)) {
 							xa.Payload.eci = true;
-							lt.afl = __global.Visuelembase.Cs.bjc;
+							lt.RequestedInfo = __global.Visuelembase.Cs.bjc;
 							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
-								this.csd.InputData.EditboxInput.enw(xb[lt.aff], this.csd, xa.Payload.Dialog, GlobalContext);
+								this.csd.InputData.EditboxInput.enw(xb[lt.Param1], this.csd, xa.Payload.Dialog, GlobalContext);
 								this.fzd(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fwd = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			mw = true;
 			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
@@ -233,10 +233,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fzc(mv, og, nc, GlobalContext);
 				}
 			}
-			oo.arm(false, false, GlobalContext);
-			oo.afl = __global.Visuelembase.Cs.clz;
+			oo.Prepare(false, false, GlobalContext);
+			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
-						&& (oo.aff >= ((long)(1))))) {
+						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			else {
@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			if ((efc == false)) {
-				__global.Visuelembase.Gb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of \'", fwf), "\' are already open."), __global.Cmplog.EventFlags.FlagB, GlobalContext);
+				__global.Visuelembase.LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of \'", fwf), "\' are already open."), __global.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			return ux;
 		}
@@ -475,10 +475,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fwj = tmp6.value;
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
-					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.afv))], ux.SecondarySlots[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
-					if (((result == __global.Visuelembase.Cv.abd) 
-								|| (result == __global.Visuelembase.Cv.aay))) {
-						result = ((__global.Visuelembase.Cv.aay & 4294967295));
+					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.Level))], ux.SecondarySlots[((int)(ux.Level))], ux.Level, GlobalContext) & 4294967295);
+					if (((result == __global.Visuelembase.Constants.LevelFive) 
+								|| (result == __global.Visuelembase.Constants.LevelZero))) {
+						result = ((__global.Visuelembase.Constants.LevelZero & 4294967295));
 						nnm = true;
 						this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 						return result;
@@ -486,18 +486,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (((xob = (seo.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
-					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
+					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
 					xom = true;
 				}
 				else {
-					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
+					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 				}
-				if ((result == __global.Visuelembase.Cv.aay)) {
+				if ((result == __global.Visuelembase.Constants.LevelZero)) {
 					uy.afr = seo.Payload.Dialog;
 					nnm = true;
 				}
-				if (((result != __global.Visuelembase.Cv.aaz) 
+				if (((result != __global.Visuelembase.Constants.LevelOne) 
 							|| (xom == false))) {
 					this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				}
@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (seo.Payload.IsEnabled) {
 					if ((nnm == false)) {
-						result = ((__global.Visuelembase.Cv.abc & 4294967295));
+						result = ((__global.Visuelembase.Constants.LevelFour & 4294967295));
 					}
 					return result;
 				}
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				mk = ((int)((mk - 1)));
 			}
-			result = ((__global.Visuelembase.Cv.aaz & 4294967295));
+			result = ((__global.Visuelembase.Constants.LevelOne & 4294967295));
 			return result;
 		}
 		
@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// bmv and fzo, so every request loop covers the same range.
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;
@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
 								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.Payload.Initializer.__getDeepCopy(GlobalContext)));
-								this.csd.InputData.Animation.afu = true;
+								this.csd.InputData.Animation.IsDirty = true;
 								seo = fbf.Payload.Dialog;
 								ssx = ((fbf.Payload.Timestamp & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.Payload.StateHandler.__getDeepCopy(GlobalContext)));
@@ -930,8 +930,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.Payload.Dialog)).GetSize(GlobalContext)));
 				fxt.X = ((short)((fvl.Payload.StateHandler.TopLeft.X + fxt.X)));
 				fxt.Y = ((short)((fvl.Payload.StateHandler.TopLeft.Y + fxt.Y)));
-				__global.Visuelembase.Cq(fvl.Payload.StateHandler.TopLeft, fxt, fxs, GlobalContext);
-				if (this.csd.GlobalData.ChartMath.rb(fxs, this.csd, GlobalContext)) {
+				__global.Visuelembase.SetRectangleCorners(fvl.Payload.StateHandler.TopLeft, fxt, fxs, GlobalContext);
+				if (this.csd.GlobalData.ChartMath.DrawRegion(fxs, this.csd, GlobalContext)) {
 					fxr = true;
 				}
 			}
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = bcx;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Commands.Clients.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.Constants2.NullObject)) {
@@ -1155,7 +1155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
 					if ((this.fvd == __global.Visuelembase.Constants2.NullObject)) {
-						__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+						__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					}
 					return ux;
 				}
@@ -1278,11 +1278,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool bjm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Epl bjn, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
-			lt.afl = __global.Visuelembase.Cs.bje;
+			lt.RequestedInfo = __global.Visuelembase.Cs.bje;
 			if ((abv != __global.Visuelembase.Constants2.NullObject)) {
-				lt.__aff = bjn;
+				lt.Param1Object = bjn;
 				gai = this.GetClientInterface(abv, this.csd, GlobalContext);
 				if ((gai != __global.Visuelembase.Constants2.NullObject)) {
 					abv.SetDialogInterface(gai, GlobalContext);
@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.Payload.IsEnabled == true)) {
-					ps = __global.Visuelembase.Bv(vk, GlobalContext);
+					ps = __global.Visuelembase.GetEventPoint(vk, GlobalContext);
 					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.Payload.Dialog)).GetSize(GlobalContext)));
 					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(seo.Payload.StateHandler.__getDeepCopy(GlobalContext)));
 					if (__global.Visuelembase.dub(vcs, GlobalContext)) {
@@ -1602,7 +1602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fxr = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			fwm = true;
 			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
@@ -1634,10 +1634,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fzc(fws, og, fwb, GlobalContext);
 				}
 			}
-			oo.arm(false, false, GlobalContext);
-			oo.afl = __global.Visuelembase.Cs.clz;
+			oo.Prepare(false, false, GlobalContext);
+			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
-						&& (oo.aff >= ((long)(1))))) {
+						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			else {
@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = abv;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Commands.Clients.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((ssx & 4294967295));
 					this.fva[ls].fvi = false;
@@ -1721,7 +1721,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].agl = ((bjl & 4294967295));
 					this.fva[ls].ecf = ((this.fvc & 4294967295));
 					ux = true;
-					__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return ux;
 				}
 				ls = ((short)((ls + 1)));
@@ -1817,7 +1817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
 					fzh = this.csd.GlobalData.ChartMath.bzf(fzs, GlobalContext);
-					this.csd.PaintBuffer.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
+					this.csd.PaintBuffer.FillShadow(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
 					nb = (((nb | ((long)(16)))) & 4294967295);
@@ -1874,7 +1874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
 			ux = __global.Visuelembase.Gbr.gbw;
-			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.Fou.fov)) {
+			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				ux = __global.Visuelembase.Gbr.gbx;
 			}
 			return ux;
@@ -2013,7 +2013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 				__global.Visuelembase.Fes.fgt = true;
 			}
-			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.Fou.fov)) {
+			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				ux = __global.Visuelembase.Gbr.gbx;
 				return ux;
 			}
@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;

@@ -611,10 +611,10 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             counter=(long)  ((((long)(GetUpdateCounter(GlobalContext))))) & ((long)(4294967295L));
             //! get pointer to instance record of screen
             screen=Data.Info.Items[(int)screenIndex];
-            if (!(counter==((long)(screen.agu))))
+            if (!(counter==((long)(screen.Flags))))
             {
                 changed = true;
-                screen.agu = ((long)(counter)) & ((long)(4294967295L));
+                screen.Flags = ((long)(counter)) & ((long)(4294967295L));
             }
             // ConsumeRefreshFlag has side effects and clears the flag, so it is called on every
             // pass, even when the counter already changed.
@@ -623,7 +623,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             {
                 //! get surrounding rectangle
                 rect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((BuildHitRect(screenIndex, GlobalContext)));
-                __GlobalContext.Visuelembase.Bu( rect, 0, GlobalContext); 
+                __GlobalContext.Visuelembase.InflateRect( rect, 0, GlobalContext); 
                 //! pass rectangle to handler
                 Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
@@ -704,7 +704,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             renderer=Data.GlobalData.ChartMath;
             //! calculate body frame (including frame clip) rectangle
             ComputeClipRect(Position, clipSlots, GlobalContext);
-            clipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((__GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(clipSlots, GlobalContext), GlobalContext)));
+            clipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((__GlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(clipSlots, GlobalContext), GlobalContext)));
             bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
             //! 
             //! Draw
@@ -725,8 +725,8 @@ else
             // The fill style comes entirely from the cursor options: Mode becomes the look version
             // and Level becomes the second value.
             look.ValueB =  ((((long)(cursor.Level))))    & ((long)(4294967295L)) ;
-            __GlobalContext.Visuelembase.Bt( bounds, look.Version, GlobalContext); 
-            __GlobalContext.Visuelembase.Bi( bounds, ((short)(1)), ((short)(1)), ((short)(1)), ((short)(1)), GlobalContext); 
+            __GlobalContext.Visuelembase.InflateRegion( bounds, look.Version, GlobalContext); 
+            __GlobalContext.Visuelembase.DeflateRegion( bounds, ((short)(1)), ((short)(1)), ((short)(1)), ((short)(1)), GlobalContext); 
             renderer.DrawElementFrame( bounds, ((short)(0)), look, colors, Data, renderTarget, GlobalContext);
             //! 
             //! draw the curves only when data is present
@@ -1010,7 +1010,7 @@ else
                     // 24.9 days.
                     if (System.Environment.TickCount - lastInputTime > 500L)
                     {
-                        point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
+                        point = __GlobalContext.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
                         if (activeCurveIndex == 0)
                         {
                             point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
@@ -1065,10 +1065,10 @@ else
                     // selectedPointIndex.
                     if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akg)
                     {
-                        point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
+                        point = __GlobalContext.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
                         point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                         slots = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-                        __GlobalContext.Visuelembase.Cl(point, slots, GlobalContext);
+                        __GlobalContext.Visuelembase.IsPointInRegion(point, slots, GlobalContext);
                         __GlobalContext.Visuelembase.kiy(handled & !notified, inputEvent, Data, this, GlobalContext);
                         notified = true;
                     }
@@ -1107,9 +1107,9 @@ else
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         // The result starts from a default mask value and is replaced only when a hit is
         // confirmed.
-        long result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+        long result = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
         bool hit = false;
-        if (mode == __GlobalContext.Visuelembase.Cv.aau)
+        if (mode == __GlobalContext.Visuelembase.Constants.StatusNine)
         {
             // In this mode a hit is an exact id match at the given index of ids, so index must be
             // within the array.
@@ -1118,7 +1118,7 @@ else
                 hit = true;
             }
         }
-        else if (mode == __GlobalContext.Visuelembase.Cv.aav)
+        else if (mode == __GlobalContext.Visuelembase.Constants.StatusSixteen)
         {
             if ((object)element == (object)Owner)
             {
@@ -1205,12 +1205,12 @@ else
         startX = dataSeries.Points[0].PosX;
         endX = dataSeries.Points[dataSeries.PointCount - 1].PosX;
         //! sample the fifth-order polynomial of each segment
-        for (index = 1; !(index > __GlobalContext.Visuelemcamdisplayer.aco.xpz - 1); index++)
+        for (index = 1; !(index > __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale - 1); index++)
         {
             // Samples are spread evenly between the first and last point X, independent of where
             // the data points lie. For example, with X from 0 to 360 and 101 samples, each step is
             // 3.6.
-            mainCurve.CursorX = startX + index * (endX - startX) / (__GlobalContext.Visuelemcamdisplayer.aco.xpz - 1);
+            mainCurve.CursorX = startX + index * (endX - startX) / (__GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale - 1);
             secondCurve.CursorX = mainCurve.CursorX;
             thirdCurve.CursorX = mainCurve.CursorX;
             // This advances the segment until its right point lies at or beyond the sample X. The
@@ -1275,9 +1275,9 @@ else
             curve3Points[(int)index].X = thirdCurve.PixelX;
             curve3Points[(int)index].Y = thirdCurve.PixelY;
         }
-        curve1.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
-        curve2.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
-        curve3.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
+        curve1.Count = __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale;
+        curve2.Count = __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale;
+        curve3.Count = __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale;
         renderTarget = Data.PaintBuffer;
         renderer = Data.GlobalData.ChartMath;
         // All three curves use the palette line width.
@@ -1383,12 +1383,12 @@ else
         {
             hasHandle = true;
         }
-        region = __GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+        region = __GlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
         if (hasHandle)
         {
             // When the renderer reports a handle area, the redraw area is widened by it so the
             // handle is repainted too.
-            region = __GlobalContext.Visuelembase.Cd(region, handleRect, GlobalContext);
+            region = __GlobalContext.Visuelembase.IntersectRects(region, handleRect, GlobalContext);
         }
         result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)region.__getDeepCopy(GlobalContext);
         return result;
@@ -1406,7 +1406,7 @@ else
         lineStatus.value = status;
         // Each style lookup gets the status from the previous one through a wrapper, so the final
         // status reflects the whole chain. The result is not used afterwards.
-        long styleLineColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.Xqd.gcz.GetString(), __GlobalContext.Visuelembase.E.apy, lineStatus, GlobalContext);
+        long styleLineColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.Xqd.gcz.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, lineStatus, GlobalContext);
         status = lineStatus.value;
         lineColor = styleLineColor & 4294967295L;
         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper labelStatus = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
@@ -1589,7 +1589,7 @@ else
         // 109.
         bottomRight.X = (short)(origin.X + origin.Extra1 - 1);
         bottomRight.Y = (short)(origin.Y + origin.Extra2 - 1);
-        __GlobalContext.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
+        __GlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, slots, GlobalContext);
         return __retVal;
     }
 

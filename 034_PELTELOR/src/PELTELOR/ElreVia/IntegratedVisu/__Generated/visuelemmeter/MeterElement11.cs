@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Label.lwd = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+						LabelStyle.Label.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 					}
 					catch(Exception ex)
 					{
@@ -665,7 +665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Label.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
+						LabelStyle.Label.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
 					}
 					catch(Exception ex)
 					{
@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Caption.lwg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+						LabelStyle.Caption.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 					}
 					catch(Exception ex)
 					{
@@ -765,7 +765,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Caption.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
+						LabelStyle.Caption.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
 					}
 					catch(Exception ex)
 					{
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						// The array is taken over as given, not copied. It must hold at least lxd
 						// entries for DrawCurves and ComputeDataChecksum.
-						CurveData.Legend.lwz = ((MeterSegment[]) (val));
+						CurveData.Legend.Segments = ((MeterSegment[]) (val));
 					}
 					catch(Exception ex)
 					{
@@ -898,9 +898,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						short parsedShort;
 						if(val is string && short.TryParse(((string)val), out parsedShort))
-							CurveData.Legend.lxd = parsedShort;
+							CurveData.Legend.Index = parsedShort;
 						else if(!(val is string))
-							CurveData.Legend.lxd = System.Convert.ToInt16(val);
+							CurveData.Legend.Index = System.Convert.ToInt16(val);
 					}
 					catch(Exception ex)
 					{
@@ -996,14 +996,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					globals.Visuelembase.Visu_FctSetByteFlag(flags, 2, GlobalContext);
 					this.Data.Flags = flags.value;
 					globals.Visuelembase.hic(this.Data, true, GlobalContext);
-					this.Data.GlobalData.ChartMath.ru(GlobalContext);
+					this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 				}
 			}
 			// The live-data counter is compared per client, so each client decides on its own
 			// whether to repaint.
 			checksum = (this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF);
 			state = this.Data.Info.Items[clientId];
-			if(!(checksum == state.agu))
+			if(!(checksum == state.Flags))
 			{
 				// Only the plot interior is invalidated: from just inside the frame on the left
 				// and right, and over the full height.
@@ -1013,21 +1013,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				this.ScratchRect.BottomRight.X = ((short) ((this.Bounds.X + this.InnerRight) - 1));
 				this.ScratchRect = this.Data.GlobalData.ChartMath.sw(this.ScratchRect, GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(this.ScratchRect, GlobalContext);
-				state.agu = (checksum & 0xFFFFFFFF);
+				state.Flags = (checksum & 0xFFFFFFFF);
 				// If the area differs from the one invalidated last time for this client, the old
 				// area is invalidated too, so stale pixels are cleared. A deep copy is stored so
 				// later edits to ScratchRect do not change the saved area.
-				if(!(state.ce == globals.Visuelembase.Constants2.NullObject))
+				if(!(state.Bounds == globals.Visuelembase.Constants2.NullObject))
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = state.ce;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = state.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = this.ScratchRect;
 					bool sameRect;
-					sameRect = globals.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+					sameRect = globals.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
 					if(!sameRect)
 					{
-						this.Data.GlobalData.Canvas.Invalidate(state.ce, GlobalContext);
+						this.Data.GlobalData.Canvas.Invalidate(state.Bounds, GlobalContext);
 					}
-					state.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.ScratchRect.__getDeepCopy(GlobalContext)));
+					state.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.ScratchRect.__getDeepCopy(GlobalContext)));
 				}
 			}
 			return result;
@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.GetBoundsRect(this.Bounds, slots, GlobalContext);
 			// The hit test uses the bounds after the chart transform, matching what is drawn.
 			transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
-			result = globals.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point)), transformed, GlobalContext);
+			result = globals.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point)), transformed, GlobalContext);
 			return result;
 		}
 		
@@ -1089,8 +1089,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			// Caption texts are refreshed from the style on each update before the external
 			// element call, with code 3, is made.
-			this.LabelText.Caption = this.LabelStyle.Label.lwd;
-			this.ValueText.Caption = this.LabelStyle.Caption.lwg;
+			this.LabelText.Caption = this.LabelStyle.Label.Chars;
+			this.ValueText.Caption = this.LabelStyle.Caption.Chars;
 			if(!(this.ElementCaller == globals.Visuelembase.Constants2.NullObject))
 			{
 				this.ElementCaller.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) (this)), ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) (null)), 3, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
@@ -1128,13 +1128,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.InnerTop;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
-				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 6, true, this.Data, target, GlobalContext);
 				rect.TopLeft.X = this.InnerBottom;
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.PlotWidth;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
-				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
@@ -1256,8 +1256,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				// IsOverlapping leaves its result in ScratchRect, which GetUpdateRects reuses as
 				// its working rectangle.
 				overlapping = this.IsOverlapping(GlobalContext);
-				drawBackground = (overlapping | this.Data.GlobalData.ChartMath.rb(slots, this.Data, GlobalContext));
-				drawForeground = (overlapping | this.Data.GlobalData.ChartMath.rb(slots, this.Data, GlobalContext));
+				drawBackground = (overlapping | this.Data.GlobalData.ChartMath.DrawRegion(slots, this.Data, GlobalContext));
+				drawForeground = (overlapping | this.Data.GlobalData.ChartMath.DrawRegion(slots, this.Data, GlobalContext));
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				rectCopy = surroundRect;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sizeCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -1330,7 +1330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							rect.TopLeft.Y = pixel;
 							rect.BottomRight.X = ((short) ((this.InnerRight - 1)));
 							rect.BottomRight.Y = previousPixel;
-							globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+							globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 							if(((index % 2) == 0))
 							{
 								colors.PrimaryColor = (this.ColorB & 0xFFFFFFFF);
@@ -1438,7 +1438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				this.ClientDataHandle = 0;
 				if(this.ClientDataHandle == -1)
 				{
-					globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+					globals.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			// Layout is computed once on initialisation, and again whenever the configuration
@@ -1466,13 +1466,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			{
 				// Only the first lxd entries of lwz are drawn, so lwz must hold at least lxd
 				// entries.
-				if(this.CurveData.Legend.lxd > 0)
+				if(this.CurveData.Legend.Index > 0)
 				{
 					index = 0;
-					for(; !(index > (this.CurveData.Legend.lxd - 1)); index++)
+					for(; !(index > (this.CurveData.Legend.Index - 1)); index++)
 					{
-						lower = ((float) (this.CurveData.Legend.lwz[index].RangeBegin));
-						upper = ((float) (this.CurveData.Legend.lwz[index].RangeEnd));
+						lower = ((float) (this.CurveData.Legend.Segments[index].RangeBegin));
+						upper = ((float) (this.CurveData.Legend.Segments[index].RangeEnd));
 						if(upper < lower)
 						{
 							swap = ((float) (upper));
@@ -1495,9 +1495,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							rect.BottomRight.Y = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (lower)), GlobalContext))));
 							rect.TopLeft.X = this.InnerLeft;
 							rect.TopLeft.Y = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (upper)), GlobalContext))));
-							colors.SecondaryColor = (this.CurveData.Legend.lwz[index].Color & 0xFFFFFFFF);
-							colors.PrimaryColor = (this.CurveData.Legend.lwz[index].Color & 0xFFFFFFFF);
-							globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+							colors.SecondaryColor = (this.CurveData.Legend.Segments[index].Color & 0xFFFFFFFF);
+							colors.PrimaryColor = (this.CurveData.Legend.Segments[index].Color & 0xFFFFFFFF);
+							globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 					}
@@ -1518,7 +1518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			{
 				if(!(this.ClientDataHandle == -1))
 				{
-					globals.Visuelembase.Commands.aqj.ml(this.ClientDataHandle, GlobalContext);
+					globals.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
 					this.ClientDataHandle = 0;
 				}
 			}
@@ -1532,7 +1532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.GetBoundsRect(this.Bounds, slots, GlobalContext);
-			rect = globals.Visuelembase.Cg(slots, GlobalContext);
+			rect = globals.Visuelembase.RegionToRect(slots, GlobalContext);
 			result = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
 			return result;
 		}
@@ -1557,15 +1557,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) (GlobalContext);
 			long result = 0;
 			short index = 0;
-			if(this.CurveData.Legend.lxd > 0)
+			if(this.CurveData.Legend.Index > 0)
 			{
 				index = 0;
-				for(; !(index > (this.CurveData.Legend.lxd - 1)); index++)
+				for(; !(index > (this.CurveData.Legend.Index - 1)); index++)
 				{
 					// Values are multiplied by 1e6 before the conversion to an unsigned integer,
 					// so changes down to six decimal places alter the checksum.
-					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.lwz[index].RangeBegin * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
-					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.lwz[index].RangeEnd * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
+					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.Segments[index].RangeBegin * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
+					result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.CurveData.Legend.Segments[index].RangeEnd * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
 				}
 			}
 			result = (globals.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT((this.Scale.CurrentValue * 1e+06f)), result, GlobalContext) & 0xFFFFFFFF);
@@ -1680,7 +1680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// 10 with width 200 ends at 209.
 			bottomRight.X = ((short) ((shape.X + shape.Extra1) - 1));
 			bottomRight.Y = ((short) ((shape.Y + shape.Extra2) - 1));
-			globals.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, slots, GlobalContext);
 			return result;
 		}
 		
@@ -1705,7 +1705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			globals.Visuelembase.Hj(this.Bounds, slots, GlobalContext);
-			result = globals.Visuelembase.Cg(slots, GlobalContext);
+			result = globals.Visuelembase.RegionToRect(slots, GlobalContext);
 			return result;
 		}
 		
@@ -1738,17 +1738,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.ThemeIndex = globals.Visuelembase.Gi(GlobalContext);
 			// Colours are masked to 32 bits because they are carried in a long. The literal is the
 			// fallback colour passed to GetColor.
-			this.ColorA = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.Gcs.ghj.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
-			this.ColorB = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.Gcs.ghk.GetString(), ((long) (4290690750)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
+			this.ColorA = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementHistogramBackgroundFirstColor.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
+			this.ColorB = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementHistogramBackgroundSecondColor.GetString(), ((long) (4290690750)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
 			defaultText.__MOVE(__GlobalContext.FalseText);
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper resultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			resultWrapper.value = errorCode;
-			string settingText = globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.Gcs.ghl.GetString(), defaultText.GetString(), resultWrapper, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
+			string settingText = globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ElementHistogramOpaqueBackground.GetString(), defaultText.GetString(), resultWrapper, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
 			errorCode = resultWrapper.value;
 			settingValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(settingText);
 			// IsFlagged changes only when the string lookup returns the result code hjn. Otherwise
 			// it keeps its previous value. Only the exact text "TRUE" turns it on.
-			if((globals.Cmperrors2interfaces.Hjm.hjn == errorCode))
+			if((globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode))
 			{
 				this.IsFlagged = settingValue.Equals("TRUE");
 			}
@@ -1757,7 +1757,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// Unlike GetBoundsRect, the clip rectangle ends at start + size, with no -1.
 			bottomRight.X = ((short) (this.Bounds.X + this.Bounds.Extra1));
 			bottomRight.Y = ((short) (this.Bounds.Y + this.Bounds.Extra2));
-			globals.Visuelembase.Cq(topLeft, bottomRight, this.ClipRect, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.ClipRect, GlobalContext);
 			// The value line, frame, ticks and marker are drawn in the bar colour.
 			this.ValueLine.SecondaryColor = (this.Scale.BarColor & 0xFFFFFFFF);
 			this.ValueLine.PrimaryColor = (this.Scale.BarColor & 0xFFFFFFFF);
@@ -2021,7 +2021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						// exactly on the marker line in ScaleMode 0.
 						if(barRect.BottomRight.Y > barRect.TopLeft.Y)
 						{
-							globals.Visuelembase.Cq(barRect.TopLeft, barRect.BottomRight, slots, GlobalContext);
+							globals.Visuelembase.SetRectangleCorners(barRect.TopLeft, barRect.BottomRight, slots, GlobalContext);
 							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 					}
@@ -2127,16 +2127,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			char[] text;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if(!(this.LabelStyle.Label.lwd == globals.Visuelembase.Constants2.NullObject))
+			if(!(this.LabelStyle.Label.Chars == globals.Visuelembase.Constants2.NullObject))
 			{
-				text = this.LabelStyle.Label.lwd;
+				text = this.LabelStyle.Label.Chars;
 				// Written out, this is InnerLeft + 2. The title starts 2 pixels inside the frame
 				// on each side and sits at the top of the plot.
 				rect.TopLeft.X = ((short) (((this.InnerTop + 2) + this.InnerLeft - this.InnerTop)));
 				rect.TopLeft.Y = this.LabelOffset;
 				rect.BottomRight.X = ((short) ((this.InnerRight - 2)));
 				rect.BottomRight.Y = ((short) ((this.LabelOffset + this.LabelStyle.Height)));
-				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;

@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 bandEnd = (short)(bandEnd - (short)(2));
             }
             markerIndex = (short)(0);
-            for(;!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
+            for(;!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
             {
                 // Ranges outside the scale, or (with a live value) starting above the current
                 // value, are skipped.
@@ -292,12 +292,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         // A reversed scale measures back from rangeEnd. The + 1 matches the
                         // one-pixel offset added in ValueToPixelOffset.
-                        endPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext));
+                        endPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext));
                         startPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(markerValue), GlobalContext));
                     }
                     else
                     {
-                        startPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext)) - (short)(1));
+                        startPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext)) - (short)(1));
                         endPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(markerValue), GlobalContext)) - (short)(1));
                         // A segment of one pixel or less collapses to a single position, so
                         // adjacent ranges don't leave one-pixel slivers.
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // The segment is skipped when it would start at the far end, or when its end
                     // equals the end of the range.
                     if(!(startPos == rangeEnd) & !(rangeEnd == endMark))
-                        this.DrawLine(painter, target, (short)(startPos), (short)(bandStart), (short)(endPos), (short)(bandEnd - (short)(1)), this.DataSet.lwx.lwz[(int)(markerIndex)].ane, this.DataSet.lwx.lwz[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
+                        this.DrawLine(painter, target, (short)(startPos), (short)(bandStart), (short)(endPos), (short)(bandEnd - (short)(1)), this.DataSet.Scale.Segments[(int)(markerIndex)].ane, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
                 }; 
             }; 
             return ret;
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             markerIndex = (short)(0);
-            while(!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1))))
+            while(!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1))))
             {
                 if(rangeEnd == rangeStart)
                 {
@@ -371,11 +371,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // value marks its lower bound.
                     if(this.DataSet.Thickness == (short)(2))
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxc), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxc), GlobalContext);
                     }
                     else
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext);
                     }
                 }
                 if(this.IsReversedScale(GlobalContext))
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                                 position = (short)(this.ContentLeft - (short)(1)); 
                         }
                     }
-                    colors.PrimaryColor = this.DataSet.lwx.lwz[(int)(markerIndex)].ane & 4294967295L;
+                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].ane & 4294967295L;
                     colors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                     points[0].Y = (short)(position);
                     points[0].X = (short)(lineStart);
@@ -453,16 +453,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             long  ret = default(long);  
             short rangeIndex = (short)(0);
             ret = (long)(0);
-            if((this.DataSet.lwx.lxd > (short)(0)))
+            if((this.DataSet.Scale.Index > (short)(0)))
             {
                 rangeIndex = (short)(0);
-                for(;!(rangeIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
+                for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
                 {
                     // Range bounds are scaled by 1e6 before conversion, so fractional changes down
                     // to a millionth still change the checksum. Negative values depend on how
                     // LREAL_TO_UDINT converts them.
-                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb * 1e+06f), ret, GlobalContext) & 4294967295L;
-                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc * 1e+06f), ret, GlobalContext) & 4294967295L;
+                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb * 1e+06f), ret, GlobalContext) & 4294967295L;
+                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc * 1e+06f), ret, GlobalContext) & 4294967295L;
                 }; 
             }
             // The linked element's checksum is folded in only when it is set.
@@ -501,8 +501,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
-            f.Visuelembase.Bt(region, look.Version, GlobalContext);
-            ret = f.Visuelembase.Cg(region, GlobalContext);
+            f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
+            ret = f.Visuelembase.RegionToRect(region, GlobalContext);
             return ret;
         }
         
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region;
             ElementLook look = new ElementLook(GlobalContext);
             region = (ChildSlots)this.ScaleFrame.__getDeepCopy(GlobalContext);
-            f.Visuelembase.Bt(region, look.Version, GlobalContext);
+            f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
             // A repaint is needed when the dirty region overlaps the element. The scale and labels
             // are redrawn only on a full redraw or after invalid data.
             ret = this.IsRedrawNeeded(GlobalContext) || this.Data.GlobalData.ChartMath.DrawRegion(region, this.Data, GlobalContext);
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(this.ElementKind == (short)(8))
             {
-                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gcx.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             else 
             {
@@ -584,10 +584,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.BorderColor = this.FaceColor & 4294967295L;
             if(this.ElementKind == (short)(10))
             {
-                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfe.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.BorderColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gff.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.HighlightColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfg.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.ShadowColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfh.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundFillColor.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.BorderColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundFrameColor.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.HighlightColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundMainAreaFillColor.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.ShadowColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundMainAreaFrameColor.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             this.NeedleColor = this.ScaleRange.MaxValue & 4294967295L;
             // The shadow colour is derived from the needle colour with parameter 80. It is used as
@@ -596,13 +596,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.IsReversed = (bool)(this.ScaleRange.IsLocked);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper reversedStatus = new LongWrapper(){value=status};
-            string reversedSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghd.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
+            string reversedSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBar3DScale.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
             status=reversedStatus.value;
             setting = new __IecString(reversedSetting);
             // The look setting overrides the element property only when it reads exactly TRUE or
             // FALSE and the lookup reports the status compared here. Any other text keeps the
             // property value.
-            if(status == f.Cmperrors2interfaces.Hjm.hjn)
+            if(status == f.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
             {
                 if(setting.Equals((object)("TRUE")))
                 {
@@ -619,10 +619,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.UseSpecialColor = (bool)(this.DataSet.Visible);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper colorStatus = new LongWrapper(){value=status};
-            string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghh.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
+            string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBarPaintBarWithGradient.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
             status=colorStatus.value;
             setting = new __IecString(colorSetting);
-            if(status == f.Cmperrors2interfaces.Hjm.hjn)
+            if(status == f.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
             {
                 if(setting.Equals((object)("TRUE")))
                 {
@@ -637,15 +637,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             rangeIndex = (short)(0);
-            for(;!(rangeIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
+            for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
             {
                 // Range bounds are normalised so that lxb <= lxc. Every range test in this class
                 // assumes that order.
-                if(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb > this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+                if(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb > this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc)
                 {
-                    swapValue = (float)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb);
-                    this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb = (float)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc);
-                    this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc = (float)(swapValue);
+                    swapValue = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb);
+                    this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc);
+                    this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc = (float)(swapValue);
                 }; 
             }; 
             return ret;
@@ -676,13 +676,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float  ret = default(float);  
             // A live value inside the range limits the fill to the current value. In every other
             // case the range is filled to its upper bound.
-            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc)
             {
                 ret = (float)(this.CurrentValue);
             }
             else 
             {
-                ret = (float)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc);
+                ret = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc);
             }
             return ret;
         }
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 // treats it as registered.
                 if(!(this.ClientDataSlot == -(int)(1)))
                 {
-                    f.Visuelembase.Commands.aqj.ml((int)(this.ClientDataSlot), GlobalContext);
+                    f.Visuelembase.Commands.Pump.Release((int)(this.ClientDataSlot), GlobalContext);
                     this.ClientDataSlot = (int)(0); 
                 }
             }
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 this.DrawPointerBand(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
                 // In Blink mode the ranges colour the bar itself, so separate range fills are
                 // drawn only without Blink.
-                if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
+                if(this.DataSet.Scale.Index > (short)(0) & !this.DataSet.Blink)
                 {
                     this.DrawRangeMarkersAlt(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
                 }
@@ -1169,13 +1169,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(inRange)
             {
-                inRange = (bool)(this.ScaleRange.Value <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc <= this.ScaleRange.ScaleMax);
+                inRange = (bool)(this.ScaleRange.Value <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb & this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc <= this.ScaleRange.ScaleMax);
             }
             if(inRange)
             {
                 if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning)
                 {
-                    inRange = (bool)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue);
+                    inRange = (bool)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue);
                 }
             }
             ret = (bool)(inRange);
@@ -1397,7 +1397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ElementKind = f.Visuelembase.Gi(GlobalContext);
             // A caption counts as custom whenever the label reference is set. That reserves double
             // label space in the layout.
-            if(!(this.StyleSettings.Label.lwd == f.Visuelembase.Constants2.NullObject))
+            if(!(this.StyleSettings.Label.Chars == f.Visuelembase.Constants2.NullObject))
             {
                 this.HasCustomLabel = (bool)(true); 
             }
@@ -1410,10 +1410,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ShowsLabels = this.DataSet.ShowBorder;
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper statusRef = new LongWrapper(){value=status};
-            string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghg.GetString(), defaultText.GetString(), statusRef, GlobalContext));
+            string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBarUseBackgroundColor.GetString(), defaultText.GetString(), statusRef, GlobalContext));
             status=statusRef.value;
             setting = new __IecString(labelSetting);
-            if(status == f.Cmperrors2interfaces.Hjm.hjn)
+            if(status == f.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
             {
                 if(setting.Equals((object)("TRUE")))
                 {
@@ -1439,7 +1439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 this.ClientDataSlot = (int)(0);
                 if(this.ClientDataSlot == -(int)(1))
                 {
-                    f.Visuelembase.Gb(new __IecString(75,"Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
+                    f.Visuelembase.LogMessage(new __IecString(75,"Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             return ret;
@@ -1509,7 +1509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             if(showPointer)
             {
                 this.DrawTickRange(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
-                if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
+                if(this.DataSet.Scale.Index > (short)(0) & !this.DataSet.Blink)
                 {
                     this.DrawRangeMarkers(painter, target, (short)(this.ContentLeft), (short)(this.ContentTop), (short)(bandStart), (short)(bandEnd), GlobalContext);
                 }
@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // The bottom-right corner is inclusive, hence the -1.
             bottomRight.X = (short)(bounds.X + bounds.Extra1 - (short)(1));
             bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - (short)(1));
-            f.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
             return ret;
         }
         
@@ -1794,21 +1794,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // LeftMargin is 0, and Y otherwise.
             if(this.MeterConfig.LeftMargin == 0)
             {
-                oldLength = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.X - clientElement.ce.BottomRight.X)));
+                oldLength = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.X - clientElement.Bounds.BottomRight.X)));
                 newLength = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.X - this.CurrentBounds.BottomRight.X)));
-                oldWidth = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.Y - clientElement.ce.BottomRight.Y)));
+                oldWidth = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.Y - clientElement.Bounds.BottomRight.Y)));
                 newWidth = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.Y - this.CurrentBounds.BottomRight.Y)));
             }
             else 
             {
-                oldLength = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.Y - clientElement.ce.BottomRight.Y)));
+                oldLength = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.Y - clientElement.Bounds.BottomRight.Y)));
                 newLength = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.Y - this.CurrentBounds.BottomRight.Y)));
-                oldWidth = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.X - clientElement.ce.BottomRight.X)));
+                oldWidth = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.X - clientElement.Bounds.BottomRight.X)));
                 newWidth = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.X - this.CurrentBounds.BottomRight.X)));
             }
             // An unchanged update counter means no value change, so the old length is treated as
             // equal to the new one and no shrink handling happens.
-            if(checksum == clientElement.agu)
+            if(checksum == clientElement.Flags)
             {
                 oldLength = (short)(newLength);
             }
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 if(this.DataConnection.IsActive)
                 {
-                    clientElement.ce = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
+                    clientElement.Bounds = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
                     // An active connection forces the stored rectangle to the current bounds. A
                     // zero old length then skips the shrink branch.
                     oldLength = (short)(0);
@@ -1824,7 +1824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             target = (RenderTarget)(this.Data.PaintBuffer);
             this.SetFrameRects(target, frameRect, frameSize, GlobalContext);
-            invalidRect = (VisuRectangle)(clientElement.ce.__getDeepCopy(GlobalContext));
+            invalidRect = (VisuRectangle)(clientElement.Bounds.__getDeepCopy(GlobalContext));
             // When the bar grew or stayed the same, only its current extent has to be redrawn.
             // When it shrank, the previous larger rectangle is invalidated so the uncovered part
             // gets erased.
@@ -1852,11 +1852,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.SurroundingBounds = this.Data.GlobalData.ChartMath.CloneBounds((VisuRectangle)(object)(this.GetSurroundingRect(GlobalContext)), GlobalContext);
             // The stored checksum and rectangle are updated only after invalidation is queued, so
             // the next call compares against this frame.
-            if(!(checksum == clientElement.agu))
+            if(!(checksum == clientElement.Flags))
             {
                 this.Data.GlobalData.Canvas.Invalidate(this.PreviousBounds, GlobalContext);
-                clientElement.agu = checksum & 4294967295L;
-                clientElement.ce = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
+                clientElement.Flags = checksum & 4294967295L;
+                clientElement.Bounds = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
                 if(newLength < oldLength)
                 {
                     // After a shrink, CurrentBounds takes the larger old rectangle, so tick and
@@ -1989,7 +1989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             topLeft.Y = (short)(this.ElementBounds.Y);
             bottomRight.X = (short)(this.ElementBounds.X + this.ElementBounds.Extra1);
             bottomRight.Y = (short)(this.ElementBounds.Y + this.ElementBounds.Extra2);
-            f.Visuelembase.Cq(topLeft, bottomRight, this.ScaleFrame, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.ScaleFrame, GlobalContext);
             if(this.MeterConfig.LeftMargin == (short)(1))
             {
                 ShortWrapper boxTopRef = new ShortWrapper(this.BoxTop);
@@ -2413,7 +2413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
             offsetRegion = this.Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext);
-            ret = (bool)(f.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
+            ret = (bool)(f.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
             return ret;
         }
         
@@ -2468,7 +2468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     target = (RenderTarget)(this.Data.PaintBuffer);
                     this.GetElementRect(this.ElementBounds, region, GlobalContext);
-                    f.Visuelembase.Bt(region, look.Version, GlobalContext);
+                    f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
                     painter = (VisualElement)(this.Data.GlobalData.ChartMath);
                     if(this.HasSelectedClient(GlobalContext))
                     {
@@ -2746,21 +2746,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 bandEnd = (short)(bandEnd - (short)(2));
             }
             markerIndex = (short)(0);
-            for(;!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
+            for(;!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1)));markerIndex = (short)(markerIndex + (short)(1)))
             {
                 if(this.IsItemInRange((short)(markerIndex), GlobalContext))
                 {
                     markerValue = (float)(this.GetCurrentValueInRange((short)(markerIndex), GlobalContext));
                     if(this.IsReversedScale(GlobalContext))
                     {
-                        endPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext) - (short)(1));
+                        endPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext) - (short)(1));
                         startPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(markerValue), GlobalContext));
                     }
                     else 
                     {
                         // The axis ends are passed swapped here, so the offsets are negative and
                         // are subtracted to move upward from rangeStart.
-                        startPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext) + (short)(2));
+                        startPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext) + (short)(2));
                         endPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(markerValue), GlobalContext) + (short)(1));
                     }
                     if(this.ElementKind == (short)(10))
@@ -2775,7 +2775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     this.ClampToBoundary(endRef, startRef, GlobalContext);
                     endPos = endRef.value;
                     startPos = startRef.value;
-                    this.DrawLine(painter, target, bandStart, startPos, (short)(bandEnd - (short)(1)), endPos, this.DataSet.lwx.lwz[(int)(markerIndex)].ane, this.DataSet.lwx.lwz[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
+                    this.DrawLine(painter, target, bandStart, startPos, (short)(bandEnd - (short)(1)), endPos, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
                 }; 
             }; 
             return ret;
@@ -2788,10 +2788,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             IVisuTextTranslator translator = null;
             char[] fallbackText = null;
             translator = this.Visualisation.GetTranslator(GlobalContext);
-            this.MinLabel.Caption = this.StyleSettings.Label.lwd;
-            translator.GetLanguageText((IVisuStructElementTexts)(this.MinLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Label.lml.value, fallbackText, GlobalContext);
-            this.MaxLabel.Caption = this.StyleSettings.Caption.lwg;
-            translator.GetLanguageText((IVisuStructElementTexts)(this.MaxLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Caption.lml.value, fallbackText, GlobalContext);
+            this.MinLabel.Caption = this.StyleSettings.Label.Chars;
+            translator.GetLanguageText((IVisuStructElementTexts)(this.MinLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Label.Text.value, fallbackText, GlobalContext);
+            this.MaxLabel.Caption = this.StyleSettings.Caption.Chars;
+            translator.GetLanguageText((IVisuStructElementTexts)(this.MaxLabel), (IVisuStructDynamicTexts)(null), this.Visualisation.GetNamespace(GlobalContext), this.StyleSettings.Caption.Text.value, fallbackText, GlobalContext);
             // A degenerate scale (min ≈ max) is replaced by 0..100, which keeps divisions by the
             // span finite.
             if((float)(System.Math.Abs(this.ScaleRange.ScaleMax - this.ScaleRange.Value)) < 1e-05f)
@@ -2803,7 +2803,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // scale maximum when static ranges are drawn, and the midpoint otherwise.
             if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Commands.IsRunning)
             {
-                if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
+                if(this.DataSet.Scale.Index > (short)(0) & !this.DataSet.Blink)
                 {
                     this.CurrentValue = (float)(this.ScaleRange.ScaleMax);
                 }
@@ -2940,7 +2940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
             }
             markerIndex = (short)(0);
-            while(!(markerIndex > (short)(this.DataSet.lwx.lxd - (short)(1))))
+            while(!(markerIndex > (short)(this.DataSet.Scale.Index - (short)(1))))
             {
                 if(rangeEnd == rangeStart)
                 {
@@ -2950,11 +2950,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     if(this.DataSet.Thickness == (short)(2))
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxc), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxc), GlobalContext);
                     }
                     else 
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.lwx.lwz[(int)(markerIndex)].lxb), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext);
                     }
                 }
                 if(this.IsReversedScale(GlobalContext))
@@ -2979,7 +2979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                                 position = (short)(this.ContentTop - (short)(1)); 
                         }
                     }
-                    colors.PrimaryColor = this.DataSet.lwx.lwz[(int)(markerIndex)].ane & 4294967295L;
+                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].ane & 4294967295L;
                     colors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                     points[0].X = (short)(position);
                     points[0].Y = (short)(lineStart);
@@ -3016,7 +3016,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             IVisuStructSimpleRectangle  ret = default(IVisuStructSimpleRectangle);  
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
-            ret = f.Visuelembase.Cg(region, GlobalContext);
+            ret = f.Visuelembase.RegionToRect(region, GlobalContext);
             return ret;
         }
         
@@ -3030,14 +3030,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // Range colours apply to the bar only in Blink mode. The first matching range wins,
             // and otherwise the base colour is used.
             color = this.DataSet.BorderColor & 4294967295L;
-            if((this.DataSet.lwx.lxd > (short)(0) & this.DataSet.Blink))
+            if((this.DataSet.Scale.Index > (short)(0) & this.DataSet.Blink))
             {
                 rangeIndex = (short)(0);
-                for(;!(rangeIndex > (short)(this.DataSet.lwx.lxd - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
+                for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
                 {
-                    if((this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue) & (this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc) & !found)
+                    if((this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue) & (this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc) & !found)
                     {
-                        color = this.DataSet.lwx.lwz[(int)(rangeIndex)].ane & 4294967295L;
+                        color = this.DataSet.Scale.Segments[(int)(rangeIndex)].ane & 4294967295L;
                         found = (bool)(true);
                     }
                 }; 

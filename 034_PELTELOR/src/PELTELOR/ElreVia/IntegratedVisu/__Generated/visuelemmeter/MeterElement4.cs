@@ -1556,7 +1556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             bool i = false;
-            i = (((object)(this.NeedleAnimation)) != f.Visuelembase.Constants.NullObject);
+            i = (((object)(this.NeedleAnimation)) != f.Visuelembase.Constants2.NullObject);
             return i;
         }
         
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-LabelOffset", 50, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-LabelOffset", 50, null, GlobalContext));
             }
             i = j;
             return i;
@@ -1612,9 +1612,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short i = 0;
             short j = 0;
             short k = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
-                k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
+                k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
                 // Element kinds 8 and 10 measure against OriginalRect, and all other kinds measure
                 // against BaseRect. The single | evaluates both comparisons, which has no side
                 // effects here.
@@ -1640,7 +1640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
+                    k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
                     if (((this.ElementKind == ((int)(8))) 
                                 | (this.ElementKind == ((int)(10)))))
                     {
@@ -1667,9 +1667,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             int i = 0;
             int j = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
             }
             else
             {
@@ -1679,7 +1679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
+                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
                 }
             }
             i = j;
@@ -1713,7 +1713,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-UnitOffset", 50, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-UnitOffset", 50, null, GlobalContext));
             }
             i = j;
             return i;
@@ -1731,13 +1731,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString i = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString k = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.EmptyStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.EmptyText))
             {
-                j.__MOVE(f.Visuelemmeter.StyleNames.EmptyStyle);
+                j.__MOVE(f.Visuelemmeter.MeterDefaults.EmptyText);
             }
             else
             {
-                if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+                if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
                 {
                     k.__MOVE(base.GetEmptyLabel(GlobalContext));
                     k.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(k, "-"));
@@ -1786,9 +1786,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
-                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
+                j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
             }
             else
             {
@@ -1798,7 +1798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
+                    j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
                 }
             }
             i = j;
@@ -1845,7 +1845,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-NeedleMovement", 100, null, GlobalContext));
+            j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-NeedleMovement", 100, null, GlobalContext));
             i = j;
             return i;
         }

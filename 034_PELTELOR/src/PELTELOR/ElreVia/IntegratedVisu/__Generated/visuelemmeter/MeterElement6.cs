@@ -312,14 +312,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             long checksum = 0;
             short index = 0;
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     // Range bounds are scaled by one million and truncated to an integer before
                     // being added. Changes smaller than 1e-6 therefore do not alter the checksum.
                     // Each step is masked to 32 bits.
-                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.lwx.lwz[index].lxb * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
-                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.lwx.lwz[index].lxc * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
+                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].lxb * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
+                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].lxc * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
                 }
             }
             checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Range.MinValue * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IVisuStructSimpleRectangle __GetCompleteSurroundingRect_result = new cmpvisuhandler.VisuRectangle(GlobalContext);
             visuelembase.ChildSlots slots = new visuelembase.ChildSlots(GlobalContext);
             globalContext.Visuelembase.Cll(OriginalRect, slots, GlobalContext);
-            __GetCompleteSurroundingRect_result = globalContext.Visuelembase.Cg(slots, GlobalContext);
+            __GetCompleteSurroundingRect_result = globalContext.Visuelembase.RegionToRect(slots, GlobalContext);
             return __GetCompleteSurroundingRect_result;
         }
         /// <summary>
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             } else {
                 ComputeBounds(BaseRect, bounds, GlobalContext);
             }
-            globalContext.Visuelembase.Bt(bounds, look.Version, GlobalContext);
+            globalContext.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
             // Visible when the surrounding area test hits, or when the renderer reports the bounds
             // as needing redraw. A hit of the area test also requests a full redraw.
             __CheckVisibility_result = HitTestArea(GlobalContext) || Data.GlobalData.ChartMath.DrawRegion(bounds, Data, GlobalContext);
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The colour scheme is copied so the renderer cannot alter the caller's scheme.
             colors = (visuelembase.FilledColorScheme) colors.__getDeepCopy(GlobalContext);
             bool __DrawArcSegment_result = false;
-            globalContext.Visuelembase.Commands.Drawer.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
+            globalContext.Visuelembase.Commands.Drawer.DrawByMode(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
             if (computeBounds) {
                 ComputeBoundingRect(bounds, previousBounds, GlobalContext);
             }
@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // use. The index is then set to 0, not -1.
             if ((!(retain) & globalContext.Visuelembase.Commands.IsRunning)) {
                 if (!(ClientDataIndex == -1)) {
-                    globalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
+                    globalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __CheckRedraw_result = false;
             if (RangeCount > 0) {
                 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
-                globalContext.Visuelembase.gnl(rect, -1, -1, -1, -1, GlobalContext);
+                globalContext.Visuelembase.DeflateRect(rect, -1, -1, -1, -1, GlobalContext);
             } else {
                 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             counter = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
             element = Data.Info.Items[clientId];
             NeedsUpdate = HasAlarmInRange(GlobalContext);
-            if ((!(counter == element.agu) | NeedsUpdate)) {
+            if ((!(counter == element.Flags) | NeedsUpdate)) {
                 if (NeedsUpdate) {
                     // A range transition invalidates the whole element rectangle.
                     rect = (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext);
@@ -789,7 +789,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
                 rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectA, GlobalContext);
-                bool unchanged = globalContext.Visuelembase.Ca(rect, RangeRectA, GlobalContext);
+                bool unchanged = globalContext.Visuelembase.RectsEqual(rect, RangeRectA, GlobalContext);
                 if ((!(unchanged) & NeedsRepaint)) {
                     HasChanged = true;
                 }
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // with -1) before being invalidated.
                 if (RangeCount > 0) {
                     rect = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
-                    globalContext.Visuelembase.gnl(rect, -1, -1, -1, -1, GlobalContext);
+                    globalContext.Visuelembase.DeflateRect(rect, -1, -1, -1, -1, GlobalContext);
                     updated = (cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
                     rect = Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                 } else {
@@ -808,23 +808,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // The previous needle rect of this client is invalidated only when the new one
                 // differs, so the old needle position is erased. The new rect is then stored for
                 // the next comparison.
-                if (!(ReferenceEquals(element.ce, globalContext.Visuelembase.Constants2.NullObject))) {
-                    bool sameRect = globalContext.Visuelembase.Ca(element.ce, updated, GlobalContext);
+                if (!(ReferenceEquals(element.Bounds, globalContext.Visuelembase.Constants2.NullObject))) {
+                    bool sameRect = globalContext.Visuelembase.RectsEqual(element.Bounds, updated, GlobalContext);
                     if (!(sameRect)) {
-                        rect = Data.GlobalData.ChartMath.CloneBounds(element.ce, GlobalContext);
+                        rect = Data.GlobalData.ChartMath.CloneBounds(element.Bounds, GlobalContext);
                         Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
-                        element.ce = (cmpvisuhandler.VisuRectangle) updated.__getDeepCopy(GlobalContext);
+                        element.Bounds = (cmpvisuhandler.VisuRectangle) updated.__getDeepCopy(GlobalContext);
                     }
                 }
                 if (IsAlarmEnabled(GlobalContext)) {
                     rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectB, GlobalContext);
-                    bool unchangedAlarm = globalContext.Visuelembase.Ca(rect, RangeRectB, GlobalContext);
+                    bool unchangedAlarm = globalContext.Visuelembase.RectsEqual(rect, RangeRectB, GlobalContext);
                     if ((!(unchangedAlarm) & NeedsRepaint)) {
                         HasChanged = true;
                     }
                     if (RangeCount > 0) {
                         rect = (cmpvisuhandler.VisuRectangle) RangeRectB.__getDeepCopy(GlobalContext);
-                        globalContext.Visuelembase.gnl(rect, -1, -1, -1, -1, GlobalContext);
+                        globalContext.Visuelembase.DeflateRect(rect, -1, -1, -1, -1, GlobalContext);
                         updated = (cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
                         rect = Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                     } else {
@@ -833,7 +833,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     }
                     Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                     if (!(ClientDataIndex == -1)) {
-                        bool sameAlarmRect = globalContext.Visuelembase.Ca(AlarmState.Style, updated, GlobalContext);
+                        bool sameAlarmRect = globalContext.Visuelembase.RectsEqual(AlarmState.Style, updated, GlobalContext);
                         if (!(sameAlarmRect)) {
                             rect = Data.GlobalData.ChartMath.CloneBounds(AlarmState.Style, GlobalContext);
                             Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 }
                 // The counter is stored only after all regions have been invalidated. The same
                 // state is then not reported again to this client.
-                element.agu = counter & 0xFFFFFFFF;
+                element.Flags = counter & 0xFFFFFFFF;
             }
             return __GetUpdateRects_result;
         }
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             __Predefined.__IecString __GetCaptionText_result = new __Predefined.__IecString();
             __Predefined.__IecString caption = new __Predefined.__IecString();
-            caption.__MOVE(globalContext.Visuelembase.Gcs.ghe);
+            caption.__MOVE(globalContext.Visuelembase.StyleKeys.ElementMeterCommon3DScale);
             __GetCaptionText_result.__MOVE(caption);
             return __GetCaptionText_result;
         }
@@ -1302,7 +1302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             string value = globalContext.Visuelembase.Commands.Style.GetString(GetCaptionText(GlobalContext).GetString(), key.GetString(), statusWrapper, GlobalContext);
             status = statusWrapper.value;
             text = new __Predefined.__IecString(value);
-            if (status == globalContext.Cmperrors2interfaces.Hjm.hjn) {
+            if (status == globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
                 if (text.Equals((object) "TRUE")) {
                     IsShadowed = true;
                 } else if (text.Equals((object) "FALSE")) {
@@ -1342,15 +1342,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 ValueLine.PrimaryColor = Range.ColorArgb & 0xFFFFFFFF;
                 MajorTickDimension.Version = size;
             }
-            key.__MOVE(__GlobalContext.ClassicStyle);
+            key.__MOVE(__GlobalContext.ClassicStyleName);
             LongWrapper styleWrapper = new LongWrapper();
             styleWrapper.value = status;
-            value = globalContext.Visuelembase.Commands.Style.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);
+            value = globalContext.Visuelembase.Commands.Style.GetString(globalContext.Visuelembase.StyleKeys.ElementMeterCommonArrowDesign.GetString(), key.GetString(), styleWrapper, GlobalContext);
             status = styleWrapper.value;
             text = new __Predefined.__IecString(value);
             // The style setting switches between index 0 and 1 only for the exact texts shown. If
             // the lookup fails, element kind 8 forces index 1.
-            if (status == globalContext.Cmperrors2interfaces.Hjm.hjn) {
+            if (status == globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
                 if (text.Equals((object) "CLASSIC")) {
                     StyleIndex = 0;
                 } else if (text.Equals((object) "MODERN")) {
@@ -1503,8 +1503,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool forced = false;
             float lower = 0F;
             float upper = 0F;
-            lower = (float) Data2.Data.lwx.lwz[index].lxb;
-            upper = (float) Data2.Data.lwx.lwz[index].lxc;
+            lower = (float) Data2.Data.Label.Segments[index].lxb;
+            upper = (float) Data2.Data.Label.Segments[index].lxc;
             if (visible) {
                 // A range is drawn only if at least one bound lies inside the scale. When the
                 // scale is enabled and mjr is off, it is also drawn when it contains the minimum
@@ -1565,16 +1565,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.mjs) {
                 return __DrawRanges_result;
             }
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 innerScale.BuildTable(InnerRadius, GlobalContext);
                 outerScale.BuildTable(OuterRadius, GlobalContext);
                 PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
                         sameQuadrant = false;
-                        lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                        upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                        lower = (float) Data2.Data.Label.Segments[index].lxb;
+                        upper = (float) Data2.Data.Label.Segments[index].lxc;
                         // The range is clamped to the scale limits and ordered before being mapped
                         // to angles.
                         if (lower < Range.MinValue) {
@@ -1841,8 +1841,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         AdvancePoint(current, GlobalContext);
                         globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
-                        colors.SecondaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
-                        colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                        colors.SecondaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                         handler.DrawPolygonEdges(PaintPath, 0, ScaleTick, colors, true, false, Data, target, GlobalContext);
                     }
                 }
@@ -1953,7 +1953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             topLeft.Y = BaseRect.Y;
             bottomRight.X = (short)(BaseRect.X + BaseRect.Extra1);
             bottomRight.Y = (short)(BaseRect.Y + BaseRect.Extra2);
-            globalContext.Visuelembase.Cq(topLeft, bottomRight, ClipRect, GlobalContext);
+            globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, ClipRect, GlobalContext);
             // CenterArea is a square of half-size centerSize around the needle pivot, with corners
             // in the slot order given by the Mdc indices. The top-left corner is rounded by +0.5.
             CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetX(GlobalContext) - centerSize + 0.5F));
@@ -1978,17 +1978,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if ((ClientDataIndex == -1 & globalContext.Visuelembase.Commands.IsRunning)) {
                 ClientDataIndex = 0;
                 if (ClientDataIndex == -1) {
-                    globalContext.Visuelembase.Gb(new __Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                    globalContext.Visuelembase.LogMessage(new __Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             index = 0;
             // Normalises every range so that lxb <= lxc. The range checks further down test
             // against lxb as the lower bound.
-            for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
-                if (Data2.Data.lwx.lwz[index].lxb > Data2.Data.lwx.lwz[index].lxc) {
-                    swap = (float) Data2.Data.lwx.lwz[index].lxb;
-                    Data2.Data.lwx.lwz[index].lxb = (float) Data2.Data.lwx.lwz[index].lxc;
-                    Data2.Data.lwx.lwz[index].lxc = (float) swap;
+            for (;!(index > Data2.Data.Label.Index - 1);index++) {
+                if (Data2.Data.Label.Segments[index].lxb > Data2.Data.Label.Segments[index].lxc) {
+                    swap = (float) Data2.Data.Label.Segments[index].lxb;
+                    Data2.Data.Label.Segments[index].lxb = (float) Data2.Data.Label.Segments[index].lxc;
+                    Data2.Data.Label.Segments[index].lxc = (float) swap;
                 }
             }
             // The configured count is truncated to 16 bits.
@@ -2097,7 +2097,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (visible) {
                 drawWhole = true;
                 if (Data2.Data.mjs) {
-                    if (Data2.Data.lwx.lxd > 0) {
+                    if (Data2.Data.Label.Index > 0) {
                         drawWhole = false;
                         index = 0;
                         finished = false;
@@ -2107,9 +2107,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         // from the last range to MaxValue. The ranges must be sorted by lower
                         // bound for the gaps to come out right.
                         while (!(finished)) {
-                            if (index < Data2.Data.lwx.lxd) {
-                                lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                                upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                            if (index < Data2.Data.Label.Index) {
+                                lower = (float) Data2.Data.Label.Segments[index].lxb;
+                                upper = (float) Data2.Data.Label.Segments[index].lxc;
                                 if (upper < lower) {
                                     swap = (float) upper;
                                     upper = (float) lower;
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                 startAngle = (float) ToRadians((float) lowerDegrees, GlobalContext);
                                 endAngle = (float) ToRadians((float) upperDegrees, GlobalContext);
                                 position = (float) upper;
-                                colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                                colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                                 startDegrees = (float) lowerDegrees;
                                 endDegrees = (float) upperDegrees;
                                 index++;
@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             topLeft.Y = rect.Y;
             bottomRight.X = (short)(rect.X + rect.Extra1);
             bottomRight.Y = (short)(rect.Y + rect.Extra2);
-            globalContext.Visuelembase.Cq(topLeft, bottomRight, bounds, GlobalContext);
+            globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bounds, GlobalContext);
             return __ComputeBounds_result;
         }
         public virtual short GetEndAngle(IGlobalContext GlobalContext)  {
@@ -2472,16 +2472,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.mjs) {
                 return __DrawArcRanges_result;
             }
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 innerPointer.SetRadius2(InnerRadius, GlobalContext);
                 outerPointer.SetRadius2(OuterRadius, GlobalContext);
                 PaintData.vertices = globalContext.Visuelemmeter.MeterBuffers.Elements;
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
                         sameQuadrant = false;
-                        lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                        upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                        lower = (float) Data2.Data.Label.Segments[index].lxb;
+                        upper = (float) Data2.Data.Label.Segments[index].lxc;
                         if (lower < Range.MinValue) {
                             lower = (float) Range.MinValue;
                         }
@@ -2749,8 +2749,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
                         globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
-                        colors.SecondaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
-                        colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                        colors.SecondaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                         Data.GlobalData.ChartMath.RenderPolygonPath(PaintData, 0, ScaleTick, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
@@ -2770,7 +2770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // GetUpdateRects, so both tests cover the same area.
             if (RangeCount > 0) {
                 range = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
-                globalContext.Visuelembase.gnl(range, -1, -1, -1, -1, GlobalContext);
+                globalContext.Visuelembase.DeflateRect(range, -1, -1, -1, -1, GlobalContext);
             } else {
                 range = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }
@@ -2798,7 +2798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             // Ranges count only when some are defined, mjr is off and colour-scale mode (mjs) is
             // off.
-            if (Data2.Data.lwx.lxd <= 0 | Data2.Data.mjr) {
+            if (Data2.Data.Label.Index <= 0 | Data2.Data.mjr) {
                 __HasRanges_result = false;
             } else {
                 __HasRanges_result = true;
@@ -2834,7 +2834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // dials.
             ComputeBounds(OriginalRect, bounds, GlobalContext);
             region = Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext);
-            __ContainsPoint_result = globalContext.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point), region, GlobalContext);
+            __ContainsPoint_result = globalContext.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point), region, GlobalContext);
             return __ContainsPoint_result;
         }
         public virtual short GetFlagsDefault(IGlobalContext GlobalContext)  {
@@ -2913,10 +2913,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             float radians = 0F;
             short step = 0;
             translator = Visualisation.GetTranslator(GlobalContext);
-            ScaleLabelOne.Caption = Layout.Label.lwd;
-            translator.GetLanguageText(ScaleLabelOne, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Label.lml.value, languageText, GlobalContext);
-            ScaleLabelTwo.Caption = Layout.Caption.lwg;
-            translator.GetLanguageText(ScaleLabelTwo, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Caption.lml.value, languageText, GlobalContext);
+            ScaleLabelOne.Caption = Layout.Label.Chars;
+            translator.GetLanguageText(ScaleLabelOne, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Label.Text.value, languageText, GlobalContext);
+            ScaleLabelTwo.Caption = Layout.Caption.Chars;
+            translator.GetLanguageText(ScaleLabelTwo, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Caption.Text.value, languageText, GlobalContext);
             // Without an enabled scale or client-specific data, the needle rests at the middle
             // angle.
             if (!(IsScaleEnabled(GlobalContext)) | !(globalContext.Visuelembase.Commands.IsRunning)) {
@@ -2987,11 +2987,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 __HasAlarmInRange_result = false;
                 return __HasAlarmInRange_result;
             }
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 index = 0;
-                for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
-                    lower = (float) Data2.Data.lwx.lwz[index].lxb;
-                    upper = (float) Data2.Data.lwx.lwz[index].lxc;
+                for (;!(index > Data2.Data.Label.Index - 1);index++) {
+                    lower = (float) Data2.Data.Label.Segments[index].lxb;
+                    upper = (float) Data2.Data.Label.Segments[index].lxc;
                     if (lower < Range.MinValue) {
                         lower = (float) Range.MinValue;
                     }
@@ -3035,7 +3035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IVisuStructSimpleRectangle __GetSurroundingRect_result = new cmpvisuhandler.VisuRectangle(GlobalContext);
             visuelembase.ChildSlots bounds = new visuelembase.ChildSlots(GlobalContext);
             ComputeBounds(BaseRect, bounds, GlobalContext);
-            __GetSurroundingRect_result = globalContext.Visuelembase.Cg(bounds, GlobalContext);
+            __GetSurroundingRect_result = globalContext.Visuelembase.RegionToRect(bounds, GlobalContext);
             return __GetSurroundingRect_result;
         }
         public virtual short GetMidPercent(IGlobalContext GlobalContext)  {
@@ -3268,7 +3268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             short index = 0;
             float value = 0F;
             __FindRangeColor_result = defaultColor & 0xFFFFFFFF;
-            if (Data2.Data.lwx.lxd > 0) {
+            if (Data2.Data.Label.Index > 0) {
                 if ((useMinorStep)) {
                     // The value at a tick is MinValue plus the index times either the minor step
                     // or the major value step. The first range from startRange whose closed
@@ -3278,11 +3278,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 } else {
                     value = (float)(Range.MinValue + tickIndex * ValuePerTick);
                 }
-                if (!(startRange > Data2.Data.lwx.lxd - 1)) {
+                if (!(startRange > Data2.Data.Label.Index - 1)) {
                     index = startRange;
-                    for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
-                        if ((value >= Data2.Data.lwx.lwz[index].lxb & value <= Data2.Data.lwx.lwz[index].lxc)) {
-                            __FindRangeColor_result = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
+                    for (;!(index > Data2.Data.Label.Index - 1);index++) {
+                        if ((value >= Data2.Data.Label.Segments[index].lxb & value <= Data2.Data.Label.Segments[index].lxc)) {
+                            __FindRangeColor_result = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
                             return __FindRangeColor_result;
                         }
                     }

@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            text.__MOVE(context.Visuelembase.Gcs.ghf);
+            text.__MOVE(context.Visuelembase.StyleKeys.ElementPotentiometerCommon3DScale);
             result.__MOVE(text);
             return result;
         }
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         return result;
                     }
                     context.Visuelembase.mth(Data, GlobalContext);
-                    position = context.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext);
+                    position = context.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext);
                     // The raw event position is mapped through the handle resolver so it is in the
                     // same coordinates as NeedleCenter and OriginalRect.
                     position = Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);

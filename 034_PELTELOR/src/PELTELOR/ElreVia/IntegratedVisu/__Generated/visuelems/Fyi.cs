@@ -10,10 +10,10 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
 
-    public class Fyi : Ggp, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dra, PELTELOR.ElreVia.VisuGenerated.IFrameElementBase, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie
+    public class Fyi : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.InputElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dra, PELTELOR.ElreVia.VisuGenerated.IFrameElementBase, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei fyj;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef fpm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 fpm;
         public Int16 fyk;
         public Int32 fyl;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fym;
@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep ghf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ghg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement fqn;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef frp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 frp;
         public Int16 ghh;
         
         #region __init__function
@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             
             this.fyj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei(GlobalContext);
-            this.fpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.fpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
             this.fyk = (short)0;
             this.fyl = (int)-1;
             this.fym = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ghf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep(GlobalContext);
             this.ghg = null;
             this.fqn = null;
-            this.frp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.frp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
             this.ghh = (short)-1;
         }
         #endregion // __init__variables
@@ -96,19 +96,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             Fyi __movethis = (Fyi) obj;
             
-            this.ami = __movethis.ami;
-            this.amj = __movethis.amj;
-            this.amk = __movethis.amk;
-            this.aml = __movethis.aml;
-            this.amm = __movethis.amm;
-            this.amn = __movethis.amn;
-            this.amo = __movethis.amo;
-            this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __movethis.amg.__getDeepCopy ( GlobalContext );
-            this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.amh.__getDeepCopy ( GlobalContext );
-            this.ggq = __movethis.ggq;
-            this.fqo = __movethis.fqo;
+            this.Data = __movethis.Data;
+            this.StaticStateSet = __movethis.StaticStateSet;
+            this.IsEnabled = __movethis.IsEnabled;
+            this.LineWidth = __movethis.LineWidth;
+            this.Visualisation = __movethis.Visualisation;
+            this.LastIndex = __movethis.LastIndex;
+            this.Owner = __movethis.Owner;
+            this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __movethis.Position.__getDeepCopy ( GlobalContext );
+            this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.Bounds.__getDeepCopy ( GlobalContext );
+            this.Pressed = __movethis.Pressed;
+            this.Owner2 = __movethis.Owner2;
             this.fyj = __movethis.fyj;
-            this.fpm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __movethis.fpm.__getDeepCopy ( GlobalContext );
+            this.fpm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) __movethis.fpm.__getDeepCopy ( GlobalContext );
             this.fyk = __movethis.fyk;
             this.fyl = __movethis.fyl;
             this.fym.__MOVE( __movethis.fym );
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ghf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep) __movethis.ghf.__getDeepCopy ( GlobalContext );
             this.ghg = __movethis.ghg;
             this.fqn = __movethis.fqn;
-            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __movethis.frp.__getDeepCopy ( GlobalContext );
+            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) __movethis.frp.__getDeepCopy ( GlobalContext );
             this.ghh = __movethis.ghh;
         }
         #endregion // MOVE
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Int16 ghi( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 ghi( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -213,29 +213,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString curVisuName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString info = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces.Ghp ds = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext); // 局部变量初始化
-            nd.afn = true;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext); // 局部变量初始化
+            nd.Recursive = true;
 
             // Bit 1 of baq gives aff the value 1, otherwise 2. With gnb true the request goes to
             // every element of the shown screen through ghi. Otherwise it goes to screen dvq
             // itself as a yy request.
             if (baq)
             {
-                nd.aff = (long) 1;
+                nd.Param1 = (long) 1;
             }
             else
             {
-                nd.aff = (long) 2;
+                nd.Param1 = (long) 2;
             }
 
             if (gnb)
             {
-                nd.afl = __globalContext.Visuelembase.Cs.bbf;
+                nd.RequestedInfo = __globalContext.Visuelembase.Cs.bbf;
                 this.ghi(nd, GlobalContext);
             }
             else
             {
-                nd.afl = __globalContext.Visuelembase.Cs.yy;
+                nd.RequestedInfo = __globalContext.Visuelembase.Cs.yy;
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) dvq]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)nd), GlobalContext);
             }
             return retVal;
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             Boolean isScrollable = false;
 
-            isScrollable = ((this.afi == (short) 3) && (this.ami.GlobalData.dfp == false));
+            isScrollable = ((this.afi == (short) 3) && (this.Data.GlobalData.dfp == false));
             retVal = isScrollable;
             return retVal;
 
@@ -293,9 +293,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
-                this.ami.GlobalData.Canvas.bzv(GlobalContext);
+                this.Data.GlobalData.Canvas.bzv(GlobalContext);
             }
             return retVal;
 
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void gia(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            __globalContext.Visuelembase.gnc(this.ami, null, GlobalContext);
+            __globalContext.Visuelembase.gnc(this.Data, null, GlobalContext);
             this.glm(GlobalContext);
         }
 
@@ -377,12 +377,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
             {
-                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami), GlobalContext);
+                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data), GlobalContext);
                 // ghz is read again for each test. It reads fyj.ahf, which nothing in between
                 // changes.
                 if ((this.ghz(GlobalContext) != this.fyk) && ((this.ghz(GlobalContext) >= 0) && (this.ghz(GlobalContext) < this.ghf.wn)))
                 {
-                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami), GlobalContext);
+                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data), GlobalContext);
                 }
             }
             return retVal;
@@ -397,12 +397,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The drag size is the current offset in device units minus the drag origin. When rt
             // has reduced the clip, the difference at the top left is added so that the size is
             // measured from the visible corner.
-            size.X = (short)(this.ami.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
-            size.Y = (short)(this.ami.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
-            this.ami.GlobalData.ChartMath.rt(rect, GlobalContext);
+            size.X = (short)(this.Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
+            size.Y = (short)(this.Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
+            this.Data.GlobalData.ChartMath.rt(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
-            this.ami.GlobalData.ChartMath.sx(Rect, GlobalContext);
+            this.Data.GlobalData.ChartMath.sx(Rect, GlobalContext);
             if (rect1.TopLeft.X < rect.TopLeft.X)
             {
                 size.X = (short)(size.X + (rect.TopLeft.X - rect1.TopLeft.X));
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
-                this.ami.GlobalData.Canvas.bzv(GlobalContext);
+                this.Data.GlobalData.Canvas.bzv(GlobalContext);
             }
             return retVal;
 
@@ -431,86 +431,86 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
             Boolean inputManaged = false;
 
             retVal = __globalContext.Visuelembase.Cs.zi;
-            if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.amn >= 0))
+            if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.LastIndex >= 0))
             {
                 // inputManaged is true when the input service reports ali. Bl is then told not to
                 // take over the input itself.
-                inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.ami, this, this.amn, GlobalContext);
+                inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext);
             }
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zd)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
             {
-                this.aov(this.amm, GlobalContext);
+                this.aov(this.Visualisation, GlobalContext);
             }
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zb)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zb)
             {
                 // The zb request stores the input slot as DINT and returns zf. The zd request
                 // first calls aov so that the scrollbars exist, and then also goes through Gf.
-                this.amn = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).aff);
+                this.LastIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1);
                 retVal = __globalContext.Visuelembase.Cs.zf;
             }
             else
             {
-                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yu)
+                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yu)
                 {
-                    retVal = this.gij(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                    retVal = this.gij(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                 }
                 else
                 {
-                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yv)
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yv)
                     {
-                        retVal = this.gky(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                        retVal = this.gky(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                     }
                     else
                     {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yw)
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yw)
                         {
-                            retVal = this.glz(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                            retVal = this.glz(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                         }
                         else
                         {
-                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yx)
+                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yx)
                             {
-                                retVal = this.glp(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                                retVal = this.glp(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                             }
                             else
                             {
-                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yy)
+                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yy)
                                 {
-                                    retVal = this.gle(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                                    retVal = this.gle(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                                 }
                                 else
                                 {
-                                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.bbf)
+                                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.bbf)
                                     {
-                                        retVal = this.ghi(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                                        retVal = this.ghi(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                                     }
                                     else
                                     {
-                                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.za)
+                                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.za)
                                         {
-                                            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-                                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
-                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), this.frp.ue, this.frp.agy, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
-                                            this.amn = __inputSelfPtr_tmp.value;
+                                            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
+                                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
+                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), this.frp.IsEnabled, this.frp.IsFocused, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
+                                            this.LastIndex = __inputSelfPtr_tmp.value;
                                             retVal = __retVal_tmp;
                                         }
                                         else
                                         {
-                                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zd)
+                                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
                                             {
-                                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
-                                                Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), pointer, GlobalContext);
+                                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
+                                                Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), pointer, GlobalContext);
                                                 retVal = __retVal_tmp;
                                             }
                                             else
                                             {
-                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.bjf)
+                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.bjf)
                                                 {
-                                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).aff = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.frp.agy) & 4294967295;
+                                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.frp.IsFocused) & 4294967295;
                                                     retVal = __globalContext.Visuelembase.Cs.zf;
                                                 }
                                                 else
@@ -528,20 +528,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
         
-        public virtual Int16 gij(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 gij(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
             Int16 nr = (short) 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt Dt1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo Dt1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext); // 局部变量初始化
             Int64 length = (long) 0;
 
-            nd.aff = (long) 1;
-            if (nd.afn)
+            nd.Param1 = (long) 1;
+            if (nd.Recursive)
             {
-                Dt1.arm(false, false, GlobalContext);
-                Dt1.afl = __globalContext.Visuelembase.Cs.yu;
-                Dt1.afn = true;
+                Dt1.Prepare(false, false, GlobalContext);
+                Dt1.RequestedInfo = __globalContext.Visuelembase.Cs.yu;
+                Dt1.Recursive = true;
 
                 // aff starts at 1 for the frame itself. The largest value reported by any screen
                 // is added, not the sum, because only one screen is shown at a time. For example,
@@ -552,15 +552,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     nr += 1
                 )
                 {
-                    Dt1.aff = (long) 0;
+                    Dt1.Param1 = (long) 0;
                     if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) nr]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)Dt1), GlobalContext) == __globalContext.Visuelembase.Cs.zf)
                     {
-                        length = System.Math.Max(length, Dt1.aff) & 4294967295;
+                        length = System.Math.Max(length, Dt1.Param1) & 4294967295;
                     }
                 }
                 ;
             }
-            nd.aff = (nd.aff + length) & 4294967295;
+            nd.Param1 = (nd.Param1 + length) & 4294967295;
             retVal = __globalContext.Visuelembase.Cs.zf;
             return retVal;
         }
@@ -628,19 +628,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                 if (this.fyl != (int) -1)
                 {
-                    __globalContext.Visuelembase.Commands.aqj.ml(this.fyl, GlobalContext);
+                    __globalContext.Visuelembase.Commands.Pump.Release(this.fyl, GlobalContext);
                     this.fyl = 0;
                 }
 
                 if (this.fyp != (int) -1)
                 {
-                    __globalContext.Visuelembase.Commands.aqj.ml(this.fyp, GlobalContext);
+                    __globalContext.Visuelembase.Commands.Pump.Release(this.fyp, GlobalContext);
                     this.fyp = 0;
                 }
                 
                 if (this.fza != (int) -1)
                 {
-                    __globalContext.Visuelembase.Commands.aqj.ml(this.fza, GlobalContext);
+                    __globalContext.Visuelembase.Commands.Pump.Release(this.fza, GlobalContext);
                     this.fza = 0;
                 }
             }
@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         /// frame handles the input itself, and bCall means it passes the input on to the elements
         /// of the shown screen at depth adc + 1.
         /// </summary>
-        public override long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -663,17 +663,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean bHandle = false;
             Boolean bCall = false;
 
-            retVal = __globalContext.Visuelembase.Cv.aaz & 4294967295;
-            if (acf == __globalContext.Visuelembase.Cv.aau)
+            retVal = __globalContext.Visuelembase.Constants.LevelOne & 4294967295;
+            if (acf == __globalContext.Visuelembase.Constants.StatusNine)
             {
                 if (ach[(int) adc] == adb)
                 {
                     bHandle = true;
                     // The frame only handles the path itself when the next path entry is the end
                     // marker abj. A deeper path means the target is inside the shown screen.
-                    if (adc < __globalContext.Visuelembase.Cv.abk)
+                    if (adc < __globalContext.Visuelembase.Constants.MaxIndex)
                     {
-                        bHandle = (ach[adc + 1] == __globalContext.Visuelembase.Cv.abj);
+                        bHandle = (ach[adc + 1] == __globalContext.Visuelembase.Constants.NoIndex);
                     }
                     if (bHandle == false)
                     {
@@ -687,9 +687,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             else
             {
-                if (acf == __globalContext.Visuelembase.Cv.aav)
+                if (acf == __globalContext.Visuelembase.Constants.StatusSixteen)
                 {
-                    if (aci == this.amo)
+                    if (aci == this.Owner)
                     {
                         bHandle = true;
                     }
@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    if ((__globalContext.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false) & this.acy(GlobalContext))
+                    if ((__globalContext.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false) & this.ShouldRedraw(GlobalContext))
                     {
                         bHandle = true;
                     }
@@ -727,15 +727,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 elemIdArray = __idArray_tmp;
                 uy.PrimarySlots[(int) adc] = ada;
                 uy.SecondarySlots[(int) adc] = adb;
-                retVal = __globalContext.Visuelembase.epj(this.ami, elemArray, elemIdArray, elemCnt, ux, uy, acf, acg, ach, aci, ada, adb, (short)(adc + 1), GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.epj(this.Data, elemArray, elemIdArray, elemCnt, ux, uy, acf, acg, ach, aci, ada, adb, (short)(adc + 1), GlobalContext) & 4294967295;
                 this.gmi(null, GlobalContext);
             }
             // ggh is true only while glm runs. Then the frame always reports itself, whatever acy
             // returns.
-            if ((this.ggh | (this.acy(GlobalContext) & bHandle)))
+            if ((this.ggh | (this.ShouldRedraw(GlobalContext) & bHandle)))
             {
                 uy.Element = this;
-                retVal = __globalContext.Visuelembase.Bq(this.ami, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.Bq(this.Data, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
             }
             return retVal;
         }
@@ -868,13 +868,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // manager, and the area is invalidated so that the end position is drawn.
             if (this.fyq.fyx)
             {
-                gd = this.ami.PaintBuffer;
+                gd = this.Data.PaintBuffer;
                 gd.byf(this.fyq.fyy, GlobalContext);
-                this.ami.cdc.ddx(this.fyq.fyy, GlobalContext);
+                this.Data.cdc.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
-                this.ami.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
-                this.ami.GlobalData.Canvas.Invalidate(rect, GlobalContext);
+                this.Data.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 this.fyq.fyx = false;
             }
             return retVal;
@@ -904,21 +904,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // width is min(screen width, 100 + 50) - 50.
             if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx == false)
             {
-                this.fyq.fyy = this.ami.cdc.ddw(GlobalContext);
+                this.fyq.fyy = this.Data.cdc.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
-                frameSize = this.ami.GlobalData.ChartMath.sy(gnf, GlobalContext);
-                frameSize = this.ami.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
+                frameSize = this.Data.GlobalData.ChartMath.sy(gnf, GlobalContext);
+                frameSize = this.Data.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
                 scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                scrollableSize = this.ami.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
+                scrollableSize = this.Data.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
-                pDragOverhang.X = (short)(this.ami.ago.vo.vf - this.ami.ago.vn.vf + 1);
-                pDragOverhang.Y = (short)(this.ami.ago.vo.vg - this.ami.ago.vn.vg + 1);
+                pDragOverhang.X = (short)(this.Data.ago.vo.vf - this.Data.ago.vn.vf + 1);
+                pDragOverhang.Y = (short)(this.Data.ago.vo.vg - this.Data.ago.vn.vg + 1);
                 this.fyq.fyz.vf = System.Math.Max((short) 0, (short)(frameSize.X - pDragOverhang.X));
                 this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.Y - pDragOverhang.Y));
                 this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.X, (short)(frameSize.X + pDragOverhang.X)) - this.fyq.fyz.vf);
                 this.fyq.fyz.ud = (short)(System.Math.Min(scrollableSize.Y, (short)(frameSize.Y + pDragOverhang.Y)) - this.fyq.fyz.vg);
-                this.ami.PaintBuffer.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
+                this.Data.PaintBuffer.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
                 this.gmi(null, GlobalContext);
                 // ggd set here tells gmk and gih that a drag has been prepared and the host still
                 // has to be told about it.
@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ggi = false;
             }
 
-            if (this.ghe & this.ami.GlobalData.ChartMath.rb(this.amh, this.ami, GlobalContext))
+            if (this.ghe & this.Data.GlobalData.ChartMath.DrawRegion(this.Bounds, this.Data, GlobalContext))
             {
                 this.ggi = true;
             }
@@ -987,28 +987,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The active index of ahg is saved here and restored at the end, so the sr calls below
             // do not leak into the caller's drawing state.
-            activeIndex = this.ami.GlobalData.ChartMath.bst(GlobalContext);
+            activeIndex = this.Data.GlobalData.ChartMath.GetRenderLocation(GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
-                this.ami.GlobalData.ChartMath.sr(1, this.ami, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawPixel(1, this.Data, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ChartMath.sr(0, this.ami, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawPixel(0, this.Data, GlobalContext);
             }
 
             this.gla(qp, GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(65536L, GlobalContext);
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
             }
             // With a pending redraw, the screen is painted once with the fixed mask 458760 before
             // the regular pass. The regular pass then gets bit 8 added to nb.
             if ((refresh && this.ggi))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(458760L, GlobalContext);
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
             }
             if (refresh)
             {
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(vf, GlobalContext);
             }
             this.gmj(qp, GlobalContext);
-            this.ami.GlobalData.ChartMath.sr(activeIndex, this.ami, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawPixel(activeIndex, this.Data, GlobalContext);
             return retVal;
         }
 
@@ -1183,16 +1183,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // must always come in pairs around drawing or calling into children.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3))
             {
-                if (this.ami.GlobalData.dkr)
+                if (this.Data.GlobalData.dkr)
                 {
                     surroundingrect = this.gln(true, GlobalContext);
                 }
                 else
                 {
-                    surroundingrect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
+                    surroundingrect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
                 }
                 qp.of(surroundingrect, GlobalContext);
-                this.ami.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
+                this.Data.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.GlobalData.ChartMath.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -1216,7 +1216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             Int16 j = (short) 0;
 
-            this.amm = adv;
+            this.Visualisation = adv;
             // Client-specific slots are only created when ct.zl is set, and for fyl only when
             // there is more than one screen. A frame with one screen keeps fyl at -1, and ghz and
             // gjm then always treat the index as 0.
@@ -1227,7 +1227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyl = 0;
                     if (this.fyl == (int) -1)
                     {
-                        __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(67, "Visu.VisuFbFrame.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                        __globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(67, "Visu.VisuFbFrame.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
             }
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyp = 0;
                     if (this.fyp == (int) -1)
                     {
-                        __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                        __globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
                 if ((this.fza == (int) -1) && __globalContext.Visuelembase.Commands.IsRunning)
@@ -1246,7 +1246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fza = 0;
                     if (this.fza == (int) -1)
                     {
-                        __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data3 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                        __globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data3 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
 
@@ -1260,12 +1260,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 j += 1
             )
             {
-                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) j]).Initialize(this.amm, GlobalContext);
+                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) j]).Initialize(this.Visualisation, GlobalContext);
             }
             ;
             // aov has to run after fzb is created so that the scrollbars are set up with the same
             // visualisation as the screens.
-            this.aov(this.amm, GlobalContext);
+            this.aov(this.Visualisation, GlobalContext);
             return retVal;
         }
 
@@ -1296,7 +1296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         // index must be changed for clientdata of frame
                         // set visuindex to new scrollable
-                        this.SetVisuIndex(this.ami, indexOld, GlobalContext);
+                        this.SetVisuIndex(this.Data, indexOld, GlobalContext);
                     }
                 }
                 if (visuFbFrameClientData != __globalContext.Visuelembase.Constants2.NullObject)
@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
         }
 
-        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fqn.GetChecksum(GlobalContext), GlobalContext) & 4294967295;
             }
 
-            result = base.cs(GlobalContext) & 4294967295;
+            result = base.GetUpdateCounter(GlobalContext) & 4294967295;
             retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, result, GlobalContext) & 4294967295;
             if (this.afi == (int) 3)
             {
@@ -1393,7 +1393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-            retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            retVal = __globalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
             return retVal;
 
         }
@@ -1500,7 +1500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
                     size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                    this.gjk(size, this.amh, this.fyk, GlobalContext);
+                    this.gjk(size, this.Bounds, this.fyk, GlobalContext);
                 }
                 this.fzb.fzd.ban(true, GlobalContext);
                 this.fzb.fzd.Update(GlobalContext);
@@ -1540,15 +1540,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // the result is always false, because the scrollbars can change.
             if ((this.ghg != __globalContext.Visuelembase.Constants2.NullObject) || (this.fqn != __globalContext.Visuelembase.Constants2.NullObject))
             {
-                this.amj = false;
+                this.StaticStateSet = false;
             }
             else
             {
-                this.amj = true;
+                this.StaticStateSet = true;
             }
-            if (this.amj)
+            if (this.StaticStateSet)
             {
-                this.amj = base.SetStaticState(GlobalContext);
+                this.StaticStateSet = base.SetStaticState(GlobalContext);
             }
             if (this.afi == (int) 3)
             {
@@ -1556,13 +1556,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.gfw.SetStaticState(GlobalContext);
                 this.fzb.gfx.SetStaticState(GlobalContext);
                 this.fzb.gfy.SetStaticState(GlobalContext);
-                this.amj = false;
+                this.StaticStateSet = false;
             }
-            retVal = this.amj;
+            retVal = this.StaticStateSet;
             return retVal;
         }
 
-        public virtual Int16 gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -1589,7 +1589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The frame name comes from nd. An empty name returns zh and a missing client data
             // manager returns zg, both before anything changes. The name is registered only when
             // there is more than one screen.
-            __localStr.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)nd.__aff);
+            __localStr.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)nd.Param1Object);
             if (__globalContext.Visuelembase.gnh(__localStr.value, GlobalContext) <= 0)
             {
                 retVal = __globalContext.Visuelembase.Cs.zh;
@@ -1617,7 +1617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // the same name. The first copy gets 0, the next 1, and so on. Up to 21 different
             // names fit. Beyond that, cem fails and the error is logged, while the screen still
             // gets the current count.
-            if (nd.afn)
+            if (nd.Recursive)
             {
                 clSearchResults.Initialize(clSearchList, 21, GlobalContext);
                 for (
@@ -1636,7 +1636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         posVisu = 0;
                     }
-                    nd.afg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(posVisu) & 4294967295;
+                    nd.Param2 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(posVisu) & 4294967295;
                     ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)nextVisu).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)nd), GlobalContext);
                     if (clSearchResults.cem(visuKeywordStr, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)(posVisu + 1)), GlobalContext) == false)
                     {
@@ -1675,12 +1675,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.of(rect, GlobalContext);
-                    this.ami.GlobalData.ChartMath.bzi(rect, GlobalContext);
+                    this.Data.GlobalData.ChartMath.bzi(rect, GlobalContext);
                 }
-                this.fzb.gge = this.ami.GlobalData.ChartMath.rw(GlobalContext);
+                this.fzb.gge = this.Data.GlobalData.ChartMath.rw(GlobalContext);
 
                 translation.czh(0 - this.fyq.fyz.vf, 0 - this.fyq.fyz.vg, (float) this.fzb.gge.cyk, (float) this.fzb.gge.cyl, (float) this.fzb.gge.cym, (float) this.fzb.gge.cyn, GlobalContext);
-                this.ami.GlobalData.ChartMath.ss(translation, GlobalContext);
+                this.Data.GlobalData.ChartMath.ss(translation, GlobalContext);
             }
             else
             {
@@ -1708,18 +1708,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (this.ggf == false)
             {
                 this.gmd(false, GlobalContext);
-                this.gjk(size, this.amh, ahe, GlobalContext);
-                this.fzb.fzd.Initialize(this.amm, GlobalContext);
-                this.fzb.gfw.Initialize(this.amm, GlobalContext);
-                this.fzb.gfx.Initialize(this.amm, GlobalContext);
-                this.fzb.gfy.Initialize(this.amm, GlobalContext);
-                if (this.amh.ahu[1].vf != 0)
+                this.gjk(size, this.Bounds, ahe, GlobalContext);
+                this.fzb.fzd.Initialize(this.Visualisation, GlobalContext);
+                this.fzb.gfw.Initialize(this.Visualisation, GlobalContext);
+                this.fzb.gfx.Initialize(this.Visualisation, GlobalContext);
+                this.fzb.gfy.Initialize(this.Visualisation, GlobalContext);
+                if (this.Bounds.ahu[1].vf != 0)
                 {
                     this.ggf = true;
                 }
             }
 
-            needsScrollbars = this.gmf(size, this.amh, ahe, GlobalContext);
+            needsScrollbars = this.gmf(size, this.Bounds, ahe, GlobalContext);
             if (needsScrollbars == false)
             {
                 this.fzb.fzd.SetVisible(false, GlobalContext);
@@ -1848,7 +1848,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
         }
 
-        public virtual Int16 gle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 gle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -1899,7 +1899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         public virtual void glg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
 
             // ggg becomes the 20 x 20 square in the bottom-right corner where the two bars meet,
             // moved in by gip.
@@ -1932,7 +1932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
-                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami), GlobalContext);
+                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data), GlobalContext);
                     this.gjy(GlobalContext);
                 }
             }
@@ -2014,17 +2014,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // glm checks whether the path found for this frame matches the path saved before. The
             // saved path is always put back afterwards. Only on an exact match up to afv, with no
             // -1 entry, is ado called for ami.
-            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
+            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.Data.InputData.afe.__getDeepCopy ( GlobalContext );
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
-            __globalContext.Visuelembase.Commands.ItemHolder.acz(this.ami, this, GlobalContext);
+            __globalContext.Visuelembase.Commands.ItemHolder.OpenElement(this.Data, this, GlobalContext);
             visualelement = this;
-            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ami.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
+            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.Element == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
                 for (
                     elemCnt = (short) 0;
-                    (elemCnt <= this.ami.InputData.afe.afv);
+                    (elemCnt <= this.Data.InputData.afe.Level);
                     elemCnt += 1
                 )
                 {
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         identical = false;
                         break;
                     }
-                    identical = auxLm.SecondarySlots[elemCnt] == this.ami.InputData.afe.afp[elemCnt] ? true : false;
+                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.SecondarySlots[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2041,10 +2041,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             this.ggh = false;
-            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
+            this.Data.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
-                __globalContext.Visuelembase.Commands.ItemHolder.ado(this.ami, GlobalContext);
+                __globalContext.Visuelembase.Commands.ItemHolder.Activate(this.Data, GlobalContext);
             }
         }
 
@@ -2055,10 +2055,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Int16 half = (short) 0;
             Int16 others = (short) 0;
 
-            retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            retVal = __globalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
             if (boq)
             {
-                retVal = this.ami.GlobalData.ChartMath.sw(retVal, GlobalContext);
+                retVal = this.Data.GlobalData.ChartMath.sw(retVal, GlobalContext);
             }
 
             // Border adjustment by ggw: with 1 the rectangle is reduced by half the line width,
@@ -2066,21 +2066,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // bottom right. With 0 it reduces by 0,0,-1,-1, and with 2 by 1,1,0,0.
             if (this.ggw == (int) 1)
             {
-                half = (short)((this.aml + 1) / 2);
-                others = (short)(this.aml / 2);
-                __globalContext.Visuelembase.exk(retVal, half, half, others, others, GlobalContext);
+                half = (short)((this.LineWidth + 1) / 2);
+                others = (short)(this.LineWidth / 2);
+                __globalContext.Visuelembase.DeflateRect(retVal, half, half, others, others, GlobalContext);
             }
             else
             {
                 if (this.ggw == (int) 0)
                 {
-                    __globalContext.Visuelembase.exk(retVal, 0, 0, -1, -1, GlobalContext);
+                    __globalContext.Visuelembase.DeflateRect(retVal, 0, 0, -1, -1, GlobalContext);
                 }
                 else
                 {
                     if (this.ggw == (int) 2)
                     {
-                        __globalContext.Visuelembase.exk(retVal, 1, 1, 0, 0, GlobalContext);
+                        __globalContext.Visuelembase.DeflateRect(retVal, 1, 1, 0, 0, GlobalContext);
                     }
                 }
             }
@@ -2097,32 +2097,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // drag is still pending.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.GlobalData.Canvas.bzw(GlobalContext);
+                this.Data.GlobalData.Canvas.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 if (this.fzb.ggd)
                 {
-                    this.ami.GlobalData.Canvas.bzw(GlobalContext);
+                    this.Data.GlobalData.Canvas.bzw(GlobalContext);
                 }
             }
             return retVal;
 
         }
 
-        public virtual Int16 glp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 glp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
 
-            nd.aff = (long) 0;
-            if (this.frp.agy)
+            nd.Param1 = (long) 0;
+            if (this.frp.IsFocused)
             {
                 // Bit 1 stands for agy and bit 0 for ue.
-                nd.aff = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.aff, 1, (short) 1);
+                nd.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.Param1, 1, (short) 1);
             }
-            if (this.frp.ue)
+            if (this.frp.IsEnabled)
             {
-                nd.aff = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.aff, 0, (short) 1);
+                nd.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.Param1, 0, (short) 1);
             }
             retVal = __globalContext.Visuelembase.Cs.zf;
             return retVal;
@@ -2141,13 +2141,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Single implicitScaleFactorX = (float) 0.0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxn rotHandlerPtr = null;
             
-            dragRecognize.ahn = this.ami.GlobalData.ahn;
+            dragRecognize.ahn = this.Data.GlobalData.ahn;
             dragRecognize.cqh = bls;
             dragRecognize.alb(GlobalContext);
             bls = dragRecognize.cqh;
             if (dragRecognize.dck)
             {
-                rotHandlerPtr = this.ami.GlobalData.ChartMath.bio(GlobalContext);
+                rotHandlerPtr = this.Data.GlobalData.ChartMath.bio(GlobalContext);
                 // Drag deltas come in device units. Scaling 1000 through the current transform
                 // gives the implicit factor per axis. For example, auv(1000) = 2000 gives a factor
                 // of 2, and a raw delta of 40 becomes 20.
@@ -2166,7 +2166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
 
                     this.gjq(null, GlobalContext);
-                    dragRecognize.ddl(this.ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+                    dragRecognize.ddl(this.Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
                     this.gmi(null, GlobalContext);
                     size.X = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
                     size.Y = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);
@@ -2188,7 +2188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // gjy pushes the new offset into the scrollbars. giu then ends the drag and
                 // invalidates the area.
                 this.gjy(GlobalContext);
-                this.ami.GlobalData.dft.bkg(GlobalContext);
+                this.Data.GlobalData.dft.bkg(GlobalContext);
                 this.giu(GlobalContext);
             }
         }
@@ -2199,7 +2199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             base.Update(GlobalContext);
             // Child updates run only when the frame is visible (amk).
-            if (this.amk)
+            if (this.IsEnabled)
             {
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
@@ -2209,7 +2209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Int16 glz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 glz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 // The scale is 0 when ggw is 0. It is aml when ggw is 1 and aml is at least 2, and
                 // 1 otherwise.
-                scale = this.aml < 2 ? (short) 1 : this.ggw == (int) 1 ? this.aml : (short) 1;
+                scale = this.LineWidth < 2 ? (short) 1 : this.ggw == (int) 1 ? this.LineWidth : (short) 1;
             }
 
             retVal = scale;
@@ -2249,10 +2249,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // top. Each bar is a 20-wide strip along the right or bottom edge. The combined bars
             // are shortened by 20 so that they do not overlap in the corner, while the single bars
             // get the full length.
-            me.X = (short)(this.amh.ahu[0].vf + this.gip(GlobalContext));
-            me.Y = (short)(this.amh.ahu[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
-            me.Extra2 = (short)(this.amh.ahu[2].vg - this.amh.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
-            me.Extra1 = (short)(this.amh.ahu[1].vf - this.amh.ahu[0].vf - 2 * this.gip(GlobalContext));
+            me.X = (short)(this.Bounds.ahu[0].vf + this.gip(GlobalContext));
+            me.Y = (short)(this.Bounds.ahu[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
+            me.Extra2 = (short)(this.Bounds.ahu[2].vg - this.Bounds.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
+            me.Extra1 = (short)(this.Bounds.ahu[1].vf - this.Bounds.ahu[0].vf - 2 * this.gip(GlobalContext));
 
             po = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) me.__getDeepCopy ( GlobalContext );
             me.X = (short)(me.X + me.Extra1 - 20);
@@ -2354,9 +2354,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             rect = this.gjs(GlobalContext);
             if (((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3)))
             {
-                surroundingrect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
+                surroundingrect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
                 qp.ps(surroundingrect, GlobalContext);
-                this.ami.GlobalData.ChartMath.bzh(GlobalContext);
+                this.Data.GlobalData.ChartMath.bzh(GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -2369,7 +2369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.GlobalData.ChartMath.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -2391,9 +2391,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.ps(rect, GlobalContext);
-                    this.ami.GlobalData.ChartMath.bzh(GlobalContext);
+                    this.Data.GlobalData.ChartMath.bzh(GlobalContext);
                 }
-                this.ami.GlobalData.ChartMath.ss(this.fzb.gge, GlobalContext);
+                this.Data.GlobalData.ChartMath.ss(this.fzb.gge, GlobalContext);
            }
             else
             {
@@ -2403,7 +2403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
 
 
-        public override bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy ( GlobalContext );
@@ -2417,20 +2417,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget gd = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler subVisu = null;
 
-            if (this.frp.ue == false)
+            if (this.frp.IsEnabled == false)
             {
-                localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+                localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
                 transAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) localAux.__getDeepCopy ( GlobalContext );
-                gd = this.ami.PaintBuffer;
+                gd = this.Data.PaintBuffer;
                 // At the frame's own depth, the rectangle is drawn only when it lies inside the
                 // current clip (rb).
-                if (ux.afv == adc)
+                if (ux.Level == adc)
                 {
-                      __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
-                      __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);
-                      if (this.ami.GlobalData.ChartMath.rb(localAux, this.ami, GlobalContext))
+                      __globalContext.Visuelembase.InflateRegion(localAux, ade.vi, GlobalContext);
+                      __globalContext.Visuelembase.DeflateRegion(transAux, adf, adf, adf, adf, GlobalContext);
+                      if (this.Data.GlobalData.ChartMath.DrawRegion(localAux, this.Data, GlobalContext))
                       {
-                        this.ami.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
+                        this.Data.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.Data, gd, GlobalContext);
                       }
                     }
                 else
@@ -2483,7 +2483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl1 = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC pasteEl = null;
@@ -2496,7 +2496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             retVal = false;
             // Input is ignored completely while frp.ue or frp.agy is set.
-            if (((this.frp.ue == false) && (this.frp.agy == false)))
+            if (((this.frp.IsEnabled == false) && (this.frp.IsFocused == false)))
             {
                 /* ReduceRect */
                 reduceRect = this.ggv & (__globalContext.Visuelembase.dfb((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext) | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf);
@@ -2506,7 +2506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.ami.GlobalData.ChartMath.sy(p1, GlobalContext);
+                    p2 = this.Data.GlobalData.ChartMath.sy(p1, GlobalContext);
                     if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
                     {
                         return retVal;
@@ -2524,9 +2524,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 /* Input-Service */
                 if (!(input == __globalContext.Visuelembase.Constants2.NullObject))
                 {
-                    if (!(this.amn < 0))
+                    if (!(this.LastIndex < 0))
                     {
-                        retVal = input.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.ami, this, this.amn, GlobalContext);
+                        retVal = input.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.Data, this, this.LastIndex, GlobalContext);
                     }
                 }
                 if (this.ghx(GlobalContext))
@@ -2580,7 +2580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.ami.GlobalData.ChartMath.sy(p1, GlobalContext);
+                    p2 = this.Data.GlobalData.ChartMath.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
                     if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
@@ -2599,21 +2599,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public override bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
 
             // The frame only accepts input when it is enabled and has an input configuration.
             // Without a valid input slot (amn < 0) it accepts it at once. Otherwise the input
             // service decides.
-            if (((this.frp.ue == false) && (this.frp.agy == false) && (this.fqo != __globalContext.Visuelembase.Constants2.NullObject)))
+            if (((this.frp.IsEnabled == false) && (this.frp.IsFocused == false) && (this.Owner2 != __globalContext.Visuelembase.Constants2.NullObject)))
             {
                 if (!(input == __globalContext.Visuelembase.Constants2.NullObject)
-                    && (this.amn >= 0))
+                    && (this.LastIndex >= 0))
                 {
-                    retVal = (input.GetElementInfo(this.ami, this, this.amn, GlobalContext) != __globalContext.Visuinputs.Fg.ali);
+                    retVal = (input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) != __globalContext.Visuinputs.Fg.ali);
                 }
                 else
                 {
@@ -2664,11 +2664,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
 
             csum = this.cs(GlobalContext) & 4294967295;
-            gurect = this.ami.ca.cc[(int) acb];
+            gurect = this.Data.ca.cc[(int) acb];
             if (csum != gurect.agu)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
-                if (this.ami.GlobalData.ChartMath.rt(rect1, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.rt(rect1, GlobalContext))
                 {
                     reduce = true;
                 }
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                     {
                         visualloesSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                        areaRect = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+                        areaRect = __globalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
                         translation.X = 0;
                         translation.Y = 0;
                         // When afi is 2 and the screen is larger than the frame area, the area is
@@ -2694,29 +2694,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         }
                         if ((translation.X > 0) || (translation.Y > 0))
                         {
-                            localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
-                            __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
+                            localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
+                            __globalContext.Visuelembase.DeflateRegion(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
                         }
                         else
                         {
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                         }
                     }
                 }
                 else
                 {
-                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                 }
                 // The rectangle is first normalised with 0, optionally clipped to the active clip
                 // rect1, and only then widened by the line width aml.
-                __globalContext.Visuelembase.Bu(derivedRect, 0, GlobalContext);
+                __globalContext.Visuelembase.InflateRect(derivedRect, 0, GlobalContext);
                 if (reduce)
                 {
-                    derivedRect = __globalContext.Visuelembase.Cd(derivedRect, rect1, GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.IntersectRects(derivedRect, rect1, GlobalContext);
                 }
-                __globalContext.Visuelembase.Bu(derivedRect, this.aml, GlobalContext);
-                this.ami.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
+                __globalContext.Visuelembase.InflateRect(derivedRect, this.LineWidth, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
                 gurect.agu = csum & 4294967295;
@@ -2724,10 +2724,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in1 = gurect.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in2 = derivedRect;
-                    Boolean __Intersect = __globalContext.Visuelembase.Ca(__Intersect_in1, __Intersect_in2, GlobalContext);
+                    Boolean __Intersect = __globalContext.Visuelembase.RectsEqual(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
-                        this.ami.GlobalData.Canvas.Invalidate(gurect.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(gurect.ce, GlobalContext);
                     }
                     gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
                 }
@@ -2737,22 +2737,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (!(this.ghz(GlobalContext) == this.fyk))
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byteFlag = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                    byteFlag.value = this.ami.agl;
+                    byteFlag.value = this.Data.agl;
                     __globalContext.Visuelembase.Visu_FctSetByteFlag(byteFlag, (short) 2, GlobalContext);
-                    this.ami.agl = byteFlag.value;
-                    this.ami.GlobalData.dft.bkg(GlobalContext);
-                    __globalContext.Visuelembase.esn(this.ami, false, GlobalContext);
+                    this.Data.agl = byteFlag.value;
+                    this.Data.GlobalData.dft.bkg(GlobalContext);
+                    __globalContext.Visuelembase.esn(this.Data, false, GlobalContext);
 
                     // Screen switch: ghu is first called with baq false, so the newly selected
                     // screen gets the value 2 in aff. The second ghu call further down passes
                     // true, which gives the value 1.
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
-                    rect1 = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                    rect1 = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                     
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border
                     // drawn by the screen is included in the invalidated area.
-                    __globalContext.Visuelembase.exk(rect, -2, -2, -2, -2, GlobalContext);
+                    __globalContext.Visuelembase.DeflateRect(rect, -2, -2, -2, -2, GlobalContext);
                     // fyk is set to the selected index only for as long as gjq/gmi run, so that
                     // the new screen's area is clipped like the shown screen. It is restored
                     // straight afterwards. The final commit to the new index happens later,
@@ -2761,7 +2761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyk = this.ghz(GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in1 = rect;
-                    this.ami.GlobalData.ChartMath.sx(__Insure_in1, GlobalContext);
+                    this.Data.GlobalData.ChartMath.sx(__Insure_in1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.fyk = activeIdx;
                     
@@ -2770,19 +2770,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // when it sticks out.
                     if (!this.glf(rect1, rect, GlobalContext))
                     {
-                        this.ami.GlobalData.Canvas.Invalidate(rect, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                     }
 
                     derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
 
-                    __globalContext.Visuelembase.exk(derivedRect, -2, -2, -2, -2, GlobalContext);
+                    __globalContext.Visuelembase.DeflateRect(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
-                    this.ami.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);
+                    this.Data.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))
                     {
-                        this.ami.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
                     }
 
                     // Stores the shown index as the selected one, so that ghz equals fyk again and
@@ -2792,13 +2792,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                     this.ghu(this.ghz(GlobalContext), true, false, GlobalContext);
                     this.gjq(null, GlobalContext);
-                    this.ami.GlobalData.Canvas.Invalidate(rect1, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(rect1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.gia(GlobalContext);
                 }
                 // The shown screen only gets its own update-rect pass when frp.ue is false. acb +
                 // 1 is the nesting level of that screen below this frame.
-                if (!(this.frp.ue))
+                if (!(this.frp.IsEnabled))
                 {
                     this.gjq(null, GlobalContext);
                     ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetUpdateRects((short)(acb + 1), GlobalContext);
@@ -2818,27 +2818,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // Each cycle starts from a fresh copy of the configured state fpm. fqn can then change
             // it, but only when fuu allows it, so changes do not add up over cycles.
-            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fpm.__getDeepCopy ( GlobalContext );
+            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.fpm.__getDeepCopy ( GlobalContext );
 
             if (this.fqn != __globalContext.Visuelembase.Constants2.NullObject)
             {
-                if (((__globalContext.Visuinputs.fuu(this, this.fqo, this.amn, this.ami, GlobalContext))))
+                if (((__globalContext.Visuinputs.fuu(this, this.Owner2, this.LastIndex, this.Data, GlobalContext))))
                 {
                     this.fqn.Target = this.frp;
                     this.fqn.Commit(GlobalContext);
-                    this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fqn.Target.__getDeepCopy ( GlobalContext );
+                    this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.fqn.Target.__getDeepCopy ( GlobalContext );
                 }
             }
-            this.amk = (this.frp.ue == false);
-            this.ggq = (this.frp.agy == false);
+            this.IsEnabled = (this.frp.IsEnabled == false);
+            this.Pressed = (this.frp.IsFocused == false);
             // When the visible state changes, ghu is called with gnb true. This passes the change
             // to every element of the shown screen through ghi.
-            if (!(this.fyn == this.amk))
+            if (!(this.fyn == this.IsEnabled))
             {
-                this.ghu(this.fyk, this.amk, true, GlobalContext);
+                this.ghu(this.fyk, this.IsEnabled, true, GlobalContext);
             }
-            this.fyn = this.amk;
-            if (this.amk)
+            this.fyn = this.IsEnabled;
+            if (this.IsEnabled)
             {
                 // A connected index variable (ghg) overrides the client's index, but only within 0
                 // to wn - 1. With afi 3, the scrollbars are synced for the requested index when it
@@ -2852,7 +2852,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     if ((activeIndexLoc >= 0) && (activeIndexLoc < this.ghf.wn))
                     {
-                        this.SetVisuIndex(this.ami, activeIndexLoc, GlobalContext);
+                        this.SetVisuIndex(this.Data, activeIndexLoc, GlobalContext);
                     }
                 }
 
@@ -2879,7 +2879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fzb.gfw.fqn = this.fqn;
                     this.fzb.gfx.fqn = this.fqn;
                     this.fzb.gfy.fqn = this.fqn;
-                    if (!this.frp.ue)
+                    if (!this.frp.IsEnabled)
                     {
                         if (this.fyo.fxm(this.fyk, GlobalContext) && this.fyo.fxr(this.fyk, GlobalContext))
                         {

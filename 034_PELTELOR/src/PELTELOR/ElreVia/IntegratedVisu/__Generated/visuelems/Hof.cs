@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 /// </summary>
 public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef ghm;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 ghm;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 public bool ghl;
 public bool amj;
@@ -47,7 +47,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gi
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gjq;
 public long hop;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 gjr;
 public short hoq;
 public long hor;
 public bool hos;
@@ -62,7 +62,7 @@ public  virtual void __init (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Gl
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-this.ghm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+this.ghm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 this.ami = null;
 this.ghl = true;
 this.amj = false;
@@ -92,7 +92,7 @@ this.gio = null;
 this.amh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 this.hop = (long) 0;
-this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 this.hoq = (short) 0;
 this.hor = (long) 0;
 this.hos = false;
@@ -112,7 +112,7 @@ public  virtual void __MOVE (object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlob
 {
 Hof source = (Hof) obj;
 this.bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) source.bwu.__getDeepCopy(GlobalContext);
-this.ghm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.ghm.__getDeepCopy(GlobalContext);
+this.ghm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.ghm.__getDeepCopy(GlobalContext);
 this.ami = source.ami;
 this.ghl = source.ghl;
 this.amj = source.amj;
@@ -144,7 +144,7 @@ this.gio = source.gio;
 this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.amh.__getDeepCopy(GlobalContext);
 this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) source.gjq.__getDeepCopy(GlobalContext);
 this.hop = source.hop;
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.gjr.__getDeepCopy(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.gjr.__getDeepCopy(GlobalContext);
 this.hoq = source.hoq;
 this.hor = source.hor;
 this.hos = source.hos;
@@ -212,15 +212,15 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Weight = Convert.T
 Id = (long) ((long)3488306084);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Color = Convert.ToInt64(Obj); }
 Id = (long) ((long)3560616238);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahq.vf = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.vf = Convert.ToInt16(Obj); }
 Id = (long) ((long)2738717112);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahq.vg = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.vg = Convert.ToInt16(Obj); }
 Id = (long) ((long)2277200375);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahr = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Rotation = Convert.ToInt16(Obj); }
 Id = (long) ((long)1097714728);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahs = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Scale = Convert.ToInt16(Obj); }
 Id = (long) ((long)2858320360);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.aht = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.InteriorRotation = Convert.ToInt16(Obj); }
 Id = (long) ((long)3528305787);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gih.fr.vf = Convert.ToInt16(Obj); }
 Id = (long) ((long)2773130477);
@@ -666,7 +666,7 @@ hasClip = true;
 computeRect = true;
 if (computeRect)
 {
-updateRect = context.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+updateRect = context.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
 }
 lineWidth = (short) ((int) this.hoq);
 // When djw is set, two pixels are added to the inflation on top of the line width, for example hoq
@@ -675,10 +675,10 @@ if (this.ami.GlobalData.djw)
 {
 lineWidth = (short) ((int) (short) (((int) lineWidth) + ((int) ((short) 2))));
 }
-context.Visuelembase.Bu(updateRect, lineWidth, GlobalContext);
+context.Visuelembase.InflateRect(updateRect, lineWidth, GlobalContext);
 if (hasClip)
 {
-updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
 }
 this.ami.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 clientEntry.agu = checksum & 0xFFFFFFFF;
@@ -689,7 +689,7 @@ if (!((bool) ((object) clientEntry.ce == context.Visuelembase.Constants2.NullObj
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect;
-bool contained = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
+bool contained = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
 if (!contained)
 {
 this.ami.GlobalData.Canvas.Invalidate((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
@@ -867,7 +867,7 @@ short lineStyleValue = (short) 0;
 bool moveAll = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 // gjr is reset from ghm each cycle, so that state set by gin lasts for one update only.
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.ghm.__getDeepCopy(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.ghm.__getDeepCopy(GlobalContext);
 this.bwu.np = this.gic.np;
 this.bwu.agz = this.gic.agz;
 // ghl marks the geometry as stale. The base values are reloaded and the rectangle rebuilt only
@@ -887,7 +887,7 @@ topLeft.Y = (short) ((int) this.amg.Y);
 // a large size wraps around, because of the short cast.
 bottomRight.X = (short) ((int) (short) (((int) this.amg.X)+((int) this.amg.Extra1)));
 bottomRight.Y = (short) ((int) (short) (((int) this.amg.Y)+((int) this.amg.Extra2)));
-context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
+context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.amh, GlobalContext);
 // A non-zero ahw means a line shape. how fixes the diagonal direction before Cn applies the points
 // in hoh.
 if (((bool) (((int) this.ahw) != ((int) (short) 0))))
@@ -909,11 +909,11 @@ if (((bool) context.Visuinputs.glg(this, this.gio, this.amn, this.ami, GlobalCon
 {
 this.gin.Target = this.gjr;
 this.gin.Commit(GlobalContext);
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gin.Target.__getDeepCopy(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.gin.Target.__getDeepCopy(GlobalContext);
 }
 }
 // When gjr.ue is set, all movement, colour and visibility animations are skipped for this cycle.
-if (!((bool) this.gjr.ue))
+if (!((bool) this.gjr.IsEnabled))
 {
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
@@ -960,14 +960,14 @@ this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gie == context.Visuelembase.Constants2.NullObject)))
 {
-this.gie.Effect.aht = (short) ((int) this.gie.Effect.aht);
+this.gie.Effect.InteriorRotation = (short) ((int) this.gie.Effect.InteriorRotation);
 // Always true, so fk always runs on all four corners of amh.
 moveAll = (bool) true;
 if (((bool) moveAll))
 {
 this.gie.TransformPoints(4, this.amh.Items, this.ghw, GlobalContext);
 }
-this.gie.Effect.aht = (short) ((int) this.gie.Effect.aht);
+this.gie.Effect.InteriorRotation = (short) ((int) this.gie.Effect.InteriorRotation);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gih == context.Visuelembase.Constants2.NullObject)))
@@ -1042,7 +1042,7 @@ points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisu
 }
 }
 }
-public  virtual bool acc (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState renderInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook  lineStyle, short arg1, short arg2, long arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool ProcessText (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState renderInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook  lineStyle, short arg1, short arg2, long arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
  colors = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ) ( colors ).__getDeepCopy( GlobalContext );
@@ -1052,11 +1052,11 @@ short drawMode = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 // Nothing is drawn while gjr.ue is set. The rectangle is inflated by the line width before the
 // visibility test, so that a thick outline that sticks out of the clip area is still drawn.
-if (!((bool) this.gjr.ue))
+if (!((bool) this.gjr.IsEnabled))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
-if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
+context.Visuelembase.InflateRegion(rect, lineStyle.vi, GlobalContext);
+if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
 {
@@ -1086,7 +1086,7 @@ public  virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSur
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) context.Visuelembase.Cg(this.amh, GlobalContext);
+result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) context.Visuelembase.RegionToRect(this.amh, GlobalContext);
 return result;
 }
 public  virtual bool SetClientData (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1095,7 +1095,7 @@ bool result = (bool) false;
 this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
 return result;
 }
-public  virtual long acz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState firstInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState secondInfo, long firstValue, long secondValue, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short arg1, short arg2, short arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual long ComputeHitMask (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState firstInfo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState secondInfo, long firstValue, long secondValue, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short arg1, short arg2, short arg3, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 long result = (long) 0;
@@ -1138,14 +1138,14 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget renderer =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 bool draw = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-if (!((bool) this.gjr.ue))
+if (!((bool) this.gjr.IsEnabled))
 {
 if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 {
 renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
-if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
+context.Visuelembase.InflateRegion(rect, (short) ((int) this.hoq), GlobalContext);
+if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalContext)))
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
 // tests.
@@ -1218,7 +1218,7 @@ public  virtual bool hpa (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Globa
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 bool isLine = (bool) false;
-isLine = (bool) (((bool) (((int) this.ahw) != ((int) (short) 0))) || ((bool) (((bool) ((object) this.gie != context.Visuelembase.Constants2.NullObject)) && ((int) this.gie.Effect.aht) != ((int) (short) 0))));
+isLine = (bool) (((bool) (((int) this.ahw) != ((int) (short) 0))) || ((bool) (((bool) ((object) this.gie != context.Visuelembase.Constants2.NullObject)) && ((int) this.gie.Effect.InteriorRotation) != ((int) (short) 0))));
 result = (bool) isLine;
 return result;
 }
@@ -1279,7 +1279,7 @@ swap = (short) ((int) bounds.BottomRight.Y);
 bounds.BottomRight.Y = (short) ((int) bounds.TopLeft.Y);
 bounds.TopLeft.Y = (short) ((int) swap);
 }
-context.Visuelembase.Cq(bounds.TopLeft, bounds.BottomRight, rect, GlobalContext);
+context.Visuelembase.SetRectangleCorners(bounds.TopLeft, bounds.BottomRight, rect, GlobalContext);
 return result;
 }
 public  virtual bool Initialize (PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1326,14 +1326,14 @@ public  virtual bool Destruct (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext 
 bool result = (bool) false;
 return result;
 }
-public  virtual bool acy (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual bool ShouldRedraw (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 // Input is available only when the element is neither hidden (ue) nor disabled (agy) and has an
 // input handler. When the index is negative, the result is true without asking the handler.
-if ((bool) (((bool) (((bool) !((bool) this.gjr.ue)) && ((bool) !((bool) this.gjr.agy)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
+if ((bool) (((bool) (((bool) !((bool) this.gjr.IsEnabled)) && ((bool) !((bool) this.gjr.IsFocused)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
 {
 if (((bool) ((bool) (((object) inputHandler != context.Visuelembase.Constants2.NullObject)) && ((int) this.amn) >= ((int) (short) 0))))
 {
@@ -1354,7 +1354,7 @@ public  virtual bool HandleInput (PELTELOR.ElreVia.VisuGenerated.IVisuStructEven
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
-if ((bool) !((bool) this.gjr.ue))
+if ((bool) !((bool) this.gjr.IsEnabled))
 {
 if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))
 {
@@ -1404,16 +1404,16 @@ inputDisabled = (bool) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 }
 // For a bjf query, only the agy state is reported and the method returns at once. amn is left
 // unchanged on this path.
-if (context.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
+if (context.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 {
-((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff = (long) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.gjr.agy) & 0xFFFFFFFF;
+((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = (long) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.gjr.IsFocused) & 0xFFFFFFFF;
 result = (short) ((int) context.Visuelembase.Cs.zf);
 return result;
 }
 // Bl can change the index through the wrapper, and the new value is written back to amn.
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = this.amg;
-short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, (bool) this.gjr.ue, (bool) this.gjr.agy, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
+short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (bool) this.gjr.IsEnabled, (bool) this.gjr.IsFocused, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
 this.amn = (int) indexWrapper.value;
 result = (short) status;
 return result;

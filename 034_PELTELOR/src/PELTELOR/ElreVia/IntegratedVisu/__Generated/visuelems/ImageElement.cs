@@ -554,7 +554,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahq.X = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahq.X = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Movement.X = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Movement.X = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -564,7 +564,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahq.Y = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahq.Y = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Movement.Y = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Movement.Y = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -574,7 +574,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahr = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahr = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Rotation = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Rotation = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -584,7 +584,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahs = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahs = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Scale = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Scale = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -594,7 +594,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.aht = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.aht = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.InteriorRotation = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.InteriorRotation = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -1324,7 +1324,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
-            f__tmp1 = context.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), tmp, GlobalContext);
+            f__tmp1 = context.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), tmp, GlobalContext);
             return f__tmp1;
         }
         
@@ -1400,7 +1400,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     tmp.X = ((short)((this.Geometry.X + this.Geometry.Extra1)));
                     tmp.Y = ((short)((this.Geometry.Y + this.Geometry.Extra2)));
                 }
-                context.Visuelembase.Cq(tmp1, tmp, this.Region, GlobalContext);
+                context.Visuelembase.SetRectangleCorners(tmp1, tmp, this.Region, GlobalContext);
                 context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
                 this.IsDirty = false;
             }
@@ -1445,10 +1445,10 @@ using PELTELOR.ElreVia.VisuGenerated;
                         this.IsDirty = true;
                     }
                     if ((this.FillAnimation != context.Visuelembase.Constants2.NullObject)) {
-                        this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
+                        this.FillAnimation.Effect.InteriorRotation = this.FillAnimation.Effect.InteriorRotation;
                         // Transforms the four corner points of Region around Origin in place.
                         this.FillAnimation.TransformPoints(4, this.Region.Items, this.Origin, GlobalContext);
-                        this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
+                        this.FillAnimation.Effect.InteriorRotation = this.FillAnimation.Effect.InteriorRotation;
                         this.IsDirty = true;
                     }
                     if ((this.MoveAnimation != context.Visuelembase.Constants2.NullObject)) {
@@ -1501,7 +1501,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);
             // Throws if clientIndex is outside Data.Info.cc.
             elementState = this.Data.Info.Items[((int)(clientIndex))];
-            if ((checksum != elementState.agu)) {
+            if ((checksum != elementState.Flags)) {
                 // Any change of content forces the element out of the static state before
                 // repainting.
                 this.IsStatic = false;
@@ -1519,7 +1519,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     hasClip = true;
                 }
                 tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
-                updateRect = context.Visuelembase.Cg(tmp, GlobalContext);
+                updateRect = context.Visuelembase.RegionToRect(tmp, GlobalContext);
                 ShortWrapper Error_X_value = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                 context.Visuelembase.Deq(updateRect, this.Data.InputData.Animation, this.Location.Layer, this, Error_X_value, GlobalContext);
                 Error_4Byte = Error_X_value.value;
@@ -1527,23 +1527,23 @@ using PELTELOR.ElreVia.VisuGenerated;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp2 = tmp;
                 context.Visuelembase.Hy(2, tmp1, tmp2, GlobalContext);
                 if ((hasClip == true)) {
-                    updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+                    updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                 }
                 this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 // Stored only after the rectangle was registered, so the next call with the same
                 // checksum skips all of this.
-                elementState.agu = (checksum & 4294967295);
-                if ((elementState.ce != context.Visuelembase.Constants2.NullObject)) {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.ce;
+                elementState.Flags = (checksum & 4294967295);
+                if ((elementState.Bounds != context.Visuelembase.Constants2.NullObject)) {
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = updateRect;
-                    bool tmp5 = context.Visuelembase.Ca(tmp3, tmp4, GlobalContext);
+                    bool tmp5 = context.Visuelembase.RectsEqual(tmp3, tmp4, GlobalContext);
                     if ((tmp5 == false)) {
-                        context.Visuelembase.Bu(elementState.ce, Error_4Byte, GlobalContext);
-                        this.Data.GlobalData.Canvas.Invalidate(elementState.ce, GlobalContext);
+                        context.Visuelembase.InflateRect(elementState.Bounds, Error_4Byte, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(elementState.Bounds, GlobalContext);
                     }
                     // A deep copy is kept, so later changes to updateRect do not alter the stored
                     // rectangle.
-                    elementState.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+                    elementState.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
                 }
             }
             return f__tmp1;
@@ -1589,7 +1589,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle f__tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            f__tmp1 = context.Visuelembase.Cg(this.Region, GlobalContext);
+            f__tmp1 = context.Visuelembase.RegionToRect(this.Region, GlobalContext);
             return f__tmp1;
         }
         
@@ -1808,7 +1808,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 tmp.Y = ((short)(((this.Geometry.Y + this.Geometry.Extra2) 
                             + this.OffsetY)));
             }
-            context.Visuelembase.Cq(tmp1, tmp, this.Region, GlobalContext);
+            context.Visuelembase.SetRectangleCorners(tmp1, tmp, this.Region, GlobalContext);
             context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
         }
         
@@ -1886,7 +1886,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             bool f__tmp1 = false;
             if ((this.ClientDataHandle != -1)) {
-                context.Visuelembase.Commands.aqj.ml(this.ClientDataHandle, GlobalContext);
+                context.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
                 this.ClientDataHandle = 0;
             }
             return f__tmp1;
@@ -1992,8 +1992,8 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             tmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Region.__getDeepCopy(GlobalContext)));
-            context.Visuelembase.Bt(tmp, this.Location.Layer, GlobalContext);
-            f__tmp1 = this.Data.GlobalData.ChartMath.rb(tmp, this.Data, GlobalContext);
+            context.Visuelembase.InflateRegion(tmp, this.Location.Layer, GlobalContext);
+            f__tmp1 = this.Data.GlobalData.ChartMath.DrawRegion(tmp, this.Data, GlobalContext);
             return f__tmp1;
         }
         

@@ -413,9 +413,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahq.X = (System.Int16)(tmp_Value);
+            Transform.Effect.Movement.X = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahq.X = System.Convert.ToInt16(f_value);
+            Transform.Effect.Movement.X = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -426,9 +426,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahq.Y = (System.Int16)(tmp_Value);
+            Transform.Effect.Movement.Y = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahq.Y = System.Convert.ToInt16(f_value);
+            Transform.Effect.Movement.Y = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -439,9 +439,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahr = (System.Int16)(tmp_Value);
+            Transform.Effect.Rotation = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahr = System.Convert.ToInt16(f_value);
+            Transform.Effect.Rotation = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -452,9 +452,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahs = (System.Int16)(tmp_Value);
+            Transform.Effect.Scale = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahs = System.Convert.ToInt16(f_value);
+            Transform.Effect.Scale = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -465,9 +465,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.aht = (System.Int16)(tmp_Value);
+            Transform.Effect.InteriorRotation = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.aht = System.Convert.ToInt16(f_value);
+            Transform.Effect.InteriorRotation = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -1549,7 +1549,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         f_homeTo.Y = (System.Int16)(f_homeTo.Y + ScrollState.dkq);
       }
     }
-    f_Context.Visuelembase.Cq(f_Origin, f_homeTo, Bounds, GlobalContext);
+    f_Context.Visuelembase.SetRectangleCorners(f_Origin, f_homeTo, Bounds, GlobalContext);
   }
   public virtual System.Boolean IsStaticElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
     System.Boolean f_ret = false;
@@ -1574,16 +1574,16 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     System.Int16 f_cnt = 0;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState f_acttabelem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
     System.Int16 f_frameIndex = 0;
-    f_acz = f_Context.Visuelembase.Cv.aaz & 0x00000000FFFFFFFF;
+    f_acz = f_Context.Visuelembase.Constants.LevelOne & 0x00000000FFFFFFFF;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementContainer f_FrameLink = null;
     f_FrameLink = (System.Object)LayoutHandler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementContainer;
     // For this event type, the element is the target only if the path at this depth names it. A
     // deeper path that does not end here marks the event as one to pass on to the child.
-    if (eventType == f_Context.Visuelembase.Cv.aau) {
+    if (eventType == f_Context.Visuelembase.Constants.StatusNine) {
       if (elementPath[depth] == secondaryId) {
         f_refresh = true;
-        if (depth < f_Context.Visuelembase.Cv.abk) {
-          f_refresh = elementPath[depth + 1] == f_Context.Visuelembase.Cv.abj;
+        if (depth < f_Context.Visuelembase.Constants.MaxIndex) {
+          f_refresh = elementPath[depth + 1] == f_Context.Visuelembase.Constants.NoIndex;
         }
         if (f_refresh == false) {
           f_isDependentAction = true;
@@ -1593,7 +1593,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         f_refresh = false;
       }
     }
-    else if (eventType == f_Context.Visuelembase.Cv.aav) {
+    else if (eventType == f_Context.Visuelembase.Constants.StatusSixteen) {
       if ((System.Object)sourceElement == (System.Object)Owner) {
         f_refresh = true;
       }
@@ -1615,7 +1615,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     // when the current index falls inside 0..Level-1.
     if (Toggle.IsEnabled == false & Toggle.IsFocused ==     false) { 
       if (GetCurrentElementIndex(GlobalContext) >= 0 & GetCurrentElementIndex(GlobalContext) < ChildElements.Level & f_isDependentAction) {
-        if (depth < f_Context.Visuelembase.Cv.abk) {
+        if (depth < f_Context.Visuelembase.Constants.MaxIndex) {
           f_env = Data.PaintBuffer;
           // The frame region is entered before the child is handled and left afterwards (Contains
           // then IsEmpty, or the RefreshRootRegion pair). Both calls must stay paired around the
@@ -1672,7 +1672,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       }
     }
     else {
-      f_acz = f_Context.Visuelembase.Cv.aaz & 0x00000000FFFFFFFF;
+      f_acz = f_Context.Visuelembase.Constants.LevelOne & 0x00000000FFFFFFFF;
     }
     // A refresh still in progress forces a redraw, even if the event was passed to the child.
     if (IsRefreshing | (ShouldRedraw(GlobalContext) & f_refresh)) {
@@ -1718,7 +1718,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
       }
       f_PaintData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-      f_Context.Visuelembase.Bt(f_PaintData, ActiveLayer.Layer, GlobalContext);
+      f_Context.Visuelembase.InflateRegion(f_PaintData, ActiveLayer.Layer, GlobalContext);
       f_PaintFlags.PrimaryColor = FillColor & 0x00000000FFFFFFFF;
       f_PaintAttribute.ValueB = ActiveLayer.Offset & 0x00000000FFFFFFFF;
       f_PaintAttribute.Version = ActiveLayer.Layer;
@@ -1974,9 +1974,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject) {
       // Extra3 is added only while the points are transformed, then removed, so the stored
       // transform value stays the same between refreshes.
-      Transform.Effect.aht = (System.Int16)(Transform.Effect.aht + Position.Extra3);
+      Transform.Effect.InteriorRotation = (System.Int16)(Transform.Effect.InteriorRotation + Position.Extra3);
       Transform.TransformPoints(4, Bounds.Items, CenterPoint, GlobalContext);
-      Transform.Effect.aht = (System.Int16)(Transform.Effect.aht - Position.Extra3);
+      Transform.Effect.InteriorRotation = (System.Int16)(Transform.Effect.InteriorRotation - Position.Extra3);
       f_tempResult2 = true;
     }
     if ((System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject) {

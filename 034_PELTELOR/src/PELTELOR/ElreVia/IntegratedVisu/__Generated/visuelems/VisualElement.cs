@@ -644,9 +644,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahq.X = value;
+				            SlideAnimation.Effect.Movement.X = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahq.X = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Movement.X = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2738717112L;
@@ -655,9 +655,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahq.Y = value;
+				            SlideAnimation.Effect.Movement.Y = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahq.Y = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Movement.Y = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2277200375L;
@@ -666,9 +666,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahr = value;
+				            SlideAnimation.Effect.Rotation = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahr = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Rotation = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 1097714728L;
@@ -677,9 +677,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahs = value;
+				            SlideAnimation.Effect.Scale = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahs = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Scale = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2858320360L;
@@ -688,9 +688,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.aht = value;
+				            SlideAnimation.Effect.InteriorRotation = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.aht = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.InteriorRotation = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 3528305787L;
@@ -1435,7 +1435,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             bool retVal__ = false;
-            VisuElement2 pRInst;
+            visuelembase.VisuElement2 pRInst;
             VisuRectangle RectElement = new VisuRectangle(GlobalContext);
             VisuRectangle IntersectRect = new VisuRectangle(GlobalContext);
             bool dirtyRectNeeded = false;
@@ -1455,7 +1455,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 // comparison is never thrown off by upper bits.
                 checksum = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
                 pRInst = Data.Info.Items[(int)((int)index)];
-                if (checksum != pRInst.agu) {
+                if (checksum != pRInst.Flags) {
                     
                     // When the handler yields an intersect rectangle, the reported area is cut to
                     // it further down.
@@ -1467,7 +1467,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     //SYS: Double buffer rendering --> create virtual rectangle
                     if (bDoubleBuffered) {
                         cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
-                        RectElement = __globalcontext.Visuelembase.Cg(cpVisuElem, GlobalContext);
+                        RectElement = __globalcontext.Visuelembase.RegionToRect(cpVisuElem, GlobalContext);
                     }
                     
                     ShortWrapper __lw_var_precision = new ShortWrapper(precision);
@@ -1481,27 +1481,27 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     // In display mode 2 with a line width above 1, the rectangle is grown further
                     // by the call below.
                     if (DisplayMode == 2 & PlacementInfo.Version > 1) {
-                        __globalcontext.Visuelembase.gnl(RectElement, 0, 0, -1, -1, GlobalContext);
+                        __globalcontext.Visuelembase.DeflateRect(RectElement, 0, 0, -1, -1, GlobalContext);
                     }
                     
                     if (dirtyRectNeeded) {
-                        RectElement = __globalcontext.Visuelembase.Cd(RectElement, IntersectRect, GlobalContext);
+                        RectElement = __globalcontext.Visuelembase.IntersectRects(RectElement, IntersectRect, GlobalContext);
                     }
                     Data.GlobalData.Canvas.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
-                    pRInst.agu = (long)(checksum) & 0xFFFFFFFF;
+                    pRInst.Flags = (long)(checksum) & 0xFFFFFFFF;
                     
                     //the cpVisuElem needs to be copied in the rectangle 
                     //such that the (last) rectangle (of the previous run (of this function (of this element))) can be invalidated in the method after GetDirtyRects has been called
-                    if (!(pRInst.ce == __globalcontext.Visuelembase.Constants2.NullObject)) {
-                        VisuRectangle ON1 = pRInst.ce;
+                    if (!(pRInst.Bounds == __globalcontext.Visuelembase.Constants2.NullObject)) {
+                        VisuRectangle ON1 = pRInst.Bounds;
                         VisuRectangle ON2 = RectElement;
-                        bool bREq = __globalcontext.Visuelembase.Ca(ON1, ON2, GlobalContext);
+                        bool bREq = __globalcontext.Visuelembase.RectsEqual(ON1, ON2, GlobalContext);
                         if (!bREq) {
-                            __globalcontext.Visuelembase.Bu(pRInst.ce, precision, GlobalContext);
-                            Data.GlobalData.Canvas.Invalidate(pRInst.ce, GlobalContext);
+                            __globalcontext.Visuelembase.InflateRect(pRInst.Bounds, precision, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(pRInst.Bounds, GlobalContext);
                             
                         }
-                        pRInst.ce = ((VisuRectangle)(RectElement.__getDeepCopy(GlobalContext)));
+                        pRInst.Bounds = ((VisuRectangle)(RectElement.__getDeepCopy(GlobalContext)));
                     }
                 }
             }
@@ -1572,7 +1572,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 
             if ((DisplayMode == 0 | DisplayMode == 1)) {
                 cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
-                retVal__ = __globalcontext.Visuelembase.Cl(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
+                retVal__ = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
                 cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.Gw(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
@@ -1697,12 +1697,12 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }	
 
                     if (!(SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
-						SlideAnimation.Effect.aht = SlideAnimation.Effect.aht;
+						SlideAnimation.Effect.InteriorRotation = SlideAnimation.Effect.InteriorRotation;
                         callInit = true;
                         if (callInit) {
                             SlideAnimation.TransformPoints(4, CurrentRect.Items, AnchorPoint, GlobalContext);
                         }
-                        SlideAnimation.Effect.aht = SlideAnimation.Effect.aht;
+                        SlideAnimation.Effect.InteriorRotation = SlideAnimation.Effect.InteriorRotation;
                         NeedsInit = true;
                     }
                     if (!(FadeAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
@@ -2069,7 +2069,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     customGap = -1;
                 } else {
                     if (ValueSource.Lower == 0) {
-                        customGap = __ConversionFunctions.DINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetDINT(__globalcontext.Visuelembase.Gcs.ghw.GetString(), -1, null, GlobalContext));
+                        customGap = __ConversionFunctions.DINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetDINT(__globalcontext.Visuelembase.StyleKeys.ElementRoundRectRadius.GetString(), -1, null, GlobalContext));
                     }
                 }
             }
@@ -2082,7 +2082,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             IVisuStructSimpleRectangle retVal__ = new VisuRectangle(GlobalContext);
-            retVal__ = __globalcontext.Visuelembase.Cg(CurrentRect, GlobalContext);
+            retVal__ = __globalcontext.Visuelembase.RegionToRect(CurrentRect, GlobalContext);
             return retVal__;
         }
         /// <summary>
@@ -2273,7 +2273,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 TempPos1.X = (short)(GeometryData.X + GeometryData.Extra1 + OffsetX);
                 TempPos1.Y = (short)(GeometryData.Y + GeometryData.Extra2 + OffsetY);
             }
-            __globalcontext.Visuelembase.Cq(TempPos0, TempPos1, rect, GlobalContext);
+            __globalcontext.Visuelembase.SetRectangleCorners(TempPos0, TempPos1, rect, GlobalContext);
         }
         /// <summary>
         /// Draws the element twice, in layers 0 and 1, with the two derived colour sets. LastValue
@@ -2384,8 +2384,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             VisuRectangle R = new VisuRectangle(GlobalContext);
             RenderTarget cb = null;
             LBorderRect = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
-            __globalcontext.Visuelembase.Bt(LBorderRect, PlacementInfo.Version, GlobalContext);
-            retVal__ = Data.GlobalData.ChartMath.rb(LBorderRect, Data, GlobalContext);
+            __globalcontext.Visuelembase.InflateRegion(LBorderRect, PlacementInfo.Version, GlobalContext);
+            retVal__ = Data.GlobalData.ChartMath.DrawRegion(LBorderRect, Data, GlobalContext);
             return retVal__;
         }
         /// <summary>

@@ -775,9 +775,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahq.vf = v;
+                            this.RotateAnimation.Effect.Movement.vf = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahq.vf = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Movement.vf = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -791,9 +791,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahq.vg = v;
+                            this.RotateAnimation.Effect.Movement.vg = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahq.vg = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Movement.vg = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -807,9 +807,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahr = v;
+                            this.RotateAnimation.Effect.Rotation = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahr = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Rotation = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -823,9 +823,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahs = v;
+                            this.RotateAnimation.Effect.Scale = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahs = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Scale = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -839,9 +839,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.aht = v;
+                            this.RotateAnimation.Effect.InteriorRotation = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.aht = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.InteriorRotation = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -1831,7 +1831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 // An unchanged checksum means nothing visible changed for this client, so no
                 // region is invalidated.
-                if (dwFlags != sw.agu)
+                if (dwFlags != sw.Flags)
                 {
                     if (Data.GlobalData.ChartMath.rt(rectxx, GlobalContext))
                     {
@@ -1847,37 +1847,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         Context.Visuelembase.Cgk(_EMS_, this.ElementRect.Version, (float)Context.Visuelembase.gnk(this.Data, GlobalContext), GlobalContext);
                         // For Version above 1, the rectangle is adjusted by 4 on each side after
                         // the line-width inflation above.
-                        if (this.ElementRect.Version > (short)1) Context.Visuelembase.gnl(_EMS_, -4, -4, -4, -4, GlobalContext);
+                        if (this.ElementRect.Version > (short)1) Context.Visuelembase.DeflateRect(_EMS_, -4, -4, -4, -4, GlobalContext);
                         var param1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                         Context.Visuelembase.Deq(_EMS_, Data.InputData.Animation, 0, this, param1, GlobalContext);
                         i = param1.value;
                         if (renewBackground)
                         {
-                            _EMS_ = Context.Visuelembase.Cd(_EMS_, rectxx, GlobalContext);
+                            _EMS_ = Context.Visuelembase.IntersectRects(_EMS_, rectxx, GlobalContext);
                         }
                         Data.GlobalData.Canvas.Invalidate(_EMS_, GlobalContext);
                     }
                     // The new checksum is stored before the old rectangle is handled, so a repeat
                     // call with the same state adds no regions.
-                    sw.agu = (dwFlags & 4294967295L);
-                    if (!object.ReferenceEquals(sw.ce, Context.Visuelembase.Constants2.NullObject))
+                    sw.Flags = (dwFlags & 4294967295L);
+                    if (!object.ReferenceEquals(sw.Bounds, Context.Visuelembase.Constants2.NullObject))
                     {
                         if (renewBackground)
                         {
-                            _EMS_ = Context.Visuelembase.Cd(_EMS_, rectxx, GlobalContext);
+                            _EMS_ = Context.Visuelembase.IntersectRects(_EMS_, rectxx, GlobalContext);
                         }
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yst = sw.ce;
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yst = sw.Bounds;
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ysr = _EMS_;
                         // When the element has moved or resized, the previous rectangle is
                         // invalidated too, so that its old pixels are repainted. The new rectangle
                         // is then kept as a copy for the next comparison.
-                        bool readx = Context.Visuelembase.Ca(yst, ysr, GlobalContext);
+                        bool readx = Context.Visuelembase.RectsEqual(yst, ysr, GlobalContext);
                         if (!readx)
                         {
-                            Context.Visuelembase.Bu(sw.ce, i, GlobalContext);
-                            Data.GlobalData.Canvas.Invalidate(sw.ce, GlobalContext);
+                            Context.Visuelembase.InflateRect(sw.Bounds, i, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(sw.Bounds, GlobalContext);
                         }
-                        sw.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);
+                        sw.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);
                     }
                 }
             }
@@ -2063,7 +2063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject))
                     {
-                        if (RotateAnimation.Effect.aht != (short)0)
+                        if (RotateAnimation.Effect.InteriorRotation != (short)0)
                         {
                             if (IsValueRangeActive(GlobalContext))
                             {
@@ -2078,7 +2078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 }
                                 else if (BarSettings.bem == (short)0 | BarSettings.bem == (short)2)
                                 {
-                                    Angle = (short)(this.BarSettings.ahw + this.RotateAnimation.Effect.aht);
+                                    Angle = (short)(this.BarSettings.ahw + this.RotateAnimation.Effect.InteriorRotation);
                                     // The angle is normalised to 0..359. Example: a base of 350
                                     // plus 30 gives 380, which becomes 20. A base of 0 plus -30
                                     // gives -30 after %, which becomes 330.
@@ -2140,14 +2140,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // || keeps RotateAnimation.Effect from being read when RotateAnimation is null.
-            if ((object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) || RotateAnimation.Effect.aht == (short)0) & Rotation % 360 == (short)0)
+            if ((object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) || RotateAnimation.Effect.InteriorRotation == (short)0) & Rotation % 360 == (short)0)
             {
                 ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CurrentPoints.__getDeepCopy(GlobalContext);
                 return ret;
             }
             ret = Context.Visuelembase.Bx(BaseRect, GlobalContext);
             Context.Visuelembase.Cn(ret, Rotation, RotationCenter, GlobalContext);
-            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.aht != (short)0)
+            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.InteriorRotation != (short)0)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;
                 RotateAnimation.TransformPoints(4, ret.Items, Reference1, GlobalContext);
@@ -2799,7 +2799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (!(HandleId == -1))
                 {
-                    Context.Visuelembase.Commands.aqj.ml(HandleId, GlobalContext);
+                    Context.Visuelembase.Commands.Pump.Release(HandleId, GlobalContext);
                     HandleId = 0;
                 }
             }

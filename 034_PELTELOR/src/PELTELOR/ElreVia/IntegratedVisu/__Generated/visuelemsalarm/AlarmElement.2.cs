@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             startPoint.Y = Position.Y;
             endPoint.X = ((short)((Position.X + Position.Extra1)));
             endPoint.Y = ((short)((Position.Y + Position.Extra2)));
-            ___GlobalContext.Visuelembase.Cq(startPoint, endPoint, Bounds, GlobalContext);
+            ___GlobalContext.Visuelembase.SetRectangleCorners(startPoint, endPoint, Bounds, GlobalContext);
             BaseBounds = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
             // BaseBounds is a deep copy, so these insets leave Bounds unchanged. The first corner
             // moves in by 1 on each axis. The right side moves in by 2, and the bottom moves up by
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // together.
             if ((SelectionState.Layout.vds == 0)) {
                 SelectionState.Layout.nlm = 0;
-                SelectionState.ListControl.nlp.vg = 0;
+                SelectionState.ListControl.Header.Y = 0;
             }
             tableData = GetTableData(GlobalContext);
             if ((tableData != ___GlobalContext.Visuelembase.Constants2.NullObject)) {
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     OnScrollChanged(-1, GlobalContext);
                     RefreshAlarms(GlobalContext);
                     SelectionState.Layout.nlm = 0;
-                    SelectionState.ListControl.nlp.vg = 0;
+                    SelectionState.ListControl.Header.Y = 0;
                     FlushAlarms(GlobalContext);
                     break;
                 default:
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             SetFirstVisibleRow(0, GlobalContext);
                             if (IsPagingEnabled(GlobalContext)) {
                                 SelectionState.Layout.nlm = 0;
-                                SelectionState.ListControl.nlp.vg = 0;
+                                SelectionState.ListControl.Header.Y = 0;
                                 SyncFirstVisibleRow(GlobalContext);
                             }
                             FlushAlarms(GlobalContext);

@@ -10,7 +10,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public partial class AlarmElement:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISubscriber,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmView,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementArrayProvider,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IFlagSource,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IAlarmScrollable
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmScrollBox Rows;
 		public virtual void AdjustScrollPosition(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext Global = (__GlobalContext)GlobalContext;
@@ -44,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					visibleHeight -= this.GetLastRow(GlobalContext);
 				}
 				availableHeight = visibleHeight;
-				availableHeight -= this.SelectionState.ListControl.nlp.Y;
+				availableHeight -= this.SelectionState.ListControl.Header.Y;
 				rowIndex = this.Rows.__getFirstVisibleRow2(GlobalContext);
 				// Adds up row heights from the first visible row until it reaches the selected row
 				// or finds a row that does not fit. For the selected row, the fit test still runs
@@ -56,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						if (this.GetFirstRow(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext))
 						{
-							rowOffset = (Int16)(-this.SelectionState.ListControl.nlp.Y);
+							rowOffset = (Int16)(-this.SelectionState.ListControl.Header.Y);
 						}
 						done = true;
 					}
@@ -194,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
 				// Any difference here, or a ModeCode above zero, forces kind 0. The element's
 				// update counter is then stored so the next call can compare against it.
-				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.ven & this.SelectionState.RowState.IsLatched == this.SelectionState.IsLatched & this.SelectionState.RowState.IsActive == this.SelectionState.IsActive & updateCounter == element.agu)
+				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.ven & this.SelectionState.RowState.IsLatched == this.SelectionState.IsLatched & this.SelectionState.RowState.IsActive == this.SelectionState.IsActive & updateCounter == element.Flags)
 				{
 					if (this.SelectionState.ListControl.vfm)
 					{
@@ -262,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				else
 				{
 					changeKind = 0;
-					element.agu = updateCounter & 4294967295L;
+					element.Flags = updateCounter & 4294967295L;
 				}
 				// ModeCode counts down once per call and is clamped at 0. A positive value forces
 				// full refreshes for that many calls.
@@ -718,7 +717,7 @@ this.LastIndex = lastIndex.value;
 						this.UpdateRowHeights(GlobalContext);
 					}
 				}
-				eventPoint = Global.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,GlobalContext);
+				eventPoint = Global.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,GlobalContext);
 				if (this.IsDirty(GlobalContext) && !this.CanNavigate(GlobalContext))
 				{
 					// The rows get the event first. Hit testing on the element's own area runs
@@ -731,7 +730,7 @@ this.LastIndex = lastIndex.value;
 						// Row selection by point is tried only inside the element bounds, while
 						// scrolling, and for events from source akg. If no row is selected that
 						// way, an alarm row lookup is tried next.
-						if (Global.Visuelembase.Cl(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
+						if (Global.Visuelembase.IsPointInRegion(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
 						{
 							localPoint = this.Data.GlobalData.ChartMath.CloneVisual(eventPoint,GlobalContext);
 							if (this.TrySelectRowAt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source,localPoint,GlobalContext))

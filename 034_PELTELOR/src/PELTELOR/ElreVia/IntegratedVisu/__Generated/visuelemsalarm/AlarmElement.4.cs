@@ -177,13 +177,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = origin.X;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(origin.X + size.X);
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.Bsx(origin, size, GlobalContext);
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = origin.X;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(origin.Y + size.Y);
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = origin.X;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = origin.Y;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(origin.X + size.X);
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = origin.Y;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.AddPoints(origin, size, GlobalContext);
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = origin.X;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(origin.Y + size.Y);
 			return result;
 		}
 
@@ -221,8 +221,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool inside = false;
 			ChildSlots area = new ChildSlots(GlobalContext);
 			area = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-			instanceGlobalContext.Visuelembase.Bt(area, LineWidth, GlobalContext);
-			inside = ChartMath.rb(area, Data, GlobalContext);
+			instanceGlobalContext.Visuelembase.InflateRegion(area, LineWidth, GlobalContext);
+			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
 			isVisible.value = true;
 			needsLayout.value = true;
 			needsRedraw.value = true;
@@ -268,8 +268,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// PaintAlarmRows still uses those bounds to draw afterwards.
 			area = (ChildSlots)area.__getDeepCopy(GlobalContext);
 			bool inside = false;
-			instanceGlobalContext.Visuelembase.Bt(area, 1, GlobalContext);
-			inside = ChartMath.rb(area, Data, GlobalContext);
+			instanceGlobalContext.Visuelembase.InflateRegion(area, 1, GlobalContext);
+			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
 			return inside;
 		}
 
@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rowBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			bool result = false;
 			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
-				SelectionState.ListControl.nlz = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
+				SelectionState.ListControl.Scrollbar = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			}
 			else {
 				BaseBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
@@ -454,8 +454,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots scrollBarBounds = new ChildSlots(GlobalContext);
 			VisuRectangle rectangle = new VisuRectangle(GlobalContext);
 			scrollBarBounds = (ChildSlots)Rows.GetRowScrollBar(GlobalContext).Bounds.__getDeepCopy(GlobalContext);
-			rectangle = instanceGlobalContext.Visuelembase.Cg(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
-			instanceGlobalContext.Visuelembase.Bu(rectangle, 1, GlobalContext);
+			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
+			instanceGlobalContext.Visuelembase.InflateRect(rectangle, 1, GlobalContext);
 			GetBaseElement(GlobalContext).tf(rectangle, GlobalContext);
 		}
 

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X = (short)(bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X + GetSortOrder(GlobalContext));
 				bounds.Items[(int)(context.Visuelembase.Constants2.CornerBottomLeft)].X = bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X;
 			}
-			rect = context.Visuelembase.Cg(Data.GlobalData.ChartMath.re(bounds, GlobalContext), GlobalContext);
+			rect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(bounds, GlobalContext), GlobalContext);
 			GetBaseElement(GlobalContext).tf(rect, GlobalContext);
 			RefreshLinks(GlobalContext);
 		}
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									timeValues.StartTicks = (long)(GetPlaceholderValue((short)(row), timeValues.StartTicks, GlobalContext) & 0xFFFFFFFFL);
 								}
 							}
-							context.Visuelembase.Commands.Drawer.amx(rowSlots, false, true, false, true, Data, timeValues, false, GlobalContext);
+							context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rowSlots, false, true, false, true, Data, timeValues, false, GlobalContext);
 							if (HasRowSelection((short)(row), GlobalContext)) {
 								textFlags = (short)(GetFirstRow((short)(row), GlobalContext));
 							}
@@ -331,15 +331,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						rect.TopLeft = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
 						rect.BottomRight = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
 						context.Visuelembase.Bq(Data, uy, rect, (short)(column), (short)(column), (short)(adc + 1), GlobalContext);
-						result = context.Visuelembase.Cv.aay & 0xFFFFFFFFL;
+						result = context.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 					}
 				}
 				else {
-					result = context.Visuelembase.Cv.aaz & 0xFFFFFFFFL;
+					result = context.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
 				}
 			}
 			else {
-				result = context.Visuelembase.Cv.aaz & 0xFFFFFFFFL;
+				result = context.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
 			}
 
 			return result;

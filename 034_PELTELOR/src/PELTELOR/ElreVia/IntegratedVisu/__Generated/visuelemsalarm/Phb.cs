@@ -1222,7 +1222,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       eiw(qp, GlobalContext);
       qp.byh(gox.pnq.jdh[qhp].byd, GlobalContext);
-      ami.GlobalData.ChartMath.ru(GlobalContext);
+      ami.GlobalData.ChartMath.ClearBuffers(GlobalContext);
       // pnt, which qwh sets, makes the device area be reported again using the client ID pns.
       if (gox.pnq.pnt)
       {
@@ -1560,7 +1560,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // pixel further on. In unscaled units it is always 1,1.
     if (qyb)
     {
-      bounds = context.Visuelembase.Cg(amh, GlobalContext);
+      bounds = context.Visuelembase.RegionToRect(amh, GlobalContext);
       topLeft = (__Generated.cmpvisuhandler.VisuPoint) bounds.TopLeft.__getDeepCopy(GlobalContext);
       nextPoint.X = ((short) (bounds.TopLeft.X + 1));
       nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
@@ -2533,7 +2533,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
         if (!handled & (vk.Source == context.Cmpvisuhandler.EventKind.bvf | vk.Source == context.Cmpvisuhandler.EventKind.bvg))
         {
-          bounds = context.Visuelembase.Cg(amh, GlobalContext);
+          bounds = context.Visuelembase.RegionToRect(amh, GlobalContext);
           position = context.Visuelembase.diz(vk.Flags, GlobalContext);
           position = ami.GlobalData.ChartMath.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
@@ -2600,7 +2600,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(qp == context.Visuelembase.Constants2.NullObject) & !(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      ami.GlobalData.ChartMath.ru(GlobalContext);
+      ami.GlobalData.ChartMath.ClearBuffers(GlobalContext);
       qp.byg(gox.pnq.jdh[qhp].byd, GlobalContext);
       offset = jli(true, GlobalContext);
       // The area is drawn shifted back by the offset plus the scaled position from amg.
@@ -2685,7 +2685,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    rect = context.Visuelembase.Cg(amh, GlobalContext);
+    rect = context.Visuelembase.RegionToRect(amh, GlobalContext);
     if (qyb)
     {
       ami.GlobalData.ChartMath.sx (rect, GlobalContext);
@@ -3018,7 +3018,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y;
       rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y + pli(GlobalContext)));
       rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y;
-      context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
+      context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
       qcq(device, 3, GlobalContext);
     }
 
@@ -3062,7 +3062,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         }
         else
         {
-          context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, ami, style, false, GlobalContext);
+          context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, true, false, true, ami, style, false, GlobalContext);
         }
 
         lineText.__MOVE(__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));

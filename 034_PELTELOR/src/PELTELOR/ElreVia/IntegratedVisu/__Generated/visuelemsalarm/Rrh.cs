@@ -11,7 +11,7 @@ public class Rrh : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rr
 public Rrh(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
 :base(GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
-arm(false, false, GlobalContext);
+Activate(false, false, GlobalContext);
 }
 /// <summary>
 /// Resets the cached query state used by tlt and recreates the configuration sub-objects. scd stays
@@ -380,27 +380,27 @@ hfl.Font.Color = Convert.ToInt64(value);
 currentKey = (long)3560616238;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahq.vf = Convert.ToInt16(value);
+hfm.Effect.Movement.vf = Convert.ToInt16(value);
 }
 currentKey = (long)2738717112;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahq.vg = Convert.ToInt16(value);
+hfm.Effect.Movement.vg = Convert.ToInt16(value);
 }
 currentKey = (long)2277200375;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahr = Convert.ToInt16(value);
+hfm.Effect.Rotation = Convert.ToInt16(value);
 }
 currentKey = (long)1097714728;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahs = Convert.ToInt16(value);
+hfm.Effect.Scale = Convert.ToInt16(value);
 }
 currentKey = (long)2858320360;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.aht = Convert.ToInt16(value);
+hfm.Effect.InteriorRotation = Convert.ToInt16(value);
 }
 currentKey = (long)2880254039;
 if(values.ContainsKey(currentKey)){
@@ -704,7 +704,7 @@ hhk = dwError;
 public void SetErrorText(string stError){
 hhl = stError;
 }
-public override bool arm(bool dbh, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override bool Activate(bool dbh, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 this.__init(GlobalContext);
 bool retValue = (bool)false;
 return retValue;
@@ -1151,7 +1151,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd))) {
 fzb(qp, GlobalContext);
 qp.byh(hvc.ryl.kzg[(int)swh].byd, GlobalContext);
-Data.GlobalData.ChartMath.ru(GlobalContext);
+Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 if(hvc.ryl.ryo) {
     qp.byi(hvc.ryl.ryn, (short)(swh), hvc.ryl.kzg[(int)swh].byd, hvc.ryl.kzg[(int)swh].bym, hvc.ryl.kzg[(int)swh].byn, hvc.ryl.kzg[(int)swh].bjq.vf, hvc.ryl.kzg[(int)swh].bjq.vg, GlobalContext);
 }}
@@ -1677,7 +1677,7 @@ retValue = (bool)(true);
 }
 return retValue;
 }
-public override void alb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public override void Deactivate(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 }
 public override void sjp(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 tjc.SetClientData(Data, GlobalContext);
@@ -1808,7 +1808,7 @@ margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Conversion
 if(f.Visuelembase.Commands.IsEnabled) {
 frame.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(clientSize.__getDeepCopy(GlobalContext));
 } else {
-frame = f.Visuelembase.Cg(scaledRect, GlobalContext);
+frame = f.Visuelembase.RegionToRect(scaledRect, GlobalContext);
 margin.Y = (short)(margin.Y * (short)2);
 }
 // The scroll window is clamped between 0 and the content limits kyt and kyu. Example: kyr 300,
@@ -1852,7 +1852,7 @@ origin.Y = (short)(origin.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Pred
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg = (short)(origin.Y);
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)(origin.X + visibleSize.X);
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)(origin.Y);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Bsx(origin, visibleSize, GlobalContext));
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.AddPoints(origin, visibleSize, GlobalContext));
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)(origin.X);
 (hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)(origin.Y + visibleSize.Y);
 // tnh must run before tmc: tmc allocates each buffer with the sizes tnh has just written into kzg.
@@ -2122,7 +2122,7 @@ retValue = (bool)(true);
 return retValue;
 }
 if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == f.Cmpvisuhandler.EventKind.bvg))) {
-frame = f.Visuelembase.Cg(Bounds, GlobalContext);
+frame = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
 point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
@@ -2184,7 +2184,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd)))
 {
-Data.GlobalData.ChartMath.ru(GlobalContext);
+Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 qp.byg(hvc.ryl.kzg[(int)(swh)].byd, GlobalContext);
 border = lqc((bool)(true), GlobalContext);
 fzj(qp, (short)(-border.X), (short)(-border.Y), swh, GlobalContext);
@@ -2296,7 +2296,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-bounds = f.Visuelembase.Cg(Bounds, GlobalContext);
+bounds = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 if(tgd) {
     Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
 }
@@ -2406,7 +2406,7 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cel
 (rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 (rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + rvy(GlobalContext));
 (rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y);
-f.Visuelembase.Commands.Drawer.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, hxq.idd(GlobalContext), (bool)false, GlobalContext);
+f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
 if(!f.Visuelembase.Commands.IsRunning) {
@@ -2445,7 +2445,7 @@ Data.GlobalData.ChartMath.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuf
 }
 else
 {
-f.Visuelembase.Commands.Drawer.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, textStyle, (bool)false, GlobalContext);
+f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, textStyle, (bool)false, GlobalContext);
 }
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);

@@ -305,24 +305,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short result = 0;
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef elementState = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 elementState = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 			bool pressed = false;
 			// Flags pass through a wrapper so Bl can change them, and the new value is written
 			// back to amn.
 			global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper flagsWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint elementData = this.Position;
-			short infoResult = context.Visuelembase.Bl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, elementState.ue, elementState.agy, false, flagsWrapper, elementData, GlobalContext);
+			short infoResult = context.Visuelembase.Bl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, elementState.IsEnabled, elementState.IsFocused, false, flagsWrapper, elementData, GlobalContext);
 			this.LastIndex = flagsWrapper.value;
 			// The result is Bl's result, whatever afl is.
 			result = infoResult;
-			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
+			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				this.ly(GlobalContext);
 			}
-			else if (context.Visuelembase.Cs.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
+			else if (context.Visuelembase.Cs.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				// aff values 1 and 3 count as pressed, and kmm carries the inverse.
-				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff == 3;
+				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 3;
 				this.bff.kwh = context.Visuelemsalarm.Qfk.kxa;
 				this.bff.kmm = !pressed;
 				this.shr(GlobalContext).ElementCall(this, this.Visualisation, this.bff, GlobalContext);
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.spc(GlobalContext);
 				}
 			}
-			position = context.Visuelembase.Bv((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
+			position = context.Visuelembase.GetEventPoint((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
 			// Input is taken only when sru is true and ssm is false. rvb gets the first chance,
 			// then ljj and soe for positions inside amh's bounds, then sme, which returns false in
 			// this class.
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					localPosition = this.Data.GlobalData.ChartMath.sy(position, GlobalContext);
 					bounds = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
-					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
+					if (context.Visuelembase.IsPointInRegion(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
 						localPosition = this.Data.GlobalData.ChartMath.sy(position, GlobalContext);
 						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								else
 								{
-									context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, this.Data, style, false, GlobalContext);
+									context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, true, false, true, this.Data, style, false, GlobalContext);
 								}
 								// rowNumber starts at the index getFirstVisibleRow2 returns, so
 								// the numbers follow the scroll position.

@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// row past mwh is clamped to mwh. If sih is 0 instead, rwy and rwz become -1 and nothing
         /// is drawn. Always returns false.
         /// </summary>
-        public virtual bool acc ( visuelembase.VisualElementState ux , visuelembase.FilledColorScheme @add , visuelembase.ElementLook ade , short adf , short adc , long wa , IGlobalContext GlobalContext )
+        public virtual bool ProcessText ( visuelembase.VisualElementState ux , visuelembase.FilledColorScheme @add , visuelembase.ElementLook ade , short adf , short adc , long wa , IGlobalContext GlobalContext )
         {
             @add = (visuelembase.FilledColorScheme) @add.__getDeepCopy ( GlobalContext );
             ade = (visuelembase.ElementLook) ade.__getDeepCopy ( GlobalContext );
@@ -465,8 +465,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rd = (visuelembase.ChildSlots) rd.__getDeepCopy ( GlobalContext );
             bool i = false;
             visuelembase.ChildSlots j = new visuelembase.ChildSlots ( GlobalContext );
-            f.Visuelembase.Bt ( rd , 1 , GlobalContext );
-            i = Data.GlobalData.ChartMath.rb ( rd , Data , GlobalContext );
+            f.Visuelembase.InflateRegion ( rd , 1 , GlobalContext );
+            i = Data.GlobalData.ChartMath.DrawRegion ( rd , Data , GlobalContext );
             return i;
         }
         public virtual void lks ( short lwe , short lwf , IGlobalContext GlobalContext )
@@ -621,8 +621,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 i = (short) ( swf + rvb.sbj ( GlobalContext ) );
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
-                k = f.Visuelembase.Cg ( Data.GlobalData.ChartMath.re ( j , GlobalContext ) , GlobalContext );
-                f.Visuelembase.Bu ( k , 4 , GlobalContext );
+                k = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.re ( j , GlobalContext ) , GlobalContext );
+                f.Visuelembase.InflateRect ( k , 4 , GlobalContext );
                 spd ( GlobalContext ).tf ( k , GlobalContext );
             }
         }
@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             return i;
         }
-        public override void alb ( IGlobalContext GlobalContext )
+        public override void Deactivate ( IGlobalContext GlobalContext )
         {}
         /// <summary>
         /// Invalidates a copy of amh, so amh itself is left unchanged. The copy is trimmed by rwa
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 i.Items[f.Visuelembase.Constants2.CornerTopLeft].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].X + ljh ( GlobalContext ) );
                 i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
-            j = f.Visuelembase.Cg ( Data.GlobalData.ChartMath.re ( i , GlobalContext ) , GlobalContext );
+            j = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );
             skk ( GlobalContext );
         }

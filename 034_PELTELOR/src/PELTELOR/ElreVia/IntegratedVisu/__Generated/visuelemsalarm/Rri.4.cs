@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					if (!bff.rrp.rrv.Equals(""))
 					{
 						buttonRect = (visuelembase.ChildSlots) spr.__getDeepCopy(GlobalContext);
-						__gCtx.Visuelembase.Bi(buttonRect, 1, 1, 0, 0, GlobalContext);
+						__gCtx.Visuelembase.DeflateRegion(buttonRect, 1, 1, 0, 0, GlobalContext);
 						if (lse(ldy, GlobalContext) == 1)
 						{
 							// Alignment 1 centres a button of width rvy, clamped to the cell. For
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void sqf(IGlobalContext GlobalContext)
 		{
 		}
-		public override bool amv(System.Int64 nb, IGlobalContext GlobalContext)
+		public override bool PaintContent(System.Int64 nb, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Boolean retVal = new System.Boolean();
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + rvy(GlobalContext)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
-			bounds = __gCtx.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -414,8 +414,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean retVal = new System.Boolean();
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
-			__gCtx.Visuelembase.Bt(rect, LineWidth, GlobalContext);
-			retVal = Data.GlobalData.ChartMath.rb(rect, Data, GlobalContext);
+			__gCtx.Visuelembase.InflateRegion(rect, LineWidth, GlobalContext);
+			retVal = Data.GlobalData.ChartMath.DrawRegion(rect, Data, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean isBlocking = false;
 			if (!"".Equals(qdd))
 			{
-				textColor.Color = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
+				textColor.Color = __gCtx.Visuelembase.Constants2.ColorArgbMagenta & 0xFFFFFFFF;
 				rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dataBlock = sjr(GlobalContext);
 				if (ach[__ConversionFunctions.DINT_TO_INT(adc)] == adb)
 				{
-					if (acy(GlobalContext))
+					if (ShouldRedraw(GlobalContext))
 					{
 						cellIndex = ach[adc + __ConversionFunctions.DINT_TO_INT(1)];
 						// Scrolling is reset to row 0 and column 0 before lmo runs, so the row and
@@ -521,18 +521,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							__gCtx.Visuelembase.Bq(Data, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
 							// This overwrites the reply from the first Bq call. If the row or
 							// column is out of range, retVal stays 0.
-							retVal = __gCtx.Visuelembase.Cv.aay & 0xFFFFFFFF;
+							retVal = __gCtx.Visuelembase.Constants.LevelZero & 0xFFFFFFFF;
 							/*Result. Das von anderen Rückgabewerte wie VISU_RPLY_TOOLTIP hierbei ueberstimmt wird.*/
 						}
 					}
 					else
 					{
-						retVal = __gCtx.Visuelembase.Cv.aaz & 0xFFFFFFFF;
+						retVal = __gCtx.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 					}
 				}
 				else
 				{
-					retVal = __gCtx.Visuelembase.Cv.aaz & 0xFFFFFFFF;
+					retVal = __gCtx.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 				}
 			return retVal;
 		}

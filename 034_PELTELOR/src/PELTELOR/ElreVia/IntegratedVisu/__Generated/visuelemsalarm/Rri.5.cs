@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									if ((alarmChanged || columnChanged) || (columnId == 6))
 									{
 										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
-										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(cellRect, GlobalContext), GlobalContext));
+										renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(cellRect, GlobalContext), GlobalContext));
 										spd(GlobalContext).tf(renderElement, GlobalContext);
 									}
 									
@@ -175,8 +175,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A deep copy is used so the rectangle of rvb is not changed by building the render
 			// element from it.
 			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
-			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
+			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
 			spd(GlobalContext).tf(renderElement, GlobalContext);
 		}
 		
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								
 							}
 							
-							__globalContext.Visuelembase.Commands.Drawer.amx(headerRect, false, true, false, true, Data, frameStyle, false, GlobalContext);
+							__globalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(headerRect, false, true, false, true, Data, frameStyle, false, GlobalContext);
 							if (llq(column, GlobalContext))
 							{
 								textFlags = (short)(lse(column, GlobalContext));
@@ -462,8 +462,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 			}
 			
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
-			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
+			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
 			if (hvc.ryl.rxd)
 			{
 				// Only positive offsets are removed; an offset that is already zero or negative
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Without a parent element the background render element is added on its own.
 			if (! (object.ReferenceEquals(parentElement, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
-				renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cd(renderElement, parentElement, GlobalContext));
+				renderElement = (VisuRectangle)(__globalContext.Visuelembase.IntersectRects(renderElement, parentElement, GlobalContext));
 			}
 			
 			spd(GlobalContext).tf(renderElement, GlobalContext);
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
 							}
 							
-							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rowRect, GlobalContext), GlobalContext));
+							renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rowRect, GlobalContext), GlobalContext));
 							spd(GlobalContext).tf(renderElement, GlobalContext);
 						}
 						
@@ -707,7 +707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				hwv = (int)(0);
 				if (hwv == -1)
 				{
-					__globalContext.Visuelembase.Gb(
+					__globalContext.Visuelembase.LogMessage(
 						new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),
 						__globalContext.Cmplog.EventFlags.FlagC,
 						GlobalContext);
@@ -722,7 +722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					qbi = (int)(0);
 					if (qbi == -1)
 					{
-						__globalContext.Visuelembase.Gb(
+						__globalContext.Visuelembase.LogMessage(
 							new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),
 							__globalContext.Cmplog.EventFlags.FlagC,
 							GlobalContext);
@@ -842,21 +842,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		}
 		
 		/// <param name='GlobalContext'>Runtime context of current instance to enable access to class fields, FBs and the AccessFB.</param>
-		public virtual long acz(ClientData2 eventInfo,VisualElementState startPoint,VisualElementState endPoint,long eventType,long eventParam,short[] data,IVisualElementIEC element,short param1,short param2,short param3,IGlobalContext GlobalContext)
+		public virtual long ComputeHitMask(ClientData2 eventInfo,VisualElementState startPoint,VisualElementState endPoint,long eventType,long eventParam,short[] data,IVisualElementIEC element,short param1,short param2,short param3,IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
 			long result = (long)0;
 			
 			// The default result is kept for event type aav, which is passed to neither handler.
-			result = (long)((__globalContext.Visuelembase.Cv.aaz) & 4294967295L);
-			if (eventType == __globalContext.Visuelembase.Cv.aau)
+			result = (long)((__globalContext.Visuelembase.Constants.LevelOne) & 4294967295L);
+			if (eventType == __globalContext.Visuelembase.Constants.StatusNine)
 			{
 				result = (long)((adq(eventInfo, startPoint, endPoint, data, param1, param2, param3, GlobalContext)) & 4294967295L);
 			}
 			
 			else
 			{
-				if (! (eventType == __globalContext.Visuelembase.Cv.aav))
+				if (! (eventType == __globalContext.Visuelembase.Constants.StatusSixteen))
 				{
 					result = (long)((ads(eventInfo, startPoint, endPoint, eventType, eventParam, param1, param2, param3, GlobalContext)) & 4294967295L);
 				}

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if(! CallData.DisplayOptions.uyb.Equals(""))
                     {
                         stRect = (ChildSlots)stCellRect.__getDeepCopy( GlobalContext );
-                        stGlobalContext.Visuelembase.Bi(stRect, 1, 1, 0, 0, GlobalContext);
+                        stGlobalContext.Visuelembase.DeflateRegion(stRect, 1, 1, 0, 0, GlobalContext);
                         if(GetFirstRow(nColumn, GlobalContext) == 1)
                         {
                             // Centered caption: the text area is narrowed to the value from
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetLastRow( GlobalContext ))));
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             }
-            stArea = stGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
             NotifyRowChanged( GlobalContext );
         }
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short indexOffs = 0;
             if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
-                indexOffs = SelectionState.ListControl.nlp.X;
+                indexOffs = SelectionState.ListControl.Header.X;
             }
             nResult = indexOffs;
             return nResult;
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ChildSlots stRect = new ChildSlots(GlobalContext);
             VisuRectangle stArea = new VisuRectangle(GlobalContext);
             stRect = ((ChildSlots)Rows.GetColumnScrollBar( GlobalContext ).Bounds.__getDeepCopy( GlobalContext ));
-            stArea = stGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
         }
         
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // element: the top edge is moved down by half its height.
             if(!"".Equals(sMessage))
             {
-                stPresetButtonText.Color = stGlobalContext.Visuelembase.E.aqa & 4294967295L;
+                stPresetButtonText.Color = stGlobalContext.Visuelembase.Constants2.ColorArgbMagenta & 4294967295L;
                 stEditAbsRect = ((ChildSlots)Bounds.__getDeepCopy( GlobalContext ));
                 nOldWidth = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                 stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (nOldWidth / 2))));

@@ -1079,39 +1079,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             clientElement = this.Data.Info.Items[((int)(clientIndex))];
             // When the counter equals the stored value for this client, nothing has changed and no
             // area is invalidated.
-            if ((!(counter == clientElement.agu)))
+            if ((!(counter == clientElement.Flags)))
             {
                 hasHandle = false;
                 // The handle rectangle is joined into the update area only when the handle call
                 // reports that a handle exists.
                 hasHandle = (this.Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext) | hasHandle);
                 this.GetClockRect(this.Position, clockArea, this.scaleMode, GlobalContext);
-                updateRect = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(clockArea, GlobalContext), GlobalContext);
+                updateRect = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(clockArea, GlobalContext), GlobalContext);
                 if (hasHandle)
                 {
-                    updateRect = __globalcontext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
+                    updateRect = __globalcontext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
                 }
                 this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 // The counter is stored only after the area has been invalidated. The next call
                 // with the same counter then does nothing.
-                clientElement.agu = (counter & 4294967295L);
+                clientElement.Flags = (counter & 4294967295L);
                 // The previous rectangle is only compared and invalidated when one was stored
                 // before. The placeholder object marks "no previous rectangle".
-                if ((!(((object)(clientElement.ce)) == __globalcontext.Visuelembase.Constants2.NullObject)))
+                if ((!(((object)(clientElement.Bounds)) == __globalcontext.Visuelembase.Constants2.NullObject)))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
                     bool unchanged;
-                    unchanged = __globalcontext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+                    unchanged = __globalcontext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                     // When the element moved or resized, the old area must be invalidated too, or
                     // the clock image would stay visible at its former place.
                     if ((!(unchanged)))
                     {
-                        this.Data.GlobalData.Canvas.Invalidate(clientElement.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(clientElement.Bounds, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to updateRect cannot change the
                     // remembered rectangle.
-                    clientElement.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+                    clientElement.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
                 }
             }
             return msg;
@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             handWidth = __ConversionFunctions.DINT_TO_INT(((int)((handLength * 0.75))));
             // The angle is converted by Cc before the call. The pivot squares, centre colours, the
             // style value and the scale factor all go to the shared hand painter.
-            __globalcontext.Visuelembase.Commands.Drawer.bqn(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
+            __globalcontext.Visuelembase.Commands.Drawer.DrawByMode(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
             return msg;
         }
         
@@ -2210,7 +2210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             + fontHeight) + 1)));
             bottomRight.Y = __ConversionFunctions.LREAL_TO_INT((textPoint.Y 
                             + (fontHeight * 0.5)));
-            __globalcontext.Visuelembase.Cq(topLeft, bottomRight, rect, GlobalContext);
+            __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rect, GlobalContext);
             return msg;
         }
         
@@ -2249,15 +2249,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // the element's own settings.
             if ((this.colorSource == 0))
             {
-                hourColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghm.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                minuteColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghn.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                secondColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.gho.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                this.borderColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghp.GetString(), 4293717228L, result, GlobalContext) & 4294967295L);
-                centerColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghq.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                this.numberFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)((object)(__globalcontext.Visuelembase.Commands.Style.GetFontWithColor(__globalcontext.Visuelembase.Gcs.gct.GetString(), ((IVisuStructFont)(defaultFont)), __globalcontext.Visuelembase.Gcs.ghr.GetString(), 4293717228L, result, GlobalContext))));
-                this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ght.GetString(), 100L, result, GlobalContext));
-                this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghu.GetString(), 80L, result, GlobalContext));
-                this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghv.GetString(), 100L, result, GlobalContext));
+                hourColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockHandsHourHandColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                minuteColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockHandsMinuteHandColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                secondColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockHandsSecondsHandColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                this.borderColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockLinesColor.GetString(), 4293717228L, result, GlobalContext) & 4294967295L);
+                centerColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockCenterPointColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                this.numberFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)((object)(__globalcontext.Visuelembase.Commands.Style.GetFontWithColor(__globalcontext.Visuelembase.StyleKeys.FontStandard.GetString(), ((IVisuStructFont)(defaultFont)), __globalcontext.Visuelembase.StyleKeys.ElementClockNumericsFontColor.GetString(), 4293717228L, result, GlobalContext))));
+                this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningLineMovement.GetString(), 100L, result, GlobalContext));
+                this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningNumericsMovement.GetString(), 80L, result, GlobalContext));
+                this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningHandSizeFactor.GetString(), 100L, result, GlobalContext));
             }
             else
             {
@@ -2278,18 +2278,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ght.GetString(), 100L, result, GlobalContext));
-                    this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghu.GetString(), 80L, result, GlobalContext));
-                    this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghv.GetString(), 100L, result, GlobalContext));
+                    this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningLineMovement.GetString(), 100L, result, GlobalContext));
+                    this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningNumericsMovement.GetString(), 80L, result, GlobalContext));
+                    this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningHandSizeFactor.GetString(), 100L, result, GlobalContext));
                 }
             }
             // The element setting is the default. A style entry can then override it.
             this.drawShadow = this.settings.Border.lvt;
             defaultValue.__MOVE(__GlobalContext.FalseText);
-            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghs.GetString(), defaultValue.GetString(), result, GlobalContext));
+            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.StyleKeys.ElementClock3DLines.GetString(), defaultValue.GetString(), result, GlobalContext));
             // The style value only applies when the lookup reports the expected result. Any string
             // other than TRUE or FALSE keeps the element setting.
-            if ((result.value == __globalcontext.Cmperrors2interfaces.Hjm.hjn))
+            if ((result.value == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
             {
                 if (styleValue.Equals(((object)("TRUE"))))
                 {
@@ -2318,11 +2318,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The image id must be set before painting. Paint skips the image when it is empty.
             this.imageId.__MOVE(this.GetImageId(GlobalContext));
             this.UpdatePivot(GlobalContext);
-            defaultValue.__MOVE(__GlobalContext.ClassicStyle);
-            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghi.GetString(), defaultValue.GetString(), result, GlobalContext));
+            defaultValue.__MOVE(__GlobalContext.ClassicStyleName);
+            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.StyleKeys.ElementMeterCommonArrowDesign.GetString(), defaultValue.GetString(), result, GlobalContext));
             // Only CLASSIC and MODERN change the style. A failed lookup or any other text keeps
             // the current style.
-            if ((result.value == __globalcontext.Cmperrors2interfaces.Hjm.hjn))
+            if ((result.value == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
             {
                 if (styleValue.Equals(((object)("CLASSIC"))))
                 {
@@ -2379,7 +2379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 + System.Math.Min(bounds.Extra1, bounds.Extra2))));
                 bottomRight.Y = ((short)((bounds.Y 
                                 + System.Math.Min(bounds.Extra1, bounds.Extra2))));
-                __globalcontext.Visuelembase.Cq(topLeft, bottomRight, rect, GlobalContext);
+                __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rect, GlobalContext);
             }
             else
             {
@@ -2425,7 +2425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 if ((this.clientDataIndex != -1))
                 {
-                    __globalcontext.Visuelembase.Commands.aqj.ml(this.clientDataIndex, GlobalContext);
+                    __globalcontext.Visuelembase.Commands.Pump.Release(this.clientDataIndex, GlobalContext);
                     this.clientDataIndex = 0;
                 }
             }

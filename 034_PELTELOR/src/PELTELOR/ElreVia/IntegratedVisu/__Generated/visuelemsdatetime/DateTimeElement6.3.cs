@@ -87,8 +87,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // The first key after a cell is selected turns the Editing flag on and empties the
             // cell text. Typing therefore replaces the shown value instead of adding to it. The &
             // 255 keeps Index within one byte.
-            if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) == 0)) {
-                State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.EditFlags.Editing) & 255)));
+            if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) {
+                State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) & 255)));
                 Cells[State.SelectedItem].Text.__MOVE(__GlobalContext.EmptyText);
             }
             // These four key codes end the edit. The Editing flag is cleared, the typed text is
@@ -96,8 +96,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (((keyCode == 13L) 
                         | ((keyCode == 37L) 
                         | ((keyCode == 39L) | (keyCode == 9L))))) {
-                if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0)) {
-                    State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.EditFlags.Editing) & 255)));
+                if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
+                    State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) & 255)));
                 }
                 // The parsed value is masked to 16 bits before formatting. For example, a result
                 // of 70000 would be formatted as 4464.
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         & __globalContext.Visuelembase.Settings.ClientDataSupported)) {
                 ClientHandle = 0;
                 if ((ClientHandle == -1)) {
-                    __globalContext.Visuelembase.Log(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                    __globalContext.Visuelembase.LogMessage(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             // The caption is the translated FormatString. Later, SplitText and RefreshText split
@@ -231,17 +231,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 checksum = Host.Footer.GetUpdateCounter(GlobalContext) & 4294967295L;
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, checksum, GlobalContext) & 4294967295L;
             }
-            if ((Animation != __globalContext.Visuelembase.Constants.NullElement)) {
+            if ((Animation != __globalContext.Visuelembase.Constants2.NullObject)) {
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, Animation.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if ((Animator != __globalContext.Visuelembase.Constants.NullElement)) {
+            if ((Animator != __globalContext.Visuelembase.Constants2.NullObject)) {
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, Animator.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             // When not editing, the checksum covers the segment text formatted from a fixed sample
             // date (DayOfWeek 1, Month 1). It takes the first of CurrentIndex, Bottom, DotPosition
             // and FirstPosition that is not -1. If all are -1, cell 0 is used.
             if (HasSegmentMarks) {
-                if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) == 0)) {
+                if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) {
                     strTmp = segmentText.value;
                     timeValues.DayOfWeek = 1;
                     timeValues.Month = 1;
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // While editing, the raw typed text of every editable cell (Length == 1) is hashed. A
             // keystroke therefore changes the counter before the value is parsed. Here textLength
             // * 2 counts two bytes per character.
-            if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0)) {
+            if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
                 // When a dropdown is present, the last column is the dropdown button, not a text
                 // cell, so it is left out of the scan. This same rule is used in AssignSeparators,
                 // HitTest and HandleNavigation.
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             break;
                         }
                     }
-                    surRect = __globalContext.Visuelembase.GetSlotRect(ChildElements[cell], GlobalContext);
+                    surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[cell], GlobalContext);
                     __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 0, 0, ((short)((depth + 1))), this, GlobalContext);
                     rvo = __globalContext.Visuelembase.Navigation.Unchanged & 4294967295L;
                     return rvo;
@@ -533,9 +533,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         | (result == __globalContext.Visuelembase.Navigation.Changed))) {
                 __globalContext.Visuelembase.SetFocus(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
                 if ((dropdownSelected == false)) {
-                    surRect = __globalContext.Visuelembase.GetSlotRect(ChildElements[State.SelectedItem], GlobalContext);
+                    surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[State.SelectedItem], GlobalContext);
                 } else {
-                    surRect = __globalContext.Visuelembase.GetSlotRect(Geometry, GlobalContext);
+                    surRect = __globalContext.Visuelembase.RegionToRect(Geometry, GlobalContext);
                 }
                 __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 1, 1, ((short)((depth + 1))), this, GlobalContext);
             }
@@ -570,13 +570,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 for (cell = 0; (cell <= lastCell); cell = ((short)((cell + 1)))) {
                     // When the hit cell is not editable, the method returns false at once, without
                     // checking the cells that follow.
-                    if ((__globalContext.Visuelembase.IsPointInSlot(transVk, ChildElements[cell], GlobalContext) != false)) {
+                    if ((__globalContext.Visuelembase.IsPointInRegion(transVk, ChildElements[cell], GlobalContext) != false)) {
                         if ((Cells[cell].Length == 1)) {
                             // An edit still running in another cell is committed, by faking the
                             // commit key, before the selection moves. This keeps a half-typed
                             // value from being lost.
                             if (((cell != State.SelectedItem) 
-                                        & ((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0))) {
+                                        & ((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0))) {
                                 HandleKeyInput(13, 0, GlobalContext);
                             }
                             State.SelectedItem = cell;
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 if (Style.Features.HasDropdown) {
-                    if ((__globalContext.Visuelembase.IsPointInSlot(transVk, Geometry, GlobalContext) != false)) {
+                    if ((__globalContext.Visuelembase.IsPointInRegion(transVk, Geometry, GlobalContext) != false)) {
                         // A click on the button while the calendar is open closes it and leaves
                         // the button selected.
                         if ((IsDropdownOpen(GlobalContext) != false)) {
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             } else {
                 // A click outside the element commits any edit that is running before the element
                 // is deactivated.
-                if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0)) {
+                if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
                     HandleKeyInput(13, 0, GlobalContext);
                 }
                 SetActive2(false, GlobalContext);

@@ -40,10 +40,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				elemBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-ElemRect-BackColor", 0xFFD4D0C8u, value_conv, GlobalContext);
 				selectedBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-BackColor", 0xFFD4D0C8u, value_conv, GlobalContext);
 				selectedFrameColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-FrameColor", 0xFFD4D0C8u, value_conv, GlobalContext);
-				selectedFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-SelectedCell-FontColor", 0xFF000000u, value_conv, GlobalContext);
+				selectedFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-SelectedCell-FontColor", 0xFF000000u, value_conv, GlobalContext);
 				cellBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-BackColor", 0xFFFFFFFFu, value_conv, GlobalContext);
 				cellFrameColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-FrameColor", 0xFFFFFFFFu, value_conv, GlobalContext);
-				cellFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-Cell-FontColor", 0xFF000000u, value_conv, GlobalContext);
+				cellFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-Cell-FontColor", 0xFF000000u, value_conv, GlobalContext);
 				arrowColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowColor", 0xFF000000u, value_conv, GlobalContext);
 				arrowPressedColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowPressedColor", 0xFF000000u, value_conv, GlobalContext);
 				// Colours are kept as 32-bit values in a long, so every assignment masks to the
@@ -71,12 +71,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				Style.mqf.mqb = HoverStyle.mqf.mqb & 0xFFFFFFFF;
 				Style.mqf.ysx = HoverStyle.mqf.ysx & 0xFFFFFFFF;
 			}
-			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.Gcs.ggy.GetString(), 0, value_conv, GlobalContext);
+			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), 0, value_conv, GlobalContext);
 			IsOptionEnabled = (__Predefined.__ConversionFunctions.DINT_TO_INT(optionValue) != 0);
 			// Mode 10 reads AccentColor here, before the block below reuses it as DurationTicks;
 			// moving this check below that block would store the previous accent value.
 			if (Mode == 10) { 
-				long accentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gcs.gev.GetString(), 0xFF999999u, value_conv, GlobalContext);
+				long accentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), 0xFF999999u, value_conv, GlobalContext);
 				AccentColor = accentColor & 0xFFFFFFFF;
 			}
 			// StartTicks always comes from the element back colour; the mode chooses how
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			} else if (Mode == 9) { 
 				Parameters.CurrentTicks = __global.Visuelembase.Fq(Parameters.StartTicks, 225, GlobalContext) & 0xFFFFFFFF;
 			} else if (Mode == 10) { 
-				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gcs.@get.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
+				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonColorBright.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
 				Parameters.CurrentTicks = currentColor & 0xFFFFFFFF;
 				Parameters.DurationTicks = AccentColor & 0xFFFFFFFF;
 			} else { 
@@ -155,8 +155,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The zlv bit marks the state as already initialised; it is set by XOR only while it
 			// is clear, so repeated calls keep an existing selection.
 			if (ClientHandle != -1) { 
-				if ((State.Index & __global.Visuelemsdatetime.Zlt.zlv) == 0) { 
-					State.Index = (short) ((State.Index ^ __global.Visuelemsdatetime.Zlt.zlv) & 0xFF);
+				if ((State.Index & __global.Visuelemsdatetime.DateTimeMasks.Bit2) == 0) { 
+					State.Index = (short) ((State.Index ^ __global.Visuelemsdatetime.DateTimeMasks.Bit2) & 0xFF);
 					State.SelectedItem = -1;
 					State.IsReadOnly = false;
 					State.Style = 0;
@@ -218,9 +218,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (segment == -1) { 
 				return result;
 			}
-			if (DataSource.Segments[segment].vrn == 42 || DataSource.Segments[segment].vrn == 41 || DataSource.Segments[segment].vrn == 47 || DataSource.Segments[segment].vrn == 46 || DataSource.Segments[segment].vrn == 71 || DataSource.Segments[segment].vrn == 72) { 
+			if (DataSource.Segments[segment].code == 42 || DataSource.Segments[segment].code == 41 || DataSource.Segments[segment].code == 47 || DataSource.Segments[segment].code == 46 || DataSource.Segments[segment].code == 71 || DataSource.Segments[segment].code == 72) { 
 				result = 0;
-			} else if (DataSource.Segments[segment].vrn == 44 || DataSource.Segments[segment].vrn == 43 || DataSource.Segments[segment].vrn == 40 || DataSource.Segments[segment].vrn == 45 || DataSource.Segments[segment].vrn == 49 || DataSource.Segments[segment].vrn == 48 || DataSource.Segments[segment].vrn == 52 || DataSource.Segments[segment].vrn == 51 || DataSource.Segments[segment].vrn == 50 || DataSource.Segments[segment].vrn == 63 || DataSource.Segments[segment].vrn == 62 || DataSource.Segments[segment].vrn == 61 || DataSource.Segments[segment].vrn == 60 || DataSource.Segments[segment].vrn == 68 || DataSource.Segments[segment].vrn == 67 || DataSource.Segments[segment].vrn == 70 || DataSource.Segments[segment].vrn == 69 || DataSource.Segments[segment].vrn == 64 || DataSource.Segments[segment].vrn == 65 || DataSource.Segments[segment].vrn == 66) { 
+			} else if (DataSource.Segments[segment].code == 44 || DataSource.Segments[segment].code == 43 || DataSource.Segments[segment].code == 40 || DataSource.Segments[segment].code == 45 || DataSource.Segments[segment].code == 49 || DataSource.Segments[segment].code == 48 || DataSource.Segments[segment].code == 52 || DataSource.Segments[segment].code == 51 || DataSource.Segments[segment].code == 50 || DataSource.Segments[segment].code == 63 || DataSource.Segments[segment].code == 62 || DataSource.Segments[segment].code == 61 || DataSource.Segments[segment].code == 60 || DataSource.Segments[segment].code == 68 || DataSource.Segments[segment].code == 67 || DataSource.Segments[segment].code == 70 || DataSource.Segments[segment].code == 69 || DataSource.Segments[segment].code == 64 || DataSource.Segments[segment].code == 65 || DataSource.Segments[segment].code == 66) { 
 				// The text is read as UINT and masked to 16 bits; text that does not parse as a
 				// number gives the conversion's result.
 				result = __Predefined.__ConversionFunctions.STRING_TO_UINT(Cells[cellIndex].Text) & 0xFFFF;
@@ -236,9 +236,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// Opening sets the zlu bit and closing clears it; IsDropdownOpen reads the same bit,
 			// and other bits of Index are kept.
 			if (open) { 
-				State.Index = (short) ((State.Index | __global.Visuelemsdatetime.Zlt.zlu) & 0xFF);
+				State.Index = (short) ((State.Index | __global.Visuelemsdatetime.DateTimeMasks.Bit1) & 0xFF);
 			} else { 
-				State.Index = (short) ((State.Index & ~__global.Visuelemsdatetime.Zlt.zlu) & 0xFF);
+				State.Index = (short) ((State.Index & ~__global.Visuelemsdatetime.DateTimeMasks.Bit1) & 0xFF);
 			}
 			return result;
 		}
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// finds it not equal to -1 and goes into its initialisation check again.
 			Host.Footer.arn(active, GlobalContext);
 			if (ClientHandle != -1) { 
-				__global.Visuelembase.Commands.aqj.ml(ClientHandle, GlobalContext);
+				__global.Visuelembase.Commands.Pump.Release(ClientHandle, GlobalContext);
 				ClientHandle = 0;
 			}
 			DataSource.UpdateTokens(active, GlobalContext);
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 
 				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akj)) { 
-					point = __global.Visuelembase.Bv(visuEvent, GlobalContext);
+					point = __global.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
 					// the popup.
@@ -357,8 +357,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __global = (__GlobalContext) GlobalContext;
 			long result = 0;
 
-			result = __global.Visuelembase.Cv.aaz & 0xFFFFFFFF;
-			if (action != __global.Visuelembase.Cv.aau && action != __global.Visuelembase.Cv.aav) { 
+			result = __global.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+			if (action != __global.Visuelembase.Constants.StatusNine && action != __global.Visuelembase.Constants.StatusSixteen) { 
 				result = HandleNavigation(clientData, state, previousState, action, parameter, x, y, flags, GlobalContext) & 0xFFFFFFFF;
 			}
 			return result;
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext __global = (__GlobalContext) GlobalContext;
 
-			return (State.Index & __global.Visuelemsdatetime.Zlt.zlu) != 0;
+			return (State.Index & __global.Visuelemsdatetime.DateTimeMasks.Bit1) != 0;
 		}
 
 		public virtual ControlState CreateBoundingRect(IGlobalContext GlobalContext)
@@ -448,13 +448,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasClip = true;
 					}
 					__global.Visuelembase.Hj(Position, slots, GlobalContext);
-					rect = __global.Visuelembase.Cg(slots, GlobalContext);
+					rect = __global.Visuelembase.RegionToRect(slots, GlobalContext);
 					// The rectangle is shrunk by 2 on the right and bottom before the transform
 					// and the clip are applied.
-					__global.Visuelembase.gnl(rect, 0, 0, -2, -2, GlobalContext);
+					__global.Visuelembase.DeflateRect(rect, 0, 0, -2, -2, GlobalContext);
 					Data.GlobalData.ChartMath.sx(rect, GlobalContext);
 					if (hasClip) { 
-						rect = __global.Visuelembase.Cd(rect, clipRect, GlobalContext);
+						rect = __global.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 					}
 					Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
 					if (Style.mqf.baq) { 
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 					// When the stored rectangle is different from the new one, the old area is
 					// also invalidated, so nothing is left behind after a move.
-					if (!__global.Visuelembase.Ca(State.Handler, rect, GlobalContext)) { 
+					if (!__global.Visuelembase.RectsEqual(State.Handler, rect, GlobalContext)) { 
 						Data.GlobalData.Canvas.Invalidate(State.Handler, GlobalContext);
 					}
 					State.Handler = (VisuRectangle) rect.__getDeepCopy(GlobalContext);

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The clip rectangle set here is removed again by auw at the end; both calls must stay
             // paired on every path, so no early return may be placed between them.
-            clipRect = globalContext.Visuelembase.Cg(this.Bounds, globalContext);
+            clipRect = globalContext.Visuelembase.RegionToRect(this.Bounds, globalContext);
             this.Data.GlobalData.ChartMath.auk(clipRect, this.Data.PaintBuffer, globalContext);
             useSingleText = false;
 
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (globalContext.Visuelembase.Cf(paintFlags, this.StaticStateSet, GlobalContext))
                 {
                     bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
-                    globalContext.Visuelembase.Bt(bounds, this.LineWidth, GlobalContext);
+                    globalContext.Visuelembase.InflateRegion(bounds, this.LineWidth, GlobalContext);
                     if (this.ComputeVisibility(paintFlags, GlobalContext))
                     {
                         result = this.PaintContent(paintFlags, GlobalContext);
@@ -532,25 +532,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (month == 1)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthJanuary, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthJanuary, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 2)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthFebruary, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthFebruary, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 3)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthMarch, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthMarch, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 4)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthApril, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthApril, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 5)
@@ -562,43 +562,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         else if (month == 6)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthJune, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthJune, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 7)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthJuly, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthJuly, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 8)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthAugust, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthAugust, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 9)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthSeptember, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthSeptember, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 10)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthOctober, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthOctober, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 11)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthNovember, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthNovember, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 12)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthDecember, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthDecember, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             corners.Items[3].X = 0;
             corners.Items[3].Y = size.Y;
 
-            result = globalContext.Visuelembase.Cg(corners, GlobalContext);
+            result = globalContext.Visuelembase.RegionToRect(corners, GlobalContext);
             return result;
         }
 
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             else
             {
                 // The element which is to be edited is not known
-                globalContext.Visuelembase.Gb(
+                globalContext.Visuelembase.LogMessage(
                     new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(91, "VisuFbDateTimePicker.HanldeOpen: The element id for the input position cannot be determined")
                     , globalContext.Cmplog.EventFlags.FlagA
                     , GlobalContext);
@@ -802,7 +802,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Mode 8 draws only the arrow button; all other modes draw the full calendar frame.
             if (this.Mode != 8)
             {
-                globalContext.Visuelembase.Commands.Drawer.axf(this.Geometry, false, colors, direction, this.Data, GlobalContext);
+                globalContext.Visuelembase.Commands.Drawer.DrawByStateSimple(this.Geometry, false, colors, direction, this.Data, GlobalContext);
             }
             else
             {

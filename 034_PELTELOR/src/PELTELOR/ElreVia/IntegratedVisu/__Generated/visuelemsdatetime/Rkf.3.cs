@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Every step masks with 4294967295 to keep the running checksum in the unsigned 32-bit
             // range, so 4294967301 becomes 5. This first term adds 1 while Rrf.rrg is set in
             // rag.rlc and 0 otherwise, so toggling that bit alone changes the sum.
-            checksum = __glob.Visuelembase.VisuFctAddChecksum(base.GetUpdateCounter(GlobalContext),__ConversionFunctions.BOOL_TO_UDINT(((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0) ), GlobalContext) & 4294967295L;
+            checksum = __glob.Visuelembase.VisuFctAddChecksum(base.GetUpdateCounter(GlobalContext),__ConversionFunctions.BOOL_TO_UDINT(((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) ), GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpb, GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpc, GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpd, GlobalContext) & 4294967295L;
@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             if (this.rng)
             {
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rre) == 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                 {
                     textBuffer = cellText.value;
                     // sampleTime is a fresh Fqn with only bpk and bpc set to 1, not rag.rld. This
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
                 }
             }
-            if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rre) != 0)
+            if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)
             {
                 if (this.rki.hwe.baq)
                 {
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if (this.rkt[loopIndex].rnu == 1)
                     {
                         textBuffer = this.rkt[loopIndex].rnt.value;
-                        textLength = __glob.Stringutils.cwm(this.rkt[loopIndex].rnt.value, GlobalContext);
+                        textLength = __glob.Stringutils.esg(this.rkt[loopIndex].rnt.value, GlobalContext);
                         // Hashes textLength*2 bytes, two per character counted by cwm, so 6
                         // characters give 12 bytes.
                         partChecksum = __glob.Visuelembase.fqe(textBuffer, textLength * 2, GlobalContext) & 4294967295L;
@@ -225,19 +225,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             long result = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             IVisualElementIEC popupElement = null;
-            long status = __glob.Visuelembase.Cv.aay;
+            long status = __glob.Visuelembase.Constants.LevelZero;
             short lastCell = 0;
             bool arrowSelected = false;
             short cellIndex = 0;
             bool handled = false;
-            if (this.acy(GlobalContext))
+            if (this.ShouldRedraw(GlobalContext))
             {
                 if (__glob.Visuelembase.Bp(ux,uy,ada,adb,adc, GlobalContext))
                 {
                     handled = false;
                     // While both baq and Rrf.rrg are set, an event whose ux.afq is rlk.rlv is
                     // handed to it first.
-                    if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                    if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                     {
                         popupElement = rlk.rlv;
                         if (ux.Element == popupElement)
@@ -246,20 +246,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // An aaz from rlk.rlv puts focus back on the arrow slot rkv-1, clears
                             // Rrf.rrg and turns the status into abd. Any other status is returned
                             // unchanged with rag.rlg set to -1, and the focus frame is not drawn.
-                            if (status == __glob.Visuelembase.Cv.aaz)
+                            if (status == __glob.Visuelembase.Constants.LevelOne)
                             {
                                 this.rag.rlg = (short)(this.rkv - 1);
                                 arrowSelected = true;
-                                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                                 {
                                     // The XOR is guarded by a test of the same bit, so it can only
                                     // clear Rrf.rrg. The & 255 keeps rlc to its low 8 bits. Every
                                     // guarded toggle of rrg, rrh and rre below follows this
                                     // pattern.
-                                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                                 }
                                 this.rly = false;
-                                status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                 handled = true;
                             }
                             else
@@ -276,19 +276,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // slot rkv-1 it leaves the element through rpv(false) with aaz. Without
                         // the arrow, rkv-1 is the last text cell, so the same test leaves from
                         // there.
-                        if (acf == __glob.Visuelembase.Cv.aam || acf == __glob.Visuelembase.Cv.aas)
+                        if (acf == __glob.Visuelembase.Constants.StatusOne || acf == __glob.Visuelembase.Constants.StatusSeven)
                         {
                             if (this.rag.rlg == -1)
                             {
                                 this.rag.rlg = 0;
                             }
-                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                             {
-                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             }
                             if (this.rag.rlg == -1)
                             {
-                                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                             }
                             else
                             {
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     this.rag.rlg = -1;
                                     this.rpv(false, GlobalContext);
-                                    status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                    status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                                 }
                                 else
                                 {
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                         if (this.rag.rlg + 1 == this.rkv - 1)
                                         {
                                             this.rag.rlg =(short)(this.rag.rlg + 1);
-                                            status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                            status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                             arrowSelected = true;
                                         }
                                     }
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                             if (this.rkt[cellIndex].rnu == 1)
                                             {
                                                 this.rag.rlg = cellIndex;
-                                                status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                                status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                                 break;
                                             }
                                         }
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 }
                             }
                         }
-                        else if (acf == __glob.Visuelembase.Cv.aan || acf == __glob.Visuelembase.Cv.aaq)
+                        else if (acf == __glob.Visuelembase.Constants.StatusTwo || acf == __glob.Visuelembase.Constants.StatusFive)
                         {
                             // Backward move. From no focus it starts at rkv-1, and from slot 0 it
                             // leaves the element with aaz.
@@ -343,15 +343,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 this.rag.rlg = (short)(this.rkv - 1);
                             }
-                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                             {
-                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             }
                             if (this.rag.rlg == 0)
                             {
                                 this.rag.rlg = -1;
                                 this.rpv(false, GlobalContext);
-                                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                             }
                             else
                             {
@@ -363,24 +363,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     if (this.rkt[cellIndex].rnu == 1)
                                     {
                                         this.rag.rlg = cellIndex;
-                                        status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                        status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                         break;
                                     }
                                 }
                             }
                         }
-                        else if (acf == __glob.Visuelembase.Cv.aat || acf == __glob.Visuelembase.Cv.aar)
+                        else if (acf == __glob.Visuelembase.Constants.StatusEight || acf == __glob.Visuelembase.Constants.StatusSix)
                         {
                             // While Rrf.rrg is set, ux.afp[adc] is cleared to -1 and the event
                             // goes to rlk.rlv. An aay from it becomes abd and drops the element
                             // focus. The result is returned without drawing the frame.
-                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                             {
                                 ux.SecondarySlots[adc] =  -1;
                                 status = rlk.rlv.ads(qo,ux,uy,acf,acg,ada,adb,adc, GlobalContext) & 4294967295L;
-                                if (status == __glob.Visuelembase.Cv.aay)
+                                if (status == __glob.Visuelembase.Constants.LevelZero)
                                 {
-                                    status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                    status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                     this.rag.rlg = -1;
                                 }
                                 result = status & 4294967295L;
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // starts at cell 0.
                             if (this.rki.hwe.baq & this.rag.rlg == this.rkv - 1)
                             {
-                                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                                 this.rag.rlg = -1;
                             }
                             else
@@ -399,12 +399,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     this.rag.rlg = 0;
                                 }
-                                status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                             }
                         }
                         else
                         {
-                            status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                            status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                         }
                     }
                 }
@@ -423,29 +423,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             break;
                         }
                     }
-                    focusRect = __glob.Visuelembase.Cg(this.rku[cellIndex], GlobalContext);
+                    focusRect = __glob.Visuelembase.RegionToRect(this.rku[cellIndex], GlobalContext);
                     __glob.Visuelembase.Bq(this.Data,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
-                    result = __glob.Visuelembase.Cv.aay & 4294967295L;
+                    result = __glob.Visuelembase.Constants.LevelZero & 4294967295L;
                     return result;
                 }
             }
             else
             {
-                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             // Every path that gets here with aay or abd has set rag.rlg to a slot, so rku[rag.rlg]
             // is indexed in range. The arrow slot uses rlw instead of rku.
-            if (status == __glob.Visuelembase.Cv.aay  | status == __glob.Visuelembase.Cv.abd )
+            if (status == __glob.Visuelembase.Constants.LevelZero  | status == __glob.Visuelembase.Constants.LevelFive )
             {
                 __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                 uy.Element = this;
                 if (!arrowSelected)
                 {
-                    focusRect = __glob.Visuelembase.Cg(this.rku[this.rag.rlg], GlobalContext);
+                    focusRect = __glob.Visuelembase.RegionToRect(this.rku[this.rag.rlg], GlobalContext);
                 }
                 else
                 {
-                    focusRect = __glob.Visuelembase.Cg(this.rlw, GlobalContext);
+                    focusRect = __glob.Visuelembase.RegionToRect(this.rlw, GlobalContext);
                 }
                 __glob.Visuelembase.Bq(this.Data,uy,focusRect,1,1,(short)(adc + 1), GlobalContext);
             }
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short lastCell = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
             result = false;
-            point = __glob.Visuelembase.Bv(vk, GlobalContext);
+            point = __glob.Visuelembase.GetEventPoint(vk, GlobalContext);
             point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
             if (__glob.Visuelemsdatetime.rjq(point,this.Position, GlobalContext))
             {
@@ -483,14 +483,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // The first cell whose rku contains the point decides the result. If that cell
                     // is inactive, the method returns false without trying later cells or the
                     // arrow.
-                    if (__glob.Visuelembase.Cl(point,this.rku[index], GlobalContext))
+                    if (__glob.Visuelembase.IsPointInRegion(point,this.rku[index], GlobalContext))
                     {
                         if (this.rkt[index].rnu == 1)
                         {
                             this.rag.rlg = index;
-                            if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                            if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                             {
-                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             }
                             // When rqt is false, the cell text and its format code go to eai.
                             // Otherwise rpv(true) runs unless rqk already returns true.
@@ -517,12 +517,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 if (this.rki.hwe.baq)
                 {
-                    if (__glob.Visuelembase.Cl(point,this.rlw, GlobalContext))
+                    if (__glob.Visuelembase.IsPointInRegion(point,this.rlw, GlobalContext))
                     {
                         // This XOR is not guarded, so each hit on the arrow toggles Rrf.rrg
                         // between open and closed.
-                        this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
-                        if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                        this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
+                        if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                         {
                             // The bounds of rlk.rlv are set from rpj and updated only when rno is
                             // 0.
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if (__glob.Visuelembase.Commands.IsRunning)
                                 {
-                                    __glob.Visuelembase.Commands.aqh.bbp(this,Data, GlobalContext);
+                                    __glob.Visuelembase.Commands.StyleFallback.SetTarget(this,Data, GlobalContext);
                                 }
                             }
                         }
@@ -565,15 +565,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Pointer is outside amg. With Rrf.rre set, rob(13, 0) runs before focus is
                 // dropped and Rrf.rrg is cleared.
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rre) != 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)
                 {
                     this.rob(13, 0, GlobalContext);
                 }
                 this.rpv(false, GlobalContext);
                 this.rag.rlg = -1;
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                 {
-                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                 }
             }
             return result;
@@ -646,7 +646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             triangle.fl = 3;
             triangle.ahv = points;
             this.Data.GlobalData.ChartMath.su(triangle, GlobalContext);
-            if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+            if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
             {
                 colors.SecondaryColor = this.rki.hwe.qzc & 4294967295L;
                 colors.PrimaryColor = this.rki.hwe.qzc & 4294967295L;
@@ -786,9 +786,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // already set and keep rag.rlg.
             if (this.rbd != -1)
             {
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrh) == 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit2) == 0)
                 {
-                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrh) & 255);
+                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit2) & 255);
                     this.rag.rlg = -1;
                 }
             }

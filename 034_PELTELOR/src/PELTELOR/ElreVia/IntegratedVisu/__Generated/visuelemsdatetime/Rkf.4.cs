@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool lw_Result = default(bool);
             this.Visualisation = adv;
-            this.aov(adv, GlobalContext);
+            this.AttachVisualisation(adv, GlobalContext);
             return lw_Result;
         }
         
@@ -42,10 +42,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (this.IsEnabled) {
                 if (lc_GlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext)) {
                     lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
-                    lc_GlobalContext.Visuelembase.Bt(lsTmp, this.LineWidth, GlobalContext);
+                    lc_GlobalContext.Visuelembase.InflateRegion(lsTmp, this.LineWidth, GlobalContext);
                     
-                    if (this.Data.GlobalData.ChartMath.rb(lsTmp, this.Data, GlobalContext)) {
-                        lOutput = this.amv(nb, GlobalContext);
+                    if (this.Data.GlobalData.ChartMath.DrawRegion(lsTmp, this.Data, GlobalContext)) {
+                        lOutput = this.PaintContent(nb, GlobalContext);
                     }
                 }
             }
@@ -380,73 +380,73 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 for (i = 1; (i <= 12); i = ((short)((i + 1)))) {
                     if ((1 == i)) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                        this.rmf.frm(__GlobalContext.__lit31, nameBuffer, 0, writtenWrapper, GlobalContext);
+                        this.rmf.frm(__GlobalContext.ShortMonthJan, nameBuffer, 0, writtenWrapper, GlobalContext);
                         written = writtenWrapper.value;
                     }
                     else {
                         if ((2 == i)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                            this.rmf.frm(__GlobalContext.__lit32, nameBuffer, 0, writtenWrapper, GlobalContext);
+                            this.rmf.frm(__GlobalContext.ShortMonthFeb, nameBuffer, 0, writtenWrapper, GlobalContext);
                             written = writtenWrapper.value;
                         }
                         else {
                             if ((3 == i)) {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                this.rmf.frm(__GlobalContext.__lit33, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                this.rmf.frm(__GlobalContext.ShortMonthMar, nameBuffer, 0, writtenWrapper, GlobalContext);
                                 written = writtenWrapper.value;
                             }
                             else {
                                 if ((4 == i)) {
                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                    this.rmf.frm(__GlobalContext.__lit34, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                    this.rmf.frm(__GlobalContext.ShortMonthApr, nameBuffer, 0, writtenWrapper, GlobalContext);
                                     written = writtenWrapper.value;
                                 }
                                 else {
                                     if ((5 == i)) {
                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                        this.rmf.frm(__GlobalContext.__lit35, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                        this.rmf.frm(__GlobalContext.ShortMonthMay, nameBuffer, 0, writtenWrapper, GlobalContext);
                                         written = writtenWrapper.value;
                                     }
                                     else {
                                         if ((6 == i)) {
                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                            this.rmf.frm(__GlobalContext.__lit36, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                            this.rmf.frm(__GlobalContext.ShortMonthJun, nameBuffer, 0, writtenWrapper, GlobalContext);
                                             written = writtenWrapper.value;
                                         }
                                         else {
                                             if ((7 == i)) {
                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                this.rmf.frm(__GlobalContext.__lit37, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                this.rmf.frm(__GlobalContext.ShortMonthJul, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                 written = writtenWrapper.value;
                                             }
                                             else {
                                                 if ((8 == i)) {
                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                    this.rmf.frm(__GlobalContext.__lit38, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                    this.rmf.frm(__GlobalContext.ShortMonthAug, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                     written = writtenWrapper.value;
                                                 }
                                                 else {
                                                     if ((9 == i)) {
                                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                        this.rmf.frm(__GlobalContext.__lit39, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                        this.rmf.frm(__GlobalContext.ShortMonthSep, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                         written = writtenWrapper.value;
                                                     }
                                                     else {
                                                         if ((10 == i)) {
                                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                            this.rmf.frm(__GlobalContext.__lit40, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                            this.rmf.frm(__GlobalContext.ShortMonthOct, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                             written = writtenWrapper.value;
                                                         }
                                                         else {
                                                             if ((11 == i)) {
                                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                this.rmf.frm(__GlobalContext.__lit41, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                this.rmf.frm(__GlobalContext.ShortMonthNov, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                 written = writtenWrapper.value;
                                                             }
                                                             else {
                                                                 if ((12 == i)) {
                                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                    this.rmf.frm(__GlobalContext.__lit42, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                    this.rmf.frm(__GlobalContext.ShortMonthDec, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                     written = writtenWrapper.value;
                                                                 }
                                                                 else {
@@ -464,14 +464,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // The first match wins, so if a name appears twice the lower month number is
                     // returned.
-                    if ((0 == lc_GlobalContext.Stringutils.fsm(nameBuffer, rrs.value, GlobalContext))) {
+                    if ((0 == lc_GlobalContext.Stringutils.CompareStrings(nameBuffer, rrs.value, GlobalContext))) {
                         rrt.value = i;
                         result = true;
                         return result;
                     }
                     // The buffer and the write count are reset before the next name. Otherwise the
                     // old text could stay behind a shorter name.
-                    monthName.__MOVE(__GlobalContext.__lit3);
+                    monthName.__MOVE(__GlobalContext.EmptyText);
                     written = 0;
                 }
             }
@@ -481,73 +481,73 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     for (i = 1; (i <= 12); i = ((short)((i + 1)))) {
                         if ((1 == i)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                            this.rmf.frm(__GlobalContext.__lit5, nameBuffer, 0, writtenWrapper, GlobalContext);
+                            this.rmf.frm(__GlobalContext.LongMonthJanuary, nameBuffer, 0, writtenWrapper, GlobalContext);
                             written = writtenWrapper.value;
                         }
                         else {
                             if ((2 == i)) {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                this.rmf.frm(__GlobalContext.__lit6, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                this.rmf.frm(__GlobalContext.LongMonthFebruary, nameBuffer, 0, writtenWrapper, GlobalContext);
                                 written = writtenWrapper.value;
                             }
                             else {
                                 if ((3 == i)) {
                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                    this.rmf.frm(__GlobalContext.__lit7, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                    this.rmf.frm(__GlobalContext.LongMonthMarch, nameBuffer, 0, writtenWrapper, GlobalContext);
                                     written = writtenWrapper.value;
                                 }
                                 else {
                                     if ((4 == i)) {
                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                        this.rmf.frm(__GlobalContext.__lit8, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                        this.rmf.frm(__GlobalContext.LongMonthApril, nameBuffer, 0, writtenWrapper, GlobalContext);
                                         written = writtenWrapper.value;
                                     }
                                     else {
                                         if ((5 == i)) {
                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                            this.rmf.frm(__GlobalContext.__lit9, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                            this.rmf.frm(__GlobalContext.MonthNameMay, nameBuffer, 0, writtenWrapper, GlobalContext);
                                             written = writtenWrapper.value;
                                         }
                                         else {
                                             if ((6 == i)) {
                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                this.rmf.frm(__GlobalContext.__lit10, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                this.rmf.frm(__GlobalContext.LongMonthJune, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                 written = writtenWrapper.value;
                                             }
                                             else {
                                                 if ((7 == i)) {
                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                    this.rmf.frm(__GlobalContext.__lit11, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                    this.rmf.frm(__GlobalContext.LongMonthJuly, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                     written = writtenWrapper.value;
                                                 }
                                                 else {
                                                     if ((8 == i)) {
                                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                        this.rmf.frm(__GlobalContext.__lit12, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                        this.rmf.frm(__GlobalContext.LongMonthAugust, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                         written = writtenWrapper.value;
                                                     }
                                                     else {
                                                         if ((9 == i)) {
                                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                            this.rmf.frm(__GlobalContext.__lit13, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                            this.rmf.frm(__GlobalContext.LongMonthSeptember, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                             written = writtenWrapper.value;
                                                         }
                                                         else {
                                                             if ((10 == i)) {
                                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                this.rmf.frm(__GlobalContext.__lit14, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                this.rmf.frm(__GlobalContext.LongMonthOctober, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                 written = writtenWrapper.value;
                                                             }
                                                             else {
                                                                 if ((11 == i)) {
                                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                    this.rmf.frm(__GlobalContext.__lit15, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                    this.rmf.frm(__GlobalContext.LongMonthNovember, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                     written = writtenWrapper.value;
                                                                 }
                                                                 else {
                                                                     if ((12 == i)) {
                                                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                        this.rmf.frm(__GlobalContext.__lit16, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                        this.rmf.frm(__GlobalContext.LongMonthDecember, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                         written = writtenWrapper.value;
                                                                     }
                                                                     else {
@@ -563,12 +563,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 }
                             }
                         }
-                        if ((0 == lc_GlobalContext.Stringutils.fsm(nameBuffer, rrs.value, GlobalContext))) {
+                        if ((0 == lc_GlobalContext.Stringutils.CompareStrings(nameBuffer, rrs.value, GlobalContext))) {
                             rrt.value = i;
                             result = true;
                             return result;
                         }
-                        monthName.__MOVE(__GlobalContext.__lit3);
+                        monthName.__MOVE(__GlobalContext.EmptyText);
                         written = 0;
                     }
                 }
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             if (this.rpw(GlobalContext)) {
-                this.Data.InputData.Animation.afw = false;
+                this.Data.InputData.Animation.IsLocked = false;
             }
         }
         
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             else {
                 if (lis) {
                     ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = this.ksh;
-                    this.Data.InputData.Animation.afw = lis;
+                    this.Data.InputData.Animation.IsLocked = lis;
                     // The focus entries in the shared context and in ami are set together, so rpw
                     // and afq stay in step.
                     this.Data.InputData.Animation.Element = this;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // afq and afw are cleared in the same step as __Rkf__rnq, so afq never
                         // points at an element that has given up the focus.
                         this.Data.InputData.Animation.Element = null;
-                        this.Data.InputData.Animation.afw = lis;
+                        this.Data.InputData.Animation.IsLocked = lis;
                     }
                 }
             }

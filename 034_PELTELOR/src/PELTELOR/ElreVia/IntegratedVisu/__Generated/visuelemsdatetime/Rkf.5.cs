@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn dateTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
 			bool clipPushed = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cwp previousClip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cwp(GlobalContext);
-			if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+			if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 			{
 				{
 					clipPushed = rag.jvx.cyh(GlobalContext);
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akh | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akj)
 				{
 					{
-						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
+						point = PELTELOR_OPER.Visuelembase.GetEventPoint(vk, GlobalContext);
 						point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
 						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{
@@ -85,14 +85,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 												if (rlk.rlv.rcu(GlobalContext)) 
 												{
 													{
-														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 														{
 															{
 																// XOR clears the flag only because the line above
 																// tested it set; without that test the same XOR
 																// would switch the flag back on. The mask to 255
 																// keeps the stored flags within the low byte.
-																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) & 255);
+																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
 															}
 														}
 														// rlg is set to rkv minus 1, and rqc treats rlg as
@@ -128,13 +128,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 												if (rlk.rlv.rcu(GlobalContext)) 
 												{
 													{
-														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 														{
 															{
 																// XOR clears the flag only because the line above
 																// tested it set; the result is masked to the low
 																// byte.
-																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) & 255);
+																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
 															}
 														}
 														if (rly)
@@ -160,13 +160,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 								{
 									{
-										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 										{
 											{
 												// XOR is a toggle, so the preceding set-bit test is
 												// what makes it a clear. Dropping the test would
 												// re-arm the flag on a click outside the popup.
-												rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) & 255);
+												rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
 											}
 										}
 										if (rly)
@@ -218,34 +218,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit17, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayMon, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit18, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayTue, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit19, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayWed, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit20, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayThu, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit21, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayFri, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit22, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySat, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit23, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySun, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							if (0 == PELTELOR_OPER.Stringutils.fsm(buffer, rru.value, GlobalContext))
+							if (0 == PELTELOR_OPER.Stringutils.CompareStrings(buffer, rru.value, GlobalContext))
 							{
 								{
 									rrv.value = index;
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 							// The buffer is reset after each name so a shorter following name does
 							// not inherit characters from a longer one.
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -271,34 +271,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit24, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayMonday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit25, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayTuesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit26, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayWednesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit27, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayThursday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit28, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayFriday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit29, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySaturday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit30, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySunday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							if (0 == PELTELOR_OPER.Stringutils.fsm(buffer, rru.value, GlobalContext))
+							if (0 == PELTELOR_OPER.Stringutils.CompareStrings(buffer, rru.value, GlobalContext))
 							{
 								{
 									rrv.value = index;
@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									return found;
 								}
 							}
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -354,39 +354,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit17, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayMon, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit18, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayTue, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit19, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayWed, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit20, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayThu, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit21, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayFri, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit22, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySat, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit23, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySun, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							currentLength = PELTELOR_OPER.Stringutils.cwm(buffer, GlobalContext);
+							currentLength = PELTELOR_OPER.Stringutils.esg(buffer, GlobalContext);
 							if (currentLength > maxLength)
 							{
 								maxLength = currentLength;
 							}
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -402,39 +402,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit24, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayMonday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit25, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayTuesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit26, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayWednesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit27, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayThursday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit28, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayFriday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit29, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySaturday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit30, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySunday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							currentLength = PELTELOR_OPER.Stringutils.cwm(buffer, GlobalContext);
+							currentLength = PELTELOR_OPER.Stringutils.esg(buffer, GlobalContext);
 							if (currentLength > maxLength)
 							{
 								maxLength = currentLength;
 							}
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(maxLength);
 			return result;
 		}
-		public override void alb (IGlobalContext GlobalContext)
+		public override void Deactivate (IGlobalContext GlobalContext)
 		{
 		}
 		/// <summary>

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 //Declaration Code For Class PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uqs
 public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {	
-	public override bool aov( PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public override bool AttachVisualisation( PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		bool i = false;
@@ -40,7 +40,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			uhu = 0;
 			if ( uhu == -1 )
 			{
-				GF.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), GF.Cmplog.EventFlags.FlagC, GlobalContext );
+				GF.Visuelembase.LogMessage( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), GF.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
 		uqy.__MOVE( qei );
@@ -52,7 +52,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			kca = false;
 			utf.lmc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uth) uuk.__getDeepCopy( GlobalContext );
 			utf.utm = uuj;
-			utf.utq.uji = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Ufm) uji.__getDeepCopy( GlobalContext );
+			utf.utq.uji = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeVisu) uji.__getDeepCopy( GlobalContext );
 			utf.utq.ujg = ujg;
 			// utq receives its copied settings first, then Initialize, aov and ukt run in that
 			// order.
@@ -87,7 +87,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// Every sum is masked with 4294967295L (0xFFFFFFFF) to stay in UDINT range; for example,
 		// 4294967301 becomes 5. The uyd bit adds 1 when set and 0 when clear, so its state takes
 		// part in the checksum.
-		i = GF.Visuelembase.VisuFctAddChecksum( base.GetUpdateCounter( GlobalContext ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT( ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) ), GlobalContext ) & 4294967295L;
+		i = GF.Visuelembase.VisuFctAddChecksum( base.GetUpdateCounter( GlobalContext ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT( ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) ), GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpb, GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpc, GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpd, GlobalContext ) & 4294967295L;
@@ -113,7 +113,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		}
 		if ( uub )
 		{
-			if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyb ) == 0 )
+			if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit0 ) == 0 )
 			{
 				j = k.value;
 				l.bpk = 1;
@@ -154,7 +154,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 			}
 		}
-		if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyb ) != 0 )
+		if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit0 ) != 0 )
 		{
 			// With baq set, slot uss-1 is not a text field: ads registers utr instead of
 			// url[uss-1] when focus moves there. Loops over urk therefore stop at uss-2.
@@ -172,7 +172,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				if ( urk[o].uup == 1 )
 				{
 					j = urk[o].uuo.value;
-					q = GF.Stringutils.dmn( urk[o].uuo.value, GlobalContext );
+					q = GF.Stringutils.esg( urk[o].uuo.value, GlobalContext );
 					// q characters are hashed as q * 2 bytes, two bytes per .NET char.
 					m = GF.Visuelembase.gyw( j, q * 2, GlobalContext ) & 4294967295L;
 					i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
@@ -307,12 +307,12 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		short j = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC l = null;
-		long m = GF.Visuelembase.Cv.aay;
+		long m = GF.Visuelembase.Constants.LevelZero;
 		short n = 0;
 		bool o = false;
 		short p = 0;
 		bool q = false;
-		if ( acy( GlobalContext ) )
+		if ( ShouldRedraw( GlobalContext ) )
 		{
 			if ( GF.Visuelembase.Bp( ux, uy, ada, adb, adc, GlobalContext ) )
 			{
@@ -321,22 +321,22 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				// event goes to utq first. An aaz result from utq moves focus to slot uss-1,
 				// clears uyd and sets q so the key handling below is skipped. Any other result is
 				// returned directly, with utd reset to -1.
-				if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+				if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 				{
 					l = utf.utq;
 					if ( ux.Element == (object) l )
 					{
 						m = utf.utq.ads( qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext ) & 4294967295L;
-						if ( m == GF.Visuelembase.Cv.aaz )
+						if ( m == GF.Visuelembase.Constants.LevelOne )
 						{
 							ugv.utd = ( short ) ( uss - 1 );
 							o = true;
-							if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) != 0 )
+							if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) != 0 )
 							{
-								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
+								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) & 255);
 							}
 							utt = false;
-							m = GF.Visuelembase.Cv.abd & 4294967295L;
+							m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 							q = true;
 						}
 						else
@@ -349,7 +349,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				}
 				if (  !( q ) )
 				{
-					if ( acf == GF.Visuelembase.Cv.aam || acf == GF.Visuelembase.Cv.aas )
+					if ( acf == GF.Visuelembase.Constants.StatusOne || acf == GF.Visuelembase.Constants.StatusSeven )
 					{
 
 						// Entering forwards with no focus starts at slot 0.
@@ -357,13 +357,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						{
 							ugv.utd = 0;
 						}
-						if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+						if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 						{
-							ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
+							ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) & 255);
 						}
 						if ( ugv.utd == -1 )
 						{
-							m = GF.Visuelembase.Cv.aaz & 4294967295L;
+							m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 						}
 						else
 						{
@@ -373,7 +373,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 							{
 								ugv.utd = -1;
 								uwq( false,GlobalContext );
-								m = GF.Visuelembase.Cv.aaz & 4294967295L;
+								m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 							}
 							else
 							{
@@ -385,7 +385,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 									if ( ugv.utd + 1 == uss - 1 )
 									{
 										ugv.utd = ( short ) ( ugv.utd + 1 );
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 										o = true;
 									}
 								}
@@ -402,7 +402,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 										if ( urk[j].uup == 1 )
 										{
 											ugv.utd = j;
-											m = GF.Visuelembase.Cv.abd & 4294967295L;
+											m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 											break;
 										}
 									}
@@ -412,7 +412,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					}
 					else
 					{
-						if ( acf == GF.Visuelembase.Cv.aan || acf == GF.Visuelembase.Cv.aaq )
+						if ( acf == GF.Visuelembase.Constants.StatusTwo || acf == GF.Visuelembase.Constants.StatusFive )
 						{
 							// Entering backwards with no focus starts from uss-1, so the search
 							// below begins at uss-2.
@@ -420,16 +420,16 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 							{
 								ugv.utd = ( short ) ( uss - 1 );
 							}
-							if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+							if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 							{
-								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
+								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) & 255);
 							}
 							// Moving backward from slot 0 leaves the element in the same way.
 							if ( ugv.utd == 0 )
 							{
 								ugv.utd = -1;
 								uwq( false,GlobalContext );
-								m = GF.Visuelembase.Cv.aaz & 4294967295L;
+								m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 							}
 							else
 							{
@@ -438,7 +438,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 									if ( urk[j].uup == 1 )
 									{
 										ugv.utd = j;
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 										break;
 									}
 									}
@@ -446,18 +446,18 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						}
 						else
 						{
-							if ( acf == GF.Visuelembase.Cv.aat || acf == GF.Visuelembase.Cv.aar )
+							if ( acf == GF.Visuelembase.Constants.StatusEight || acf == GF.Visuelembase.Constants.StatusSix )
 							{
-								if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+								if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 								{
 									// afp at this depth is set to -1 before the event goes to utq.
 									// An aay result from utq becomes abd, and this element drops
 									// its own field focus.
 									ux.SecondarySlots[adc] = -1;
 									m = utf.utq.ads( qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext ) & 4294967295L;
-									if ( m == GF.Visuelembase.Cv.aay )
+									if ( m == GF.Visuelembase.Constants.LevelZero )
 									{
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 										ugv.utd = -1;
 									}
 									i = m & 4294967295L;
@@ -467,7 +467,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 								{
 									if ( uqz.juf.baq & ugv.utd == uss - 1 )
 									{
-										m = GF.Visuelembase.Cv.aaz & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 										ugv.utd = -1;
 									}
 									else
@@ -476,13 +476,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 										{
 											ugv.utd = 0;
 										}
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 							}
 						}
 					}
 					else
 					{
-								m = GF.Visuelembase.Cv.aaz & 4294967295L;
+								m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 					}
 				}
 				}
@@ -502,29 +502,29 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						break;
 					}
 				}
-				k = GF.Visuelembase.Cg( url[p], GlobalContext );
+				k = GF.Visuelembase.RegionToRect( url[p], GlobalContext );
 				GF.Visuelembase.Bq( Data, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
-				i = GF.Visuelembase.Cv.aay & 4294967295L;
+				i = GF.Visuelembase.Constants.LevelZero & 4294967295L;
 				return i;
 			}
 		}
 		else
 		{
-			m = GF.Visuelembase.Cv.aaz & 4294967295L;
+			m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 		}
 		// Both aay and abd rebuild the focus chain. The element rectangle goes in at depth adc,
 		// then the focused field, or utr when o is set, at adc+1.
-		if ( m == GF.Visuelembase.Cv.aay | m == GF.Visuelembase.Cv.abd )
+		if ( m == GF.Visuelembase.Constants.LevelZero | m == GF.Visuelembase.Constants.LevelFive )
 		{
 			GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 			uy.Element = this;
 			if (  !( o ) )
 			{
-				k = GF.Visuelembase.Cg( url[ugv.utd], GlobalContext );
+				k = GF.Visuelembase.RegionToRect( url[ugv.utd], GlobalContext );
 			}
 			else
 			{
-				k = GF.Visuelembase.Cg( utr, GlobalContext );
+				k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
 			}
 			GF.Visuelembase.Bq( Data, uy, k, 1, 1, ( short ) ( adc + 1 ), GlobalContext );
 		}
@@ -541,13 +541,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		GF.Visuelembase.Cll( Position, j, GlobalContext );
 		if ( kkh == 10 )
 		{
-			GF.Visuelembase.Bi( j, 0, 0, 0, -1, GlobalContext );
+			GF.Visuelembase.DeflateRegion( j, 0, 0, 0, -1, GlobalContext );
 		}
 		else
 		{
-			GF.Visuelembase.Bi( j, 0, 0, -1, -1, GlobalContext );
+			GF.Visuelembase.DeflateRegion( j, 0, 0, -1, -1, GlobalContext );
 		}
-		i = GF.Visuelembase.Cg( j, GlobalContext );
+		i = GF.Visuelembase.RegionToRect( j, GlobalContext );
 		return i;
 	}
 	
@@ -563,14 +563,14 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	}
 	
 	
-	public override bool cmc( long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public override bool ComputeVisibility( long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		bool i = false;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
 		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) Bounds.__getDeepCopy( GlobalContext );
-		i = Data.GlobalData.ChartMath.rb( j, Data, GlobalContext );
+		i = Data.GlobalData.ChartMath.DrawRegion( j, Data, GlobalContext );
 		return i;
 	}
 	
@@ -702,9 +702,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// ads makes XOR clear uyd. The & 255 keeps usz within one byte.
 		if (  ! ( uhu == -1 ) )
 		{
-			if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uye ) == 0 )
+			if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit2 ) == 0 )
 			{
-				ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uye ) & 255);
+				ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit2 ) & 255);
 				ugv.utd = -1;
 			}
 		}
@@ -792,10 +792,10 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// to this element, and utr is registered one level deeper.
 		if ( Data.InputData.Animation.Element == (object) i )
 		{
-			Data.InputData.Animation.PrimarySlots[Data.InputData.Animation.afv] = 0;
+			Data.InputData.Animation.PrimarySlots[Data.InputData.Animation.Level] = 0;
 			Data.InputData.Animation.Element = this;
-			k = GF.Visuelembase.Cg( utr, GlobalContext );
-			j = Data.InputData.Animation.afv;
+			k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
+			j = Data.InputData.Animation.Level;
 			GF.Visuelembase.Bq( Data, Data.InputData.Animation, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}
 	}

@@ -42,13 +42,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     // bounds is a deep copy, so Bt can change it without touching amh.
                     bounds = (ChildSlots)(this).Bounds.__getDeepCopy(GlobalContext);
-                    g.Visuelembase.Bt(bounds, this.LineWidth, GlobalContext);
+                    g.Visuelembase.InflateRegion(bounds, this.LineWidth, GlobalContext);
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
-                    if (this.Data.GlobalData.ChartMath.rb(bounds, this.Data, GlobalContext))
+                    if (this.Data.GlobalData.ChartMath.DrawRegion(bounds, this.Data, GlobalContext))
                     {
-                        ret = this.amv(nb, GlobalContext);
+                        ret = this.PaintContent(nb, GlobalContext);
                     }
                 }
             }
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short lastField = default(short);
             bool showMessage = default(bool);
             {
-                clip = g.Visuelembase.Cg(this.Bounds, GlobalContext);
+                clip = g.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
                 // The clip pushed here is released by auw at the end, so both calls stay paired.
                 this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                 showMessage = false;
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Paint a single time element.</b>
         ///     </para>
         /// </summary>
-        public virtual bool acc(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 
@@ -287,8 +287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Corners 1 and 3 are built from the x and y of corners 0 and 2 after sy converts
                 // both.
-                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
-                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vn.__getDeepCopy(GlobalContext);
+                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vo.__getDeepCopy(GlobalContext);
                 hitRect.Items[0] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[0], GlobalContext);
                 hitRect.Items[2] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
@@ -299,13 +299,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 drawRect = (ChildSlots)(hitRect).__getDeepCopy(GlobalContext);
                 // hitRect is adjusted by ade.vi for the visibility test, and drawRect by adf on
                 // all four sides for drawing.
-                g.Visuelembase.Bt(hitRect, ade.Version, GlobalContext);
-                g.Visuelembase.Bi(drawRect, adf, adf, adf, adf, GlobalContext);
+                g.Visuelembase.InflateRegion(hitRect, ade.Version, GlobalContext);
+                g.Visuelembase.DeflateRegion(drawRect, adf, adf, adf, adf, GlobalContext);
 
                 // While the popup flag uyd is set and no field is selected, the element is not
                 // drawn now. Its rectangle, colors and format go to utt, utu, utv and utw, and aqv
                 // draws them on top of the popup. The & operators evaluate every term.
-                if (((this.uqz.juf.baq & ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0)) & (this.ugv.utd == -1)))
+                if (((this.uqz.juf.baq & ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)) & (this.ugv.utd == -1)))
                 {
                     this.utt = true;
                     this.utu = (ChildSlots)(drawRect).__getDeepCopy(GlobalContext);
@@ -316,15 +316,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                 // When afp at afv is 0 and the element's origin differs from the first corner of
                 // utr's clip, field 0 becomes selected.
-                if (ux.SecondarySlots[ux.afv] == 0)
+                if (ux.SecondarySlots[ux.Level] == 0)
                 {
-                    clip = g.Visuelembase.Cg(this.utr, GlobalContext);
+                    clip = g.Visuelembase.RegionToRect(this.utr, GlobalContext);
                     if (!((origin.X == clip.TopLeft.X) && (origin.Y == clip.TopLeft.Y)))
                     {
                         this.ugv.utd = 0;
                     }
                 }
-                if (this.Data.GlobalData.ChartMath.rb(hitRect, this.Data, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.DrawRegion(hitRect, this.Data, GlobalContext))
                 {
                     this.Data.GlobalData.ChartMath.qj(drawRect, 0, ade, @add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short inputField = 0;
             {
                 ret = false;
-                point = g.Visuelembase.Bv(vk, GlobalContext);
+                point = g.Visuelembase.GetEventPoint(vk, GlobalContext);
                 // The point goes through the same sy conversion as the corners in acc.
                 point = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
                 if (g.Visuelemsdatetime.uqd(point, this.Position, GlobalContext))
@@ -572,14 +572,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     field = 0;
                     for (; field <= lastField; field++) {
-                        if (g.Visuelembase.Cl(point, this.url[field], GlobalContext)) {
+                        if (g.Visuelembase.IsPointInRegion(point, this.url[field], GlobalContext)) {
                             if (this.urk[field].uup == 1)
                             {
                                 this.ugv.utd = field;
-                                if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
+                                if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                                     // XOR after the check clears only uyd, and & 255 keeps the
                                     // flags within one byte.
-                                    this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
+                                    this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.DateTimeMasks.Bit1) & 255)));
                                 }
                                 // With uxp false, text input starts through frb. With uxp true,
                                 // uwq(true) runs only when uxf returns false.
@@ -608,10 +608,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                     }
                     if (this.uqz.juf.baq == true) {
-                        if (g.Visuelembase.Cl(point, this.utr, GlobalContext)) {
+                        if (g.Visuelembase.IsPointInRegion(point, this.utr, GlobalContext)) {
                             // A click on utr toggles the popup flag.
-                            this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
-                            if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
+                            this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.DateTimeMasks.Bit1) & 255)));
+                            if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                                 // With uuj 0, the popup is placed again at uwh before each
                                 // opening.
                                 if (this.uuj == 0) {
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 if ((object)this.ugv != g.Visuelembase.Constants2.NullObject) {
                                     if (g.Visuelembase.Commands.IsRunning) 
                                     {
-                                        g.Visuelembase.Commands.aqh.bbp(this, this.Data, GlobalContext);
+                                        g.Visuelembase.Commands.StyleFallback.SetTarget(this, this.Data, GlobalContext);
                                     }
                                 }
                             }
@@ -648,13 +648,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 else {
                     // A click outside the element first calls uuv(13, 0) if uyb is set. It then
                     // calls uwq(false), clears the selection and closes the popup.
-                    if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyb) != 0) {
+                    if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit0) != 0) {
                         this.uuv(13, 0, GlobalContext);
                     }
                     this.uwq(false, GlobalContext);
                     this.ugv.utd = -1;
-                    if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
-                        this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
+                    if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
+                        this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.DateTimeMasks.Bit1) & 255)));
                     }
                 }
             }
@@ -673,7 +673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Dna savedClip = new Dna(GlobalContext);
             VisuRectangle clip = new VisuRectangle(GlobalContext);
             {
-                if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
+                if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                     // mcq is applied only if it holds a clip. The active clip is saved only when
                     // there is one; otherwise savedClip stays a new Dna, and that is what gets
                     // restored.
@@ -688,8 +688,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Draws the element deferred by acc after the popup, clipped to the popup's
                     // bounds, so it lies on top.
                     if ((this.utt)) {
-                        if (this.Data.GlobalData.ChartMath.rb(this.utu, this.Data, GlobalContext)) {
-                            clip = g.Visuelembase.Cg(this.utf.utq.amh, GlobalContext);
+                        if (this.Data.GlobalData.ChartMath.DrawRegion(this.utu, this.Data, GlobalContext)) {
+                            clip = g.Visuelembase.RegionToRect(this.utf.utq.amh, GlobalContext);
                             this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.auw(clip, this.Data.PaintBuffer, GlobalContext);

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!Data.InputData.Animation.afw)
+            if (!Data.InputData.Animation.IsLocked)
             {
                 isFocused = Data.InputData.Animation.Element == nfo;
             }
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                colors = uxv((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0, GlobalContext);
+                colors = uxv((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) != 0, GlobalContext);
             }
             drawState = (Int16)1;
             if (!context.Visuelembase.Commands.IsRunning)
@@ -165,9 +165,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Bit uyg of usz marks that the draw state has been worked out; bit uyh stores the
                 // result, so later calls reuse it instead of checking utf again.
-                if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyg) == 0)
+                if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit4) == 0)
                 {
-                    ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyg) & 255);
+                    ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.DateTimeMasks.Bit4) & 255);
                     if (utf.utm == 1)
                     {
                         if (utf.lmc.uti == 0)
@@ -181,12 +181,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     if (drawState == (Int16)0)
                     {
-                        ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyh) & 255);
+                        ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.DateTimeMasks.Bit5) & 255);
                     }
                 }
                 else
                 {
-                    if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyh) == 0)
+                    if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit5) == 0)
                     {
                         drawState = (Int16)1;
                     }
@@ -203,10 +203,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                context.Visuelembase.Commands.Drawer.axf(utr, false, colors, drawState, Data, GlobalContext);
+                context.Visuelembase.Commands.Drawer.DrawByStateSimple(utr, false, colors, drawState, Data, GlobalContext);
             }
         } // jtg
-        public override Int16 aou(Dt request, IGlobalContext GlobalContext)
+        public override Int16 aou(ElementInfo request, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Int16 result = (Int16)0;
@@ -215,28 +215,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Boolean hasClipRegion = false;
             Dna savedClipRegion = new Dna(GlobalContext);
             result = context.Visuelembase.Cs.aqd;
-            if (context.Visuelembase.Cs.bjf == request.afl)
+            if (context.Visuelembase.Cs.bjf == request.RequestedInfo)
             {
-                request.aff = __ConversionFunctions.BOOL_TO_DWORD(gxr.agy) & 0xFFFFFFFFL;
+                request.Param1 = __ConversionFunctions.BOOL_TO_DWORD(gxr.IsFocused) & 0xFFFFFFFFL;
                 result = context.Visuelembase.Cs.zf;
                 return result;
             }
             else
             {
-                if (request.afl == context.Visuelembase.Cs.yy | request.afl == context.Visuelembase.Cs.bbf)
+                if (request.RequestedInfo == context.Visuelembase.Cs.yy | request.RequestedInfo == context.Visuelembase.Cs.bbf)
                 {
                     // Only request value 2 clears the uyd flag; any other value leaves the result
                     // at aqd.
-                    if (request.aff == 2L)
+                    if (request.Param1 == 2L)
                     {
                         // Clearing uyd is done only once; if the flag is already clear the redraw
                         // is skipped but the request still counts as handled.
-                        if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0)
+                        if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                         {
-                            ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
+                            ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             if (Data.GlobalData.bcb == self)
                             {
-                                context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
+                                context.Visuelembase.Commands.StyleFallback.ClearTarget(Data, GlobalContext);
                             }
                             if (uqz.juf.baq)
                             {
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 return handled;
             }
             // Input is ignored while ue or agy is set.
-            if (!(gxr.ue | gxr.agy))
+            if (!(gxr.IsEnabled | gxr.IsFocused))
             {
                 isActive = Data.GlobalData.dsz;
                 if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akm)
@@ -369,9 +369,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if ((uwr(GlobalContext) | uxf(GlobalContext)) & (((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab))
                                 {
-                                    if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyb) != 0)
+                                    if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)
                                     {
-                                        handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
+                                        handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).Sequence, GlobalContext);
                                     }
                                 }
                             }
@@ -386,20 +386,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             // Without uyb, Enter and navigation keys are not taken; uwo is called
                             // and the event is passed on unhandled.
-                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
-                            if ((((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if ((((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
                             uwq(true, GlobalContext);
-                            handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
+                            handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).Sequence, GlobalContext);
                         }
                     }
                     else
@@ -412,11 +412,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akh)
                             {
-                                if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
+                                if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) == 0)
                                 {
                                     if (Data.GlobalData.bcb == self)
                                     {
-                                        context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
+                                        context.Visuelembase.Commands.StyleFallback.ClearTarget(Data, GlobalContext);
                                     }
                                 }
                             }
@@ -426,12 +426,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             return handled;
         } // HandleInput
-        public virtual Boolean acy(IGlobalContext GlobalContext)
+        public virtual Boolean ShouldRedraw(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Boolean isInputEnabled = false;
             VisuFbInputBase inputHandler = null;
-            if (!gxr.ue & !gxr.agy)
+            if (!gxr.IsEnabled & !gxr.IsFocused)
             {
                 // inputHandler starts as null here, so the result depends on how it compares with
                 // yd.

@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 	public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue,PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gxr;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 gxr;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString uqy;
 		public Ura uqz;
 		public short kkh;
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public short uuh;
 		public Ura uui;
 		public short ujg;
-		public Ufm uji;
+		public DateTimeVisu uji;
 		public short uuj;
 		public Uth uuk;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gvv;
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		protected long gxs = 0L;
 		protected string gxt = "???";
 		public Uqs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {
-			var @this = (__GlobalContext)GlobalContext; arm(false,false,GlobalContext);
+			var @this = (__GlobalContext)GlobalContext; Activate(false,false,GlobalContext);
 		}
 		/// <summary>
 		/// Base state is set up first, then every field below is reset to its start value,
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		/// </summary>
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			base.__init(GlobalContext);var @this = (__GlobalContext)GlobalContext;
-			gxr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+			gxr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 			uqy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(49);
 			uqz = new Ura(GlobalContext);
 			kkh = default(short);
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			uuh = default(short); if(true) uuh = (short)(  0);
 			uui = new Ura(GlobalContext);
 			ujg = default(short);
-			uji = new Ufm(GlobalContext);
+			uji = new DateTimeVisu(GlobalContext);
 			uuj = default(short);
 			uuk = new Uth(GlobalContext);
 			gvv = null;
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			// uqy, uty, uug and qei are moved into the target's own strings, and urk and url into
 			// its own arrays. ugv, nfo, jag, gvv and gwe are copied as plain references, so the
 			// copy shares those objects with the source.
-			Uqs @this =(Uqs)obj;		Data = @this.Data;		StaticStateSet = @this.StaticStateSet;		IsEnabled = @this.IsEnabled;		LineWidth = @this.LineWidth;		Visualisation = @this.Visualisation;		LastIndex = @this.LastIndex;		Owner = @this.Owner;		Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)@this.Position.__getDeepCopy(GlobalContext);		Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.Bounds.__getDeepCopy(GlobalContext);		gxr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)@this.gxr.__getDeepCopy(GlobalContext);		uqy.__MOVE(@this.uqy);		uqz = (Ura)@this.uqz.__getDeepCopy(GlobalContext);		kkh = @this.kkh;;		uri = @this.uri;;		urj = @this.urj;;		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.urk,urk,GlobalContext);		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.url,url,GlobalContext);		uss = @this.uss;;		ust = @this.ust;;		usu = @this.usu;;		usv = @this.usv;;		usw = @this.usw;;		kca = @this.kca;;		usx = @this.usx;;		ugv = @this.ugv;;		uhu = @this.uhu;;		utf = (Utg)@this.utf.__getDeepCopy(GlobalContext);		utr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.utr.__getDeepCopy(GlobalContext);		uts = @this.uts;;		mme = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)@this.mme.__getDeepCopy(GlobalContext);		utt = @this.utt;;		utu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.utu.__getDeepCopy(GlobalContext);		utv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@this.utv.__getDeepCopy(GlobalContext);		utw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)@this.utw.__getDeepCopy(GlobalContext);		utx = @this.utx;;		uty.__MOVE(@this.uty);		utz = @this.utz;;		uiy = @this.uiy;;		uua = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Uir)@this.uua.__getDeepCopy(GlobalContext);		uub = @this.uub;;		uuc = @this.uuc;;		uud = @this.uud;;		uue = @this.uue;;		uuf = @this.uuf;;		uug.__MOVE(@this.uug);		nfo = @this.nfo;		uja = @this.uja;;		qem = @this.qem;;		gvn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)@this.gvn.__getDeepCopy(GlobalContext);		jag = @this.jag;;		qei.__MOVE(@this.qei);		uuh = @this.uuh;;		uui = (Ura)@this.uui.__getDeepCopy(GlobalContext);		ujg = @this.ujg;;		uji = (Ufm)@this.uji.__getDeepCopy(GlobalContext);		uuj = @this.uuj;;		uuk = (Uth)@this.uuk.__getDeepCopy(GlobalContext);		gvv = @this.gvv;;		gwe = @this.gwe;;
+			Uqs @this =(Uqs)obj;		Data = @this.Data;		StaticStateSet = @this.StaticStateSet;		IsEnabled = @this.IsEnabled;		LineWidth = @this.LineWidth;		Visualisation = @this.Visualisation;		LastIndex = @this.LastIndex;		Owner = @this.Owner;		Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)@this.Position.__getDeepCopy(GlobalContext);		Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.Bounds.__getDeepCopy(GlobalContext);		gxr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)@this.gxr.__getDeepCopy(GlobalContext);		uqy.__MOVE(@this.uqy);		uqz = (Ura)@this.uqz.__getDeepCopy(GlobalContext);		kkh = @this.kkh;;		uri = @this.uri;;		urj = @this.urj;;		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.urk,urk,GlobalContext);		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(@this.url,url,GlobalContext);		uss = @this.uss;;		ust = @this.ust;;		usu = @this.usu;;		usv = @this.usv;;		usw = @this.usw;;		kca = @this.kca;;		usx = @this.usx;;		ugv = @this.ugv;;		uhu = @this.uhu;;		utf = (Utg)@this.utf.__getDeepCopy(GlobalContext);		utr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.utr.__getDeepCopy(GlobalContext);		uts = @this.uts;;		mme = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)@this.mme.__getDeepCopy(GlobalContext);		utt = @this.utt;;		utu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)@this.utu.__getDeepCopy(GlobalContext);		utv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@this.utv.__getDeepCopy(GlobalContext);		utw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)@this.utw.__getDeepCopy(GlobalContext);		utx = @this.utx;;		uty.__MOVE(@this.uty);		utz = @this.utz;;		uiy = @this.uiy;;		uua = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Uir)@this.uua.__getDeepCopy(GlobalContext);		uub = @this.uub;;		uuc = @this.uuc;;		uud = @this.uud;;		uue = @this.uue;;		uuf = @this.uuf;;		uug.__MOVE(@this.uug);		nfo = @this.nfo;		uja = @this.uja;;		qem = @this.qem;;		gvn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)@this.gvn.__getDeepCopy(GlobalContext);		jag = @this.jag;;		qei.__MOVE(@this.qei);		uuh = @this.uuh;;		uui = (Ura)@this.uui.__getDeepCopy(GlobalContext);		ujg = @this.ujg;;		uji = (DateTimeVisu)@this.uji.__getDeepCopy(GlobalContext);		uuj = @this.uuj;;		uuk = (Uth)@this.uuk.__getDeepCopy(GlobalContext);		gvv = @this.gvv;;		gwe = @this.gwe;;
 			return ;
 		}
 	}

@@ -49,15 +49,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			focusedElement = rlk.rlv;
 			if (object.ReferenceEquals(Data.InputData.Animation.Element, focusedElement))
 			{
-				Data.InputData.Animation.PrimarySlots[(int)Data.InputData.Animation.afv] = 0;
+				Data.InputData.Animation.PrimarySlots[(int)Data.InputData.Animation.Level] = 0;
 				Data.InputData.Animation.Element = this;
-				frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
-				focusIndex = Data.InputData.Animation.afv;
+				frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
+				focusIndex = Data.InputData.Animation.Level;
 				__globalcontext.Visuelembase.Bq(Data,Data.InputData.Animation,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
 
-		public virtual long acz(
+		public virtual long ComputeHitMask(
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2	 		qo,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				uy,
@@ -74,8 +74,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			long	 gridOffset = default(long);
 			// This is the default unless acf is one of the two values tested below. In that case
 			// ads supplies the offset instead. Both results are kept to 32 bits.
-			gridOffset = __globalcontext.Visuelembase.Cv.aaz  & 4294967295L;
-			if (acf != __globalcontext.Visuelembase.Cv.aau & acf != __globalcontext.Visuelembase.Cv.aav)
+			gridOffset = __globalcontext.Visuelembase.Constants.LevelOne  & 4294967295L;
+			if (acf != __globalcontext.Visuelembase.Constants.StatusNine & acf != __globalcontext.Visuelembase.Constants.StatusSixteen)
 			{
 				gridOffset = ads(qo,ux,uy,acf,acg,ada,adb,adc,GlobalContext)  & 4294967295L;
 			}//END_IF
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return daysInMonth;
 		}
 
-		public override bool amv(
+		public override bool PaintContent(
 					long							 nb,
 					PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
-			if (Data.GlobalData.ChartMath.rb(bounds,Data,GlobalContext))
+			if (Data.GlobalData.ChartMath.DrawRegion(bounds,Data,GlobalContext))
 			{
 				if (rag.jvx.cyh(GlobalContext) == false)
 				{
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short lastIndex = default(short);
 			bool showMessage = false;
-			clip = __globalcontext.Visuelembase.Cg(Bounds,  GlobalContext);
+			clip = __globalcontext.Visuelembase.RegionToRect(Bounds,  GlobalContext);
 			Data.GlobalData.ChartMath.auk(clip,Data.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			Data.GlobalData.ChartMath.auw(clip,Data.PaintBuffer,GlobalContext);
 		}
 
-		public virtual bool acc(
+		public virtual bool ProcessText(
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme						 	add,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook						 	ade,
@@ -373,8 +373,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameArea= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
-			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vn.__getDeepCopy(GlobalContext);
+			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vo.__getDeepCopy(GlobalContext);
 			area.Items[0] = Data.GlobalData.ChartMath.sy(area.Items[0], GlobalContext);
 			area.Items[2] = Data.GlobalData.ChartMath.sy(area.Items[2], GlobalContext);
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
@@ -385,11 +385,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			area.Items[3].X = area.Items[0].X;
 			area.Items[3].Y = area.Items[2].Y;
 			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)area.__getDeepCopy(GlobalContext);
-			__globalcontext.Visuelembase.Bt(area,ade.Version,GlobalContext);
-			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
+			__globalcontext.Visuelembase.InflateRegion(area,ade.Version,GlobalContext);
+			__globalcontext.Visuelembase.DeflateRegion(frameArea,adf,adf,adf,adf,GlobalContext);
 			// Under these conditions the frame is not drawn here. It is stored in rlz, rma and rmb
 			// for aqv to draw after the popup.
-			if (rki.hwe.baq  & (rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0  & rag.rlg == (short)(-1))
+			if (rki.hwe.baq  & (rag.rlc  & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit1) != 0  & rag.rlg == (short)(-1))
 			{
 				rly = true;
 				rlz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameArea.__getDeepCopy(GlobalContext);
@@ -398,9 +398,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			else 
 			{
-				if (ux.SecondarySlots[(int)ux.afv] == 0)
+				if (ux.SecondarySlots[(int)ux.Level] == 0)
 				{
-					frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
+					frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection
 					// resets to the first cell.
 					if (origin.X != frame.TopLeft.X | origin.Y != frame.TopLeft.Y)
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rag.rlg = 0;
 					}//END_IF
 				}//END_IF
-				if (Data.GlobalData.ChartMath.rb(area,Data,GlobalContext))
+				if (Data.GlobalData.ChartMath.DrawRegion(area,Data,GlobalContext))
 				{
 					Data.GlobalData.ChartMath.qj(frameArea,0,ade,add,true,Data,Data.PaintBuffer,GlobalContext);
 				}//END_IF
@@ -445,7 +445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// aqv paints the popup only while the rrg bit of rlc is set. Any clip switched via ss
 			// is restored afterward.
-			if ((rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0)
+			if ((rag.rlc  & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 			{
 					clipChanged = rag.jvx.cyh(GlobalContext);
 					if (clipChanged)
@@ -460,9 +460,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// This draws the frame stored by acc, clipped to the popup element's frame.
 					if (rly == true)
 					{
-						if (Data.GlobalData.ChartMath.rb(rlz,Data,GlobalContext))
+						if (Data.GlobalData.ChartMath.DrawRegion(rlz,Data,GlobalContext))
 						{
-							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
+							frame = __globalcontext.Visuelembase.RegionToRect(rlk.rlv.amh,  GlobalContext);
 							Data.GlobalData.ChartMath.auk(frame,Data.PaintBuffer,GlobalContext);
 							Data.GlobalData.ChartMath.qj(rlz,0,rmb,rma,true,Data,Data.PaintBuffer,GlobalContext);
 							Data.GlobalData.ChartMath.auw(frame,Data.PaintBuffer,GlobalContext);
@@ -569,9 +569,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// toggled on every automatic placement. Both are kept to 8 bits.
 				if (tableFrame.Y < Position.Y)
 				{
-					rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.Rrf.rrk) & 255);
+					rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit5) & 255);
 				}//END_IF
-				rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.Rrf.rrj) & 255);
+				rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit4) & 255);
 			}//END_IF
 			else 
 			{

@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             IVisuStructSimpleRectangle fcall_retVal = new VisuRectangle(GlobalContext);
             ChildSlots slots = new ChildSlots(GlobalContext);
             this.ComputeBounds(this.Position, slots, GlobalContext);
-            fcall_retVal = __globalContext.Visuelembase.Cg(slots, GlobalContext);
+            fcall_retVal = __globalContext.Visuelembase.RegionToRect(slots, GlobalContext);
             return fcall_retVal;
         }
 
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 bottomRight.X = (Int16)((this.Position.X + this.Position.Extra1) + this.OffsetX);
                 bottomRight.Y = (Int16)((this.Position.Y + this.Position.Extra2) + this.OffsetY);
             }
-            __globalContext.Visuelembase.Cq(
+            __globalContext.Visuelembase.SetRectangleCorners(
                 topLeft,
                 bottomRight,
                 this.Bounds,
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // The bounds are mapped through the same transform re that GetUpdateRects uses, so hit
             // testing matches the drawn area.
             transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
-            fcall_retVal = __globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
+            fcall_retVal = __globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
             return fcall_retVal;
         }
 
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // Redraw work is done only when the checksum of the child element and the current
             // frame differs from the one stored for this slot; an unchanged checksum means nothing
             // is queued.
-            if ((counter != element.agu))
+            if ((counter != element.Flags))
             {
                 if ((this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)))
                 {
@@ -339,12 +339,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 }
                 this.ComputeBounds(this.Position, slots, GlobalContext);
                 updateRect =
-                    __globalContext.Visuelembase.Cg(
+                    __globalContext.Visuelembase.RegionToRect(
                         this.Data.GlobalData.ChartMath.re(slots, GlobalContext),
                         GlobalContext);
                 // Bu is given the frame version before the rectangle is queued, and clipping
                 // happens only after this call.
-                __globalContext.Visuelembase.Bu(
+                __globalContext.Visuelembase.InflateRect(
                     updateRect,
                     this.frame.Version,
                     GlobalContext);
@@ -352,28 +352,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 // transformed bounds are queued.
                 if ((hasClip))
                 {
-                    updateRect = __globalContext.Visuelembase.Cd(updateRect, clipRect,
+                    updateRect = __globalContext.Visuelembase.IntersectRects(updateRect, clipRect,
                                 GlobalContext);
                 }
                 this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
-                element.agu = (counter & 4294967295L);
+                element.Flags = (counter & 4294967295L);
                 // When a previous rectangle exists and differs from the new one, the old area is
                 // queued as well, so a moved or resized switch clears the area it left. The stored
                 // rectangle is a deep copy, so later changes to updateRect do not alter it.
-                if ((element.ce != __globalContext.Visuelembase.Constants2.NullObject))
+                if ((element.Bounds != __globalContext.Visuelembase.Constants2.NullObject))
                 {
-                    VisuRectangle previousRect = element.ce;
+                    VisuRectangle previousRect = element.Bounds;
                     VisuRectangle currentRect = updateRect;
                     bool isSame =
-                        __globalContext.Visuelembase.Ca(
+                        __globalContext.Visuelembase.RectsEqual(
                             previousRect,
                             currentRect,
                             GlobalContext);
                     if ((isSame == false))
                     {
-                        this.Data.GlobalData.Canvas.Invalidate(element.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(element.Bounds, GlobalContext);
                     }
-                    element.ce = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+                    element.Bounds = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                 }
             }
             return fcall_retVal;
@@ -478,7 +478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             Int64 defaultValue = 0;
             // The colour is read from the style entry named by LampTransparentColorKey, with
             // 4286578943 as the fallback when the style has no such entry.
-            key.__MOVE(__GlobalContext.LampTransparentColorKey);
+            key.__MOVE(__GlobalContext.LampTransparentColorElement);
             LongWrapper wrapper = new LongWrapper();
             wrapper.value = defaultValue;
             Int64 result =

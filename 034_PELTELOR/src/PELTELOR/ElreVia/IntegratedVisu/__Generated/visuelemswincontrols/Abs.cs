@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		
 		public  Eg 				dtw;
-		public  Ef 				dub;
+		public  ElementFlags2 				dub;
 		public  ClientData2 				ami;
 		public  FilledColorScheme 				gbb;
 		public  Gt 				gbc;
@@ -83,13 +83,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  TextStyle 				dvu;
 		public  FilledColorScheme 				dth;
 		public  ElementLook 				dtg;
-		public  Ef 				dvv;
+		public  ElementFlags2 				dvv;
 		public  bool				gfu;
 		public virtual void __init(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			{
 				dtw=new Eg(GlobalContext);
-				dub=new Ef(GlobalContext);
+				dub=new ElementFlags2(GlobalContext);
 				ami=((ClientData2)null);
 				gbb=new FilledColorScheme(GlobalContext);
 				gbc=new Gt(GlobalContext);
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dvu=new TextStyle(GlobalContext);
 				dth=new FilledColorScheme(GlobalContext);
 				dtg=new ElementLook(GlobalContext);
-				dvv=new Ef(GlobalContext);
+				dvv=new ElementFlags2(GlobalContext);
 				gfu=((bool)(false));
 			}
 		}
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext){
 			Abs h1=(Abs)obj;{
 				dtw=(Eg)h1.dtw.__getDeepCopy(GlobalContext);
-				dub=(Ef)h1.dub.__getDeepCopy(GlobalContext);
+				dub=(ElementFlags2)h1.dub.__getDeepCopy(GlobalContext);
 				ami=((ClientData2)h1.ami);
 				gbb=(FilledColorScheme)h1.gbb.__getDeepCopy(GlobalContext);
 				gbc=(Gt)h1.gbc.__getDeepCopy(GlobalContext);
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dvu=(TextStyle)h1.dvu.__getDeepCopy(GlobalContext);
 				dth=(FilledColorScheme)h1.dth.__getDeepCopy(GlobalContext);
 				dtg=(ElementLook)h1.dtg.__getDeepCopy(GlobalContext);
-				dvv=(Ef)h1.dvv.__getDeepCopy(GlobalContext);
+				dvv=(ElementFlags2)h1.dvv.__getDeepCopy(GlobalContext);
 				gfu=((bool)(h1.gfu));
 			}
 		}
@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// area. The clip rectangle is widened by 1 pixel at the bottom right so the cell's last
 		/// line is kept. The clip is always popped again after the child call.
 		/// </summary>
-		public virtual bool acc(VisualElementState ux,FilledColorScheme add,ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext){
+		public virtual bool ProcessText(VisualElementState ux,FilledColorScheme add,ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			add=(FilledColorScheme)add.__getDeepCopy(GlobalContext);
 			ade=(ElementLook)ade.__getDeepCopy(GlobalContext);
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ChildSlots 			flq=new ChildSlots(GlobalContext);
 			ChildSlots 			flr=new ChildSlots(GlobalContext);
 			VisuRectangle 			fls=new VisuRectangle(GlobalContext);
-			if(!dvv.ue){
+			if(!dvv.IsEnabled){
 				fli=((short)(ux.SecondarySlots[adc+1]));
 				ShortWrapper flm=new ShortWrapper((short)0);
 				ShortWrapper fln=new ShortWrapper((short)0);
@@ -461,16 +461,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gem=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gbc.bae.afx=gem&4294967295;
 			gbd.bae.afx=gem&4294967295;
-			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.E.apx,null,GlobalContext)&4294967295;
-			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.E.apy,null,GlobalContext)&4294967295;
+			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.Constants2.ColorArgbSilver,null,GlobalContext)&4294967295;
+			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.Constants2.ColorArgbGray,null,GlobalContext)&4294967295;
 			flc.lg=geo;
 			flc.alb(GlobalContext);
 			fle=flc.lh;
 			flf=flc.li;
 			exv=flf&4294967295;
 			gep=fle&4294967295;
-			geq=h.Visuelembase.E.apw&4294967295;
-			ger=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
+			geq=h.Visuelembase.Constants2.ColorWhite&4294967295;
+			ger=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.Constants2.ColorWhite,null,GlobalContext)&4294967295;
 		}
 		public virtual bool beb(VisuEvent vk, IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
@@ -584,10 +584,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gnu(fmf,((short)(((gch-1)))),GlobalContext);
 			}
 		}
-		public virtual bool acy(IGlobalContext GlobalContext){
+		public virtual bool ShouldRedraw(IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			VisuFbInputBase 			fnm=dux;
-			if(!dvv.ue&&!dvv.agy){
+			if(!dvv.IsEnabled&&!dvv.IsFocused){
 				Result=goj(GlobalContext);
 			}
 			return 			Result;
@@ -761,7 +761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fqf=((short)(0));
 			short 			fqg=((short)(0));
 			if(((ach[adc]))==adb){
-				if(acy(GlobalContext)){
+				if(ShouldRedraw(GlobalContext)){
 					fpu=ach[adc+1];
 					gdu=((short)(0));
 					gbe=((short)(0));
@@ -794,15 +794,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						}
 						fqd=gmw(((short)(((gbe+fqb)))),fqa,GlobalContext);
 						h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
-						Result=h.Visuelembase.Cv.aay&4294967295;
+						Result=h.Visuelembase.Constants.LevelZero&4294967295;
 					}
 				}
 				else{
-					Result=h.Visuelembase.Cv.aaz&4294967295;
+					Result=h.Visuelembase.Constants.LevelOne&4294967295;
 				}
 			}
 			else{
-				Result=h.Visuelembase.Cv.aaz&4294967295;
+				Result=h.Visuelembase.Constants.LevelOne&4294967295;
 			}
 			return 			Result;
 		}
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fqr.Y=amg.Y;
 			fqq.X=((short)(amg.X+amg.Extra1));
 			fqq.Y=((short)(amg.Y+amg.Extra2));
-			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
+			h.Visuelembase.SetRectangleCorners(fqr,fqq,amh,GlobalContext);
 			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
 			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1));
 			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1));
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			giy(GlobalContext);
 			// dvv is rebuilt from dub every cycle, and the handler duw may then change it. So
 			// state such as ue and agy holds for one cycle only.
-			dvv=(Ef)dub.__getDeepCopy(GlobalContext);
+			dvv=(ElementFlags2)dub.__getDeepCopy(GlobalContext);
 			dvu=(TextStyle)gnh(GlobalContext).__getDeepCopy(GlobalContext);
 			dtg.Version=duh.Version;
 			dtg.ValueA=duh.ValueA&4294967295;
@@ -893,9 +893,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(((duw))!=h.Visuelembase.Constants2.NullObject){
 					duw.Target=dvv;
 					duw.Commit(GlobalContext);
-					dvv=(Ef)duw.Target.__getDeepCopy(GlobalContext);
+					dvv=(ElementFlags2)duw.Target.__getDeepCopy(GlobalContext);
 				}
-				if(!dvv.ue){
+				if(!dvv.IsEnabled){
 					if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 						bff.gbq=h.Visuelemswincontrols.Abv.gbz;
 						gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						gdj=((bool)(true));
 					}
 					// Any of these changes means the whole element must be redrawn.
-					if(((fvr))!=gdk.geg || gbe!=gdk.ged||dvv.ue!=gdk.gei ||dvv.agy!=gdk.gej ||gdk.gek!=gek){
+					if(((fvr))!=gdk.geg || gbe!=gdk.ged||dvv.IsEnabled!=gdk.gei ||dvv.IsFocused!=gdk.gej ||gdk.gek!=gek){
 						
 						gnj(acb,fvq,fvp,GlobalContext);
 					}
@@ -1261,8 +1261,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					gdk.gdf=gdf;
 					gdk.ged=gbe;
 					gdk.gee=gdu;
-					gdk.gei=dvv.ue;
-					gdk.gej=dvv.agy;
+					gdk.gei=dvv.IsEnabled;
+					gdk.gej=dvv.IsFocused;
 					gdk.gek=gek;
 				}
 			}
@@ -1311,17 +1311,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(((fzg))!=h.Visuelembase.Constants2.NullObject && amn>=0){
 				fzh=((fzg.GetElementInfo(ami,this,amn,GlobalContext))==h.Visuinputs.Fg.ali);
 			}
-			if(h.Visuelembase.Cs.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
-				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).aff=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD((dvv.agy))&4294967295;
+			if(h.Visuelembase.Cs.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
+				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD((dvv.IsFocused))&4294967295;
 				Result=h.Visuelembase.Cs.zf;
 				return Result;
 			}
 			else{
 				IntWrapper fzi=new IntWrapper(amn);
 				ShapePoint fzj=((ShapePoint)(amg));
-				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
+				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)),dvv.IsEnabled,dvv.IsFocused,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
-				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
+				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
 					ly(GlobalContext);
 				}
 				return Result;
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				return Result;
 			}
 			else{
-				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
+				if(h.Visuelembase.IsPointInRegion(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
 					VisuEvent 			fzh=vk;
 					ami.InputData.Palette.blv(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
@@ -1674,7 +1674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;bool 			Result=((bool)(false));
 			__Predefined.__IecString 			fil=new __Predefined.__IecString();
 			bool 			fim=((bool)(true));
-			if(!((gfn)==h.Visuelembase.Constants2.NullObject) && ghz!=h.Visuelemswincontrols.Abv.gcq && ghf!=h.Visuelemswincontrols.Abv.gcp && !(dvv.agy)){
+			if(!((gfn)==h.Visuelembase.Constants2.NullObject) && ghz!=h.Visuelemswincontrols.Abv.gcq && ghf!=h.Visuelemswincontrols.Abv.gcp && !(dvv.IsFocused)){
 				if(giq(ghz,ghf,GlobalContext)){
 					fim=!(gnv(ghz,ghf,GlobalContext));
 				}
@@ -1784,17 +1784,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			FilledColorScheme 			flv=new FilledColorScheme(GlobalContext);
 			ElementLook 			flw=new ElementLook(GlobalContext);
 			RenderTarget 			flx=((RenderTarget)null);
-			if(!dvv.ue){
+			if(!dvv.IsEnabled){
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
 					
 					flx=((RenderTarget)ami.PaintBuffer);
-					if(ami.GlobalData.ChartMath.rb(gbp,ami,GlobalContext)){
+					if(ami.GlobalData.ChartMath.DrawRegion(gbp,ami,GlobalContext)){
 						
 						if(gdg){
 							
 							flu=(ChildSlots)ami.GlobalData.ChartMath.re(gbo,GlobalContext);
-							flv.SecondaryColor=h.Visuelembase.E.apx&4294967295;
-							flv.PrimaryColor=h.Visuelembase.E.apw&4294967295;
+							flv.SecondaryColor=h.Visuelembase.Constants2.ColorArgbSilver&4294967295;
+							flv.PrimaryColor=h.Visuelembase.Constants2.ColorWhite&4294967295;
 							ami.GlobalData.ChartMath.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}
@@ -1907,11 +1907,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// The focus cell moved, so both the old and the new focus rectangles are invalidated.
 			if(gdk.gde!=gde || gdk.gdf!=gdf){
 				flq=gju(((short)((gdk.gde+gdk.ged))),gdk.gdf,GlobalContext);
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gdk.gde+gbe))),gdk.gdf,GlobalContext);
 				flq=gju(((short)((gde+gbe))),gdf,GlobalContext);
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gde+gbe))),gdf,GlobalContext);
 			}
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flq=glu(((short)(((gbs+gbe)))),GlobalContext);
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			gnu(flq,gbs,GlobalContext);
 		}
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;IVisuStructSimpleRectangle 			Result=((IVisuStructSimpleRectangle)null);
-			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.Cg(amh,GlobalContext)))));
+			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.RegionToRect(amh,GlobalContext)))));
 			return Result;
 		}
 		public virtual void gku(short ggd,bool baq,IGlobalContext GlobalContext){
@@ -1962,7 +1962,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flw=gju(((short)(((gbs+gbe)))),gbt,GlobalContext);
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,gbs,gbt,GlobalContext);
@@ -2010,7 +2010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			ChildSlots 			fmi=new ChildSlots(GlobalContext);
 			fmi=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-			Result=h.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
+			Result=h.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
 		public virtual Abz glf(short ggd,IGlobalContext GlobalContext){
@@ -2055,16 +2055,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			fmv=((bool)(false));
 			short 			fmw=((short)(1));
 			ClientData2 			fmx=((ClientData2)null);
-			if(!dvv.ue){
+			if(!dvv.IsEnabled){
 				fmo=((bool)(false));
 				// Both flags are reset for each event, so gjt blocks auto-scroll only during the
 				// event that set them.
 				gfu=((bool)(false));
 				get=((bool)(false));
-				fml=h.Visuelembase.Bv(vk,GlobalContext);
+				fml=h.Visuelembase.GetEventPoint(vk,GlobalContext);
 				if(!((gbc.dvv.ue))){
 					fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbc.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
 						Result=((bool)(true));
@@ -2073,7 +2073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				if(!((gbd.dvv.ue))){
 					fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbd.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
 						Result=((bool)(true));
@@ -2082,7 +2082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				if(gbh&&gbi ){
 					fmn=ami.GlobalData.ChartMath.re(ehc,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						return Result;
 					}
 				}
@@ -2093,7 +2093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					giz(vk,fml,fmm,GlobalContext);
 				}
 				fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
+				if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
 					fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
 					get=((bool)(true));
 					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
@@ -2151,13 +2151,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
-									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
 								if(!(fmo)&&!((gbd.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
-									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
@@ -2215,7 +2215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+							if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 								
 								gmb(((bool)(false)),h.Visuelemswincontrols.Abv.gcq,GlobalContext);
 								gma(((bool)(false)),h.Visuelemswincontrols.Abv.gcp,GlobalContext);
@@ -2285,9 +2285,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			IVisualElementIEC 			fqp=((IVisualElementIEC)null);
 			short 			fqq=((short)(0));
 			short 			fqr=((short)(0));
-			long 			fqs=((long)(h.Visuelembase.Cv.aay));
+			long 			fqs=((long)(h.Visuelembase.Constants.LevelZero));
 			short 			fqt=((short)(0));
-			if(acy(GlobalContext)){
+			if(ShouldRedraw(GlobalContext)){
 				if(h.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)){
 					// A valid selection overrides the position taken from the navigation path.
 					if(gcz&&gda){
@@ -2307,13 +2307,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fqr=gje(((short)(0)),GlobalContext);
 					}
 					fqt=gid(GlobalContext);
-					if(((acf))==h.Visuelembase.Cv.aam)
+					if(((acf))==h.Visuelembase.Constants.StatusOne)
 					{
 						if(((gbe+fqm)==((short)(((fqq-1))))))
 						{
 							if(((gdu+fql)==((short)(((fqr-1))))))
 							{
-								fqs=h.Visuelembase.Cv.aaz&4294967295;
+								fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 							}
 							else{
 								if(((fql)==((short)(((gft-1))))))
@@ -2337,7 +2337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							{
 								gbe=((short)(((gbe+1))));
 								fqm=((short)(((fqt-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								if(fqm<fqt)
@@ -2347,13 +2347,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aan)
+					else if(((acf))==h.Visuelembase.Constants.StatusTwo)
 					{
 						if(((fqm)==((short)(0))) &&gbe==0)
 						{
 							if(((fql)==((short)(0))) && ((gdu==0)))
 							{
-								fqs=h.Visuelembase.Cv.aaz&4294967295;
+								fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 							}
 							else{
 								if(((fql)==((short)(0))) && ((gdu>0)))
@@ -2374,7 +2374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((fqm==0 && ((gbe>0))))
 							{
 								gbe=((short)(((gbe-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								if(((fqm)>((short)(0))))
@@ -2384,66 +2384,66 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aao)
+					else if(((acf))==h.Visuelembase.Constants.StatusThree)
 					{
 						gbe=((short)(0));
 						gdu=((short)(0));
 						fql=((short)(0));
 						fqm=((short)(0));
 					}
-					else if(((acf))==h.Visuelembase.Cv.aap)
+					else if(((acf))==h.Visuelembase.Constants.StatusFour)
 					{
 					}
-					else if(((acf))==h.Visuelembase.Cv.aaq)
+					else if(((acf))==h.Visuelembase.Constants.StatusFive)
 					{
 						if(((fqm)==((short)(0))) &&gbe==0)
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fqm)==((short)(0))) && ((gbe>0)))
 							{
 								gbe=((short)(((gbe-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(((fqm)>((short)(0))))
 							{
 								fqm=((short)(((fqm-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aas)
+					else if(((acf))==h.Visuelembase.Constants.StatusSeven)
 					{
 						if(((gbe+fqm)==((short)(((fqq-1))))))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(!(fqm<fqt-1))
 							{
 								gbe=((short)(((gbe+1))));
 								fqm=((short)(((fqt-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(fqm<fqt)
 							{
 								fqm=((short)(((fqm+1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aar)
+					else if(((acf))==h.Visuelembase.Constants.StatusSix)
 					{
 						if(((fql)==((short)(0))) && ((gdu==0)))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fql)==((short)(0))) && ((gdu>0)))
 							{
 								gdu=((short)(((gdu-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(((fql)>((short)(0))))
 							{
@@ -2451,17 +2451,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aat)
+					else if(((acf))==h.Visuelembase.Constants.StatusEight)
 					{
 						if(((gdu+fql)==((short)(((fqr-1))))))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fql)==((short)(((gft-1))))))
 							{
 								gdu=((short)(((gdu+1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								fql=((short)(((fql+1))));
@@ -2486,11 +2486,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			else{
 				
-				fqs=h.Visuelembase.Cv.aaz&4294967295;
+				fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 			}
 			// Only consumed keys (aay or abd) move focus. If no element exists at the target cell,
 			// the key is reported as not consumed.
-			if((fqs==h.Visuelembase.Cv.aay)||(fqs==h.Visuelembase.Cv.abd)){
+			if((fqs==h.Visuelembase.Constants.LevelZero)||(fqs==h.Visuelembase.Constants.LevelFive)){
 				h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
 				fqn=gkc(fqm,fql,GlobalContext);
 				fqp=gmw(((short)(((gbe+fqm)))),fql,GlobalContext);
@@ -2508,7 +2508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				else{
 					
-					fqs=h.Visuelembase.Cv.aaz&4294967295;
+					fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 				}
 			}
 			Result=((long)(fqs))&4294967295;
@@ -2709,7 +2709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			giy(GlobalContext);
 			if(!(amj)){
 				
-				if(!((dvv.ue))){
+				if(!((dvv.IsEnabled))){
 					
 					if(gqn){
 						
@@ -3008,7 +3008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flw.TopLeft.X=fux;
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			gmh(flw,gbt,GlobalContext);
@@ -3110,11 +3110,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fvl=ami.Info.Items[acb];
 			if((fvk)!=fvl.agu){
 				
-				fvm=h.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
-				h.Visuelembase.Bu(fvm,dtg.Version,GlobalContext);
+				fvm=h.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
+				h.Visuelembase.InflateRect(fvm,dtg.Version,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
-					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
+					fvm=h.Visuelembase.IntersectRects(fvm,gqc,GlobalContext);
 				}
 				ami.GlobalData.Canvas.Invalidate(fvm,GlobalContext);
 				fvl.agu=fvk&4294967295;
@@ -3374,16 +3374,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			VisuRectangle 			Result=new VisuRectangle(GlobalContext);
 			return Result;
 		}
-		public virtual long acz(ClientData2 qo,VisualElementState ux,VisualElementState uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
+		public virtual long ComputeHitMask(ClientData2 qo,VisualElementState ux,VisualElementState uy,long acf,long acg, short[] ach,IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			long 			Result=((long)(0));
 			bool 			fzb=((bool)(false));
-			Result=((long)(h.Visuelembase.Cv.aaz)&4294967295);
-			if(acf==h.Visuelembase.Cv.aau){
+			Result=((long)(h.Visuelembase.Constants.LevelOne)&4294967295);
+			if(acf==h.Visuelembase.Constants.StatusNine){
 				Result=((long)(((long)(adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext))))&4294967295);
 			}
-			else if(acf==h.Visuelembase.Cv.aav){
+			else if(acf==h.Visuelembase.Constants.StatusSixteen){
 				
 			}
 			else{
@@ -3435,11 +3435,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
-			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
-			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));

@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				switch (sKey)
 				{
 					case "columns.column":
-						result = this.Columns.onk[iIndex];
+						result = this.Columns.Columns[iIndex];
 						break;
 				}
 			}
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   {
                      genericValue = values[genericKey];
                      // The array is taken by reference, so later changes to it affect Columns.
-                     Columns.onk = (TableColumn[])genericValue;
+                     Columns.Columns = (TableColumn[])genericValue;
                   }
                   catch
                   {
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Columns.lmn = n1; else if (!(genericValue is string)) Columns.lmn = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Columns.ColumnCount = n1; else if (!(genericValue is string)) Columns.ColumnCount = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -1293,7 +1293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.ItemValue.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 			}
-			if(this.ItemData.pff)
+			if(this.ItemData.isInitialized)
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 			}
@@ -1315,21 +1315,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						// Column 0 stands in for all columns: if its first child has no valid
 						// handler, no column's text is added.
-						if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
+						if(!(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
-							if(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
+							if(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
 							{
 								childIndex=(short)(0);
 								column=(short)(0);
 								// The loop covers columns 0..lmn-1. Only focused columns count,
 								// matching the columns PaintContent draws.
-								while(!(column > this.Core.elements.lmn-1))
+								while(!(column > this.Core.elements.ColumnCount-1))
 								{
-									if(this.Core.elements.onk[(int)column].IsFocused)
+									if(this.Core.elements.Columns[(int)column].IsFocused)
 									{
-										if(!(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler == global.Visuelembase.Constants2.NullObject))
+										if(!(this.Core.elements.Columns[(int)column].Children[(int)childIndex].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
-											childChecksum=(long)(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler.GetChecksum(GlobalContext)&0xFFFFFFFF);
+											childChecksum=(long)(this.Core.elements.Columns[(int)column].Children[(int)childIndex].EventHandler.GetChecksum(GlobalContext)&0xFFFFFFFF);
 											result=(long)(global.Visuelembase.VisuFctAddChecksum(result,childChecksum,GlobalContext)&0xFFFFFFFF);
 										}
 									}
@@ -1358,7 +1358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuelembase.ChildSlots itemBounds=new visuelembase.ChildSlots(GlobalContext);
 			// While the list is open, the whole drop-down bounds count for hit testing. When it is
 			// closed, only the box rectangle does.
-			if(this.State.pff)
+			if(this.State.isInitialized)
 			{
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(this.Bounds,GlobalContext));
 			}
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(itemBounds,GlobalContext));
 			}
-            result = (bool)(global.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
+            result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
             return result;
 		}
 
@@ -1419,7 +1419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			long result=(long)(0);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			short columnIndex=(short)(0);
 			handled.value=(Boolean)(false);
 			// Selection states: -1 means outside the element, 0 means on the closed box, 1 and 2
@@ -1427,56 +1427,56 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// default.
 			if(state.value>=0&state.value<=2)
 			{
-				if(this.State.pff)
+				if(this.State.isInitialized)
 				{
 					state.value=(short)(2);
-					row.value=(short)(this.State.qah);
+					row.value=(short)(this.State.RelativePosition);
 					column.value=(short)(0);
 					if(this.Core.GetClientBound(GlobalContext))
 					{
 						// The last row is reached when the visible row plus Core's scroll position
 						// equals ItemCount-1. At that edge, stayOpen decides between closing the
 						// list and reporting the key as handled so the list stays put.
-						if(row.value+this.Core.CurrentValue2 == this.Core.elements.onk[(int)columnIndex].ItemCount-1)
+						if(row.value+this.Core.CurrentValue2 == this.Core.elements.Columns[(int)columnIndex].ItemCount-1)
 						{
 							if(!stayOpen)
 							{
-								this.State.pff=(bool)(false);
+								this.State.isInitialized=(bool)(false);
 							}
 							else
 							{
 								handled.value=(Boolean)(true);
 							}
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 					}
 					else
 					{
-						if(row.value+this.Core.CurrentValue2 == this.Core.elements.onk[(int)columnIndex].ItemCount-1)
+						if(row.value+this.Core.CurrentValue2 == this.Core.elements.Columns[(int)columnIndex].ItemCount-1)
 						{
 							if(!stayOpen)
 							{
-								this.State.pff=(bool)(false);
+								this.State.isInitialized=(bool)(false);
 							}
 							else
 							{
 								handled.value=(Boolean)(true);
 							}
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 					}
 				}
 				else
 				{
-					status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					state.value=(short)(-1);
 				}
 			}
@@ -1515,23 +1515,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			rect=(visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext));
 			// The available height is read on every paint, because the open direction depends on
 			// it.
-			this.State.pfk=this.Data.GlobalData.ChartMath.rw(GlobalContext);
+			this.State.zoomElement=this.Data.GlobalData.ChartMath.rw(GlobalContext);
 			// The direction check (pfi) runs once. ClipDropDownItems decides whether the list of
 			// height Extra2 fits. When it does not, the list is placed above the box, with Core's
 			// top at 0 and DropDownRect following it.
-			if(!this.State.pfi)
+			if(!this.State.hasFocus)
 			{
 				if(!(this.Data == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.pfg=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.pfk,GlobalContext);
-					this.IsExpanded=(Boolean)(this.State.pfg);
-					if(this.State.pfg)
+					this.State.isVisible=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.zoomElement,GlobalContext);
+					this.IsExpanded=(Boolean)(this.State.isVisible);
+					if(this.State.isVisible)
 					{
 						this.Core.BaseState.Y=(short)(0);
 						this.Core.UpdateClientBounds(GlobalContext);
 						this.DropDownRect.Y=(short)(this.Core.BaseState.Y);
 					}
-					this.State.pfi=(bool)(true);
+					this.State.hasFocus=(bool)(true);
 				}
 			}
 			global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
@@ -1561,9 +1561,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if(this.ValueSource.IsGood(GlobalContext))
 						{
-							if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
+							if(!(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 							{
-								if(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
+								if(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
 								{
 									hasValue=(Boolean)(true);
 								}
@@ -1589,25 +1589,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// runs out.
 							remainingWidth=(short)(cell.Extra1-this.ItemRect.Extra2);
 							column=(short)(0);
-							while(!(column > this.Core.elements.lmn-1))
+							while(!(column > this.Core.elements.ColumnCount-1))
 							{
-								if(this.Core.elements.onk[(int)column].IsFocused&this.Core.GetItemHeight(column,GlobalContext) > 0)
+								if(this.Core.elements.Columns[(int)column].IsFocused&this.Core.GetItemHeight(column,GlobalContext) > 0)
 								{
 									// cell.X moves by the previous column's width before the
 									// current width is read. That is why columnWidth starts at 0
 									// for the first column.
 									cell.X=(short)(cell.X+columnWidth);
-									columnWidth=(short)(this.Core.elements.onk[(int)column].GetTabIndex(GlobalContext));
+									columnWidth=(short)(this.Core.elements.Columns[(int)column].GetTabIndex(GlobalContext));
 									// Once the width is used up, column is set to lmn, so the loop
 									// ends after this pass.
 									if(remainingWidth < 0)
 									{
-										column=(short)(this.Core.elements.lmn);
+										column=(short)(this.Core.elements.ColumnCount);
 									}
 									else
 									{
 										remainingWidth-=columnWidth;
-										cellStyle.Style=(short)(this.Core.elements.onk[(int)column].osy);
+										cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].osy);
 										cell.Extra1=(short)(columnWidth);
 										// The last column is cut so it ends at the box edge. For
 										// example, 40 px left and a 60 px column give a width of
@@ -1617,12 +1617,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											cell.Extra1=(short)(cell.Extra1+remainingWidth);
 										}
 										global.Visuelembase.Hj(cell,rect,GlobalContext);
-										cellText.Caption=(char[])(this.Core.elements.onk[(int)column].Children[(int)0].GetText(GlobalContext));
+										cellText.Caption=(char[])(this.Core.elements.Columns[(int)column].Children[(int)0].GetText(GlobalContext));
 										if(!(cellText.Caption == global.Visuelembase.Constants2.NullObject))
 										{
 											if(global.Visuelembase.GetStringLength(cellText.Caption,GlobalContext) > 0)
 											{
-												text=(char[])(global.Visuelembase.Caa(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
+												text=(char[])(global.Visuelembase.Caa(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
 												// ReadRowText takes the absolute controller value,
 												// not the offset-adjusted row, to look up the text.
 												text=(char[])(this.Core.ReadRowText(value,column,text,GlobalContext));
@@ -1631,12 +1631,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										}
 										// Columns with a text override format their text through
 										// the column handler, using "%s", before drawing.
-										if(this.Core.elements.onk[(int)column].HasTextOverride&!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
+										if(this.Core.elements.Columns[(int)column].HasTextOverride&!(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
 											text=(char[])(global.Visuelembase.Commands.SourceBuffer);
 											textLength=(long)(global.Visuelembase.Constants2.DefaultTimeout&0xFFFFFFFF);
 											layer.Offset=(long)(5);
-											if(this.Core.elements.onk[(int)column].opt.bbw)
+											if(this.Core.elements.Columns[(int)column].opt.bbw)
 											{
 												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.FourLong)&0xFFFFFFFF);
 											}
@@ -1645,7 +1645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											// with width ScrollIndex (the row height), and clamped
 											// to the cell. For example, a cell from 10 to 110 with
 											// row height 20 gives a marker from 50 to 70.
-											if(this.Core.elements.onk[(int)column].opt.olf == 1)
+											if(this.Core.elements.Columns[(int)column].opt.olf == 1)
 											{
 												center=(short)(markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X+(markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopRight].X-markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X)/2);
 												edge=(short)(Math.Max((short)(center-this.ScrollIndex/2),markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X));
@@ -1661,16 +1661,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask8192)&0xFFFFFFFF);
 											}
 											variableText.Caption=(char[])(formatText.value);
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Buffer=variableText;
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Characters=text;
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Length=textLength;
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Commit(GlobalContext);
-											text=(char[])(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Characters);
-											textLength=(long)(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Length);
-											variableText=(visuelembase.ElementTexts)(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Buffer.__getDeepCopy(GlobalContext));
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Buffer=variableText;
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Characters=text;
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Length=textLength;
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Commit(GlobalContext);
+											text=(char[])(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Characters);
+											textLength=(long)(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Length);
+											variableText=(visuelembase.ElementTexts)(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Buffer.__getDeepCopy(GlobalContext));
 											text=(char[])(variableText.Caption);
 											text=(char[])(this.Core.ReadRowText(value,column,text,GlobalContext));
-											this.Data.GlobalData.ChartMath.ry(new __Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)),new __Generated.__Predefined.__IecString(text),markerRect,drawFlags,layer,0L,this.Core.elements.onk[(int)column].opt.bbx,(bool)true,this.Data,this.Data.PaintBuffer,GlobalContext);
+											this.Data.GlobalData.ChartMath.ry(new __Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)),new __Generated.__Predefined.__IecString(text),markerRect,drawFlags,layer,0L,this.Core.elements.Columns[(int)column].opt.bbx,(bool)true,this.Data,this.Data.PaintBuffer,GlobalContext);
 										}
 									}
 								}
@@ -1682,27 +1682,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// A closed box with zl off shows the placeholder "Column" in each column. The same
 			// width rules apply as for real cells.
-			if(!this.State.pff)
+			if(!this.State.isInitialized)
 			{
 				if(!global.Visuelembase.Commands.IsRunning)
 				{
-					if(this.Core.elements.lmn > 0)
+					if(this.Core.elements.ColumnCount > 0)
 					{
 						cell=(visuelembase.ShapePoint)(this.ItemRect.__getDeepCopy(GlobalContext));
 						remainingWidth=(short)(cell.Extra1);
 						column=(short)(0);
-						while(!(column > this.Core.elements.lmn-1))
+						while(!(column > this.Core.elements.ColumnCount-1))
 						{
 							cell.X=(short)(cell.X+columnWidth);
-							columnWidth=(short)(this.Core.elements.onk[(int)column].GetTabIndex(GlobalContext));
+							columnWidth=(short)(this.Core.elements.Columns[(int)column].GetTabIndex(GlobalContext));
 							if(remainingWidth < 0)
 							{
-								column=(short)(this.Core.elements.lmn);
+								column=(short)(this.Core.elements.ColumnCount);
 							}
 							else
 							{
 								remainingWidth-=columnWidth;
-								cellStyle.Style=(short)(this.Core.elements.onk[(int)column].osy);
+								cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].osy);
 								cell.Extra1=(short)(columnWidth);
 								if(remainingWidth < 0)
 								{
@@ -1725,7 +1725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Boolean result=false;
 			visuelembase.ChildSlots bounds=new visuelembase.ChildSlots(GlobalContext);
 			bounds=(visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext));
-			result=(Boolean)(this.Data.GlobalData.ChartMath.rb(bounds,this.Data,GlobalContext));
+			result=(Boolean)(this.Data.GlobalData.ChartMath.DrawRegion(bounds,this.Data,GlobalContext));
 			return result;
 		}
 
@@ -1733,18 +1733,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			long result=(long)(0);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			handled.value=(Boolean)(false);
 			if(state.value>=0&state.value<=2)
 			{
-				if(this.State.pff)
+				if(this.State.isInitialized)
 				{
 					// This is the stepping branch, taken only from states 1 and 2. A state of 0
 					// with an open list instead takes the reset branch further down.
 					if(!(state.value < 1))
 					{
 						state.value=(short)(2);
-						row.value=(short)(this.State.qah);
+						row.value=(short)(this.State.RelativePosition);
 						if(this.Core.GetClientBound(GlobalContext))
 						{
 							// At the top visible row with rows hidden above it, the list scrolls
@@ -1753,23 +1753,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if(row.value == 0&this.Core.CurrentValue2 > 0)
 							{
 								this.FirstVisibleRow--;
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value == 0&this.Core.CurrentValue2 == 0)
 							{
 								if(!stayOpen)
 								{
-									this.State.pff=(bool)(false);
+									this.State.isInitialized=(bool)(false);
 								}
 								else
 								{
 									handled.value=(Boolean)(true);
 								}
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value > 0)
 							{
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 						}
 						else
@@ -1778,17 +1778,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								if(!stayOpen)
 								{
-									this.State.pff=(bool)(false);
+									this.State.isInitialized=(bool)(false);
 								}
 								else
 								{
 									handled.value=(Boolean)(true);
 								}
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value > 0)
 							{
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 						}
 					}
@@ -1796,12 +1796,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						this.RefreshState=(short)(-1);
 						state.value=(short)(-1);
-						status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+						status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					}
 				}
 				else
 				{
-					status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					state.value=(short)(-1);
 				}
 			}
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short selectionState=(short)(0);
 			visuelembase.ChildSlots rect=new visuelembase.ChildSlots(GlobalContext);
 			cmpvisuhandler.VisuRectangle region=new cmpvisuhandler.VisuRectangle(GlobalContext);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			short row=(short)(0);
 			short nextRow=(short)(0);
 			short column=(short)(0);
@@ -1827,10 +1827,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// A closed drop-down has no rows to walk. Only the box itself is registered as the
 				// selection target, and the call returns the neutral status.
-				if(!this.State.pff)
+				if(!this.State.isInitialized)
 				{
 					this.PaintEmptyState(state,firstId,secondId,depth,GlobalContext);
-					result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 					return result;
 				}
 				// Bp reports whether this element is already on the active selection path. Only
@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// Each navigation key code maps to a column step or a row step. stayOpen is
 					// false for these two keys, so reaching the list edge closes the list instead
 					// of swallowing the key.
-					if(keyCode == global.Visuelembase.Cv.aam)
+					if(keyCode == global.Visuelembase.Constants.StatusOne)
 					{
 						ShortWrapper stateRef=new ShortWrapper(selectionState);
 						ShortWrapper rowRef=new ShortWrapper(row);
@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						handled=handledRef.value;
 						status=(long)(stepResult&0xFFFFFFFF);
 					}
-					else if(keyCode == global.Visuelembase.Cv.aan)
+					else if(keyCode == global.Visuelembase.Constants.StatusTwo)
 					{
 						ShortWrapper stateRef=new ShortWrapper(selectionState);
 						ShortWrapper rowRef=new ShortWrapper(row);
@@ -1866,15 +1866,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						handled=handledRef.value;
 						status=(long)(stepResult&0xFFFFFFFF);
 					}
-					else if(keyCode == global.Visuelembase.Cv.aar)
+					else if(keyCode == global.Visuelembase.Constants.StatusSix)
 					{
 						if(selectionState == 0)
 						{
-							if(!this.State.pfg)
+							if(!this.State.isVisible)
 							{
-								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 								selectionState=(short)(-1);
-								this.State.qah=(short)(-1);
+								this.State.RelativePosition=(short)(-1);
 							}
 							else
 							{
@@ -1902,11 +1902,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							status=(long)(stepResult&0xFFFFFFFF);
 						}
 					}
-					else if(keyCode == global.Visuelembase.Cv.aat)
+					else if(keyCode == global.Visuelembase.Constants.StatusEight)
 					{
 						if(selectionState == 0)
 						{
-							if(!this.State.pfg)
+							if(!this.State.isVisible)
 							{
 								ShortWrapper stateRef=new ShortWrapper(selectionState);
 								ShortWrapper rowRef=new ShortWrapper(row);
@@ -1921,9 +1921,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							else
 							{
-								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 								selectionState=(short)(-1);
-								this.State.qah=(short)(-1);
+								this.State.RelativePosition=(short)(-1);
 							}
 						}
 						else
@@ -1940,22 +1940,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							status=(long)(stepResult&0xFFFFFFFF);
 						}
 					}
-					else if(keyCode == global.Visuelembase.Cv.aaq || keyCode == global.Visuelembase.Cv.aas)
+					else if(keyCode == global.Visuelembase.Constants.StatusFive || keyCode == global.Visuelembase.Constants.StatusSeven)
 					{
 						if(selectionState == 2)
 						{
 							handled=(Boolean)(true);
-							row=(short)(this.State.qah);
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							row=(short)(this.State.RelativePosition);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 						}
 					}
 					else
 					{
-						status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+						status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					}
 				}
 				else
@@ -1966,7 +1966,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// the closed box (state 0).
 					if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 					{
-						if(this.State.pff&selectionState == 0)
+						if(this.State.isInitialized&selectionState == 0)
 						{
 							this.Core.UpdateOrdinal(GlobalContext);
 							// pageRows is how far the value can move before the list must scroll.
@@ -2005,41 +2005,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					selectionState=(short)(this.RefreshState);
 					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-					region=global.Visuelembase.Cg(rect,GlobalContext);
+					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 				}
 			}
 			else
 			{
-				status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+				status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 				selectionState=(short)(-1);
 			}
 			// Both the neutral status and the consumed status go on to update the selection path.
 			// Any other status clears RefreshState, closes the list and drops the highlighted row.
-			if(status == global.Visuelembase.Cv.aay|status == global.Visuelembase.Cv.abd)
+			if(status == global.Visuelembase.Constants.LevelZero|status == global.Visuelembase.Constants.LevelFive)
 			{
 				// States above 1 mean a row inside the open list is selected. Only then does Core
 				// move the highlight.
 				if(selectionState > 1)
 				{
-					if(keyCode == global.Visuelembase.Cv.aam|keyCode == global.Visuelembase.Cv.aat)
+					if(keyCode == global.Visuelembase.Constants.StatusOne|keyCode == global.Visuelembase.Constants.StatusEight)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
 						// For column steps, the row and column are added into one offset before
 						// Core moves the cursor. This key handling assumes there is a single
 						// visible column, column 0.
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aat,modifiers,firstId,secondId,depth,(short)(row+column),handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusEight,modifiers,firstId,secondId,depth,(short)(row+column),handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
-					else if(keyCode == global.Visuelembase.Cv.aan|keyCode == global.Visuelembase.Cv.aar)
+					else if(keyCode == global.Visuelembase.Constants.StatusTwo|keyCode == global.Visuelembase.Constants.StatusSix)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aar,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusSix,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
-					else if(handled&keyCode == global.Visuelembase.Cv.aaq|keyCode == global.Visuelembase.Cv.aas)
+					else if(handled&keyCode == global.Visuelembase.Constants.StatusFive|keyCode == global.Visuelembase.Constants.StatusSeven)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aar,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusSix,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
 					// If a step already consumed the key (stayOpen at the list edge), the
@@ -2052,16 +2052,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					row=(short)(nextRow);
 					rect=this.BuildItemState(row,GlobalContext);
-					region=global.Visuelembase.Cg(rect,GlobalContext);
-					this.State.qah=(short)(row);
+					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
+					this.State.RelativePosition=(short)(row);
 					// The step may have closed the list, at the first or last row with stayOpen
 					// false. In that case focus returns to the box itself (state 0) and the region
 					// is re-registered one level deeper.
-					if(!this.State.pff)
+					if(!this.State.isInitialized)
 					{
 						selectionState=(short)(0);
 						this.IsVisible(GlobalContext);
-						this.State.qah=(short)(-1);
+						this.State.RelativePosition=(short)(-1);
 						global.Visuelembase.Bq(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,GlobalContext);
 						state.Visualisation=this.Visualisation;
 						state.IsVisible=(bool)(true);
@@ -2082,7 +2082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				this.RefreshState=(short)(-1);
 				this.IsVisible(GlobalContext);
-				this.State.qah=(short)(-1);
+				this.State.RelativePosition=(short)(-1);
 			}
 			result=(long)(status&0xFFFFFFFF);
 			return result;
@@ -2091,7 +2091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool IsReadyState(IGlobalContext GlobalContext)
 		{
 			bool result=false;
-			if(this.State.pff)
+			if(this.State.isInitialized)
 			{
 				this.IsVisible(GlobalContext);
 			}
@@ -2114,7 +2114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// moved. It goes above the box by the list height, or below the box by the box height.
 			if(!this.IsDirectionMatched(GlobalContext))
 			{
-				if(this.State.pfg)
+				if(this.State.isVisible)
 				{
 					contentTop.Y=(short)(this.ItemRect.Y-this.Core.BaseState.Extra2);
 				}
@@ -2131,13 +2131,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The selection flag and value are passed through Core and copied back, so this
 				// element and Core hold the same qai and qaj afterwards.
 				BoolWrapper hasSelection=new BoolWrapper();
-				hasSelection.value=this.State.qai;
+				hasSelection.value=this.State.TextChanged;
 				this.Core.SyncClientBool(hasSelection,GlobalContext);
-				this.State.qai=hasSelection.value;
+				this.State.TextChanged=hasSelection.value;
 				ShortWrapper selectedValue=new ShortWrapper();
-				selectedValue.value=this.State.qaj;
+				selectedValue.value=this.State.Column;
 				this.Core.SyncClientShort(selectedValue,GlobalContext);
-				this.State.qaj=selectedValue.value;
+				this.State.Column=selectedValue.value;
 			}
 			return result;
 		}
@@ -2168,15 +2168,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			checksum=(long)(this.ComputeStateChecksum(GlobalContext)&0xFFFFFFFF);
 			// The invalidation happens only when the open-state checksum differs from the one
 			// stored in ItemData.pfu. An unchanged drop-down is not repainted.
-			if(!(checksum == this.ItemData.pfu))
+			if(!(checksum == this.ItemData.currentTimestamp))
 			{
-				this.ItemData.pfu=(long)(checksum&0xFFFFFFFF);
+				this.ItemData.currentTimestamp=(long)(checksum&0xFFFFFFFF);
 				region=this.GetVisibleElement(GlobalContext);
 				this.Data.GlobalData.ChartMath.sx(region,GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(region,GlobalContext);
 			}
 			// Update rectangles for the list body come from Core, and only while the list is open.
-			if(this.State.pff)
+			if(this.State.isInitialized)
 			{
 				this.Core.GetUpdateRects(updateId,GlobalContext);
 			}
@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool isOpen=false;
 			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
-				isOpen=(bool)(this.State.pff);
+				isOpen=(bool)(this.State.isInitialized);
 			}
 			else
 			{
@@ -2227,7 +2227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			cmpvisuhandler.VisuRectangle result=new cmpvisuhandler.VisuRectangle(GlobalContext);
-			result=global.Visuelembase.Cg(this.Bounds,GlobalContext);
+			result=global.Visuelembase.RegionToRect(this.Bounds,GlobalContext);
 			return result;
 		}
 
@@ -2244,18 +2244,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				result=(bool)(true);
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.qai=(bool)(true);
-					this.Core.SetClientFlag(this.State.qai,GlobalContext);
-					this.State.qaj=(short)(value);
-					this.Core.PushClientError(this.State.qaj,GlobalContext);
+					this.State.TextChanged=(bool)(true);
+					this.Core.SetClientFlag(this.State.TextChanged,GlobalContext);
+					this.State.Column=(short)(value);
+					this.Core.PushClientError(this.State.Column,GlobalContext);
 				}
 			}
 			else
 			{
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.qai=(bool)(false);
-					this.Core.SetClientFlag(this.State.qai,GlobalContext);
+					this.State.TextChanged=(bool)(false);
+					this.Core.SetClientFlag(this.State.TextChanged,GlobalContext);
 				}
 			}
 			return result;
@@ -2272,7 +2272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuelembase.ChildSlots result=new visuelembase.ChildSlots(GlobalContext);
 			visuelembase.ChildSlots itemBounds=new visuelembase.ChildSlots(GlobalContext);
 			visuelems.VisualElement[] children=null;
-			children=this.Core.elements.onk[0].GetChildren2(GlobalContext);
+			children=this.Core.elements.Columns[0].GetChildren2(GlobalContext);
 			// row must be a valid index into column 0's children. The rectangle is then widened to
 			// Core's left and right edges, so the highlight spans all columns.
 			itemBounds=(visuelembase.ChildSlots)(children[(int)row].CurrentRect.__getDeepCopy(GlobalContext));
@@ -2301,7 +2301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result=false;
 			// The result is true when IsExpanded and State.pfg agree, whether both are true or
 			// both are false.
-			result=(bool)(this.IsExpanded&this.State.pfg|!this.IsExpanded&!this.State.pfg);
+			result=(bool)(this.IsExpanded&this.State.isVisible|!this.IsExpanded&!this.State.isVisible);
 			return result;
 		}
 
@@ -2373,7 +2373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result=false;
 			// Input is taken only when the element is neither disabled nor blocked by the toggle
 			// flags, and only while the drop-down is shown (ItemData.pff).
-			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused&this.ItemData.pff)
+			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused&this.ItemData.isInitialized)
 			{
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akn && visuEvent.Sequence == 0L)
 				{
@@ -2388,7 +2388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						return result;
 					}
 				}
-				global.Visuelembase.Bv(visuEvent,GlobalContext);
+				global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				content=this.Core.ContentElement;
 				endColumn=this.Core.EndColumn;
 				// The content and end-column elements get first claim on the event when they own
@@ -2419,7 +2419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							if(!focusMoved&!(this.State == global.Visuelembase.Constants2.NullObject))
 							{
-								this.State.qai=this.Core.NeedsRedraw(GlobalContext);
+								this.State.TextChanged=this.Core.NeedsRedraw(GlobalContext);
 								topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 								// Njq.nkm is the "no row" result of GetTopOffset. Only a real row
 								// is written back and closes the list.
@@ -2429,21 +2429,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// The value is written to the controller only when Core
 									// reports a valid selection (qai). Closing the list happens
 									// either way.
-									if(this.State.qai)
+									if(this.State.TextChanged)
 									{
 										this.ValueSource.WriteValue(topRow,this.Data,0,GlobalContext);
 									}
 									// Closing clears the open flag and the layout-reset flag
 									// (qag), so the next open runs ResetLayout again in IsMaskSet.
-									this.State.pff=false;
-									this.State.qag=false;
-									this.State.qaj=(short)(topRow);
+									this.State.isInitialized=false;
+									this.State.IsSelected=false;
+									this.State.Column=(short)(topRow);
 									this.Data.InputData.cuf=true;
 									global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
-									this.Data.InputData.afe.TempStore=global.Visuelembase.Cg(rect,GlobalContext);
+									this.Data.InputData.afe.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);
 								}
 							}
 							// The first interaction that leaves Core without a pending redraw
@@ -2460,12 +2460,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// it. They must stay after that block so that closing by selection
 							// also resets RefreshState, clears the highlight and runs the close
 							// routine.
-							if(!this.State.pff)
+							if(!this.State.isInitialized)
 							{
 								this.RefreshState=(short)(0);
-								this.State.qah=(short)(-1);
+								this.State.RelativePosition=(short)(-1);
 							}
-							if(!this.State.pff)
+							if(!this.State.isInitialized)
 							{
 								this.IsVisible(GlobalContext);
 							}
@@ -2478,7 +2478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// Events other than a mouse release are forwarded to Core only while the
 						// list is open, bound to a client and has a value variable. Any other case
 						// would make Core act on a list the operator cannot see.
-						if(this.State.pff&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
+						if(this.State.isInitialized&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
 						{
 							result=this.Core.HandleInput(visuEvent,GlobalContext);
 							global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
@@ -2487,7 +2487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Events from bvf and bvg sources are always claimed while the list is open, so
 				// nothing under the list reacts to them.
-				if(this.State.pff && (visuEvent.Source == global.Cmpvisuhandler.EventKind.bvf|visuEvent.Source == global.Cmpvisuhandler.EventKind.bvg))
+				if(this.State.isInitialized && (visuEvent.Source == global.Cmpvisuhandler.EventKind.bvf|visuEvent.Source == global.Cmpvisuhandler.EventKind.bvg))
 				{
 					result=true;
 				}
@@ -2526,31 +2526,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(selectionState == 0)
 						{
 							global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-							region=global.Visuelembase.Cg(rect,GlobalContext);
+							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
-							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
-						else if(selectionState > 0&this.State.pff)
+						else if(selectionState > 0&this.State.isInitialized)
 						{
 							this.Core.RenderRange(clientData,previousState,state,path,firstId,secondId,depth,GlobalContext);
 							topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 							rect=this.BuildItemState(topRow,GlobalContext);
-							region=global.Visuelembase.Cg(rect,GlobalContext);
+							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
-							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
 					}
 				}
 				else
 				{
-					result=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 				}
 			}
 			else
 			{
-				result=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+				result=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 			}
 			return result;
 		}
@@ -2562,7 +2562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// A reserved slot is released through ml, then set to 0 instead of -1.
 			if(!(this.ClientDataSlot == -1))
 			{
-				global.Visuelembase.Commands.aqj.ml(this.ClientDataSlot,GlobalContext);
+				global.Visuelembase.Commands.Pump.Release(this.ClientDataSlot,GlobalContext);
 				this.ClientDataSlot=(int)(0);
 			}
 			return result;
@@ -2574,7 +2574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long result=(long)(0);
 			// A closed list always yields 0. Opening or closing therefore changes the checksum by
 			// itself, through the added 1.
-			if(this.ItemData.pff)
+			if(this.ItemData.isInitialized)
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Core.GetUpdateCounter(GlobalContext),GlobalContext)&0xFFFFFFFF);
@@ -2635,8 +2635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Closing clears the open flag, the layout flag and the selection depth, and marks the
 			// input area dirty. The global redraw is needed only when the list may have been drawn
 			// above the box.
-			this.ItemData.pff=false;
-			this.State.qag=false;
+			this.ItemData.isInitialized=false;
+			this.State.IsSelected=false;
 			this.Data.InputData.afe.IsDirty=true;
 			this.RefreshState=(short)(0);
 			if(this.CanShowDropDown(GlobalContext))
@@ -2666,7 +2666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result=false;
 			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused)
 			{
-				point=global.Visuelembase.Bv(visuEvent,GlobalContext);
+				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
 				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
@@ -2674,14 +2674,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
 					// updated before ShowDialog uses that region.
-					if(global.Visuelembase.Cl(point,rect,GlobalContext)&!this.State.pff)
+					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext)&!this.State.isInitialized)
 					{
-						this.State.pff=true;
+						this.State.isInitialized=true;
 						this.Data.InputData.afe.IsDirty=true;
 						this.SyncItemsFromBuffer(GlobalContext);
 						region=this.GetVisibleElement(GlobalContext);
 						this.UpdateDropDownPosition(GlobalContext);
-						global.Visuelembase.gnl(region,-1,0,0,0,GlobalContext);
+						global.Visuelembase.DeflateRect(region,-1,0,0,0,GlobalContext);
 						// CanShowDropDown decides whether the dialog opens above the box instead
 						// of below it.
 						if(this.CanShowDropDown(GlobalContext))
@@ -2690,7 +2690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						// The last-but-one flag tells the dialog whether the event sequence
 						// carries the ctq bit.
-						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.pfk,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.E.ctq) == 0L),true,GlobalContext);
+						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.E.ctq) == 0L),true,GlobalContext);
 						result=true;
 						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
 						// SelectionChanged makes the next IsMaskSet push the controller value into
@@ -2701,7 +2701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							this.EditMode=(short)(1);
 						}
 					}
-					else if(this.State.pff)
+					else if(this.State.isInitialized)
 					{
 						this.IsVisible(GlobalContext);
 						result=true;
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
 					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
-					if(global.Visuelembase.Cl(point,rect,GlobalContext))
+					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext))
 					{
 						if(!(this.InputBinding == global.Visuelembase.Constants2.NullObject))
 						{
@@ -2779,7 +2779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.qak=(short)(this.VisibleCount);
+					this.State.Item=(short)(this.VisibleCount);
 				}
 			}
 			if(this.IsHandlingInput)
@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(this.VisibleRowCount == -1&this.Core.GetNoPageIndex(GlobalContext) == -1)
 				{
 					defaultRows=5;
-					this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggt.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
+					this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
 				}
 				else
 				{
@@ -2808,7 +2808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// applied value). A negative count hides the list and closes it. The count is
 					// capped at Core's page index. For example, a request of 10 with page index 6
 					// gives 6.
-					if(!(this.State.qak == this.VisibleRowCount)&!(this.Core.GetNoPageIndex(GlobalContext) == -1))
+					if(!(this.State.Item == this.VisibleRowCount)&!(this.Core.GetNoPageIndex(GlobalContext) == -1))
 					{
 						if(!(this.VisibleCount == this.VisibleRowCount))
 						{
@@ -2817,8 +2817,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(this.VisibleRowCount < 0&!(this.VisibleCount == 0))
 						{
 							this.VisibleCount=(short)(0);
-							this.State.qak=(short)(0);
-							if(this.ItemData.pff)
+							this.State.Item=(short)(0);
+							if(this.ItemData.isInitialized)
 							{
 								this.IsVisible(GlobalContext);
 							}
@@ -2827,13 +2827,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							sizeChanged=true;
 							this.VisibleCount=(short)(this.VisibleRowCount);
-							this.State.qak=(short)(this.VisibleRowCount);
+							this.State.Item=(short)(this.VisibleRowCount);
 						}
 						if(this.Core.GetNoPageIndex(GlobalContext) < this.VisibleRowCount&!(this.VisibleCount == this.Core.GetNoPageIndex(GlobalContext)))
 						{
 							sizeChanged=true;
 							this.VisibleCount=(short)(this.Core.GetNoPageIndex(GlobalContext));
-							this.State.qak=(short)(this.Core.GetNoPageIndex(GlobalContext));
+							this.State.Item=(short)(this.Core.GetNoPageIndex(GlobalContext));
 						}
 					}
 				}
@@ -2863,7 +2863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			topLeft.X=(short)(this.Position.X);
 			topLeft.Y=(short)(this.Position.Y);
-			global.Visuelembase.Cq(topLeft,bottomRight,this.Bounds,GlobalContext);
+			global.Visuelembase.SetRectangleCorners(topLeft,bottomRight,this.Bounds,GlobalContext);
 			if(!this.StaticStateSet)
 			{
 				if(!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
@@ -2877,7 +2877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				this.IsEnabled=!this.Toggle.IsEnabled;
 				if(!this.IsEnabled)
 				{
-					if(this.State.pff)
+					if(this.State.isInitialized)
 					{
 						this.IsVisible(GlobalContext);
 					}
@@ -2887,10 +2887,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// follows the side chosen.
 			if(this.Data != global.Visuelembase.Constants2.NullObject && this.Data.GlobalData.ahn == 8)
 			{
-				this.State.pfg=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.pfk,GlobalContext);
+				this.State.isVisible=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.zoomElement,GlobalContext);
 				if(!this.IsDirectionMatched(GlobalContext))
 				{
-					if(this.State.pfg)
+					if(this.State.isVisible)
 					{
 						this.DropDownRect.Y=(short)(this.Core.BaseState.Y);
 					}
@@ -2899,7 +2899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						this.DropDownRect.Y=(short)(this.ItemRect.Y);
 					}
 					this.Core.UpdateClientBounds(GlobalContext);
-					this.IsExpanded=this.State.pfg;
+					this.IsExpanded=this.State.isVisible;
 				}
 			}
 			if(this.ValueSource != global.Visuelembase.Constants2.NullObject && global.Visuelembase.Commands.IsRunning)
@@ -2910,21 +2910,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
 				BoolWrapper hasSelection=new BoolWrapper();
-				hasSelection.value=this.State.qai;
+				hasSelection.value=this.State.TextChanged;
 				this.Core.SyncClientBool(hasSelection,GlobalContext);
-				this.State.qai=hasSelection.value;
+				this.State.TextChanged=hasSelection.value;
 				ShortWrapper selectedValue=new ShortWrapper();
-				selectedValue.value=this.State.qaj;
+				selectedValue.value=this.State.Column;
 				this.Core.SyncClientShort(selectedValue,GlobalContext);
-				this.State.qaj=selectedValue.value;
+				this.State.Column=selectedValue.value;
 			}
 			if(this.EditMode == 0)
 			{
 				if(this.ValueSource != global.Visuelembase.Constants2.NullObject && this.ValueSource.IsGood(GlobalContext) && global.Visuelembase.Commands.IsRunning && this.Core.HasElements(GlobalContext))
 				{
-					if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
+					if(!(this.Core.elements.Columns[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 					{
-						if(this.Core.elements.onk[(int)column].Children[0].EventHandler.IsValid(GlobalContext))
+						if(this.Core.elements.Columns[(int)column].Children[0].EventHandler.IsValid(GlobalContext))
 						{
 							value=(short)(__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.ValueSource.GetValue(GlobalContext))));
 							// When the value lies beyond the visible row count, each column's text
@@ -2932,7 +2932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if(value > this.VisibleCount)
 							{
 								column=(short)(0);
-								while(!(column > this.Core.elements.lmn-1))
+								while(!(column > this.Core.elements.ColumnCount-1))
 								{
 									this.Core.ReadRowText(value,column,null,GlobalContext);
 									column+=1;
@@ -2947,13 +2947,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(this.ColumnsPending)
 			{
 				column=(short)(0);
-				while(!(column > this.Core.elements.lmn-1))
+				while(!(column > this.Core.elements.ColumnCount-1))
 				{
-					if(!(this.Core.elements.onk[(int)column].Children == global.Visuelembase.Constants2.NullObject))
+					if(!(this.Core.elements.Columns[(int)column].Children == global.Visuelembase.Constants2.NullObject))
 					{
-						if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
+						if(!(this.Core.elements.Columns[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
-							this.Core.elements.onk[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.onk[(int)column].pzi,GlobalContext);
+							this.Core.elements.Columns[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.Columns[(int)column].pzi,GlobalContext);
 							this.ColumnsPending=false;
 						}
 					}
@@ -2973,11 +2973,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// The list body is painted only while it is open, enabled and has at least one visible
 			// row. ResetLayout runs once per opening, guarded by qag.
-			if(this.State.pff&this.IsEnabled&this.VisibleCount > 0)
+			if(this.State.isInitialized&this.IsEnabled&this.VisibleCount > 0)
 			{
-				if(!this.State.qag)
+				if(!this.State.IsSelected)
 				{
-					this.State.qag=true;
+					this.State.IsSelected=true;
 					this.Core.ResetLayout(GlobalContext);
 				}
 				if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
@@ -3001,7 +3001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result=false;
-			if(this.State != global.Visuelembase.Constants2.NullObject && this.State.pff && this.CanShowDropDown(GlobalContext))
+			if(this.State != global.Visuelembase.Constants2.NullObject && this.State.isInitialized && this.CanShowDropDown(GlobalContext))
 			{
 				this.Core.AttachContent(batch,GlobalContext);
 			}
@@ -3028,7 +3028,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// A SelectedIndex of -1 takes the theme value, with 20 as the default.
 				if(this.SelectedIndex == -1)
 				{
-					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggj.GetString(),20,(LongWrapper)null,GlobalContext)));
+					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ScrollBarSize.GetString(),20,(LongWrapper)null,GlobalContext)));
 				}
 				if(this.Data3.Width == 1)
 				{
@@ -3039,59 +3039,59 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gct.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gej.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
-					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gek.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
-					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gel.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ListBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gem.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.FontStandard.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArrayFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
+					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArraySelectionFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ListBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				this.ArrowBox=(visuelembase.TextStyle)(this.TextBox.__getDeepCopy(GlobalContext));
 				// Display modes 8, 9 and 10 take their colours from theme keys with fixed ARGB
 				// fallbacks. Any other mode derives the shades from one base colour through Fq.
 				if(this.DisplayMode == 8)
 				{
-					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcw.GetString(),4294967295L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gel.GetString(),this.ArrowBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(),4294967295L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.ArrowBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
-				this.ItemOffset.SecondaryColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+				this.ItemOffset.SecondaryColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				this.ItemOffset.PrimaryColor=(long)(this.ItemOffset.SecondaryColor&0xFFFFFFFF);
 				if(this.DisplayMode == 8)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gdi.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AnchorX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gee.GetString(),4283453520L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AnchorX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(),4283453520L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.StartTicks=(long)(this.AnchorX&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				else if(this.DisplayMode == 9)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geh.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gep.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.DurationTicks=(long)(this.DrawState.CurrentTicks&0xFFFFFFFF);
 				}
 				else if(this.DisplayMode == 10)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geh.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gep.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.ges.GetString(),4286085240L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AltOffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.ger.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AltOffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geq.GetString(),4278221311L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(),4286085240L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AltOffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AltOffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(),4278221311L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				else
 				{
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.DurationTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.OffsetX=(long)(4278190080L);
 				}
 				this.Tooltip.__MOVE(__GlobalContext.TrueText);
-				localizedTooltip=new __Generated.__Predefined.__IecString(global.Visuelembase.Commands.Style.GetString(global.Visuelembase.Gcs.ggu.GetString(),tooltipText.GetString(),(LongWrapper)null,GlobalContext));
+				localizedTooltip=new __Generated.__Predefined.__IecString(global.Visuelembase.Commands.Style.GetString(global.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(),tooltipText.GetString(),(LongWrapper)null,GlobalContext));
 				// ScrollIndex takes the configured row height and serves as the row pitch for the
 				// list height. For example, 20 px rows and 5 rows give 20*5+2 = 102.
 				this.ScrollIndex=(short)(this.RowHeight);
@@ -3100,21 +3100,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if(this.VisibleRowCount == -1)
 					{
 						defaultRows=5;
-						this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggt.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
+						this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
 					}
 					else
 					{
 						this.VisibleCount=(short)(this.VisibleRowCount);
 					}
-					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggy.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
-					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggx.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
 				}
 				this.ItemRect=(visuelembase.ShapePoint)(this.Position.__getDeepCopy(GlobalContext));
 				// Without input handling, the box is the theme height (default 30) plus 1. Core's
 				// list takes the rest of the element height minus 1.
 				if(!this.IsHandlingInput)
 				{
-					this.ItemRect.Extra2=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggw.GetString(),30,(LongWrapper)null,GlobalContext))+1);
+					this.ItemRect.Extra2=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ElementComboArrayHeightBox.GetString(),30,(LongWrapper)null,GlobalContext))+1);
 				}
 				this.Core.SetOwner(this.Owner,GlobalContext);
 				this.Core.IsSameState(this.TextBox,GlobalContext);
@@ -3149,26 +3149,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					BoolWrapper hasSelection=new BoolWrapper();
-					hasSelection.value=this.State.qai;
+					hasSelection.value=this.State.TextChanged;
 					this.Core.SyncClientBool(hasSelection,GlobalContext);
-					this.State.qai=hasSelection.value;
+					this.State.TextChanged=hasSelection.value;
 					ShortWrapper selectedValue=new ShortWrapper();
-					selectedValue.value=this.State.qaj;
+					selectedValue.value=this.State.Column;
 					this.Core.SyncClientShort(selectedValue,GlobalContext);
-					this.State.qaj=selectedValue.value;
+					this.State.Column=selectedValue.value;
 				}
 				column=(short)(0);
 				// lmn is cut to the number of focused columns. This assumes the focused columns
 				// come first, since later loops index 0..lmn-1.
-				while(!(column > this.Core.elements.lmn-1))
+				while(!(column > this.Core.elements.ColumnCount-1))
 				{
-					if(this.Core.elements.onk[(int)column].IsFocused)
+					if(this.Core.elements.Columns[(int)column].IsFocused)
 					{
 						visibleColumns+=1;
 					}
 					column+=1;
 				}
-				this.Core.elements.lmn=(short)(visibleColumns);
+				this.Core.elements.ColumnCount=(short)(visibleColumns);
 				this.Core.Initialize(visualisation,GlobalContext);
 				this.StaticStateSet=false;
 				this.IsEnabled7=false;
@@ -3186,13 +3186,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					BoolWrapper hasSelection=new BoolWrapper();
-					hasSelection.value=this.State.qai;
+					hasSelection.value=this.State.TextChanged;
 					this.Core.SyncClientBool(hasSelection,GlobalContext);
-					this.State.qai=hasSelection.value;
+					this.State.TextChanged=hasSelection.value;
 					ShortWrapper selectedValue=new ShortWrapper();
-					selectedValue.value=this.State.qaj;
+					selectedValue.value=this.State.Column;
 					this.Core.SyncClientShort(selectedValue,GlobalContext);
-					this.State.qaj=selectedValue.value;
+					this.State.Column=selectedValue.value;
 				}
 			}
 			// A ClientDataSlot of -1 means no slot yet. In zl mode it is set to 0, which

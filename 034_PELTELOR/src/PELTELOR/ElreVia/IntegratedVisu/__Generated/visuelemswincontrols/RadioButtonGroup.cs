@@ -765,7 +765,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                 checksum = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
                 
                 clientState = Data.Info.Slots[(int)clientIndex];
-                if (checksum != clientState.Checksum)
+                if (checksum != clientState.Flags)
                 {
                     // A drawn element handle (for example a selection handle) enlarges the repaint
                     // area so that it is cleared together with the element.
@@ -785,17 +785,17 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                     }
                     
                     Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
-                    clientState.Checksum = checksum & 0xFFFFFFFF;
+                    clientState.Flags = checksum & 0xFFFFFFFF;
                     // When the rectangle has moved, the old area is invalidated too, so no stale
                     // pixels remain where the element used to be.
-                    if (clientState.LastRect != g.Visuelembase.Constants.Null)
+                    if (clientState.Bounds != g.Visuelembase.Constants2.NullObject)
                     {
-                        bool sameRect = g.Visuelembase.RectEquals(clientState.LastRect, updateRect, GlobalContext);
+                        bool sameRect = g.Visuelembase.RectsEqual(clientState.Bounds, updateRect, GlobalContext);
                         if (!sameRect)
                         {
-                            Data.GlobalData.Canvas.Invalidate(clientState.LastRect, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(clientState.Bounds, GlobalContext);
                         }
-                        clientState.LastRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+                        clientState.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                     }
                 }
             }
@@ -821,11 +821,11 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             // The signed short is widened to an unsigned 32-bit value before mixing. Each step is
             // masked so the result stays within 0..0xFFFFFFFF.
             checksum = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(NavigationCount) & 0xFFFFFFFF;
-            if (EventAction != g.Visuelembase.Constants.Null)
+            if (EventAction != g.Visuelembase.Constants2.NullObject)
             {
                 checksum = g.Visuelembase.VisuFctAddChecksum(checksum, EventAction.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (Animation != g.Visuelembase.Constants.Null)
+            if (Animation != g.Visuelembase.Constants2.NullObject)
             {
                 checksum = g.Visuelembase.VisuFctAddChecksum(checksum, Animation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
@@ -926,12 +926,12 @@ public virtual void ApplyTextFormat(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
  IecString styleName;
  styleName = null;
 
-TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Config.StyleProvider.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
+TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
 // styleName refers to the same object as StyleName. The moves below therefore change the name that
 // is passed to the provider, so each lookup uses the centring value just moved in.
 styleName = StyleName;
-StyleName.__MOVE(__GlobalContext.AlignHCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+StyleName.__MOVE(__GlobalContext.HorizontalCenter);
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than HCENTER or RIGHT, including an empty one, falls back to left alignment.
    if (alignment.Equals("HCENTER")) 
   {
@@ -948,8 +948,8 @@ if (alignment.Equals("RIGHT"))
   TextFormat.Style = 0;
    }
    }
-StyleName.__MOVE(__GlobalContext.AlignVCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+StyleName.__MOVE(__GlobalContext.VerticalCenter);
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than TOP or BOTTOM falls back to vertical centring.
    if (alignment.Equals("TOP")) 
   {
@@ -1056,7 +1056,7 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
 
    // Without a bound variable StyleKey is not updated here, so every item draws with the image key
    // that was last set, starting with the unchecked image from layout.
-   if (Animation != g.Visuelembase.Constants.Null)
+   if (Animation != g.Visuelembase.Constants2.NullObject)
    {
     if (Animation.GetValue(GlobalContext) == ItemIndex)
     {
@@ -1359,7 +1359,7 @@ public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler;
  inputHandler = InputElement;
  
-if (InputElement != g.Visuelembase.Constants.Null && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Visuelembase.Constants.InputSource)
+if (InputElement != g.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Visuelembase.Constants.InputSource)
 {
  ulRetVal = InputElement.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, Owner, LastIndex, GlobalContext);
  return ulRetVal;
@@ -1373,7 +1373,7 @@ if (!Toggle.IsEnabled)
  // paired.
  g.Visuelembase.BeginInputHandling(Data, GlobalContext);
  
- point = g.Visuelembase.GetEventPosition((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, GlobalContext);
+ point = g.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, GlobalContext);
  // The event position is converted into the same coordinate space as the item frames before any
  // hit test.
  point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
@@ -1382,7 +1382,7 @@ if (!Toggle.IsEnabled)
  {
 	if (Children.Entries.Count > 0)
 	{
-  	if (Animation != g.Visuelembase.Constants.Null)
+  	if (Animation != g.Visuelembase.Constants2.NullObject)
 	{
 		if (!IsMultiUsage)
 		{
@@ -1424,7 +1424,7 @@ if (!Toggle.IsEnabled)
  {
  	if (Children.Entries.Count > 0)
  	{ 
-	if (Animation != g.Visuelembase.Constants.Null)
+	if (Animation != g.Visuelembase.Constants2.NullObject)
 	{
 	 ItemIndex = 0;
 	 for (; !(ItemIndex > Children.Entries.Count - 1); ItemIndex++)
@@ -1456,7 +1456,7 @@ if (!Toggle.IsEnabled)
 	}
  }
  
-if (InputElement != g.Visuelembase.Constants.Null)
+if (InputElement != g.Visuelembase.Constants2.NullObject)
 {
  if (LastIndex >= 0)
  {
@@ -1701,7 +1701,7 @@ topLeft.X = shape.X;
 topLeft.Y = shape.Y;
  bottomRight.X = (short)(shape.X + shape.Extra1 - 1);
  bottomRight.Y = (short)(shape.Y + shape.Extra2 - 1);
-g.Visuelembase.PointsToRegion(topLeft, bottomRight, region, GlobalContext);
+g.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 return GenReturn;
 }
 
@@ -1836,9 +1836,9 @@ public virtual bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
  
 // Toggle.IsEnabled set means the element is disabled. RefreshContent derives IsEnabled from its
 // inverse.
-if (!Toggle.IsEnabled & !Toggle.IsFocused & InputElement != g.Visuelembase.Constants.Null)
+if (!Toggle.IsEnabled & !Toggle.IsFocused & InputElement != g.Visuelembase.Constants2.NullObject)
 {
- if (inputHandler != g.Visuelembase.Constants.Null & LastIndex >= 0)
+ if (inputHandler != g.Visuelembase.Constants2.NullObject & LastIndex >= 0)
  {
   GenReturn = !(inputHandler.GetElementInfo(Data, this, LastIndex, GlobalContext) == g.Visuelembase.InputInfo.Disabled);
  }
@@ -1973,10 +1973,10 @@ if (IsMultiUsage)
   }
  }
  
- g.Visuelembase.PointsToRegion(topLeft, bottomRight, Bounds, GlobalContext);
+ g.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 if (!StaticStateSet)
  {
-if (EventAction != g.Visuelembase.Constants.Null)
+if (EventAction != g.Visuelembase.Constants2.NullObject)
 {
  // Passing Toggle through EventAction applies the dynamic flag changes. The result is copied back
  // so that Toggle does not share the target object.
@@ -2068,10 +2068,10 @@ GenReturn = false;
   
   if (applyStyle)
   {
-   TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Config.StyleProvider.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
+   TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
    styleName = StyleName;
-   StyleName.__MOVE(__GlobalContext.AlignHCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   StyleName.__MOVE(__GlobalContext.HorizontalCenter);
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("HCENTER"))
    {
     TextFormat.Style = 1;
@@ -2087,8 +2087,8 @@ GenReturn = false;
      TextFormat.Style = 0;
     }
    }
-   StyleName.__MOVE(__GlobalContext.AlignVCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   StyleName.__MOVE(__GlobalContext.VerticalCenter);
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("TOP"))
    {
     TextFormat.Size = 0;
@@ -2118,7 +2118,7 @@ GenReturn = false;
     defaultValue = 30;
     // 30 is used as the default when the style provider has no item height. Padding below defaults
     // to 2 in the same way.
-    ItemWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Config.StyleProvider.GetUDINT(g.Visuelembase.StyleKeys.ItemHeightKey.GetString(), defaultValue, null, GlobalContext));
+    ItemWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.ItemHeightKey.GetString(), defaultValue, null, GlobalContext));
    }
    else
    {
@@ -2134,7 +2134,7 @@ GenReturn = false;
    if (PaddingValue == -1)
    {
     defaultValue = 2;
-    Padding = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Config.StyleProvider.GetUDINT(g.Visuelembase.StyleKeys.PaddingKey.GetString(), defaultValue, null, GlobalContext));
+    Padding = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.PaddingKey.GetString(), defaultValue, null, GlobalContext));
    }
    else
    {

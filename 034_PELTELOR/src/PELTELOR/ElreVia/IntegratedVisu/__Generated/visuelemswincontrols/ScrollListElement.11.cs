@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((context.Visuelembase.ald(updateKind, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
 					return result;
 				}
-				if (ami.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
 					isClipped = true;
 				}
 				// A redraw only happens when a call handler exists, there is at least one item and
@@ -89,13 +89,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// change repaints just the default bounds; otherwise neither rectangle is
 					// committed.
 					if (HasDataChanged(GlobalContext)) {
-						dataRect = context.Visuelembase.Cg(ami.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
-						context.Visuelembase.Bu(dataRect, BackgroundBrush.Version, GlobalContext);
+						dataRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+						context.Visuelembase.InflateRect(dataRect, BackgroundBrush.Version, GlobalContext);
 						CommitState(dataRect, isClipped, clipRect, GlobalContext);
 					}
 					else {
 						if (HasStateChanged(GlobalContext)) {
-							stateRect = context.Visuelembase.Cg(ami.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
+							stateRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
 							CommitState(stateRect, isClipped, clipRect, GlobalContext);
 						}
 						else {
@@ -105,10 +105,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ResetSelection(null, GlobalContext);
 					// The cursor and offsets are stored only after drawing, so on the next cycle
 					// the change checks compare against what was actually drawn.
-					LastState.nno = Cursor.nlg;
-					LastState.nnp = Cursor.nlf;
-					LastState.nnq = Cursor.nlh;
-					LastState.nnr = Cursor.nli;
+					LastState.ValueE = Cursor.CountB;
+					LastState.ValueF = Cursor.CountA;
+					LastState.FlagA = Cursor.FlagA;
+					LastState.FlagB = Cursor.FlagB;
 					LastState.nms = ColumnOffset;
 					LastState.nmt = RowOffset;
 				}
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			return result;
 		}
 		public virtual void RefreshRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 element, short rowIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			ami.GlobalData.Canvas.cdu(element.Rectangle, element.Flags, GlobalContext);
+			Data.GlobalData.Canvas.cdu(element.Rectangle, element.Flags, GlobalContext);
 		}
 		public virtual void CloneItem(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			slots = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(slots.__getDeepCopy(GlobalContext)));
@@ -168,8 +168,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// If the top item index plus the cursor row is already the last item, the cursor
 			// cannot advance; the action is set to the end-of-list value and neither row nor top
 			// index changes.
-			if (((ofn(GlobalContext) + row.value) == (GetItemCount2(GlobalContext) - 1))) {
-				action.value = context.Visuelembase.Cv.aaz;
+			if (((GetFirstVisibleColumn(GlobalContext) + row.value) == (GetItemCount2(GlobalContext) - 1))) {
+				action.value = context.Visuelembase.Constants.LevelOne;
 			}
 			else {
 				// Cursor at or past the last fully visible row: scroll the list by one item
@@ -177,10 +177,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// 10 rows fit with the last one partial, so visibleCount is 9 and the cursor stays
 				// at row 8 while the top index grows by one.
 				if ((row.value >= (visibleCount - 1))) {
-					SetTopIndex(((short)((ofn(GlobalContext) + 1))), GlobalContext);
+					SetTopIndex(((short)((GetFirstVisibleColumn(GlobalContext) + 1))), GlobalContext);
 					row.value = ((short)((visibleCount - 1)));
 					scrolled.value = true;
-					action.value = context.Visuelembase.Cv.abd;
+					action.value = context.Visuelembase.Constants.LevelFive;
 				}
 				else {
 					if ((row.value < visibleCount)) {
@@ -189,16 +189,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// on an item that has height. The scan stops and reports end of list once
 						// the absolute index reaches the scroll step limit, and the row value
 						// keeps whatever it was advanced to.
-						while ((GetItemHeight(((short)((row.value + ofn(GlobalContext)))), GlobalContext) <= 0)) {
-							if ((row.value + ofn(GlobalContext)) < GetScrollStep(GlobalContext)) {
+						while ((GetItemHeight(((short)((row.value + GetFirstVisibleColumn(GlobalContext)))), GlobalContext) <= 0)) {
+							if ((row.value + GetFirstVisibleColumn(GlobalContext)) < GetScrollStep(GlobalContext)) {
 								row.value = ((short)((row.value + 1)));
 							}
 							else {
-								action.value = context.Visuelembase.Cv.aaz;
+								action.value = context.Visuelembase.Constants.LevelOne;
 								return;
 							}
 						}
-						action.value = context.Visuelembase.Cv.abd;
+						action.value = context.Visuelembase.Constants.LevelFive;
 					}
 				}
 			}
@@ -208,14 +208,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 item = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7(GlobalContext);
 			// The row index is relative to the visible page; adding the top item index gives the
 			// absolute item that is drawn.
-			item.Rectangle = CreateDrawContext(((short)((rowIndex + ofn(GlobalContext)))), column, GlobalContext);
-			item.Flags = ((long)((GetRowFlags(((short)((rowIndex + ofn(GlobalContext)))), column, GlobalContext) & 4294967295L)));
+			item.Rectangle = CreateDrawContext(((short)((rowIndex + GetFirstVisibleColumn(GlobalContext)))), column, GlobalContext);
+			item.Flags = ((long)((GetRowFlags(((short)((rowIndex + GetFirstVisibleColumn(GlobalContext)))), column, GlobalContext) & 4294967295L)));
 			// A dirty element first gets its cell rectangle painted with the fill before the
 			// rectangle is adjusted and the item is drawn.
 			if (IsDirty2(GlobalContext)) {
-				context.Visuelembase.Bu(item.Rectangle, context.Visuelemswincontrols.Njq.nko, GlobalContext);
+				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.Njq.nko, GlobalContext);
 			}
-			item.Rectangle = ami.GlobalData.ChartMath.sw(item.Rectangle, GlobalContext);
+			item.Rectangle = Data.GlobalData.ChartMath.sw(item.Rectangle, GlobalContext);
 			DrawItem(item, rowIndex, column, GlobalContext);
 		}
 		public virtual bool HasPendingEdit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -236,11 +236,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual void SetRowOffset(bool active, short delta, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			// The row is rebased on the cursor's stored base value, not on its current row, so
 			// repeated calls with the same delta land on the same row.
-			Cursor.nlf = ((short)((Cursor.nlj + delta)));
-			Cursor.nli = active;
+			Cursor.CountA = ((short)((Cursor.IndexA + delta)));
+			Cursor.FlagB = active;
 			// The page output is given an absolute row, which is the cursor row plus BaseRow.
-			AcceptPageOutput(((short)((Cursor.nlf + BaseRow))), GlobalContext);
-			IsPageEnabled(Cursor.nli, GlobalContext);
+			AcceptPageOutput(((short)((Cursor.CountA + BaseRow))), GlobalContext);
+			IsPageEnabled(Cursor.FlagB, GlobalContext);
 		}
 		public override bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -250,8 +250,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool callElement = true;
 			oft(GlobalContext);
 			// The cursor is only moved when it exists and the flag checked here is not set.
-			if ((((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) && (Cursor.nlr == false))) {
-				MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
+			if ((((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) && (Cursor.FlagC == false))) {
+				MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);
 			}
 			Cursor.nme = DefaultSelection;
 			ProcessScrolling(GlobalContext);
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((Toggle.IsEnabled == false)) {
 					if ((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) {
 						if ((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) {
-							CurrentValue2 = Cursor.nlj;
+							CurrentValue2 = Cursor.IndexA;
 						}
 						if (callElement) {
 							CallArgs.njb = context.Visuelemswincontrols.Njq.njp;
@@ -312,21 +312,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// back. The order of these four reads decides which value the layout sees
 					// first.
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper shortValue = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-					shortValue.value = Cursor.nlg;
+					shortValue.value = Cursor.CountB;
 					ColumnLayout.ReadShortValue(shortValue, GlobalContext);
-					Cursor.nlg = shortValue.value;
+					Cursor.CountB = shortValue.value;
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper indexValue = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-					indexValue.value = Cursor.nlf;
+					indexValue.value = Cursor.CountA;
 					ColumnLayout.ReadIndex(indexValue, GlobalContext);
-					Cursor.nlf = indexValue.value;
+					Cursor.CountA = indexValue.value;
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagValue = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-					flagValue.value = Cursor.nlh;
+					flagValue.value = Cursor.FlagA;
 					ColumnLayout.ReadFlag(flagValue, GlobalContext);
-					Cursor.nlh = flagValue.value;
+					Cursor.FlagA = flagValue.value;
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper activeValue = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-					activeValue.value = Cursor.nli;
+					activeValue.value = Cursor.FlagB;
 					ColumnLayout.ReadActive(activeValue, GlobalContext);
-					Cursor.nli = activeValue.value;
+					Cursor.FlagB = activeValue.value;
 					// The column layout receives the dirty state, spacing and masks only after the
 					// cursor has been synced, so it always works from this cycle's cursor.
 					ColumnLayout.IsEnabled = IsDirty2(GlobalContext);
@@ -380,13 +380,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// Part 0 offsets both X and Y, part 2 only Y and part 1 only X. The source offset
 				// is divided by one plus twice the scale factor before it is subtracted. Any other
 				// part returns a default element.
-				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(Data.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), Data.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(2)))) {
-				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(1)))) {
-				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(Data.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else {
 			}

@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public virtual void ProcessVisibleRows(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             short row = 0;
             bool stop = false;
-            row = ofn(GlobalContext);
+            row = GetFirstVisibleColumn(GlobalContext);
             while (row < ColumnCount & !stop) {
                 if (IsHitTestable(row, GlobalContext)) {
                     SetItemIndex(row, GlobalContext);
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short spacing = 0;
             short absoluteColumn = 0;
             short absoluteRow = 0;
-            long status = context.Visuelembase.Cv.aay;
+            long status = context.Visuelembase.Constants.LevelZero;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool wrapped = false;
@@ -193,9 +193,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (context.Visuelembase.Bp(oldState, newState, scope, slot, level, GlobalContext)) {
                     // The offsets are taken relative to the current scroll origin. For example, an
                     // absolute row 12 with the scroll row at 10 gives a row offset of 2.
-                    if (Cursor.nlh & Cursor.nli) {
-                        rowOffset = (short)(Cursor.nlf - ogh(GlobalContext));
-                        columnOffset = (short)(Cursor.nlg - ofn(GlobalContext));
+                    if (Cursor.FlagA & Cursor.FlagB) {
+                        rowOffset = (short)(Cursor.CountA - GetFirstVisibleRow(GlobalContext));
+                        columnOffset = (short)(Cursor.CountB - GetFirstVisibleColumn(GlobalContext));
                     } else {
                         position = oldState.SecondarySlots[level + 1];
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     if (HasElements(GlobalContext)) {
                         spacing = GetItemSpacing(0, GlobalContext);
                     }
-                    if (command == context.Visuelembase.Cv.aam) {
+                    if (command == context.Visuelembase.Constants.StatusOne) {
                         if (IsAnyEditing(GlobalContext)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -218,13 +218,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // Moving past the last visible column wraps to the next row. If that
                             // advance succeeds, scrolling resets to the left and the column
                             // returns to its first allowed value.
-                            if (ofn(GlobalContext) + columnOffset == GetScrollStep(GlobalContext)) {
+                            if (GetFirstVisibleColumn(GlobalContext) + columnOffset == GetScrollStep(GlobalContext)) {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
                                 AdvanceNext(spacing, rowRef, statusRef, GlobalContext);
                                 rowOffset = rowRef.value;
                                 status = statusRef.value;
-                                if (!(status == context.Visuelembase.Cv.aaz)) {
+                                if (!(status == context.Visuelembase.Constants.LevelOne)) {
                                     SetTopIndex(0, GlobalContext);
                                     columnOffset = GetSelectedIndex2(GlobalContext);
                                 }
@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 status = statusRef.value;
                             }
                         }
-                    } else if (command == context.Visuelembase.Cv.aan) {
+                    } else if (command == context.Visuelembase.Constants.StatusTwo) {
                         if (IsAnyEditing(GlobalContext)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -249,12 +249,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // At the first column with no scroll, moving back either stops at the
                             // very top cell, scrolls one row up, or steps up within the view. In
                             // the last two cases the column jumps to the end of the visible items.
-                            if (columnOffset == GetSelectedIndex2(GlobalContext) & ofn(GlobalContext) == 0) {
-                                if (rowOffset == 0 & ogh(GlobalContext) == 0) {
-                                    status = context.Visuelembase.Cv.aaz & 4294967295L;
+                            if (columnOffset == GetSelectedIndex2(GlobalContext) & GetFirstVisibleColumn(GlobalContext) == 0) {
+                                if (rowOffset == 0 & GetFirstVisibleRow(GlobalContext) == 0) {
+                                    status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                                 } else {
-                                    if (rowOffset == 0 & ogh(GlobalContext) > 0) {
-                                        SetItemHeight((short)(ogh(GlobalContext) - 1), GlobalContext);
+                                    if (rowOffset == 0 & GetFirstVisibleRow(GlobalContext) > 0) {
+                                        SetItemHeight((short)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
                                         columnOffset = CountVisibleItems(GlobalContext);
                                     } else {
                                         if (rowOffset > 0) {
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 status = statusRef.value;
                             }
                         }
-                    } else if (command == context.Visuelembase.Cv.aao) {
+                    } else if (command == context.Visuelembase.Constants.StatusThree) {
                         SetTopIndex(0, GlobalContext);
                         SetItemHeight(0, GlobalContext);
                         rowOffset = 0;
@@ -279,11 +279,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     } else {
                         // This command is deliberately accepted with no cursor change. The status
                         // stays at its initial value, so the position is still re-applied below.
-                        if (command == context.Visuelembase.Cv.aap) {
-                        } else if (command == context.Visuelembase.Cv.aaq) {
+                        if (command == context.Visuelembase.Constants.StatusFour) {
+                        } else if (command == context.Visuelembase.Constants.StatusFive) {
                             // Row-wise moves are refused while a cell is being edited.
                             if (IsAnyEditing(GlobalContext)) {
-                                status = context.Visuelembase.Cv.aaz & 4294967295L;
+                                status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(columnOffset);
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -291,9 +291,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 columnOffset = columnRef.value;
                                 status = statusRef.value;
                             }
-                        } else if (command == context.Visuelembase.Cv.aas) {
+                        } else if (command == context.Visuelembase.Constants.StatusSeven) {
                             if (IsAnyEditing(GlobalContext)) {
-                                status = context.Visuelembase.Cv.aaz & 4294967295L;
+                                status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(columnOffset);
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -303,13 +303,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 columnOffset = columnRef.value;
                                 status = statusRef.value;
                             }
-                        } else if (command == context.Visuelembase.Cv.aar) {
+                        } else if (command == context.Visuelembase.Constants.StatusSix) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
                             ofx(spacing, rowRef, statusRef, GlobalContext);
                             rowOffset = rowRef.value;
                             status = statusRef.value;
-                        } else if (command == context.Visuelembase.Cv.aat) {
+                        } else if (command == context.Visuelembase.Constants.StatusEight) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
                             AdvanceNext(spacing, rowRef, statusRef, GlobalContext);
@@ -340,22 +340,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 }
             } else {
                 // If no redraw is needed, the element rejects the navigation outright.
-                status = context.Visuelembase.Cv.aaz & 4294967295L;
+                status = context.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             // The new position is applied only for the two accepting statuses. Any other status is
             // returned unchanged and no cursor state is written.
-            if (status == context.Visuelembase.Cv.aay | status == context.Visuelembase.Cv.abd) {
+            if (status == context.Visuelembase.Constants.LevelZero | status == context.Visuelembase.Constants.LevelFive) {
                 context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), scope, slot, level, GlobalContext);
                 if (!IsAnyEditing(GlobalContext)) {
                     // A negative column offset means the cursor moved above the visible window.
                     // The top index is moved back by that amount and the offset becomes 0, so the
                     // selected cell is scrolled into view.
                     if (columnOffset < 0) {
-                        SetTopIndex((short)(ofn(GlobalContext) + columnOffset), GlobalContext);
+                        SetTopIndex((short)(GetFirstVisibleColumn(GlobalContext) + columnOffset), GlobalContext);
                         columnOffset = 0;
                     }
-                    absoluteColumn = (short)(columnOffset + ofn(GlobalContext));
-                    absoluteRow = (short)(rowOffset + ogh(GlobalContext));
+                    absoluteColumn = (short)(columnOffset + GetFirstVisibleColumn(GlobalContext));
+                    absoluteRow = (short)(rowOffset + GetFirstVisibleRow(GlobalContext));
                     position = GetItemPosition(columnOffset, rowOffset, GlobalContext);
                     // AdvanceRowCursor can report a wrap. In that case the element is looked up
                     // one column earlier than the stored absolute column, while the cursor still
@@ -375,31 +375,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // Both flags are set so that the next call takes the fast path and
                         // rebuilds the offsets from these absolute values rather than from the old
                         // state's slot.
-                        Cursor.nlf = absoluteRow;
-                        Cursor.nlg = absoluteColumn;
-                        Cursor.nlh = true;
-                        Cursor.nli = true;
+                        Cursor.CountA = absoluteRow;
+                        Cursor.CountB = absoluteColumn;
+                        Cursor.FlagA = true;
+                        Cursor.FlagB = true;
                         SetRowOffset(true, rowOffset, GlobalContext);
                         UpdateScrollPosition(true, absoluteColumn, GlobalContext);
                     } else {
-                        status = context.Visuelembase.Cv.aaz & 4294967295L;
+                        status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                     }
                 } else {
                     // While editing, only the row moves and the column is pinned to the first
                     // visible one. nlh is cleared so the next call decodes the position from the
                     // state slot.
-                    position = GetItemPosition(ofn(GlobalContext), rowOffset, GlobalContext);
+                    position = GetItemPosition(GetFirstVisibleColumn(GlobalContext), rowOffset, GlobalContext);
                     slots = NewBoundsCopy(rowOffset, GlobalContext);
-                    rect = context.Visuelembase.Cg(slots, GlobalContext);
+                    rect = context.Visuelembase.RegionToRect(slots, GlobalContext);
                     context.Visuelembase.Dak(Data, newState, rect, position, position, (short)(level + 1), this, GlobalContext);
                     ColumnOffset = 0;
                     RowOffset = rowOffset;
-                    Cursor.nlf = (short)(ogh(GlobalContext) + rowOffset);
-                    Cursor.nlg = ofn(GlobalContext);
-                    Cursor.nlh = false;
-                    Cursor.nli = true;
+                    Cursor.CountA = (short)(GetFirstVisibleRow(GlobalContext) + rowOffset);
+                    Cursor.CountB = GetFirstVisibleColumn(GlobalContext);
+                    Cursor.FlagA = false;
+                    Cursor.FlagB = true;
                     SetRowOffset(true, rowOffset, GlobalContext);
-                    UpdateScrollPosition(true, ofn(GlobalContext), GlobalContext);
+                    UpdateScrollPosition(true, GetFirstVisibleColumn(GlobalContext), GlobalContext);
                 }
             }
             result = status & 4294967295L;

@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				scrollHit = false;
 				if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 					// Pointer-Status holen
-					pointerPoint = ctx.Visuelembase.Bv(evt, GlobalContext);
+					pointerPoint = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 					if (this.Owner.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) pointerPoint, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent focusEvent = evt;
 						this.Data.InputData.Timers.bmh(this.Owner, focusEvent, GlobalContext);
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (this.IsScrollable(GlobalContext)) {
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent keyEvent = evt;
-					bool isKey = ctx.Visuelembase.hpz(this.Cursor.nlq, keyEvent, GlobalContext);
+					bool isKey = ctx.Visuelembase.hpz(this.Cursor.ValueC, keyEvent, GlobalContext);
 					if (isKey) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent = evt;
 						this.HandleInput2(inputEvent, GlobalContext);
@@ -63,19 +63,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							handled = this.LayoutPages(point, GlobalContext);
 							return handled;
 						}
-						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.nlr) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
+						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.FlagC) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
 							this.CommitPendingItems(GlobalContext);
 							return handled;
 						}
 					}
 				}
-				point = ctx.Visuelembase.Bv(evt, GlobalContext);
+				point = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 				// Test auf Scrollbar pint
 				if (!this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 					area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent scrollEvent = evt;
 					bool canFocus = this.CanFocus(scrollEvent, GlobalContext);
-					if (ctx.Visuelembase.Cl(point, area, GlobalContext) || canFocus) {
+					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || canFocus) {
 						this.ContentElement.HandleInput(evt, GlobalContext);
 						scrollHit = true;
 						handled = true;
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					area = this.Data.GlobalData.ChartMath.re(this.EndColumn.amh, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent sliderEvent = evt;
 					bool hasMessage = this.ProcessMessage(sliderEvent, GlobalContext);
-					if (ctx.Visuelembase.Cl(point, area, GlobalContext) || hasMessage) {
+					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || hasMessage) {
 						this.EndColumn.HandleInput(evt, GlobalContext);
 						scrollHit = true;
 						handled = true;
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Klick auf die Scrollbar die INSIDE-Wirkung ausgefuehrt wird
 				if (this.HasScrollbar && this.HasChildUpdate) {
 					area = this.Data.GlobalData.ChartMath.re(this.Backdrop, GlobalContext);
-					if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 						return handled;
 					}
 				}
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
 				// Item handling runs only when the point lies in the bounds, there are elements,
 				// and neither the scrollbar nor the slider already took the event.
-				if ((!ctx.Visuelembase.jhs(evt, GlobalContext) && ctx.Visuelembase.Cl(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
+				if ((!ctx.Visuelembase.jhs(evt, GlobalContext) && ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
 					if (this.IsScrollable(GlobalContext)) {
 					}
 					this.IsDisabled = true;
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// A repeated event of the same source on the same cell that already holds
 						// the stored state is swallowed here, before focus or item events run
 						// again.
-						if (this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.nnh && secondaryIndex == this.LastState.nni) {
+						if (this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
 							return handled;
 						}
 						// Focus eintrag
@@ -155,25 +155,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// Leaving one cell for another raises the leave event for the old indices
 						// first and the enter event for the new ones second; swapping the order
 						// would report the new cell before the old one is left.
-						if (this.LastState.nni != secondaryIndex || this.LastState.nnh != primaryIndex) {
+						if (this.LastState.Method != secondaryIndex || this.LastState.SecondValue != primaryIndex) {
 							if (!silent) {
-								this.RaiseItemEvent(this.LastState.nni, this.LastState.nnh, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
+								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
 								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.Njq.nki, element, GlobalContext);
 								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.akj);
 							}
 						}
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
-						if ((this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
+						if ((this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
-								if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
 							if (!scrollHit & !this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.re(this.EndColumn.amh, GlobalContext);
-								if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
@@ -198,9 +198,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							this.SetRowOffset(true, secondaryIndex, GlobalContext);
 						}
 						// Indizies beim ersten mal fuer Smalldec, Normaldec, Negnormal setzen
-						this.LastState.nnh = primaryIndex;
-						this.LastState.nni = secondaryIndex;
-						this.LastState.nnj = command;
+						this.LastState.SecondValue = primaryIndex;
+						this.LastState.Method = secondaryIndex;
+						this.LastState.Index = command;
 					} else {
 						appPoint = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
 						if (!scrollHit) {
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
 							area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
 							// reset drawing index
-							if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+							if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.Njq.nkn, GlobalContext);
 								this.SetRowOffset(false, ctx.Visuelemswincontrols.Njq.nkm, GlobalContext);
 							}
@@ -233,13 +233,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (!silent) {
 							// The leave event uses the stored indices, since element holds no
 							// found item here.
-							this.RaiseItemEvent(this.LastState.nni, this.LastState.nnh, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
+							this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
 						}
 						// No item under the pointer: the stored indices are reset to the no-item
 						// values so the next hit always counts as a change.
-						this.LastState.nnh = ctx.Visuelemswincontrols.Njq.nkn;
-						this.LastState.nni = ctx.Visuelemswincontrols.Njq.nkm;
-						this.LastState.nnj = ctx.Visuelemswincontrols.Njq.nke;
+						this.LastState.SecondValue = ctx.Visuelemswincontrols.Njq.nkn;
+						this.LastState.Method = ctx.Visuelemswincontrols.Njq.nkm;
+						this.LastState.Index = ctx.Visuelemswincontrols.Njq.nke;
 					}
 					if (this.IsScrollable(GlobalContext)) {
 					}
@@ -291,8 +291,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = default (bool);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// check WinVar
-			if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.nlr)) {
-				this.Data.GlobalData.ChartMath.ss(this.Cursor.nly, GlobalContext);
+			if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.FlagC)) {
+				this.Data.GlobalData.ChartMath.ss(this.Cursor.Zoom, GlobalContext);
 			}
 			if (this.IsScrollable(GlobalContext)) {
 				this.Data.GlobalData.ChartMath.cgb(false, GlobalContext);
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			total = this.GetLeadingOffset(GlobalContext);
 			// The start index is narrowed from a 32-bit value to short; the count of items must
 			// fit the short range.
-			index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.Cursor.nll);
+			index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.Cursor.HorizontalScrollValue);
 			/* Beginne mit dem untersten Fenstereintrag und suche, wieviele darunter
 			* noch reinpassen. Dies wird dann zum oberen Fenstereintrag.  */
 			while (index > 0) {
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext ctx = (__GlobalContext) GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			rect = ctx.Visuelembase.Cg(this.Bounds, GlobalContext);
+			rect = ctx.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
 			return rect;
 		}
 		public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, short inflate, short slot, long value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -435,13 +435,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (this.IsAnyEditing(GlobalContext)) {
 						highlight = this.NewBoundsCopy(column, GlobalContext);
 					} else {
-						element = this.GetElementInstance((short) (this.ofn(GlobalContext) + row), column, GlobalContext);
+						element = this.GetElementInstance((short) (this.GetFirstVisibleColumn(GlobalContext) + row), column, GlobalContext);
 						if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 							highlight = ctx.Visuelembase.Cgp((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext), GlobalContext);
 						}
 					}
 					// The frame is grown by inflate on all four sides before drawing.
-					ctx.Visuelembase.Bi(highlight, inflate, inflate, inflate, inflate, GlobalContext);
+					ctx.Visuelembase.DeflateRegion(highlight, inflate, inflate, inflate, inflate, GlobalContext);
 					if (ctx.Visuelembase.kiu(this.Data, this.Bounds, GlobalContext)) {
 						// Rechteck
 						this.Data.GlobalData.ChartMath.qj(highlight, 0, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);

@@ -18,12 +18,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       MergeChangedRuns(GlobalContext);
       if (this.GetElementSpacing(GlobalContext)==(short) 1)
       {
-        if (this.Cursor.nlh & this.Cursor.nli)
+        if (this.Cursor.FlagA & this.Cursor.FlagB)
         {
           // Redraw both the row under the previous top offset and the row under the current one,
           // so the old marker is cleared and the new one is drawn.
-          this.InsertRow((short) (this.Cursor.nlf-this.LastState.nnt), (short) (this.Cursor.nlg-this.ofn(GlobalContext)), GlobalContext);
-          this.InsertRow((short) (this.Cursor.nlf-this.ogh(GlobalContext)), (short) (this.Cursor.nlg-this.ofn(GlobalContext)), GlobalContext);
+          this.InsertRow((short) (this.Cursor.CountA-this.LastState.ValueH), (short) (this.Cursor.CountB-this.GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+          this.InsertRow((short) (this.Cursor.CountA-this.GetFirstVisibleRow(GlobalContext)), (short) (this.Cursor.CountB-this.GetFirstVisibleColumn(GlobalContext)), GlobalContext);
         }
       }
       else
@@ -32,27 +32,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
           if (this.GetElementSpacing(GlobalContext)==(short) 2 || this.GetElementSpacing(GlobalContext)==(short) 4)
           {
-            if (this.Cursor.nli)
+            if (this.Cursor.FlagB)
             {
-              this.UpdatePageEntry((short) (this.Cursor.nlf-this.LastState.nnt), GlobalContext);
-              this.UpdatePageEntry((short) (this.Cursor.nlf-this.ogh(GlobalContext)), GlobalContext);
+              this.UpdatePageEntry((short) (this.Cursor.CountA-this.LastState.ValueH), GlobalContext);
+              this.UpdatePageEntry((short) (this.Cursor.CountA-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
             }
           }
         }
       }
 
       //Marker extension line to line
-      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext);
+      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       // Flags are masked to 32 bits to keep the double word semantics of the row flags.
-      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.Bu(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
+      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext) & 0xFFFFFFFF;
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
-      this.DrawItem(t, (short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext);
-      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext);
-      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.Bu(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
+      this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
+      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
+      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
-      this.DrawItem(t, (short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext);
+      this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       //Marker Element charact
       t.Flags = 0L;
       //Line or filling color
@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         // Exclusive or of two tests: the separator is redrawn only when exactly one of the current
         // top row and the previous top row (LastState.nnt) puts the page end on the last item,
         // i.e. when that boundary was crossed by this scroll.
-        if (this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin & !(this.LastState.nnt+this.GetPageIndex(GlobalContext)==maxlinetolin) | !(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin) & this.LastState.nnt+this.GetPageIndex(GlobalContext)==maxlinetolin)
+        if (this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin & !(this.LastState.ValueH+this.GetPageIndex(GlobalContext)==maxlinetolin) | !(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin) & this.LastState.ValueH+this.GetPageIndex(GlobalContext)==maxlinetolin)
         {
           t.Rectangle = this.CreateDrawContext((short) 0, (short) (this.GetPageIndex(GlobalContext)-1), GlobalContext);
           // Collapse the rectangle to the bottom edge of the last page row so the separator is
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             // Scroll into view only when the cursor row lies outside the visible window, i.e. at
             // or past top+page size or above the top row.
-            if (this.Cursor.nlf>=this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext) | this.Cursor.nlf<this.ogh(GlobalContext))
+            if (this.Cursor.CountA>=this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext) | this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
             {
               this.UpdateCursor(true, GlobalContext);
             }
@@ -121,30 +121,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Each wrapper carries the current cursor field in and back out, so a read that does
             // not change it keeps the old value.
             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-            loc.value = this.Cursor.nlg;
+            loc.value = this.Cursor.CountB;
             this.ColumnLayout.ReadShortValue(loc, GlobalContext);
-            this.Cursor.nlg = loc.value;
+            this.Cursor.CountB = loc.value;
           }
 
           {
             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-            loc.value = this.Cursor.nlf;
+            loc.value = this.Cursor.CountA;
             this.ColumnLayout.ReadIndex(loc, GlobalContext);
-            this.Cursor.nlf = loc.value;
+            this.Cursor.CountA = loc.value;
           }
 
           {
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-            loc.value = this.Cursor.nlh;
+            loc.value = this.Cursor.FlagA;
             this.ColumnLayout.ReadFlag(loc, GlobalContext);
-            this.Cursor.nlh = loc.value;
+            this.Cursor.FlagA = loc.value;
           }
 
           {
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-            loc.value = this.Cursor.nli;
+            loc.value = this.Cursor.FlagB;
             this.ColumnLayout.ReadActive(loc, GlobalContext);
-            this.Cursor.nli = loc.value;
+            this.Cursor.FlagB = loc.value;
           }
 
           this.ColumnLayout.IsEnabled = this.IsDirty2(GlobalContext);
@@ -241,22 +241,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       locksum.value = chksum;
       this.FillChecksums(true, locksum, GlobalContext);
       chksum = locksum.value;
-      rect = temp.Visuelembase.Cg(this.Bounds, GlobalContext);
+      rect = temp.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
       nib = temp.Visuelembase.Cph(this.Data, GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc = nib.ce;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc = nib.Bounds;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc = rect;
-      bool crossed = temp.Visuelembase.Ca(fromc, toc, GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc_2 = nib.ce;
+      bool crossed = temp.Visuelembase.RectsEqual(fromc, toc, GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc_2 = nib.Bounds;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc_2 = rect;
-      bool crossed_2 = temp.Visuelembase.Ca(fromc_2, toc_2, GlobalContext);
+      bool crossed_2 = temp.Visuelembase.RectsEqual(fromc_2, toc_2, GlobalContext);
       // The element needs a redraw unless the time check on ticks is false, the checksum equals
       // the one stored on the data element and the stored rectangle matches the current bounds;
       // any one difference forces it.
-      cmc = !(!temp.Visuelembase.Cdb(ticks, GlobalContext) && chksum==nib.agu) || !crossed_2;
+      cmc = !(!temp.Visuelembase.Cdb(ticks, GlobalContext) && chksum==nib.Flags) || !crossed_2;
       // Store the new checksum and a deep copy of the bounds only after the comparison above, so
       // the next call compares against this pass; storing first would always report no change.
-      nib.agu = chksum & 0xFFFFFFFF;
-      nib.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
+      nib.Flags = chksum & 0xFFFFFFFF;
+      nib.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
       temp.Visuelembase.omk(this.Data, (short) 1, GlobalContext);
       return cmc;
     }
@@ -349,17 +349,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
 
       // The cursor already sits on the last item; the result reports that the move did not happen.
-      if (this.ogh(GlobalContext)+row.value==itemCount-1)
+      if (this.GetFirstVisibleRow(GlobalContext)+row.value==itemCount-1)
       {
-        result.value = temp.Visuelembase.Cv.aaz;
+        result.value = temp.Visuelembase.Constants.LevelOne;
       }
       else
       {
         // At the bottom visible row the list scrolls by one instead of moving the cursor row.
         if (!(row.value<limaxidx-1))
         {
-          this.SetItemHeight((short) (this.ogh(GlobalContext)+1), GlobalContext);
-          result.value = temp.Visuelembase.Cv.abd;
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+1), GlobalContext);
+          result.value = temp.Visuelembase.Constants.LevelFive;
         }
         else
         {
@@ -384,8 +384,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         this.ScrollBy(x, GlobalContext);
         this.AdvanceByItems(y, GlobalContext);
         this.InitializeTemp(GlobalContext);
-        this.LastState.nni = temp.Visuelemswincontrols.Njq.nkm;
-        this.LastState.nnh = temp.Visuelemswincontrols.Njq.nkn;
+        this.LastState.Method = temp.Visuelemswincontrols.Njq.nkm;
+        this.LastState.SecondValue = temp.Visuelemswincontrols.Njq.nkn;
       }
     }
 
@@ -457,16 +457,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
       __GlobalContext temp = (__GlobalContext) GlobalContext;
       // At row 0 with the list already at the top there is nowhere to move.
-      if (row.value==0 & this.ofn(GlobalContext)==0)
+      if (row.value==0 & this.GetFirstVisibleColumn(GlobalContext)==0)
       {
-        result.value = temp.Visuelembase.Cv.aaz;
+        result.value = temp.Visuelembase.Constants.LevelOne;
       }
       else
       {
-        if (row.value==0 & this.ofn(GlobalContext)>0)
+        if (row.value==0 & this.GetFirstVisibleColumn(GlobalContext)>0)
         {
-          this.SetTopIndex((short) (this.ofn(GlobalContext)-1), GlobalContext);
-          result.value = temp.Visuelembase.Cv.abd;
+          this.SetTopIndex((short) (this.GetFirstVisibleColumn(GlobalContext)-1), GlobalContext);
+          result.value = temp.Visuelembase.Constants.LevelFive;
         }
         else
         {
@@ -475,20 +475,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             row.value = (short) (row.value-1);
             // Skip rows whose height is zero; if the skip would pass the selected index the move
             // is reported as not done and the row keeps its already decremented value.
-            while (!(this.GetItemHeight((short) (row.value+this.ofn(GlobalContext)), GlobalContext)>0))
+            while (!(this.GetItemHeight((short) (row.value+this.GetFirstVisibleColumn(GlobalContext)), GlobalContext)>0))
             {
-              if (row.value+this.ofn(GlobalContext)>this.GetSelectedIndex2(GlobalContext))
+              if (row.value+this.GetFirstVisibleColumn(GlobalContext)>this.GetSelectedIndex2(GlobalContext))
               {
                 row.value = (short) (row.value-1);
               }
               else
               {
-                result.value = temp.Visuelembase.Cv.aaz;
+                result.value = temp.Visuelembase.Constants.LevelOne;
                 return;
               }
             }
 
-            result.value = temp.Visuelembase.Cv.abd;
+            result.value = temp.Visuelembase.Constants.LevelFive;
           }
         }
       }
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool ContainsPoint = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots myRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       myRect = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
-      ContainsPoint = temp.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, myRect, GlobalContext);
+      ContainsPoint = temp.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, myRect, GlobalContext);
       return ContainsPoint;
     }
 
@@ -551,11 +551,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool localfieldempty = true;
       if (localfieldempty)
       {
-        this.LastState.nnz = -1;
+        this.LastState.ValueK = -1;
       }
 
-      this.Cursor.nmh = 0L;
-      this.Cursor.nmi = 0L;
+      this.Cursor.DataA = 0L;
+      this.Cursor.DataB = 0L;
     }
 
 
@@ -687,18 +687,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         if (this.HasPendingChanges(GlobalContext))
         {
           locurrent = this.GetOffsetStep(0, GlobalContext);
-          tmpselectpos = this.Cursor.nlg;
+          tmpselectpos = this.Cursor.CountB;
           // The selected index is made relative to the offset step, and is valid only when it
           // falls in 0..item count-1.
-          this.Cursor.nlg = (short) (this.GetFlags(GlobalContext)-locurrent);
-          this.Cursor.nlh = ((short) 0<=this.Cursor.nlg & this.Cursor.nlg<this.GetItemCount2(GlobalContext));
-          if (this.Cursor.nlh&this.HasChanged2(tmpselectpos, this.Cursor.nlg, GlobalContext)&this.IsActionPending(GlobalContext))
+          this.Cursor.CountB = (short) (this.GetFlags(GlobalContext)-locurrent);
+          this.Cursor.FlagA = ((short) 0<=this.Cursor.CountB & this.Cursor.CountB<this.GetItemCount2(GlobalContext));
+          if (this.Cursor.FlagA&this.HasChanged2(tmpselectpos, this.Cursor.CountB, GlobalContext)&this.IsActionPending(GlobalContext))
           {
             //Select Row Up
-            if (this.Cursor.nlg<this.ofn(GlobalContext))
+            if (this.Cursor.CountB<this.GetFirstVisibleColumn(GlobalContext))
             {
-              inityselectionview = (short) (this.ofn(GlobalContext)-this.Cursor.nlg);
-              this.SetTopIndex((short) (this.ofn(GlobalContext)-inityselectionview), GlobalContext);
+              inityselectionview = (short) (this.GetFirstVisibleColumn(GlobalContext)-this.Cursor.CountB);
+              this.SetTopIndex((short) (this.GetFirstVisibleColumn(GlobalContext)-inityselectionview), GlobalContext);
             }
             else
             {
@@ -708,8 +708,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               do
               {
                 logetthefirsttimer = 0;
-                loidx = this.ofn(GlobalContext);
-                while (loidx<this.Cursor.nlg)
+                loidx = this.GetFirstVisibleColumn(GlobalContext);
+                while (loidx<this.Cursor.CountB)
                 {
                   logetthefirsttimer += this.GetItemHeight(loidx, GlobalContext);
                   loidx++;
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
                 if (!(minimumselectview>logetthefirsttimer))
                 {
-                  this.SetTopIndex((short) (this.ofn(GlobalContext)+1), GlobalContext);
+                  this.SetTopIndex((short) (this.GetFirstVisibleColumn(GlobalContext)+1), GlobalContext);
                 }
               } while (!(logetthefirsttimer<minimumselectview));
             }
@@ -739,66 +739,66 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         if (this.IsFocusable(GlobalContext))
         {
-          tmpselectpos = this.Cursor.nlf;
+          tmpselectpos = this.Cursor.CountA;
           // Cursor row relative to BaseRow; it is valid only inside 0..item spacing-1.
-          this.Cursor.nlf = (short) (this.GetTopOffset(GlobalContext)-this.BaseRow);
-          this.Cursor.nli = ((short) 0<=this.Cursor.nlf & this.Cursor.nlf<this.GetItemSpacing(0, GlobalContext));
-          if (this.Cursor.nli&this.HasChanged2(tmpselectpos, this.Cursor.nlf, GlobalContext))
+          this.Cursor.CountA = (short) (this.GetTopOffset(GlobalContext)-this.BaseRow);
+          this.Cursor.FlagB = ((short) 0<=this.Cursor.CountA & this.Cursor.CountA<this.GetItemSpacing(0, GlobalContext));
+          if (this.Cursor.FlagB&this.HasChanged2(tmpselectpos, this.Cursor.CountA, GlobalContext))
           {
             if (this.IsActionPending(GlobalContext))
             {
-              if (!(this.Cursor.nlf<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
                 // Scroll so the cursor becomes the last visible row: with top 5, page 4 and cursor
                 // 10 the top moves by 10-(5+4-1) = 2 to 7.
-                rowbottom = (short) (this.Cursor.nlf-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
-                this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
+                rowbottom = (short) (this.Cursor.CountA-(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowbottom), GlobalContext);
                 this.UpdateScrollBars(false, true, GlobalContext);
               }
               else
               {
-                if (this.Cursor.nlf<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
                 {
                   // Scroll up so the cursor becomes the first visible row.
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.nlf);
-                  this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
+                  rowbottom = (short) (this.GetFirstVisibleRow(GlobalContext)-this.Cursor.CountA);
+                  this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowbottom), GlobalContext);
                   this.UpdateScrollBars(false, true, GlobalContext);
                 }
               }
             }
             else
             {
-              if (!(this.Cursor.nlf<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
-                rowbottom = (short) (this.Cursor.nlf-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
-                this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
+                rowbottom = (short) (this.Cursor.CountA-(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowbottom), GlobalContext);
               }
               else
               {
-                if (this.Cursor.nlf<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
                 {
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.nlf);
-                  this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
+                  rowbottom = (short) (this.GetFirstVisibleRow(GlobalContext)-this.Cursor.CountA);
+                  this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowbottom), GlobalContext);
                 }
               }
             }
           }
           else
           {
-            if (this.Cursor.nli & scrollIntoView)
+            if (this.Cursor.FlagB & scrollIntoView)
             {
-              if (!(this.Cursor.nlf<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
-                rowbottom = (short) (this.Cursor.nlf-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
-                this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
+                rowbottom = (short) (this.Cursor.CountA-(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowbottom), GlobalContext);
                 this.UpdateScrollBars(false, true, GlobalContext);
               }
               else
               {
-                if (this.Cursor.nlf<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
                 {
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.nlf);
-                  this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
+                  rowbottom = (short) (this.GetFirstVisibleRow(GlobalContext)-this.Cursor.CountA);
+                  this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowbottom), GlobalContext);
                   this.UpdateScrollBars(false, true, GlobalContext);
                 }
               }
@@ -806,9 +806,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             else
             {
               // An invalid nonzero cursor beyond nme-1 is reset and the page output is cleared.
-              if (!this.Cursor.nli & !(this.Cursor.nlf== 0) & this.Cursor.nlf>this.Cursor.nme-1)
+              if (!this.Cursor.FlagB & !(this.Cursor.CountA== 0) & this.Cursor.CountA>this.Cursor.nme-1)
               {
-                this.Cursor.nlf = temp.Visuelemswincontrols.Njq.nkm;
+                this.Cursor.CountA = temp.Visuelemswincontrols.Njq.nkm;
                 this.IsPageEnabled(false, GlobalContext);
                 this.AcceptPageOutput(temp.Visuelemswincontrols.Njq.nkm, GlobalContext);
               }
@@ -848,7 +848,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       chkval = ticks & (long) 4294967295L;
       this.LastUpdateTicks = ticks & (long) 4294967295L;
       lineanoffset = this.CreateFrameBounds(true, GlobalContext);
-      if (!(target== temp.Visuelembase.Constants2.NullObject) & !(this.Cursor== temp.Visuelembase.Constants2.NullObject) && this.Cursor.nlr)
+      if (!(target== temp.Visuelembase.Constants2.NullObject) & !(this.Cursor== temp.Visuelembase.Constants2.NullObject) && this.Cursor.FlagC)
       {
         if (this.BorderStyle==8)
         {
@@ -856,8 +856,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           lineanoffset.Y = 1;
         }
 
-        this.Data.GlobalData.ChartMath.ru(GlobalContext);
-        target.byg(this.Cursor.nma[(int) layer].byd, GlobalContext);
+        this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
+        target.byg(this.Cursor.CellLayouts[(int) layer].byd, GlobalContext);
         //hover nicht ueber rand
         this.UpdateHighlight(target, layer, (short) (-lineanoffset.X), (short) (-lineanoffset.Y), GlobalContext);
       }
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
           // Paging steps are clamped so the top row never passes item count minus page size; a
           // header adds one row to that limit.
-          this.SetItemHeight((short) (this.ogh(GlobalContext)+1), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+1), GlobalContext);
           lomaxsel = this.GetItemSpacing(0, GlobalContext);
           selrowoffset = this.CalculateVisibleRows(false, GlobalContext);
           rowrange = this.GetPageIndex(GlobalContext);
@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lomaxsel++;
           }
 
-          if (this.ogh(GlobalContext)>lomaxsel-rowrange)
+          if (this.GetFirstVisibleRow(GlobalContext)>lomaxsel-rowrange)
           {
             this.SetItemHeight((short) (lomaxsel-rowrange), GlobalContext);
           }
@@ -1005,9 +1005,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         if (this.CanCommit(GlobalContext))
         {
-          this.SetItemHeight((short) (this.ogh(GlobalContext)-1), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-1), GlobalContext);
           // Clamp at zero so scrolling up from the top row cannot produce a negative top index.
-          if (this.ogh(GlobalContext)<0)
+          if (this.GetFirstVisibleRow(GlobalContext)<0)
           {
             this.SetItemHeight((short) 0, GlobalContext);
           }
@@ -1026,7 +1026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
           // A page step is one page minus the header row, so with a page of 8 and a header the top
           // moves by 7.
-          this.SetItemHeight((short) (this.ogh(GlobalContext)+rowrange), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowrange), GlobalContext);
           lomaxsel = this.GetItemSpacing(0, GlobalContext);
           selrowoffset = this.CalculateVisibleRows(false, GlobalContext);
           rowrange = this.GetPageIndex(GlobalContext);
@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lomaxsel++;
           }
 
-          if (this.ogh(GlobalContext)>lomaxsel-rowrange)
+          if (this.GetFirstVisibleRow(GlobalContext)>lomaxsel-rowrange)
           {
             this.SetItemHeight((short) (lomaxsel-rowrange), GlobalContext);
           }
@@ -1052,8 +1052,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             rowrange--;
           }
 
-          this.SetItemHeight((short) (this.ogh(GlobalContext)-rowrange), GlobalContext);
-          if (this.ogh(GlobalContext)<0)
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowrange), GlobalContext);
+          if (this.GetFirstVisibleRow(GlobalContext)<0)
           {
             this.SetItemHeight((short) 0, GlobalContext);
           }
@@ -1094,8 +1094,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       temp.Visuelembase.Cll(this.BaseState, newrect, GlobalContext);
       // The surrounding rect is shrunk by one at the bottom right, with nothing added for the
       // windows control.
-      temp.Visuelembase.Bi(newrect, (short) 0, (short) 0, (short) -1, (short) -1, GlobalContext);
-      GetCompleteSurroundingRect = temp.Visuelembase.Cg(newrect, GlobalContext);
+      temp.Visuelembase.DeflateRegion(newrect, (short) 0, (short) 0, (short) -1, (short) -1, GlobalContext);
+      GetCompleteSurroundingRect = temp.Visuelembase.RegionToRect(newrect, GlobalContext);
       return GetCompleteSurroundingRect;
     }
   }

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // with rows 20 high, gives 35, which moves one row down and leaves 15.
             offset = (short)(delta + GetLeadingOffset(GlobalContext));
             if (offset > 0) {
-                row = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.nll);
+                row = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.HorizontalScrollValue);
                 // Forward scrolling stops at the last item; if the offset exceeds all remaining
                 // rows, the leftover stays larger than a row height and is passed on unchanged.
                 for (; !(row > GetItemCount2(GlobalContext) - 1); row++) {
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // Backward scrolling starts at the row above the current top row and adds row
                     // heights until the offset is no longer negative. Example: -12 with a 20-high
                     // row above gives one row up and a leftover of 8.
-                    row = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.nll) - 1);
+                    row = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.HorizontalScrollValue) - 1);
                     // If the loop passes row 0 with the offset still negative, the negative
                     // leftover is kept and the row shift stops at the first row.
                     for (; !(row < 0); row--) {
@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The scroll is split into a whole-row step applied to Cursor.nll and a leftover pixel
             // offset for SetPageOrigin; after a forward scroll the leftover is always smaller than
             // the height of the row it lands in, unless the loop runs out of rows.
-            Cursor.nll = Cursor.nll + rowShift;
+            Cursor.HorizontalScrollValue = Cursor.HorizontalScrollValue + rowShift;
             SetPageOrigin(offset, GlobalContext);
         }
         public virtual void DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 element, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -65,16 +65,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     row = 0;
                     // Sums the heights of the rows counted by ofn; an ofn of zero or less leaves
                     // the total at 0.
-                    for (; !(row > ofn(GlobalContext) - 1); row++) {
+                    for (; !(row > GetFirstVisibleColumn(GlobalContext) - 1); row++) {
                         total += GetItemHeight(row, GlobalContext);
                     }
                     // The bars are rebuilt only when the new total differs from the stored range
                     // minus its offset, so repeated calls with unchanged content cause no redraw.
-                    if (!(total == Cursor.nll - Cursor.nlp.vf)) {
-                        Cursor.nll = total;
+                    if (!(total == Cursor.HorizontalScrollValue - Cursor.PointA.X)) {
+                        Cursor.HorizontalScrollValue = total;
                         // Resetting the offset together with the new range keeps the old scroll
                         // position from pointing past a shorter list.
-                        Cursor.nlp.vf = 0;
+                        Cursor.PointA.X = 0;
                         EndColumn.ban(true, GlobalContext);
                         EndColumn.Update(GlobalContext);
                         Data.GlobalData.eys.bkg(GlobalContext);
@@ -83,10 +83,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (horizontal) {
                     // The horizontal extent is the per-column width from ogh multiplied by the
                     // column count, without any variable-width handling.
-                    total = ogh(GlobalContext) * ColumnCount2;
-                    if (!(total == Cursor.nlm - Cursor.nlp.vg)) {
-                        Cursor.nlm = total;
-                        Cursor.nlp.vg = 0;
+                    total = GetFirstVisibleRow(GlobalContext) * ColumnCount2;
+                    if (!(total == Cursor.VerticalScrollValue - Cursor.PointA.Y)) {
+                        Cursor.VerticalScrollValue = total;
+                        Cursor.PointA.Y = 0;
                         ContentElement.ban(true, GlobalContext);
                         ContentElement.Update(GlobalContext);
                         // The visible rows are recalculated after a horizontal extent change
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample sample = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample(GlobalContext);
             long high = 0L;
             long low = 0L;
-            BackgroundRect.SecondaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcx.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BackgroundRect.SecondaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
             // The owner's text style is deep-copied twice, so changes to ElementData, such as the
             // font colour for style 8, affect neither the owner nor CachedParams.
             CachedParams = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)GetOwnerLink(GlobalContext).__getDeepCopy(GlobalContext);
@@ -121,47 +121,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // text and highlight colours.
                 if (GetLabelOffset(GlobalContext) == 1) {
                     if (BorderStyle == 8) {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gee.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     } else {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
-                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     EndColumn.bae.afx = ContentElement.bae.afx & 4294967295L;
-                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gef.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.geg.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gei.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListFirstColor.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListSecondColor.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayGridColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // The primary background follows the secondary colour by default. Only styles
                     // 9 and 10 override it with their own key.
                     BackgroundRect.PrimaryColor = BackgroundRect.SecondaryColor & 4294967295L;
                     if (BorderStyle == 9 | BorderStyle == 10) {
-                        BackgroundRect.PrimaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4291611852L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackgroundRect.PrimaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
                 } else {
                     if (BorderStyle == 8) {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gea.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableColumnHeaderColorAlt.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     } else {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
-                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     EndColumn.bae.afx = ContentElement.bae.afx & 4294967295L;
-                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.geb.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gec.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.ged.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsFirstColorAlt.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsSecondColorAlt.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableGridColorAlt.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // In this branch the highlight colour is also given to the content element and
                     // used as the primary background.
                     ContentElement.nil = nil & 4294967295L;
                     BackgroundRect.PrimaryColor = nil & 4294967295L;
                 }
                 if (BorderStyle == 8) {
-                    ElementData.Font.Color = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcw.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ElementData.Font.Color = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                 }
             } else {
-                BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                 ContentElement.bae.afx = BackColor & 4294967295L;
                 EndColumn.bae.afx = BackColor & 4294967295L;
             }
-            BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcx.GetString(), context.Visuelembase.E.apx, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-            EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), context.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), context.Visuelembase.Constants2.ColorArgbSilver, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), context.Visuelembase.Constants2.ColorArgbGray, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
             // The counter sample splits EndTicks into a high and a low part, which are stored
             // separately in BytesRead and LastStamp.
             sample.BaseValue = EndTicks;
@@ -170,8 +170,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             low = sample.ResultLow;
             LastStamp = low & 4294967295L;
             BytesRead = high & 4294967295L;
-            BytesWritten = context.Visuelembase.E.apw & 4294967295L;
-            BytesSkipped = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gda.GetString(), context.Visuelembase.E.apw, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BytesWritten = context.Visuelembase.Constants2.ColorWhite & 4294967295L;
+            BytesSkipped = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFillColor.GetString(), context.Visuelembase.Constants2.ColorWhite, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
         }
         /// <summary>
         /// Binds the client data to this element and its content and end-column children before
@@ -189,42 +189,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // With scrolling, this is the one-based row of the last selected index:
                     // integer division by ColumnCount2. Example: index 7 with 3 columns gives 1 +
                     // 6 / 3 = 3. ColumnCount2 must not be zero.
-                    Cursor.nmd = (short)(1 + (LastSelectedIndex - 1) / ColumnCount2);
+                    Cursor.IndexD = (short)(1 + (LastSelectedIndex - 1) / ColumnCount2);
                 } else {
-                    Cursor.nmd = 0;
+                    Cursor.IndexD = 0;
                 }
                 // Each cursor value goes through a wrapper so ColumnLayout can read it and also
                 // replace it.
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper valueWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                valueWrapper.value = Cursor.nlg;
+                valueWrapper.value = Cursor.CountB;
                 ColumnLayout.ReadShortValue(valueWrapper, GlobalContext);
-                Cursor.nlg = valueWrapper.value;
+                Cursor.CountB = valueWrapper.value;
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                indexWrapper.value = Cursor.nlf;
+                indexWrapper.value = Cursor.CountA;
                 ColumnLayout.ReadIndex(indexWrapper, GlobalContext);
-                Cursor.nlf = indexWrapper.value;
+                Cursor.CountA = indexWrapper.value;
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-                flagWrapper.value = Cursor.nlh;
+                flagWrapper.value = Cursor.FlagA;
                 ColumnLayout.ReadFlag(flagWrapper, GlobalContext);
-                Cursor.nlh = flagWrapper.value;
+                Cursor.FlagA = flagWrapper.value;
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper activeWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-                activeWrapper.value = Cursor.nli;
+                activeWrapper.value = Cursor.FlagB;
                 ColumnLayout.ReadActive(activeWrapper, GlobalContext);
-                Cursor.nli = activeWrapper.value;
+                Cursor.FlagB = activeWrapper.value;
                 // The scroll borders are bound to the cursor by variable name; these strings have
                 // to match the names the borders look up.
                 BorderTop.SetVariable("m_diverticalscrollvalue", Cursor, GlobalContext);
                 BorderBottom.SetVariable("m_dihorizontalscrollvalue", Cursor, GlobalContext);
                 // The vertical range is only computed when it is still 0, so an existing range is
                 // not overwritten on rebinding.
-                if (HasScrollbar && Cursor.nln == 0) {
+                if (HasScrollbar && Cursor.ExtentA == 0) {
                     ogb(GlobalContext);
                 }
-                EndColumn.bab = (float)(float)Cursor.nln;
-                if (HasChildUpdate && Cursor.nlo == 0) {
+                EndColumn.bab = (float)(float)Cursor.ExtentA;
+                if (HasChildUpdate && Cursor.ExtentB == 0) {
                     UpdateItemCounts(GlobalContext);
                 }
-                ContentElement.bab = (float)(float)Cursor.nlo;
+                ContentElement.bab = (float)(float)Cursor.ExtentB;
                 // The page sizes are applied before the children are invalidated and updated, so
                 // the redraw uses the new sizes.
                 ApplyPageSize(GlobalContext);
@@ -285,9 +285,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short newTo = 0;
             short oldFrom = 0;
             short oldTo = 0;
-            if (!(LastState.nlj == ogh(GlobalContext))) {
+            if (!(LastState.nlj == GetFirstVisibleRow(GlobalContext))) {
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.njg = ogh(GlobalContext);
+                    CallArgs.njg = GetFirstVisibleRow(GlobalContext);
                     CallArgs.njb = context.Visuelemswincontrols.Njq.njv;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
@@ -296,28 +296,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // range is the start minus 1, which makes the range empty.
                     span = GetPreferredHeight(0, GlobalContext);
                 }
-                newLast = (short)(ogh(GlobalContext) + span - 1);
+                newLast = (short)(GetFirstVisibleRow(GlobalContext) + span - 1);
                 oldLast = (short)(LastState.nlj + span - 1);
                 // A negative previous start means nothing was reported yet, so only the new range
                 // is sent and no range is released.
                 if (LastState.nlj < 0) {
-                    newFrom = ogh(GlobalContext);
+                    newFrom = GetFirstVisibleRow(GlobalContext);
                     newTo = newLast;
                 } else {
                     // The old and new ranges do not overlap, so the whole old range is released
                     // and the whole new range is added.
-                    if (oldLast < ogh(GlobalContext) | newLast < LastState.nlj) {
+                    if (oldLast < GetFirstVisibleRow(GlobalContext) | newLast < LastState.nlj) {
                         oldFrom = LastState.nlj;
                         oldTo = oldLast;
-                        newFrom = ogh(GlobalContext);
+                        newFrom = GetFirstVisibleRow(GlobalContext);
                         newTo = newLast;
                     } else {
                         // Scrolling forward releases the rows before the new start and adds the
                         // rows after the old end. Example: old 0..9 and new 3..12 release 0..2 and
                         // add 10..12.
-                        if (LastState.nlj < ogh(GlobalContext)) {
+                        if (LastState.nlj < GetFirstVisibleRow(GlobalContext)) {
                             oldFrom = LastState.nlj;
-                            oldTo = (short)(ogh(GlobalContext) - 1);
+                            oldTo = (short)(GetFirstVisibleRow(GlobalContext) - 1);
                             newFrom = (short)(oldLast + 1);
                             newTo = newLast;
                         } else {
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // rows before the old start.
                             oldFrom = (short)(newLast + 1);
                             oldTo = oldLast;
-                            newFrom = ogh(GlobalContext);
+                            newFrom = GetFirstVisibleRow(GlobalContext);
                             newTo = (short)(LastState.nlj - 1);
                         }
                     }
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // The start is recorded even when nothing changed or there is no handler, so the next
             // call compares against the current position.
-            LastState.nlj = ogh(GlobalContext);
+            LastState.nlj = GetFirstVisibleRow(GlobalContext);
             return result;
         }
         public virtual short GetSelectedIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -355,8 +355,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short index = 0;
             // When the cursor is present and active, its index takes priority over the element's
             // own SelectedIndex.
-            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
-                index = Cursor.nlw;
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
+                index = Cursor.OffsetD;
             } else {
                 index = SelectedIndex;
             }
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // show it.
                         if (!(column < GetPageIndex(GlobalContext))) {
                             SetItemHeight((short)(column - GetPageIndex(GlobalContext) + 1), GlobalContext);
-                            column -= ogh(GlobalContext);
+                            column -= GetFirstVisibleRow(GlobalContext);
                         }
                         itemCount = GetItemCount2(GlobalContext);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper partialFlag = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
@@ -421,20 +421,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // until the target falls within the visible count. This loop requires
                         // CountVisibleItems to reflect the new top index.
                         for (; row >= visibleCount & row < itemCount; visibleCount = nextVisible) {
-                            SetTopIndex((short)(ofn(GlobalContext) + 1), GlobalContext);
+                            SetTopIndex((short)(GetFirstVisibleColumn(GlobalContext) + 1), GlobalContext);
                             row--;
                             loopFlag = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                             nextVisible = CountVisibleItems(loopFlag, GlobalContext);
                         }
-                        element = GetElementInstance((short)(ofn(GlobalContext) + row), column, GlobalContext);
+                        element = GetElementInstance((short)(GetFirstVisibleColumn(GlobalContext) + row), column, GlobalContext);
                         context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), target, target, (short)(level + 1), GlobalContext);
-                        result = context.Visuelembase.Cv.aay & 4294967295L;
+                        result = context.Visuelembase.Constants.LevelZero & 4294967295L;
                     }
                 } else {
-                    result = context.Visuelembase.Cv.aaz & 4294967295L;
+                    result = context.Visuelembase.Constants.LevelOne & 4294967295L;
                 }
             } else {
-                result = context.Visuelembase.Cv.aaz & 4294967295L;
+                result = context.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             return result;
         }
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             int secondValue = context.Visuelembase.Commands.Style.GetDINT(SelectionModeLabel.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)secondWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             state = secondWrapper.value;
             modeSet = secondValue == 1;
-            flagSet = !((context.Visuelembase.Commands.Items.igr & context.Visuelembase.Cv.abh) == 0L);
+            flagSet = !((context.Visuelembase.Commands.Items.igr & context.Visuelembase.Constants.PhaseTwo) == 0L);
             result = flagSet && modeSet != false && GetElementSpacing(GlobalContext) == 2;
             return result;
         }
@@ -464,20 +464,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
-                Cursor.nly = Data.GlobalData.ChartMath.rw(GlobalContext);
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
+                Cursor.Zoom = Data.GlobalData.ChartMath.rw(GlobalContext);
                 bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext);
                 // The corner picks which edges come from the default bounds and which from
                 // ClipRect when the zoom origin is calculated: 0 uses both from the bounds, 3 uses
                 // both from ClipRect. Other values leave the zoom at its default.
                 if (corner == 0) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 } else if (corner == 1) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 } else if (corner == 2) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 } else if (corner == 3) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 }
                 Data.GlobalData.ChartMath.ss(zoom, GlobalContext);
             }
@@ -503,11 +503,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 topLeft.Y = BaseState.Y;
                 bottomRight.X = (short)(BaseState.X + BaseState.Extra1);
                 bottomRight.Y = (short)(BaseState.Y + BaseState.Extra2);
-                context.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+                context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
                 ClipRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                 // ClipRect is the bounds shrunk by 1 on each side, so the content does not draw
                 // over the border.
-                context.Visuelembase.Bi(ClipRect, inset, inset, inset, inset, GlobalContext);
+                context.Visuelembase.DeflateRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
                 ContentEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                 // ContentEnd extends the two chosen corner points 1 pixel down from the bounds.
                 ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y + 1);
@@ -562,10 +562,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // Items go to the cursor while it is active, otherwise to the saved state. The array
             // is stored as the reference, not as a copy.
-            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
-                Cursor.nmc = items;
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
+                Cursor.IndexC = items;
             } else {
-                LastState.nnu = items;
+                LastState.Data = items;
             }
             return result;
         }

@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // While the cursor is in edit mode, the new index is parked in PendingIndex and
             // SelectedIndex stays unchanged. Without the null check, a list with no cursor would
             // fault on Cursor.EditMode.
-            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject)) 
+            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject)) 
                         && Cursor.EditMode)) {
                 Cursor.PendingIndex = index;
             }
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short scrollOffset = 0;
             // The bounds are normalised first, so the width term below is never negative even if
             // the corners were stored swapped.
-            area = globals.Visuelembase.NormalizeRect(CloneDefaultBounds(GlobalContext), GlobalContext);
+            area = globals.Visuelembase.RegionToRect(CloneDefaultBounds(GlobalContext), GlobalContext);
             if ((HasScrollBar(GlobalContext) 
                         && IsSelectable(GlobalContext))) {
                 scrollOffset = GetScrollOffset(GlobalContext);
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((BorderStyle == 8)) {
                 // Style 8 pulls the right and bottom edges in by one pixel before filling, so the
                 // fill does not cover that border's outer line.
-                globals.Visuelembase.ShrinkRegion(region, 0, 0, 1, 1, GlobalContext);
+                globals.Visuelembase.DeflateRegion(region, 0, 0, 1, 1, GlobalContext);
             }
             // The background is filled before the style check, so styles 8 to 10 still get a fill
             // even though they skip the lines.
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             // Committing only acts while in edit mode. Outside it, or with no cursor, the call
             // returns false and touches nothing.
-            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject)) 
+            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject)) 
                         && Cursor.EditMode)) {
                 buffer = Data.PaintBuffer;
                 slot = 0;
@@ -390,11 +390,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // 100 by 50 gives 110,70.
             bottomRight.X = ((short)((BaseState.X + BaseState.Extra1)));
             bottomRight.Y = ((short)((BaseState.Y + BaseState.Extra2)));
-            globals.Visuelembase.PointsToRegion(topLeft, bottomRight, Bounds, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
             ClipRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             // ClipRect is a copy of Bounds shrunk by one pixel on each side, which leaves room for
             // the one-pixel frame.
-            globals.Visuelembase.ShrinkRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
+            globals.Visuelembase.DeflateRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
             ContentEnd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             // ContentEnd is Bounds with both bottom corners moved down by one.
             ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y + 1)));
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // With no cursor, the value is ignored. In edit mode, it is held in PendingRow instead
             // of changing the selection.
-            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject))) {
+            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                 if (Cursor.EditMode) {
                     Cursor.PendingRow = value;
                 }
@@ -585,7 +585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool raise = true;
             // A cell click is raised only when there is a handler, a real column and a real row,
             // and the toggle is off.
-            if ((!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants.NullObject)) 
+            if ((!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants2.NullObject)) 
                         && (!(column == globals.Visuelemswincontrols.TableCallTypes.NoColumn) 
                         && (!(row == globals.Visuelemswincontrols.TableCallTypes.NoRow) 
                         && (Toggle.IsOn == false))))) {
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     CallArgs.Row = row;
                     CallArgs.Flags = flags;
                     CallArgs.Element = element;
-                    if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject))) {
+                    if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                         // The selected row is recorded before the call, so the handler can read it
                         // as CurrentValue2.
                         CurrentValue2 = Cursor.SelectedRow;
@@ -655,7 +655,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public virtual bool SetLabelTop(short top, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             bool result = false;
-            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject))) {
+            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                 Cursor.LabelPosition.Y = top;
             }
             return result;
@@ -684,7 +684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 else {
                     // When a handler exists, each item that cannot be scrolled to raises the end
                     // bound by one, so the loop walks past hidden items instead of stopping early.
-                    if (!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants.NullObject))) {
+                    if (!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants2.NullObject))) {
                         count = ((short)((count + 1)));
                     }
                 }

@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                CloneStates(index, CachedParams, ElementData, GlobalContext);
 	                CanStartDrag(index, GetPageIndex(GlobalContext), GlobalContext);
 	                IsRangeValid(index, GetFirstVisibleRow(GlobalContext), GlobalContext);
-	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.nlr)
+	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.FlagC)
 	                {
 	                    // The element call is dispatched only when the cursor exists and nlr is
 	                    // set.
@@ -206,13 +206,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        column = -1;
 	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
-	            if (Cursor.nlr)
+	            if (Cursor.FlagC)
 	            {
-	                column = Cursor.nlu;
+	                column = Cursor.OffsetB;
 	            }
 	            else
 	            {
-	                column = Cursor.nlk;
+	                column = Cursor.IndexB;
 	            }
 	
 	        }
@@ -303,17 +303,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akg)
 	        {
 	            // The akg position is remembered so that a later akl event can be replayed at it.
-	            LastState.nnk = point.X;
-	            LastState.nnl = point.Y;
+	            LastState.ValueA = point.X;
+	            LastState.ValueB = point.Y;
 	        }
 	        else if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
-	            if (!((LastState.nnj == context.Visuelemswincontrols.Njq.nkh) & (LastState.nnk == point.X) & (LastState.nnl == point.Y)))
+	            if (!((LastState.Index == context.Visuelemswincontrols.Njq.nkh) & (LastState.ValueA == point.X) & (LastState.ValueB == point.Y)))
 	            {
-	                LastState.nnk = 0;
-	                LastState.nnl = 0;
+	                LastState.ValueA = 0;
+	                LastState.ValueB = 0;
 	            }
 	
 	        }
@@ -323,8 +323,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        specialRelease = (evt.Source == context.Cmpvisuhandler.EventKind.akl) & (evt.Flags == context.Visuelembase.VariableNames.StepTwo);
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akl)
 	        {
-	            point.X = LastState.nnk;
-	            point.Y = LastState.nnl;
+	            point.X = LastState.ValueA;
+	            point.Y = LastState.ValueB;
 	            mappedPoint.__MOVE(Data.GlobalData.ChartMath.sy(point, GlobalContext), GlobalContext);
 	            // The copy carries the rewritten akh source, so the caller's event object keeps
 	            // its akl source.
@@ -335,8 +335,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
-	            LastState.nnm = point.X;
-	            LastState.nnn = point.Y;
+	            LastState.ValueC = point.X;
+	            LastState.ValueD = point.Y;
 	        }
 	
 	        bounds = (ChildSlots)((ChildSlots)Data.GlobalData.ChartMath.re(Bounds, GlobalContext));
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // A press inside the bounds that is neither akg nor the special release starts
 	            // capture and resets the input bindings.
-	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
+	            if ((context.Visuelembase.IsPointInRegion(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
 	            {
 	                VisuEvent pressed = evt;
 	                Data.InputData.Timers.bme(this, pressed, GlobalContext);
@@ -395,12 +395,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        if (((((row.value == 0)) && ((GetFirstVisibleRow(GlobalContext) == 0)))))
 	        {
-	            scrollResult.value = context.Visuelembase.Cv.aaz;
+	            scrollResult.value = context.Visuelembase.Constants.LevelOne;
 	        }
 	        else if (((((row.value == 0)) && ((GetFirstVisibleRow(GlobalContext) > 0)))))
 	        {
 	            SetItemHeight((short)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
-	            scrollResult.value = context.Visuelembase.Cv.abd;
+	            scrollResult.value = context.Visuelembase.Constants.LevelFive;
 	        }
 	        else if ((row.value > 0))
 	        {
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	            {
-	                Cursor.nlq = -1;
+	                Cursor.ValueC = -1;
 	            }
 	
 	            return result;
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
-	            Cursor.nln = maxScroll;
+	            Cursor.ExtentA = maxScroll;
 	        }
 	
 	        return result;
@@ -547,25 +547,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        EditingIndex = -1;
 	        if (!((ClientDataHandle == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
 	            ClientDataHandle = 0;
 	        }
 	
 	        if (!((AnchorPage == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(AnchorPage, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(AnchorPage, GlobalContext);
 	            AnchorPage = 0;
 	        }
 	
 	        if (!((AnchorColumn == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(AnchorColumn, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(AnchorColumn, GlobalContext);
 	            AnchorColumn = 0;
 	        }
 	
 	        if (!((AnchorRow == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(AnchorRow, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(AnchorRow, GlobalContext);
 	            AnchorRow = 0;
 	        }
 	
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        VisuRectangle result = new VisuRectangle(GlobalContext);
 	        VisuRectangle rect = new VisuRectangle(GlobalContext), delta = new VisuRectangle(GlobalContext);
 	        cmpvisuhandler.VisuPoint offset = new cmpvisuhandler.VisuPoint(GlobalContext);
-	        rect = context.Visuelembase.Cg(Bounds, GlobalContext);
+	        rect = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
 	        if (scaled)
 	        {
 	            VisuRectangle scaledRect = rect;
@@ -606,9 +606,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        // The cursor is moved before layout, so UpdateLayout sees the new first row and
 	        // column. Layout is skipped while HasUnboundBindings is set.
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && !Cursor.nlr)
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && !Cursor.FlagC)
 	        {
-	            MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
+	            MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);
 	        }
 	
 	        if (!HasUnboundBindings)
@@ -644,13 +644,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        row = -1;
 	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
-	            if (Cursor.nlr)
+	            if (Cursor.FlagC)
 	            {
-	                row = Cursor.nlt;
+	                row = Cursor.OffsetA;
 	            }
 	            else
 	            {
-	                row = Cursor.nlj;
+	                row = Cursor.IndexA;
 	            }
 	
 	        }
@@ -692,16 +692,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // Cells are redrawn only when the cursor cell moved, using the old cell and then
 	            // the new one. Positions are converted to be relative to the first visible row and
 	            // column.
-	            if ((!((LastState.nno == Cursor.nlg)) || !((LastState.nnp == Cursor.nlf))))
+	            if ((!((LastState.ValueE == Cursor.CountB)) || !((LastState.ValueF == Cursor.CountA))))
 	            {
-	                if ((LastState.nnq && LastState.nnr))
+	                if ((LastState.FlagA && LastState.FlagB))
 	                {
-	                    InsertRow((short)(LastState.nnp - GetFirstVisibleRow(GlobalContext)), (short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                    InsertRow((short)(LastState.ValueF - GetFirstVisibleRow(GlobalContext)), (short)(LastState.ValueE - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	                }
 	
-	                if ((Cursor.nlh && Cursor.nli))
+	                if ((Cursor.FlagA && Cursor.FlagB))
 	                {
-	                    InsertRow((short)(Cursor.nlf - GetFirstVisibleRow(GlobalContext)), (short)(Cursor.nlg - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                    InsertRow((short)(Cursor.CountA - GetFirstVisibleRow(GlobalContext)), (short)(Cursor.CountB - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	                }
 	
 	            }
@@ -725,15 +725,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        // with nkp and redrawn.
 	        if ((!((LastState.nms == ColumnOffset)) || !((LastState.nmt == RowOffset))))
 	        {
-	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext);
+	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext);
 	            // The mask keeps only the low 32 bits of the flags.
-	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
 	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	        }
@@ -827,9 +827,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        bool result = false;
 	        // With a cursor in nlr mode the index goes to the cursor. Otherwise it is stored on
 	        // the element.
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.nlr)
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.FlagC)
 	        {
-	            Cursor.nlv = childIndex;
+	            Cursor.OffsetC = childIndex;
 	        }
 	        else
 	        {
@@ -891,16 +891,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// </summary>
 	    public virtual void InsertChangedColumns(IGlobalContext GlobalContext)
 	    {
-	        if (!((LastState.nno == Cursor.nlg)))
+	        if (!((LastState.ValueE == Cursor.CountB)))
 	        {
-	            if (LastState.nnq)
+	            if (LastState.FlagA)
 	            {
-	                InsertItem((short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                InsertItem((short)(LastState.ValueE - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	            }
 	
-	            if (Cursor.nlh)
+	            if (Cursor.FlagA)
 	            {
-	                InsertItem((short)(Cursor.nlg - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                InsertItem((short)(Cursor.CountB - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	            }
 	
 	        }

@@ -715,12 +715,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString hcMode = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString key = null;
-            TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+            TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
             // key refers to the same string object as FontName, not a copy. Each __MOVE into
             // FontName therefore also changes the key used in the following lookup.
             key = FontName;
-            FontName.__MOVE(__GlobalContext.AlignHCenter);
-            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
+            FontName.__MOVE(__GlobalContext.HorizontalCenter);
+            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("HCENTER"))
             {
                 TextLayout.Style = 1;
@@ -736,8 +736,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     TextLayout.Style = 0;
                 }
             }
-            FontName.__MOVE(__GlobalContext.AlignVCenter);
-            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
+            FontName.__MOVE(__GlobalContext.VerticalCenter);
+            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("TOP"))
             {
                 TextLayout.Size = 0;
@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots TRANS7 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             ComputeRegion(Position, TRANS7, GlobalContext);
-            retVal = pvSelf.Visuelembase.Cg(TRANS7, GlobalContext);
+            retVal = pvSelf.Visuelembase.RegionToRect(TRANS7, GlobalContext);
             return retVal;
         }
         
@@ -883,34 +883,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // element adds no rectangles.
             NewChecksum = GetUpdateCounter(GlobalContext) & (System.Int64)4294967295;
             rcbDataElement = Data.Info.Items[clientId];
-            if (!(NewChecksum == rcbDataElement.agu))
+            if (!(NewChecksum == rcbDataElement.Flags))
             {
                 if (Data.GlobalData.ChartMath.DrawElementHandle(TRANS8, GlobalContext))
                 {
                     UpdateAdditionalRect = true;
                 }
                 ComputeRegion(Position, rcbElementData, GlobalContext);
-                newRect = pvSelf.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(rcbElementData, GlobalContext), GlobalContext);
-                pvSelf.Visuelembase.Bu(newRect, DrawInfo.Version, GlobalContext);
+                newRect = pvSelf.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rcbElementData, GlobalContext), GlobalContext);
+                pvSelf.Visuelembase.InflateRect(newRect, DrawInfo.Version, GlobalContext);
                 if (UpdateAdditionalRect)
                 {
-                    newRect = pvSelf.Visuelembase.Cd(newRect, TRANS8, GlobalContext);
+                    newRect = pvSelf.Visuelembase.IntersectRects(newRect, TRANS8, GlobalContext);
                 }
                 Data.GlobalData.Canvas.Invalidate(newRect, GlobalContext);
-                rcbDataElement.agu = NewChecksum & (System.Int64)4294967295;
+                rcbDataElement.Flags = NewChecksum & (System.Int64)4294967295;
                 // The old rectangle is tracked only when a stored rectangle object already exists
                 // for the client. The new rectangle is deep-copied so that later changes to
                 // newRect do not alias it.
-                if (!(rcbDataElement.ce == pvSelf.Visuelembase.Constants2.NullObject))
+                if (!(rcbDataElement.Bounds == pvSelf.Visuelembase.Constants2.NullObject))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS10 = rcbDataElement.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS10 = rcbDataElement.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS9 = newRect;
-                    System.Boolean TRANS11 = pvSelf.Visuelembase.Ca(TRANS10, TRANS9, GlobalContext);
+                    System.Boolean TRANS11 = pvSelf.Visuelembase.RectsEqual(TRANS10, TRANS9, GlobalContext);
                     if (!TRANS11)
                     {
-                        Data.GlobalData.Canvas.Invalidate(rcbDataElement.ce, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(rcbDataElement.Bounds, GlobalContext);
                     }
-                    rcbDataElement.ce = (VisuRectangle) newRect.__getDeepCopy(GlobalContext);
+                    rcbDataElement.Bounds = (VisuRectangle) newRect.__getDeepCopy(GlobalContext);
                 }
             }
             return Update;
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (!IsMultiUse)
             {
-                TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+                TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
                 // Single-use elements force their height to the font height plus 12. For example,
                 // a 14 px font gives height 26. This resizes the element on every refresh.
                 Position.Extra2 = (System.Int16)(TextLayout.Font.Height + 12);
@@ -981,7 +981,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     ApplyTextAlignment(GlobalContext);
                 }
             }
-            pvSelf.Visuelembase.Cq(cpLeft, cpRight, Bounds, GlobalContext);
+            pvSelf.Visuelembase.SetRectangleCorners(cpLeft, cpRight, Bounds, GlobalContext);
             TextState.Caption = TextProperties.Caption;
             TextState.Hint = TextProperties.Hint;
             // The animation is applied twice, before and after the style choice, with the same
@@ -1006,11 +1006,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (IsHighlighted)
             {
-                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.Gcs.ggo));
+                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.StyleKeys.CheckboxChecked));
             }
             else
             {
-                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.Gcs.ggn));
+                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.StyleKeys.CheckboxUnchecked));
             }
             if (!StaticStateSet)
             {
@@ -1054,12 +1054,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (!Toggle.IsFocused)
                 {
                     pvSelf.Visuelembase.mth(Data, GlobalContext);
-                    point = pvSelf.Visuelembase.Bv(((VisuEvent)visuEvent), GlobalContext);
+                    point = pvSelf.Visuelembase.GetEventPoint(((VisuEvent)visuEvent), GlobalContext);
                     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                     ComputeRegion(Position, TRANS15, GlobalContext);
                     if (((VisuEvent)visuEvent).Source == pvSelf.Cmpvisuhandler.EventKind.akh)
                     {
-                        if (pvSelf.Visuelembase.Cl(point, TRANS15, GlobalContext))
+                        if (pvSelf.Visuelembase.IsPointInRegion(point, TRANS15, GlobalContext))
                         {
                             if (!(HighlightAnimation == pvSelf.Visuelembase.Constants2.NullObject))
                             {
@@ -1123,7 +1123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             topLeft.Y = shapeCopy.Y;
             bottomRight.X = (System.Int16)(shapeCopy.X + shapeCopy.Extra1 - 1);
             bottomRight.Y = (System.Int16)(shapeCopy.Y + shapeCopy.Extra2 - 1);
-            pvSelf.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+            pvSelf.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
             return retval;
         }
         
@@ -1166,7 +1166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (NeedsLayout & !(Position.Extra2 == 0) & !(Position.Extra1 == 0))
             {
                 Visualisation = visualisation;
-                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.Gcs.ggn));
+                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.StyleKeys.CheckboxUnchecked));
                 WinCtrlInstanceVisible = true;
                 if (IsMultiUse)
                 {
@@ -1180,10 +1180,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 if (WinCtrlInstanceVisible)
                 {
-                    TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+                    TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
                     key = FontName;
-                    FontName.__MOVE(__GlobalContext.AlignHCenter);
-                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
+                    FontName.__MOVE(__GlobalContext.HorizontalCenter);
+                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("HCENTER"))
                     {
                         TextLayout.Style = 1;
@@ -1199,8 +1199,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             TextLayout.Style = 0;
                         }
                     }
-                    FontName.__MOVE(__GlobalContext.AlignVCenter);
-                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
+                    FontName.__MOVE(__GlobalContext.VerticalCenter);
+                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("TOP"))
                     {
                         TextLayout.Size = 0;
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // Default frame width passed to the style lookup when the style defines no
                         // value.
                         LocalTempTickCount = 2;
-                        FrameOffset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(pvSelf.Visuelembase.Commands.Style.GetUDINT(pvSelf.Visuelembase.Gcs.gge.GetString(), LocalTempTickCount, null, GlobalContext));
+                        FrameOffset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(pvSelf.Visuelembase.Commands.Style.GetUDINT(pvSelf.Visuelembase.StyleKeys.CheckboxFramesize.GetString(), LocalTempTickCount, null, GlobalContext));
                     }
                     else
                     {
@@ -1271,8 +1271,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 ComputeRegion(Position, clipRegion, GlobalContext);
                 edgeRegion = (ChildSlots) clipRegion.__getDeepCopy(GlobalContext);
-                pvSelf.Visuelembase.Bt(clipRegion, look.Version, GlobalContext);
-                pvSelf.Visuelembase.Bi(edgeRegion, edgeWidth, edgeWidth, edgeWidth, edgeWidth, GlobalContext);
+                pvSelf.Visuelembase.InflateRegion(clipRegion, look.Version, GlobalContext);
+                pvSelf.Visuelembase.DeflateRegion(edgeRegion, edgeWidth, edgeWidth, edgeWidth, edgeWidth, GlobalContext);
                 if (pvSelf.Visuelembase.kiu(Data, clipRegion, GlobalContext))
                 {
                     Data.GlobalData.ChartMath.DrawRegionEdges(edgeRegion, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
@@ -1291,7 +1291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             ComputeRegion(Position, elementRegion, GlobalContext);
             visuRect = Data.GlobalData.ChartMath.GetRegionOffset(elementRegion, GlobalContext);
-            Result = pvSelf.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, visuRect, GlobalContext);
+            Result = pvSelf.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, visuRect, GlobalContext);
             return Result;
         }
         
@@ -1312,8 +1312,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             System.Int64 retCheckSum = 0;
             System.Boolean visible = false;
-            retCheckSum = pvSelf.Visuelembase.Cv.aaz & (System.Int64)4294967295;
-            if (hitMode == pvSelf.Visuelembase.Cv.aau)
+            retCheckSum = pvSelf.Visuelembase.Constants.LevelOne & (System.Int64)4294967295;
+            if (hitMode == pvSelf.Visuelembase.Constants.StatusNine)
             {
                 if (slotValues[slotIndex] == slotValue)
                 {
@@ -1322,7 +1322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             else
             {
-                if (hitMode == pvSelf.Visuelembase.Cv.aav)
+                if (hitMode == pvSelf.Visuelembase.Constants.StatusSixteen)
                 {
                     if (element == Owner)
                     {

@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			IVisuStructSimpleRectangle GetCompleteSurroundingRect = new VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots completeExtent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			globalContext.Visuelembase.Hj(Bounds, completeExtent, GlobalContext);
-			GetCompleteSurroundingRect = globalContext.Visuelembase.Cg(completeExtent, GlobalContext);
+			GetCompleteSurroundingRect = globalContext.Visuelembase.RegionToRect(completeExtent, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}
 		
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (globalContext.Visuelembase.Cf(paintFlags, IsStatic, GlobalContext))
 				{
 					paintBuffer = Data.PaintBuffer;
-					visible = Data.GlobalData.ChartMath.rb(Extent, Data, GlobalContext);
+					visible = Data.GlobalData.ChartMath.DrawRegion(Extent, Data, GlobalContext);
 					if (visible)
 					{
 						if (globalContext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)
@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			IVisuStructSimpleRectangle GetSurroundingRect = new VisuRectangle(GlobalContext);
-			GetSurroundingRect = globalContext.Visuelembase.Cg(Extent, GlobalContext);
+			GetSurroundingRect = globalContext.Visuelembase.RegionToRect(Extent, GlobalContext);
 			return GetSurroundingRect;
 		}
 		
@@ -815,31 +815,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 				clientSlot = Data.Info.Items[(int)(clientId)];
-				if (updateCounter != clientSlot.agu)
+				if (updateCounter != clientSlot.Flags)
 				{
 					// When this returns true, absR1 is merged into the update region.
 					if (Data.GlobalData.ChartMath.rt(absR1, GlobalContext))
 					{
 						drawCursor = true;
 					}
-					updateRect = globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Extent, GlobalContext), GlobalContext);
+					updateRect = globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Extent, GlobalContext), GlobalContext);
 					if (drawCursor)
 					{
-						updateRect = globalContext.Visuelembase.Cd(updateRect, absR1, GlobalContext);
+						updateRect = globalContext.Visuelembase.IntersectRects(updateRect, absR1, GlobalContext);
 					}
 					Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
-					clientSlot.agu = updateCounter & 0xFFFFFFFF;
+					clientSlot.Flags = updateCounter & 0xFFFFFFFF;
 					// The region drawn last time is reported too unless the new region already
 					// covers it, so the old position is cleared after a move or resize.
-					if (!(clientSlot.ce == globalContext.Visuelembase.Constants2.NullObject))
+					if (!(clientSlot.Bounds == globalContext.Visuelembase.Constants2.NullObject))
 					{
-						if (!(globalContext.Visuelembase.Ca(clientSlot.ce, updateRect, GlobalContext)))
+						if (!(globalContext.Visuelembase.RectsEqual(clientSlot.Bounds, updateRect, GlobalContext)))
 						{
-							Data.GlobalData.Canvas.Invalidate(clientSlot.ce, GlobalContext);
+							Data.GlobalData.Canvas.Invalidate(clientSlot.Bounds, GlobalContext);
 						}
 						// A copy is stored so later changes to updateRect do not change the
 						// remembered region.
-						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext));
+						clientSlot.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext));
 					}
 				}
 			}
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				bottomRight.X = (short)(Bounds.X+Bounds.Extra1);
 				bottomRight.Y = (short)(Bounds.Y+Bounds.Extra2);
 			}
-			globalContext.Visuelembase.Cq(topLeft, bottomRight, Extent, GlobalContext);
+			globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Extent, GlobalContext);
 			if (!(Animation == globalContext.Visuelembase.Constants2.NullObject))
 			{
 				// The animation writes into Toggle, and a copy of its result is taken back so
@@ -994,7 +994,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool ContainsPoint = (bool)(false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			area = Data.GlobalData.ChartMath.re(Extent, GlobalContext);
-			ContainsPoint = globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)point, area, GlobalContext);
+			ContainsPoint = globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, area, GlobalContext);
 			return ContainsPoint;
 		}
 		

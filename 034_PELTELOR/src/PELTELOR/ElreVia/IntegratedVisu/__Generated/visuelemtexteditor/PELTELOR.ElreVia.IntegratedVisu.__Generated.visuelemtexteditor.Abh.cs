@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public short glx ;
 
-        public Ef cyb ;
+        public ElementFlags2 cyb ;
 
         public short ddf ;
 
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             : base(GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            this.arm(false, false, GlobalContext);
+            this.Activate(false, false, GlobalContext);
         }
 
         public override void __init(IGlobalContext GlobalContext)
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // Scrollbar thickness in pixels. gsr subtracts it from the text area for both bars and
             // the corner patch.
             this.glx = (short)20;
-            this.cyb = new Ef(GlobalContext);
+            this.cyb = new ElementFlags2(GlobalContext);
             // Fixed at -1 here. Nothing in this class changes it.
             this.ddf = (short)-1;
         }
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.glu = abh.glu;
             this.glv = (Acg)abh.glv.__getDeepCopy(GlobalContext);
             this.glx = abh.glx;
-            this.cyb = (Ef)abh.cyb.__getDeepCopy(GlobalContext);
+            this.cyb = (ElementFlags2)abh.cyb.__getDeepCopy(GlobalContext);
             this.ddf = abh.ddf;
         }
 
@@ -930,7 +930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// <summary>
         /// Always returns false. Its only effect is to reset every field through __init.
         /// </summary>
-        public override bool arm(bool bgo, bool baj, IGlobalContext GlobalContext)
+        public override bool Activate(bool bgo, bool baj, IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
             bool result;
@@ -1597,23 +1597,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             short result = 0;
-            Ef defaults;
-            defaults = new Ef(GlobalContext);
+            ElementFlags2 defaults;
+            defaults = new ElementFlags2(GlobalContext);
             result = context.Visuelembase.Cs.zi;
             IntWrapper idWrapper = new IntWrapper(this.LastIndex);
             ShapePoint position = this.Position;
-            short status = context.Visuelembase.Bl((Dt)nd, defaults.ue, defaults.agy, false, idWrapper, position, GlobalContext);
+            short status = context.Visuelembase.Bl((ElementInfo)nd, defaults.IsEnabled, defaults.IsFocused, false, idWrapper, position, GlobalContext);
             this.LastIndex = idWrapper.value;
             result = status;
-            if (((Dt)nd).afl == context.Visuelembase.Cs.zb)
+            if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zb)
             {
-                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((Dt)nd).aff);
+                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((ElementInfo)nd).Param1);
                 result = context.Visuelembase.Cs.zf;
             }
-            else if (((Dt)nd).afl == context.Visuelembase.Cs.zd)
+            else if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zd)
             {
                 ShapePoint bounds = this.Position;
-                short state = context.Visuelembase.Gf((Dt)nd, bounds, GlobalContext);
+                short state = context.Visuelembase.Gf((ElementInfo)nd, bounds, GlobalContext);
                 result = state;
                 this.gsr(GlobalContext);
             }
@@ -1689,7 +1689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (!(this.eus == -1))
                 {
-                    context.Visuelembase.Commands.aqj.ml(this.eus, GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release(this.eus, GlobalContext);
                     this.eus = 0;
                 }
             }
@@ -1702,23 +1702,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Hit test for input routing. It is tested only while a file name is set. On a hit the
         /// element takes input focus and returns the result of the base hit handling.
         /// </summary>
-        public virtual long acz(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+        public virtual long ComputeHitMask(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             long result = 0L;
             bool hit;
-            result = context.Visuelembase.Cv.aaz & 4294967295L;
-            if (this.acy(GlobalContext))
+            result = context.Visuelembase.Constants.LevelOne & 4294967295L;
+            if (this.ShouldRedraw(GlobalContext))
             {
-                if (acf == context.Visuelembase.Cv.aau)
+                if (acf == context.Visuelembase.Constants.StatusNine)
                 {
                     hit = ach[adc] == adb;
                 }
-                else if (acf == context.Visuelembase.Cv.aav)
+                else if (acf == context.Visuelembase.Constants.StatusSixteen)
                 {
                     hit = (object)aci == (object)this.Owner;
                 }
-                else if (acf == context.Visuelembase.Cv.aam || acf == context.Visuelembase.Cv.aan)
+                else if (acf == context.Visuelembase.Constants.StatusOne || acf == context.Visuelembase.Constants.StatusTwo)
                 {
                     hit = !context.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext);
                 }
@@ -1730,7 +1730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (hit)
                 {
                     uy.Element = this;
-                    uy.afw = true;
+                    uy.IsLocked = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
                     result = context.Visuelembase.Bq(this.Data, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
@@ -1766,7 +1766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a frame of width adf around the element, only if the element's area lies in the
         /// clip region. The style objects are copied so the caller's objects stay unchanged.
         /// </summary>
-        public virtual bool acc(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             add = (FilledColorScheme)add.__getDeepCopy(GlobalContext);
@@ -1776,9 +1776,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots clipArea;
             clipArea = (ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
-            context.Visuelembase.Bt(clipArea, ade.Version, GlobalContext);
-            context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(clipArea, this.Data, GlobalContext))
+            context.Visuelembase.InflateRegion(clipArea, ade.Version, GlobalContext);
+            context.Visuelembase.DeflateRegion(frame, adf, adf, adf, adf, GlobalContext);
+            if (this.Data.GlobalData.ChartMath.DrawRegion(clipArea, this.Data, GlobalContext))
             {
                 this.Data.GlobalData.ChartMath.rv(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// published, then the blink phase advances, then the scrollbar corner and the scrollbars
         /// are drawn.
         /// </summary>
-        public override bool amv(long nb, IGlobalContext GlobalContext)
+        public override bool PaintContent(long nb, IGlobalContext GlobalContext)
         {
             bool result = false;
             FilledColorScheme fill;
@@ -1822,12 +1822,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill.SecondaryColor = background.SecondaryColor & 4294967295L;
             fill.PrimaryColor = background.SecondaryColor & 4294967295L;
             this.Data.GlobalData.ChartMath.rv(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(this.esu.amh, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.esu.amh, this.Data, GlobalContext))
             {
                 this.esu.Paint(nb, GlobalContext);
             }
 
-            if (this.Data.GlobalData.ChartMath.rb(this.exy.amh, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.exy.amh, this.Data, GlobalContext))
             {
                 this.exy.Paint(nb, GlobalContext);
             }
@@ -1872,7 +1872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             this.gub(GlobalContext);
             this.gtg(GlobalContext);
-            checksum = this.cs(GlobalContext) & 4294967295L;
+            checksum = this.GetUpdateCounter(GlobalContext) & 4294967295L;
             cache = this.Data.Info.Items[acb];
             // The whole element is repainted when the checksum changed or when focus was lost
             // since the last frame. The second case erases a leftover cursor.
@@ -1884,14 +1884,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
 
                 // The rectangle is cut to the active clip when there is one, then grown by aml.
-                rect = context.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
-                context.Visuelembase.Bu(rect, 0, GlobalContext);
+                rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                context.Visuelembase.InflateRect(rect, 0, GlobalContext);
                 if (hasClip)
                 {
-                    rect = context.Visuelembase.Cd(rect, clip, GlobalContext);
+                    rect = context.Visuelembase.IntersectRects(rect, clip, GlobalContext);
                 }
 
-                context.Visuelembase.Bu(rect, this.LineWidth, GlobalContext);
+                context.Visuelembase.InflateRect(rect, this.LineWidth, GlobalContext);
                 this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 cache.agu = checksum & 4294967295L;
             }
@@ -1940,8 +1940,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             FilledColorScheme fill;
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
-            fill.SecondaryColor = context.Visuelembase.E.apv & 4294967295L;
-            fill.PrimaryColor = context.Visuelembase.E.apv & 4294967295L;
+            fill.SecondaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
+            fill.PrimaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
             this.Data.GlobalData.ChartMath.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
@@ -2385,7 +2385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             else if (gwm)
             {
                 ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = this.glg;
-                this.Data.InputData.Animation.afw = gwm;
+                this.Data.InputData.Animation.IsLocked = gwm;
                 this.Data.InputData.Animation.Element = this;
             }
             else
@@ -2394,7 +2394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = null;
                     this.Data.InputData.Animation.Element = null;
-                    this.Data.InputData.Animation.afw = gwm;
+                    this.Data.InputData.Animation.IsLocked = gwm;
                 }
             }
         }
@@ -2418,7 +2418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
         }
 
-        public override void alb(IGlobalContext GlobalContext)
+        public override void Deactivate(IGlobalContext GlobalContext)
         {
         }
 
@@ -2469,7 +2469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 topLeft.Y = this.Position.Y;
                 bottomRight.X = (short)(this.Position.X + this.Position.Extra1);
                 bottomRight.Y = (short)(this.Position.Y + this.Position.Extra2);
-                context.Visuelembase.Cq(topLeft, bottomRight, this.Bounds, GlobalContext);
+                context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.Bounds, GlobalContext);
                 this.esu.bad.bbs = (short)1;
                 this.esu.bad.bbu = (short)0;
                 this.esu.amg.vf = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight].X - this.glx - 2);
@@ -2790,7 +2790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     rect.TopLeft.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
                     rect.BottomRight.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
-                    context.Visuelembase.Bu(rect, 2, GlobalContext);
+                    context.Visuelembase.InflateRect(rect, 2, GlobalContext);
                     rect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
                     this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
@@ -3129,7 +3129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
         }
 
-        public virtual bool acy(IGlobalContext GlobalContext)
+        public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
         {
             bool result = false;
             result = this.gmf(GlobalContext);

@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			guw = null; 
 			hll = new Ace(GlobalContext); 
 			hmb = null; 
-			cuj = new Ef(GlobalContext); 
+			cuj = new ElementFlags2(GlobalContext); 
 			ami = null; 
 			ctx = new Eg(GlobalContext); 
 			amm = null; 
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			hno = false; 
 			amh = new ChildSlots(GlobalContext); 
 			cwd = new TextStyle(GlobalContext); 
-			cwg = new Ef(GlobalContext); 
+			cwg = new ElementFlags2(GlobalContext); 
 			dgs = 0; 
 			dgt = 0; 
 			dgv = false; 
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.guw = source.guw; 
 			this.hll = ((Ace)(source.hll.__getDeepCopy(GlobalContext))); 
 			this.hmb = source.hmb; 
-			this.cuj = ((Ef)(source.cuj.__getDeepCopy(GlobalContext))); 
+			this.cuj = ((ElementFlags2)(source.cuj.__getDeepCopy(GlobalContext))); 
 			this.ami = source.ami; 
 			this.ctx = ((Eg)(source.ctx.__getDeepCopy(GlobalContext))); 
 			this.amm = source.amm; 
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.hno = source.hno; 
 			this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext))); 
 			this.cwd = ((TextStyle)(source.cwd.__getDeepCopy(GlobalContext))); 
-			this.cwg = ((Ef)(source.cwg.__getDeepCopy(GlobalContext))); 
+			this.cwg = ((ElementFlags2)(source.cwg.__getDeepCopy(GlobalContext))); 
 			this.dgs = source.dgs; 
 			this.dgt = source.dgt; 
 			this.dgv = source.dgv; 
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		Ho __VISU_structLogRect = new Ho(GlobalContext); 
 			// cwg is a copy taken each cycle, so Paint, HandleInput and ElementInfo all see the
 			// same state for the whole cycle.
-			this.cwg = ((Ef)(this.cuj.__getDeepCopy(GlobalContext))); 
+			this.cwg = ((ElementFlags2)(this.cuj.__getDeepCopy(GlobalContext))); 
 			
 			/* Assignments: */
 			__VISU_updateRect1.X = this.amg.X; 
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// ends at x=109.
 			__VISU_outRect.X = ((System.Int16) (this.amg.X + this.amg.Extra1 - 1));   
 			__VISU_outRect.Y = ((System.Int16) (this.amg.Y + this.amg.Extra2 - 1));   
-			__ctxt.Visuelembase.Cq(__VISU_updateRect1, __VISU_outRect, this.amh,GlobalContext); 
+			__ctxt.Visuelembase.SetRectangleCorners(__VISU_updateRect1, __VISU_outRect, this.amh,GlobalContext); 
 			this.hnm = true; 
 			// When a complex element call is set, its answer decides whether the plot is drawn in
 			// Paint; without one, hnm stays true.
@@ -443,16 +443,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		ChildSlots __VISU_updateRect = new ChildSlots(GlobalContext); 
 		VisuRectangle __VISU_viewTransformedTarget = new VisuRectangle(GlobalContext); 
 		RenderTarget __VISU_pLib = null; 
-			if(!(this.cwg.ue))
+			if(!(this.cwg.IsEnabled))
 			{
 				__VISU_pLib = this.ami.PaintBuffer; 
 				__VISU_updateRect = ((ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
 				// The update rectangle is grown by dgt before the visibility test, so a border
 				// reaching past the frame still gets its repaint.
-				__ctxt.Visuelembase.Bt(__VISU_updateRect, this.dgt, GlobalContext); 
-				if(this.ami.GlobalData.ChartMath.rb(__VISU_updateRect, this.ami, GlobalContext))
+				__ctxt.Visuelembase.InflateRegion(__VISU_updateRect, this.dgt, GlobalContext); 
+				if(this.ami.GlobalData.ChartMath.DrawRegion(__VISU_updateRect, this.ami, GlobalContext))
 				{
-					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
+					__VISU_viewTransformedTarget = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 					// When a complex element call is set, the plot drawing between of and ps is
 					// bracketed by these two calls on the transformed client rectangle; the two
 					// tests must stay matched.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		__GlobalContext __ctxt = (__GlobalContext)(GlobalContext);
 		IVisuStructSimpleRectangle ret = new VisuRectangle(GlobalContext);
 		
-		ret = __ctxt.Visuelembase.Cg(this.amh, GlobalContext);
+		ret = __ctxt.Visuelembase.RegionToRect(this.amh, GlobalContext);
 		return ret;
 	}
 	
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		VisuFbInputBase __VISU_pLib = this.cvh; 
-			if(!(this.cwg.ue))
+			if(!(this.cwg.IsEnabled))
 			{
 				if(!(this.cvh == __ctxt.Visuelembase.Constants2.NullObject))
 				{
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					if(((VisuEvent)((VisuEvent)(vk))).Source == __ctxt.Cmpvisuhandler.EventKind.akj)
 					{
 						this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
-						__VISU_updateRect = __ctxt.Visuelembase.Bv((VisuEvent)((VisuEvent)(vk)), GlobalContext); 
+						__VISU_updateRect = __ctxt.Visuelembase.GetEventPoint((VisuEvent)((VisuEvent)(vk)), GlobalContext); 
 						__VISU_updateRect1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__VISU_updateRect.__getDeepCopy(GlobalContext)));
 						if(ContainsPoint(__VISU_updateRect1, GlobalContext))
 						{
@@ -554,12 +554,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					__VISU_bAdd = true; 
 				}
 				
-				__VISU_clientUpdateRect = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
+				__VISU_clientUpdateRect = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 				if(__VISU_bAdd)
 				{
 					// When rt fills __VISU_updateRect, the redraw area is widened with it through
 					// Cd rather than replaced by it.
-					__VISU_clientUpdateRect = __ctxt.Visuelembase.Cd(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
+					__VISU_clientUpdateRect = __ctxt.Visuelembase.IntersectRects(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
 				}
 				
 				this.ami.GlobalData.Canvas.Invalidate(__VISU_clientUpdateRect, GlobalContext); 
@@ -769,7 +769,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		ShapePoint __VISU_structClientSize = new ShapePoint(GlobalContext); 
 			IntWrapper __VAR_TEMP1 = new IntWrapper(this.amn);
 			ShapePoint __VAR_TEMP2 = __VISU_structClientSize;
-			ret = __ctxt.Visuelembase.Bl(((Dt) nd), this.cwg.ue, this.cwg.agy, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
+			ret = __ctxt.Visuelembase.Bl(((ElementInfo) nd), this.cwg.IsEnabled, this.cwg.IsFocused, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
 		
 		return ret;
 	}
@@ -782,7 +782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		
 		ChildSlots clientRect = new ChildSlots(GlobalContext); 
 			clientRect = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext); 
-			ret = __ctxt.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
+			ret = __ctxt.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
 		
 		return ret;
 	}
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public System.Int64[] guw;
 		public Ace hll;
 		public Aej[] hmb;
-		public Ef cuj;
+		public ElementFlags2 cuj;
 		public ClientData2 ami;
 		public Eg ctx;
 		public VisuGenerated.IVisualisationIEC amm;
@@ -833,7 +833,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public System.Boolean hno;
 		public ChildSlots amh;
 		public TextStyle cwd;
-		public Ef cwg;
+		public ElementFlags2 cwg;
 		public System.Int64 dgs;
 		public System.Int16 dgt;
 		public System.Boolean dgv;

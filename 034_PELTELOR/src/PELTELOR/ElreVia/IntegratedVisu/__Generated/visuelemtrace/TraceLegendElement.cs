@@ -541,25 +541,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // counter differs.
             checksum = ((this.GetUpdateCounter(GlobalContext) & 4294967295));
             elementData = this.Data.Info.Items[clientIndex];
-            if ((checksum != elementData.agu)) {
+            if ((checksum != elementData.Flags)) {
                 // The previous handle rectangle, if one is drawn, is merged into the update area
                 // so the old handle position is repainted as well.
                 if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
                     hasOldRect = true;
                 }
-                updateRect = TargetGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(ClipRegion, GlobalContext), GlobalContext);
-                TargetGlobalContext.Visuelembase.Bu(updateRect, 0, GlobalContext);
+                updateRect = TargetGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(ClipRegion, GlobalContext), GlobalContext);
+                TargetGlobalContext.Visuelembase.InflateRect(updateRect, 0, GlobalContext);
                 if (hasOldRect) {
-                    updateRect = TargetGlobalContext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
+                    updateRect = TargetGlobalContext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
                 }
                 look = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(Style.CopyEntry(GlobalContext).__getDeepCopy(GlobalContext)));
                 // The update rectangle is grown by the line width of the entry look so thick
                 // outlines are included in the repaint.
-                TargetGlobalContext.Visuelembase.Bu(updateRect, look.Version, GlobalContext);
+                TargetGlobalContext.Visuelembase.InflateRect(updateRect, look.Version, GlobalContext);
                 this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 // Stores the counter just used, so the next call stays quiet until some input
                 // changes.
-                elementData.agu = (checksum & 4294967295);
+                elementData.Flags = (checksum & 4294967295);
             }
             return there_is_no_animation_class_hierachly_out_of_structured_text;
         }
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             bool _ContainsPoint = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             region = Data.GlobalData.ChartMath.GetRegionOffset(ClipRegion, GlobalContext);
-            _ContainsPoint = TargetGlobalContext.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), region, GlobalContext);
+            _ContainsPoint = TargetGlobalContext.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), region, GlobalContext);
             return _ContainsPoint;
         }
         
@@ -809,9 +809,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // colors[k] and styles[k] belong to the same entry, so both tables must keep the same
             // length and order.
             colors = __Predefined.__ArrayCopy.__CREATE_13(__1DimArraySize, GlobalContext);
-            colors[0] = TargetGlobalContext.Visuelembase.E.aqa;
-            colors[1] = TargetGlobalContext.Visuelembase.E.aqb;
-            colors[2] = TargetGlobalContext.Visuelembase.E.aqc;
+            colors[0] = TargetGlobalContext.Visuelembase.Constants2.ColorArgbMagenta;
+            colors[1] = TargetGlobalContext.Visuelembase.Constants2.ColorArgbBlue;
+            colors[2] = TargetGlobalContext.Visuelembase.Constants2.ColorArgbGreen;
             colors[3] = 4294967040;
             colors[4] = 4294902015;
             colors[5] = 4290822144;
@@ -958,7 +958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                                         + ((i - 1) * colorLineMaxLength))));
                                         ru.X = ((short)((lo.X + globalTextLength)));
                                         ru.Y = ((short)((lo.Y + colorLineMaxLength)));
-                                        TargetGlobalContext.Visuelembase.Cq(lo, ru, textRect, GlobalContext);
+                                        TargetGlobalContext.Visuelembase.SetRectangleCorners(lo, ru, textRect, GlobalContext);
                                         fontIndex = ((short)(__Predefined.__ConversionFunctions.UINT_TO_INT(256)));
                                         if (TargetGlobalContext.Visuelembase.Commands.IsRunning) {
                                             baseName.__MOVE(TargetGlobalContext.Visuelemtrace.umi(this.TraceData.Handles[k], GlobalContext));
@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                             // check below are left off, so only the name is shown.
                                             if (((this.TraceData.Values != TargetGlobalContext.Visuelembase.Constants2.NullObject) 
                                                         && this.TraceData.Active)) {
-                                                if ((!(TargetGlobalContext.Visufplot.Rjc.rmy.rmu(this.TraceData.Values[k], GlobalContext)))) {
+                                                if ((!(TargetGlobalContext.Visufplot.PlotElements.rmy.rmu(this.TraceData.Values[k], GlobalContext)))) {
                                                     dst.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(TargetGlobalContext.Visuelemtrace.umy(this.TraceData.Values[k], FormatText, GlobalContext)));
                                                     // The separator and the formatted value are appended
                                                     // onto baseName, which is limited to 255 characters;
@@ -1088,7 +1088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         // closer to the preceding symbol than the full spacing.
                                         valueLocationLowerLeft.X = ((short)((valueLocationLowerLeft.X - (globalTextOffset / 2))));
                                         valueLocationLowerLeft.Y = lo.Y;
-                                        TargetGlobalContext.Visuelembase.Cq(valueLocationLowerLeft, ru, textRect, GlobalContext);
+                                        TargetGlobalContext.Visuelembase.SetRectangleCorners(valueLocationLowerLeft, ru, textRect, GlobalContext);
                                         font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(TextStyle.Font.__getDeepCopy(GlobalContext)));
                                         // When Locked is set, the entry's text is drawn in the
                                         // series color instead of the configured font color.
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // far edge.
             ru.X = ((short)(((this.Bounds.X + this.Bounds.Extra1) - 1)));
             ru.Y = ((short)(((this.Bounds.Y + this.Bounds.Extra2) - 1)));
-            TargetGlobalContext.Visuelembase.Cq(lo, ru, ClipRegion, GlobalContext);
+            TargetGlobalContext.Visuelembase.SetRectangleCorners(lo, ru, ClipRegion, GlobalContext);
             // An unset index of -1 defaults to client 0.
             if ((this.ClientDataIndex == -1)) {
                 this.ClientDataIndex = 0;
@@ -1223,12 +1223,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 + 1)));
                 bottomRight.X = ((short)((topLeft.X + size)));
                 bottomRight.Y = ((short)((topLeft.Y + size)));
-                TargetGlobalContext.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+                TargetGlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
                 if (pressed) {
-                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggo));
+                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.StyleKeys.CheckboxChecked));
                 }
                 else {
-                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggn));
+                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.StyleKeys.CheckboxUnchecked));
                 }
                 Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Commands.ResultString, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
             }
@@ -1243,7 +1243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext) {
             __GlobalContext TargetGlobalContext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _GetSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _GetSurroundingRect = TargetGlobalContext.Visuelembase.Cg(ClipRegion, GlobalContext);
+            _GetSurroundingRect = TargetGlobalContext.Visuelembase.RegionToRect(ClipRegion, GlobalContext);
             return _GetSurroundingRect;
         }
         
@@ -1257,11 +1257,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             _HandleInput = false;
             if ((this.LegendOptions.Visible 
                         && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == TargetGlobalContext.Cmpvisuhandler.EventKind.akh))) {
-                position = TargetGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), GlobalContext);
+                position = TargetGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), GlobalContext);
                 position = Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
                 // A tap inside the legend is recognized but never consumed; the result stays
                 // false, so the event passes on to other elements.
-                if (TargetGlobalContext.Visuelembase.Cl(position, ClipRegion, GlobalContext)) {
+                if (TargetGlobalContext.Visuelembase.IsPointInRegion(position, ClipRegion, GlobalContext)) {
                     _HandleInput = false;
                 }
             }
@@ -1321,7 +1321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _GetCompleteSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             TargetGlobalContext.Visuelembase.Hj(Bounds, region, GlobalContext);
-            _GetCompleteSurroundingRect = TargetGlobalContext.Visuelembase.Cg(region, GlobalContext);
+            _GetCompleteSurroundingRect = TargetGlobalContext.Visuelembase.RegionToRect(region, GlobalContext);
             return _GetCompleteSurroundingRect;
         }
         

@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // When frozen or visible, only the plot area is added to the update region and no
             // recalculation is done.
             if ( ChartState.IsFrozen|ChartState.IsVisible ) {
-               ctx.Visuelembase.Cq( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
+               ctx.Visuelembase.SetRectangleCorners( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
                layoutNeeded = false;
             }
             else {
@@ -137,8 +137,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                // plot area dirty with a 1-pixel margin.
                if ( curvesChanged ) {
                   UpdateCurvePoints( false, dataChanged, GlobalContext );
-                  ctx.Visuelembase.Cq( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
-                  ctx.Visuelembase.Bi( updateArea, 1, 1, 1, 1, GlobalContext );
+                  ctx.Visuelembase.SetRectangleCorners( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
+                  ctx.Visuelembase.DeflateRegion( updateArea, 1, 1, 1, 1, GlobalContext );
                   layoutNeeded = false;
                }
             }
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       if ( ChartState.IsEnabled ) {
          changed = true;
          updateArea.__MOVE( ChartState.ViewBounds, GlobalContext );
-         ctx.Visuelembase.Bi( updateArea, -1, -1, -1, -1, GlobalContext );
+         ctx.Visuelembase.DeflateRegion( updateArea, -1, -1, -1, -1, GlobalContext );
          ChartState.IsEnabled = false;
       }
 
@@ -285,13 +285,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
    var result=false;
       if ( !keepHandles ) {
          if ( !(ListenerHandle==-1) ) {
-            ctx.Visuelembase.Commands.aqj.ml( ListenerHandle, GlobalContext );
+            ctx.Visuelembase.Commands.Pump.Release( ListenerHandle, GlobalContext );
             // Released handles are set to 0 here, not -1.
             ListenerHandle = 0;
          }
 
          if ( !(HoverIndex==-1) ) {
-            ctx.Visuelembase.Commands.aqj.ml( HoverIndex, GlobalContext );
+            ctx.Visuelembase.Commands.Pump.Release( HoverIndex, GlobalContext );
             HoverIndex = 0;
          }
       }
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  current.X = values[valueIndex];
                                  current.Y = values[valueIndex+1];
                                  if ( pointIndex!=0 ) {
-                                    ctx.Visufplot.aafd( paint, previous, current, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, previous, current, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
                                  previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
@@ -399,11 +399,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     lineStart = (cmpvisuhandler.VisuPoint)previous.__getDeepCopy( GlobalContext );
                                     lineEnd.X = current.X;
                                     lineEnd.Y = previous.Y;
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                     lineStart.X = current.X;
                                     lineStart.Y = previous.Y;
                                     lineEnd = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
                                  previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
@@ -426,11 +426,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     lineStart = (cmpvisuhandler.VisuPoint)previous.__getDeepCopy( GlobalContext );
                                     lineEnd.X = previous.X;
                                     lineEnd.Y = current.Y;
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                     lineStart.X = previous.X;
                                     lineStart.Y = current.Y;
                                     lineEnd = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
-                                    ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
+                                    ctx.Visufplot.DrawLineWithStyle( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
                                  previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  color = curve.MinX&4294967295;
                               }
 
-                              ctx.Visufplot.aaex( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
+                              ctx.Visufplot.DrawConnectorLine( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
                               lineStart.X = (short)(bar.TopLeft.X+1);
                               lineStart.Y = bar.BottomRight.Y;
                               lineEnd.X = (short)(bar.BottomRight.X-1);
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  color = curve.MinX&4294967295;
                               }
 
-                              ctx.Visufplot.aaex( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
+                              ctx.Visufplot.DrawConnectorLine( paint, bar, (short)1, color, curve.MaxY, null, fullRedraw, GlobalContext );
                               lineStart.X = (short)(bar.TopLeft.X+1);
                               lineStart.Y = bar.BottomRight.Y;
                               lineEnd.X = (short)(bar.BottomRight.X-1);
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       if ( value>maxValue ) {
          if ( !aata ) {
             aata = true;
-            ctx.Visuelembase.Gc( aaud, Accessor.GetMessageText( ctx.Visuelemxychart.aamq.aanr, false, GlobalContext ), ctx.Visuelemxychart.abgl.evz, GlobalContext );
+            ctx.Visuelembase.ReportError( aaud, Accessor.GetMessageText( ctx.Visuelemxychart.aamq.aanr, false, GlobalContext ), ctx.Visuelemxychart.abgl.evz, GlobalContext );
          }
 
          result = maxValue;

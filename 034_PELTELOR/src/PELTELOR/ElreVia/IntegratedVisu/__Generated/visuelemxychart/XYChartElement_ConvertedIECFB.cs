@@ -166,7 +166,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 		ListenerHandle = 0;
 		if (ListenerHandle == -1)
 		{
-			__gctx.Visuelembase.Gc(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamt,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
+			__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamt,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
 		}
 	}
 	// Hover state is set up only once and only when ItemMultiplier is positive. The computed size
@@ -180,7 +180,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 			HoverIndex = 0;
 			if (HoverIndex == -1)
 			{
-				__gctx.Visuelembase.Gc(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamu,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
+				__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamu,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
 			}
 		}
 	}
@@ -559,7 +559,7 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 	// i goes past the last slot only when no free slot was found, and then a message is raised.
 	if (i > ClientSlotCount - 1)
 	{
-		__gctx.Visuelembase.Gc(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aane,false,GlobalContext),__gctx.Visuelemxychart.abgl.evz,GlobalContext);
+		__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aane,false,GlobalContext),__gctx.Visuelemxychart.abgl.evz,GlobalContext);
 	}
 }
 
@@ -685,7 +685,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 		axisData = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex,GlobalContext);
 		if ((object)axisData != __gctx.Visuelembase.Constants2.NullObject)
 		{
-			if (axisData.VisuSettings.Levels[i - 1].bgs)
+			if (axisData.VisuSettings.Levels[i - 1].IsEnabled)
 			{
 				if (!(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vf == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vf == -1))
 				{

@@ -248,7 +248,7 @@ using System.Drawing;
                 // masked to 32 bits so the value stays in DWORD range.
                 dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcl) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
-                __applContext.Visufplot.unb(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
+                __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
                 // The short casts wrap silently. A padding at the short limit would wrap instead
                 // of saturating.
                 points[0].X = ((short)((points[0].X + 1)));
@@ -261,7 +261,7 @@ using System.Drawing;
                 points[3].Y = points[2].Y;
                 dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcm) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
-                __applContext.Visufplot.unb(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
+                __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
             }
         }
         
@@ -608,7 +608,7 @@ using System.Drawing;
                     if ((this.ActiveClient != __applContext.Visuelembase.Constants2.NullObject))
                     {
                         this.ActiveClient.InputData.Animation.Element = null;
-                        this.ActiveClient.InputData.Animation.afw = false;
+                        this.ActiveClient.InputData.Animation.IsLocked = false;
                         if ((this.ListenerHandle != (-1)))
                         {
                             state.ShowLegend = false;
@@ -617,7 +617,7 @@ using System.Drawing;
                     // The current Data client becomes the focus holder and the legend is shown.
                     this.ActiveClient = this.Data;
                     this.ActiveClient.InputData.Animation.Element = this.Owner;
-                    this.ActiveClient.InputData.Animation.afw = true;
+                    this.ActiveClient.InputData.Animation.IsLocked = true;
                     this.ChartState.ShowLegend = true;
                     active = true;
                 }
@@ -632,7 +632,7 @@ using System.Drawing;
                     }
                     if ((this.ActiveClient == __applContext.Visuelembase.Constants2.NullObject))
                     {
-                        this.Data.InputData.Animation.afw = false;
+                        this.Data.InputData.Animation.IsLocked = false;
                         this.ChartState.ShowLegend = false;
                         active = false;
                     }
@@ -765,7 +765,7 @@ using System.Drawing;
             // ClientSlotCount, and an error message is reported.
             if ((slot > (this.ClientSlotCount - 1)))
             {
-                __applContext.Visuelembase.Gc(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.aamq.aane, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
+                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.aamq.aane, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
             }
         }
         

@@ -296,7 +296,7 @@ public virtual void ClientCreated(IVisuStructClientData qo, IGlobalContext Globa
     // index only passes zcm - 1 when the loop ran to its end without a break, meaning every slot
     // was in use. In that case Gc is called with a yuk message and the client is not stored.
     if (index > zcm - 1) {
-        ctx.Visuelembase.Gc(zck, yts.ywb(ctx.Visuelemxychart.Ytw.yuk, false, GlobalContext), ctx.Visuelemxychart.Zwh.eps, GlobalContext);
+        ctx.Visuelembase.ReportError(zck, yts.ywb(ctx.Visuelemxychart.Ytw.yuk, false, GlobalContext), ctx.Visuelemxychart.Zwh.eps, GlobalContext);
     }
 }
 
@@ -433,7 +433,7 @@ public virtual void zqz(int igk, short ynq, short zyg, IGlobalContext GlobalCont
     }
 }
 
-public virtual bool acc(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext) {
+public virtual bool ProcessText(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     // The copies are made so that changes made below do not reach the caller's objects.
     add = ((FilledColorScheme)(add.__getDeepCopy(GlobalContext)));
@@ -454,9 +454,9 @@ public virtual bool acc(VisualElementState ux, FilledColorScheme add, ElementLoo
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));
         }
-        ctx.Visuelembase.Bt(rect, ade.Version, GlobalContext);
+        ctx.Visuelembase.InflateRegion(rect, ade.Version, GlobalContext);
         // jlf is read here before the null check that follows it.
-        ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
+        ctx.Visuelembase.DeflateRegion(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             if (ctx.Visuelembase.jrr(Data, rect, GlobalContext)) {
                 Data.GlobalData.ChartMath.qj(jlf.yjz, 0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);

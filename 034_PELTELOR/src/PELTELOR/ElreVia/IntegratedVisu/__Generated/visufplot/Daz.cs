@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          __GlobalContext context = (__GlobalContext)GlobalContext;
          range = (Prk)((Prk)range).__getDeepCopy(GlobalContext);
          if (((bool)(context.Visufplot.puc((Prk)range, GlobalContext)))) {
-            context.Visuelembase.Gb(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+            context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          } else {
             this.qcd = (float)((Prk)range).prl;
             this.qce = (float)((Prk)range).prm;
@@ -265,9 +265,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          points[2] = new PlotVector(GlobalContext);
          direction = (PlotVector)context.Visufplot.VectorSub(end, start, GlobalContext);
          // The arrow vector is derived from the axis direction and arrowLength.
-         arrowVector = (PlotVector)context.Visufplot.qjv(context.Visufplot.qjx(context.Visufplot.qjy(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
-         rotation = (Qeg)context.Visufplot.qjz((float)arrowAngle, GlobalContext);
-         counterRotation = (Qeg)context.Visufplot.qjz((float)(0.0f - arrowAngle), GlobalContext);
+         arrowVector = (PlotVector)context.Visufplot.qjv(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+         rotation = (Qeg)context.Visufplot.RotationMatrix((float)arrowAngle, GlobalContext);
+         counterRotation = (Qeg)context.Visufplot.RotationMatrix((float)(0.0f - arrowAngle), GlobalContext);
          points[0] = (PlotVector)((PlotVector)end).__getDeepCopy(GlobalContext);
          points[1] = (PlotVector)context.Visufplot.VectorAdd(end, rotation.qeh(arrowVector, GlobalContext), GlobalContext);
          points[2] = (PlotVector)context.Visufplot.VectorAdd(end, counterRotation.qeh(arrowVector, GlobalContext), GlobalContext);
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             qcl.qcp = (float)((Pza)qca).pzp.pzs;
             qcl.pzt = (long)(((Pza)qca).pzp.pzt & 4294967295L);
          } else {
-            context.Visuelembase.Gb(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+            context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          }
       }
       
@@ -572,14 +572,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.plm = (IDisplayDriver)(displayDriver);
          this.qcd = 0f;
          this.qce = 0f;
-         ((Pjy)penConfig).pjz = (context.Visuelembase.E.apv & 4294967295L);
+         ((Pjy)penConfig).pjz = (context.Visuelembase.Constants2.ColorArgbRed & 4294967295L);
          ((Pjy)penConfig).pka = 0;
          qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcr.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcs.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qct.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
          qcu.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
-         qcv.SetColor(context.Visuelembase.E.apv, GlobalContext);
+         qcv.SetColor(context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
          qcx = false;
          this.SetConfig((IVisuStructPlotAxisConfig)(config), GlobalContext);
       }
@@ -626,7 +626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             ratio = (float)((float)qcd / (float)span);
          }
          delta = (PlotVector)GetDelta(GlobalContext);
-         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qjx(delta, (float)ratio, GlobalContext), GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorScale(delta, (float)ratio, GlobalContext), GlobalContext);
          return result;
       }
       
@@ -872,7 +872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                stringType = 17L;
                // The vertical text type uses a buffer of twice (length + 1), the other type length
                // + 1.
-               bufferSize = (int)(2 * (context.Stringutils.ebd(((Pza)qca).pzw, GlobalContext) + 1));
+               bufferSize = (int)(2 * (context.Stringutils.esg(((Pza)qca).pzw, GlobalContext) + 1));
             } else {
                stringType = 16L;
                bufferSize = (int)(context.Stringutils.ebm(((Pza)qca).pzw, GlobalContext) + 1);

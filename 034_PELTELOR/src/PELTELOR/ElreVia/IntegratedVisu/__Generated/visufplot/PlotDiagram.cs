@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                 currentAxis = AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                                 axisResult = axisResultWrapper.value;
                                 candidateAxis = currentAxis;
-                                if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                                if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                             == axisResult)) {
                                     if (((candidateYAxis = (candidateAxis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                                         axisFound = (candidateYAxis == plotYAxis);
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     // and shd with factor 2.
                     textPosition = _GlobalContext.Visufplot.VectorAdd(((PlotVector)(this.GetMinCorner(GlobalContext))), _GlobalContext.Visufplot.shd(((PlotVector)(this.GetSize(GlobalContext))), ((float)(2)), GlobalContext), GlobalContext);
                     // This changes the shared ActiveBrush color, which stays set after this call.
-                    ActiveBrush.SetColor(_GlobalContext.Visuelembase.E.apv, GlobalContext);
+                    ActiveBrush.SetColor(_GlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
                     drawContext.DrawText(errorText.GetString(), textPosition, this.XAxis.GetFont(GlobalContext), ActiveBrush, ((System.Int16)(1)), ((System.Int16)(4)), GlobalContext);
                     // Only the first non-empty error text is shown, even if later plots have one
                     // too.
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         if (((additionalYAxis = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                             if (additionalYAxis.HasVisibleVariables(GlobalContext)) {
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     axis = currentAxis;
                     // An axis whose lookup does not return hjn is skipped and the observer is not
                     // told about it.
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         offsetIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(axisIndex);
                         // Each axis gets its own fresh copy, because SetPos takes the vector
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
             config = ((PlotConfig)(((PlotConfig)(config)).__getDeepCopy(GlobalContext)));
             if ((plot == _GlobalContext.Visuelembase.Constants2.NullObject)) {
-                _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                _GlobalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 return;
             }
             plot.Initialize(config, this.DisplayDriver, GlobalContext);
@@ -499,19 +499,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             config = ((PlotDiagramConfig)(((PlotDiagramConfig)(config)).__getDeepCopy(GlobalContext)));
             if (((xAxis == _GlobalContext.Visuelembase.Constants2.NullObject) 
                         | (yAxis == _GlobalContext.Visuelembase.Constants2.NullObject))) {
-                _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                _GlobalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             // The non-short-circuit | evaluates both GetAxisType calls.
             if (((xAxis.GetAxisType(GlobalContext) != ((System.SByte)(0))) 
                         | (yAxis.GetAxisType(GlobalContext) != ((System.SByte)(1))))) {
-                _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                _GlobalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             this.Config = ((PlotDiagramConfig)(((PlotDiagramConfig)(config)).__getDeepCopy(GlobalContext)));
             this.XAxis = xAxis;
             this.YAxis = yAxis;
             this.Selected = false;
             this.DisplayDriver = displayDriver;
-            this.ActiveBrush.SetColor(_GlobalContext.Visuelembase.E.apv, GlobalContext);
+            this.ActiveBrush.SetColor(_GlobalContext.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
         }
         
         /// <summary>
@@ -565,14 +565,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         // Axes that are not IAdditionalYAxis get no offset written and do not
                         // change the running offset or width.
                         if (((additionalYAxis = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                             if (additionalYAxis.HasVisibleVariables(GlobalContext)) {
                                 if (((axis2 = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis2)) != null)) {
-                                    spacing = _GlobalContext.Visufplot.sqm(axis, measurer, labelSizes, GlobalContext);
+                                    spacing = _GlobalContext.Visufplot.MeasureAxisLabel(axis, measurer, labelSizes, GlobalContext);
                                     // Offset accumulates over visible axes only, so a hidden axis
                                     // leaves no gap.
                                     offset = ((System.Int16)((offset 
@@ -659,7 +659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         if (((axisBackground = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisHasBackground)) != null)) {
                             axisBackground.SetDrawBackground(drawBackground, backgroundColor, selectedColor, GlobalContext);

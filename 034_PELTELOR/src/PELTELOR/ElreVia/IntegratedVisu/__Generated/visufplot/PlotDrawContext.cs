@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // Excess points are logged and dropped rather than rejected, so an oversized shape is
             // drawn truncated to its first MaxPoints points.
             if ((count > this.MaxPoints)) {
-                _GlobalContext.Visuelembase.Gb(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(59, "VisuFbDrawContext.prvDrawPolygon: Too many points specified"), _GlobalContext.Cmplog.EventFlags.FlagC, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext)));
+                _GlobalContext.Visuelembase.LogMessage(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(59, "VisuFbDrawContext.prvDrawPolygon: Too many points specified"), _GlobalContext.Cmplog.EventFlags.FlagC, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext)));
                 count = this.MaxPoints;
             }
             // minY starts high and maxY at zero, so the vertical clip range ends up as the actual
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             for (; (index <= (count - 1)); index = ((short)((index + 1)))) {
                 this.Points[index].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(vectors[index].X)));
                 // A Y value this check accepts is drawn at zero instead of being converted.
-                if (_GlobalContext.Visufplot.Rjc.rmy.rmu(((float)(vectors[index].Y)), GlobalContext)) {
+                if (_GlobalContext.Visufplot.PlotElements.rmy.rmu(((float)(vectors[index].Y)), GlobalContext)) {
                     this.Points[index].Y = ((short)(0));
                 }
                 else {

@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         bottomRight.Y = (short)((short)(bottomRight.Y + __Predefined.__ConversionFunctions.INT_TO_INT((short)(height / 2)) - margin));
                     }
                 }
-                f.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+                f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
                 if ((double)RotationAngle != 0.0)
                 {
                     angle = (float)(float)RotationAngle;
@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             look.ValueA = (long)0L;
             look.ValueB = (long)0L;
             look.Version = (short)1;
-            colors.PrimaryColor = (long)(long)f.Visuelembase.E.apv & (long)4294967295;
+            colors.PrimaryColor = (long)(long)f.Visuelembase.Constants2.ColorArgbRed & (long)4294967295;
             if ((int)marker == 0)
             {
                 colors.SecondaryColor = (long)4290773184L;
@@ -984,7 +984,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             cmpvisuhandler.VisuRectangle area = new cmpvisuhandler.VisuRectangle(GlobalContext);
             PlotBrush brush = new PlotBrush(GlobalContext);
             area = (cmpvisuhandler.VisuRectangle)ClipArea.__getDeepCopy(GlobalContext);
-            f.Visufplot.aaex(paintContext, area, styleIndex, color, color, style, direct, GlobalContext);
+            f.Visufplot.DrawConnectorLine(paintContext, area, styleIndex, color, color, style, direct, GlobalContext);
         }
 
         public virtual short MeasureTextBounds(ConvertedIECCode.ShortWrapper width, ConvertedIECCode.ShortWrapper height, ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1007,9 +1007,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             __GlobalContext f = (__GlobalContext)GlobalContext;
             PenConfig penConfig = new PenConfig(GlobalContext);
             penConfig.Width = (short)0;
-            penConfig.Color = (long)(long)f.Visuelembase.E.apw & (long)4294967295;
+            penConfig.Color = (long)(long)f.Visuelembase.Constants2.ColorWhite & (long)4294967295;
             PrimaryPen.ApplyConfig((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)penConfig, (ConvertedIECCode.IGlobalContext)GlobalContext);
-            penConfig.Color = (long)(long)f.Visuelembase.E.apv & (long)4294967295;
+            penConfig.Color = (long)(long)f.Visuelembase.Constants2.ColorArgbRed & (long)4294967295;
             SecondaryPen.ApplyConfig((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)penConfig, (ConvertedIECCode.IGlobalContext)GlobalContext);
             TertiaryPen.ApplyConfig((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)penConfig, (ConvertedIECCode.IGlobalContext)GlobalContext);
             OptionFlags = (long)0L;
@@ -1171,7 +1171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // bottom.
                     captionRect.BottomRight.X = (short)((short)(captionRect.BottomRight.X + 1));
                     captionRect.BottomRight.Y = (short)((short)(captionRect.BottomRight.Y + 1));
-                    f.Visufplot.aafh(paintContext, Caption, captionRect, captionFlags, captionId, direct, GlobalContext);
+                    f.Visufplot.DrawTextInSegment(paintContext, Caption, captionRect, captionFlags, captionId, direct, GlobalContext);
                 }
                 if ((flags & f.Visufplot.zvd.axb) != 0L)
                 {
@@ -2432,11 +2432,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             RangeEnd = (double)end;
             if ((OptionFlags & f.Visufplot.zvd.axb) == f.Visufplot.zvd.axb)
             {
-                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.tut(DataArea, GlobalContext), GlobalContext);
+                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.GetHorizontalExtent(DataArea, GlobalContext), GlobalContext);
             }
             else
             {
-                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.tuu(DataArea, GlobalContext), GlobalContext);
+                SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.GetVerticalExtent(DataArea, GlobalContext), GlobalContext);
             }
         }
 

@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         // at 32767.
                         TextRect.BottomRight.X = (short)(TextRect.BottomRight.X + 1);
                         TextRect.BottomRight.Y = (short)(TextRect.BottomRight.Y + 1);
-                        Context.Visufplot.aafh(pArgs, this.Text, TextRect, TextFlags, HighColor, pDesignMode, GlobalContext);
+                        Context.Visufplot.DrawTextInSegment(pArgs, this.Text, TextRect, TextFlags, HighColor, pDesignMode, GlobalContext);
                     }
 		}
 
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		        GridWidth = this.GetFillCount(GlobalContext);
 		    }
 		    
-		    Context.Visuelembase.Bi( _TempPos , GridWidth , GridWidth, GridWidth , GridWidth, GlobalContext);
+		    Context.Visuelembase.DeflateRegion( _TempPos , GridWidth , GridWidth, GridWidth , GridWidth, GlobalContext);
 		    retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_TempPos.__getDeepCopy(GlobalContext);
 		    return retVal;
 		}

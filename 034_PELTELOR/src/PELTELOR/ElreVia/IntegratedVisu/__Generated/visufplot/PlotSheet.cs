@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // logged and dropped, not thrown.
             if ((axis == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             else
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (((size.X < 0) 
                         | (size.Y < 0)))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(36, "VisuFbPlotSheet.Resize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(36, "VisuFbPlotSheet.Resize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             else
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             }
             if ((useBackground != false))
             {
-                drawContext.Clear(__gCtx.Visuelembase.E.apw, GlobalContext);
+                drawContext.Clear(__gCtx.Visuelembase.Constants2.ColorWhite, GlobalContext);
                 count = this.Diagrams.Count(GlobalContext);
                 for (index = 0; index <= count - 1; index++)
                 {
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     diagram = this.Diagrams.GetAt(diagramIndex, result, GlobalContext);
                     resultCode = result.value;
                     // Diagrams whose GetAt result code differs from hjn are skipped, not measured.
-                    if ((__gCtx.Cmperrors2interfaces.Hjm.hjn == resultCode))
+                    if ((__gCtx.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == resultCode))
                     {
                         diagram3 = diagram as IPlotDiagram3;
                         if ((diagram3 != null))
@@ -388,13 +388,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             size = ((PlotVector)(size.__getDeepCopy(GlobalContext)));
             if ((scaler == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             if (((size.X <= 0) 
                         | (size.Y <= 0)))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(40, "VisuFbPlotSheet.Initialize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(40, "VisuFbPlotSheet.Initialize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             this.Size = ((PlotVector)(size.__getDeepCopy(GlobalContext)));
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // stored.
             if ((scaler == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             this.Scaler = scaler;
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     __GlobalContext __gCtx = ((__GlobalContext)(GlobalContext));
             if ((diagram == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             else

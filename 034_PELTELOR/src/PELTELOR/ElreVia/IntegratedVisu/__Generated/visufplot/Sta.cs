@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             qyw = ((Qys)(((Qys)(qyw)).__getDeepCopy(GlobalContext)));
             if (__context.Visufplot.rbi(((Qys)(qyw)), GlobalContext)) {
-                __context.Visuelembase.Gb(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
+                __context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 // Both bounds are stored as LINT; the float bounds lose their fractions here.
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             qyw = ((Srx)(((Srx)(qyw)).__getDeepCopy(GlobalContext)));
             if (__context.Visufplot.swt(((Srx)(qyw)), GlobalContext)) {
-                __context.Visuelembase.Gb(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
+                __context.Visuelembase.LogMessage(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 this.sry = ((Srx)(qyw)).sry;
@@ -254,13 +254,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             arrowHead[1] = new Qpm(GlobalContext);
             arrowHead[2] = new Qpm(GlobalContext);
             qqd.DrawLine(qqe, ((IVisuStructVector)(qxq)), ((IVisuStructVector)(qxr)), GlobalContext);
-            direction = __context.Visufplot.qud(qxr, qxq, GlobalContext);
-            scaledUnit = __context.Visufplot.rri(__context.Visufplot.rrk(__context.Visufplot.rrl(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.qvj(direction, GlobalContext), GlobalContext);
-            rotationLeft = __context.Visufplot.rrm(rrh, GlobalContext);
-            rotationRight = __context.Visufplot.rrm((0 - rrh), GlobalContext);
+            direction = __context.Visufplot.VectorSub(qxr, qxq, GlobalContext);
+            scaledUnit = __context.Visufplot.rri(__context.Visufplot.VectorScale(__context.Visufplot.VectorNormalize(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+            rotationLeft = __context.Visufplot.RotationMatrix(rrh, GlobalContext);
+            rotationRight = __context.Visufplot.RotationMatrix((0 - rrh), GlobalContext);
             arrowHead[0] = ((Qpm)(qxr.__getDeepCopy(GlobalContext)));
-            arrowHead[1] = __context.Visufplot.qtq(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
-            arrowHead[2] = __context.Visufplot.qtq(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[1] = __context.Visufplot.VectorAdd(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
+            arrowHead[2] = __context.Visufplot.VectorAdd(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
             qqd.FillPolygon(qqe.GetBrush(GlobalContext), arrowHead, ((short)(3)), GlobalContext);
         }
         
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 ratio = ((float)((((double)(this.sry)) / ((double)(span)))));
             }
             delta = ((Qpm)(this.GetDelta(GlobalContext)));
-            GetOrigin = __context.Visufplot.qtq(this.rjp, __context.Visufplot.rrk(delta, ratio, GlobalContext), GlobalContext);
+            GetOrigin = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.VectorScale(delta, ratio, GlobalContext), GlobalContext);
             return GetOrigin;
         }
         
@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             IVisuStructVector GetDelta = new Qpm(GlobalContext);
             Qpm unit = new Qpm(GlobalContext);
             unit = this.rmc(GlobalContext);
-            GetDelta = __context.Visufplot.rvb(this.rjq, unit, GlobalContext);
+            GetDelta = __context.Visufplot.VectorMultiply(this.rjq, unit, GlobalContext);
             return GetDelta;
         }
         
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // zero.
             if ((range != 0)) {
                 ratio = ((float)((((double)(offset)) / ((double)(range)))));
-                AxisToGlobal2 = __context.Visufplot.qtq(this.rjp, __context.Visufplot.rvb(ratio, delta, GlobalContext), GlobalContext);
+                AxisToGlobal2 = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.VectorMultiply(ratio, delta, GlobalContext), GlobalContext);
             }
             return AxisToGlobal2;
         }
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             delta = ((Qpm)(this.GetDelta(GlobalContext)));
             // The axis is drawn from pos to pos + delta, with the arrowhead at the far end, using
             // the axis line pen rke.
-            this.axf(qqd, this.rke, pos, __context.Visufplot.qtq(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
+            this.axf(qqd, this.rke, pos, __context.Visufplot.VectorAdd(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
         }
         
         public virtual void Initialize(Rgo qsn, Qpm qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
@@ -510,14 +510,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.srz = 0;
             // Every pen first gets the base colour with qri 0; SetConfig below then overrides them
             // from the configuration, so these values only stay if SetConfig rejects the config.
-            penConfig.qrh = (__context.Visuelembase.E.apv & 4294967295);
+            penConfig.qrh = (__context.Visuelembase.Constants2.ColorArgbRed & 4294967295);
             penConfig.qri = 0;
             this.rke.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rkf.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rkg.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rkh.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
             this.rki.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
-            this.rkj.SetColor(__context.Visuelembase.E.apv, GlobalContext);
+            this.rkj.SetColor(__context.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
             this.rkl = false;
             this.SetConfig(qsn, GlobalContext);
         }
@@ -539,12 +539,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 if ((1 == this.GetAxisType(GlobalContext))) {
                     offset.qpn = 5;
                     offset.qpo = 0;
-                    textPos = __context.Visufplot.qtq(__context.Visufplot.qtq(this.rjp, delta, GlobalContext), offset, GlobalContext);
+                    textPos = __context.Visufplot.VectorAdd(__context.Visufplot.VectorAdd(this.rjp, delta, GlobalContext), offset, GlobalContext);
                 }
                 else {
                     offset.qpn = 50;
                     offset.qpo = 15;
-                    textPos = __context.Visufplot.qud(__context.Visufplot.qtq(this.rjp, delta, GlobalContext), offset, GlobalContext);
+                    textPos = __context.Visufplot.VectorSub(__context.Visufplot.VectorAdd(this.rjp, delta, GlobalContext), offset, GlobalContext);
                 }
                 hasDrawContext2 = (!((drawContext2 = (qqd as IDrawContext2)) == null));
                 // Plain text is used when the caption string is non-empty and rhk equals E.yd, or
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 this.rjz.rhh = (this.rjo.rhd.rhh & 4294967295);
             }
             else {
-                __context.Visuelembase.Gb(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
+                __context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
         }
         
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A zero length skips the division, and the result is 0 whatever the minimum is.
             if ((length != 0)) {
                 unit = this.rmc(GlobalContext);
-                projection = __context.Visufplot.rrc(unit, __context.Visufplot.qud(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
+                projection = __context.Visufplot.VectorDot(unit, __context.Visufplot.VectorSub(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
                 ratio = (projection / length);
                 range = this.GetRange2(GlobalContext);
                 // The result is converted to LINT, so the fraction of a value between whole axis

@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         bottomRight.X = ((short)((topLeft.X + qlk)));
         bottomRight.Y = ((short)(((topLeft.Y + textHeight) 
                         + 1)));
-        globals.Visuelembase.Cq(topLeft, bottomRight, textRect, GlobalContext);
+        globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, textRect, GlobalContext);
         font = ((visuelembase.FontSettings)(this.pbj.__getDeepCopy(GlobalContext)));
         if (xyf) {
           brush.SetColor(yfp.GetColor(GlobalContext), GlobalContext);
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       line.ValueA = ((long)(0));
       line.ValueB = ((long)(0));
       line.Version = ((short)(1));
-      fill.PrimaryColor = ((long)((globals.Visuelembase.E.apv & 4294967295)));
+      fill.PrimaryColor = ((long)((globals.Visuelembase.Constants2.ColorArgbRed & 4294967295)));
       if ((ygf == 0)) {
         fill.SecondaryColor = ((long)(4290773184));
         polygon.Items[0].X = ((short)(10));
@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       VisuRectangle rect = new VisuRectangle(GlobalContext);
       Pwe brush = new Pwe(GlobalContext);
       rect = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
-      globals.Visufplot.ygg(xvc, rect, cbt, ane, ane, qlo, xvd, GlobalContext);
+      globals.Visufplot.DrawConnectorLine(xvc, rect, cbt, ane, ane, qlo, xvd, GlobalContext);
     }
     
     /// <summary>
@@ -518,9 +518,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       Pud penConfig = new Pud(GlobalContext);
       penConfig.puf = ((short)(0));
-      penConfig.pue = ((long)((globals.Visuelembase.E.apw & 4294967295)));
+      penConfig.pue = ((long)((globals.Visuelembase.Constants2.ColorWhite & 4294967295)));
       this.yce.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
-      penConfig.pue = ((long)((globals.Visuelembase.E.apv & 4294967295)));
+      penConfig.pue = ((long)((globals.Visuelembase.Constants2.ColorArgbRed & 4294967295)));
       this.ycg.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
       this.yci.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
       this.ydz = ((long)(0));
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           // The title rectangle grows by one pixel at the bottom right before drawing.
           titleRect.BottomRight.X = ((short)((titleRect.BottomRight.X + 1)));
           titleRect.BottomRight.Y = ((short)((titleRect.BottomRight.Y + 1)));
-          globals.Visufplot.xwk(xvc, this.xvn, titleRect, titleFlags, titleColor, 
+          globals.Visufplot.DrawTextInSegment(xvc, this.xvn, titleRect, titleFlags, titleColor, 
             xvd, GlobalContext);
         }
         // Axis line placement: along the top edge of ydy when horizontal, along the left edge when
@@ -1401,7 +1401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       }
       else {
       }
-      globals.Visufplot.xwf(xvc, start, end, ptb.GetColor(GlobalContext), 1, dashing, xvd, GlobalContext);
+      globals.Visufplot.DrawLine(xvc, start, end, ptb.GetColor(GlobalContext), 1, dashing, xvd, GlobalContext);
     }
     
     /// <summary>

@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 								IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 								errorCode = (long) axisResult.value;
 								axis = (IPlotAxis) currentAxis;
-								if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+								if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 								{
 									if (axis as IAdditionalYAxis != null)
 									{
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					// The text position comes from the min corner and from the size passed through
 					// rkg with factor 2.
 					textPos = (Qik) globals.Visufplot.qmo ((Qik) ((Qik) (object) this.GetMinCorner (GlobalContext)), (Qik) globals.Visufplot.rkg ((Qik) ((Qik) (object) this.GetSize (GlobalContext)), (float) 2f, GlobalContext), GlobalContext);
-					this.qmh.SetColor (globals.Visuelembase.E.apv, GlobalContext);
+					this.qmh.SetColor (globals.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
 					drawContext.DrawText ((string) errorText.GetString (), (IVisuStructVector) (Qik) textPos, (IFont) this.rrr.GetFont (GlobalContext), (IBrush) this.qmh, (short) (short) 1, (short) (short) 4, GlobalContext);
 					// Only the first non-empty error is shown. Errors from later plots stay hidden
 					// until the earlier one clears.
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						if (axis as IAdditionalYAxis != null)
 						{
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						slot = (short) __ConversionFunctions.UDINT_TO_INT (axisIndex);
 						axisPos = (Qik) position.__getDeepCopy (GlobalContext);
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			plotConfig = (Qkb) ((Qkb) (object) plotConfig).__getDeepCopy (GlobalContext);
 			if (plot == globals.Visuelembase.Constants2.NullObject)
 			{
-				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 				return ;
 			} 
 			plot.Initialize ((IVisuStructPlotConfig) (Qkb) (object) plotConfig, this.qls, GlobalContext);
@@ -464,18 +464,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			config = (Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext);
 			if (axisX == globals.Visuelembase.Constants2.NullObject || axisY == globals.Visuelembase.Constants2.NullObject)
 			{
-				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 			} 
 			if (!(axisX.GetAxisType (GlobalContext) == 0) || !(axisY.GetAxisType (GlobalContext) == 1))
 			{
-				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 			} 
 			this.rcl = (Qzf) ((Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext));
 			this.rrr = (IPlotAxis) axisX;
 			this.rrs = (IPlotAxis) axisY;
 			this.qih = (bool) (bool) false;
 			this.qls = (IDisplayDriver) displayDriver;
-			this.qmh.SetColor (globals.Visuelembase.E.apv, GlobalContext);
+			this.qmh.SetColor (globals.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
 		}
 		/// <summary>
 		/// Computes the left offsets of the visible extra axes and returns their total width.
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						if (axis as IAdditionalYAxis != null)
 						{
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						if (axis as IPlotAxisHasBackground != null)
 						{

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		{
 			__GlobalContext glctx = (__GlobalContext) GlobalContext;
 			// arm runs __init, so every field is reset at construction.
-			arm(false,false,GlobalContext);
+			Activate(false,false,GlobalContext);
 		}
 		#endregion
 		#region __init,__getDeepCopy, __MOVE func
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hwt = false;
 			hwu  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
 			hwv = glctx.Visuelembase.Ii.bko;
-			cwe = new __Generated.visuelembase.Ef(GlobalContext);
+			cwe = new __Generated.visuelembase.ElementFlags2(GlobalContext);
 			hww = 0;
 			// -1 means not registered; Initialize checks for it.
 			hwx = -1;
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hxg = new Ags(GlobalContext);
 			hxo = new Ags(GlobalContext);
 			hxp = new Ags(GlobalContext);
-			cyb = new __Generated.visuelembase.Ef(GlobalContext);
+			cyb = new __Generated.visuelembase.ElementFlags2(GlobalContext);
 		}
 		
 		public override  object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hwt = tmp.hwt;
 			hwu.__MOVE(tmp.hwu);
 			hwv = tmp.hwv;
-			cwe = (__Generated.visuelembase.Ef)tmp.cwe.__getDeepCopy(GlobalContext);
+			cwe = (__Generated.visuelembase.ElementFlags2)tmp.cwe.__getDeepCopy(GlobalContext);
 			hww = tmp.hww;
 			hwx = tmp.hwx;
 			hwy = tmp.hwy;
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hxg = (Ags)tmp.hxg.__getDeepCopy(GlobalContext);
 			hxo = (Ags)tmp.hxo.__getDeepCopy(GlobalContext);
 			hxp = (Ags)tmp.hxp.__getDeepCopy(GlobalContext);
-			cyb = (__Generated.visuelembase.Ef)tmp.cyb.__getDeepCopy(GlobalContext);
+			cyb = (__Generated.visuelembase.ElementFlags2)tmp.cyb.__getDeepCopy(GlobalContext);
 		}
 				
 		public virtual  void SetValuesGeneric(RTS.Hashtable values)
@@ -114,11 +114,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// The method string is replaced, not copied into; Initialize compares it with hwu
 				// to detect a change.
 				id = 3873840581L; if (values.ContainsKey(id)) { value = values[id]; hxf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } 
-				id = 3560616238L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahq.vf=Convert.ToInt16(value); } 
-				id = 2738717112L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahq.vg=Convert.ToInt16(value); } 
-				id = 2277200375L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahr=Convert.ToInt16(value); } 
-				id = 1097714728L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahs=Convert.ToInt16(value); } 
-				id = 2858320360L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.aht=Convert.ToInt16(value); } 
+				id = 3560616238L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.vf=Convert.ToInt16(value); } 
+				id = 2738717112L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.vg=Convert.ToInt16(value); } 
+				id = 2277200375L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Rotation=Convert.ToInt16(value); } 
+				id = 1097714728L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Scale=Convert.ToInt16(value); } 
+				id = 2858320360L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.InteriorRotation=Convert.ToInt16(value); } 
 				id = 2880254039L; if (values.ContainsKey(id)) { value = values[id]; cxb.Source.IsEnabled=(bool)value; } 
 				id = 2496894244L; if (values.ContainsKey(id)) { value = values[id]; cxb.Source.IsFocused=(bool)value; } 
 				id = 1992176533L; if (values.ContainsKey(id)) { value = values[id]; cxb.ChangeMask=Convert.ToInt32(value); } 
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public bool hwt;		//  method info is dirty
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString hwu;
 		public long hwv;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef cwe;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 cwe;
 		public short hww;
 		public int hwx;		//  reference of globalexcludeids
 		public bool hwy;		//  Visibility info as received at last scene update
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public Ags hxg;
 		public Ags hxo;
 		public Ags hxp;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef cyb;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 cyb;
 		#endregion
 		
 		#region Context private data
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			cyd = stError;
 		}
 
-		public override  bool arm(bool bgo, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool Activate(bool bgo, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 			bool _armret = false;
@@ -278,12 +278,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// 0, not -1, so Initialize does not register them again.
 				if (hwx != - 1)
 				{
-					glctx.Visuelembase.Commands.aqj.ml(hwx,GlobalContext);
+					glctx.Visuelembase.Commands.Pump.Release(hwx,GlobalContext);
 					hwx = 0;
 				}
 				if (hwz != - 1)
 				{
-					glctx.Visuelembase.Commands.aqj.ml(hwz,GlobalContext);
+					glctx.Visuelembase.Commands.Pump.Release(hwz,GlobalContext);
 					hwz = 0;
 				}
 			}
@@ -305,10 +305,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				if (glctx.Visuelembase.Cf(nb, StaticStateSet,GlobalContext) == true)
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-					glctx.Visuelembase.Bt(refRect,LineWidth,GlobalContext);
-					if (Data.GlobalData.ChartMath.rb(refRect, Data, GlobalContext))
+					glctx.Visuelembase.InflateRegion(refRect,LineWidth,GlobalContext);
+					if (Data.GlobalData.ChartMath.DrawRegion(refRect, Data, GlobalContext))
 					{
-						_Paintret = amv( nb,GlobalContext);
+						_Paintret = PaintContent( nb,GlobalContext);
 					}
 				}
 			}
@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _Paintret;
 		} // Paint
 		
-		public override  bool amv(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amvret = false;
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _hxvret;
 		} // hxv
 		
-		public override  bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _amwret = false;
@@ -474,18 +474,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool checkVisibility = false;
 			// The visibility animation works on a copy of cwe, so the base state is not changed by
 			// an evaluation.
-			cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cwe.__getDeepCopy(GlobalContext);
+			cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)cwe.__getDeepCopy(GlobalContext);
 			if (cxb != glctx.Visuelembase.Constants2.NullObject)
 			{
 				cxb.Target = cyb;
 				cxb.Commit(GlobalContext);
-				cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cxb.Target.__getDeepCopy(GlobalContext);
+				cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)cxb.Target.__getDeepCopy(GlobalContext);
 			}
 			checkVisibility = true;
 			// Visibility is the inverse of the hidden flag produced by the visibility animation. A
 			// change from visible to hidden sets hwq and the reverse sets hwr; hwy keeps the last
 			// value so each transition fires once.
-			IsEnabled = !cyb.ue;
+			IsEnabled = !cyb.IsEnabled;
 			if (checkVisibility)
 			{
 				if ((hwy == true) && (IsEnabled == false))
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				hwy = IsEnabled;
 			}
 			// A hidden element skips the colour animation.
-			if (cyb.ue)
+			if (cyb.IsEnabled)
 			{
 				return _amwret;
 			}
@@ -507,9 +507,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				// The offset amg.ahw is added only while the colour animation runs and is
 				// subtracted afterwards, so aht keeps its stored value between calls.
-				cwp.Effect.aht = (short)((cwp.Effect.aht + Position.Extra3));
+				cwp.Effect.InteriorRotation = (short)((cwp.Effect.InteriorRotation + Position.Extra3));
 				cwp.TransformPoints( 4,Bounds.Items,colorizeRect,GlobalContext);
-				cwp.Effect.aht = (short)((cwp.Effect.aht - Position.Extra3));
+				cwp.Effect.InteriorRotation = (short)((cwp.Effect.InteriorRotation - Position.Extra3));
 			}
 			return _amwret;
 		} // amw
@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					return _GetUpdateRectsret;
 				}
 				// The checksum is masked to 32 bits so it compares equal to the stored slot value.
-				stateChecksum = cs(GlobalContext) & 4294967295L;
+				stateChecksum = GetUpdateCounter(GlobalContext) & 4294967295L;
 				clientSlot = Data.Info.Items[(int)((acb))];
 				// Only a changed checksum invalidates; the new rect is queued and, if the cached
 				// rect differs, the old area is queued too so stale pixels are cleared.
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect;
-						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
+						bool rectsEqual = glctx.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
 							Data.GlobalData.Canvas.Invalidate(clientSlot.ce,GlobalContext);
@@ -569,11 +569,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Bounds,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
-				rect = glctx.Visuelembase.Cd(rect,readRect,GlobalContext);
+				rect = glctx.Visuelembase.IntersectRects(rect,readRect,GlobalContext);
 			}
 			// A changed rect against the cached one marks the scene dirty so amv sends the new
 			// geometry to the native renderer.
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect;
-				bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
+				bool rectsEqual = glctx.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 				if (rectsEqual == false)
 				{
 					hws = true;
@@ -605,7 +605,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				// hwx was just set to 0, so this branch never runs.
 				if (hwx == - 1)
 				{
-					glctx.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC,GlobalContext);
+					glctx.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC,GlobalContext);
 				}
 			}
 			//	/* Registering clientspecific data for force repainting */ ;
@@ -615,7 +615,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				// hwz was just set to 0, so this branch never runs.
 				if (hwz == - 1)
 				{
-					glctx.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC, GlobalContext);
+					glctx.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			// methodInfo changed ?
@@ -746,7 +746,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			return _SetClientDataret;
 		} // SetClientData
 		
-		public override  void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		} // alb
 		
@@ -762,22 +762,22 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			long clientVariableIndex = 0;
 			int telegramIndex = 0;
-			base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd,GlobalContext);
+			base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,GlobalContext);
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper cacheIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = Position;
-			short infoResult = glctx.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd,cyb.ue,cyb.agy,false,cacheIndex,position,GlobalContext);
+			short infoResult = glctx.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,cyb.IsEnabled,cyb.IsFocused,false,cacheIndex,position,GlobalContext);
 LastIndex = cacheIndex.value;
 			ElementInforet2 = infoResult;
 			_ElementInforet = ElementInforet2;
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.anz)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.anz)
 			{
 				// The telegram index addresses the three groups as one list in order hxg, hxo,
 				// hxp. Example: with sizes 3, 2, 4, index 4 goes to hxo entry 1 and index 6 to hxp
 				// entry 1; indices of 9 or more are ignored.
-				telegramIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff);
+				telegramIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1);
 				if (telegramIndex < hxg.hxh.hxj)
 				{
-					hxg.hxh.hxi[(int)((telegramIndex))].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).__afg,GlobalContext);
+					hxg.hxh.hxi[(int)((telegramIndex))].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param2Object,GlobalContext);
 				}
 				else
 				{
@@ -786,7 +786,7 @@ LastIndex = cacheIndex.value;
 						iIndex = telegramIndex - hxg.hxh.hxj;
 						if ((iIndex >= 0) && (iIndex < hxo.hxh.hxj))
 						{
-							hxo.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).__afg,GlobalContext);
+							hxo.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param2Object,GlobalContext);
 						}
 					}
 					else
@@ -796,17 +796,17 @@ LastIndex = cacheIndex.value;
 							iIndex = telegramIndex - hxg.hxh.hxj -hxo.hxh.hxj;
 							if ((iIndex >= 0) && (iIndex < hxp.hxh.hxj))
 							{
-								hxp.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).__afg,GlobalContext);
+								hxp.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param2Object,GlobalContext);
 							}
 						}
 					}
 				}
 			}
-			else if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.yy) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.bbf))
+			else if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.yy) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.bbf))
 			{
 				// Values 1 and 3 only request a re-show through hwr; every other value notifies
 				// the native renderer directly.
-				notifyNative = !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff == 1) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff == 3));
+				notifyNative = !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3));
 				if (notifyNative)
 				{
 					glctx.Visuelembase.Ln.ceo.cev(hwv,Data,GlobalContext);

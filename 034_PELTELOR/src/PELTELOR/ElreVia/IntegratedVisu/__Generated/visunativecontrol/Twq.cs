@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.twv = source.twv;
 			this.tww.__MOVE(source.tww);
 			this.twx = source.twx;
-			this.jrd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(source.jrd.__getDeepCopy(GlobalContext)));
+			this.jrd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.jrd.__getDeepCopy(GlobalContext)));
 			this.jrs = source.jrs;
 			this.txd = source.txd;
 			this.txe = source.txe;
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.ixc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.ixc.__getDeepCopy(GlobalContext)));
 			this.ixk = source.ixk;
 			this.ixt = source.ixt;
-			this.izh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(source.izh.__getDeepCopy(GlobalContext)));
+			this.izh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.izh.__getDeepCopy(GlobalContext)));
 			// tzc, tze and tzg are array references, so after this assignment copy and source
 			// share the same arrays and the same per-method state.
 			this.tzc = source.tzc;
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				// in 0, 2, 4 and previous states in 1, 3, 5.
 				this.tze = new bool[(2 * tzi)];
 				if ((tzf == -1)) {
-					context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+					context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
 				}
 			}
 			// Same once-only pattern as above, for the tick stamps of timed methods.
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				this.tzh = 0;
 				this.tzg = new long[tzj];
 				if ((tzh == -1)) {
-					context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+					context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
 				}
 			}
 			index = 0;
@@ -550,11 +550,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			bool result = false;
 			if ( ! inCopyCode) {
 				if ( ! (tzf == -1)) {
-					context.Visuelembase.Commands.aqj.ml(tzf, GlobalContext);
+					context.Visuelembase.Commands.Pump.Release(tzf, GlobalContext);
 					tzf = 0;
 				}
 				if ( ! (tzh == -1)) {
-					context.Visuelembase.Commands.aqj.ml(tzh, GlobalContext);
+					context.Visuelembase.Commands.Pump.Release(tzh, GlobalContext);
 					tzh = 0;
 				}
 				if ( ! (tzc == context.Visuelembase.Constants2.NullObject)) {

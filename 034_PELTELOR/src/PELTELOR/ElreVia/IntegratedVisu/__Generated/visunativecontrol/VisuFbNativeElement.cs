@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // on the element at the last update; equal checksums leave RectsUpdated false.
                 counter = ((GetUpdateCounter((LocalContext)) & 4294967295L));
                 element = Data.Info.Items[((int)(index))];
-                if (!((counter == element.agu)))
+                if (!((counter == element.Flags)))
                 {
                     rect = ComputeElementRect(index, (LocalContext));
                     if (Toggle.IsEnabled)
@@ -168,17 +168,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         Data.GlobalData.Canvas.Invalidate(rect, (LocalContext));
                     }
                     RectsUpdated = true;
-                    element.agu = counter;
+                    element.Flags = counter;
                     // The previous rectangle is invalidated only when it differs from the new one,
                     // so an unchanged area is not repainted twice; the stored copy is a deep copy,
                     // so later edits to rect do not alter it.
-                    if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
+                    if (!((object)element.Bounds == LocalContext.Visuelembase.Constants2.NullObject))
                     {
-                        if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
+                        if (!LocalContext.Visuelembase.RectsEqual(element.Bounds, rect, LocalContext))
                         {
-                            Data.GlobalData.Canvas.Invalidate(element.ce, (LocalContext));
+                            Data.GlobalData.Canvas.Invalidate(element.Bounds, (LocalContext));
                         }
-                        element.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(LocalContext)));
+                        element.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(LocalContext)));
                     }
                 }
             }
@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 bottomRight.X = ((short)(((Position.X + Position.Extra1) + OffsetX)));
                 bottomRight.Y = ((short)(((Position.Y + Position.Extra2) + OffsetY)));
             }
-            LocalContext.Visuelembase.Cq(topLeft, bottomRight, Bounds, (LocalContext));
+            LocalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, (LocalContext));
         }
 
         public virtual bool IsItemDirty(short itemIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 if (LocalContext.Visuelembase.Cf(imageHandle, StaticStateSet, GlobalContext))
                 {
                     slots = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
-                    LocalContext.Visuelembase.Bt(slots, LineWidth, GlobalContext);
+                    LocalContext.Visuelembase.InflateRegion(slots, LineWidth, GlobalContext);
 
                     if (ComputeVisibility(imageHandle, (LocalContext)))
                     {
@@ -650,17 +650,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 hasHandle = true;
             }
 
-            rect = LocalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, (LocalContext)), (LocalContext));
+            rect = LocalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, (LocalContext)), (LocalContext));
             if (hasHandle)
             {
-                rect = LocalContext.Visuelembase.Cd(rect, handleRect, (LocalContext));
+                rect = LocalContext.Visuelembase.IntersectRects(rect, handleRect, (LocalContext));
             }
 
             // A region that differs from the one stored last makes the next paint send a
             // render-mode update.
-            if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
+            if (!((object)element.Bounds == LocalContext.Visuelembase.Constants2.NullObject))
             {
-                if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
+                if (!LocalContext.Visuelembase.RectsEqual(element.Bounds, rect, LocalContext))
                 {
                     ContentChanged = true;
                 }
@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 ClientDataIndex = 0;
                 if (ClientDataIndex == (-1))
                 {
-                    LocalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4, (LocalContext));
+                    LocalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4, (LocalContext));
                 }
             }
             text.__MOVE(GetTextValue((LocalContext)));
@@ -712,11 +712,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     TextChanged = true;
                 }
-                ResourceId = LocalContext.Visuelembase.Commands.btr.bsa(Owner, ResourceId, true, (LocalContext)) & 4294967295L;
+                ResourceId = LocalContext.Visuelembase.Commands.Log.RegisterControl(Owner, ResourceId, true, (LocalContext)) & 4294967295L;
             }
             else
             {
-                ResourceId = LocalContext.Visuelembase.Commands.btr.bsa(Owner, ResourceId, false, (LocalContext)) & 4294967295L;
+                ResourceId = LocalContext.Visuelembase.Commands.Log.RegisterControl(Owner, ResourceId, false, (LocalContext)) & 4294967295L;
             }
             // The new text is stored only after the comparison, so the next Initialize compares
             // against this value.
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // treat the slot as set.
                 if (!(ClientDataIndex == (-1)))
                 {
-                    LocalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
+                    LocalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }
@@ -897,9 +897,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     // Extra3 is added only for the transform call and then taken away again, so
                     // ParentLink.Effect.aht ends unchanged.
-                    ParentLink.Effect.aht = ((short)((ParentLink.Effect.aht + Position.Extra3)));
+                    ParentLink.Effect.InteriorRotation = ((short)((ParentLink.Effect.InteriorRotation + Position.Extra3)));
                     ParentLink.TransformPoints(4, Bounds.Items, Viewport, (LocalContext));
-                    ParentLink.Effect.aht = ((short)((ParentLink.Effect.aht - Position.Extra3)));
+                    ParentLink.Effect.InteriorRotation = ((short)((ParentLink.Effect.InteriorRotation - Position.Extra3)));
                 }
             }
             returnValue_02 = true;
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     isOpened = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 == 1 | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 == 3) ? 0 : 1) != 0;
                     if (isOpened)
                     {
-                        LocalContext.Visuelembase.Commands.btr.brz(ResourceId, (Data), GlobalContext);
+                        LocalContext.Visuelembase.Commands.Log.AddPendingEntry(ResourceId, (Data), GlobalContext);
                     }
                     else
                     {

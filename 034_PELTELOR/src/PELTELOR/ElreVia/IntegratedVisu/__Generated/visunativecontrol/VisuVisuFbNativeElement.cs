@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahq.X = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahq.X = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Movement.X = shortValue; else if(!(value is string)) this.ParentLink.Effect.Movement.X = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahq.Y = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahq.Y = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Movement.Y = shortValue; else if(!(value is string)) this.ParentLink.Effect.Movement.Y = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahr = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahr = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Rotation = shortValue; else if(!(value is string)) this.ParentLink.Effect.Rotation = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahs = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahs = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Scale = shortValue; else if(!(value is string)) this.ParentLink.Effect.Scale = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.aht = shortValue; else if(!(value is string)) this.ParentLink.Effect.aht = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.InteriorRotation = shortValue; else if(!(value is string)) this.ParentLink.Effect.InteriorRotation = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -482,11 +482,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             bool result = false;
             if (!inCopyCode) {
                 if (this.FlagHandle != (int)-1) {
-                    context.Visuelembase.Commands.aqj.ml((long)this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release((long)this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.FlagHandle = (int)0;
                 }
                 if (this.TimestampHandle != (int)-1) {
-                    context.Visuelembase.Commands.aqj.ml((long)this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release((long)this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.TimestampHandle = (int)0;
                 }
                 if (this.Elements != context.Visuelembase.Constants2.NullObject) {
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             bool result = false;
             short index;
-            long errorResult = context.Cmperrors2interfaces.Hjm.hjn;
+            long errorResult = context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0;
             NativeControlUsp element = new NativeControlUsp(GlobalContext);
             result = base.Initialize(visualisation, GlobalContext);
             // Items come from the config ports and timestamps from the timeout ports. The two
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 // 8 bools.
                 this.FlagStates = new bool[(int)(((long)((long)(2L) * (long)(this.ElementCount))))];
                 if (this.FlagHandle == (int)-1) {
-                    context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }
             if (this.TimestampHandle == -1 & context.Visuelembase.Commands.IsRunning) {
@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 // One tick value per timeout port, all starting at 0.
                 this.Timestamps = new long[(int)(this.TimestampCount)];
                 if (this.TimestampHandle == (int)-1) {
-                    context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }
             index = (short)0;

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ssg = lvar.ssg;
             this.ssh.__MOVE(lvar.ssh);
             this.ssi = lvar.ssi;
-            this.izd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)lvar.izd.__getDeepCopy(GlobalContext);
+            this.izd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)lvar.izd.__getDeepCopy(GlobalContext);
             this.izs = lvar.izs;
             this.sso = lvar.sso;
             this.ssp = lvar.ssp;
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ijb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)lvar.ijb.__getDeepCopy(GlobalContext);
             this.ijj = lvar.ijj;
             this.ijs = lvar.ijs;
-            this.ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)lvar.ilf.__getDeepCopy(GlobalContext);
+            this.ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)lvar.ilf.__getDeepCopy(GlobalContext);
             this.sul = lvar.sul;
             this.sun = lvar.sun;
             this.suo = lvar.suo;
@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             System.Boolean RETVAL = false;
             System.Int16 lvarI = 0;
             System.Int64 lvarInitRes = 0L;
-            System.Int64 lvarStKey = lcontext.Cmperrors2interfaces.Glq.glr;
+            System.Int64 lvarStKey = lcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum lvarNB = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum(GlobalContext);
             RETVAL = base.Initialize(adv, GlobalContext);
             this.sur = this.sux.ssz.stj;
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 this.sun = new System.Boolean[this.sur * 2];
                 if (this.suo == -1)
                 {
-                    lcontext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+                    lcontext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
                 }
             }
             if (this.suq == -1 & lcontext.Visuelembase.Commands.IsRunning)
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 this.sup = new System.Int64[this.sus];
                 if (this.suq == -1)
                 {
-                    lcontext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+                    lcontext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
                 }
             }
             lvarI = 0;
@@ -566,12 +566,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (this.suo != -1)
                 {
-                    lcontext.Visuelembase.Commands.aqj.ml(this.suo, GlobalContext);
+                    lcontext.Visuelembase.Commands.Pump.Release(this.suo, GlobalContext);
                     this.suo = 0;
                 }
                 if (this.suq != -1)
                 {
-                    lcontext.Visuelembase.Commands.aqj.ml(this.suq, GlobalContext);
+                    lcontext.Visuelembase.Commands.Pump.Release(this.suq, GlobalContext);
                     this.suq = 0;
                 }
                 if (this.sul != lcontext.Visuelembase.Constants2.NullObject)
