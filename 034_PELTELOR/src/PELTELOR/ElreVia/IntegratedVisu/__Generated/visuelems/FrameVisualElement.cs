@@ -663,7 +663,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			bool eq=false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC th=null;
 			
-			now = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)Data.InputData.afe.__getDeepCopy(GlobalContext));
+			now = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)Data.InputData.Animation.__getDeepCopy(GlobalContext));
 			if (__globalContext.Visuelembase.kuy(now, GlobalContext)) {
 				// Do nothing at the moment, so my own state will not be changed
 			} else {
@@ -673,16 +673,16 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				__globalContext.Visuelembase.Commands.ItemHolder.OpenElement(Data, this, GlobalContext);
 				// Path compare
 				th = this;
-				if ((Object)Data.InputData.afe.Element == (Object)(th)) {
+				if ((Object)Data.InputData.Animation.Element == (Object)(th)) {
 					i = 0;
 					// The paths are compared up to the stored level. A -1 entry ends the path and
 					// counts as unequal.
-					while (i <= Data.InputData.afe.Level) {
+					while (i <= Data.InputData.Animation.Level) {
 						if (now.SecondarySlots[i] == -1) {
 							eq = false;
 							break;
 						} // if
-						eq = now.SecondarySlots[i] == Data.InputData.afe.SecondarySlots[i];
+						eq = now.SecondarySlots[i] == Data.InputData.Animation.SecondarySlots[i];
 						if (! eq) {
 							break;
 						} // if
@@ -692,7 +692,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				IsRefreshing = false;
 				// The stored state is replaced before the follow-up call, so the follow-up sees
 				// the new path.
-				Data.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)now.__getDeepCopy(GlobalContext));
+				Data.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)now.__getDeepCopy(GlobalContext));
 				
 				if (eq) {
 					__globalContext.Visuelembase.Commands.ItemHolder.Activate(Data, GlobalContext);
@@ -1112,7 +1112,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			/* check cs */
 			cs = this.GetUpdateCounter(GlobalContext)&4294967295L;
-			sPtr = Data.Info.cc[depth];
+			sPtr = Data.Info.Items[depth];
 			// The background is rebuilt only when the combined update counter differs from the
 			// value stored for this depth. An unchanged frame skips the whole block.
 			if (cs != sPtr.Flags) {
@@ -1167,7 +1167,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 				
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper auxInvMaskVirt = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-				__globalContext.Visuelembase.Deq(lRect, Data.InputData.afe, LineWidth, this, auxInvMaskVirt, GlobalContext);
+				__globalContext.Visuelembase.Deq(lRect, Data.InputData.Animation, LineWidth, this, auxInvMaskVirt, GlobalContext);
 				auxInvMask2 = auxInvMaskVirt.value;
 					
 				Data.GlobalData.Canvas.Invalidate(lRect, GlobalContext);
@@ -1264,7 +1264,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					Data.GlobalData.Canvas.Invalidate(recVirt, GlobalContext);
 					// The repaint counter is raised only when there are several screens and the
 					// stored point lies inside the frame.
-					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.Cj(Data.InputData.bni.gak, recVirt, GlobalContext))) {
+					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.Cj(Data.InputData.Timers.gak, recVirt, GlobalContext))) {
 						Data.GlobalData.fig++;
 					} // if
 					RefreshRootRegionFlags(false, GlobalContext);
@@ -1822,7 +1822,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			bool __result = false;
 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frameSrouRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState now = Data.InputData.afe;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState now = Data.InputData.Animation;
 		int val = 0;
 		int val2 = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle srou = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -2377,7 +2377,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) && (( __globalContext.Visuelembase.Commands.IsRunning))) {
 				// The dirty state is saved here so that SyncFrameLayout can handle the change on
 				// the next GetUpdateRects even if the input state is cleared in between.
-				PendingRefresh = Data.InputData.afe.IsDirty;
+				PendingRefresh = Data.InputData.Animation.IsDirty;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ambp8=recVirt;
 				CopySurroundingRect(ambp8, GlobalContext);
 				
@@ -2639,8 +2639,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			if (! isInputEvent) {
 				if ((visibleComponent) && (__result)) {
-					Data.InputData.bnh.euz(GlobalContext);
-					Data.InputData.bni.euz(GlobalContext);
+					Data.InputData.Palette.euz(GlobalContext);
+					Data.InputData.Timers.euz(GlobalContext);
 				} // if
 				
 				// The layout handler receives the key before the child, and a handled key is not
@@ -2676,8 +2676,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 
 				if ((visibleComponent) && (__result)) {
-					Data.InputData.bnh.euu(GlobalContext);
-					Data.InputData.bni.euu(GlobalContext);
+					Data.InputData.Palette.euu(GlobalContext);
+					Data.InputData.Timers.euu(GlobalContext);
 				} // if
 				
 			} // if

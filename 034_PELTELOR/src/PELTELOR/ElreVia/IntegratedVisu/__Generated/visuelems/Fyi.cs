@@ -870,7 +870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 gd = this.Data.PaintBuffer;
                 gd.byf(this.fyq.fyy, GlobalContext);
-                this.Data.cdc.ddx(this.fyq.fyy, GlobalContext);
+                this.Data.Timer.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
                 this.Data.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
@@ -904,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // width is min(screen width, 100 + 50) - 50.
             if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx == false)
             {
-                this.fyq.fyy = this.Data.cdc.ddw(GlobalContext);
+                this.fyq.fyy = this.Data.Timer.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
                 frameSize = this.Data.GlobalData.ChartMath.sy(gnf, GlobalContext);
                 frameSize = this.Data.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
@@ -912,8 +912,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 scrollableSize = this.Data.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
-                pDragOverhang.X = (short)(this.Data.ago.vo.vf - this.Data.ago.vn.vf + 1);
-                pDragOverhang.Y = (short)(this.Data.ago.vo.vg - this.Data.ago.vn.vg + 1);
+                pDragOverhang.X = (short)(this.Data.PrimaryStore.BottomRight.X - this.Data.PrimaryStore.TopLeft.X + 1);
+                pDragOverhang.Y = (short)(this.Data.PrimaryStore.BottomRight.Y - this.Data.PrimaryStore.TopLeft.Y + 1);
                 this.fyq.fyz.vf = System.Math.Max((short) 0, (short)(frameSize.X - pDragOverhang.X));
                 this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.Y - pDragOverhang.Y));
                 this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.X, (short)(frameSize.X + pDragOverhang.X)) - this.fyq.fyz.vf);
@@ -2014,17 +2014,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // glm checks whether the path found for this frame matches the path saved before. The
             // saved path is always put back afterwards. Only on an exact match up to afv, with no
             // -1 entry, is ado called for ami.
-            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.Data.InputData.afe.__getDeepCopy ( GlobalContext );
+            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.Data.InputData.Animation.__getDeepCopy ( GlobalContext );
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
             __globalContext.Visuelembase.Commands.ItemHolder.OpenElement(this.Data, this, GlobalContext);
             visualelement = this;
-            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.Element == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
+            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.Animation.Element == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
                 for (
                     elemCnt = (short) 0;
-                    (elemCnt <= this.Data.InputData.afe.Level);
+                    (elemCnt <= this.Data.InputData.Animation.Level);
                     elemCnt += 1
                 )
                 {
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         identical = false;
                         break;
                     }
-                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.SecondarySlots[elemCnt] ? true : false;
+                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.Animation.SecondarySlots[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2041,7 +2041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             this.ggh = false;
-            this.Data.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
+            this.Data.InputData.Animation = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
                 __globalContext.Visuelembase.Commands.ItemHolder.Activate(this.Data, GlobalContext);
@@ -2664,7 +2664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
 
             csum = this.cs(GlobalContext) & 4294967295;
-            gurect = this.Data.ca.cc[(int) acb];
+            gurect = this.Data.Info.Items[(int) acb];
             if (csum != gurect.agu)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
@@ -2737,9 +2737,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (!(this.ghz(GlobalContext) == this.fyk))
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byteFlag = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                    byteFlag.value = this.Data.agl;
+                    byteFlag.value = this.Data.Flags;
                     __globalContext.Visuelembase.Visu_FctSetByteFlag(byteFlag, (short) 2, GlobalContext);
-                    this.Data.agl = byteFlag.value;
+                    this.Data.Flags = byteFlag.value;
                     this.Data.GlobalData.dft.bkg(GlobalContext);
                     __globalContext.Visuelembase.esn(this.Data, false, GlobalContext);
 

@@ -212,9 +212,9 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Weight = Convert.T
 Id = (long) ((long)3488306084);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Color = Convert.ToInt64(Obj); }
 Id = (long) ((long)3560616238);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.vf = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.X = Convert.ToInt16(Obj); }
 Id = (long) ((long)2738717112);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.vg = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.Y = Convert.ToInt16(Obj); }
 Id = (long) ((long)2277200375);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Rotation = Convert.ToInt16(Obj); }
 Id = (long) ((long)1097714728);

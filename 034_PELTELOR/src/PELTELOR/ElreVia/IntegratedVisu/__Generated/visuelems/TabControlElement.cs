@@ -1037,7 +1037,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			return result;
 		}
 		checksum = GetUpdateCounter( GlobalContext ) & ((long) (4294967295));
-		element = Data.Info.cc[index];
+		element = Data.Info.Items[index];
 		// Only when the checksum changed are the old and the new rectangle invalidated, so moving
 		// the element repaints both places.
 		if( checksum != element.Flags )
@@ -2120,7 +2120,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if( changed )
 		{
 			self = this;
-			if (((Object) (Data.InputData.afe.Element)) == ((Object) (self))) 
+			if (((Object) (Data.InputData.Animation.Element)) == ((Object) (self))) 
 			{
 				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Constants.cwi, GlobalContext );
 			}

@@ -775,9 +775,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.Movement.vf = v;
+                            this.RotateAnimation.Effect.Movement.X = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.Movement.vf = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Movement.X = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -791,9 +791,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.Movement.vg = v;
+                            this.RotateAnimation.Effect.Movement.Y = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.Movement.vg = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Movement.Y = System.Convert.ToInt16(value);
                     }
                     catch
                     {

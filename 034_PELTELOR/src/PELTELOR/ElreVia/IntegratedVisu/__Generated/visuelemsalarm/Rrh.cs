@@ -380,12 +380,12 @@ hfl.Font.Color = Convert.ToInt64(value);
 currentKey = (long)3560616238;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.Movement.vf = Convert.ToInt16(value);
+hfm.Effect.Movement.X = Convert.ToInt16(value);
 }
 currentKey = (long)2738717112;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.Movement.vg = Convert.ToInt16(value);
+hfm.Effect.Movement.Y = Convert.ToInt16(value);
 }
 currentKey = (long)2277200375;
 if(values.ContainsKey(currentKey)){

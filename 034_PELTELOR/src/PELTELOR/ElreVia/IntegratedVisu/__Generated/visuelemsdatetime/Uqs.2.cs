@@ -1012,14 +1012,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // gvv is created by CreateAnimationInstances when any of the ids 3560616238,
 			        // 2738717112, 2277200375, 1097714728 or 2858320360 is present. If that has not
 			        // run, this first gvv write throws and the rest of the table is not applied.
-			        gvv.Effect.Movement.vf = System.Convert.ToInt16(value);
+			        gvv.Effect.Movement.X = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2738717112L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.Effect.Movement.vg = System.Convert.ToInt16(value);
+			        gvv.Effect.Movement.Y = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2277200375L;

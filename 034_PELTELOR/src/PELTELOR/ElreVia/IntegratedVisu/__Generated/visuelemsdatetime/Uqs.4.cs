@@ -287,8 +287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Corners 1 and 3 are built from the x and y of corners 0 and 2 after sy converts
                 // both.
-                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vn.__getDeepCopy(GlobalContext);
-                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vo.__getDeepCopy(GlobalContext);
+                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.TopLeft.__getDeepCopy(GlobalContext);
+                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.BottomRight.__getDeepCopy(GlobalContext);
                 hitRect.Items[0] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[0], GlobalContext);
                 hitRect.Items[2] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);

@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         return _3s_internal_hi;
       }
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
-      slot = Data.Info.cc[acb];
+      slot = Data.Info.Items[acb];
       if ((counter != slot.agu)) {
         if ((Data.GlobalData.ChartMath.rt(clipRect, GlobalContext) == true)) {
           hasClip = true;

@@ -2393,12 +2393,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				endColumn=this.Core.EndColumn;
 				// The content and end-column elements get first claim on the event when they own
 				// the input capture (blx). They return before any row selection is attempted.
-				if(this.Data.InputData.bnh.blx(content,GlobalContext))
+				if(this.Data.InputData.Palette.blx(content,GlobalContext))
 				{
 					result=this.Core.ContentElement.HandleInput(visuEvent,GlobalContext);
 					return result;
 				}
-				if(this.Data.InputData.bnh.blx(endColumn,GlobalContext))
+				if(this.Data.InputData.Palette.blx(endColumn,GlobalContext))
 				{
 					result=this.Core.EndColumn.HandleInput(visuEvent,GlobalContext);
 					return result;
@@ -2413,7 +2413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// Core may have passed the capture to a child during HandleInput. In
 							// that case the row pick below is skipped and kiy is told the event
 							// was not consumed here.
-							if(this.Data.InputData.bnh.blx(content,GlobalContext)|this.Data.InputData.bnh.blx(endColumn,GlobalContext))
+							if(this.Data.InputData.Palette.blx(content,GlobalContext)|this.Data.InputData.Palette.blx(endColumn,GlobalContext))
 							{
 								focusMoved=true;
 							}
@@ -2443,7 +2443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
-									this.Data.InputData.afe.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);
+									this.Data.InputData.Animation.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);
 								}
 							}
 							// The first interaction that leaves Core without a pending redraw
@@ -2637,7 +2637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// above the box.
 			this.ItemData.isInitialized=false;
 			this.State.IsSelected=false;
-			this.Data.InputData.afe.IsDirty=true;
+			this.Data.InputData.Animation.IsDirty=true;
 			this.RefreshState=(short)(0);
 			if(this.CanShowDropDown(GlobalContext))
 			{
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext)&!this.State.isInitialized)
 					{
 						this.State.isInitialized=true;
-						this.Data.InputData.afe.IsDirty=true;
+						this.Data.InputData.Animation.IsDirty=true;
 						this.SyncItemsFromBuffer(GlobalContext);
 						region=this.GetVisibleElement(GlobalContext);
 						this.UpdateDropDownPosition(GlobalContext);
@@ -2710,11 +2710,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akh)
 				{
-					if(this.Data.InputData.bnh.bma(this.Core.ContentElement,visuEvent,GlobalContext))
+					if(this.Data.InputData.Palette.bma(this.Core.ContentElement,visuEvent,GlobalContext))
 					{
 						result=this.Core.ContentElement.HandleInput(visuEvent,GlobalContext);
 					}
-					else if(this.Data.InputData.bnh.bma(this.Core.EndColumn,visuEvent,GlobalContext))
+					else if(this.Data.InputData.Palette.bma(this.Core.EndColumn,visuEvent,GlobalContext))
 					{
 						result=this.Core.EndColumn.HandleInput(visuEvent,GlobalContext);
 					}

@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// The counter is masked to 32 bits so it compares equal to the stored element
 			// checksum, which holds a 32-bit value.
 			checksum=(this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFFL);
-			element=Data.Info.cc[(int)index];
+			element=Data.Info.Items[(int)index];
 			// Non-short-circuit OR: HasPendingRedraw is always evaluated, even when the checksum
 			// already differs.
 			if(!(checksum == element.agu)|this.HasPendingRedraw(GlobalContext))

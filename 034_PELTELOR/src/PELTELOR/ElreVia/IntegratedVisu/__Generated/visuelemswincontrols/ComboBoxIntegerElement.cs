@@ -1794,7 +1794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && (ItemData.status.isPressed && !(ItemData.status.selectedIndex == -1))) 
 				{
 					Data.PaintBuffer.byf(ItemData.status.selectedIndex, GlobalContext);
-					Data.Timer.evf(ItemData.status.selectedIndex, GlobalContext);
+					Data.Timer.Release(ItemData.status.selectedIndex, GlobalContext);
 					ItemData.status.selectedIndex = (short)((short) (-1));
 					ItemData.status.isPressed = false;
 				}
@@ -1963,7 +1963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							ItemData.status.isActive = true;
 					}
 			}
-			Data.InputData.afe.IsDirty = true;
+			Data.InputData.Animation.IsDirty = true;
 			CaptionBox.ShowDialog(rect, Data, this, ItemData.zoomElement, DropDownArrow, overlayActive, null, withModifier, true, GlobalContext);
 			SavedClipRegion = Data.GlobalData.ChartMath.rw(GlobalContext);
 			UsesSavedClip = true;
@@ -2629,7 +2629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					if (ItemData.status.selectedIndex == -1)
 					{
-							ItemData.status.selectedIndex = Data.Timer.eve(GlobalContext);
+							ItemData.status.selectedIndex = Data.Timer.Allocate(GlobalContext);
 					}
 					
 					lastRow = GetLastVisibleRow(GlobalContext);
@@ -2786,7 +2786,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 					IVisualElementIEC element = this;
 			
-					if ((Object)element == (Object)Data.InputData.afe.Element)
+					if ((Object)element == (Object)Data.InputData.Animation.Element)
 					{
 							look = (ElementLook)(globals.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext));
 							frameWidth = (short)(look.Version);
@@ -3014,7 +3014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						listElement = ListBox2;
 						
-						if (Data.InputData.bnh.blx(listElement, GlobalContext))
+						if (Data.InputData.Palette.blx(listElement, GlobalContext))
 						{
 							result = ListBox2.HandleInput(visuEvent, GlobalContext);
 							return result;
@@ -4166,7 +4166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 					VisuEvent mouseEvent = (VisuEvent)visuEvent;
 					
-					bool accepted = Data.InputData.bnh.bma(ListBox2, mouseEvent, GlobalContext);
+					bool accepted = Data.InputData.Palette.bma(ListBox2, mouseEvent, GlobalContext);
 					if (accepted)
 					{
 							result = ListBox2.HandleInput((VisuEvent)visuEvent, GlobalContext);
@@ -4355,7 +4355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Toggle = (ElementFlags2)(LinkState.__getDeepCopy(GlobalContext));
 			if (ItemData.needsRedraw)
 			{
-				Data.InputData.afe.IsDirty = true;
+				Data.InputData.Animation.IsDirty = true;
 				ItemData.needsRedraw = false;
 			}
 			if (Layout.minimum == 1)

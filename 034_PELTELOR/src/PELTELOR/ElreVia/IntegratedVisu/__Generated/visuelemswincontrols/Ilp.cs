@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 for (short index = 0; index <= 3; index++)
                 {
                     buffers.byf(fxr.ior[index].byd, GlobalContext);
-                    Data.cdc.dcq(fxr.ior[index].byd, GlobalContext);
+                    Data.Timer.dcq(fxr.ior[index].byd, GlobalContext);
                 }
                 // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.Canvas so the
                 // next paint draws without the buffers.
@@ -1015,8 +1015,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // fxr.ioo instead of ipb from this point on.
                 fxr.geb = true;
                 fxr.fwv = true;
-                available.X = (short)(Data.ago.vo.vf - Data.ago.vn.vf + 1);
-                available.Y = (short)(Data.ago.vo.vg - Data.ago.vn.vg + 1);
+                available.X = (short)(Data.PrimaryStore.BottomRight.X - Data.PrimaryStore.TopLeft.X + 1);
+                available.Y = (short)(Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y + 1);
                 __Generated.cmpvisuhandler.VisuPoint extent = itn(GlobalContext);
                 ChildSlots frame = Data.GlobalData.ChartMath.re(amh, GlobalContext);
                 __Generated.cmpvisuhandler.VisuPoint origin = Data.GlobalData.ChartMath.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
@@ -1102,7 +1102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // these same four handles, so the count of 4 has to match in both places.
                 for (short index = 0; index <= 3; index++)
                 {
-                    fxr.ior[index].byd = Data.cdc.dcp(GlobalContext);
+                    fxr.ior[index].byd = Data.Timer.dcp(GlobalContext);
                     Data.PaintBuffer.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
                 }
                 // Columns are told how many rows fit in the buffer height, e.g. 240 / 20 = 12.

@@ -1387,7 +1387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     for (; (___iut_i <= 3); ___iut_i++)
     {
      ___iut_pP.byf(fzt.ira[___iut_i].byd, GlobalContext);
-     Data.cdc.ddx(fzt.ira[___iut_i].byd, GlobalContext);
+     Data.Timer.ddx(fzt.ira[___iut_i].byd, GlobalContext);
     }
     ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(izy(true, GlobalContext)));
     Data.GlobalData.Canvas.Invalidate(___iut_Dummy, GlobalContext);
@@ -1855,22 +1855,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// </summary>
   public virtual void jpx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   fzt.ira[0].byd = Data.cdc.ddw(GlobalContext);
+   fzt.ira[0].byd = Data.Timer.ddw(GlobalContext);
    Data.PaintBuffer.byc(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
    if ((iza(GlobalContext) == true))
    {
-    fzt.ira[1].byd = Data.cdc.ddw(GlobalContext);
+    fzt.ira[1].byd = Data.Timer.ddw(GlobalContext);
     Data.PaintBuffer.byc(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
    }
    if ((jal(GlobalContext) == true))
    {
-    fzt.ira[2].byd = Data.cdc.ddw(GlobalContext);
+    fzt.ira[2].byd = Data.Timer.ddw(GlobalContext);
     Data.PaintBuffer.byc(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
    }
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
-    fzt.ira[3].byd = Data.cdc.ddw(GlobalContext);
+    fzt.ira[3].byd = Data.Timer.ddw(GlobalContext);
     Data.PaintBuffer.byc(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
    }
   }
@@ -2027,8 +2027,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // go through the fzt path. Every early return below clears them again.
      fzt.ggd = true;
      fzt.fyx = true;
-     ___jar_ReqSize.X = ((short)(((Data.ago.vo.vf - Data.ago.vn.vf) + 1)));
-     ___jar_ReqSize.Y = ((short)(((Data.ago.vo.vg - Data.ago.vn.vg) + 1)));
+     ___jar_ReqSize.X = ((short)(((Data.PrimaryStore.BottomRight.X - Data.PrimaryStore.TopLeft.X) + 1)));
+     ___jar_ReqSize.Y = ((short)(((Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y) + 1)));
      ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ivz(GlobalContext)));
      ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Data.GlobalData.ChartMath.re(amh, GlobalContext)));
      ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));

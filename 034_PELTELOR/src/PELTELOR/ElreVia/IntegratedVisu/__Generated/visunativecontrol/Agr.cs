@@ -114,8 +114,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// The method string is replaced, not copied into; Initialize compares it with hwu
 				// to detect a change.
 				id = 3873840581L; if (values.ContainsKey(id)) { value = values[id]; hxf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } 
-				id = 3560616238L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.vf=Convert.ToInt16(value); } 
-				id = 2738717112L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.vg=Convert.ToInt16(value); } 
+				id = 3560616238L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.X=Convert.ToInt16(value); } 
+				id = 2738717112L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.Y=Convert.ToInt16(value); } 
 				id = 2277200375L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Rotation=Convert.ToInt16(value); } 
 				id = 1097714728L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Scale=Convert.ToInt16(value); } 
 				id = 2858320360L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.InteriorRotation=Convert.ToInt16(value); } 
