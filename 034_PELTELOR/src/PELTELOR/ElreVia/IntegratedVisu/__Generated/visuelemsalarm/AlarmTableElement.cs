@@ -1979,7 +1979,7 @@ public void SetErrorText(string stError)
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
 				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
-				this.Data.Timer.evf( this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
+				this.Data.Timer.Release( this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
@@ -2357,24 +2357,24 @@ public void SetErrorText(string stError)
 		/// </summary>
 		public virtual void RefreshItemBackground(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.SelectionState.ListControl.Cells[0].byd = Data.Timer.eve( GlobalContext);
+		this.SelectionState.ListControl.Cells[0].byd = Data.Timer.Allocate( GlobalContext);
 		
 		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].byd, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[1].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.ListControl.Cells[1].byd = Data.Timer.Allocate( GlobalContext);
 			
 			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].byd, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[2].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.ListControl.Cells[2].byd = Data.Timer.Allocate( GlobalContext);
 			
 			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].byd, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[3].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.ListControl.Cells[3].byd = Data.Timer.Allocate( GlobalContext);
 			
 			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].byd, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
 		}

@@ -817,24 +817,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// </summary>
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
-			Cursor.CellLayouts[0].byd = Data.Timer.eve(GlobalContext);
+			Cursor.CellLayouts[0].byd = Data.Timer.Allocate(GlobalContext);
 			Data.PaintBuffer.byc(Cursor.CellLayouts[0].byd, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
-				Cursor.CellLayouts[1].byd = Data.Timer.eve(GlobalContext);
+				Cursor.CellLayouts[1].byd = Data.Timer.Allocate(GlobalContext);
 				Data.PaintBuffer.byc(Cursor.CellLayouts[1].byd, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
-				Cursor.CellLayouts[2].byd = Data.Timer.eve(GlobalContext);
+				Cursor.CellLayouts[2].byd = Data.Timer.Allocate(GlobalContext);
 				Data.PaintBuffer.byc(Cursor.CellLayouts[2].byd, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
-				Cursor.CellLayouts[3].byd = Data.Timer.eve(GlobalContext);
+				Cursor.CellLayouts[3].byd = Data.Timer.Allocate(GlobalContext);
 				Data.PaintBuffer.byc(Cursor.CellLayouts[3].byd, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
 			}
 		}
