@@ -2,6 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
     /// <summary>
     /// Four points (the corners or slots of an element), each its own VisuPoint; the old short
@@ -41,6 +42,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 this.Items[index].__MOVE(source.Items[index], GlobalContext);
             }
+        }
+
+        public virtual System.Int64 __checksum()
+        {
+            System.Int64 result = 0;
+            // Order matters: each point is rotated in turn, so swapping two points gives a
+            // different checksum.
+            result += __Rotate.ror((long)this.Items[0].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+            result += __Rotate.ror((long)this.Items[1].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+            result += __Rotate.ror((long)this.Items[2].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+            result += __Rotate.ror((long)this.Items[3].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+
+            return result;
         }
 
         /// <summary>The two flags are ignored; re-runs __init and returns false.</summary>

@@ -48,23 +48,6 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             __ArrayCopy.__MOVE(typedObj.Items, this.Items, GlobalContext);
         }
 
-        public virtual System.Int64 __checksum()
-        {
-            System.Int64 result = 0;
-            // Order matters: each point is rotated in turn, so swapping two points gives a
-            // different checksum.
-            result += __Rotate.ror((long)this.Items[0].__checksum(), 2, 32);
-            result = __Rotate.ror(result, 3, 32);
-            result += __Rotate.ror((long)this.Items[1].__checksum(), 2, 32);
-            result = __Rotate.ror(result, 3, 32);
-            result += __Rotate.ror((long)this.Items[2].__checksum(), 2, 32);
-            result = __Rotate.ror(result, 3, 32);
-            result += __Rotate.ror((long)this.Items[3].__checksum(), 2, 32);
-            result = __Rotate.ror(result, 3, 32);
-
-            return result;
-        }
-
         public virtual Boolean Setup(Boolean initRetains, Boolean inCopyCode, IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
