@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///             Currently assigned state variables. It depends, which state variable are
 		///             relevant for specific element.
 		///         </summary>
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Di bxl; // Declaration in Global Context
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl; // Declaration in Global Context
 		///<summary> 
 		///             The relative width of the element (in percentage of the total width of the
 		///             element)
@@ -94,23 +94,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				}
 				else if (lowerkey.Equals("m_pstatevariables.state.binvisible"))
 				{
-					// bxl is null after __init, so the state-variable keys throw until a Di
+					// bxl is null after __init, so the state-variable keys throw until a DualElement
 					// instance has been assigned. That exception is caught and logged below.
-					bxl.ei.ue = (bool)value;
+					bxl.Source.IsEnabled = (bool)value;
 				}
 				else if (lowerkey.Equals("m_pstatevariables.state.binputdeactivated"))
 				{
-					bxl.ei.agy = (bool)value;
+					bxl.Source.IsFocused = (bool)value;
 				}
 				else if (lowerkey.Equals("m_pstatevariables.wstatevarsvalid"))
 				{
-					bxl.ej = System.Convert.ToInt32(value);
+					bxl.ChangeMask = System.Convert.ToInt32(value);
 				}
 				else if (lowerkey.Equals("m_pstatevariables._effectivestate"))
 				{
 					// A direct cast needs the value to be a boxed Ef exactly. Integers are not
 					// converted here, unlike the Convert-based branches.
-					bxl.ek = (__Generated.visuelembase.ElementFlags2)value;
+					bxl.Target = (__Generated.visuelembase.ElementFlags2)value;
 				}
 				else if (lowerkey.Equals("m_dwrelwidth"))
 				{
