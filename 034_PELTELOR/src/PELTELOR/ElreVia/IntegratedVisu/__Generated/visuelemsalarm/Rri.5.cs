@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short selectedIndex = (short)(0);
 			Suq notifyingStub = null;
 			bool notify = (bool)(false);
-			Rrj callEvent = new Rrj(GlobalContext);
+			AlarmTableElementCallParam callEvent = new AlarmTableElementCallParam(GlobalContext);
 			short top = (short)(0);
 			short bottom = (short)(0);
 			ChildSlots cellRect = null;

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// Per-instance state of the alarm table element. __init sets every field, and __MOVE
 		/// copies every one, so a new field has to be added in both places.
 		/// </summary>
-		public Rrj bff;
+		public AlarmTableElementCallParam bff;
 		public Rvc rvb;
 		public Rzj hxq;
 		public long sbs;
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			base.__init(GlobalContext);
 			__GlobalContext ___globalContext = (__GlobalContext)GlobalContext;
 			
-			bff = new Rrj(GlobalContext);
+			bff = new AlarmTableElementCallParam(GlobalContext);
 			
 			rvb = new Rvc(GlobalContext);
 			
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Owner = source.Owner;
 			Position = (ShapePoint)source.Position.__getDeepCopy(GlobalContext);
 			Bounds = (ChildSlots)source.Bounds.__getDeepCopy(GlobalContext);
-			bff = (Rrj)source.bff.__getDeepCopy(GlobalContext);
+			bff = (AlarmTableElementCallParam)source.bff.__getDeepCopy(GlobalContext);
 			rvb = (Rvc)source.rvb.__getDeepCopy(GlobalContext);
 			hxq = (Rzj)source.hxq.__getDeepCopy(GlobalContext);
 			sbs = source.sbs;

@@ -16,8 +16,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// Both arrays hold alarm meta objects, and the two outer 16-bit values go alongside the
 		/// first array.
 		/// </summary>
-		void skn(short sko, short skp, IAlarmMetaObjectStub3[] skq, Rrj rhz, IAlarmMetaObjectStub3[] skr, short sks, IGlobalContext GlobalContext);
-		void skt(Rrj rhz, IGlobalContext GlobalContext);
+		void skn(short sko, short skp, IAlarmMetaObjectStub3[] skq, AlarmTableElementCallParam rhz, IAlarmMetaObjectStub3[] skr, short sks, IGlobalContext GlobalContext);
+		void skt(AlarmTableElementCallParam rhz, IGlobalContext GlobalContext);
 		/// <summary>
 		/// Two long arrays, each followed by a 16-bit value and a flag, then two more 16-bit
 		/// values.

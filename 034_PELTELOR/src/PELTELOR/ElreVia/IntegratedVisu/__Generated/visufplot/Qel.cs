@@ -1,0 +1,15 @@
+// Stands nowhere in either tree: `Qtv` creates and deep-copies it and reads no member of it.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	public class Qel
+	{
+		public Qel(IGlobalContext GlobalContext)
+		{
+		}
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			return new Qel(GlobalContext);
+		}
+	}
+}
