@@ -99,6 +99,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     && first.Weight == second.Weight
                     && first.FaceName.GetString() == second.FaceName.GetString();
             }
+
+            /// <summary>ByteBuffer.Initialize's cache of Gg: set once the host byte order has been asked.</summary>
+            public bool ByteOrderChecked, HostLittleEndian;
+
+            /// <summary>
+            /// The host's byte order, as ByteBuffer.Initialize (byte order 0: the host's), the text editor and its
+            /// matcher ask it: true where the host keeps the low byte first.
+            /// </summary>
+            public bool Gg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return System.BitConverter.IsLittleEndian;
+            }
         }
     }
 }

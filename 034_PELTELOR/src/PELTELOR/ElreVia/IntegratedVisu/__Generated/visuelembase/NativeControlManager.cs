@@ -164,10 +164,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 			// With searchExisting set and a concrete id, an existing entry is rebound to the new
 			// element. If no entry matches, the message is logged and the id-allocation block
-			// below is skipped, so the method returns VariableNames.dxq.
+			// below is skipped, so the method returns VariableNames.MaxUnsignedValue.
 			if (searchExisting)
 			{
-				if (!(id == context.Visuelembase.VariableNames.dxq))
+				if (!(id == context.Visuelembase.VariableNames.MaxUnsignedValue))
 				{
 					for (int i = 0; !(i > PrimaryRegistry.GetCount(GlobalContext) - 1); i++)
 					{
@@ -185,12 +185,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// A new id equals the current entry count, so with 3 entries the new id is 3. Ids stay
 			// unique only while no entry is removed from PrimaryRegistry, and nothing shown
 			// removes one.
-			if (id == context.Visuelembase.VariableNames.dxq)
+			if (id == context.Visuelembase.VariableNames.MaxUnsignedValue)
 			{
 				newEntry.Timestamp = __Predefined.__ConversionFunctions.DINT_TO_DWORD(PrimaryRegistry.GetCount(GlobalContext)) & 4294967295L;
 				newEntry.Visualization = element;
 				// Add counts as successful only when it returns Hjm.hjn. Any other result is
-				// logged, and Dri.dxq is returned.
+				// logged, and VariableNames.MaxUnsignedValue is returned.
 				if (PrimaryRegistry.Add(newEntry, GlobalContext) == context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
 				{
 					result = newEntry.Timestamp & 4294967295L;
@@ -198,8 +198,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				context.Visuelembase.LogMessage(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
-			// Dri.dxq is the result for every failure path.
-			result = context.Visuelembase.VariableNames.dxq & 4294967295L;
+			// VariableNames.MaxUnsignedValue is the result for every failure path.
+			result = context.Visuelembase.VariableNames.MaxUnsignedValue & 4294967295L;
 			return result;
 		}
 
