@@ -148,9 +148,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// </summary>
 			public VisuPoint GetEventPoint(VisuEvent visuEvent, IGlobalContext GlobalContext)
 			{
+				return ext(visuEvent.Flags, GlobalContext);
+			}
+
+			/// <summary>
+			/// A point packed in a DWORD, X in the upper and Y in the lower 16 bits (old name ext; its callers
+			/// pass an event's Flags, as GetEventPoint does, and the words read from an event's payload).
+			/// </summary>
+			public VisuPoint ext(long packed, IGlobalContext GlobalContext)
+			{
 				VisuPoint result = new VisuPoint(GlobalContext);
-				result.X = unchecked((short) ((visuEvent.Flags >> 16) & 65535L));
-				result.Y = unchecked((short) (visuEvent.Flags & 65535L));
+				result.X = unchecked((short) ((packed >> 16) & 65535L));
+				result.Y = unchecked((short) (packed & 65535L));
 				return result;
 			}
 		}

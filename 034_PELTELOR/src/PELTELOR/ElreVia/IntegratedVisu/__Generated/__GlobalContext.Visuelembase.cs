@@ -111,6 +111,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 return System.BitConverter.IsLittleEndian;
             }
+
+            /// <summary>
+            /// The size of an event's payload, as the readers pass it to ByteBuffer.Initialize: the Count that
+            /// GuardTypes' AssignPayload stores beside the Data (0 without data).
+            /// </summary>
+            public long fby(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return visuEvent.Count & 4294967295L;
+            }
         }
     }
 }
