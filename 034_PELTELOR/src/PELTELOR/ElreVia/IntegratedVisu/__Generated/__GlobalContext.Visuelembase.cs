@@ -99,6 +99,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     && first.Weight == second.Weight
                     && first.FaceName.GetString() == second.FaceName.GetString();
             }
+
+            /// <summary>ByteBuffer.Initialize's cache of Gg: set once the host byte order has been asked.</summary>
+            public bool ByteOrderChecked, HostLittleEndian;
+
+            /// <summary>
+            /// The host's byte order, as ByteBuffer.Initialize (byte order 0: the host's), the text editor and its
+            /// matcher ask it: true where the host keeps the low byte first.
+            /// </summary>
+            public bool Gg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return System.BitConverter.IsLittleEndian;
+            }
+
+            /// <summary>
+            /// The size of an event's payload, as the readers pass it to ByteBuffer.Initialize: the Count that
+            /// GuardTypes' AssignPayload stores beside the Data (0 without data).
+            /// </summary>
+            public long fby(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return visuEvent.Count & 4294967295L;
+            }
         }
     }
 }
