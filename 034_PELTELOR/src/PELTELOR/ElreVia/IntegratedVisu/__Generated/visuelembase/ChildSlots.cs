@@ -1,53 +1,77 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-    using PELTELOR.ElreVia.ConvertedIECCode;
-    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-
     /// <summary>
-    /// Four points (the corners or slots of an element), each its own VisuPoint; the old short
-    /// name of the class is Em, of Items ahu.
+    /// Holds exactly four points. The checksum reads all four indices, so the array must keep its
+    /// length of 4.
     /// </summary>
     public class ChildSlots
     {
-        public cmpvisuhandler.VisuPoint[] Items;
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            __GlobalContext __globals = (__GlobalContext)GlobalContext;
+            // Creates a four-element array and fills every slot, so Items never holds null entries
+            // after init.
+            this.Items = (cmpvisuhandler.VisuPoint[])__ArrayCopy.__CREATE_0(new int[1] { 4 }, GlobalContext);
+            this.Items[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            this.Items[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            this.Items[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            this.Items[3] = new cmpvisuhandler.VisuPoint(GlobalContext);
+        }
 
         public ChildSlots(IGlobalContext GlobalContext)
         {
-            this.ResetState(false, false, GlobalContext);
+            __GlobalContext __globals = (__GlobalContext)GlobalContext;
+            this.Setup(false, false, GlobalContext);
         }
 
-        public virtual void __init(IGlobalContext GlobalContext)
-        {
-            this.Items = new cmpvisuhandler.VisuPoint[4];
-            for (int index = 0; index < this.Items.Length; index++)
-            {
-                this.Items[index] = new cmpvisuhandler.VisuPoint(GlobalContext);
-            }
-        }
+        public cmpvisuhandler.VisuPoint[] Items;
 
-        /// <summary>A new instance with its own points, copied from this one.</summary>
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
         {
-            ChildSlots copy = new ChildSlots(GlobalContext);
-            copy.__MOVE(this, GlobalContext);
-            return copy;
+            __GlobalContext __globals = (__GlobalContext)GlobalContext;
+            ChildSlots retVal = new ChildSlots(GlobalContext);
+            retVal.__MOVE(this, GlobalContext);
+            return retVal;
         }
 
-        /// <summary>Copies the points of obj into this instance's own points.</summary>
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
-            ChildSlots source = (ChildSlots)obj;
-            for (int index = 0; index < this.Items.Length; index++)
-            {
-                this.Items[index].__MOVE(source.Items[index], GlobalContext);
-            }
+            ChildSlots typedObj = (ChildSlots)obj;
+            // Copies the array contents into this instance's own array instead of sharing the
+            // source array.
+            __ArrayCopy.__MOVE(typedObj.Items, this.Items, GlobalContext);
         }
 
-        /// <summary>The two flags are ignored; re-runs __init and returns false.</summary>
-        public virtual bool ResetState(bool firstFlag, bool secondFlag, IGlobalContext GlobalContext)
+        public virtual System.Int64 __checksum()
+        {
+            System.Int64 result = 0;
+            // Order matters: each point is rotated in turn, so swapping two points gives a
+            // different checksum.
+            result += __Rotate.ror((long)this.Items[0].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+            result += __Rotate.ror((long)this.Items[1].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+            result += __Rotate.ror((long)this.Items[2].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+            result += __Rotate.ror((long)this.Items[3].__checksum(), 2, 32);
+            result = __Rotate.ror(result, 3, 32);
+
+            return result;
+        }
+
+        public virtual Boolean Setup(Boolean initRetains, Boolean inCopyCode, IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
-            return false;
+            Boolean __STATEMENT_RETURN_VAR = false;
+            {
+
+            }
+            return __STATEMENT_RETURN_VAR;
         }
     }
 }
