@@ -416,7 +416,7 @@ return Mpi_INT;
 									/// It returns false without drawing when xfe gives
 									/// Constants.yd; otherwise it returns what qx returns.
 									/// </summary>
-									public   bool xig(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint iz, long ane, short vi, short pmg, int xii, int xij, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xig(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint iz, long ane, short vi, short pmg, int xii, int xij, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)iz.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
@@ -445,10 +445,10 @@ return Mpi_INT;
 					(lineParams).bee = ((System.Int32)(xij)) ;
 					// ane was cut to its low 32 bits and used for both agp and qv. pmg was stored
 					// as its 32-bit pattern, so -1 becomes 0xFFFFFFFF.
-					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
+					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), false, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), false, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 					}
 
 					return Mpi_BOOL;
@@ -456,7 +456,7 @@ return Mpi_INT;
 									/// <summary>
 									/// Same as xig with both xii and xij set to 0.
 									/// </summary>
-									public   bool xif(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint iz, long ane, short vi, short pmg, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xif(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bjp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint iz, long ane, short vi, short pmg, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;bjp = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)bjp.__getDeepCopy(GlobalContext);iz = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)iz.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
@@ -471,7 +471,7 @@ return Mpi_INT;
 									/// gave an entry other than Constants.yd and that ry was
 									/// called; it says nothing about what ry did.
 									/// </summary>
-									public   bool xik(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString xil, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xhv, long xhy, long qw, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xik(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString xil, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle xhv, long xhy, long qw, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;xhv = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)xhv.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL;
@@ -479,11 +479,11 @@ return Mpi_INT;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest(GlobalContext);;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext);;
-					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
+					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
 						(__globalContext.Visuelembase).SetRectangleCorners(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
-						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext);
+						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext);
 						Mpi_BOOL = true;
 					}
 					else
@@ -494,7 +494,7 @@ return Mpi_INT;
 
 					return Mpi_BOOL;
 									}
-									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ElementHost xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientSettings qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientSettings qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
@@ -542,7 +542,7 @@ return Mpi_INT;
 						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y))) ;
 						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X))) ;
 						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y))) ;
-						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
+						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
 						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
 							// Only cbt 1, a solid fill with colours xsl and xsm, and cbt 2, a
@@ -554,12 +554,12 @@ return Mpi_INT;
 								(lineParams).agx = ((System.UInt32)(0)) ;
 								(fillParams).agp = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsl)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
 								(fillParams).qv = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsm)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
-								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qj((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qj((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 								break;
 							case 2:
 								(lineParams).agw = ((System.UInt32)(0)) ;
 								(lineParams).agx = ((System.UInt32)(5)) ;
-								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) ) );
+								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) ) );
 								break;
 							default:
 								break;

@@ -1,57 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 	public partial class __GlobalContext {
 		public partial class __Visufplot {
-			public bool DrawPolyline(visufplot.ElementHost host, cmpvisuhandler.VisuPoint[] points, short pointCount, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
-				var ctx = (__GlobalContext)GlobalContext;
-				var result = false;
-				var row = new visuelembase.ValueRow(GlobalContext);
-				var style = new visuelembase.DrawStyleParams(GlobalContext);
-				var colors = new visuelembase.ColorParams(GlobalContext);
-				visuelembase.ElementBase element = null;
-				// One more entry than the 1024-point cap. Every entry is pre-filled, so slots past
-				// pointCount hold fresh points rather than null.
-				cmpvisuhandler.VisuPoint[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
-				int index;
-				for (index = 0; index < 1025; index++) {
-					copies[index] = new cmpvisuhandler.VisuPoint(GlobalContext);
-				}
-				short pointIndex = 0;
-				var drawn = false;
-				short maxPoints = 1024;
-				drawn = false;
-				// Extra points are dropped after logging. Only the first pointCount entries of
-				// points are read, so the caller's array must hold at least that many.
-				if (pointCount > maxPoints) {
-					// The length argument matches the text, 46 characters, and must change with
-					// it.
-					ctx.Visuelembase.LogMessage(new __Predefined.__IecString(46, "VisuFctDrawPolyline: Too many points specified"), 4, GlobalContext);
-					pointCount = maxPoints;
-				}
-				pointIndex = 0;
-				// With a pointCount of zero or below, nothing is copied and that count is still
-				// passed on as row.Flags.
-				while (!(pointIndex > pointCount - 1)) {
-					copies[pointIndex] = (cmpvisuhandler.VisuPoint)points[pointIndex].__getDeepCopy(GlobalContext);
-					pointIndex++;
-				}
-				row.Entries = copies;
-				row.Flags = pointCount;
-				// Keeps only the low 32 bits, and the same colour is written to both colour
-				// fields.
-				colors.agp = color & 4294967295L;
-				colors.qv = colors.agp & 4294967295L;
-				style.vi = 1;
-				style.agw = 0;
-				style.agx = 0;
-				element = host.xfe(GlobalContext);
-				// When xfe returns the yd constant, nothing is drawn and the method returns false.
-				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
-					drawn = element.qx(row, 0, style, colors, drawFlag, false, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
-				}
-				result = drawn;
-				return result;
-			}
-			public bool DrawSquareMarker(visufplot.ElementHost host, cmpvisuhandler.VisuPoint center, short size, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public bool DrawSquareMarker(visufplot.IVisuPaintContext host, cmpvisuhandler.VisuPoint center, short size, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				// Deep copy, so the caller's point is never changed by this method.
 				center = (cmpvisuhandler.VisuPoint)center.__getDeepCopy(GlobalContext);
@@ -64,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				var offset = new cmpvisuhandler.VisuPoint(GlobalContext);
 				// A size of zero or below draws nothing and returns false.
 				if (size > 0) {
-					element = host.xfe(GlobalContext);
+					element = host.GetPen(GlobalContext);
 					if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 						var position = (cmpvisuhandler.VisuPoint)center;
 						element.azu(position, GlobalContext);
@@ -88,13 +38,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						style.agx = lineStyle & 4294967295L;
 						style.vi = lineWidth;
 						style.agw = 1;
-						drawn = element.bop(slots, 2, style, colors, drawFlag, host.xfa(GlobalContext), host.xfc(GlobalContext), false, GlobalContext);
+						drawn = element.bop(slots, 2, style, colors, drawFlag, host.GetSurface(GlobalContext), host.GetBrush(GlobalContext), false, GlobalContext);
 					}
 				}
 				result = drawn;
 				return result;
 			}
-			public bool DrawPixel(visufplot.ElementHost host, cmpvisuhandler.VisuPoint point, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public bool DrawPixel(visufplot.IVisuPaintContext host, cmpvisuhandler.VisuPoint point, long color, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 				var result = false;
@@ -116,9 +66,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				style.agx = 5;
 				style.vi = 1;
 				style.agw = 0;
-				element = host.xfe(GlobalContext);
+				element = host.GetPen(GlobalContext);
 				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
-					result = element.qj(slots, 0, style, colors, drawFlag, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
+					result = element.qj(slots, 0, style, colors, drawFlag, host.GetSurface(GlobalContext), host.GetBrush(GlobalContext), GlobalContext);
 				} else {
 					result = false;
 				}
@@ -136,47 +86,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				bottomRight.X = (short)(rect.Left + rect.Width - 1);
 				bottomRight.Y = (short)(rect.Top + rect.Height - 1);
 				ctx.Visuelembase.SetRectangleCorners(topLeft, bottomRight, slots, GlobalContext);
-			}
-			public bool DrawPolygon(visufplot.ElementHost host, cmpvisuhandler.VisuPoint[] points, short pointCount, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
-				var ctx = (__GlobalContext)GlobalContext;
-				var result = false;
-				var row = new visuelembase.ValueRow(GlobalContext);
-				var style = new visuelembase.DrawStyleParams(GlobalContext);
-				var colors = new visuelembase.ColorParams(GlobalContext);
-				visuelembase.ElementBase element = null;
-				cmpvisuhandler.VisuPoint[] copies = __Predefined.__ArrayCopy.__CREATE_0(new[] { 1025 }, GlobalContext);
-				int index;
-				for (index = 0; index < 1025; index++) {
-					copies[index] = new cmpvisuhandler.VisuPoint(GlobalContext);
-				}
-				short pointIndex = 0;
-				var drawn = false;
-				short maxPoints = 1024;
-				drawn = false;
-				if (pointCount > maxPoints) {
-					// The length argument matches the text, 45 characters, and must change with
-					// it.
-					ctx.Visuelembase.LogMessage(new __Predefined.__IecString(45, "VisuFctDrawPolygon: Too many points specified"), 4, GlobalContext);
-					pointCount = maxPoints;
-				}
-				pointIndex = 0;
-				while (!(pointIndex > pointCount - 1)) {
-					copies[pointIndex] = (cmpvisuhandler.VisuPoint)points[pointIndex].__getDeepCopy(GlobalContext);
-					pointIndex++;
-				}
-				row.Entries = copies;
-				row.Flags = pointCount;
-				colors.agp = color & 4294967295L;
-				colors.qv = colors.agp & 4294967295L;
-				style.vi = lineWidth;
-				style.agw = 1;
-				style.agx = lineStyle & 4294967295L;
-				element = host.xfe(GlobalContext);
-				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
-					drawn = element.qx(row, 0, style, colors, drawFlag, false, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
-				}
-				result = drawn;
-				return result;
 			}
 			public bool AreRectPointsEqual(visuelembase.SlotTable first, visuelembase.SlotTable second, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var result = false;
