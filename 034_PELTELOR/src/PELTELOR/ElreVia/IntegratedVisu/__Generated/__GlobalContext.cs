@@ -298,6 +298,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ZoomingDeactivationFailure = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Zooming session not deactivated, other already running");
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString PanningActivationFailure = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Panning session not activated, other already running");
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString PanningDeactivationFailure = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Panning session not deactivated, other already running");
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DrawPointLimitError = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Drawing more than 32767 points is not supported");
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString MulticlientAllocError = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Memory allocation fails in multiclient setting");
 		/// <summary>
 		/// Digit text, like ZeroText and OneText.
 		/// </summary>

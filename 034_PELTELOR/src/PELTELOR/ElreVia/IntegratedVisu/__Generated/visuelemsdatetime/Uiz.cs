@@ -1,0 +1,15 @@
+// Stands nowhere in either tree: `VisuElementDateTime` creates and deep-copies it and reads no member of it.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	public class Uiz
+	{
+		public Uiz(IGlobalContext GlobalContext)
+		{
+		}
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			return new Uiz(GlobalContext);
+		}
+	}
+}
