@@ -64,6 +64,16 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(20, region.Items[library.Constants2.CornerTopRight].Y);
             Assert.True(library.IsPointInRegion(Point(context, 49, 29), region, context));
             Assert.False(library.IsPointInRegion(Point(context, 50, 29), region, context));
+            // A turned element (a diamond about 10,10): a corner of its bounding box lies outside it.
+            ChildSlots turned = new ChildSlots(context);
+            int[] corners = { 10, 0, 20, 10, 10, 20, 0, 10 };
+            for (int i = 0; i < 4; i++)
+            {
+                turned.Items[i].X = (short)corners[2 * i];
+                turned.Items[i].Y = (short)corners[2 * i + 1];
+            }
+            Assert.True(library.IsPointInRegion(Point(context, 10, 10), turned, context));
+            Assert.False(library.IsPointInRegion(Point(context, 2, 2), turned, context));
 
             library.DeflateRegion(region, 1, 2, -3, -4, context);
             VisuRectangle rect = library.RegionToRect(region, context);

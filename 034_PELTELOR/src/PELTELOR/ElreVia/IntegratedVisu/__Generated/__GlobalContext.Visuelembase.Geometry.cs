@@ -52,12 +52,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return result;
 			}
 
-			/// <summary>True when the point lies inside the region's rectangle, edges included (old name Cl).</summary>
+			/// <summary>
+			/// True when the point lies inside the region, edges included (old name Cl). The region is the element's
+			/// four corners after its transform (the callers hit-test "where it is drawn"), so a turned element is a
+			/// tilted quadrangle: the point is inside when it lies on the same side of all four edges, taken in corner order.
+			/// </summary>
 			public bool IsPointInRegion(VisuPoint point, ChildSlots region, IGlobalContext GlobalContext)
 			{
-				VisuRectangle bounds = RegionToRect(region, GlobalContext);
-				return point.X >= bounds.TopLeft.X && point.X <= bounds.BottomRight.X
-					&& point.Y >= bounds.TopLeft.Y && point.Y <= bounds.BottomRight.Y;
+				bool anyLeft = false, anyRight = false;
+				for (int index = 0; index < region.Items.Length; index++)
+				{
+					VisuPoint from = region.Items[index], to = region.Items[(index + 1) % region.Items.Length];
+					long cross = (long)(to.X - from.X) * (point.Y - from.Y) - (long)(to.Y - from.Y) * (point.X - from.X);
+					anyLeft |= cross > 0;
+					anyRight |= cross < 0;
+				}
+				return !(anyLeft && anyRight);
 			}
 
 			/// <summary>

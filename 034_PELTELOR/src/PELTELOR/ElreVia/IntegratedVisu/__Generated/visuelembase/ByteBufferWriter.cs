@@ -128,7 +128,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return false;
 		}
 
-        partial void prvAddBufferOverflowDrawingCommand(IGlobalContext GlobalContext);
+        /// <summary>
+        /// Runs at most once per Reset. Trimming comes first so the overflow command is appended after the
+        /// last complete result. Overflowed is set only after this returns, so that append is not yet blocked.
+        /// </summary>
+        private void prvAddBufferOverflowDrawingCommand(IGlobalContext GlobalContext)
+        {
+            if (overflowCommandAdded)
+                return;
+            overflowCommandAdded = true;
+            TrimToFittingResults(GlobalContext);
+            AppendOverflowCommand(GlobalContext);
+        }
+
+        /// <summary>Appends the overflow command for the client (RenderTarget.Client.cs, which waits on ClientData2).</summary>
+        partial void AppendOverflowCommand(IGlobalContext GlobalContext);
 
 		/// <summary>
 		/// Walks the size fields from the start of the payload and keeps only results that end

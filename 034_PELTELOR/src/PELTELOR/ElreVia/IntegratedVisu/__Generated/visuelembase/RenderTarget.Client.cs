@@ -13,17 +13,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			clientData = ClientData;
 		}
 
-        /// <summary>
-        /// Runs at most once per Reset. Trimming comes first so dsp appends after the last complete
-        /// result. Overflowed is set only after this returns, so appends made during dsp are not
-        /// yet blocked.
-        /// </summary>
-        partial void prvAddBufferOverflowDrawingCommand(IGlobalContext GlobalContext)
+        partial void AppendOverflowCommand(IGlobalContext GlobalContext)
 		{
-			if ( overflowCommandAdded)
-				return;
-			overflowCommandAdded = true;
-			TrimToFittingResults(GlobalContext);
 			((__GlobalContext)GlobalContext).Visuelembase.dsp(clientData, GlobalContext);
 		}
     }
