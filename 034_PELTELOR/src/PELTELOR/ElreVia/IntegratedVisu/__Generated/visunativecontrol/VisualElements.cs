@@ -417,12 +417,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 	using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
 
-	public interface Adj 
-	{
-		void Draw(IDrawContext gyg, Adk gzk, Ada gzu, IGlobalContext GlobalContext);
-		
-		void Initialize(Adn gzv, IDisplayDriver gzy, IGlobalContext GlobalContext);
-	}
 	
 	
 	
