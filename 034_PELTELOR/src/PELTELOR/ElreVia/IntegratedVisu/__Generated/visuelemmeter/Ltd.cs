@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public class Ltd {
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ltc;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj[] lte;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D[] lte;
 		public float[] ltf;
 		public __IecString ltg;
 		public Ltd(IGlobalContext GlobalContext) {
@@ -27,10 +27,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 			visuelemmeter.Ltd m = this;
 			j = new int[1];
 			j[0] = 2001;
-			m.lte = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj[]) (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(j, GlobalContext));
+			m.lte = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D[]) (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(j, GlobalContext));
 			i = 0;
 			for (; i < 2001; i++) {
-				lte[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj(GlobalContext);
+				lte[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
 			}
 			visuelemmeter.Ltd n = this;
 			j = new int[1];

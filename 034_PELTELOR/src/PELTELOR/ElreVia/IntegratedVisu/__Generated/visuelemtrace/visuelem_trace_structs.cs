@@ -5,7 +5,6 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
     using PELTELOR.ElreVia.ConvertedIECCode;
-    using global::PELTELOR.ElreVia.ConvertedIECCode.ElreViaVisu;
     using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     

@@ -1,0 +1,15 @@
+// Stands nowhere in either tree: the date/time record `Skx` creates and deep-copies it and reads no member of it.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	public class Jba
+	{
+		public Jba(IGlobalContext GlobalContext)
+		{
+		}
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			return new Jba(GlobalContext);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+// Stands nowhere in either tree: the date/time record `Qpo` creates and deep-copies it and reads no member of it.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	public class Mat
+	{
+		public Mat(IGlobalContext GlobalContext)
+		{
+		}
+
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			return new Mat(GlobalContext);
+		}
+	}
+}
