@@ -158,6 +158,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 		/// </summary>
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TraceBackgroundSecondColorElement = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Element-Trace-Background-SecondColor");
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TraceBackgroundFirstColorElement = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Element-Trace-Background-FirstColor");
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DbNotDatabaseError = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Fatal error: Not a database file!");
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DbCorruptError = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Fatal error: Corrupt database file!");
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DbOpenError = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "Fatal error: Cannot open database file!");
 		/// <summary>
 		/// A complete sentence, shown without any appended value.
 		/// </summary>
