@@ -2179,12 +2179,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									showPrefix = false;
 									if (!globals.Visuelembase.Commands.IsPaused)
 									{
-											textBuffer.__MOVE(__GlobalContext.SeparatorDashes);
+											textBuffer.__MOVE(__GlobalContext.TripleDashText);
 											text = textBuffer.value;
 									}
 									else
 									{
-											textBufferW.__MOVE(__GlobalContext.SeparatorDashes);
+											textBufferW.__MOVE(__GlobalContext.TripleDashText);
 											text = textBufferW.value;
 									}
 							}
