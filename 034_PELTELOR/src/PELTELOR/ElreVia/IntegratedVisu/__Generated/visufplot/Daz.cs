@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
    public class Daz : IPlotAxis2, IPlotAxis, IAdditionalYAxis, IPlotAxisHasPlotData, IPlotAxisHasBackground
    {
-      public Pza qca;
+      public PlotAxisConfig qca;
       public PlotVector qcb;
       public float qcc;
       public IDisplayDriver plm;
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public Pmq qci;
       public Pmq qcj;
       public Plz qck;
-      public Qcm qcl;
+      public FontInfo qcl;
       public IPen qcq;
       public IPen qcr;
       public IPen qcs;
@@ -30,10 +30,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public IBrush qcv;
       public IFont qcw;
       public bool qcx;
-      public Daq qcy;
-      public Qda qcz;
+      public UdintList qcy;
+      public UdintListEnumerator qcz;
       public Czf qdp;
-      public Dbd qdq;
+      public PlotList qdq;
       public bool qdr;
       public bool qds;
       public long qdt;
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual void __init(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         this.qca = new Pza(GlobalContext);
+         this.qca = new PlotAxisConfig(GlobalContext);
          this.qcb = new PlotVector(GlobalContext);
          this.qcc = 0f;
          this.plm = null;
@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qci = new Pmq(GlobalContext);
          this.qcj = new Pmq(GlobalContext);
          this.qck = new Plz(GlobalContext);
-         this.qcl = new Qcm(GlobalContext);
+         this.qcl = new FontInfo(GlobalContext);
          // The interface fields alias the concrete objects created just above, so configuring
          // through the interface changes these objects.
          this.qcq = this.qcf;
@@ -69,10 +69,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qcv = this.qck;
          this.qcw = this.qcl;
          this.qcx = false;
-         this.qcy = new Daq(GlobalContext);
-         this.qcz = new Qda(GlobalContext);
+         this.qcy = new UdintList(GlobalContext);
+         this.qcz = new UdintListEnumerator(GlobalContext);
          this.qdp = new Czf(GlobalContext);
-         this.qdq = new Dbd(GlobalContext);
+         this.qdq = new PlotList(GlobalContext);
          this.qdr = true;
          this.qds = false;
          this.qdt = 0L;
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
          Daz source = (Daz)obj;
-         this.qca = (Pza)source.qca.__getDeepCopy(GlobalContext);
+         this.qca = (PlotAxisConfig)source.qca.__getDeepCopy(GlobalContext);
          this.qcb = (PlotVector)source.qcb.__getDeepCopy(GlobalContext);
          this.qcc = (float)source.qcc;
          this.plm = source.plm;
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qci = (Pmq)source.qci.__getDeepCopy(GlobalContext);
          this.qcj = (Pmq)source.qcj.__getDeepCopy(GlobalContext);
          this.qck = (Plz)source.qck.__getDeepCopy(GlobalContext);
-         this.qcl = (Qcm)source.qcl.__getDeepCopy(GlobalContext);
+         this.qcl = (FontInfo)source.qcl.__getDeepCopy(GlobalContext);
          this.qcq = source.qcq;
          this.qcr = source.qcr;
          this.qcs = source.qcs;
@@ -114,10 +114,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qcv = source.qcv;
          this.qcw = source.qcw;
          this.qcx = source.qcx;
-         this.qcy = (Daq)source.qcy.__getDeepCopy(GlobalContext);
-         this.qcz = (Qda)source.qcz.__getDeepCopy(GlobalContext);
+         this.qcy = (UdintList)source.qcy.__getDeepCopy(GlobalContext);
+         this.qcz = (UdintListEnumerator)source.qcz.__getDeepCopy(GlobalContext);
          this.qdp = (Czf)source.qdp.__getDeepCopy(GlobalContext);
-         this.qdq = (Dbd)source.qdq.__getDeepCopy(GlobalContext);
+         this.qdq = (PlotList)source.qdq.__getDeepCopy(GlobalContext);
          this.qdr = source.qdr;
          this.qds = source.qds;
          this.qdt = source.qdt;
@@ -234,8 +234,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Returns a copy, so changes by the caller do not reach this axis.
       /// </summary>
       public virtual IVisuStructPlotAxisConfig GetConfig(IGlobalContext GlobalContext) {
-         IVisuStructPlotAxisConfig config = new Pza(GlobalContext);
-         config = (Pza)qca.__getDeepCopy(GlobalContext);
+         IVisuStructPlotAxisConfig config = new PlotAxisConfig(GlobalContext);
+         config = (PlotAxisConfig)qca.__getDeepCopy(GlobalContext);
          return config;
       }
       
@@ -296,21 +296,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          float temp = 0f;
          Qfc tickCollector = null;
          range = (float)GetRange(GlobalContext);
-         majorTicks = (Pzd)((Pza)qca).pzc;
-         minorTicks = (Pzd)((Pza)qca).pzh;
+         majorTicks = (Pzd)((PlotAxisConfig)qca).pzc;
+         minorTicks = (Pzd)((PlotAxisConfig)qca).pzh;
          // Nothing is visited when the axis has no length, min is not below max, the base distance
          // is not positive, or no major tick config is set.
-         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((Pza)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
+         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((PlotAxisConfig)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
          } else {
             // Scale is the screen vector for one value unit: axis delta divided by range.
             scale = (PlotVector)context.Visufplot.qjv((PlotVector)GetDelta(GlobalContext), (float)range, GlobalContext);
-            subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((Pza)qca).pzm) & 4294967295L);
-            majorDistance = (float)((Pza)qca).pzl;
+            subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((PlotAxisConfig)qca).pzm) & 4294967295L);
+            majorDistance = (float)((PlotAxisConfig)qca).pzl;
             if (!((bool)(qcx))) {
                LongWrapper subdivisionsOut = new LongWrapper(0L);
                // Automatic spacing replaces the configured major distance and subdivision count.
                // These are used only when fixed distance is switched on.
-               float distance = qga((float)range, (float)GetLength(GlobalContext), (Pza)qca, subdivisionsOut, GlobalContext);
+               float distance = qga((float)range, (float)GetLength(GlobalContext), (PlotAxisConfig)qca, subdivisionsOut, GlobalContext);
                subdivisions = (long)(subdivisionsOut.value);
                majorDistance = (float)distance;
             }
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickCount = (int)(1 + System.Math.Max((short)0, __ConversionFunctions.REAL_TO_INT((float)temp)));
             // Tick marks point perpendicular to the axis: (0,1) for type 0, whose direction is
             // (1,0), and (-1,0) otherwise, whose direction is (0,-1).
-            if (((int)(((Pza)qca).pzb) == (int)0)) {
+            if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)0)) {
                tickDirection.X = 0f;
                tickDirection.Y = 1f;
             } else {
@@ -376,9 +376,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject))) && (int)(index + 1) != (int)(tickCount)) {
                   visitor.qke((float)tickValue, (float)minorDistance, (int)(__ConversionFunctions.UDINT_TO_INT(subdivisions - 1L)), scale, tickDirection, GlobalContext);
                }
-               if (((bool)(((Pza)qca).pzn))) {
+               if (((bool)(((PlotAxisConfig)qca).pzn))) {
                   BoolWrapper flagOut = new BoolWrapper(false);
-                  char[] text = ((Pza)qca).pzo.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
+                  char[] text = ((PlotAxisConfig)qca).pzo.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
                   labelFlag = (bool)(flagOut.value);
                   label = (char[])(text);
                   visitor.qkg((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
@@ -418,9 +418,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          context.Visufplot.Qkn.qko.qmj = (IStringApproxMeasurer)(measurer);
          context.Visufplot.Qkn.qko.qmk = (short[])(labelSizes);
          context.Visufplot.Qkn.qko.qml = (float)spacing;
-         context.Visufplot.Qkn.qko.qmn = (__IecString)(((Pza)qca).pzp.pzr.GetString());
-         context.Visufplot.Qkn.qko.qmo = (short)(__ConversionFunctions.REAL_TO_INT(((Pza)qca).pzp.pzs));
-         context.Visufplot.Qkn.qko.qmp = (long)(((Pza)qca).pzp.pzt & 4294967295L);
+         context.Visufplot.Qkn.qko.qmn = (__IecString)(((PlotAxisConfig)qca).pzp.pzr.GetString());
+         context.Visufplot.Qkn.qko.qmo = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).pzp.pzs));
+         context.Visufplot.Qkn.qko.qmp = (long)(((PlotAxisConfig)qca).pzp.pzt & 4294967295L);
          qfe(context.Visufplot.Qkn.qko, GlobalContext);
          result = (short)(context.Visufplot.Qkn.qko.qmm);
          return result;
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual PlotVector qff(IGlobalContext GlobalContext) {
          PlotVector direction = new PlotVector(GlobalContext);
-         if (((int)(((Pza)qca).pzb) == (int)0)) {
+         if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)0)) {
             direction.X = 1f;
             direction.Y = 0f;
          } else {
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          context.Visufplot.Qkn.qmx.qaa = (Daz)(this);
          context.Visufplot.Qkn.qmx.qne = (IPlotDiagramEnumerable)(diagrams);
          context.Visufplot.Qkn.qmx.qng = (bool)(this.qdr);
-         if (((int)(((Pza)qca).pzb) == (int)1)) {
+         if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)1)) {
             context.Visufplot.Qkn.qmx.qds = (bool)(this.qds);
             // Colours are kept to 32 bits.
             context.Visufplot.Qkn.qmx.qdt = (long)(this.qdt & 4294967295L);
@@ -504,23 +504,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual void SetConfig(IVisuStructPlotAxisConfig config, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         config = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
          Pjy penConfig = new Pjy(GlobalContext);
-         if (((int)(((Pza)qca).pzb) == (int)((Pza)config).pzb)) {
-            qca = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)((PlotAxisConfig)config).AxisKind)) {
+            qca = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
             // The axis line pen gets the config colour with pka 0. The other pens take the tick
             // and grid pen configs directly.
-            qcv.SetColor(((Pza)qca).pzu, GlobalContext);
-            ((Pjy)penConfig).pjz = (((Pza)qca).pzu & 4294967295L);
+            qcv.SetColor(((PlotAxisConfig)qca).pzu, GlobalContext);
+            ((Pjy)penConfig).pjz = (((PlotAxisConfig)qca).pzu & 4294967295L);
             ((Pjy)penConfig).pka = 0;
             qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
-            qcr.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzc.pjx), GlobalContext);
-            qcs.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzc.pzg), GlobalContext);
-            qct.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzh.pjx), GlobalContext);
-            qcu.ApplyConfig((IVisuStructPenConfig)(((Pza)qca).pzh.pzg), GlobalContext);
-            qcl.qco.__MOVE(((Pza)qca).pzp.pzr);
-            qcl.qcp = (float)((Pza)qca).pzp.pzs;
-            qcl.pzt = (long)(((Pza)qca).pzp.pzt & 4294967295L);
+            qcr.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzc.pjx), GlobalContext);
+            qcs.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzc.pzg), GlobalContext);
+            qct.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzh.pjx), GlobalContext);
+            qcu.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzh.pzg), GlobalContext);
+            qcl.qco.__MOVE(((PlotAxisConfig)qca).pzp.pzr);
+            qcl.qcp = (float)((PlotAxisConfig)qca).pzp.pzs;
+            qcl.pzt = (long)(((PlotAxisConfig)qca).pzp.pzt & 4294967295L);
          } else {
             context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          }
@@ -559,14 +559,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Pens and label brush are reset to a default colour before SetConfig. The range is reset to
       /// 0..0, so ticks are skipped until SetRange sets min below max.
       /// </summary>
-      public virtual void Initialize(Pza config, PlotVector position, float length, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
+      public virtual void Initialize(PlotAxisConfig config, PlotVector position, float length, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         config = (Pza)config.__getDeepCopy(GlobalContext);
+         config = (PlotAxisConfig)config.__getDeepCopy(GlobalContext);
          position = (PlotVector)position.__getDeepCopy(GlobalContext);
          Pjy penConfig = new Pjy(GlobalContext);
          // qca must be set before SetConfig, since SetConfig only accepts a config of the same
          // type as qca.
-         this.qca = (Pza)config.__getDeepCopy(GlobalContext);
+         this.qca = (PlotAxisConfig)config.__getDeepCopy(GlobalContext);
          this.qcb = (PlotVector)position.__getDeepCopy(GlobalContext);
          this.qcc = (float)length;
          this.plm = (IDisplayDriver)(displayDriver);
@@ -598,14 +598,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// and SetLength later.
       /// </summary>
       public virtual void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
-         config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         config = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
          PlotVector position = new PlotVector(GlobalContext);
-         this.Initialize((Pza)config, (PlotVector)position, 0f, displayDriver, GlobalContext);
+         this.Initialize((PlotAxisConfig)config, (PlotVector)position, 0f, displayDriver, GlobalContext);
       }
       
       public virtual short GetAxisType(IGlobalContext GlobalContext) {
          short axisType = 0;
-         axisType = (short)qca.pzb;
+         axisType = (short)qca.AxisKind;
          return axisType;
       }
       
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          IDrawContext2 drawContext2 = null;
          IDrawContext4 drawContext4 = null;
          bool hasDrawContext2 = false;
-         if (((bool)(((Pza)qca).pzx))) {
+         if (((bool)(((PlotAxisConfig)qca).pzx))) {
             delta = (PlotVector)GetDelta(GlobalContext);
             if (((int)GetAxisType(GlobalContext) == (int)1)) {
                offset.X = 5f;
@@ -672,15 +672,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // The horizontal caption pzv is used when pzw is not set, or when the context lacks
             // IDrawContext2. When both pzv and pzw are set on an IDrawContext2 context, nothing is
             // drawn.
-            if ((!(((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
-               drawContext.DrawText((__IecString)(((Pza)qca).pzv.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+            if ((!(((PlotAxisConfig)qca).pzv.Equals("") == true) && (((PlotAxisConfig)qca).pzw == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
+               drawContext.DrawText((__IecString)(((PlotAxisConfig)qca).pzv.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
             } else {
-               if (((((Pza)qca).pzv.Equals("") == true) && (((Pza)qca).pzw != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
+               if (((((PlotAxisConfig)qca).pzv.Equals("") == true) && (((PlotAxisConfig)qca).pzw != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
                   vertical = true;
                   // With variables attached, qjo draws pzw, rotated or line by line. Without
                   // variables, pzw is drawn in one DrawText2 call.
                   if ((long)(0) == (long)qdp.dab(GlobalContext)) {
-                     drawContext2.DrawText2(((Pza)qca).pzw, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                     drawContext2.DrawText2(((PlotAxisConfig)qca).pzw, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
                   } else {
                      drawContext4 = drawContext as IDrawContext4;
                      this.qjo(drawContext2, drawContext4, vertical, textPos, GlobalContext);
@@ -755,9 +755,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// the axis length. The spacing starts at the base distance pzi and is scaled up by the
       /// factors in pzj, then down by the divisors from qcz.
       /// </summary>
-      public virtual float qga(float range, float length, Pza config, LongWrapper subdivisionsOut, IGlobalContext GlobalContext) {
+      public virtual float qga(float range, float length, PlotAxisConfig config, LongWrapper subdivisionsOut, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
+         config = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
          float result = 0f;
          double baseDistance = 0.0;
          double tickCount = 0.0;
@@ -769,18 +769,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          long factorValue = 0L;
          double steps = 0.0;
          maxValue = 3.4028234663852886e+38;
-         baseDistance = ((Pza)config).pzi;
+         baseDistance = ((PlotAxisConfig)config).pzi;
          steps = range / baseDistance;
          steps = context.Visufplot.soe(steps, GlobalContext);
          tickCount = 1.0 + steps;
          this.qcy.Clear(GlobalContext);
-         factorEnumerator = (IUDINTEnumerator)(((Pza)config).pzj.GetEnumerator(GlobalContext));
+         factorEnumerator = (IUDINTEnumerator)(((PlotAxisConfig)config).pzj.GetEnumerator(GlobalContext));
          factorEnumerator.MoveNext(GlobalContext);
          factor = 1.0f;
          // Type 0 needs 150 px per major tick and the other type 50 px. The target count is length
          // / minPixels clamped to 3..11. Example: a horizontal axis of 600 px aims at 4 ticks, and
          // a vertical one of 600 px is capped at 11.
-         if (((int)((Pza)config).pzb == (int)0)) {
+         if (((int)((PlotAxisConfig)config).AxisKind == (int)0)) {
             minPixels = 150.0f;
          } else {
             minPixels = 50.0f;
@@ -801,7 +801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickCount = 1.0 + steps;
             factorEnumerator.MoveNext(GlobalContext);
          }
-         this.qcz.Initialize(qcy, ((Pza)config).pzk, GlobalContext);
+         this.qcz.Initialize(qcy, ((PlotAxisConfig)config).pzk, GlobalContext);
          this.qcz.MoveNext(GlobalContext);
          divisor = 1.0;
          // When fewer than 3 ticks remain, the spacing is refined by dividing the factor. The same
@@ -866,25 +866,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          int[] dimensions = {4};
          buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_25(dimensions, GlobalContext);
          if ((object)(drawContext4) != context.Visuelembase.Constants2.NullObject && drawContext4.IsTextRotationSupported(GlobalContext)) {
-            drawContext4.DrawText4(((Pza)qca).pzw, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
+            drawContext4.DrawText4(((PlotAxisConfig)qca).pzw, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
          } else {
             if (vertical) {
                stringType = 17L;
                // The vertical text type uses a buffer of twice (length + 1), the other type length
                // + 1.
-               bufferSize = (int)(2 * (context.Stringutils.esg(((Pza)qca).pzw, GlobalContext) + 1));
+               bufferSize = (int)(2 * (context.Stringutils.esg(((PlotAxisConfig)qca).pzw, GlobalContext) + 1));
             } else {
                stringType = 16L;
-               bufferSize = (int)(context.Stringutils.ebm(((Pza)qca).pzw, GlobalContext) + 1);
+               bufferSize = (int)(context.Stringutils.ebm(((PlotAxisConfig)qca).pzw, GlobalContext) + 1);
             }
-            text.dxr(((Pza)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
+            text.dxr(((PlotAxisConfig)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
             lineCount = (short)(__ConversionFunctions.DINT_TO_INT(text.qgk(GlobalContext)));
             if (((int)(0) < (int)(lineCount))) {
                lineText.dxr((char[])buffer, 4, (long)stringType, GlobalContext);
                for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
                   text.qgw(1, (int)(line), (__Generated.stringutils.Qgd)(lineText), GlobalContext);
                   drawContext2.DrawText2(lineText.ogc, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
-                  position.Y = (float)((float)((float)position.Y) + (float)((float)((Pza)qca).pzp.pzs));
+                  position.Y = (float)((float)((float)position.Y) + (float)((float)((PlotAxisConfig)qca).pzp.pzs));
                }
             }
          }
