@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public long bxj;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase bxk;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
         public char[] bxb;
         public char[] bxc;
         
@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcNotVisArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // Nothing is drawn when bxm.ue is set.
-            if ((this.bxm.ue == false)) {
+            if ((this.bxm.IsEnabled == false)) {
                 this.byk(this.Position, NotVisibleArea, GlobalContext);
                 CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(NotVisibleArea.__getDeepCopy(GlobalContext)));
                 __Cntxt0_1.Visuelembase.InflateRegion(NotVisibleArea, ade.Version, GlobalContext);
@@ -959,8 +959,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Ptin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // Check, if implicit inputs available 
-            if (((this.bxm.ue == false) 
-                        || (this.bxm.agy == false))) {
+            if (((this.bxm.IsEnabled == false) 
+                        || (this.bxm.IsFocused == false))) {
                 if ((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     if ((this.LastIndex >= 0)) {
                         result = handlerInstance.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.Data, this, this.LastIndex, GlobalContext);
@@ -1106,7 +1106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // The wrapper lets Bl update amn, which is written back after the call.
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper currentInstance = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint Hull1 = this.Position;
-            result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.ue, this.bxm.agy, (((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
+            result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.IsEnabled, this.bxm.IsFocused, (((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                             && (visibleToChild == false)) == true), currentInstance, Hull1, GlobalContext);
             this.LastIndex = currentInstance.value;
             return result;
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // the rest of the cycle.
                     this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(this.bxl.Target.__getDeepCopy(GlobalContext)));
                 }
-                if ((this.bxm.ue == false)) {
+                if ((this.bxm.IsEnabled == false)) {
                     // Get translator, equivalent to visuelement namespace or structure namespace 
                     _MnElement = this.Visualisation.GetTranslator(GlobalContext);
                     // Language texts are fetched only while bxm.ue is false.
@@ -1158,8 +1158,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
             // The element is an input target only when both state flags are false and a handler
             // exists; with no valid index, result is true.
-            if (((this.bxm.ue == false)
-                        && ((this.bxm.agy == false)
+            if (((this.bxm.IsEnabled == false)
+                        && ((this.bxm.IsFocused == false)
                         && (this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)))) {
                 if (((handlerInstance != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                             && (this.LastIndex >= 0))) {
@@ -1194,7 +1194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg TxtPG;
             char[] ElementText;
             // Nothing is drawn while bxm.ue is set.
-            if ((this.bxm.ue == false)) {
+            if ((this.bxm.IsEnabled == false)) {
                 VpiCurrent = this.Data.PaintBuffer;
                 this.byk(this.Position, CalcURect, GlobalContext);
                 if ((__Cntxt0_1.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext) == true)) {
@@ -1249,7 +1249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             }
                         }
                         // State agy overrides the pressed and released texts.
-                        if ((this.bxm.agy == true)) {
+                        if ((this.bxm.IsFocused == true)) {
                             if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwr) > 0)) {
                                 ShowText.__MOVE(this.bwr);
                             }
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 ShowText.__MOVE(this.bwu.bwq);
                             }
                         }
-                        if (((this.bxm.agy == true) 
+                        if (((this.bxm.IsFocused == true) 
                                     && (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwr) > 0))) {
                             ShowText.__MOVE(this.bwu.bwr);
                         }
@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             TxtPG = this.bwj;
                             ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), TxtPG, GlobalContext);
                             // With agy set, the font colour comes from bxj.
-                            if ((this.bxm.agy == true)) {
+                            if ((this.bxm.IsFocused == true)) {
                                 this.bwk.Font.Color = (this.bxj & 4294967295);
                             }
                             Idi.rz(NotVisibleArea, this.bwk.Font, ElementText, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style 

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crm crl;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase bxk;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
 		/// <summary>
 		/// Calling arm runs __init, so every field gets its default value as soon as the object is
 		/// built.
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// Both disabled and hidden states cause an early exit with false, after state is
 			// refreshed but before any press or position handling, so the event is left for other
 			// elements.
-			if ((this.bxm.ue || this.bxm.agy)) return HandleInput_ret;
+			if ((this.bxm.IsEnabled || this.bxm.IsFocused)) return HandleInput_ret;
 			// A release event clears the pressed flag and resets the bound pressed variable to 0
 			// before any area check, so releasing outside the element still ends the press.
 			if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh))

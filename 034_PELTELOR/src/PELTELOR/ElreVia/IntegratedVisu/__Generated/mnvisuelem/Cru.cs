@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csh csg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csj csi;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
 
         /// <summary>
         /// arm runs __init, so a new instance is fully set up before the copy or property loading
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short TransparentColor = 0;
             // Nothing at all is drawn while bxm.ue is set. This return must stay ahead of the rk
             // call below.
-            if (this.bxm.ue) {
+            if (this.bxm.IsEnabled) {
                 return amv;
             }
             // When Ct.zl is not set, the thumb is shown at the midpoint of the 0..100 range and
@@ -758,7 +758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if (((this.bwc == true) && (__Predefined.__IecString.__LEN(this.bwu.bwq) > 0))) {
                     smallArrowString.__MOVE(this.bwu.bwq);
                 }
-                if (((this.bxm.agy == true) && (__Predefined.__IecString.__LEN(this.bwu.bwr) > 0))) {
+                if (((this.bxm.IsFocused == true) && (__Predefined.__IecString.__LEN(this.bwu.bwr) > 0))) {
                     smallArrowString.__MOVE(this.bwu.bwr);
                 }
                 if ((__Predefined.__IecString.__LEN(smallArrowString) > 0)) {
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             // Input is skipped only when both ue and agy of bxm are set. Either flag alone still
             // lets input through.
-            if (this.bxm.ue == false || this.bxm.agy == false) {
+            if (this.bxm.IsEnabled == false || this.bxm.IsFocused == false) {
                 tPoint = __dummyGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                 MousePoint = this.Data.GlobalData.ChartMath.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public string bxq;
         public bool bwc;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho cda;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cdz;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cjq;
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString enumText = null;
             
             // This returns before the clip region is set, so no unmatched clear call is made.
-            if (bxm.ue) {
+            if (bxm.IsEnabled) {
                 return ReturnValue;
             }
             
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint relativePoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             
             // The element ignores input while bxm.ue or bxm.agy is set.
-            if ((bxm.ue || bxm.agy)) {
+            if ((bxm.IsEnabled || bxm.IsFocused)) {
                 return ReturnValue;
             }
             relativePoint = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
@@ -949,7 +949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh) {
                 bwc = false;
             }
-            if (!bxm.ue || !bxm.agy) {
+            if (!bxm.IsEnabled || !bxm.IsFocused) {
                 if (relativePoint.X >= 0 & relativePoint.X <= Position.Extra1 & relativePoint.Y >= 0 & relativePoint.Y <= Position.Extra2) {
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg) {
                         // Both drag points start at the press position, so the first move measures

@@ -12,7 +12,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         public long bxp;
         public string bxq;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwj;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle bwk;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cvs;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cvt;
@@ -587,7 +587,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
         // While bxm.ue is set, nothing is drawn. Otherwise the method still returns false at the
         // end, so this element never asks to blink.
-        if ( bxm.ue == true )
+        if ( bxm.IsEnabled == true )
         {
             AnimBlink = false;
             return AnimBlink;

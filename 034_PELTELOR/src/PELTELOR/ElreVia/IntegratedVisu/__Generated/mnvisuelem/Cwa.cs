@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public bool cxb;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cxc bwu;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
         
         /// <summary>
         /// The constructor resets all state through arm, which calls __init. A new instance
@@ -543,7 +543,7 @@ public void SetErrorText(string stError)
             System.Int16 x = 0;
             System.Int16 y = 0;
             System.Int32 count = 0;
-            bool cond = this.bxm.ue;
+            bool cond = this.bxm.IsEnabled;
             if(!cond) {
                 paintContext = this.Data.PaintBuffer;
                 this.byk(this.Position, elementGeometry, GlobalContext);
@@ -640,7 +640,7 @@ public void SetErrorText(string stError)
                                 text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit27);
                             }
                         }
-                        cond = this.bxm.agy;
+                        cond = this.bxm.IsFocused;
                         if(cond) {
                             cond = (__IecString.__LEN(this.bwu.bwr) > 0);
                             if(cond) {
@@ -830,7 +830,7 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             // A control that is invisible (ue) or locked (agy) ignores all input and keeps its
             // outputs unchanged.
-            System.Boolean check = !((this.bxm.ue || this.bxm.agy));
+            System.Boolean check = !((this.bxm.IsEnabled || this.bxm.IsFocused));
             if(!check) {
                 return HandleInput;
             }
@@ -1060,7 +1060,7 @@ public void SetErrorText(string stError)
             bool ff = false;
             global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper wrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = this.Position;
-            System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), this.bxm.ue, this.bxm.agy, false, wrapper, geometry, GlobalContext);
+            System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), this.bxm.IsEnabled, this.bxm.IsFocused, false, wrapper, geometry, GlobalContext);
             this.LastIndex = wrapper.value;
             ElementInfo = info;
             return ElementInfo;

@@ -393,9 +393,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 3812933378L, ref key, ref value))
                     HelpElement.ChangeFlags = Convert.ToInt32(value);
                 if (TryRead(values, 2880254039L, ref key, ref value))
-                    DataBinder.Source.ue = (bool)value;
+                    DataBinder.Source.IsEnabled = (bool)value;
                 if (TryRead(values, 2496894244L, ref key, ref value))
-                    DataBinder.Source.agy = (bool)value;
+                    DataBinder.Source.IsFocused = (bool)value;
                 if (TryRead(values, 1992176533L, ref key, ref value))
                     DataBinder.ChangeMask = Convert.ToInt32(value);
                 if (TryRead(values, 2831247615L, ref key, ref value))

@@ -714,13 +714,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     DataBinder.Source.ue = ((bool)(value));
+     DataBinder.Source.IsEnabled = ((bool)(value));
     }
     id = 2496894244L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     DataBinder.Source.agy = ((bool)(value));
+     DataBinder.Source.IsFocused = ((bool)(value));
     }
     id = 1992176533L;
     if (values.ContainsKey(id))

@@ -452,13 +452,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				ChildElement.Source.ue = (IECBOOL)(bool)val;
+				ChildElement.Source.IsEnabled = (IECBOOL)(bool)val;
 			}
 			id = (IECDWORD)2496894244;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				ChildElement.Source.agy = (IECBOOL)(bool)val;
+				ChildElement.Source.IsFocused = (IECBOOL)(bool)val;
 			}
 			id = (IECDWORD)1992176533;
 			if (values.ContainsKey(id))

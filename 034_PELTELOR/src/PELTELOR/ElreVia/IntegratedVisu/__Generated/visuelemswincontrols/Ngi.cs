@@ -418,12 +418,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 2880254039L; // KeyEvent.modifier.shift
     if (values.ContainsKey (key)) {
      value = values [key];
-     ChildElement.Source.ue = (bool)value;
+     ChildElement.Source.IsEnabled = (bool)value;
     }
     key = 2496894244L; // KeyEvent.modifier.control
     if (values.ContainsKey (key)) {
      value = values [key];
-     ChildElement.Source.agy = (bool)value;
+     ChildElement.Source.IsFocused = (bool)value;
     }
     key = 1992176533L; // KeyEvent.keycode
     if (values.ContainsKey (key)) {

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		//
 		// Method hzm
 		//
-		public virtual void hzm(IDrawContext drawContext, Afc position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void hzm(IDrawContext drawContext, PlotVector position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 
 		}
 

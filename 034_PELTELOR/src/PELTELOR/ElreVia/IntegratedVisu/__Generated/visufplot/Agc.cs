@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
 	public class Agc : Afv {
 
-		public Afc iam;
-		public Afc ian;
+		public PlotVector iam;
+		public PlotVector ian;
 		public Agd iao;
 		public IPen ias;
 
@@ -15,8 +15,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
 		public virtual void __init (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __GLOBAL = (__GlobalContext) GlobalContext;
-			this.iam = new Afc(GlobalContext); 
-			this.ian = new Afc(GlobalContext); 
+			this.iam = new PlotVector(GlobalContext); 
+			this.ian = new PlotVector(GlobalContext); 
 			this.iao = new Agd(GlobalContext); 
 			// ias must refer to iao, so it is set after iao is created.
 			this.ias = (IPen) this.iao; 
@@ -31,8 +31,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Agc agc = (Agc) obj;
-			this.iam = (Afc) agc.iam.__getDeepCopy(GlobalContext);
-			this.ian = (Afc) agc.ian.__getDeepCopy(GlobalContext);
+			this.iam = (PlotVector) agc.iam.__getDeepCopy(GlobalContext);
+			this.ian = (PlotVector) agc.ian.__getDeepCopy(GlobalContext);
 			this.iao = (Agd) agc.iao.__getDeepCopy(GlobalContext);
 			// ias is copied as a reference while iao is deep-copied, so after a copy ias still
 			// points at the source's pen, not the copy's own iao.
@@ -56,10 +56,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// A 2-pixel offset gives diagonals (2, 2) and (2, -2), so each stroke is 4 pixels wide
 			// and 4 pixels tall.
 			float offset = 2.0f;
-			this.iam.hxh = (float) offset;
-			this.iam.hxi = (float) offset;
-			this.ian.hxh = (float) offset;
-			this.ian.hxi = (float) -offset;
+			this.iam.X = (float) offset;
+			this.iam.Y = (float) offset;
+			this.ian.X = (float) offset;
+			this.ian.Y = (float) -offset;
 			// The pen takes its width and style from the settings' pen configuration; Initialize
 			// must run before hzm draws.
 			this.ias.ApplyConfig((IVisuStructPenConfig) settings.hyr, GlobalContext);
@@ -69,15 +69,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		//
 		// Method hzm
 		//
-		public virtual void hzm(IDrawContext drawContext, Afc position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void hzm(IDrawContext drawContext, PlotVector position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __GLOBAL = (__GlobalContext) GlobalContext;
 			// The colour is set on every call, so each mark can take the colour of its own data
 			// value.
 			this.ias.SetColor(color, GlobalContext);
 			// Each stroke runs through position, from one end of the diagonal to the other, which
 			// gives the two lines of the X.
-			drawContext.DrawLine(this.ias, (IVisuStructVector) __GLOBAL.Visufplot.iat(position, this.iam, GlobalContext), (IVisuStructVector) __GLOBAL.Visufplot.iai(position, this.iam, GlobalContext), GlobalContext);
-			drawContext.DrawLine(this.ias, (IVisuStructVector) __GLOBAL.Visufplot.iat(position, this.ian, GlobalContext), (IVisuStructVector) __GLOBAL.Visufplot.iai(position, this.ian, GlobalContext), GlobalContext);
+			drawContext.DrawLine(this.ias, (IVisuStructVector) __GLOBAL.Visufplot.VectorSub(position, this.iam, GlobalContext), (IVisuStructVector) __GLOBAL.Visufplot.VectorAdd(position, this.iam, GlobalContext), GlobalContext);
+			drawContext.DrawLine(this.ias, (IVisuStructVector) __GLOBAL.Visufplot.VectorSub(position, this.ian, GlobalContext), (IVisuStructVector) __GLOBAL.Visufplot.VectorAdd(position, this.ian, GlobalContext), GlobalContext);
 
 		}
 

@@ -57,10 +57,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			
 			int count = 0;
 			IPlotData data = null;
-			Afc lastPoint = new Afc(GlobalContext);
+			PlotVector lastPoint = new PlotVector(GlobalContext);
 			int index = 0;
-			Afc dataPoint = new Afc(GlobalContext);
-			Afc point = new Afc(GlobalContext);
+			PlotVector dataPoint = new PlotVector(GlobalContext);
+			PlotVector point = new PlotVector(GlobalContext);
 			long color = 0L;
 			// An empty data set draws nothing, so GetDataPoint is never called with index 0 on no
 			// data.
@@ -68,23 +68,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			if (!(((int) 0 == count))) {
 				data = settings.hyq;
 				// Point 0 is used only as the reference position and never gets a mark itself.
-				lastPoint = (Afc) __GLOBAL.Visufplot.iba(area, (Afc) data.GetDataPoint((int) 0, GlobalContext), GlobalContext);
+				lastPoint = (PlotVector) __GLOBAL.Visufplot.iba(area, (PlotVector) data.GetDataPoint((int) 0, GlobalContext), GlobalContext);
 				index = (int) 1;
 				for (; !(index > count - (int) 1)
 				;index = index + (int) 1) {
-					dataPoint = (Afc) data.GetDataPoint((int) index, GlobalContext);
-					point = (Afc) __GLOBAL.Visufplot.iba(area, dataPoint, GlobalContext);
+					dataPoint = (PlotVector) data.GetDataPoint((int) index, GlobalContext);
+					point = (PlotVector) __GLOBAL.Visufplot.iba(area, dataPoint, GlobalContext);
 					// A mark is drawn only when the point is at least ibd away from the last
 					// marked one, and the last point always gets a mark; with one data point the
 					// loop does not run and nothing is drawn.
-					if (__GLOBAL.Visufplot.ibc(__GLOBAL.Visufplot.iat(lastPoint, point, GlobalContext), GlobalContext) >= __GLOBAL.Visufplot.Agg.ibd || (index + (int) 1 >= count)) {
+					if (__GLOBAL.Visufplot.VectorLength(__GLOBAL.Visufplot.VectorSub(lastPoint, point, GlobalContext), GlobalContext) >= __GLOBAL.Visufplot.Agg.ibd || (index + (int) 1 >= count)) {
 						// The colour comes from the point's y value through the settings, masked
 						// to 32 bits.
-						color = (long) (__GLOBAL.Visufplot.ibe((float) dataPoint.hxi, settings, GlobalContext) & 4294967295L);
+						color = (long) (__GLOBAL.Visufplot.ibe((float) dataPoint.Y, settings, GlobalContext) & 4294967295L);
 						this.hzp.hzm(drawContext, point, color, GlobalContext);
 						// The reference moves only when a mark is drawn, so the spacing is
 						// measured from the last drawn mark, not the previous point.
-						lastPoint = (Afc) point.__getDeepCopy(GlobalContext);
+						lastPoint = (PlotVector) point.__getDeepCopy(GlobalContext);
 					}
 				}
 			}

@@ -255,8 +255,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          end = (PlotVector)end.__getDeepCopy(GlobalContext);
          PlotVector direction = new PlotVector(GlobalContext);
          PlotVector arrowVector = new PlotVector(GlobalContext);
-         Qeg rotation = new Qeg(GlobalContext);
-         Qeg counterRotation = new Qeg(GlobalContext);
+         Matrix2x2 rotation = new Matrix2x2(GlobalContext);
+         Matrix2x2 counterRotation = new Matrix2x2(GlobalContext);
          PlotVector[] points;
          int[] dimensions = {3};
          points = __Generated.__Predefined.__ArrayCopy.__CREATE_39(dimensions, GlobalContext);
@@ -266,11 +266,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          direction = (PlotVector)context.Visufplot.VectorSub(end, start, GlobalContext);
          // The arrow vector is derived from the axis direction and arrowLength.
          arrowVector = (PlotVector)context.Visufplot.qjv(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
-         rotation = (Qeg)context.Visufplot.RotationMatrix((float)arrowAngle, GlobalContext);
-         counterRotation = (Qeg)context.Visufplot.RotationMatrix((float)(0.0f - arrowAngle), GlobalContext);
+         rotation = (Matrix2x2)context.Visufplot.RotationMatrix((float)arrowAngle, GlobalContext);
+         counterRotation = (Matrix2x2)context.Visufplot.RotationMatrix((float)(0.0f - arrowAngle), GlobalContext);
          points[0] = (PlotVector)((PlotVector)end).__getDeepCopy(GlobalContext);
-         points[1] = (PlotVector)context.Visufplot.VectorAdd(end, rotation.qeh(arrowVector, GlobalContext), GlobalContext);
-         points[2] = (PlotVector)context.Visufplot.VectorAdd(end, counterRotation.qeh(arrowVector, GlobalContext), GlobalContext);
+         points[1] = (PlotVector)context.Visufplot.VectorAdd(end, rotation.Apply(arrowVector, GlobalContext), GlobalContext);
+         points[2] = (PlotVector)context.Visufplot.VectorAdd(end, counterRotation.Apply(arrowVector, GlobalContext), GlobalContext);
          drawContext.FillPolygon(pen.GetBrush(GlobalContext), (IVisuStructVector[])points, 3, GlobalContext);
       }
       

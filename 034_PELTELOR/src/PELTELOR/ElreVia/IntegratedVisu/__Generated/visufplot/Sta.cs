@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     public class Sta : IPlotAxis3, IPlotAxis2, IPlotAxis, Sbe, IPlotAxisConfigurationProvider {
         public Rgo rjo;
         
-        public Qpm rjp;
+        public PlotVector rjp;
         
         public float rjq;
         
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             this.rjo = new Rgo(GlobalContext);
-            this.rjp = new Qpm(GlobalContext);
+            this.rjp = new PlotVector(GlobalContext);
             this.rjq = 0;
             this.qsu = null;
             this.sry = 0;
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
             Sta __src_obj = ((Sta)(obj));
             this.rjo = ((Rgo)(__src_obj.rjo.__getDeepCopy(GlobalContext)));
-            this.rjp = ((Qpm)(__src_obj.rjp.__getDeepCopy(GlobalContext)));
+            this.rjp = ((PlotVector)(__src_obj.rjp.__getDeepCopy(GlobalContext)));
             this.rjq = __src_obj.rjq;
             this.qsu = __src_obj.qsu;
             this.sry = __src_obj.sry;
@@ -172,9 +172,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual float GlobalToAxis(IVisuStructVector qqv, IGlobalContext GlobalContext) {
-            qqv = ((Qpm)(((Qpm)(qqv)).__getDeepCopy(GlobalContext)));
+            qqv = ((PlotVector)(((PlotVector)(qqv)).__getDeepCopy(GlobalContext)));
             float GlobalToAxis;
-            GlobalToAxis = ((float)(this.GlobalToAxis2(((Qpm)(qqv)), GlobalContext)));
+            GlobalToAxis = ((float)(this.GlobalToAxis2(((PlotVector)(qqv)), GlobalContext)));
             return GlobalToAxis;
         }
         
@@ -238,27 +238,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// corners are a scaled vector built from the line direction and rrg, rotated by +rrh and
         /// -rrh and added to qxr. The brush comes from the same pen.
         /// </summary>
-        public virtual void axf(IDrawContext qqd, IPen qqe, Qpm qxq, Qpm qxr, float rrg, float rrh, IGlobalContext GlobalContext) {
+        public virtual void axf(IDrawContext qqd, IPen qqe, PlotVector qxq, PlotVector qxr, float rrg, float rrh, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            qxq = ((Qpm)(qxq.__getDeepCopy(GlobalContext)));
-            qxr = ((Qpm)(qxr.__getDeepCopy(GlobalContext)));
-            Qpm direction = new Qpm(GlobalContext);
-            Qpm scaledUnit = new Qpm(GlobalContext);
+            qxq = ((PlotVector)(qxq.__getDeepCopy(GlobalContext)));
+            qxr = ((PlotVector)(qxr.__getDeepCopy(GlobalContext)));
+            PlotVector direction = new PlotVector(GlobalContext);
+            PlotVector scaledUnit = new PlotVector(GlobalContext);
             Rlu rotationLeft = new Rlu(GlobalContext);
             Rlu rotationRight = new Rlu(GlobalContext);
-            Qpm[] arrowHead;
+            PlotVector[] arrowHead;
             int[] __size_arrowHead = new int[1];
             __size_arrowHead[0] = 3;
             arrowHead = __ArrayCopy.__CREATE_42(__size_arrowHead, GlobalContext);
-            arrowHead[0] = new Qpm(GlobalContext);
-            arrowHead[1] = new Qpm(GlobalContext);
-            arrowHead[2] = new Qpm(GlobalContext);
+            arrowHead[0] = new PlotVector(GlobalContext);
+            arrowHead[1] = new PlotVector(GlobalContext);
+            arrowHead[2] = new PlotVector(GlobalContext);
             qqd.DrawLine(qqe, ((IVisuStructVector)(qxq)), ((IVisuStructVector)(qxr)), GlobalContext);
             direction = __context.Visufplot.VectorSub(qxr, qxq, GlobalContext);
             scaledUnit = __context.Visufplot.rri(__context.Visufplot.VectorScale(__context.Visufplot.VectorNormalize(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
             rotationLeft = __context.Visufplot.RotationMatrix(rrh, GlobalContext);
             rotationRight = __context.Visufplot.RotationMatrix((0 - rrh), GlobalContext);
-            arrowHead[0] = ((Qpm)(qxr.__getDeepCopy(GlobalContext)));
+            arrowHead[0] = ((PlotVector)(qxr.__getDeepCopy(GlobalContext)));
             arrowHead[1] = __context.Visufplot.VectorAdd(qxr, rotationLeft.rlv(scaledUnit, GlobalContext), GlobalContext);
             arrowHead[2] = __context.Visufplot.VectorAdd(qxr, rotationRight.rlv(scaledUnit, GlobalContext), GlobalContext);
             qqd.FillPolygon(qqe.GetBrush(GlobalContext), arrowHead, ((short)(3)), GlobalContext);
@@ -274,8 +274,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// The vector is copied, so later changes to the caller's object do not move the axis.
         /// </summary>
         public virtual void SetPos(IVisuStructVector ui, IGlobalContext GlobalContext) {
-            ui = ((Qpm)(((Qpm)(ui)).__getDeepCopy(GlobalContext)));
-            this.rjp = ((Qpm)(((Qpm)(ui)).__getDeepCopy(GlobalContext)));
+            ui = ((PlotVector)(((PlotVector)(ui)).__getDeepCopy(GlobalContext)));
+            this.rjp = ((PlotVector)(((PlotVector)(ui)).__getDeepCopy(GlobalContext)));
         }
         
         public virtual IBrush GetLabelBrush(IGlobalContext GlobalContext) {
@@ -305,8 +305,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual IVisuStructVector GetPos(IGlobalContext GlobalContext) {
-            IVisuStructVector GetPos = new Qpm(GlobalContext);
-            GetPos = ((Qpm)(this.rjp.__getDeepCopy(GlobalContext)));
+            IVisuStructVector GetPos = new PlotVector(GlobalContext);
+            GetPos = ((PlotVector)(this.rjp.__getDeepCopy(GlobalContext)));
             return GetPos;
         }
         
@@ -343,8 +343,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// affect the position.
         /// </summary>
         public virtual IVisuStructVector AxisToGlobal(float ryd, IGlobalContext GlobalContext) {
-            IVisuStructVector AxisToGlobal = new Qpm(GlobalContext);
-            AxisToGlobal = ((Qpm)(this.AxisToGlobal2(__ConversionFunctions.REAL_TO_LINT(ryd), GlobalContext)));
+            IVisuStructVector AxisToGlobal = new PlotVector(GlobalContext);
+            AxisToGlobal = ((PlotVector)(this.AxisToGlobal2(__ConversionFunctions.REAL_TO_LINT(ryd), GlobalContext)));
             return AxisToGlobal;
         }
         
@@ -356,15 +356,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// Axis type 0 gives the unit vector (1, 0); every other type gives (0, -1). GetDelta,
         /// GlobalToAxis2 and DrawDescription all depend on this direction.
         /// </summary>
-        public virtual Qpm rmc(IGlobalContext GlobalContext) {
-            Qpm rmc = new Qpm(GlobalContext);
+        public virtual PlotVector rmc(IGlobalContext GlobalContext) {
+            PlotVector rmc = new PlotVector(GlobalContext);
             if ((0 == this.rjo.rgp)) {
-                rmc.qpn = 1;
-                rmc.qpo = 0;
+                rmc.X = 1;
+                rmc.Y = 0;
             }
             else {
-                rmc.qpn = 0;
-                rmc.qpo = (0 - 1);
+                rmc.X = 0;
+                rmc.Y = (0 - 1);
             }
             return rmc;
         }
@@ -396,10 +396,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual IVisuStructVector GetOrigin(IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            IVisuStructVector GetOrigin = new Qpm(GlobalContext);
+            IVisuStructVector GetOrigin = new PlotVector(GlobalContext);
             long span = 0;
             float ratio = 0F;
-            Qpm delta = new Qpm(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
             span = (this.sry - this.srz);
             // A zero span (min equals max) puts the origin at the axis start instead of dividing
             // by zero.
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             else {
                 ratio = ((float)((((double)(this.sry)) / ((double)(span)))));
             }
-            delta = ((Qpm)(this.GetDelta(GlobalContext)));
+            delta = ((PlotVector)(this.GetDelta(GlobalContext)));
             GetOrigin = __context.Visufplot.VectorAdd(this.rjp, __context.Visufplot.VectorScale(delta, ratio, GlobalContext), GlobalContext);
             return GetOrigin;
         }
@@ -420,8 +420,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual IVisuStructVector GetDelta(IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            IVisuStructVector GetDelta = new Qpm(GlobalContext);
-            Qpm unit = new Qpm(GlobalContext);
+            IVisuStructVector GetDelta = new PlotVector(GlobalContext);
+            PlotVector unit = new PlotVector(GlobalContext);
             unit = this.rmc(GlobalContext);
             GetDelta = __context.Visufplot.VectorMultiply(this.rjq, unit, GlobalContext);
             return GetDelta;
@@ -443,12 +443,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual IVisuStructVector AxisToGlobal2(long cem, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            IVisuStructVector AxisToGlobal2 = new Qpm(GlobalContext);
-            Qpm delta = new Qpm(GlobalContext);
+            IVisuStructVector AxisToGlobal2 = new PlotVector(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
             long offset = 0;
             long range = 0;
             float ratio = 0F;
-            delta = ((Qpm)(this.GetDelta(GlobalContext)));
+            delta = ((PlotVector)(this.GetDelta(GlobalContext)));
             offset = (cem - this.sry);
             range = this.GetRange2(GlobalContext);
             // With an empty range, the untouched default vector is returned instead of dividing by
@@ -471,7 +471,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void Initialize2(IVisuStructPlotAxisConfig qsn, IDisplayDriver qss, IGlobalContext GlobalContext) {
             qsn = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
-            Qpm pos = new Qpm(GlobalContext);
+            PlotVector pos = new PlotVector(GlobalContext);
             this.Initialize(((Rgo)(qsn)), pos, 0F, qss, GlobalContext);
         }
         
@@ -483,25 +483,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void DrawAxis(IDrawContext qqd, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            Qpm pos = new Qpm(GlobalContext);
-            Qpm delta = new Qpm(GlobalContext);
-            pos = ((Qpm)(this.GetPos(GlobalContext)));
-            delta = ((Qpm)(this.GetDelta(GlobalContext)));
+            PlotVector pos = new PlotVector(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
+            pos = ((PlotVector)(this.GetPos(GlobalContext)));
+            delta = ((PlotVector)(this.GetDelta(GlobalContext)));
             // The axis is drawn from pos to pos + delta, with the arrowhead at the far end, using
             // the axis line pen rke.
             this.axf(qqd, this.rke, pos, __context.Visufplot.VectorAdd(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
         }
         
-        public virtual void Initialize(Rgo qsn, Qpm qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
+        public virtual void Initialize(Rgo qsn, PlotVector qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             qsn = ((Rgo)(qsn.__getDeepCopy(GlobalContext)));
-            qpl = ((Qpm)(qpl.__getDeepCopy(GlobalContext)));
+            qpl = ((PlotVector)(qpl.__getDeepCopy(GlobalContext)));
             Qrg penConfig = new Qrg(GlobalContext);
             // rjo must be assigned from qsn before SetConfig runs at the end, because SetConfig
             // only accepts a config whose axis type equals the stored one; after __init the stored
             // config is a fresh Rgo whose type need not match.
             this.rjo = ((Rgo)(qsn.__getDeepCopy(GlobalContext)));
-            this.rjp = ((Qpm)(qpl.__getDeepCopy(GlobalContext)));
+            this.rjp = ((PlotVector)(qpl.__getDeepCopy(GlobalContext)));
             // Range starts empty at 0..0; until SetRange or SetRange2 succeeds, AxisToGlobal2
             // returns a default vector and GlobalToAxis2 returns the minimum.
             this.rjq = qtp;
@@ -528,22 +528,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void DrawDescription(IDrawContext qqd, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            Qpm textPos = new Qpm(GlobalContext);
-            Qpm delta = new Qpm(GlobalContext);
-            Qpm offset = new Qpm(GlobalContext);
+            PlotVector textPos = new PlotVector(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
+            PlotVector offset = new PlotVector(GlobalContext);
             bool textFlag = false;
             IDrawContext2 drawContext2 = null;
             bool hasDrawContext2 = false;
             if (this.rjo.rhl) {
-                delta = ((Qpm)(this.GetDelta(GlobalContext)));
+                delta = ((PlotVector)(this.GetDelta(GlobalContext)));
                 if ((1 == this.GetAxisType(GlobalContext))) {
-                    offset.qpn = 5;
-                    offset.qpo = 0;
+                    offset.X = 5;
+                    offset.Y = 0;
                     textPos = __context.Visufplot.VectorAdd(__context.Visufplot.VectorAdd(this.rjp, delta, GlobalContext), offset, GlobalContext);
                 }
                 else {
-                    offset.qpn = 50;
-                    offset.qpo = 15;
+                    offset.X = 50;
+                    offset.Y = 15;
                     textPos = __context.Visufplot.VectorSub(__context.Visufplot.VectorAdd(this.rjp, delta, GlobalContext), offset, GlobalContext);
                 }
                 hasDrawContext2 = (!((drawContext2 = (qqd as IDrawContext2)) == null));
@@ -627,9 +627,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual long GlobalToAxis2(IVisuStructVector qqv, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            qqv = ((Qpm)(((Qpm)(qqv)).__getDeepCopy(GlobalContext)));
+            qqv = ((PlotVector)(((PlotVector)(qqv)).__getDeepCopy(GlobalContext)));
             long GlobalToAxis2 = 0;
-            Qpm unit = new Qpm(GlobalContext);
+            PlotVector unit = new PlotVector(GlobalContext);
             double projection = 0F;
             double length = 0F;
             double ratio = 0F;
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A zero length skips the division, and the result is 0 whatever the minimum is.
             if ((length != 0)) {
                 unit = this.rmc(GlobalContext);
-                projection = __context.Visufplot.VectorDot(unit, __context.Visufplot.VectorSub(((Qpm)(qqv)), this.rjp, GlobalContext), GlobalContext);
+                projection = __context.Visufplot.VectorDot(unit, __context.Visufplot.VectorSub(((PlotVector)(qqv)), this.rjp, GlobalContext), GlobalContext);
                 ratio = (projection / length);
                 range = this.GetRange2(GlobalContext);
                 // The result is converted to LINT, so the fraction of a value between whole axis

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public Rtf rwf;
         
-        public Rce rwg;
+        public PlotVector rwg;
         
         public float rwh;
         
@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             this.rwf = new Rtf(GlobalContext);
-            this.rwg = new Rce(GlobalContext);
+            this.rwg = new PlotVector(GlobalContext);
             this.rwh = 0;
             this.rfn = null;
             this.tem = 0;
@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // source's references, so after a move they still point at the source's objects, not
             // at the new copy's rwk..rwq.
             this.rwf = ((Rtf)(source.rwf.__getDeepCopy(GlobalContext)));
-            this.rwg = ((Rce)(source.rwg.__getDeepCopy(GlobalContext)));
+            this.rwg = ((PlotVector)(source.rwg.__getDeepCopy(GlobalContext)));
             this.rwh = ((float)(source.rwh));
             this.rfn = (source.rfn);
             this.tem = source.tem;
@@ -171,9 +171,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual float GlobalToAxis(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            point = ((Rce)(((Rce)(point)).__getDeepCopy(GlobalContext)));
+            point = ((PlotVector)(((PlotVector)(point)).__getDeepCopy(GlobalContext)));
             float result = 0;
-            result = ((float)(((float)(this.GlobalToAxis2(((Rce)(point)), GlobalContext)))));
+            result = ((float)(((float)(this.GlobalToAxis2(((PlotVector)(point)), GlobalContext)))));
             return result;
         }
         
@@ -231,21 +231,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// brush. arrowLength sets how far back from the tip the head reaches; arrowWidth is passed
         /// to the rotations of that back vector, one with each sign, to give the two base corners.
         /// </summary>
-        public virtual void axf(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pen, Rce start, Rce end, float arrowLength, float arrowWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void axf(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pen, PlotVector start, PlotVector end, float arrowLength, float arrowWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            start = ((Rce)(start.__getDeepCopy(GlobalContext)));
-            end = ((Rce)(end.__getDeepCopy(GlobalContext)));
-            Rce direction = new Rce(GlobalContext);
-            Rce arrowBase = new Rce(GlobalContext);
+            start = ((PlotVector)(start.__getDeepCopy(GlobalContext)));
+            end = ((PlotVector)(end.__getDeepCopy(GlobalContext)));
+            PlotVector direction = new PlotVector(GlobalContext);
+            PlotVector arrowBase = new PlotVector(GlobalContext);
             Ryl rotationLeft = new Ryl(GlobalContext);
             Ryl rotationRight = new Ryl(GlobalContext);
-            Rce[] points;
+            PlotVector[] points;
             int[] dimensions = new int[1];
             dimensions[0] = 3;
             points = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_43(dimensions, GlobalContext);
-            points[0] = new Rce(GlobalContext);
-            points[1] = new Rce(GlobalContext);
-            points[2] = new Rce(GlobalContext);
+            points[0] = new PlotVector(GlobalContext);
+            points[1] = new PlotVector(GlobalContext);
+            points[2] = new PlotVector(GlobalContext);
             drawContext.DrawLine(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen)(pen)), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(start)), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(end)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             direction = context.Visufplot.VectorSub(end, start, GlobalContext);
             arrowBase = context.Visufplot.sdv(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), arrowLength, GlobalContext), context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             rotationRight = context.Visufplot.RotationMatrix(0f - arrowWidth, GlobalContext);
             // The tip of the arrowhead sits exactly on the line end; the two rotated points form
             // its base.
-            points[0] = ((Rce)(end.__getDeepCopy(GlobalContext)));
+            points[0] = ((PlotVector)(end.__getDeepCopy(GlobalContext)));
             points[1] = context.Visufplot.VectorAdd(end, rotationLeft.rym(arrowBase, GlobalContext), GlobalContext);
             points[2] = context.Visufplot.VectorAdd(end, rotationRight.rym(arrowBase, GlobalContext), GlobalContext);
             drawContext.FillPolygon(pen.GetBrush(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(points)), ((short)(3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -266,8 +266,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual void SetPos(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            position = ((Rce)(((Rce)(position)).__getDeepCopy(GlobalContext)));
-            this.rwg = ((Rce)(((Rce)(position)).__getDeepCopy(GlobalContext)));
+            position = ((PlotVector)(((PlotVector)(position)).__getDeepCopy(GlobalContext)));
+            this.rwg = ((PlotVector)(((PlotVector)(position)).__getDeepCopy(GlobalContext)));
         }
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush GetLabelBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -296,8 +296,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new Rce(GlobalContext);
-            result = ((Rce)(this.rwg.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new PlotVector(GlobalContext);
+            result = ((PlotVector)(this.rwg.__getDeepCopy(GlobalContext)));
             return result;
         }
         
@@ -333,10 +333,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector AxisToGlobal(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new Rce(GlobalContext);
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new PlotVector(GlobalContext);
             // The float value goes through the integer overload, so it is converted to an integer
             // before it is placed on the axis.
-            result = ((Rce)(this.AxisToGlobal2(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(value), GlobalContext)));
+            result = ((PlotVector)(this.AxisToGlobal2(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(value), GlobalContext)));
             return result;
         }
         
@@ -348,15 +348,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// Unit direction of the axis: type 0 runs along +x; every other type runs along -y, that
         /// is upward on screen.
         /// </summary>
-        public virtual Rce ryt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            Rce result = new Rce(GlobalContext);
+        public virtual PlotVector ryt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PlotVector result = new PlotVector(GlobalContext);
             if ((0 == this.rwf.rtg)) {
-                result.rcf = 1;
-                result.rcg = 0;
+                result.X = 1;
+                result.Y = 0;
             }
             else {
-                result.rcf = 0;
-                result.rcg = -1;
+                result.X = 0;
+                result.Y = -1;
             }
             return result;
         }
@@ -379,10 +379,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector GetOrigin(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new Rce(GlobalContext);
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new PlotVector(GlobalContext);
             long span = 0;
             float fraction = 0;
-            Rce delta = new Rce(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
             span = (this.tem - this.ten);
             // Guards the division below; an axis with equal min and max has no usable scale.
             if ((span == 0)) {
@@ -395,8 +395,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // yields fraction 0, which puts the origin at the axis position.
                 fraction = ((float)(((float)((((double)(this.tem)) / ((double)(span)))))));
             }
-            delta = ((Rce)(this.GetDelta(GlobalContext)));
-            result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorAdd(this.rwg, context.Visufplot.VectorScale(((Rce)(delta)), fraction, GlobalContext), GlobalContext)));
+            delta = ((PlotVector)(this.GetDelta(GlobalContext)));
+            result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorAdd(this.rwg, context.Visufplot.VectorScale(((PlotVector)(delta)), fraction, GlobalContext), GlobalContext)));
             return result;
         }
         
@@ -406,20 +406,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector GetDelta(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new Rce(GlobalContext);
-            Rce unit = new Rce(GlobalContext);
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new PlotVector(GlobalContext);
+            PlotVector unit = new PlotVector(GlobalContext);
             unit = this.ryt(GlobalContext);
             result = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(context.Visufplot.VectorMultiply(this.rwh, unit, GlobalContext)));
             return result;
         }
         
-        public virtual void Initialize(Rtf config, Rce position, float length, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void Initialize(Rtf config, PlotVector position, float length, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             config = ((Rtf)(config.__getDeepCopy(GlobalContext)));
-            position = ((Rce)(position.__getDeepCopy(GlobalContext)));
+            position = ((PlotVector)(position.__getDeepCopy(GlobalContext)));
             Rdy penConfig = new Rdy(GlobalContext);
             this.rwf = ((Rtf)(config.__getDeepCopy(GlobalContext)));
-            this.rwg = ((Rce)(position.__getDeepCopy(GlobalContext)));
+            this.rwg = ((PlotVector)(position.__getDeepCopy(GlobalContext)));
             this.rwh = length;
             this.rfn = (displayDriver);
             // Initialize resets the range to 0..0; until SetRange or SetRange2 is called,
@@ -443,12 +443,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector AxisToGlobal2(long value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new Rce(GlobalContext);
-            Rce delta = new Rce(GlobalContext);
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new PlotVector(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
             long offset = 0;
             long range = 0;
             float fraction = 0;
-            delta = ((Rce)(this.GetDelta(GlobalContext)));
+            delta = ((PlotVector)(this.GetDelta(GlobalContext)));
             offset = (value - this.tem);
             range = this.GetRange2(GlobalContext);
             // With a zero range the result stays the fresh vector from its constructor instead of
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // Initialize2 places the axis at the default vector with length 0; SetPos and
             // SetLength have to follow before drawing or converting gives useful results.
             config = ((Rtf)(((Rtf)(config)).__getDeepCopy(GlobalContext)));
-            Rce position = new Rce(GlobalContext);
+            PlotVector position = new PlotVector(GlobalContext);
             this.Initialize(((Rtf)(config)), position, 0, displayDriver, GlobalContext);
         }
         
@@ -485,10 +485,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void DrawAxis(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            Rce start = new Rce(GlobalContext);
-            Rce delta = new Rce(GlobalContext);
-            start = ((Rce)(this.GetPos(GlobalContext)));
-            delta = ((Rce)(this.GetDelta(GlobalContext)));
+            PlotVector start = new PlotVector(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
+            start = ((PlotVector)(this.GetPos(GlobalContext)));
+            delta = ((PlotVector)(this.GetDelta(GlobalContext)));
             // The arrowhead is 10 units long; the value passed as its width is a context setting
             // divided by 7.
             this.axf(drawContext, this.rwv, start, context.Visufplot.VectorAdd(start, delta, GlobalContext), 10, ((float)((context.Visufplot.Rif.erg / 7d))), GlobalContext);
@@ -496,24 +496,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void DrawDescription(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            Rce textPos = new Rce(GlobalContext);
-            Rce delta = new Rce(GlobalContext);
-            Rce offset = new Rce(GlobalContext);
+            PlotVector textPos = new PlotVector(GlobalContext);
+            PlotVector delta = new PlotVector(GlobalContext);
+            PlotVector offset = new PlotVector(GlobalContext);
             bool drawFlag = false;
             PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext2 drawContext2;
             bool hasDrawContext2 = false;
             if (this.rwf.ruc) {
-                delta = ((Rce)(this.GetDelta(GlobalContext)));
+                delta = ((PlotVector)(this.GetDelta(GlobalContext)));
                 // Type 1 axes put the description 5 units to the right of the axis end. Other
                 // types put it 50 left and 15 above the end, since the offset is subtracted.
                 if ((1 == this.GetAxisType(GlobalContext))) {
-                    offset.rcf = 5;
-                    offset.rcg = 0;
+                    offset.X = 5;
+                    offset.Y = 0;
                     textPos = context.Visufplot.VectorAdd(context.Visufplot.VectorAdd(this.rwg, delta, GlobalContext), offset, GlobalContext);
                 }
                 else {
-                    offset.rcf = 50;
-                    offset.rcg = 15;
+                    offset.X = 50;
+                    offset.Y = 15;
                     textPos = context.Visufplot.VectorSub(context.Visufplot.VectorAdd(this.rwg, delta, GlobalContext), offset, GlobalContext);
                 }
                 drawContext2 = drawContext as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext2;
@@ -594,9 +594,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual long GlobalToAxis2(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            point = ((Rce)(((Rce)(point)).__getDeepCopy(GlobalContext)));
+            point = ((PlotVector)(((PlotVector)(point)).__getDeepCopy(GlobalContext)));
             long result = 0;
-            Rce unit = new Rce(GlobalContext);
+            PlotVector unit = new PlotVector(GlobalContext);
             double projection = 0;
             double length = 0;
             double fraction = 0;
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 unit = this.ryt(GlobalContext);
                 // Projects the offset from the axis position onto the unit direction, so a point
                 // off the axis line still maps to the value at its foot on the axis.
-                projection = context.Visufplot.sdp(unit, context.Visufplot.VectorSub(((Rce)(point)), this.rwg, GlobalContext), GlobalContext);
+                projection = context.Visufplot.sdp(unit, context.Visufplot.VectorSub(((PlotVector)(point)), this.rwg, GlobalContext), GlobalContext);
                 // The projection is in screen units, so dividing by the length gives the fraction
                 // of the range. The unit vector for a vertical axis points up (0, -1) because
                 // screen y grows downward.

@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// the box is filled with yfp and the text uses yfq; otherwise the text uses yfp. A null string
     /// or null renderer draws nothing.
     /// </summary>
-    public virtual void jyo(Xsy xvc, __IecString ow, Psj yfo, short qlk, IPen yfp, IPen yfq, bool xyf, bool xvd, IGlobalContext GlobalContext)  {
+    public virtual void jyo(IVisuPaintContext xvc, __IecString ow, Psj yfo, short qlk, IPen yfp, IPen yfq, bool xyf, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       yfo = ((Psj)(yfo.__getDeepCopy(GlobalContext)));
       ChildSlots textRect = new ChildSlots(GlobalContext);
@@ -255,17 +255,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           backgroundRect.qit.psl = ((float)(yfo.psl));
           backgroundRect.qiu.psk = ((float)(qlk));
           backgroundRect.qiu.psl = ((float)(textHeight));
-          drawContext = xvc.xtd(GlobalContext);
+          drawContext = xvc.GetDrawContext(GlobalContext);
           drawContext.FillRect(((IBrush)(brush)), ((IVisuStructRect)(backgroundRect)), GlobalContext);
           font.Color = ((long)((yfq.GetColor(GlobalContext) & 4294967295)));
         }
         else {
           font.Color = ((long)((yfp.GetColor(GlobalContext) & 4294967295)));
         }
-        renderer = xvc.xte(GlobalContext);
+        renderer = xvc.GetPen(GlobalContext);
         if ((((object)(renderer)) != globals.Visuelembase.Constants2.NullObject)) {
           renderer.rz(textRect, font, ow.value, false, (__ConversionFunctions.INT_TO_DWORD(0) | __ConversionFunctions.INT_TO_DWORD(0)), 
-              xvd, xvc.xsz(GlobalContext), xvc.xta(GlobalContext), GlobalContext);
+              xvd, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
         }
       }
     }
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       }
     }
     
-    public virtual void Paint(Xsy xvc, bool xvd, IGlobalContext GlobalContext) {
+    public virtual void Paint(IVisuPaintContext xvc, bool xvd, IGlobalContext GlobalContext) {
       if (this.pvs) {
         this.yfa(xvc, false, xvd, GlobalContext);
       }
@@ -295,16 +295,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// Approximate width of nmg in pixels using the current font. It returns 0 when no measurer is
     /// available; callers treat 0 as unmeasured.
     /// </summary>
-    public virtual short yec(Xsy xvc, __IecString nmg, IGlobalContext GlobalContext) {
+    public virtual short yec(IVisuPaintContext xvc, __IecString nmg, IGlobalContext GlobalContext) {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       short result = ((short)(0));
       short width = ((short)(0));
       IStringApproxMeasurer2 measurer = null;
       short[] fontData = null;
       bool measure = false;
-      measurer = xvc.xtc(GlobalContext);
+      measurer = xvc.GetTextMeasurer(GlobalContext);
       if ((((object)(measurer)) != globals.Visuelembase.Constants2.NullObject)) {
-        fontData = xvc.xtb(GlobalContext);
+        fontData = xvc.GetIndexes(GlobalContext);
         measure = true;
         if (measure) {
           ShortWrapper widthOut = new ShortWrapper(((short)(0)));
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       this.xvo = xvg;
     }
     
-    public virtual void xyl(Xsy xvc, IGlobalContext GlobalContext) {
+    public virtual void xyl(IVisuPaintContext xvc, IGlobalContext GlobalContext) {
       this.yfa(xvc, true, false, GlobalContext);
     }
     
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// Draws one of three fixed test squares picked by ygf. Other values draw a polygon with
     /// default corners.
     /// </summary>
-    public virtual void yef(Xsy xvc, short ygf, IGlobalContext GlobalContext)  {
+    public virtual void yef(IVisuPaintContext xvc, short ygf, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       FilledColorScheme fill = new FilledColorScheme(GlobalContext);
       ElementLook line = new ElementLook(GlobalContext);
@@ -464,8 +464,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         polygon.Items[3].X = ((short)(30));
         polygon.Items[3].Y = ((short)(130));
       }
-      renderer = xvc.xte(GlobalContext);
-      renderer.qj(polygon, 0, line, fill, true, xvc.xsz(GlobalContext), xvc.xta(GlobalContext), GlobalContext);
+      renderer = xvc.GetPen(GlobalContext);
+      renderer.qj(polygon, 0, line, fill, true, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
     }
     
     public virtual void xye(bool xyf, IGlobalContext GlobalContext) {
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       return result;
     }
     
-    public virtual void yei(Xsy xvc, short cbt, long ane, Pvc qlo, bool xvd, IGlobalContext GlobalContext)  {
+    public virtual void yei(IVisuPaintContext xvc, short cbt, long ane, Pvc qlo, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       VisuRectangle rect = new VisuRectangle(GlobalContext);
       Pwe brush = new Pwe(GlobalContext);
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// and ydm receive the scaled values of the first and last labelled major tick; ydp receives
     /// the widest label width.
     /// </summary>
-    public virtual void yfa(Xsy xvc, bool yfr, bool xvd, IGlobalContext GlobalContext)  {
+    public virtual void yfa(IVisuPaintContext xvc, bool yfr, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint axisStart = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint axisEnd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -1381,7 +1381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     /// <summary>
     /// Pen dashing values other than 0, 1 or 2 fall back to solid (0). The line width is always 1.
     /// </summary>
-    public virtual void pnr(Xsy xvc, float ygm, float ygn, float ygo, float ygp, IPen ptb, bool xvd, IGlobalContext GlobalContext)  {
+    public virtual void pnr(IVisuPaintContext xvc, float ygm, float ygn, float ygo, float ygp, IPen ptb, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
