@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             gyp = (PlotVector)gyp.__getDeepCopy(GlobalContext);
             
             PlotVector[] la_Points = null;
-            la_Points = __ArrayCopy.__CREATE_28(new System.Int32[]{3},GlobalContext);
+            la_Points = __ArrayCopy.__CREATE_44(new System.Int32[]{3},GlobalContext);
             la_Points[0] = new PlotVector(GlobalContext);
             la_Points[1] = new PlotVector(GlobalContext);
             la_Points[2] = new PlotVector(GlobalContext);

@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			_l_ArrayLimits[0] = 100;
 			// Buffer of 100 points; hbu must match its length, since Draw flushes a polygon once
 			// l_j reaches hbu.
-			_l_this.gzm = __Generated.__Predefined.__ArrayCopy.__CREATE_28(_l_ArrayLimits, GlobalContext);
+			_l_this.gzm = __Generated.__Predefined.__ArrayCopy.__CREATE_44(_l_ArrayLimits, GlobalContext);
 			int i, l_limit;
 			l_limit = 100;
 			for (i = 0; i < l_limit; i++)

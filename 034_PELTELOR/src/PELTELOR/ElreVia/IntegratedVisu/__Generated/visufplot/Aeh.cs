@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			int[] _l_ArrayLimits = new int[1];
 			_l_ArrayLimits[0] = 3;
 			// Exactly three points: previous point, corner, new point; hbu must stay 3 to match.
-			_l_this.gzm = __Generated.__Predefined.__ArrayCopy.__CREATE_28(_l_ArrayLimits, GlobalContext);
+			_l_this.gzm = __Generated.__Predefined.__ArrayCopy.__CREATE_44(_l_ArrayLimits, GlobalContext);
 			this.gzm[0] = new PlotVector(GlobalContext);
 			this.gzm[1] = new PlotVector(GlobalContext);
 			this.gzm[2] = new PlotVector(GlobalContext);

@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          Matrix2x2 counterRotation = new Matrix2x2(GlobalContext);
          PlotVector[] points;
          int[] dimensions = {3};
-         points = __Generated.__Predefined.__ArrayCopy.__CREATE_39(dimensions, GlobalContext);
+         points = __Generated.__Predefined.__ArrayCopy.__CREATE_44(dimensions, GlobalContext);
          points[0] = new PlotVector(GlobalContext);
          points[1] = new PlotVector(GlobalContext);
          points[2] = new PlotVector(GlobalContext);

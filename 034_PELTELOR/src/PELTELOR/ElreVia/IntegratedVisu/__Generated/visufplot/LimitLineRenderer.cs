@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             int i;
             int[] dimensions = new int[1];
             dimensions[0] = 100;
-            self.points = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_28(dimensions, GlobalContext);
+            self.points = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(dimensions, GlobalContext);
             i = 0;
             for (; i < 100; i++) {
                 points[i] = new PlotVector(GlobalContext);

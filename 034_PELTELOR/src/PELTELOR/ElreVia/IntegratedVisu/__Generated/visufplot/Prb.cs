@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		{
 			base.__init(GlobalContext);
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(new int[] { 3}, GlobalContext);
+			poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(new int[] { 3}, GlobalContext);
 			poq[0] = new PlotVector(GlobalContext);
 			poq[1] = new PlotVector(GlobalContext);
 			poq[2] = new PlotVector(GlobalContext);

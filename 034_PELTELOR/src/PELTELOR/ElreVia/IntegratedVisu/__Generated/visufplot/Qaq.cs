@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			start = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
 			end = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
-			PlotVector[] linePoints = __ArrayCopy.__CREATE_39(new int[] {2},GlobalContext);
+			PlotVector[] linePoints = __ArrayCopy.__CREATE_44(new int[] {2},GlobalContext);
 			linePoints[0] = new PlotVector(GlobalContext);
 			linePoints[1] = new PlotVector(GlobalContext);
 			linePoints[0] = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			start = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
 			end = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
-			PlotVector[] linePoints = __ArrayCopy.__CREATE_39(new int[] {2},GlobalContext);
+			PlotVector[] linePoints = __ArrayCopy.__CREATE_44(new int[] {2},GlobalContext);
 			linePoints[0] = new PlotVector(GlobalContext);
 			linePoints[1] = new PlotVector(GlobalContext);
 			linePoints[0] = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);

@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PlotVector[] arrowHead;
             int[] __size_arrowHead = new int[1];
             __size_arrowHead[0] = 3;
-            arrowHead = __ArrayCopy.__CREATE_42(__size_arrowHead, GlobalContext);
+            arrowHead = __ArrayCopy.__CREATE_44(__size_arrowHead, GlobalContext);
             arrowHead[0] = new PlotVector(GlobalContext);
             arrowHead[1] = new PlotVector(GlobalContext);
             arrowHead[2] = new PlotVector(GlobalContext);

@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PlotVector[] points;
             int[] dimensions = new int[1];
             dimensions[0] = 3;
-            points = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_43(dimensions, GlobalContext);
+            points = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(dimensions, GlobalContext);
             points[0] = new PlotVector(GlobalContext);
             points[1] = new PlotVector(GlobalContext);
             points[2] = new PlotVector(GlobalContext);

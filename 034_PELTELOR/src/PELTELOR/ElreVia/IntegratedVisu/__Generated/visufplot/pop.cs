@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			// 101 slots: up to pov (98) points plus two slots for the closing fill corners at por
 			// and por+1.
 			j[0] = 101;
-			l.poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(j, GlobalContext);
+			l.poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(j, GlobalContext);
 			i = 0;
 			for (; i < 101; i++) {
 				this.poq[i] = new PlotVector(GlobalContext);
