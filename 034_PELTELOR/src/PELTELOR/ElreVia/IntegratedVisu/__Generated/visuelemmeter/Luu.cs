@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.llt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lyx) reference.llt.__getDeepCopy(GlobalContext);
 			this.lmb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmc) reference.lmb.__getDeepCopy(GlobalContext);
 			this.kxh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lzg) reference.kxh.__getDeepCopy(GlobalContext);
-			this.ltm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Mfc) reference.ltm.__getDeepCopy(GlobalContext);
+			this.ltm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Ltu) reference.ltm.__getDeepCopy(GlobalContext);
 			// izi and lle are assigned directly rather than through __getDeepCopy like mff, lmp
 			// and mfu.
 			this.izi = reference.izi;

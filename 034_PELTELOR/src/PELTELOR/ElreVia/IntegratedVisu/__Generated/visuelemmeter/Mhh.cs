@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 
     public class Mhh : Mhi, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
     {
-        public Mfc ltm;
+        public Ltu ltm;
         public Mgr lmp;
         public Mgs mfu;
 
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             base.__init(GlobalContext);
             __GlobalContext myGlobalContext = ((__GlobalContext)(GlobalContext));
-            this.ltm = new Mfc(GlobalContext);
+            this.ltm = new Ltu(GlobalContext);
             this.lmp = new Mgr(GlobalContext);
             this.mfu = new Mgs(GlobalContext);
         }
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.mff = ((Mhu)(other.mff.__getDeepCopy(GlobalContext)));
             this.izi = other.izi;
             this.izj = other.izj;
-            this.ltm = ((Mfc)(other.ltm.__getDeepCopy(GlobalContext)));
+            this.ltm = ((Ltu)(other.ltm.__getDeepCopy(GlobalContext)));
             this.lmp = ((Mgr)(other.lmp.__getDeepCopy(GlobalContext)));
             this.mfu = ((Mgs)(other.mfu.__getDeepCopy(GlobalContext)));
         }

@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		this.llt= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lyx) __instanceToBeCopied.llt.__getDeepCopy(GlobalContext);
 		this.lmb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmc) __instanceToBeCopied.lmb.__getDeepCopy(GlobalContext);
 		this.kxh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lzg) __instanceToBeCopied.kxh.__getDeepCopy(GlobalContext);
-		this.ltm= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Mfc) __instanceToBeCopied.ltm.__getDeepCopy(GlobalContext);
+		this.ltm= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Ltu) __instanceToBeCopied.ltm.__getDeepCopy(GlobalContext);
 		// izi and lle are assigned rather than deep-copied. Both can be null (lle is null until
 		// CreateAnimationInstances runs), and calling __getDeepCopy on null would throw.
 		this.izi= __instanceToBeCopied.izi;
