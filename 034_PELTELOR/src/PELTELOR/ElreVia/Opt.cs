@@ -1194,13 +1194,13 @@ namespace PELTELOR.ElreVia
                                         v = true;
                                         if ((k == u) & pgw(GlobalContext))
                                         {
-                                            s.agp = (long)((uint)(jem(GlobalContext)));
+                                            s.SecondaryColor = (long)((uint)(jem(GlobalContext)));
                                             q.Color = (long)((uint)(iyj(GlobalContext)));
                                             v = false;
                                         }
                                         // Row colours are saved, because each column may change
                                         // s.agp and q.ahd and must start from the row's values.
-                                        w = (long)((uint)(s.agp));
+                                        w = (long)((uint)(s.SecondaryColor));
                                         tj = (long)((uint)(q.Color));
                                         j = otd.owz(GlobalContext);
                                         for (; j <= iuh - 1; j++)
@@ -1208,11 +1208,11 @@ namespace PELTELOR.ElreVia
                                             if (jbo(j, GlobalContext))
                                             {
                                                 m = pkx(k, j, GlobalContext);
-                                                s.agp = (long)((uint)(w));
+                                                s.SecondaryColor = (long)((uint)(w));
                                                 q.Color = (long)((uint)(tj));
                                                 if (v)
                                                 {
-                                                    s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
+                                                    s.SecondaryColor = (long)((uint)(pkn(j, s.SecondaryColor, GlobalContext)));
                                                     q.Color = (long)((uint)(pge(j, q.Color, GlobalContext)));
                                                 }
                                                 if (Data.GlobalData.ChartMath.DrawRegion(m, Data, GlobalContext))
@@ -4157,7 +4157,7 @@ namespace PELTELOR.ElreVia
                                         if ((isr == 8))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
-                                            pgt.tw = (long)((uint)(pdb.agp));
+                                            pgt.tw = (long)((uint)(pdb.SecondaryColor));
                                         }
                                         if (((isr == 9) | (isr == 10)))
                                         {

@@ -174,10 +174,10 @@ namespace visuelemtrace
 				fkb.fqa(frs, GlobalContext);
 				fkb.__setBindAllAxisX( true , GlobalContext);
 				fkb.__setSelected( true , GlobalContext);
-				frq.agp = 16777215;
+				frq.SecondaryColor = 16777215;
 				frq.qv = 16777215;
 				fkb.__setBackColor(frq, GlobalContext);
-				frr.agp = 16119260;
+				frr.SecondaryColor = 16119260;
 				fkb.__setBackColorOnSelection(frr, GlobalContext);
 				fkb.__setVisibleEx( true , GlobalContext);
 				fkb.__setAppearanceName("Standard", GlobalContext);

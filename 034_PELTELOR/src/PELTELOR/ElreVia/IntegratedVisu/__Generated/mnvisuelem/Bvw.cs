@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public short bwg;
         public short bwh;
         public short bwi;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwj;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle bwk;
         public short bwl;
         public Bvw bwm;
@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwg = ((short)(0));
             this.bwh = ((short)(0));
             this.bwi = ((short)(0));
-            this.bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+            this.bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             this.bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             this.bwl = 0;
             // bwm refers to this element itself and __MOVE copies that reference, so a copy points
@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwg = typed.bwg;
             this.bwh = typed.bwh;
             this.bwi = typed.bwi;
-            this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(typed.bwj.__getDeepCopy(GlobalContext)));
+            this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(typed.bwj.__getDeepCopy(GlobalContext)));
             this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(typed.bwk.__getDeepCopy(GlobalContext)));
             this.bwl = typed.bwl;
             this.bwm = typed.bwm;
@@ -930,7 +930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
                     if ((ade.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
-                        if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.np, GlobalContext) > 0)) {
+                        if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.Caption, GlobalContext) > 0)) {
                             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
                                 AnPropertyGroup.ev = this.bwj;
@@ -939,9 +939,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 AnPropertyGroup.alb(GlobalContext);
                                 // The group result is copied back so later calls see the converted
                                 // text.
-                                this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
+                                this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.Font, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style | this.bwk.Size))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.Font, this.bwj.Caption, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style | this.bwk.Size))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -1121,8 +1121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwk.Font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.bxe.rg.__getDeepCopy(GlobalContext)));
             this.bwk.Style = this.bxe.ahz;
             this.bwk.Size = this.bxe.aia;
-            this.bwj.np = this.bxd.np;
-            this.bwj.agz = this.bxd.agz;
+            this.bwj.Caption = this.bxd.np;
+            this.bwj.Hint = this.bxd.agz;
             if ((this.StaticStateSet == false)) {
                 if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     this.bxl.Target = this.bxm;
@@ -1148,7 +1148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         
         public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             char[] result = null;
-            result = this.bwj.np;
+            result = this.bwj.Caption;
             return result;
         }
         
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots AnyUpdateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint lArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString OutputString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg TxtPG;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts TxtPG;
             char[] ElementText;
             // Nothing is drawn while bxm.ue is set.
             if ((this.bxm.IsEnabled == false)) {
@@ -1320,7 +1320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             this.byk(lArea, AnyUpdateRect, GlobalContext);
                             this.Data.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.Data, VpiCurrent, GlobalContext);
                         }
-                        if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.np, GlobalContext) > 0)) {
+                        if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.Caption, GlobalContext) > 0)) {
                             TxtPG = this.bwj;
                             ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), TxtPG, GlobalContext);
                             // With agy set, the font colour comes from bxj.
@@ -1377,7 +1377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             char[] result = null;
-            result = __Cntxt0_1.Visuelembase.Bm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), this.bwj.agz, GlobalContext);
+            result = __Cntxt0_1.Visuelembase.Bm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), this.bwj.Hint, GlobalContext);
             // an error text overrides the tooltip 
             if ((this.bxp != 0)) {
                 result = __Cntxt0_1.Visuelembase.Visu_FctGetErrorTextConverted(this.bxp, GlobalContext);

@@ -11,7 +11,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         // the generic setters and CreateAnimationInstances assign to it.
         public long bxp;
         public string bxq;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwj;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 bxm;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle bwk;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cvs;
@@ -52,7 +52,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     {
         base.__init(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-        bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+        bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
         bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
         bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
         cvs = null;
@@ -101,7 +101,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.Owner = other__instance.Owner;
         this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)other__instance.Position.__getDeepCopy(GlobalContext);
         this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other__instance.Bounds.__getDeepCopy(GlobalContext);
-        this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)other__instance.bwj.__getDeepCopy(GlobalContext);
+        this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)other__instance.bwj.__getDeepCopy(GlobalContext);
         this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)other__instance.bxm.__getDeepCopy(GlobalContext);
         this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)other__instance.bwk.__getDeepCopy(GlobalContext);
         this.cvs = other__instance.cvs;
@@ -666,10 +666,10 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.byk(Position, stFillColorInfo, GlobalContext);
         // The text and tooltip fields are copied from bxd on every draw, so any substitution below
         // starts from the unsubstituted source text.
-        bwj.np = bxd.np;
-        bwj.agz = bxd.agz;
+        bwj.Caption = bxd.np;
+        bwj.Hint = bxd.agz;
         //Text
-        if (____global__context.Visuelembase.GetStringLength(bwj.np, GlobalContext) > 0)
+        if (____global__context.Visuelembase.GetStringLength(bwj.Caption, GlobalContext) > 0)
         {
             //Text mit Parametersubstitution
             if (this.bxg!=____global__context.Visuelembase.Constants2.NullObject)
@@ -685,12 +685,12 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).alb(GlobalContext);
                 TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew;
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
-                bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev.__getDeepCopy(GlobalContext);
+                bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev.__getDeepCopy(GlobalContext);
                 TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew;
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.Data.GlobalData.ChartMath.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.IsPaused, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.rz(stFillColorInfo, cuj, bwj.Caption, ____global__context.Visuelembase.Commands.IsPaused, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;
@@ -770,15 +770,15 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator Translator = null;
         // Only the source text and tooltip fields are refreshed. No translation is applied, and
         // the result is always false.
-        bwj.np = bxd.np;
-        bwj.agz = bxd.agz;
+        bwj.Caption = bxd.np;
+        bwj.Hint = bxd.agz;
         return ModifyText;
     }
 
     public override System.Char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         System.Char[] GetText = null;
-        GetText = bwj.np;
+        GetText = bwj.Caption;
         return GetText;
     }
 
@@ -797,7 +797,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         System.Char[] GetTooltip = null;
         // The substituted tooltip is computed first. A nonzero error code then replaces it with
         // the converted error text.
-        GetTooltip = ____global__context.Visuelembase.Bm((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg, bwj.agz, GlobalContext);
+        GetTooltip = ____global__context.Visuelembase.Bm((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg, bwj.Hint, GlobalContext);
         if (bxp!=0)
         {
             GetTooltip = ____global__context.Visuelembase.Visu_FctGetErrorTextConverted(bxp, GlobalContext);

@@ -64,8 +64,8 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		kpi = (_visuelembase.FilledColorScheme)source.kpi.__getDeepCopy(GlobalContext);
 		kcx.__MOVE(source.kcx);
 		kcy.__MOVE(source.kcy);
-		kcz = (_visuelembase.Eg)source.kcz.__getDeepCopy(GlobalContext);
-		kda = (_visuelembase.Eg)source.kda.__getDeepCopy(GlobalContext);
+		kcz = (_visuelembase.ElementTexts)source.kcz.__getDeepCopy(GlobalContext);
+		kda = (_visuelembase.ElementTexts)source.kda.__getDeepCopy(GlobalContext);
 		kpj = (float)source.kpj;
 		kpk = (float)source.kpk;
 		kpl = (float)source.kpl;

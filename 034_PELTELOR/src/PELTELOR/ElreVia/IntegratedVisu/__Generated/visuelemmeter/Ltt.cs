@@ -52,8 +52,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.aml = ___sourceTypedRef.aml;
             this.lis.__MOVE(___sourceTypedRef.lis);
             this.lit.__MOVE(___sourceTypedRef.lit);
-            this.liu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(___sourceTypedRef.liu.__getDeepCopy(GlobalContext)));
-            this.liv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(___sourceTypedRef.liv.__getDeepCopy(GlobalContext)));
+            this.liu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(___sourceTypedRef.liu.__getDeepCopy(GlobalContext)));
+            this.liv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(___sourceTypedRef.liv.__getDeepCopy(GlobalContext)));
             this.liw = ((float)(___sourceTypedRef.liw));
             this.lix = ___sourceTypedRef.lix;
             this.liy = ___sourceTypedRef.liy;

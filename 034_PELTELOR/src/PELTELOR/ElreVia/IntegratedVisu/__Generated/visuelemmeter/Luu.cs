@@ -86,8 +86,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.lvc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) reference.lvc.__getDeepCopy(GlobalContext);
 			this.lis.__MOVE(reference.lis);
 			this.lit.__MOVE(reference.lit);
-			this.liu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) reference.liu.__getDeepCopy(GlobalContext);
-			this.liv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) reference.liv.__getDeepCopy(GlobalContext);
+			this.liu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) reference.liu.__getDeepCopy(GlobalContext);
+			this.liv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) reference.liv.__getDeepCopy(GlobalContext);
 			this.lvd = (float) reference.lvd;
 			this.lve = (float) reference.lve;
 			this.lvf = (float) reference.lvf;

@@ -62,8 +62,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.lvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(other.lvc.__getDeepCopy(GlobalContext)));
             this.lis.__MOVE(other.lis);
             this.lit.__MOVE(other.lit);
-            this.liu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(other.liu.__getDeepCopy(GlobalContext)));
-            this.liv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(other.liv.__getDeepCopy(GlobalContext)));
+            this.liu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(other.liu.__getDeepCopy(GlobalContext)));
+            this.liv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(other.liv.__getDeepCopy(GlobalContext)));
             this.lvd = ((float)(other.lvd));
             this.lve = ((float)(other.lve));
             this.lvf = ((float)(other.lvf));

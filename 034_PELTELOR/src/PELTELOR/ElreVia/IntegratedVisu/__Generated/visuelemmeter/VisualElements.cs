@@ -70,8 +70,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		// target.
 		this.lis.__MOVE(__instanceToBeCopied.lis);
 		this.lit.__MOVE(__instanceToBeCopied.lit);
-		this.liu= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) __instanceToBeCopied.liu.__getDeepCopy(GlobalContext);
-		this.liv= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) __instanceToBeCopied.liv.__getDeepCopy(GlobalContext);
+		this.liu= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) __instanceToBeCopied.liu.__getDeepCopy(GlobalContext);
+		this.liv= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) __instanceToBeCopied.liv.__getDeepCopy(GlobalContext);
 		this.lvd= (System.Single) __instanceToBeCopied.lvd;
 		this.lve= (System.Single) __instanceToBeCopied.lve;
 		this.lvf= (System.Single) __instanceToBeCopied.lvf;

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 /// a matching id, and every null test in this class keys off that.
 /// </summary>
 public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwu;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 ghm;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 public bool ghl;
@@ -61,7 +61,7 @@ this.arm(false, false, GlobalContext);
 public  virtual void __init (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
-this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 this.ghm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 this.ami = null;
 this.ghl = true;
@@ -111,7 +111,7 @@ return copy;
 public  virtual void __MOVE (object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 Hof source = (Hof) obj;
-this.bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) source.bwu.__getDeepCopy(GlobalContext);
+this.bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) source.bwu.__getDeepCopy(GlobalContext);
 this.ghm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.ghm.__getDeepCopy(GlobalContext);
 this.ami = source.ami;
 this.ghl = source.ghl;
@@ -868,8 +868,8 @@ bool moveAll = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 // gjr is reset from ghm each cycle, so that state set by gin lasts for one update only.
 this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.ghm.__getDeepCopy(GlobalContext);
-this.bwu.np = this.gic.np;
-this.bwu.agz = this.gic.agz;
+this.bwu.Caption = this.gic.np;
+this.bwu.Hint = this.gic.agz;
 // ghl marks the geometry as stale. The base values are reloaded and the rectangle rebuilt only
 // when it is set, and any animation that runs sets it again for the next cycle.
 if (((bool) this.ghl))
@@ -995,7 +995,7 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
 char[] tooltip = null;
 // The tooltip normally comes from gii and the element text. Any non-zero error code replaces it
 // with the error text.
-tooltip = context.Visuelembase.Bm(this.gii, this.bwu.agz, GlobalContext);
+tooltip = context.Visuelembase.Bm(this.gii, this.bwu.Hint, GlobalContext);
 if (this.gjs != (long) 0)
 {
 tooltip = context.Visuelembase.Visu_FctGetErrorTextConverted(this.gjs, GlobalContext);
@@ -1152,7 +1152,7 @@ if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalConte
 lineStyle.vi = (int) this.hoq <= ((int) (short) 0) ? (short) 1 : this.hoq;
 lineStyle.agx = (long) ((int) this.hor) & 0xFFFFFFFF;
 // Line and fill get the same colour here, taken from hop.
-colors.agp = (long) ((int) this.hop) & 0xFFFFFFFF;
+colors.SecondaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;
 colors.qv = (long) ((int) this.hop) & 0xFFFFFFFF;
 if ((bool) this.hpa(GlobalContext))
 {
@@ -1182,16 +1182,16 @@ this.ami.GlobalData.ChartMath.qj(rect, drawMode, lineStyle, colors, (bool) true,
 }
 // Text is drawn only when its length is greater than zero. bbh chooses whether the text goes
 // through the namespace-aware call or is first converted with Caa.
-if ((long) context.Visuelembase.GetStringLength(this.bwu.np, GlobalContext) > (long) 0)
+if ((long) context.Visuelembase.GetStringLength(this.bwu.Caption, GlobalContext) > (long) 0)
 {
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Commands.IsDirty)
 {
-this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.Caption, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
 }
 else
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = this.bwu;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
 this.ami.GlobalData.ChartMath.rz(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
@@ -1244,7 +1244,7 @@ return result;
 public  virtual char[] GetText (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 char[] text = null;
-text = this.bwu.np;
+text = this.bwu.Caption;
 return text;
 }
 public  virtual bool GetTextProperties (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper extraFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -1211,7 +1211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator vVAR31_845_25 = null;
             short vVAR32_845_29 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vVAR33_845_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg vVAR34_845_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts vVAR34_845_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             if (vInstance.Visuelembase.Commands.IsRunning) {
                 // pid is read once here and reused below. The same cycle then works from one
                 // consistent visible row count.
@@ -1281,10 +1281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         // text.
                         if ((0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(vVAR33_845_33))) {
                             vVAR31_845_25.GetLanguageText(vVAR34_845_37, null, this.Visualisation.GetNamespace(GlobalContext), vVAR33_845_33.value, null, GlobalContext);
-                            if ((vVAR34_845_37.np != vInstance.Visuelembase.Constants2.NullObject)) {
+                            if ((vVAR34_845_37.Caption != vInstance.Visuelembase.Constants2.NullObject)) {
                                 // The text is replaced only when a translation object came back. A
                                 // failed lookup leaves the previous header in place.
-                                this.jig.jii[vVAR32_845_29].jmb.jmd = vVAR34_845_37.np;
+                                this.jig.jii[vVAR32_845_29].jmb.jmd = vVAR34_845_37.Caption;
                             }
                         }
                     }

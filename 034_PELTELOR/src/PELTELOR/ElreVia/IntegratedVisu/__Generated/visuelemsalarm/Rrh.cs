@@ -1394,7 +1394,7 @@ short rowOffset = (short)0;
 PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator translator = null;
 short column = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
 if(f.Visuelembase.Commands.IsRunning) {
@@ -1444,8 +1444,8 @@ textId.__MOVE(lxe.lxg[(int)column].mcr.jcx);
 if(0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(textId))
 {
 translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)texts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), textId.value, (char[]) null, GlobalContext);
-if(!((texts.np) == (f.Visuelembase.Constants2.NullObject))) {
-lxe.lxg[(int)column].mcr.mct = (char[])(texts.np);
+if(!((texts.Caption) == (f.Visuelembase.Constants2.NullObject))) {
+lxe.lxg[(int)column].mcr.mct = (char[])(texts.Caption);
 }
 }
 }

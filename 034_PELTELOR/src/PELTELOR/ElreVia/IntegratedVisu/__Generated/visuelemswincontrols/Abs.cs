@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			arm(false,false,GlobalContext);
 		}
 		
-		public  Eg 				dtw;
+		public  ElementTexts 				dtw;
 		public  ElementFlags2 				dub;
 		public  ClientData2 				ami;
 		public  FilledColorScheme 				gbb;
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual void __init(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			{
-				dtw=new Eg(GlobalContext);
+				dtw=new ElementTexts(GlobalContext);
 				dub=new ElementFlags2(GlobalContext);
 				ami=((ClientData2)null);
 				gbb=new FilledColorScheme(GlobalContext);
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// </summary>
 		public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext){
 			Abs h1=(Abs)obj;{
-				dtw=(Eg)h1.dtw.__getDeepCopy(GlobalContext);
+				dtw=(ElementTexts)h1.dtw.__getDeepCopy(GlobalContext);
 				dub=(ElementFlags2)h1.dub.__getDeepCopy(GlobalContext);
 				ami=((ClientData2)h1.ami);
 				gbb=(FilledColorScheme)h1.gbb.__getDeepCopy(GlobalContext);
@@ -1741,7 +1741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
 			}
 			if(!(flh)){
-				Result=h.Visuelembase.Bm(dur,dtw.agz,GlobalContext);
+				Result=h.Visuelembase.Bm(dur,dtw.Hint,GlobalContext);
 			}
 			return Result;
 		}
@@ -1834,7 +1834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								flp=((short)(flp+1));
 							}
 						}
-						if(h.Visuelembase.GetStringLength(dtw.np,GlobalContext)> 0){
+						if(h.Visuelembase.GetStringLength(dtw.Caption,GlobalContext)> 0){
 							
 							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								
@@ -1846,11 +1846,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								dur.Commit(GlobalContext);
 								fls=dur.ew;
 								flt=dur.ex;
-								dtw=(Eg)dur.ev.__getDeepCopy(GlobalContext);
+								dtw=(ElementTexts)dur.ev.__getDeepCopy(GlobalContext);
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.np,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.Caption,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){

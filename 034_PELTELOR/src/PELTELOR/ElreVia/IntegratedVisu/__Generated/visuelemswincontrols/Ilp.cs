@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             Ilp source = (Ilp)obj;
-            bwu = (Eg)source.bwu.__getDeepCopy(GlobalContext);
+            bwu = (ElementTexts)source.bwu.__getDeepCopy(GlobalContext);
             fnj = (ElementFlags2)source.fnj.__getDeepCopy(GlobalContext);
             Data = source.Data;
             ilr = (FilledColorScheme)source.ilr.__getDeepCopy(GlobalContext);

@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    Inq __typed = ((Inq)(obj));
-   this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(__typed.bwu.__getDeepCopy(GlobalContext)));
+   this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(__typed.bwu.__getDeepCopy(GlobalContext)));
    this.fpm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(__typed.fpm.__getDeepCopy(GlobalContext)));
    this.Data = __typed.Data;
    this.ins = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.ins.__getDeepCopy(GlobalContext)));

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     public class Mao : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider, PELTELOR.ElreVia.ConvertedIECCode.IGenericGetterProvider
     {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwu;
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gyn;
         
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // Every reset builds new child objects, so references taken from bwu, gyn, ut or aey
             // before a reset no longer see this element's values.
-            this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
+            this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             this.gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             this.ut = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map(GlobalContext);
             this.aey = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Maq(GlobalContext);
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mao temp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mao)(obj));
             // Each child is deep-copied so that the copy and the source can be changed
             // independently; mas is a value type and is copied directly.
-            this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(temp.bwu.__getDeepCopy(GlobalContext)));
+            this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(temp.bwu.__getDeepCopy(GlobalContext)));
             this.gyn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(temp.gyn.__getDeepCopy(GlobalContext)));
             this.ut = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map)(temp.ut.__getDeepCopy(GlobalContext)));
             this.aey = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Maq)(temp.aey.__getDeepCopy(GlobalContext)));
@@ -257,8 +257,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             visuTextTranslator = VISUALISATION.GetTranslator(GlobalContext);
             // These must be set before the translator call so it receives the raw strings to fall
             // back on or to replace.
-            this.bwu.np = this.ut.np;
-            this.bwu.agz = this.aey.agz;
+            this.bwu.Caption = this.ut.np;
+            this.bwu.Hint = this.aey.agz;
             visuTextTranslator.GetLanguageText(((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)(this.bwu)), ((PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts)(null)), VISUALISATION.GetNamespace(GlobalContext), this.ut.irn.value, this.aey.mar.value, GlobalContext);
         }
         
@@ -268,14 +268,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             char[] G_pst_text = null;
-            G_pst_text = this.bwu.np;
+            G_pst_text = this.bwu.Caption;
             return G_pst_text;
         }
         
         public virtual char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             char[] G_pst_tooltip = null;
-            G_pst_tooltip = this.bwu.agz;
+            G_pst_tooltip = this.bwu.Hint;
             return G_pst_tooltip;
         }
     }

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// </summary>
   public class Mau : IGenericSetterProvider, IGenericGetterProvider
   {
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwu;
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gyn;
     public Mav ut;
     public Maw aey;
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     public virtual void __init(IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
-      bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg (GlobalContext);
+      bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts (GlobalContext);
       gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint (GlobalContext);
       ut = new Mav (GlobalContext);
       aey = new Maw (GlobalContext);
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       Mau source = (Mau)obj;
       // Each nested member is copied deeply, so a copied Mau can be changed without touching the
       // source's nested objects; char arrays inside them stay shared.
-      bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)source.bwu.__getDeepCopy(GlobalContext);
+      bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)source.bwu.__getDeepCopy(GlobalContext);
       gyn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)source.gyn.__getDeepCopy(GlobalContext);
       ut = (Mav)source.ut.__getDeepCopy(GlobalContext);
       aey = (Maw)source.aey.__getDeepCopy(GlobalContext);
@@ -174,20 +174,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       laf = amm.GetTranslator(GlobalContext);
       // The raw text and tooltip buffers are handed to bwu first; the translator then works on
       // bwu, so GetText and GetTooltip return bwu's buffers, not ut or aey.
-      bwu.np = (char[]) ut.np;
-      bwu.agz = (char[]) aey.agz;
+      bwu.Caption = (char[]) ut.np;
+      bwu.Hint = (char[]) aey.agz;
       // The text and tooltip ids are passed as plain strings; no dynamic texts are given, so the
       // null cast selects only the static lookup.
       laf.GetLanguageText((IVisuStructElementTexts)bwu,(IVisuStructDynamicTexts)null,amm.GetNamespace(GlobalContext),((__IecString)ut.irn).value,((__IecString)aey.max).value,GlobalContext);
     }
     public virtual char[]  GetText(IGlobalContext GlobalContext)   {
       char[] ret = null;
-      ret = (char[])bwu.np;
+      ret = (char[])bwu.Caption;
       return ret;
     }
     public virtual char[]  GetTooltip(IGlobalContext GlobalContext)   {
       char[] ret = null;
-      ret = (char[])bwu.agz;
+      ret = (char[])bwu.Hint;
       return ret;
     }
   }

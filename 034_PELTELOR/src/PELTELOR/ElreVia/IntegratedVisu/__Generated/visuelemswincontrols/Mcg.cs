@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
 public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 {
-	public Eg bwu;
+	public ElementTexts bwu;
 	public IECLONGINT how;
 	public IElementLayoutHandler kqi;
 	public BOOL mgb;
@@ -72,7 +72,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 	{
 		base.__init(GlobalContext);
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		bwu = new Eg(GlobalContext);
+		bwu = new ElementTexts(GlobalContext);
 		how = 0;
 		kqi = this;
 		mgb = (BOOL)false;
@@ -171,7 +171,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IsHandlingInput = (BOOL)vn.IsHandlingInput;
 		gxq = (TextStyle)vn.gxq.__getDeepCopy(GlobalContext);
 		gxr = (ElementFlags2)vn.gxr.__getDeepCopy(GlobalContext);
-		bwu = (Eg)vn.bwu.__getDeepCopy(GlobalContext);
+		bwu = (ElementTexts)vn.bwu.__getDeepCopy(GlobalContext);
 		how = (IECLONGINT)vn.how;
 		kqi = vn.kqi;
 		mgb = (BOOL)vn.mgb;
@@ -1117,7 +1117,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			i_rCaptBorder.X = (IECINT)(i_rCaptBorder.X + mge);
 			i_rCaptBorder.Extra1 = (IECINT)(i_rCaptBorder.Extra1 - i_recArea.Extra1 - mge - 4);
 		}
-		sTxtActual = bwu.np;
+		sTxtActual = bwu.Caption;
 		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Commands.IsRunning)
 		{
 			bCurrentValueValid = (IECBOOL)(!(sTxtActual == g.Visuelembase.Constants2.NullObject));
@@ -1593,7 +1593,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		float i_iActVal = 0f;
 		ShapePoint i_rcFr = new ShapePoint(GlobalContext);
 		IECBOOL bDraw = (IECBOOL)false;
-		Eg l_txt = new Eg(GlobalContext);
+		ElementTexts l_txt = new ElementTexts(GlobalContext);
 		IVisuTextTranslator iTt = null;
 		char[] nxt;
 		__IecString i_pTxt = new __IecString();
@@ -1713,10 +1713,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			{
 				gwa.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(((IECINT)i)));
 			}
-			l_txt.np = null;
+			l_txt.Caption = null;
 			iTt = Visualisation.GetTranslator(GlobalContext);
 			iTt.GetLanguageText(l_txt, gwa, Visualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
-			nxt = l_txt.np;
+			nxt = l_txt.Caption;
 			// When no translation exists, the row shows its index. In list mode such rows are
 			// skipped, and then the row rectangles do not advance.
 			if (nxt == g.Visuelembase.Constants2.NullObject & !mhx.mhz)
@@ -2165,7 +2165,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 	public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		char[] rslt = null;
-		rslt = bwu.np;
+		rslt = bwu.Caption;
 		return rslt;
 	}
 	public virtual BOOL huq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2798,7 +2798,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						}
 					}
 				}
-				bwu.np = null;
+				bwu.Caption = null;
 				iTt = Visualisation.GetTranslator(GlobalContext);
 				iTt.GetLanguageText(bwu, gwa, Visualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
 			}

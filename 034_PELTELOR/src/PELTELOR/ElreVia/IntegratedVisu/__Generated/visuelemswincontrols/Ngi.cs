@@ -993,14 +993,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString columnCaption = new __IecString("Column");
    __IecString noSelection = new __IecString("No selection");
    __IecString noSelectionText = new __IecString("No selection");
-   Eg elementTexts = new Eg(GlobalContext);
+   ElementTexts elementTexts = new ElementTexts(GlobalContext);
    Ak spareHandle = null;
    long imageFlags = __GlobVarAccess.Visuelembase.Constants2.TwoLong;
    Ej imageTextProps = new Ej(GlobalContext);
    ChildSlots imageRect = new ChildSlots(GlobalContext);
    short centerX = 0;
    short edge = 0;
-   Eg imageTexts = new Eg(GlobalContext);
+   ElementTexts imageTexts = new ElementTexts(GlobalContext);
    __IecString spareFormat = new __IecString(2,"%s");
    __IecString format = new __IecString(2,"%s");
    bool hasSelection = true;
@@ -1039,8 +1039,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!ngl.lmn(GlobalContext)) {
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-     elementTexts.np=noSelectionText.value;
-     Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
+     elementTexts.Caption=noSelectionText.value;
+     Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1088,17 +1088,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
           }
           __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
-          elementTexts.np = format.value;
-          elementTexts.np = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
-          if(!object.ReferenceEquals(elementTexts.np,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-           if(__GlobVarAccess.Visuelembase.GetStringLength(elementTexts.np,GlobalContext)>0) {
+          elementTexts.Caption = format.value;
+          elementTexts.Caption = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
+          if(!object.ReferenceEquals(elementTexts.Caption,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
+           if(__GlobVarAccess.Visuelembase.GetStringLength(elementTexts.Caption,GlobalContext)>0) {
             ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
-            Eg VAR_tmp_52;
+            ElementTexts VAR_tmp_52;
             VAR_tmp_52 = elementTexts;
             char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,Visualisation,VAR_tmp_52,GlobalContext);
             text = formatted;
             text = ngl.lpo(selectedIndex,column,text,GlobalContext);
-            elementTexts.np = text;
+            elementTexts.Caption = text;
             // When contentpresentation is set, the cell text is translated again with that text
             // list and the selected index as its keys.
             if(!mde.Equals("")) {
@@ -1106,7 +1106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
              dynamicTexts.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(selectedIndex));
              translator = Visualisation.GetTranslator(GlobalContext);
              translator.GetLanguageText(elementTexts,dynamicTexts,Visualisation.GetNamespace(GlobalContext),null,null,GlobalContext);
-             text = elementTexts.np;
+             text = elementTexts.Caption;
             }
             Data.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
            }
@@ -1134,17 +1134,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            else  {
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
            }
-           imageTexts.np = format.value;
+           imageTexts.Caption = format.value;
            ngl.lwe.lwg[column].lyw[0].het.ev = imageTexts;
            ngl.lwe.lwg[column].lyw[0].het.ew = text;
            ngl.lwe.lwg[column].lyw[0].het.ex = imageColor;
            ngl.lwe.lwg[column].lyw[0].het.alb(GlobalContext);
            text = ngl.lwe.lwg[column].lyw[0].het.ew;
            imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
-           imageTexts = (Eg)ngl.lwe.lwg[column].lyw[0].het.ev.__getDeepCopy(GlobalContext);
+           imageTexts = (ElementTexts)ngl.lwe.lwg[column].lyw[0].het.ev.__getDeepCopy(GlobalContext);
            text = ngl.lwe.lwg[column].lyw[0].het.ew;
            imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
-           text = imageTexts.np;
+           text = imageTexts.Caption;
            text = ngl.lpo(selectedIndex,column,text,GlobalContext);
            Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,Data,Data.PaintBuffer,GlobalContext);
           }
@@ -1175,8 +1175,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
-        elementTexts.np = columnCaption.value;
-        Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
+        elementTexts.Caption = columnCaption.value;
+        Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
        }
       }
      }
@@ -1418,7 +1418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    En line = new En(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
    __IecString text3;
-   Eg texts;
+   ElementTexts texts;
    long flags;
    Ej textProps;
    IVisuTextTranslator translator;
@@ -1440,7 +1440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    points[0] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    points[1] = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    text3 = new __IecString();
-   texts = new Eg(GlobalContext);
+   texts = new ElementTexts(GlobalContext);
    flags = 0;
    textProps = new Ej(GlobalContext);
    translator = null;

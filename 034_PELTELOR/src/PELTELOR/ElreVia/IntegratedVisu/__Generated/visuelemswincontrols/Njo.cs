@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short edge;
             char[] buffer = null;
             long bufferSize = 0;
-            Eg text = new Eg(GlobalContext);
+            ElementTexts text = new ElementTexts(GlobalContext);
             __IecString defaultFormat = new __IecString(2, "%s");
             __IecString format = new __IecString(2, "%s");
             __IecString converted = new __IecString(255);
@@ -675,22 +675,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // The text part formats the row using "%s" and the shared buffer. The
                         // buffer and its size are read back afterwards because the text part may
                         // have replaced them.
-                        text.np = format.value;
+                        text.Caption = format.value;
                         visualelements[index].ipt.ev = text;
                         visualelements[index].ipt.ew = buffer;
                         visualelements[index].ipt.ex = bufferSize;
                         visualelements[index].ipt.alb(GlobalContext);
                         buffer = visualelements[index].ipt.ew;
                         bufferSize = visualelements[index].ipt.ex;
-                        text = (Eg)visualelements[index].ipt.ev.__getDeepCopy(GlobalContext);
+                        text = (ElementTexts)visualelements[index].ipt.ev.__getDeepCopy(GlobalContext);
                         buffer = visualelements[index].ipt.ew;
                         bufferSize = visualelements[index].ipt.ex;
-                        wideText = new __IecString(text.np);
+                        wideText = new __IecString(text.Caption);
                         // The formatted text is converted into a 255-character string before
                         // drawing, so anything longer is cut to that limit.
                         converted.__MOVE(__ConversionFunctions.WSTRING_TO_STRING(wideText));
-                        text.np = converted.value;
-                        this.ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(text.np), textArea, flags, textStyle, 0, nlu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        text.Caption = converted.value;
+                        this.ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(text.Caption), textArea, flags, textStyle, 0, nlu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                 }
             }

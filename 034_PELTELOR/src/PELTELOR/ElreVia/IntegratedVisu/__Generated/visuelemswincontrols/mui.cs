@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bwu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 jrd;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu muj;
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		/// </summary>
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext ƒ=((__GlobalContext)GlobalContext);
-			(bwu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext));
+			(bwu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext));
 			(jrd)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext));
 			(ami)=(null);
 			(muj)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// so the copy and the source share those objects. amo and nap end up pointing at the
 			// source, not at the copy.
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mui source=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mui)obj);
-			(this.bwu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)((source.bwu.__getDeepCopy(GlobalContext))));
+			(this.bwu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)((source.bwu.__getDeepCopy(GlobalContext))));
 			(this.jrd)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)((source.jrd.__getDeepCopy(GlobalContext))));
 			(this.ami)=(source.ami);
 			(this.muj)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.muj.__getDeepCopy(GlobalContext))));

@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			hmb = null; 
 			cuj = new ElementFlags2(GlobalContext); 
 			ami = null; 
-			ctx = new Eg(GlobalContext); 
+			ctx = new ElementTexts(GlobalContext); 
 			amm = null; 
 			deu = new En(GlobalContext); 
 			hmc = new Aei(GlobalContext); 
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.hmb = source.hmb; 
 			this.cuj = ((ElementFlags2)(source.cuj.__getDeepCopy(GlobalContext))); 
 			this.ami = source.ami; 
-			this.ctx = ((Eg)(source.ctx.__getDeepCopy(GlobalContext))); 
+			this.ctx = ((ElementTexts)(source.ctx.__getDeepCopy(GlobalContext))); 
 			this.amm = source.amm; 
 			this.deu = ((En)(source.deu.__getDeepCopy(GlobalContext))); 
 			this.hmc = ((Aei)(source.hmc.__getDeepCopy(GlobalContext))); 
@@ -363,7 +363,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// Resetting this tooltip state makes the new text show at once instead of waiting
 				// on the previous tooltip.
 				this.ami.InputData.Bindings.Reset(this.ami.InputData, GlobalContext); 
-				this.ctx.agz = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
+				this.ctx.Hint = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
 			}
 			
 			// The trigger marker and tooltip are rebuilt only when the trigger time differs from
@@ -371,14 +371,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if(this.hnc != 0 && this.hnd != this.hnc)
 			{
 				this.hne.hhd(((System.Single) (this.hnc)), GlobalContext); 
-				this.ctx.agz = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
+				this.ctx.Hint = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
 			}
 			
 			// A trigger time of 0 means no trigger, so the tooltip text is dropped and GetTooltip
 			// returns null unless an error is set.
 			if(this.hnc == 0)
 			{
-				this.ctx.agz = null; 
+				this.ctx.Hint = null; 
 			}
 			
 			// These copies must come after the checks above, which compare against the previous
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				this.hmc.alb(GlobalContext); 
 			}
 			
-			this.ctx.agz = null; 
+			this.ctx.Hint = null; 
 			this.hng = this.guz.hjm(GlobalContext); 
 			// The marker list is cleared before the markers are added, so calling this again does
 			// not add them twice.
@@ -745,9 +745,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		char[] ret = null;
 		
 		
-		if(!(this.ctx.agz == __ctxt.Visuelembase.Constants2.NullObject))
+		if(!(this.ctx.Hint == __ctxt.Visuelembase.Constants2.NullObject))
 		{
-			ret = this.ctx.agz; 
+			ret = this.ctx.Hint; 
 		}
 		
 		// An error state overrides any trace tooltip, and its text replaces the trigger and cursor
@@ -811,7 +811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public Aej[] hmb;
 		public ElementFlags2 cuj;
 		public ClientData2 ami;
-		public Eg ctx;
+		public ElementTexts ctx;
 		public VisuGenerated.IVisualisationIEC amm;
 		public En deu;
 		public Aei hmc;

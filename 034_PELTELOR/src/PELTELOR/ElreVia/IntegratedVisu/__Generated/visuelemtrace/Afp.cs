@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public int hss;    
     public ElementFlags2 cwe;    
     public ClientData2 ami;    
-    public Eg cvs;    
+    public ElementTexts cvs;    
     public IVisualisationIEC amm;    
     public En dgq;    
     public int amn;    
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hss = 0;
       cwe = new ElementFlags2(GlobalContext);
       ami = null;
-      cvs = new Eg(GlobalContext);
+      cvs = new ElementTexts(GlobalContext);
       amm = null;
       dgq = new En(GlobalContext);
       amn = System.Convert.ToInt32(-1);
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.hss = _.hss;
       this.cwe = (ElementFlags2)_.cwe.__getDeepCopy(GlobalContext);
       this.ami = _.ami;
-      this.cvs = (Eg)_.cvs.__getDeepCopy(GlobalContext);
+      this.cvs = (ElementTexts)_.cvs.__getDeepCopy(GlobalContext);
       this.amm = _.amm;
       this.dgq = (En)_.dgq.__getDeepCopy(GlobalContext);
       this.amn = _.amn;
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // if the previous cycle had a timestamp.
       if (hsu == ((long)(0)))
       {
-        cvs.agz = null;
+        cvs.Hint = null;
         //  Only hide the trigger cursor when visible. 
         if (((long)(0)) != hsv)
         {
@@ -633,13 +633,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         if (hta.X != htb.X)
         {
           ami.InputData.Bindings.Reset(ami.InputData, GlobalContext);
-          cvs.agz = hvc(hsu, htc, hth, GlobalContext);
+          cvs.Hint = hvc(hsu, htc, hth, GlobalContext);
         }
         //  New timestamp
         if (hsv != hsu)
         {
           // A changed timestamp rebuilds the tooltip even when the cursor has not moved.
-          cvs.agz = hvc(hsu, htc, hth, GlobalContext);
+          cvs.Hint = hvc(hsu, htc, hth, GlobalContext);
         }
       }
       // Both snapshots must be taken last. The next Update compares against them to detect a new
@@ -656,9 +656,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       char[] retval = null;
-      if (cvs.agz != _.Visuelembase.Constants2.NullObject)
+      if (cvs.Hint != _.Visuelembase.Constants2.NullObject)
       {
-        retval = cvs.agz;
+        retval = cvs.Hint;
       }
       if (cyc!=0)
       {
@@ -864,7 +864,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         hus(_.Visuelemtrace.Afu.eyx, GlobalContext);
         hte = eyl.hqd;
       }
-      cvs.agz = null;
+      cvs.Hint = null;
       cyb = (ElementFlags2)(cwe.__getDeepCopy(GlobalContext));
       
       locUpperLeft.X = amg.X;

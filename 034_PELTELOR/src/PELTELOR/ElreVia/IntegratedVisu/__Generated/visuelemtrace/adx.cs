@@ -13,14 +13,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraphTypeConfig {
 	public System.Int16 heu;
 	public System.String hev;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn gwx;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae gwx;
 	public System.Int16 hew;
 	public bool hex;
 	public bool hey;
 	public System.Single hez;
 	public System.Single hfa;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn hfb;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn hfc;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae hfb;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae hfc;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme ahd;
 	public Adx(IGlobalContext GlobalContext) {
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
@@ -32,14 +32,14 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		heu = 0;
 		hev = "";
-		gwx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn(GlobalContext);
+		gwx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae(GlobalContext);
 		hew = 0;
 		hex = false;
 		hey = false;
 		hez = 0f;
 		hfa = 0f;
-		hfb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn(GlobalContext);
-		hfc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn(GlobalContext);
+		hfb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae(GlobalContext);
+		hfc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae(GlobalContext);
 		ahd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 	}
 	
@@ -54,14 +54,14 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adx __in = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adx)obj;
 		heu = __in.heu;
 		hev = __in.hev;
-		gwx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn)__in.gwx.__getDeepCopy(GlobalContext);
+		gwx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae)__in.gwx.__getDeepCopy(GlobalContext);
 		hew = __in.hew;
 		hex = __in.hex;
 		hey = __in.hey;
 		hez = (Single)(__in.hez);
 		hfa = (Single)(__in.hfa);
-		hfb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn)__in.hfb.__getDeepCopy(GlobalContext);
-		hfc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn)__in.hfc.__getDeepCopy(GlobalContext);
+		hfb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae)__in.hfb.__getDeepCopy(GlobalContext);
+		hfc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae)__in.hfc.__getDeepCopy(GlobalContext);
 		ahd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__in.ahd.__getDeepCopy(GlobalContext);
 	}
 	
@@ -84,7 +84,7 @@ public class Adx  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbGraph
 		gwx.vi = 1;
 		// hfb and hfc receive copies of gwx's parts after this assignment, so they start with the
 		// same value and later changes to gwx do not reach them.
-		gwx.on.agp = 16711680L;
+		gwx.on.SecondaryColor = 16711680L;
 		hfb.on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gwx.on.__getDeepCopy(GlobalContext);
 		hfc.on = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gwx.on.__getDeepCopy(GlobalContext);
 		hfb.qm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)gwx.qm.__getDeepCopy(GlobalContext);

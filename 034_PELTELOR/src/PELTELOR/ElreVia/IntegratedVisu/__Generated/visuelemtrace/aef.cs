@@ -58,7 +58,7 @@ public class Aef {
 	//<param name="hjc">the y-coordinate of the upper right base point.</param>
 	//<param name="gwx">the configured type element to get information on the LineType and the drawing color.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual void hiy( PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hiz,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hja,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hjb,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hjc,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn gwx, IGlobalContext GlobalContext) {
+	public virtual void hiy( PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hiz,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hja,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hjb,  PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper hjc,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae gwx, IGlobalContext GlobalContext) {
 		// Em has at least four points in ahu; corners 0 and 2 come from the arguments, and corners
 		// 1 and 3 are derived from them.
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots _lLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -101,12 +101,12 @@ public class Aef {
 	//<param name="hje">the upper right base point On = x and Ox = y coordinate.</param>
 	//<param name="gwx">the configured element.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual void apd( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hjd,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hje,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn gwx, IGlobalContext GlobalContext) {
+	public virtual void apd( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hjd,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho hje,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae gwx, IGlobalContext GlobalContext) {
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpX1 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hjd.gxm);
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpOx1 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hjd.gxn);
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpX2 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hje.gxm);
 		PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper lHelpOx2 = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper(hje.gxn);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adn _lConfig = gwx;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aae _lConfig = gwx;
 		// The wrappers pass by reference, but hiy never changes their values, so the points come
 		// back unchanged.
 		hiy(lHelpX1,lHelpOx1,lHelpX2,lHelpOx2,_lConfig,GlobalContext);

@@ -5,8 +5,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
 	public class VisuStructRect: IVisuStructRect
 	{
-		public Qik topLeft;
-		public Qik bottomRight;
+		public PlotVector topLeft;
+		public PlotVector bottomRight;
 
 		public VisuStructRect(IGlobalContext GlobalContext)
 		{
@@ -16,8 +16,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext context=(__GlobalContext)GlobalContext;
-			topLeft=new Qik(GlobalContext);
-			bottomRight=new Qik(GlobalContext);
+			topLeft=new PlotVector(GlobalContext);
+			bottomRight=new PlotVector(GlobalContext);
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 		{
@@ -31,8 +31,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			VisuStructRect source=(VisuStructRect)obj;
-			topLeft=(Qik)source.topLeft.__getDeepCopy(GlobalContext);
-			bottomRight=(Qik)source.bottomRight.__getDeepCopy(GlobalContext);
+			topLeft=(PlotVector)source.topLeft.__getDeepCopy(GlobalContext);
+			bottomRight=(PlotVector)source.bottomRight.__getDeepCopy(GlobalContext);
 		}
 
 		/// <summary>

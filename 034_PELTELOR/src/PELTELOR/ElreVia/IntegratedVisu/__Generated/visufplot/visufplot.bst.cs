@@ -108,15 +108,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual IVisuStructVector GetMinCorner (IGlobalContext GlobalContext)
 		{
-			IVisuStructVector corner = (IVisuStructVector) (new Qik (GlobalContext));
-			Qik pos = (Qik) new Qik (GlobalContext);
-			Qik delta = (Qik) new Qik (GlobalContext);
-			pos = (Qik) (object) rrr.GetPos (GlobalContext);
-			delta = (Qik) (object) rrs.GetDelta (GlobalContext);
-			((Qik) (object) corner).qil = (float) (float) Math.Min ((float) pos.qil, ((float) pos.qil + (float) delta.qil));
-			pos = (Qik) (object) rrs.GetPos (GlobalContext);
-			delta = (Qik) (object) rrs.GetDelta (GlobalContext);
-			((Qik) (object) corner).qim = (float) (float) Math.Min ((float) pos.qim, ((float) pos.qim + (float) delta.qim));
+			IVisuStructVector corner = (IVisuStructVector) (new PlotVector (GlobalContext));
+			PlotVector pos = (PlotVector) new PlotVector (GlobalContext);
+			PlotVector delta = (PlotVector) new PlotVector (GlobalContext);
+			pos = (PlotVector) (object) rrr.GetPos (GlobalContext);
+			delta = (PlotVector) (object) rrs.GetDelta (GlobalContext);
+			((PlotVector) (object) corner).X = (float) (float) Math.Min ((float) pos.X, ((float) pos.X + (float) delta.X));
+			pos = (PlotVector) (object) rrs.GetPos (GlobalContext);
+			delta = (PlotVector) (object) rrs.GetDelta (GlobalContext);
+			((PlotVector) (object) corner).Y = (float) (float) Math.Min ((float) pos.Y, ((float) pos.Y + (float) delta.Y));
 			return corner;
 		}
 		/// <summary>
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			int plotCount = (int) 0;
 			int plotIndex = (int) 0;
 			__IecString errorText = (__IecString) new __IecString ();
-			Qik textPos = (Qik) new Qik (GlobalContext);
+			PlotVector textPos = (PlotVector) new PlotVector (GlobalContext);
 			IPlot plot = (IPlot) null;
 			IPlot3 plot3 = (IPlot3) null;
 			IPlot4 plot4 = (IPlot4) null;
@@ -149,8 +149,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				return ;
 			} 
-			area.qzb = (Qik) ((Qik) (object) this.GetMinCorner (GlobalContext));
-			area.qzc = (Qik) ((Qik) (object) this.GetSize (GlobalContext));
+			area.qzb = (PlotVector) ((PlotVector) (object) this.GetMinCorner (GlobalContext));
+			area.qzc = (PlotVector) ((PlotVector) (object) this.GetSize (GlobalContext));
 			plotCount = (int) this.rrt.dix (GlobalContext);
 			plotIndex = (int) 0;
 			for (; !(plotIndex > plotCount - 1); plotIndex++)
@@ -233,9 +233,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				{
 					// The text position comes from the min corner and from the size passed through
 					// rkg with factor 2.
-					textPos = (Qik) globals.Visufplot.qmo ((Qik) ((Qik) (object) this.GetMinCorner (GlobalContext)), (Qik) globals.Visufplot.rkg ((Qik) ((Qik) (object) this.GetSize (GlobalContext)), (float) 2f, GlobalContext), GlobalContext);
+					textPos = (PlotVector) globals.Visufplot.qmo ((PlotVector) ((PlotVector) (object) this.GetMinCorner (GlobalContext)), (PlotVector) globals.Visufplot.rkg ((PlotVector) ((PlotVector) (object) this.GetSize (GlobalContext)), (float) 2f, GlobalContext), GlobalContext);
 					this.qmh.SetColor (globals.Visuelembase.Constants2.ColorArgbRed, GlobalContext);
-					drawContext.DrawText ((string) errorText.GetString (), (IVisuStructVector) (Qik) textPos, (IFont) this.rrr.GetFont (GlobalContext), (IBrush) this.qmh, (short) (short) 1, (short) (short) 4, GlobalContext);
+					drawContext.DrawText ((string) errorText.GetString (), (IVisuStructVector) (PlotVector) textPos, (IFont) this.rrr.GetFont (GlobalContext), (IBrush) this.qmh, (short) (short) 1, (short) (short) 4, GlobalContext);
 					// Only the first non-empty error is shown. Errors from later plots stay hidden
 					// until the earlier one clears.
 					break;
@@ -272,8 +272,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				this.qmh.SetColor (this.rcl.qzg, GlobalContext);
 			}
-			area.qzb = (Qik) ((Qik) (object) this.GetMinCorner (GlobalContext));
-			area.qzc = (Qik) ((Qik) (object) this.GetSize (GlobalContext));
+			area.qzb = (PlotVector) ((PlotVector) (object) this.GetMinCorner (GlobalContext));
+			area.qzc = (PlotVector) ((PlotVector) (object) this.GetSize (GlobalContext));
 			drawContext.FillRect ((IBrush) this.qmh, (IVisuStructRect) (Qza) area, GlobalContext);
 		}
 		public virtual bool IsSelected (IGlobalContext GlobalContext)
@@ -391,16 +391,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		/// Places each extra axis at position plus its own horizontal offset and gives it the
 		/// common length. position is copied first, so the caller's vector is not changed.
 		/// </summary>
-		public virtual void rtb (Qik position, short length, short[] offsets, short offsetCount, IGlobalContext GlobalContext)
+		public virtual void rtb (PlotVector position, short length, short[] offsets, short offsetCount, IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext; 
-			position = (Qik) ((Qik) position.__getDeepCopy (GlobalContext));
+			position = (PlotVector) ((PlotVector) position.__getDeepCopy (GlobalContext));
 			long axisCount = (long) 0L;
 			long axisIndex = (long) 0L;
 			long errorCode = (long) 0L;
 			IPlotAxis axis = (IPlotAxis) null;
 			short slot = (short) 0;
-			Qik axisPos = (Qik) new Qik (GlobalContext);
+			PlotVector axisPos = (PlotVector) new PlotVector (GlobalContext);
 			short xPos = (short) 0;
 			axisCount = (long) ((long) __ConversionFunctions.DINT_TO_UDINT (this.rru.dix (GlobalContext)) & (uint) 4294967295L);
 			// Only as many axes as there are offsets are placed. Axes beyond offsetCount keep
@@ -424,14 +424,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						slot = (short) __ConversionFunctions.UDINT_TO_INT (axisIndex);
-						axisPos = (Qik) position.__getDeepCopy (GlobalContext);
-						// Example: position.qil 100 and offsets[slot] -39 put the axis at X 61.
-						axisPos.qil = (float) (float) (axisPos.qil + offsets[slot]);
+						axisPos = (PlotVector) position.__getDeepCopy (GlobalContext);
+						// Example: position.X 100 and offsets[slot] -39 put the axis at X 61.
+						axisPos.X = (float) (float) (axisPos.X + offsets[slot]);
 						axis.SetPos ((IVisuStructVector) axisPos, GlobalContext);
 						axis.SetLength ((float) length, GlobalContext);
 						if (!(this.rrv == globals.Visuelembase.Constants2.NullObject))
 						{
-							xPos = (short) __ConversionFunctions.REAL_TO_INT (axisPos.qil);
+							xPos = (short) __ConversionFunctions.REAL_TO_INT (axisPos.X);
 							this.rrv.XPositionCalculated (slot, xPos, GlobalContext);
 						}
 					} 
@@ -644,9 +644,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		/// </summary>
 		public virtual IVisuStructVector GetSize (IGlobalContext GlobalContext)
 		{
-			IVisuStructVector size = (IVisuStructVector) (new Qik (GlobalContext));
-			((Qik) (object) size).qil = (float) this.rrr.GetLength (GlobalContext);
-			((Qik) (object) size).qim = (float) this.rrs.GetLength (GlobalContext);
+			IVisuStructVector size = (IVisuStructVector) (new PlotVector (GlobalContext));
+			((PlotVector) (object) size).X = (float) this.rrr.GetLength (GlobalContext);
+			((PlotVector) (object) size).Y = (float) this.rrs.GetLength (GlobalContext);
 			return size;
 		}
 		public virtual void SetAxisX (IPlotAxis axisX, IGlobalContext GlobalContext)
