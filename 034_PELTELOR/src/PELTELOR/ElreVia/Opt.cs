@@ -3451,7 +3451,7 @@ namespace PELTELOR.ElreVia
                         Peb gq = null;
                         short lq = (short)0;
                         Oxy di = null;
-                        visuelembase.Gt scrollbar = null;
+                        visuelembase.ElementBase2 scrollbar = null;
                         int wvr = (int)0;
                         if ((f.Visuelembase.Commands.IsRunning & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {

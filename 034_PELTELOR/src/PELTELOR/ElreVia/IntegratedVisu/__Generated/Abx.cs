@@ -10,8 +10,8 @@ namespace visuelemtrace
 		/// report success as a bool.
 		/// </summary>
 		public interface Abx: Aae,Aaf {
-			bool FillData(Gt ful,Gt fum,Aab fun,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-			bool fvw(Gt ful,Gt fum,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+			bool FillData(ElementBase2 ful,ElementBase2 fum,Aab fun,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+			bool fvw(ElementBase2 ful,ElementBase2 fum,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 		}
 }
 }

@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Sgs alarmDataBlock=null;
 			int nRows=0;
 			Scf alarmTableCellConfig=null;
-			Gt selectedSingleAlarmGrc=null;
+			ElementBase2 selectedSingleAlarmGrc=null;
 			int fromRow=0;
 			int savedScrollState=0;
 			short nSelectedAlarmState=(short)0;

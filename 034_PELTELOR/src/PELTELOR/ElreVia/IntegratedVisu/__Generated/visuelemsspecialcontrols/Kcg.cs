@@ -115,8 +115,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             bool __functionValue = (bool)false;
             return __functionValue;
         }
-        public virtual visuelembase.Fi kco(IGlobalContext GlobalContext) {
-            visuelembase.Fi __functionValue = default(visuelembase.Fi);
+        public virtual visuelembase.ValueBinding kco(IGlobalContext GlobalContext) {
+            visuelembase.ValueBinding __functionValue = default(visuelembase.ValueBinding);
             return __functionValue;
         }
         public virtual bool jgc(IGlobalContext GlobalContext) {

@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  ElementFlags2 				dub;
 		public  ClientData2 				ami;
 		public  FilledColorScheme 				gbb;
-		public  Gt 				gbc;
-		public  Gt 				gbd;
+		public  ElementBase2 				gbc;
+		public  ElementBase2 				gbd;
 		public  short 				gbe;
 		public  short 				gbf;
 		public  short 				gbg;
@@ -92,8 +92,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dub=new ElementFlags2(GlobalContext);
 				ami=((ClientData2)null);
 				gbb=new FilledColorScheme(GlobalContext);
-				gbc=new Gt(GlobalContext);
-				gbd=new Gt(GlobalContext);
+				gbc=new ElementBase2(GlobalContext);
+				gbd=new ElementBase2(GlobalContext);
 				gbe=((short)(0));
 				gbf=((short)(0));
 				gbg=((short)(0));
@@ -183,8 +183,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dub=(ElementFlags2)h1.dub.__getDeepCopy(GlobalContext);
 				ami=((ClientData2)h1.ami);
 				gbb=(FilledColorScheme)h1.gbb.__getDeepCopy(GlobalContext);
-				gbc=(Gt)h1.gbc.__getDeepCopy(GlobalContext);
-				gbd=(Gt)h1.gbd.__getDeepCopy(GlobalContext);
+				gbc=(ElementBase2)h1.gbc.__getDeepCopy(GlobalContext);
+				gbd=(ElementBase2)h1.gbd.__getDeepCopy(GlobalContext);
 				gbe=((short)(h1.gbe));
 				gbf=((short)(h1.gbf));
 				gbg=((short)(h1.gbg));

@@ -65,8 +65,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             fnj = (ElementFlags2)source.fnj.__getDeepCopy(GlobalContext);
             Data = source.Data;
             ilr = (FilledColorScheme)source.ilr.__getDeepCopy(GlobalContext);
-            ils = (Gt)source.ils.__getDeepCopy(GlobalContext);
-            ilt = (Gt)source.ilt.__getDeepCopy(GlobalContext);
+            ils = (ElementBase2)source.ils.__getDeepCopy(GlobalContext);
+            ilt = (ElementBase2)source.ilt.__getDeepCopy(GlobalContext);
             ilu = source.ilu;
             ilv = source.ilv;
             ilw = source.ilw;

@@ -108,8 +108,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.fpm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(__typed.fpm.__getDeepCopy(GlobalContext)));
    this.Data = __typed.Data;
    this.ins = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.ins.__getDeepCopy(GlobalContext)));
-   this.inu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inu.__getDeepCopy(GlobalContext)));
-   this.inv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inv.__getDeepCopy(GlobalContext)));
+   this.inu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2)(__typed.inu.__getDeepCopy(GlobalContext)));
+   this.inv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2)(__typed.inv.__getDeepCopy(GlobalContext)));
    this.inw = __typed.inw;
    this.inx = __typed.inx;
    this.iny = __typed.iny;

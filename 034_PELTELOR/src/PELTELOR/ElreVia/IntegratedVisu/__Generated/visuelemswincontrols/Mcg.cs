@@ -26,7 +26,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 	public IECINT mgd;
 	public IECINT mge;
 	public IECINT heq;
-	public Gt mgf;
+	public ElementBase2 mgf;
 	public BOOL mgg;
 	public IECINT mgh;
 	public IECINT mgi;
@@ -80,7 +80,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		mgd = (IECINT)0;
 		mge = (IECINT)0;
 		heq = (IECINT)0;
-		mgf = new Gt(GlobalContext);
+		mgf = new ElementBase2(GlobalContext);
 		mgg = (BOOL)false;
 		mgh = (IECINT)0;
 		mgi = (IECINT)0;
@@ -179,7 +179,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		mgd = (IECINT)vn.mgd;
 		mge = (IECINT)vn.mge;
 		heq = (IECINT)vn.heq;
-		mgf = (Gt)vn.mgf.__getDeepCopy(GlobalContext);
+		mgf = (ElementBase2)vn.mgf.__getDeepCopy(GlobalContext);
 		mgg = (BOOL)vn.mgg;
 		mgh = (IECINT)vn.mgh;
 		mgi = (IECINT)vn.mgi;

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu muj;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme muk;
 		public  Mum mul;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt mup;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2 mup;
 		public  short muq;
 		public  short mur;
 		public  short mus;
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(muj)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
 			(muk)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
 			(mul)=(new Mum(GlobalContext));
-			(mup)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt(GlobalContext));
+			(mup)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2(GlobalContext));
 			(muq)=((short)0);
 			(mur)=((short)0);
 			(mus)=((short)0);
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.muj)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.muj.__getDeepCopy(GlobalContext))));
 			(this.muk)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.muk.__getDeepCopy(GlobalContext))));
 			(this.mul)=((Mum)((source.mul.__getDeepCopy(GlobalContext))));
-			(this.mup)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)((source.mup.__getDeepCopy(GlobalContext))));
+			(this.mup)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2)((source.mup.__getDeepCopy(GlobalContext))));
 			(this.muq)=(source.muq);
 			(this.mur)=(source.mur);
 			(this.mus)=(source.mus);

@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// Runs its body at most once, and only while gfl is still zero; the guarded division therefore
     /// cannot run while that outer check holds.
     /// </summary>
-    public virtual void Initialize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt ggg, long ggh,
+    public virtual void Initialize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2 ggg, long ggh,
         IGlobalContext GlobalContext)
     {
       long temp_retInit_1 = (long) 0;

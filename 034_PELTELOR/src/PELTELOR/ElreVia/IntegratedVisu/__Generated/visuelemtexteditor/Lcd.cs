@@ -5,14 +5,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// </summary>
     public class Lcd
         {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fi lce;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBinding lce;
         public long lcf;
 
         public Lcd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            this.lce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fi)null;
+            this.lce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBinding)null;
             this.lcf = (long)0;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -7,7 +7,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 
 	public class Opa {
-		public Fi opb;
+		public ValueBinding opb;
 		public long opc;
 		public Opa (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;

@@ -17,9 +17,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     {
         public Abi evm ;
 
-        public Gt esu ;
+        public ElementBase2 esu ;
 
-        public Gt exy ;
+        public ElementBase2 exy ;
 
         public ChildSlots fac ;
 
@@ -111,8 +111,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             base.__init(GlobalContext);
             __GlobalContext context = (__GlobalContext)GlobalContext;
             this.evm = new Abi(GlobalContext);
-            this.esu = new Gt(GlobalContext);
-            this.exy = new Gt(GlobalContext);
+            this.esu = new ElementBase2(GlobalContext);
+            this.exy = new ElementBase2(GlobalContext);
             this.fac = new ChildSlots(GlobalContext);
             this.gex = (short)0;
             this.gey = 0L;
@@ -187,8 +187,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.Position = (ShapePoint)abh.Position.__getDeepCopy(GlobalContext);
             this.Bounds = (ChildSlots)abh.Bounds.__getDeepCopy(GlobalContext);
             this.evm = (Abi)abh.evm.__getDeepCopy(GlobalContext);
-            this.esu = (Gt)abh.esu.__getDeepCopy(GlobalContext);
-            this.exy = (Gt)abh.exy.__getDeepCopy(GlobalContext);
+            this.esu = (ElementBase2)abh.esu.__getDeepCopy(GlobalContext);
+            this.exy = (ElementBase2)abh.exy.__getDeepCopy(GlobalContext);
             this.fac = (ChildSlots)abh.fac.__getDeepCopy(GlobalContext);
             this.gex = abh.gex;
             this.gey = abh.gey;

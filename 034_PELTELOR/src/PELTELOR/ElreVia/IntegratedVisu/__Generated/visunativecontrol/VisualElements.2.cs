@@ -1042,7 +1042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
     /// </summary>
     public class Sum
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fi ozg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBinding ozg;
         public System.Int64 ozh;
 
         public Sum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
