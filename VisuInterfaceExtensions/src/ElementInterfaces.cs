@@ -460,6 +460,16 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
         bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface ITraceMgrVariable4 { }
+    public interface ITraceMgrVariableEnumerable
+    {
+        ITraceMgrVariableEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface ITraceMgrVariableEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        ITraceMgrVariable GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariable5
     {
         short GetLineStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public bool qcx;
       public UdintList qcy;
       public UdintListEnumerator qcz;
-      public Czf qdp;
+      public TraceVariableList qdp;
       public PlotList qdq;
       public bool qdr;
       public bool qds;
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qcx = false;
          this.qcy = new UdintList(GlobalContext);
          this.qcz = new UdintListEnumerator(GlobalContext);
-         this.qdp = new Czf(GlobalContext);
+         this.qdp = new TraceVariableList(GlobalContext);
          this.qdq = new PlotList(GlobalContext);
          this.qdr = true;
          this.qds = false;
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          this.qcx = source.qcx;
          this.qcy = (UdintList)source.qcy.__getDeepCopy(GlobalContext);
          this.qcz = (UdintListEnumerator)source.qcz.__getDeepCopy(GlobalContext);
-         this.qdp = (Czf)source.qdp.__getDeepCopy(GlobalContext);
+         this.qdp = (TraceVariableList)source.qdp.__getDeepCopy(GlobalContext);
          this.qdq = (PlotList)source.qdq.__getDeepCopy(GlobalContext);
          this.qdr = source.qdr;
          this.qds = source.qds;
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          ITraceMgrVariable variable = null;
          ITraceMgrVariable3 variable3 = null;
          bool visible = false;
-         if (((long)(0) < (long)qdp.dab(GlobalContext))) {
+         if (((long)(0) < (long)qdp.GetCount(GlobalContext))) {
             enumerator = (ITraceMgrVariableEnumerator)qdp.GetEnumerator(GlobalContext);
             enumerator.Reset(GlobalContext);
             while (enumerator.MoveNext(GlobalContext) && !(visible)) {
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       }
       
       public virtual void AddVariable(ITraceMgrVariable variable, IGlobalContext GlobalContext) {
-         this.qdp.czg(variable, GlobalContext);
+         this.qdp.AddVariable(variable, GlobalContext);
       }
       
       public virtual float GetRange(IGlobalContext GlobalContext) {
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   vertical = true;
                   // With variables attached, qjo draws pzw, rotated or line by line. Without
                   // variables, pzw is drawn in one DrawText2 call.
-                  if ((long)(0) == (long)qdp.dab(GlobalContext)) {
+                  if ((long)(0) == (long)qdp.GetCount(GlobalContext)) {
                      drawContext2.DrawText2(((PlotAxisConfig)qca).pzw, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
                   } else {
                      drawContext4 = drawContext as IDrawContext4;
@@ -714,7 +714,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          height = 0f;
          segmentLength = 0f;
          maxColors = 20;
-         if ((long)qdp.dab(GlobalContext) == (long)0) {
+         if ((long)qdp.GetCount(GlobalContext) == (long)0) {
             drawContext.DrawLine((IPen)(pen), (IVisuStructVector)(start), (IVisuStructVector)(end), GlobalContext);
          } else {
             enumerator = (ITraceMgrVariableEnumerator)qdp.GetEnumerator(GlobalContext);

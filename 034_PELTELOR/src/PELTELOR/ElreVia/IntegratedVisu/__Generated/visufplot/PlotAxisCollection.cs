@@ -71,7 +71,7 @@ axis = _vector[(int)index];
 }
 else
 {
-axis = new DefaultPlotAxis(GlobalContext);
+axis = new Daz(GlobalContext);
 }
 return axis;
 }
