@@ -3194,7 +3194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
                 line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             }
-            Data.GlobalData.ChartMath.rv(line, Temp.Visuelemtexteditor.Njq.qhu, look, colors, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.rv(line, Temp.Visuelemtexteditor.TextEditorDefaults.TabWidth, look, colors, Data, target, GlobalContext);
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             bool result = false;
-            result = this.MatchAt(data, __context.Visuelemtexteditor.Njq.qhr, ((IGlobalContext)(GlobalContext)));
+            result = this.MatchAt(data, __context.Visuelemtexteditor.TextEditorDefaults.NewLineCharacter, ((IGlobalContext)(GlobalContext)));
             return result;
         }
         
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             bool result = false;
-            result = this.MatchAt(data, __context.Visuelemtexteditor.Njq.qhs, ((IGlobalContext)(GlobalContext)));
+            result = this.MatchAt(data, __context.Visuelemtexteditor.TextEditorDefaults.CarriageReturnCharacter, ((IGlobalContext)(GlobalContext)));
             return result;
         }
         
@@ -202,9 +202,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             // The result is true if the code equals any one of the three context codes.
             // Non-short-circuit | is used, so all three comparisons are always evaluated.
-            result = ((bool)((((__context.Visuelemtexteditor.Njq.qht == code) 
-                        | (__context.Visuelemtexteditor.Njq.qhs == code)) 
-                        | (__context.Visuelemtexteditor.Njq.qhr == code))));
+            result = ((bool)((((__context.Visuelemtexteditor.TextEditorDefaults.SpaceCharacter == code) 
+                        | (__context.Visuelemtexteditor.TextEditorDefaults.CarriageReturnCharacter == code)) 
+                        | (__context.Visuelemtexteditor.TextEditorDefaults.NewLineCharacter == code))));
             return result;
         }
         

@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					// trailing zeros belong to the integer part and must stay.
 					for (index = ((short)0); !((int)index>(int)__ConversionFunctions.DINT_TO_INT(valueText.GetLength( GlobalContext ))-((short)1)); index++)
 					{
-						if (((int)valueText.GetCharAt( index, GlobalContext ))==((int)__glob.Visufplot.Njq.zya))
+						if (((int)valueText.GetCharAt( index, GlobalContext ))==((int)__glob.Visufplot.CharCodes.Period))
 						{
 							ok = true;
 							break;
@@ -116,9 +116,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						// "3.000" becomes "3".
 						for (index = __ConversionFunctions.DINT_TO_INT(valueText.GetLength(GlobalContext)); !((int)index<((short)2)); index--)
 						{
-							if (((int)valueText.GetCharAt( index, GlobalContext ))!=((int)__glob.Visufplot.Njq.zxx))
+							if (((int)valueText.GetCharAt( index, GlobalContext ))!=((int)__glob.Visufplot.CharCodes.DigitZero))
 							{
-								if (((int)valueText.GetCharAt( index, GlobalContext ))==((int)__glob.Visufplot.Njq.zya))
+								if (((int)valueText.GetCharAt( index, GlobalContext ))==((int)__glob.Visufplot.CharCodes.Period))
 								{
 									valueText.DeleteRange( ((short)1), index, GlobalContext);
 								}
