@@ -13,12 +13,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			arm(false,false,GlobalContext);
 		}
 		
-		public  Eg 				dtw;
+		public  ElementTexts 				dtw;
 		public  ElementFlags2 				dub;
 		public  ClientData2 				ami;
 		public  FilledColorScheme 				gbb;
-		public  Gt 				gbc;
-		public  Gt 				gbd;
+		public  ElementBase2 				gbc;
+		public  ElementBase2 				gbd;
 		public  short 				gbe;
 		public  short 				gbf;
 		public  short 				gbg;
@@ -88,12 +88,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual void __init(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			{
-				dtw=new Eg(GlobalContext);
+				dtw=new ElementTexts(GlobalContext);
 				dub=new ElementFlags2(GlobalContext);
 				ami=((ClientData2)null);
 				gbb=new FilledColorScheme(GlobalContext);
-				gbc=new Gt(GlobalContext);
-				gbd=new Gt(GlobalContext);
+				gbc=new ElementBase2(GlobalContext);
+				gbd=new ElementBase2(GlobalContext);
 				gbe=((short)(0));
 				gbf=((short)(0));
 				gbg=((short)(0));
@@ -179,12 +179,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// </summary>
 		public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext){
 			Abs h1=(Abs)obj;{
-				dtw=(Eg)h1.dtw.__getDeepCopy(GlobalContext);
+				dtw=(ElementTexts)h1.dtw.__getDeepCopy(GlobalContext);
 				dub=(ElementFlags2)h1.dub.__getDeepCopy(GlobalContext);
 				ami=((ClientData2)h1.ami);
 				gbb=(FilledColorScheme)h1.gbb.__getDeepCopy(GlobalContext);
-				gbc=(Gt)h1.gbc.__getDeepCopy(GlobalContext);
-				gbd=(Gt)h1.gbd.__getDeepCopy(GlobalContext);
+				gbc=(ElementBase2)h1.gbc.__getDeepCopy(GlobalContext);
+				gbd=(ElementBase2)h1.gbd.__getDeepCopy(GlobalContext);
 				gbe=((short)(h1.gbe));
 				gbf=((short)(h1.gbf));
 				gbg=((short)(h1.gbg));
@@ -1741,7 +1741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
 			}
 			if(!(flh)){
-				Result=h.Visuelembase.Bm(dur,dtw.agz,GlobalContext);
+				Result=h.Visuelembase.Bm(dur,dtw.Hint,GlobalContext);
 			}
 			return Result;
 		}
@@ -1834,7 +1834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								flp=((short)(flp+1));
 							}
 						}
-						if(h.Visuelembase.GetStringLength(dtw.np,GlobalContext)> 0){
+						if(h.Visuelembase.GetStringLength(dtw.Caption,GlobalContext)> 0){
 							
 							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								
@@ -1846,11 +1846,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								dur.Commit(GlobalContext);
 								fls=dur.ew;
 								flt=dur.ex;
-								dtw=(Eg)dur.ev.__getDeepCopy(GlobalContext);
+								dtw=(ElementTexts)dur.ev.__getDeepCopy(GlobalContext);
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.np,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.Caption,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){

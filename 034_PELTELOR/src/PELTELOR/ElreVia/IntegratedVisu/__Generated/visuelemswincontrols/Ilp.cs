@@ -61,12 +61,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             Ilp source = (Ilp)obj;
-            bwu = (Eg)source.bwu.__getDeepCopy(GlobalContext);
+            bwu = (ElementTexts)source.bwu.__getDeepCopy(GlobalContext);
             fnj = (ElementFlags2)source.fnj.__getDeepCopy(GlobalContext);
             Data = source.Data;
             ilr = (FilledColorScheme)source.ilr.__getDeepCopy(GlobalContext);
-            ils = (Gt)source.ils.__getDeepCopy(GlobalContext);
-            ilt = (Gt)source.ilt.__getDeepCopy(GlobalContext);
+            ils = (ElementBase2)source.ils.__getDeepCopy(GlobalContext);
+            ilt = (ElementBase2)source.ilt.__getDeepCopy(GlobalContext);
             ilu = source.ilu;
             ilv = source.ilv;
             ilw = source.ilw;
