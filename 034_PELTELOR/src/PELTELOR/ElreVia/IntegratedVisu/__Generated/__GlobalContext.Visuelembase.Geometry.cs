@@ -113,10 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>Widens the rectangle by the line width on every side (old name Bu).</summary>
 			public void InflateRect(VisuRectangle rect, int width, IGlobalContext GlobalContext)
 			{
-				rect.TopLeft.X = (short) (rect.TopLeft.X - width);
-				rect.TopLeft.Y = (short) (rect.TopLeft.Y - width);
-				rect.BottomRight.X = (short) (rect.BottomRight.X + width);
-				rect.BottomRight.Y = (short) (rect.BottomRight.Y + width);
+				DeflateRect(rect, -width, -width, -width, -width, GlobalContext);
 			}
 
 			/// <summary>
