@@ -56,10 +56,13 @@ namespace PELTELOR.ElreVia.ProfinetIO.Util
         internal static byte[] ConvertMACAddressToArray(string stMac, int nLength)
         {
             string[] parts = (stMac ?? string.Empty).Split('-', ':');
-            byte b = 0;
-            if (parts.Length != nLength || parts.Any(p => p.Length != 2 || !byte.TryParse(p, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out b)))
+            if (parts.Length != nLength)
                 return null;
-            return parts.Select(p => byte.Parse(p, NumberStyles.HexNumber, CultureInfo.InvariantCulture)).ToArray();
+            byte[] mac = new byte[nLength];
+            for (int i = 0; i < nLength; i++)
+                if (parts[i].Length != 2 || !byte.TryParse(parts[i], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out mac[i]))
+                    return null;
+            return mac;
         }
     }
 }
