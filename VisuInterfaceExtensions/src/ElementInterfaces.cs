@@ -460,10 +460,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
         bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface ITraceMgrVariable4 { }
-    public interface ITraceMgrVariableEnumerable
-    {
-        ITraceMgrVariableEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-    }
+    public interface ITraceMgrVariableEnumerable { }
     public interface ITraceMgrVariableEnumerator
     {
         void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
