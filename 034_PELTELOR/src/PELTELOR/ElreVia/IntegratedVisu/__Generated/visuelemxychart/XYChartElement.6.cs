@@ -316,19 +316,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           // The base flag set is the same for every axis. The side-specific bit is added next, and
           // bits named by the axis settings flags are removed further down.
-          plotFlags = (globals.Visufplot.zvd.aaef | globals.Visufplot.zvd.aaee | globals.Visufplot.zvd.aaeg | globals.Visufplot.zvd.aaei | globals.Visufplot.zvd.aaej | globals.Visufplot.zvd.aael | globals.Visufplot.zvd.aaek | globals.Visufplot.zvd.aaep | globals.Visufplot.zvd.aaeh | globals.Visufplot.zvd.aaem) & 4294967295L;
+          plotFlags = (globals.Visufplot.PlotConstants.FlagBit2 | globals.Visufplot.PlotConstants.FlagBit1 | globals.Visufplot.PlotConstants.FlagBit3 | globals.Visufplot.PlotConstants.FlagBit5 | globals.Visufplot.PlotConstants.FlagBit6 | globals.Visufplot.PlotConstants.FlagBit8 | globals.Visufplot.PlotConstants.FlagBit7 | globals.Visufplot.PlotConstants.FlagBit17 | globals.Visufplot.PlotConstants.FlagBit4 | globals.Visufplot.PlotConstants.FlagBit12) & 4294967295L;
           if (!isXAxis) {
-            plotFlags = (plotFlags | globals.Visufplot.zvd.aaen) & 4294967295L;
+            plotFlags = (plotFlags | globals.Visufplot.PlotConstants.FlagBit13) & 4294967295L;
           }
           else {
-            plotFlags = (plotFlags | globals.Visufplot.zvd.axb) & 4294967295L;
+            plotFlags = (plotFlags | globals.Visufplot.PlotConstants.FlagBit0) & 4294967295L;
           }
           if (!isXAxis) {
             // A Y axis at Position 2 grows leftward from the right edge zpw; any other Y axis
             // grows rightward from zpv. The 10 pixel width is provisional and is replaced once the
             // number width is known.
             if (axisData.VisuSettings.Position == 2) {
-              plotFlags = (plotFlags | globals.Visufplot.zvd.aaeo) & 4294967295L;
+              plotFlags = (plotFlags | globals.Visufplot.PlotConstants.FlagBit16) & 4294967295L;
               axisRect.BottomRight.X = this.ChartState.TopMargin;
               axisRect.TopLeft.X = (short)(axisRect.BottomRight.X - 10);
             }
@@ -404,22 +404,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           // Each abj* setting flag removes its matching plot flag, so the settings can only turn
           // parts off, never add them.
           if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaeg & 4294967295L;
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit3 & 4294967295L;
           }
           if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjq) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaej & 4294967295L;
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit6 & 4294967295L;
           }
           if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjr) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaek & 4294967295L;
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit7 & 4294967295L;
           }
           if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjs) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aael & 4294967295L;
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit8 & 4294967295L;
           }
           if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjt) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaeh & 4294967295L;
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit4 & 4294967295L;
           }
           if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaem & 4294967295L;
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit12 & 4294967295L;
           }
           // The plot element is initialised with slot 0 as the whole axis rectangle and slot 1 as
           // the scale rectangle; later adjustments rewrite slot 1 and call SetMinMax again.
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           if (!isXAxis) {
             // The number width is taken from SelectedIndex unless it equals the txq marker, in
             // which case SampleCount is used.
-            if (!(viewport.SelectedIndex == globals.Visufplot.zvd.txq)) {
+            if (!(viewport.SelectedIndex == globals.Visufplot.PlotConstants.UnsetSentinel)) {
               numberWidth = viewport.SelectedIndex;
             }
             else {
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // If the top of the axis plus an upright label reaches past LineWidth, the scale top
             // is pushed down by the overrun and the range is re-applied so the numbers are
             // recomputed for the shorter scale.
-            if (!(viewport.LineWidth == globals.Visufplot.zvd.txq)) {
+            if (!(viewport.LineWidth == globals.Visufplot.PlotConstants.UnsetSentinel)) {
               extent = (short)0;
               if (!labelRotated) {
                 extent = labelHeight;
@@ -590,11 +590,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // Priority and ViewMode, when not the txq marker, mark how far the end numbers reach.
             // The scale is shrunk by any overhang past the axis rectangle.
-            if (!(viewport.Priority == globals.Visufplot.zvd.txq) || !(viewport.ViewMode == globals.Visufplot.zvd.txq)) {
-              if (viewport.Priority != globals.Visufplot.zvd.txq && axisRect.BottomRight.X < viewport.Priority) {
+            if (!(viewport.Priority == globals.Visufplot.PlotConstants.UnsetSentinel) || !(viewport.ViewMode == globals.Visufplot.PlotConstants.UnsetSentinel)) {
+              if (viewport.Priority != globals.Visufplot.PlotConstants.UnsetSentinel && axisRect.BottomRight.X < viewport.Priority) {
                 scaleRect.BottomRight.X = (short)(scaleRect.BottomRight.X - (viewport.Priority - axisRect.BottomRight.X));
               }
-              if (viewport.ViewMode != globals.Visufplot.zvd.txq && axisRect.TopLeft.X > viewport.ViewMode) {
+              if (viewport.ViewMode != globals.Visufplot.PlotConstants.UnsetSentinel && axisRect.TopLeft.X > viewport.ViewMode) {
                 scaleRect.TopLeft.X = (short)(scaleRect.TopLeft.X + (axisRect.TopLeft.X - viewport.ViewMode));
               }
               plotElement.SetEventHandler(1, scaleRect, GlobalContext);

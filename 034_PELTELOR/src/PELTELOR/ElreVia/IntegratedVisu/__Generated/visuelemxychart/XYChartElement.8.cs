@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								axis.IsEnabled = false;
 								axis.IsActive = false;
 								viewport = axis.CurrentPlotSettings.zwh(GlobalContext);
-								if ((viewport.GridStep != globals.Visufplot.zvd.txq))
+								if ((viewport.GridStep != globals.Visufplot.PlotConstants.UnsetSentinel))
 								{
 									// If the measured grid step reaches the current reservation,
 									// aape is replaced rather than added to: grid step + label

@@ -391,11 +391,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 {
                     // In compact layout a horizontal axis gets a box three heights tall. A rotated
                     // vertical label is moved by half its height less 5 pixels.
-                    if ((OptionFlags & f.Visufplot.zvd.axb) != 0L)
+                    if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
                     {
                         bottomRight.Y = (short)((short)(bottomRight.Y + height * 2));
                     }
-                    else if (!((double)RotationAngle == 0.0) && (OptionFlags & f.Visufplot.zvd.axb) == 0L)
+                    else if (!((double)RotationAngle == 0.0) && (OptionFlags & f.Visufplot.PlotConstants.FlagBit0) == 0L)
                     {
                         topLeft.Y = (short)((short)(topLeft.Y + __Predefined.__ConversionFunctions.INT_TO_INT((short)(height / 2)) - margin));
                         bottomRight.Y = (short)((short)(bottomRight.Y + __Predefined.__ConversionFunctions.INT_TO_INT((short)(height / 2)) - margin));
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             edgeIndex = (short)1;
                             // With the aaeo flag set, the corner used for horizontal alignment
                             // switches to the opposite side.
-                            if ((OptionFlags & f.Visufplot.zvd.aaeo) != 0L)
+                            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                             {
                                 edgeIndex = (short)3;
                             }
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         {
                             anchorIndex = (short)3;
                             edgeIndex = (short)0;
-                            if ((OptionFlags & f.Visufplot.zvd.aaeo) != 0L)
+                            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                             {
                                 edgeIndex = (short)2;
                             }
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         {
                             anchorIndex = (short)2;
                             edgeIndex = (short)3;
-                            if ((OptionFlags & f.Visufplot.zvd.aaeo) != 0L)
+                            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                             {
                                 edgeIndex = (short)1;
                             }
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         {
                             anchorIndex = (short)1;
                             edgeIndex = (short)2;
-                            if ((OptionFlags & f.Visufplot.zvd.aaeo) != 0L)
+                            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                             {
                                 edgeIndex = (short)0;
                             }
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         centerY = (short)((short)(topLeft.Y + height / 2));
                         // The rotation centre is one pixel above the box centre on horizontal axes
                         // and one pixel below it otherwise.
-                        if ((OptionFlags & f.Visufplot.zvd.axb) != 0L)
+                        if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
                         {
                             --centerY;
                         }
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             ++centerY;
                         }
                         points.BlendToPoint(centerX, centerY, (float)angle, GlobalContext);
-                        if ((OptionFlags & f.Visufplot.zvd.axb) != 0L)
+                        if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
                         {
                             offsetX = (short)0;
                             // On horizontal axes the rotated box is moved vertically, so that its
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             {
                                 // The x shift is halfWidth * sin(90° - angle), mirrored for angles
                                 // past 180.
-                                halfWidth = (float)(halfWidth * (float)Math.Sin((90.0 - angle) / f.Visufplot.zvd.aaeq));
+                                halfWidth = (float)(halfWidth * (float)Math.Sin((90.0 - angle) / f.Visufplot.PlotConstants.RadiansToDegrees));
                                 offsetX = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)halfWidth);
                                 if ((double)angle > 180.0)
                                 {
@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         }
                         else
                         {
-                            if ((OptionFlags & f.Visufplot.zvd.aaeo) != 0L)
+                            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                             {
                                 // On vertical axes the box is moved so that its edge corner meets
                                 // the label x. Without aaeo, this is the right end of the label.
@@ -521,13 +521,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             {
                                 // The y shift is halfWidth * sin(angle). Its sign flips for angles
                                 // near the horizontal and flips again with aaeo.
-                                halfWidth = (float)(halfWidth * (float)Math.Sin((double)(angle / f.Visufplot.zvd.aaeq)));
+                                halfWidth = (float)(halfWidth * (float)Math.Sin((double)(angle / f.Visufplot.PlotConstants.RadiansToDegrees)));
                                 offsetY = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)halfWidth);
                                 if ((double)angle < 90.0 || (double)angle > 270.0)
                                 {
                                     offsetY = (short)(short)(offsetY * (short)-1);
                                 }
-                                if ((OptionFlags & f.Visufplot.zvd.aaeo) != 0L)
+                                if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                                 {
                                     offsetY = (short)(short)(offsetY * (short)-1);
                                 }
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 }
                 // In compact layout with rotation on a horizontal axis, the recorded text height
                 // is divided by 1.5.
-                if (CompactLayout && !((double)RotationAngle == 0.0) && !((OptionFlags & f.Visufplot.zvd.axb) == 0L))
+                if (CompactLayout && !((double)RotationAngle == 0.0) && !((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) == 0L))
                 {
                     MaxTextHeight = (short)__Predefined.__ConversionFunctions.LREAL_TO_INT((double)MaxTextHeight / 1.5);
                 }
@@ -599,9 +599,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // value 2.
                 if ((double)RotationAngle == 0.0 && isWide)
                 {
-                    if ((OptionFlags & f.Visufplot.zvd.axb) == 0L)
+                    if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) == 0L)
                     {
-                        if ((OptionFlags & f.Visufplot.zvd.aaeo) == 0L)
+                        if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit16) == 0L)
                         {
                             textFlags = (long)(long)((long)(__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | (long)__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | (long)wideFlag)) & (long)4294967295;
                         }
@@ -847,12 +847,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             float returnVal = (float)(float)0.0;
             double index = (double)0.0;
             float position = (float)(float)0.0;
-            if ((OptionFlags & f.Visufplot.zvd.axb) != 0L)
+            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
             {
                 index = (double)((value - ScaleOrigin) / StepSize + Offset);
                 position = (float)(float)((float)DataArea.TopLeft.X + (float)index);
             }
-            if ((OptionFlags & f.Visufplot.zvd.aaen) != 0L)
+            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit13) != 0L)
             {
                 index = (double)((value - ScaleOrigin) / StepSize + Offset);
                 position = (float)(float)((float)DataArea.BottomRight.Y - (float)index);
@@ -965,11 +965,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             float returnVal = (float)(float)0.0;
             short distance = (short)0;
             double steps = (double)0.0;
-            if ((OptionFlags & f.Visufplot.zvd.axb) != 0L)
+            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
             {
                 distance = (short)(short)(position - DataArea.TopLeft.X);
             }
-            if ((OptionFlags & f.Visufplot.zvd.aaen) != 0L)
+            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit13) != 0L)
             {
                 distance = (short)((short)(DataArea.BottomRight.Y - position));
             }
@@ -1069,12 +1069,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // from one call to the next.
             lastLabel.X = (short)-1;
             lastLabel.Y = (short)-1;
-            MaxTextWidth = (short)f.Visufplot.zvd.txq;
-            MaxTextHeight = (short)f.Visufplot.zvd.txq;
-            MinBoundY = (short)f.Visufplot.zvd.txq;
-            MaxBoundY = (short)f.Visufplot.zvd.txq;
-            MinBoundX = (short)f.Visufplot.zvd.txq;
-            MaxBoundX = (short)f.Visufplot.zvd.txq;
+            MaxTextWidth = (short)f.Visufplot.PlotConstants.UnsetSentinel;
+            MaxTextHeight = (short)f.Visufplot.PlotConstants.UnsetSentinel;
+            MinBoundY = (short)f.Visufplot.PlotConstants.UnsetSentinel;
+            MaxBoundY = (short)f.Visufplot.PlotConstants.UnsetSentinel;
+            MinBoundX = (short)f.Visufplot.PlotConstants.UnsetSentinel;
+            MaxBoundX = (short)f.Visufplot.PlotConstants.UnsetSentinel;
             // With rotated labels, the size fields start from 0 and the bounds from 32767/0, so
             // that DrawLabel can grow them from its corner loop. The aaeh overlap limit is dropped
             // and the aaei "always draw" flag is forced.
@@ -1086,8 +1086,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 MaxBoundY = (short)0;
                 MinBoundX = (short)32767;
                 MaxBoundX = (short)0;
-                flags = (long)(flags & ~f.Visufplot.zvd.aaeh & 4294967295L);
-                flags = (long)(flags | f.Visufplot.zvd.aaei) & (long)4294967295;
+                flags = (long)(flags & ~f.Visufplot.PlotConstants.FlagBit4 & 4294967295L);
+                flags = (long)(flags | f.Visufplot.PlotConstants.FlagBit5) & (long)4294967295;
             }
             labelHeight = (short)GetState(LabelStyle.Height, GlobalContext);
             ZeroLineStart = (double)0.0;
@@ -1173,13 +1173,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     captionRect.BottomRight.Y = (short)((short)(captionRect.BottomRight.Y + 1));
                     f.Visufplot.DrawTextInSegment(paintContext, Caption, captionRect, captionFlags, captionId, direct, GlobalContext);
                 }
-                if ((flags & f.Visufplot.zvd.axb) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
                 {
                     axisStart = (cmpvisuhandler.VisuPoint)DataArea.TopLeft.__getDeepCopy(GlobalContext);
                     axisEnd.X = (short)DataArea.BottomRight.X;
                     axisEnd.Y = (short)DataArea.TopLeft.Y;
                 }
-                else if ((flags & f.Visufplot.zvd.aaeo) != 0L)
+                else if ((flags & f.Visufplot.PlotConstants.FlagBit16) != 0L)
                 {
                     axisStart = (cmpvisuhandler.VisuPoint)DataArea.TopLeft.__getDeepCopy(GlobalContext);
                     axisEnd.X = (short)DataArea.TopLeft.X;
@@ -1193,14 +1193,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 }
                 // The axis line and every tick line below are drawn only when the aaem flag is
                 // set.
-                if ((flags & f.Visufplot.zvd.aaem) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit12) != 0L)
                 {
                     DrawLine(paintContext, (float)(float)axisStart.X, (float)(float)axisStart.Y, (float)(float)axisEnd.X, (float)(float)axisEnd.Y, SecondaryPen, (bool)direct, GlobalContext);
                 }
             }
             // Major ticks use the outer length when the aaef flag is set, and the inner length
             // otherwise. Minor ticks always use the inner length.
-            if ((flags & f.Visufplot.zvd.aaef) != 0L)
+            if ((flags & f.Visufplot.PlotConstants.FlagBit2) != 0L)
             {
                 tickLength = (float)(float)TickLengthOuter;
             }
@@ -1209,7 +1209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 tickLength = (float)(float)TickLengthInner;
             }
             tickEndY = (float)tickLength;
-            if ((flags & f.Visufplot.zvd.axb) != 0L)
+            if ((flags & f.Visufplot.PlotConstants.FlagBit0) != 0L)
             {
                 lastLabelEnd = (float)0.0;
                 // The tick buffers are rebuilt on each pass, so the positions always match the
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 {
                     textWidth = (float)(float)((int)measured);
                 }
-                if ((flags & f.Visufplot.zvd.aaeg) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit3) != 0L)
                 {
                     if (textWidth > MaxLabelWidth)
                     {
@@ -1249,13 +1249,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // origin 0, StepSize 1, Offset 0 and a tick at 20 give left + 20.
                 posX = (float)(DataArea.TopLeft.X + (float)Offset);
                 AddSample((float)posX, (bool)false, GlobalContext);
-                if (!measureOnly && (flags & f.Visufplot.zvd.aaef) != 0L && (flags & f.Visufplot.zvd.aaem) != 0L)
+                if (!measureOnly && (flags & f.Visufplot.PlotConstants.FlagBit2) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit12) != 0L)
                 {
                     DrawLine(paintContext, (float)posX, (float)posY, (float)posX, (float)tickEndY, SecondaryPen, (bool)direct, GlobalContext);
                 }
                 labelPos.X = (float)(posX - textWidth / 2f);
                 labelPos.Y = (float)(tickEndY + 2f);
-                if ((flags & f.Visufplot.zvd.aaej) != 0L && (flags & f.Visufplot.zvd.aaeg) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit6) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit3) != 0L)
                 {
                     // An unrotated origin label that would start left of ClipArea is pulled back
                     // to the clip edge.
@@ -1268,7 +1268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 }
                 // With the aaeh flag set, labelLimit is where the last label ended, less the
                 // padding. A later label is drawn only if its left half starts after this point.
-                if ((flags & f.Visufplot.zvd.aaeh) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit4) != 0L)
                 {
                     labelLimit = (float)(labelPos.X + textWidth - padding);
                 }
@@ -1293,7 +1293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         break;
                     }
                     AddSample((float)posX, (bool)false, GlobalContext);
-                    if (((flags & f.Visufplot.zvd.aaef) != 0L || (flags & f.Visufplot.zvd.aaee) != 0L) && !measureOnly && (flags & f.Visufplot.zvd.aaem) != 0L)
+                    if (((flags & f.Visufplot.PlotConstants.FlagBit2) != 0L || (flags & f.Visufplot.PlotConstants.FlagBit1) != 0L) && !measureOnly && (flags & f.Visufplot.PlotConstants.FlagBit12) != 0L)
                     {
                         DrawLine(paintContext, (float)posX, (float)posY, (float)posX, (float)tickEndY, SecondaryPen, (bool)direct, GlobalContext);
                     }
@@ -1320,16 +1320,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     }
                     if (posX - textWidth / 2.0 > labelLimit)
                     {
-                        if ((flags & f.Visufplot.zvd.aaeg) != 0L && textWidth > MaxLabelWidth)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && textWidth > MaxLabelWidth)
                         {
                             MaxLabelWidth = (float)textWidth;
                         }
-                        if ((flags & f.Visufplot.zvd.aaeh) != 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit4) != 0L)
                         {
                             labelLimit = (float)(posX + textWidth / 2f - padding);
                         }
                         drawLabel = false;
-                        if ((flags & f.Visufplot.zvd.aaei) == 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit5) == 0L)
                         {
                             // Without the aaei flag, a label must fit fully inside the data area
                             // horizontally.
@@ -1353,12 +1353,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             drawLabel = false;
                             if ((scaled - rangeEnd < epsilon && MajorStep > 0.0) || (rangeEnd - scaled < epsilon && MajorStep < 0.0))
                             {
-                                if ((flags & f.Visufplot.zvd.aael) != 0L)
+                                if ((flags & f.Visufplot.PlotConstants.FlagBit8) != 0L)
                                 {
                                     drawLabel = (bool)true;
                                 }
                             }
-                            else if ((flags & f.Visufplot.zvd.aaek) != 0L && !SuppressOverlap)
+                            else if ((flags & f.Visufplot.PlotConstants.FlagBit7) != 0L && !SuppressOverlap)
                             {
                                 drawLabel = (bool)true;
                                 // An unrotated label that overruns ClipArea is shifted left to end
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                                 if ((double)RotationAngle == 0.0 && (int)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(labelPos.X + textWidth)) > (int)ClipArea.BottomRight.X)
                                 {
                                     labelPos.X = (float)(labelPos.X - (labelPos.X + textWidth - ClipArea.BottomRight.X));
-                                    if (labelPos.X < lastLabelEnd && (flags & f.Visufplot.zvd.aaeh) != 0L)
+                                    if (labelPos.X < lastLabelEnd && (flags & f.Visufplot.PlotConstants.FlagBit4) != 0L)
                                     {
                                         drawLabel = (bool)false;
                                     }
@@ -1375,13 +1375,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             }
                             // A tick whose scaled value equals ScaleOrigin is not labelled again
                             // here, because the origin label is drawn above.
-                            if (drawLabel && (flags & f.Visufplot.zvd.aaeg) != 0L && tickValue * ValueFactor != ScaleOrigin)
+                            if (drawLabel && (flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && tickValue * ValueFactor != ScaleOrigin)
                             {
                                 // Labels that overlap the origin label are dropped only when the
                                 // aaeh flag is set.
                                 if (labelPos.X <= firstLabelEnd)
                                 {
-                                    if ((flags & f.Visufplot.zvd.aaeh) == 0L)
+                                    if ((flags & f.Visufplot.PlotConstants.FlagBit4) == 0L)
                                     {
                                         DrawLabel(paintContext, labelText, isWide, labelPos, (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(textWidth + padding)), labelHeight, (bool)ShowLabels, direct, (bool)measureOnly, lastLabel, GlobalContext);
                                     }
@@ -1434,7 +1434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     minorValue = tickValue * ValueFactor;
                     labelPos.X = (float)posX;
                     AddSample((float)posX, (bool)true, GlobalContext);
-                    if ((flags & f.Visufplot.zvd.aaee) != 0L && (flags & f.Visufplot.zvd.aaem) != 0L && !measureOnly)
+                    if ((flags & f.Visufplot.PlotConstants.FlagBit1) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit12) != 0L && !measureOnly)
                     {
                         DrawLine(paintContext, (float)posX, (float)posY, (float)posX, (float)tickEndY, SecondaryPen, (bool)direct, GlobalContext);
                     }
@@ -1453,7 +1453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 }
                 // If the last minor value differs from the last major label, it gets its own
                 // label, shifted left to stay inside ClipArea.
-                if (Math.Abs(ZeroLineEnd - minorValue) > epsilon && (flags & f.Visufplot.zvd.aaeg) != 0L && (flags & f.Visufplot.zvd.aaek) != 0L)
+                if (Math.Abs(ZeroLineEnd - minorValue) > epsilon && (flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit7) != 0L)
                 {
                     ConvertedIECCode.ShortWrapper endWidth = new ConvertedIECCode.ShortWrapper((short)0);
                     ConvertedIECCode.BoolWrapper endWide = new ConvertedIECCode.BoolWrapper(false);
@@ -1473,7 +1473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     }
                     if (labelPos.X < lastLabelEnd)
                     {
-                        if ((flags & f.Visufplot.zvd.aaeh) == 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit4) == 0L)
                         {
                             DrawLabel(paintContext, labelText, isWide, labelPos, (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(textWidth + padding)), labelHeight, (bool)ShowLabels, direct, (bool)measureOnly, lastLabel, GlobalContext);
                         }
@@ -1484,7 +1484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     }
                 }
             }
-            if ((flags & f.Visufplot.zvd.aaen) != 0L)
+            if ((flags & f.Visufplot.PlotConstants.FlagBit13) != 0L)
             {
                 SampleCount = (short)0;
                 SampleCountAlt = (short)0;
@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 labelLimit = (float)(float)((int)DataArea.BottomRight.Y + 200);
                 // Without the aaeo flag, ticks grow leftwards from the right edge. With it, they
                 // grow rightwards from the left edge. tickLength now holds the end x of the tick.
-                if ((flags & f.Visufplot.zvd.aaeo) == 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit16) == 0L)
                 {
                     posX = (float)(float)((int)DataArea.BottomRight.X - 1);
                     tickLength = (float)(posX - tickLength);
@@ -1522,7 +1522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 {
                     textWidth = (float)(float)((int)measured);
                 }
-                if ((flags & f.Visufplot.zvd.aaeg) != 0L && textWidth > MaxLabelWidth)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && textWidth > MaxLabelWidth)
                 {
                     MaxLabelWidth = (float)textWidth;
                 }
@@ -1530,7 +1530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // grow upwards.
                 posY = (float)(DataArea.BottomRight.Y - (float)Offset);
                 AddSample((float)posY, (bool)false, GlobalContext);
-                if (!measureOnly && (flags & f.Visufplot.zvd.aaef) != 0L && (flags & f.Visufplot.zvd.aaem) != 0L)
+                if (!measureOnly && (flags & f.Visufplot.PlotConstants.FlagBit2) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit12) != 0L)
                 {
                     DrawLine(paintContext, (float)posX, (float)posY, (float)tickLength, (float)posY, SecondaryPen, (bool)direct, GlobalContext);
                 }
@@ -1544,7 +1544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 {
                     adjust = (float)halfHeight;
                 }
-                if ((flags & f.Visufplot.zvd.aaeo) == 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit16) == 0L)
                 {
                     labelPos.X = (float)(tickLength - textWidth - padding);
                 }
@@ -1553,11 +1553,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     labelPos.X = (float)(tickLength + 2f);
                 }
                 labelPos.Y = (float)(posY - adjust);
-                if ((flags & f.Visufplot.zvd.aaej) != 0L && (flags & f.Visufplot.zvd.aaeg) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit6) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit3) != 0L)
                 {
                     DrawLabel(paintContext, labelText, isWide, labelPos, (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(textWidth + padding)), labelHeight, (bool)ShowLabels, direct, (bool)measureOnly, lastLabel, GlobalContext);
                 }
-                if ((flags & f.Visufplot.zvd.aaeh) != 0L)
+                if ((flags & f.Visufplot.PlotConstants.FlagBit4) != 0L)
                 {
                     labelLimit = (float)(posY - halfHeight);
                 }
@@ -1576,7 +1576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         break;
                     }
                     AddSample((float)posY, (bool)false, GlobalContext);
-                    if (((flags & f.Visufplot.zvd.aaef) != 0L || (flags & f.Visufplot.zvd.aaee) != 0L) && !measureOnly && (flags & f.Visufplot.zvd.aaem) != 0L)
+                    if (((flags & f.Visufplot.PlotConstants.FlagBit2) != 0L || (flags & f.Visufplot.PlotConstants.FlagBit1) != 0L) && !measureOnly && (flags & f.Visufplot.PlotConstants.FlagBit12) != 0L)
                     {
                         DrawLine(paintContext, (float)posX, (float)posY, (float)tickLength, (float)posY, SecondaryPen, (bool)direct, GlobalContext);
                     }
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     {
                         textWidth = (float)(float)((int)measured);
                     }
-                    if ((flags & f.Visufplot.zvd.aaeg) != 0L && textWidth > MaxLabelWidth)
+                    if ((flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && textWidth > MaxLabelWidth)
                     {
                         MaxLabelWidth = (float)textWidth;
                     }
@@ -1603,12 +1603,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // above the previous label's top.
                     if (posY + halfHeight < labelLimit)
                     {
-                        if ((flags & f.Visufplot.zvd.aaeh) != 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit4) != 0L)
                         {
                             labelLimit = (float)(posY - halfHeight);
                         }
                         drawLabel = false;
-                        if ((flags & f.Visufplot.zvd.aaei) == 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit5) == 0L)
                         {
                             if ((int)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(posY + halfHeight)) < (int)DataArea.BottomRight.Y)
                             {
@@ -1621,7 +1621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         }
                         if (drawLabel)
                         {
-                            if ((flags & f.Visufplot.zvd.aaeo) == 0L)
+                            if ((flags & f.Visufplot.PlotConstants.FlagBit16) == 0L)
                             {
                                 labelPos.X = (float)(tickLength - textWidth - padding);
                             }
@@ -1634,16 +1634,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             drawLabel = false;
                             if ((scaled - rangeEnd < epsilon && MajorStep > 0.0) || (rangeEnd - scaled < epsilon && MajorStep < 0.0))
                             {
-                                if ((flags & f.Visufplot.zvd.aael) != 0L)
+                                if ((flags & f.Visufplot.PlotConstants.FlagBit8) != 0L)
                                 {
                                     drawLabel = (bool)true;
                                 }
                             }
-                            else if ((flags & f.Visufplot.zvd.aaek) != 0L)
+                            else if ((flags & f.Visufplot.PlotConstants.FlagBit7) != 0L)
                             {
                                 drawLabel = (bool)true;
                             }
-                            if (drawLabel && (flags & f.Visufplot.zvd.aaeg) != 0L && tickValue * ValueFactor != ScaleOrigin)
+                            if (drawLabel && (flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && tickValue * ValueFactor != ScaleOrigin)
                             {
                                 DrawLabel(paintContext, labelText, isWide, labelPos, (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(textWidth + padding)), labelHeight, (bool)ShowLabels, direct, (bool)measureOnly, lastLabel, GlobalContext);
                                 // In the vertical branch, lastLabelEnd stores the y of the last
@@ -1671,7 +1671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     AddSample((float)posY, (bool)false, GlobalContext);
                     tickValue += MajorStep;
                 }
-                tickLength = (flags & f.Visufplot.zvd.aaeo) == 0L ? (float)(posX - TickLengthInner) : (float)(posX + TickLengthInner);
+                tickLength = (flags & f.Visufplot.PlotConstants.FlagBit16) == 0L ? (float)(posX - TickLengthInner) : (float)(posX + TickLengthInner);
                 tickValue = FirstMinorTick;
                 minorValue = tickValue * ValueFactor;
                 labelPos.Y = DataArea.BottomRight.Y;
@@ -1686,7 +1686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     AddSample((float)posY, (bool)true, GlobalContext);
                     minorValue = tickValue * ValueFactor;
                     labelPos.Y = (float)posY;
-                    if ((flags & f.Visufplot.zvd.aaee) != 0L && (flags & f.Visufplot.zvd.aaem) != 0L && !measureOnly)
+                    if ((flags & f.Visufplot.PlotConstants.FlagBit1) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit12) != 0L && !measureOnly)
                     {
                         DrawLine(paintContext, (float)posX, (float)posY, (float)tickLength, (float)posY, SecondaryPen, (bool)direct, GlobalContext);
                     }
@@ -1703,7 +1703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     AddSample((float)posY, (bool)true, GlobalContext);
                     tickValue += MinorStep;
                 }
-                if (Math.Abs(ZeroLineEnd - minorValue) > epsilon && (flags & f.Visufplot.zvd.aaeg) != 0L && (flags & f.Visufplot.zvd.aaek) != 0L)
+                if (Math.Abs(ZeroLineEnd - minorValue) > epsilon && (flags & f.Visufplot.PlotConstants.FlagBit3) != 0L && (flags & f.Visufplot.PlotConstants.FlagBit7) != 0L)
                 {
                     ConvertedIECCode.ShortWrapper endWidth = new ConvertedIECCode.ShortWrapper((short)0);
                     ConvertedIECCode.BoolWrapper endWide = new ConvertedIECCode.BoolWrapper(false);
@@ -1716,7 +1716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         textWidth = (float)(float)((int)measured);
                     }
                     drawLabel = false;
-                    if ((flags & f.Visufplot.zvd.aaei) == 0L)
+                    if ((flags & f.Visufplot.PlotConstants.FlagBit5) == 0L)
                     {
                         if ((int)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(labelPos.Y + halfHeight)) < (int)DataArea.BottomRight.Y)
                         {
@@ -1731,14 +1731,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // reaches below the last major label.
                     if (labelPos.Y + halfHeight > lastLabelEnd)
                     {
-                        if ((flags & f.Visufplot.zvd.aaeh) != 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit4) != 0L)
                         {
                             drawLabel = (bool)false;
                         }
                     }
                     if (drawLabel)
                     {
-                        if ((flags & f.Visufplot.zvd.aaeo) == 0L)
+                        if ((flags & f.Visufplot.PlotConstants.FlagBit16) == 0L)
                         {
                             labelPos.X = (float)(tickLength - textWidth - padding);
                         }
@@ -1752,7 +1752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 }
             }
             // Only vertical axes add padding to MaxLabelWidth.
-            if ((flags & f.Visufplot.zvd.aaen) != 0L)
+            if ((flags & f.Visufplot.PlotConstants.FlagBit13) != 0L)
             {
                 MaxLabelWidth = (float)(MaxLabelWidth + padding);
             }
@@ -1870,7 +1870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // When x is the same, or the axis is not horizontal, labels are compared by
                 // vertical distance. That distance must exceed height, which is scaled by 1.2 for
                 // rotated compact labels.
-                if ((int)previous.X == (int)current.X || (optionFlags & f.Visufplot.zvd.axb) == 0L)
+                if ((int)previous.X == (int)current.X || (optionFlags & f.Visufplot.PlotConstants.FlagBit0) == 0L)
                 {
                     distance = (short)((short)((int)previous.Y - (int)current.Y));
                     if ((double)RotationAngle != 0.0 && CompactLayout)
@@ -2236,7 +2236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // Unless the aaep flag is set, labels are scaled into engineering notation. The larger
             // absolute end is reduced in steps of 1000. Example: an end of 25000 gives exponent 3,
             // ValueFactor 0.001, and a label of 25.
-            if ((OptionFlags & f.Visufplot.zvd.aaep) == 0L)
+            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit17) == 0L)
             {
                 absStart = (double)start;
                 if ((double)absStart < 0.0)
@@ -2430,7 +2430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             __GlobalContext f = (__GlobalContext)GlobalContext;
             RangeStart = (double)start;
             RangeEnd = (double)end;
-            if ((OptionFlags & f.Visufplot.zvd.axb) == f.Visufplot.zvd.axb)
+            if ((OptionFlags & f.Visufplot.PlotConstants.FlagBit0) == f.Visufplot.PlotConstants.FlagBit0)
             {
                 SetScaleRange(RangeStart, RangeEnd, (short)f.Visufplot.GetHorizontalExtent(DataArea, GlobalContext), GlobalContext);
             }

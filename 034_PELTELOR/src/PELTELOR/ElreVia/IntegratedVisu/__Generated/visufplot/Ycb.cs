@@ -395,13 +395,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       float result = ((float)(0));
       double offset = ((double)(0));
       float pixel = ((float)(0));
-      if ((this.ydz & globals.Visufplot.yca.axb) != 0) {
+      if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit0) != 0) {
         offset = (((dx - this.ydd) 
               / this.ydf) + this.ydn);
         pixel = (this.ydy.TopLeft.X + ((float)(offset)));
       }
       // When both orientation flags are set, this vertical result replaces the horizontal one.
-      if ((this.ydz & globals.Visufplot.yca.ygc) != 0) {
+      if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit13) != 0) {
         offset = (((dx - this.ydd) 
               / this.ydf) + this.ydn);
         pixel = (this.ydy.BottomRight.Y - ((float)(offset)));
@@ -490,10 +490,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       float result = ((float)(0));
       short pixelOffset = ((short)(0));
       double steps = ((double)(0));
-      if ((this.ydz & globals.Visufplot.yca.axb) != 0) {
+      if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit0) != 0) {
         pixelOffset = ((short)((awm - this.ydy.TopLeft.X)));
       }
-      if ((this.ydz & globals.Visufplot.yca.ygc) != 0) {
+      if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit13) != 0) {
         pixelOffset = ((short)((this.ydy.BottomRight.Y - awm)));
       }
       // If neither orientation flag is set, the offset stays 0 and the result is ydd - ydf * ydn.
@@ -626,13 +626,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         // Axis line placement: along the top edge of ydy when horizontal, along the left edge when
         // ygd is set, otherwise along the right edge.
-        if ((this.ydz & globals.Visufplot.yca.axb) != 0) {
+        if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit0) != 0) {
           axisStart = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.ydy.TopLeft.__getDeepCopy(GlobalContext)));
           axisEnd.X = this.ydy.BottomRight.X;
           axisEnd.Y = this.ydy.TopLeft.Y;
         }
         else {
-          if ((this.ydz & globals.Visufplot.yca.ygd) != 0) {
+          if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit16) != 0) {
             axisStart = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.ydy.TopLeft.__getDeepCopy(GlobalContext)));
             axisEnd.X = this.ydy.TopLeft.X;
             axisEnd.Y = this.ydy.BottomRight.Y;
@@ -643,19 +643,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             axisEnd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.ydy.BottomRight.__getDeepCopy(GlobalContext)));
           }
         }
-        if ((this.ydz & globals.Visufplot.yca.ygb) != 0) {
+        if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit12) != 0) {
           this.pnr(xvc, ((float)(axisStart.X)), ((float)(axisStart.Y)), ((float)(axisEnd.X)), ((float)(axisEnd.Y)), this.ycg, xvd, GlobalContext);
         }
       }
       // With yfu set the tick length is ycz, otherwise yda; Initialize defaults them to 8 and 4.
-      if ((((this.ydz & globals.Visufplot.yca.yfu)) != 0)) {
+      if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit2)) != 0)) {
         tickEnd = ((float)(this.ycz));
       }
       else {
         tickEnd = ((float)(this.yda));
       }
       tickEndY = ((float)(tickEnd));
-      if ((((this.ydz & globals.Visufplot.yca.axb)) != 0)) {
+      if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit0)) != 0)) {
         lastLabelEnd = ((float)(0));
         this.ydr = ((short)(0));
         this.ydt = ((short)(0));
@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         // ydp tracks the widest label even when it is not drawn, so the axis can report the space
         // it needs.
-        if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+        if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
           if ((labelWidth > this.ydp)) {
             this.ydp = ((float)(labelWidth));
           }
@@ -687,8 +687,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         posX = ((float)((this.ydy.TopLeft.X + ((float)(this.ydn)))));
         this.yed(((float)(posX)), false, GlobalContext);
         if ((yfr == false)) {
-          if ((((this.ydz & globals.Visufplot.yca.yfu)) != 0)) {
-            if ((((this.ydz & globals.Visufplot.yca.ygb)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit2)) != 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit12)) != 0)) {
               this.pnr(xvc, ((float)(posX)), ((float)(posY)), ((float)(posX)), ((float)(tickEndY)), this.ycg, xvd, GlobalContext);
             }
           }
@@ -696,7 +696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           labelPos.psl = ((float)((tickEndY + ((float)(2)))));
           // The start label is drawn only when both yfy and yfv are set. It is clamped so it does
           // not start left of ydx.
-          if (!(((this.ydz & globals.Visufplot.yca.yfy) == 0))&!(((this.ydz & globals.Visufplot.yca.yfv) == 0))) {
+          if (!(((this.ydz & globals.Visufplot.PlotConstants.FlagBit6) == 0))&!(((this.ydz & globals.Visufplot.PlotConstants.FlagBit3) == 0))) {
             if ((__ConversionFunctions.REAL_TO_INT(((float)(labelPos.psk))) < this.ydx.TopLeft.X)) {
               labelPos.psk = ((float)(this.ydx.TopLeft.X));
             }
@@ -705,7 +705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           }
           // With yfw set, labelLimit blocks any later label whose left edge would overlap this
           // one, allowing padding pixels of overlap.
-          if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) != 0)) {
             labelLimit = ((float)(((labelPos.psk + labelWidth) 
                            - padding)));
           }
@@ -724,9 +724,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             break;
           }
           this.yed(((float)(posX)), false, GlobalContext);
-          if (((((this.ydz & globals.Visufplot.yca.yfu)) != 0) | ((((this.ydz & globals.Visufplot.yca.yft)) != 0)))) {
+          if (((((this.ydz & globals.Visufplot.PlotConstants.FlagBit2)) != 0) | ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit1)) != 0)))) {
             if ((yfr == false)) {
-              if ((((this.ydz & globals.Visufplot.yca.ygb)) != 0)) {
+              if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit12)) != 0)) {
                 this.pnr(xvc, ((float)(posX)), ((float)(posY)), ((float)(posX)), ((float)(tickEndY)), this.ycg, xvd, GlobalContext);
               }
             }
@@ -749,18 +749,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           // A label is considered only if its left edge clears labelLimit; otherwise it would
           // overlap the previous label.
           if ((posX - (labelWidth / ((double)(2)))) > labelLimit) {
-            if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
               if ((labelWidth > this.ydp)) {
                 this.ydp = ((float)(labelWidth));
               }
             }
-            if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) != 0)) {
               labelLimit = ((float)(((posX + (labelWidth / ((float)(2)))) 
                              - padding)));
             }
             show = false;
             // Unless yfx is set, a label must lie fully inside ydy horizontally.
-            if ((((this.ydz & globals.Visufplot.yca.yfx)) == 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit5)) == 0)) {
               if ((((__ConversionFunctions.REAL_TO_INT(((float)((posX - (labelWidth / ((float)(2))))))) > this.ydy.TopLeft.X) 
                               & (__ConversionFunctions.REAL_TO_INT(((float)((posX + (labelWidth / ((float)(2))))))) <= this.ydy.BottomRight.X)))) {
                 show = true;
@@ -779,12 +779,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 show = false;
                 if ((((((work - limit) < epsilon) & (this.ydh > ((double)(0))))) 
                             | ((((limit - work) < epsilon) & (this.ydh < ((double)(0))))))) {
-                  if ((((this.ydz & globals.Visufplot.yca.yga)) != 0)) {
+                  if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit8)) != 0)) {
                     show = true;
                   }
                 }
                 else {
-                  if ((((this.ydz & globals.Visufplot.yca.yfz)) != 0)) {
+                  if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit7)) != 0)) {
                     show = true;
                     // A label running past the right edge of ydx is shifted left to fit. With yfw
                     // set it is dropped if the shift would overlap the previous label.
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                 - ((labelPos.psk + labelWidth) 
                                 - this.ydx.BottomRight.X))));
                       if ((labelPos.psk < lastLabelEnd)) {
-                        if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
+                        if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) != 0)) {
                           show = false;
                         }
                       }
@@ -801,13 +801,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                   }
                 }
                 if (show) {
-                  if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+                  if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
                     // A tick whose scaled value equals ydd is skipped, since the start label
                     // already shows that value.
                     if (!(((value * this.ydk) == this.ydd))) {
                       // A label that overlaps the start label is drawn only when yfw is not set.
                       if ((labelPos.psk <= firstLabelEnd)) {
-                        if ((((this.ydz & globals.Visufplot.yca.yfw)) == 0)) {
+                        if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) == 0)) {
                           this.jyo(xvc, label, labelPos, __ConversionFunctions.REAL_TO_INT(((float)((labelWidth + padding)))), this.yci, this.yce, this.ydv, xvd, GlobalContext);
                         }
                       }
@@ -857,9 +857,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           lastMinorValue = (value * this.ydk);
           labelPos.psk = ((float)(posX));
           this.yed(((float)(posX)), true, GlobalContext);
-          if ((((this.ydz & globals.Visufplot.yca.yft)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit1)) != 0)) {
             if ((yfr == false)) {
-              if ((((this.ydz & globals.Visufplot.yca.ygb)) != 0)) {
+              if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit12)) != 0)) {
                 this.pnr(xvc, ((float)(posX)), ((float)(posY)), ((float)(posX)), ((float)(tickEndY)), this.ycg, xvd, GlobalContext);
               }
             }
@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         // its own end label so the range end is marked. It needs yfv and yfz.
         if ((yfr == false)) {
           if ((Math.Abs((this.ydm - lastMinorValue)) > epsilon)) {
-            if (((((this.ydz & globals.Visufplot.yca.yfv)) != 0)&((((this.ydz & globals.Visufplot.yca.yfz)) != 0)))) {
+            if (((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)&((((this.ydz & globals.Visufplot.PlotConstants.FlagBit7)) != 0)))) {
               label = this.ycy.ycm(lastMinorValue, 8, true, GlobalContext);
               measured = this.yec(xvc, label, GlobalContext);
               labelWidth = ((float)(0));
@@ -896,7 +896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                           - this.ydx.BottomRight.X))));
               }
               if ((labelPos.psk < lastLabelEnd)) {
-                if ((((this.ydz & globals.Visufplot.yca.yfw)) == 0)) {
+                if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) == 0)) {
                   this.jyo(xvc, label, labelPos, __ConversionFunctions.REAL_TO_INT(((float)((labelWidth + padding)))), this.yci, this.yce, this.ydv, xvd, GlobalContext);
                 }
               }
@@ -907,7 +907,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           }
         }
       }
-      if ((((this.ydz & globals.Visufplot.yca.ygc)) != 0)) {
+      if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit13)) != 0)) {
         this.ydr = ((short)(0));
         this.ydt = ((short)(0));
         // The vertical axis walks upward, so labelLimit starts 200 pixels below the plot and moves
@@ -915,7 +915,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         labelLimit = ((float)((this.ydy.BottomRight.Y + 200)));
         // Ticks grow to the left of the right edge, or to the right of the left edge when ygd is
         // set. The one-pixel inset keeps them off the border.
-        if ((((this.ydz & globals.Visufplot.yca.ygd)) == 0)) {
+        if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit16)) == 0)) {
           posX = ((float)((this.ydy.BottomRight.X - 1)));
           tickEnd = ((float)((posX - tickEnd)));
         }
@@ -936,7 +936,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         if ((measured > 0)) {
           labelWidth = ((float)(measured));
         }
-        if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+        if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
           if ((labelWidth > this.ydp)) {
             this.ydp = ((float)(labelWidth));
           }
@@ -944,8 +944,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         posY = ((float)((this.ydy.BottomRight.Y - ((float)(this.ydn)))));
         this.yed(((float)(posY)), false, GlobalContext);
         if ((yfr == false)) {
-          if ((((this.ydz & globals.Visufplot.yca.yfu)) != 0)) {
-            if ((((this.ydz & globals.Visufplot.yca.ygb)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit2)) != 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit12)) != 0)) {
               this.pnr(xvc, ((float)(posX)), ((float)(posY)), ((float)(tickEnd)), ((float)(posY)), this.ycg, xvd, GlobalContext);
             }
           }
@@ -958,19 +958,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           else {
             labelOffset = ((float)(halfHeight));
           }
-          if ((((this.ydz & globals.Visufplot.yca.ygd)) == 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit16)) == 0)) {
             labelPos.psk = ((float)(((tickEnd - labelWidth) - padding))) ;
           }
           else {
             labelPos.psk = ((float)((tickEnd + ((float)(2))))) ;
           }
           labelPos.psl = ((float)((posY - labelOffset)));
-          if ((((this.ydz & globals.Visufplot.yca.yfy)) != 0)) {
-            if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit6)) != 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
               this.jyo(xvc, label, labelPos, __ConversionFunctions.REAL_TO_INT(((float)((labelWidth + padding)))), this.yci, this.yce, this.ydv, xvd, GlobalContext);
             }
           }
-          if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) != 0)) {
             labelLimit = ((float)((posY - halfHeight)));
           }
         }
@@ -984,9 +984,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             break;
           }
           this.yed(((float)(posY)), false, GlobalContext);
-          if (((((this.ydz & globals.Visufplot.yca.yfu)) != 0) | ((((this.ydz & globals.Visufplot.yca.yft)) != 0)))) {
+          if (((((this.ydz & globals.Visufplot.PlotConstants.FlagBit2)) != 0) | ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit1)) != 0)))) {
             if ((yfr == false)) {
-              if ((((this.ydz & globals.Visufplot.yca.ygb)) != 0)) {
+              if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit12)) != 0)) {
                 this.pnr(xvc, ((float)(posX)), ((float)(posY)), ((float)(tickEnd)), ((float)(posY)), this.ycg, xvd, GlobalContext);
               }
             }
@@ -1001,7 +1001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           if ((measured > 0)) {
             labelWidth = ((float)(measured));
           }
-          if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
             if ((labelWidth > this.ydp)) {
               this.ydp = ((float)(labelWidth));
             }
@@ -1009,11 +1009,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           // Labels walk upward: a label is drawn only if its lower edge is above labelLimit, the
           // upper edge of the previous label.
           if (((posY + halfHeight) < labelLimit)) {
-            if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) != 0)) {
               labelLimit = ((float)((posY - halfHeight)));
             }
             show = false;
-            if ((((this.ydz & globals.Visufplot.yca.yfx)) == 0)) {
+            if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit5)) == 0)) {
               // Unless yfx is set, a label must end above the bottom of ydy.
               if ((__ConversionFunctions.REAL_TO_INT(((float)((posY + halfHeight)))) < this.ydy.BottomRight.Y)) {
                 show = true;
@@ -1023,7 +1023,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
               show = true;
             }
             if (show) {
-              if ((((this.ydz & globals.Visufplot.yca.ygd)) == 0)) {
+              if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit16)) == 0)) {
                 labelPos.psk = ((float)(((tickEnd - labelWidth) - padding))) ;
               }
               else {
@@ -1035,17 +1035,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 show = false;
                 if ((((((work - limit) < epsilon) & (this.ydh > ((double)(0))))) 
                             | ((((limit - work) < epsilon) & (this.ydh < ((double)(0))))))) {
-                  if ((((this.ydz & globals.Visufplot.yca.yga)) != 0)) {
+                  if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit8)) != 0)) {
                     show = true;
                   }
                 }
                 else {
-                  if ((((this.ydz & globals.Visufplot.yca.yfz)) != 0)) {
+                  if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit7)) != 0)) {
                     show = true;
                   }
                 }
                 if (show) {
-                  if ((((this.ydz & globals.Visufplot.yca.yfv)) != 0)) {
+                  if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)) {
                     if (!(((value * this.ydk) == this.ydd))) {
                       this.jyo(xvc, label, labelPos, __ConversionFunctions.REAL_TO_INT(((float)((labelWidth + padding)))), this.yci, this.yce, this.ydv, xvd, GlobalContext);
                       // For the vertical axis lastLabelEnd holds the y of the last drawn label.
@@ -1074,7 +1074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           this.yed(((float)(posY)), false, GlobalContext);
           value = (value + this.ydh);
         }
-        if ((((this.ydz & globals.Visufplot.yca.ygd)) == 0)) {
+        if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit16)) == 0)) {
           tickEnd = ((float)((posX - this.yda)));
         }
         else {
@@ -1094,9 +1094,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           this.yed(((float)(posY)), true, GlobalContext);
           lastMinorValue = (value * this.ydk);
           labelPos.psl = ((float)(posY));
-          if ((((this.ydz & globals.Visufplot.yca.yft)) != 0)) {
+          if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit1)) != 0)) {
             if ((yfr == false)) {
-              if ((((this.ydz & globals.Visufplot.yca.ygb)) != 0)) {
+              if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit12)) != 0)) {
                 this.pnr(xvc, ((float)(posX)), ((float)(posY)), ((float)(tickEnd)), ((float)(posY)), this.ycg, xvd, GlobalContext);
               }
             }
@@ -1114,7 +1114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         if ((yfr == false)) {
           if ((Math.Abs((this.ydm - lastMinorValue)) > epsilon)) {
-            if (((((this.ydz & globals.Visufplot.yca.yfv)) != 0)&((((this.ydz & globals.Visufplot.yca.yfz)) != 0)))) {
+            if (((((this.ydz & globals.Visufplot.PlotConstants.FlagBit3)) != 0)&((((this.ydz & globals.Visufplot.PlotConstants.FlagBit7)) != 0)))) {
               label = this.ycy.ycm(lastMinorValue, 8, true, GlobalContext);
               measured = this.yec(xvc, label, GlobalContext);
               labelWidth = ((float)(0));
@@ -1122,7 +1122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 labelWidth = ((float)(measured));
               }
               show = false;
-              if ((((this.ydz & globals.Visufplot.yca.yfx)) == 0)) {
+              if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit5)) == 0)) {
                 if ((__ConversionFunctions.REAL_TO_INT(((float)((labelPos.psl + halfHeight)))) < this.ydy.BottomRight.Y)) {
                   show = true;
                 }
@@ -1133,12 +1133,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
               // With yfw set, the end label is dropped when its lower edge lies below the last
               // drawn label.
               if ((labelPos.psl + halfHeight) > lastLabelEnd) {
-                if ((((this.ydz & globals.Visufplot.yca.yfw)) != 0)) {
+                if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit4)) != 0)) {
                   show = false;
                 }
               }
               if (show) {
-                if ((((this.ydz & globals.Visufplot.yca.ygd)) == 0)) {
+                if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit16)) == 0)) {
                   labelPos.psk = ((float)(((tickEnd - labelWidth) - padding))) ;
                 }
                 else {
@@ -1152,7 +1152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
       }
       // For a vertical axis the required width reported in ydp includes the label padding.
-      if ((((this.ydz & globals.Visufplot.yca.ygc)) != 0)) {
+      if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit13)) != 0)) {
         this.ydp = ((float)((this.ydp + padding)));
       }
     }
@@ -1332,7 +1332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       // 1000. Example: 25000 gives unitExponent 3 and ydk 0.001, so a value of 25000 is labelled
       // 25.
       unitExponent = ((short)(0));
-      if ((this.ydz & globals.Visufplot.yca.yge) == 0) {
+      if ((this.ydz & globals.Visufplot.PlotConstants.FlagBit17) == 0) {
         absMin = ((double)(bjp));
         if ((absMin < ((double)(0)))) {
           absMin = ((double)((((double)(0)) - absMin)));
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       this.ydc = ((double)(xxz));
       // A full mask match is tested here, while the other methods test for any shared bit. This
       // matters only if axb has more than one bit.
-      if ((((this.ydz & globals.Visufplot.yca.axb) == globals.Visufplot.yca.axb))) {
+      if ((((this.ydz & globals.Visufplot.PlotConstants.FlagBit0) == globals.Visufplot.PlotConstants.FlagBit0))) {
         this.yfn(this.ydb, this.ydc, globals.Visufplot.xto(this.ydy, GlobalContext), GlobalContext);
       }
       else {
