@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 							if (((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) >= f.Visufplot.Rlo.rlp) | ((index + 1) >= count))) {
 								cornerScreenPoint.X = (float)screenPoint.X;
 								cornerScreenPoint.Y = (float)previousScreenPoint.Y;
-								if ((!f.Visufplot.PlotElements.rmy.rmu((float)point.YValue, GlobalContext) & !f.Visufplot.PlotElements.rmy.rmu((float)previousPoint.YValue, GlobalContext))) {
+								if ((!f.Visufplot.PlotElements.Legend.IsNullValue((float)point.YValue, GlobalContext) & !f.Visufplot.PlotElements.Legend.IsNullValue((float)previousPoint.YValue, GlobalContext))) {
 									// Copies are stored so that the next step's change to
 									// previousScreenPoint does not move the triangle's corners.
 									this.Points[0] = (PlotVector)previousScreenPoint.__getDeepCopy(GlobalContext);

@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				fromPoint = (DataPoint)fromPoint.__getDeepCopy(GlobalContext);
 				toPoint = (DataPoint)toPoint.__getDeepCopy(GlobalContext);
 				IDrawContext4 drawContext4 = null;
-				bool bothValid = ((!f.Visufplot.PlotElements.rmy.rmu((float)fromPoint.YValue, GlobalContext) & !f.Visufplot.PlotElements.rmy.rmu((float)toPoint.YValue, GlobalContext)));
+				bool bothValid = ((!f.Visufplot.PlotElements.Legend.IsNullValue((float)fromPoint.YValue, GlobalContext) & !f.Visufplot.PlotElements.Legend.IsNullValue((float)toPoint.YValue, GlobalContext)));
 				// The scaled DrawLine2 is used when the context supports IDrawContext4; otherwise
 				// the plain DrawLine is the fallback.
 				if ((bothValid && !(((drawContext4 = drawContext as IDrawContext4)) == null))) {
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						// Skips leading points with missing Y values so the first marker and
 						// colour come from a valid point.
 						previousPoint = this.GetPoint(firstIndex, GlobalContext);
-						while (((f.Visufplot.PlotElements.rmy.rmu((float)previousPoint.YValue, GlobalContext) & (firstIndex < count)))) {
+						while (((f.Visufplot.PlotElements.Legend.IsNullValue((float)previousPoint.YValue, GlobalContext) & (firstIndex < count)))) {
 							firstIndex = (firstIndex + 1);
 							previousPoint = this.GetPoint(firstIndex, GlobalContext);
 						}
@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 							if (!((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Rlo.rlp) & ((index + 1) < count))) {
 								// A missing value keeps the previous range, so colour does not
 								// change across a gap.
-								if (f.Visufplot.PlotElements.rmy.rmu((float)point.YValue, GlobalContext)) {
+								if (f.Visufplot.PlotElements.Legend.IsNullValue((float)point.YValue, GlobalContext)) {
 									range = previousRange;
 								} else {
 									range = f.Visufplot.rlw((float)point.YValue, config, GlobalContext);

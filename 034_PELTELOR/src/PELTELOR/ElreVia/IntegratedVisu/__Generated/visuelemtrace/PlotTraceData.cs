@@ -285,7 +285,7 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 		Values.SetReal(__ConversionFunctions.DINT_TO_UDINT(LastIndex), (float) value, GlobalContext);
 		// Null-value samples are stored but kept out of the min/max range so they do not stretch
 		// the vertical scale.
-		if ( ! pou.Visufplot.PlotGlobals.NullValueHelper.IsNullValue((float) value, GlobalContext))
+		if ( ! pou.Visufplot.PlotElements.Legend.IsNullValue((float) value, GlobalContext))
 		{
 			if ((value < ValueRange.Start))
 			{

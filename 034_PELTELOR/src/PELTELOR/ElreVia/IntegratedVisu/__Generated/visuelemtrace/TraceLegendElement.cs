@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                             // check below are left off, so only the name is shown.
                                             if (((this.TraceData.Values != TargetGlobalContext.Visuelembase.Constants2.NullObject) 
                                                         && this.TraceData.Active)) {
-                                                if ((!(TargetGlobalContext.Visufplot.PlotElements.rmy.rmu(this.TraceData.Values[k], GlobalContext)))) {
+                                                if ((!(TargetGlobalContext.Visufplot.PlotElements.Legend.IsNullValue(this.TraceData.Values[k], GlobalContext)))) {
                                                     dst.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(TargetGlobalContext.Visuelemtrace.umy(this.TraceData.Values[k], FormatText, GlobalContext)));
                                                     // The separator and the formatted value are appended
                                                     // onto baseName, which is limited to 255 characters;

@@ -78,7 +78,7 @@ public class TraceOnlineHelper : OnlinePlotHelper, IVisuFbOnlineHelper2, IVisuFb
         __GlobalContext pou = (__GlobalContext) GlobalContext;
         float OUT = (float) 0.0;
 		// This is the same null value AddSample uses to keep samples out of the min/max range.
-		OUT = (float) pou.Visufplot.PlotGlobals.NullValueHelper.GetNullValue(GlobalContext);
+		OUT = (float) pou.Visufplot.PlotElements.Legend.GetNullValue(GlobalContext);
 		return OUT;
 	}
 

@@ -851,7 +851,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.run) && (qxu < qvl)))
 			{
                 result.__MOVE(f.Visuelemtrace.sde((float)TraceData.run[qxu], ValueBuffer, GlobalContext));
-				qxm.value = f.Visufplot.Pkz.pov.por((float)(TraceData.run[qxu]), GlobalContext);
+				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.run[qxu]), GlobalContext);
 			}
 			else
 			{

@@ -79,14 +79,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual Mvc mwo(Mvc mxb, Mvc mxc, float cdl, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual Mvc mwo(Mvc mxb, Mvc mxc, float cdl, IGlobalContext GlobalContext)
+    public virtual DataPoint mwo(DataPoint mxb, DataPoint mxc, float cdl, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
       // Deep copies keep this method from changing the caller's prevValue and curValue.
-      mxb = (Mvc)mxb.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxc = (Mvc)mxc.__getDeepCopy((IGlobalContext)GlobalContext);
-      Mvc retVal = new Mvc(GlobalContext);
-      Mvc delta = new Mvc(GlobalContext);
+      mxb = (DataPoint)mxb.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxc = (DataPoint)mxc.__getDeepCopy((IGlobalContext)GlobalContext);
+      DataPoint retVal = new DataPoint(GlobalContext);
+      DataPoint delta = new DataPoint(GlobalContext);
       float ratio = default(float);
       
       // Interpolate the point on the segment where the value reaches cdl.
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       // Fraction of the way from mxb to mxc at which the value equals cdl. For example, mxb at 10,
       // mxc at 30 and cdl at 15 give (15 - 10) / 20 = 0.25. The caller only asks for this when the
       // two samples lie in different bands, so their values differ.
-      ratio = (float)( ((cdl) - (mxb.mqn)) / (delta.mqn));
+      ratio = (float)( ((cdl) - (mxb.YValue)) / (delta.YValue));
       // The result is mxb moved by ratio times delta. Its value is cdl, and its other coordinate
       // is placed in proportion between the two samples.
       retVal = __globCtx.Visufplot.mxe(mxb, __globCtx.Visufplot.mxf((float)(ratio), delta, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
@@ -118,15 +118,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
       msy = (Msc)msy.__getDeepCopy((IGlobalContext)GlobalContext);
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
-      Mvc curValue = new Mvc(GlobalContext);
-      Mql curPoint = new Mql(GlobalContext);
-      Mvc prevValue = new Mvc(GlobalContext);
-      Mql prevPoint = new Mql(GlobalContext);
-      Mvc lowerCrossValue = new Mvc(GlobalContext);
-      Mql lowerCrossPoint = new Mql(GlobalContext);
-      Mvc upperCrossValue = new Mvc(GlobalContext);
-      Mql upperCrossPoint = new Mql(GlobalContext);
-      Mql segmentStart = new Mql(GlobalContext);
+      DataPoint curValue = new DataPoint(GlobalContext);
+      PlotVector curPoint = new PlotVector(GlobalContext);
+      DataPoint prevValue = new DataPoint(GlobalContext);
+      PlotVector prevPoint = new PlotVector(GlobalContext);
+      DataPoint lowerCrossValue = new DataPoint(GlobalContext);
+      PlotVector lowerCrossPoint = new PlotVector(GlobalContext);
+      DataPoint upperCrossValue = new DataPoint(GlobalContext);
+      PlotVector upperCrossPoint = new PlotVector(GlobalContext);
+      PlotVector segmentStart = new PlotVector(GlobalContext);
       short curRange = default(short);
       short prevRange = default(short);
       int count = default(int);
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
           // Skips leading samples whose value is the null marker (positive infinity, see
           // Mwj.GetNullValue), so the curve begins at the first real value.
-          while ((__globCtx.Visufplot.Mtl.mwk.mwg( (float)(prevValue.mqn), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
+          while ((__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(prevValue.YValue), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
           { 
             startIndex++;
             prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
@@ -156,23 +156,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           // startIndex now points one past the first drawn sample, so the main loop begins with
           // the next sample.
           startIndex++;
-          prevPoint = (Mql)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
+          prevPoint = (PlotVector)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
           // mvu gives the band index: 0, 1 or 2. The branches below cross the msq limit between
           // bands 0 and 1 and the mst limit between bands 1 and 2.
-          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.mqn), msy, (IGlobalContext)GlobalContext);
+          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
           mun.SetColor(__globCtx.Visufplot.mvq( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           
           // Resetting mvz before the first mwe starts a fresh run of points for this draw pass.
           mvz = 0;
-          mwe(mrc, prevPoint, (float)(prevValue.mqn), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+          mwe(mrc, prevPoint, (float)(prevValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
           
           index = startIndex;
           while ( ((index) <= ((count) - (1))) )
           { 
             curValue = this.mva(index, (IGlobalContext)GlobalContext);
-            curPoint = (Mql)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
+            curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
             // A sample is handled only if its distance from the last drawn point is at least
             // Mvm.mvn, or if it is the last sample. Close samples are dropped, and prevPoint stays
             // at the last drawn sample, so distances add up until the threshold is met. The last
@@ -181,13 +181,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             {
               // A null sample keeps the previous band, so it never adds a colour change or a
               // crossing split.
-              if ( __globCtx.Visufplot.Mtl.mwk.mwg( (float)(curValue.mqn), (IGlobalContext)GlobalContext) )
+              if ( __globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(curValue.YValue), (IGlobalContext)GlobalContext) )
               {
                 curRange = prevRange;
               }
               else
               { 
-                curRange = __globCtx.Visufplot.mvu( (float)(curValue.mqn), msy, (IGlobalContext)GlobalContext);
+                curRange = __globCtx.Visufplot.mvu( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
               }
               
               // If the band is unchanged, the point only extends the current run. Otherwise the
@@ -195,24 +195,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               // band's colour.
               if ( ((prevRange) == (curRange)) )
               {
-                mwe(mrc, curPoint, (float)(curValue.mqn), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
               }
               else
               {
                 mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
                 
-                segmentStart.mqm = 0f;
-                segmentStart.mqn = 0f;
+                segmentStart.X = 0f;
+                segmentStart.Y = 0f;
                 
                 // Band 0 to a higher band: first draw in band 0's colour up to the msq crossing.
                 // Pen colour is still prevRange's colour here.
                 if ( ((0) == (prevRange)) )
                 { 
                   lowerCrossValue = this.mwo(prevValue, curValue, (float)(msy.msq.gyp), (IGlobalContext)GlobalContext);
-                  lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                  lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                   
                   mrc.DrawLine(mun, prevPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
-                  segmentStart = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                  segmentStart = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                   
                   // A jump from band 0 straight to band 2 passes through band 1. The middle piece
                   // from the msq crossing to the mst crossing is drawn in band 1's colour.
@@ -221,11 +221,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   if ( ((2) == (curRange)) )
                   { 
                     upperCrossValue = this.mwo(lowerCrossValue, curValue, (float)(msy.mst.gyp), (IGlobalContext)GlobalContext);
-                    upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                    upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
                     mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     mrc.DrawLine(mun, lowerCrossPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
-                    segmentStart = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                    segmentStart = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                   } //if ( ((2) == (curRange)) )
                 } //if ( ((0) == (prevRange)) )
                 else
@@ -237,20 +237,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     if ( ((0) == (curRange)) )
                     { 
                       lowerCrossValue = this.mwo(prevValue, curValue, (float)(msy.msq.gyp), (IGlobalContext)GlobalContext);
-                      lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                      lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                       
                       mrc.DrawLine(mun, prevPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
-                      segmentStart = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStart = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                     } //if ( ((0) == (curRange)) )
                     else
                     {
                       if ( ((2) == (curRange)) )
                       { 
                         upperCrossValue = this.mwo(prevValue, curValue, (float)(msy.mst.gyp), (IGlobalContext)GlobalContext);
-                        upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                        upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                         
                         mrc.DrawLine(mun, prevPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
-                        segmentStart = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStart = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((2) == (curRange)) )
                     } //else
                   } //if ( ((1) == (prevRange)) )
@@ -261,19 +261,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     if ( ((2) == (prevRange)) )
                     { 
                       upperCrossValue = this.mwo(prevValue, curValue, (float)(msy.mst.gyp), (IGlobalContext)GlobalContext);
-                      upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                      upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                       
                       mrc.DrawLine(mun, prevPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
-                      segmentStart = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStart = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                       
                       if ( ((0) == (curRange)) )
                       { 
                         lowerCrossValue = this.mwo(upperCrossValue, curValue, (float)(msy.msq.gyp), (IGlobalContext)GlobalContext);
-                        lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                        lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
                         mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         mrc.DrawLine(mun, upperCrossPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
-                        segmentStart = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStart = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((0) == (curRange)) )
                     } //if ( ((2) == (prevRange)) )
                   } //else
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 mrc.DrawLine(mun, segmentStart, curPoint, (IGlobalContext)GlobalContext);
                 
                 // Starts the new run at curPoint after the mwc flush above.
-                mwe(mrc, curPoint, (float)(curValue.mqn), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
               } //else
               
               // The sample marker uses the pen's current colour, which is the colour of the band
@@ -294,8 +294,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               
               // Deep copies stop later changes to curValue and curPoint from also changing the
               // previous sample.
-              prevValue = (Mvc)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
-              prevPoint = (Mql)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevValue = (DataPoint)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
               prevRange = curRange;
             }
             index++;

@@ -94,11 +94,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
       int count = default(int);
       long color = default(long);
-      Mql prevPoint = new Mql(GlobalContext);
+      PlotVector prevPoint = new PlotVector(GlobalContext);
       int index = default(int);
       IPlotData plotData = default(IPlotData);
-      Mql curPoint = new Mql(GlobalContext);
-      Mvc curValue = new Mvc(GlobalContext);
+      PlotVector curPoint = new PlotVector(GlobalContext);
+      DataPoint curValue = new DataPoint(GlobalContext);
       float deltaX = default(float);
       float deltaY = default(float);
       
@@ -118,15 +118,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           mvz = 0;
           
           curValue = this.mva(0, (IGlobalContext)GlobalContext);
-          prevPoint = (Mql)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
+          prevPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
           
-          mwe(mrc, prevPoint, (float)(curValue.mqn), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+          mwe(mrc, prevPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
           
           index = 1;
           while ( ((index) <= ((count) - (1))) )
           { 
             curValue = this.mva(index, (IGlobalContext)GlobalContext);
-            curPoint = (Mql)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
+            curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
             // Same thinning rule as the line modes: at least Mvm.mvn away from the last kept
             // point, or the last sample.
             if (((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) >= __globCtx.Visufplot.Mvm.mvn) | ((index + 1) >= count)))
@@ -135,19 +135,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               { 
                 // Distance in each axis from the last entry stored in mvy, at index mvz - 1. It is
                 // only computed when there is a stored entry.
-                deltaX = (float)( System.Math.Abs( (float)(((curPoint.mqm) - (mvy[((mvz) - (1))].mqm)))));
-                deltaY = (float)( System.Math.Abs( (float)(((curPoint.mqn) - (mvy[((mvz) - (1))].mqn)))));
+                deltaX = (float)( System.Math.Abs( (float)(((curPoint.X) - (mvy[((mvz) - (1))].mqm)))));
+                deltaY = (float)( System.Math.Abs( (float)(((curPoint.Y) - (mvy[((mvz) - (1))].mqn)))));
               } //if ( ((mvz) > (0)) )
               
               // Points less than 1 unit from the last stored point in both axes are not passed to
               // mwe. For example, dx 0.4 and dy 0.7 are skipped, while dx 1.0 is kept.
               if ( ((((deltaX) >= (1)) | ((deltaY) >= (1))) | ((mvz) == (0))) )
               { 
-                mwe(mrc, curPoint, (float)(curValue.mqn), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
               } 
               // prevPoint moves on even when mwe was skipped, so the Mvm.mvn test uses the last
               // sample that passed it.
-              prevPoint = (Mql)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
             }
             index++;
           } //while ( ((index) <= ((count) - (1))) )
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           
           // The marker pass starts again from sample 0, using ApplyToPoint on the plot data
           // directly instead of the value read through mva.
-          prevPoint = (Mql)transform.ApplyToPoint(msy.msd, 0, (IGlobalContext)GlobalContext);
+          prevPoint = (PlotVector)transform.ApplyToPoint(msy.msd, 0, (IGlobalContext)GlobalContext);
           
           // The first marker uses msg unmasked. The later markers use the masked color.
           mte.mtb(mrc, prevPoint, msy.mse.msg, (IGlobalContext)GlobalContext);
@@ -165,13 +165,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           index = 1;
           while ( ((index) <= ((count) - (1))) )
           { 
-            curPoint = (Mql)transform.ApplyToPoint(plotData, index, (IGlobalContext)GlobalContext);
+            curPoint = (PlotVector)transform.ApplyToPoint(plotData, index, (IGlobalContext)GlobalContext);
             // Applies the same spacing rule to markers, so they thin out the same way as the
             // points.
             if (((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) >= __globCtx.Visufplot.Mvm.mvn) | ((index + 1) >= count)))
             { 
               mte.mtb(mrc, curPoint, color, (IGlobalContext)GlobalContext);
-              prevPoint = (Mql)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
             }
             index++;
           } //while ( ((index) <= ((count) - (1))) )

@@ -78,18 +78,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
+    public virtual void mly(IDrawContext mrc, PlotVector mxp, PlotVector mxq, DataPoint mxr, DataPoint mxs, short vi, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      mxp = (Mql)mxp.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxq = (Mql)mxq.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxr = (Mvc)mxr.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxs = (Mvc)mxs.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxp = (PlotVector)mxp.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxq = (PlotVector)mxq.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxr = (DataPoint)mxr.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxs = (DataPoint)mxs.__getDeepCopy((IGlobalContext)GlobalContext);
       IDrawContext4 drawContext4 = default(IDrawContext4);
       
       // The step piece is drawn only if neither end's value is the null marker, so the curve has
       // gaps where data is missing.
-      if ((((!__globCtx.Visufplot.Mtl.mwk.mwg( (float)(mxr.mqn), (IGlobalContext)GlobalContext)) & (!__globCtx.Visufplot.Mtl.mwk.mwg( (float)(mxs.mqn), (IGlobalContext)GlobalContext)))))
+      if ((((!__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(mxr.YValue), (IGlobalContext)GlobalContext)) & (!__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(mxs.YValue), (IGlobalContext)GlobalContext)))))
       { 
         // IDrawContext4 accepts the line style. A plain IDrawContext draws without it.
         if ( (drawContext4 = mrc as IDrawContext4) != null )
@@ -118,18 +118,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
       int count = default(int);
       int index = default(int);
-      Mvc curValue = new Mvc(GlobalContext);
-      Mql curPoint = new Mql(GlobalContext);
-      Mvc prevValue = new Mvc(GlobalContext);
-      Mql prevPoint = new Mql(GlobalContext);
-      Mvc cornerValue = new Mvc(GlobalContext);
-      Mql cornerPoint = new Mql(GlobalContext);
-      Mvc segmentStartValue = new Mvc(GlobalContext);
-      Mql segmentStartPoint = new Mql(GlobalContext);
-      Mvc lowerCrossValue = new Mvc(GlobalContext);
-      Mql lowerCrossPoint = new Mql(GlobalContext);
-      Mvc upperCrossValue = new Mvc(GlobalContext);
-      Mql upperCrossPoint = new Mql(GlobalContext);
+      DataPoint curValue = new DataPoint(GlobalContext);
+      PlotVector curPoint = new PlotVector(GlobalContext);
+      DataPoint prevValue = new DataPoint(GlobalContext);
+      PlotVector prevPoint = new PlotVector(GlobalContext);
+      DataPoint cornerValue = new DataPoint(GlobalContext);
+      PlotVector cornerPoint = new PlotVector(GlobalContext);
+      DataPoint segmentStartValue = new DataPoint(GlobalContext);
+      PlotVector segmentStartPoint = new PlotVector(GlobalContext);
+      DataPoint lowerCrossValue = new DataPoint(GlobalContext);
+      PlotVector lowerCrossPoint = new PlotVector(GlobalContext);
+      DataPoint upperCrossValue = new DataPoint(GlobalContext);
+      PlotVector upperCrossPoint = new PlotVector(GlobalContext);
       short prevRange = default(short);
       short curRange = default(short);
       IPlotData plotData = default(IPlotData);
@@ -154,14 +154,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           startIndex = 0;
           prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
           // Skips leading null samples, as in Mvw.Draw.
-          while ((__globCtx.Visufplot.Mtl.mwk.mwg( (float)(prevValue.mqn), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
+          while ((__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(prevValue.YValue), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
           { 
             startIndex++;
             prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
           } //while
           startIndex++;
-          prevPoint = (Mql)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
-          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.mqn), msy, (IGlobalContext)GlobalContext);
+          prevPoint = (PlotVector)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
+          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
           mun.SetColor(__globCtx.Visufplot.mvq( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
@@ -170,27 +170,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           while ( ((index) <= ((count) - (1))) )
           { 
             curValue = this.mva(index, (IGlobalContext)GlobalContext);
-            curPoint = (Mql)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
+            curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
             if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Mvm.mvn) & ((index + 1) < count)) )
             {
-              if ( __globCtx.Visufplot.Mtl.mwk.mwg( (float)(curValue.mqn), (IGlobalContext)GlobalContext) )
+              if ( __globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(curValue.YValue), (IGlobalContext)GlobalContext) )
               {
                 // A null sample keeps the previous band, so it adds no crossing.
                 curRange = prevRange;
               }
               else
               { 
-                curRange = __globCtx.Visufplot.mvu( (float)(curValue.mqn), msy, (IGlobalContext)GlobalContext);
+                curRange = __globCtx.Visufplot.mvu( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
               }
               
               // The step corner takes the x of the current point and the y of the previous point.
               // Each step is a horizontal run at the old value, then a vertical rise at the new
               // sample.
-              cornerPoint.mqm = (float)( (curPoint.mqm) );
-              cornerPoint.mqn = (float)( (prevPoint.mqn) );
+              cornerPoint.X = (float)( (curPoint.X) );
+              cornerPoint.Y = (float)( (prevPoint.Y) );
               // The corner carries the previous value, so mly's null test on the horizontal run
               // depends on prevValue.
-              cornerValue.mqn = (float)( (prevValue.mqn) );
+              cornerValue.YValue = (float)( (prevValue.YValue) );
               
               if ( (hasDrawContext4) )
               { 
@@ -209,33 +209,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               }
               else
               {
-                segmentStartValue.mqn = 0f;
-                segmentStartPoint.mqm = 0f;
-                segmentStartPoint.mqn = 0f;
+                segmentStartValue.YValue = 0f;
+                segmentStartPoint.X = 0f;
+                segmentStartPoint.Y = 0f;
                 
                 if ( ((0) == (prevRange)) )
                 { 
                   // On a vertical step, a crossing lies at the current sample's mvd with the limit
                   // as value. No interpolation is needed, unlike Mvw.mwo.
-                  lowerCrossValue.mvd = curValue.mvd;
-                  lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
-                  lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                  lowerCrossValue.XValue = curValue.XValue;
+                  lowerCrossValue.YValue = (float)( (msy.msq.gyp) );
+                  lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                   
                   this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                  segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                  segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                  segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                  segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                   
                   // A jump from 0 to 2 adds a band 1 piece between the msq and mst crossings.
                   if ( ((2) == (curRange)) )
                   { 
-                    upperCrossValue.mvd = curValue.mvd;
-                    upperCrossValue.mqn = (float)( (msy.mst.gyp) );
-                    upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                    upperCrossValue.XValue = curValue.XValue;
+                    upperCrossValue.YValue = (float)( (msy.mst.gyp) );
+                    upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
                     mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     this.mly(mrc, lowerCrossPoint, upperCrossPoint, lowerCrossValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                    segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                    segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                    segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                    segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                   } //if ( ((2) == (curRange)) )
                 } //if ( ((0) == (prevRange)) )
                 else
@@ -244,25 +244,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   { 
                     if ( ((0) == (curRange)) )
                     { 
-                      lowerCrossValue.mvd = curValue.mvd;
-                      lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
-                      lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                      lowerCrossValue.XValue = curValue.XValue;
+                      lowerCrossValue.YValue = (float)( (msy.msq.gyp) );
+                      lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                       
                       this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                      segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                      segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                     } //if ( ((0) == (curRange)) )
                     else
                     {
                       if ( ((2) == (curRange)) )
                       { 
-                        upperCrossValue.mvd = curValue.mvd;
-                        upperCrossValue.mqn = (float)( (msy.mst.gyp) );
-                        upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                        upperCrossValue.XValue = curValue.XValue;
+                        upperCrossValue.YValue = (float)( (msy.mst.gyp) );
+                        upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                         
                         this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                        segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                        segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((2) == (curRange)) )
                     } //else
                   } //if ( ((1) == (prevRange)) )
@@ -270,25 +270,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   {
                     if ( ((2) == (prevRange)) )
                     { 
-                      upperCrossValue.mvd = curValue.mvd;
-                      upperCrossValue.mqn = (float)( (msy.mst.gyp) );
-                      upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                      upperCrossValue.XValue = curValue.XValue;
+                      upperCrossValue.YValue = (float)( (msy.mst.gyp) );
+                      upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                       
                       this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                      segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                      segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                       
                       // A jump from 2 to 0 adds a band 1 piece between the mst and msq crossings.
                       if ( ((0) == (curRange)) )
                       { 
-                        lowerCrossValue.mvd = curValue.mvd;
-                        lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
-                        lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                        lowerCrossValue.XValue = curValue.XValue;
+                        lowerCrossValue.YValue = (float)( (msy.msq.gyp) );
+                        lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
                         mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         this.mly(mrc, upperCrossPoint, lowerCrossPoint, upperCrossValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                        segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                        segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((0) == (curRange)) )
                     } //if ( ((2) == (prevRange)) )
                   } //else
@@ -303,8 +303,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               // The marker is coloured by the band the sample ended in.
               mte.mtb(mrc, curPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
               
-              prevValue = (Mvc)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
-              prevPoint = (Mql)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevValue = (DataPoint)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
               prevRange = curRange;
             }
             index++;

@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             for (; (index <= (count - 1)); index = ((short)((index + 1)))) {
                 this.Points[index].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(vectors[index].X)));
                 // A Y value this check accepts is drawn at zero instead of being converted.
-                if (_GlobalContext.Visufplot.PlotElements.rmy.rmu(((float)(vectors[index].Y)), GlobalContext)) {
+                if (_GlobalContext.Visufplot.PlotElements.Legend.IsNullValue(((float)(vectors[index].Y)), GlobalContext)) {
                     this.Points[index].Y = ((short)(0));
                 }
                 else {

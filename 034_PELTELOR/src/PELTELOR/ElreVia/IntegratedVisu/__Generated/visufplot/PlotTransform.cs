@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// When rmu returns true, the Y value is passed through unscaled. Otherwise it is
 			// scaled and subtracted from OriginY, so larger values get a smaller screen Y. With
 			// OriginY 300, ScaleY 2, OffsetY 10 and Y 60, the result is 300 - 2*50 = 200.
-			if(f.Visufplot.PlotElements.rmy.rmu(((DataPoint)point).YValue,GlobalContext) == true)
+			if(f.Visufplot.PlotElements.Legend.IsNullValue(((DataPoint)point).YValue,GlobalContext) == true)
 			{
 				((PlotVector)result).Y = ((DataPoint)point).YValue;
 			}
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				y = vector.Y;
 			}
 			// The same Y pass-through and scaling rule as ApplyToPoint2.
-			if(f.Visufplot.PlotElements.rmy.rmu(y,GlobalContext) == true)
+			if(f.Visufplot.PlotElements.Legend.IsNullValue(y,GlobalContext) == true)
 			{
 				((PlotVector)result).Y = y;
 			}

@@ -43,15 +43,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			return vLocalRes;
 		}
 		
-		public virtual void pdp(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector pqw, PlotVector pqx, Pnu pqy, Pnu pqz, short vi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void pdp(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector pqw, PlotVector pqx, DataPoint pqy, DataPoint pqz, short vi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
 			pqw = ((PlotVector)(pqw.__getDeepCopy(GlobalContext)));
 			pqx = ((PlotVector)(pqx.__getDeepCopy(GlobalContext)));
-			pqy = ((Pnu)(pqy.__getDeepCopy(GlobalContext)));
-			pqz = ((Pnu)(pqz.__getDeepCopy(GlobalContext)));
+			pqy = ((DataPoint)(pqy.__getDeepCopy(GlobalContext)));
+			pqz = ((DataPoint)(pqz.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
-			if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqy.pig)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqz.pig)) , GlobalContext) )) {
+			if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqy.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqz.YValue)) , GlobalContext) )) {
 				if (( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) == null )) {
 					(piv).DrawLine(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , GlobalContext);
 				}
@@ -72,17 +72,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 vLocalCST2Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2);
 			int pointCount = 0;
 			int pointIndex = 0;
-			Pnu rawPoint = new Pnu(GlobalContext);
+			DataPoint rawPoint = new DataPoint(GlobalContext);
 			PlotVector screenPoint = new PlotVector(GlobalContext);
-			Pnu prevRawPoint = new Pnu(GlobalContext);
+			DataPoint prevRawPoint = new DataPoint(GlobalContext);
 			PlotVector prevScreenPoint = new PlotVector(GlobalContext);
-			Pnu stepRawPoint = new Pnu(GlobalContext);
+			DataPoint stepRawPoint = new DataPoint(GlobalContext);
 			PlotVector stepScreenPoint = new PlotVector(GlobalContext);
-			Pnu bandRawPoint = new Pnu(GlobalContext);
+			DataPoint bandRawPoint = new DataPoint(GlobalContext);
 			PlotVector bandScreenPoint = new PlotVector(GlobalContext);
-			Pnu lowerRawPoint = new Pnu(GlobalContext);
+			DataPoint lowerRawPoint = new DataPoint(GlobalContext);
 			PlotVector lowerScreenPoint = new PlotVector(GlobalContext);
-			Pnu upperRawPoint = new Pnu(GlobalContext);
+			DataPoint upperRawPoint = new DataPoint(GlobalContext);
 			PlotVector upperScreenPoint = new PlotVector(GlobalContext);
 			short prevRange = 0;
 			short range = 0;
@@ -102,14 +102,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					startIndex = 0;
 					prevRawPoint = pns(startIndex , GlobalContext);
 					{
-						while (( __GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.pig)) , GlobalContext) & ( startIndex < pointCount ) )) {
+						while (( __GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.YValue)) , GlobalContext) & ( startIndex < pointCount ) )) {
 							startIndex = ((int)((startIndex + 1)));
 							prevRawPoint = pns(startIndex , GlobalContext);
 						}
 					}
 					startIndex = ((int)((startIndex + 1)));
 					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
-					prevRange = __GlobalContextRef.Visufplot.pom(((float)(prevRawPoint.pig)) , plf , GlobalContext);
+					prevRange = __GlobalContextRef.Visufplot.pom(((float)(prevRawPoint.YValue)) , plf , GlobalContext);
 					pmu.SetColor(__GlobalContextRef.Visufplot.poi(prevRange , plf , GlobalContext) , GlobalContext);
 					pll.pli(piv , prevScreenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
 					pointIndex = startIndex;
@@ -120,15 +120,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 							if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) < __GlobalContextRef.Visufplot.Poe.pof ) && (( pointIndex + 1 ) < pointCount) )) {
 							}
 							else {
-								if (__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.pig)) , GlobalContext)) {
+								if (__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.YValue)) , GlobalContext)) {
 									range = prevRange;
 								}
 								else {
-									range = __GlobalContextRef.Visufplot.pom(((float)(rawPoint.pig)) , plf , GlobalContext);
+									range = __GlobalContextRef.Visufplot.pom(((float)(rawPoint.YValue)) , plf , GlobalContext);
 								}
 								stepScreenPoint.X = ((float)(screenPoint.X));
 								stepScreenPoint.Y = ((float)(prevScreenPoint.Y));
-								stepRawPoint.pig = ((float)(prevRawPoint.pig));
+								stepRawPoint.YValue = ((float)(prevRawPoint.YValue));
 								if (hasDraw4)
 									vLocalDraw4Ref.DrawLine2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , drawMode , GlobalContext);
 								else
@@ -137,27 +137,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 									pdp(piv , stepScreenPoint , screenPoint , stepRawPoint , rawPoint , drawMode , GlobalContext);
 								}
 								else {
-									bandRawPoint.pig = 0f;
+									bandRawPoint.YValue = 0f;
 									bandScreenPoint.X = 0f;
 									bandScreenPoint.Y = 0f;
 									{
 										if (0 == prevRange)
 										{
-											lowerRawPoint.pnv = rawPoint.pnv;
-											lowerRawPoint.pig = ((float)(plf.pkl.irn));
+											lowerRawPoint.XValue = rawPoint.XValue;
+											lowerRawPoint.YValue = ((float)(plf.pkl.irn));
 											lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 											pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
 											bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
-											bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
+											bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 											{
 												if (( 2 == range )) {
-													upperRawPoint.pnv = rawPoint.pnv;
-													upperRawPoint.pig = ((float)(plf.pko.irn));
+													upperRawPoint.XValue = rawPoint.XValue;
+													upperRawPoint.YValue = ((float)(plf.pko.irn));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 													pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
 													pdp(piv , lowerScreenPoint , upperScreenPoint , lowerRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
-													bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
+													bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
 												}
 											}
 										}
@@ -167,23 +167,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											{
 												if (0 == range)
 												{
-													lowerRawPoint.pnv = rawPoint.pnv;
-													lowerRawPoint.pig = ((float)(plf.pkl.irn));
+													lowerRawPoint.XValue = rawPoint.XValue;
+													lowerRawPoint.YValue = ((float)(plf.pkl.irn));
 													lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
-													bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
+													bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 												}
 												else
 												{
 													if (2 == range)
 													{
-														upperRawPoint.pnv = rawPoint.pnv;
-														upperRawPoint.pig = ((float)(plf.pko.irn));
+														upperRawPoint.XValue = rawPoint.XValue;
+														upperRawPoint.YValue = ((float)(plf.pko.irn));
 														upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 														pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
-														bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
+														bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
 													}
 												}
 											}
@@ -191,21 +191,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											{
 												if (2 == prevRange)
 												{
-													upperRawPoint.pnv = rawPoint.pnv;
-													upperRawPoint.pig = ((float)(plf.pko.irn));
+													upperRawPoint.XValue = rawPoint.XValue;
+													upperRawPoint.YValue = ((float)(plf.pko.irn));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
-													bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
+													bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
 													if (0 == range)
 													{
-														lowerRawPoint.pnv = rawPoint.pnv;
-														lowerRawPoint.pig = ((float)(plf.pkl.irn));
+														lowerRawPoint.XValue = rawPoint.XValue;
+														lowerRawPoint.YValue = ((float)(plf.pkl.irn));
 														lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 														pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
 														pdp(piv , upperScreenPoint , lowerScreenPoint , upperRawPoint , lowerRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
-														bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
+														bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 													}
 												}
 											}
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 									pdp(piv , bandScreenPoint , screenPoint , bandRawPoint , rawPoint , drawMode , GlobalContext);
 								}
 								pll.pli(piv , screenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
-								prevRawPoint = ((Pnu)(rawPoint.__getDeepCopy(GlobalContext)));
+								prevRawPoint = ((DataPoint)(rawPoint.__getDeepCopy(GlobalContext)));
 								prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 								prevRange = range;
 							}

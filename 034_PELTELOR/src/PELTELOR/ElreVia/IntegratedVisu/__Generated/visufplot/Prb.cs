@@ -70,8 +70,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PlotVector screenPoint = new PlotVector(GlobalContext);
 			PlotVector prevScreenPoint = new PlotVector(GlobalContext);
 			PlotVector cornerPoint = new PlotVector(GlobalContext);
-			Pnu rawPoint = new Pnu(GlobalContext);
-			Pnu prevRawPoint = new Pnu(GlobalContext);
+			DataPoint rawPoint = new DataPoint(GlobalContext);
+			DataPoint prevRawPoint = new DataPoint(GlobalContext);
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
 			bool hasDraw4 = false;
 			short drawMode = 0;
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) >= __GlobalContextRef.Visufplot.Poe.pof ) || (( pointIndex + 1 ) >= pointCount) )) {
 							cornerPoint.X = ((float)(screenPoint.X));
 							cornerPoint.Y = ((float)(prevScreenPoint.Y));
-							if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.pig)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.pig)) , GlobalContext) )) {
+							if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.YValue)) , GlobalContext) )) {
 								poq[0] = ((PlotVector)(prevScreenPoint.__getDeepCopy(GlobalContext)));
 								poq[1] = ((PlotVector)(cornerPoint.__getDeepCopy(GlobalContext)));
 								poq[2] = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 								pll.pli(piv , screenPoint , pointColor , GlobalContext);
 							}
 							prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
-							prevRawPoint = ((Pnu)(rawPoint.__getDeepCopy(GlobalContext)));
+							prevRawPoint = ((DataPoint)(rawPoint.__getDeepCopy(GlobalContext)));
 						}
 					}
 				}

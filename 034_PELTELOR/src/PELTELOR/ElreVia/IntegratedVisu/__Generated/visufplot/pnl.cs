@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData k = null;
 			PlotVector l = new PlotVector(GlobalContext);
 			int m = 0;
-			Pnu n = new Pnu(GlobalContext);
+			DataPoint n = new DataPoint(GlobalContext);
 			PlotVector o = new PlotVector(GlobalContext);
 			long p = 0L;
 			k = plf.pjw;
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						// points, index 4 is drawn even if close.
 						if (f.Visufplot.VectorLength(f.Visufplot.VectorSub(l, o, GlobalContext), GlobalContext) >= f.Visufplot.Poe.pof | m + 1 >= j) {
 							// The marker colour is taken from the point's y value, cut to 32 bits.
-							p = f.Visufplot.poh(n.pig, plf, GlobalContext) & 0xFFFFFFFF;
+							p = f.Visufplot.poh(n.YValue, plf, GlobalContext) & 0xFFFFFFFF;
 							this.pll.pli(piv, o, p, GlobalContext);
 							// Only drawn points move the reference, so a chain of small steps
 							// still gets a marker every time the distance adds up to the limit.

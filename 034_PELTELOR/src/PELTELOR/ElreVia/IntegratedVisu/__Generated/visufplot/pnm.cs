@@ -72,17 +72,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// <summary>
 		/// Reads point ls in LINT/REAL form, whichever interface the data source offers.
 		/// </summary>
-		public virtual Pnu pns(int ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Pnu f = new Pnu(GlobalContext);
+		public virtual DataPoint pns(int ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			DataPoint f = new DataPoint(GlobalContext);
 			PlotVector i = new PlotVector(GlobalContext);
 			if (this.pnp) {
-				f = (Pnu) this.pno.GetDataPoint2(ls, GlobalContext);
+				f = (DataPoint) this.pno.GetDataPoint2(ls, GlobalContext);
 			}
 			else {
 				i = (PlotVector) this.pnn.GetDataPoint(ls, GlobalContext);
 				// With plain data the REAL x is converted to LINT; the y value is copied as is.
-				f.pnv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(i.X);
-				f.pig = i.Y;
+				f.XValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(i.X);
+				f.YValue = i.Y;
 			}
 			return f;
 		}

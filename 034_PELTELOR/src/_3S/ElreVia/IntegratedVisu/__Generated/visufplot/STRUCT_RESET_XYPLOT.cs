@@ -455,44 +455,6 @@ public class FillStyles{
   public const short Solid = ((short) 1);
   public const short Gradient = ((short) 2);
 }
-public class NullValueHandler
-{
-  public NullValueHandler(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext __3sct_GC = (_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext) GlobalContext;
-    Reset(false, false, GlobalContext);
-  }
-  public virtual void __init(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext __3sct_GC = (_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext) GlobalContext;
-  }
-  public virtual object __getDeepCopy(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext __3sct_GC = (_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext) GlobalContext;
-    NullValueHandler @__3sctReturnVariable_0 = new NullValueHandler(GlobalContext);
-    @__3sctReturnVariable_0.__MOVE(this, GlobalContext);
-    return @__3sctReturnVariable_0;
-  }
-  public virtual void __MOVE(object obj, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    NullValueHandler source = (NullValueHandler) obj;
-  }
-  public virtual bool Reset(bool initRetains, bool inCopyCode, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    __init(GlobalContext);
-    bool @__3sctReturnVariable_0 = false;
-    return @__3sctReturnVariable_0;
-  }
-  public virtual bool IsNullValue(float value, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    bool @__3sctReturnVariable_0 = false;
-    // Positive infinity is the only value treated as missing. NaN and negative infinity count as
-    // data.
-    @__3sctReturnVariable_0 = System.Single.IsPositiveInfinity(value);
-    return @__3sctReturnVariable_0;
-  }
-  public virtual float GetNullValue(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-    float @__3sctReturnVariable_0 = ((float) 0);
-    @__3sctReturnVariable_0 = System.Single.PositiveInfinity;
-    return @__3sctReturnVariable_0;
-  }
-  public virtual void Release(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-  }
-}
 public class PlotDecimatedSeries : PlotSeriesBase2, IPlotDrawable
 {
   public PlotDecimatedSeries(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext):base(GlobalContext){

@@ -1,12 +1,12 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	/// <summary>
-	/// One data point with a LINT x (pnv) and a REAL y (pig).
+	/// One data point with a LINT x (XValue) and a REAL y (YValue).
 	/// </summary>
-	public class Pnu : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector {
-		public long pnv;
-		public float pig;
+	public class DataPoint : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector {
+		public long XValue;
+		public float YValue;
 
-		public Pnu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public DataPoint(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			this.arm(false, false, GlobalContext);
 		}
@@ -15,26 +15,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// This constructor skips __init; __getDeepCopy uses it because __MOVE sets both fields
 		/// anyway.
 		/// </summary>
-		public Pnu() {
+		public DataPoint() {
 		}
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			this.pnv = 0L;
-			this.pig = 0F;
+			this.XValue = 0L;
+			this.YValue = 0F;
 		}
 
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			Pnu i = new Pnu();
+			DataPoint i = new DataPoint();
 			i.__MOVE(this, GlobalContext);
 			return i;
 		}
 
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Pnu f = (Pnu) obj;
-			this.pnv = f.pnv;
-			this.pig = f.pig;
+			DataPoint f = (DataPoint) obj;
+			this.XValue = f.XValue;
+			this.YValue = f.YValue;
 		}
 
 		public virtual bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -44,11 +44,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		}
 
 		public void Set_m_lix(long m_lix) {
-			this.pnv = m_lix;
+			this.XValue = m_lix;
 		}
 
 		public void Set_m_ry(float m_ry) {
-			this.pig = m_ry;
+			this.YValue = m_ry;
 		}
 	}
 }
