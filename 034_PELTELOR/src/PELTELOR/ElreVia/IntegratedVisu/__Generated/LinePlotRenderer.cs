@@ -171,14 +171,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									// them is drawn in the range 1 colour.
 									if ((0 == previousRange)) {
 										lowerPoint.XValue = point.XValue;
-										lowerPoint.YValue = (float)config.LowerBound.kcy;
+										lowerPoint.YValue = (float)config.LowerBound.Value;
 										lowerScreenPoint = (PlotVector)transform2.ApplyToPoint2(lowerPoint, GlobalContext);
 										this.DrawSegment(drawContext, cornerScreenPoint, lowerScreenPoint, cornerPoint, lowerPoint, scale, GlobalContext);
 										segmentStartScreenPoint = (PlotVector)lowerScreenPoint.__getDeepCopy(GlobalContext);
 										segmentStartPoint = (DataPoint)lowerPoint.__getDeepCopy(GlobalContext);
 										if ((2 == range)) {
 											upperPoint.XValue = point.XValue;
-											upperPoint.YValue = (float)config.UpperBound.kcy;
+											upperPoint.YValue = (float)config.UpperBound.Value;
 											upperScreenPoint = (PlotVector)transform2.ApplyToPoint2(upperPoint, GlobalContext);
 											// The pen still carries the range 0 colour from the
 											// piece below; it is switched to the middle colour
@@ -191,14 +191,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									} else if ((1 == previousRange)) {
 										if ((0 == range)) {
 											lowerPoint.XValue = point.XValue;
-											lowerPoint.YValue = (float)config.LowerBound.kcy;
+											lowerPoint.YValue = (float)config.LowerBound.Value;
 											lowerScreenPoint = (PlotVector)transform2.ApplyToPoint2(lowerPoint, GlobalContext);
 											this.DrawSegment(drawContext, cornerScreenPoint, lowerScreenPoint, cornerPoint, lowerPoint, scale, GlobalContext);
 											segmentStartScreenPoint = (PlotVector)lowerScreenPoint.__getDeepCopy(GlobalContext);
 											segmentStartPoint = (DataPoint)lowerPoint.__getDeepCopy(GlobalContext);
 										} else if ((2 == range)) {
 											upperPoint.XValue = point.XValue;
-											upperPoint.YValue = (float)config.UpperBound.kcy;
+											upperPoint.YValue = (float)config.UpperBound.Value;
 											upperScreenPoint = (PlotVector)transform2.ApplyToPoint2(upperPoint, GlobalContext);
 											this.DrawSegment(drawContext, cornerScreenPoint, upperScreenPoint, cornerPoint, upperPoint, scale, GlobalContext);
 											segmentStartScreenPoint = (PlotVector)upperScreenPoint.__getDeepCopy(GlobalContext);
@@ -206,14 +206,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 										}
 									} else if ((2 == previousRange)) {
 										upperPoint.XValue = point.XValue;
-										upperPoint.YValue = (float)config.UpperBound.kcy;
+										upperPoint.YValue = (float)config.UpperBound.Value;
 										upperScreenPoint = (PlotVector)transform2.ApplyToPoint2(upperPoint, GlobalContext);
 										this.DrawSegment(drawContext, cornerScreenPoint, upperScreenPoint, cornerPoint, upperPoint, scale, GlobalContext);
 										segmentStartScreenPoint = (PlotVector)upperScreenPoint.__getDeepCopy(GlobalContext);
 										segmentStartPoint = (DataPoint)upperPoint.__getDeepCopy(GlobalContext);
 										if ((0 == range)) {
 											lowerPoint.XValue = point.XValue;
-											lowerPoint.YValue = (float)config.LowerBound.kcy;
+											lowerPoint.YValue = (float)config.LowerBound.Value;
 											lowerScreenPoint = (PlotVector)transform2.ApplyToPoint2(lowerPoint, GlobalContext);
 											// Mirrors the 0 to 2 case: crossing from above the
 											// upper bound to below the lower bound draws the

@@ -55,30 +55,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // pkc and pkg both 0 selects prc and leaves pll unset. Draw2 then passes a null or
             // earlier pll to plc.Initialize, so this combination must not rely on a marker drawer.
             if ((0 == plr.pkc & 0 == plr.pkg)) {
-                this.plc = g.Visufplot.Pls.prc;
+                this.plc = g.Visufplot.PlotElements.PainterLabel;
             }
             else {
                 // pkg picks the marker drawer: 0 = Plu, which draws nothing, 1 = Plx (filled
                 // diamond), 2 = Pmm (crossed lines), 3 and 4 = further Plh variants. These are the
                 // same shared instances aliased in Pls.__Init.
                 if ((plr.pkg == 0)) {
-                    this.pll = g.Visufplot.Pls.pnc;
+                    this.pll = g.Visufplot.PlotElements.RendererNone;
                 }
                 else
                 if ((plr.pkg == 1)) {
-                    this.pll = g.Visufplot.Pls.pnd;
+                    this.pll = g.Visufplot.PlotElements.RendererLine;
                 }
                 else
                 if ((plr.pkg == 2)) {
-                    this.pll = g.Visufplot.Pls.pne;
+                    this.pll = g.Visufplot.PlotElements.RendererPoint;
                 }
                 else
                 if ((plr.pkg == 3)) {
-                    this.pll = g.Visufplot.Pls.pnf;
+                    this.pll = g.Visufplot.PlotElements.RendererStep;
                 }
                 else
                 if ((plr.pkg == 4)) {
-                    this.pll = g.Visufplot.Pls.png;
+                    this.pll = g.Visufplot.PlotElements.RendererBar;
                 }
                 else {
                 }
@@ -88,24 +88,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // pkc picks the line drawer. For 1 and 2 the variant also depends on plq. For any
                 // other value plc keeps whatever it held before.
                 if ((plr.pkc == 0)) {
-                    this.plc = g.Visufplot.Pls.prd;
+                    this.plc = g.Visufplot.PlotElements.PainterCurve;
                 }
                 else
                 if ((plr.pkc == 1)) {
                     if (this.plq(plr, GlobalContext)) {
-                        this.plc = g.Visufplot.Pls.pre;
+                        this.plc = g.Visufplot.PlotElements.PainterFill;
                     }
                     else {
-                        this.plc = g.Visufplot.Pls.prf;
+                        this.plc = g.Visufplot.PlotElements.PainterGrid;
                     }
                 }
                 else
                 if ((plr.pkc == 2)) {
                     if (this.plq(plr, GlobalContext)) {
-                        this.plc = g.Visufplot.Pls.prg;
+                        this.plc = g.Visufplot.PlotElements.PainterMarker;
                     }
                     else {
-                        this.plc = g.Visufplot.Pls.prh;
+                        this.plc = g.Visufplot.PlotElements.PainterCursor;
                     }
                 }
                 else {

@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			pqy = ((DataPoint)(pqy.__getDeepCopy(GlobalContext)));
 			pqz = ((DataPoint)(pqz.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
-			if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqy.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqz.YValue)) , GlobalContext) )) {
+			if (( !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(pqy.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(pqz.YValue)) , GlobalContext) )) {
 				if (( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) == null )) {
 					(piv).DrawLine(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , GlobalContext);
 				}
@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					startIndex = 0;
 					prevRawPoint = pns(startIndex , GlobalContext);
 					{
-						while (( __GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.YValue)) , GlobalContext) & ( startIndex < pointCount ) )) {
+						while (( __GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(prevRawPoint.YValue)) , GlobalContext) & ( startIndex < pointCount ) )) {
 							startIndex = ((int)((startIndex + 1)));
 							prevRawPoint = pns(startIndex , GlobalContext);
 						}
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 							if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) < __GlobalContextRef.Visufplot.Poe.pof ) && (( pointIndex + 1 ) < pointCount) )) {
 							}
 							else {
-								if (__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.YValue)) , GlobalContext)) {
+								if (__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(rawPoint.YValue)) , GlobalContext)) {
 									range = prevRange;
 								}
 								else {

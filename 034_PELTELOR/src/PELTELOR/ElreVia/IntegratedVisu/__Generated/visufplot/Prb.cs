@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) >= __GlobalContextRef.Visufplot.Poe.pof ) || (( pointIndex + 1 ) >= pointCount) )) {
 							cornerPoint.X = ((float)(screenPoint.X));
 							cornerPoint.Y = ((float)(prevScreenPoint.Y));
-							if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.YValue)) , GlobalContext) )) {
+							if (( !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(rawPoint.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(prevRawPoint.YValue)) , GlobalContext) )) {
 								poq[0] = ((PlotVector)(prevScreenPoint.__getDeepCopy(GlobalContext)));
 								poq[1] = ((PlotVector)(cornerPoint.__getDeepCopy(GlobalContext)));
 								poq[2] = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				qaw[index].X = __ConversionFunctions.REAL_TO_INT(points[index].X);
 				// Y values for which ppk returns true are drawn at 0 instead of their own value,
 				// and that 0 also takes part in the minY/maxY range.
-				if(globals.Visufplot.Pls.ppo.ppk(points[index].Y, GlobalContext))
+				if(globals.Visufplot.PlotElements.Legend.IsNullValue(points[index].Y, GlobalContext))
 				{
 					qaw[index].Y = __ConversionFunctions.REAL_TO_INT((float) 0 );
 				}

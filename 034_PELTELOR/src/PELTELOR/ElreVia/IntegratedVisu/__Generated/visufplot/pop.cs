@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			pit = (PlotVector) pit.__getDeepCopy(GlobalContext);
 			bool i = false;
-			i = !f.Visufplot.Pls.ppo.ppk(ppj, GlobalContext);
+			i = !f.Visufplot.PlotElements.Legend.IsNullValue(ppj, GlobalContext);
 			if (i) {
 				// On a full buffer it is drawn, and the last point is carried over so the next
 				// piece joins the one before it.
