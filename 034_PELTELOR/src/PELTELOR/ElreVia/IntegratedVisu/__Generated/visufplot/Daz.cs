@@ -415,14 +415,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual short MeasureAxisLabels(IStringApproxMeasurer measurer, short[] labelSizes, float spacing, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          short result = 0;
-         context.Visufplot.Qkn.qko.qmj = (IStringApproxMeasurer)(measurer);
-         context.Visufplot.Qkn.qko.qmk = (short[])(labelSizes);
-         context.Visufplot.Qkn.qko.qml = (float)spacing;
-         context.Visufplot.Qkn.qko.qmn = (__IecString)(((PlotAxisConfig)qca).pzp.pzr.GetString());
-         context.Visufplot.Qkn.qko.qmo = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).pzp.pzs));
-         context.Visufplot.Qkn.qko.qmp = (long)(((PlotAxisConfig)qca).pzp.pzt & 4294967295L);
-         qfe(context.Visufplot.Qkn.qko, GlobalContext);
-         result = (short)(context.Visufplot.Qkn.qko.qmm);
+         context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = (IStringApproxMeasurer)(measurer);
+         context.Visufplot.ChartComponents.Ticks.Widths = (short[])(labelSizes);
+         context.Visufplot.ChartComponents.Ticks.Scale = (float)spacing;
+         context.Visufplot.ChartComponents.Ticks.Text = (__IecString)(((PlotAxisConfig)qca).pzp.pzr.GetString());
+         context.Visufplot.ChartComponents.Ticks.FontId = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).pzp.pzs));
+         context.Visufplot.ChartComponents.Ticks.Flags = (long)(((PlotAxisConfig)qca).pzp.pzt & 4294967295L);
+         qfe(context.Visufplot.ChartComponents.Ticks, GlobalContext);
+         result = (short)(context.Visufplot.ChartComponents.Ticks.TotalExtent);
          return result;
       }
       
@@ -453,19 +453,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         context.Visufplot.Qkn.qmx.qnd = (IDrawContext)(drawContext);
-         context.Visufplot.Qkn.qmx.qaa = (Daz)(this);
-         context.Visufplot.Qkn.qmx.qne = (IPlotDiagramEnumerable)(diagrams);
-         context.Visufplot.Qkn.qmx.qng = (bool)(this.qdr);
+         context.Visufplot.ChartComponents.Scale.DrawContext = (IDrawContext)(drawContext);
+         context.Visufplot.ChartComponents.Scale.Axis = (Daz)(this);
+         context.Visufplot.ChartComponents.Scale.Diagrams = (IPlotDiagramEnumerable)(diagrams);
+         context.Visufplot.ChartComponents.Scale.ShowGrid = (bool)(this.qdr);
          if (((int)(((PlotAxisConfig)qca).AxisKind) == (int)1)) {
-            context.Visufplot.Qkn.qmx.qds = (bool)(this.qds);
+            context.Visufplot.ChartComponents.Scale.ShowStripes = (bool)(this.qds);
             // Colours are kept to 32 bits.
-            context.Visufplot.Qkn.qmx.qdt = (long)(this.qdt & 4294967295L);
-            context.Visufplot.Qkn.qmx.qdu = (long)(this.qdu & 4294967295L);
+            context.Visufplot.ChartComponents.Scale.OddStripeColor = (long)(this.qdt & 4294967295L);
+            context.Visufplot.ChartComponents.Scale.EvenStripeColor = (long)(this.qdu & 4294967295L);
          } else {
-            context.Visufplot.Qkn.qmx.qds = false;
+            context.Visufplot.ChartComponents.Scale.ShowStripes = false;
          }
-         qfe(context.Visufplot.Qkn.qmx, GlobalContext);
+         qfe(context.Visufplot.ChartComponents.Scale, GlobalContext);
       }
       
       public virtual IPen GetMinorTickMarkGridPen(IGlobalContext GlobalContext) {

@@ -292,15 +292,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual short MeasureAxisLabels(IStringApproxMeasurer rfi, short[] rfj, float rhv, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             short MeasureAxisLabels = 0;
-            __context.Visufplot.Rrq.rrr.rtu = rfi;
-            __context.Visufplot.Rrq.rrr.rtv = rfj;
-            __context.Visufplot.Rrq.rrr.rtw = rhv;
-            __context.Visufplot.Rrq.rrr.rty = this.rjo.rhd.rhf.GetString();
-            __context.Visufplot.Rrq.rrr.rtz = __ConversionFunctions.REAL_TO_INT(this.rjo.rhd.rhg);
+            __context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = rfi;
+            __context.Visufplot.ChartComponents.Ticks.Widths = rfj;
+            __context.Visufplot.ChartComponents.Ticks.Scale = rhv;
+            __context.Visufplot.ChartComponents.Ticks.Text = this.rjo.rhd.rhf.GetString();
+            __context.Visufplot.ChartComponents.Ticks.FontId = __ConversionFunctions.REAL_TO_INT(this.rjo.rhd.rhg);
             // The mask keeps the low 32 bits of the label font flags.
-            __context.Visufplot.Rrq.rrr.rua = (this.rjo.rhd.rhh & 4294967295);
-            this.stf.rnh(this.swn, __context.Visufplot.Rrq.rrr, true, GlobalContext);
-            MeasureAxisLabels = __context.Visufplot.Rrq.rrr.rtx;
+            __context.Visufplot.ChartComponents.Ticks.Flags = (this.rjo.rhd.rhh & 4294967295);
+            this.stf.rnh(this.swn, __context.Visufplot.ChartComponents.Ticks, true, GlobalContext);
+            MeasureAxisLabels = __context.Visufplot.ChartComponents.Ticks.TotalExtent;
             return MeasureAxisLabels;
         }
         
@@ -328,14 +328,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void DrawTickMarksAndGrid(IDrawContext qqd, IPlotDiagramEnumerable rcp, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            __context.Visufplot.Rrq.rve.ruo = qqd;
-            __context.Visufplot.Rrq.rve.rho = this;
-            __context.Visufplot.Rrq.rve.rup = rcp;
-            __context.Visufplot.Rrq.rve.ruq = this.sbs;
+            __context.Visufplot.ChartComponents.Scale.DrawContext = qqd;
+            __context.Visufplot.ChartComponents.Scale.Axis = this;
+            __context.Visufplot.ChartComponents.Scale.Diagrams = rcp;
+            __context.Visufplot.ChartComponents.Scale.LabelAlignment = this.sbs;
             this.stf.sti = this.sti;
             this.stf.stj = this.stj;
-            this.stf.rnh(this.swn, __context.Visufplot.Rrq.rve, false, GlobalContext);
-            __context.Visufplot.Rrq.rui.rlg = false;
+            this.stf.rnh(this.swn, __context.Visufplot.ChartComponents.Scale, false, GlobalContext);
+            __context.Visufplot.ChartComponents.rui.rlg = false;
         }
         
         /// <summary>

@@ -284,14 +284,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual short MeasureAxisLabels(PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer, short[] sizes, float factor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             short result = 0;
-            context.Visufplot.Sed.see.sgh = measurer;
-            context.Visufplot.Sed.see.sgi = sizes;
-            context.Visufplot.Sed.see.sgj = factor;
-            context.Visufplot.Sed.see.sgl = rwf.rtu.rtw.GetString();
-            context.Visufplot.Sed.see.sgm = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(rwf.rtu.rtx);
-            context.Visufplot.Sed.see.sgn = ((uint)(rwf.rtu.rty));
-            this.tft.rzy(this.tjb, context.Visufplot.Sed.see, true, GlobalContext);
-            result = context.Visufplot.Sed.see.sgk;
+            context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = measurer;
+            context.Visufplot.ChartComponents.Ticks.Widths = sizes;
+            context.Visufplot.ChartComponents.Ticks.Scale = factor;
+            context.Visufplot.ChartComponents.Ticks.Text = rwf.rtu.rtw.GetString();
+            context.Visufplot.ChartComponents.Ticks.FontId = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(rwf.rtu.rtx);
+            context.Visufplot.ChartComponents.Ticks.Flags = ((uint)(rwf.rtu.rty));
+            this.tft.rzy(this.tjb, context.Visufplot.ChartComponents.Ticks, true, GlobalContext);
+            result = context.Visufplot.ChartComponents.Ticks.TotalExtent;
             return result;
         }
         
@@ -320,16 +320,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void DrawTickMarksAndGrid(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            context.Visufplot.Sed.shr.shb = drawContext;
-            context.Visufplot.Sed.shr.ruf = this;
-            context.Visufplot.Sed.shr.shc = diagrams;
-            context.Visufplot.Sed.shr.shd = this.sof;
+            context.Visufplot.ChartComponents.Scale.DrawContext = drawContext;
+            context.Visufplot.ChartComponents.Scale.Axis = this;
+            context.Visufplot.ChartComponents.Scale.Diagrams = diagrams;
+            context.Visufplot.ChartComponents.Scale.LabelAlignment = this.sof;
             this.tft.tfw = this.tfw;
             this.tft.tfx = this.tfx;
-            this.tft.rzy(this.tjb, context.Visufplot.Sed.shr, false, GlobalContext);
+            this.tft.rzy(this.tjb, context.Visufplot.ChartComponents.Scale, false, GlobalContext);
             // Clears this shared flag after drawing so it does not carry over into the next axis
             // drawn through the same shared context.
-            context.Visufplot.Sed.sgv.rxx = false;
+            context.Visufplot.ChartComponents.sgv.rxx = false;
         }
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector AxisToGlobal(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

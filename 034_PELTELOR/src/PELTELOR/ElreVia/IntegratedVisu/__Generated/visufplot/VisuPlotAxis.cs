@@ -343,18 +343,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			short _result = ((short)(0));
 			// The measuring parameters go into a shared context object, not into this axis. Calls
 			// on different axes that overlap would overwrite each other's input.
-			_context.Visufplot.Shared.MeasureLabels.Measurer = measurer;
-			_context.Visufplot.Shared.MeasureLabels.Widths = widths;
-			_context.Visufplot.Shared.MeasureLabels.MaxWidth = (float)maxWidth;
-			_context.Visufplot.Shared.MeasureLabels.FontName = Config.Title.FontName.GetString();
-			_context.Visufplot.Shared.MeasureLabels.FontSize = __ConversionFunctions.REAL_TO_INT((float)Config.Title.FontSize);
-			_context.Visufplot.Shared.MeasureLabels.FontFlags = ((uint)(Config.Title.FontFlags));
+			_context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = measurer;
+			_context.Visufplot.ChartComponents.Ticks.Widths = widths;
+			_context.Visufplot.ChartComponents.Ticks.Scale = (float)maxWidth;
+			_context.Visufplot.ChartComponents.Ticks.Text = Config.Title.FontName.GetString();
+			_context.Visufplot.ChartComponents.Ticks.FontId = __ConversionFunctions.REAL_TO_INT((float)Config.Title.FontSize);
+			_context.Visufplot.ChartComponents.Ticks.Flags = ((uint)(Config.Title.FontFlags));
 			// true selects the measuring pass: the renderer walks the labels with the shared
 			// MeasureLabels context and writes Result. No drawing is done in this pass.
-			TickMarkRendererInstance.DrawAxis(ConfigProvider, _context.Visufplot.Shared.MeasureLabels, true, GlobalContext);
+			TickMarkRendererInstance.DrawAxis(ConfigProvider, _context.Visufplot.ChartComponents.Ticks, true, GlobalContext);
 			// Result is narrowed to short. This method returns it as the number that the measuring
 			// pass reports.
-			_result = (short)_context.Visufplot.Shared.MeasureLabels.Result;
+			_result = (short)_context.Visufplot.ChartComponents.Ticks.TotalExtent;
 			
 			return _result;
 			
@@ -393,19 +393,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void DrawTickMarksAndGrid(FPlotExtension.IDrawContext drawContext, FPlotExtension.IPlotDiagramEnumerable diagrams, IGlobalContext GlobalContext)
 		{
 			__GlobalContext _context = (__GlobalContext)GlobalContext;
-			_context.Visufplot.Shared.DrawTicks.DrawContext = drawContext;
-			_context.Visufplot.Shared.DrawTicks.Axis = this;
-			_context.Visufplot.Shared.DrawTicks.Diagrams = diagrams;
-			_context.Visufplot.Shared.DrawTicks.DrawLevel = DrawLevel;
+			_context.Visufplot.ChartComponents.Scale.DrawContext = drawContext;
+			_context.Visufplot.ChartComponents.Scale.Axis = this;
+			_context.Visufplot.ChartComponents.Scale.Diagrams = diagrams;
+			_context.Visufplot.ChartComponents.Scale.LabelAlignment = DrawLevel;
 			// The renderer's UseMilliseconds and MinLabelSpacing are set from TickMarkVisible and
 			// TickMarkStyle. The pairing is by position, not by name, so renaming a field here
 			// must keep this mapping.
 			TickMarkRendererInstance.UseMilliseconds = TickMarkVisible;
 			TickMarkRendererInstance.MinLabelSpacing = TickMarkStyle;
-			TickMarkRendererInstance.DrawAxis(ConfigProvider, _context.Visufplot.Shared.DrawTicks, false, GlobalContext);
+			TickMarkRendererInstance.DrawAxis(ConfigProvider, _context.Visufplot.ChartComponents.Scale, false, GlobalContext);
 			// After the ticks are drawn, the shared tick state is marked invalid. The next pass
 			// then does not reuse values left from this axis.
-			_context.Visufplot.Shared.TickState.Valid = ((bool)(false));
+			_context.Visufplot.ChartComponents.TickState.Valid = ((bool)(false));
 			
 		}
 		
