@@ -175,7 +175,7 @@ namespace visuelemtrace
 				fkb.__setBindAllAxisX( true , GlobalContext);
 				fkb.__setSelected( true , GlobalContext);
 				frq.SecondaryColor = 16777215;
-				frq.qv = 16777215;
+				frq.PrimaryColor = 16777215;
 				fkb.__setBackColor(frq, GlobalContext);
 				frr.SecondaryColor = 16119260;
 				fkb.__setBackColorOnSelection(frr, GlobalContext);

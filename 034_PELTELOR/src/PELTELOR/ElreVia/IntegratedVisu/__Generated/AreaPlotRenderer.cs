@@ -103,13 +103,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						// first marker is placed at point 0 whatever its value.
 						previousPoint = this.GetPoint(0, GlobalContext);
 						previousScreenPoint = (PlotVector)transform2.ApplyToPoint2(previousPoint, GlobalContext);
-						this.Owner.ris(drawContext, previousScreenPoint, color, GlobalContext);
+						this.Owner.DrawSeries(drawContext, previousScreenPoint, color, GlobalContext);
 						for (index = 1; (index <= (count - 1)); index++) {
 							point = this.GetPoint(index, GlobalContext);
 							screenPoint = (PlotVector)transform2.ApplyToPoint2(point, GlobalContext);
 							// Same thinning rule as the line: points closer than the minimum
 							// distance are skipped, except the last one.
-							if (((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) >= f.Visufplot.Rlo.rlp) | ((index + 1) >= count))) {
+							if (((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) >= f.Visufplot.Poe.pof) | ((index + 1) >= count))) {
 								cornerScreenPoint.X = (float)screenPoint.X;
 								cornerScreenPoint.Y = (float)previousScreenPoint.Y;
 								if ((!f.Visufplot.PlotElements.Legend.IsNullValue((float)point.YValue, GlobalContext) & !f.Visufplot.PlotElements.Legend.IsNullValue((float)previousPoint.YValue, GlobalContext))) {
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									} else {
 										drawContext.DrawPolygon(this.Pen, this.Points, this.PointCount, GlobalContext);
 									}
-									this.Owner.ris(drawContext, screenPoint, color, GlobalContext);
+									this.Owner.DrawSeries(drawContext, screenPoint, color, GlobalContext);
 								}
 								previousScreenPoint = (PlotVector)screenPoint.__getDeepCopy(GlobalContext);
 								previousPoint = (DataPoint)point.__getDeepCopy(GlobalContext);

@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						previousScreenPoint = (PlotVector)transform2.ApplyToPoint2(previousPoint, GlobalContext);
 						previousRange = f.Visufplot.rlw((float)previousPoint.YValue, config, GlobalContext);
 						this.Pen.SetColor(f.Visufplot.rls(previousRange, config, GlobalContext), GlobalContext);
-						this.Owner.ris(drawContext, previousScreenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
+						this.Owner.DrawSeries(drawContext, previousScreenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
 						index = firstIndex;
 						while ((index <= (count - 1))) {
 							point = this.GetPoint(index, GlobalContext);
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 							// A point closer than the minimum distance to the previous drawn point
 							// is skipped, except the last point, which is always drawn so the line
 							// reaches the end of the data.
-							if (!((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Rlo.rlp) & ((index + 1) < count))) {
+							if (!((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Poe.pof) & ((index + 1) < count))) {
 								// A missing value keeps the previous range, so colour does not
 								// change across a gap.
 								if (f.Visufplot.PlotElements.Legend.IsNullValue((float)point.YValue, GlobalContext)) {
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									this.Pen.SetColor(f.Visufplot.rls(range, config, GlobalContext), GlobalContext);
 									this.DrawSegment(drawContext, segmentStartScreenPoint, screenPoint, segmentStartPoint, point, scale, GlobalContext);
 								}
-								this.Owner.ris(drawContext, screenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
+								this.Owner.DrawSeries(drawContext, screenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
 								// The previous point only moves forward when a point is drawn, so
 								// skipped close points do not shorten later steps.
 								previousPoint = (DataPoint)point.__getDeepCopy(GlobalContext);

@@ -9,7 +9,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visufplot
         {
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotElements PlotElements;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ChartComponents ChartComponents;
         }
         public partial class __Visuinputs

@@ -91,6 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ColorPalette ColorPalette;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.CharCodes CharCodes;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConstants PlotConstants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotElements PlotElements;
         }
         public partial class __Visuelemtrace
         {

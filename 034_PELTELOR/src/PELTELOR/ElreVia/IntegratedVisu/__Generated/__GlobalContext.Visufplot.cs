@@ -177,6 +177,67 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return System.Math.Floor(value);
             }
 
+            /// <summary>
+            /// The zone of a value against the plot's two warning bounds (old name rlw; pom in Pqr): 0 beyond
+            /// LowerBound, the bound that ApplyWarningBounds fills with the maximum warning, 2 beyond UpperBound
+            /// (the minimum), 1 between them or where a bound is not valid. The zone painters run only when
+            /// CompareBounds holds, that is UpperBound.Value &lt;= LowerBound.Value.
+            /// </summary>
+            public short rlw(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                if (config.LowerBound.Valid && value > config.LowerBound.Value) {
+                    return 0;
+                }
+                if (config.UpperBound.Valid && value < config.UpperBound.Value) {
+                    return 2;
+                }
+                return 1;
+            }
+
+            /// <summary>
+            /// The pen colour of a zone (old name rls; poi in Pqr): the bound's colour beyond it, the plot's
+            /// own pen colour between the bounds.
+            /// </summary>
+            public long rls(short zone, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                if (zone == 0) {
+                    return config.LowerBound.Stamp & 4294967295L;
+                }
+                if (zone == 2) {
+                    return config.UpperBound.Stamp & 4294967295L;
+                }
+                return config.PenConfig.Color & 4294967295L;
+            }
+
+            /// <summary>
+            /// The difference, sum and scaling of LINT/REAL data points (old names rnu, rnv, rnw): PlotLineSeries
+            /// interpolates a bound crossing as rnv(start, rnw(factor, rnu(end, start))), as the renderers do
+            /// with VectorAdd/VectorMultiply/VectorSub on screen points.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint rnu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint(GlobalContext);
+                result.XValue = first.XValue - second.XValue;
+                result.YValue = first.YValue - second.YValue;
+                return result;
+            }
+
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint rnv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint(GlobalContext);
+                result.XValue = first.XValue + second.XValue;
+                result.YValue = first.YValue + second.YValue;
+                return result;
+            }
+
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint rnw(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint(GlobalContext);
+                result.XValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(factor * point.XValue);
+                result.YValue = factor * point.YValue;
+                return result;
+            }
+
+            /// <summary>The colour of the zone that a value lies in (old name poh: the curve's marker colour).</summary>
+            public long poh(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return rls(rlw(value, config, GlobalContext), config, GlobalContext);
+            }
+
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
                 bool result = false;

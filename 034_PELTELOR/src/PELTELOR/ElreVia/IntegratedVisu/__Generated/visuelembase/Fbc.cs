@@ -497,7 +497,7 @@ public class Fbc
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
 					if (evh.IsReady & !(evh.PaintBuffer.GetBuffer(GlobalContext).SecondaryValue == lastChecksum)) {
-						BckCol.qv = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						BckCol.PrimaryColor = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						BckCol.SecondaryColor = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;
 						frameStyle.agw = 0;

@@ -1153,7 +1153,7 @@ lineStyle.vi = (int) this.hoq <= ((int) (short) 0) ? (short) 1 : this.hoq;
 lineStyle.agx = (long) ((int) this.hor) & 0xFFFFFFFF;
 // Line and fill get the same colour here, taken from hop.
 colors.SecondaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;
-colors.qv = (long) ((int) this.hop) & 0xFFFFFFFF;
+colors.PrimaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;
 if ((bool) this.hpa(GlobalContext))
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineRef = lineStyle;

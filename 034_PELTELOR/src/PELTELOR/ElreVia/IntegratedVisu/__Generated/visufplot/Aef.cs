@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					// A point is kept only when its screen distance from the last kept point
 					// reaches Ady.hbn, except the final point, which is always kept so the graph
 					// ends at the last sample.
-					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Poe.pof || (l_i + 1) >= l_pointlen)
 					{
 						// When the buffer is full, the 100 points are drawn and the buffer
 						// restarts with the last drawn point, so consecutive polygons join without
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				{
 					l_pointi1 = ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext)));
 					l_point2 = _l_globalContext.Visufplot.hbk(gzk, l_pointi1, GlobalContext);
-					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Poe.pof || (l_i + 1) >= l_pointlen)
 					{
 						this.gzz.gzw(gyg, l_point2, l_linecolor, GlobalContext);
 						l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));

@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					l_tempPoint2 = _l_globalContext.Visufplot.hbk(gzk, l_point2, GlobalContext);
 					// Points closer than Ady.hbn to the last drawn point are skipped, but never
 					// the last one, so the line always reaches the final sample.
-					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_tempPoint2, l_tempPoint, GlobalContext), GlobalContext) < _l_globalContext.Visufplot.Ady.hbn && ((l_i + 1) < l_pointlen))
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_tempPoint2, l_tempPoint, GlobalContext), GlobalContext) < _l_globalContext.Visufplot.Poe.pof && ((l_i + 1) < l_pointlen))
 					{
 						continue;
 					}

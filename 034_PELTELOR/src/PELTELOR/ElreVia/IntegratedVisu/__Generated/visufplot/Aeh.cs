@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					l_point2 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext))), GlobalContext);
 					// Same thinning as the line models: skip points closer than Ady.hbn, but
 					// always keep the last.
-					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Poe.pof || (l_i + 1) >= l_pointlen)
 					{
 						l_drawpointOffset.X = ((float)(l_point2.X));
 						// The corner takes the new x and the old y, giving the stepped shape.

@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					// A mark is drawn only when the point is at least ibd away from the last
 					// marked one, and the last point always gets a mark; with one data point the
 					// loop does not run and nothing is drawn.
-					if (__GLOBAL.Visufplot.VectorLength(__GLOBAL.Visufplot.VectorSub(lastPoint, point, GlobalContext), GlobalContext) >= __GLOBAL.Visufplot.Agg.ibd || (index + (int) 1 >= count)) {
+					if (__GLOBAL.Visufplot.VectorLength(__GLOBAL.Visufplot.VectorSub(lastPoint, point, GlobalContext), GlobalContext) >= __GLOBAL.Visufplot.Poe.pof || (index + (int) 1 >= count)) {
 						// The colour comes from the point's y value through the settings, masked
 						// to 32 bits.
 						color = (long) (__GLOBAL.Visufplot.ibe((float) dataPoint.Y, settings, GlobalContext) & 4294967295L);

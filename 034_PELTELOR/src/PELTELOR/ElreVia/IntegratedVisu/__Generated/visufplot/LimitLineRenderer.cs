@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // A point closer than minPointDistance to the last accepted point is skipped,
                     // except for the last sample. previous* values advance only on accepted
                     // points, so the distance builds up across skipped samples.
-                    if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < globals.Visufplot.Ady.minPointDistance && index + 1 < count) {
+                    if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < globals.Visufplot.Poe.pof && index + 1 < count) {
                     } else {
                         zone = globals.Visufplot.hbs((float)point.Y, config, GlobalContext);
                         if (previousZone == zone) {

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // minPointDistance (4), or on the last point, so the final sample is always
                     // marked. The distance is measured from the last marked point and not from the
                     // previous sample, so dense runs are thinned instead of skipped entirely.
-                    if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(lastDrawn, screenPoint, GlobalContext), GlobalContext) >= globals.Visufplot.Ady.minPointDistance || index + 1 >= count) {
+                    if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(lastDrawn, screenPoint, GlobalContext), GlobalContext) >= globals.Visufplot.Poe.pof || index + 1 >= count) {
                         // The color is chosen from the sample's Y value in data space, not from
                         // its screen position.
                         color = globals.Visufplot.hbo((float)point.Y, config, GlobalContext) & 4294967295L;

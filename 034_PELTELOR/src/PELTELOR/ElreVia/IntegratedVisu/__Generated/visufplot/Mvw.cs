@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // Mvm.mvn, or if it is the last sample. Close samples are dropped, and prevPoint stays
             // at the last drawn sample, so distances add up until the threshold is met. The last
             // sample is always drawn, so the curve reaches the end of the data.
-            if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Mvm.mvn) & ((index + 1) < count)) )
+            if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Poe.pof) & ((index + 1) < count)) )
             {
               // A null sample keeps the previous band, so it never adds a colour change or a
               // crossing split.

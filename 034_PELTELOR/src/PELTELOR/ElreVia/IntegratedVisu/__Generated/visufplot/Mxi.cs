@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
             // Same thinning rule as the line modes: at least Mvm.mvn away from the last kept
             // point, or the last sample.
-            if (((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) >= __globCtx.Visufplot.Mvm.mvn) | ((index + 1) >= count)))
+            if (((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) >= __globCtx.Visufplot.Poe.pof) | ((index + 1) >= count)))
             { 
               if ( ((mvz) > (0)) )
               { 
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             curPoint = (PlotVector)transform.ApplyToPoint(plotData, index, (IGlobalContext)GlobalContext);
             // Applies the same spacing rule to markers, so they thin out the same way as the
             // points.
-            if (((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) >= __globCtx.Visufplot.Mvm.mvn) | ((index + 1) >= count)))
+            if (((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) >= __globCtx.Visufplot.Poe.pof) | ((index + 1) >= count)))
             { 
               mte.mtb(mrc, curPoint, color, (IGlobalContext)GlobalContext);
               prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);

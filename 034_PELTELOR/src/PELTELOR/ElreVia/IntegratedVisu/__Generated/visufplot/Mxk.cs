@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           { 
             curValue = this.mva(index, (IGlobalContext)GlobalContext);
             curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
-            if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Mvm.mvn) & ((index + 1) < count)) )
+            if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Poe.pof) & ((index + 1) < count)) )
             {
               if ( __globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(curValue.YValue), (IGlobalContext)GlobalContext) )
               {

@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                     // gives the full space the axis takes up.
                                     labelWidth = ((System.Int16)((labelWidth 
                                                     + (_GlobalContext.Visufplot.rxv(axis, GlobalContext) 
-                                                    + _GlobalContext.Visufplot.Rlo.rlq))));
+                                                    + _GlobalContext.Visufplot.Poe.pog))));
                                     previousWidth = labelWidth;
                                     MeasureAdditionalYAxesLabels = ((System.Int16)((MeasureAdditionalYAxesLabels 
                                                     + (labelWidth + spacing))));

@@ -1,12 +1,12 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
-	public class Pqr : Pnm, Pld
+	public class Pqr : PlotSeriesBase, IPlotDrawable
 	{
 		
 		public Pqr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			: base(GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			arm(false, false, GlobalContext);
+			Reset(false, false, GlobalContext);
 			
 		}
 		
@@ -28,15 +28,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Pqr vFrom = ((Pqr)(obj));
-			pll = vFrom.pll;
-			pmp = (Pmq)(vFrom.pmp.__getDeepCopy(GlobalContext));
-			pmu = vFrom.pmu;
-			pnn = vFrom.pnn;
-			pno = vFrom.pno;
-			pnp = vFrom.pnp;
+			Owner = vFrom.Owner;
+			OwnedPen = (PlotPen)(vFrom.OwnedPen.__getDeepCopy(GlobalContext));
+			Pen = vFrom.Pen;
+			Data = vFrom.Data;
+			ExtendedData = vFrom.ExtendedData;
+			UsesExtendedData = vFrom.UsesExtendedData;
 		}
 		
-		public override bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override bool Reset(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 			bool vLocalRes = false;
@@ -53,22 +53,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
 			if (( !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(pqy.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(pqz.YValue)) , GlobalContext) )) {
 				if (( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) == null )) {
-					(piv).DrawLine(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , GlobalContext);
+					(piv).DrawLine(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , GlobalContext);
 				}
 				else {
-					(vLocalDraw4Ref).DrawLine2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , vi , GlobalContext);
+					(vLocalDraw4Ref).DrawLine2(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , vi , GlobalContext);
 				}
 			}
 		}
 		
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		
-		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			plf = ((Pjv)(plf.__getDeepCopy(GlobalContext)));
+			plf = ((PlotConfig)(plf.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 vLocalCST2Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2);
 			int pointCount = 0;
 			int pointIndex = 0;
@@ -91,31 +91,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
 			bool hasDraw4 = false;
 			short drawMode = 0;
-			plotData = plf.pjw;
+			plotData = plf.Data;
 			if (( (vLocalCST2Ref = (ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2)) != null )) {
-				pnq(plf.pjw, GlobalContext);
+				BindData(plf.Data, GlobalContext);
 				hasDraw4 = ( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) != null );
-				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.pkf);
-				pointCount = ((int)(plf.pjw.GetCount(GlobalContext)));
+				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.Scale);
+				pointCount = ((int)(plf.Data.GetCount(GlobalContext)));
 				if (( (0 != pointCount) )) {
-					pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)) , GlobalContext);
+					Pen.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.PenConfig)) , GlobalContext);
 					startIndex = 0;
-					prevRawPoint = pns(startIndex , GlobalContext);
+					prevRawPoint = GetPoint(startIndex , GlobalContext);
 					{
 						while (( __GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(prevRawPoint.YValue)) , GlobalContext) & ( startIndex < pointCount ) )) {
 							startIndex = ((int)((startIndex + 1)));
-							prevRawPoint = pns(startIndex , GlobalContext);
+							prevRawPoint = GetPoint(startIndex , GlobalContext);
 						}
 					}
 					startIndex = ((int)((startIndex + 1)));
 					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
-					prevRange = __GlobalContextRef.Visufplot.pom(((float)(prevRawPoint.YValue)) , plf , GlobalContext);
-					pmu.SetColor(__GlobalContextRef.Visufplot.poi(prevRange , plf , GlobalContext) , GlobalContext);
-					pll.pli(piv , prevScreenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
+					prevRange = __GlobalContextRef.Visufplot.rlw(((float)(prevRawPoint.YValue)) , plf , GlobalContext);
+					Pen.SetColor(__GlobalContextRef.Visufplot.rls(prevRange , plf , GlobalContext) , GlobalContext);
+					Owner.DrawSeries(piv , prevScreenPoint , Pen.GetColor(GlobalContext) , GlobalContext);
 					pointIndex = startIndex;
 					{
 						while (( pointIndex <= ( pointCount - 1 ) )) {
-							rawPoint = pns(pointIndex , GlobalContext);
+							rawPoint = GetPoint(pointIndex , GlobalContext);
 							screenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
 							if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) < __GlobalContextRef.Visufplot.Poe.pof ) && (( pointIndex + 1 ) < pointCount) )) {
 							}
@@ -124,15 +124,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 									range = prevRange;
 								}
 								else {
-									range = __GlobalContextRef.Visufplot.pom(((float)(rawPoint.YValue)) , plf , GlobalContext);
+									range = __GlobalContextRef.Visufplot.rlw(((float)(rawPoint.YValue)) , plf , GlobalContext);
 								}
 								stepScreenPoint.X = ((float)(screenPoint.X));
 								stepScreenPoint.Y = ((float)(prevScreenPoint.Y));
 								stepRawPoint.YValue = ((float)(prevRawPoint.YValue));
 								if (hasDraw4)
-									vLocalDraw4Ref.DrawLine2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , drawMode , GlobalContext);
+									vLocalDraw4Ref.DrawLine2(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , drawMode , GlobalContext);
 								else
-									piv.DrawLine(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , GlobalContext);
+									piv.DrawLine(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , GlobalContext);
 								if (( prevRange == range )) {
 									pdp(piv , stepScreenPoint , screenPoint , stepRawPoint , rawPoint , drawMode , GlobalContext);
 								}
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 										if (0 == prevRange)
 										{
 											lowerRawPoint.XValue = rawPoint.XValue;
-											lowerRawPoint.YValue = ((float)(plf.pkl.irn));
+											lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 											lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 											pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
 											bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
@@ -152,9 +152,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											{
 												if (( 2 == range )) {
 													upperRawPoint.XValue = rawPoint.XValue;
-													upperRawPoint.YValue = ((float)(plf.pko.irn));
+													upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
-													pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
+													Pen.SetColor(__GlobalContextRef.Visufplot.rls(1 , plf , GlobalContext) , GlobalContext);
 													pdp(piv , lowerScreenPoint , upperScreenPoint , lowerRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
 													bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 												if (0 == range)
 												{
 													lowerRawPoint.XValue = rawPoint.XValue;
-													lowerRawPoint.YValue = ((float)(plf.pkl.irn));
+													lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 													lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 													if (2 == range)
 													{
 														upperRawPoint.XValue = rawPoint.XValue;
-														upperRawPoint.YValue = ((float)(plf.pko.irn));
+														upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 														upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 														pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 												if (2 == prevRange)
 												{
 													upperRawPoint.XValue = rawPoint.XValue;
-													upperRawPoint.YValue = ((float)(plf.pko.irn));
+													upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
@@ -200,9 +200,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 													if (0 == range)
 													{
 														lowerRawPoint.XValue = rawPoint.XValue;
-														lowerRawPoint.YValue = ((float)(plf.pkl.irn));
+														lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 														lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
-														pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
+														Pen.SetColor(__GlobalContextRef.Visufplot.rls(1 , plf , GlobalContext) , GlobalContext);
 														pdp(piv , upperScreenPoint , lowerScreenPoint , upperRawPoint , lowerRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
 														bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
@@ -211,10 +211,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											}
 										}
 									}
-									pmu.SetColor(__GlobalContextRef.Visufplot.poi(range , plf , GlobalContext) , GlobalContext);
+									Pen.SetColor(__GlobalContextRef.Visufplot.rls(range , plf , GlobalContext) , GlobalContext);
 									pdp(piv , bandScreenPoint , screenPoint , bandRawPoint , rawPoint , drawMode , GlobalContext);
 								}
-								pll.pli(piv , screenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
+								Owner.DrawSeries(piv , screenPoint , Pen.GetColor(GlobalContext) , GlobalContext);
 								prevRawPoint = ((DataPoint)(rawPoint.__getDeepCopy(GlobalContext)));
 								prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 								prevRange = range;

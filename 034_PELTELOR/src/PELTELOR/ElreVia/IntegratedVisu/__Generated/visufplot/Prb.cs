@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	
-	public class Prb : Pnm, Pld
+	public class Prb : PlotSeriesBase, IPlotDrawable
 	{
 		
 		public PlotVector[] poq;
@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			: base(GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			arm(false, false, GlobalContext);
+			Reset(false, false, GlobalContext);
 			
 		}
 		
@@ -37,31 +37,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Prb vFrom = ((Prb)(obj));
-			pll = vFrom.pll;
-			pmp = (Pmq)(vFrom.pmp.__getDeepCopy(GlobalContext));
-			pmu = vFrom.pmu;
-			pnn = vFrom.pnn;
-			pno = vFrom.pno;
-			pnp = vFrom.pnp;
+			Owner = vFrom.Owner;
+			OwnedPen = (PlotPen)(vFrom.OwnedPen.__getDeepCopy(GlobalContext));
+			Pen = vFrom.Pen;
+			Data = vFrom.Data;
+			ExtendedData = vFrom.ExtendedData;
+			UsesExtendedData = vFrom.UsesExtendedData;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(vFrom.poq , poq , GlobalContext);
 			pov = vFrom.pov;
 		}
 		
-		public override bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override bool Reset(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 			bool vLocalRes = false;
 			return vLocalRes;
 		}
 		
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		
-		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			plf = ((Pjv)(plf.__getDeepCopy(GlobalContext)));
+			plf = ((PlotConfig)(plf.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 vLocalCST2Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2);
 			int pointCount = 0;
 			int pointIndex = 0;
@@ -75,21 +75,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
 			bool hasDraw4 = false;
 			short drawMode = 0;
-			plotData = plf.pjw;
+			plotData = plf.Data;
 			if (( (vLocalCST2Ref = (ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2)) != null )) {
-				pnq(plf.pjw, GlobalContext);
+				BindData(plf.Data, GlobalContext);
 				hasDraw4 = ( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) != null );
-				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.pkf);
-				pointCount = ((int)(plf.pjw.GetCount(GlobalContext)));
+				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.Scale);
+				pointCount = ((int)(plf.Data.GetCount(GlobalContext)));
 				if (( (0 != pointCount) )) {
-					pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)) , GlobalContext);
-					pointColor = plf.pjx.pjz & 4294967295L;
-					prevRawPoint = pns(0 , GlobalContext);
+					Pen.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.PenConfig)) , GlobalContext);
+					pointColor = plf.PenConfig.Color & 4294967295L;
+					prevRawPoint = GetPoint(0 , GlobalContext);
 					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
-					pll.pli(piv , prevScreenPoint , pointColor , GlobalContext);
+					Owner.DrawSeries(piv , prevScreenPoint , pointColor , GlobalContext);
 					pointIndex = 1;
 					for (; (pointIndex <= ( pointCount - 1 )); pointIndex++) {
-						rawPoint = pns(pointIndex , GlobalContext);
+						rawPoint = GetPoint(pointIndex , GlobalContext);
 						screenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
 						if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) >= __GlobalContextRef.Visufplot.Poe.pof ) || (( pointIndex + 1 ) >= pointCount) )) {
 							cornerPoint.X = ((float)(screenPoint.X));
@@ -99,10 +99,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 								poq[1] = ((PlotVector)(cornerPoint.__getDeepCopy(GlobalContext)));
 								poq[2] = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 								if (hasDraw4)
-									vLocalDraw4Ref.DrawPolygon2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , drawMode , GlobalContext);
+									vLocalDraw4Ref.DrawPolygon2(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , drawMode , GlobalContext);
 								else
-									piv.DrawPolygon(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , GlobalContext);
-								pll.pli(piv , screenPoint , pointColor , GlobalContext);
+									piv.DrawPolygon(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , GlobalContext);
+								Owner.DrawSeries(piv , screenPoint , pointColor , GlobalContext);
 							}
 							prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 							prevRawPoint = ((DataPoint)(rawPoint.__getDeepCopy(GlobalContext)));

@@ -1,8 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	using System;
 	using IGlobalContext = PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext;
-    public class Plx : visufplot.Plh {
-        public visufplot.Plz ply;
+    public class FillQuadPlot : visufplot.IPlotSeries {
+        public visufplot.PlotBrush ply;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush pmb;
         public visufplot.PlotVector pmc;
         public visufplot.PlotVector pmd;
@@ -10,21 +10,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public visufplot.PlotVector pmf;
         public visufplot.PlotVector[] pmg;
         
-        public Plx(IGlobalContext GlobalContext) {
+        public FillQuadPlot(IGlobalContext GlobalContext) {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
         }
 
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.ply = new visufplot.Plz(GlobalContext);
+            this.ply = new visufplot.PlotBrush(GlobalContext);
             // pmb is the same object as ply, so SetColor on the brush changes ply.pjz.
             this.pmb = this.ply;
             this.pmc = new visufplot.PlotVector(GlobalContext);
             this.pmd = new visufplot.PlotVector(GlobalContext);
             this.pme = new visufplot.PlotVector(GlobalContext);
             this.pmf = new visufplot.PlotVector(GlobalContext);
-            visufplot.Plx target = this;
+            visufplot.FillQuadPlot target = this;
             int[] dimensions = new int[1];
             dimensions[0] = 4;
             // pmg always holds four vertex slots, and __MOVE into it assumes the source array has
@@ -38,14 +38,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual System.Object __getDeepCopy(IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContext = ((__GlobalContext)(GlobalContext));
-            visufplot.Plx copy = new visufplot.Plx(GlobalContext);
+            visufplot.FillQuadPlot copy = new visufplot.FillQuadPlot(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;
         }
 
         public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext) {
-            visufplot.Plx cast = ((visufplot.Plx)(obj));
-            this.ply = ((visufplot.Plz)(cast.ply.__getDeepCopy(GlobalContext)));
+            visufplot.FillQuadPlot cast = ((visufplot.FillQuadPlot)(obj));
+            this.ply = ((visufplot.PlotBrush)(cast.ply.__getDeepCopy(GlobalContext)));
             // pmb is copied by reference and still points at the source's brush rather than at the
             // fresh ply copy above.
             this.pmb = cast.pmb;
@@ -62,10 +62,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             return result;
         }
 
-        public virtual void Initialize(visufplot.Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, IGlobalContext GlobalContext) {
+        public virtual void Initialize(visufplot.PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, IGlobalContext GlobalContext) {
             // Works on a private copy of the config; nothing written to plf here reaches the
-            // caller's Pjv.
-            plf = ((visufplot.Pjv)(plf.__getDeepCopy(GlobalContext)));
+            // caller's PlotConfig.
+            plf = ((visufplot.PlotConfig)(plf.__getDeepCopy(GlobalContext)));
             float markerSize = ((float)(3f));
             this.pmc.X = ((float)(0f));
             // Four points at distance 3 on each axis around the origin, in order top (0,-3), left
@@ -78,13 +78,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.pme.Y = ((float)(markerSize));
             this.pmf.X = ((float)(markerSize));
             this.pmf.Y = ((float)(0f));
-            this.pmb.SetColor(plf.pjx.pjz, GlobalContext);
+            this.pmb.SetColor(plf.PenConfig.Color, GlobalContext);
         }
 
         public virtual void alb(IGlobalContext GlobalContext) {
         }
 
-        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
+        public virtual void DrawSeries(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
             __GlobalContext g = ((__GlobalContext)(GlobalContext));
             // Each corner offset is passed to VectorAdd with the data point plj, and the four results
             // fill pmg in the same order as the offsets, which keeps the polygon outline from

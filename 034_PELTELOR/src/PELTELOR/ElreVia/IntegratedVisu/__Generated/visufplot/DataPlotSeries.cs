@@ -3,10 +3,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	/// Scatter plotter: draws one marker for each data point, skipping points too close to the last
 	/// one drawn.
 	/// </summary>
-	public class Pnl : Pnm, Pld {
-		public Pnl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {
+	public class DataPlotSeries : PlotSeriesBase, IPlotDrawable {
+		public DataPlotSeries(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			this.arm(false, false, GlobalContext);
+			this.Reset(false, false, GlobalContext);
 		}
 
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -16,38 +16,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
 		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			Pnl i = new Pnl(GlobalContext);
+			DataPlotSeries i = new DataPlotSeries(GlobalContext);
 			i.__MOVE(this, GlobalContext);
 			return i;
 		}
 
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Pnl f = (Pnl) obj;
-			this.pll = f.pll;
-			this.pmp = (Pmq) f.pmp.__getDeepCopy(GlobalContext);
-			this.pmu = f.pmu;
-			this.pnn = f.pnn;
-			this.pno = f.pno;
-			this.pnp = f.pnp;
+			DataPlotSeries f = (DataPlotSeries) obj;
+			this.Owner = f.Owner;
+			this.OwnedPen = (PlotPen) f.OwnedPen.__getDeepCopy(GlobalContext);
+			this.Pen = f.Pen;
+			this.Data = f.Data;
+			this.ExtendedData = f.ExtendedData;
+			this.UsesExtendedData = f.UsesExtendedData;
 		}
 
-		public override bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override bool Reset(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.__init(GlobalContext);
 			bool f = false;
 			return f;
 		}
 
-		public override void Initialize(Plh plg, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override void Initialize(IPlotSeries plg, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			// Unlike the base, this does not reset the pen from a fresh config.
-			this.pll = plg;
+			this.Owner = plg;
 		}
 
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
-		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			plf = (Pjv) plf.__getDeepCopy(GlobalContext);
+			plf = (PlotConfig) plf.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 i = null;
 			int j = 0;
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData k = null;
@@ -56,11 +56,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			DataPoint n = new DataPoint(GlobalContext);
 			PlotVector o = new PlotVector(GlobalContext);
 			long p = 0L;
-			k = plf.pjw;
+			k = plf.Data;
 			// Only the extended transform is drawn; with any other transform nothing is drawn.
 			if ((i = ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2) != null) {
-				this.pnq(plf.pjw, GlobalContext);
-				j = plf.pjw.GetCount(GlobalContext);
+				this.BindData(plf.Data, GlobalContext);
+				j = plf.Data.GetCount(GlobalContext);
 				// With no points there is nothing to draw, and point 0 is never read.
 				if (!(0 == j)) {
 					// Point 0 only sets the reference for the distance test; no marker is drawn
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					l = (PlotVector) i.ApplyToPoint(k, 0, GlobalContext);
 					m = 1;
 					for (; !(m > j - 1); m++) {
-						n = this.pns(m, GlobalContext);
+						n = this.GetPoint(m, GlobalContext);
 						o = (PlotVector) i.ApplyToPoint2(n, GlobalContext);
 						// A marker is drawn when the point is at least Poe.pof (4) away from the
 						// last drawn one, and the final point is always drawn; for example with 5
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						if (f.Visufplot.VectorLength(f.Visufplot.VectorSub(l, o, GlobalContext), GlobalContext) >= f.Visufplot.Poe.pof | m + 1 >= j) {
 							// The marker colour is taken from the point's y value, cut to 32 bits.
 							p = f.Visufplot.poh(n.YValue, plf, GlobalContext) & 0xFFFFFFFF;
-							this.pll.pli(piv, o, p, GlobalContext);
+							this.Owner.DrawSeries(piv, o, p, GlobalContext);
 							// Only drawn points move the reference, so a chain of small steps
 							// still gets a marker every time the distance adds up to the limit.
 							l = (PlotVector) o.__getDeepCopy(GlobalContext);

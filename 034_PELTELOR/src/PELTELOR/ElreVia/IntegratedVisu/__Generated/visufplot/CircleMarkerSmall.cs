@@ -1,12 +1,11 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	/// <summary>
-	/// Point marker that draws a circle of size 5 once Initialize has run; before that the size is
-	/// 0.
+	/// Smaller point marker: a circle of size 3 once Initialize has run, otherwise 0.
 	/// </summary>
-	public class Pmx : Plh {
+	public class CircleMarkerSmall : IPlotSeries {
 		public short cti;
 
-		public Pmx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public CircleMarkerSmall(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			this.arm(false, false, GlobalContext);
 		}
@@ -18,13 +17,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			Pmx i = new Pmx(GlobalContext);
+			CircleMarkerSmall i = new CircleMarkerSmall(GlobalContext);
 			i.__MOVE(this, GlobalContext);
 			return i;
 		}
 
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Pmx f = (Pmx) obj;
+			CircleMarkerSmall f = (CircleMarkerSmall) obj;
 			this.cti = f.cti;
 		}
 
@@ -34,20 +33,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			return f;
 		}
 
-		public virtual void Initialize(Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			plf = (Pjv) plf.__getDeepCopy(GlobalContext);
+		public virtual void Initialize(PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			plf = (PlotConfig) plf.__getDeepCopy(GlobalContext);
 			// The marker size is fixed here, whatever the config holds.
-			this.cti = 5;
+			this.cti = 3;
 		}
 
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
-		public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector plj, long ane, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void DrawSeries(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector plj, long ane, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5 f = null;
 			// Draw contexts without the circle call draw no marker at all.
 			if ((f = piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5) != null) {
-				// Coordinates are rounded from REAL to INT before drawing.
 				f.DrawCircle(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.X), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.Y), this.cti, ane, 1, 0, GlobalContext);
 			}
 		}

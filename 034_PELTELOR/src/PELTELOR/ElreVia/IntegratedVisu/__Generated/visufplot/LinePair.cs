@@ -1,13 +1,13 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	using System;
 	using IGlobalContext = PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext;
-    public class Pmm : visufplot.Plh {
+    public class LinePair : visufplot.IPlotSeries {
         public visufplot.PlotVector pmn;
         public visufplot.PlotVector pmo;
-        public visufplot.Pmq pmp;
+        public visufplot.PlotPen pmp;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pmu;
         
-        public Pmm(IGlobalContext GlobalContext) {
+        public LinePair(IGlobalContext GlobalContext) {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
         }
@@ -16,22 +16,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __GlobalContext = ((__GlobalContext)(GlobalContext));
             this.pmn = new visufplot.PlotVector(GlobalContext);
             this.pmo = new visufplot.PlotVector(GlobalContext);
-            this.pmp = new visufplot.Pmq(GlobalContext);
+            this.pmp = new visufplot.PlotPen(GlobalContext);
             this.pmu = this.pmp;
         }
 
         public virtual System.Object __getDeepCopy(IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContext = ((__GlobalContext)(GlobalContext));
-            visufplot.Pmm copy = new visufplot.Pmm(GlobalContext);
+            visufplot.LinePair copy = new visufplot.LinePair(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;
         }
 
         public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext) {
-            visufplot.Pmm cast = ((visufplot.Pmm)(obj));
+            visufplot.LinePair cast = ((visufplot.LinePair)(obj));
             this.pmn = ((visufplot.PlotVector)(cast.pmn.__getDeepCopy(GlobalContext)));
             this.pmo = ((visufplot.PlotVector)(cast.pmo.__getDeepCopy(GlobalContext)));
-            this.pmp = ((visufplot.Pmq)(cast.pmp.__getDeepCopy(GlobalContext)));
+            this.pmp = ((visufplot.PlotPen)(cast.pmp.__getDeepCopy(GlobalContext)));
             // pmu keeps the source's pen rather than the newly copied pmp, so the two objects stop
             // being the same one after a move.
             this.pmu = cast.pmu;
@@ -43,8 +43,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             return result;
         }
 
-        public virtual void Initialize(visufplot.Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, IGlobalContext GlobalContext) {
-            plf = ((visufplot.Pjv)(plf.__getDeepCopy(GlobalContext)));
+        public virtual void Initialize(visufplot.PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, IGlobalContext GlobalContext) {
+            plf = ((visufplot.PlotConfig)(plf.__getDeepCopy(GlobalContext)));
             float markerSize = ((float)(2f));
             // pmn is (2,2) and pmo is (2,-2); each one gives one diagonal of an X marker 4 units
             // wide and 4 high.
@@ -54,13 +54,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.pmo.Y = ((float)((0f - markerSize)));
             // pmu and pmp refer to the same object after __init, so this configures the pen that
             // pli draws with.
-            this.pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)), GlobalContext);
+            this.pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.PenConfig)), GlobalContext);
         }
 
         public virtual void alb(IGlobalContext GlobalContext) {
         }
 
-        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
+        public virtual void DrawSeries(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
             __GlobalContext g = ((__GlobalContext)(GlobalContext));
             // Only the pen colour is replaced per point; width and other settings stay as
             // ApplyConfig left them in Initialize.

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	/// Plotter whose Initialize and Draw do nothing; Draw only copies the config and draws no
 	/// points.
 	/// </summary>
-	public class Pni : Pld {
-		public Pni(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+	public class EmptyPlot : IPlotDrawable {
+		public EmptyPlot(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
 			this.arm(false, false, GlobalContext);
 		}
@@ -15,13 +15,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			Pni i = new Pni(GlobalContext);
+			EmptyPlot i = new EmptyPlot(GlobalContext);
 			i.__MOVE(this, GlobalContext);
 			return i;
 		}
 
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Pni f = (Pni) obj;
+			EmptyPlot f = (EmptyPlot) obj;
 		}
 
 		public virtual bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -30,15 +30,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			return f;
 		}
 
-		public virtual void Initialize(Plh plg, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void Initialize(IPlotSeries plg, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver plk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
-		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			// The copy is local only, so the caller's config stays as it was.
-			plf = (Pjv) plf.__getDeepCopy(GlobalContext);
+			plf = (PlotConfig) plf.__getDeepCopy(GlobalContext);
 		}
 	}
 }
