@@ -16,19 +16,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sample = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "X");
                 config = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)((object)axis.GetConfig((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
                 if (config.IsDirty) {
-                    fontSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)config.Title.FontSize);
+                    fontSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)config.Title.Rotation);
                     measure = true;
                     char[] text = sample.value;
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredExtent = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper otherExtent = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
                     // The width limit passed is 32767, which is short.MaxValue. Only the first
                     // measured extent is used as the height.
-                    context.Visuelembase.MeasureStringApproximately(measurer, charWidths, text, measure, (short)0, config.Title.FontName.GetString(), fontSize, config.Title.FontFlags, (short)32767, measuredExtent, otherExtent, GlobalContext);
+                    context.Visuelembase.MeasureStringApproximately(measurer, charWidths, text, measure, (short)0, config.Title.Text.GetString(), fontSize, config.Title.Color, (short)32767, measuredExtent, otherExtent, GlobalContext);
                     height = measuredExtent.value;
                 }
                 // The height is never smaller than the rounded font size, even when measuring
                 // reports less or was skipped.
-                height = System.Math.Max(height, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)config.Title.FontSize));
+                height = System.Math.Max(height, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)config.Title.Rotation));
                 result = height;
                 return result;
             }

@@ -164,6 +164,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
+            /// <summary>
+            /// The vector shortened to maxLength where it is longer (old names sdv in Tfo, rri in Sta, on the lines where
+            /// VisuPlotAxis caps the arrow head at the length of the axis line); a shorter vector is returned unchanged.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorLimitLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float maxLength, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                float length = VectorLength(vector, GlobalContext);
+                if (length > maxLength && length > 0f) {
+                    return VectorMultiply(maxLength / length, vector, GlobalContext);
+                }
+                return (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)vector.__getDeepCopy(GlobalContext);
+            }
+
             /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
             public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);

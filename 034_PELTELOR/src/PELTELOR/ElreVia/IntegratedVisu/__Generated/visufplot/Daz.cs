@@ -277,8 +277,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void qfe(Qkc visitor, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          float range = 0f;
-         Pzd majorTicks = null;
-         Pzd minorTicks = null;
+         AxisLimits majorTicks = null;
+         AxisLimits minorTicks = null;
          PlotVector scale = new PlotVector(GlobalContext);
          long subdivisions = 0L;
          float majorDistance = 0f;
@@ -296,16 +296,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          float temp = 0f;
          Qfc tickCollector = null;
          range = (float)GetRange(GlobalContext);
-         majorTicks = (Pzd)((PlotAxisConfig)qca).pzc;
-         minorTicks = (Pzd)((PlotAxisConfig)qca).pzh;
+         majorTicks = (AxisLimits)((PlotAxisConfig)qca).Limits;
+         minorTicks = (AxisLimits)((PlotAxisConfig)qca).DefaultLimits;
          // Nothing is visited when the axis has no length, min is not below max, the base distance
          // is not positive, or no major tick config is set.
-         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((PlotAxisConfig)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
+         if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((PlotAxisConfig)qca).Spacing <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
          } else {
             // Scale is the screen vector for one value unit: axis delta divided by range.
             scale = (PlotVector)context.Visufplot.qjv((PlotVector)GetDelta(GlobalContext), (float)range, GlobalContext);
-            subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((PlotAxisConfig)qca).pzm) & 4294967295L);
-            majorDistance = (float)((PlotAxisConfig)qca).pzl;
+            subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((PlotAxisConfig)qca).Precision) & 4294967295L);
+            majorDistance = (float)((PlotAxisConfig)qca).Step;
             if (!((bool)(qcx))) {
                LongWrapper subdivisionsOut = new LongWrapper(0L);
                // Automatic spacing replaces the configured major distance and subdivision count.
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                tickValue = (float)firstTick;
                for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                   tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
-                  tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+                  tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
                   tickCollector.qfd(tickPos, GlobalContext);
                }
                visitor.qkh(GlobalContext);
@@ -365,20 +365,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickValue = (float)firstTick;
             for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
-               tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
-               if (((bool)(majorTicks.pzf))) {
+               tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+               if (((bool)(majorTicks.IsLogarithmic))) {
                   visitor.qkj(tickPos, GlobalContext);
                }
-               visitor.qki(tickPos, context.Visufplot.VectorAdd(tickPos, context.Visufplot.qkk((float)majorTicks.pze, tickDirection, GlobalContext), GlobalContext), GlobalContext);
+               visitor.qki(tickPos, context.Visufplot.VectorAdd(tickPos, context.Visufplot.VectorMultiply((float)majorTicks.Padding, tickDirection, GlobalContext), GlobalContext), GlobalContext);
                // Between two major ticks there are subdivisions - 1 minor ticks. None are drawn
                // after the last major tick, because the trailing block handles that stretch only
                // up to max.
                if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject))) && (int)(index + 1) != (int)(tickCount)) {
                   visitor.qke((float)tickValue, (float)minorDistance, (int)(__ConversionFunctions.UDINT_TO_INT(subdivisions - 1L)), scale, tickDirection, GlobalContext);
                }
-               if (((bool)(((PlotAxisConfig)qca).pzn))) {
+               if (((bool)(((PlotAxisConfig)qca).IsVisible))) {
                   BoolWrapper flagOut = new BoolWrapper(false);
-                  char[] text = ((PlotAxisConfig)qca).pzo.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
+                  char[] text = ((PlotAxisConfig)qca).ValueFormatter.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
                   labelFlag = (bool)(flagOut.value);
                   label = (char[])(text);
                   visitor.qkg((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
@@ -418,9 +418,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = (IStringApproxMeasurer)(measurer);
          context.Visufplot.ChartComponents.Ticks.Widths = (short[])(labelSizes);
          context.Visufplot.ChartComponents.Ticks.Scale = (float)spacing;
-         context.Visufplot.ChartComponents.Ticks.Text = (__IecString)(((PlotAxisConfig)qca).pzp.pzr.GetString());
-         context.Visufplot.ChartComponents.Ticks.FontId = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).pzp.pzs));
-         context.Visufplot.ChartComponents.Ticks.Flags = (long)(((PlotAxisConfig)qca).pzp.pzt & 4294967295L);
+         context.Visufplot.ChartComponents.Ticks.Text = (__IecString)(((PlotAxisConfig)qca).Title.Text.GetString());
+         context.Visufplot.ChartComponents.Ticks.FontId = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).Title.Rotation));
+         context.Visufplot.ChartComponents.Ticks.Flags = (long)(((PlotAxisConfig)qca).Title.Color & 4294967295L);
          qfe(context.Visufplot.ChartComponents.Ticks, GlobalContext);
          result = (short)(context.Visufplot.ChartComponents.Ticks.TotalExtent);
          return result;
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          PlotVector delta = new PlotVector(GlobalContext);
          delta = (PlotVector)GetDelta(GlobalContext);
          // Inverse of GlobalToAxis: start position plus delta scaled by (value - min) / range.
-         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qkk((float)((float)((float)value - (float)qcd) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)value - (float)qcd) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
          return result;
       }
       
@@ -510,17 +510,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             qca = (PlotAxisConfig)((PlotAxisConfig)config).__getDeepCopy(GlobalContext);
             // The axis line pen gets the config colour with pka 0. The other pens take the tick
             // and grid pen configs directly.
-            qcv.SetColor(((PlotAxisConfig)qca).pzu, GlobalContext);
-            ((Pjy)penConfig).pjz = (((PlotAxisConfig)qca).pzu & 4294967295L);
+            qcv.SetColor(((PlotAxisConfig)qca).Offset, GlobalContext);
+            ((Pjy)penConfig).pjz = (((PlotAxisConfig)qca).Offset & 4294967295L);
             ((Pjy)penConfig).pka = 0;
             qcq.ApplyConfig((IVisuStructPenConfig)(penConfig), GlobalContext);
-            qcr.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzc.pjx), GlobalContext);
-            qcs.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzc.pzg), GlobalContext);
-            qct.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzh.pjx), GlobalContext);
-            qcu.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).pzh.pzg), GlobalContext);
-            qcl.qco.__MOVE(((PlotAxisConfig)qca).pzp.pzr);
-            qcl.qcp = (float)((PlotAxisConfig)qca).pzp.pzs;
-            qcl.pzt = (long)(((PlotAxisConfig)qca).pzp.pzt & 4294967295L);
+            qcr.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).Limits.Minimum), GlobalContext);
+            qcs.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).Limits.Maximum), GlobalContext);
+            qct.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).DefaultLimits.Minimum), GlobalContext);
+            qcu.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).DefaultLimits.Maximum), GlobalContext);
+            qcl.qco.__MOVE(((PlotAxisConfig)qca).Title.Text);
+            qcl.qcp = (float)((PlotAxisConfig)qca).Title.Rotation;
+            qcl.pzt = (long)(((PlotAxisConfig)qca).Title.Color & 4294967295L);
          } else {
             context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          }
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          IVisuStructVector result = new PlotVector(GlobalContext);
          PlotVector direction = new PlotVector(GlobalContext);
          direction = (PlotVector)qff(GlobalContext);
-         result = (PlotVector)context.Visufplot.qkk((float)qcc, direction, GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorMultiply((float)qcc, direction, GlobalContext);
          return result;
       }
       
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          IDrawContext2 drawContext2 = null;
          IDrawContext4 drawContext4 = null;
          bool hasDrawContext2 = false;
-         if (((bool)(((PlotAxisConfig)qca).pzx))) {
+         if (((bool)(((PlotAxisConfig)qca).IsDirty))) {
             delta = (PlotVector)GetDelta(GlobalContext);
             if (((int)GetAxisType(GlobalContext) == (int)1)) {
                offset.X = 5f;
@@ -672,15 +672,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // The horizontal caption pzv is used when pzw is not set, or when the context lacks
             // IDrawContext2. When both pzv and pzw are set on an IDrawContext2 context, nothing is
             // drawn.
-            if ((!(((PlotAxisConfig)qca).pzv.Equals("") == true) && (((PlotAxisConfig)qca).pzw == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
-               drawContext.DrawText((__IecString)(((PlotAxisConfig)qca).pzv.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+            if ((!(((PlotAxisConfig)qca).Text.Equals("") == true) && (((PlotAxisConfig)qca).TextBuffer == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
+               drawContext.DrawText((__IecString)(((PlotAxisConfig)qca).Text.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
             } else {
-               if (((((PlotAxisConfig)qca).pzv.Equals("") == true) && (((PlotAxisConfig)qca).pzw != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
+               if (((((PlotAxisConfig)qca).Text.Equals("") == true) && (((PlotAxisConfig)qca).TextBuffer != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
                   vertical = true;
                   // With variables attached, qjo draws pzw, rotated or line by line. Without
                   // variables, pzw is drawn in one DrawText2 call.
                   if ((long)(0) == (long)qdp.GetCount(GlobalContext)) {
-                     drawContext2.DrawText2(((PlotAxisConfig)qca).pzw, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                     drawContext2.DrawText2(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
                   } else {
                      drawContext4 = drawContext as IDrawContext4;
                      this.qjo(drawContext2, drawContext4, vertical, textPos, GlobalContext);
@@ -769,12 +769,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          long factorValue = 0L;
          double steps = 0.0;
          maxValue = 3.4028234663852886e+38;
-         baseDistance = ((PlotAxisConfig)config).pzi;
+         baseDistance = ((PlotAxisConfig)config).Spacing;
          steps = range / baseDistance;
          steps = context.Visufplot.soe(steps, GlobalContext);
          tickCount = 1.0 + steps;
          this.qcy.Clear(GlobalContext);
-         factorEnumerator = (IUDINTEnumerator)(((PlotAxisConfig)config).pzj.GetEnumerator(GlobalContext));
+         factorEnumerator = (IUDINTEnumerator)(((PlotAxisConfig)config).LabelIndices.GetEnumerator(GlobalContext));
          factorEnumerator.MoveNext(GlobalContext);
          factor = 1.0f;
          // Type 0 needs 150 px per major tick and the other type 50 px. The target count is length
@@ -801,7 +801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickCount = 1.0 + steps;
             factorEnumerator.MoveNext(GlobalContext);
          }
-         this.qcz.Initialize(qcy, ((PlotAxisConfig)config).pzk, GlobalContext);
+         this.qcz.Initialize(qcy, ((PlotAxisConfig)config).TickIndices, GlobalContext);
          this.qcz.MoveNext(GlobalContext);
          divisor = 1.0;
          // When fewer than 3 ticks remain, the spacing is refined by dividing the factor. The same
@@ -866,25 +866,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          int[] dimensions = {4};
          buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_25(dimensions, GlobalContext);
          if ((object)(drawContext4) != context.Visuelembase.Constants2.NullObject && drawContext4.IsTextRotationSupported(GlobalContext)) {
-            drawContext4.DrawText4(((PlotAxisConfig)qca).pzw, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
+            drawContext4.DrawText4(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
          } else {
             if (vertical) {
                stringType = 17L;
                // The vertical text type uses a buffer of twice (length + 1), the other type length
                // + 1.
-               bufferSize = (int)(2 * (context.Stringutils.esg(((PlotAxisConfig)qca).pzw, GlobalContext) + 1));
+               bufferSize = (int)(2 * (context.Stringutils.esg(((PlotAxisConfig)qca).TextBuffer, GlobalContext) + 1));
             } else {
                stringType = 16L;
-               bufferSize = (int)(context.Stringutils.ebm(((PlotAxisConfig)qca).pzw, GlobalContext) + 1);
+               bufferSize = (int)(context.Stringutils.ebm(((PlotAxisConfig)qca).TextBuffer, GlobalContext) + 1);
             }
-            text.dxr(((PlotAxisConfig)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
+            text.dxr(((PlotAxisConfig)qca).TextBuffer, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
             lineCount = (short)(__ConversionFunctions.DINT_TO_INT(text.qgk(GlobalContext)));
             if (((int)(0) < (int)(lineCount))) {
                lineText.dxr((char[])buffer, 4, (long)stringType, GlobalContext);
                for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
                   text.qgw(1, (int)(line), (__Generated.stringutils.Qgd)(lineText), GlobalContext);
                   drawContext2.DrawText2(lineText.ogc, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
-                  position.Y = (float)((float)((float)position.Y) + (float)((float)((PlotAxisConfig)qca).pzp.pzs));
+                  position.Y = (float)((float)((float)position.Y) + (float)((float)((PlotAxisConfig)qca).Title.Rotation));
                }
             }
          }

@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             arrowHead[2] = new PlotVector(GlobalContext);
             qqd.DrawLine(qqe, ((IVisuStructVector)(qxq)), ((IVisuStructVector)(qxr)), GlobalContext);
             direction = __context.Visufplot.VectorSub(qxr, qxq, GlobalContext);
-            scaledUnit = __context.Visufplot.rri(__context.Visufplot.VectorScale(__context.Visufplot.VectorNormalize(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+            scaledUnit = __context.Visufplot.VectorLimitLength(__context.Visufplot.VectorScale(__context.Visufplot.VectorNormalize(direction, GlobalContext), rrg, GlobalContext), __context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
             rotationLeft = __context.Visufplot.RotationMatrix(rrh, GlobalContext);
             rotationRight = __context.Visufplot.RotationMatrix((0 - rrh), GlobalContext);
             arrowHead[0] = ((PlotVector)(qxr.__getDeepCopy(GlobalContext)));

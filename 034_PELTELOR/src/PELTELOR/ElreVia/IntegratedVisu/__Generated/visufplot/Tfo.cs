@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             points[2] = new PlotVector(GlobalContext);
             drawContext.DrawLine(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen)(pen)), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(start)), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(end)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             direction = context.Visufplot.VectorSub(end, start, GlobalContext);
-            arrowBase = context.Visufplot.sdv(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), arrowLength, GlobalContext), context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
+            arrowBase = context.Visufplot.VectorLimitLength(context.Visufplot.VectorScale(context.Visufplot.VectorNormalize(direction, GlobalContext), arrowLength, GlobalContext), context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
             rotationLeft = context.Visufplot.RotationMatrix(arrowWidth, GlobalContext);
             rotationRight = context.Visufplot.RotationMatrix(0f - arrowWidth, GlobalContext);
             // The tip of the arrowhead sits exactly on the line end; the two rotated points form

@@ -346,9 +346,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			_context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = measurer;
 			_context.Visufplot.ChartComponents.Ticks.Widths = widths;
 			_context.Visufplot.ChartComponents.Ticks.Scale = (float)maxWidth;
-			_context.Visufplot.ChartComponents.Ticks.Text = Config.Title.FontName.GetString();
-			_context.Visufplot.ChartComponents.Ticks.FontId = __ConversionFunctions.REAL_TO_INT((float)Config.Title.FontSize);
-			_context.Visufplot.ChartComponents.Ticks.Flags = ((uint)(Config.Title.FontFlags));
+			_context.Visufplot.ChartComponents.Ticks.Text = Config.Title.Text.GetString();
+			_context.Visufplot.ChartComponents.Ticks.FontId = __ConversionFunctions.REAL_TO_INT((float)Config.Title.Rotation);
+			_context.Visufplot.ChartComponents.Ticks.Flags = ((uint)(Config.Title.Color));
 			// true selects the measuring pass: the renderer walks the labels with the shared
 			// MeasureLabels context and writes Result. No drawing is done in this pass.
 			TickMarkRendererInstance.DrawAxis(ConfigProvider, _context.Visufplot.ChartComponents.Ticks, true, GlobalContext);
@@ -729,13 +729,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				penConfig.Width = (short)(0);
 				AxisPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
 				// Major pens come from Limits, minor pens from DefaultLimits.
-				MajorTickPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.Limits.TickPen, (__GlobalContext)GlobalContext);
-				MajorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.Limits.GridPen, (__GlobalContext)GlobalContext);
-				MinorTickPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.DefaultLimits.TickPen, (__GlobalContext)GlobalContext);
-				MinorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.DefaultLimits.GridPen, (__GlobalContext)GlobalContext);
-				LabelFontInstance.Name.__MOVE(Config.Title.FontName);
-				LabelFontInstance.Size = (float)Config.Title.FontSize;
-				LabelFontInstance.Flags = ((uint)(Config.Title.FontFlags));
+				MajorTickPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.Limits.Minimum, (__GlobalContext)GlobalContext);
+				MajorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.Limits.Maximum, (__GlobalContext)GlobalContext);
+				MinorTickPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.DefaultLimits.Minimum, (__GlobalContext)GlobalContext);
+				MinorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)Config.DefaultLimits.Maximum, (__GlobalContext)GlobalContext);
+				LabelFontInstance.Name.__MOVE(Config.Title.Text);
+				LabelFontInstance.Size = (float)Config.Title.Rotation;
+				LabelFontInstance.Flags = ((uint)(Config.Title.Color));
 			}
 			else
 			{
