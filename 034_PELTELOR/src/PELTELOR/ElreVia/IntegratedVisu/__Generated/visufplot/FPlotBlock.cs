@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // ends the loop, and every channel after it goes to the loop below.
                 for (;LOC_index != LOC_count && ((LOC_pos + LOC_len) - (this.ElementBase.Y + this.BottomMargin)) <= LOC_square_size;LOC_pos = LOC_endpos) {
                     LOC_endpos = ((short ) (LOC_pos + LOC_len));
-                    LOC_axis2 = this.PlotRegistry.GetAxis(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
+                    LOC_axis2 = this.PlotRegistry.GetAxisAt(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
                     LOC_pos2.X = ((float ) (ssy + this.ElementBase.X));
                     // The axis position is its bottom end, so Y is the channel's end plus
                     // BottomMargin. Axes appear to grow upward from the point set by SetPos.
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // Channels that did not fit are collapsed to length 0 at the origin, so they hold
                 // no leftover position from an earlier layout.
                 while (LOC_index != LOC_count) {
-                    LOC_axis2 = this.PlotRegistry.GetAxis(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
+                    LOC_axis2 = this.PlotRegistry.GetAxisAt(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
                     LOC_pos2.X = 0.0F;
                     LOC_pos2.Y = 0.0F;
                     LOC_axis2.SetPos(LOC_pos2, GlobalContext);

@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper axisResultWrapper;
                                 axisResultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
                                 PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis currentAxis;
-                                currentAxis = AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
+                                currentAxis = AdditionalYAxes.GetAxisAt(axisIndex, axisResultWrapper, GlobalContext);
                                 axisResult = axisResultWrapper.value;
                                 candidateAxis = currentAxis;
                                 if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper axisResultWrapper;
                     axisResultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
                     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis currentAxis;
-                    currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
+                    currentAxis = this.AdditionalYAxes.GetAxisAt(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
                     if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper axisResultWrapper;
                     axisResultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
                     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis currentAxis;
-                    currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
+                    currentAxis = this.AdditionalYAxes.GetAxisAt(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
                     // An axis whose lookup does not return hjn is skipped and the observer is not
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper axisResultWrapper;
                     axisResultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
                     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis currentAxis;
-                    currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
+                    currentAxis = this.AdditionalYAxes.GetAxisAt(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
                     if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper axisResultWrapper;
                     axisResultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
                     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis currentAxis;
-                    currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
+                    currentAxis = this.AdditionalYAxes.GetAxisAt(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
                     if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 

@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 for (index = 0; index <= count - 1; index++)
                 {
                     LongWrapper result = new LongWrapper(0);
-                    axis = this.Axes.GetAxis(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
+                    axis = this.Axes.GetAxisAt(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
                     axisConfig = ((PlotAxisConfig)(axis.GetConfig(GlobalContext)));
                     if ((axisConfig.AxisKind == axisKind))
                     {
@@ -288,14 +288,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             for (index = 0; index <= count - 1; index++)
             {
                 LongWrapper result = new LongWrapper(0);
-                axis = this.Axes.GetAxis(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
+                axis = this.Axes.GetAxisAt(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
                 axis.DrawAxis(drawContext, GlobalContext);
             }
             count = this.Axes.GetCount(GlobalContext);
             for (index = 0; index <= count - 1; index++)
             {
                 LongWrapper result = new LongWrapper(0);
-                axis = this.Axes.GetAxis(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
+                axis = this.Axes.GetAxisAt(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
                 axis.DrawDescription(drawContext, GlobalContext);
             }
         }
@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             for (index = 0; index <= count - 1; index++)
             {
                 LongWrapper result = new LongWrapper(0);
-                axis = this.Axes.GetAxis(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
+                axis = this.Axes.GetAxisAt(__ConversionFunctions.DINT_TO_UDINT(index), result, GlobalContext);
                 axisConfig = ((PlotAxisConfig)(axis.GetConfig(GlobalContext)));
                 if ((axisConfig.AxisKind == 1))
                 {

@@ -8,10 +8,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     {
         public Qcr qsv;
         public Diw qsw;
-        public Dir qsx;
+        public DiagramList qsx;
         public IAxisScaler qsy;
         public short qsz;
-        public Dir qta;
+        public DiagramList qta;
         public Qsa(IGlobalContext GlobalContext)
         {
             __GlobalContext c = (__GlobalContext)GlobalContext;
@@ -22,10 +22,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext c = (__GlobalContext)GlobalContext;
             this.qsv = new Qcr(GlobalContext);
             this.qsw = new Diw(GlobalContext);
-            this.qsx = new Dir(GlobalContext);
+            this.qsx = new DiagramList(GlobalContext);
             this.qsy = null;
             this.qsz = 0;
-            this.qta = new Dir(GlobalContext);
+            this.qta = new DiagramList(GlobalContext);
         }
         
         public virtual object __getDeepCopy (IGlobalContext GlobalContext) {
@@ -41,11 +41,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // between the copies.
             this.qsv = (Qcr)__instanceData.qsv.__getDeepCopy(GlobalContext);
             this.qsw = (Diw)__instanceData.qsw.__getDeepCopy(GlobalContext);
-            this.qsx = (Dir)__instanceData.qsx.__getDeepCopy(GlobalContext);
+            this.qsx = (DiagramList)__instanceData.qsx.__getDeepCopy(GlobalContext);
             // The copy shares the scaler with the source object.
             this.qsy = __instanceData.qsy;
             this.qsz = __instanceData.qsz;
-            this.qta = (Dir)__instanceData.qta.__getDeepCopy(GlobalContext);
+            this.qta = (DiagramList)__instanceData.qta.__getDeepCopy(GlobalContext);
         }
         
         public virtual Boolean arm (bool initRetains, bool inCopyCode, IGlobalContext GlobalContext) {
@@ -127,13 +127,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             Boolean useBackground = false;
             Qts each_axis_config = new Qts(GlobalContext);
             short level = 0;
-            count = this.qsx.dhz(GlobalContext);
+            count = this.qsx.Count(GlobalContext);
             index = 0;
             // Background painting is enabled when any diagram has qtp set, and qtp defaults to
             // true in Qtm, so a single diagram with it set clears the whole sheet.
             for (; index <= (count - 1); index++) {
                 LongWrapper errorResult = new LongWrapper(0L);
-                IPlotDiagram diagramItem = this.qsx.div(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
+                IPlotDiagram diagramItem = this.qsx.GetAt(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
                 diagram = diagramItem;
                 diagramConfig = (Qtm)(diagram.GetConfig(GlobalContext));
                 if (diagramConfig.qtp) {
@@ -144,11 +144,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // The sheet is cleared once before any diagram background, so the backgrounds lie
                 // on top of the clear colour.
                 drawContext.Clear(c.Visuelembase.Constants2.ColorWhite, GlobalContext);
-                count = this.qsx.dhz(GlobalContext);
+                count = this.qsx.Count(GlobalContext);
                 index = 0;
                 for (; index <= (count - 1); index++) {
                     LongWrapper errorResult = new LongWrapper(0L);
-                    IPlotDiagram diagramItem = this.qsx.div(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
+                    IPlotDiagram diagramItem = this.qsx.GetAt(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
                     diagram = diagramItem;
                     diagram.DrawBackground(drawContext, GlobalContext);
                 }
@@ -168,14 +168,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         // qta is scratch space that holds only the diagrams bound to the current
                         // axis as X or Y, so it must be cleared before each axis is filled.
                         this.qta.Clear(GlobalContext);
-                        diagramCount = this.qsx.dhz(GlobalContext);
+                        diagramCount = this.qsx.Count(GlobalContext);
                         diagramIndex = 0;
                         for (; diagramIndex <= (diagramCount - 1); diagramIndex++) {
                             LongWrapper errorResult = new LongWrapper(0L);
-                            IPlotDiagram diagramItem = this.qsx.div(__ConversionFunctions.DINT_TO_UDINT((int)(diagramIndex)), errorResult, GlobalContext);
+                            IPlotDiagram diagramItem = this.qsx.GetAt(__ConversionFunctions.DINT_TO_UDINT((int)(diagramIndex)), errorResult, GlobalContext);
                             diagram = diagramItem;
                             if (this.qtb(diagram, axis, GlobalContext)) {
-                                this.qta.dit(diagram, GlobalContext);
+                                this.qta.Add(diagram, GlobalContext);
                             }
                         }
                         // An axis is passed only the diagrams that use it, so its grid is drawn
@@ -184,24 +184,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     }
                 }
             }
-            count = this.qsx.dhz(GlobalContext);
+            count = this.qsx.Count(GlobalContext);
             index = 0;
             for (; index <= (count - 1); index++) {
                 LongWrapper errorResult = new LongWrapper(0L);
-                IPlotDiagram diagramItem = this.qsx.div(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
+                IPlotDiagram diagramItem = this.qsx.GetAt(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
                 diagram = diagramItem;
                 // Each diagram draws its additional Y axes with a list that holds only itself.
                 this.qta.Clear(GlobalContext);
-                this.qta.dit(diagram, GlobalContext);
+                this.qta.Add(diagram, GlobalContext);
                 if ((diagram3 = diagram as IPlotDiagram3) != null) {
                     diagram3.DrawAdditionalYAxes(drawContext, this.qta, GlobalContext);
                 }
             }
-            count = this.qsx.dhz(GlobalContext);
+            count = this.qsx.Count(GlobalContext);
             index = 0;
             for (; index <= (count - 1); index++) {
                 LongWrapper errorResult = new LongWrapper(0L);
-                IPlotDiagram diagramItem = this.qsx.div(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
+                IPlotDiagram diagramItem = this.qsx.GetAt(__ConversionFunctions.DINT_TO_UDINT((int)(index)), errorResult, GlobalContext);
                 diagram = diagramItem;
                 minCorner = (Qcr)(diagram.GetMinCorner(GlobalContext));
                 diagramSize = (Qcr)(diagram.GetSize(GlobalContext));
@@ -273,13 +273,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             }
             // The count is taken as unsigned 32-bit, so the loop below runs only when it is
             // positive; a zero count would otherwise make upperBound - 1 wrap instead of stopping.
-            upperBound = __ConversionFunctions.DINT_TO_UDINT(this.qsx.dhz(GlobalContext)) & 0xffffffff;
+            upperBound = __ConversionFunctions.DINT_TO_UDINT(this.qsx.Count(GlobalContext)) & 0xffffffff;
             if (0 < upperBound) {
                 diagramIndex = 0;
                 // The index is masked to 32 bits so it stays in the unsigned range that div takes.
                 for (; diagramIndex <= (upperBound - 1); diagramIndex = (diagramIndex + 1) & 0xffffffff) {
                     LongWrapper err_ret_wrapper = new LongWrapper(0L);
-                    IPlotDiagram diagramItem = this.qsx.div(diagramIndex, err_ret_wrapper, GlobalContext);
+                    IPlotDiagram diagramItem = this.qsx.GetAt(diagramIndex, err_ret_wrapper, GlobalContext);
                     errorCode = err_ret_wrapper.value;
                     diagram = diagramItem;
                     // A diagram is measured only when div reports the success code, so a failed
@@ -357,12 +357,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             if (diagram == c.Visuelembase.Constants2.NullObject) {
                 c.Visuelembase.LogMessage(new __IecString((short)48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             } else {
-                this.qsx.dit(diagram, GlobalContext);
+                this.qsx.Add(diagram, GlobalContext);
                 // qsz is -1 after Initialize or qsh, so the first diagram added afterwards becomes
                 // the selected one and its index is stored. Later diagrams keep it unchanged.
                 if (-1 == this.qsz) {
                     // The index is the last position in qsx, which is the diagram just added.
-                    this.qsz = __ConversionFunctions.DINT_TO_INT((int)(this.qsx.dhz(GlobalContext) - 1));
+                    this.qsz = __ConversionFunctions.DINT_TO_INT((int)(this.qsx.Count(GlobalContext) - 1));
                     diagram.SetSelected(true, GlobalContext);
                 }
             }

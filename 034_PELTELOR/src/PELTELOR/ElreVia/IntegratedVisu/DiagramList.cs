@@ -1,13 +1,16 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
+	using System.Collections.Generic;
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
 
-			public class Dir : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerator, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerable
+			public class DiagramList : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerator, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerable
 			{
 				public int _DICURRINDEX;
 				private List<IPlotDiagram> _vector;
 
 
-				public Dir(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				public DiagramList(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 					this._vector = new List<IPlotDiagram>();
 					this._DICURRINDEX = -1;			
@@ -15,14 +18,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
 				public object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
-					Dir result = new Dir(GlobalContext);
+					DiagramList result = new DiagramList(GlobalContext);
 					result.__MOVE(this, GlobalContext);
 					return result;
 				}
 
 				public void __MOVE(object source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
-					Dir _from = (Dir)source;
+					DiagramList _from = (DiagramList)source;
 					this._vector.Clear();
 					// Only the references are copied, so the copy and the source share the same
 					// diagram objects.
@@ -35,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				   return this._vector.Capacity;
 				}
 
-				public int dhz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				public int Count(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 				   return _vector.Count;
 				}
@@ -60,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				   { this._DICURRINDEX++; return this.prvIsValidIndex(GlobalContext); }
 				}
 
-				public IPlotDiagram div(long index, LongWrapper indexWrapper, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				public IPlotDiagram GetAt(long index, LongWrapper indexWrapper, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 					IPlotDiagram __RETVAL = null;
 					// An index at or past Count returns a new Dis rather than null, so callers
@@ -76,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					return __RETVAL;
 				}
 
-				public long dit(IPlotDiagram value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+				public long Add(IPlotDiagram value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 					_vector.Add(value);
 					return 0;
@@ -90,14 +93,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				   IPlotDiagram __RETVAL = ((IPlotDiagram) null);
 				   if (prvIsValidIndex(GlobalContext)) 
 				   {
-				       __RETVAL = div(this._DICURRINDEX, null, GlobalContext);
+				       __RETVAL = GetAt(this._DICURRINDEX, null, GlobalContext);
 				   }
 				   return __RETVAL; }
 				}
 
 				private bool prvIsValidIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
-				   return 0 <= this._DICURRINDEX && !(this._DICURRINDEX > this.dhz(GlobalContext) - 1);
+				   return 0 <= this._DICURRINDEX && !(this._DICURRINDEX > this.Count(GlobalContext) - 1);
 				}
 
 				/// <summary>
@@ -106,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				/// </summary>
 				public void diu(long index, IPlotDiagram value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
-				   { if (this._vector.Count > index) { this._vector[(int)index] = value; return; } else { this.dit(value, GlobalContext); return; } }
+				   { if (this._vector.Count > index) { this._vector[(int)index] = value; return; } else { this.Add(value, GlobalContext); return; } }
 				}
 			}
 }
