@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(l);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval drange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(l);
                 short i = 0;
-                range = l.Visufplot.rrb(l);
+                range = l.Visufplot.EmptyInterval(l);
                 // Loops over the first count entries; count 0 returns the starting interval from
                 // rrb unchanged. data must hold at least count entries.
                 for (i = 0; !((i > count - 1)); i++) {
@@ -181,33 +181,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     // falls back to its configured minimum and maximum.
                     if (((float)0.0f) == l.Visufplot.rrh(localrange, l)) {
                         localrange.Start = (float)axisSource.GetMinVal(l);
-                        localrange.row = (float)axisSource.GetMaxVal(l);
+                        localrange.End = (float)axisSource.GetMaxVal(l);
                     }
                 } else if (((uint)axisSource.GetMode(l)) == 1u) {
                     localrange = l.Visuelemtrace.CollectTimeRange(-1, data, count, l);
                     fRange = (float)((float)axisSource.GetRange(l));
                     // Falls back to a fixed window from 0 to the configured range when there is no
                     // data span yet, or the data has not yet reached one full range.
-                    if (((((float)0.0f) == l.Visufplot.rrh(localrange, l)) || (localrange.row < fRange))) {
+                    if (((((float)0.0f) == l.Visufplot.rrh(localrange, l)) || (localrange.End < fRange))) {
                         localrange.Start = 0f;
-                        localrange.row = (float)axisSource.GetRange(l);
+                        localrange.End = (float)axisSource.GetRange(l);
                     } else {
                         // Sliding window: the start is placed 97.5% of the configured range before
                         // the newest time, so the visible span ends at the latest sample. Example:
                         // latest time 100, range 40 gives start 100 - 39 = 61.
-                        fTmp = (float)(localrange.row - (fRange * ResCutOff));
+                        fTmp = (float)(localrange.End - (fRange * ResCutOff));
                         localrange.Start = (float)fTmp;
                     }
                 } else if (((uint)axisSource.GetMode(l)) == 2u) {
                     localrange.Start = (float)axisSource.GetMinVal(l);
-                    localrange.row = (float)axisSource.GetMaxVal(l);
+                    localrange.End = (float)axisSource.GetMaxVal(l);
                 }
                 // Clamps max to be at least min so the range written below is never negative; with
                 // min 10 and max 4, max becomes 10 and the range 0.
-                localrange.row = (float)System.Math.Max((float)localrange.Start, (float)localrange.row);
+                localrange.End = (float)System.Math.Max((float)localrange.Start, (float)localrange.End);
                 axisTarget.SetMinVal((float)localrange.Start, l);
-                axisTarget.SetMaxVal((float)localrange.row, l);
-                axisTarget.SetRange((float)(localrange.row - localrange.Start), l);
+                axisTarget.SetMaxVal((float)localrange.End, l);
+                axisTarget.SetRange((float)(localrange.End - localrange.Start), l);
                 // The target axis must be fully set before the plot rescales, since scaling reads
                 // min, max and range.
                 fplot.ScaleAxes(l);

@@ -250,6 +250,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return rls(rlw(value, config, GlobalContext), config, GlobalContext);
             }
 
+            /// <summary>
+            /// The empty value range that a min/max pass starts from (old name rrb): Start the largest REAL and End the
+            /// smallest, so the first value sets both (PlotTraceData.AddSample tests value &lt; Start and End &lt; value),
+            /// as CreateEmptyTimeRange does for LINT ranges.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval EmptyInterval(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+                range.Start = float.MaxValue;
+                range.End = float.MinValue;
+                return range;
+            }
+
+            /// <summary>The smallest range holding both ranges (old name rrc: the auto scaler merges each plot's Y extent).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval rrc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+                range.Start = System.Math.Min(first.Start, second.Start);
+                range.End = System.Math.Max(first.End, second.End);
+                return range;
+            }
+
+            /// <summary>The width of a range, End - Start (old name rrh: the auto scaler adds 5 % of it on each side).</summary>
+            public float rrh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return range.End - range.Start;
+            }
+
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
                 bool result = false;

@@ -175,7 +175,7 @@ public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval Create
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval newClass = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(globalcontext);
 
 			newClass.Start = rov;
-	newClass.row = row;
+	newClass.End = row;
 	return newClass;
 }
 

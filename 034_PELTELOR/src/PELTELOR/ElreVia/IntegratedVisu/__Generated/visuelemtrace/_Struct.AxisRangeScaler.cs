@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             range.Start
             =
             0f;
-            range.row
+            range.End
             =
             10000f;
             axisEnumerator
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         .GetMinVal((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     // Keeps row at or above Start. Min 50 with max 20 gives a range of 50 to 50.
                     range
-                        .row
+                        .End
                         =
                         (float)
                         (

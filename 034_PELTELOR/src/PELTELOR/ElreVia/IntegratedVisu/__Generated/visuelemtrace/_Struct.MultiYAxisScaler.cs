@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 =
                 __GlobalContext
                 .Visufplot
-                .rrb(GlobalContext);
+                .EmptyInterval(GlobalContext);
             plotEnumerator
                 .Reset((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             while(
@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         // Only merges a plot range whose Start is not above row.
                         if(
                             plotRange
-                            .Start <= plotRange.row
+                            .Start <= plotRange.End
                         )
                         {
                             dataRange
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 =
                 __GlobalContext
                 .Visufplot
-                .rrb(GlobalContext);
+                .EmptyInterval(GlobalContext);
             // & evaluates both sides. rri is called even when the mode is not 0.
             if(
                 0
@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 !
                 __GlobalContext
                 .Visufplot
-                .rri(dataRange,GlobalContext)
+                .IsInvalidInterval(dataRange,GlobalContext)
             )
             {
                 // When the data range has zero height (for example every sample is 7), the margin
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     .Min(
                         upperLimit,
                         dataRange
-                        .row + margin
+                        .End + margin
                         )
                 );
                 // Shrinks the range around its centre when its span would come close to the upper
@@ -695,7 +695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 (float)
                 minValue;
             resultRange
-                .row
+                .End
                 =
                 (float)
                 maxValue;
@@ -734,7 +734,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 );
             axisSettings
                 .SetMaxVal(
-                    (float)resultRange.row
+                    (float)resultRange.End
                     ,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext
                 );
             axis

@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				diagram = diagramEnumerator.GetCurrent(GlobalContext);
 				// minMax restarts from rrb for every diagram, so each Y axis depends only on its
 				// own plots.
-				minMax = f.Visufplot.rrb(GlobalContext);
+				minMax = f.Visufplot.EmptyInterval(GlobalContext);
 				plots = diagram.GetPlots(GlobalContext);
 				plotEnumerator = plots.GetEnumerator(GlobalContext);
 				plotEnumerator.Reset(GlobalContext);
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				if(0f == f.Visufplot.rrh(minMax,GlobalContext))
 				{
 					yRange.Start = (float) ((float)(-1));
-					yRange.row = (float)(1);
+					yRange.End = (float)(1);
 				}
 				else
 				{
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					// and rrh gives 200, the margin is 10 and the Y range becomes -10 to 210.
 					margin = (float) (f.Visufplot.rrh(minMax,GlobalContext) * 0.05f);
 					yRange.Start = (float) ((float)(minMax.Start - margin));
-					yRange.row = (float) ((float)(minMax.row + margin));
+					yRange.End = (float) ((float)(minMax.End + margin));
 				}
 				axisY = diagram.GetAxisY(GlobalContext);
 				axisY.SetRange(yRange, GlobalContext);
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			range = (PlotInterval) range.__getDeepCopy (GlobalContext);
-			if(f.Visufplot.rri(range,GlobalContext) == true)
+			if(f.Visufplot.IsInvalidInterval(range,GlobalContext) == true)
 			{
 				f.Visuelembase.LogMessage(new __IecString(42, "VisuFbYAutoScaler.SetXRange: invalid range"), f.Cmplog.EventFlags.FlagC, GlobalContext);
 			}

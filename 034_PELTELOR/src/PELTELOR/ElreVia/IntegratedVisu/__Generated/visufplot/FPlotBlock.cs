@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PlotDiagramConfig  LOC_diagramconfig/*VAR*/ = new PlotDiagramConfig(GlobalContext);
             PenConfig  LOC_pen/*VAR*/ = new PenConfig(GlobalContext);
             LOC_xrange.Start = 0.0F;
-            LOC_xrange.row = 1.0F;
+            LOC_xrange.End = 1.0F;
             this.AxisScaler.SetXRange(LOC_xrange, GlobalContext);
             LOC_size.X = 100.0F;
             LOC_size.Y = 100.0F;
