@@ -66,15 +66,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				public IPlotDiagram GetAt(long index, LongWrapper indexWrapper, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 				{
 					IPlotDiagram __RETVAL = null;
-					// An index at or past Count returns a new Dis rather than null, so callers
-					// always receive a diagram; that Dis is not stored in the list.
+					// An index at or past Count returns a new PlotDiagram rather than null, so callers
+					// always receive a diagram; that PlotDiagram is not stored in the list.
 					if (index < _vector.Count)
 					{
 						__RETVAL = _vector[(int)index];
 					}
 					else
 					{
-						__RETVAL = new Dis(GlobalContext);
+						__RETVAL = new PlotDiagram(GlobalContext);
 					}
 					return __RETVAL;
 				}
@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				{
 				{
 				   // Outside a valid cursor this returns null, unlike indexed reading, which
-				   // returns a new Dis.
+				   // returns a new PlotDiagram.
 				   IPlotDiagram __RETVAL = ((IPlotDiagram) null);
 				   if (prvIsValidIndex(GlobalContext)) 
 				   {

@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         points.LoadScaledPoints(region, GlobalContext);
                         // halfWidth is half the x distance between the first two corners of the
                         // unrotated box.
-                        halfWidth = (float)(float)((points.rgb[(int)1].cml - points.rgb[(int)0].cml) / (float)2.0);
+                        halfWidth = (float)(float)((points.Points[(int)1].X - points.Points[(int)0].X) / (float)2.0);
                         if ((double)angle < 90.0)
                         {
                             anchorIndex = (short)0;
@@ -478,7 +478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             offsetX = (short)0;
                             // On horizontal axes the rotated box is moved vertically, so that its
                             // anchor corner sits on the requested y.
-                            offsetY = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(position.Y - points.rgb[(int)anchorIndex].cge));
+                            offsetY = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(position.Y - points.Points[(int)anchorIndex].Y));
                             if (RotateLabels && (double)angle != 180.0)
                             {
                                 // The x shift is halfWidth * sin(90° - angle), mirrored for angles
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             {
                                 // On vertical axes the box is moved so that its edge corner meets
                                 // the label x. Without aaeo, this is the right end of the label.
-                                offsetX = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(position.X - points.rgb[(int)edgeIndex].cml));
+                                offsetX = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)(position.X - points.Points[(int)edgeIndex].X));
                                 if ((double)angle > 90.0 && (double)angle < 270.0)
                                 {
                                     textFlags = (long)(long)((long)(__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | (long)__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | (long)wideFlag)) & (long)4294967295;
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             else
                             {
                                 offsetX = (short)((short)((short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)position.X)) + width));
-                                offsetX = (short)((short)(offsetX - __Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)points.rgb[(int)edgeIndex].cml))));
+                                offsetX = (short)((short)(offsetX - __Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)points.Points[(int)edgeIndex].X))));
                                 if ((double)angle < 90.0 || (double)angle > 270.0)
                                 {
                                     textFlags = (long)(long)((long)(__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | (long)__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | (long)wideFlag)) & (long)4294967295;
