@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	{
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] qaw;
 		public __I pov;
-		public Bg qax;
+		public visuelembase.VisualElement qax;
 		public ClientData2 qay;
 		public RenderTarget qaz;
 		public __DI qba;

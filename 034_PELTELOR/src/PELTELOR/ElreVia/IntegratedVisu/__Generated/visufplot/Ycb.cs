@@ -236,9 +236,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
-      Bg renderer = null;
+      visuelembase.VisualElement renderer = null;
       IDrawContext drawContext = null;
-      Pwe brush = new Pwe(GlobalContext);
+      PlotBrush brush = new PlotBrush(GlobalContext);
       short textHeight = ((short)(0));
       if ((((object)(ow)) != globals.Visuelembase.Constants2.NullObject)) {
         textHeight = this.xym(this.pbj.Height, GlobalContext);
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       FilledColorScheme fill = new FilledColorScheme(GlobalContext);
       ElementLook line = new ElementLook(GlobalContext);
       ChildSlots polygon = new ChildSlots(GlobalContext);
-      Bg renderer = null;
+      visuelembase.VisualElement renderer = null;
       line.ValueA = ((long)(0));
       line.ValueB = ((long)(0));
       line.Version = ((short)(1));
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     public virtual void yei(IVisuPaintContext xvc, short cbt, long ane, Pvc qlo, bool xvd, IGlobalContext GlobalContext)  {
       __GlobalContext globals = ((__GlobalContext)(GlobalContext));
       VisuRectangle rect = new VisuRectangle(GlobalContext);
-      Pwe brush = new Pwe(GlobalContext);
+      PlotBrush brush = new PlotBrush(GlobalContext);
       rect = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
       globals.Visufplot.DrawConnectorLine(xvc, rect, cbt, ane, ane, qlo, xvd, GlobalContext);
     }
