@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
   ///FUNCTION_BLOCK Mvw <br />
   ///NoDoc: RuntimeSystet internal use only 
   ///</summary>
-  public class Mvw : Mvx, Msw
+  public class Mvw : Mvx, IPlotDrawable
   {
     ///<summary>
     /// public FUNCTION_BLOCK Mvw()
@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     {
       Mvw __MOVECTX = (Mvw)obj;
       this.mte = __MOVECTX.mte;
-      this.mui = (Muj)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
+      this.mui = (PlotPen)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
       this.mun = __MOVECTX.mun;
       this.muv = __MOVECTX.muv;
       this.muw = __MOVECTX.muw;
@@ -113,10 +113,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, PlotConfig msy, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      msy = (Msc)msy.__getDeepCopy((IGlobalContext)GlobalContext);
+      msy = (PlotConfig)msy.__getDeepCopy((IGlobalContext)GlobalContext);
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
       DataPoint curValue = new DataPoint(GlobalContext);
       PlotVector curPoint = new PlotVector(GlobalContext);
@@ -134,15 +134,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       int startIndex = default(int);
       IPlotData plotData = default(IPlotData);
       
-      plotData = msy.msd;
+      plotData = msy.Data;
       if ( (transform = msx as IVisuStructCSTransform2D2) != null )
       { 
-        muy( msy.msd, (IGlobalContext)GlobalContext);
-        count = msy.msd.GetCount( (IGlobalContext)GlobalContext);
+        muy( msy.Data, (IGlobalContext)GlobalContext);
+        count = msy.Data.GetCount( (IGlobalContext)GlobalContext);
         
         if ( ((0) != (count)) )
         {
-          mun.ApplyConfig(msy.mse, (IGlobalContext)GlobalContext);
+          mun.ApplyConfig(msy.PenConfig, (IGlobalContext)GlobalContext);
           
           startIndex = 0;
           prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
@@ -159,14 +159,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           prevPoint = (PlotVector)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
           // mvu gives the band index: 0, 1 or 2. The branches below cross the msq limit between
           // bands 0 and 1 and the mst limit between bands 1 and 2.
-          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
+          prevRange = __globCtx.Visufplot.rlw( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
-          mun.SetColor(__globCtx.Visufplot.mvq( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          mun.SetColor(__globCtx.Visufplot.rls( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           
           // Resetting mvz before the first mwe starts a fresh run of points for this draw pass.
           mvz = 0;
-          mwe(mrc, prevPoint, (float)(prevValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+          mwe(mrc, prevPoint, (float)(prevValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
           
           index = startIndex;
           while ( ((index) <= ((count) - (1))) )
@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               }
               else
               { 
-                curRange = __globCtx.Visufplot.mvu( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
+                curRange = __globCtx.Visufplot.rlw( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
               }
               
               // If the band is unchanged, the point only extends the current run. Otherwise the
@@ -195,11 +195,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               // band's colour.
               if ( ((prevRange) == (curRange)) )
               {
-                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
               }
               else
               {
-                mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
                 
                 segmentStart.X = 0f;
                 segmentStart.Y = 0f;
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // Pen colour is still prevRange's colour here.
                 if ( ((0) == (prevRange)) )
                 { 
-                  lowerCrossValue = this.mwo(prevValue, curValue, (float)(msy.msq.gyp), (IGlobalContext)GlobalContext);
+                  lowerCrossValue = this.mwo(prevValue, curValue, (float)(msy.LowerBound.Value), (IGlobalContext)GlobalContext);
                   lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                   
                   mrc.DrawLine(mun, prevPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
@@ -220,10 +220,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   // segment.
                   if ( ((2) == (curRange)) )
                   { 
-                    upperCrossValue = this.mwo(lowerCrossValue, curValue, (float)(msy.mst.gyp), (IGlobalContext)GlobalContext);
+                    upperCrossValue = this.mwo(lowerCrossValue, curValue, (float)(msy.UpperBound.Value), (IGlobalContext)GlobalContext);
                     upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
-                    mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                    mun.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     mrc.DrawLine(mun, lowerCrossPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
                     segmentStart = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                   } //if ( ((2) == (curRange)) )
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   { 
                     if ( ((0) == (curRange)) )
                     { 
-                      lowerCrossValue = this.mwo(prevValue, curValue, (float)(msy.msq.gyp), (IGlobalContext)GlobalContext);
+                      lowerCrossValue = this.mwo(prevValue, curValue, (float)(msy.LowerBound.Value), (IGlobalContext)GlobalContext);
                       lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                       
                       mrc.DrawLine(mun, prevPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     {
                       if ( ((2) == (curRange)) )
                       { 
-                        upperCrossValue = this.mwo(prevValue, curValue, (float)(msy.mst.gyp), (IGlobalContext)GlobalContext);
+                        upperCrossValue = this.mwo(prevValue, curValue, (float)(msy.UpperBound.Value), (IGlobalContext)GlobalContext);
                         upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                         
                         mrc.DrawLine(mun, prevPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // the target is band 0, a band 1 piece follows down to the msq crossing.
                     if ( ((2) == (prevRange)) )
                     { 
-                      upperCrossValue = this.mwo(prevValue, curValue, (float)(msy.mst.gyp), (IGlobalContext)GlobalContext);
+                      upperCrossValue = this.mwo(prevValue, curValue, (float)(msy.UpperBound.Value), (IGlobalContext)GlobalContext);
                       upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                       
                       mrc.DrawLine(mun, prevPoint, upperCrossPoint, (IGlobalContext)GlobalContext);
@@ -268,10 +268,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                       
                       if ( ((0) == (curRange)) )
                       { 
-                        lowerCrossValue = this.mwo(upperCrossValue, curValue, (float)(msy.msq.gyp), (IGlobalContext)GlobalContext);
+                        lowerCrossValue = this.mwo(upperCrossValue, curValue, (float)(msy.LowerBound.Value), (IGlobalContext)GlobalContext);
                         lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
-                        mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                        mun.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         mrc.DrawLine(mun, upperCrossPoint, lowerCrossPoint, (IGlobalContext)GlobalContext);
                         segmentStart = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((0) == (curRange)) )
@@ -281,11 +281,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 
                 // The last piece, from the final crossing to curPoint, takes the new band's
                 // colour. This colour stays set for the marker and for later segments.
-                mun.SetColor(__globCtx.Visufplot.mvq( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                mun.SetColor(__globCtx.Visufplot.rls( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                 mrc.DrawLine(mun, segmentStart, curPoint, (IGlobalContext)GlobalContext);
                 
                 // Starts the new run at curPoint after the mwc flush above.
-                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
               } //else
               
               // The sample marker uses the pen's current colour, which is the colour of the band
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           } //while ( ((index) <= ((count) - (1))) )
           
           // Flushes the last pending run once all samples are done.
-          mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+          mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
         } //if ( ((0) != (count)) )
       } //if ( (transform = msx as IVisuStructCSTransform2D2) != null )
     }// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)

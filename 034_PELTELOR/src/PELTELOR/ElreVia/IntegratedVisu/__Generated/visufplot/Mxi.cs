@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
   ///FUNCTION_BLOCK Mxi <br />
   ///NoDoc: RuntimeSystet internal use only 
   ///</summary>
-  public class Mxi : Mvx, Msw
+  public class Mxi : Mvx, IPlotDrawable
   {
     ///<summary>
     /// public FUNCTION_BLOCK Mxi()
@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     {
       Mxi __MOVECTX = (Mxi)obj;
       this.mte = __MOVECTX.mte;
-      this.mui = (Muj)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
+      this.mui = (PlotPen)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
       this.mun = __MOVECTX.mun;
       this.muv = __MOVECTX.muv;
       this.muw = __MOVECTX.muw;
@@ -87,10 +87,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, PlotConfig msy, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      msy = (Msc)msy.__getDeepCopy((IGlobalContext)GlobalContext);
+      msy = (PlotConfig)msy.__getDeepCopy((IGlobalContext)GlobalContext);
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
       int count = default(int);
       long color = default(long);
@@ -102,17 +102,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       float deltaX = default(float);
       float deltaY = default(float);
       
-      plotData = msy.msd;
+      plotData = msy.Data;
       if ( (transform = msx as IVisuStructCSTransform2D2) != null )
       { 
-        muy( msy.msd, (IGlobalContext)GlobalContext);
-        count = msy.msd.GetCount( (IGlobalContext)GlobalContext);
+        muy( msy.Data, (IGlobalContext)GlobalContext);
+        count = msy.Data.GetCount( (IGlobalContext)GlobalContext);
         
         if ( ((0) != (count)) )
         {
-          mun.ApplyConfig(msy.mse, (IGlobalContext)GlobalContext);
+          mun.ApplyConfig(msy.PenConfig, (IGlobalContext)GlobalContext);
           // Keeps only the low 32 bits of msg as the marker colour for the second pass.
-          color = (long)( (msy.mse.msg) & (4294967295));
+          color = (long)( (msy.PenConfig.msg) & (4294967295));
           
           // With mvz at 0, the 1-pixel test below lets the first point through.
           mvz = 0;
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           curValue = this.mva(0, (IGlobalContext)GlobalContext);
           prevPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
           
-          mwe(mrc, prevPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+          mwe(mrc, prevPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
           
           index = 1;
           while ( ((index) <= ((count) - (1))) )
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               // mwe. For example, dx 0.4 and dy 0.7 are skipped, while dx 1.0 is kept.
               if ( ((((deltaX) >= (1)) | ((deltaY) >= (1))) | ((mvz) == (0))) )
               { 
-                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+                mwe(mrc, curPoint, (float)(curValue.YValue), __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
               } 
               // prevPoint moves on even when mwe was skipped, so the Mvm.mvn test uses the last
               // sample that passed it.
@@ -153,14 +153,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
           } //while ( ((index) <= ((count) - (1))) )
           
           // Flushes the point run before the markers are drawn, so the markers are drawn on top.
-          mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.msm ), (IGlobalContext)GlobalContext);
+          mwc(mrc, __ConversionFunctions.USINT_TO_INT( msy.Scale ), (IGlobalContext)GlobalContext);
           
           // The marker pass starts again from sample 0, using ApplyToPoint on the plot data
           // directly instead of the value read through mva.
-          prevPoint = (PlotVector)transform.ApplyToPoint(msy.msd, 0, (IGlobalContext)GlobalContext);
+          prevPoint = (PlotVector)transform.ApplyToPoint(msy.Data, 0, (IGlobalContext)GlobalContext);
           
           // The first marker uses msg unmasked. The later markers use the masked color.
-          mte.mtb(mrc, prevPoint, msy.mse.msg, (IGlobalContext)GlobalContext);
+          mte.mtb(mrc, prevPoint, msy.PenConfig.msg, (IGlobalContext)GlobalContext);
           
           index = 1;
           while ( ((index) <= ((count) - (1))) )

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
   ///IMPLEMENTS Msw <br />
   ///NoDoc: RuntimeSystet internal use only 
   ///</summary>
-  public class Mxk : Muu, Msw
+  public class Mxk : PlotSeriesBase, IPlotDrawable
   {
     ///<summary>
     /// public FUNCTION_BLOCK Mxk()
@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public Mxk(IGlobalContext GlobalContext) : base(GlobalContext)
     {
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      this.arm(false, false, (IGlobalContext)GlobalContext);
+      this.Reset(false, false, (IGlobalContext)GlobalContext);
     } //public FUNCTION_BLOCK Mxk()
 
     ///<summary>
@@ -54,19 +54,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public override void __MOVE(object obj, IGlobalContext GlobalContext)
     {
       Mxk __MOVECTX = (Mxk)obj;
-      this.mte = __MOVECTX.mte;
-      this.mui = (Muj)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
-      this.mun = __MOVECTX.mun;
-      this.muv = __MOVECTX.muv;
-      this.muw = __MOVECTX.muw;
-      this.mux = __MOVECTX.mux;
+      this.Owner = __MOVECTX.Owner;
+      this.OwnedPen = (PlotPen)__MOVECTX.OwnedPen.__getDeepCopy((IGlobalContext)GlobalContext);
+      this.Pen = __MOVECTX.Pen;
+      this.Data = __MOVECTX.Data;
+      this.ExtendedData = __MOVECTX.ExtendedData;
+      this.UsesExtendedData = __MOVECTX.UsesExtendedData;
     }// public override void __MOVE(object obj, IGlobalContext GlobalContext)
 
     ///<summary>
     /// public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
+    public override bool Reset(bool crs, bool baj, IGlobalContext GlobalContext)
     { 
       this.__init((IGlobalContext)GlobalContext);
       
@@ -93,9 +93,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       { 
         // IDrawContext4 accepts the line style. A plain IDrawContext draws without it.
         if ( (drawContext4 = mrc as IDrawContext4) != null )
-          drawContext4.DrawLine2(mun, mxp, mxq, vi, (IGlobalContext)GlobalContext);
+          drawContext4.DrawLine2(Pen, mxp, mxq, vi, (IGlobalContext)GlobalContext);
         else
-          mrc.DrawLine(mun, mxp, mxq, (IGlobalContext)GlobalContext);
+          mrc.DrawLine(Pen, mxp, mxq, (IGlobalContext)GlobalContext);
       }
     }// public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
 
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public override void alb(IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public override void alb(IGlobalContext GlobalContext)
+    public override void Release(IGlobalContext GlobalContext)
     { 
     }// public override void alb(IGlobalContext GlobalContext)
 
@@ -111,10 +111,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, PlotConfig msy, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      msy = (Msc)msy.__getDeepCopy((IGlobalContext)GlobalContext);
+      msy = (PlotConfig)msy.__getDeepCopy((IGlobalContext)GlobalContext);
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
       int count = default(int);
       int index = default(int);
@@ -138,38 +138,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       bool hasDrawContext4 = default(bool);
       short lineStyle = default(short);
       
-      plotData = msy.msd;
+      plotData = msy.Data;
       if ( (transform = msx as IVisuStructCSTransform2D2) != null )
       { 
-        muy( msy.msd, (IGlobalContext)GlobalContext);
+        BindData( msy.Data, (IGlobalContext)GlobalContext);
         // Checked once per draw, not once per line.
         hasDrawContext4 = !( ( (drawContext4 = mrc as IDrawContext4)) == null);
-        lineStyle = __ConversionFunctions.USINT_TO_INT( msy.msm );
-        count = msy.msd.GetCount( (IGlobalContext)GlobalContext);
+        lineStyle = __ConversionFunctions.USINT_TO_INT( msy.Scale );
+        count = msy.Data.GetCount( (IGlobalContext)GlobalContext);
         
         if ( ((0) != (count)) )
         {
-          mun.ApplyConfig(msy.mse, (IGlobalContext)GlobalContext);
+          Pen.ApplyConfig(msy.PenConfig, (IGlobalContext)GlobalContext);
           
           startIndex = 0;
-          prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
+          prevValue = this.GetPoint(startIndex, (IGlobalContext)GlobalContext);
           // Skips leading null samples, as in Mvw.Draw.
           while ((__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(prevValue.YValue), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
           { 
             startIndex++;
-            prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
+            prevValue = this.GetPoint(startIndex, (IGlobalContext)GlobalContext);
           } //while
           startIndex++;
           prevPoint = (PlotVector)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
-          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
+          prevRange = __globCtx.Visufplot.rlw( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
-          mun.SetColor(__globCtx.Visufplot.mvq( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
-          mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          Pen.SetColor(__globCtx.Visufplot.rls( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          Owner.DrawSeries(mrc, prevPoint, Pen.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           
           index = startIndex;
           while ( ((index) <= ((count) - (1))) )
           { 
-            curValue = this.mva(index, (IGlobalContext)GlobalContext);
+            curValue = this.GetPoint(index, (IGlobalContext)GlobalContext);
             curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
             if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Poe.pof) & ((index + 1) < count)) )
             {
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               }
               else
               { 
-                curRange = __globCtx.Visufplot.mvu( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
+                curRange = __globCtx.Visufplot.rlw( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
               }
               
               // The step corner takes the x of the current point and the y of the previous point.
@@ -196,11 +196,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               { 
                 // The horizontal run always uses the previous band's colour and is drawn without a
                 // null check. Only the vertical part is split at band limits.
-                drawContext4.DrawLine2(mun, prevPoint, cornerPoint, lineStyle, (IGlobalContext)GlobalContext);
+                drawContext4.DrawLine2(Pen, prevPoint, cornerPoint, lineStyle, (IGlobalContext)GlobalContext);
               }
               else
               {
-                mrc.DrawLine(mun, prevPoint, cornerPoint, (IGlobalContext)GlobalContext);
+                mrc.DrawLine(Pen, prevPoint, cornerPoint, (IGlobalContext)GlobalContext);
               }
               
               if ( ((prevRange) == (curRange)) )
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   // On a vertical step, a crossing lies at the current sample's mvd with the limit
                   // as value. No interpolation is needed, unlike Mvw.mwo.
                   lowerCrossValue.XValue = curValue.XValue;
-                  lowerCrossValue.YValue = (float)( (msy.msq.gyp) );
+                  lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
                   lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                   
                   this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
@@ -229,10 +229,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   if ( ((2) == (curRange)) )
                   { 
                     upperCrossValue.XValue = curValue.XValue;
-                    upperCrossValue.YValue = (float)( (msy.mst.gyp) );
+                    upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
                     upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
-                    mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                    Pen.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     this.mly(mrc, lowerCrossPoint, upperCrossPoint, lowerCrossValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
                     segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                     segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     if ( ((0) == (curRange)) )
                     { 
                       lowerCrossValue.XValue = curValue.XValue;
-                      lowerCrossValue.YValue = (float)( (msy.msq.gyp) );
+                      lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
                       lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                       
                       this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                       if ( ((2) == (curRange)) )
                       { 
                         upperCrossValue.XValue = curValue.XValue;
-                        upperCrossValue.YValue = (float)( (msy.mst.gyp) );
+                        upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
                         upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                         
                         this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     if ( ((2) == (prevRange)) )
                     { 
                       upperCrossValue.XValue = curValue.XValue;
-                      upperCrossValue.YValue = (float)( (msy.mst.gyp) );
+                      upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
                       upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                       
                       this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
@@ -282,10 +282,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                       if ( ((0) == (curRange)) )
                       { 
                         lowerCrossValue.XValue = curValue.XValue;
-                        lowerCrossValue.YValue = (float)( (msy.msq.gyp) );
+                        lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
                         lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
-                        mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                        Pen.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         this.mly(mrc, upperCrossPoint, lowerCrossPoint, upperCrossValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
                         segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
                         segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
@@ -296,12 +296,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 
                 // The piece from the last crossing up to curPoint is drawn in the new band's
                 // colour. This colour stays set for the marker.
-                mun.SetColor(__globCtx.Visufplot.mvq( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                Pen.SetColor(__globCtx.Visufplot.rls( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                 this.mly(mrc, segmentStartPoint, curPoint, segmentStartValue, curValue, lineStyle, (IGlobalContext)GlobalContext);
               } //else
               
               // The marker is coloured by the band the sample ended in.
-              mte.mtb(mrc, curPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+              Owner.DrawSeries(mrc, curPoint, Pen.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
               
               prevValue = (DataPoint)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
               prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
