@@ -149,8 +149,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         if (this.FillMode == 4 | this.FillMode == 3)
                         {
                             Context.Visufplot.aaqs(Frame, this.OriginX, this.OriginY, GlobalContext);
-                            HighColor = Context.Visufplot.aaqu(this.FillValue, false, GlobalContext) & 0xffffffff;
-                            LowColor = Context.Visufplot.aaqu(this.FillValue, true, GlobalContext) & 0xffffffff;
+                            HighColor = Context.Visufplot.AdjustColorBrightness(this.FillValue, false, GlobalContext) & 0xffffffff;
+                            LowColor = Context.Visufplot.AdjustColorBrightness(this.FillValue, true, GlobalContext) & 0xffffffff;
                             // GetFillCount never returns less than 1, so the 3D border loops below
                             // always draw at least one line; a FillCount of 0 or negative becomes
                             // 2.
