@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void SetRange(IVisuStructInterval range, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          range = (Prk)((Prk)range).__getDeepCopy(GlobalContext);
-         if (((bool)(context.Visufplot.puc((Prk)range, GlobalContext)))) {
+         if (((bool)(context.Visufplot.IsInvalidInterval((Prk)range, GlobalContext)))) {
             context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          } else {
             this.qcd = (float)((Prk)range).prl;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          PlotVector direction = new PlotVector(GlobalContext);
          float distance = 0f;
          direction = (PlotVector)qff(GlobalContext);
-         distance = (float)context.Visufplot.qjp(direction, context.Visufplot.VectorSub((PlotVector)point, qcb, GlobalContext), GlobalContext);
+         distance = (float)context.Visufplot.VectorDot(direction, context.Visufplot.VectorSub((PlotVector)point, qcb, GlobalContext), GlobalContext);
          // Linear map from distance along the axis to value: value = min + distance * range /
          // length. Example: min 0, max 100, length 400 and a point 100 px along the axis give 25.
          result = (float)((float)((float)GetRange(GlobalContext) / GetLength(GlobalContext)) * distance) + qcd;
@@ -518,9 +518,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             qcs.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).Limits.Maximum), GlobalContext);
             qct.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).DefaultLimits.Minimum), GlobalContext);
             qcu.ApplyConfig((IVisuStructPenConfig)(((PlotAxisConfig)qca).DefaultLimits.Maximum), GlobalContext);
-            qcl.qco.__MOVE(((PlotAxisConfig)qca).Title.Text);
-            qcl.qcp = (float)((PlotAxisConfig)qca).Title.Rotation;
-            qcl.pzt = (long)(((PlotAxisConfig)qca).Title.Color & 4294967295L);
+            qcl.Name.__MOVE(((PlotAxisConfig)qca).Title.Text);
+            qcl.Size = (float)((PlotAxisConfig)qca).Title.Rotation;
+            qcl.Flags = (long)(((PlotAxisConfig)qca).Title.Color & 4294967295L);
          } else {
             context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          }

@@ -160,14 +160,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void SetRange(IVisuStructInterval qyw, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            qyw = ((Qys)(((Qys)(qyw)).__getDeepCopy(GlobalContext)));
-            if (__context.Visufplot.rbi(((Qys)(qyw)), GlobalContext)) {
+            qyw = ((PlotInterval)(((PlotInterval)(qyw)).__getDeepCopy(GlobalContext)));
+            if (__context.Visufplot.IsInvalidInterval(((PlotInterval)(qyw)), GlobalContext)) {
                 __context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 // Both bounds are stored as LINT; the float bounds lose their fractions here.
-                this.sry = __ConversionFunctions.REAL_TO_LINT(((Qys)(qyw)).qyt);
-                this.srz = __ConversionFunctions.REAL_TO_LINT(((Qys)(qyw)).qyu);
+                this.sry = __ConversionFunctions.REAL_TO_LINT(((PlotInterval)(qyw)).Start);
+                this.srz = __ConversionFunctions.REAL_TO_LINT(((PlotInterval)(qyw)).End);
             }
         }
         
@@ -183,13 +183,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void SetRange2(IVisuStructLintInterval qyw, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            qyw = ((Srx)(((Srx)(qyw)).__getDeepCopy(GlobalContext)));
-            if (__context.Visufplot.swt(((Srx)(qyw)), GlobalContext)) {
+            qyw = ((LongInterval)(((LongInterval)(qyw)).__getDeepCopy(GlobalContext)));
+            if (__context.Visufplot.IsInvalidLongInterval(((LongInterval)(qyw)), GlobalContext)) {
                 __context.Visuelembase.LogMessage(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
-                this.sry = ((Srx)(qyw)).sry;
-                this.srz = ((Srx)(qyw)).srz;
+                this.sry = ((LongInterval)(qyw)).Min;
+                this.srz = ((LongInterval)(qyw)).Max;
             }
         }
         

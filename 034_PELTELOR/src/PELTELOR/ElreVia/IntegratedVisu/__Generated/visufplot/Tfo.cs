@@ -156,17 +156,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             // The range is copied first so the caller's struct is never touched by the validation
             // or the conversion.
-            range = ((Rll)(((Rll)(range)).__getDeepCopy(GlobalContext)));
+            range = ((PlotInterval)(((PlotInterval)(range)).__getDeepCopy(GlobalContext)));
             // When the check reports the range as invalid, the error is logged and the previous
             // range is kept.
-            if (context.Visufplot.roa(((Rll)(range)), GlobalContext)) {
+            if (context.Visufplot.IsInvalidInterval(((PlotInterval)(range)), GlobalContext)) {
                 context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 // The float bounds are converted to 64-bit integers, so fractional limits do not
                 // survive; GetMinVal and GetMaxVal return these converted values.
-                this.tem = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(((Rll)(range)).rlm);
-                this.ten = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(((Rll)(range)).rln);
+                this.tem = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(((PlotInterval)(range)).Start);
+                this.ten = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(((PlotInterval)(range)).End);
             }
         }
         
@@ -179,14 +179,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void SetRange2(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLintInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            range = ((Tel)(((Tel)(range)).__getDeepCopy(GlobalContext)));
+            range = ((LongInterval)(((LongInterval)(range)).__getDeepCopy(GlobalContext)));
             // Same rule as SetRange, but the integer bounds are stored without conversion.
-            if (context.Visufplot.tjh(((Tel)(range)), GlobalContext)) {
+            if (context.Visufplot.IsInvalidLongInterval(((LongInterval)(range)), GlobalContext)) {
                 context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
-                this.tem = ((Tel)(range)).tem;
-                this.ten = ((Tel)(range)).ten;
+                this.tem = ((LongInterval)(range)).Min;
+                this.ten = ((LongInterval)(range)).Max;
             }
         }
         
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 unit = this.ryt(GlobalContext);
                 // Projects the offset from the axis position onto the unit direction, so a point
                 // off the axis line still maps to the value at its foot on the axis.
-                projection = context.Visufplot.sdp(unit, context.Visufplot.VectorSub(((PlotVector)(point)), this.rwg, GlobalContext), GlobalContext);
+                projection = context.Visufplot.VectorDot(unit, context.Visufplot.VectorSub(((PlotVector)(point)), this.rwg, GlobalContext), GlobalContext);
                 // The projection is in screen units, so dividing by the length gives the fraction
                 // of the range. The unit vector for a vertical axis points up (0, -1) because
                 // screen y grows downward.
