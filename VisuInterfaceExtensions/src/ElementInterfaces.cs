@@ -370,7 +370,12 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     {
         bool HasVisibleVariables(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IAdditionalYAxisObserver { }
+    public interface IAdditionalYAxisObserver
+    {
+        void BeforePositionCalculation(short axisCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void XPositionCalculated(short axisIndex, short xPosition, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DefaultYAxisXPositionCalculated(short xPosition, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IAxisScalerSupportsMultipleYAxes { }
     public interface IAxisSettings
     {

@@ -132,8 +132,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void DrawPlots(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
-            DrawRect plotArea;
-            plotArea = new DrawRect(GlobalContext);
+            VisuStructRect plotArea;
+            plotArea = new VisuStructRect(GlobalContext);
             PlotTransform transform;
             transform = new PlotTransform(GlobalContext);
             int plotCount;
@@ -171,8 +171,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         | (0 == this.YAxis.GetLength(GlobalContext)))) {
                 return;
             }
-            plotArea.rwd = ((PlotVector)(this.GetMinCorner(GlobalContext)));
-            plotArea.rwe = ((PlotVector)(this.GetSize(GlobalContext)));
+            plotArea.topLeft = ((PlotVector)(this.GetMinCorner(GlobalContext)));
+            plotArea.bottomRight = ((PlotVector)(this.GetSize(GlobalContext)));
             plotCount = this.Plots.GetCount(GlobalContext);
             plotIndex = 0;
             for (
@@ -286,8 +286,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// axis has length zero or UseBackgroundColor is false.
         /// </summary>
         public virtual void DrawBackground(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            DrawRect backgroundRect;
-            backgroundRect = new DrawRect(GlobalContext);
+            VisuStructRect backgroundRect;
+            backgroundRect = new VisuStructRect(GlobalContext);
             if (((0 == this.XAxis.GetLength(GlobalContext)) 
                         | ((0 == this.YAxis.GetLength(GlobalContext)) 
                         | (this.Config.UseBackgroundColor == false)))) {
@@ -299,8 +299,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             else {
                 ActiveBrush.SetColor(this.Config.BackgroundColor, GlobalContext);
             }
-            backgroundRect.rwd = ((PlotVector)(this.GetMinCorner(GlobalContext)));
-            backgroundRect.rwe = ((PlotVector)(this.GetSize(GlobalContext)));
+            backgroundRect.topLeft = ((PlotVector)(this.GetMinCorner(GlobalContext)));
+            backgroundRect.bottomRight = ((PlotVector)(this.GetSize(GlobalContext)));
             drawContext.FillRect(ActiveBrush, backgroundRect, GlobalContext);
         }
         

@@ -194,14 +194,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // Inputs are deep-copied first, so the caller's structure is never changed by this
             // call.
-            rect = ((DrawRect)(((DrawRect)(rect)).__getDeepCopy(GlobalContext)));
+            rect = ((VisuStructRect)(((VisuStructRect)(rect)).__getDeepCopy(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((DrawRect)(rect)).rwd.X)));
-            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((DrawRect)(rect)).rwd.Y)));
-            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((DrawRect)(rect)).rwd.X + ((DrawRect)(rect)).rwe.X))));
-            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((DrawRect)(rect)).rwd.Y + ((DrawRect)(rect)).rwe.Y))));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((VisuStructRect)(rect)).topLeft.X)));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((VisuStructRect)(rect)).topLeft.Y)));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((VisuStructRect)(rect)).topLeft.X + ((VisuStructRect)(rect)).bottomRight.X))));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((VisuStructRect)(rect)).topLeft.Y + ((VisuStructRect)(rect)).bottomRight.Y))));
             bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X;
             bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
@@ -325,13 +325,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// and top, so the filled area runs past the rectangle unless left and top are zero.
         /// </summary>
         public virtual void Clear(long color, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            DrawRect rect = new DrawRect(GlobalContext);
+            VisuStructRect rect = new VisuStructRect(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBrush brush = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBrush(GlobalContext);
             brush.SetColor(color, GlobalContext);
-            rect.rwd.X = ((float)(((float)(this.RectLeft))));
-            rect.rwd.Y = ((float)(((float)(this.RectTop))));
-            rect.rwe.X = ((float)(((float)(this.RectRight))));
-            rect.rwe.Y = ((float)(((float)(this.RectBottom))));
+            rect.topLeft.X = ((float)(((float)(this.RectLeft))));
+            rect.topLeft.Y = ((float)(((float)(this.RectTop))));
+            rect.bottomRight.X = ((float)(((float)(this.RectRight))));
+            rect.bottomRight.Y = ((float)(((float)(this.RectBottom))));
             this.FillRect(brush, rect, GlobalContext);
         }
         

@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             __GlobalContext f = (__GlobalContext)GlobalContext;
             position = (PlotVector)position.__getDeepCopy(GlobalContext);
             visuelembase.ChildSlots region = new visuelembase.ChildSlots(GlobalContext);
-            DrawRect fillRect = new DrawRect(GlobalContext);
+            VisuStructRect fillRect = new VisuStructRect(GlobalContext);
             cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
             visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
@@ -623,10 +623,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             // as the region's edges with both colours equal.
                             if ((double)angle == 0.0)
                             {
-                                fillRect.rwd.X = (float)(float)position.X;
-                                fillRect.rwd.Y = (float)(float)position.Y;
-                                fillRect.rwe.X = width;
-                                fillRect.rwe.Y = height;
+                                fillRect.topLeft.X = (float)(float)position.X;
+                                fillRect.topLeft.Y = (float)(float)position.Y;
+                                fillRect.bottomRight.X = width;
+                                fillRect.bottomRight.Y = height;
                                 drawContext = paintContext.GetDrawContext(GlobalContext);
                                 drawContext.FillRect((VisuInterfaceExtensions.FPlot.IBrush)brush, (VisuInterfaceExtensions.FPlot.IVisuStructRect)fillRect, (ConvertedIECCode.IGlobalContext)GlobalContext);
                             }
