@@ -21,15 +21,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	/// </summary>
 	public class Djq : IPlotDiagram3, IPlotDiagram2, IPlotDiagram
 	{
-		public Qzf rcl; // config
+		public PlotDiagramConfig rcl; // config
 		public IPlotAxis rrr; // xaxis
 		public IPlotAxis rrs; // yaxis
-		public Djz rrt; // plots
+		public PlotList rrt; // plots
 		public bool qih; // selected
 		public IDisplayDriver qls;
-		public Qmf qme;
+		public PlotBrush qme;
 		public IBrush qmh;
-		public Dju rru; // additional Y axes
+		public PlotAxisCollection rru; // additional Y axes
 		public IAdditionalYAxisObserver rrv;
 		public Djq (IGlobalContext GlobalContext)
 		{
@@ -39,15 +39,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void __init (IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext; 
-			this.rcl = new Qzf (GlobalContext);
+			this.rcl = new PlotDiagramConfig (GlobalContext);
 			this.rrr = null;
 			this.rrs = null;
-			this.rrt = new Djz (GlobalContext);
+			this.rrt = new PlotList (GlobalContext);
 			this.qih = (bool) false;
 			this.qls = null;
-			this.qme = new Qmf (GlobalContext);
+			this.qme = new PlotBrush (GlobalContext);
 			this.qmh = ((IBrush) (this.qme));
-			this.rru = new Dju (GlobalContext);
+			this.rru = new PlotAxisCollection (GlobalContext);
 			this.rrv = null;
 		}
 		public virtual object __getDeepCopy (IGlobalContext GlobalContext)
@@ -65,15 +65,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void __MOVE (object obj, IGlobalContext GlobalContext)
 		{
 			Djq source = (Djq) (obj);
-			this.rcl = (Qzf) source.rcl.__getDeepCopy (GlobalContext);
+			this.rcl = (PlotDiagramConfig) source.rcl.__getDeepCopy (GlobalContext);
 			this.rrr = source.rrr;
 			this.rrs = source.rrs;
-			this.rrt = (Djz) source.rrt.__getDeepCopy (GlobalContext);
+			this.rrt = (PlotList) source.rrt.__getDeepCopy (GlobalContext);
 			this.qih = (bool) source.qih;
 			this.qls = source.qls;
-			this.qme = (Qmf) source.qme.__getDeepCopy (GlobalContext);
+			this.qme = (PlotBrush) source.qme.__getDeepCopy (GlobalContext);
 			this.qmh = ((IBrush) source.qmh);
-			this.rru = (Dju) source.rru.__getDeepCopy (GlobalContext);
+			this.rru = (PlotAxisCollection) source.rru.__getDeepCopy (GlobalContext);
 			this.rrv = source.rrv;
 		}
 		/// <summary>
@@ -89,8 +89,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			// The incoming config is copied, and that copy is copied again into rcl, so later
 			// changes by the caller never reach this diagram.
-			config = (Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext);
-			this.rcl = (Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext);
+			config = (PlotDiagramConfig) ((PlotDiagramConfig) (object) config).__getDeepCopy (GlobalContext);
+			this.rcl = (PlotDiagramConfig) ((PlotDiagramConfig) (object) config).__getDeepCopy (GlobalContext);
 		}
 		public virtual void SetAdditionalYAxisObserver (IAdditionalYAxisObserver observer, IGlobalContext GlobalContext)
 		{
@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual IVisuStructPlotDiagramConfig GetConfig (IGlobalContext GlobalContext)
 		{
-			IVisuStructPlotDiagramConfig config = (IVisuStructPlotDiagramConfig) new Qzf (GlobalContext);
+			IVisuStructPlotDiagramConfig config = (IVisuStructPlotDiagramConfig) new PlotDiagramConfig (GlobalContext);
 			config = (IVisuStructPlotDiagramConfig) rcl.__getDeepCopy (GlobalContext);
 			return config;
 		}
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void Initialize (IVisuStructPlotDiagramConfig config, IPlotAxis axisX, IPlotAxis axisY, IDisplayDriver displayDriver, IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext; 
-			config = (Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext);
+			config = (PlotDiagramConfig) ((PlotDiagramConfig) (object) config).__getDeepCopy (GlobalContext);
 			if (axisX == globals.Visuelembase.Constants2.NullObject || axisY == globals.Visuelembase.Constants2.NullObject)
 			{
 				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 			} 
-			this.rcl = (Qzf) ((Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext));
+			this.rcl = (PlotDiagramConfig) ((PlotDiagramConfig) ((PlotDiagramConfig) (object) config).__getDeepCopy (GlobalContext));
 			this.rrr = (IPlotAxis) axisX;
 			this.rrs = (IPlotAxis) axisY;
 			this.qih = (bool) (bool) false;
