@@ -525,11 +525,11 @@ namespace PELTELOR.ElreVia
                                 // back into i.
                                 i.X = (short)0;
                                 cmpvisuhandler.VisuPoint pcg = i;
-                                Data.GlobalData.ChartMath.azu(pcg, GlobalContext);
+                                Data.GlobalData.ChartMath.OnVisualChanged(pcg, GlobalContext);
                                 j = i.X;
                                 i.X = jbx(h, GlobalContext);
                                 cmpvisuhandler.VisuPoint pch = i;
-                                Data.GlobalData.ChartMath.azu(pch, GlobalContext);
+                                Data.GlobalData.ChartMath.OnVisualChanged(pch, GlobalContext);
                                 fzt.ovm[(int)(m)] = (short)(i.X - j);
                             }
                         }
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
                         }
-                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(h, GlobalContext), GlobalContext);
                         Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         pie(GlobalContext);
                     }
@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
                             pby = pkx(pme, pcf, GlobalContext);
-                            h = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(pby, GlobalContext), GlobalContext);
+                            h = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(pby, GlobalContext), GlobalContext);
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
                             f.Visuelembase.InflateRect(h, 4, GlobalContext);
@@ -661,7 +661,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+                        h = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
                         f.Visuelembase.InflateRect(h, 1, GlobalContext);
                         if (amu)
                         {
@@ -1217,7 +1217,7 @@ namespace PELTELOR.ElreVia
                                                 }
                                                 if (Data.GlobalData.ChartMath.DrawRegion(m, Data, GlobalContext))
                                                 {
-                                                    Data.GlobalData.ChartMath.rv(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
+                                                    Data.GlobalData.ChartMath.DrawElementFrame(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset
                                                     // by one pixel on each side, giving a frame inside
                                                     // the cell.
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y + 1);
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - 1);
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y - 1);
-                                                        Data.GlobalData.ChartMath.rv(n, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
+                                                        Data.GlobalData.ChartMath.DrawElementFrame(n, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
                                                     if (!(i == f.Visuelembase.Constants2.NullObject))
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia
                         if ((k >= 0) & (l >= 0))
                         {
                             m = pkx(k, (short)(otd.owz(GlobalContext) + l), GlobalContext);
-                            Data.GlobalData.ChartMath.qj(m, (short)0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawRegionEdges(m, (short)0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                         return __vo;
                     }
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia
                                                 if ((jm | p) | (qj == 6))
                                                 {
                                                     i = pkx(l, m, GlobalContext);
-                                                    j = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
+                                                    j = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(i, GlobalContext), GlobalContext);
                                                     Data.GlobalData.Canvas.Invalidate(j, GlobalContext);
                                                 }
                                             }
@@ -2185,7 +2185,7 @@ namespace PELTELOR.ElreVia
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - otu(GlobalContext));
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                                         }
-                                        k = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
+                                        k = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(i, GlobalContext), GlobalContext);
                                         Data.GlobalData.Canvas.Invalidate(k, GlobalContext);
                                     }
                                     l++;
@@ -2243,7 +2243,7 @@ namespace PELTELOR.ElreVia
                     public virtual void idz(bool fda, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.Bg bg = null;
+                        visuelembase.VisualElement bg = null;
                         visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
                         visuelembase.ElementLook line = new visuelembase.ElementLook(GlobalContext);
                         long wa = (long)0;
@@ -2263,7 +2263,7 @@ namespace PELTELOR.ElreVia
                         }
                         else
                         {
-                            bg.qj(Bounds, (short)0, line, gcj.knu(GlobalContext), true, Data, Data.PaintBuffer, GlobalContext);
+                            bg.DrawRegionEdges(Bounds, (short)0, line, gcj.knu(GlobalContext), true, Data, Data.PaintBuffer, GlobalContext);
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
                             {
                                 return ;
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        j = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
+                        j = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(i, GlobalContext), GlobalContext);
                         f.Visuelembase.InflateRect(j, 1, GlobalContext);
                         Data.GlobalData.Canvas.Invalidate(j, GlobalContext);
                     }
@@ -2695,7 +2695,7 @@ namespace PELTELOR.ElreVia
                         {
                             return __vo;
                         }
-                        if (Data.GlobalData.ChartMath.rt(r, GlobalContext))
+                        if (Data.GlobalData.ChartMath.DrawElementHandle(r, GlobalContext))
                         {
                             azh = true;
                         }
@@ -3016,14 +3016,14 @@ namespace PELTELOR.ElreVia
                         ml = Data.PaintBuffer;
                         if (iri)
                         {
-                            wn = Data.GlobalData.ChartMath.re(iog, GlobalContext);
-                            Data.GlobalData.ChartMath.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, Data, ml, GlobalContext);
+                            wn = Data.GlobalData.ChartMath.GetRegionOffset(iog, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawRegionEdges(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, Data, ml, GlobalContext);
                             return __vo;
                         }
                         idz(false, GlobalContext);
                         if (f.Visuelembase.Commands.IsRunning)
                         {
-                            wn = Data.GlobalData.ChartMath.re(iog, GlobalContext);
+                            wn = Data.GlobalData.ChartMath.GetRegionOffset(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
@@ -3863,7 +3863,7 @@ namespace PELTELOR.ElreVia
                         }
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
-                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(h, GlobalContext), GlobalContext);
                         Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
@@ -3873,7 +3873,7 @@ namespace PELTELOR.ElreVia
                                 if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
                                 {
                                     h = pip(j, GlobalContext);
-                                    i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                                    i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(h, GlobalContext), GlobalContext);
                                     Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                                 }
                             }
@@ -3883,7 +3883,7 @@ namespace PELTELOR.ElreVia
                             h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
-                            i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                            i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(h, GlobalContext), GlobalContext);
                             Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         }
                     }
@@ -3957,7 +3957,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(h, GlobalContext), GlobalContext);
                         Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                     }
                     
@@ -3989,11 +3989,11 @@ namespace PELTELOR.ElreVia
                         {
                             if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, Data, h, j, GlobalContext))))
                             {
-                                k = Data.GlobalData.ChartMath.sy(j, GlobalContext);
-                                h = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+                                k = Data.GlobalData.ChartMath.ResolveVisuHandle(j, GlobalContext);
+                                h = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
                                 if ((f.Visuelembase.IsPointInRegion(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
-                                    k = Data.GlobalData.ChartMath.sy(j, GlobalContext);
+                                    k = Data.GlobalData.ChartMath.ResolveVisuHandle(j, GlobalContext);
                                     if (izr(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext))
                                     {
                                         __vo = true;
@@ -4094,7 +4094,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                         }
-                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(h, GlobalContext), GlobalContext);
                         Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         pky(GlobalContext);
                     }
@@ -4162,7 +4162,7 @@ namespace PELTELOR.ElreVia
                                         if (((isr == 9) | (isr == 10)))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
-                                            Data.GlobalData.ChartMath.rv(j, (short)0, pfj, pdb, Data, Data.PaintBuffer, GlobalContext);
+                                            Data.GlobalData.ChartMath.DrawElementFrame(j, (short)0, pfj, pdb, Data, Data.PaintBuffer, GlobalContext);
                                         }
                                         else
                                         {

@@ -474,7 +474,7 @@ namespace __Generated.visuelemsalarm
                     corner = (FilledColorScheme)this.ValueSource.GetPrimaryElementCopy( GlobalContext ).__getDeepCopy( GlobalContext );
                     colors.SecondaryColor = corner.SecondaryColor & 4294967295;
                     colors.PrimaryColor = corner.SecondaryColor & 4294967295;
-                    clientData.GlobalData.ChartMath.qj( this.FocusRectangle, 0, look, colors, true, clientData, clientData.PaintBuffer, GlobalContext );
+                    clientData.GlobalData.ChartMath.DrawRegionEdges( this.FocusRectangle, 0, look, colors, true, clientData, clientData.PaintBuffer, GlobalContext );
                 } // if
                 if( this.RowScrollBarVisible ) {
                     this.RowScrollBar.Paint( handle, GlobalContext );
@@ -913,20 +913,20 @@ namespace __Generated.visuelemsalarm
                 if( !this.RowScrollBar.dka.ue ) {
                     // rect is overwritten for each test, so the caller's rectangle does not
                     // survive the call.
-                    rect.__MOVE( clientData.GlobalData.ChartMath.re( this.RowScrollBar.amh, GlobalContext ), GlobalContext );
+                    rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.RowScrollBar.amh, GlobalContext ), GlobalContext );
                     if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.RowScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
                 }
                 if( !this.ColumnScrollBar.dka.ue ) {
-                    rect.__MOVE( clientData.GlobalData.ChartMath.re( this.ColumnScrollBar.amh, GlobalContext ), GlobalContext );
+                    rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.ColumnScrollBar.amh, GlobalContext ), GlobalContext );
                     if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.ColumnScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
                 }
             }
             if( this.ColumnScrollBarVisible & this.RowScrollBarVisible ) {
-                rect.__MOVE( clientData.GlobalData.ChartMath.re( this.FocusRectangle, GlobalContext ), GlobalContext );
+                rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.FocusRectangle, GlobalContext ), GlobalContext );
                 if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) ) {
                     __RESULT = true;
                     return __RESULT;

@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if ((ctxt.Visuelembase.ffb(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
 				{
 					//clone the actual data into the client specific data information
-					savedData = clientData.GlobalData.ChartMath.ss(mhClient.fep(GlobalContext), GlobalContext);
+					savedData = clientData.GlobalData.ChartMath.CloneSummary(mhClient.fep(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
 					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					clientData.InputData.Styles = dTemp;
 					
 					//copy the content back to the instance data (with new actual values)
-					clientData.GlobalData.ChartMath.ss(savedData, GlobalContext);
+					clientData.GlobalData.ChartMath.CloneSummary(savedData, GlobalContext);
 					
 					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
 					{

@@ -926,7 +926,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.DeflateRegion(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
                 if ((this.Data.GlobalData.ChartMath.DrawRegion(NotVisibleArea, this.Data, GlobalContext) == true)) {
-                    this.Data.GlobalData.ChartMath.qj(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawRegionEdges(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
                     if ((ade.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
@@ -941,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // text.
                                 this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.Font, this.bwj.Caption, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style | this.bwk.Size))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawCharText(NotVisibleArea, this.bwk.Font, this.bwj.Caption, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style | this.bwk.Size))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -968,7 +968,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
             }
             this.bwd = __Cntxt0_1.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            Ptin = this.Data.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
+            Ptin = this.Data.GlobalData.ChartMath.ResolveVisuHandle(this.bwd, GlobalContext);
             // Convert absolute position into relative position within the 
             // element 
             Ptin.X = ((short)((Ptin.X - this.Position.X)));
@@ -1064,11 +1064,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // invalidated, so a failure in between leaves the old value and the area is
                 // redrawn on the next call.
                 if ((wStaticState != Offscreen.agu)) {
-                    if ((this.Data.GlobalData.ChartMath.rt(RectWithHandScroll, GlobalContext) == true)) {
+                    if ((this.Data.GlobalData.ChartMath.DrawElementHandle(RectWithHandScroll, GlobalContext) == true)) {
                         scrHandEvent = true;
                     }
                     this.byk(this.Position, CalcURect, GlobalContext);
-                    MoveRect = __Cntxt0_1.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(CalcURect, GlobalContext), GlobalContext);
+                    MoveRect = __Cntxt0_1.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(CalcURect, GlobalContext), GlobalContext);
                     __Cntxt0_1.Visuelembase.InflateRect(MoveRect, this.bwa.Version, GlobalContext);
                     if ((scrHandEvent == true)) {
                         // Check, if Hand or scroll action occurred 
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool PaintContent(long nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg Idi = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement Idi = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget VpiCurrent = null;
@@ -1233,7 +1233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     ShowText.__MOVE(this.bwp);
                     Idi = this.Data.GlobalData.ChartMath;
-                    if ((Idi.rb(CalcURect, this.Data, GlobalContext) == true)) {
+                    if ((Idi.DrawRegion(CalcURect, this.Data, GlobalContext) == true)) {
                         // choose the text for the current state 
                         if ((this.bwc == true)) {
                             if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwq) > 0)) {
@@ -1327,7 +1327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if ((this.bxm.IsFocused == true)) {
                                 this.bwk.Font.Color = (this.bxj & 4294967295);
                             }
-                            Idi.rz(NotVisibleArea, this.bwk.Font, ElementText, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style 
+                            Idi.DrawCharText(NotVisibleArea, this.bwk.Font, ElementText, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style 
                                                 | this.bwk.Size))), true, this.Data, VpiCurrent, GlobalContext);
                         }
                     }
@@ -1336,7 +1336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__Cntxt0_1.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Cby.cbx) {
                         this.bwk.Font.Color = (__Cntxt0_1.Visuelembase.Constants2.ColorArgbMagenta & 4294967295);
                         OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
-                        Idi.rz(NotVisibleArea, this.bwk.Font, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
+                        Idi.DrawCharText(NotVisibleArea, this.bwk.Font, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, VpiCurrent, GlobalContext);
                     }
                     this.Data.GlobalData.ChartMath.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);

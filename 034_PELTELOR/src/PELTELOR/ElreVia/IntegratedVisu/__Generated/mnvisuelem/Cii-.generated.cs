@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 ccr.vo.vf = ((short)((int)(Position.X) + (int)(Position.Extra1)));
                 
                 // Bounds := DefaultBounds2Pixel(Bounds);
-                ccr = Data.GlobalData.ChartMath.sw(ccr, GlobalContext);
+                ccr = Data.GlobalData.ChartMath.CloneBounds(ccr, GlobalContext);
                 
                 // VisuHandler.AddToUpdateRangeMax(Bounds);
                 Data.GlobalData.Canvas.Invalidate(ccr, GlobalContext);
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].cld == 0x01)) {
                                 
                                 // A limited folding arc draws only the band, with no connectors.
-                                Data.GlobalData.ChartMath.qj(Bounds1, 1, RenderOptions, Borders, true, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.DrawRegionEdges(Bounds1, 1, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
                             }
                             else
@@ -633,14 +633,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     
                                     // Here a full folding arc draws only the band, while a
                                     // segmented arc also draws the two connectors around it.
-                                    Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
+                                    Data.GlobalData.ChartMath.DrawRegionEdges(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                     
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                                 __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
-                                Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.DrawRegionEdges(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
                                 // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
                                     __global.Visuelembase.SetRectangleCorners(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
-                                    Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
+                                    Data.GlobalData.ChartMath.DrawRegionEdges(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                     
                                 }
                                 
@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         RenderArray.ahv = cir;
                         
                         // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
-                        Data.GlobalData.ChartMath.qx(RenderArray, 1, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygonEdges(RenderArray, 1, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
                         
                     }
                     else
@@ -744,7 +744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             {
                                 
                                 // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
-                                Data.GlobalData.ChartMath.qx(RenderArray, 0, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.DrawPolygonEdges(RenderArray, 0, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
                                 
                             }
                             
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 
                                 // Line width here is 5 unless auto outline is on, as set just
                                 // above.
-                                Data.GlobalData.ChartMath.qj(Bounds1, 2, RenderOptions, Borders, true, Data, qp, GlobalContext);
+                                Data.GlobalData.ChartMath.DrawRegionEdges(Bounds1, 2, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
                             }
                             

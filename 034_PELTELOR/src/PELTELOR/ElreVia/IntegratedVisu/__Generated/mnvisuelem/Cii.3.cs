@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                         if (ckw.cky.cel[((int)(byr))].cld == 1)
                         {
-                            Data.GlobalData.ChartMath.qj(rect, 1, lineStyle, colors, true, Data, qp, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawRegionEdges(rect, 1, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
                         else
                         {
@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
                             __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
-                            Data.GlobalData.ChartMath.qj(rect, 0, lineStyle, colors, true, Data, qp, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawRegionEdges(rect, 0, lineStyle, colors, true, Data, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
                                 __GlobalContext.Visuelembase.SetRectangleCorners(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // points.
                     polyline.fl = cnt(byr, GlobalContext);
                     polyline.ahv = cir;
-                    Data.GlobalData.ChartMath.qx(polyline, 1, lineStyle, colors, true, false, Data, qp, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, 1, lineStyle, colors, true, false, Data, qp, GlobalContext);
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
-                            Data.GlobalData.ChartMath.qj(rect, 2, lineStyle, colors, true, Data, qp, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawRegionEdges(rect, 2, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
                     }
                 }
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // them on the bottom edge.
                     if (cjn.cjx == 1 | cjn.cjx == 3)
                     {
-                        Data.GlobalData.ChartMath.qx(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygonEdges(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);
                     }
                     // line still refers to cir, so rewriting the points moves the same two-point
                     // line to the bottom edge.
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     cir[1].vg = (short)((cis + ciq + tickLength));
                     if (cjn.cjx == 2 | cjn.cjx == 3)
                     {
-                        Data.GlobalData.ChartMath.qx(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygonEdges(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);
                     }
                 }
             }

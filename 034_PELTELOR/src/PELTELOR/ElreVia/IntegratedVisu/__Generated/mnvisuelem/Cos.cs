@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
-			screenPoint = this.Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
+			screenPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext);
 			eventPoint.X = ((System.Int16)(screenPoint.X - ((System.Int16)Position.X)));
 			eventPoint.Y = ((System.Int16)(screenPoint.Y - ((System.Int16)Position.Y)));
 			// The area check runs on coordinates relative to the element's top-left corner,
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// computed so byk always runs.
 			if (!(__globalcontext.Visuelembase.Commands.IsRunning))
 			{
-				 Data.GlobalData.ChartMath.qj(area, (short)0, lineStyle, colors, (bool)true, Data, Data.PaintBuffer, GlobalContext);
+				 Data.GlobalData.ChartMath.DrawRegionEdges(area, (short)0, lineStyle, colors, (bool)true, Data, Data.PaintBuffer, GlobalContext);
 			}
 			return amv_ret;
 		}

@@ -836,7 +836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.Data.GlobalData.ChartMath.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
                 else {
-                    this.Data.GlobalData.ChartMath.qj(tmpRect, 2, tmpBrush, recTest, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawRegionEdges(tmpRect, 2, tmpBrush, recTest, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             this.Data.GlobalData.ChartMath.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
@@ -864,7 +864,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Draws four shaded edge lines, each shortened by ctq at both ends. ctr chooses vertical
         /// or horizontal pairs. qk is copied first, so the caller's rectangle keeps its corners.
         /// </summary>
-        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ctb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool ctb = false;
@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y - 0)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.GetRegionOffset(qk, GlobalContext)));
             recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorArgbGray));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
@@ -912,7 +912,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + 1)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.GetRegionOffset(qk, GlobalContext)));
             recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.Constants2.ColorArgbSilver));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
@@ -966,7 +966,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // coordinates that the tf call on bx expects.
                 uRect.BottomRight.Y = ((short)((this.Position.Y + this.Position.Extra2)));
                 uRect.BottomRight.X = ((short)((this.Position.X + this.Position.Extra1)));
-                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.Data.GlobalData.ChartMath.sw(uRect, GlobalContext)));
+                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.Data.GlobalData.ChartMath.CloneBounds(uRect, GlobalContext)));
                 this.Data.GlobalData.Canvas.Invalidate(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
@@ -1010,7 +1010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // lets input through.
             if (this.bxm.IsEnabled == false || this.bxm.IsFocused == false) {
                 tPoint = __dummyGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-                MousePoint = this.Data.GlobalData.ChartMath.sy(tPoint, GlobalContext);
+                MousePoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
                 tPoint.X = ((short)(MousePoint.X - this.Position.X));
@@ -1144,7 +1144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// unchanged. Corners are moved by one pixel so adjacent lines do not overlap, and ctr
         /// chooses the vertical line form (csv) or the horizontal one (csw).
         /// </summary>
-        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool cte(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots qk, long tw, short ctq, bool ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement apg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool cte = false;

@@ -847,9 +847,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                     // Ct.zm forces wide-text drawing for all rows.
                     if (__GlobalContext.Visuelembase.Commands.IsPaused || useWideText) {
-                        Data.GlobalData.ChartMath.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawCharText(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
                     } else {
-                        Data.GlobalData.ChartMath.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawCharText(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -897,7 +897,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 updateRect.BottomRight.X = (short)(Position.X+Position.Extra1);
                 // The area is converted by sw before being invalidated, in the same way input
                 // points are converted by sy.
-                updateRect = Data.GlobalData.ChartMath.sw(updateRect,GlobalContext);
+                updateRect = Data.GlobalData.ChartMath.CloneBounds(updateRect,GlobalContext);
                 Data.GlobalData.Canvas.Invalidate(updateRect,GlobalContext);
                 updateEntry.agu = checksum&4294967295L;
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -939,7 +939,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 return ReturnValue;
             }
             relativePoint = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
-            transformedPoint = Data.GlobalData.ChartMath.sy(relativePoint,GlobalContext);
+            transformedPoint = Data.GlobalData.ChartMath.ResolveVisuHandle(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
             relativePoint.X = (short)(transformedPoint.X-Position.X);

@@ -641,7 +641,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                         // This overwrites stFillColorInfo with the square's corners. The later byk
                         // call on amg restores the element bounds for the text.
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.Data.GlobalData.ChartMath.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawRegionEdges(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
                         stTempRect.Extra3 = 0;
                         // The second circle uses the square of side 2*wRad around the same centre,
                         // for example 50 for wRad=25. It is drawn after the outer one, so it
@@ -651,7 +651,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                         stTempRect.X = (System.Int16)(Position.X + Position.Extra1 / 2 - wRad);
                         stTempRect.Y = (System.Int16)(Position.Y + Position.Extra2 / 2 - wRad);
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.Data.GlobalData.ChartMath.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawRegionEdges(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -690,7 +690,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.Data.GlobalData.ChartMath.rz(stFillColorInfo, cuj, bwj.Caption, ____global__context.Visuelembase.Commands.IsPaused, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawCharText(stFillColorInfo, cuj, bwj.Caption, ____global__context.Visuelembase.Commands.IsPaused, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;
@@ -740,7 +740,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             // past the last pixel that byk would use.
             stUpdateRect.BottomRight.Y = (System.Int16)(Position.Y + Position.Extra2);
             stUpdateRect.BottomRight.X = (System.Int16)(Position.X + Position.Extra1);
-            stUpdateRect = this.Data.GlobalData.ChartMath.sw(stUpdateRect, GlobalContext);
+            stUpdateRect = this.Data.GlobalData.ChartMath.CloneBounds(stUpdateRect, GlobalContext);
             this.Data.GlobalData.Canvas.Invalidate(stUpdateRect, GlobalContext);
             abUpdateRects.agu = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca

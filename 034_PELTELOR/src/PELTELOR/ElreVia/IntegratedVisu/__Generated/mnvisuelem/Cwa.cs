@@ -525,7 +525,7 @@ public void SetErrorText(string stError)
             bool amv = false;
             char[] buffer;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg handler = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement handler = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
@@ -607,7 +607,7 @@ public void SetErrorText(string stError)
                     }
                     vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
                     handler = this.Data.GlobalData.ChartMath;
-                    cond = (handler.rb(elementGeometry, this.Data, (GlobalContext)));
+                    cond = (handler.DrawRegion(elementGeometry, this.Data, (GlobalContext)));
                     if(cond) {
                         // The caption falls back to a literal when csd is empty. A zero-length csd
                         // therefore still draws text.
@@ -707,7 +707,7 @@ public void SetErrorText(string stError)
                                 colors.SecondaryColor = cGlobalContext.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFF;
                                 colors.PrimaryColor = cGlobalContext.Visuelembase.Constants2.ColorArgbGray & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
-                                this.Data.GlobalData.ChartMath.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
+                                this.Data.GlobalData.ChartMath.DrawRegionEdges(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                             }
                         }
                     }
@@ -730,7 +730,7 @@ public void SetErrorText(string stError)
                         colors.PrimaryColor = cGlobalContext.Visuelembase.Constants2.ColorArgbMagenta & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
-                        this.Data.GlobalData.ChartMath.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawRegionEdges(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                     }
                 }
             }
@@ -777,7 +777,7 @@ public void SetErrorText(string stError)
                     // for the slot is a different one, it is invalidated as well, so that no stale
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
                     // copy, which keeps later changes to ccr from altering it.
-                    this.ccr = this.Data.GlobalData.ChartMath.sw(this.ccr, GlobalContext);
+                    this.ccr = this.Data.GlobalData.ChartMath.CloneBounds(this.ccr, GlobalContext);
                     this.Data.GlobalData.Canvas.Invalidate(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
                     cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
@@ -835,7 +835,7 @@ public void SetErrorText(string stError)
                 return HandleInput;
             }
             this.bwd = cGlobalContext.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            position = this.Data.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
+            position = this.Data.GlobalData.ChartMath.ResolveVisuHandle(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
             this.bwd.X = ((short)((position.X - this.Position.X)));

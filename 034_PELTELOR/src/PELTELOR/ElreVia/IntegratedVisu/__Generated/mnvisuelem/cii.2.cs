@@ -140,14 +140,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // cjx picks the sides that get ticks: 1 means the left side, 2 the right side, and
                 // 3 both sides.
                 if (ckb.cjx == 1 | ckb.cjx == 3) {
-                    Data.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                 }
                 cir[0].vf = (short)(cit + cip);
                 cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 cir[1].vf = (short)(cit + cip + tickLength);
                 cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
-                    Data.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                 }
             }
             return result;
@@ -209,14 +209,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     polyline.fl = 2;
                     polyline.ahv = cir;
                     if (cjn.cjx == 1 | cjn.cjx == 3) {
-                        Data.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     cir[0].vf = x;
                     cir[0].vg = (short)(cis + ciq);
                     cir[1].vf = x;
                     cir[1].vg = (short)(cis + ciq + tickLength);
                     if (cjn.cjx == 2 | cjn.cjx == 3) {
-                        Data.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     // A full-height grid line is drawn at each tick unless the line style cjk
                     // equals 5.
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         cir[0].vg = cis;
                         cir[1].vf = x;
                         cir[1].vg = (short)(cis + ciq);
-                        Data.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     if (cja > 0) {
                         dataSource = cod(0, true, GlobalContext);
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit - gap);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
                     area.TopLeft.X = (short)(cit + cip + gap);
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit + cip + cja);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
             }
             return result;

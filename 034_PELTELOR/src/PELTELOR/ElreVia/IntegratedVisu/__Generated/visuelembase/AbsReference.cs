@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		){
 			ZoomableElement _ret = new ZoomableElement(GlobalContext);
 			// The value returned by rw replaces the newly constructed default.
-			_ret = Reference.GlobalData.ChartMath.rw(GlobalContext);
+			_ret = Reference.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			return _ret;
 		}
 	}

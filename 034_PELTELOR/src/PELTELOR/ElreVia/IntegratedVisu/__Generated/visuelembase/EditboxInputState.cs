@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			
 			// Only at the client we can open a file dialog.
 			if( clientData.GlobalData.ahn == ClientHost ) {
-				if( clientData.GlobalData.ChartMath.sj(fileName, path, mode, filters, option, OneToOneCallback, (long)0, null, clientData.PaintBuffer, GlobalContext) ) {
+				if( clientData.GlobalData.ChartMath.DrawTable(fileName, path, mode, filters, option, OneToOneCallback, (long)0, null, clientData.PaintBuffer, GlobalContext) ) {
 					_ret = true;
 					
 					// Target and InputDone are set only when the open call succeeds, so a failed

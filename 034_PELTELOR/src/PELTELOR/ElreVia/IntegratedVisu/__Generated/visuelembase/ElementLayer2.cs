@@ -136,20 +136,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// conversion and without OffsetX or OffsetY.
 				if(screenLeft != ((short)-1))
 				{
-					screenLeft=((short)ClientData.GlobalData.ChartMath.auv(screenLeft, GlobalContext));
+					screenLeft=((short)ClientData.GlobalData.ChartMath.ForwardIndex(screenLeft, GlobalContext));
 					screenLeft=((short)(screenLeft + OffsetX));
 				}
 				screenTop=((short)Data.Bounds.ud);
 				if(screenTop != ((short)-1))
 				{
-					screenTop=((short)ClientData.GlobalData.ChartMath.auu(screenTop, GlobalContext));
+					screenTop=((short)ClientData.GlobalData.ChartMath.ForwardCount(screenTop, GlobalContext));
 					screenTop=((short)(screenTop + OffsetY));
 				}
 				// The checksum is stored before cvi is called, so if the paint call fails no retry
 				// follows until the checksum is cleared again.
 				Data.Checksum=(@value & 4294967295L);
-				outerSourceLeft=((short)ClientData.GlobalData.ChartMath.auv(Data.Bounds.vf, GlobalContext));
-				outerSourceTop=((short)ClientData.GlobalData.ChartMath.auu(Data.Bounds.vg, GlobalContext));
+				outerSourceLeft=((short)ClientData.GlobalData.ChartMath.ForwardIndex(Data.Bounds.vf, GlobalContext));
+				outerSourceTop=((short)ClientData.GlobalData.ChartMath.ForwardCount(Data.Bounds.vg, GlobalContext));
 				// Without a resolved region, clipRect stays a new rectangle and the source is not
 				// shifted. The clip passed is then built from that rectangle's initial corners.
 				if(IsResolved(GlobalContext))
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			/* END_VAR */
 			
 			corners=(ChildSlots) __globalContext.Visuelembase.Cgp(Region, GlobalContext);
-			corners=(ChildSlots) ClientData.GlobalData.ChartMath.re(corners, GlobalContext);
+			corners=(ChildSlots) ClientData.GlobalData.ChartMath.GetRegionOffset(corners, GlobalContext);
 			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 			return rectAbs;

@@ -357,7 +357,7 @@ public class Fbc
 		ChildSlots UpperRectArr = new ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
-		this.evh.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
+		this.evh.GlobalData.ChartMath.CloneSummary(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
 		PiPth = ((Dk)__oevctx.Visuelembase.Commands.Port).aeg(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.Flags, 4, GlobalContext)) {

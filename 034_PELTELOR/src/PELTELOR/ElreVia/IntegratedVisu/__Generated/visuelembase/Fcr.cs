@@ -1296,17 +1296,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
 								count = __CALLARG_14.value;
 								elements = __result_15;
-								savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
+								savedClip = this.dio.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.HasFocus & this.dio.IsPending)))) {
-									this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
+									this.dio.GlobalData.ChartMath.CloneSummary(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								this.dio.InputData.EditboxInput.dzx(elements[info.Param1], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.HasFocus & this.dio.IsPending)))) {
-									this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
+									this.dio.GlobalData.ChartMath.CloneSummary(savedClip, GlobalContext);
 								}
 							}
 						}
@@ -1576,11 +1576,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					return result;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-				savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
+				savedClip = this.dio.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 				hasClip = savedClip.dgd(GlobalContext);
 				if ((hasClip 
 							&& (false == this.dio.IsPending))) {
-					this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
+					this.dio.GlobalData.ChartMath.CloneSummary(emptyClip, GlobalContext);
 				}
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				__GC.Visuelembase.fji(this.dio.InputData.Styles, GlobalContext);
@@ -1590,7 +1590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hasClip 
 							&& (false == this.dio.IsPending))) {
-					this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
+					this.dio.GlobalData.ChartMath.CloneSummary(savedClip, GlobalContext);
 				}
 				result = true;
 				// An awi event is reported as not consumed, even though the modal dialog has
@@ -1606,11 +1606,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						dialog = modelessEntry.dld.abv;
 						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-							savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
+							savedClip = this.dio.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 							hasClip = savedClip.dgd(GlobalContext);
 							if ((hasClip 
 										&& (false == this.dio.IsPending))) {
-								this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
+								this.dio.GlobalData.ChartMath.CloneSummary(emptyClip, GlobalContext);
 							}
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							__GC.Visuelembase.fji(this.dio.InputData.Styles, GlobalContext);
@@ -1620,7 +1620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							this.ffq(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							if ((hasClip 
 										&& (false == this.dio.IsPending))) {
-								this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
+								this.dio.GlobalData.ChartMath.CloneSummary(savedClip, GlobalContext);
 							}
 							if (result) {
 								break;

@@ -186,8 +186,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// falls outside the Int16 range.
 			if ( ( inputEvent.Source == InternalContext.Cmpvisuhandler.EventKind.bvf ) )
 			{
-				this.ieb.ied = Convert.ToInt16( this.htd.GlobalData.ChartMath.bzj( position.X, GlobalContext ) );
-				this.ieb.iee = Convert.ToInt16( this.htd.GlobalData.ChartMath.cgf( position.Y, GlobalContext ) );
+				this.ieb.ied = Convert.ToInt16( this.htd.GlobalData.ChartMath.ForwardLimit( position.X, GlobalContext ) );
+				this.ieb.iee = Convert.ToInt16( this.htd.GlobalData.ChartMath.ForwardCode( position.Y, GlobalContext ) );
 				
 				return _ResultObject;
 			}
@@ -201,8 +201,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The new raw position is the old clamped position plus the drag distance, where the
 			// distance is stored start minus current pointer. With oldX 100, ied 50 and a pointer
 			// now at 30, cmw becomes 120. Moving the pointer left or up therefore scrolls forward.
-			this.hog( oldX + ( this.ieb.ied - this.htd.GlobalData.ChartMath.bzj( position.X, GlobalContext ) ), GlobalContext );
-			this.hoh( oldY + ( this.ieb.iee - this.htd.GlobalData.ChartMath.cgf( position.Y, GlobalContext ) ), GlobalContext );
+			this.hog( oldX + ( this.ieb.ied - this.htd.GlobalData.ChartMath.ForwardLimit( position.X, GlobalContext ) ), GlobalContext );
+			this.hoh( oldY + ( this.ieb.iee - this.htd.GlobalData.ChartMath.ForwardCode( position.Y, GlobalContext ) ), GlobalContext );
 			
 			// ieg is brought forward only if the view was in sync before this event. A redraw that
 			// was already pending stays pending, because ieq keeps seeing a difference.
@@ -366,9 +366,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// Min, max and current values are converted with auv for the horizontal axis and
 				// auu for the vertical axis before they are passed to cmr. The current values are
 				// the clamped positions, not the raw cmw and cmx.
-				this.htd.PaintBuffer.cmr( this.htd.GlobalData.ChartMath.auv( __ConversionFunctions.DINT_TO_INT(this.ieb.cms), GlobalContext ), this.htd.GlobalData.ChartMath.auu( __ConversionFunctions.DINT_TO_INT(this.ieb.cmt), GlobalContext ),
-				this.htd.GlobalData.ChartMath.auv( __ConversionFunctions.DINT_TO_INT(this.ieb.cmu), GlobalContext ), this.htd.GlobalData.ChartMath.auu( __ConversionFunctions.DINT_TO_INT(this.ieb.cmv), GlobalContext ),
-				this.htd.GlobalData.ChartMath.auv( __ConversionFunctions.DINT_TO_INT(this.hom(GlobalContext)), GlobalContext ), this.htd.GlobalData.ChartMath.auu( __ConversionFunctions.DINT_TO_INT(this.hon(GlobalContext)), GlobalContext ), GlobalContext );
+				this.htd.PaintBuffer.cmr( this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.ieb.cms), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.ieb.cmt), GlobalContext ),
+				this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.ieb.cmu), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.ieb.cmv), GlobalContext ),
+				this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.hom(GlobalContext)), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.hon(GlobalContext)), GlobalContext ), GlobalContext );
 			}
 		}
 

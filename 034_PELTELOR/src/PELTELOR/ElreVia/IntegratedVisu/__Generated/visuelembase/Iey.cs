@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle scaledBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
-			scaledBounds = ClientData.GlobalData.ChartMath.sw(bounds, GlobalContext);
+			scaledBounds = ClientData.GlobalData.ChartMath.CloneBounds(bounds, GlobalContext);
 			
 			if ( ClientData.GlobalData.ChartMath.qf.dxa(clipBounds, GlobalContext) )
 			{
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// from 0 to 799 is 800 wide.
 				areaSize.X = (short)( ClientData.PrimaryStore.BottomRight.X - ClientData.PrimaryStore.TopLeft.X + 1 );
 				areaSize.Y = (short)( ClientData.PrimaryStore.BottomRight.Y - ClientData.PrimaryStore.TopLeft.Y + 1 );
-				scaledBounds = ClientData.GlobalData.ChartMath.sw(bounds, GlobalContext);
+				scaledBounds = ClientData.GlobalData.ChartMath.CloneBounds(bounds, GlobalContext);
 				boundsSize.X = (short)( scaledBounds.BottomRight.X - scaledBounds.TopLeft.X + 1 );
 				boundsSize.Y = (short)( scaledBounds.BottomRight.Y - scaledBounds.TopLeft.Y + 1 );
 				// The margin is Ct.cho times the bounds size. For example, 0.5 times 200 gives
@@ -230,8 +230,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// The start of the visible region is the scroll value minus the reference end,
 					// adjusted by offset and margin, with 0 as the lower limit. Example: value
 					// 900, reference end 800, offset 0, margin 100 gives 0.
-					result.TopLeft.X = Math.Max( (short) 0, (short)( ClientData.GlobalData.ChartMath.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.X - offset.X + margin.X ) ) );
-					scrollPosition.X = (short)( ClientData.GlobalData.ChartMath.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.X + clipOffset.X - this.cfb );
+					result.TopLeft.X = Math.Max( (short) 0, (short)( ClientData.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.X - offset.X + margin.X ) ) );
+					scrollPosition.X = (short)( ClientData.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(horizontalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.X + clipOffset.X - this.cfb );
 				}
 				else
 				{
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// The derived width is the smaller of the bounds plus range size and the space
 					// left past the offset plus margin. This width is added to the scroll
 					// position.
-					size.X = (short)( scrollPosition.X + Math.Min( (short)( boundsSize.X + ClientData.GlobalData.ChartMath.auv( __ConversionFunctions.DINT_TO_INT(horizontalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.X - referenceBounds.TopLeft.X + boundsSize.X + margin.X ) ) );
+					size.X = (short)( scrollPosition.X + Math.Min( (short)( boundsSize.X + ClientData.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(horizontalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.X - referenceBounds.TopLeft.X + boundsSize.X + margin.X ) ) );
 				}
 				else
 				{
@@ -253,8 +253,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				
 				if ( ! this.byn )
 				{
-					result.TopLeft.Y = Math.Max( (short) 0, (short)( ClientData.GlobalData.ChartMath.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.Y - offset.Y + margin.Y ) ) );
-					scrollPosition.Y = (short)( ClientData.GlobalData.ChartMath.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.Y + clipOffset.Y - this.cfc );
+					result.TopLeft.Y = Math.Max( (short) 0, (short)( ClientData.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - ( referenceBounds.BottomRight.Y - offset.Y + margin.Y ) ) );
+					scrollPosition.Y = (short)( ClientData.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(verticalValue.hub(GlobalContext)), GlobalContext ) - result.TopLeft.Y + clipOffset.Y - this.cfc );
 				}
 				else
 				{
@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 				if ( this.ahb == -1 )
 				{
-					size.Y = (short)( scrollPosition.Y + Math.Min( (short)( boundsSize.Y + ClientData.GlobalData.ChartMath.auu( __ConversionFunctions.DINT_TO_INT(verticalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.Y - referenceBounds.TopLeft.Y + boundsSize.Y + margin.Y ) ) );
+					size.Y = (short)( scrollPosition.Y + Math.Min( (short)( boundsSize.Y + ClientData.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(verticalValue.htz(GlobalContext)), GlobalContext ) ), (short)( offset.Y - referenceBounds.TopLeft.Y + boundsSize.Y + margin.Y ) ) );
 				}
 				else
 				{

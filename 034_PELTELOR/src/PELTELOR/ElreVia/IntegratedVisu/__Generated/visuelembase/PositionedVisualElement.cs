@@ -195,11 +195,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       bool hasClipRect = false;
       #endregion
       #region Implementation
-      if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+      if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
         hasClipRect = true;
         
       }
-      rect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+      rect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
       __globalContext.Visuelembase.InflateRect(rect, LineWidth, GlobalContext);
       if (hasClipRect) {
         rect = __globalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #pragma warning restore 219
       #endregion
       #region Implementation
-      cps_Rect = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+      cps_Rect = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
       ContainsPoint = __globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(point), cps_Rect, GlobalContext);
       return ContainsPoint;
       #endregion

@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public virtual void iyk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform, IGlobalContext GlobalContext)
 		{
-			this.clientData.GlobalData.ChartMath.ss(transform, GlobalContext);
+			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 		}
 		
 		public virtual void ihy(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCleaner newCleaner, IGlobalContext GlobalContext)
@@ -342,8 +342,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void iyl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform, IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
-			transform.dtm(-1 * this.clientData.GlobalData.ChartMath.auv(this.origin.dxp(GlobalContext), GlobalContext), -1 * this.clientData.GlobalData.ChartMath.auu(this.origin.dxq(GlobalContext), GlobalContext), (float)this.clientData.GlobalData.ChartMath.qe.dsd, (float)this.clientData.GlobalData.ChartMath.qe.dse, 1.0f, 1.0f, GlobalContext);
-			previousTransform.__MOVE(this.clientData.GlobalData.ChartMath.ss(transform, GlobalContext), GlobalContext);
+			transform.dtm(-1 * this.clientData.GlobalData.ChartMath.ForwardIndex(this.origin.dxp(GlobalContext), GlobalContext), -1 * this.clientData.GlobalData.ChartMath.ForwardCount(this.origin.dxq(GlobalContext), GlobalContext), (float)this.clientData.GlobalData.ChartMath.qe.dsd, (float)this.clientData.GlobalData.ChartMath.qe.dse, 1.0f, 1.0f, GlobalContext);
+			previousTransform.__MOVE(this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext), GlobalContext);
 		}
 		
 		public virtual void OnScrollRangeChanged(IGlobalContext GlobalContext)
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The transform maps the client rectangle onto the element's own width and height. The
 			// value ss returns is what callers later hand back to ss to undo it.
 			transform.dtm(clientRect.TopLeft.X, clientRect.TopLeft.Y, clientRect.BottomRight.X - clientRect.TopLeft.X, clientRect.BottomRight.Y - clientRect.TopLeft.Y, this.elementRect.vo.vf - this.elementRect.vn.vf, this.elementRect.vo.vg - this.elementRect.vn.vg, GlobalContext);
-			result = this.clientData.GlobalData.ChartMath.ss(transform, GlobalContext);
+			result = this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 			return result;
 		}
 		
@@ -430,13 +430,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler temp_0001 = null;
-			temp_0001 = this.clientData.GlobalData.ChartMath.rw(GlobalContext);
+			temp_0001 = this.clientData.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			transform = temp_0001;
 			// Only the translation is put back. The dsd/dse values of the current transform are
 			// kept, and both factors are set to 1.
 			transform.dtm(this.savedTranslateX, this.savedTranslateY, (float)transform.dsd, (float)transform.dse, 1.0f, 1.0f, GlobalContext);
 
-			this.clientData.GlobalData.ChartMath.ss(transform, GlobalContext);
+			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 			this.clientData.GlobalData.ChartMath.cgb(this.savedClipState, GlobalContext);
 			// skipReset leaves out the bzh call. Every caller in this class passes false.
 			if (!skipReset)
@@ -676,11 +676,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Both colours of the corner come from the horizontal bar, masked to 32 bits.
 					colorParams.agp = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
 					colorParams.qv = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
-					this.clientData.GlobalData.ChartMath.qj(__global.Visuelembase.Cgp(this.cornerRect, GlobalContext), 0, drawStyle, colorParams, fillFlag, this.clientData, this.clientData.PaintBuffer, GlobalContext);
+					this.clientData.GlobalData.ChartMath.DrawRegionEdges(__global.Visuelembase.Cgp(this.cornerRect, GlobalContext), 0, drawStyle, colorParams, fillFlag, this.clientData, this.clientData.PaintBuffer, GlobalContext);
 				}
 				this.horizontalScrollBar.Paint(paintFlags, GlobalContext);
 				this.verticalScrollBar.Paint(paintFlags, GlobalContext);
-				this.clientData.GlobalData.ChartMath.ss(previousTransform, GlobalContext);
+				this.clientData.GlobalData.ChartMath.CloneSummary(previousTransform, GlobalContext);
 			}
 			return result;
 		}
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Otherwise the horizontal bar gets the first chance, then the vertical one.
 					if (__global.Visuelembase.eeo(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
 					{
-						cornerArea = this.clientData.GlobalData.ChartMath.sw(this.cornerRect, GlobalContext);
+						cornerArea = this.clientData.GlobalData.ChartMath.CloneBounds(this.cornerRect, GlobalContext);
 						result = __global.Visuelembase.Cj(__global.Visuelembase.eep(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);
 					}
 					if (!result)
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						result = this.verticalScrollBar.HandleInput(elementEvent, GlobalContext);
 					}
 					// The transform pushed above is restored on every path through this branch.
-					this.clientData.GlobalData.ChartMath.ss(previousTransform, GlobalContext);
+					this.clientData.GlobalData.ChartMath.CloneSummary(previousTransform, GlobalContext);
 				}
 			}
 			// The segment translation is reapplied even when the event was handled or scrollState
@@ -921,7 +921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler temp_0001 = null;
-			temp_0001 = this.clientData.GlobalData.ChartMath.rw(GlobalContext);
+			temp_0001 = this.clientData.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			transform = temp_0001;
 			// The current translation is saved before it is replaced so RestoreTransform can put
 			// it back. Calling RestoreTransform without a preceding ApplyTranslation restores
@@ -962,7 +962,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				this.clientData.GlobalData.ChartMath.bzi(clientRect, GlobalContext);
 			}
 			transform.dtm(offsetX, offsetY, (float)transform.dsd, (float)transform.dse, 1.0f, 1.0f, GlobalContext);
-			this.clientData.GlobalData.ChartMath.ss(transform, GlobalContext);
+			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 			// cgb hands back the previous clip state, which is kept for RestoreTransform.
 			this.savedClipState = this.clientData.GlobalData.ChartMath.cgb(true, GlobalContext);
 		}

@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual void ApplyDrawing(
              ZoomableElement drawing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
+        Client.GlobalData.ChartMath.CloneSummary(drawing, GlobalContext);
     }
     public virtual void Accept(
              IElementVisitor visitor, 
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           GlobalContext
         );
         VAR_OUTPUT = 
-          Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
+          Client.GlobalData.ChartMath.CloneSummary(drawing, GlobalContext);
         return VAR_OUTPUT;
     }
     public virtual short AddSegment(
@@ -625,7 +625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                        View.PrimaryScroll.kap(GlobalContext)) & 
                       View.SecondaryScroll.kap(GlobalContext)) {
                     clientRect = 
-                      Client.GlobalData.ChartMath.sw(
+                      Client.GlobalData.ChartMath.CloneBounds(
                         ScratchRect,
                         GlobalContext
                       );
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if (! VAR_OUTPUT) {
                     VAR_OUTPUT = VerticalBar.HandleInput(evt, GlobalContext);
                 }
-                Client.GlobalData.ChartMath.ss(saved, GlobalContext);
+                Client.GlobalData.ChartMath.CloneSummary(saved, GlobalContext);
             }
         }
         bounds = 
@@ -657,14 +657,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              bool skipFlush, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         ZoomableElement drawing = new ZoomableElement(GlobalContext);
-        drawing = Client.GlobalData.ChartMath.rw(GlobalContext);
+        drawing = Client.GlobalData.ChartMath.GetDrawContext(GlobalContext);
         // This restores the origin recorded by PositionElement, keeping the current scale and
         // using divisors of 1.
         drawing.SetWithDivisors(
           OriginX, OriginY, drawing.ScaleX, drawing.ScaleY, (float) 1,
           (float) 1, GlobalContext
         );
-        Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
+        Client.GlobalData.ChartMath.CloneSummary(drawing, GlobalContext);
         Client.GlobalData.ChartMath.cgb(HasContent, GlobalContext);
         // skipFlush true leaves out the final bzh call.
         if (! skipFlush) {
@@ -955,11 +955,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         ZoomableElement drawing = new ZoomableElement(GlobalContext);
         drawing.SetWithDivisors(
-          -Client.GlobalData.ChartMath.auv(
+          -Client.GlobalData.ChartMath.ForwardIndex(
              ElementOffsetData.GetPositionX(GlobalContext),
              GlobalContext
            ),
-          -Client.GlobalData.ChartMath.auu(
+          -Client.GlobalData.ChartMath.ForwardCount(
              ElementOffsetData.GetPositionY(GlobalContext),
              GlobalContext
            ), (float) Client.GlobalData.ChartMath.qe.ScaleX,
@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           (float) 1, GlobalContext
         );
         result.__MOVE(
-          Client.GlobalData.ChartMath.ss(drawing, GlobalContext),
+          Client.GlobalData.ChartMath.CloneSummary(drawing, GlobalContext),
           GlobalContext
         );
     }
@@ -1063,7 +1063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                        showCorner)) {
                     colors.SecondaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
                     colors.PrimaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
-                    Client.GlobalData.ChartMath.qj(
+                    Client.GlobalData.ChartMath.DrawRegionEdges(
                       LocalContext.Visuelembase.Cgp(
                         ScratchRect,
                         GlobalContext
@@ -1099,7 +1099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   View.SecondaryScroll.kap(GlobalContext),
                   GlobalContext
                 );
-                Client.GlobalData.ChartMath.ss(saved, GlobalContext);
+                Client.GlobalData.ChartMath.CloneSummary(saved, GlobalContext);
             }
         }
         return VAR_OUTPUT;
@@ -1132,7 +1132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         float y = (float)0;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
-        drawing = Client.GlobalData.ChartMath.rw(GlobalContext);
+        drawing = Client.GlobalData.ChartMath.GetDrawContext(GlobalContext);
         // The drawing offset is saved before the translation is replaced. Redraw uses OriginX and
         // OriginY to restore it, so PositionElement and Redraw must be called as a pair.
         OriginX = drawing.OffsetX;
@@ -1203,7 +1203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           drawing.ScaleX, drawing.ScaleY, (float) 1, (float) 1,
           GlobalContext
         );
-        Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
+        Client.GlobalData.ChartMath.CloneSummary(drawing, GlobalContext);
         // HasContent stores what cgb returned. Redraw passes that value back to cgb.
         HasContent = 
           Client.GlobalData.ChartMath.cgb(true, GlobalContext);

@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				client.PaintBuffer.Reset(GlobalContext);
 				client.GlobalData.Canvas.SetClientData(client, GlobalContext);
 				client.GlobalData.Canvas.Addinfinite(GlobalContext);
-				client.GlobalData.ChartMath.ss(zoomable, GlobalContext);
+				client.GlobalData.ChartMath.CloneSummary(zoomable, GlobalContext);
 				client.PaintBuffer.pi(client.GlobalData.Canvas, GlobalContext);
 				__globalContext.Visuelembase.SetRectangleCorners(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
 				colors.SecondaryColor = 4290822336;
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				font.FaceName.__MOVE(__GlobalContext.FontArial);
 				font.Height = 20;
 				font.Style = 2;
-				client.GlobalData.ChartMath.qj(area, 0, look, colors, true, client, client.PaintBuffer, GlobalContext);
+				client.GlobalData.ChartMath.DrawRegionEdges(area, 0, look, colors, true, client, client.PaintBuffer, GlobalContext);
 				messageName = __IecString.__toCharArray("VisuExceptionMsg");
 				message = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Commands.SystemName.value, messageName, GlobalContext);
 				// If no localised text named VisuExceptionMsg is found, meaning a length of 0 or
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					message = __IecString.__toCharArray("An exception happened while executing the visualization!\r\n\r\nIf you want to debug the reason of this crash, activate the online-command\r\n'Stop execution on handled exceptions' within your programming system.\r\n\r\nPlease press a key or touch/mouse to try to restart the visualization.");
 					isReady = false;
 				}
-				client.GlobalData.ChartMath.rz(area, font, message, isReady, 5, true, client, client.PaintBuffer, GlobalContext);
+				client.GlobalData.ChartMath.DrawCharText(area, font, message, isReady, 5, true, client, client.PaintBuffer, GlobalContext);
 				client.PaintBuffer.SetBusy(GlobalContext);
 				// The value of ahn picks which output path flushes the buffer. Any value other
 				// than 4 or 8 flushes nothing here.

@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         bool retVal = false;
         ChildSlots SimpRect = new ChildSlots(GlobalContext);
 
-        SimpRect = Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext);
+        SimpRect = Data.GlobalData.ChartMath.GetRegionOffset(WorkingRect, GlobalContext);
         retVal = __Global.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)Pos
    , SimpRect, GlobalContext);
         return retVal;
@@ -309,11 +309,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         // rt fills ClipRect and reports whether clipping applies; when it returns false ClipRect
         // is not used.
-        if (Data.GlobalData.ChartMath.rt(ClipRect, GlobalContext))
+        if (Data.GlobalData.ChartMath.DrawElementHandle(ClipRect, GlobalContext))
         {
             bClip = true;
         }
-        TempRect = __Global.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
+        TempRect = __Global.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(WorkingRect, GlobalContext), GlobalContext);
         __Global.Visuelembase.InflateRect(TempRect, Priority, GlobalContext);
         if (bClip)
         {

@@ -270,7 +270,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			}
 			// The comparison result maps to exactly two codes: gyu when se returns true and gyx
 			// otherwise.
-			if (parameters.Target.GlobalData.ChartMath.se(new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
+			if (parameters.Target.GlobalData.ChartMath.DrawLabel(new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
 			{
 				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyu & 4294967295L));
 			}

@@ -134,7 +134,7 @@ if (! (index < 0)) {
 if (! (Object.ReferenceEquals(Slots[index].Binding.blu,__InternalContext.Visuelembase.Constants2.NullObject))) {
 // ss is called once before the hit test and again afterwards with the value it returned, so the
 // render context is put back whatever the outcome.
-previous = RenderContext.ss(Slots[index].Binding.ccf,GlobalContext);
+previous = RenderContext.CloneSummary(Slots[index].Binding.ccf,GlobalContext);
 System.Boolean value4;
 System.Boolean value5;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value6;
@@ -146,7 +146,7 @@ value4 = value5;
 if (! (value4) | Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.Constants2.NullObject)) {
 DetachSlot(index,GlobalContext);
 }
-RenderContext.ss(previous,GlobalContext);
+RenderContext.CloneSummary(previous,GlobalContext);
 value = true;
 }
 }

@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// fiq stays true while this cycle runs. Every exit path that follows the validation
 			// step resets it.
 			ClientData.GlobalData.fiq = true;
-			ClientData.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Hdt__hbl, GlobalContext);
+			ClientData.GlobalData.ChartMath.CloneSummary(((__GlobalContext)GlobalContext).Visuelembase.__Hdt__hbl, GlobalContext);
 			dialog_host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 			// When the global dey differs from the value this client last saw, flag 2 is set once
 			// and the value is stored, so the change is signalled one time only.

@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // The event position comes from Bv and is then mapped through clientData.GlobalData.ChartMath.sy. A
             // null clientData, or a null agg or ahg, throws a NullReferenceException here.
             position = __globalContext.Visuelembase.GetEventPoint(elementEvent, GlobalContext);
-            rtrn = clientData.GlobalData.ChartMath.sy(position, GlobalContext);
+            rtrn = clientData.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
             return rtrn;
         }
 

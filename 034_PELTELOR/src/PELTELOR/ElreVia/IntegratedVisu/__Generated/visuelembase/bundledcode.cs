@@ -70,9 +70,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.GlobalData.ChartMath.ss(this.mpy.moq, GlobalContext);
+            _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             this.mpw.cqp(acb, GlobalContext);
-            this.mpx.GlobalData.ChartMath.ss(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
+            this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
             return __result;
          }
          /// <summary>
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             this.mpy.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
             // This saves the client view as it is at opening time. mqq hands out copies of it.
-            this.mqk = this.mpx.GlobalData.ChartMath.rw(GlobalContext);
+            this.mqk = this.mpx.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             // A non-null mrj replaces the mask as the element reported by GetElementArray. mpw
             // still holds the mask for painting and input.
             if (((object) mrj != (object) __globalContext.Visuelembase.Constants2.NullObject))
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            __result = abs.GlobalData.ChartMath.ss(this.mpy.moq, GlobalContext);
+            __result = abs.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             return __result;
          }
          public virtual object GetInstance(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                return __result;
             }
-            _prj_visuelembase_Mpq_2_Paint_Doz_0 = this.mpx.GlobalData.ChartMath.ss(this.mpy.moq, GlobalContext);
+            _prj_visuelembase_Mpq_2_Paint_Doz_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             if (!this.mpy.mqb)
             {
                // mqb is set before the work, so a later Paint skips this block until mrg clears
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.PaintBuffer;
                this.mpx.InputData.Bindings.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
                this.mpx.InputData.Timers.Reset(GlobalContext);
-               _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.GlobalData.ChartMath.rw(GlobalContext);
+               _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                // The origin is zeroed so the clearing below covers the whole client area rather
                // than a shifted part of it. The shift is restored from oldview once the clearing
                // is done.
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                __result = this.mpw.cqn(nb, GlobalContext);
             }
-            this.mpx.GlobalData.ChartMath.ss(_prj_visuelembase_Mpq_2_Paint_Doz_0, GlobalContext);
+            this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_Paint_Doz_0, GlobalContext);
             return __result;
          }
          /// <summary>
@@ -442,9 +442,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             _prj_visuelembase_Mpq_2_GetSize_tmpView_0.dqi(((float) _prj_visuelembase_Mpq_2_GetSize_maskLeft_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskTop_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0), ((float) 1), ((float) 1), GlobalContext);
             // ss installs the given view and returns the one it replaced. Keeping that return
             // value is what allows the restore two lines down.
-            _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.GlobalData.ChartMath.ss(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
+            _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
             __result = this.mpx.GlobalData.ChartMath.bzf(this.mpw.cqr(GlobalContext), GlobalContext);
-            this.mpx.GlobalData.ChartMath.ss(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
+            this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
             return __result;
          }
          public virtual bool SetDialogInterface(PELTELOR.ElreVia.VisuGenerated.IDialogInterface aea, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -514,9 +514,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_bmw_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
             if ((object) this.mpw is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt)
             {
-               _prj_visuelembase_Mpq_2_bmw_oldView_0 = this.mpx.GlobalData.ChartMath.ss(this.mpy.moq, GlobalContext);
+               _prj_visuelembase_Mpq_2_bmw_oldView_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt) this.mpw).cqu(this.mpx.GlobalData.dwi, GlobalContext);
-               this.mpx.GlobalData.ChartMath.ss(_prj_visuelembase_Mpq_2_bmw_oldView_0, GlobalContext);
+               this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_bmw_oldView_0, GlobalContext);
             }
          }
          public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = this.mpx.GlobalData.ChartMath.ss(this.mpy.moq, GlobalContext);
+            _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             if (((bool) this.mqj))
             {
             }
@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                __result = this.mpw.cqo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk), GlobalContext);
             }
-            this.mpx.GlobalData.ChartMath.ss(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
+            this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
             return __result;
          }
          /// <summary>

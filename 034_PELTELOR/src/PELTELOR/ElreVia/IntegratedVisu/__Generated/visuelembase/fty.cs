@@ -141,15 +141,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
 								xb = tmp2;
-								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
+								fvm = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
-									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
+									this.csd.GlobalData.ChartMath.CloneSummary(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								this.csd.InputData.EditboxInput.enw(xb[lt.Param1], this.csd, xa.Payload.Dialog, GlobalContext);
 								this.fzd(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
-									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
+									this.csd.GlobalData.ChartMath.CloneSummary(fvm, GlobalContext);
 								}
 							}
 						}
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (((xob = (seo.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
-					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
+					qo.GlobalData.ChartMath.CloneSummary(xof, GlobalContext);
 					xom = true;
 				}
 				else {
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				else {
 					xof.Clear(GlobalContext);
-					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
+					qo.GlobalData.ChartMath.CloneSummary(xof, GlobalContext);
 				}
 				if (seo.Payload.IsEnabled) {
 					if ((nnm == false)) {
@@ -1067,10 +1067,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					return ux;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
+				fyc = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 				tef = fyc.dry(GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
-					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(beq, GlobalContext);
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
@@ -1079,7 +1079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
 				this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
-					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(fyc, GlobalContext);
 				}
 				if (seo.Payload.IsEnabled) {
 					ux = true;
@@ -1167,7 +1167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
-			fvn.__MOVE(this.csd.GlobalData.ChartMath.rw(GlobalContext), GlobalContext);
+			fvn.__MOVE(this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			if (this.csd.IsPending) {
 				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
 			}
@@ -1246,13 +1246,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
-					fom = this.csd.GlobalData.ChartMath.rw(GlobalContext);
+					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
-					this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
 					this.csd.PaintBuffer.cnm(seo.Payload.ecj, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 					this.csd.PaintBuffer.cny(seo.Payload.ecj, GlobalContext);
-					this.csd.GlobalData.ChartMath.ss(fom, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(fom, GlobalContext);
 					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
 					if (seo.Payload.IsEnabled) {
 						ux = true;
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow tuo = fsn;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
-			this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
+			this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
 			this.csd.PaintBuffer.cnm(fvl.Payload.ecj, GlobalContext);
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.Payload.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
@@ -1826,7 +1826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.Payload.Dialog)).Paint(nb, GlobalContext);
 			this.csd.PaintBuffer.cny(fvl.Payload.ecj, GlobalContext);
-			this.csd.GlobalData.ChartMath.ss(fya, GlobalContext);
+			this.csd.GlobalData.ChartMath.CloneSummary(fya, GlobalContext);
 		}
 		
 		/// <summary>

@@ -193,7 +193,7 @@ public class ScrollBarElement : IActivatable
 
   public virtual void Render(ZoomableElement transform ,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-    ClientData.GlobalData.ChartMath.ss(transform ,GlobalContext);
+    ClientData.GlobalData.ChartMath.CloneSummary(transform ,GlobalContext);
   }
 
   /// <summary>
@@ -247,7 +247,7 @@ public class ScrollBarElement : IActivatable
   {
     ZoomableElement __functemp4 = new ZoomableElement(GlobalContext);
     __functemp4.SetWithDivisors(-ClientData.GlobalData.ChartMath.ForwardIndex(Offset.X ,GlobalContext) ,-ClientData.GlobalData.ChartMath.ForwardCount(Offset.Y ,GlobalContext) ,(float)ClientData.GlobalData.ChartMath.qe.ScaleX ,(float)ClientData.GlobalData.ChartMath.qe.ScaleY ,1.0f ,1.0f ,GlobalContext);
-    result.__MOVE(ClientData.GlobalData.ChartMath.ss(__functemp4 ,GlobalContext) ,GlobalContext);
+    result.__MOVE(ClientData.GlobalData.ChartMath.CloneSummary(__functemp4 ,GlobalContext) ,GlobalContext);
   }
 
   public virtual short GetSliderState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

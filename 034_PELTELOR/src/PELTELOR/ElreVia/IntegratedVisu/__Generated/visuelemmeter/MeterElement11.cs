@@ -1011,7 +1011,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				this.ScratchRect.TopLeft.X = ((short) ((this.Bounds.X + this.InnerLeft) + 1));
 				this.ScratchRect.BottomRight.Y = ((short) (this.Bounds.Y + this.Bounds.Extra2));
 				this.ScratchRect.BottomRight.X = ((short) ((this.Bounds.X + this.InnerRight) - 1));
-				this.ScratchRect = this.Data.GlobalData.ChartMath.sw(this.ScratchRect, GlobalContext);
+				this.ScratchRect = this.Data.GlobalData.ChartMath.CloneBounds(this.ScratchRect, GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(this.ScratchRect, GlobalContext);
 				state.Flags = (checksum & 0xFFFFFFFF);
 				// If the area differs from the one invalidated last time for this client, the old
@@ -1056,7 +1056,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			this.GetBoundsRect(this.Bounds, slots, GlobalContext);
 			// The hit test uses the bounds after the chart transform, matching what is drawn.
-			transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
+			transformed = this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext);
 			result = globals.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point)), transformed, GlobalContext);
 			return result;
 		}
@@ -1129,13 +1129,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.BottomRight.X = this.InnerTop;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
 				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 6, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawCharText(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 6, true, this.Data, target, GlobalContext);
 				rect.TopLeft.X = this.InnerBottom;
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.PlotWidth;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
 				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawCharText(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -1171,12 +1171,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				// Both stubs reuse LinePoints through the same points list, so the second call
 				// draws the updated coordinates.
 				points.Points = this.LinePoints;
-				this.Data.GlobalData.ChartMath.qx(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 				this.LinePoints[0].X = this.InnerRight;
 				this.LinePoints[0].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float) ((position - (index * step)) + 0.5f)));
 				this.LinePoints[1].X = rightEnd;
 				this.LinePoints[1].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float) ((position - (index * step)) + 0.5f)));
-				this.Data.GlobalData.ChartMath.qx(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -1204,7 +1204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.LinePoints[1].Y = ((short) ((1 + thickness)));
 			points.Count = 2;
 			points.Points = this.LinePoints;
-			this.Data.GlobalData.ChartMath.su(points, GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolyline(points, GlobalContext);
 			// The transformed diagonal includes the starting pixel, so 1 is subtracted. For
 			// example, 1..3 transformed to 1..5 gives 3.
 			result = ((short) (((this.LinePoints[1].Y - this.LinePoints[0].Y) - 1)));
@@ -1288,7 +1288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					}
 					this.DrawTitle(target, GlobalContext);
 				}
-				this.Data.GlobalData.ChartMath.sm(size, surroundRect, false, true, false, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawHandleFrame(size, surroundRect, false, true, false, target, GlobalContext);
 			}
 			// The error text is overlaid only for a non-zero error code with bit 31 clear, and
 			// only when bit 2 (value 2) of flags is set.
@@ -1341,7 +1341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 								colors.PrimaryColor = (this.ColorA & 0xFFFFFFFF);
 								colors.SecondaryColor = (this.ColorA & 0xFFFFFFFF);
 							}
-							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
+							this.Data.GlobalData.ChartMath.DrawRegionEdges(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 						previousPixel = pixel;
 					}
@@ -1419,7 +1419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			corners[3].Y = this.LabelOffset;
 			points.Count = 4;
 			points.Points = corners;
-			this.Data.GlobalData.ChartMath.qx(points, 1, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 1, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 			return result;
 		}
 		
@@ -1498,7 +1498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							colors.SecondaryColor = (this.CurveData.Legend.Segments[index].Color & 0xFFFFFFFF);
 							colors.PrimaryColor = (this.CurveData.Legend.Segments[index].Color & 0xFFFFFFFF);
 							globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
+							this.Data.GlobalData.ChartMath.DrawRegionEdges(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 					}
 				}
@@ -1533,7 +1533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.GetBoundsRect(this.Bounds, slots, GlobalContext);
 			rect = globals.Visuelembase.RegionToRect(slots, GlobalContext);
-			result = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
+			result = this.Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
 			return result;
 		}
 		
@@ -1614,19 +1614,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				this.LinePoints[1].Y = pixel;
 				points.Count = 2;
 				points.Points = this.LinePoints;
-				this.Data.GlobalData.ChartMath.qx(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 				this.LinePoints[0].X = this.InnerRight;
 				this.LinePoints[0].Y = pixel;
 				this.LinePoints[1].X = this.InnerBottom;
 				this.LinePoints[1].Y = pixel;
-				this.Data.GlobalData.ChartMath.qx(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 				if(this.ShowSubTicks)
 				{
 					this.LinePoints[0].X = this.InnerLeft;
 					this.LinePoints[0].Y = pixel;
 					this.LinePoints[1].X = this.InnerRight;
 					this.LinePoints[1].Y = pixel;
-					this.Data.GlobalData.ChartMath.qx(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+					this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 				}
 				if((drawLabels & (this.LabelStyle.Width > 0)))
 				{
@@ -1695,7 +1695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			rect.BottomRight.Y = ((short) ((this.Bounds.Y + this.Bounds.Extra2)));
 			size.X = this.Bounds.Extra1;
 			size.Y = this.Bounds.Extra2;
-			this.Data.GlobalData.ChartMath.so(size, rect, false, true, false, target, GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawHandleOutline(size, rect, false, true, false, target, GlobalContext);
 			return result;
 		}
 		
@@ -2022,7 +2022,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						if(barRect.BottomRight.Y > barRect.TopLeft.Y)
 						{
 							globals.Visuelembase.SetRectangleCorners(barRect.TopLeft, barRect.BottomRight, slots, GlobalContext);
-							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
+							this.Data.GlobalData.ChartMath.DrawRegionEdges(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 					}
 					else
@@ -2076,7 +2076,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 								this.LinePoints[1].Y = comparePixel;
 								points.Count = 2;
 								points.Points = this.LinePoints;
-								this.Data.GlobalData.ChartMath.qx(points, 1, this.ScaleAxis, colors, true, false, this.Data, target, GlobalContext);
+								this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 1, this.ScaleAxis, colors, true, false, this.Data, target, GlobalContext);
 								// The second half takes the opposite colour of the first half.
 								if((colors.SecondaryColor == this.CurveData.FillColor))
 								{
@@ -2092,13 +2092,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 								// previousPoint already holds the current entry, so the second
 								// half runs from the crossing to the current point.
 								this.LinePoints[1] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (previousPoint.__getDeepCopy(GlobalContext)));
-								this.Data.GlobalData.ChartMath.qx(points, 1, this.ScaleAxis, colors, true, false, this.Data, target, GlobalContext);
+								this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 1, this.ScaleAxis, colors, true, false, this.Data, target, GlobalContext);
 							}
 							else
 							{
 								points.Count = 2;
 								points.Points = this.LinePoints;
-								this.Data.GlobalData.ChartMath.qx(points, 1, this.ScaleAxis, colors, true, false, this.Data, target, GlobalContext);
+								this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 1, this.ScaleAxis, colors, true, false, this.Data, target, GlobalContext);
 							}
 						}
 					}
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.BottomRight.X = ((short) ((this.InnerRight - 2)));
 				rect.BottomRight.Y = ((short) ((this.LabelOffset + this.LabelStyle.Height)));
 				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawCharText(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -2248,7 +2248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.LinePoints[0].Y = this.MarkerPos;
 			this.LinePoints[1].X = this.InnerRight;
 			this.LinePoints[1].Y = this.MarkerPos;
-			this.Data.GlobalData.ChartMath.qx(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolygonEdges(points, 0, this.XAxis, this.ValueLine, true, false, this.Data, target, GlobalContext);
 			return result;
 		}
 	}

@@ -1722,7 +1722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             // Hit testing runs against Bounds after ChartMath.re has turned it into a clip shape.
             // Animations write into Bounds, so a transformed element is hit where it is drawn.
-            tempClip= Data.GlobalData.ChartMath.re(Bounds,GlobalContext);
+            tempClip= Data.GlobalData.ChartMath.GetRegionOffset(Bounds,GlobalContext);
             ContainsPoint= Global.Visuelembase.IsPointInRegion((
             (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)),
             tempClip,
@@ -1969,12 +1969,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Global.Visuelembase.Cn(Bounds,
                     Geometry.Extra3,AnchorPoint,GlobalContext);
                 }
-                if (Data.GlobalData.ChartMath.rt(clipRect,GlobalContext))
+                if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect,GlobalContext))
                 {
                     hasClip=true;
                 }
                 updateRect= Global.Visuelembase.RegionToRect(
-                (Data.GlobalData.ChartMath.re(Bounds,GlobalContext)),GlobalContext);
+                (Data.GlobalData.ChartMath.GetRegionOffset(Bounds,GlobalContext)),GlobalContext);
                 // The bottom-right corner is widened by one pixel so the invalidated area also
                 // covers the inclusive edge pixels.
                 updateRect.BottomRight.X= (short)((updateRect.BottomRight.X + (1)));

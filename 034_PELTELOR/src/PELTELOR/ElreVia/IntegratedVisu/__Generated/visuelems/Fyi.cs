@@ -397,9 +397,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The drag size is the current offset in device units minus the drag origin. When rt
             // has reduced the clip, the difference at the top left is added so that the size is
             // measured from the visible corner.
-            size.X = (short)(this.Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
-            size.Y = (short)(this.Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
-            this.Data.GlobalData.ChartMath.rt(rect, GlobalContext);
+            size.X = (short)(this.Data.GlobalData.ChartMath.ForwardIndex(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
+            size.Y = (short)(this.Data.GlobalData.ChartMath.ForwardCount(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
+            this.Data.GlobalData.ChartMath.DrawElementHandle(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
             this.Data.GlobalData.ChartMath.sx(Rect, GlobalContext);
@@ -906,7 +906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.fyq.fyy = this.Data.Timer.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
-                frameSize = this.Data.GlobalData.ChartMath.sy(gnf, GlobalContext);
+                frameSize = this.Data.GlobalData.ChartMath.ResolveVisuHandle(gnf, GlobalContext);
                 frameSize = this.Data.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
                 scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
                 scrollableSize = this.Data.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
@@ -1189,7 +1189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    surroundingrect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
+                    surroundingrect = this.Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                 }
                 qp.of(surroundingrect, GlobalContext);
                 this.Data.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
@@ -1677,10 +1677,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     qp.of(rect, GlobalContext);
                     this.Data.GlobalData.ChartMath.bzi(rect, GlobalContext);
                 }
-                this.fzb.gge = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+                this.fzb.gge = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 
                 translation.czh(0 - this.fyq.fyz.vf, 0 - this.fyq.fyz.vg, (float) this.fzb.gge.cyk, (float) this.fzb.gge.cyl, (float) this.fzb.gge.cym, (float) this.fzb.gge.cyn, GlobalContext);
-                this.Data.GlobalData.ChartMath.ss(translation, GlobalContext);
+                this.Data.GlobalData.ChartMath.CloneSummary(translation, GlobalContext);
             }
             else
             {
@@ -2058,7 +2058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             retVal = __globalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
             if (boq)
             {
-                retVal = this.Data.GlobalData.ChartMath.sw(retVal, GlobalContext);
+                retVal = this.Data.GlobalData.ChartMath.CloneBounds(retVal, GlobalContext);
             }
 
             // Border adjustment by ggw: with 1 the rectangle is reduced by half the line width,
@@ -2354,7 +2354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             rect = this.gjs(GlobalContext);
             if (((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3)))
             {
-                surroundingrect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
+                surroundingrect = this.Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                 qp.ps(surroundingrect, GlobalContext);
                 this.Data.GlobalData.ChartMath.bzh(GlobalContext);
             }
@@ -2393,7 +2393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     qp.ps(rect, GlobalContext);
                     this.Data.GlobalData.ChartMath.bzh(GlobalContext);
                 }
-                this.Data.GlobalData.ChartMath.ss(this.fzb.gge, GlobalContext);
+                this.Data.GlobalData.ChartMath.CloneSummary(this.fzb.gge, GlobalContext);
            }
             else
             {
@@ -2430,7 +2430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                       __globalContext.Visuelembase.DeflateRegion(transAux, adf, adf, adf, adf, GlobalContext);
                       if (this.Data.GlobalData.ChartMath.DrawRegion(localAux, this.Data, GlobalContext))
                       {
-                        this.Data.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.Data, gd, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawRegionEdges(transAux, 0, ade, add, true, this.Data, gd, GlobalContext);
                       }
                     }
                 else
@@ -2506,7 +2506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.Data.GlobalData.ChartMath.sy(p1, GlobalContext);
+                    p2 = this.Data.GlobalData.ChartMath.ResolveVisuHandle(p1, GlobalContext);
                     if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
                     {
                         return retVal;
@@ -2580,7 +2580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.Data.GlobalData.ChartMath.sy(p1, GlobalContext);
+                    p2 = this.Data.GlobalData.ChartMath.ResolveVisuHandle(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
                     if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
@@ -2668,7 +2668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (csum != gurect.agu)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
-                if (this.Data.GlobalData.ChartMath.rt(rect1, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.DrawElementHandle(rect1, GlobalContext))
                 {
                     reduce = true;
                 }
@@ -2696,17 +2696,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
                             __globalContext.Visuelembase.DeflateRegion(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
-                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(localAux, GlobalContext), GlobalContext);
                         }
                         else
                         {
-                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                         }
                     }
                 }
                 else
                 {
-                    derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                 }
                 // The rectangle is first normalised with 0, optionally clipped to the active clip
                 // rect1, and only then widened by the line width aml.
@@ -2747,7 +2747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // screen gets the value 2 in aff. The second ghu call further down passes
                     // true, which gives the value 1.
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
-                    rect1 = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                    rect1 = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                     
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border

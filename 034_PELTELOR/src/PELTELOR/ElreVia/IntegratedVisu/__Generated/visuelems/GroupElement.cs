@@ -1504,13 +1504,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			if (!(checksum == cacheEntry.Flags))
 			{
 				globals.Visuelembase.kva(GlobalContext);
-				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
+				if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext))
 				{
 					hasClip = true;
 				}
 				// The area is computed from Bounds after the element number mapping, then clipped
 				// when a clip rectangle exists.
-				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 				{
 					ShortWrapper subResultWrapper = new ShortWrapper(subResult);
 					globals.Visuelembase.Deq(area,Data.InputData.Animation,LayoutState.Layer,this,subResultWrapper,GlobalContext);
@@ -1627,7 +1627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// The test uses the mapped bounds, the same ones GetUpdateRects reports, not the raw
 			// Bounds.
-			bounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+			bounds = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
 			result = globals.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point as PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint), bounds, GlobalContext);
 			return result;
 		}
@@ -1820,7 +1820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Boolean result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
-			Data.GlobalData.ChartMath.rv(bounds, (short) 0, look, colors, Data, target, GlobalContext);
+			Data.GlobalData.ChartMath.DrawElementFrame(bounds, (short) 0, look, colors, Data, target, GlobalContext);
 			return result;
 		}
 		/// <summary>
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			globals.Visuelembase.jkw(Metrics, ValueBinding, styleRef, GlobalContext);
 			// Style, size and alignment are combined with bitwise OR into one flags value for the
 			// text call.
-			Data.GlobalData.ChartMath.rz(bounds, style.Font, text, globals.Visuelembase.Commands.IsPaused, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
+			Data.GlobalData.ChartMath.DrawCharText(bounds, style.Font, text, globals.Visuelembase.Commands.IsPaused, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch batch, IGlobalContext GlobalContext)
@@ -1984,7 +1984,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					globals.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
 					if (globals.Visuelembase.kiu(Data, bounds, GlobalContext))
 					{
-						Data.GlobalData.ChartMath.qj(inflated, 0, look, colors, true, Data, target, GlobalContext);
+						Data.GlobalData.ChartMath.DrawRegionEdges(inflated, 0, look, colors, true, Data, target, GlobalContext);
 					}
 				}
 				else

@@ -660,13 +660,13 @@ clientEntry = this.ami.Info.Items[(int) clientId];
 // this client last saw it.
 if (!((bool) (checksum == clientEntry.agu)))
 {
-if (this.ami.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+if (this.ami.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 hasClip = true; 
 }
 computeRect = true;
 if (computeRect)
 {
-updateRect = context.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+updateRect = context.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.GetRegionOffset(this.amh, GlobalContext), GlobalContext);
 }
 lineWidth = (short) ((int) this.hoq);
 // When djw is set, two pixels are added to the inflation on top of the line width, for example hoq
@@ -831,7 +831,7 @@ polygon.ahv[(int)(short)3].vg = (short) ((int) (short) (((int) endPoint.Y)-((int
 }
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.
-this.ami.GlobalData.ChartMath.su(polygon, GlobalContext);
+this.ami.GlobalData.ChartMath.DrawPolyline(polygon, GlobalContext);
 result = (bool) context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, polygon, GlobalContext);
 return result;
 }
@@ -1076,7 +1076,7 @@ else
 {
 drawMode = (short) ((int) (short) 3);
 }
-this.ami.GlobalData.ChartMath.qj(this.amh, drawMode, lineStyle,  colors, (bool) true, this.ami, this.ami.PaintBuffer, GlobalContext);
+this.ami.GlobalData.ChartMath.DrawRegionEdges(this.amh, drawMode, lineStyle,  colors, (bool) true, this.ami, this.ami.PaintBuffer, GlobalContext);
 }
 }
 }
@@ -1116,7 +1116,7 @@ polygon.ahv = points;
 polygon.fl = (short) 2;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygonRef = polygon;
 this.hox(polygonRef, GlobalContext);
-this.ami.GlobalData.ChartMath.qx(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.PaintBuffer, GlobalContext);
+this.ami.GlobalData.ChartMath.DrawPolygonEdges(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.PaintBuffer, GlobalContext);
 }
 }
 public  virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData GetClientData (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1177,7 +1177,7 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) thi
 // hpd normalises the copy into top-left and bottom-right order, so that a rectangle dragged in the
 // negative direction still draws.
 this.hpd(rect, GlobalContext);
-this.ami.GlobalData.ChartMath.qj(rect, drawMode, lineStyle, colors, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.DrawRegionEdges(rect, drawMode, lineStyle, colors, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 // Text is drawn only when its length is greater than zero. bbh chooses whether the text goes
@@ -1194,7 +1194,7 @@ else
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.GlobalData.ChartMath.rz(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.DrawCharText(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }

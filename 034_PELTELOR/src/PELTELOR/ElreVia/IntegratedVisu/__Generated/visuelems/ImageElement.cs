@@ -1323,7 +1323,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)).__getDeepCopy(GlobalContext)));
             bool f__tmp1 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
+            tmp = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Region, GlobalContext);
             f__tmp1 = context.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), tmp, GlobalContext);
             return f__tmp1;
         }
@@ -1515,10 +1515,10 @@ using PELTELOR.ElreVia.VisuGenerated;
                             & this.IsDirty))) {
                     context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
                 }
-                if ((this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext) == true)) {
+                if ((this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext) == true)) {
                     hasClip = true;
                 }
-                tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
+                tmp = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Region, GlobalContext);
                 updateRect = context.Visuelembase.RegionToRect(tmp, GlobalContext);
                 ShortWrapper Error_X_value = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                 context.Visuelembase.Deq(updateRect, this.Data.InputData.Animation, this.Location.Layer, this, Error_X_value, GlobalContext);
@@ -1767,7 +1767,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts tmp1 = this.ElementText;
                                 char[] tmp2 = context.Visuelembase.Caa(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
                                 captionText = tmp2;
-                                this.Data.GlobalData.ChartMath.rz(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
+                                this.Data.GlobalData.ChartMath.DrawCharText(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.E.biy) 
                                                 | textStyle.Alignment), true, this.Data, renderTarget, GlobalContext);
                             }

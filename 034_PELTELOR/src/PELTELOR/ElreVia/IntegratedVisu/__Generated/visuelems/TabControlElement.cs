@@ -659,20 +659,20 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			// Colors are masked to 32 bits because they are kept in a long.
 			colors.PrimaryColor = BackColor & ((long) (4294967295));
-			Data.GlobalData.ChartMath.qj( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
+			Data.GlobalData.ChartMath.DrawRegionEdges( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
 		}
 		else if( ((StyleVariant==((short) (9))) || (StyleVariant==((short) (10)))) )
 		{
 			colors.SecondaryColor = TextColor & ((long) (4294967295));
 			colors.PrimaryColor = HighlightColor & ((long) (4294967295));
-			Data.GlobalData.ChartMath.qj( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
+			Data.GlobalData.ChartMath.DrawRegionEdges( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
 		}
 		else
 		{
 			// The default style draws the content with a color derived from the secondary color,
 			// then puts the primary color back.
 			colors.PrimaryColor = lg.Visuelembase.Fq( colors.SecondaryColor, ((int) (64)), GlobalContext ) & ((long) (4294967295));
-			Data.GlobalData.ChartMath.qj( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
+			Data.GlobalData.ChartMath.DrawRegionEdges( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
 			colors.PrimaryColor = colors.SecondaryColor & ((long) (4294967295));
 		}
 		return result;
@@ -1043,11 +1043,11 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if( checksum != element.Flags )
 		{
 			lg.Visuelembase.kva( GlobalContext );
-			if( Data.GlobalData.ChartMath.rt( clipRect, GlobalContext ) )
+			if( Data.GlobalData.ChartMath.DrawElementHandle( clipRect, GlobalContext ) )
 			{
 				hasClip = true;
 			}
-			updateRect = lg.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( Bounds, GlobalContext ), GlobalContext );
+			updateRect = lg.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.GetRegionOffset( Bounds, GlobalContext ), GlobalContext );
 			lg.Visuelembase.InflateRect( updateRect, ((int) (0)), GlobalContext );
 			if( hasClip )
 			{
@@ -1092,8 +1092,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		if( ! Toggle.IsEnabled & !isEmpty)
 		{
-			rect.TopLeft = Data.GlobalData.ChartMath.sy( state.TempStore.TopLeft, GlobalContext );
-			rect.BottomRight = Data.GlobalData.ChartMath.sy( state.TempStore.BottomRight, GlobalContext );
+			rect.TopLeft = Data.GlobalData.ChartMath.ResolveVisuHandle( state.TempStore.TopLeft, GlobalContext );
+			rect.BottomRight = Data.GlobalData.ChartMath.ResolveVisuHandle( state.TempStore.BottomRight, GlobalContext );
 			lg.Visuelembase.SetRectangleCorners( rect.TopLeft, rect.BottomRight, slots, GlobalContext );
 			drawSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
 			target = Data.PaintBuffer;
@@ -1106,7 +1106,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				lg.Visuelembase.DeflateRegion( drawSlots, inset, inset, inset, inset, GlobalContext );
 				if( lg.Visuelembase.kiu( Data, slots, GlobalContext ) )
 				{
-					Data.GlobalData.ChartMath.qj( drawSlots, ((int) (0)), look, fillColors, true, Data, target, GlobalContext );
+					Data.GlobalData.ChartMath.DrawRegionEdges( drawSlots, ((int) (0)), look, fillColors, true, Data, target, GlobalContext );
 				}
 			}
 			else
@@ -1892,7 +1892,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			tabVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 			if( tabVisible )
 			{
-				Data.GlobalData.ChartMath.qj( tabSlots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
+				Data.GlobalData.ChartMath.DrawRegionEdges( tabSlots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
 			}
 			ViewBounds.X = Position.X;
 			if( HasOverflowPages( GlobalContext ) )
@@ -2279,7 +2279,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if( ( ! Toggle.IsEnabled & ! Toggle.IsFocused ) )
 		{
 			point = lg.Visuelembase.GetEventPoint( visuEvent, GlobalContext );
-			point = Data.GlobalData.ChartMath.sy( point, GlobalContext );
+			point = Data.GlobalData.ChartMath.ResolveVisuHandle( point, GlobalContext );
 			FillRectangle( Position, boundsSlots, GlobalContext );
 			if( handleClicks )
 			{

@@ -1764,7 +1764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 __r0 = this.Data.Info.Items[((int)(clientIndex))];
                 if ((!(chkUpdateRect == __r0.Flags)))
                 {
-                    if (this.Data.GlobalData.ChartMath.rt(xrcMeasure, GlobalContext))
+                    if (this.Data.GlobalData.ChartMath.DrawElementHandle(xrcMeasure, GlobalContext))
                     {
                         HadRotation = true;
                     }
@@ -1777,7 +1777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Swaped = true;
                     if (Swaped)
                     {
-                        xrcArea = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                        xrcArea = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                     }
                     // The border margin starts at the line width and grows by 2 when the global
                     // eyp flag is set. Deq may then replace it through the wrapper.
@@ -1801,7 +1801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
                     {
                         BoundaryRect = ((visuelembase.ChildSlots)(this.TextRect.__getDeepCopy(GlobalContext)));
-                        xrcAddedMeasure = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(BoundaryRect, GlobalContext), GlobalContext);
+                        xrcAddedMeasure = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(BoundaryRect, GlobalContext), GlobalContext);
                         if (HadRotation)
                         {
                             xrcAddedMeasure = __globalcontext.Visuelembase.IntersectRects(xrcAddedMeasure, xrcMeasure, GlobalContext);
@@ -1936,7 +1936,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Pos[((int)(3))].Y = ((short)((BR.Y) - (halfWidth)));
             // The polygon is passed through ChartMath.su before the containment test, so any
             // adjustment it makes applies to the hit area and not to the drawn line.
-            this.Data.GlobalData.ChartMath.su(Area, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawPolyline(Area, GlobalContext);
             ContainsPoint = __globalcontext.Visuelembase.Cm(((cmpvisuhandler.VisuPoint)(point)), Area, GlobalContext);
             return ContainsPoint;
         }
@@ -2368,7 +2368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             NoFill = true;
             if (NoFill)
             {
-                this.Data.GlobalData.ChartMath.qj(this.Bounds, config, look, colorScheme, true, this.Data, refF, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawRegionEdges(this.Bounds, config, look, colorScheme, true, this.Data, refF, GlobalContext);
             }
             if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
             {
@@ -2405,7 +2405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     visuelembase.ElementTexts __funcparam0 = this.TextState;
                     char[] __result0 = __globalcontext.Visuelembase.Caa(this.TextVariable, this.Visualisation, __funcparam0, GlobalContext);
                     text=__result0;
-                    this.Data.GlobalData.ChartMath.rz(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawCharText(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
                 }
             }
             return __result;
@@ -2583,7 +2583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 config = 3;
             }
-            this.Data.GlobalData.ChartMath.qj(this.Bounds, config, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawRegionEdges(this.Bounds, config, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
         
         public override bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -1459,14 +1459,14 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     
                     // When the handler yields an intersect rectangle, the reported area is cut to
                     // it further down.
-                    if (Data.GlobalData.ChartMath.rt(IntersectRect, GlobalContext)) {
+                    if (Data.GlobalData.ChartMath.DrawElementHandle(IntersectRect, GlobalContext)) {
                         dirtyRectNeeded = true;
                     }
 
                     bDoubleBuffered = true;
                     //SYS: Double buffer rendering --> create virtual rectangle
                     if (bDoubleBuffered) {
-                        cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
+                        cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
                         RectElement = __globalcontext.Visuelembase.RegionToRect(cpVisuElem, GlobalContext);
                     }
                     
@@ -1571,10 +1571,10 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ChildSlots cpVisuElem = new ChildSlots(GlobalContext);
                 
             if ((DisplayMode == 0 | DisplayMode == 1)) {
-                cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
+                cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
-                cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
+                cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.Gw(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             }
             
@@ -2026,7 +2026,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     ElementTexts ON2 = ElementState;
                     char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
-                    Data.GlobalData.ChartMath.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }
             }
             return retVal__;
@@ -2188,7 +2188,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             dummyPoints[1] = ((cmpvisuhandler.VisuPoint)(CurrentRect.Items[2].__getDeepCopy(GlobalContext)));
             dummyPolygon.Count = (short)2;
             dummyPolygon.Points = dummyPoints;
-            Data.GlobalData.ChartMath.qx(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
             return retVal__;
         }
         public override bool Destruct(IGlobalContext GlobalContext)

@@ -1827,13 +1827,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
                 {
                     Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
-                    Data.GlobalData.ChartMath.su(this.ScratchPoints, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
                 }
                 // An unchanged checksum means nothing visible changed for this client, so no
                 // region is invalidated.
                 if (dwFlags != sw.Flags)
                 {
-                    if (Data.GlobalData.ChartMath.rt(rectxx, GlobalContext))
+                    if (Data.GlobalData.ChartMath.DrawElementHandle(rectxx, GlobalContext))
                     {
                         renewBackground = true;
                     }
@@ -1924,7 +1924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
             {
                 Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
-                Data.GlobalData.ChartMath.su(this.ScratchPoints, GlobalContext);
+                Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
                 ret = Context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, this.ScratchPoints, GlobalContext);
             }
             return ret;
@@ -2247,10 +2247,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (!Toggle.IsEnabled)
             {
                 Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
-                vis = Data.GlobalData.ChartMath.sh(ScratchPoints, Data, look.Version, GlobalContext);
+                vis = Data.GlobalData.ChartMath.DrawPolygonFill(ScratchPoints, Data, look.Version, GlobalContext);
                 if (vis)
                 {
-                    Data.GlobalData.ChartMath.qx(ScratchPoints, this.ElementState, look, colors, true, reallyload, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchPoints, this.ElementState, look, colors, true, reallyload, Data, Data.PaintBuffer, GlobalContext);
                     // A ValueA of 1 suppresses the caption.
                     if (look.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))
                     {
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 ways = this.TooltipElement.Characters;
                                 dwFlags = this.TooltipElement.Length;
                             }
-                            Data.GlobalData.ChartMath.rz(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawCharText(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -2596,7 +2596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (!this.IsValueRangeActive(GlobalContext))
                 {
-                    Data.GlobalData.ChartMath.qx(ScratchPoints, this.ElementState, this.ElementRect, this.CursorPosition, true, true, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchPoints, this.ElementState, this.ElementRect, this.CursorPosition, true, true, Data, Data.PaintBuffer, GlobalContext);
                 }
                 else
                 {
@@ -2634,7 +2634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Reference5 = TextState;
                     var Ref6 = Context.Visuelembase.Caa(TooltipElement, Visualisation, Reference5, GlobalContext);
                     locstr = Ref6;
-                    Data.GlobalData.ChartMath.rz(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
                 }
             }
             return ret;
@@ -3013,7 +3013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 Context.Visuelembase.Cb(ScreenPolygon, ScratchPoints, GlobalContext);
             }
-            ret = Data.GlobalData.ChartMath.sh(ScratchPoints, Data, ElementRect.Version, GlobalContext);
+            ret = Data.GlobalData.ChartMath.DrawPolygonFill(ScratchPoints, Data, ElementRect.Version, GlobalContext);
             return ret;
         }
 

@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // For kvr 10 the height drops by auu(3) - 2. For example, 40 with auu(3) = 6 gives 36.
             if ((kvr == 10))
             {
-                size.Y = ((short)((size.Y - (Data.GlobalData.ChartMath.auu(3, GlobalContext) - 2))));
+                size.Y = ((short)((size.Y - (Data.GlobalData.ChartMath.ForwardCount(3, GlobalContext) - 2))));
             }
             return size;
         }
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void kln(bool gwu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement painter = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook fillInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             long color = 0;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 // The qj call runs before the kvr check, so kvr 8, 9 and 10 still get it but no
                 // lines.
-                painter.qj(Bounds, 0, fillInfo, hxq.nku(GlobalContext), true, Data, Data.PaintBuffer, GlobalContext);
+                painter.DrawRegionEdges(Bounds, 0, fillInfo, hxq.nku(GlobalContext), true, Data, Data.PaintBuffer, GlobalContext);
                 if (((kvr == 8) 
                             | ((kvr == 9) 
                             | (kvr == 10))))
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Applied unconditionally, unlike the three adjustments above.
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y;
-            invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
+            invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
             // Starts at the scroll column rvb.sbj rather than 0. With ldl 0 nothing is added.
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                 | (ssn(column, GlobalContext) == hvc.nqw.rwi)))
                     {
                         rectangle = ssj(column, GlobalContext);
-                        invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
+                        invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectangle, GlobalContext), GlobalContext);
                         spd(GlobalContext).tf(invalidRect, GlobalContext);
                     }
                 }
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
-                invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
+                invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
         }

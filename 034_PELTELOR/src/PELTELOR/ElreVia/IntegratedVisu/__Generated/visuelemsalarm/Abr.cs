@@ -286,7 +286,7 @@ return __RESULT;
 public virtual void eoz(bool cgo,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_8 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg rendInf = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement rendInf = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt ctrl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Dthem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 long nFillColor = 0;
@@ -300,7 +300,7 @@ ctrl.edm(rendInf,this.Data,(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8
 ctrl.edn(rendInf,this.Data,(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].Y - 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].X + 1),this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].X,nFillColor,GlobalContext);}
 
 else
-{rendInf.qj((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,0,Dthem,this.ebn.gbp(GlobalContext),true,this.Data,this.Data.PaintBuffer,GlobalContext);
+{rendInf.DrawRegionEdges((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,0,Dthem,this.ebn.gbp(GlobalContext),true,this.Data,this.Data.PaintBuffer,GlobalContext);
 nFillColor = this.ebn.gbm(GlobalContext) & 0xffffffff;
 ctrl.edn(rendInf,this.Data,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].Y,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].X,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].X,nFillColor,GlobalContext);
 ctrl.edm(rendInf,this.Data,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].X,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].Y,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].Y,nFillColor,GlobalContext);}
@@ -337,14 +337,14 @@ rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBotto
 
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y;
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 }
@@ -514,7 +514,7 @@ this.dzj.fzz = iColCounter;}
 }
 
 rcTextCell = this.gfi(iColCounter,iRow,GlobalContext);
-this.Data.GlobalData.ChartMath.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ChartMath.DrawElementFrame( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
 {rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
@@ -522,7 +522,7 @@ rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].Y + 1);
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].Y - 1);
-this.Data.GlobalData.ChartMath.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);}
+this.Data.GlobalData.ChartMath.DrawElementFrame( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
 if (szLine != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
@@ -561,7 +561,7 @@ if (this.fzs(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y;}
 
-rectLocal = GLOBAL_ARM_unique_12.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_12.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
@@ -800,7 +800,7 @@ public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmp
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rect = GLOBAL_ARM_unique_16.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
+rect = GLOBAL_ARM_unique_16.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_16.Visuelembase.InflateRect(rect,1,GlobalContext);
 if (amu)
 {rect = GLOBAL_ARM_unique_16.Visuelembase.IntersectRects(rect,esb,GlobalContext);}
@@ -1075,13 +1075,13 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTmp = new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget rendInf = null;
 rendInf =  this.Data.PaintBuffer;
 if (this.ehz)
-{rcTmp = this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
-this.Data.GlobalData.ChartMath.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.Data,rendInf,GlobalContext);
+{rcTmp = this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+this.Data.GlobalData.ChartMath.DrawRegionEdges( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.Data,rendInf,GlobalContext);
 return __RESULT;}
 
 this.eoz(false,GlobalContext);
 if (GLOBAL_ARM_unique_19.Visuelembase.Commands.IsRunning)
-{rcTmp = this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+{rcTmp = this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
 rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rect.BottomRight.X = (short) rect.BottomRight.X;
@@ -1121,7 +1121,7 @@ if (this.fzl(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X;}
 
-rectLocal = GLOBAL_ARM_unique_20.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_20.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
@@ -1426,7 +1426,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_26.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_26.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_26.Visuelembase.InflateRect(rectLocal,4,GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
@@ -1460,7 +1460,7 @@ if (this.fys.gce(GlobalContext))
 {rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
 rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;}
 
-rectLocal = GLOBAL_ARM_unique_27.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_27.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 iColCounter++;}
@@ -1515,7 +1515,7 @@ __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_29.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_29.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 }
 
@@ -1599,10 +1599,10 @@ if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
 if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.Data,rect,rectLocal,GlobalContext))
-{rectLocalAbs = this.Data.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
-rect = this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext);
+{rectLocalAbs = this.Data.GlobalData.ChartMath.ResolveVisuHandle(rectLocal,GlobalContext);
+rect = this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext);
 if (GLOBAL_ARM_unique_32.Visuelembase.IsPointInRegion(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
-{rectLocalAbs = this.Data.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
+{rectLocalAbs = this.Data.GlobalData.ChartMath.ResolveVisuHandle(rectLocal,GlobalContext);
 if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
 
@@ -1661,7 +1661,7 @@ iMaxRow = this.dzj.evh;}
 // The cell is drawn only when both coordinates are non-negative; -1 marks "no selection".
 if (iMaxRow >= 0 && iTmpRow >= 0)
 {rect = this.gfi(iMaxRow,(short) (this.fys.gcm(GlobalContext) + iTmpRow),GlobalContext);
-this.Data.GlobalData.ChartMath.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.Data,this.Data.PaintBuffer,GlobalContext);}
+this.Data.GlobalData.ChartMath.DrawRegionEdges( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 return __RESULT;
 }
@@ -2069,7 +2069,7 @@ __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_42.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_42.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 }
 
@@ -2295,7 +2295,7 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 {colType = this.gkg(iUpdateCol,GlobalContext);
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_47.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_47.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 }
@@ -2454,7 +2454,7 @@ bool bIndLoadMode = false;
 if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.bw,GlobalContext))
 {return __RESULT;}
 
-if (this.Data.GlobalData.ChartMath.rt(newRect,GlobalContext))
+if (this.Data.GlobalData.ChartMath.DrawElementHandle(newRect,GlobalContext))
 {thisChanged = true;}
 
 if (GLOBAL_ARM_unique_50.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)

@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 if (((row >= 0) 
                             & (column >= 0))) {
                     rowBounds = CreateRowBounds(row, ((short)((Rows.GetSelectedRow(GlobalContext) + column))), 0, GlobalContext);
-                    Data.GlobalData.ChartMath.qj(rowBounds, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawRegionEdges(rowBounds, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
                 }
             }
             return handled;

@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				return result;
 			}
 			element = this.Data.Info.Items[clientIndex];
-			if (this.Data.GlobalData.ChartMath.rt(updateRect,GlobalContext))
+			if (this.Data.GlobalData.ChartMath.DrawElementHandle(updateRect,GlobalContext))
 			{
 				result = this.RefreshState(element,updateRect,GlobalContext);
 			}
@@ -725,14 +725,14 @@ this.LastIndex = lastIndex.value;
 					handled = this.Rows.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,this.Data,area,eventPoint,GlobalContext);
 					if (!handled)
 					{
-						localPoint = this.Data.GlobalData.ChartMath.CloneVisual(eventPoint,GlobalContext);
-						area = this.Data.GlobalData.ChartMath.re(this.Bounds,GlobalContext);
+						localPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint,GlobalContext);
+						area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds,GlobalContext);
 						// Row selection by point is tried only inside the element bounds, while
 						// scrolling, and for events from source akg. If no row is selected that
 						// way, an alarm row lookup is tried next.
 						if (Global.Visuelembase.IsPointInRegion(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
 						{
-							localPoint = this.Data.GlobalData.ChartMath.CloneVisual(eventPoint,GlobalContext);
+							localPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint,GlobalContext);
 							if (this.TrySelectRowAt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source,localPoint,GlobalContext))
 							{
 								handled = true;

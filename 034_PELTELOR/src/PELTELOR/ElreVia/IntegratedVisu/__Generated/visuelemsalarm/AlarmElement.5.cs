@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X = (short)(bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X + GetSortOrder(GlobalContext));
 				bounds.Items[(int)(context.Visuelembase.Constants2.CornerBottomLeft)].X = bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X;
 			}
-			rect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(bounds, GlobalContext), GlobalContext);
+			rect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
 			GetBaseElement(GlobalContext).tf(rect, GlobalContext);
 			RefreshLinks(GlobalContext);
 		}

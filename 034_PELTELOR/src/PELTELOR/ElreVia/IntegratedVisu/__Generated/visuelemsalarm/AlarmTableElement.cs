@@ -1133,9 +1133,9 @@ public void SetErrorText(string stError)
 		
 		// size.Y goes through auu into the slots' size.Y, and size.X through auv into size.X; the
 		// local names are crossed.
-		alarmViewX = Data.GlobalData.ChartMath.auu( size.Y, GlobalContext);
+		alarmViewX = Data.GlobalData.ChartMath.ForwardCount( size.Y, GlobalContext);
 		
-		alarmViewY = Data.GlobalData.ChartMath.auv( size.X, GlobalContext);
+		alarmViewY = Data.GlobalData.ChartMath.ForwardIndex( size.X, GlobalContext);
 		
 		this.SelectionState.ListControl.Cells[0].size.X = alarmViewY;
 		
@@ -1477,7 +1477,7 @@ public void SetErrorText(string stError)
 		
 		virtualFrame = GetTotalSize(GlobalContext);
 		
-		alarmBounds = Data.GlobalData.ChartMath.re( this.Bounds, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.Bounds, GlobalContext);
 		
 		virtualBounds.X = (short) ((alarmBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X) + 1);
 		
@@ -1695,7 +1695,7 @@ public void SetErrorText(string stError)
 							Bound.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = this.Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 						}
 						
-						this.Data.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.DrawElementFrame( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
 						cnt++;
 					}
 					
@@ -1935,8 +1935,8 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots contentBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		if ( scaled ) {
-			totalBounds = Data.GlobalData.ChartMath.re( this.Bounds, GlobalContext);
-			contentBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+			totalBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.Bounds, GlobalContext);
+			contentBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.BaseBounds, GlobalContext);
 		}
 		else {
 			totalBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
@@ -2008,7 +2008,7 @@ public void SetErrorText(string stError)
 		unitSize = CreateUnitSize(GlobalContext);
 		if ( this.IsSelectable(GlobalContext) ) { 
 			if ( scaled ) {
-				result.TopLeft.X = (short) (result.TopLeft.X + Data.GlobalData.ChartMath.auv( GetSortOrder(GlobalContext), GlobalContext));
+				result.TopLeft.X = (short) (result.TopLeft.X + Data.GlobalData.ChartMath.ForwardIndex( GetSortOrder(GlobalContext), GlobalContext));
 			}
 			else {
 				result.TopLeft.X = (short) (result.TopLeft.X + GetSortOrder(GlobalContext));
@@ -2020,7 +2020,7 @@ public void SetErrorText(string stError)
 		
 		if ( this.IsFiltered(GlobalContext) ) { 
 			if ( scaled ) {
-				result.TopLeft.Y = (short) (result.TopLeft.Y + Data.GlobalData.ChartMath.auu( GetLastRow(GlobalContext), GlobalContext));
+				result.TopLeft.Y = (short) (result.TopLeft.Y + Data.GlobalData.ChartMath.ForwardCount( GetLastRow(GlobalContext), GlobalContext));
 			}
 			else { 
 				result.TopLeft.Y = (short) (result.TopLeft.Y + GetLastRow(GlobalContext));
@@ -2499,7 +2499,7 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.vfm ) {
-			Data.GlobalData.ChartMath.ss( this.SelectionState.ListControl.Tooltip, GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary( this.SelectionState.ListControl.Tooltip, GlobalContext);
 		}
 		
 		if ( IsPagingEnabled(GlobalContext) ) {
@@ -2807,9 +2807,9 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.ListControl.Scrollbar, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.SelectionState.ListControl.Scrollbar, GlobalContext);
 		
-		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+		totalBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.BaseBounds, GlobalContext);
 		
 		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 		return result;
@@ -2965,7 +2965,7 @@ public void SetErrorText(string stError)
 		short boundRight = 0;
 		short boundBottom = 0;
 		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
-			this.SelectionState.ListControl.Tooltip = Data.GlobalData.ChartMath.rw(GlobalContext);
+			this.SelectionState.ListControl.Tooltip = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
 			
@@ -2994,7 +2994,7 @@ public void SetErrorText(string stError)
 			// passes the negated margin for x and y.
 			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.auv(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
 			
-			Data.GlobalData.ChartMath.ss( newInvalidateBounds, GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary( newInvalidateBounds, GlobalContext);
 		}
 		
 		// PrepareDraw passes false here and this method passes true.
@@ -3028,7 +3028,7 @@ public void SetErrorText(string stError)
 				
 				movement = globals.Visuelembase.ext( visuEvent.Flags, GlobalContext);
 				
-				movement = Data.GlobalData.ChartMath.sy(movement, GlobalContext);
+				movement = Data.GlobalData.ChartMath.ResolveVisuHandle(movement, GlobalContext);
 				
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
@@ -3084,9 +3084,9 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.ListControl.Scrollbar, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.SelectionState.ListControl.Scrollbar, GlobalContext);
 		
-		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+		totalBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.BaseBounds, GlobalContext);
 		
 		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		return result;
@@ -3097,7 +3097,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots help = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		help = Data.GlobalData.ChartMath.re( this.CloneCurrentState(GlobalContext), GlobalContext);
+		help = Data.GlobalData.ChartMath.GetRegionOffset( this.CloneCurrentState(GlobalContext), GlobalContext);
 		
 		result.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 		result.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
@@ -3582,7 +3582,7 @@ public void SetErrorText(string stError)
 					if ( this.ActiveIndex == 9 | this.ActiveIndex == 10 ) {
 						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
 						
-						this.Data.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, Data, this.Data.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.DrawRegionEdges( cellBounds, 0, look, colorScheme, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 					}
 					else {
 						globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( cellBounds, false, true, false, true, Data, timeValues, false, GlobalContext);
@@ -3593,7 +3593,7 @@ public void SetErrorText(string stError)
 					
 					groupString.FromString( messString.GetString(), GlobalContext);
 					
-					this.Data.GlobalData.ChartMath.rz( cellBounds, this.DefaultState.Font, groupString.chars, this.AlarmClassId == 17L, 5L, clipped, Data, this.Data.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ChartMath.DrawCharText( cellBounds, this.DefaultState.Font, groupString.chars, this.AlarmClassId == 17L, 5L, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 				}
 				
 			}

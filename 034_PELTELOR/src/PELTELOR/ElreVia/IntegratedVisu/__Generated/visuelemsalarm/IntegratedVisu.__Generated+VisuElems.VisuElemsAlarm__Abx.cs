@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
                 paintColors.SecondaryColor = cornerColors.SecondaryColor & 0xFFFFFFFFL;
                 paintColors.PrimaryColor = cornerColors.SecondaryColor & 0xFFFFFFFFL;
-                ana.GlobalData.ChartMath.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
+                ana.GlobalData.ChartMath.DrawRegionEdges(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
             }
             if(eha)
             {
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // reused as scratch space for each rectangle.
             if(!dyu.cjy.ue)
             {
-                rs.__MOVE(ana.GlobalData.ChartMath.re(dyu.amh, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ChartMath.GetRegionOffset(dyu.amh, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.IsPointInRegion(ehm, rs, GlobalContext))
                 {
                     dyu.HandleInput(vk, GlobalContext);
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(!egu.cjy.ue)
             {
-                rs.__MOVE(ana.GlobalData.ChartMath.re(egu.amh, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ChartMath.GetRegionOffset(egu.amh, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.IsPointInRegion(ehm, rs, GlobalContext))
                 {
                     egu.HandleInput(vk, GlobalContext);
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // A click on the corner square counts as handled without being passed on.
             if(egz && eha)
             {
-                rs.__MOVE(ana.GlobalData.ChartMath.re(ehy, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ChartMath.GetRegionOffset(ehy, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.IsPointInRegion(ehm, rs, GlobalContext))
                 {
                     __result = true;

@@ -1061,7 +1061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             
                             // The opz flag tells owo whether that member is present. The row index
                             // lets owo vary the cell per row.
-                            this.Data.GlobalData.ChartMath.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawElementFrame(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
                             vVAR17_822_89 = ((short)((vVAR17_822_89 + 1)));
                         }
                     }
@@ -1979,7 +1979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if ((this.isr == 9 
                                 | this.isr == 10)) {
                         vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
-                        this.Data.GlobalData.ChartMath.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawElementFrame(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                     else {
                         vInstance.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(vVAR69_812_5, false, true, false, true, this.Data, vVAR76_812_33, false, GlobalContext);

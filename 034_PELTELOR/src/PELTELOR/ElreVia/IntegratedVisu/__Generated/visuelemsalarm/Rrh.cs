@@ -1026,7 +1026,7 @@ if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y < (Bounds.
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
-Data.GlobalData.ChartMath.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.DrawElementFrame(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
 }
 }
@@ -1201,8 +1201,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots outer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots inner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if(tgd) {
-    outer = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-inner = Data.GlobalData.ChartMath.re(kwe, GlobalContext);
+    outer = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
+inner = Data.GlobalData.ChartMath.GetRegionOffset(kwe, GlobalContext);
 } else {
     outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
@@ -1238,7 +1238,7 @@ retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V
 spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lms(GlobalContext));
 if(lkt(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.X = (short)(retValue.TopLeft.X + Data.GlobalData.ChartMath.auv(ljh(GlobalContext), GlobalContext));
+    retValue.TopLeft.X = (short)(retValue.TopLeft.X + Data.GlobalData.ChartMath.ForwardIndex(ljh(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.X = (short)(retValue.TopLeft.X + ljh(GlobalContext));
 }
@@ -1246,7 +1246,7 @@ retValue.TopLeft.X = (short)(retValue.TopLeft.X + spacing.X);
 }
 if(liq(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + Data.GlobalData.ChartMath.auu(rvy(GlobalContext), GlobalContext));
+    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + Data.GlobalData.ChartMath.ForwardCount(rvy(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + rvy(GlobalContext));
 }
@@ -1312,7 +1312,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PEL
 short originX = (short)0;
 short originY = (short)0;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-hvc.ryl.kze = Data.GlobalData.ChartMath.rw(GlobalContext);
+hvc.ryl.kze = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
 originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
@@ -1330,7 +1330,7 @@ originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
 transform.dqi(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
-Data.GlobalData.ChartMath.ss(transform, GlobalContext);
+Data.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext)))
 {
@@ -1655,7 +1655,7 @@ return retValue;
 public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-Data.GlobalData.ChartMath.ss(hvc.ryl.kze, GlobalContext);
+Data.GlobalData.ChartMath.CloneSummary(hvc.ryl.kze, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext))) {
 Data.GlobalData.ChartMath.cgb((bool)false, GlobalContext);
@@ -1797,7 +1797,7 @@ clientSize.X = (short)((Data.PrimaryStore.BottomRight).X - (Data.PrimaryStore.To
 clientSize.Y = (short)((Data.PrimaryStore.BottomRight).Y - (Data.PrimaryStore.TopLeft).Y + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
-scaledRect = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+scaledRect = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
 elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
 elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + (short)1);
 // The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
@@ -2125,7 +2125,7 @@ if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == 
 frame = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
-point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
+point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
@@ -2165,7 +2165,7 @@ public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRe
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
+rect = Data.GlobalData.ChartMath.GetRegionOffset(sqo(GlobalContext), GlobalContext);
 (retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).__getDeepCopy(GlobalContext));
 (retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).__getDeepCopy(GlobalContext));
 return retValue;
@@ -2236,8 +2236,8 @@ short height = (short)0;
 short width = (short)0;
 border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
-viewRect = Data.GlobalData.ChartMath.re(hvc.ryl.kzf, GlobalContext);
-innerRect = Data.GlobalData.ChartMath.re(kwe, GlobalContext);
+viewRect = Data.GlobalData.ChartMath.GetRegionOffset(hvc.ryl.kzf, GlobalContext);
+innerRect = Data.GlobalData.ChartMath.GetRegionOffset(kwe, GlobalContext);
 offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X));
 offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
@@ -2246,8 +2246,8 @@ headerWidth = (short)((outerSize.X - border.X) + (short)1);
 headerHeight = (short)((outerSize.Y - border.Y) + (short)1);
 // The sizes are converted through the scaling of ami.GlobalData.ChartMath, so buffer sizes are in device pixels
 // while lqu is in element units.
-height = Data.GlobalData.ChartMath.auu(lqu.Y, GlobalContext);
-width = Data.GlobalData.ChartMath.auv(lqu.X, GlobalContext);
+height = Data.GlobalData.ChartMath.ForwardCount(lqu.Y, GlobalContext);
+width = Data.GlobalData.ChartMath.ForwardIndex(lqu.X, GlobalContext);
 hvc.ryl.kzg[(int)0].size.vf = (short)(width);
 hvc.ryl.kzg[(int)0].size.vg = (short)(height);
 hvc.ryl.kzg[(int)0].bjq.vf = (short)(offsetX);
@@ -2441,7 +2441,7 @@ textStyle.tw = (long)(colors.SecondaryColor & 4294967295L);
 if((kvr == 9) | (kvr == 10))
 {
 colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
-Data.GlobalData.ChartMath.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.DrawRegionEdges(rect, 0, style, colors, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 else
 {
@@ -2450,7 +2450,7 @@ f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (b
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);
 // The number text goes into formatter.nlk. The flag passed to rz is true only when sbs equals 17.
-Data.GlobalData.ChartMath.rz(rect, hfl.Font, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.DrawCharText(rect, hfl.Font, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 rowIndex = (short)(rowIndex + (short)1);
 }}

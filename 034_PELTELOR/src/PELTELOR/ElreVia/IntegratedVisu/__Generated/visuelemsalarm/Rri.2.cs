@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				part = this.Data.Info.Items[(int) (index)];
 				// When rt does not fill rect, shl gets null instead.
-				if (this.Data.GlobalData.ChartMath.rt(rect, GlobalContext))
+				if (this.Data.GlobalData.ChartMath.DrawElementHandle(rect, GlobalContext))
 				{
 					result = this.shl(part, rect, GlobalContext);
 				}
@@ -548,11 +548,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, this.Data, bounds, position, GlobalContext);
 				if (!handled)
 				{
-					localPosition = this.Data.GlobalData.ChartMath.sy(position, GlobalContext);
-					bounds = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
+					localPosition = this.Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
+					bounds = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 					if (context.Visuelembase.IsPointInRegion(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
-						localPosition = this.Data.GlobalData.ChartMath.sy(position, GlobalContext);
+						localPosition = this.Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))
 						{
 							handled = true;
@@ -637,7 +637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 9 | this.kvr == 10)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									this.Data.GlobalData.ChartMath.qj(rect, 0, imageInfo, colors, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
+									this.Data.GlobalData.ChartMath.DrawRegionEdges(rect, 0, imageInfo, colors, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 								}
 								else
 								{
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.Data.GlobalData.ChartMath.rz(rect, this.hfl.Font, buffer.nlk, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
+								this.Data.GlobalData.ChartMath.DrawCharText(rect, this.hfl.Font, buffer.nlk, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
             j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
             j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
-            Data.GlobalData.ChartMath.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , Data , Data.PaintBuffer , GlobalContext );
+            Data.GlobalData.ChartMath.DrawPolygonEdges ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , Data , Data.PaintBuffer , GlobalContext );
         }
         public virtual bool son ( short sft , IGlobalContext GlobalContext )
         {
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( j >= 0 & k >= 0 )
             {
                 l = suc ( j , (short) ( rvb.sbj ( GlobalContext ) + k ) , 0 , GlobalContext );
-                Data.GlobalData.ChartMath.qj ( l , 0 , ade , @add , true , Data , Data.PaintBuffer , GlobalContext );
+                Data.GlobalData.ChartMath.DrawRegionEdges ( l , 0 , ade , @add , true , Data , Data.PaintBuffer , GlobalContext );
             }
             return f;
         }
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 i = (short) ( swf + rvb.sbj ( GlobalContext ) );
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
-                k = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.re ( j , GlobalContext ) , GlobalContext );
+                k = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.GetRegionOffset ( j , GlobalContext ) , GlobalContext );
                 f.Visuelembase.InflateRect ( k , 4 , GlobalContext );
                 spd ( GlobalContext ).tf ( k , GlobalContext );
             }
@@ -649,10 +649,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 if ( o )
                 {
                     i.X = 0;
-                    Data.GlobalData.ChartMath.azu ( i , GlobalContext );
+                    Data.GlobalData.ChartMath.OnVisualChanged ( i , GlobalContext );
                     j = i.X;
                     i.X = lmw ( f , GlobalContext );
-                    Data.GlobalData.ChartMath.azu ( i , GlobalContext );
+                    Data.GlobalData.ChartMath.OnVisualChanged ( i , GlobalContext );
                     hvc.rye.ryg[m] = (short) ( i.X - j );
                 }
                 f ++;
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 i.Items[f.Visuelembase.Constants2.CornerTopLeft].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].X + ljh ( GlobalContext ) );
                 i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
-            j = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.re ( i , GlobalContext ) , GlobalContext );
+            j = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.GetRegionOffset ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );
             skk ( GlobalContext );
         }

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									if (rb(cellRect, nb, GlobalContext))
 									{
-										Data.GlobalData.ChartMath.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+										Data.GlobalData.ChartMath.DrawRegionEdges(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										if ((sqb(GlobalContext) == row) && soh(GlobalContext))
 										{
 											// A deep copy keeps cellRect unchanged for the text
@@ -118,12 +118,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y + 1));
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - 1));
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y - 1));
-											Data.GlobalData.ChartMath.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+											Data.GlobalData.ChartMath.DrawRegionEdges(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
 										if (cellText != __gCtx.Visuelembase.Constants2.NullObject)
 										{
-											Data.GlobalData.ChartMath.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+											Data.GlobalData.ChartMath.DrawCharText(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										}
 										sqc(column, cellRect, GlobalContext);
 									}
@@ -255,8 +255,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				/*Hintergrund stanzen*/
 				if ((kzz && redrawAll))
 				{
-					elementRect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
-					Data.GlobalData.ChartMath.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, Data, renderer, GlobalContext);
+					elementRect = Data.GlobalData.ChartMath.GetRegionOffset(sqo(GlobalContext), GlobalContext);
+					Data.GlobalData.ChartMath.DrawRegionEdges(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, Data, renderer, GlobalContext);
 					return retVal;
 				}
 				else if (redrawAll)
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				if (__gCtx.Visuelembase.Commands.IsRunning)
 				{
-					elementRect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
+					elementRect = Data.GlobalData.ChartMath.GetRegionOffset(sqo(GlobalContext), GlobalContext);
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + rvy(GlobalContext)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
-			bounds = __gCtx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// 120 give a top of 70, so the notice sits in the lower half.
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + height / __ConversionFunctions.INT_TO_DINT(2)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
-				Data.GlobalData.ChartMath.rz(rect, textColor, qdd.value, false, 1, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+				Data.GlobalData.ChartMath.DrawCharText(rect, textColor, qdd.value, false, 1, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 			}
 		}
 		public virtual void sqy(IGlobalContext GlobalContext)

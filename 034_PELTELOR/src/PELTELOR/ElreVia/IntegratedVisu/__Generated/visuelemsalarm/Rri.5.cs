@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									if ((alarmChanged || columnChanged) || (columnId == 6))
 									{
 										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
-										renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(cellRect, GlobalContext), GlobalContext));
+										renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(cellRect, GlobalContext), GlobalContext));
 										spd(GlobalContext).tf(renderElement, GlobalContext);
 									}
 									
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A deep copy is used so the rectangle of rvb is not changed by building the render
 			// element from it.
 			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
 			spd(GlobalContext).tf(renderElement, GlobalContext);
 		}
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							
 							// Flag 4 is always added to the alignment flags of the column when the
 							// header text is drawn.
-							Data.GlobalData.ChartMath.rz(headerRect, fontStyle.Font, headerText, sbs == 17, (short)(textFlags | 4), drawOption, Data, Data.PaintBuffer, GlobalContext);
+							Data.GlobalData.ChartMath.DrawCharText(headerRect, fontStyle.Font, headerText, sbs == 17, (short)(textFlags | 4), drawOption, Data, Data.PaintBuffer, GlobalContext);
 							// The extra header mark is drawn only on the column whose id matches
 							// hvc.rwi, and only when snu returns true.
 							if ((snu(GlobalContext)) & (ssn(column, GlobalContext) == hvc.rwi))
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 			}
 			
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
 			if (hvc.ryl.rxd)
 			{
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
 							}
 							
-							renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rowRect, GlobalContext), GlobalContext));
+							renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rowRect, GlobalContext), GlobalContext));
 							spd(GlobalContext).tf(renderElement, GlobalContext);
 						}
 						

@@ -164,8 +164,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // and the method returns before any clip or hover state has been changed.
                 if(IsActive & bMode)
                 {
-                    stAbsRect = Data.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
-                    Data.GlobalData.ChartMath.qj(stAbsRect, 0, BorderProvider.GetShadowElementCopy( GlobalContext ), BorderProvider.GetDescriptionElementCopy( GlobalContext ), true, Data, CtrlBuff, GlobalContext);
+                    stAbsRect = Data.GlobalData.ChartMath.GetRegionOffset(CloneCurrentState( GlobalContext ), GlobalContext);
+                    Data.GlobalData.ChartMath.DrawRegionEdges(stAbsRect, 0, BorderProvider.GetShadowElementCopy( GlobalContext ), BorderProvider.GetDescriptionElementCopy( GlobalContext ), true, Data, CtrlBuff, GlobalContext);
                     return TC_AlarmTable;
                 }
                 if(bMode == true)
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Ct.zl flag, so the clip stays paired, provided zl does not change in between.
                 if(stGlobalContext.Visuelembase.Commands.IsRunning)
                 {
-                    stAbsRect = Data.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
+                    stAbsRect = Data.GlobalData.ChartMath.GetRegionOffset(CloneCurrentState( GlobalContext ), GlobalContext);
                     stAreaTmp.BottomRight = ((cmpvisuhandler.VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
                     stAreaTmp.TopLeft = ((cmpvisuhandler.VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
                     stAreaTmp.BottomRight.X = stAreaTmp.BottomRight.X;
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetLastRow( GlobalContext ))));
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             }
-            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
             NotifyRowChanged( GlobalContext );
         }
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ChildSlots stRect = new ChildSlots(GlobalContext);
             VisuRectangle stArea = new VisuRectangle(GlobalContext);
             stRect = ((ChildSlots)Rows.GetColumnScrollBar( GlobalContext ).Bounds.__getDeepCopy( GlobalContext ));
-            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
         }
         
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 nOldWidth = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                 stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (nOldWidth / 2))));
                 stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
-                Data.GlobalData.ChartMath.rz(stEditAbsRect,                 stPresetButtonText,                 sMessage.value,                 false,                 1,                 bSelected,                 Data,                 Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawCharText(stEditAbsRect,                 stPresetButtonText,                 sMessage.value,                 false,                 1,                 bSelected,                 Data,                 Data.PaintBuffer, GlobalContext);
             }
         }
         
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             TC_AlarmTable.Y = ((short)((stEntireRow.Items[2].Y - stEntireRow.Items[0].Y + 1)));
             if(ActiveIndex == 10)
             {
-                TC_AlarmTable.Y = ((short)((TC_AlarmTable.Y - (Data.GlobalData.ChartMath.auu(3, GlobalContext) - 2))));
+                TC_AlarmTable.Y = ((short)((TC_AlarmTable.Y - (Data.GlobalData.ChartMath.ForwardCount(3, GlobalContext) - 2))));
             }
             return TC_AlarmTable;
         }

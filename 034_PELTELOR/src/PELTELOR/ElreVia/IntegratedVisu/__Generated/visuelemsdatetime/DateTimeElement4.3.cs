@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // are drawn regardless.
             if (Style.Layout.SpinField.IsWrapping)
             {
-                Data.GlobalData.ChartMath.qx(line, 1, control.Text, control.Animation, drawn, false, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawPolygonEdges(line, 1, control.Text, control.Animation, drawn, false, Data, Data.PaintBuffer, GlobalContext);
             }
             return result;
         }
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext.Visuelembase.Hj(area, slots, GlobalContext);
             // buffer aliases whichever month string was filled, so the drawing call sees the
             // completed caption.
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Commands.IsPaused, 5, drawn, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Commands.IsPaused, 5, drawn, Data, Data.PaintBuffer, GlobalContext);
             return result;
         }
         public override bool GetUpdateRects(Int16 clientId, IGlobalContext GlobalContext)
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // for this client. Storing the counter afterwards prevents repeat invalidation.
             if (!(counter == clientElement.Flags))
             {
-                if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
+                if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext))
                 {
                     hasClip = true;
                 }
@@ -507,8 +507,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             VisuRectangle clipRect = new VisuRectangle(GlobalContext);
             corners.Items[0] = (cmpvisuhandler.VisuPoint)state.TempStore.TopLeft.__getDeepCopy(GlobalContext);
             corners.Items[2] = (cmpvisuhandler.VisuPoint)state.TempStore.BottomRight.__getDeepCopy(GlobalContext);
-            corners.Items[0] = Data.GlobalData.ChartMath.sy(corners.Items[0], GlobalContext);
-            corners.Items[2] = Data.GlobalData.ChartMath.sy(corners.Items[2], GlobalContext);
+            corners.Items[0] = Data.GlobalData.ChartMath.ResolveVisuHandle(corners.Items[0], GlobalContext);
+            corners.Items[2] = Data.GlobalData.ChartMath.ResolveVisuHandle(corners.Items[2], GlobalContext);
             // The remaining two corners are derived from the transformed top-left and
             // bottom-right, giving an axis-aligned rectangle.
             corners.Items[1].X = corners.Items[2].X;
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             clipRect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
             // Drawing is clipped to the element's bounds and the clip is restored afterwards.
             Data.GlobalData.ChartMath.auk(clipRect, Data.PaintBuffer, GlobalContext);
-            Data.GlobalData.ChartMath.qj(corners, 0, look, fillColors, true, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawRegionEdges(corners, 0, look, fillColors, true, Data, Data.PaintBuffer, GlobalContext);
             Data.GlobalData.ChartMath.auw(clipRect, Data.PaintBuffer, GlobalContext);
             return result;
         }

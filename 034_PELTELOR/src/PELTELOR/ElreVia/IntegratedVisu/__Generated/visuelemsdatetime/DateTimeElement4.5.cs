@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 Global.Visuelembase.Hj(box, slots, GlobalContext);
                 colors.SecondaryColor = Style.Element.Position.Y & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-                Data.GlobalData.ChartMath.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawRegionEdges(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
             }
             // The arrow spans 2 * size wide and size high. For example, a box height of 30 gives
             // size 5, so the arrow is 10 wide.
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             look.Version = 2;
             colors.SecondaryColor = Style.Element.Position.X & 0xffffffff;
 			colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-			Data.GlobalData.ChartMath.qx(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawPolygonEdges(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
             box = GetSlotBounds(false, index, GlobalContext);
             if (Calendar.RightArrowPressed && (index == Calendar.Focus || Calendar.Row != 0))
             {
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 Global.Visuelembase.Hj(box, slots, GlobalContext);
                 colors.SecondaryColor = Style.Element.Position.Y & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-				Data.GlobalData.ChartMath.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
+				Data.GlobalData.ChartMath.DrawRegionEdges(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 			}
 			// The right arrow reuses the same size and points array. It needs only new bounds and
 			// a new start.
@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             colors.SecondaryColor = Style.Element.Position.X & 0xffffffff;
 			colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
-			Data.GlobalData.ChartMath.qx(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawPolygonEdges(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
 			#endregion
 
 			return result;
@@ -956,7 +956,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // HeaderOffset.
             text.__MOVE(__ConversionFunctions.UINT_TO_STRING(timeValues.Year));
             Global.Visuelembase.Hj(box, slots, GlobalContext);
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
 			return result;
@@ -988,7 +988,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             part.__MOVE(__ConversionFunctions.INT_TO_STRING((Int16) (firstYear + 9)));
             Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
             Global.Visuelembase.Hj(box, slots, GlobalContext);
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
 			return result;

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			} else { 
 				look.ValueB = 5;
 			}
-			Data.GlobalData.ChartMath.qj(slots, layer, look, colors, pressed, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawRegionEdges(slots, layer, look, colors, pressed, Data, Data.PaintBuffer, GlobalContext);
 		}
 		/// <summary>
 		/// Binds the client data to this element and its footer, and resets the state once per
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akj)) { 
 					point = __global.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
-					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
+					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
 					// the popup.
 					if (__global.Visuelemsdatetime.zdv(point, Host.Footer.Position, GlobalContext)) { 
@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (__global.Visuelembase.ald(cause, __global.Visuelembase.Commands.bw, GlobalContext)) { 
 				counter = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 				if (counter != State.Value) { 
-					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) { 
+					if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) { 
 						hasClip = true;
 					}
 					__global.Visuelembase.Hj(Position, slots, GlobalContext);
@@ -465,14 +465,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// does not inherit it.
 						if (hasTransform) { 
 							if (Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext)) { 
-								savedTransform = Data.GlobalData.ChartMath.rw(GlobalContext);
+								savedTransform = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 							}
-							Data.GlobalData.ChartMath.ss(State.Element, GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(State.Element, GlobalContext);
 						}
 						Data.GlobalData.ChartMath.sx(footerRect, GlobalContext);
 						Data.GlobalData.Canvas.Invalidate(footerRect, GlobalContext);
 						if (hasTransform) { 
-							Data.GlobalData.ChartMath.ss(savedTransform, GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(savedTransform, GlobalContext);
 						}
 					}
 					State.Value = counter & 0xFFFFFFFF;

@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             arrow.Count = 3;
             arrow.Points = points;
-            Data.GlobalData.ChartMath.su(arrow, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolyline(arrow, GlobalContext);
             // When the dropdown is open, the inner area is filled first so the arrow is drawn on
             // top of it. The fill colour depends on pin.
             if (IsDropdownOpen(GlobalContext))
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 innerBounds.X = (short)(innerBounds.X + 1);
                 innerBounds.Y = (short)(innerBounds.Y + 1);
                 context.Visuelembase.Hj( innerBounds,  clipSlots, GlobalContext);
-                Data.GlobalData.ChartMath.qj( clipSlots, 0,  look,  colors,  filled, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawRegionEdges( clipSlots, 0,  look,  colors,  filled, Data, Data.PaintBuffer, GlobalContext);
             }
             // The arrow colour swaps to the colour used as the fill when pin is off, keeping it
             // distinct from the pinned fill.
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 colors.PrimaryColor = (long)(Style.mqf.mqb) & 0xFFFFFFFF;
             }
             look.Version = (short)2;
-            Data.GlobalData.ChartMath.qx( arrow, ((short)1),  look,  colors, ((bool)(true)), ((bool)(true)), Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges( arrow, ((short)1),  look,  colors, ((bool)(true)), ((bool)(true)), Data, Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Matches dayText against the seven weekday names, with Monday as 1 and Sunday as 7.

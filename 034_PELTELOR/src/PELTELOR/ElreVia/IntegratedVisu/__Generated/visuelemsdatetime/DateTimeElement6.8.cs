@@ -135,9 +135,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     colors.PrimaryColor = (long)(entryStyle.Offset & 0xFFFFFFFF);
                 }
                 // The background is drawn before the text so the text stays on top.
-                this.Data.GlobalData.ChartMath.qj(bounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                this.Data.GlobalData.ChartMath.DrawRegionEdges(bounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
 
-                this.Data.GlobalData.ChartMath.rz(bounds, entryStyle.Element, this.State.Format.value, false, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                this.Data.GlobalData.ChartMath.DrawCharText(bounds, entryStyle.Element, this.State.Format.value, false, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
             }
             else
             {
@@ -230,14 +230,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         colors.PrimaryColor = (long)(entryStyle.Offset & 0xFFFFFFFF);
                     }
-                    this.Data.GlobalData.ChartMath.qj(cellBounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                    this.Data.GlobalData.ChartMath.DrawRegionEdges(cellBounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     if (!globalContext.Visuelembase.Commands.IsRunning)
                     {
-                        this.Data.GlobalData.ChartMath.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                        this.Data.GlobalData.ChartMath.DrawCharText(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     }
                     else
                     {
-                        this.Data.GlobalData.ChartMath.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                        this.Data.GlobalData.ChartMath.DrawCharText(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     }
                     index++;
                 }
@@ -817,7 +817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The current transform is stored before drawing so later status handling can restore
             // it.
-            this.State.Element = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+            this.State.Element = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             this.OpenEditor(GlobalContext);
             this.RefreshEntries(GlobalContext);
             if (this.Style.mqf.baq)
@@ -873,9 +873,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     {
                                         if (this.Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext))
                                         {
-                                            previousTransform = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+                                            previousTransform = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                                         }
-                                        this.Data.GlobalData.ChartMath.ss(this.State.Element, GlobalContext);
+                                        this.Data.GlobalData.ChartMath.CloneSummary(this.State.Element, GlobalContext);
                                     }
                                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = rect;
                                     this.Data.GlobalData.ChartMath.sx(area, GlobalContext);
@@ -885,7 +885,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                                     if (hasTransform)
                                     {
-                                        this.Data.GlobalData.ChartMath.ss(previousTransform, GlobalContext);
+                                        this.Data.GlobalData.ChartMath.CloneSummary(previousTransform, GlobalContext);
                                     }
                                 }
                             }

@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The count must match the three points filled above.
 			subArr.fl = 3;
 			subArr.ahv = subPoints;
-			this.Data.GlobalData.ChartMath.su(subArr,GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolyline(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{
 				colors.SecondaryColor = (this.win.kzl.vxi & 4294967295);
@@ -155,14 +155,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				focusRect.X = (short)(focusRect.X + (short)1);
 				focusRect.Y = (short)(focusRect.Y + (short)1);
 				__globalContext.Visuelembase.Hj(focusRect,focusPolygon,GlobalContext);
-				this.Data.GlobalData.ChartMath.rv(focusPolygon,0,lineAttributes,colors,this.Data,this.Data.PaintBuffer,GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawElementFrame(focusPolygon,0,lineAttributes,colors,this.Data,this.Data.PaintBuffer,GlobalContext);
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi
 			// does not carry over to the arrow.
 			colors.SecondaryColor = (this.win.kzl.kzn & 4294967295);
 			colors.PrimaryColor = (this.win.kzl.kzn & 4294967295);
 			lineAttributes.Version = (short)2;
-			this.Data.GlobalData.ChartMath.qx(subArr,(short)1,lineAttributes,colors,true,true,this.Data,this.Data.PaintBuffer,GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolygonEdges(subArr,(short)1,lineAttributes,colors,true,true,this.Data,this.Data.PaintBuffer,GlobalContext);
 		}
 
 		

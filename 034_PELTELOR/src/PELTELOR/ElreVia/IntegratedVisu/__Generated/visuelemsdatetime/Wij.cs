@@ -19,7 +19,7 @@ if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.GetEventPoint(vk, GlobalContext);
-position=Data.GlobalData.ChartMath.sy(position, GlobalContext);
+position=Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
 Data.InputData.cuf=true;
@@ -140,7 +140,7 @@ if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Comm
 return result;}
 changeCounter=GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
-if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)){hasClip=true;}
+if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.Hj(Position, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.RegionToRect(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
@@ -154,13 +154,13 @@ calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRec
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
-if (hasCalendarClip){if (Data.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedClip=Data.GlobalData.ChartMath.rw(GlobalContext);}
-Data.GlobalData.ChartMath.ss(vym.nje, GlobalContext);}
+if (hasCalendarClip){if (Data.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedClip=Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);}
+Data.GlobalData.ChartMath.CloneSummary(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
 Data.GlobalData.ChartMath.sx(transformedCalendarRect, GlobalContext);
 Data.GlobalData.Canvas.Invalidate(calendarRect, GlobalContext);
 if (hasCalendarClip){
-Data.GlobalData.ChartMath.ss(savedClip, GlobalContext);}}
+Data.GlobalData.ChartMath.CloneSummary(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
 // from being invalidated twice.
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
@@ -189,8 +189,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calenda
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 frame.Items[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.TopLeft.__getDeepCopy(GlobalContext);
 frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.BottomRight.__getDeepCopy(GlobalContext);
-frame.Items[0]=Data.GlobalData.ChartMath.sy(frame.Items[0], GlobalContext);
-frame.Items[2]=Data.GlobalData.ChartMath.sy(frame.Items[2], GlobalContext);
+frame.Items[0]=Data.GlobalData.ChartMath.ResolveVisuHandle(frame.Items[0], GlobalContext);
+frame.Items[2]=Data.GlobalData.ChartMath.ResolveVisuHandle(frame.Items[2], GlobalContext);
 topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
 frame.Items[1].X=frame.Items[2].X;
 frame.Items[1].Y=frame.Items[0].Y;
@@ -216,7 +216,7 @@ if (!(topLeft.X==calendarRect.TopLeft.X)
 vym.wkx=(short)0;}
 }
 if (__globalContext__.Visuelembase.iwz(Data, frame, GlobalContext)
-   ){Data.GlobalData.ChartMath.qj(frameCopy, 0, ade, @add, true, Data, Data.PaintBuffer, GlobalContext);}
+   ){Data.GlobalData.ChartMath.DrawRegionEdges(frameCopy, 0, ade, @add, true, Data, Data.PaintBuffer, GlobalContext);}
 return result;} 
 /// <summary>
 /// Steps the selected field up by one. Day and month wrap within their range, and hour, minute and
@@ -376,7 +376,7 @@ short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
 position=__globalContext__.Visuelembase.GetEventPoint(vk, GlobalContext);
-position=Data.GlobalData.ChartMath.sy(position, GlobalContext);
+position=Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, Position, GlobalContext)){
 if (win.kzl.baq){
 // With the calendar button present, the last slot belongs to the button and is left out of the
@@ -466,7 +466,7 @@ if (wli) {
 if (__globalContext__.Visuelembase.iwz(Data, wlj, GlobalContext)){
 calendarRect=__globalContext__.Visuelembase.RegionToRect(wkz.wlf.amh, GlobalContext);
 Data.GlobalData.ChartMath.auk(calendarRect, Data.PaintBuffer, GlobalContext);
-Data.GlobalData.ChartMath.qj(wlj, 0, wll, wlk, true, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.DrawRegionEdges(wlj, 0, wll, wlk, true, Data, Data.PaintBuffer, GlobalContext);
 Data.GlobalData.ChartMath.auw(calendarRect, Data.PaintBuffer, GlobalContext);
 }}
 }

@@ -600,14 +600,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						{
 							if (Data.GlobalData.ChartMath.qe.ecc(GlobalContext))
 							{
-								savedStyle = Data.GlobalData.ChartMath.rw(GlobalContext);
+								savedStyle = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 							}
-							Data.GlobalData.ChartMath.ss(wlq.ntm, GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							Data.GlobalData.ChartMath.ss(savedStyle, GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}

@@ -42,10 +42,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (ctx.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.FormatResult, offsets, GlobalContext)) {
                     this.FormatResult = -1;
                     this.IsEnabled4 = false;
-                    origin = this.Data.GlobalData.ChartMath.CloneVisual(origin, GlobalContext);
+                    origin = this.Data.GlobalData.ChartMath.ResolveVisuHandle(origin, GlobalContext);
                     corner.X = offsets.X;
                     corner.Y = offsets.Y;
-                    corner = this.Data.GlobalData.ChartMath.CloneVisual(corner, GlobalContext);
+                    corner = this.Data.GlobalData.ChartMath.ResolveVisuHandle(corner, GlobalContext);
                     // Depth becomes the transformed width of the offsets. RefreshText then uses it
                     // as the unit cell width when Ct.zl is set. It is cut to short, so a width
                     // above 32767 wraps.
@@ -694,13 +694,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         hasTransform = this.State.Element.HasTransform(GlobalContext);
                         if (hasTransform) {
                             if (this.Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext)) {
-                                savedTransform = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+                                savedTransform = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                             }
-                            this.Data.GlobalData.ChartMath.ss(this.State.Element, GlobalContext);
+                            this.Data.GlobalData.ChartMath.CloneSummary(this.State.Element, GlobalContext);
                         }
                         this.ResetCursor(GlobalContext);
                         if (hasTransform) {
-                            this.Data.GlobalData.ChartMath.ss(savedTransform, GlobalContext);
+                            this.Data.GlobalData.ChartMath.CloneSummary(savedTransform, GlobalContext);
                         }
                         this.Host.Footer.yyu(GlobalContext);
                     }

@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool __functionValue;
             __functionValue = false;
-            visuelembase.Bg renderer = default(visuelembase.Bg);
+            visuelembase.VisualElement renderer = default(visuelembase.VisualElement);
             visuelembase.ChildSlots bounds = new visuelembase.ChildSlots(GlobalContext);
             visuelembase.RenderTarget client = default(visuelembase.RenderTarget);
             visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);

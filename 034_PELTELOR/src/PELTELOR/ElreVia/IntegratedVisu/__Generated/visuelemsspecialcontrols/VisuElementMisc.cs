@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.ComputeBounds(this.Position, slots, GlobalContext);
             // The bounds are mapped through the same transform re that GetUpdateRects uses, so hit
             // testing matches the drawn area.
-            transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
+            transformed = this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext);
             fcall_retVal = __globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
             return fcall_retVal;
         }
@@ -333,14 +333,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // is queued.
             if ((counter != element.Flags))
             {
-                if ((this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)))
+                if ((this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)))
                 {
                     hasClip = true;
                 }
                 this.ComputeBounds(this.Position, slots, GlobalContext);
                 updateRect =
                     __globalContext.Visuelembase.RegionToRect(
-                        this.Data.GlobalData.ChartMath.re(slots, GlobalContext),
+                        this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext),
                         GlobalContext);
                 // Bu is given the frame version before the rectangle is queued, and clipping
                 // happens only after this call.

@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if((flp=flo as IElementLayoutHandler)!=null){
 							
-							flq=ami.GlobalData.ChartMath.re(gbo,GlobalContext);
+							flq=ami.GlobalData.ChartMath.GetRegionOffset(gbo,GlobalContext);
 							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 							fls.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							fls.BottomRight.X=((short)(fls.BottomRight.X+1));
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((fma==0)&&!(fml)){
 								fmc.TopLeft.Y=((short)(fmc.TopLeft.Y+1));
 							}
-							fmc=ami.GlobalData.ChartMath.sw(fmc,GlobalContext);
+							fmc=ami.GlobalData.ChartMath.CloneBounds(fmc,GlobalContext);
 							if(fmg<0){
 								fme=(VisuRectangle)fmc.__getDeepCopy(GlobalContext);
 								fmg=((short)(fma));
@@ -1222,7 +1222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(!h.Visuelembase.ald(acb,h.Visuelembase.Commands.bw,GlobalContext)){
 					return Result;
 				}
-				if(ami.GlobalData.ChartMath.rt(fvp,GlobalContext)){
+				if(ami.GlobalData.ChartMath.DrawElementHandle(fvp,GlobalContext)){
 					fvq=((bool)(true));
 				}
 				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Commands.IsRunning){
@@ -1444,14 +1444,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akl){
 				gbu.X=gdk.gdv;
 				gbu.Y=gdk.gdw;
-				gke.__MOVE(ami.GlobalData.ChartMath.sy(gbu,GlobalContext),GlobalContext);
+				gke.__MOVE(ami.GlobalData.ChartMath.ResolveVisuHandle(gbu,GlobalContext),GlobalContext);
 				vk.Source=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
 			}
 			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
 				gdk.gdx=gbu.X;
 				gdk.gdy=gbu.Y;
 			}
-			fzc=(ChildSlots)ami.GlobalData.ChartMath.re(amh,GlobalContext);
+			fzc=(ChildSlots)ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext);
 			fzd=gbc;
 			fze=gbd;
 			if(ami.InputData.Palette.blx(fzd,GlobalContext) || ami.InputData.Palette.blx(fze,GlobalContext)){
@@ -1724,9 +1724,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Lp 			fli=new Lp(GlobalContext);
 			flc.X=gdk.gdx;
 			flc.Y=gdk.gdy;
-			fli=ami.GlobalData.ChartMath.rw(GlobalContext);
-			ami.GlobalData.ChartMath.ss(gdd,GlobalContext);
-			fld=ami.GlobalData.ChartMath.sy(flc,GlobalContext);
+			fli=ami.GlobalData.ChartMath.GetDrawContext(GlobalContext);
+			ami.GlobalData.ChartMath.CloneSummary(gdd,GlobalContext);
+			fld=ami.GlobalData.ChartMath.ResolveVisuHandle(flc,GlobalContext);
 			ShortWrapper flj=new ShortWrapper((short)0);
 			ShortWrapper flk=new ShortWrapper((short)0);
 			__Predefined.__GenericWrapper fll=new __Predefined.__GenericWrapper();
@@ -1735,7 +1735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flf=flk.value;
 			flg=((IVisualElementIEC)(fll.value));
 			flh=flm;
-			ami.GlobalData.ChartMath.ss(fli,GlobalContext);
+			ami.GlobalData.ChartMath.CloneSummary(fli,GlobalContext);
 			if(flh){
 				Result=gja(fle,flf,GlobalContext);
 				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
@@ -1792,16 +1792,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if(gdg){
 							
-							flu=(ChildSlots)ami.GlobalData.ChartMath.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.GlobalData.ChartMath.GetRegionOffset(gbo,GlobalContext);
 							flv.SecondaryColor=h.Visuelembase.Constants2.ColorArgbSilver&4294967295;
 							flv.PrimaryColor=h.Visuelembase.Constants2.ColorWhite&4294967295;
-							ami.GlobalData.ChartMath.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.DrawRegionEdges(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}
 						gmo(((bool)(false)),GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 							
-							flu=(ChildSlots)ami.GlobalData.ChartMath.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.GlobalData.ChartMath.GetRegionOffset(gbo,GlobalContext);
 							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 							flq.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							flq.BottomRight.X=((short)(flq.BottomRight.X+1));
@@ -1850,7 +1850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.Caption,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.DrawCharText(amh,gnh(GlobalContext).Font,dtw.Caption,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -1908,11 +1908,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gdk.gde!=gde || gdk.gdf!=gdf){
 				flq=gju(((short)((gdk.gde+gdk.ged))),gdk.gdf,GlobalContext);
 				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
+				flq=ami.GlobalData.ChartMath.CloneBounds(flq,GlobalContext);
 				glq(flq,((short)((gdk.gde+gbe))),gdk.gdf,GlobalContext);
 				flq=gju(((short)((gde+gbe))),gdf,GlobalContext);
 				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
+				flq=ami.GlobalData.ChartMath.CloneBounds(flq,GlobalContext);
 				glq(flq,((short)((gde+gbe))),gdf,GlobalContext);
 			}
 		}
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				
 				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
-			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.CloneBounds(flw,GlobalContext);
 			glq(flw,gbs,gbt,GlobalContext);
 		}
 		public virtual bool gky(bool gfb,IGlobalContext GlobalContext){
@@ -2009,7 +2009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			sz=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz).__getDeepCopy(GlobalContext);
 			bool 			Result=((bool)(false));
 			ChildSlots 			fmi=new ChildSlots(GlobalContext);
-			fmi=ami.GlobalData.ChartMath.re(amh,GlobalContext);
+			fmi=ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext);
 			Result=h.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
@@ -2063,7 +2063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				get=((bool)(false));
 				fml=h.Visuelembase.GetEventPoint(vk,GlobalContext);
 				if(!((gbc.dvv.ue))){
-					fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
+					fmn=ami.GlobalData.ChartMath.GetRegionOffset(gbc.amh,GlobalContext);
 					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbc.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
@@ -2072,7 +2072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 				if(!((gbd.dvv.ue))){
-					fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
+					fmn=ami.GlobalData.ChartMath.GetRegionOffset(gbd.amh,GlobalContext);
 					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbd.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
@@ -2081,20 +2081,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 				if(gbh&&gbi ){
-					fmn=ami.GlobalData.ChartMath.re(ehc,GlobalContext);
+					fmn=ami.GlobalData.ChartMath.GetRegionOffset(ehc,GlobalContext);
 					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						return Result;
 					}
 				}
-				fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
-				gdd=ami.GlobalData.ChartMath.rw(GlobalContext);
+				fmm=ami.GlobalData.ChartMath.ResolveVisuHandle(fml,GlobalContext);
+				gdd=ami.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 				if(!(gpq)){
 					
 					giz(vk,fml,fmm,GlobalContext);
 				}
-				fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
+				fmn=ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext);
 				if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
-					fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
+					fmm=ami.GlobalData.ChartMath.ResolveVisuHandle(fml,GlobalContext);
 					get=((bool)(true));
 					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
 						
@@ -2150,13 +2150,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.Source)==h.Cmpvisuhandler.EventKind.akh){
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
-									fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
+									fmn=ami.GlobalData.ChartMath.GetRegionOffset(gbc.amh,GlobalContext);
 									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
 								if(!(fmo)&&!((gbd.dvv.ue))){
-									fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
+									fmn=ami.GlobalData.ChartMath.GetRegionOffset(gbd.amh,GlobalContext);
 									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
@@ -2214,7 +2214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
-							fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
+							fmn=ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext);
 							if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 								
 								gmb(((bool)(false)),h.Visuelemswincontrols.Abv.gcq,GlobalContext);
@@ -2818,23 +2818,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			
 			bool 			Result=((bool)(false));
-			Bg 			ftc=((Bg)null);
+			VisualElement 			ftc=((VisualElement)null);
 			bnn 			fte=new bnn(GlobalContext);
-			ftc=((Bg)ami.GlobalData.ChartMath);
+			ftc=((VisualElement)ami.GlobalData.ChartMath);
 			if(dri){
 				
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y,exv,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,exv,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1)))),geo,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,geo,GlobalContext);
+				fte.eeq(((VisualElement)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y,exv,GlobalContext);
+				fte.eer(((VisualElement)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,exv,GlobalContext);
+				fte.eeq(((VisualElement)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1)))),geo,GlobalContext);
+				fte.eer(((VisualElement)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,geo,GlobalContext);
 			}
 			else{
-				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,gep,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,gep,GlobalContext);
+				ftc.DrawRegionEdges(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
+				fte.eer(((VisualElement)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,gep,GlobalContext);
+				fte.eeq(((VisualElement)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,gep,GlobalContext);
 			}
-			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)),geq,GlobalContext);
-			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)),geq,GlobalContext);
+			fte.eer(((VisualElement)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)),geq,GlobalContext);
+			fte.eeq(((VisualElement)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)),geq,GlobalContext);
 			return Result;
 		}
 		public virtual bool gmp(long nb,IGlobalContext GlobalContext){
@@ -2850,7 +2850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbh&&gbi ){
 				fte.SecondaryColor=gen&4294967295;
 				fte.PrimaryColor=gen&4294967295;
-				ami.GlobalData.ChartMath.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
+				ami.GlobalData.ChartMath.DrawRegionEdges(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
 			}
 			// Saves the drawing flag from bil, turns it off while the scrollbars and separators
 			// are drawn, and turns it back on only if it was set before.
@@ -3010,7 +3010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				
 				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
-			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.CloneBounds(flw,GlobalContext);
 			gmh(flw,gbt,GlobalContext);
 		}
 		public virtual bool gmy(short uc,IGlobalContext GlobalContext){
@@ -3110,7 +3110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fvl=ami.Info.Items[acb];
 			if((fvk)!=fvl.agu){
 				
-				fvm=h.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
+				fvm=h.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext),GlobalContext);
 				h.Visuelembase.InflateRect(fvm,dtg.Version,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
@@ -3436,14 +3436,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.CloneBounds(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.CloneBounds(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));
-			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.CloneBounds(flw,GlobalContext);
 			glg(flw,h.Visuelemswincontrols.Abv.gct,GlobalContext);
 			if(gfy(GlobalContext)){
 				flw=goc(GlobalContext);
@@ -3461,7 +3461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					flw.TopLeft.Y=flw.BottomRight.Y;
 					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X;
 					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y;
-					flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
+					flw=ami.GlobalData.ChartMath.CloneBounds(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}
 			}

@@ -678,19 +678,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
               shadowBounds.X = ((short)((shadowBounds.X + 1)));
               shadowBounds.Y = ((short)((shadowBounds.Y + 1)));
               l.Visuelembase.Hj(shadowBounds, region, GlobalContext);
-              Data.GlobalData.ChartMath.qj(region, 1, look, shadowColors, true, Data, renderTarget, GlobalContext);
+              Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, shadowColors, true, Data, renderTarget, GlobalContext);
               // Set after the shadow and reset below before the fills, so the frame and highlight
               // are drawn with ValueA = 1 and the fills with 0.
               look.ValueA = 1;
             }
             l.Visuelembase.Hj(frameBounds, region, GlobalContext);
-            Data.GlobalData.ChartMath.qj(region, 1, look, borderColors, true, Data, renderTarget, GlobalContext);
+            Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, borderColors, true, Data, renderTarget, GlobalContext);
             if ((styleKind == 10)) {
               // Style 10 shrinks the region by 2 pixels on each side for the highlight band. This
               // is why its contents start at offset 4 instead of 3.
               l.Visuelembase.Bi(region, 2, 2, 2, 
                       2, GlobalContext);
-              Data.GlobalData.ChartMath.qj(region, 1, look, highlightColors, true, Data, renderTarget, GlobalContext);
+              Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, highlightColors, true, Data, renderTarget, GlobalContext);
             }
             look.ValueA = 0;
             // Segment mode. Each segment is segmentCount wide and is followed by a 2-pixel gap.
@@ -738,7 +738,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                               true, true, 0, 0, 0, Data, renderTarget, GlobalContext);
                     }
                     else {
-                      Data.GlobalData.ChartMath.qj(region, 1, look, fillColors, true, Data, renderTarget, GlobalContext);
+                      Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, fillColors, true, Data, renderTarget, GlobalContext);
                     }
                   }
                   segmentBounds.X = ((short)(((segmentBounds.X + segmentBounds.Extra1) 
@@ -786,7 +786,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                       }
                     }
                     else {
-                      Data.GlobalData.ChartMath.qj(region, 1, look, fillColors, true, Data, renderTarget, GlobalContext);
+                      Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, fillColors, true, Data, renderTarget, GlobalContext);
                     }
                   }
                 }
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
               textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               l.Visuelembase.Hj(textBounds, region, GlobalContext);
-              Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Commands.IsPaused, 
+              Data.GlobalData.ChartMath.DrawCharText(region, textStyle.Font, textData.np, l.Visuelembase.Commands.IsPaused, 
                       (textStyle.Style | textStyle.Size), true, Data, renderTarget, GlobalContext);
             }
           }
@@ -845,10 +845,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
       slot = Data.Info.Items[acb];
       if ((counter != slot.agu)) {
-        if ((Data.GlobalData.ChartMath.rt(clipRect, GlobalContext) == true)) {
+        if ((Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext) == true)) {
           hasClip = true;
         }
-        updateRect = l.Visuelembase.Cg(Data.GlobalData.ChartMath.re(clipRegion, GlobalContext), GlobalContext);
+        updateRect = l.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(clipRegion, GlobalContext), GlobalContext);
         l.Visuelembase.Bu(updateRect, lineStyle.Version, GlobalContext);
         if ((hasClip == true)) {
           updateRect = l.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
@@ -958,7 +958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool canPaint = false;
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.Hj(bounds, region, GlobalContext);
-      canPaint = Data.GlobalData.ChartMath.rb(region, Data, GlobalContext);
+      canPaint = Data.GlobalData.ChartMath.DrawRegion(region, Data, GlobalContext);
       return canPaint;
     }
     
@@ -1117,7 +1117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots hitRegion = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.Hj(bounds, region, GlobalContext);
-      hitRegion = Data.GlobalData.ChartMath.re(region, GlobalContext);
+      hitRegion = Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext);
       _3s_internal_hi = l.Visuelembase.Cl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
       return _3s_internal_hi;
     }

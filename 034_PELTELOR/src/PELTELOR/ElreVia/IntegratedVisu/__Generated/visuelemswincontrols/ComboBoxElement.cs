@@ -1360,12 +1360,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// closed, only the box rectangle does.
 			if(this.State.isInitialized)
 			{
-				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(this.Bounds,GlobalContext));
+				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds,GlobalContext));
 			}
 			else
 			{
 				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
-				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(itemBounds,GlobalContext));
+				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.GetRegionOffset(itemBounds,GlobalContext));
 			}
             result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
             return result;
@@ -1515,7 +1515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			rect=(visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext));
 			// The available height is read on every paint, because the open direction depends on
 			// it.
-			this.State.zoomElement=this.Data.GlobalData.ChartMath.rw(GlobalContext);
+			this.State.zoomElement=this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			// The direction check (pfi) runs once. ClipDropDownItems decides whether the list of
 			// height Extra2 fits. When it does not, the list is placed above the box, with Core's
 			// top at 0 and DropDownRect following it.
@@ -2667,7 +2667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused)
 			{
 				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
-				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
+				point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
 				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 				{
@@ -2726,7 +2726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
-					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
+					point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
 					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext))
 					{
 						if(!(this.InputBinding == global.Visuelembase.Constants2.NullObject))

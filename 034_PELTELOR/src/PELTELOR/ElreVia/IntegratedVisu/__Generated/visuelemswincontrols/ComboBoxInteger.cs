@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// already differs.
 			if(!(checksum == element.agu)|this.HasPendingRedraw(GlobalContext))
 			{
-				if(Data.GlobalData.ChartMath.rt(clipRect,GlobalContext))
+				if(Data.GlobalData.ChartMath.DrawElementHandle(clipRect,GlobalContext))
 				{
 					isClipped=true;
 				}
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			points[2].Y=points[0].Y;
 			polygon.Count=3;
 			polygon.Points=points;
-			Data.GlobalData.ChartMath.HandleEvent(polygon,GlobalContext);
+			Data.GlobalData.ChartMath.DrawPolyline(polygon,GlobalContext);
 			// Both colours start from OffsetX; modes 9 and 8 may replace them below, every other
 			// mode keeps them.
 			colors.SecondaryColor=(this.OffsetX & 0xFFFFFFFFL);
@@ -390,11 +390,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Mode 8 draws the triangle with look version 2 and the second argument 1; all
 				// other modes pass 0 and the default look.
 				look.Version=2;
-				Data.GlobalData.ChartMath.qx(polygon,1,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(polygon,1,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
 			}
 			else
 			{
-				Data.GlobalData.ChartMath.qx(polygon,0,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(polygon,0,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
 			}
 			return result;
 		}
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// The fill is painted only when kiu accepts the outer slots for Data.
 						if(globals.Visuelembase.kiu(Data,slots,GlobalContext))
 						{
-							Data.GlobalData.ChartMath.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.DrawRegionEdges(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 						}
 					}
 				}
@@ -551,8 +551,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			hasTransform=zoom.HasTransform(GlobalContext);
 			if(hasTransform)
 			{
-				savedZoom=Data.GlobalData.ChartMath.rw(GlobalContext);
-				Data.GlobalData.ChartMath.ss(zoom,GlobalContext);
+				savedZoom=Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
+				Data.GlobalData.ChartMath.CloneSummary(zoom,GlobalContext);
 			}
 			extent=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)clientData.PrimaryStore.BottomRight.__getDeepCopy(GlobalContext);
 			// Both heights are converted to device units before they are compared with the client
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// The zoom saved above is restored before returning, so the transform stays in
 				// effect only during the measurement.
-				Data.GlobalData.ChartMath.ss(savedZoom,GlobalContext);
+				Data.GlobalData.ChartMath.CloneSummary(savedZoom,GlobalContext);
 			}
 			return result;
 		}
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			colors.SecondaryColor=(this.AnchorX & 0xFFFFFFFFL);
 			colors.PrimaryColor=(this.AnchorX & 0xFFFFFFFFL);
-			Data.GlobalData.ChartMath.qj(slots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.DrawRegionEdges(slots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 			// The background is always painted; with hidden content the inner item rectangle is
 			// not painted.
 			if(this.IsContentHidden)
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				colors.SecondaryColor=(this.AnchorX & 0xFFFFFFFFL);
 				colors.PrimaryColor=(this.AnchorX & 0xFFFFFFFFL);
 			}
-			Data.GlobalData.ChartMath.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.DrawRegionEdges(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 			return result;
 		}
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase GetFirstChildElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// area by 2,1,1,2.
 			if(DisplayMode==9|DisplayMode==10)
 			{
-				Data.GlobalData.ChartMath.rv(innerSlots,1,look,colors,Data,Data.PaintBuffer,GlobalContext);
+				Data.GlobalData.ChartMath.DrawElementFrame(innerSlots,1,look,colors,Data,Data.PaintBuffer,GlobalContext);
 				globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
 				if(DisplayMode==10)
 				{

@@ -1656,9 +1656,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ResetItemIndex(slots, itemRect, GlobalContext);
 			if (UsesSavedClip)
 			{
-				savedZoom = Data.GlobalData.ChartMath.ss(SavedClipRegion, GlobalContext);
+				savedZoom = Data.GlobalData.ChartMath.CloneSummary(SavedClipRegion, GlobalContext);
 				globals.Visuelembase.Dak(Data, target, itemRect, primaryId, secondaryId, level, this, GlobalContext);
-				Data.GlobalData.ChartMath.ss(savedZoom, GlobalContext);
+				Data.GlobalData.ChartMath.CloneSummary(savedZoom, GlobalContext);
 			}
 			else
 			{
@@ -1965,7 +1965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			Data.InputData.Animation.IsDirty = true;
 			CaptionBox.ShowDialog(rect, Data, this, ItemData.zoomElement, DropDownArrow, overlayActive, null, withModifier, true, GlobalContext);
-			SavedClipRegion = Data.GlobalData.ChartMath.rw(GlobalContext);
+			SavedClipRegion = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			UsesSavedClip = true;
 			SyncItemsFromBuffer(GlobalContext);
 			if (!((Object)Data == globals.Visuelembase.Constants2.NullObject))
@@ -2078,7 +2078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			target = Data.PaintBuffer;
 			area = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 
-			zoom = Data.GlobalData.ChartMath.rw(GlobalContext);
+			zoom = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			size.X = (short)ItemRect.Extra1;
 			
 			size.Y = (short)ItemRect.Extra2;
@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						
 							globals.Visuelembase.jle(area, TextBox, (short)indentX, (short)indentY, (short) 0, null, GlobalContext);
 					}
-					Data.GlobalData.ChartMath.rz(area, ArrowBox.Font, text, globals.Visuelembase.Commands.IsPaused, TextBox.Style | TextBox.Size, true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawCharText(area, ArrowBox.Font, text, globals.Visuelembase.Commands.IsPaused, TextBox.Style | TextBox.Size, true, Data, target, GlobalContext);
 					if (showPrefix && HasPrefixText && __IecString.__LEN(Caption) > ((short) (0)))
 					{
 							globals.Visuelembase.Hj(prefixRect, area, GlobalContext);
@@ -2431,7 +2431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							look.ValueB = ((long) (5));
 							if (!(DisplayMode == 8))
 							{
-									Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
+									Data.GlobalData.ChartMath.DrawRegionEdges(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 							}
 							look.ValueB = ((long) (0));
 							prefixRect.Y = (short)((short) (1));
@@ -2500,14 +2500,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											fill.PrimaryColor = ((long) (0xFF908B87));
 											line.Count = (short)((short) (2));
 											line.Points = (cmpvisuhandler.VisuPoint[])(linePoints);
-											Data.GlobalData.ChartMath.HandleEvent(line, GlobalContext);
-											Data.GlobalData.ChartMath.qx(line, (short)((short) (0)), look, fill, true, true, Data, target, GlobalContext);
+											Data.GlobalData.ChartMath.DrawPolyline(line, GlobalContext);
+											Data.GlobalData.ChartMath.DrawPolygonEdges(line, (short)((short) (0)), look, fill, true, true, Data, target, GlobalContext);
 											linePoints[(int)((short) (0))].X = (short)((short)(frame.X + ((short) (8))));
 											linePoints[(int)((short) (0))].Y = (short)((short)(frame.Y + frame.Extra2));
 											linePoints[(int)((short) (1))].X = (short)((short)(frame.X + frame.Extra1 - ((short) (1))));
 											linePoints[(int)((short) (1))].Y = (short)((short)(frame.Y + frame.Extra2));
-											Data.GlobalData.ChartMath.HandleEvent(line, GlobalContext);
-											Data.GlobalData.ChartMath.qx(line, (short)((short) (0)), look, fill, true, true, Data, target, GlobalContext);
+											Data.GlobalData.ChartMath.DrawPolyline(line, GlobalContext);
+											Data.GlobalData.ChartMath.DrawPolygonEdges(line, (short)((short) (0)), look, fill, true, true, Data, target, GlobalContext);
 									}
 									look.ValueA = ((long) (0));
 							}
@@ -2539,7 +2539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									highlightArea = (ChildSlots)(area.__getDeepCopy(GlobalContext));
 									globals.Visuelembase.InflateRegion(area, PendingRectParams.Version, GlobalContext);
 									globals.Visuelembase.DeflateRegion(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
-									Data.GlobalData.ChartMath.qj(highlightArea, (short)((short) (0)), PendingRectParams, PendingItemOffset, true, Data, Data.PaintBuffer, GlobalContext);
+									Data.GlobalData.ChartMath.DrawRegionEdges(highlightArea, (short)((short) (0)), PendingRectParams, PendingItemOffset, true, Data, Data.PaintBuffer, GlobalContext);
 									ComboState.pfw = false;
 							}
 					}
@@ -2724,7 +2724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					zoom.SetWithDivisors(((float) (0)), ((float) (0)), (float)(ItemData.zoomElement.ScaleX), (float)(ItemData.zoomElement.ScaleY), (float)(ItemData.zoomElement.GainX), (float)(ItemData.zoomElement.GainY), GlobalContext);
 					
-					ClipRegion = Data.GlobalData.ChartMath.ss(zoom, GlobalContext);
+					ClipRegion = Data.GlobalData.ChartMath.CloneSummary(zoom, GlobalContext);
 					
 					target.byi(ItemData.status.flags, (short)((short) (0)), ItemData.status.selectedIndex, true, false, ItemData.status.position.X, ItemData.status.position.Y, GlobalContext);
 					target.byg(ItemData.status.selectedIndex, GlobalContext);
@@ -2774,7 +2774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					NeedsRedraw = false;
 					ItemData.currentTimestamp = (long)(checksum & 0xFFFFFFFF);
-					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
+					if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext))
 					{
 							hasClip = true;
 					}
@@ -2995,7 +2995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					point = globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					
-					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
+					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					
 					if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akn && visuEvent.Sequence == 0)
 					{
@@ -3146,10 +3146,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					
 					if ((renderHandler = batch as IRenderHandler) != null)
 					{
-							savedZoom = Data.GlobalData.ChartMath.ss(ItemData.zoomElement, GlobalContext);
+							savedZoom = Data.GlobalData.ChartMath.CloneSummary(ItemData.zoomElement, GlobalContext);
 							
-							bounds = Data.GlobalData.ChartMath.sw(GetItemBounds(GlobalContext), GlobalContext);
-							Data.GlobalData.ChartMath.ss(savedZoom, GlobalContext);
+							bounds = Data.GlobalData.ChartMath.CloneBounds(GetItemBounds(GlobalContext), GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(savedZoom, GlobalContext);
 							
 							if (!(DisplayMode == 8))
 							{
@@ -3484,7 +3484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							fill.PrimaryColor = (long)(fill.SecondaryColor & 0xFFFFFFFF);
 					}
 					globals.Visuelembase.Hj(rowRect, area, GlobalContext);
-					Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawRegionEdges(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 					if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
 					{
 							isSelected = false;
@@ -3521,7 +3521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											
 											highlightText = true;
 											globals.Visuelembase.Hj(highlightRect, area, GlobalContext);
-											Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
+											Data.GlobalData.ChartMath.DrawRegionEdges(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 									}
 									else
 									{
@@ -3542,7 +3542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											
 											globals.Visuelembase.Hj(highlightRect, area, GlobalContext);
 											
-											Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
+											Data.GlobalData.ChartMath.DrawRegionEdges(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 									}
 							}
 					}
@@ -3901,10 +3901,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (UsesSavedClip)
 							{
 									ZoomableElement savedZoom = new ZoomableElement(GlobalContext);
-									savedZoom = Data.GlobalData.ChartMath.ss(SavedClipRegion, GlobalContext);
+									savedZoom = Data.GlobalData.ChartMath.CloneSummary(SavedClipRegion, GlobalContext);
 									
 									globals.Visuelembase.Dak(Data, target, rect, primaryId, secondaryId, level, this, GlobalContext);
-									Data.GlobalData.ChartMath.ss(savedZoom, GlobalContext);
+									Data.GlobalData.ChartMath.CloneSummary(savedZoom, GlobalContext);
 							}
 							else
 							{
@@ -3961,7 +3961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			if (!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && ItemData.status.isPressed)
 			{
-					Data.GlobalData.ChartMath.ss(ClipRegion, GlobalContext);
+					Data.GlobalData.ChartMath.CloneSummary(ClipRegion, GlobalContext);
 					target.byh(ItemData.status.selectedIndex, GlobalContext);
 					if (ItemData.status.isActive)
 					{
@@ -4139,7 +4139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			point = globals.Visuelembase.GetEventPoint((VisuEvent)visuEvent, GlobalContext);
 					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akg))
 					{
-							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
+							point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 							
 							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
 							globals.Visuelembase.Hj(DropDownRect, dropDownArea, GlobalContext);
@@ -4180,7 +4180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							
 							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
 							
-							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
+							point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 							if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 							{
 									// When nothing else handled the event, a click on the box is
@@ -4243,7 +4243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			VisuRectangle result = new VisuRectangle(GlobalContext);
-			result = Data.GlobalData.ChartMath.sw(GetItemBounds(GlobalContext), GlobalContext);
+			result = Data.GlobalData.ChartMath.CloneBounds(GetItemBounds(GlobalContext), GlobalContext);
 			if (!(DisplayMode == 8))
 			{
 					globals.Visuelembase.DeflateRect(result, (short)((short) (1)), (short)((short) (1)), (short)((short) (0)), (short)((short) (1)), GlobalContext);

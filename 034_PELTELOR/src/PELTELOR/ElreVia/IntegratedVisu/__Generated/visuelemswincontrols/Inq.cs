@@ -1190,23 +1190,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    jqg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(jqg.__getDeepCopy(GlobalContext)));
    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jps_UnosizedVerticalScrollBarWidth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ___jps_UnosizedVerticalScrollBarWidth = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iyh(true, GlobalContext)));
-   fzt.ira[0].size.vf = (Data.GlobalData.ChartMath.auv(jqg.X, GlobalContext));
-   fzt.ira[0].size.vg = (Data.GlobalData.ChartMath.auu(jqg.Y, GlobalContext));
+   fzt.ira[0].size.vf = (Data.GlobalData.ChartMath.ForwardIndex(jqg.X, GlobalContext));
+   fzt.ira[0].size.vg = (Data.GlobalData.ChartMath.ForwardCount(jqg.Y, GlobalContext));
    // Region 0 is the main content area. Its offset is the scroll margin minus the reduction,
    // converted through the unit conversions auv and auu.
-   fzt.ira[0].bjq.vf = (Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
-   fzt.ira[0].bjq.vg = (Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
+   fzt.ira[0].bjq.vf = (Data.GlobalData.ChartMath.ForwardIndex(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
+   fzt.ira[0].bjq.vg = (Data.GlobalData.ChartMath.ForwardCount(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
    fzt.ira[0].bym = false;
    fzt.ira[0].byn = false;
    if ((iza(GlobalContext) == true))
    {
-    fzt.ira[1].size.vf = (Data.GlobalData.ChartMath.auv(jqg.X, GlobalContext));
+    fzt.ira[1].size.vf = (Data.GlobalData.ChartMath.ForwardIndex(jqg.X, GlobalContext));
     // Region 1 is only present when iza is true. Its height is the scaled row height minus the
     // scroll bar thickness, plus 2. For example, a scaled row height of 20 and a scroll bar
     // thickness of 16 give a height of 6.
-    fzt.ira[1].size.vg = ((short)((Data.GlobalData.ChartMath.auu(ColumnCount2, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
+    fzt.ira[1].size.vg = ((short)((Data.GlobalData.ChartMath.ForwardCount(ColumnCount2, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
-    fzt.ira[1].bjq.vf = (Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
+    fzt.ira[1].bjq.vf = (Data.GlobalData.ChartMath.ForwardIndex(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
     fzt.ira[1].bjq.vg = 0;
     fzt.ira[1].bym = false;
     fzt.ira[1].byn = true;
@@ -1215,11 +1215,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    {
     // Region 2 is only present when jal is true. Its width is the scaled jaa width minus the
     // scroll bar thickness, plus 2.
-    fzt.ira[2].size.vf = ((short)((Data.GlobalData.ChartMath.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
+    fzt.ira[2].size.vf = ((short)((Data.GlobalData.ChartMath.ForwardIndex(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[2].size.vg = (Data.GlobalData.ChartMath.auu(jqg.Y, GlobalContext));
+    fzt.ira[2].size.vg = (Data.GlobalData.ChartMath.ForwardCount(jqg.Y, GlobalContext));
     fzt.ira[2].bjq.vf = 0;
-    fzt.ira[2].bjq.vg = (Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
+    fzt.ira[2].bjq.vg = (Data.GlobalData.ChartMath.ForwardCount(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
     fzt.ira[2].bym = true;
     fzt.ira[2].byn = false;
    }
@@ -1228,9 +1228,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
-    fzt.ira[3].size.vf = ((short)((Data.GlobalData.ChartMath.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
+    fzt.ira[3].size.vf = ((short)((Data.GlobalData.ChartMath.ForwardIndex(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[3].size.vg = ((short)((Data.GlobalData.ChartMath.auu(ColumnCount2, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
+    fzt.ira[3].size.vg = ((short)((Data.GlobalData.ChartMath.ForwardCount(ColumnCount2, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
     fzt.ira[3].bjq.vf = 0;
     fzt.ira[3].bjq.vg = 0;
@@ -2030,8 +2030,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ___jar_ReqSize.X = ((short)(((Data.PrimaryStore.BottomRight.X - Data.PrimaryStore.TopLeft.X) + 1)));
      ___jar_ReqSize.Y = ((short)(((Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y) + 1)));
      ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ivz(GlobalContext)));
-     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Data.GlobalData.ChartMath.re(amh, GlobalContext)));
-     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
+     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(amh, GlobalContext)));
+     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.ResolveVisuHandle(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
      ___jar_ActSize.X = ((short)((___jar_ActSize.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
      ___jar_ActSize.Y = ((short)((___jar_ActSize.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
      // How far the virtual view must shrink horizontally, never below zero. For example, fzt.iqp =

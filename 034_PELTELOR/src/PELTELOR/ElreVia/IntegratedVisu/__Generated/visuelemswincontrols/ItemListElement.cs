@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               colors.SecondaryColor = ((uint)(this.ExtentX) & 4294967295);
             }
             colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
-            ClientData.GlobalData.ChartMath.rv(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
+            ClientData.GlobalData.ChartMath.DrawElementFrame(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
             ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
           }
           else
@@ -482,8 +482,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           // The same flag goes to both the fill and the text call, so the two stay consistent for
           // this handle.
           drawFlag = __g.Visuelembase.Cdb(handle,GlobalContext);
-          ClientData.GlobalData.ChartMath.qj(rect,0,look,colors,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
-          ClientData.GlobalData.ChartMath.rz(rect,font,elements[j].TextValues.np,__g.Visuelembase.Commands.IsPaused,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
+          ClientData.GlobalData.ChartMath.DrawRegionEdges(rect,0,look,colors,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
+          ClientData.GlobalData.ChartMath.DrawCharText(rect,font,elements[j].TextValues.np,__g.Visuelembase.Commands.IsPaused,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
         }
         else
         {
@@ -574,7 +574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               colors.SecondaryColor = ((uint)(this.ExtentX) & 4294967295);
             }
             colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
-            ClientData.GlobalData.ChartMath.rv(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
+            ClientData.GlobalData.ChartMath.DrawElementFrame(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
             ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
           }
           else
@@ -645,11 +645,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       bool hasClip = false;
-      if (ClientData.GlobalData.ChartMath.rt(clipRect,GlobalContext))
+      if (ClientData.GlobalData.ChartMath.DrawElementHandle(clipRect,GlobalContext))
       {
         hasClip = true;
       }
-      region = __g.Visuelembase.Cg(ClientData.GlobalData.ChartMath.re(DisplayRect,GlobalContext),GlobalContext);
+      region = __g.Visuelembase.Cg(ClientData.GlobalData.ChartMath.GetRegionOffset(DisplayRect,GlobalContext),GlobalContext);
       if (hasClip)
       {
         region = __g.Visuelembase.Cd(region,clipRect,GlobalContext);

@@ -788,7 +788,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
-			Data.GlobalData.ChartMath.ss(mhj, GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary(mhj, GlobalContext);
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
@@ -829,7 +829,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		// built only when the scroll bar is shown.
 		hll.mcn = (IECBOOL)true;
 		hll.kby = (IECBOOL)true;
-		hll.mcq = Data.GlobalData.ChartMath.rw(GlobalContext);
+		hll.mcq = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 		mdp.mef(og, Data, this, hll.mcq, GlobalContext);
 		mfw(GlobalContext);
 		if (mfv(GlobalContext))
@@ -1059,10 +1059,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECBOOL vb = (IECBOOL)true;
 		i_hmDrawDC = Data.PaintBuffer;
 		i_rClipRegion = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-		local_fmm_elmid = Data.GlobalData.ChartMath.rw(GlobalContext);
+		local_fmm_elmid = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 		fOffsetLocal.X = (IECINT)mci.uc;
 		fOffsetLocal.Y = (IECINT)mci.ud;
-		Data.GlobalData.ChartMath.azu(fOffsetLocal, GlobalContext);
+		Data.GlobalData.ChartMath.OnVisualChanged(fOffsetLocal, GlobalContext);
 		if (hll.mcp)
 		{
 			// The popup state is reset only when the element origin has moved by more than one
@@ -1166,7 +1166,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			Data.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
+			Data.GlobalData.ChartMath.DrawCharText(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
@@ -1648,7 +1648,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					and.PrimaryColor = (IECDWORD)(mhd & 4294967295L);
 				}
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
-				Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
+				Data.GlobalData.ChartMath.DrawRegionEdges(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -1682,7 +1682,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawRegionEdges(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 					else
 					{
@@ -1701,7 +1701,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawRegionEdges(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -1762,7 +1762,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.Color = (IECDWORD)(mhe & 4294967295L);
 				}
-				Data.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, qp, GlobalContext);
+				Data.GlobalData.ChartMath.DrawCharText(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.Color = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1894,12 +1894,12 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			iLastVisibleRow = (IECINT)mks(GlobalContext);
 			targetCount = (IECINT)(Data.ago.vo.vg - Data.ago.vn.vg);
-			iRows = (IECINT)Data.GlobalData.ChartMath.auu(lmb, GlobalContext);
+			iRows = (IECINT)Data.GlobalData.ChartMath.ForwardCount(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
 			if (g.Visuelembase.Commands.IsEnabled)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - Data.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + Data.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - Data.GlobalData.ChartMath.ForwardLevel((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + Data.GlobalData.ChartMath.ForwardLevel((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
@@ -1908,10 +1908,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
-			iScrollAbove = (IECINT)Data.GlobalData.ChartMath.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
+			iScrollAbove = (IECINT)Data.GlobalData.ChartMath.ForwardCount((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
 			// This is the pixel distance that can still be scrolled below the last visible row. It
 			// falls by the partial-row offset mcw.
-			iScrollBelow = (IECINT)Data.GlobalData.ChartMath.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
+			iScrollBelow = (IECINT)Data.GlobalData.ChartMath.ForwardCount((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
 			if (iScrollAbove < iMaxAbove)
 			{
 				iOffsetTop = (IECINT)iScrollAbove;
@@ -1923,7 +1923,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				// Once the scroll offset is capped at iMaxAbove, mcx holds the pixel remainder
 				// that keeps rows aligned. With lmb 21, a converted offset of 50 and mcw 0, it is
 				// (21 - 50 % 21) % 21 = 13.
-				hll.mcr.mcx = (IECINT)((lmb - (Data.GlobalData.ChartMath.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
+				hll.mcr.mcx = (IECINT)((lmb - (Data.GlobalData.ChartMath.ForwardCode(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
 			}
 			iOffsetBottom = Math.Min(iScrollBelow, iMaxBelow);
 			hll.mcr.mcv.vf = 0;
@@ -1931,10 +1931,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			// The first visible row is clamped so it never falls below the range start: with mgn
 			// 10, iOffsetTop 60, mcw 0 and iRows 20, it is max(iMinValue, 10 - (60 + 20) / 20) =
 			// 6.
-			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - Data.GlobalData.ChartMath.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
+			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - Data.GlobalData.ChartMath.ForwardCount(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
 			// The last visible row never passes the last row of the range, iMinValue + mke - 1.
 			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
-			hll.mcr.mcv.uc = (IECINT)Data.GlobalData.ChartMath.auv(mci.uc, GlobalContext);
+			hll.mcr.mcv.uc = (IECINT)Data.GlobalData.ChartMath.ForwardIndex(mci.uc, GlobalContext);
 			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			Data.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
 			// The list counts as open only when the layer call has left a valid handle.
@@ -2033,7 +2033,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			mhi = (IECBOOL)false;
 			hll.mda = (IECDWORD)(checksum & 4294967295L);
-			if (Data.GlobalData.ChartMath.rt(i_rcActual, GlobalContext))
+			if (Data.GlobalData.ChartMath.DrawElementHandle(i_rcActual, GlobalContext))
 			{
 				callUpdateScreen = (IECBOOL)true;
 			}
@@ -2148,7 +2148,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = Data.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
+		rslt = Data.GlobalData.ChartMath.CloneBounds(mkw(GlobalContext), GlobalContext);
 		if (!(kkh == 8))
 		{
 			g.Visuelembase.evb(rslt, 1, 1, 0, 1, GlobalContext);
@@ -2277,7 +2277,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint(vk, GlobalContext);
-			i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.ResolveVisuHandle(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
 				q_visuelem = mgf;
@@ -2571,7 +2571,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
-			mhj = Data.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
+			mhj = Data.GlobalData.ChartMath.CloneSummary(fmm_elmid, GlobalContext);
 			qp.byi(hll.mcr.byj, 0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
@@ -2661,7 +2661,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint((VisuHandler.VisuEvent)vk, GlobalContext);
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
-				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.ResolveVisuHandle(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
@@ -2696,7 +2696,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (!bRet)
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.ResolveVisuHandle(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
@@ -2995,7 +2995,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				fmm_arcid.ValueB = 5;
 				if (!(kkh == 8))
 				{
-					Data.GlobalData.ChartMath.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, Data, i_hmDrawDC, GlobalContext);
+					Data.GlobalData.ChartMath.DrawRegionEdges(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, Data, i_hmDrawDC, GlobalContext);
 				}
 				fmm_arcid.ValueB = 0;
 				i_rCaptRect.Y = (IECINT)1;
@@ -3060,14 +3060,14 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
-						Data.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
-						Data.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
+						Data.GlobalData.ChartMath.DrawPolyline(localParameterArea, GlobalContext);
+						Data.GlobalData.ChartMath.DrawPolygonEdges(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 						argt_rect[0].X = (IECINT)(i_recArea.X + 8);
 						argt_rect[0].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
 						argt_rect[1].X = (IECINT)(i_recArea.X + i_recArea.Extra1 - 1);
 						argt_rect[1].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
-						Data.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
-						Data.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
+						Data.GlobalData.ChartMath.DrawPolyline(localParameterArea, GlobalContext);
+						Data.GlobalData.ChartMath.DrawPolygonEdges(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 					}
 					fmm_arcid.ValueA = 0;
 				}
@@ -3107,7 +3107,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					g.Visuelembase.DeflateRegion(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
 					if (Data.GlobalData.ChartMath.DrawRegion(i_rClipRegion, Data, GlobalContext))
 					{
-						Data.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, Data, Data.PaintBuffer, GlobalContext);
+						Data.GlobalData.ChartMath.DrawRegionEdges(argt_rc, 0, mde, mdf, (IECBOOL)true, Data, Data.PaintBuffer, GlobalContext);
 					}
 					mdc = (IECBOOL)false;
 				}
@@ -3134,9 +3134,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (fbInputDrawhandle != null)
 			{
-				fmm_elmid = Data.GlobalData.ChartMath.ss(hll.mcq, GlobalContext);
-				i_rcFr = Data.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
-				Data.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
+				fmm_elmid = Data.GlobalData.ChartMath.CloneSummary(hll.mcq, GlobalContext);
+				i_rcFr = Data.GlobalData.ChartMath.CloneBounds(mkw(GlobalContext), GlobalContext);
+				Data.GlobalData.ChartMath.CloneSummary(fmm_elmid, GlobalContext);
 				if (!(kkh == 8))
 				{
 					g.Visuelembase.evb(i_rcFr, 1, 1, 0, 1, GlobalContext);
@@ -3148,10 +3148,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				fbInputDrawhandle.ceh(i_rcFr, (IECBOOL)false, GlobalContext);
 				// The layer content is shifted up by the scroll offset, converted to device units.
-				i_prop.bjq.vg = (IECINT)(-Data.GlobalData.ChartMath.cgf(hll.mcr.mcv.vg, GlobalContext));
+				i_prop.bjq.vg = (IECINT)(-Data.GlobalData.ChartMath.ForwardCode(hll.mcr.mcv.vg, GlobalContext));
 				i_prop.bjv = 1f;
-				i_offset.X = (IECINT)Data.GlobalData.ChartMath.bzj(hll.mcr.mcv.uc, GlobalContext);
-				i_offset.Y = (IECINT)Data.GlobalData.ChartMath.cgf(hll.mcr.mcv.ud, GlobalContext);
+				i_offset.X = (IECINT)Data.GlobalData.ChartMath.ForwardLimit(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.Y = (IECINT)Data.GlobalData.ChartMath.ForwardCode(hll.mcr.mcv.ud, GlobalContext);
 				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
 				if (hll.mcr.mct)
 				{

@@ -705,11 +705,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots visibleRect = new ChildSlots(GlobalContext);
    ChildSlots bounds = new ChildSlots(GlobalContext);
    if(nhn.mnl) {
-    visibleRect = Data.GlobalData.ChartMath.re(Bounds,GlobalContext);
+    visibleRect = Data.GlobalData.ChartMath.GetRegionOffset(Bounds,GlobalContext);
    }
    else  {
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
-    visibleRect = Data.GlobalData.ChartMath.re(bounds,GlobalContext);
+    visibleRect = Data.GlobalData.ChartMath.GetRegionOffset(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.IsPointInRegion((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
@@ -1009,7 +1009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    IVisuTextTranslator translator = null;
    clip = Data.PaintBuffer;
    rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-   nhn.mnq = Data.GlobalData.ChartMath.rw(GlobalContext);
+   nhn.mnq = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
    if(!nhn.mno) {
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.Caption=noSelectionText.value;
-     Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
+     Data.GlobalData.ChartMath.DrawCharText(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1108,7 +1108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
              translator.GetLanguageText(elementTexts,dynamicTexts,Visualisation.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.Caption;
             }
-            Data.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.Caption = columnCaption.value;
-        Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
+        Data.GlobalData.ChartMath.DrawCharText(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
        }
       }
      }
@@ -1488,7 +1488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobVarAccess.Visuelembase.InflateRegion(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.DeflateRegion(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
       if(Data.GlobalData.ChartMath.DrawRegion(rect,Data,GlobalContext)) {
-       Data.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,Data,Data.PaintBuffer,GlobalContext);
+       Data.GlobalData.ChartMath.DrawRegionEdges(focusRect,0,moe,mof,true,Data,Data.PaintBuffer,GlobalContext);
       }
      }
      moc = false;
@@ -1665,7 +1665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!mry) {
      if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-      point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
+      point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
        if(Data.InputData.bnh.blx(firstChild,GlobalContext) |Data.InputData.bnh.blx(secondChild,GlobalContext)) {
@@ -1888,7 +1888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
-    point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
+    point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-     point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
+     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(LastIndex < 0)) {

@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								cell.Rectangle.TopLeft.Y = (short)(cell.Rectangle.TopLeft.Y + 1);
 							}
 							
-							cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
+							cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
 							
 							// runEnd below zero means no run is open in this row yet; the first
 							// changed cell starts one.
@@ -386,7 +386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (BorderStyle == 8)
 				{
-					Data.GlobalData.ChartMath.ss(CachedRectangle, GlobalContext);
+					Data.GlobalData.ChartMath.CloneSummary(CachedRectangle, GlobalContext);
 				}
 				
 				// Slot 0 uses one frame source and slots 1 to 3 the other; both corners are pulled

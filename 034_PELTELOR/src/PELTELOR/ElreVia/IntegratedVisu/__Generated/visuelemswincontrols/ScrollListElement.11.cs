@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((context.Visuelembase.ald(updateKind, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
 					return result;
 				}
-				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+				if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 					isClipped = true;
 				}
 				// A redraw only happens when a call handler exists, there is at least one item and
@@ -89,13 +89,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// change repaints just the default bounds; otherwise neither rectangle is
 					// committed.
 					if (HasDataChanged(GlobalContext)) {
-						dataRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+						dataRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
 						context.Visuelembase.InflateRect(dataRect, BackgroundBrush.Version, GlobalContext);
 						CommitState(dataRect, isClipped, clipRect, GlobalContext);
 					}
 					else {
 						if (HasStateChanged(GlobalContext)) {
-							stateRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
+							stateRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
 							CommitState(stateRect, isClipped, clipRect, GlobalContext);
 						}
 						else {
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (IsDirty2(GlobalContext)) {
 				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.Njq.nko, GlobalContext);
 			}
-			item.Rectangle = Data.GlobalData.ChartMath.sw(item.Rectangle, GlobalContext);
+			item.Rectangle = Data.GlobalData.ChartMath.CloneBounds(item.Rectangle, GlobalContext);
 			DrawItem(item, rowIndex, column, GlobalContext);
 		}
 		public virtual bool HasPendingEdit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -380,13 +380,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// Part 0 offsets both X and Y, part 2 only Y and part 1 only X. The source offset
 				// is divided by one plus twice the scale factor before it is subtracted. Any other
 				// part returns a default element.
-				result.SetWithDivisors(Data.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), Data.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(Data.GlobalData.ChartMath.ForwardIndex(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(2)))) {
-				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(1)))) {
-				result.SetWithDivisors(Data.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(Data.GlobalData.ChartMath.ForwardIndex(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else {
 			}

@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						frontRect = this.oge(false, GlobalContext);
 						// Pointer-Status holen
 						point = ctx.Visuelembase.ext(evt.Flags, GlobalContext);
-						relativePoint = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
+						relativePoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 						// The page layout applies only when a cursor exists, the pointer lies
 						// inside the front rectangle and the event is of the first of the two
 						// sources.
@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				point = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 				// Test auf Scrollbar pint
 				if (!this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-					area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
+					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.amh, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent scrollEvent = evt;
 					bool canFocus = this.CanFocus(scrollEvent, GlobalContext);
 					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || canFocus) {
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Test auf Slider pint
 				if (!this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-					area = this.Data.GlobalData.ChartMath.re(this.EndColumn.amh, GlobalContext);
+					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.amh, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent sliderEvent = evt;
 					bool hasMessage = this.ProcessMessage(sliderEvent, GlobalContext);
 					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || hasMessage) {
@@ -97,17 +97,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Im SLIDER-Style ist der INSIDE-Bereich wie OUTSIDE, damit nicht bei
 				// Klick auf die Scrollbar die INSIDE-Wirkung ausgefuehrt wird
 				if (this.HasScrollbar && this.HasChildUpdate) {
-					area = this.Data.GlobalData.ChartMath.re(this.Backdrop, GlobalContext);
+					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Backdrop, GlobalContext);
 					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 						return handled;
 					}
 				}
-				relativePoint = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
-				this.CurrentRegion = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+				relativePoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
+				this.CurrentRegion = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 				if (!silent) {
 					this.ofw(evt, point, relativePoint, GlobalContext);
 				}
-				area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
+				area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 				// Item handling runs only when the point lies in the bounds, there are elements,
 				// and neither the scrollbar nor the slider already took the event.
 				if ((!ctx.Visuelembase.jhs(evt, GlobalContext) && ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
@@ -166,13 +166,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// areas are re-tested so a release over them does not fire item events.
 						if ((this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-								area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
+								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.amh, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
 							if (!scrollHit & !this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-								area = this.Data.GlobalData.ChartMath.re(this.EndColumn.amh, GlobalContext);
+								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.amh, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						this.LastState.Method = secondaryIndex;
 						this.LastState.Index = command;
 					} else {
-						appPoint = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
+						appPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 						if (!scrollHit) {
 							itemFound = this.TrySelectByValue(evt.Source, appPoint, GlobalContext);
 							if (!itemFound) {
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (!itemFound) {
 						// Scrollbar zeichnen bei Underlay
 						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
-							area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
+							area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 							// reset drawing index
 							if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.Njq.nkn, GlobalContext);
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// check WinVar
 			if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.FlagC)) {
-				this.Data.GlobalData.ChartMath.ss(this.Cursor.Zoom, GlobalContext);
+				this.Data.GlobalData.ChartMath.CloneSummary(this.Cursor.Zoom, GlobalContext);
 			}
 			if (this.IsScrollable(GlobalContext)) {
 				this.Data.GlobalData.ChartMath.cgb(false, GlobalContext);
@@ -362,8 +362,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Mapped uses the transformed rectangles; otherwise copies of the raw ones are used so
 			// the fields stay untouched.
 			if (mapped) {
-				outer = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
-				inner = this.Data.GlobalData.ChartMath.re(this.ClipRect, GlobalContext);
+				outer = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
+				inner = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ClipRect, GlobalContext);
 			} else {
 				outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
 				inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.ClipRect.__getDeepCopy(GlobalContext);
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 				// A negative row or column means no focus cell, and nothing is painted.
 				if (0 <= column && 0 <= row) {
-					bounds = this.Data.GlobalData.ChartMath.re(this.CloneDefaultBounds(GlobalContext), GlobalContext);
+					bounds = this.Data.GlobalData.ChartMath.GetRegionOffset(this.CloneDefaultBounds(GlobalContext), GlobalContext);
 					clip.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) bounds.Items[ctx.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 					clip.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) bounds.Items[ctx.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 					// The clip corner is widened by one pixel on each axis so the bottom and right
@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					ctx.Visuelembase.DeflateRegion(highlight, inflate, inflate, inflate, inflate, GlobalContext);
 					if (ctx.Visuelembase.kiu(this.Data, this.Bounds, GlobalContext)) {
 						// Rechteck
-						this.Data.GlobalData.ChartMath.qj(highlight, 0, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.DrawRegionEdges(highlight, 0, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
 					}
 					// Zeiger auf Graphikobjekt ruecksetzen
 					this.Data.PaintBuffer.ps(clip, GlobalContext);

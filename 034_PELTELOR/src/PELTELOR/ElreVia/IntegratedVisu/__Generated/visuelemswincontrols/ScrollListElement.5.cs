@@ -46,18 +46,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // Flags are masked to 32 bits to keep the double word semantics of the row flags.
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext) & 0xFFFFFFFF;
       temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
-      t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+      t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
       temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
-      t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+      t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       //Marker Element charact
       t.Flags = 0L;
       //Line or filling color
       t.Rectangle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.ContentElement.GetSurroundingRect(GlobalContext);
-      t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+      t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       //Draw rectangle for control
       this.DrawElement(t, temp.Visuelemswincontrols.Njq.nkq, GlobalContext);
       //Draw selection marker
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           t.Rectangle.TopLeft.Y = t.Rectangle.BottomRight.Y;
           t.Rectangle.BottomRight.X = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].X;
           t.Rectangle.BottomRight.Y = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].Y;
-          t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+          t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
           this.DrawElement(t, temp.Visuelemswincontrols.Njq.nks, GlobalContext);
         }
       }
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point).__getDeepCopy(GlobalContext);
       bool ContainsPoint = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots myRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      myRect = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
+      myRect = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
       ContainsPoint = temp.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, myRect, GlobalContext);
       return ContainsPoint;
     }
@@ -870,9 +870,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             lineanoffset.X = -1;
             lineanoffset.Y = -1;
-            tVisuLogRect = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+            tVisuLogRect = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             tVisuLogRect_2.SetWithDivisors((float) (tVisuLogRect.OffsetX+lineanoffset.X), (float) (tVisuLogRect.OffsetY+lineanoffset.Y), (float) tVisuLogRect.ScaleX, (float) tVisuLogRect.ScaleY, (float) tVisuLogRect.GainX, (float) tVisuLogRect.GainY, GlobalContext);
-            this.CachedRectangle = this.Data.GlobalData.ChartMath.ss(tVisuLogRect_2, GlobalContext);
+            this.CachedRectangle = this.Data.GlobalData.ChartMath.CloneSummary(tVisuLogRect_2, GlobalContext);
           }
 
           if (layer==0)

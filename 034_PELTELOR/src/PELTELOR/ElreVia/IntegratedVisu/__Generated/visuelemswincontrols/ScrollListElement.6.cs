@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
-                Cursor.Zoom = Data.GlobalData.ChartMath.rw(GlobalContext);
+                Cursor.Zoom = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                 bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext);
                 // The corner picks which edges come from the default bounds and which from
                 // ClipRect when the zoom origin is calculated: 0 uses both from the bounds, 3 uses
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 } else if (corner == 3) {
                     zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 }
-                Data.GlobalData.ChartMath.ss(zoom, GlobalContext);
+                Data.GlobalData.ChartMath.CloneSummary(zoom, GlobalContext);
             }
             if (IsScrollable(GlobalContext)) {
                 Data.GlobalData.ChartMath.cgb(true, GlobalContext);

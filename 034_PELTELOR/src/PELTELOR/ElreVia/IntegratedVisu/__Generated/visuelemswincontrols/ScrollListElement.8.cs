@@ -499,9 +499,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// start by recalculating the positions for this element
 			j.X=LastState.ValueC;
 			j.Y=LastState.ValueD;
-			p=Data.GlobalData.ChartMath.rw(GlobalContext);
-			Data.GlobalData.ChartMath.ss(CurrentRegion,GlobalContext);
-			k=Data.GlobalData.ChartMath.sy(j,GlobalContext);
+			p=Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary(CurrentRegion,GlobalContext);
+			k=Data.GlobalData.ChartMath.ResolveVisuHandle(j,GlobalContext);
 			
 			// work out which sub-element (if any) the mouse is currently over
 			ShortWrapper q=new ShortWrapper((System.Int16)0);
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			m=r.value;
 			n=(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)s.value;
 			o=u;
-			Data.GlobalData.ChartMath.ss(p,GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary(p,GlobalContext);
 			
 			// did we get a valid element?
 			if (o)
@@ -570,10 +570,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if (IsSorted)
 						{
-							o=Data.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext),GlobalContext);
+							o=Data.GlobalData.ChartMath.GetRegionOffset(CloneDefaultBounds(GlobalContext),GlobalContext);
 							p.SecondaryColor=f.Visuelembase.Constants2.ColorArgbSilver & 4294967295L;
 							p.PrimaryColor=f.Visuelembase.Constants2.ColorWhite & 4294967295L;
-							Data.GlobalData.ChartMath.qj(o,0,q,p,true,Data,r,GlobalContext);
+							Data.GlobalData.ChartMath.DrawRegionEdges(o,0,q,p,true,Data,r,GlobalContext);
 							// A sorted element paints only a filled default frame and skips the
 							// whole normal paint pass.
 							return i;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								m=ClickBinding.Characters;
 								n=ClickBinding.Length;
 							}
-							Data.GlobalData.ChartMath.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Commands.IsPaused,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
+							Data.GlobalData.ChartMath.DrawCharText(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Commands.IsPaused,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
 						}
 						
 						if (IsEvenRow(GlobalContext)&&t)

@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            point.X = LastState.ValueA;
 	            point.Y = LastState.ValueB;
-	            mappedPoint.__MOVE(Data.GlobalData.ChartMath.sy(point, GlobalContext), GlobalContext);
+	            mappedPoint.__MOVE(Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext), GlobalContext);
 	            // The copy carries the rewritten akh source, so the caller's event object keeps
 	            // its akl source.
 	            eventCopy = (VisuEvent)((VisuEvent)evt.__getDeepCopy(GlobalContext));
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            LastState.ValueD = point.Y;
 	        }
 	
-	        bounds = (ChildSlots)((ChildSlots)Data.GlobalData.ChartMath.re(Bounds, GlobalContext));
+	        bounds = (ChildSlots)((ChildSlots)Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext));
 	        content = ContentElement;
 	        endColumn = EndColumn;
 	        // Both blx checks always run, because | does not short-circuit. If either child
@@ -729,12 +729,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // The mask keeps only the low 32 bits of the flags.
 	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
 	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
-	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
+	            cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
 	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
 	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
-	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
+	            cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	        }
 	
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            {
 	                // The zero offset is scaled only when scaled coordinates were requested. This
 	                // keeps both results in the same units.
-	                result.TopLeft.X = (short)(result.TopLeft.X + Data.GlobalData.ChartMath.auv(GetZeroOffset(GlobalContext), GlobalContext));
+	                result.TopLeft.X = (short)(result.TopLeft.X + Data.GlobalData.ChartMath.ForwardIndex(GetZeroOffset(GlobalContext), GlobalContext));
 	            }
 	            else
 	            {
@@ -800,7 +800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            {
 	                // The header row height is scaled through auu when scaled coordinates are
 	                // requested.
-	                result.TopLeft.Y = (short)(result.TopLeft.Y + Data.GlobalData.ChartMath.auu(ColumnCount2, GlobalContext));
+	                result.TopLeft.Y = (short)(result.TopLeft.Y + Data.GlobalData.ChartMath.ForwardCount(ColumnCount2, GlobalContext));
 	            }
 	            else
 	            {

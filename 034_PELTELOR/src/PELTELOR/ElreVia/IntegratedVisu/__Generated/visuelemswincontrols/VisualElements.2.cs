@@ -529,7 +529,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       Bounds = (visuelembase.ChildSlots)LightSourceDir.__getDeepCopy(GlobalContext); 
       EvtInfo.ValueB = 1; 
       GlobalDeviceContext.Visuelembase.InflateRegion(LightSourceDir, EvtInfo.Version, GlobalContext); 
-      Data.GlobalData.ChartMath.rv(Bounds, ((System.Int16)(0)), EvtInfo, LC_Data, Data, ParentProj, GlobalContext); 
+      Data.GlobalData.ChartMath.DrawElementFrame(Bounds, ((System.Int16)(0)), EvtInfo, LC_Data, Data, ParentProj, GlobalContext); 
     }
     
     return result;

@@ -818,11 +818,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (updateCounter != clientSlot.Flags)
 				{
 					// When this returns true, absR1 is merged into the update region.
-					if (Data.GlobalData.ChartMath.rt(absR1, GlobalContext))
+					if (Data.GlobalData.ChartMath.DrawElementHandle(absR1, GlobalContext))
 					{
 						drawCursor = true;
 					}
-					updateRect = globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Extent, GlobalContext), GlobalContext);
+					updateRect = globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Extent, GlobalContext), GlobalContext);
 					if (drawCursor)
 					{
 						updateRect = globalContext.Visuelembase.IntersectRects(updateRect, absR1, GlobalContext);
@@ -993,7 +993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			point = (cmpvisuhandler.VisuPoint)(((cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext));
 			bool ContainsPoint = (bool)(false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			area = Data.GlobalData.ChartMath.re(Extent, GlobalContext);
+			area = Data.GlobalData.ChartMath.GetRegionOffset(Extent, GlobalContext);
 			ContainsPoint = globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, area, GlobalContext);
 			return ContainsPoint;
 		}

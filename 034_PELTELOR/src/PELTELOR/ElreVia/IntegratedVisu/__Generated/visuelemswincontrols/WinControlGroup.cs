@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             // between bands.
                             Colors.PrimaryColor = (this.ExtentZ & 4294967295L);
                         }
-                        this.ClientData.GlobalData.ChartMath.qj(RowRect, 0, Look, Colors, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
+                        this.ClientData.GlobalData.ChartMath.DrawRegionEdges(RowRect, 0, Look, Colors, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
                         // The top moves down by StepSize for the next band. It is stepped from the
                         // previous top, not from the clipped bottom.
                         RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             }
                             Colors.PrimaryColor = (this.ExtentZ & 4294967295L);
                         }
-                        this.ClientData.GlobalData.ChartMath.qj(RowRect, 0, Look, Colors, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
+                        this.ClientData.GlobalData.ChartMath.DrawRegionEdges(RowRect, 0, Look, Colors, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
                         RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
                         RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
                     }
@@ -960,13 +960,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool HasBorder = false;
             short TabIdx = 1;
-            if (this.ClientData.GlobalData.ChartMath.rt(Border, GlobalContext))
+            if (this.ClientData.GlobalData.ChartMath.DrawElementHandle(Border, GlobalContext))
             {
                 HasBorder = true;
             }
             RectNext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
             __GlobalContextCopy.Visuelembase.Br(RectNext, ((short)((-this.Offset.X))), 0, GlobalContext);
-            wgrect = __GlobalContextCopy.Visuelembase.Cg(this.ClientData.GlobalData.ChartMath.re(RectNext, GlobalContext), GlobalContext);
+            wgrect = __GlobalContextCopy.Visuelembase.Cg(this.ClientData.GlobalData.ChartMath.GetRegionOffset(RectNext, GlobalContext), GlobalContext);
             if (((elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
                         & (count > 0)))
             {

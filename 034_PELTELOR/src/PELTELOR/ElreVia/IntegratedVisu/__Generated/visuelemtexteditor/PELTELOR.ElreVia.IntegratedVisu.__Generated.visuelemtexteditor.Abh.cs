@@ -1188,7 +1188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             if (drawCursorBox)
             {
-                this.Data.GlobalData.ChartMath.rv(this.eth.gjc, 0, qm, on, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawElementFrame(this.eth.gjc, 0, qm, on, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -1564,8 +1564,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // Otherwise the position is computed in device coordinates (column times character
                 // width) and every corner is converted back. This keeps the cursor aligned with
                 // the scaled text.
-                cursorWidth = this.Data.GlobalData.ChartMath.auv(this.glj, GlobalContext);
-                scaled = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
+                cursorWidth = this.Data.GlobalData.ChartMath.ForwardIndex(this.glj, GlobalContext);
+                scaled = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
                 scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X + this.eth.giz * this.eth.gjs));
                 scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
                 scaled.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X + cursorWidth);
@@ -1573,7 +1573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 corner = 0;
                 for (; !(corner > 3); corner++)
                 {
-                    unscaled.Items[corner] = this.Data.GlobalData.ChartMath.sy(scaled.Items[corner], GlobalContext);
+                    unscaled.Items[corner] = this.Data.GlobalData.ChartMath.ResolveVisuHandle(scaled.Items[corner], GlobalContext);
                 }
 
                 this.eth.gjc = (ChildSlots)unscaled.__getDeepCopy(GlobalContext);
@@ -1653,8 +1653,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots scrollArea;
             if (this.eth.gjs > 0.001)
             {
-                area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
-                scrollArea = this.Data.GlobalData.ChartMath.re(this.esu.amh, GlobalContext);
+                area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
+                scrollArea = this.Data.GlobalData.ChartMath.GetRegionOffset(this.esu.amh, GlobalContext);
                 this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].X - area.Items[context.Visuelembase.Constants2.CornerTopLeft].X - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].X + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].X) / this.eth.gjs));
             }
 
@@ -1780,7 +1780,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             context.Visuelembase.DeflateRegion(frame, adf, adf, adf, adf, GlobalContext);
             if (this.Data.GlobalData.ChartMath.DrawRegion(clipArea, this.Data, GlobalContext))
             {
-                this.Data.GlobalData.ChartMath.rv(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawElementFrame(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
 
             return result;
@@ -1821,7 +1821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             background = (FilledColorScheme)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
             fill.SecondaryColor = background.SecondaryColor & 4294967295L;
             fill.PrimaryColor = background.SecondaryColor & 4294967295L;
-            this.Data.GlobalData.ChartMath.rv(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawElementFrame(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             if (this.Data.GlobalData.ChartMath.DrawRegion(this.esu.amh, this.Data, GlobalContext))
             {
                 this.esu.Paint(nb, GlobalContext);
@@ -1878,13 +1878,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // since the last frame. The second case erases a leftover cursor.
             if (checksum != cache.agu || this.gqu(GlobalContext) && this.gmf(GlobalContext))
             {
-                if (this.Data.GlobalData.ChartMath.rt(clip, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.DrawElementHandle(clip, GlobalContext))
                 {
                     hasClip = true;
                 }
 
                 // The rectangle is cut to the active clip when there is one, then grown by aml.
-                rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                 context.Visuelembase.InflateRect(rect, 0, GlobalContext);
                 if (hasClip)
                 {
@@ -2274,7 +2274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.BottomRight.X = (short)(rect.BottomRight.X + charWidth + halfWidth);
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 2);
-                rect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
+                rect = this.Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                 this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
         }
@@ -2348,7 +2348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill.PrimaryColor = fill.SecondaryColor & 4294967295L;
             if (gvw)
             {
-                this.Data.GlobalData.ChartMath.rv(gph, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawElementFrame(gph, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
             else
             {
@@ -2791,7 +2791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
                     rect.BottomRight.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
                     context.Visuelembase.InflateRect(rect, 2, GlobalContext);
-                    rect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
+                    rect = this.Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
                     this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
             }
@@ -2844,7 +2844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 shape.Items[context.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
 
-            this.Data.GlobalData.ChartMath.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.Data, qp, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawElementFrame(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.Data, qp, GlobalContext);
         }
 
         public virtual object gtr(LongWrapper ur, IGlobalContext GlobalContext)
@@ -2996,7 +2996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 fill.SecondaryColor = this.evm.gew(GlobalContext) & 4294967295L;
             }
 
-            this.Data.GlobalData.ChartMath.rv(this.Bounds, 0, line, fill, this.Data, clip, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawElementFrame(this.Bounds, 0, line, fill, this.Data, clip, GlobalContext);
             line.ValueA = 0L;
             line.ValueB = 0L;
             fill.SecondaryColor = this.evm.geq(GlobalContext) & 4294967295L;

@@ -1076,7 +1076,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots textArea;
             textArea = this.GetTextArea(bottom, GlobalContext);
             area = textArea;
-            screenArea = this.Data.GlobalData.ChartMath.re(area, GlobalContext);
+            screenArea = this.Data.GlobalData.ChartMath.GetRegionOffset(area, GlobalContext);
             result = Temp.Visuelembase.IsPointInRegion(eventPoint, screenArea, GlobalContext);
             return result;
         }
@@ -1142,7 +1142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             if (caretAtStart)
             {
-                this.Data.GlobalData.ChartMath.rv(state.Caret, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawElementFrame(state.Caret, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -1743,8 +1743,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // by zero.
             if (state.CharWidth > 0.001f)
             {
-                screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-                scrollBarBounds = Data.GlobalData.ChartMath.re(verticalScrollBar.Bounds, GlobalContext);
+                screenBounds = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
+                scrollBarBounds = Data.GlobalData.ChartMath.GetRegionOffset(verticalScrollBar.Bounds, GlobalContext);
                 state.ScrollColumns = __ConversionFunctions.REAL_TO_INT((float)((screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X - scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X + scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.CharWidth));
             }
             // qjx is the highest first visible column. Example: maxLineLength 200 and 40 visible
@@ -1846,7 +1846,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             halfWidth = (short)(charWidth / 2);
             rect.TopLeft.X = (short)(rect.TopLeft.X - charWidth + halfWidth);
             rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
-            rect = Data.GlobalData.ChartMath.sw(rect, GlobalContext);
+            rect = Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
             Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
         }
 
@@ -1877,7 +1877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             scheme = (FilledColorScheme)this.editorState.CopyCaret(GlobalContext).__getDeepCopy(GlobalContext);
             colors.SecondaryColor = (scheme.SecondaryColor & 4294967295);
             colors.PrimaryColor = (scheme.SecondaryColor & 4294967295);
-            this.Data.GlobalData.ChartMath.rv(this.scrollCorner, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawElementFrame(this.scrollCorner, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
             if (this.Data.GlobalData.ChartMath.DrawRegion(this.verticalScrollBar.Bounds, Data, GlobalContext))
             {
                 verticalScrollBar.Paint(paintFlags, GlobalContext);
@@ -1921,11 +1921,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             if (!(checksum == clientElement.Flags) | LostFocus(GlobalContext) & this.HasTextVariable(GlobalContext) | state.IsControlDown | !(state.Selection.IsFocused == state.IsFocused))
             {
                 state.IsControlDown = false;
-                if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
+                if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext))
                 {
                     hasClip = true;
                 }
-                updateRect = Temp.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                updateRect = Temp.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
                 // The rectangle is grown by the line width after clipping so that the frame edge
                 // is repainted too.
                 Temp.Visuelembase.InflateRect(updateRect, (0), GlobalContext);
@@ -1974,7 +1974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             Temp.Visuelembase.DeflateRegion(drawArea, inset, inset, inset, inset, GlobalContext);
             if (Temp.Visuelembase.kiu(Data, testArea, GlobalContext))
             {
-                Data.GlobalData.ChartMath.qj(drawArea, (0), look, colors, true, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawRegionEdges(drawArea, (0), look, colors, true, Data, Data.PaintBuffer, GlobalContext);
             }
             return result;
         }
@@ -2053,7 +2053,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             colors.PrimaryColor = (colors.SecondaryColor & 4294967295);
             if (filled)
             {
-                Data.GlobalData.ChartMath.rv(area, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawElementFrame(area, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
             }
             else
             {
@@ -2238,10 +2238,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             textArea = this.GetTextArea(bottomWrapper, GlobalContext);
             bottom = bottomWrapper.value;
             area = textArea;
-            screenArea = this.Data.GlobalData.ChartMath.re(area, GlobalContext);
+            screenArea = this.Data.GlobalData.ChartMath.GetRegionOffset(area, GlobalContext);
             if (Temp.Visuelembase.IsPointInRegion(eventPoint, screenArea, GlobalContext))
             {
-                localPoint = this.Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
+                localPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext);
                 this.PlaceCaretAt(inputEvent, localPoint.Y, GlobalContext);
                 result = true;
             }
@@ -2553,7 +2553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.BottomRight.X = (short)((rect.BottomRight.X + charWidth) + halfWidth);
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 4);
-                rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
+                rect = (VisuRectangle)(Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext));
                 Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
         }
@@ -3058,7 +3058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     height = (short)((lastLine * __ConversionFunctions.REAL_TO_INT((float)state.CharHeight)) + topMargin + bottomMargin);
                     rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     Temp.Visuelembase.InflateRect(rect, 4, GlobalContext);
-                    rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
+                    rect = (VisuRectangle)(Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext));
                     Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
             }
@@ -3194,7 +3194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
                 line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             }
-            Data.GlobalData.ChartMath.rv(line, Temp.Visuelemtexteditor.TextEditorDefaults.TabWidth, look, colors, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawElementFrame(line, Temp.Visuelemtexteditor.TextEditorDefaults.TabWidth, look, colors, Data, target, GlobalContext);
         }
 
         /// <summary>
@@ -3214,8 +3214,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short lineLength;
             bool shiftPressed;
             eventPoint = Temp.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
-            screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-            localPoint =  Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
+            screenBounds = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
+            localPoint =  Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext);
             SetCaretColumn(__ConversionFunctions.DINT_TO_INT((int)((eventPoint.X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.CharWidth)), GlobalContext);
             state.SelectionStartRow =  __ConversionFunctions.DINT_TO_INT((int)((y - Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y) / state.CharHeight));
             state.EditMode = (0);
@@ -3380,8 +3380,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                scaledCaretWidth = Data.GlobalData.ChartMath.auv(caretWidth, GlobalContext);
-                screenCaret = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+                scaledCaretWidth = Data.GlobalData.ChartMath.ForwardIndex(caretWidth, GlobalContext);
+                screenCaret = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
                 screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + caretColumn * state.CharWidth));
                 screenCaret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X = (screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X);
                 screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + scaledCaretWidth);
@@ -3389,7 +3389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 index = 0;
                 for (; !(index > 3); index++)
                 {
-                    localCaret.Items[index] = Data.GlobalData.ChartMath.sy(screenCaret.Items[index], GlobalContext);
+                    localCaret.Items[index] = Data.GlobalData.ChartMath.ResolveVisuHandle(screenCaret.Items[index], GlobalContext);
                 }
                 state.Caret = (ChildSlots)localCaret.__getDeepCopy(GlobalContext);
             }
@@ -3489,7 +3489,7 @@ linesRead;
             {
                 colors.SecondaryColor = (editorState.GetTextColor(GlobalContext) & 4294967295);
             }
-            Data.GlobalData.ChartMath.rv(Bounds, (0), look, colors, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawElementFrame(Bounds, (0), look, colors, Data, target, GlobalContext);
             look.ValueA = (0);
             look.ValueB = (0);
             colors.SecondaryColor = (editorState.GetCursorColor(GlobalContext) & 4294967295);

@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				__ctxt.Visuelembase.InflateRegion(__VISU_updateRect, this.dgt, GlobalContext); 
 				if(this.ami.GlobalData.ChartMath.DrawRegion(__VISU_updateRect, this.ami, GlobalContext))
 				{
-					__VISU_viewTransformedTarget = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
+					__VISU_viewTransformedTarget = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.GetRegionOffset(this.amh, GlobalContext), GlobalContext); 
 					// When a complex element call is set, the plot drawing between of and ps is
 					// bracketed by these two calls on the transformed client rectangle; the two
 					// tests must stay matched.
@@ -549,12 +549,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// with the same value from adding the rectangle twice.
 			if(!(__VISU_dwChecksum == __VISU_pState.agu))
 			{
-				if(this.ami.GlobalData.ChartMath.rt(__VISU_updateRect, GlobalContext))
+				if(this.ami.GlobalData.ChartMath.DrawElementHandle(__VISU_updateRect, GlobalContext))
 				{
 					__VISU_bAdd = true; 
 				}
 				
-				__VISU_clientUpdateRect = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
+				__VISU_clientUpdateRect = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.GetRegionOffset(this.amh, GlobalContext), GlobalContext); 
 				if(__VISU_bAdd)
 				{
 					// When rt fills __VISU_updateRect, the redraw area is widened with it through
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		ChildSlots clientRect = new ChildSlots(GlobalContext); 
-			clientRect = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext); 
+			clientRect = this.ami.GlobalData.ChartMath.GetRegionOffset(this.amh, GlobalContext); 
 			ret = __ctxt.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
 		
 		return ret;

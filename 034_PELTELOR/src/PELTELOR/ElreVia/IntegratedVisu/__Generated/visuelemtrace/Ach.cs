@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             o.Items[3].Y = ((short)((this.gvb.Extra2 + this.gvb.Y)));
             // The four corners run clockwise from top-left: (x,y), (x+w,y), (x+w,y+h), (x,y+h).
             // For gvb at (40,90) sized 179x124 they are (40,90), (219,90), (219,214), (40,214).
-            qo.GlobalData.ChartMath.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
+            qo.GlobalData.ChartMath.DrawElementFrame(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
             if ((this.gvx.bcf(GlobalContext) > 0)) {
                 p = this.gvx.bcc(0, GlobalContext);
                 p.Paint(qo, qp, this, GlobalContext);

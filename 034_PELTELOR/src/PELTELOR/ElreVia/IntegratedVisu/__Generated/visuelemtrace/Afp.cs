@@ -795,7 +795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool ret = false;
       ChildSlots locGeom = new ChildSlots(GlobalContext);
     
-      locGeom = (ChildSlots)(ami.GlobalData.ChartMath.re(amh, GlobalContext));
+      locGeom = (ChildSlots)(ami.GlobalData.ChartMath.GetRegionOffset(amh, GlobalContext));
 
       ret = _.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
       return ret;
@@ -981,7 +981,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         _.Visuelembase.InflateRegion(geometry, dis, GlobalContext);
         if (ami.GlobalData.ChartMath.DrawRegion(geometry, ami, GlobalContext))
         {
-          rect = (VisuRectangle)(_.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
+          rect = (VisuRectangle)(_.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.GetRegionOffset(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.Constants2.NullObject)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
@@ -1078,11 +1078,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // element. When a clip region exists, the invalidated area is limited to that region.
       if (locChecksum != locRec.agu)
       {
-        if (ami.GlobalData.ChartMath.rt(locUpdateRegion, GlobalContext))
+        if (ami.GlobalData.ChartMath.DrawElementHandle(locUpdateRegion, GlobalContext))
         {
           bClipType = true;
         }
-        locRect = (VisuRectangle)(_.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
+        locRect = (VisuRectangle)(_.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.GetRegionOffset(amh, GlobalContext), GlobalContext));
         if (bClipType)
         {
           locRect = (VisuRectangle)(_.Visuelembase.IntersectRects(locRect, locUpdateRegion, GlobalContext));

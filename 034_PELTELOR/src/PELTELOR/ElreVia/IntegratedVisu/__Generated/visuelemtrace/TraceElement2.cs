@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       point = ((cmpvisuhandler.VisuPoint)(((cmpvisuhandler.VisuPoint)(point)).__getDeepCopy(GlobalContext)));
       bool result = false;
       ChildSlots rect = new ChildSlots(GlobalContext);
-      rect = this.Data.GlobalData.ChartMath.re(this.WorkingRect, GlobalContext);
+      rect = this.Data.GlobalData.ChartMath.GetRegionOffset(this.WorkingRect, GlobalContext);
       result = context.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)(point)), rect, GlobalContext);
       return result;
     }
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         if (this.CheckRegion(paintFlags, GlobalContext))
         {
           this.BeginPaint(GlobalContext);
-          clipRect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.WorkingRect, GlobalContext), GlobalContext);
+          clipRect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.WorkingRect, GlobalContext), GlobalContext);
           complexCall = this.GetComplexCall(GlobalContext);
           // The clip region is pushed and popped around the graph only when a complex call exists.
           // The two checks must stay paired so the paint buffer's clip stack stays balanced.
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             point = context.Visuelembase.GetEventPoint(((VisuEvent)(inputEvent)), GlobalContext);
             if (this.ContainsPoint(point, GlobalContext))
             {
-              zoom = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+              zoom = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
               this.hoverPoint = zoom.CloneVisual(point, GlobalContext);
             }
           }
@@ -568,7 +568,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             eventPoint = context.Visuelembase.GetEventPoint(((VisuEvent)(inputEvent)), GlobalContext);
             // The event point is converted to chart coordinates before its X value is passed on as
             // the new index.
-            chartPoint = this.Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
+            chartPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext);
             this.OnIndexChanged(chartPoint.X, GlobalContext);
             context.Visuelembase.kiy(result, ((VisuEvent)(inputEvent)), this.Data, this, GlobalContext);
           }

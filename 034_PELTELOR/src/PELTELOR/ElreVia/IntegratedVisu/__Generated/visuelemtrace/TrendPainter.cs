@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				pointCount=3;
 			}
 			// visuContext must have been set through Initialize before drawing.
-			this.visuContext.GlobalData.ChartMath.qj(polygon,pointCount,style.qm,style.on,true,this.visuContext,this.paintInfo,GlobalContext);
+			this.visuContext.GlobalData.ChartMath.DrawRegionEdges(polygon,pointCount,style.qm,style.on,true,this.visuContext,this.paintInfo,GlobalContext);
 		}
 		
 		public virtual void Initialize(ClientData2 newVisuContext,RenderTarget newPaintInfo,IGlobalContext GlobalContext){

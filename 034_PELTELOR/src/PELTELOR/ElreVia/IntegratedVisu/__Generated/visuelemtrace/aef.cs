@@ -84,7 +84,7 @@ public class Aef {
 		}
 		// This needs Initialize to have run first, because cjv is null until then and the call
 		// would throw.
-		cjv.GlobalData.ChartMath.qj(_lLine,_lLineType,gwx.qm,gwx.on,true,cjv,hiw,GlobalContext);
+		cjv.GlobalData.ChartMath.DrawRegionEdges(_lLine,_lLineType,gwx.qm,gwx.on,true,cjv,hiw,GlobalContext);
 	}
 	
 	//<summary>Initialize porcedure sets the members.</summary>

@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       DefaultStyle.Paint( paint, recalculated, GlobalContext );
       target = paint.GetBrush( GlobalContext );
       if ( !ReferenceEquals(target,ctx.Visuelembase.Constants2.NullObject) ) {
-         clipRect = Data.GlobalData.ChartMath.sw( area, GlobalContext );
+         clipRect = Data.GlobalData.ChartMath.CloneBounds( area, GlobalContext );
          // Clipping opened here is closed after the second curve pass, so the chart area painted
          // after it is not clipped.
          target.of( clipRect, GlobalContext );

@@ -42,7 +42,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         // The clip rectangle comes from the chart math helper. It is applied before any curve is
         // drawn (of) and released after all of them (ps), so these two calls must keep bracketing
         // the loops.
-        clipRect = Data.GlobalData.ChartMath.sw( ChartState.TooltipHandle, GlobalContext );
+        clipRect = Data.GlobalData.ChartMath.CloneBounds( ChartState.TooltipHandle, GlobalContext );
         // When auto-scaling is on, the clip area is grown by one pixel at the bottom.
         if ( AutoScaleEnabled ) {
             clipRect.BottomRight.Y = ( short ) ( clipRect.BottomRight.Y + 1 );
@@ -217,11 +217,11 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
             if ( changed ) {
                 // previousRect is filled by rt only when that call returns true. Otherwise the new
                 // rectangle is queued on its own.
-                if ( Data.GlobalData.ChartMath.rt( previousRect, GlobalContext ) ) {
+                if ( Data.GlobalData.ChartMath.DrawElementHandle( previousRect, GlobalContext ) ) {
                     hasPrevious = true;
                 }
 
-                rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
+                rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.GetRegionOffset( slots, GlobalContext ), GlobalContext );
                 ShortWrapper rectIndexWrapper = new ShortWrapper( 0 );
                 globals.Visuelembase.Deq( rect, Data.InputData.Animation, Priority, this, rectIndexWrapper, GlobalContext );
                 rectIndex = rectIndexWrapper.value;
@@ -242,7 +242,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 // PreviousBounds untouched.
                 slots = ( visuelembase.ChildSlots ) ChartState.PreviousBounds.__getDeepCopy( GlobalContext );
                 globals.Visuelembase.DeflateRegion( slots, -1, -1, -1, -1, GlobalContext );
-                rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
+                rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.GetRegionOffset( slots, GlobalContext ), GlobalContext );
                 // rectIndex is the slot that Deq filled in above. If no change happened in this
                 // call, it is still 0.
                 globals.Visuelembase.InflateRect( rect, rectIndex, GlobalContext );

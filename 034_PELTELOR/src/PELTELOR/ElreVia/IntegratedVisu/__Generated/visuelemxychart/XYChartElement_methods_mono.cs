@@ -703,8 +703,8 @@ using System.Drawing;
                             textLength = widthValue.value;
                             lineHeight = heightValue.value;
                             lineCount = linesValue.value;
-                            plotLabel.Index = this.Data.GlobalData.ChartMath.bzj(textLength, GlobalContext);
-                            lineHeight = this.Data.GlobalData.ChartMath.cgf(lineHeight, GlobalContext);
+                            plotLabel.Index = this.Data.GlobalData.ChartMath.ForwardLimit(textLength, GlobalContext);
+                            lineHeight = this.Data.GlobalData.ChartMath.ForwardCode(lineHeight, GlobalContext);
                             // The label height is the converted line height times the number of
                             // lines. For example, 14 times 3 lines gives 42. The short cast wraps
                             // for very large products.

@@ -459,7 +459,7 @@ public virtual bool ProcessText(VisualElementState ux, FilledColorScheme add, El
         ctx.Visuelembase.DeflateRegion(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             if (ctx.Visuelembase.jrr(Data, rect, GlobalContext)) {
-                Data.GlobalData.ChartMath.qj(jlf.yjz, 0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawRegionEdges(jlf.yjz, 0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
             }
         }
     }

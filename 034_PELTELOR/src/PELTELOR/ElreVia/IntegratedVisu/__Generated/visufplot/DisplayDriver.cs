@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	public class DisplayDriver: IDisplayDriver
 	{
 		public Rbb drawContext;
-		public __Generated.visuelembase.Bg graphics;
+		public __Generated.visuelembase.VisualElement graphics;
 		public __Generated.visuelembase.ClientData2 painter;
 		public __Generated.visuelembase.RenderTarget clientData;
 

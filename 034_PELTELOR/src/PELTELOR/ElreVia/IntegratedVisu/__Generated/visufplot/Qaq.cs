@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	{
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] qaw;
 		public __I pov;
-		public Bg qax;
+		public VisualElement qax;
 		public ClientData2 qay;
 		public RenderTarget qaz;
 		public __DI qba;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
 			lineAttributes.ValueA = 0L;
 			lineAttributes.ValueB = 0L;
-			qax.qj(corners,0,lineAttributes,fillAttributes,true,qay,qaz,GlobalContext);
+			qax.DrawRegionEdges(corners,0,lineAttributes,fillAttributes,true,qay,qaz,GlobalContext);
 		}
 		/// <summary>
 		/// Shared worker for every polygon and line call. It converts the float points into the
@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// until the next call overwrites qaw.
 			polygon.ahv = qaw;
 			polygon.fl = __ConversionFunctions.REAL_TO_INT(pointCount);
-			qax.su( polygon ,GlobalContext);
+			qax.DrawPolyline( polygon ,GlobalContext);
 			// The gradient path is taken only for fillType 2 with a gradient other than E.yd; its
 			// own line attributes override those set above.
 			if(fillType==2&!((gradient==globals.Visuelembase.Constants2.NullObject)))
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			}
 			else
 			{
-				qax.qx(polygon,polygonMode,lineAttributes,fillAttributes,true,true,qay,qaz,GlobalContext);
+				qax.DrawPolygonEdges(polygon,polygonMode,lineAttributes,fillAttributes,true,true,qay,qaz,GlobalContext);
 			}
 			if((clipped))
 			{
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				rotationFlag = globals.Visuelembase.E.biy&4294967295L;
 				verticalFlags = 8;
 			}
-			qax.rz(textRect,fontInfo,text,wide,horizontalFlags|verticalFlags|rotationFlag,true,qay,qaz,GlobalContext);
+			qax.DrawCharText(textRect,fontInfo,text,wide,horizontalFlags|verticalFlags|rotationFlag,true,qay,qaz,GlobalContext);
 		}
 		public virtual void DrawText3(__W[] text,__B wide,IVisuStructVector position,IFont font,IBrush brush,__I horizontalFlags,__I verticalFlags,__I lineCount,IGlobalContext GlobalContext)
 		{
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				center.Y = __ConversionFunctions.DINT_TO_INT(centerY);
 				// The centre is passed through azu before the bounds are built from it; the radius
 				// does not go through azu.
-				qax.azu(center,GlobalContext);
+				qax.OnVisualChanged(center,GlobalContext);
 				radiusVector.X = __ConversionFunctions.DINT_TO_INT(radius);
 				radiusVector.Y = __ConversionFunctions.DINT_TO_INT(0);
 				radius = radiusVector.X;

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// <summary>
 		/// The same three style objects are handed to both rsn and ton, so both see one shared set.
 		/// </summary>
-		public virtual void smp(Bg gvq, ClientData2 qo, RenderTarget qp, IGlobalContext GlobalContext) {
+		public virtual void smp(VisualElement gvq, ClientData2 qo, RenderTarget qp, IGlobalContext GlobalContext) {
 			this.rsn.rsy = gvq;
 			this.rsn.rsz = qo;
 			this.rsn.rta = qp;

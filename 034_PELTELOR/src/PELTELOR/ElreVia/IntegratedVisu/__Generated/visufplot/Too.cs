@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public IStringApproxMeasurer2 sed;
 		public short[] see;
 		public IDrawContext tox;
-		public Bg rsy;
+		public VisualElement rsy;
 		public ClientData2 rsz;
 		public RenderTarget rta;
 		public __IecString toy;
@@ -106,8 +106,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			return result;
 		}
 
-		public virtual Bg tov(IGlobalContext GlobalContext) {
-			Bg result = null;
+		public virtual VisualElement tov(IGlobalContext GlobalContext) {
+			VisualElement result = null;
 			result = this.rsy;
 			return result;
 		}

@@ -14,6 +14,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// Returns the same draw context type that Pxl.Draw takes.
         /// </summary>
         PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext xfw(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg xfx(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement xfx(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

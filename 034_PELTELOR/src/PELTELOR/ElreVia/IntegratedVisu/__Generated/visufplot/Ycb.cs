@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
-      Bg renderer = null;
+      VisualElement renderer = null;
       IDrawContext drawContext = null;
       Pwe brush = new Pwe(GlobalContext);
       short textHeight = ((short)(0));
@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         renderer = xvc.GetPen(GlobalContext);
         if ((((object)(renderer)) != globals.Visuelembase.Constants2.NullObject)) {
-          renderer.rz(textRect, font, ow.value, false, (__ConversionFunctions.INT_TO_DWORD(0) | __ConversionFunctions.INT_TO_DWORD(0)), 
+          renderer.DrawCharText(textRect, font, ow.value, false, (__ConversionFunctions.INT_TO_DWORD(0) | __ConversionFunctions.INT_TO_DWORD(0)), 
               xvd, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
         }
       }
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       FilledColorScheme fill = new FilledColorScheme(GlobalContext);
       ElementLook line = new ElementLook(GlobalContext);
       ChildSlots polygon = new ChildSlots(GlobalContext);
-      Bg renderer = null;
+      VisualElement renderer = null;
       line.ValueA = ((long)(0));
       line.ValueB = ((long)(0));
       line.Version = ((short)(1));
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         polygon.Items[3].Y = ((short)(130));
       }
       renderer = xvc.GetPen(GlobalContext);
-      renderer.qj(polygon, 0, line, fill, true, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
+      renderer.DrawRegionEdges(polygon, 0, line, fill, true, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
     }
     
     public virtual void xye(bool xyf, IGlobalContext GlobalContext) {

@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots transformedSlots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             slots = globals.Visuelembase.Cgp(rectangle, GlobalContext);
-            transformedSlots = clientData.GlobalData.ChartMath.re(slots, GlobalContext);
+            transformedSlots = clientData.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext);
             hit = globals.Visuelembase.IsPointInRegion(point, transformedSlots, GlobalContext);
             return hit;
         }

@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool _Paintret = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			// amk holds visibility as set by amw, and amj the static flag; a dirty static element
 			// only draws when it is visible and inside the clip rect.
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			painter = Data.GlobalData.ChartMath;
 			if (glctx.Visuelembase.Commands.IsRunning == true)
 			{
-				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
+				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.GetObjectValue(glctx.Visuelembase.Oe.cto,GlobalContext);
 			}
 			// Hiding is done here, not in amv, because amv runs only while the element is visible;
 			// hwq is cleared only when a native renderer exists, so it waits for one.
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool _amvret = false;
 			short I = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
@@ -352,10 +352,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			device = Data.PaintBuffer;
 			painter = Data.GlobalData.ChartMath;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
-			clientRect = Data.GlobalData.ChartMath.sw(clientRect,GlobalContext);
+			clientRect = Data.GlobalData.ChartMath.CloneBounds(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Commands.IsRunning == true)
 			{
-				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
+				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.GetObjectValue(glctx.Visuelembase.Oe.cto,GlobalContext);
 				clipRectIsValid = true;
 				if (native != glctx.Visuelembase.Constants2.NullObject)
 				{
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// Placeholder without a native client: draw the element rect, then the method
 				// string as text.
 				fontInfo.Font.Height =  12 ;
-				painter.rv(Bounds,0,lineAttributes,fillAttributes,Data,device,GlobalContext);
+				painter.DrawElementFrame(Bounds,0,lineAttributes,fillAttributes,Data,device,GlobalContext);
 				painter.DrawText(Bounds,fontInfo.Font,hxf.value,false,5L,Data,device,GlobalContext);
 			}
 			return _amvret;
@@ -563,13 +563,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle readRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool rectReadLoaded = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement painter = null;
 			clientSlot = Data.Info.Items[(int)((acb))];
-			if (Data.GlobalData.ChartMath.rt(readRect,GlobalContext))
+			if (Data.GlobalData.ChartMath.DrawElementHandle(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
@@ -758,7 +758,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			int iIndex = 0;
 			bool notifyNative = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement painter = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			long clientVariableIndex = 0;
 			int telegramIndex = 0;

@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		public override void tyu(bool flag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 		
-		public override void tym(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override void tym(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement painter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			fontInfo.Font.FaceName.__MOVE(__GlobalContext.__lit3);

@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         /// <summary>
         /// Draws the label from sue with format size 12.
         /// </summary>
-        public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle lvarTfFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lvarText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
