@@ -1208,7 +1208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     Size.Y = ((short)((CalcURect.Items[((int)(1))].Y - CalcURect.Items[((int)(0))].Y)));
                     // Every path past this call reaches sn at the end, except the early return
                     // just above it, which comes before rk.
-                    this.Data.GlobalData.ChartMath.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    this.Data.GlobalData.ChartMath.PushDialog(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                     // set paint mode by text orientation 
                     if ((this.afi == 0)) {
                         PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask4096 & 4294967295);
@@ -1339,7 +1339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         Idi.DrawCharText(NotVisibleArea, this.bwk.Font, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, VpiCurrent, GlobalContext);
                     }
-                    this.Data.GlobalData.ChartMath.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    this.Data.GlobalData.ChartMath.PopDialog(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                 }
             }
             return result;

@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // every early return has to come before rk.
             pStructSize.X = ((short)((tmpRect.Items[((short)(1))].X - tmpRect.Items[((short)(0))].X)));
             pStructSize.Y = ((short)((tmpRect.Items[((short)(1))].Y - tmpRect.Items[((short)(0))].Y)));
-            this.Data.GlobalData.ChartMath.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.PushDialog(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
             // uc <= ud means the element is at least as tall as it is wide, so it runs vertically.
             // The short side is then the thumb size, and the long side minus the thumb is the
             // travel. Example: uc = 20, ud = 200, crv = 50 gives cmh(180, 0, 100, 50) = 90, plus
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.Data.GlobalData.ChartMath.DrawRegionEdges(tmpRect, 2, tmpBrush, recTest, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
-            this.Data.GlobalData.ChartMath.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.PopDialog(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
             return amv;
         }
 

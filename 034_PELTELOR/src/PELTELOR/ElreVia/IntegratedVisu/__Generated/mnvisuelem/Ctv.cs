@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             clipSize.Y = (short)(drawRect.Items[1].Y-drawRect.Items[0].Y);
             // The clip region must be cleared with the same parameters by sn at the end of the
             // method. Every drawing call in between is confined to the element area.
-            Data.GlobalData.ChartMath.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,Data.PaintBuffer,GlobalContext);
+            Data.GlobalData.ChartMath.PushDialog(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,Data.PaintBuffer,GlobalContext);
             
             // Integer division, so ctz must not be zero. Example: height 100 and ctz 5 give
             // 20-pixel rows, and any leftover pixels are dropped.
@@ -860,7 +860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
             Data.GlobalData.ChartMath.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),Data, Data.PaintBuffer, GlobalContext);
             //Clear clipping region
-            Data.GlobalData.ChartMath.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,Data.PaintBuffer,GlobalContext);
+            Data.GlobalData.ChartMath.PopDialog(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,Data.PaintBuffer,GlobalContext);
             return ReturnValue;
         }
 

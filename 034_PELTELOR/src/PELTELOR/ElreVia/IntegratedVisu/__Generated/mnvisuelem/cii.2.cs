@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
                     // they must stay paired around both channel loops.
-                    Data.GlobalData.ChartMath.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.PushDialog(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
                     // The first pass calls cmg for every channel, and the second pass calls coa
                     // and cnu. Every channel finishes its first-pass drawing before any channel
                     // starts the second pass.
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         coa(index, canvas, GlobalContext);
                         cnu(index, canvas, GlobalContext);
                     }
-                    Data.GlobalData.ChartMath.sn(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.PopDialog(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
                     if (cjm) {
                         cof(canvas, GlobalContext);
                         cnk(canvas, offset, GlobalContext);

@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
 				}
 			}
-			this.dio.GlobalData.ChartMath.rk(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
+			this.dio.GlobalData.ChartMath.PushDialog(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
 			return result;
 		}
 		
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			if (agn) {
-				this.dio.GlobalData.ChartMath.sx(dialogRect, GlobalContext);
+				this.dio.GlobalData.ChartMath.TransformRect(dialogRect, GlobalContext);
 			}
 			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dialogRect.__getDeepCopy(GlobalContext)));
 			return result;
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			int slot = 0;
 			surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fdw(this.dio.PaintBuffer, abv, rj, nb, 0L, GlobalContext);
-			this.dio.GlobalData.ChartMath.sx(surroundingRect, GlobalContext);
+			this.dio.GlobalData.ChartMath.TransformRect(surroundingRect, GlobalContext);
 			this.ffq(this.dio.PaintBuffer, abv, rj, nb, 0L, GlobalContext);
 			surroundingRect.BottomRight.X = ((short)((surroundingRect.BottomRight.X - 1)));
 			surroundingRect.BottomRight.Y = ((short)((surroundingRect.BottomRight.Y - 1)));
@@ -1201,7 +1201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
 				}
 			}
-			this.dio.GlobalData.ChartMath.sn(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
+			this.dio.GlobalData.ChartMath.PopDialog(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
 			return result;
 		}
 		

@@ -1017,15 +1017,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if (this.elementRect.IsActive)
 				{
 					__global.Visuelembase.jcp(halfFrame, halfFrame, clientRect, GlobalContext);
-					this.clientData.GlobalData.ChartMath.sx(clientRect, GlobalContext);
+					this.clientData.GlobalData.ChartMath.TransformRect(clientRect, GlobalContext);
 					__global.Visuelembase.fjh(frameRect, halfFrame, halfFrame, frameEnd, frameEnd, GlobalContext);
-					this.clientData.GlobalData.ChartMath.sx(frameRect, GlobalContext);
+					this.clientData.GlobalData.ChartMath.TransformRect(frameRect, GlobalContext);
 				}
 				else
 				{
-					this.clientData.GlobalData.ChartMath.sx(clientRect, GlobalContext);
+					this.clientData.GlobalData.ChartMath.TransformRect(clientRect, GlobalContext);
 					__global.Visuelembase.jcp(halfFrame, halfFrame, clientRect, GlobalContext);
-					this.clientData.GlobalData.ChartMath.sx(frameRect, GlobalContext);
+					this.clientData.GlobalData.ChartMath.TransformRect(frameRect, GlobalContext);
 					__global.Visuelembase.fjh(frameRect, halfFrame, halfFrame, frameEnd, frameEnd, GlobalContext);
 				}
 
@@ -1049,7 +1049,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				this.clientData.GlobalData.ChartMath.sx(clientRect, GlobalContext);
+				this.clientData.GlobalData.ChartMath.TransformRect(clientRect, GlobalContext);
 			}
 			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientRect.__getDeepCopy(GlobalContext);
 			return result;

@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         if (useOffset) {
             PositionElement(
               index,
-              Client.GlobalData.ChartMath.bzf(rect.TopLeft, GlobalContext),
+              Client.GlobalData.ChartMath.TransformSize(rect.TopLeft, GlobalContext),
               true, GlobalContext
             );
         }
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   GlobalContext
                 );
                 cmpvisuhandler.VisuRectangle clip2 = rect;
-                Client.GlobalData.ChartMath.sx(clip2, GlobalContext);
+                Client.GlobalData.ChartMath.TransformRect(clip2, GlobalContext);
                 LocalContext.Visuelembase.DeflateRect(
                   frame,
                   inner,
@@ -1293,11 +1293,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   GlobalContext
                 );
                 cmpvisuhandler.VisuRectangle clip3 = frame;
-                Client.GlobalData.ChartMath.sx(clip3, GlobalContext);
+                Client.GlobalData.ChartMath.TransformRect(clip3, GlobalContext);
             }
             else {
                 cmpvisuhandler.VisuRectangle clip4 = rect;
-                Client.GlobalData.ChartMath.sx(clip4, GlobalContext);
+                Client.GlobalData.ChartMath.TransformRect(clip4, GlobalContext);
                 cmpvisuhandler.VisuRectangle clip5 = rect;
                 LocalContext.Visuelembase.kpq(
                   inner,
@@ -1306,7 +1306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   GlobalContext
                 );
                 cmpvisuhandler.VisuRectangle clip6 = frame;
-                Client.GlobalData.ChartMath.sx(clip6, GlobalContext);
+                Client.GlobalData.ChartMath.TransformRect(clip6, GlobalContext);
                 LocalContext.Visuelembase.DeflateRect(
                   frame,
                   inner,
@@ -1331,7 +1331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         else {
             cmpvisuhandler.VisuRectangle clip7 = rect;
-            Client.GlobalData.ChartMath.sx(clip7, GlobalContext);
+            Client.GlobalData.ChartMath.TransformRect(clip7, GlobalContext);
         }
         // The caller gets its own copy of the rectangle, so changing it leaves no trace in this
         // element.
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if (useOffset) {
                 PositionElement(
                   index,
-                  Client.GlobalData.ChartMath.bzf(rect.TopLeft, GlobalContext),
+                  Client.GlobalData.ChartMath.TransformSize(rect.TopLeft, GlobalContext),
                   true, GlobalContext
                 );
             }

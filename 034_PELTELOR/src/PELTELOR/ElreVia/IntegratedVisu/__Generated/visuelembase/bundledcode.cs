@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // ss installs the given view and returns the one it replaced. Keeping that return
             // value is what allows the restore two lines down.
             _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
-            __result = this.mpx.GlobalData.ChartMath.bzf(this.mpw.cqr(GlobalContext), GlobalContext);
+            __result = this.mpx.GlobalData.ChartMath.TransformSize(this.mpw.cqr(GlobalContext), GlobalContext);
             this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
             return __result;
          }

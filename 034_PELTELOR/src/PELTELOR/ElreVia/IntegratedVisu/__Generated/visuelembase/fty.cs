@@ -237,10 +237,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.Param1 >= ((long)(1))))) {
-				this.csd.GlobalData.ChartMath.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PushScaledDialog(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.GlobalData.ChartMath.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PushDialog(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			if (agn) {
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = ux;
-				this.csd.GlobalData.ChartMath.sx(tmp4, GlobalContext);
+				this.csd.GlobalData.ChartMath.TransformRect(tmp4, GlobalContext);
 			}
 			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(ux.__getDeepCopy(GlobalContext)));
 			return fxu;
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fvu(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp12 = at;
-			this.csd.GlobalData.ChartMath.sx(tmp12, GlobalContext);
+			this.csd.GlobalData.ChartMath.TransformRect(tmp12, GlobalContext);
 			this.fzd(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			at.BottomRight.X = ((short)((at.BottomRight.X - ((short)(1)))));
 			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
@@ -1638,10 +1638,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.Param1 >= ((long)(1))))) {
-				this.csd.GlobalData.ChartMath.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PopScaledDialog(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.GlobalData.ChartMath.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PopDialog(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (tef) {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
-					fzh = this.csd.GlobalData.ChartMath.bzf(fzs, GlobalContext);
+					fzh = this.csd.GlobalData.ChartMath.TransformSize(fzs, GlobalContext);
 					this.csd.PaintBuffer.FillShadow(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {

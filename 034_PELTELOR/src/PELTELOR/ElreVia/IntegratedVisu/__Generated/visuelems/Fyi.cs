@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.Data.GlobalData.ChartMath.DrawElementHandle(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
-            this.Data.GlobalData.ChartMath.sx(Rect, GlobalContext);
+            this.Data.GlobalData.ChartMath.TransformRect(Rect, GlobalContext);
             if (rect1.TopLeft.X < rect.TopLeft.X)
             {
                 size.X = (short)(size.X + (rect.TopLeft.X - rect1.TopLeft.X));
@@ -873,7 +873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.Data.Timer.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
-                this.Data.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
+                this.Data.GlobalData.ChartMath.TransformRect(Scrollablerectangle, GlobalContext);
                 this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 this.fyq.fyx = false;
             }
@@ -907,9 +907,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fyq.fyy = this.Data.Timer.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
                 frameSize = this.Data.GlobalData.ChartMath.ResolveVisuHandle(gnf, GlobalContext);
-                frameSize = this.Data.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
+                frameSize = this.Data.GlobalData.ChartMath.TransformSize(frameSize, GlobalContext);
                 scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                scrollableSize = this.Data.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
+                scrollableSize = this.Data.GlobalData.ChartMath.TransformSize(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
                 pDragOverhang.X = (short)(this.Data.PrimaryStore.BottomRight.X - this.Data.PrimaryStore.TopLeft.X + 1);
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.Data.GlobalData.ChartMath.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.PushDialog(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -2369,7 +2369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.Data.GlobalData.ChartMath.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.PopDialog(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -2761,7 +2761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyk = this.ghz(GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in1 = rect;
-                    this.Data.GlobalData.ChartMath.sx(__Insure_in1, GlobalContext);
+                    this.Data.GlobalData.ChartMath.TransformRect(__Insure_in1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.fyk = activeIdx;
                     
@@ -2778,7 +2778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     __globalContext.Visuelembase.DeflateRect(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
-                    this.Data.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);
+                    this.Data.GlobalData.ChartMath.TransformRect(__Insure_in2, GlobalContext);
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))
                     {

@@ -2438,7 +2438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			}
 			// Display mode 0 and 2 are passed as two separate flags. Any other value sets neither
 			// of them.
-			Data.GlobalData.ChartMath.rk(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
+			Data.GlobalData.ChartMath.PushDialog(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
 			return result;
 		}
 		public override System.Boolean Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
@@ -2555,7 +2555,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				enabled = false;
 			}
-			Data.GlobalData.ChartMath.sn(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
+			Data.GlobalData.ChartMath.PopDialog(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean ShouldRedraw(IGlobalContext GlobalContext)

@@ -1640,7 +1640,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		rect.TopLeft = (cmpvisuhandler.VisuPoint) Bounds.Items[0].__getDeepCopy( GlobalContext ); 
 		rect.BottomRight = (cmpvisuhandler.VisuPoint) Bounds.Items[2].__getDeepCopy( GlobalContext ); 
 		VisuRectangle rectRef = rect;
-		Data.GlobalData.ChartMath.sx( rectRef, GlobalContext );
+		Data.GlobalData.ChartMath.TransformRect( rectRef, GlobalContext );
 		result = (VisuRectangle) rect.__getDeepCopy( GlobalContext ); 
 		return result;
 	}

@@ -3197,7 +3197,7 @@ public void SetErrorText(string stError)
 		
 		if ( scaled ) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = totalBounds;
-			Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
+			Data.GlobalData.ChartMath.TransformRect(bounds, GlobalContext);
 			totalBounds = bounds;
 		}
 		

@@ -2298,7 +2298,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 bounds = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 if(tgd) {
-    Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
+    Data.GlobalData.ChartMath.TransformRect(bounds, GlobalContext);
 }
 frame = lpa(tgd, GlobalContext);
 border = lqc(tgd, GlobalContext);

@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // The bounds are shrunk by one at the right and bottom before transforming.
                 __GlobalContext.Visuelembase.DeflateRect(rect, 0, 0, -1, -1, GlobalContext);
                 VisuRectangle transformedRect = rect;
-                Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
+                Data.GlobalData.ChartMath.TransformRect(transformedRect, GlobalContext);
                 if (hasClip)
                 {
                     rect = __GlobalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);

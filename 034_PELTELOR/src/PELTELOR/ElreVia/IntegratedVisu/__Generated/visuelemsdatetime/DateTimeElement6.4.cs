@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// The rectangle is shrunk by 2 on the right and bottom before the transform
 					// and the clip are applied.
 					__global.Visuelembase.DeflateRect(rect, 0, 0, -2, -2, GlobalContext);
-					Data.GlobalData.ChartMath.sx(rect, GlobalContext);
+					Data.GlobalData.ChartMath.TransformRect(rect, GlobalContext);
 					if (hasClip) { 
 						rect = __global.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 					}
@@ -469,7 +469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 							Data.GlobalData.ChartMath.CloneSummary(State.Element, GlobalContext);
 						}
-						Data.GlobalData.ChartMath.sx(footerRect, GlobalContext);
+						Data.GlobalData.ChartMath.TransformRect(footerRect, GlobalContext);
 						Data.GlobalData.Canvas.Invalidate(footerRect, GlobalContext);
 						if (hasTransform) { 
 							Data.GlobalData.ChartMath.CloneSummary(savedTransform, GlobalContext);

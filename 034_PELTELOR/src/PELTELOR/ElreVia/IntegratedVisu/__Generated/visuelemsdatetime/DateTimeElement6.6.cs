@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // area. This growth is made on the object that both following calls receive.
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 1);
                 var updateRect = rect;
-                Data.GlobalData.ChartMath.sx(( VisuRectangle) updateRect, GlobalContext);
+                Data.GlobalData.ChartMath.TransformRect(( VisuRectangle) updateRect, GlobalContext);
                 Data.GlobalData.Canvas.Invalidate(( VisuRectangle) rect, GlobalContext);
                 Host.Footer.GetUpdateRects(((short)(updateFlags)), GlobalContext);
             }

@@ -878,7 +878,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                         this.Data.GlobalData.ChartMath.CloneSummary(this.State.Element, GlobalContext);
                                     }
                                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = rect;
-                                    this.Data.GlobalData.ChartMath.sx(area, GlobalContext);
+                                    this.Data.GlobalData.ChartMath.TransformRect(area, GlobalContext);
                                     // The bottom edge is moved down by one so the last pixel row
                                     // is included in the redraw.
                                     rect.BottomRight.Y = (System.Int16)(rect.BottomRight.Y + 1);

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The redraw area is moved down by one on vg before it is passed on.
 				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
 				VisuRectangle __0tmpVar0 = rect;
-				this.Data.GlobalData.ChartMath.sx(__0tmpVar0,GlobalContext);
+				this.Data.GlobalData.ChartMath.TransformRect(__0tmpVar0,GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
 				this.wkz.wlf.GetUpdateRects(

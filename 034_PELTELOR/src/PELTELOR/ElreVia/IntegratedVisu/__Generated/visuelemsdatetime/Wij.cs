@@ -145,7 +145,7 @@ __globalContext__.Visuelembase.Hj(Position, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.RegionToRect(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
-Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
+Data.GlobalData.ChartMath.TransformRect(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);}
 Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
@@ -157,7 +157,7 @@ hasCalendarClip=vym.nje.dvt(GlobalContext);
 if (hasCalendarClip){if (Data.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedClip=Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);}
 Data.GlobalData.ChartMath.CloneSummary(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
-Data.GlobalData.ChartMath.sx(transformedCalendarRect, GlobalContext);
+Data.GlobalData.ChartMath.TransformRect(transformedCalendarRect, GlobalContext);
 Data.GlobalData.Canvas.Invalidate(calendarRect, GlobalContext);
 if (hasCalendarClip){
 Data.GlobalData.ChartMath.CloneSummary(savedClip, GlobalContext);}}

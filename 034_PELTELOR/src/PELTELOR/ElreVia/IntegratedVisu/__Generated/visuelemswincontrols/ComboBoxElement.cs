@@ -2172,7 +2172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				this.ItemData.currentTimestamp=(long)(checksum&0xFFFFFFFF);
 				region=this.GetVisibleElement(GlobalContext);
-				this.Data.GlobalData.ChartMath.sx(region,GlobalContext);
+				this.Data.GlobalData.ChartMath.TransformRect(region,GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(region,GlobalContext);
 			}
 			// Update rectangles for the list body come from Core, and only while the list is open.

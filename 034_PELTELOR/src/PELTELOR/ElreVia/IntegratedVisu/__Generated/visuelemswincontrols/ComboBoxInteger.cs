@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// and the redraw rect are the adjusted one.
 				globals.Visuelembase.Bu(rect,1,GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect=rect;
-				Data.GlobalData.ChartMath.sx(updateRect,GlobalContext);
+				Data.GlobalData.ChartMath.TransformRect(updateRect,GlobalContext);
 				// The redraw area is reduced to the clip only when a clip exists and pff is not
 				// set; with pff set the full region is invalidated.
 				if(isClipped&!ItemData.isInitialized)

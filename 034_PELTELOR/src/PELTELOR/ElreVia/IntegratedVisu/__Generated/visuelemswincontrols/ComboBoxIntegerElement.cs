@@ -2782,7 +2782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					region = (VisuRectangle)(GetVisibleElement(GlobalContext));
 					VisuRectangle zoomRegion = region;
 					
-					Data.GlobalData.ChartMath.sx(zoomRegion, GlobalContext);
+					Data.GlobalData.ChartMath.TransformRect(zoomRegion, GlobalContext);
 			
 					IVisualElementIEC element = this;
 			

@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.Canvas so the
                 // next paint draws without the buffers.
                 __Generated.cmpvisuhandler.VisuRectangle area = ixg(GlobalContext);
-                Data.GlobalData.ChartMath.sx(area, GlobalContext);
+                Data.GlobalData.ChartMath.TransformRect(area, GlobalContext);
                 Data.GlobalData.Canvas.Invalidate(area, GlobalContext);
                 jlc(GlobalContext);
                 // Clearing fwv sends izb and jci back to ipb and lets ixz build the buffers again.

@@ -2038,7 +2038,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				callUpdateScreen = (IECBOOL)true;
 			}
 			i_rcFromWindowRoot = cqq(GlobalContext);
-			Data.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
+			Data.GlobalData.ChartMath.TransformRect(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
 				i_rcFromWindowRoot = g.Visuelembase.IntersectRects(i_rcFromWindowRoot, i_rcActual, GlobalContext);

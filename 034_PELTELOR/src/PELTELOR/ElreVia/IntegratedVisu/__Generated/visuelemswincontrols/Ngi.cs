@@ -1533,7 +1533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     hug.moa = checksum&  0xFFFFFFFF;
     rect = cqq(GlobalContext);
     VisuRectangle VAR_tmp_77 = rect;
-    Data.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
+    Data.GlobalData.ChartMath.TransformRect(VAR_tmp_77,GlobalContext);
     Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
    }
    if(nhn.mnl) {

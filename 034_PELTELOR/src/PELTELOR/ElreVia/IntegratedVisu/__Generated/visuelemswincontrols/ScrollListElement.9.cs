@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        if (scaled)
 	        {
 	            VisuRectangle scaledRect = rect;
-	            Data.GlobalData.ChartMath.sx(scaledRect, GlobalContext);
+	            Data.GlobalData.ChartMath.TransformRect(scaledRect, GlobalContext);
 	        }
 	
 	        delta = GetDelta(scaled, GlobalContext);

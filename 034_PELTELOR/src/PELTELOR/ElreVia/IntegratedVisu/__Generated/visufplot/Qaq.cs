@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void AddClipRect(IVisuStructSimpleRectangle rect,IGlobalContext GlobalContext)
 		{
 			VisuRectangle clip = (VisuRectangle) rect;
-			qax.sx(clip,GlobalContext);
+			qax.TransformRect(clip,GlobalContext);
 			qaz.of(((VisuRectangle) rect),GlobalContext);
 		}
 		public virtual void FillPolygon2(__I fillType,IBrush brush,__X lineType,__X lineStyle,IVisuStructGradientColor gradient,IVisuStructVector[] points,__I pointCount,__I lineWidth,__B clip,IGlobalContext GlobalContext)
