@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void iyl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform, IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
-			transform.dtm(-1 * this.clientData.GlobalData.ChartMath.ForwardIndex(this.origin.dxp(GlobalContext), GlobalContext), -1 * this.clientData.GlobalData.ChartMath.ForwardCount(this.origin.dxq(GlobalContext), GlobalContext), (float)this.clientData.GlobalData.ChartMath.qe.dsd, (float)this.clientData.GlobalData.ChartMath.qe.dse, 1.0f, 1.0f, GlobalContext);
+			transform.dtm(-1 * this.clientData.GlobalData.ChartMath.ForwardIndex(this.origin.dxp(GlobalContext), GlobalContext), -1 * this.clientData.GlobalData.ChartMath.ForwardCount(this.origin.dxq(GlobalContext), GlobalContext), (float)this.clientData.GlobalData.ChartMath.Matrix.dsd, (float)this.clientData.GlobalData.ChartMath.Matrix.dse, 1.0f, 1.0f, GlobalContext);
 			previousTransform.__MOVE(this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext), GlobalContext);
 		}
 		

@@ -962,8 +962,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           -Client.GlobalData.ChartMath.ForwardCount(
              ElementOffsetData.GetPositionY(GlobalContext),
              GlobalContext
-           ), (float) Client.GlobalData.ChartMath.qe.ScaleX,
-          (float) Client.GlobalData.ChartMath.qe.ScaleY, (float) 1,
+           ), (float) Client.GlobalData.ChartMath.Matrix.ScaleX,
+          (float) Client.GlobalData.ChartMath.Matrix.ScaleY, (float) 1,
           (float) 1, GlobalContext
         );
         result.__MOVE(

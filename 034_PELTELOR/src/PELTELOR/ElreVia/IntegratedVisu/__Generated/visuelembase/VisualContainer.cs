@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             {
                 if (applyToInner)
                 {
-                    this.Clipper.ApplyBoundsToInner(rect, GlobalContext);
+                    this.Clipper.TransformRect(rect, GlobalContext);
                 }
                 // Only the top entry of the drag stack clips, so nested pushes narrow the area
                 // only while they are on top.
@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             rect = (VisuRectangle)(rect.__getDeepCopy(GlobalContext));
             if (applyToInner)
             {
-                this.Clipper.ApplyBoundsToInner(rect, GlobalContext);
+                this.Clipper.TransformRect(rect, GlobalContext);
             }
             // The area goes on the drag stack, so later ComputeDrawResult calls are clipped to it
             // until EndDrag pops it.

@@ -2,6 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     using System.Collections.Generic;
     using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
     /// <summary>
@@ -25,9 +26,64 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandClippedText = 6;
         public const long CommandPushClip = 7;
         public const long CommandPopClip = 8;
+        // The other calls that hand the paint buffer, under the names that their callers use: each writes its
+        // arguments in order (see WriteCommand).
+        public const long CommandClearIndexedSlot = 20;
+        public const long CommandClearNamedSlot = 21;
+        public const long CommandDrawFocusRect = 22;
+        public const long CommandDrawHandleFrame = 23;
+        public const long CommandDrawHandleOutline = 24;
+        public const long CommandDrawLabel = 25;
+        public const long CommandDrawStyledRegion = 26;
+        public const long CommandDrawTextAligned = 27;
+        public const long CommandDrawTextWithRange = 28;
+        public const long CommandPopDialog = 29;
+        public const long CommandPopScaledDialog = 30;
+        public const long CommandPushDialog = 31;
+        public const long CommandPushScaledDialog = 32;
+        public const long CommandReadElementValue = 33;
+        public const long CommandRenderDisplayed = 34;
+        public const long CommandRenderFlagged = 35;
+        public const long CommandRenderFlaggedCore = 36;
+        public const long CommandRenderLayeredCore = 37;
+        public const long CommandRenderPath = 38;
+        public const long CommandRenderPolygonPath = 39;
+        public const long CommandRenderShapeCore = 40;
+        public const long CommandRenderWithClipping = 41;
+        public const long CommandRenderWithOffset = 42;
+        public const long CommandRenderWithPolygon = 43;
+        public const long CommandSaveElementBounds = 44;
+        public const long CommandSetElementState = 45;
+        public const long CommandSetElementStateEnd = 46;
+        public const long CommandSetElementStateIndexed = 47;
+        public const long CommandAtz = 48;
+        public const long CommandAur = 49;
+        public const long CommandAzs = 50;
+        public const long CommandBop = 51;
+        public const long CommandBsq = 52;
+        public const long CommandBzc = 53;
+        public const long CommandBzk = 54;
+        public const long CommandCki = 55;
+        public const long CommandCoj = 56;
+        public const long CommandCom = 57;
+        public const long CommandCoo = 58;
+        public const long CommandCtc = 59;
+        public const long CommandDfz = 60;
+        public const long CommandDgb = 61;
+        public const long CommandDik = 62;
+        public const long CommandDld = 63;
+        public const long CommandDle = 64;
+        public const long CommandDlf = 65;
+        public const long CommandQr = 66;
+        public const long CommandRf = 67;
+        public const long CommandRy = 68;
+        public const long CommandSc = 69;
+        public const long CommandDrawText2 = 70;
+        public const long CommandBcm = 71;
+        public const long CommandDrawPolygonFill = 72;
 
         /// <summary>The current view: the transform from element to client coordinates.</summary>
-        public ZoomableElement View;
+        public ZoomableElement Matrix;
         /// <summary>The clip in client coordinates while one is open (HasClip), with the clips that it replaced.</summary>
         public VisuRectangle Clip;
         public bool HasClip;
@@ -41,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual void __init(IGlobalContext GlobalContext)
         {
-            View = new ZoomableElement(GlobalContext);
+            Matrix = new ZoomableElement(GlobalContext);
             Clip = new VisuRectangle(GlobalContext);
             HasClip = false;
             savedClips.Clear();
@@ -58,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             VisualElement source = (VisualElement)obj;
-            View = (ZoomableElement)source.View.__getDeepCopy(GlobalContext);
+            Matrix = (ZoomableElement)source.Matrix.__getDeepCopy(GlobalContext);
             Clip = (VisuRectangle)source.Clip.__getDeepCopy(GlobalContext);
             HasClip = source.HasClip;
         }
@@ -66,63 +122,63 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
         public virtual ZoomableElement CloneSummary(ZoomableElement view, IGlobalContext GlobalContext)
         {
-            ZoomableElement previous = View;
-            View = (ZoomableElement)view.__getDeepCopy(GlobalContext);
+            ZoomableElement previous = Matrix;
+            Matrix = (ZoomableElement)view.__getDeepCopy(GlobalContext);
             return previous;
         }
 
         /// <summary>A copy of the current view (old rw), which the callers keep to set it back.</summary>
         public virtual ZoomableElement GetDrawContext(IGlobalContext GlobalContext)
         {
-            return (ZoomableElement)View.__getDeepCopy(GlobalContext);
+            return (ZoomableElement)Matrix.__getDeepCopy(GlobalContext);
         }
 
         /// <summary>A client point (an event's) mapped back into element coordinates (old sy; CloneVisual).</summary>
         public virtual cmpvisuhandler.VisuPoint ResolveVisuHandle(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
-            return View.CloneVisual(point, GlobalContext);
+            return Matrix.CloneVisual(point, GlobalContext);
         }
 
         /// <summary>An element point mapped into client coordinates in place (old azu).</summary>
         public virtual void OnVisualChanged(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
-            View.OnVisualChanged(point, GlobalContext);
+            Matrix.OnVisualChanged(point, GlobalContext);
         }
 
         /// <summary>A height in client units (old auu).</summary>
         public virtual short ForwardCount(short value, IGlobalContext GlobalContext)
         {
-            return View.ForwardCount(value, GlobalContext);
+            return Matrix.ForwardCount(value, GlobalContext);
         }
 
         /// <summary>A width in client units (old auv).</summary>
         public virtual short ForwardIndex(short value, IGlobalContext GlobalContext)
         {
-            return View.ForwardIndex(value, GlobalContext);
+            return Matrix.ForwardIndex(value, GlobalContext);
         }
 
         /// <summary>A client height back in element units (old cgf).</summary>
         public virtual short ForwardCode(short value, IGlobalContext GlobalContext)
         {
-            return View.ForwardCode(value, GlobalContext);
+            return Matrix.ForwardCode(value, GlobalContext);
         }
 
         /// <summary>A client width back in element units (old bzj).</summary>
         public virtual short ForwardLimit(short value, IGlobalContext GlobalContext)
         {
-            return View.ForwardLimit(value, GlobalContext);
+            return Matrix.ForwardLimit(value, GlobalContext);
         }
 
         /// <summary>A y coordinate in client coordinates (old cgd).</summary>
         public virtual short ForwardLevel(short value, IGlobalContext GlobalContext)
         {
-            return View.ForwardLevel(value, GlobalContext);
+            return Matrix.ForwardLevel(value, GlobalContext);
         }
 
         /// <summary>Old su (HandleEvent): maps a copy of the points, as the view does; the caller's list is unchanged.</summary>
         public virtual bool DrawPolyline(PointList points, IGlobalContext GlobalContext)
         {
-            return View.HandleEvent(points, GlobalContext);
+            return Matrix.HandleEvent(points, GlobalContext);
         }
 
         /// <summary>
@@ -131,7 +187,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public virtual ChildSlots GetRegionOffset(ChildSlots region, IGlobalContext GlobalContext)
         {
-            return View.CopySlots(region, GlobalContext);
+            return Matrix.CopySlots(region, GlobalContext);
+        }
+
+        /// <summary>Maps the region's four corners into client coordinates in place (the callers test the copy that they pass against the canvas next).</summary>
+        public virtual void EnumerateElements(ChildSlots region, IGlobalContext GlobalContext)
+        {
+            Matrix.OnSlotsChanged(region, GlobalContext);
         }
 
         /// <summary>A copy of the rectangle mapped into client coordinates (old sw).</summary>
@@ -145,16 +207,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>Maps the rectangle into client coordinates in place (old sx).</summary>
         public virtual void TransformRect(VisuRectangle rect, IGlobalContext GlobalContext)
         {
-            View.OnVisualChanged(rect.TopLeft, GlobalContext);
-            View.OnVisualChanged(rect.BottomRight, GlobalContext);
+            Matrix.OnVisualChanged(rect.TopLeft, GlobalContext);
+            Matrix.OnVisualChanged(rect.BottomRight, GlobalContext);
         }
 
         /// <summary>A size (a width and a height) in client units (old bzf).</summary>
         public virtual cmpvisuhandler.VisuPoint TransformSize(cmpvisuhandler.VisuPoint size, IGlobalContext GlobalContext)
         {
             cmpvisuhandler.VisuPoint result = new cmpvisuhandler.VisuPoint(GlobalContext);
-            result.X = View.ForwardIndex(size.X, GlobalContext);
-            result.Y = View.ForwardCount(size.Y, GlobalContext);
+            result.X = Matrix.ForwardIndex(size.X, GlobalContext);
+            result.Y = Matrix.ForwardCount(size.Y, GlobalContext);
             return result;
         }
 
@@ -261,12 +323,279 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteText(CommandText, region, font, text, unicode, textFlags, false, target, GlobalContext);
         }
 
+        public virtual bool ClearIndexedSlot(int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandClearIndexedSlot, GlobalContext, value);
+        }
+
+        public virtual bool ClearNamedSlot(long value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandClearNamedSlot, GlobalContext, value);
+        }
+
+        public virtual bool DrawFocusRect(ChildSlots region, int value, ElementLook look, FilledColorScheme colors, bool flag, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawFocusRect, GlobalContext, region, value, look, colors, flag);
+        }
+
+        public virtual bool DrawHandleFrame(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawHandleFrame, GlobalContext, point, rect, flag1, flag2, flag3);
+        }
+
+        public virtual bool DrawHandleOutline(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawHandleOutline, GlobalContext, point, rect, flag1, flag2, flag3);
+        }
+
+        public virtual bool DrawLabel(__IecString text1, __IecString text2, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawLabel, GlobalContext, text1, text2);
+        }
+
+        public virtual bool DrawStyledRegion(bool flag1, bool flag2, int value, ChildSlots region, bool flag3, ClientData2 clientData, RenderTarget target, TimeValues times, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawStyledRegion, GlobalContext, flag1, flag2, value, region, flag3, times);
+        }
+
+        public virtual bool DrawTextAligned(ChildSlots region, FontSettings font, char[] text, bool flag1, int value, bool flag2, ClientData2 clientData, RenderTarget target, bool flag3, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawTextAligned, GlobalContext, region, font, text, flag1, value, flag2, flag3);
+        }
+
+        public virtual bool DrawTextWithRange(__IecString text1, __IecString text2, ChildSlots region, long value1, ElementLayer layer, long value2, long value3, bool flag, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawTextWithRange, GlobalContext, text1, text2, region, value1, layer, value2, value3, flag);
+        }
+
+        public virtual bool PopDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandPopDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool PopScaledDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandPopScaledDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool PushDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandPushDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool PushScaledDialog(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandPushScaledDialog, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool ReadElementValue(cmpvisuhandler.VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandReadElementValue, GlobalContext, rect);
+        }
+
+        public virtual bool RenderDisplayed(PointQuad quad, int value, ElementLook look, FilledColorScheme colors, bool flag1, ClientData2 clientData, RenderTarget target, bool flag2, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderDisplayed, GlobalContext, quad, value, look, colors, flag1, flag2);
+        }
+
+        public virtual bool RenderFlagged(ChildSlots region, int value, ElementLook look, FilledColorScheme colors, bool flag1, ClientData2 clientData, RenderTarget target, bool flag2, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderFlagged, GlobalContext, region, value, look, colors, flag1, flag2);
+        }
+
+        public virtual bool RenderFlaggedCore(ChildSlots region, short value1, ElementLook look, FilledColorScheme colors, bool flag1, ClientData2 clientData, RenderTarget target, bool flag2, short value2, short value3, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderFlaggedCore, GlobalContext, region, value1, look, colors, flag1, flag2, value2, value3);
+        }
+
+        public virtual bool RenderLayeredCore(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderLayeredCore, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool RenderPath(ChildSlots region, short value1, short value2, short value3, ElementLook look, FilledColorScheme colors, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderPath, GlobalContext, region, value1, value2, value3, look, colors);
+        }
+
+        public virtual bool RenderPolygonPath(PolygonShape shape, int value, ElementLook look, FilledColorScheme colors, bool flag1, bool flag2, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderPolygonPath, GlobalContext, shape, value, look, colors, flag1, flag2);
+        }
+
+        public virtual bool RenderShapeCore(ChildSlots region, int value1, ElementLook look, FilledColorScheme colors, long value2, short value3, cmpvisuhandler.VisuPoint point, int value4, bool flag1, bool flag2, int value5, int value6, long value7, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderShapeCore, GlobalContext, region, value1, look, colors, value2, value3, point, value4, flag1, flag2, value5, value6, value7);
+        }
+
+        public virtual bool RenderWithClipping(bool flag1, bool flag2, int value1, ChildSlots region, bool flag3, ClientData2 clientData, RenderTarget target, int value2, TimeValues times, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderWithClipping, GlobalContext, flag1, flag2, value1, region, flag3, value2, times);
+        }
+
+        public virtual bool RenderWithOffset(PointList points, int value1, ElementLook look, FilledColorScheme colors, long value2, int value3, cmpvisuhandler.VisuPoint point, int value4, bool flag1, int value5, int value6, long value7, bool flag2, bool flag3, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderWithOffset, GlobalContext, points, value1, look, colors, value2, value3, point, value4, flag1, value5, value6, value7, flag2, flag3);
+        }
+
+        public virtual bool RenderWithPolygon(bool flag1, bool flag2, int value1, ChildSlots region, long value2, long value3, short value4, cmpvisuhandler.VisuPoint point, int value5, int value6, int value7, long value8, bool flag3, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderWithPolygon, GlobalContext, flag1, flag2, value1, region, value2, value3, value4, point, value5, value6, value7, value8, flag3);
+        }
+
+        public virtual bool SaveElementBounds(cmpvisuhandler.VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandSaveElementBounds, GlobalContext, rect);
+        }
+
+        public virtual bool SetElementState(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandSetElementState, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool SetElementStateEnd(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, short value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandSetElementStateEnd, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool SetElementStateIndexed(cmpvisuhandler.VisuPoint point, cmpvisuhandler.VisuRectangle rect, bool flag1, bool flag2, bool flag3, short value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandSetElementStateIndexed, GlobalContext, point, rect, flag1, flag2, flag3, value);
+        }
+
+        public virtual bool atz(ChildSlots region, int value1, ElementLook look, FilledColorScheme colors, long value2, int value3, cmpvisuhandler.VisuPoint point, int value4, bool flag1, bool flag2, int value5, int value6, long value7, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandAtz, GlobalContext, region, value1, look, colors, value2, value3, point, value4, flag1, flag2, value5, value6, value7);
+        }
+
+        public virtual bool aur(PointList points, int value1, ElementLook look, FilledColorScheme colors, long value2, short value3, cmpvisuhandler.VisuPoint point, short value4, bool flag1, short value5, short value6, long value7, bool flag2, bool flag3, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandAur, GlobalContext, points, value1, look, colors, value2, value3, point, value4, flag1, value5, value6, value7, flag2, flag3);
+        }
+
+        public virtual bool azs(__IecString text, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandAzs, GlobalContext, text);
+        }
+
+        public virtual bool bop(ChildSlots region, int value, ElementLook look, FilledColorScheme colors, bool flag1, ClientData2 clientData, RenderTarget target, bool flag2, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandBop, GlobalContext, region, value, look, colors, flag1, flag2);
+        }
+
+        public virtual bool bsq(__IecString text1, __IecString text2, ChildSlots region, long value1, ElementLayer layer, long value2, long value3, bool flag, ClientData2 clientData, RenderTarget target, float value4, float value5, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandBsq, GlobalContext, text1, text2, region, value1, layer, value2, value3, flag, value4, value5);
+        }
+
+        public virtual bool bzc(RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandBzc, GlobalContext);
+        }
+
+        public virtual bool bzk(PolygonShape shape, short value, ElementLook look, OutlinedColorScheme colors, bool flag1, bool flag2, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandBzk, GlobalContext, shape, value, look, colors, flag1, flag2);
+        }
+
+        public virtual bool cki(bool flag, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandCki, GlobalContext, flag);
+        }
+
+        public virtual bool coj(ChildSlots region, int value1, ElementLook look, FilledColorScheme colors, bool flag1, ClientData2 clientData, RenderTarget target, bool flag2, int value2, int value3, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandCoj, GlobalContext, region, value1, look, colors, flag1, flag2, value2, value3);
+        }
+
+        public virtual bool com(cmpvisuhandler.VisuRectangle rect, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandCom, GlobalContext, rect);
+        }
+
+        public virtual bool coo(ChildSlots region, short value1, ElementLook look, FilledColorScheme colors, long value2, short value3, cmpvisuhandler.VisuPoint point, short value4, bool flag1, bool flag2, short value5, short value6, long value7, ClientData2 clientData, RenderTarget target, short value8, short value9, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandCoo, GlobalContext, region, value1, look, colors, value2, value3, point, value4, flag1, flag2, value5, value6, value7, value8, value9);
+        }
+
+        public virtual bool ctc(short value1, short value2, __IecString text, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandCtc, GlobalContext, value1, value2, text);
+        }
+
+        public virtual bool dfz(ChildSlots region, FontSettings font, char[] text, bool flag1, int value, bool flag2, ClientData2 clientData, RenderTarget target, bool flag3, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDfz, GlobalContext, region, font, text, flag1, value, flag2, flag3);
+        }
+
+        public virtual bool dgb(ChildSlots region, FontSettings font, __IecString text1, char[] text2, char[] text3, bool flag1, int value, ClientData2 clientData, RenderTarget target, bool flag2, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDgb, GlobalContext, region, font, text1, text2, text3, flag1, value, flag2);
+        }
+
+        public virtual bool dik(__IecString text1, __IecString text2, __IecString text3, ChildSlots region, long value1, ElementLayer layer, long value2, long value3, bool flag1, ClientData2 clientData, RenderTarget target, float value4, float value5, bool flag2, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDik, GlobalContext, text1, text2, text3, region, value1, layer, value2, value3, flag1, value4, value5, flag2);
+        }
+
+        public virtual bool dld(int value, __IecString text1, __IecString text2, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDld, GlobalContext, value, text1, text2);
+        }
+
+        public virtual bool dle(long value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDle, GlobalContext, value);
+        }
+
+        public virtual bool dlf(int value, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDlf, GlobalContext, value);
+        }
+
+        public virtual bool qr(PointList points, int value, ElementLook look, FilledColorScheme colors, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandQr, GlobalContext, points, value, look, colors);
+        }
+
+        public virtual bool rf(ChildSlots region, FontSettings font, char[] text, bool flag, long value, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRf, GlobalContext, region, font, text, flag, value);
+        }
+
+        public virtual bool ry(__IecString text1, __IecString text2, ChildSlots region, long value1, ElementLayer layer, long value2, long value3, bool flag, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRy, GlobalContext, text1, text2, region, value1, layer, value2, value3, flag);
+        }
+
+        public virtual bool sc(int value, __IecString text1, __IecString text2, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandSc, GlobalContext, value, text1, text2);
+        }
+
+        public virtual bool DrawText2(ChildSlots region, FontSettings font, char[] text, bool flag1, long value, ClientData2 clientData, RenderTarget target, bool flag2, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawText2, GlobalContext, region, font, text, flag1, value, flag2);
+        }
+
+        /// <summary>A text of a text list (its namespace and id, with the text that stands for it), in the region.</summary>
+        public virtual bool bcm(ChildSlots region, FontSettings font, __IecString textList, char[] textId, char[] text, bool flag, long value, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandBcm, GlobalContext, region, font, textList, textId, text, flag, value);
+        }
+
+        /// <summary>The polygon filled in the given mode (old sh), into the client's paint buffer.</summary>
+        public virtual bool DrawPolygonFill(PointList polygon, ClientData2 clientData, short mode, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(clientData.PaintBuffer, CommandDrawPolygonFill, GlobalContext, polygon, mode);
+        }
+
         private PointList MapPoints(PointList polygon, IGlobalContext GlobalContext)
         {
             PointList mapped = (PointList)polygon.__getDeepCopy(GlobalContext);
             for (int index = 0; index < mapped.Count; index++)
             {
-                View.OnVisualChanged(mapped.Points[index], GlobalContext);
+                Matrix.OnVisualChanged(mapped.Points[index], GlobalContext);
             }
             return mapped;
         }
@@ -289,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 target.WriteWord(points[index].X, GlobalContext);
                 target.WriteWord(points[index].Y, GlobalContext);
             }
-            target.WriteWord(View.ForwardValue(lineWidth, GlobalContext), GlobalContext);
+            target.WriteWord(Matrix.ForwardValue(lineWidth, GlobalContext), GlobalContext);
             target.WriteDWord(look.LineStyle, GlobalContext);
             target.WriteDWord(colors.PrimaryColor, GlobalContext);
             target.WriteDWord(colors.SecondaryColor, GlobalContext);
@@ -306,7 +635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             ChildSlots mapped = GetRegionOffset(region, GlobalContext);
             WriteShapePoints(target, mapped.Items, GlobalContext);
-            target.WriteWord(View.ForwardCount(font.Height, GlobalContext), GlobalContext);
+            target.WriteWord(Matrix.ForwardCount(font.Height, GlobalContext), GlobalContext);
             target.WriteDWord(font.Style, GlobalContext);
             target.WriteDWord(font.Weight, GlobalContext);
             target.WriteDWord(font.Color, GlobalContext);
@@ -340,6 +669,131 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         private void WriteRect(RenderTarget target, VisuRectangle rect, IGlobalContext GlobalContext)
         {
             WriteShapePoints(target, new cmpvisuhandler.VisuPoint[] { rect.TopLeft, rect.BottomRight }, GlobalContext);
+        }
+
+        /// <summary>
+        /// One result of a call whose arguments are written in order: a BOOL, INT as a word, DINT/LINT as a double
+        /// word, REAL as a real; texts as UTF-8 with their byte count; points, rectangles, regions and point lists
+        /// mapped into client coordinates; a look as its line width and style, colours as the two colours, a font as
+        /// in WriteText, a layer as its layer and offset, times as their three tick counts.
+        /// </summary>
+        private bool WriteCommand(RenderTarget target, long command, IGlobalContext GlobalContext, params object[] args)
+        {
+            if (!BeginCommand(target, command, GlobalContext))
+            {
+                return false;
+            }
+            foreach (object arg in args)
+            {
+                WriteArgument(target, arg, GlobalContext);
+            }
+            return target.WriteLengthField(GlobalContext);
+        }
+
+        private void WriteArgument(RenderTarget target, object arg, IGlobalContext GlobalContext)
+        {
+            if (arg is bool)
+            {
+                target.WriteWord((bool)arg ? 1 : 0, GlobalContext);
+            }
+            else if (arg is short)
+            {
+                target.WriteWord((short)arg, GlobalContext);
+            }
+            else if (arg is int)
+            {
+                target.WriteDWord((int)arg, GlobalContext);
+            }
+            else if (arg is long)
+            {
+                target.WriteDWord((long)arg, GlobalContext);
+            }
+            else if (arg is float)
+            {
+                target.AddReal((float)arg, GlobalContext);
+            }
+            else if (arg is __Predefined.__IecString)
+            {
+                char[] chars = ((__Predefined.__IecString)arg).value;
+                target.WriteUtf8String(TextLength(chars), chars, 0, GlobalContext);
+            }
+            else if (arg is char[])
+            {
+                target.WriteUtf8String(TextLength((char[])arg), (char[])arg, 0, GlobalContext);
+            }
+            else if (arg is cmpvisuhandler.VisuPoint)
+            {
+                WriteShapePoints(target, new cmpvisuhandler.VisuPoint[] { Matrix.CopyVisual((cmpvisuhandler.VisuPoint)arg, GlobalContext) }, GlobalContext);
+            }
+            else if (arg is VisuRectangle)
+            {
+                WriteRect(target, CloneBounds((VisuRectangle)arg, GlobalContext), GlobalContext);
+            }
+            else if (arg is ChildSlots)
+            {
+                WriteShapePoints(target, GetRegionOffset((ChildSlots)arg, GlobalContext).Items, GlobalContext);
+            }
+            else if (arg is PointList)
+            {
+                PointList points = MapPoints((PointList)arg, GlobalContext);
+                target.WriteWord(points.Count, GlobalContext);
+                for (int index = 0; index < points.Count; index++)
+                {
+                    WriteShapePoints(target, new cmpvisuhandler.VisuPoint[] { points.Points[index] }, GlobalContext);
+                }
+            }
+            else if (arg is PointQuad)
+            {
+                WritePoints2D(target, ((PointQuad)arg).points, GlobalContext);
+            }
+            else if (arg is PolygonShape)
+            {
+                target.WriteWord(((PolygonShape)arg).kind, GlobalContext);
+                WritePoints2D(target, ((PolygonShape)arg).vertices, GlobalContext);
+            }
+            else if (arg is ElementLook)
+            {
+                target.WriteDWord(((ElementLook)arg).LineWidth, GlobalContext);
+                target.WriteDWord(((ElementLook)arg).LineStyle, GlobalContext);
+            }
+            else if (arg is FilledColorScheme)
+            {
+                target.WriteDWord(((FilledColorScheme)arg).PrimaryColor, GlobalContext);
+                target.WriteDWord(((FilledColorScheme)arg).SecondaryColor, GlobalContext);
+            }
+            else if (arg is FontSettings)
+            {
+                FontSettings font = (FontSettings)arg;
+                target.WriteWord(Matrix.ForwardCount(font.Height, GlobalContext), GlobalContext);
+                target.WriteDWord(font.Style, GlobalContext);
+                target.WriteDWord(font.Weight, GlobalContext);
+                target.WriteDWord(font.Color, GlobalContext);
+                target.WriteUtf8String(TextLength(font.FaceName.value), font.FaceName.value, 0, GlobalContext);
+            }
+            else if (arg is ElementLayer)
+            {
+                target.WriteWord(((ElementLayer)arg).Layer, GlobalContext);
+                target.WriteDWord(((ElementLayer)arg).Offset, GlobalContext);
+            }
+            else if (arg is TimeValues)
+            {
+                target.WriteDWord(((TimeValues)arg).StartTicks, GlobalContext);
+                target.WriteDWord(((TimeValues)arg).CurrentTicks, GlobalContext);
+                target.WriteDWord(((TimeValues)arg).DurationTicks, GlobalContext);
+            }
+        }
+
+        /// <summary>REAL points mapped into client coordinates, with their count.</summary>
+        private void WritePoints2D(RenderTarget target, Point2D[] points, IGlobalContext GlobalContext)
+        {
+            target.WriteWord(points.Length, GlobalContext);
+            foreach (Point2D point in points)
+            {
+                Point2D mapped = (Point2D)point.__getDeepCopy(GlobalContext);
+                Matrix.OnAttach(mapped, GlobalContext);
+                target.AddReal(mapped.X, GlobalContext);
+                target.AddReal(mapped.Y, GlobalContext);
+            }
         }
 
         /// <summary>Starts a result with the command's number; false when there is no buffer or it has overflowed.</summary>

@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Captures flag 2 before the update. The refresh below then runs only when the
 					// flag was newly set during this cycle and ckw is true.
 					LayoutForkTriggered = IsFlagTwoSet(GlobalContext);
-					ClientData.GlobalData.ChartMath.qe.Clear(GlobalContext);
+					ClientData.GlobalData.ChartMath.Matrix.Clear(GlobalContext);
 					SyncVisuState(GlobalContext);
 					if ((dialog_binder = dialog_host as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogBinder)!= null)
 					{

@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                // The origin is zeroed so the clearing below covers the whole client area rather
                // than a shifted part of it. The shift is restored from oldview once the clearing
                // is done.
-               this.mpx.GlobalData.ChartMath.qe.dqh(((float) 0), ((float) 0), GlobalContext);
+               this.mpx.GlobalData.ChartMath.Matrix.dqh(((float) 0), ((float) 0), GlobalContext);
                if (((bool) this.mpy.mqd))
                {
                   if ((_prj_visuelembase_Mpq_2_Paint_mask_2 = this.mpw as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz) == null)
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                   // again only after mqu sets mqd, and mqu only does that when mrk is true.
                   this.mpy.mqd = ((bool) false);
                }
-               this.mpx.GlobalData.ChartMath.qe.dqh(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpb), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpc), GlobalContext);
+               this.mpx.GlobalData.ChartMath.Matrix.dqh(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpb), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpc), GlobalContext);
             }
             if (((bool) this.mqj))
             {
@@ -435,10 +435,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             float _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) 0);
-            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.dpd / this.mpx.GlobalData.ChartMath.qe.dpd));
-            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.dpe / this.mpx.GlobalData.ChartMath.qe.dpe));
-            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.dpb - (this.mpx.GlobalData.ChartMath.qe.dpb / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
-            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.dpc - (this.mpx.GlobalData.ChartMath.qe.dpc / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.dpd / this.mpx.GlobalData.ChartMath.Matrix.dpd));
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.dpe / this.mpx.GlobalData.ChartMath.Matrix.dpe));
+            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.dpb - (this.mpx.GlobalData.ChartMath.Matrix.dpb / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
+            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.dpc - (this.mpx.GlobalData.ChartMath.Matrix.dpc / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
             _prj_visuelembase_Mpq_2_GetSize_tmpView_0.dqi(((float) _prj_visuelembase_Mpq_2_GetSize_maskLeft_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskTop_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0), ((float) 1), ((float) 1), GlobalContext);
             // ss installs the given view and returns the one it replaced. Keeping that return
             // value is what allows the restore two lines down.

@@ -246,7 +246,7 @@ public class ScrollBarElement : IActivatable
   public virtual void ComputeOffset(ZoomableElement result ,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     ZoomableElement __functemp4 = new ZoomableElement(GlobalContext);
-    __functemp4.SetWithDivisors(-ClientData.GlobalData.ChartMath.ForwardIndex(Offset.X ,GlobalContext) ,-ClientData.GlobalData.ChartMath.ForwardCount(Offset.Y ,GlobalContext) ,(float)ClientData.GlobalData.ChartMath.qe.ScaleX ,(float)ClientData.GlobalData.ChartMath.qe.ScaleY ,1.0f ,1.0f ,GlobalContext);
+    __functemp4.SetWithDivisors(-ClientData.GlobalData.ChartMath.ForwardIndex(Offset.X ,GlobalContext) ,-ClientData.GlobalData.ChartMath.ForwardCount(Offset.Y ,GlobalContext) ,(float)ClientData.GlobalData.ChartMath.Matrix.ScaleX ,(float)ClientData.GlobalData.ChartMath.Matrix.ScaleY ,1.0f ,1.0f ,GlobalContext);
     result.__MOVE(ClientData.GlobalData.ChartMath.CloneSummary(__functemp4 ,GlobalContext) ,GlobalContext);
   }
 

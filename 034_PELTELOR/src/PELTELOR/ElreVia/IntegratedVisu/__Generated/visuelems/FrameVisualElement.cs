@@ -1224,7 +1224,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					RefreshRootRegion(false, GlobalContext);
 					
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ambp4=tRect;
-					Data.GlobalData.ChartMath.ApplyBoundsToInner(ambp4, GlobalContext);
+					Data.GlobalData.ChartMath.TransformRect(ambp4, GlobalContext);
 							
 					RefreshRootRegionFlags(false, GlobalContext);
 					SetSelectedIndex(old_ksx, GlobalContext);
@@ -1243,7 +1243,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					RefreshRootRegion(false, GlobalContext);
 
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ambp5=lRect;
-					Data.GlobalData.ChartMath.ApplyBoundsToInner(ambp5, GlobalContext);
+					Data.GlobalData.ChartMath.TransformRect(ambp5, GlobalContext);
 
 					RefreshRootRegionFlags(false, GlobalContext);
 

@@ -1191,7 +1191,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		target = Data.PaintBuffer;
 		clipSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
 		ChildSlots clipRef = clipSlots;
-		Data.GlobalData.ChartMath.rc( clipRef, GlobalContext );
+		Data.GlobalData.ChartMath.EnumerateElements( clipRef, GlobalContext );
 		if( !Data.GlobalData.Canvas.tj( clipSlots, GlobalContext ) )
 		{
 			return result;
@@ -1846,7 +1846,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			lg.Visuelembase.DeflateRegion( contentSlots, HeaderPadding, ((int) (0)), ((int) (0)), ((int) (0)), GlobalContext );
 			clipSlots = (ChildSlots) contentSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots contentClip = clipSlots;
-			Data.GlobalData.ChartMath.rc( contentClip, GlobalContext );
+			Data.GlobalData.ChartMath.EnumerateElements( contentClip, GlobalContext );
 			contentVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 			if( contentVisible )
 			{
@@ -1888,7 +1888,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (1)))) );
 			clipSlots = (ChildSlots) tabSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots tabClip = clipSlots;
-			Data.GlobalData.ChartMath.rc( tabClip, GlobalContext );
+			Data.GlobalData.ChartMath.EnumerateElements( tabClip, GlobalContext );
 			tabVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 			if( tabVisible )
 			{
@@ -1900,7 +1900,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				AdjustTabHeaderBounds( tabSlots, false, false, GlobalContext );
 				clipSlots = (ChildSlots) tabSlots.__getDeepCopy( GlobalContext ); 
 				ChildSlots buttonClip = clipSlots;
-				Data.GlobalData.ChartMath.rc( buttonClip, GlobalContext );
+				Data.GlobalData.ChartMath.EnumerateElements( buttonClip, GlobalContext );
 				tabVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 				if( tabVisible )
 				{

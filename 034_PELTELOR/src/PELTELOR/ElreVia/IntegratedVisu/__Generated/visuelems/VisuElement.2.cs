@@ -1858,9 +1858,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement f_element = f_flags;
       RefreshAll(f_element, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle f_childRect = f_childArea;
-      f_flags.ApplyBoundsToInner(f_childRect, GlobalContext);
+      f_flags.TransformRect(f_childRect, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle f_areaRect = f_area;
-      f_flags.ApplyBoundsToInner(f_areaRect, GlobalContext);
+      f_flags.TransformRect(f_areaRect, GlobalContext);
       if (f_area.BottomRight.X > f_childArea.BottomRight.X) {
         f_childArea.BottomRight.X = f_area.BottomRight.X;
       }

@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
                 // it shows in the size computed below.
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRect = rectangle;
-                Data.GlobalData.ChartMath.rc(clipRect, GlobalContext);
+                Data.GlobalData.ChartMath.EnumerateElements(clipRect, GlobalContext);
             }
             // An inclusive count: corners at 10 and 49 give 40.
             size.X = ((short)(((rectangle.Items[2].X - rectangle.Items[0].X) + 1)));

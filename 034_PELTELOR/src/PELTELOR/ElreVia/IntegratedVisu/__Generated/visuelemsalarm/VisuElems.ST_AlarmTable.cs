@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = ((short)((stDummyRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + GetRowHeight( GlobalContext ))));
             if(bAbsolute)
             {
-                Data.GlobalData.ChartMath.rc( stEntireRow, GlobalContext );
+                Data.GlobalData.ChartMath.EnumerateElements( stEntireRow, GlobalContext );
             }
             TC_AlarmTable.X = ((short)((stEntireRow.Items[2].X - stEntireRow.Items[0].X + 1)));
             TC_AlarmTable.Y = ((short)((stEntireRow.Items[2].Y - stEntireRow.Items[0].Y + 1)));

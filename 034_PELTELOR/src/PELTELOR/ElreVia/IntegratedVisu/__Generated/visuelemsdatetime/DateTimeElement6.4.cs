@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// transform that was active is put back afterwards so that later drawing
 						// does not inherit it.
 						if (hasTransform) { 
-							if (Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext)) { 
+							if (Data.GlobalData.ChartMath.Matrix.HasTransform(GlobalContext)) { 
 								savedTransform = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 							}
 							Data.GlobalData.ChartMath.CloneSummary(State.Element, GlobalContext);

@@ -871,7 +871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     // must stay paired.
                                     if (hasTransform)
                                     {
-                                        if (this.Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext))
+                                        if (this.Data.GlobalData.ChartMath.Matrix.HasTransform(GlobalContext))
                                         {
                                             previousTransform = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                                         }

@@ -154,7 +154,7 @@ calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRec
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
-if (hasCalendarClip){if (Data.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedClip=Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);}
+if (hasCalendarClip){if (Data.GlobalData.ChartMath.Matrix.dvt(GlobalContext)){savedClip=Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);}
 Data.GlobalData.ChartMath.CloneSummary(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
 Data.GlobalData.ChartMath.TransformRect(transformedCalendarRect, GlobalContext);

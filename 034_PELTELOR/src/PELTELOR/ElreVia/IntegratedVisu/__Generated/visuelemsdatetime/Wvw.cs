@@ -598,7 +598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (Data.GlobalData.ChartMath.qe.ecc(GlobalContext))
+							if (Data.GlobalData.ChartMath.Matrix.ecc(GlobalContext))
 							{
 								savedStyle = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 							}

@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if ((this.InitPhase == 0)) {
                         hasTransform = this.State.Element.HasTransform(GlobalContext);
                         if (hasTransform) {
-                            if (this.Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext)) {
+                            if (this.Data.GlobalData.ChartMath.Matrix.HasTransform(GlobalContext)) {
                                 savedTransform = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                             }
                             this.Data.GlobalData.ChartMath.CloneSummary(this.State.Element, GlobalContext);

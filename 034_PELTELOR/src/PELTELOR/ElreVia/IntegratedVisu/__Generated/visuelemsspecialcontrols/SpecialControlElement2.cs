@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		{
 			__GlobalContext __FileScope = (__GlobalContext)GlobalContext;
 			bool result = false;
-			VisualElement chartMath = null;
+			visuelembase.VisualElement chartMath = null;
 			ChildSlots bounds = new ChildSlots(GlobalContext);
 			RenderTarget target = null;
 			ElementLayer layer = new ElementLayer(GlobalContext);

@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __GlobalContext __Global = (__GlobalContext)GlobalContext;
       bool vc = false;
       RenderTarget __loc_cb = null;
-      VisualElement __loc_cd = null;
+      visuelembase.VisualElement __loc_cd = null;
       ElementLook __loc_ff = new ElementLook(GlobalContext);
       FilledColorScheme __loc_nz = new FilledColorScheme(GlobalContext);
       short __loc_st = 0;
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __GlobalContext __Global = (__GlobalContext)GlobalContext;
       bool vc = false;
       RenderTarget __loc_cb = null;
-      VisualElement __loc_cd = null;
+      visuelembase.VisualElement __loc_cd = null;
       ElementLook __loc_ff = new ElementLook(GlobalContext);
       FilledColorScheme __loc_nz = new FilledColorScheme(GlobalContext);
       FilledColorScheme __loc_oz = new FilledColorScheme(GlobalContext);

@@ -2440,7 +2440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.State.Column=(short)(topRow);
 									this.Data.InputData.cuf=true;
 									global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
+									this.Data.GlobalData.ChartMath.EnumerateElements(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
 									this.Data.InputData.Animation.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);

@@ -2357,7 +2357,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
-								Data.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
+								Data.GlobalData.ChartMath.EnumerateElements(rcTemp, GlobalContext);
 								Data.InputData.afe.TempStore = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
 							}

@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          nhn.kmj = true;
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
-         Data.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
+         Data.GlobalData.ChartMath.EnumerateElements(VAR_tmp_78,GlobalContext);
          Data.InputData.afe.TempStore = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
         }
        }

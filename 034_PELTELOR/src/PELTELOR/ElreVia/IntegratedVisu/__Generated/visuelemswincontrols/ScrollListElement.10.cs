@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				ChildSlots transformed;
 				transformed = bounds;
-				Data.GlobalData.ChartMath.rc(transformed, GlobalContext);
+				Data.GlobalData.ChartMath.EnumerateElements(transformed, GlobalContext);
 			}
 			
 			// Sizes are inclusive of both edges: corners at X 10 and 29 give a width of 20.

@@ -1441,7 +1441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bounds.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Bounds.Items[0].__getDeepCopy(GlobalContext);
 			bounds.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Bounds.Items[2].__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle inner = bounds;
-			Data.GlobalData.ChartMath.ApplyBoundsToInner(inner, GlobalContext);
+			Data.GlobalData.ChartMath.TransformRect(inner, GlobalContext);
 			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)bounds.__getDeepCopy(GlobalContext);
 			return result;
 		}

@@ -1163,7 +1163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             bool rendered = false;
             char[] charBuff;
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             ChildSlots frameRect = new ChildSlots(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
@@ -1628,7 +1628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             afterSelection = afterSelection.__getDeepCopy();
             jja = (ChildSlots)jja.__getDeepCopy(GlobalContext);
             jim = (TextStyle)jim.__getDeepCopy(GlobalContext);
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             RenderTarget paintBuffer = null;
             ElementLook look = new ElementLook(GlobalContext);
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -1770,7 +1770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             jja = (ChildSlots)jja.__getDeepCopy(GlobalContext);
             bool drawn = false;
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             RenderTarget paintBuffer = null;
             ElementLook look = new ElementLook(GlobalContext);
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             jja = (ChildSlots)jja.__getDeepCopy(GlobalContext);
             jim = (TextStyle)jim.__getDeepCopy(GlobalContext);
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             RenderTarget paintBuffer = null;
             ElementLook look = new ElementLook(GlobalContext);
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -2057,7 +2057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             afterSelection = afterSelection.__getDeepCopy();
             jja = (ChildSlots)jja.__getDeepCopy(GlobalContext);
             jim = (TextStyle)jim.__getDeepCopy(GlobalContext);
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             RenderTarget paintBuffer = null;
             ElementLook look = new ElementLook(GlobalContext);
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -2080,7 +2080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             jja = (ChildSlots)jja.__getDeepCopy(GlobalContext);
             bool drawn = false;
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             RenderTarget paintBuffer = null;
             ElementLook look = new ElementLook(GlobalContext);
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
@@ -2549,7 +2549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             beforeCursor = beforeCursor.__getDeepCopy();
             afterCursor = afterCursor.__getDeepCopy();
             jja = (ChildSlots)jja.__getDeepCopy(GlobalContext);
-            VisualElement painter = null;
+            visuelembase.VisualElement painter = null;
             RenderTarget paintBuffer = null;
             TextStyle textStyle = new TextStyle(GlobalContext);
             paintBuffer = Data.PaintBuffer;

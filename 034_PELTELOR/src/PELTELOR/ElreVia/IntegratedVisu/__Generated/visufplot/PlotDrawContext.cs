@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void AddClipRect(global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect));
-            this.Renderer.ApplyBoundsToInner(bounds, GlobalContext);
+            this.Renderer.TransformRect(bounds, GlobalContext);
             this.ClipStack.of(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect)), GlobalContext);
         }
         
