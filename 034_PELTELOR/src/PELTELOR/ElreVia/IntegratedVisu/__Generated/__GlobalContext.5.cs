@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// Deep copy, so the caller's point is never changed by this method.
 				center = (cmpvisuhandler.VisuPoint)center.__getDeepCopy(GlobalContext);
 				var result = false;
-				visuelembase.ElementBase element = null;
+				visuelembase.VisualElement element = null;
 				var style = new visuelembase.DrawStyleParams(GlobalContext);
 				var colors = new visuelembase.ColorParams(GlobalContext);
 				var slots = new visuelembase.SlotTable(GlobalContext);
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					element = host.GetPen(GlobalContext);
 					if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 						var position = (cmpvisuhandler.VisuPoint)center;
-						element.azu(position, GlobalContext);
+						element.OnVisualChanged(position, GlobalContext);
 						offset.X = size;
 						offset.Y = 0;
 						size = offset.X;
@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				var ctx = (__GlobalContext)GlobalContext;
 				point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 				var result = false;
-				visuelembase.ElementBase element = null;
+				visuelembase.VisualElement element = null;
 				var style = new visuelembase.DrawStyleParams(GlobalContext);
 				var colors = new visuelembase.ColorParams(GlobalContext);
 				var slots = new visuelembase.SlotTable(GlobalContext);
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				style.agw = 0;
 				element = host.GetPen(GlobalContext);
 				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
-					result = element.qj(slots, 0, style, colors, drawFlag, host.GetSurface(GlobalContext), host.GetBrush(GlobalContext), GlobalContext);
+					result = element.DrawRegionEdges(slots, 0, style, colors, drawFlag, host.GetSurface(GlobalContext), host.GetBrush(GlobalContext), GlobalContext);
 				} else {
 					result = false;
 				}

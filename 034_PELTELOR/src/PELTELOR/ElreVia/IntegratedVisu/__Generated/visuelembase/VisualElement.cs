@@ -87,6 +87,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>The clip in client coordinates while one is open (HasClip), with the clips that it replaced.</summary>
         public VisuRectangle Clip;
         public bool HasClip;
+        /// <summary>The layer state that cki sets.</summary>
+        public bool Layered;
         private List<VisuRectangle> savedClips = new List<VisuRectangle>();
         private List<bool> savedHasClip = new List<bool>();
 
@@ -100,6 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Matrix = new ZoomableElement(GlobalContext);
             Clip = new VisuRectangle(GlobalContext);
             HasClip = false;
+            Layered = false;
             savedClips.Clear();
             savedHasClip.Clear();
         }
@@ -117,6 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Matrix = (ZoomableElement)source.Matrix.__getDeepCopy(GlobalContext);
             Clip = (VisuRectangle)source.Clip.__getDeepCopy(GlobalContext);
             HasClip = source.HasClip;
+            Layered = source.Layered;
         }
 
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
@@ -498,9 +502,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCommand(target, CommandBzk, GlobalContext, shape, value, look, colors, flag1, flag2);
         }
 
-        public virtual bool cki(bool flag, RenderTarget target, IGlobalContext GlobalContext)
+        /// <summary>
+        /// Sets the layer state around a child's paint and returns the one before (GroupElement calls it before the
+        /// child's Paint and again with the returned state after it); the paint buffer receives the new state.
+        /// </summary>
+        public virtual bool cki(bool layered, RenderTarget target, IGlobalContext GlobalContext)
         {
-            return WriteCommand(target, CommandCki, GlobalContext, flag);
+            bool previous = Layered;
+            Layered = layered;
+            WriteCommand(target, CommandCki, GlobalContext, layered);
+            return previous;
         }
 
         public virtual bool coj(ChildSlots region, int value1, ElementLook look, FilledColorScheme colors, bool flag1, ClientData2 clientData, RenderTarget target, bool flag2, int value2, int value3, IGlobalContext GlobalContext)
