@@ -89,6 +89,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public bool HasClip;
         /// <summary>The layer state that cki sets.</summary>
         public bool Layered;
+        /// <summary>
+        /// Three states that the callers save, set around a paint and set back: the flag of bim/bil (the alarm table's
+        /// "modified", a group's dimmed child), the flag that cgb swaps, and the value of DrawPixel/GetRenderLocation
+        /// (old sr/bst: 1 or 0 around a frame's focus paint). No line shows what they change in the drawing; they are kept.
+        /// </summary>
+        public bool PaintFlag;
+        public bool SwapFlag;
+        public short RenderLocation;
         private List<VisuRectangle> savedClips = new List<VisuRectangle>();
         private List<bool> savedHasClip = new List<bool>();
 
@@ -103,6 +111,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Clip = new VisuRectangle(GlobalContext);
             HasClip = false;
             Layered = false;
+            PaintFlag = false;
+            SwapFlag = false;
+            RenderLocation = 0;
             savedClips.Clear();
             savedHasClip.Clear();
         }
@@ -121,6 +132,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Clip = (VisuRectangle)source.Clip.__getDeepCopy(GlobalContext);
             HasClip = source.HasClip;
             Layered = source.Layered;
+            PaintFlag = source.PaintFlag;
+            SwapFlag = source.SwapFlag;
+            RenderLocation = source.RenderLocation;
         }
 
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
@@ -248,6 +262,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             VisuRectangle area = ((__GlobalContext)GlobalContext).Visuelembase.RegionToRect(GetRegionOffset(region, GlobalContext), GlobalContext);
             return area.TopLeft.X <= Clip.BottomRight.X && area.BottomRight.X >= Clip.TopLeft.X
                 && area.TopLeft.Y <= Clip.BottomRight.Y && area.BottomRight.Y >= Clip.TopLeft.Y;
+        }
+
+        /// <summary>Sets the flag that bil reads.</summary>
+        public virtual void bim(bool value, IGlobalContext GlobalContext)
+        {
+            PaintFlag = value;
+        }
+
+        public virtual bool bil(IGlobalContext GlobalContext)
+        {
+            return PaintFlag;
+        }
+
+        /// <summary>Sets the flag and returns the one before, which the callers pass back afterwards.</summary>
+        public virtual bool cgb(bool value, IGlobalContext GlobalContext)
+        {
+            bool previous = SwapFlag;
+            SwapFlag = value;
+            return previous;
+        }
+
+        /// <summary>Sets the value that GetRenderLocation reads (old sr; the measuring handler only reports false).</summary>
+        public virtual bool DrawPixel(short value, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            RenderLocation = value;
+            return false;
+        }
+
+        public virtual short GetRenderLocation(IGlobalContext GlobalContext)
+        {
+            return RenderLocation;
         }
 
         /// <summary>
