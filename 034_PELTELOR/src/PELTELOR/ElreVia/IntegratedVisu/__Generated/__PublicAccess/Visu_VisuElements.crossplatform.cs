@@ -175,7 +175,7 @@ public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval Create
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval newClass = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(globalcontext);
 
 			newClass.Start = rov;
-	newClass.row = row;
+	newClass.End = row;
 	return newClass;
 }
 
@@ -547,10 +547,10 @@ public object[] CreateArray(string stTypeName, int iLength, PELTELOR.ElreVia.Con
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbPlotAxis".ToLowerInvariant())))
 	{
-		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxis[iLength];
+		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Daz[iLength];
 		for (int iCreatePtrClass = 0; iCreatePtrClass < iLength; iCreatePtrClass++)
 		{
-			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxis(GlobalContext);;
+			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Daz(GlobalContext);;
 		}
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbPlotDiagram".ToLowerInvariant())))

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
   ///IMPLEMENTS Msw <br />
   ///NoDoc: RuntimeSystet internal use only 
   ///</summary>
-  public class Mxk : Muu, Msw
+  public class Mxk : PlotSeriesBase, IPlotDrawable
   {
     ///<summary>
     /// public FUNCTION_BLOCK Mxk()
@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public Mxk(IGlobalContext GlobalContext) : base(GlobalContext)
     {
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      this.arm(false, false, (IGlobalContext)GlobalContext);
+      this.Reset(false, false, (IGlobalContext)GlobalContext);
     } //public FUNCTION_BLOCK Mxk()
 
     ///<summary>
@@ -54,19 +54,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public override void __MOVE(object obj, IGlobalContext GlobalContext)
     {
       Mxk __MOVECTX = (Mxk)obj;
-      this.mte = __MOVECTX.mte;
-      this.mui = (Muj)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
-      this.mun = __MOVECTX.mun;
-      this.muv = __MOVECTX.muv;
-      this.muw = __MOVECTX.muw;
-      this.mux = __MOVECTX.mux;
+      this.Owner = __MOVECTX.Owner;
+      this.OwnedPen = (PlotPen)__MOVECTX.OwnedPen.__getDeepCopy((IGlobalContext)GlobalContext);
+      this.Pen = __MOVECTX.Pen;
+      this.Data = __MOVECTX.Data;
+      this.ExtendedData = __MOVECTX.ExtendedData;
+      this.UsesExtendedData = __MOVECTX.UsesExtendedData;
     }// public override void __MOVE(object obj, IGlobalContext GlobalContext)
 
     ///<summary>
     /// public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
+    public override bool Reset(bool crs, bool baj, IGlobalContext GlobalContext)
     { 
       this.__init((IGlobalContext)GlobalContext);
       
@@ -78,24 +78,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
+    public virtual void mly(IDrawContext mrc, PlotVector mxp, PlotVector mxq, DataPoint mxr, DataPoint mxs, short vi, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      mxp = (Mql)mxp.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxq = (Mql)mxq.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxr = (Mvc)mxr.__getDeepCopy((IGlobalContext)GlobalContext);
-      mxs = (Mvc)mxs.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxp = (PlotVector)mxp.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxq = (PlotVector)mxq.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxr = (DataPoint)mxr.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxs = (DataPoint)mxs.__getDeepCopy((IGlobalContext)GlobalContext);
       IDrawContext4 drawContext4 = default(IDrawContext4);
       
       // The step piece is drawn only if neither end's value is the null marker, so the curve has
       // gaps where data is missing.
-      if ((((!__globCtx.Visufplot.Mtl.mwk.mwg( (float)(mxr.mqn), (IGlobalContext)GlobalContext)) & (!__globCtx.Visufplot.Mtl.mwk.mwg( (float)(mxs.mqn), (IGlobalContext)GlobalContext)))))
+      if ((((!__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(mxr.YValue), (IGlobalContext)GlobalContext)) & (!__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(mxs.YValue), (IGlobalContext)GlobalContext)))))
       { 
         // IDrawContext4 accepts the line style. A plain IDrawContext draws without it.
         if ( (drawContext4 = mrc as IDrawContext4) != null )
-          drawContext4.DrawLine2(mun, mxp, mxq, vi, (IGlobalContext)GlobalContext);
+          drawContext4.DrawLine2(Pen, mxp, mxq, vi, (IGlobalContext)GlobalContext);
         else
-          mrc.DrawLine(mun, mxp, mxq, (IGlobalContext)GlobalContext);
+          mrc.DrawLine(Pen, mxp, mxq, (IGlobalContext)GlobalContext);
       }
     }// public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
 
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public override void alb(IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public override void alb(IGlobalContext GlobalContext)
+    public override void Release(IGlobalContext GlobalContext)
     { 
     }// public override void alb(IGlobalContext GlobalContext)
 
@@ -111,25 +111,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
     ///NoDoc: RuntimeSystet internal use only 
     ///</summary>
-    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, PlotConfig msy, IGlobalContext GlobalContext)
     { 
       __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-      msy = (Msc)msy.__getDeepCopy((IGlobalContext)GlobalContext);
+      msy = (PlotConfig)msy.__getDeepCopy((IGlobalContext)GlobalContext);
       IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
       int count = default(int);
       int index = default(int);
-      Mvc curValue = new Mvc(GlobalContext);
-      Mql curPoint = new Mql(GlobalContext);
-      Mvc prevValue = new Mvc(GlobalContext);
-      Mql prevPoint = new Mql(GlobalContext);
-      Mvc cornerValue = new Mvc(GlobalContext);
-      Mql cornerPoint = new Mql(GlobalContext);
-      Mvc segmentStartValue = new Mvc(GlobalContext);
-      Mql segmentStartPoint = new Mql(GlobalContext);
-      Mvc lowerCrossValue = new Mvc(GlobalContext);
-      Mql lowerCrossPoint = new Mql(GlobalContext);
-      Mvc upperCrossValue = new Mvc(GlobalContext);
-      Mql upperCrossPoint = new Mql(GlobalContext);
+      DataPoint curValue = new DataPoint(GlobalContext);
+      PlotVector curPoint = new PlotVector(GlobalContext);
+      DataPoint prevValue = new DataPoint(GlobalContext);
+      PlotVector prevPoint = new PlotVector(GlobalContext);
+      DataPoint cornerValue = new DataPoint(GlobalContext);
+      PlotVector cornerPoint = new PlotVector(GlobalContext);
+      DataPoint segmentStartValue = new DataPoint(GlobalContext);
+      PlotVector segmentStartPoint = new PlotVector(GlobalContext);
+      DataPoint lowerCrossValue = new DataPoint(GlobalContext);
+      PlotVector lowerCrossPoint = new PlotVector(GlobalContext);
+      DataPoint upperCrossValue = new DataPoint(GlobalContext);
+      PlotVector upperCrossPoint = new PlotVector(GlobalContext);
       short prevRange = default(short);
       short curRange = default(short);
       IPlotData plotData = default(IPlotData);
@@ -138,69 +138,69 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       bool hasDrawContext4 = default(bool);
       short lineStyle = default(short);
       
-      plotData = msy.msd;
+      plotData = msy.Data;
       if ( (transform = msx as IVisuStructCSTransform2D2) != null )
       { 
-        muy( msy.msd, (IGlobalContext)GlobalContext);
+        BindData( msy.Data, (IGlobalContext)GlobalContext);
         // Checked once per draw, not once per line.
         hasDrawContext4 = !( ( (drawContext4 = mrc as IDrawContext4)) == null);
-        lineStyle = __ConversionFunctions.USINT_TO_INT( msy.msm );
-        count = msy.msd.GetCount( (IGlobalContext)GlobalContext);
+        lineStyle = __ConversionFunctions.USINT_TO_INT( msy.Scale );
+        count = msy.Data.GetCount( (IGlobalContext)GlobalContext);
         
         if ( ((0) != (count)) )
         {
-          mun.ApplyConfig(msy.mse, (IGlobalContext)GlobalContext);
+          Pen.ApplyConfig(msy.PenConfig, (IGlobalContext)GlobalContext);
           
           startIndex = 0;
-          prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
+          prevValue = this.GetPoint(startIndex, (IGlobalContext)GlobalContext);
           // Skips leading null samples, as in Mvw.Draw.
-          while ((__globCtx.Visufplot.Mtl.mwk.mwg( (float)(prevValue.mqn), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
+          while ((__globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(prevValue.YValue), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
           { 
             startIndex++;
-            prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
+            prevValue = this.GetPoint(startIndex, (IGlobalContext)GlobalContext);
           } //while
           startIndex++;
-          prevPoint = (Mql)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
-          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.mqn), msy, (IGlobalContext)GlobalContext);
+          prevPoint = (PlotVector)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
+          prevRange = __globCtx.Visufplot.rlw( (float)(prevValue.YValue), msy, (IGlobalContext)GlobalContext);
           
-          mun.SetColor(__globCtx.Visufplot.mvq( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
-          mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          Pen.SetColor(__globCtx.Visufplot.rls( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          Owner.DrawSeries(mrc, prevPoint, Pen.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
           
           index = startIndex;
           while ( ((index) <= ((count) - (1))) )
           { 
-            curValue = this.mva(index, (IGlobalContext)GlobalContext);
-            curPoint = (Mql)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
-            if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Mvm.mvn) & ((index + 1) < count)) )
+            curValue = this.GetPoint(index, (IGlobalContext)GlobalContext);
+            curPoint = (PlotVector)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
+            if ( !((__globCtx.Visufplot.VectorLength( __globCtx.Visufplot.VectorSub(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Poe.pof) & ((index + 1) < count)) )
             {
-              if ( __globCtx.Visufplot.Mtl.mwk.mwg( (float)(curValue.mqn), (IGlobalContext)GlobalContext) )
+              if ( __globCtx.Visufplot.PlotElements.Legend.IsNullValue( (float)(curValue.YValue), (IGlobalContext)GlobalContext) )
               {
                 // A null sample keeps the previous band, so it adds no crossing.
                 curRange = prevRange;
               }
               else
               { 
-                curRange = __globCtx.Visufplot.mvu( (float)(curValue.mqn), msy, (IGlobalContext)GlobalContext);
+                curRange = __globCtx.Visufplot.rlw( (float)(curValue.YValue), msy, (IGlobalContext)GlobalContext);
               }
               
               // The step corner takes the x of the current point and the y of the previous point.
               // Each step is a horizontal run at the old value, then a vertical rise at the new
               // sample.
-              cornerPoint.mqm = (float)( (curPoint.mqm) );
-              cornerPoint.mqn = (float)( (prevPoint.mqn) );
+              cornerPoint.X = (float)( (curPoint.X) );
+              cornerPoint.Y = (float)( (prevPoint.Y) );
               // The corner carries the previous value, so mly's null test on the horizontal run
               // depends on prevValue.
-              cornerValue.mqn = (float)( (prevValue.mqn) );
+              cornerValue.YValue = (float)( (prevValue.YValue) );
               
               if ( (hasDrawContext4) )
               { 
                 // The horizontal run always uses the previous band's colour and is drawn without a
                 // null check. Only the vertical part is split at band limits.
-                drawContext4.DrawLine2(mun, prevPoint, cornerPoint, lineStyle, (IGlobalContext)GlobalContext);
+                drawContext4.DrawLine2(Pen, prevPoint, cornerPoint, lineStyle, (IGlobalContext)GlobalContext);
               }
               else
               {
-                mrc.DrawLine(mun, prevPoint, cornerPoint, (IGlobalContext)GlobalContext);
+                mrc.DrawLine(Pen, prevPoint, cornerPoint, (IGlobalContext)GlobalContext);
               }
               
               if ( ((prevRange) == (curRange)) )
@@ -209,33 +209,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
               }
               else
               {
-                segmentStartValue.mqn = 0f;
-                segmentStartPoint.mqm = 0f;
-                segmentStartPoint.mqn = 0f;
+                segmentStartValue.YValue = 0f;
+                segmentStartPoint.X = 0f;
+                segmentStartPoint.Y = 0f;
                 
                 if ( ((0) == (prevRange)) )
                 { 
                   // On a vertical step, a crossing lies at the current sample's mvd with the limit
                   // as value. No interpolation is needed, unlike Mvw.mwo.
-                  lowerCrossValue.mvd = curValue.mvd;
-                  lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
-                  lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                  lowerCrossValue.XValue = curValue.XValue;
+                  lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
+                  lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                   
                   this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                  segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                  segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                  segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                  segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                   
                   // A jump from 0 to 2 adds a band 1 piece between the msq and mst crossings.
                   if ( ((2) == (curRange)) )
                   { 
-                    upperCrossValue.mvd = curValue.mvd;
-                    upperCrossValue.mqn = (float)( (msy.mst.gyp) );
-                    upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                    upperCrossValue.XValue = curValue.XValue;
+                    upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
+                    upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                     
-                    mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                    Pen.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                     this.mly(mrc, lowerCrossPoint, upperCrossPoint, lowerCrossValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                    segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                    segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                    segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                    segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                   } //if ( ((2) == (curRange)) )
                 } //if ( ((0) == (prevRange)) )
                 else
@@ -244,25 +244,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   { 
                     if ( ((0) == (curRange)) )
                     { 
-                      lowerCrossValue.mvd = curValue.mvd;
-                      lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
-                      lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                      lowerCrossValue.XValue = curValue.XValue;
+                      lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
+                      lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                       
                       this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                      segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                      segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                     } //if ( ((0) == (curRange)) )
                     else
                     {
                       if ( ((2) == (curRange)) )
                       { 
-                        upperCrossValue.mvd = curValue.mvd;
-                        upperCrossValue.mqn = (float)( (msy.mst.gyp) );
-                        upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                        upperCrossValue.XValue = curValue.XValue;
+                        upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
+                        upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                         
                         this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                        segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                        segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((2) == (curRange)) )
                     } //else
                   } //if ( ((1) == (prevRange)) )
@@ -270,25 +270,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   {
                     if ( ((2) == (prevRange)) )
                     { 
-                      upperCrossValue.mvd = curValue.mvd;
-                      upperCrossValue.mqn = (float)( (msy.mst.gyp) );
-                      upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                      upperCrossValue.XValue = curValue.XValue;
+                      upperCrossValue.YValue = (float)( (msy.UpperBound.Value) );
+                      upperCrossPoint = (PlotVector)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
                       
                       this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                      segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                      segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartPoint = (PlotVector)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartValue = (DataPoint)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                       
                       // A jump from 2 to 0 adds a band 1 piece between the mst and msq crossings.
                       if ( ((0) == (curRange)) )
                       { 
-                        lowerCrossValue.mvd = curValue.mvd;
-                        lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
-                        lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                        lowerCrossValue.XValue = curValue.XValue;
+                        lowerCrossValue.YValue = (float)( (msy.LowerBound.Value) );
+                        lowerCrossPoint = (PlotVector)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
                         
-                        mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                        Pen.SetColor(__globCtx.Visufplot.rls( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                         this.mly(mrc, upperCrossPoint, lowerCrossPoint, upperCrossValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
-                        segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
-                        segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartPoint = (PlotVector)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartValue = (DataPoint)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
                       } //if ( ((0) == (curRange)) )
                     } //if ( ((2) == (prevRange)) )
                   } //else
@@ -296,15 +296,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 
                 // The piece from the last crossing up to curPoint is drawn in the new band's
                 // colour. This colour stays set for the marker.
-                mun.SetColor(__globCtx.Visufplot.mvq( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                Pen.SetColor(__globCtx.Visufplot.rls( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
                 this.mly(mrc, segmentStartPoint, curPoint, segmentStartValue, curValue, lineStyle, (IGlobalContext)GlobalContext);
               } //else
               
               // The marker is coloured by the band the sample ended in.
-              mte.mtb(mrc, curPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+              Owner.DrawSeries(mrc, curPoint, Pen.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
               
-              prevValue = (Mvc)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
-              prevPoint = (Mql)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevValue = (DataPoint)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevPoint = (PlotVector)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
               prevRange = curRange;
             }
             index++;
