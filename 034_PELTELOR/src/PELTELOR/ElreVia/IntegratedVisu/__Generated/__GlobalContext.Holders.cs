@@ -104,6 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsalarm
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmColumnTitles AlarmColumnTitles;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmSortConstants AlarmSortConstants;
         }
         public partial class __Alarmmanager
         {

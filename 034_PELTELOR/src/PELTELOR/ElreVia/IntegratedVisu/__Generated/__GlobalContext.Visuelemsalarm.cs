@@ -8,7 +8,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelemsalarm
         {
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Scp Scp;
         }
     }
 }

@@ -116,10 +116,10 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
    rightValue = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_BYTE(rightText) & 255);
    if(leftValue < rightValue)
     {
-    fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.Ada.gdn;
+    fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Less;
     }else{if(leftValue  >  rightValue)
      {
-     fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.Ada.gdp;
+     fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Greater;
      }else{
      fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
      }}
@@ -182,7 +182,7 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
 
     rightText.__MOVE(__tmp1);
    fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
-   if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.Ada.gdo)
+   if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Equal)
     {
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
     }
@@ -245,7 +245,7 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
 
     rightText.__MOVE(__tmp1);
    fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
-   if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.Ada.gdo)
+   if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Equal)
     {
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
     }
@@ -308,9 +308,9 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
     }else{if(leftState  >  rightState)
      {
-     fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.Ada.gdp;
+     fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Greater;
      }else{
-     fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.Ada.gdn;
+     fpd__tmp  =  VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Less;
      }}
     return fpd__tmp;
      }

@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				// A change in the call error value overrides whatever kind was found and forces a
 				// full refresh.
-				if (this.Behavior.Payload.swj != this.CallData.CallError.swj)
+				if (this.Behavior.Payload.ErrorCode != this.CallData.CallError.ErrorCode)
 				{
 					changeKind = 0;
 				}
@@ -680,7 +680,7 @@ this.LastIndex = lastIndex.value;
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredWidth = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredHeight = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-								System.Char[] measuredText = this.CallData.StringApproxMeasurer.MeasureStringApproximately(this.GetCharWidths(GlobalContext),this.CallData.PstData,Global.Visuelemsalarm.Vlo.vlq,font.FaceName.GetString(),font.Height,font.Style,this.SelectionState.Sound.vff[charWidthIndex],measuredWidth,measuredHeight,GlobalContext);
+								System.Char[] measuredText = this.CallData.StringApproxMeasurer.MeasureStringApproximately(this.GetCharWidths(GlobalContext),this.CallData.PstData,Global.Visuelemsalarm.AlarmSortConstants.DefaultTimeout,font.FaceName.GetString(),font.Height,font.Style,this.SelectionState.Sound.vff[charWidthIndex],measuredWidth,measuredHeight,GlobalContext);
 								text = measuredText;
 							}
 						}

@@ -552,13 +552,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			fillColor.value = 4294967295L;
 			if(CallData.DisplayOptions != globals.Visuelembase.Constants2.NullObject)
 			{
-				font.FaceName.__MOVE(CallData.DisplayOptions.uxx);
-				font.Height = CallData.DisplayOptions.uxy;
+				font.FaceName.__MOVE(CallData.DisplayOptions.FontName);
+				font.Height = CallData.DisplayOptions.FontHeight;
 				// Style, colour and fill are masked to 32 bits to match the UDINT range the caller
 				// expects.
-				font.Style = CallData.DisplayOptions.uxz & 4294967295L;
-				font.Color = CallData.DisplayOptions.uya & 4294967295L;
-				fillColor.value = CallData.DisplayOptions.qcl & 4294967295L;
+				font.Style = CallData.DisplayOptions.FontFlags & 4294967295L;
+				font.Color = CallData.DisplayOptions.FontColor & 4294967295L;
+				fillColor.value = CallData.DisplayOptions.BackgroundColor & 4294967295L;
 			}
 		}
 		

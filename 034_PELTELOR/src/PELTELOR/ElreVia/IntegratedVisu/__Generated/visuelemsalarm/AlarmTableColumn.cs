@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			row = (short) (short) 0;
 			// This loop runs from 0 through Vlo.vlp inclusive, so Elements needs vlp + 1 slots.
-			while(!((int) row > (int) _GC.Visuelemsalarm.Vlo.vlp))
+			while(!((int) row > (int) _GC.Visuelemsalarm.AlarmSortConstants.DefaultPriority))
 			{
 				this.Bounds.Elements[(int) row] = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
 				// For example, with top 11, a header and row height 20, row 0 spans 31 to 51 and
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			else
 			{
 				// Rows up to vlp come from the rectangles cached by LayoutRows.
-				if(!((int) rowIndex > (int) _GC.Visuelemsalarm.Vlo.vlp))
+				if(!((int) rowIndex > (int) _GC.Visuelemsalarm.AlarmSortConstants.DefaultPriority))
 				{
 					return_value = (ChildSlots) this.Bounds.Elements[(int) rowIndex];
 				}

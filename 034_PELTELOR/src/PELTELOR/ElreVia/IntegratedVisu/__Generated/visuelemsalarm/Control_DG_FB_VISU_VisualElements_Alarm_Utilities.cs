@@ -62,13 +62,13 @@ public virtual  Int16 ResultForSign(Int32 difference, ConvertedIECCode.IGlobalCo
    __GlobalContext _G = ( __GlobalContext)GlobalContext;
    Int16 fb_result=0;
    if ( difference == 0) {
-fb_result = _G.Visuelemsalarm.Vlo.Equal;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Equal;
 }
 else if ( difference < 0) {
-fb_result = _G.Visuelemsalarm.Vlo.Less;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Less;
 }
 else {
-fb_result = _G.Visuelemsalarm.Vlo.Greater;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Greater;
 };
    return fb_result;
 }
@@ -199,10 +199,10 @@ if ( firstTimestamp == secondTimestamp) {
 fb_result = base.Compare(firstAlarm, secondAlarm, GlobalContext);
 }
 else if ( firstTimestamp > secondTimestamp) {
-fb_result = _G.Visuelemsalarm.Vlo.Greater;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Greater;
 }
 else {
-fb_result = _G.Visuelemsalarm.Vlo.Less;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Less;
 };
    return fb_result;
 }
@@ -280,56 +280,10 @@ secondValue.__MOVE(secondText);
 // Text compares first. Only equal texts go on to the chosen timestamp and then the later
 // tie-breaks.
 fb_result = _G.Stringutils.CompareStrings(firstValue.value,secondValue.value, GlobalContext);
-if ( fb_result == _G.Visuelemsalarm.Vlo.Equal) {
+if ( fb_result == _G.Visuelemsalarm.AlarmSortConstants.Equal) {
 fb_result = base.Compare(firstAlarm, secondAlarm, GlobalContext);
 };
    return fb_result;
-}
-}
-public class     AlarmSortConstants 
-{
-public   Int16 DefaultPriority = 0;
-public   Int16 DefaultTimeout = 0;
-public   Int16 NoneLevel = 0;
-public   Int16 Level1 = 0;
-public   Int16 Level2 = 0;
-public   Int16 Level3 = 0;
-public   Int16 Level4 = 0;
-public   Int16 Level5 = 0;
-public   Int16 Level6 = 0;
-public   Int16 Level7 = 0;
-public   Int16 Level8 = 0;
-public   Int16 Level9 = 0;
-public   Int16 Level10 = 0;
-public   Int16 Less = 0;
-public   Int16 Equal = 0;
-public   Int16 Greater = 0;
-        public         AlarmSortConstants (ConvertedIECCode.IGlobalContext GlobalContext)
-{
-DefaultPriority = 10;
-DefaultTimeout = 2000;
-NoneLevel = 0;
-// Levels 1 to 10 increase by one, and DefaultPriority is equal to Level10.
-Level1 = 1;
-Level2 = 2;
-Level3 = 3;
-Level4 = 4;
-Level5 = 5;
-Level6 = 6;
-Level7 = 7;
-Level8 = 8;
-Level9 = 9;
-Level10 = 10;
-// These values form the three-way comparison result that every comparer returns: Less -1, Equal 0
-// and Greater 1. Callers and ResultForSign depend on exactly these values.
-Less = -1;
-Equal = 0;
-Greater = 1;
-}
-    
-        public void __Init( ConvertedIECCode.IGlobalContext GlobalContext)
-{
-   __GlobalContext _G = ( __GlobalContext)GlobalContext;
 }
 }
 /// <summary>
@@ -607,10 +561,10 @@ secondPriority = (Int16) ( __ConversionFunctions.STRING_TO_BYTE(secondValue) & 0
 // A lower priority number sorts first. Equal priorities fall back to the timestamp and id
 // tie-breaks.
 if ( firstPriority < secondPriority) {
-fb_result = _G.Visuelemsalarm.Vlo.Less;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Less;
 }
 else if ( firstPriority > secondPriority) {
-fb_result = _G.Visuelemsalarm.Vlo.Greater;
+fb_result = _G.Visuelemsalarm.AlarmSortConstants.Greater;
 }
 else {
 fb_result = base.Compare(firstAlarm, secondAlarm, GlobalContext);
@@ -682,7 +636,7 @@ if ( ((Object)(secondText) != _G.Visuelembase.Constants2.NullObject))
 secondValue.__MOVE(secondText);
 // The string comparison decides first, and only an Equal result goes on to base.Compare.
 fb_result = _G.Stringutils.CompareStrings(firstValue.value,secondValue.value, GlobalContext);
-if ( fb_result == _G.Visuelemsalarm.Vlo.Equal) {
+if ( fb_result == _G.Visuelemsalarm.AlarmSortConstants.Equal) {
 fb_result = base.Compare(firstAlarm, secondAlarm, GlobalContext);
 };
    return fb_result;

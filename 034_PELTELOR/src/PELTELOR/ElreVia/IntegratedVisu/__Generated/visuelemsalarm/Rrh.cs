@@ -1026,7 +1026,7 @@ if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y < (Bounds.
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
-Data.GlobalData.ChartMath.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.DisplayOptions) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
 }
 }
@@ -1346,16 +1346,16 @@ public virtual bool tlt(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 if(!thc) {
-bff.kwh = f.Visuelemsalarm.Qfk.rti;
+bff.CallType = f.Visuelemsalarm.Qfk.rti;
 // scd must have been set through SetValuesGeneric before this runs; __init leaves it null.
 scd.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
-if(bff.rsp == 0) {
+if(bff.StorageOnPlcDetermination == 0) {
     thb = (bool)true;
 thc = (bool)true;
-} else if(bff.rsp == 1) {
-bff.kwh = f.Visuelemsalarm.Qfk.rtj;
+} else if(bff.StorageOnPlcDetermination == 1) {
+bff.CallType = f.Visuelemsalarm.Qfk.rtj;
 scd.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
-thb = (bool)(bff.rss);
+thb = (bool)(bff.ExistsAlarmStorageOnPlc);
 thc = (bool)true;
 }}
 retValue = (bool)(thb);
@@ -1455,14 +1455,14 @@ if(f.Visuelembase.Commands.IsRunning) {
 // Two calls with rsw 1 and 2 follow each other. A changed dov is kept masked to 32 bits, and sex
 // is then reset to -1.
 if((rwb(GlobalContext)) | (sev)) {
-bff.rsw = (short)(1);
-bff.kwh = f.Visuelemsalarm.Qfk.rtq;
+bff.FlagShortA = (short)(1);
+bff.CallType = f.Visuelemsalarm.Qfk.rtq;
 shr(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
-bff.rsw = (short)(2);
-bff.kwh = f.Visuelemsalarm.Qfk.rtq;
+bff.FlagShortA = (short)(2);
+bff.CallType = f.Visuelemsalarm.Qfk.rtq;
 shr(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
-if(!(sey == bff.dov)) {
-    sey = (long)(bff.dov & 4294967295L);
+if(!(sey == bff.Timestamp)) {
+    sey = (long)(bff.Timestamp & 4294967295L);
 sex = (int)(-1);
 }}
 }}
@@ -2435,12 +2435,12 @@ textStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(hxq.id
 // other values draw a plain box. The same three values also select a zero border in lqc.
 if(kvr == 8)
 {
-colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
+colors = hxq.saf(textStyle.tw, line, (!((bff.DisplayOptions) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
 textStyle.tw = (long)(colors.SecondaryColor & 4294967295L);
 }
 if((kvr == 9) | (kvr == 10))
 {
-colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
+colors = hxq.saf(textStyle.tw, line, (!((bff.DisplayOptions) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
 Data.GlobalData.ChartMath.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 else

@@ -323,8 +323,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// aff values 1 and 3 count as pressed, and kmm carries the inverse.
 				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 3;
-				this.bff.kwh = context.Visuelemsalarm.Qfk.kxa;
-				this.bff.kmm = !pressed;
+				this.bff.CallType = context.Visuelemsalarm.Qfk.kxa;
+				this.bff.IsMarked = !pressed;
 				this.shr(GlobalContext).ElementCall(this, this.Visualisation, this.bff, GlobalContext);
 			}
 			return result;
@@ -467,15 +467,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						// rrn starts at rtr, and rtr means no ElementCall below. Kinds 8 and 9
 						// have fixed values. Other kinds come from spp, and rrn stays rtr when spp
 						// returns false.
-						this.bff.rrn = context.Visuelemsalarm.Qfk.rtr;
+						this.bff.DataType = context.Visuelemsalarm.Qfk.rtr;
 						columnKind = this.ssn(column, GlobalContext);
 						if (columnKind == 8)
 						{
-							this.bff.rrn = context.Visuelemsalarm.Qfk.rtu;
+							this.bff.DataType = context.Visuelemsalarm.Qfk.rtu;
 						}
 						else if (columnKind == 9)
 						{
-							this.bff.rrn = context.Visuelemsalarm.Qfk.rtv;
+							this.bff.DataType = context.Visuelemsalarm.Qfk.rtv;
 						}
 						else
 						{
@@ -484,18 +484,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							callbackKind = callbackWrapper.value;
 							if (hasCallback)
 							{
-								this.bff.rrn = callbackKind;
+								this.bff.DataType = callbackKind;
 							}
 						}
-						if (this.bff.rrn != context.Visuelemsalarm.Qfk.rtr)
+						if (this.bff.DataType != context.Visuelemsalarm.Qfk.rtr)
 						{
-							this.bff.rro = alarm;
-							this.bff.kwh = context.Visuelemsalarm.Qfk.rtc;
+							this.bff.AlarmMetaObjectStub = alarm;
+							this.bff.CallType = context.Visuelemsalarm.Qfk.rtc;
 							// Cleared first, so a handler that sets no text yields null rather
 							// than text from an earlier call.
-							this.bff.vh = null;
+							this.bff.PstData = null;
 							this.shr(GlobalContext).ElementCall(this, this.Visualisation, this.bff, GlobalContext);
-							text = this.bff.vh;
+							text = this.bff.PstData;
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
 							bool hasColumn = this.sre(columnWrapper, GlobalContext);
 							columnIndex = columnWrapper.value;
@@ -505,11 +505,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// columnIndex even when pcz is the yd reference. slz returns false
 								// in this class, so measured text is used only when an override
 								// returns true.
-								if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.Constants2.NullObject) & this.hvc.rye.ryg[(int) (columnIndex)] > 0 & this.slz(GlobalContext))
+								if (!object.ReferenceEquals(this.bff.StringApproxMeasurer, context.Visuelembase.Constants2.NullObject) & this.hvc.rye.ryg[(int) (columnIndex)] > 0 & this.slz(GlobalContext))
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper widthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper heightWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
-									char[] measured = this.bff.pcz.MeasureStringApproximately(this.qcf(GlobalContext), this.bff.vh, context.Visuelemsalarm.Sct.scv, font.FaceName.GetString(), font.Height, font.Style, this.hvc.rye.ryg[(int) (columnIndex)], widthWrapper, heightWrapper, GlobalContext);
+									char[] measured = this.bff.StringApproxMeasurer.MeasureStringApproximately(this.qcf(GlobalContext), this.bff.PstData, context.Visuelemsalarm.AlarmSortConstants.DefaultTimeout, font.FaceName.GetString(), font.Height, font.Style, this.hvc.rye.ryg[(int) (columnIndex)], widthWrapper, heightWrapper, GlobalContext);
 									text = measured;
 								}
 							}
@@ -528,11 +528,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// FinishMeasureRepresentativeCharacters is retried on each event until it reports
 			// true. From then on spc runs on every event.
-			if (!object.ReferenceEquals(this.bff.pcz, context.Visuelembase.Constants2.NullObject))
+			if (!object.ReferenceEquals(this.bff.StringApproxMeasurer, context.Visuelembase.Constants2.NullObject))
 			{
 				if (!this.hvc.rye.ryh)
 				{
-					this.hvc.rye.ryh = this.bff.pcz.FinishMeasureRepresentativeCharacters(this.qcf(GlobalContext), (global::PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent) inputEvent, GlobalContext);
+					this.hvc.rye.ryh = this.bff.StringApproxMeasurer.FinishMeasureRepresentativeCharacters(this.qcf(GlobalContext), (global::PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent) inputEvent, GlobalContext);
 				}
 				if (this.hvc.rye.ryh)
 				{
@@ -631,12 +631,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// computed colours, and every other value draws with amx.
 								if (this.kvr == 8)
 								{
-									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
+									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.DisplayOptions, context.Visuelembase.Constants2.NullObject), GlobalContext);
 									style.tw = colors.SecondaryColor & 4294967295L;
 								}
 								if (this.kvr == 9 | this.kvr == 10)
 								{
-									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
+									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.DisplayOptions, context.Visuelembase.Constants2.NullObject), GlobalContext);
 									this.Data.GlobalData.ChartMath.qj(rect, 0, imageInfo, colors, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 								}
 								else

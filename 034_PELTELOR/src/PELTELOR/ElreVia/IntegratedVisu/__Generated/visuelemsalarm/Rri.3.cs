@@ -580,11 +580,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
             bool i = false;
-            if ( ! ( 0 == ( nb & 4 ) ) & ! ( (object) bff.pcz == f.Visuelembase.Constants2.NullObject ) )
+            if ( ! ( 0 == ( nb & 4 ) ) & ! ( (object) bff.StringApproxMeasurer == f.Visuelembase.Constants2.NullObject ) )
             {
                 if ( ! hvc.rye.qbf & ! hvc.rye.qbg )
                 {
-                    bff.pcz.MeasureRepresentativeCharacters ( qcf ( GlobalContext ) , (IVisuStructClientData) Data , GlobalContext );
+                    bff.StringApproxMeasurer.MeasureRepresentativeCharacters ( qcf ( GlobalContext ) , (IVisuStructClientData) Data , GlobalContext );
                     hvc.rye.qbg = true;
                 }
             }

@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							LongWrapper alarmStateWrapper = new LongWrapper(0);
 							shq(((IAlarmDataBlockBase2) dataBlock).GetAlarmMetaObjectStub(row, rvb.__getFirstVisibleRow(GlobalContext), GlobalContext), textColor, alarmStateWrapper, GlobalContext);
 							alarmState = alarmStateWrapper.value;
-							fillColor = hxq.saf(alarmState, row + rvb.__getFirstVisibleRow2(GlobalContext), bff.rrp != __gCtx.Visuelembase.Constants2.NullObject, GlobalContext);
+							fillColor = hxq.saf(alarmState, row + rvb.__getFirstVisibleRow2(GlobalContext), bff.DisplayOptions != __gCtx.Visuelembase.Constants2.NullObject, GlobalContext);
 							useColumnColors = true;
 							// The selected row uses the highlight colours for every cell and skips
 							// the per-column colours.
@@ -172,9 +172,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A button is drawn only when ssn returns 0, rrp is set and rrv is not empty.
 			if (ssn(ldy, GlobalContext) == 0)
 			{
-				if (bff.rrp != __gCtx.Visuelembase.Constants2.NullObject)
+				if (bff.DisplayOptions != __gCtx.Visuelembase.Constants2.NullObject)
 				{
-					if (!bff.rrp.rrv.Equals(""))
+					if (!bff.DisplayOptions.ImageId.Equals(""))
 					{
 						buttonRect = (visuelembase.ChildSlots) spr.__getDeepCopy(GlobalContext);
 						__gCtx.Visuelembase.DeflateRegion(buttonRect, 1, 1, 0, 0, GlobalContext);
@@ -198,11 +198,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].X = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X;
 						}
 						flags = (flags | __gCtx.Visuelembase.E.bbd) & 0xFFFFFFFF;
-						if (bff.rrp.rrw)
+						if (bff.DisplayOptions.Transparent)
 						{
 							flags = (flags | __gCtx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;
 						}
-						Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+						Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.DisplayOptions.ImageId), buttonRect, flags, inputConfig, 0, bff.DisplayOptions.TransparentColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 					}
 				}
 			}
@@ -213,11 +213,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int64 retVal = 0;
 			System.Int64 elementChecksum = 0;
 			// bff must be filled with the stub and both Qfk values before ElementCall reads it.
-			bff.rro = rro;
-			bff.kwh = __gCtx.Visuelemsalarm.Qfk.rtc;
-			bff.rrn = __gCtx.Visuelemsalarm.Qfk.rts;
+			bff.AlarmMetaObjectStub = rro;
+			bff.CallType = __gCtx.Visuelemsalarm.Qfk.rtc;
+			bff.DataType = __gCtx.Visuelemsalarm.Qfk.rts;
 			shr(GlobalContext).ElementCall((IVisualElementIEC) this, Visualisation, bff, GlobalContext);
-			elementChecksum = ski(bff.rrp, GlobalContext) & 0xFFFFFFFF;
+			elementChecksum = ski(bff.DisplayOptions, GlobalContext) & 0xFFFFFFFF;
 			// Combines the stub's checksum with the element's own checksum, masked to 32 bits.
 			retVal = __gCtx.Visuelembase.VisuFctAddChecksum(rro.GetChecksum(GlobalContext), elementChecksum, GlobalContext) & 0xFFFFFFFF;
 			return retVal;
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 					
 					// The disk notice is drawn only when the status code equals this value.
-					if (30440 == bff.ces.qdp)
+					if (30440 == bff.CallError.ErrorCode)
 					{
 						qce(diskErrorText, GlobalContext);
 					}
@@ -584,14 +584,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			sll.value = -1;
 			// Same mapping as spq, but it uses bff.rrn and the Qfk bounds. Outside those, it gives
 			// -1 and returns false.
-			if (__gCtx.Visuelemsalarm.Qfk.rtt == bff.rrn)
+			if (__gCtx.Visuelemsalarm.Qfk.rtt == bff.DataType)
 			{
 				sll.value = 0;
 				retVal = true;
 			}
-			else if ((__gCtx.Visuelemsalarm.Qfk.rtw <= bff.rrn) && (bff.rrn <= __gCtx.Visuelemsalarm.Qfk.rtx))
+			else if ((__gCtx.Visuelemsalarm.Qfk.rtw <= bff.DataType) && (bff.DataType <= __gCtx.Visuelemsalarm.Qfk.rtx))
 			{
-				sll.value = (System.Int16) (1 + bff.rrn - __gCtx.Visuelemsalarm.Qfk.rtw);
+				sll.value = (System.Int16) (1 + bff.DataType - __gCtx.Visuelemsalarm.Qfk.rtw);
 				retVal = true;
 			}
 			return retVal;

@@ -682,14 +682,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			sbs = (long)(17L);
 			if (__globalContext.Visuelembase.Commands.IsRunning & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
-				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.kwy);
+				bff.CallType = (int)(__globalContext.Visuelemsalarm.Qfk.kwy);
 				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
-				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.qfq);
+				bff.CallType = (int)(__globalContext.Visuelemsalarm.Qfk.qfq);
 				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
 				// rsv is cleared before the third call, and the same call object bff is reused for
 				// all three calls.
-				bff.rsv = (bool)(false);
-				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.rtn);
+				bff.IsFlagB = (bool)(false);
+				bff.CallType = (int)(__globalContext.Visuelemsalarm.Qfk.rtn);
 				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
 			}
 			
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					
 					if (notify)
 					{
-						callEvent.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.rtk);
+						callEvent.CallType = (int)(__globalContext.Visuelemsalarm.Qfk.rtk);
 						shr(GlobalContext).ElementCall(this, Visualisation, callEvent, GlobalContext);
 					}
 					

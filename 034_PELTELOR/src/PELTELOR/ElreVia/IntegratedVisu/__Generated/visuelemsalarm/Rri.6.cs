@@ -50,11 +50,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
            }
            hvc.nqw.rwz = hvc.rwz;
            hvc.nqw.rwy = hvc.rwy;
-           hvc.nqw.rxn = bff.rrz;
+           hvc.nqw.rxn = bff.AlarmStateTransitionCounter;
            hvc.nqw.rxp = rwb(GlobalContext);
            hvc.nqw.rxq = hvc.rxq;
            hvc.nqw.rxr = hvc.rxr;
-           lac.rby.qdp = bff.ces.qdp & 0xffffffffL;
+           lac.rby.qdp = bff.CallError.ErrorCode & 0xffffffffL;
            // Cleared last, after all fields have been copied into nqw.
            hvc.rxa = false;
         }

@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// blocks below use the same guard.
 			if(___globalContext.Visuelembase.Commands.IsRunning & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
-				(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rtd;
+				(bff.CallType) = ___globalContext.Visuelemsalarm.Qfk.rtd;
 				(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 			}
 			
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				son((int)(-1), GlobalContext);
 				svt((int)(-1), GlobalContext);
 				rvb.__setFirstVisibleRow2((int)(0), GlobalContext);
-				(bff.rsc) = true;
+				(bff.HistoryMode) = true;
 				sum(GlobalContext);
 				lrv(GlobalContext);
 			}
@@ -502,14 +502,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if(nProcessedUserInput == 1)
 				{
-					(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rte;
+					(bff.CallType) = ___globalContext.Visuelemsalarm.Qfk.rte;
 					(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 					// relativeIndex is the row difference between the new bff.rsa and the last one
 					// stored. For example, rsa 12 after 9 gives 3. It is stored before the branch,
 					// so the next cycle compares against the new value.
-					relativeIndex = (short)(__ConversionFunctions.DINT_TO_INT((bff.rsa - hvc.nqw.rxo)));
+					relativeIndex = (short)(__ConversionFunctions.DINT_TO_INT((bff.AlarmStorageCounter - hvc.nqw.rxo)));
 					bSelectedLineChanged = !((0 == (int)(relativeIndex)));
-					hvc.nqw.rxo = bff.rsa;
+					hvc.nqw.rxo = bff.AlarmStorageCounter;
 					if(bSelectedLineChanged)
 					{
 						(hvc.rxs.rxy) = (short)((hvc.rxs.rxy + 1));
@@ -537,21 +537,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				
 				if(bUpdateRequired | hvc.rxq)
 				{
-					(bff.rsi) = hvc.rxq;
-					(bff.rsh) = hvc.ryb;
-					(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rtf;
+					(bff.IsPendingRead) = hvc.rxq;
+					(bff.Index) = hvc.ryb;
+					(bff.CallType) = ___globalContext.Visuelemsalarm.Qfk.rtf;
 					// fromRow is saved before the call because ElementCall writes a new rsb. The
 					// difference between the two moves the selection and the scroll state by the
 					// same number of rows.
-					fromRow = bff.rsb;
+					fromRow = bff.CountRowsInAlarmStorage;
 					(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
-					hvc.rxq = (bool)(bff.rsi);
+					hvc.rxq = (bool)(bff.IsPendingRead);
 					if(!(hvc.rxq))
 					{
-						nCountRows = bff.rsb;
+						nCountRows = bff.CountRowsInAlarmStorage;
 						if(ssk(GlobalContext) & bSelectedLineChanged)
 						{
-							relativeIndex = (short)(__ConversionFunctions.DINT_TO_INT((bff.rsb - fromRow)));
+							relativeIndex = (short)(__ConversionFunctions.DINT_TO_INT((bff.CountRowsInAlarmStorage - fromRow)));
 							skj((int)((rvb.__getFirstVisibleRow2(GlobalContext) + ((int)(relativeIndex)))), GlobalContext);
 							rvb.sbf((int)((rvb.mwh(GlobalContext) + ((int)(relativeIndex)))), GlobalContext);
 							selectedSingleAlarmGrc = rvb.sak(GlobalContext);
@@ -620,40 +620,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 					
 					sqf(GlobalContext);
-					(bff.rsc) = (bool)(rwb(GlobalContext));
-					(bff.rsd) = hvc.rxs.rxu;
-					(bff.rse) = (bool)(hvc.rxs.rxv);
-					if(bff.rsc)
+					(bff.HistoryMode) = (bool)(rwb(GlobalContext));
+					(bff.RowId) = hvc.rxs.rxu;
+					(bff.RowIdValid) = (bool)(hvc.rxs.rxv);
+					if(bff.HistoryMode)
 					{
 						sqa(GlobalContext);
 						sqy(GlobalContext);
 						snv(GlobalContext);
 					}
 					
-					(bff.rsj) = (bool)hvc.rxr;
-					(bff.rsh) = hvc.ryc;
+					(bff.IsPendingWrite) = (bool)hvc.rxr;
+					(bff.Index) = hvc.ryc;
 					
 					// When rxd and rsc are both set, the kwv ElementCall is skipped. In that case
 					// sez and sfa keep their previous values.
-					if(!(hvc.ryl.rxd & bff.rsc))
+					if(!(hvc.ryl.rxd & bff.HistoryMode))
 					{
-						(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.kwv;
+						(bff.CallType) = ___globalContext.Visuelemsalarm.Qfk.kwv;
 						(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
-						(sez) = (short)(bff.gpq);
-						(sfa) = (bool)(bff.rta);
+						(sez) = (short)(bff.FlagShortB);
+						(sfa) = (bool)(bff.IsFlagC);
 					}
 					
 					// While rxd is set, the rse and rsd values that bff returns are not copied
 					// back into rxs.
 					if(!(hvc.ryl.rxd))
 					{
-						(hvc.rxs.rxv) = (bool)(bff.rse);
-						(hvc.rxs.rxu) = bff.rsd;
+						(hvc.rxs.rxv) = (bool)(bff.RowIdValid);
+						(hvc.rxs.rxu) = bff.RowId;
 					}
 					
-					(hvc.rxr) = (bool)(bff.rsj);
+					(hvc.rxr) = (bool)(bff.IsPendingWrite);
 					
-					if(bff.rsc)
+					if(bff.HistoryMode)
 					{
 						skf(GlobalContext);
 					}
@@ -661,7 +661,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				
 				if(rwb(GlobalContext))
 				{
-					(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rth;
+					(bff.CallType) = ___globalContext.Visuelemsalarm.Qfk.rth;
 					(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 				}
 				
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// A partial redraw is only considered when sew has counted down and the stored
 				// state in nqw still matches. If the offset returned by cs has changed, the code
 				// falls back to a full redraw and stores the new offset in agu.
-				if((sew <= (int)(0)) & (hvc.nqw.rxn == bff.rrz) & (bWithoutCsAlarms == hvc.nqw.rxp) & (hvc.nqw.rxq == hvc.rxq) & (hvc.nqw.rxr == hvc.rxr) & (nNewTOfs == amp.agu))
+				if((sew <= (int)(0)) & (hvc.nqw.rxn == bff.AlarmStateTransitionCounter) & (bWithoutCsAlarms == hvc.nqw.rxp) & (hvc.nqw.rxq == hvc.rxq) & (hvc.nqw.rxr == hvc.rxr) & (nNewTOfs == amp.agu))
 				{
 					lntck = (long)(((uint)((rvb.sbi(GlobalContext)).cs(GlobalContext))));
 					lnC = (long)(((uint)((rvb.sak(GlobalContext)).cs(GlobalContext))));
@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					iChanged = (short)(0);
 				}
 				
-				if(!((lac.rby.qdp == bff.ces.qdp)))
+				if(!((lac.rby.qdp == bff.CallError.ErrorCode)))
 				{
 					iChanged = (short)(0);
 				}

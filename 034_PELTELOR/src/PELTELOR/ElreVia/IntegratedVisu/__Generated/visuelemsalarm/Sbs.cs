@@ -78,11 +78,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 if (first > second)
                 {
-                    result = context.Visuelemsalarm.Scp.sdc;
+                    result = context.Visuelemsalarm.AlarmSortConstants.Greater;
                 }
                 else
                 {
-                    result = context.Visuelemsalarm.Scp.sda;
+                    result = context.Visuelemsalarm.AlarmSortConstants.Less;
                 }
 
             }

@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			result = __globCtx.Stringutils.CompareStrings(tempLeft.value, tempRight.value, GlobalContext);
 			// Texts that compare as equal (the Vlo.vma result) are ordered by the inherited
 			// timestamp comparison.
-			if (result == __globCtx.Visuelemsalarm.Vlo.vma)
+			if (result == __globCtx.Visuelemsalarm.AlarmSortConstants.Equal)
 			{
 				result = base.Compare(leftAlarm, rightAlarm, GlobalContext);
 			}
@@ -174,12 +174,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
 			else if (leftState > rightState)
 			{
-				result = __globCtx.Visuelemsalarm.Vlo.vmb;
+				result = __globCtx.Visuelemsalarm.AlarmSortConstants.Greater;
 			}
 
 			else
 			{
-				result = __globCtx.Visuelemsalarm.Vlo.vlz;
+				result = __globCtx.Visuelemsalarm.AlarmSortConstants.Less;
 			}
 
 			return result;

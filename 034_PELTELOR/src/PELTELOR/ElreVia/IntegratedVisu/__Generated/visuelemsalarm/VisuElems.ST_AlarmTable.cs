@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 if(CallData.DisplayOptions != stGlobalContext.Visuelembase.Constants2.NullObject)
                 {
-                    if(! CallData.DisplayOptions.uyb.Equals(""))
+                    if(! CallData.DisplayOptions.ImageId.Equals(""))
                     {
                         stRect = (ChildSlots)stCellRect.__getDeepCopy( GlobalContext );
                         stGlobalContext.Visuelembase.DeflateRegion(stRect, 1, 1, 0, 0, GlobalContext);
@@ -108,11 +108,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         // The 32-bit masks keep the style flags within the UDINT range after they
                         // are combined.
                         dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.E.bbd ) & 4294967295L;
-                        if(CallData.DisplayOptions.uyc == true)
+                        if(CallData.DisplayOptions.Transparent == true)
                         {
                             dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.Constants2.FourLong ) & 4294967295L;
                         }
-                        Data.GlobalData.ChartMath.ry( new __IecString( Visualisation.GetNamespace((IGlobalContext)GlobalContext) ), new __IecString( CallData.DisplayOptions.uyb ),                         stRect,                         dobi_udiPenLineStyle,                         dobi_stPenStyle, 0, CallData.DisplayOptions.uyd, bRet, Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.ry( new __IecString( Visualisation.GetNamespace((IGlobalContext)GlobalContext) ), new __IecString( CallData.DisplayOptions.ImageId ),                         stRect,                         dobi_udiPenLineStyle,                         dobi_stPenStyle, 0, CallData.DisplayOptions.TransparentColor, bRet, Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                     // Error code 30440 from the last call shows the disk error text across the
                     // element.
-                    if(30440 == CallData.CallError.swj)
+                    if(30440 == CallData.CallError.ErrorCode)
                     {
                         ShowMessage(sDiskErrorText, GlobalContext);
                     }
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // The order of the additions matters only as far as VisuFctAddChecksum depends on
             // order; keep it the same, so that equal states give equal sums.
             TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( IsEditable( GlobalContext ) ), GlobalContext)) & 4294967295L;
-            TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, CallData.CallError.swj, GlobalContext)) & 4294967295L;
+            TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, CallData.CallError.ErrorCode, GlobalContext)) & 4294967295L;
             TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.DINT_TO_UDINT( CallData.AlarmStateTransitionCounter ), GlobalContext)) & 4294967295L;
             if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {

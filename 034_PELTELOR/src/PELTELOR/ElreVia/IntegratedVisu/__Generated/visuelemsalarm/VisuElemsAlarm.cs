@@ -816,7 +816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.ven = IsEditable(GlobalContext);
 			SelectionState.RowState.veo = SelectionState.IsLatched;
 			SelectionState.RowState.vep = SelectionState.IsActive;
-			Behavior.Payload.swj = ((long)(CallData.CallError.swj) & (long)(0xFFFFFFFF));
+			Behavior.Payload.ErrorCode = ((long)(CallData.CallError.ErrorCode) & (long)(0xFFFFFFFF));
 			// IsVisible is cleared after every save.
 			SelectionState.IsVisible = false;
 		}

@@ -91,9 +91,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			priority2 = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_BYTE(text2) & 255);
 			// Priorities compare numerically, not as text, so "9" sorts below "10".
 			if (priority1 < priority2) {
-				scg = __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_LESSER;
+				scg = __TemporaryFunctions.Visuelemsalarm.AlarmSortConstants.Less;
 			} else if (priority1 > priority2) {
-				scg = __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_GREATER;
+				scg = __TemporaryFunctions.Visuelemsalarm.AlarmSortConstants.Greater;
 			} else {
 				// equal priorities => continue with next sort parameter
 				scg = base.scg(alarm1, alarm2, GlobalContext);

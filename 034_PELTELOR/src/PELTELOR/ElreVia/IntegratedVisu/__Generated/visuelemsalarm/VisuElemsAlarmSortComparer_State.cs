@@ -78,9 +78,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// equal states => continue with next sort parameter
 				scg = base.scg(alarm1, alarm2, GlobalContext);
 			} else if (state1 > state2) {
-				scg = __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_GREATER;
+				scg = __TemporaryFunctions.Visuelemsalarm.AlarmSortConstants.Greater;
 			} else {
-				scg = __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_LESSER;
+				scg = __TemporaryFunctions.Visuelemsalarm.AlarmSortConstants.Less;
 			}
 			return scg;
 		}

@@ -392,17 +392,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				second = gdc(gcy, GlobalContext);
 				if (first == second)
 				{
-					result = context.Visuelemsalarm.Ada.gdo;
+					result = context.Visuelemsalarm.AlarmSortConstants.Equal;
 				}
 				else
 				{
 					if (first > second)
 					{
-						result = context.Visuelemsalarm.Ada.gdp;
+						result = context.Visuelemsalarm.AlarmSortConstants.Greater;
 					}
 					else
 					{
-						result = context.Visuelemsalarm.Ada.gdn;
+						result = context.Visuelemsalarm.AlarmSortConstants.Less;
 					}
 				}
 				return result;
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				result = context.Stringutils.gdu(firstText.value, secondText.value, GlobalContext);
 				// The tie check uses Ada.gdo, so gdu is expected to return the same -1/0/1 codes
 				// as fpd.
-				if (result == context.Visuelemsalarm.Ada.gdo)
+				if (result == context.Visuelemsalarm.AlarmSortConstants.Equal)
 				{
 					result = base.fpd(gcx, gcy, GlobalContext);
 				}

@@ -148,12 +148,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			firstTime = this.nos(nop, GlobalContext);
 			secondTime = this.nos(noq, GlobalContext);
 			if (firstTime == secondTime) {
-				result = __globalContextCasted.Visuelemsalarm.Now.npi;
+				result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Equal;
 			} else {
 				if (firstTime > secondTime) {
-					result = __globalContextCasted.Visuelemsalarm.Now.npj;
+					result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Greater;
 				} else {
-					result = __globalContextCasted.Visuelemsalarm.Now.nph;
+					result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Less;
 				}
 			}
 			return result;
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			text = new __IecString(this.nol(this.npk, noq, GlobalContext));
 			secondText.__MOVE(text);
 			result = (short)(__globalContextCasted.Stringutils.npp(firstText.value, secondText.value, GlobalContext));
-			if (result == __globalContextCasted.Visuelemsalarm.Now.npi) {
+			if (result == __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Equal) {
 				result = base.noo(nop, noq, GlobalContext);
 			}
 			return result;
@@ -495,10 +495,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			firstValue = (short)(__ConversionFunctions.STRING_TO_BYTE(firstText) & 255);
 			secondValue = (short)(__ConversionFunctions.STRING_TO_BYTE(secondText) & 255);
 			if (firstValue < secondValue) {
-				result = __globalContextCasted.Visuelemsalarm.Now.nph;
+				result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Less;
 			} else {
 				if (firstValue > secondValue) {
-					result = __globalContextCasted.Visuelemsalarm.Now.npj;
+					result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Greater;
 				} else {
 					result = base.noo(nop, noq, GlobalContext);
 				}
@@ -555,7 +555,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			text = new __IecString(this.nol(__globalContextCasted.Visuelemsalarm.Lzk.nit, noq, GlobalContext));
 			secondText.__MOVE(text);
 			result = (short)(__globalContextCasted.Stringutils.npp(firstText.value, secondText.value, GlobalContext));
-			if (result == __globalContextCasted.Visuelemsalarm.Now.npi) {
+			if (result == __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Equal) {
 				result = base.noo(nop, noq, GlobalContext);
 			}
 			return result;
@@ -611,9 +611,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				result = base.noo(nop, noq, GlobalContext);
 			} else {
 				if (firstState > secondState) {
-					result = __globalContextCasted.Visuelemsalarm.Now.npj;
+					result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Greater;
 				} else {
-					result = __globalContextCasted.Visuelemsalarm.Now.nph;
+					result = __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Less;
 				}
 			}
 			return result;
