@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.Owner = myINSTANCE.Owner;
 			this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) (myINSTANCE.Position.__getDeepCopy(GlobalContext)));
 			this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (myINSTANCE.Bounds.__getDeepCopy(GlobalContext)));
-			this.ehh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs) (myINSTANCE.ehh.__getDeepCopy(GlobalContext)));
+			this.ehh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableElementCallParam) (myINSTANCE.ehh.__getDeepCopy(GlobalContext)));
 			this.fys = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx) (myINSTANCE.fys.__getDeepCopy(GlobalContext)));
 			this.ebn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu) (myINSTANCE.ebn.__getDeepCopy(GlobalContext)));
 			this.gco = myINSTANCE.gco;

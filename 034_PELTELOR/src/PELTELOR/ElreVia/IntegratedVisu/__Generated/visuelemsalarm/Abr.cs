@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	public class Abr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, Aby
 {
-    public Abs ehh;
+    public AlarmTableElementCallParam ehh;
     public Abx fys;
     public Acu ebn;
     public long gco;
@@ -48,7 +48,7 @@ public override void __init(IGlobalContext GlobalContext)
 {
 base.__init(GlobalContext);
 __GlobalContext GLOBAL_ARM_unique_1 = (__GlobalContext)GlobalContext;
-this.ehh = new Abs(GlobalContext);
+this.ehh = new AlarmTableElementCallParam(GlobalContext);
 this.fys = new Abx(GlobalContext);
 this.ebn = new Acu(GlobalContext);
 this.gco = 16;
@@ -95,7 +95,7 @@ this.LastIndex = f.LastIndex;
 this.Owner = f.Owner;
 this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) f.Position.__getDeepCopy(GlobalContext);
 this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) f.Bounds.__getDeepCopy(GlobalContext);
-this.ehh = (Abs) f.ehh.__getDeepCopy(GlobalContext);
+this.ehh = (AlarmTableElementCallParam) f.ehh.__getDeepCopy(GlobalContext);
 this.fys = (Abx) f.fys.__getDeepCopy(GlobalContext);
 this.ebn = (Acu) f.ebn.__getDeepCopy(GlobalContext);
 this.gco = ((long) f.gco);
@@ -147,8 +147,8 @@ public virtual void gfc(IGlobalContext GlobalContext)
 public virtual void gfd(IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_4 = (__GlobalContext)GlobalContext;
-if (this.ehh.fxn != GLOBAL_ARM_unique_4.Visuelembase.Constants2.NullObject)
-{this.dzj.evh = this.ehh.fxn.GetLastVisibleRow((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmScrollingHelper)( this.fys),GlobalContext);}
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_4.Visuelembase.Constants2.NullObject)
+{this.dzj.evh = this.ehh.AlarmDataBlock.GetLastVisibleRow((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmScrollingHelper)( this.fys),GlobalContext);}
 
 }
 
@@ -183,8 +183,8 @@ ehl = wEhl.value;
 iMaxRow = erl;
 numRows = ehl;
 __GDrowHeight = this.fzn(GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_5.Visuelembase.Constants2.NullObject)
-{lastVisibleRow = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_5.Visuelembase.Constants2.NullObject)
+{lastVisibleRow = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetCountRows(GlobalContext);}
 
 // The click is accepted only when the row index is below the data block's row count and the column
 // index is below the column count fzn.
@@ -481,8 +481,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextCell =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings StructTextProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 long nBkCol = 0;
-if (this.ehh.fxn != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
+{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
 {this.dzj.fzz = -1;
 iRow = this.fys.gcm(GlobalContext);
 for (; iRow <= this.enm - 1; iRow++)
@@ -490,22 +490,22 @@ for (; iRow <= this.enm - 1; iRow++)
 {iColCounter = 0;
 iCol = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; iCol <= this.dzj.evh; iCol++)
-{this.ehh.fxp = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
-this.ehh.ehi = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyh;
-this.ehh.fxo = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyn;
+{this.ehh.AlarmMetaObjectStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+this.ehh.CallType = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyh;
+this.ehh.DataType = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyn;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) this.cim.Font.__getDeepCopy(GlobalContext));
 // The default background is 0xffffff unless the element call supplies colours.
 nBkCol = 0xffffff;
-if (this.ehh.fxq != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
-{StructTextProps.FaceName.__MOVE(this.ehh.fxq.fxr);
-StructTextProps.Height = this.ehh.fxq.fxs;
-StructTextProps.Style = (long) this.ehh.fxq.fxt & 0xffffffff;
-StructTextProps.Color = (long) this.ehh.fxq.fxu & 0xffffffff;
-nBkCol = (long) this.ehh.fxq.fxv & 0xffffffff;}
+if (this.ehh.DisplayOptions != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
+{StructTextProps.FaceName.__MOVE(this.ehh.DisplayOptions.FontName);
+StructTextProps.Height = this.ehh.DisplayOptions.FontHeight;
+StructTextProps.Style = (long) this.ehh.DisplayOptions.FontFlags & 0xffffffff;
+StructTextProps.Color = (long) this.ehh.DisplayOptions.FontColor & 0xffffffff;
+nBkCol = (long) this.ehh.DisplayOptions.BackgroundColor & 0xffffffff;}
 
-if (this.dzj.fzx.Equals((object) this.ehh.fxp.GetAlarmGroup(GlobalContext)))
-{if (this.dzj.fzy.Equals((object) this.ehh.fxp.GetID(GlobalContext)))
+if (this.dzj.fzx.Equals((object) this.ehh.AlarmMetaObjectStub.GetAlarmGroup(GlobalContext)))
+{if (this.dzj.fzy.Equals((object) this.ehh.AlarmMetaObjectStub.GetID(GlobalContext)))
 {if (this.giu(GlobalContext))
 {nBkCol = this.gfg(GlobalContext) & 0xffffffff;}
 
@@ -671,8 +671,8 @@ short iColCounter = 0;
 short nY = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szNum = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_14.Visuelembase.Constants2.NullObject)
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_14.Visuelembase.Constants2.NullObject)
+{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
 {iColCounter = 0;
 // Row numbers are shown 0-based, as the absolute row index.
 nY = this.fys.__getFirstVisibleRow(GlobalContext);
@@ -846,8 +846,8 @@ this.eqr(nTopBorderForUpdate,wErl,wEhl,GlobalContext);
 erl = wErl.value;
 ehl = wEhl.value;
 lastVisibleRow = this.fzn(GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_17.Visuelembase.Constants2.NullObject)
-{numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_17.Visuelembase.Constants2.NullObject)
+{numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetCountRows(GlobalContext);}
 
 iEnd = this.epo(GlobalContext);
 if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusOne)
@@ -1379,13 +1379,13 @@ __GlobalContext GLOBAL_ARM_unique_25 = (__GlobalContext)GlobalContext;
 short iRow = 0;
 short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
-if (this.ehh.fxn != GLOBAL_ARM_unique_25.Visuelembase.Constants2.NullObject && this.eid.geh != GLOBAL_ARM_unique_25.Visuelembase.Constants2.NullObject)
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_25.Visuelembase.Constants2.NullObject && this.eid.geh != GLOBAL_ARM_unique_25.Visuelembase.Constants2.NullObject)
+{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
 {iColCounter = 0;
 iRow = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; iRow <= this.dzj.evh; iRow++)
-{if (this.ehh.fxn.IsValidIndex(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext))
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+{if (this.ehh.AlarmDataBlock.IsValidIndex(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext))
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 // Only the first gei rows fit in the checksum buffer, which is sized in
 // GetAdditionalClientDataSize; further rows are skipped.
 if (iColCounter < this.gei)
@@ -1443,12 +1443,12 @@ short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szCheckID = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szCheckGroup = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-if (this.ehh.fxn != GLOBAL_ARM_unique_27.Visuelembase.Constants2.NullObject)
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_27.Visuelembase.Constants2.NullObject)
+{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
 {iColCounter = 0;
 iRow = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; iRow <= this.dzj.evh; iRow++)
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 szCheckGroup.__MOVE(pStub.GetAlarmGroup(GlobalContext));
 szCheckID.__MOVE(pStub.GetID(GlobalContext));
 if ((this.dzj.fzx.Equals(szCheckGroup) && this.dzj.fzy.Equals(szCheckID) || this.dzj.gae.fzx.Equals(szCheckGroup) && this.dzj.gae.fzy.Equals(szCheckID)))
@@ -1485,7 +1485,7 @@ PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub =
 if (GLOBAL_ARM_unique_28.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_28.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
 {if (this.gjf(GlobalContext))
 {if (!(this.dzj.fzz == -1 || !glj))
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(this.dzj.fzz,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(this.dzj.fzz,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 pStub.SetAcknowledge(false,GlobalContext);}
 
 this.gkj(GlobalContext);}
@@ -1497,7 +1497,7 @@ iRow = this.dzj.eio;
 // The stub index counts from 0 relative to the first visible row, while iRow runs over absolute
 // rows. The two advance together.
 for (; iRow <= this.dzj.evh; iRow++)
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 pStub.SetAcknowledge(true,GlobalContext);
 iColCounter++;}
 
@@ -1543,9 +1543,9 @@ if (iCount < this.fys.__getCountVisibleRowsForChecksum(GlobalContext))
 {iRow = this.fys.gcm(GlobalContext);
 for (; iRow <= this.enm - 1; iRow++)
 {if (this.gkk(iRow,GlobalContext) && this.glh(iRow,eqb.X,GlobalContext))
-{if (!(this.ehh.fxn == GLOBAL_ARM_unique_30.Visuelembase.Constants2.NullObject))
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iCount,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+{if (!(this.ehh.AlarmDataBlock == GLOBAL_ARM_unique_30.Visuelembase.Constants2.NullObject))
+{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iCount,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 szID.__MOVE(pStub.GetID(GlobalContext));
 szGr.__MOVE(pStub.GetAlarmGroup(GlobalContext));
 this.dzj.fzy.__MOVE(szID);
@@ -1644,8 +1644,8 @@ iMaxRow = wMaxRow.value;
 // A row below the last visible row is clamped to evh. An empty table clears the stored selection
 // to -1/-1 and skips drawing.
 if (iMaxRow > this.dzj.evh)
-{if (this.ehh.fxn != GLOBAL_ARM_unique_33.Visuelembase.Constants2.NullObject)
-{numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
+{if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_33.Visuelembase.Constants2.NullObject)
+{numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetCountRows(GlobalContext);}
 
 if (numRows == 0)
 {this.dzj.gac = -1;
@@ -1733,10 +1733,10 @@ this.dzj.gaq = 0;}
 
 if (GLOBAL_ARM_unique_35.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject)
 {if (resetPos == 1)
-{this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyj;
+{this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyj;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
-preferredSortColumnChanged =  !(this.dzj.gae.gaj == this.ehh.fya);
-this.dzj.gae.gaj = this.ehh.fya;
+preferredSortColumnChanged =  !(this.dzj.gae.gaj == this.ehh.AlarmStorageCounter);
+this.dzj.gae.gaj = this.ehh.AlarmStorageCounter;
 if (preferredSortColumnChanged)
 {this.dzj.gaq = ((short)( this.dzj.gaq + 1));
 if (!this.glw(GlobalContext))
@@ -1750,9 +1750,9 @@ this.dzj.gam = false;}
 // The sort settings are reloaded when entering the individual-load mode (2), or in mode 1 after
 // the preferred sort column changed.
 if (!(resetPos != 2 && (resetPos != 1 || !preferredSortColumnChanged)))
-{this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyk;
+{this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyk;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
-iAlarmInfoRow = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.ehh.fyb);
+iAlarmInfoRow = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.ehh.CountRowsInAlarmStorage);
 this.fys.gci(iAlarmInfoRow,GlobalContext);
 }
 
@@ -1760,18 +1760,18 @@ this.fys.gci(iAlarmInfoRow,GlobalContext);
 // in the cases that change what is shown. The scroll delta gap and the visible row count feed the
 // request, and gam/gal are read back afterwards because the call may change them.
 if (!this.gmn(GlobalContext) || resetPos == 2 || resetPos == 1 && (this.dzj.gap != 0 || preferredSortColumnChanged || bIndividualVisuResetPos))
-{this.ehh.fyc = this.gmn(GlobalContext);
-this.ehh.fyd = this.dzj.gal;
-this.ehh.fye = this.dzj.gam;
-this.ehh.fyf = this.dzj.gap;
-this.ehh.fyg = this.fys.__getCountVisibleRowsForChecksum(GlobalContext);
-this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.eeo;
+{this.ehh.HistoryMode = this.gmn(GlobalContext);
+this.ehh.RowId = this.dzj.gal;
+this.ehh.RowIdValid = this.dzj.gam;
+this.ehh.RowsToSkip = this.dzj.gap;
+this.ehh.MaxRowsToRead = this.fys.__getCountVisibleRowsForChecksum(GlobalContext);
+this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.eeo;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
-this.dzj.gam = this.ehh.fye;
-this.dzj.gal = this.ehh.fyd;}
+this.dzj.gam = this.ehh.RowIdValid;
+this.dzj.gal = this.ehh.RowId;}
 
-if (this.ehh.fxn != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
-{iAlarmInfoRow = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
+{iAlarmInfoRow = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetCountRows(GlobalContext);
 if (iAlarmInfoRow > 0)
 {this.gmm(0,(short) (iAlarmInfoRow - 1),this.gcp[ (int) this.dzj.fzu],GlobalContext);}
 
@@ -1930,7 +1930,7 @@ this.Visualisation = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) adv);
 this.gfp(GlobalContext);
 this.gco = 0x11;
 if (GLOBAL_ARM_unique_40.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.Constants2.NullObject)
-{this.ehh.ehi = GLOBAL_ARM_unique_40.Visuelemsalarm.Abw.een;
+{this.ehh.CallType = GLOBAL_ARM_unique_40.Visuelemsalarm.Abw.een;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);}
 
 if (GLOBAL_ARM_unique_40.Visuelembase.Commands.IsRunning)
@@ -1970,7 +1970,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szCurChar =
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub2 pStub2 = null;
 __RESULT = ((char[]) null);
-pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(ehl,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(ehl,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 if ((pStub2 = ((object) pStub) as PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub2) != null)
 {if (this.gkg(erl,GlobalContext) == 1)
 {nText = pStub2.GetTimestampLast(GlobalContext);
@@ -2013,21 +2013,21 @@ else
 {}
 
 else
-{this.ehh.fxo = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym;
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym;
 if (this.gkg(erl,GlobalContext) == 5)
-{this.ehh.fxo = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyo;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyo;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 7)
-{this.ehh.fxo = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyp;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyp;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 8)
-{this.ehh.fxo = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyq;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyq;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 9)
-{this.ehh.fxo = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyr;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyr;}
 
 else
 {}
@@ -2035,9 +2035,9 @@ else
 }
 }
 
-if (this.ehh.fxo != GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym)
-{this.ehh.fxp = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmStub) pStub2);
-this.ehh.ehi = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyh;
+if (this.ehh.DataType != GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym)
+{this.ehh.AlarmMetaObjectStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmStub) pStub2);
+this.ehh.CallType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyh;
 this.ehh.vh = null;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 __RESULT = this.ehh.vh;}
@@ -2129,8 +2129,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectLocal = 
 short nMiddleWidth = 0;
 short xr = 0;
 if (this.gkg(erl,GlobalContext) == 0)
-{if (!(this.ehh.fxq == GLOBAL_ARM_unique_45.Visuelembase.Constants2.NullObject))
-{if (!this.ehh.fxq.fxw.Equals(""))
+{if (!(this.ehh.DisplayOptions == GLOBAL_ARM_unique_45.Visuelembase.Constants2.NullObject))
+{if (!this.ehh.DisplayOptions.ImageId.Equals(""))
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_45.Visuelembase.DeflateRegion(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
@@ -2156,10 +2156,10 @@ else
 }
 }
 
-if (this.ehh.fxq.fxx)
+if (this.ehh.DisplayOptions.Transparent)
 {rectInnerStatus = (rectInnerStatus | GLOBAL_ARM_unique_45.Visuelembase.Constants2.FourLong) & 0xffffffff;}
 
-this.Data.GlobalData.ChartMath.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.Data,this.Data.PaintBuffer,GlobalContext);}
+this.Data.GlobalData.ChartMath.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.DisplayOptions.ImageId),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.DisplayOptions.TransparentColor,this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 }
 
@@ -2208,8 +2208,8 @@ do
 j = gqc;
 desc = true;
 do
-{pSm = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(i,(short) 0,GlobalContext);
-pSn = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(j,(short) 0,GlobalContext);
+{pSm = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(i,(short) 0,GlobalContext);
+pSn = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(j,(short) 0,GlobalContext);
 pStubi = pSm as PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub2;
 pStubj = pSn as PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub2;
 // The comparer returns a signed result; only "greater than zero" is used. A pair is swapped when
@@ -2217,7 +2217,7 @@ pStubj = pSn as PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaOb
 // second comparer.
 bResult = (gqd.fpd(pStubi,pStubj,GlobalContext) > 0);
 if ((bResult == this.dzj.fzv))
-{this.ehh.fxn.Swap(i,j,GlobalContext);
+{this.ehh.AlarmDataBlock.Swap(i,j,GlobalContext);
 // After a swap the pivot has moved to the other end, so the scan switches sides: while desc is
 // true j walks down, otherwise i walks up. The loop ends when the two indices meet.
 desc =  !desc;}
@@ -2281,13 +2281,13 @@ short colType = 0;
 // The visible rows are repainted only where the row checksum changed. Within such rows only
 // columns of type 7 and 6 are invalidated, because the other columns are taken to stay fixed for a
 // given alarm.
-if (this.ehh.fxn != GLOBAL_ARM_unique_47.Visuelembase.Constants2.NullObject && this.eid.geh != GLOBAL_ARM_unique_47.Visuelembase.Constants2.NullObject)
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_47.Visuelembase.Constants2.NullObject && this.eid.geh != GLOBAL_ARM_unique_47.Visuelembase.Constants2.NullObject)
+{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
 {iColCounter = 0;
 iRow = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; iRow <= this.dzj.evh; iRow++)
-{if (this.ehh.fxn.IsValidIndex(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext))
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
+{if (this.ehh.AlarmDataBlock.IsValidIndex(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext))
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 if (this.eid.geh[(int) iColCounter] != pStub.GetChecksum(GlobalContext))
 {iUpdateCol = this.fys.gcm(GlobalContext);
 for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
@@ -2396,11 +2396,11 @@ short iPrevRow = 0;
 bool bFoundAlarm = false;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
 short nCount = 0;
-if (this.ehh.fxn != GLOBAL_ARM_unique_49.Visuelembase.Constants2.NullObject)
-{nCount = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);
+if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_49.Visuelembase.Constants2.NullObject)
+{nCount = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetCountRows(GlobalContext);
 if (nCount > 0)
 {while (iPrevRow < nCount && !bFoundAlarm)
-{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iPrevRow,(short) 0,GlobalContext);
+{pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iPrevRow,(short) 0,GlobalContext);
 bFoundAlarm = this.dzj.fzx.Equals(pStub.GetAlarmGroup(GlobalContext)) && this.dzj.fzy.Equals(pStub.GetID(GlobalContext));
 if (bFoundAlarm)
 {__RESULT = ((int) this.dzj.eio <= ((int) iPrevRow) && iPrevRow <= ((int) this.dzj.eio + this.fys.__getCountVisibleRows(GlobalContext)));}
@@ -2458,11 +2458,11 @@ if (this.Data.GlobalData.ChartMath.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
 if (GLOBAL_ARM_unique_50.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)
-{this.ehh.ehi = GLOBAL_ARM_unique_50.Visuelemsalarm.Abw.fyi;
+{this.ehh.CallType = GLOBAL_ARM_unique_50.Visuelemsalarm.Abw.fyi;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 bIndLoadMode = this.gmn(GlobalContext);
 // A differing data identity fxz or load mode forces change 0, a full repaint.
-if (this.dzj.gae.gai == this.ehh.fxz && bIndLoadMode == this.dzj.gae.gak)
+if (this.dzj.gae.gai == this.ehh.AlarmStateTransitionCounter && bIndLoadMode == this.dzj.gae.gak)
 {crcLocal = (long) this.fys.gcf(GlobalContext).cs(GlobalContext) & 0xffffffff;
 crc = (long) this.fys.gcc(GlobalContext).cs(GlobalContext) & 0xffffffff;
 if (!(this.dzj.eio == this.dzj.gae.eio))
@@ -2564,7 +2564,7 @@ this.dzj.gae.fzx.__MOVE(this.dzj.fzx);
 this.dzj.gae.fzy.__MOVE(this.dzj.fzy);
 this.dzj.gae.gad = this.dzj.gad;
 this.dzj.gae.gac = this.dzj.gac;
-this.dzj.gae.gai = this.ehh.fxz;
+this.dzj.gae.gai = this.ehh.AlarmStateTransitionCounter;
 this.dzj.gae.gah = change;
 this.dzj.gae.gak = bIndLoadMode;
 // Checksums are stored after the compare so that gmq compares against the previous cycle.

@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Owner = _o.Owner;
 			Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)_o.Position.__getDeepCopy(GlobalContext);
 			Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_o.Bounds.__getDeepCopy(GlobalContext);
-			ehh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs)_o.ehh.__getDeepCopy(GlobalContext);
+			ehh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableElementCallParam)_o.ehh.__getDeepCopy(GlobalContext);
 			fys = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx)_o.fys.__getDeepCopy(GlobalContext);
 			ebn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu)_o.ebn.__getDeepCopy(GlobalContext);
 			gco = _o.gco;
@@ -339,10 +339,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub alarmObj = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString alarmId = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString alarmGroup = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			if  ((object)(ehh.fxn)  != (object)(_GlobalContext.Visuelembase.Constants2.NullObject))
-			{   if  (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.fxn)).HasAlarms(GlobalContext))
-				{   if  (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.fxn)).GetCountRows(GlobalContext) > 0)
-					{   alarmObj = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.fxn)).GetAlarmMetaObjectStub((System.Int16)(0), (System.Int16)(0), GlobalContext);
+			if  ((object)(ehh.AlarmDataBlock)  != (object)(_GlobalContext.Visuelembase.Constants2.NullObject))
+			{   if  (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.AlarmDataBlock)).HasAlarms(GlobalContext))
+				{   if  (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.AlarmDataBlock)).GetCountRows(GlobalContext) > 0)
+					{   alarmObj = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)(ehh.AlarmDataBlock)).GetAlarmMetaObjectStub((System.Int16)(0), (System.Int16)(0), GlobalContext);
 						alarmId.__MOVE(alarmObj.GetID(GlobalContext) );
 						alarmGroup.__MOVE(alarmObj.GetAlarmGroup(GlobalContext) );
 						dzj.fzy.__MOVE(alarmId );

@@ -145,11 +145,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Sht dataBlock = null;
 			if (((dataBlock = sjr(GlobalContext) as Sht)) != null)
 			{
-				bff.rsf = dataBlock.sid(sma(GlobalContext), GlobalContext);
+				bff.RowsToSkip = dataBlock.sid(sma(GlobalContext), GlobalContext);
 			}
 			else
 			{
-				bff.rsf = sma(GlobalContext);
+				bff.RowsToSkip = sma(GlobalContext);
 			}
 		}
 		public virtual System.Int16 sqb(IGlobalContext GlobalContext)
@@ -450,11 +450,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// When the data block is an Sht, it adjusts the visible row count before it is
 				// stored.
-				bff.rsg = dataBlock.shu(visibleRows, GlobalContext);
+				bff.MaxRowsToRead = dataBlock.shu(visibleRows, GlobalContext);
 			}
 		else
 		{
-			bff.rsg = visibleRows;
+			bff.MaxRowsToRead = visibleRows;
 		}
 		}
 		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)

@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public IVisualElementIEC gcr;
 		public IVisualisationIEC amm;
 		public IComplexElementCall gcs;
-		public Abs gct;
+		public AlarmTableElementCallParam gct;
 		
 		public Acy(IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public virtual bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
 				bool result = (bool)false;
 				return result;
 			}
-			public virtual void Initialize(IVisualElementIEC cff, IVisualisationIEC adv, IComplexElementCall gcv, Abs gcw, IGlobalContext GlobalContext) {
+			public virtual void Initialize(IVisualElementIEC cff, IVisualisationIEC adv, IComplexElementCall gcv, AlarmTableElementCallParam gcw, IGlobalContext GlobalContext) {
 				gcr = cff;
 				amm = adv;
 				gcs = gcv;
@@ -326,11 +326,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				text = (char[])null;
 				// gct is shared and overwritten on every call. Two overlapping calls on the same
 				// instance would mix their request fields.
-				gct.fxo = cru;
+				gct.DataType = cru;
 				if (!(cru ==context.Visuelemsalarm.Abw.fym))
 				{
-					gct.fxp = fxp;
-					gct.ehi = context.Visuelemsalarm.Abw.fyh;
+					gct.AlarmMetaObjectStub = fxp;
+					gct.CallType = context.Visuelemsalarm.Abw.fyh;
 					// vh is cleared before the call, so text from an earlier request is never
 					// returned when the call leaves vh unset.
 					gct.vh = (char[])null;
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
