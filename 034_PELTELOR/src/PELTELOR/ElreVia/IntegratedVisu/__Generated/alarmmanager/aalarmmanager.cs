@@ -330,15 +330,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			jpk.FromString(formatInt.GetString(), GlobalContext);
 			jpl.FromString(formatLong.GetString(), GlobalContext);
 			jpm.FromString(formatReal.GetString(), GlobalContext);
-			// jki, jkj and jkk are indices into the three-slot tables, so these must stay below 3.
-			jpn[g.Alarmmanager.Ama.jki] = jph;
-			jpn[g.Alarmmanager.Ama.jkj] = jpi;
-			jpn[g.Alarmmanager.Ama.jkk] = jpj;
+			// Code0, Code1 and Code2 are indices into the three-slot tables, so these must stay below 3.
+			jpn[g.Alarmmanager.AlarmState.Code0] = jph;
+			jpn[g.Alarmmanager.AlarmState.Code1] = jpi;
+			jpn[g.Alarmmanager.AlarmState.Code2] = jpj;
 			/* * 
 			 * default formats as wide strings */
-			jpo[g.Alarmmanager.Ama.jki] = jpk;
-			jpo[g.Alarmmanager.Ama.jkj] = jpl;
-			jpo[g.Alarmmanager.Ama.jkk] = jpm;
+			jpo[g.Alarmmanager.AlarmState.Code0] = jpk;
+			jpo[g.Alarmmanager.AlarmState.Code1] = jpl;
+			jpo[g.Alarmmanager.AlarmState.Code2] = jpm;
 			return Result;
         }
 
@@ -368,8 +368,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString[] formats = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString format = null;
 			Result = null;
-			// An input equal to Ama.yd returns null and the target is left unchanged.
-			if (!((object)jpw == g.Alarmmanager.Ama.yd))
+			// An input equal to AlarmState.Tag returns null and the target is left unchanged.
+			if (!((object)jpw == g.Alarmmanager.AlarmState.Tag))
 			{
 				// Type 0 skips formatting, but the target's current content is still returned.
 				if (jpw.GetType(GlobalContext) != 0)
@@ -387,15 +387,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 					// These value types use the first format, "%d".
 					if (jpw.GetType(GlobalContext) == 1 || jpw.GetType(GlobalContext) == 6 || jpw.GetType(GlobalContext) == 7 || jpw.GetType(GlobalContext) == 8 || jpw.GetType(GlobalContext) == 2 || jpw.GetType(GlobalContext) == 10 || jpw.GetType(GlobalContext) == 3 || jpw.GetType(GlobalContext) == 11 || jpw.GetType(GlobalContext) == 4 || jpw.GetType(GlobalContext) == 12)
 					{
-						format = formats[g.Alarmmanager.Ama.jki];
+						format = formats[g.Alarmmanager.AlarmState.Code0];
 					}
 					else if (jpw.GetType(GlobalContext) == 5 || jpw.GetType(GlobalContext) == 9 || jpw.GetType(GlobalContext) == 13)
 					{
-						format = formats[g.Alarmmanager.Ama.jkj];
+						format = formats[g.Alarmmanager.AlarmState.Code1];
 					}
 					else if (jpw.GetType(GlobalContext) == 14 || jpw.GetType(GlobalContext) == 15)
 					{
-						format = formats[g.Alarmmanager.Ama.jkk];
+						format = formats[g.Alarmmanager.AlarmState.Code2];
 					}
 					else if (jpw.GetType(GlobalContext) == 29)
 					{
