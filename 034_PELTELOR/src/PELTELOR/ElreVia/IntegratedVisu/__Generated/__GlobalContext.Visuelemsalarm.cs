@@ -8,6 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelemsalarm
         {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants AlarmTableConstants;
         }
     }
 }

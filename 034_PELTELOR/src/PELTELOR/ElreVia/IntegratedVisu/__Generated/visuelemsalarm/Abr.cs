@@ -491,8 +491,8 @@ for (; iRow <= this.enm - 1; iRow++)
 iCol = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; iCol <= this.dzj.evh; iCol++)
 {this.ehh.AlarmMetaObjectStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
-this.ehh.CallType = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyh;
-this.ehh.DataType = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyn;
+this.ehh.CallType = GLOBAL_ARM_unique_11.Visuelemsalarm.AlarmTableConstants.fyh;
+this.ehh.DataType = GLOBAL_ARM_unique_11.Visuelemsalarm.AlarmTableConstants.DataType_1;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) this.cim.Font.__getDeepCopy(GlobalContext));
 // The default background is 0xffffff unless the element call supplies colours.
@@ -1733,7 +1733,7 @@ this.dzj.gaq = 0;}
 
 if (GLOBAL_ARM_unique_35.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject)
 {if (resetPos == 1)
-{this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyj;
+{this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.AlarmTableConstants.fyj;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 preferredSortColumnChanged =  !(this.dzj.gae.gaj == this.ehh.AlarmStorageCounter);
 this.dzj.gae.gaj = this.ehh.AlarmStorageCounter;
@@ -1750,7 +1750,7 @@ this.dzj.gam = false;}
 // The sort settings are reloaded when entering the individual-load mode (2), or in mode 1 after
 // the preferred sort column changed.
 if (!(resetPos != 2 && (resetPos != 1 || !preferredSortColumnChanged)))
-{this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyk;
+{this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.AlarmTableConstants.fyk;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 iAlarmInfoRow = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.ehh.CountRowsInAlarmStorage);
 this.fys.gci(iAlarmInfoRow,GlobalContext);
@@ -1765,7 +1765,7 @@ this.ehh.RowId = this.dzj.gal;
 this.ehh.RowIdValid = this.dzj.gam;
 this.ehh.RowsToSkip = this.dzj.gap;
 this.ehh.MaxRowsToRead = this.fys.__getCountVisibleRowsForChecksum(GlobalContext);
-this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.eeo;
+this.ehh.CallType = GLOBAL_ARM_unique_35.Visuelemsalarm.AlarmTableConstants.CallType_1;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 this.dzj.gam = this.ehh.RowIdValid;
 this.dzj.gal = this.ehh.RowId;}
@@ -1930,7 +1930,7 @@ this.Visualisation = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) adv);
 this.gfp(GlobalContext);
 this.gco = 0x11;
 if (GLOBAL_ARM_unique_40.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.Constants2.NullObject)
-{this.ehh.CallType = GLOBAL_ARM_unique_40.Visuelemsalarm.Abw.een;
+{this.ehh.CallType = GLOBAL_ARM_unique_40.Visuelemsalarm.AlarmTableConstants.een;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);}
 
 if (GLOBAL_ARM_unique_40.Visuelembase.Commands.IsRunning)
@@ -2013,21 +2013,21 @@ else
 {}
 
 else
-{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym;
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.DataType_0;
 if (this.gkg(erl,GlobalContext) == 5)
-{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyo;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.DataType_2;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 7)
-{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyp;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.DataType_3;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 8)
-{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyq;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.DataType_4;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 9)
-{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyr;}
+{this.ehh.DataType = GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.DataType_5;}
 
 else
 {}
@@ -2035,12 +2035,12 @@ else
 }
 }
 
-if (this.ehh.DataType != GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym)
+if (this.ehh.DataType != GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.DataType_0)
 {this.ehh.AlarmMetaObjectStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmStub) pStub2);
-this.ehh.CallType = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyh;
-this.ehh.vh = null;
+this.ehh.CallType = GLOBAL_ARM_unique_41.Visuelemsalarm.AlarmTableConstants.fyh;
+this.ehh.PstData = null;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
-__RESULT = this.ehh.vh;}
+__RESULT = this.ehh.PstData;}
 
 }
 }
@@ -2458,7 +2458,7 @@ if (this.Data.GlobalData.ChartMath.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
 if (GLOBAL_ARM_unique_50.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)
-{this.ehh.CallType = GLOBAL_ARM_unique_50.Visuelemsalarm.Abw.fyi;
+{this.ehh.CallType = GLOBAL_ARM_unique_50.Visuelemsalarm.AlarmTableConstants.fyi;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 bIndLoadMode = this.gmn(GlobalContext);
 // A differing data identity fxz or load mode forces change 0, a full repaint.

@@ -106,9 +106,9 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
    PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString rightText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(3);
    short leftValue = 0;
    short rightValue = 0;
-   __tmp0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyq,gcx,GlobalContext));
+   __tmp0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_4,gcx,GlobalContext));
     leftText.__MOVE(__tmp0);
-   __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyq,gcy,GlobalContext));
+   __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_4,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
    // The mask keeps the parsed value in 0..255, so the sign of short never flips the comparison.
@@ -176,9 +176,9 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
     PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __tmp1 = null;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString leftText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
    PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString rightText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-   __tmp0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyr,gcx,GlobalContext));
+   __tmp0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_5,gcx,GlobalContext));
     leftText.__MOVE(__tmp0);
-   __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyr,gcy,GlobalContext));
+   __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_5,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
    fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
@@ -239,9 +239,9 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
     PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __tmp1 = null;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString leftText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
    PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString rightText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
-   __tmp0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyo,gcx,GlobalContext));
+   __tmp0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_2,gcx,GlobalContext));
     leftText.__MOVE(__tmp0);
-   __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyo,gcy,GlobalContext));
+   __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_2,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
    fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);

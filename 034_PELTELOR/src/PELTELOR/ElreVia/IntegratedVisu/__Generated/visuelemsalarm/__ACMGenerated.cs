@@ -327,15 +327,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// gct is shared and overwritten on every call. Two overlapping calls on the same
 				// instance would mix their request fields.
 				gct.DataType = cru;
-				if (!(cru ==context.Visuelemsalarm.Abw.fym))
+				if (!(cru ==context.Visuelemsalarm.AlarmTableConstants.DataType_0))
 				{
 					gct.AlarmMetaObjectStub = fxp;
-					gct.CallType = context.Visuelemsalarm.Abw.fyh;
+					gct.CallType = context.Visuelemsalarm.AlarmTableConstants.fyh;
 					// vh is cleared before the call, so text from an earlier request is never
 					// returned when the call leaves vh unset.
-					gct.vh = (char[])null;
+					gct.PstData = (char[])null;
 					gcs.ElementCall(gcr, amm, (System.Object)gct, GlobalContext);
-					text = (char[])gct.vh;
+					text = (char[])gct.PstData;
 				}
 				return text;
 			}
@@ -459,9 +459,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// __IecString keeps when moved into them.
 				__IecString firstText = new __IecString(255);
 				__IecString secondText = new __IecString(255);
-				buffer = new __IecString(gcu(context.Visuelemsalarm.Abw.fyp, gcx, GlobalContext));
+				buffer = new __IecString(gcu(context.Visuelemsalarm.AlarmTableConstants.DataType_3, gcx, GlobalContext));
 				firstText.__MOVE(buffer);
-				buffer = new __IecString(gcu(context.Visuelemsalarm.Abw.fyp, gcy, GlobalContext));
+				buffer = new __IecString(gcu(context.Visuelemsalarm.AlarmTableConstants.DataType_3, gcy, GlobalContext));
 				secondText.__MOVE(buffer);
 				result = context.Stringutils.gdu(firstText.value, secondText.value, GlobalContext);
 				// The tie check uses Ada.gdo, so gdu is expected to return the same -1/0/1 codes
