@@ -576,8 +576,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.Endpoints.vpo.VariableName = (string) value;
-		this.Timer.Endpoints.vpo.OwningElement = this;
+	 this.Timer.Endpoints.Handle.VariableName = (string) value;
+		this.Timer.Endpoints.Handle.OwningElement = this;
 	 }catch{}
 	}
 	 key = 2836870055L;
@@ -585,8 +585,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.Endpoints.vpp.VariableName = (string) value;
-		this.Timer.Endpoints.vpp.Element = this;
+	 this.Timer.Endpoints.Reference.VariableName = (string) value;
+		this.Timer.Endpoints.Reference.Element = this;
 	 }catch{}
 	}
 	 key = 3174985530L;
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 value = values[key];
 	 // Unboxing takes only a boxed long; a boxed int throws InvalidCastException and the field
 	 // keeps its value.
-	 this.Timer.ViewSet.vps.bwb = (long) value;
+	 this.Timer.ViewSet.First.bwb = (long) value;
 	 }catch{}
 	}
 	 key = 385833877L;
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.ViewSet.vpt.bwb = (long) value;
+	 this.Timer.ViewSet.Second.bwb = (long) value;
 	 }catch{}
 	}
 	 key = 1046689941L;
@@ -612,8 +612,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.ViewSet.vpu.VariableName = (string) value;
-		this.Timer.ViewSet.vpu.Element = this;
+	 this.Timer.ViewSet.Reference.VariableName = (string) value;
+		this.Timer.ViewSet.Reference.Element = this;
 	 }catch{}
 	}
 	 key = 1890135627L;
@@ -895,47 +895,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 key = 1270697658L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 1091201834L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 974395497L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 2836870055L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.Endpoints.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 914042016L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.Endpoints.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 3174985530L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
+		   this.Timer.ViewSet.First = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
 	 }
 	 key = 385833877L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vpt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
+		   this.Timer.ViewSet.Second = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
 	 }
 	 key = 1046689941L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vpu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.ViewSet.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 1466145814L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vpu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.ViewSet.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	}catch(System.Exception ex)
 	 {
@@ -1242,16 +1242,16 @@ public void SetErrorText(string stError)
 		// Expects RowCount to be at most the length of Columns. xbo always takes this element as
 		// owner; xbp and xbq only when uxl holds.
 		for (; ! ( i > this.RowCount - 1 ); i ++ ) { 
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbo != globals.Visuelembase.Constants2.NullObject ) { 
-				this.ItemCollection.Columns[i].ColorSettings.xbo.SetOwningElement(this, GlobalContext);
+			if ( this.ItemCollection.Columns[i].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject ) { 
+				this.ItemCollection.Columns[i].ColorSettings.Anchor.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.xbp.uxl(GlobalContext) ) { 
-				this.ItemCollection.Columns[i].ColorSettings.xbp.SetOwningElement(this, GlobalContext);
+			if ( this.ItemCollection.Columns[i].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Left.uxl(GlobalContext) ) { 
+				this.ItemCollection.Columns[i].ColorSettings.Left.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.xbq.uxl(GlobalContext) ) { 
-				this.ItemCollection.Columns[i].ColorSettings.xbq.SetOwningElement(this, GlobalContext);
+			if ( this.ItemCollection.Columns[i].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Right.uxl(GlobalContext) ) { 
+				this.ItemCollection.Columns[i].ColorSettings.Right.SetOwningElement(this, GlobalContext);
 			}
 		}
 		
@@ -2427,16 +2427,16 @@ public void SetErrorText(string stError)
 		hashTableIndex = this.Rows.GetSelectedRow(GlobalContext);
 		for (; ! ( hashTableIndex > RowCount - 1 ); hashTableIndex ++ ) {
 			if ( this.IsRowVisible(hashTableIndex, GlobalContext) ) {
-				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo == globals.Visuelembase.Constants2.NullObject ) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor == globals.Visuelembase.Constants2.NullObject ) ) {
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.uxl(GlobalContext) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.uxl(GlobalContext) ) {
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.uxl(GlobalContext) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.uxl(GlobalContext) ) {
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
 			}
@@ -2524,8 +2524,8 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		result = false;
-		if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbo.IsGood(GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo.GetValue(GlobalContext) ) {
+		if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.IsGood(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.GetValue(GlobalContext) ) {
 				result = true;
 			}
 			
@@ -2653,8 +2653,8 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
-				result = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxk(GlobalContext);
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxl(GlobalContext) ) {
+				result = this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxk(GlobalContext);
 			}
 			
 		}
@@ -2706,8 +2706,8 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
-				result = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxk(GlobalContext);
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxl(GlobalContext) ) {
+				result = this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxk(GlobalContext);
 			}
 			
 		}
@@ -2905,15 +2905,15 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxl(GlobalContext) ) {
 				h2 = value & 4294967295L;
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh = h2;
+				this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh = h2;
 				
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbq.alb(GlobalContext);
+				this.ItemCollection.Columns[(int) index].ColorSettings.Right.alb(GlobalContext);
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh;
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh;
 				
 				result = h2 & 4294967295L;
 			}
@@ -3060,15 +3060,15 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxl(GlobalContext) ) {
 				h2 = value & 4294967295L;
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh = h2;
+				this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh = h2;
 				
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbp.alb(GlobalContext);
+				this.ItemCollection.Columns[(int) index].ColorSettings.Left.alb(GlobalContext);
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh;
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh;
 				
 				result = h2 & 4294967295L;
 			}

@@ -420,8 +420,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.Timer.Endpoints.vpo.VariableName = (string)value;
-            this.Timer.Endpoints.vpo.OwningElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase)this;
+            this.Timer.Endpoints.Handle.VariableName = (string)value;
+            this.Timer.Endpoints.Handle.OwningElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase)this;
           }
           catch
           {
@@ -433,8 +433,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.Timer.Endpoints.vpp.VariableName = (string)value;
-            this.Timer.Endpoints.vpp.Element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase)this;
+            this.Timer.Endpoints.Reference.VariableName = (string)value;
+            this.Timer.Endpoints.Reference.Element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase)this;
           }
           catch
           {
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           {
             value = values[key];
             // This needs a boxed long exactly. An int or a string fails the unbox and is skipped.
-            this.Timer.ViewSet.vps.Value = (long)value;
+            this.Timer.ViewSet.First.Value = (long)value;
           }
           catch
           {
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.Timer.ViewSet.vpt.Value = (long)value;
+            this.Timer.ViewSet.Second.Value = (long)value;
           }
           catch
           {
@@ -471,8 +471,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.Timer.ViewSet.vpu.VariableName = (string)value;
-            this.Timer.ViewSet.vpu.Element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase)this;
+            this.Timer.ViewSet.Reference.VariableName = (string)value;
+            this.Timer.ViewSet.Reference.Element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase)this;
           }
           catch
           {
@@ -762,32 +762,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           this.BannerInputs.SilenceInput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
         key = (object)1270697658L;
         if (values.ContainsKey(key))
-          this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+          this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
         key = (object)1091201834L;
         if (values.ContainsKey(key))
-          this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+          this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
         key = (object)974395497L;
         if (values.ContainsKey(key))
-          this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+          this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
         key = (object)2836870055L;
         if (values.ContainsKey(key))
-          this.Timer.Endpoints.vpp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+          this.Timer.Endpoints.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
         key = (object)914042016L;
         if (values.ContainsKey(key))
-          this.Timer.Endpoints.vpp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+          this.Timer.Endpoints.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
         key = (object)3174985530L;
         if (values.ContainsKey(key))
-          this.Timer.ViewSet.vps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
+          this.Timer.ViewSet.First = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
         key = (object)385833877L;
         if (values.ContainsKey(key))
-          this.Timer.ViewSet.vpt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
+          this.Timer.ViewSet.Second = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
         key = (object)1046689941L;
         if (values.ContainsKey(key))
-          this.Timer.ViewSet.vpu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+          this.Timer.ViewSet.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
         key = (object)1466145814L;
         if (!values.ContainsKey(key))
           return;
-        this.Timer.ViewSet.vpu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+        this.Timer.ViewSet.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
       }
       catch (System.Exception ex)
       {
