@@ -261,7 +261,7 @@ namespace __Generated.visuelemsalarm
             if( this.Rows.IsSelectable( GlobalContext ) ) {
                 ixtotal = ixtotal - this.Rows.GetSortOrder( GlobalContext );
             }
-            if( this.TableStateValue.Layout.vdr ) {
+            if( this.TableStateValue.Layout.IsEnabled ) {
                 step = this.Rows.GetSelectedRow( GlobalContext );
                 newoffset = 0;
                 sumbefore = 0;
@@ -329,10 +329,10 @@ namespace __Generated.visuelemsalarm
         {
             cmpvisuhandler.VisuPoint __RESULT = new cmpvisuhandler.VisuPoint(GlobalContext);
             if( this.ColumnScrollBarVisible ) {
-                __RESULT.X = __ConversionFunctions.DINT_TO_INT( this.TableStateValue.Layout.nll );
+                __RESULT.X = __ConversionFunctions.DINT_TO_INT( this.TableStateValue.Layout.ScrollX );
             } // if
             if( this.RowScrollBarVisible ) {
-                __RESULT.Y = __ConversionFunctions.DINT_TO_INT( this.TableStateValue.Layout.nlm );
+                __RESULT.Y = __ConversionFunctions.DINT_TO_INT( this.TableStateValue.Layout.ScrollY );
             } // if
             return __RESULT;
         }//GetScrollExtent//
@@ -449,9 +449,9 @@ namespace __Generated.visuelemsalarm
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 ubound = this.Rows.GetVisibleRows( GlobalContext );
                 this.TableStateValue.Layout.vds = System.Math.Max( 0, ubound - pageHeight );
-                if( this.TableStateValue.Layout.nlm > this.TableStateValue.Layout.vds ) {
+                if( this.TableStateValue.Layout.ScrollY > this.TableStateValue.Layout.vds ) {
                     if( !this.Rows.IsEditable( GlobalContext ) ) {
-                        this.TableStateValue.Layout.nlm = this.TableStateValue.Layout.vds;
+                        this.TableStateValue.Layout.ScrollY = this.TableStateValue.Layout.vds;
                     } // if
                 } // if
             } // if
@@ -600,8 +600,8 @@ namespace __Generated.visuelemsalarm
             bool colfound = false;
             short colwidth = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.Layout.vdr ) {
-                    if( !( this.TableStateValue.Layout.nll == this.TableStateValue.RowState.nll ) ) {
+                if( this.TableStateValue.Layout.IsEnabled ) {
+                    if( !( this.TableStateValue.Layout.ScrollX == this.TableStateValue.RowState.nll ) ) {
                         ixsteps = this.Rows.GetSelectedRow( GlobalContext );
                         while( !rowfound & ix < ixsteps ) {
                             step = this.Rows.GetColumnWidth( ix, GlobalContext );
@@ -610,7 +610,7 @@ namespace __Generated.visuelemsalarm
                             // where it becomes positive contains the offset. For example, widths
                             // 50 and 50 with an offset of 70 stop at index 1, and partrow = 50 -
                             // 30 = 20 pixels into it.
-                            tmpsum = __ConversionFunctions.DINT_TO_INT( sumfirstrow - this.TableStateValue.Layout.nll );
+                            tmpsum = __ConversionFunctions.DINT_TO_INT( sumfirstrow - this.TableStateValue.Layout.ScrollX );
                             if( tmpsum > 0 ) {
                                 rowfound = true;
                                 this.TableStateValue.ScrollStep = ix;
@@ -623,13 +623,13 @@ namespace __Generated.visuelemsalarm
                         // 0.
                         this.Rows.TryShowRow( partrow, GlobalContext );
                     } // if
-                    if( !( this.TableStateValue.Layout.nlm == this.TableStateValue.RowState.nlm ) ) {
+                    if( !( this.TableStateValue.Layout.ScrollY == this.TableStateValue.RowState.nlm ) ) {
                         colsteps = this.Rows.GetAlarmState( GlobalContext );
                         ix = 0;
                         while( !colfound & ix < colsteps ) {
                             colwidth = this.Rows.GetRowRange( ix, 0, GlobalContext );
                             widthsum = (short) (widthsum + colwidth);
-                            tmpsum = __ConversionFunctions.DINT_TO_INT( widthsum - this.TableStateValue.Layout.nlm );
+                            tmpsum = __ConversionFunctions.DINT_TO_INT( widthsum - this.TableStateValue.Layout.ScrollY );
                             if( tmpsum > 0 ) {
                                 colfound = true;
                                 __setFirstVisibleRow2( ix, GlobalContext );
@@ -657,14 +657,14 @@ namespace __Generated.visuelemsalarm
             this.TableStateValue = tableState;
             if( IsVisible( GlobalContext ) ) {
                 this.FirstRowBinding.SetForced( true, GlobalContext );
-                if( this.TableStateValue.Layout.vdr ) {
+                if( this.TableStateValue.Layout.IsEnabled ) {
                 } else {
                     // The first-row and first-column bindings are tied to table variables only in
                     // the non-vdr layout. In the vdr layout they stay forced without a variable.
                     this.FirstRowBinding.SetVariable( "m_difirstvisiblerow", this.TableStateValue, GlobalContext );
                 } // if
                 this.FirstColumnBinding.SetForced( true, GlobalContext );
-                if( this.TableStateValue.Layout.vdr ) {
+                if( this.TableStateValue.Layout.IsEnabled ) {
                 } else {
                     this.FirstColumnBinding.SetVariable( "m_ifirstvisiblecolumn", this.TableStateValue, GlobalContext );
                 } // if
@@ -955,13 +955,13 @@ namespace __Generated.visuelemsalarm
             if( this.Rows.IsFiltered( GlobalContext ) ) {
                 cexpr = (short) (cexpr - this.Rows.GetLastRow( GlobalContext ));
             }
-            if( this.ColumnScrollBarVisible & !this.TableStateValue.Layout.vdr ) {
+            if( this.ColumnScrollBarVisible & !this.TableStateValue.Layout.IsEnabled ) {
                 cexpr = (short) (cexpr - this.Rows.GetAlarmCount( GlobalContext ));
             }
             // Page size is the height divided by the row height, rounded down. For example, 205 /
             // 20 gives 10 rows with a remainder of 5, so the bottom row is incomplete.
             horzpagesize = (short) (cexpr / this.Rows.GetFirstVisibleRow( GlobalContext ));
-            if( this.TableStateValue.Layout.vdr ) {
+            if( this.TableStateValue.Layout.IsEnabled ) {
                 horzpagesize = (short) (horzpagesize + 1);
             } // if
             if( cexpr % this.Rows.GetFirstVisibleRow( GlobalContext ) == 0 ) {
@@ -970,7 +970,7 @@ namespace __Generated.visuelemsalarm
                 this.HasIncompleteRowAtBottom = true;
             }
             this.VisibleRowCount = __ctxt.Visuelemsalarm.vjf( horzpagesize, itemCount, GlobalContext );
-            if( this.TableStateValue.Layout.vdr ) {
+            if( this.TableStateValue.Layout.IsEnabled ) {
                 this.VisibleRowCount = (short) (this.VisibleRowCount + 1);
             }
             // The checksum count includes a partly shown bottom row, but only when more items
@@ -979,7 +979,7 @@ namespace __Generated.visuelemsalarm
             if( this.HasIncompleteRowAtBottom && horzpagesize < __ConversionFunctions.DINT_TO_INT( itemCount ) ) {
                 this.VisibleRowCountForChecksum = (short) (this.VisibleRowCountForChecksum + 1);
             }
-            if( this.TableStateValue.Layout.vdr ) {
+            if( this.TableStateValue.Layout.IsEnabled ) {
                 ClampHorizontalOffset( cexpr, GlobalContext );
             } else {
                 ntopoffset = itemCount - __ConversionFunctions.INT_TO_DINT( visibleCount );

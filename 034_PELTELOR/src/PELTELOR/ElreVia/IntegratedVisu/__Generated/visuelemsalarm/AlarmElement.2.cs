@@ -133,8 +133,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // stored on the previous pass, so each one is true for a single pass only.
             entered = (SelectionState.ListControl.veb & (!SelectionState.RowState.veb));
             left = ((!SelectionState.ListControl.veb) & SelectionState.RowState.veb);
-            positionChanged = (!(SelectionState.RowState.nlm == SelectionState.Layout.nlm));
-            offsetChanged = (!(SelectionState.RowState.nll == SelectionState.Layout.nll));
+            positionChanged = (!(SelectionState.RowState.nlm == SelectionState.Layout.ScrollY));
+            offsetChanged = (!(SelectionState.RowState.nll == SelectionState.Layout.ScrollX));
             // The filter is switched on only around the visible-row sync on the pass that leaves,
             // and switched off right after.
             if ((left & IsEditable(GlobalContext))) {
@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // A zero value here resets the stored position and the list control coordinate
             // together.
             if ((SelectionState.Layout.vds == 0)) {
-                SelectionState.Layout.nlm = 0;
+                SelectionState.Layout.ScrollY = 0;
                 SelectionState.ListControl.Header.Y = 0;
             }
             tableData = GetTableData(GlobalContext);
@@ -182,8 +182,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // mode. Input state 3 also returns to row 0, then reloads and flushes the alarms.
             switch (inputState) {
                 case 2:
-                    SelectionState.FilterState.vex = 0;
-                    SelectionState.FilterState.vet = 0;
+                    SelectionState.FilterState.Operator = 0;
+                    SelectionState.FilterState.Id = 0;
                     SetSelectionMode(-1, GlobalContext);
                     OnScrollChanged(-1, GlobalContext);
                     Rows.__setFirstVisibleRow2(0, GlobalContext);
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     SetSelectionMode(-1, GlobalContext);
                     OnScrollChanged(-1, GlobalContext);
                     RefreshAlarms(GlobalContext);
-                    SelectionState.Layout.nlm = 0;
+                    SelectionState.Layout.ScrollY = 0;
                     SelectionState.ListControl.Header.Y = 0;
                     FlushAlarms(GlobalContext);
                     break;
@@ -222,13 +222,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // conditions hold at once.
             resetScroll = ((inputState == 1) 
                         & (IsAcknowledgeable(GlobalContext) 
-                        & ((Rows.__getFirstVisibleRow2(GlobalContext) < SelectionState.FilterState.vex) 
+                        & ((Rows.__getFirstVisibleRow2(GlobalContext) < SelectionState.FilterState.Operator) 
                         & (GetRowHeight2(GlobalContext) < 0))));
             if (resetScroll) {
-                SelectionState.FilterState.veu = false;
+                SelectionState.FilterState.IsInverted = false;
                 SetScrollPosition(0, GlobalContext);
                 SetFirstVisibleRow(0, GlobalContext);
-                SelectionState.FilterState.vex = 0;
+                SelectionState.FilterState.Operator = 0;
             }
             if ((___GlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 if ((inputState == 1)) {
@@ -241,17 +241,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     counterChanged = (!((int)(0) == delta));
                     SelectionState.RowState.vem = CallData.AlarmStorageCounter;
                     if (counterChanged) {
-                        SelectionState.FilterState.vex = ((short)((SelectionState.FilterState.vex + 1)));
+                        SelectionState.FilterState.Operator = ((short)((SelectionState.FilterState.Operator + 1)));
                         if (((!IsAcknowledgeable(GlobalContext)) 
                                     & (!SelectionState.ListControl.veb))) {
                             SetFirstVisibleRow(0, GlobalContext);
                             if (IsPagingEnabled(GlobalContext)) {
-                                SelectionState.Layout.nlm = 0;
+                                SelectionState.Layout.ScrollY = 0;
                                 SelectionState.ListControl.Header.Y = 0;
                                 SyncFirstVisibleRow(GlobalContext);
                             }
                             FlushAlarms(GlobalContext);
-                            SelectionState.FilterState.veu = false;
+                            SelectionState.FilterState.IsInverted = false;
                         }
                     }
                 }
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             SetFirstVisibleRow((Rows.__getFirstVisibleRow2(GlobalContext) + delta), GlobalContext);
                             Rows.SetVerticalOffset((Rows.GetVerticalOffset(GlobalContext) + delta), GlobalContext);
                             scrollBar = Rows.GetRowScrollBar(GlobalContext);
-                            if (SelectionState.Layout.vdr) {
+                            if (SelectionState.Layout.IsEnabled) {
                                 // With this layout flag set, the step is the row delta times the
                                 // first visible row, not the plain delta.
                                 scrollStep = (delta * GetFirstVisibleRow(GlobalContext));
@@ -322,11 +322,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     RefreshCheckedRows(GlobalContext);
                     IntWrapper firstRowResult = new IntWrapper(0);
                     IntWrapper columnOffsetResult = new IntWrapper(0);
-                    MapRowColumn(SelectionState.Layout.nlm, firstRowResult, columnOffsetResult, GlobalContext);
+                    MapRowColumn(SelectionState.Layout.ScrollY, firstRowResult, columnOffsetResult, GlobalContext);
                     firstRow = firstRowResult.value;
                     columnOffset = columnOffsetResult.value;
                     ApplySelection(GlobalContext);
-                    offset = SelectionState.Layout.nll;
+                    offset = SelectionState.Layout.ScrollX;
                     ShortWrapper rowStart = new ShortWrapper(((short)(0)));
                     ShortWrapper rowEnd = new ShortWrapper(((short)(0)));
                     FindRowAtOffset(offset, rowStart, rowEnd, GlobalContext);
@@ -364,8 +364,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     }
                     ResetCounters(GlobalContext);
                     CallData.HistoryMode = IsEditable(GlobalContext);
-                    CallData.RowId = SelectionState.FilterState.vet;
-                    CallData.RowIdValid = SelectionState.FilterState.veu;
+                    CallData.RowId = SelectionState.FilterState.Id;
+                    CallData.RowIdValid = SelectionState.FilterState.IsInverted;
                     if (CallData.HistoryMode) {
                         UpdateAlarmValue(GlobalContext);
                         UpdateChecksum(GlobalContext);
@@ -386,8 +386,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     // The row id is copied back from the call only while the list control is not
                     // active, so a selection in progress is not overwritten.
                     if ((!SelectionState.ListControl.veb)) {
-                        SelectionState.FilterState.veu = CallData.RowIdValid;
-                        SelectionState.FilterState.vet = CallData.RowId;
+                        SelectionState.FilterState.IsInverted = CallData.RowIdValid;
+                        SelectionState.FilterState.Id = CallData.RowId;
                     }
                     SelectionState.IsActive = CallData.IsPendingWrite;
                     if (CallData.HistoryMode) {
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // The row count is -1 unless the storage read finished on this pass. It is overwritten
             // only on that path and on the scroller path above.
             ApplyRowVisibility(rowCount, GlobalContext);
-            if (SelectionState.Layout.vdr) {
+            if (SelectionState.Layout.IsEnabled) {
                 if ((((offsetChanged 
                             | positionChanged) 
                             | entered) 
@@ -731,13 +731,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                                     & IsAcknowledged(GlobalContext))) {
                             // Measuring happens only for a positive width at this row index. With
                             // zero, the line count stays 0.
-                            if ((SelectionState.Sound.vff[rowIndex] > 0)) {
+                            if ((SelectionState.Sound.BlinkPattern[rowIndex] > 0)) {
                                 LongWrapper colorResult = new LongWrapper(((long)(0)));
                                 FillAlarmInfo(alarm, fontSettings, colorResult, GlobalContext);
                                 fontColor = colorResult.value;
                                 ShortWrapper widthResult = new ShortWrapper(((short)(0)));
                                 ShortWrapper linesResult = new ShortWrapper(((short)(0)));
-                                CallData.StringApproxMeasurer.MeasureStringApproximately(GetCharWidths(GlobalContext), text, ((short)(0)), fontSettings.FaceName.GetString(), fontSettings.Height, fontSettings.Style, SelectionState.Sound.vff[rowIndex], widthResult, linesResult, GlobalContext);
+                                CallData.StringApproxMeasurer.MeasureStringApproximately(GetCharWidths(GlobalContext), text, ((short)(0)), fontSettings.FaceName.GetString(), fontSettings.Height, fontSettings.Style, SelectionState.Sound.BlinkPattern[rowIndex], widthResult, linesResult, GlobalContext);
                                 width = widthResult.value;
                                 lines = linesResult.value;
                                 // The measured line count is reduced by one, so a single line adds

@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// Space left below the visible part, from the two layout values minus the cut part
 				// of the selected row. If this is smaller than neededHeight, the view must scroll
 				// up by the difference.
-				remainingHeight = this.SelectionState.Layout.vds - this.SelectionState.Layout.nlm - __Predefined.__ConversionFunctions.INT_TO_DINT(cutHeight);
+				remainingHeight = this.SelectionState.Layout.vds - this.SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(cutHeight);
 				if (remainingHeight < __Predefined.__ConversionFunctions.INT_TO_DINT(neededHeight))
 				{
 					// How far the view must move. Example: neededHeight 20 and remainingHeight 8
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// Both layout values drop by the same removed height, so they stay consistent
 					// with the new first visible row. Rows consumed by a partial offset are not
 					// counted here.
-					this.SelectionState.Layout.nlm = this.SelectionState.Layout.nlm - __Predefined.__ConversionFunctions.INT_TO_DINT(removedHeight);
+					this.SelectionState.Layout.ScrollY = this.SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(removedHeight);
 					this.SelectionState.Layout.vds = this.SelectionState.Layout.vds - __Predefined.__ConversionFunctions.INT_TO_DINT(removedHeight);
 				}
 			}
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 					else
 					{
-						if (!this.SelectionState.Layout.vdr & this.Rows.__getFirstVisibleRow2(GlobalContext) != this.Rows.GetRowOffsetIndex(GlobalContext) | this.CellHeightSum != this.Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext))
+						if (!this.SelectionState.Layout.IsEnabled & this.Rows.__getFirstVisibleRow2(GlobalContext) != this.Rows.GetRowOffsetIndex(GlobalContext) | this.CellHeightSum != this.Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext))
 						{
 							changeKind = 1;
 							// The scroll bar counter is stored masked to 32 bits, in the same form
@@ -211,20 +211,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						}
 						else
 						{
-							if (!this.SelectionState.Layout.vdr & this.Rows.GetSelectedRow(GlobalContext) != this.SelectionState.RowState.FirstVisibleColumn | this.CellWidthSum != this.Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext))
+							if (!this.SelectionState.Layout.IsEnabled & this.Rows.GetSelectedRow(GlobalContext) != this.SelectionState.RowState.FirstVisibleColumn | this.CellWidthSum != this.Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext))
 							{
 								changeKind = 2;
 								this.CellWidthSum = this.Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext) & 4294967295L;
 							}
 							else
 							{
-								if (this.SelectionState.Layout.vdr & this.SelectionState.Layout.nlm != this.SelectionState.RowState.nlm)
+								if (this.SelectionState.Layout.IsEnabled & this.SelectionState.Layout.ScrollY != this.SelectionState.RowState.nlm)
 								{
 									changeKind = 0;
 								}
 								else
 								{
-									if (this.SelectionState.Layout.vdr & this.SelectionState.Layout.nll != this.SelectionState.RowState.nll)
+									if (this.SelectionState.Layout.IsEnabled & this.SelectionState.Layout.ScrollX != this.SelectionState.RowState.nll)
 									{
 										changeKind = 2;
 									}
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// selection.
 			if (this.ActiveRow != -1)
 			{
-				this.SelectionState.Layout.vdr = this.IsPagingEnabled(GlobalContext);
+				this.SelectionState.Layout.IsEnabled = this.IsPagingEnabled(GlobalContext);
 				this.Rows.SetTableState(this.SelectionState, GlobalContext);
 				if (!this.SelectionState.HasSelection)
 				{
@@ -676,11 +676,11 @@ this.LastIndex = lastIndex.value;
 							// The measured text replaces the element call's result only when a
 							// measurer exists, the width entry is positive and IsAcknowledged
 							// returns true.
-							if ((object)this.CallData.StringApproxMeasurer != Global.Visuelembase.Constants2.NullObject & this.SelectionState.Sound.vff[charWidthIndex] > 0 & this.IsAcknowledged(GlobalContext))
+							if ((object)this.CallData.StringApproxMeasurer != Global.Visuelembase.Constants2.NullObject & this.SelectionState.Sound.BlinkPattern[charWidthIndex] > 0 & this.IsAcknowledged(GlobalContext))
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredWidth = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper measuredHeight = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-								System.Char[] measuredText = this.CallData.StringApproxMeasurer.MeasureStringApproximately(this.GetCharWidths(GlobalContext),this.CallData.PstData,Global.Visuelemsalarm.AlarmSortConstants.DefaultTimeout,font.FaceName.GetString(),font.Height,font.Style,this.SelectionState.Sound.vff[charWidthIndex],measuredWidth,measuredHeight,GlobalContext);
+								System.Char[] measuredText = this.CallData.StringApproxMeasurer.MeasureStringApproximately(this.GetCharWidths(GlobalContext),this.CallData.PstData,Global.Visuelemsalarm.AlarmSortConstants.DefaultTimeout,font.FaceName.GetString(),font.Height,font.Style,this.SelectionState.Sound.BlinkPattern[charWidthIndex],measuredWidth,measuredHeight,GlobalContext);
 								text = measuredText;
 							}
 						}
@@ -708,11 +708,11 @@ this.LastIndex = lastIndex.value;
 					// Finishing the representative-character measurement is retried on each event
 					// until it reports success. After that, row heights are recomputed on every
 					// event that passes the enabled check.
-					if (!this.SelectionState.Sound.vfg)
+					if (!this.SelectionState.Sound.IsBlinking)
 					{
-						this.SelectionState.Sound.vfg = this.CallData.StringApproxMeasurer.FinishMeasureRepresentativeCharacters(this.GetCharWidths(GlobalContext),(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,GlobalContext);
+						this.SelectionState.Sound.IsBlinking = this.CallData.StringApproxMeasurer.FinishMeasureRepresentativeCharacters(this.GetCharWidths(GlobalContext),(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,GlobalContext);
 					}
-					if (this.SelectionState.Sound.vfg)
+					if (this.SelectionState.Sound.IsBlinking)
 					{
 						this.UpdateRowHeights(GlobalContext);
 					}

@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					index++;
 					// When Layout.vdr is set, full is reset on every pass. All columns are then
 					// laid out and none are deactivated afterwards.
-					if (SelectionState.Layout.vdr) {
+					if (SelectionState.Layout.IsEnabled) {
 						full = false;
 					}
 				}
@@ -477,10 +477,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int result = 0;
 			int height = 0;
 			if (SelectionState.ListControl.vfm) {
-				height = SelectionState.FilterState.vew;
+				height = SelectionState.FilterState.MaxValue;
 			}
 			else {
-				height = SelectionState.FilterState.vev;
+				height = SelectionState.FilterState.MinValue;
 			}
 			result = height;
 			return result;

@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 				}
 				// Both begin and restore clear this filter flag and return 3.
-				SelectionState.FilterState.veu = (bool)(false);
+				SelectionState.FilterState.IsInverted = (bool)(false);
 			}
 
 			return result;

@@ -336,10 +336,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// The two layout values are included only while vdr is set, so changes to them
 					// do not affect the checksum otherwise.
-					if(SelectionState.Layout.vdr)
+					if(SelectionState.Layout.IsEnabled)
 					{
-						checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.DINT_TO_UDINT(SelectionState.Layout.nlm), GlobalContext) & 4294967295L;
-						checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.DINT_TO_UDINT(SelectionState.Layout.nll), GlobalContext) & 4294967295L;
+						checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.DINT_TO_UDINT(SelectionState.Layout.ScrollY), GlobalContext) & 4294967295L;
+						checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.DINT_TO_UDINT(SelectionState.Layout.ScrollX), GlobalContext) & 4294967295L;
 					}
 					checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.INT_TO_UDINT(SelectionState.SortOrder), GlobalContext) & 4294967295L;
 					checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, __ConversionFunctions.BOOL_TO_UDINT(SelectionState.IsSorted), GlobalContext) & 4294967295L;

@@ -217,7 +217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) offsetX);
 			if((bool) this.ClientData.ListControl.vfm)
 			{
-				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.vdt)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.Mode)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 			}
 			return_value = (ChildSlots) ((ChildSlots) rect.__getDeepCopy(GlobalContext));
 			return return_value;
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// variable height in place.
 				if((int) alignment == (int) (short) 1)
 				{
-					shift = (short) (-((int) (short) this.ClientData.Layout.vdt));
+					shift = (short) (-((int) (short) this.ClientData.Layout.Mode));
 				}
 				else if((int) alignment == (int) (short) 2)
 				{
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				else if((int) alignment == (int) (short) 0)
 				{
-					shift = (short) (-((int) (short) this.ClientData.Layout.vdt));
+					shift = (short) (-((int) (short) this.ClientData.Layout.Mode));
 				}
 				else
 				{

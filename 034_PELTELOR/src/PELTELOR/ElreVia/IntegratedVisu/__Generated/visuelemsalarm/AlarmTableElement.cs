@@ -1503,13 +1503,13 @@ public void SetErrorText(string stError)
 		// Start of the window: vertical offset, minus the distance from point to the bottom, minus
 		// the margin, never below 0. Example: nlm 300, bottom 400, point.Y 350 and margin 20 give
 		// 300 - 50 - 20 = 230.
-		virtualY = System.Math.Max((short) 0, (short) (__ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm) - (fixedCalcFrameAdd.BottomRight.Y - point.Y) - clippedFrame.Y));
+		virtualY = System.Math.Max((short) 0, (short) (__ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY) - (fixedCalcFrameAdd.BottomRight.Y - point.Y) - clippedFrame.Y));
 		
 		// End of the window, capped at nln horizontally and at vds vertically. Example: point.X
 		// 150, left 100, margin 20, nll 0 and nln 500 give min(500, 70) = 70.
-		newVirtualX = System.Math.Min(this.SelectionState.Layout.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nll)));
+		newVirtualX = System.Math.Min(this.SelectionState.Layout.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollX)));
 		
-		newVirtualY = System.Math.Min(this.SelectionState.Layout.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm)));
+		newVirtualY = System.Math.Min(this.SelectionState.Layout.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY)));
 		
 		// Full size minus what lies before the window and after its end. Example: total 600,
 		// virtualX 0, nln 500 and newVirtualX 300 give 600 - 200 = 400.
@@ -1538,7 +1538,7 @@ public void SetErrorText(string stError)
 			ConvertedIECCode.IntWrapper rowWrapper = new ConvertedIECCode.IntWrapper(0);
 			// The offset passed is the vertical scroll plus nlp.Y. The walk back starts from the
 			// row that was first before this call.
-			this.FitVisibleRows( virtualY, (int) (this.SelectionState.Layout.nlm + this.SelectionState.ListControl.Header.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
+			this.FitVisibleRows( virtualY, (int) (this.SelectionState.Layout.ScrollY + this.SelectionState.ListControl.Header.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
 			newFirstRow = rowWrapper.value;
 			this.Rows.__setFirstVisibleRow2( newFirstRow, GlobalContext);
 		}
@@ -1554,13 +1554,13 @@ public void SetErrorText(string stError)
 		
 		// vdt keeps the horizontal gap between the scroll offset and the window start. frameOrigin
 		// moves left by it just below.
-		this.SelectionState.Layout.vdt = __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nll - virtualX);
+		this.SelectionState.Layout.Mode = __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollX - virtualX);
 		
 		frameOrigin.__MOVE(this.BaseBounds.Items[0], GlobalContext);
 		
-		frameOrigin.X = (short) (frameOrigin.X - this.SelectionState.Layout.vdt);
+		frameOrigin.X = (short) (frameOrigin.X - this.SelectionState.Layout.Mode);
 		
-		frameOrigin.Y = (short) (frameOrigin.Y - __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm - virtualY));
+		frameOrigin.Y = (short) (frameOrigin.Y - __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY - virtualY));
 		
 		return result;
 		}
@@ -1793,7 +1793,7 @@ public void SetErrorText(string stError)
 			result = addAllRowsHeight;
 		}
 		else {
-			result = this.SelectionState.Layout.nlm;
+			result = this.SelectionState.Layout.ScrollY;
 		}
 		
 		return result;
@@ -1872,15 +1872,15 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			delta = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) delta.__getDeepCopy(GlobalContext);
 		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) ) {
-			this.SelectionState.Layout.nll = System.Math.Max(0, this.SelectionState.Layout.nll + delta.X);
+			this.SelectionState.Layout.ScrollX = System.Math.Max(0, this.SelectionState.Layout.ScrollX + delta.X);
 			
-			this.SelectionState.Layout.nlm = System.Math.Max(0, this.SelectionState.Layout.nlm + delta.Y);
+			this.SelectionState.Layout.ScrollY = System.Math.Max(0, this.SelectionState.Layout.ScrollY + delta.Y);
 			
 			this.Rows.RefreshScrollBars(GlobalContext);
 			
 			this.CanApplyFilter( true, GlobalContext);
 			
-			this.OnRowsChanged( SelectionState.Layout.nll, this.SelectionState.Layout.nlm, GlobalContext);
+			this.OnRowsChanged( SelectionState.Layout.ScrollX, this.SelectionState.Layout.ScrollY, GlobalContext);
 			
 			{
 				ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
@@ -2291,7 +2291,7 @@ public void SetErrorText(string stError)
 					
 					// With vdr, vfm is forced true only while GetTotalSize measures, and restored
 					// afterwards.
-					if ( this.SelectionState.Layout.vdr ) { 
+					if ( this.SelectionState.Layout.IsEnabled ) { 
 						oldVirtualLoop = this.SelectionState.ListControl.vfm;
 						this.SelectionState.ListControl.vfm = true;
 					}
@@ -2302,7 +2302,7 @@ public void SetErrorText(string stError)
 					
 					this.CanApplyFilter( false, GlobalContext);
 					
-					if ( this.SelectionState.Layout.vdr ) { 
+					if ( this.SelectionState.Layout.IsEnabled ) { 
 						this.SelectionState.ListControl.vfm = oldVirtualLoop;
 					}
 					
@@ -3302,7 +3302,7 @@ public void SetErrorText(string stError)
 		short nDeviation = 0;
 		// Cleared each pass. It is set below only for an editable table whose target row lies
 		// outside the window, and then selection and bound values are left as they are.
-		this.SelectionState.vdn = false;
+		this.SelectionState.IsEditing = false;
 		if ( globals.Visuelembase.Commands.IsRunning ) {
 			maxRow = this.GetItemCount(GlobalContext);
 			lastColumn = this.GetVisibleOffset(GlobalContext);
@@ -3341,17 +3341,17 @@ public void SetErrorText(string stError)
 			// differs from qix.vdk.
 			if ( ! this.SelectionState.ListControl.veb ) {
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
-					this.SelectionState.vdm = this.AlarmTableState.GetDintValue(GlobalContext);
-					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.vdm ) ) {
-						messageRelId = this.SelectionState.vdm;
+					this.SelectionState.FocusedRow = this.AlarmTableState.GetDintValue(GlobalContext);
+					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.FocusedRow ) ) {
+						messageRelId = this.SelectionState.FocusedRow;
 						scrolledToTableAlready = true;
 					}
 					
 				}
 				
 				if ( ! scrolledToTableAlready ) {
-					if ( this.SelectionState.vdy ) {
-						messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + this.SelectionState.vdx;
+					if ( this.SelectionState.IsVisible ) {
+						messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + this.SelectionState.Padding;
 						scrolledToTableAlready = true;
 					}
 					
@@ -3373,17 +3373,17 @@ public void SetErrorText(string stError)
 					if ( 0 <= messageRelId & messageRelId < maxRow ) {
 						if ( this.IsEditable(GlobalContext) ) {
 							if ( messageRelId < this.Rows.__getFirstVisibleRow2(GlobalContext) ) {
-								this.SelectionState.vdn = true;
+								this.SelectionState.IsEditing = true;
 							}
 							else if ( ! ( this.Rows.__getFirstVisibleRow2(GlobalContext) + lastColumn > messageRelId ) ) {
-								this.SelectionState.vdn = true;
+								this.SelectionState.IsEditing = true;
 							}
 							
 						}
 						
 						// With vdr and a negative nlp.Y the top row is partly hidden, so the
 						// window counts one row more.
-						if ( this.SelectionState.Layout.vdr ) { 
+						if ( this.SelectionState.Layout.IsEnabled ) { 
 							if ( 0 > this.SelectionState.ListControl.Header.Y ) { 
 								lastColumn++;
 							}
@@ -3416,10 +3416,10 @@ public void SetErrorText(string stError)
 					
 					// vdx stores the target as an absolute row, which the vdy branch above reads
 					// on a later pass.
-					if ( ! this.SelectionState.vdn ) {
+					if ( ! this.SelectionState.IsEditing ) {
 						this.SetSelectionMode( __ConversionFunctions.DINT_TO_INT(messageRelId), GlobalContext);
 						this.OnScrollChanged(messageRelId, GlobalContext);
-						this.SelectionState.vdx = this.Rows.__getFirstVisibleRow2(GlobalContext) + messageRelId;
+						this.SelectionState.Padding = this.Rows.__getFirstVisibleRow2(GlobalContext) + messageRelId;
 					}
 					
 				}
@@ -3434,32 +3434,32 @@ public void SetErrorText(string stError)
 			
 			// vdh marks a pending write of vdf and vdg to MessageBinding. Without it both are read
 			// back from MessageBinding instead.
-			if ( this.SelectionState.vdh ) { 
-				this.MessageBinding.uwb(this.SelectionState.vdf, GlobalContext);
+			if ( this.SelectionState.IsFiltered ) { 
+				this.MessageBinding.uwb(this.SelectionState.SortOrder, GlobalContext);
 				
-				this.MessageBinding.uvp(this.SelectionState.vdg, GlobalContext);
+				this.MessageBinding.uvp(this.SelectionState.IsSorted, GlobalContext);
 				
-				this.SelectionState.vdh = false;
+				this.SelectionState.IsFiltered = false;
 			}
 			else { 
 				if ( this.MessageBinding.uvr(GlobalContext) ) {
 					nDeviation = this.MessageBinding.uwa(GlobalContext);
-					if ( this.IsIndexAssigned(nDeviation, GlobalContext) & ! ( this.SelectionState.vdf == nDeviation ) ) {
-						this.SelectionState.vdf = nDeviation;
+					if ( this.IsIndexAssigned(nDeviation, GlobalContext) & ! ( this.SelectionState.SortOrder == nDeviation ) ) {
+						this.SelectionState.SortOrder = nDeviation;
 						this.HasPendingChanges2(GlobalContext);
 					}
 					
 				}
 				
 				if ( this.MessageBinding.uvz(GlobalContext) ) { 
-					this.SelectionState.vdg = this.MessageBinding.uwh(GlobalContext);
+					this.SelectionState.IsSorted = this.MessageBinding.uwh(GlobalContext);
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
-				this.SelectionState.vdi = ( this.SelectionState.vdf == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.vdg == this.SelectionState.RowState.vdg );
+				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.vdg );
 			}
 			
-			globals.Visuelemsalarm.xiv(this.SelectionState.vdf, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);
+			globals.Visuelemsalarm.xiv(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);
 		}
 		
 		}

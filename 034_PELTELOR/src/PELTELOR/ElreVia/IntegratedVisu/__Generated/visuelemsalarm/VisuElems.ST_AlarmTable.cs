@@ -531,12 +531,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.IsLatched ), GlobalContext)) & 4294967295L;
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.IsActive ), GlobalContext)) & 4294967295L;
-                TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.Layout.vdr ), GlobalContext)) & 4294967295L;
+                TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.Layout.IsEnabled ), GlobalContext)) & 4294967295L;
                 // Layout.nlm is added only while Layout.vdr is set, so changes to nlm alone cause
                 // no redraw when vdr is off.
-                if(SelectionState.Layout.vdr)
+                if(SelectionState.Layout.IsEnabled)
                 {
-                    TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.DINT_TO_UDINT( SelectionState.Layout.nlm ), GlobalContext)) & 4294967295L;
+                    TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.DINT_TO_UDINT( SelectionState.Layout.ScrollY ), GlobalContext)) & 4294967295L;
                 }
             }
             TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( IsActive ), GlobalContext)) & 4294967295L;

@@ -791,8 +791,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.qiz = ((long)(Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext)) & (long)(0xFFFFFFFF));
 			SelectionState.RowState.nlk = Rows.GetSelectedRow(GlobalContext);
 			Rows.SetRowOffset(Rows.__getFirstVisibleRow2(GlobalContext),GlobalContext);
-			SelectionState.RowState.nll = SelectionState.Layout.nll;
-			SelectionState.RowState.nlm = SelectionState.Layout.nlm;
+			SelectionState.RowState.nll = SelectionState.Layout.ScrollX;
+			SelectionState.RowState.nlm = SelectionState.Layout.ScrollY;
 			SelectionState.RowState.veb = SelectionState.ListControl.veb;
 			SelectionState.RowState.vdf = SelectionState.SortOrder;
 			SelectionState.RowState.vdg = SelectionState.IsSorted;
