@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 {
     /// <summary>
     /// Holds one set of printf-style formats for narrow buffers and another for wide buffers, each
-    /// indexed by the same slot numbers from context.Alarmmanager.Wqb.
+    /// indexed by the same slot numbers from context.Alarmmanager.AlarmState.
     /// </summary>
     public class AlarmTextFormatter
     {
@@ -99,16 +99,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
             // A later FromString or ClearText on a field therefore changes what FormatValueText
             // reads from the table. The Wqb indexes must all fall in 0..4, since both tables are
             // created with 5 elements.
-            NarrowTextTable[((Int32) (context.Alarmmanager.Wqb.wqa))] = IntegerText;
-            NarrowTextTable[((Int32) (context.Alarmmanager.Wqb.wqo))] = IntegerTextAlt;
-            NarrowTextTable[((Int32) (context.Alarmmanager.Wqb.wqp))] = FloatText;
-            NarrowTextTable[((Int32) (context.Alarmmanager.Wqb.wqq))] = StringText;
-            NarrowTextTable[((Int32) (context.Alarmmanager.Wqb.wqr))] = WideStringText;
-            WideTextTable[((Int32) (context.Alarmmanager.Wqb.wqa))] = IntegerWText;
-            WideTextTable[((Int32) (context.Alarmmanager.Wqb.wqo))] = IntegerWTextAlt;
-            WideTextTable[((Int32) (context.Alarmmanager.Wqb.wqp))] = FloatWText;
-            WideTextTable[((Int32) (context.Alarmmanager.Wqb.wqq))] = StringWText;
-            WideTextTable[((Int32) (context.Alarmmanager.Wqb.wqr))] = StringWTextAlt;
+            NarrowTextTable[((Int32) (context.Alarmmanager.AlarmState.Code0))] = IntegerText;
+            NarrowTextTable[((Int32) (context.Alarmmanager.AlarmState.Code1))] = IntegerTextAlt;
+            NarrowTextTable[((Int32) (context.Alarmmanager.AlarmState.Code2))] = FloatText;
+            NarrowTextTable[((Int32) (context.Alarmmanager.AlarmState.Code3))] = StringText;
+            NarrowTextTable[((Int32) (context.Alarmmanager.AlarmState.Code4))] = WideStringText;
+            WideTextTable[((Int32) (context.Alarmmanager.AlarmState.Code0))] = IntegerWText;
+            WideTextTable[((Int32) (context.Alarmmanager.AlarmState.Code1))] = IntegerWTextAlt;
+            WideTextTable[((Int32) (context.Alarmmanager.AlarmState.Code2))] = FloatWText;
+            WideTextTable[((Int32) (context.Alarmmanager.AlarmState.Code3))] = StringWText;
+            WideTextTable[((Int32) (context.Alarmmanager.AlarmState.Code4))] = StringWTextAlt;
             // result is never changed, so this method always returns false.
             return result;
         }
@@ -156,9 +156,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
             Int16 numberBase = ((Int16) (10));
             result = (Char[]) null;
             // A result of null means nothing was formatted. This happens only when typedValue is
-            // the reference held in context.Alarmmanager.Wqb.yd. Every other path returns the
+            // the reference held in context.Alarmmanager.AlarmState.Tag. Every other path returns the
             // buffer's wide text, even when the buffer was left untouched or set to "???".
-            if((((object) (typedValue)) != context.Alarmmanager.Wqb.yd))
+            if((((object) (typedValue)) != context.Alarmmanager.AlarmState.Tag))
             {
                 // A type code of 0 skips all formatting. The buffer keeps whatever it already
                 // held, and its text is still returned below.
@@ -184,23 +184,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
                     // "%s" slot, and 17 the "%ws" slot in the narrow table.
                     if((valueType == 1L) || (valueType == 6L) || (valueType == 7L) || (valueType == 8L) || (valueType == 2L) || (valueType == 10L) || (valueType == 3L) || (valueType == 11L) || (valueType == 4L) || (valueType == 12L))
                     {
-                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.Wqb.wqa))]));
+                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.AlarmState.Code0))]));
                     }
                     else if((valueType == 5L) || (valueType == 9L) || (valueType == 13L))
                     {
-                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.Wqb.wqo))]));
+                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.AlarmState.Code1))]));
                     }
                     else if((valueType == 14L) || (valueType == 15L))
                     {
-                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.Wqb.wqp))]));
+                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.AlarmState.Code2))]));
                     }
                     else if((valueType == 16L))
                     {
-                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.Wqb.wqq))]));
+                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.AlarmState.Code3))]));
                     }
                     else if((valueType == 17L))
                     {
-                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.Wqb.wqr))]));
+                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.AlarmState.Code4))]));
                     }
                     else if((valueType == 18L))
                     {
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
                         // chain above. The format slot and the type code must stay paired, or
                         // Printf gets a value it cannot render with that format.
                         context.Stringutils.gup((unknownText.value), GlobalContext);
-                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.Wqb.wqq))]));
+                        format = ((CharBufferString) (formats[((Int32) (context.Alarmmanager.AlarmState.Code3))]));
                         context.Stringutils.Printf((CharBufferString) ((object) (buffer)), format, unknownText, 16L, GlobalContext);
                     }
                 }

@@ -100,14 +100,14 @@ public partial class FormatSpecifiers {
   bool result = false;
   if ( !keepBuffers )
   {
-  DecimalFormat.arn( (bool) keepBuffers, GlobalContext);
-  ShortDecimalFormat.arn( (bool) keepBuffers, GlobalContext);
-  FloatFormat.arn( (bool) keepBuffers, GlobalContext);
-  StringFormat.arn( (bool) keepBuffers, GlobalContext);
-  AltDecimalFormat.arn( (bool) keepBuffers, GlobalContext);
-  AltShortDecimalFormat.arn( (bool) keepBuffers, GlobalContext);
-  AltFloatFormat.arn( (bool) keepBuffers, GlobalContext);
-  AltStringFormat.arn( (bool) keepBuffers, GlobalContext);
+  DecimalFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  ShortDecimalFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  FloatFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  StringFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  AltDecimalFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  AltShortDecimalFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  AltFloatFormat.ClearText( (bool) keepBuffers, GlobalContext);
+  AltStringFormat.ClearText( (bool) keepBuffers, GlobalContext);
   }
     return  result;
   }

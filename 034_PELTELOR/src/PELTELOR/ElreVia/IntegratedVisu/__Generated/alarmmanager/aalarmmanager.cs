@@ -53,12 +53,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
             bool Result = false;
             if (!baj)
             {
-				jov.arn(baj, GlobalContext)/* Time Hour                          */;
-				jow.arn(baj, GlobalContext)/* Time Hour, 12 hour clock           */;
-				jox.arn(baj, GlobalContext)/* Time Minutes                       */;
-				joy.arn(baj, GlobalContext)/* Time Seconds                       */;
-				joz.arn(baj, GlobalContext)/* Time Milliseconds                  */;
-				jpa.arn(baj, GlobalContext)/* Time AM/PM Indicator ("AM" or "PM") */;
+				jov.ClearText(baj, GlobalContext)/* Time Hour                          */;
+				jow.ClearText(baj, GlobalContext)/* Time Hour, 12 hour clock           */;
+				jox.ClearText(baj, GlobalContext)/* Time Minutes                       */;
+				joy.ClearText(baj, GlobalContext)/* Time Seconds                       */;
+				joz.ClearText(baj, GlobalContext)/* Time Milliseconds                  */;
+				jpa.ClearText(baj, GlobalContext)/* Time AM/PM Indicator ("AM" or "PM") */;
 			};
             return Result;
         }
@@ -351,12 +351,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
             bool Result = false;
             if (!baj)
             {
-				jph.arn(baj, GlobalContext);
-				jpi.arn(baj, GlobalContext);
-				jpj.arn(baj, GlobalContext);
-				jpk.arn(baj, GlobalContext);
-				jpl.arn(baj, GlobalContext);
-				jpm.arn(baj, GlobalContext);
+				jph.ClearText(baj, GlobalContext);
+				jpi.ClearText(baj, GlobalContext);
+				jpj.ClearText(baj, GlobalContext);
+				jpk.ClearText(baj, GlobalContext);
+				jpl.ClearText(baj, GlobalContext);
+				jpm.ClearText(baj, GlobalContext);
 			};
             return Result;
         }
