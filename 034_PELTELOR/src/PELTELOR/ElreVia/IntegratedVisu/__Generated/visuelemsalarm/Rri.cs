@@ -47,13 +47,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public short kvr;
 		public Bh seq;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] ser;
-		public Ibu lbt;
-		public Ibu lbu;
-		public Ibu lbv;
-		public Ibu ses;
-		public Ibu iex;
-		public Ibu lca;
-		public Crf[] set;
+		public ElementLayer2 lbt;
+		public ElementLayer2 lbu;
+		public ElementLayer2 lbv;
+		public ElementLayer2 ses;
+		public ElementLayer2 iex;
+		public ElementLayer2 lca;
+		public IPaintable[] set;
 		public Cqe iew;
 		public Idz idy;
 		public Hxw iet;
@@ -175,28 +175,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			#endregion
 			
-			lbt = new Ibu(GlobalContext);
+			lbt = new ElementLayer2(GlobalContext);
 			
-			lbu = new Ibu(GlobalContext);
+			lbu = new ElementLayer2(GlobalContext);
 			
-			lbv = new Ibu(GlobalContext);
+			lbv = new ElementLayer2(GlobalContext);
 			
-			ses = new Ibu(GlobalContext);
+			ses = new ElementLayer2(GlobalContext);
 			
-			iex = new Ibu(GlobalContext);
+			iex = new ElementLayer2(GlobalContext);
 			
-			lca = new Ibu(GlobalContext);
+			lca = new ElementLayer2(GlobalContext);
 			
 			#region Init array set
 			int[] set_arrayLengths = new int[1];
 			set_arrayLengths[0] = (int)(6);
 			set = __ArrayCopy.__CREATE_29(set_arrayLengths, GlobalContext);
-			set[(int)(0)] = (Ibu)lbt.__getDeepCopy(GlobalContext);
-			set[(int)(1)] = (Ibu)lbu.__getDeepCopy(GlobalContext);
-			set[(int)(2)] = (Ibu)lbv.__getDeepCopy(GlobalContext);
-			set[(int)(3)] = (Ibu)ses.__getDeepCopy(GlobalContext);
-			set[(int)(4)] = (Ibu)iex.__getDeepCopy(GlobalContext);
-			set[(int)(5)] = (Ibu)lca.__getDeepCopy(GlobalContext);
+			set[(int)(0)] = (ElementLayer2)lbt.__getDeepCopy(GlobalContext);
+			set[(int)(1)] = (ElementLayer2)lbu.__getDeepCopy(GlobalContext);
+			set[(int)(2)] = (ElementLayer2)lbv.__getDeepCopy(GlobalContext);
+			set[(int)(3)] = (ElementLayer2)ses.__getDeepCopy(GlobalContext);
+			set[(int)(4)] = (ElementLayer2)iex.__getDeepCopy(GlobalContext);
+			set[(int)(5)] = (ElementLayer2)lca.__getDeepCopy(GlobalContext);
 			#endregion
 			
 			iew = null;
@@ -300,12 +300,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			kvr = source.kvr;
 			seq = (Bh)source.seq.__getDeepCopy(GlobalContext);
 			__ArrayCopy.__MOVE(source.ser, ser, GlobalContext);
-			lbt = (Ibu)source.lbt.__getDeepCopy(GlobalContext);
-			lbu = (Ibu)source.lbu.__getDeepCopy(GlobalContext);
-			lbv = (Ibu)source.lbv.__getDeepCopy(GlobalContext);
-			ses = (Ibu)source.ses.__getDeepCopy(GlobalContext);
-			iex = (Ibu)source.iex.__getDeepCopy(GlobalContext);
-			lca = (Ibu)source.lca.__getDeepCopy(GlobalContext);
+			lbt = (ElementLayer2)source.lbt.__getDeepCopy(GlobalContext);
+			lbu = (ElementLayer2)source.lbu.__getDeepCopy(GlobalContext);
+			lbv = (ElementLayer2)source.lbv.__getDeepCopy(GlobalContext);
+			ses = (ElementLayer2)source.ses.__getDeepCopy(GlobalContext);
+			iex = (ElementLayer2)source.iex.__getDeepCopy(GlobalContext);
+			lca = (ElementLayer2)source.lca.__getDeepCopy(GlobalContext);
 			__ArrayCopy.__MOVE(source.set, set, GlobalContext);
 			iew = source.iew;
 			idy = (Idz)source.idy.__getDeepCopy(GlobalContext);
