@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public IVisualElementIEC gcr;
 		public IVisualisationIEC amm;
 		public IComplexElementCall gcs;
-		public Abs gct;
+		public AlarmTableElementCallParam gct;
 		
 		public Acy(IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public virtual bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
 				bool result = (bool)false;
 				return result;
 			}
-			public virtual void Initialize(IVisualElementIEC cff, IVisualisationIEC adv, IComplexElementCall gcv, Abs gcw, IGlobalContext GlobalContext) {
+			public virtual void Initialize(IVisualElementIEC cff, IVisualisationIEC adv, IComplexElementCall gcv, AlarmTableElementCallParam gcw, IGlobalContext GlobalContext) {
 				gcr = cff;
 				amm = adv;
 				gcs = gcv;
@@ -326,16 +326,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				text = (char[])null;
 				// gct is shared and overwritten on every call. Two overlapping calls on the same
 				// instance would mix their request fields.
-				gct.fxo = cru;
-				if (!(cru ==context.Visuelemsalarm.Abw.fym))
+				gct.DataType = cru;
+				if (!(cru ==context.Visuelemsalarm.AlarmTableConstants.DataType_0))
 				{
-					gct.fxp = fxp;
-					gct.ehi = context.Visuelemsalarm.Abw.fyh;
+					gct.AlarmMetaObjectStub = fxp;
+					gct.CallType = context.Visuelemsalarm.AlarmTableConstants.fyh;
 					// vh is cleared before the call, so text from an earlier request is never
 					// returned when the call leaves vh unset.
-					gct.vh = (char[])null;
+					gct.PstData = (char[])null;
 					gcs.ElementCall(gcr, amm, (System.Object)gct, GlobalContext);
-					text = (char[])gct.vh;
+					text = (char[])gct.PstData;
 				}
 				return text;
 			}
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -392,17 +392,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				second = gdc(gcy, GlobalContext);
 				if (first == second)
 				{
-					result = context.Visuelemsalarm.Ada.gdo;
+					result = context.Visuelemsalarm.AlarmSortConstants.Equal;
 				}
 				else
 				{
 					if (first > second)
 					{
-						result = context.Visuelemsalarm.Ada.gdp;
+						result = context.Visuelemsalarm.AlarmSortConstants.Greater;
 					}
 					else
 					{
-						result = context.Visuelemsalarm.Ada.gdn;
+						result = context.Visuelemsalarm.AlarmSortConstants.Less;
 					}
 				}
 				return result;
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -459,14 +459,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// __IecString keeps when moved into them.
 				__IecString firstText = new __IecString(255);
 				__IecString secondText = new __IecString(255);
-				buffer = new __IecString(gcu(context.Visuelemsalarm.Abw.fyp, gcx, GlobalContext));
+				buffer = new __IecString(gcu(context.Visuelemsalarm.AlarmTableConstants.DataType_3, gcx, GlobalContext));
 				firstText.__MOVE(buffer);
-				buffer = new __IecString(gcu(context.Visuelemsalarm.Abw.fyp, gcy, GlobalContext));
+				buffer = new __IecString(gcu(context.Visuelemsalarm.AlarmTableConstants.DataType_3, gcy, GlobalContext));
 				secondText.__MOVE(buffer);
 				result = context.Stringutils.gdu(firstText.value, secondText.value, GlobalContext);
 				// The tie check uses Ada.gdo, so gdu is expected to return the same -1/0/1 codes
 				// as fpd.
-				if (result == context.Visuelemsalarm.Ada.gdo)
+				if (result == context.Visuelemsalarm.AlarmSortConstants.Equal)
 				{
 					result = base.fpd(gcx, gcy, GlobalContext);
 				}
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				gcr = (IVisualElementIEC)source.gcr;
 				amm = (IVisualisationIEC)source.amm;
 				gcs = (IComplexElementCall)source.gcs;
-				gct = (Abs)source.gct;
+				gct = (AlarmTableElementCallParam)source.gct;
 			}
 			public override bool arm(bool aum, bool aun, IGlobalContext GlobalContext) {
 				__init(GlobalContext);
