@@ -118,7 +118,7 @@ namespace visuelemswincontrols {
       this.Masks = (ColorMasks)_obj.Masks.__getDeepCopy(GlobalContext);
       this.Text = _obj.Text;
       this.Tooltip = _obj.Tooltip;
-      this.Texts = (TextBuffer)_obj.Texts.__getDeepCopy(GlobalContext);
+      this.Texts = (visuelembase.ElementTexts)_obj.Texts.__getDeepCopy(GlobalContext);
       this.TextFormat = _obj.TextFormat;
       this.TextVariable = _obj.TextVariable;
       this.DynamicText = _obj.DynamicText;

@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EditboxState TextFormat;
         public  char[] CaptionText;
         public  char[] TooltipText;
-        public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer TextValues;
+        public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts TextValues;
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle Layout;
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform FillAnimation;
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles StrokeAnimation;
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     
     
     
-            TextValues= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            TextValues= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
     
             // This default style object is shared by every element until
             // CreateMultipleUsageInstances replaces it.
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             TextFormat = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EditboxState)src.TextFormat.__getDeepCopy(GlobalContext);
             CaptionText = src.CaptionText;
             TooltipText = src.TooltipText;
-            TextValues = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)src.TextValues.__getDeepCopy(GlobalContext);
+            TextValues = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)src.TextValues.__getDeepCopy(GlobalContext);
             Layout = src.Layout;
             FillAnimation = src.FillAnimation;
             StrokeAnimation = src.StrokeAnimation;
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try 
 					{
 						value = values[key];
-						TextValues.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
+						TextValues.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
 					}
 					catch {}
 				}
@@ -703,7 +703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try 
 					{
 						value = values[key];
-						TextValues.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
+						TextValues.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
 					}
 					catch {}
 				}
@@ -1750,7 +1750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The caption buffer TextValues.np is checked after the reference test, so an element
             // with no dynamic parts still counts as non-static when the call on that caption is
             // true.
-            if (IsStaticState & Global.Visuelembase.Hk(TextValues.np,
+            if (IsStaticState & Global.Visuelembase.Hk(TextValues.Caption,
             GlobalContext))
             {
                 IsStaticState=false;
@@ -1774,8 +1774,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // IsPressed is cleared at the start of every update and then rebuilt from the checkbox
             // or the confirm state. No pressed look carries over when neither of them is present.
             IsPressed=(bool)(false);
-            TextData.Caption=(char[])TextValues.np;
-            TextData.Hint=(char[])TextValues.agz;
+            TextData.Caption=(char[])TextValues.Caption;
+            TextData.Hint=(char[])TextValues.Hint;
             if (NeedsRefresh)
             {
                 CurrentText.__MOVE(TextFormat.Text);

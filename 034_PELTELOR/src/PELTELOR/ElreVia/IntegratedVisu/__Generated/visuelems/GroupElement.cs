@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState Geometry;
 		public System.Char[] PrimaryText;
 		public System.Char[] SecondaryText;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer CaptionInfo;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts CaptionInfo;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle Metrics;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform PositionAnimation;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles ColorAnimation;
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			Colors.ColorMaskHigh = 4292137160L;
 			Colors.ColorMaskLow = 4292137160L;
 			Geometry = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState(GlobalContext);
-			CaptionInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+			CaptionInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 			// Metrics initially refers to an object taken from the globals rather than a private
 			// copy. CreateMultipleUsageInstances replaces it before any per-element value is
 			// written into it.
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			this.Geometry = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState) source.Geometry.__getDeepCopy(GlobalContext);
 			this.PrimaryText = source.PrimaryText;
 			this.SecondaryText = source.SecondaryText;
-			this.CaptionInfo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer) source.CaptionInfo.__getDeepCopy(GlobalContext);
+			this.CaptionInfo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) source.CaptionInfo.__getDeepCopy(GlobalContext);
 			this.Metrics = source.Metrics;
 			this.PositionAnimation = source.PositionAnimation;
 			this.ColorAnimation = source.ColorAnimation;

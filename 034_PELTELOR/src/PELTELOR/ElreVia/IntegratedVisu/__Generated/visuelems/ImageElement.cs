@@ -34,7 +34,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState ItemData;
         public char[] Caption;
         public char[] AltText;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer TextSource;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts TextSource;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextLayout;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LabelInfo2 TextAnimation;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState ValueAnimation;
@@ -102,7 +102,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             this.Colors.ColorMaskHigh = 4292137160;
             this.Colors.ColorMaskLow = 4292137160;
             this.ItemData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState(GlobalContext);
-            this.TextSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            this.TextSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             // Shared default style, not a copy. CreateMultipleUsageInstances must replace it
             // before any field of it is written.
             this.TextLayout = context.Visuelembase.Commands.Texts;
@@ -174,7 +174,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             this.ItemData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState)(source.ItemData.__getDeepCopy(GlobalContext)));
             this.Caption = source.Caption;
             this.AltText = source.AltText;
-            this.TextSource = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(source.TextSource.__getDeepCopy(GlobalContext)));
+            this.TextSource = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(source.TextSource.__getDeepCopy(GlobalContext)));
             this.TextLayout = source.TextLayout;
             this.TextAnimation = source.TextAnimation;
             this.ValueAnimation = source.ValueAnimation;
@@ -427,7 +427,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 if (values.ContainsKey(key)) {
                     try {
                         entry_value = values[key];
-                        this.TextSource.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
+                        this.TextSource.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
                     }
                     catch {
                     }
@@ -436,7 +436,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 if (values.ContainsKey(key)) {
                     try {
                         entry_value = values[key];
-                        this.TextSource.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
+                        this.TextSource.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
                     }
                     catch {
                     }
@@ -1351,7 +1351,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             else {
                 this.IsStatic = true;
             }
-            if ((this.IsStatic & (context.Visuelembase.Hk(this.TextSource.np, GlobalContext) == true))) {
+            if ((this.IsStatic & (context.Visuelembase.Hk(this.TextSource.Caption, GlobalContext) == true))) {
                 this.IsStatic = false;
             }
             f__tmp1 = this.IsStatic;
@@ -1365,8 +1365,8 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // Caption and Hint are taken from TextSource on every call, so values written into
             // TextSource appear without any dirty flag.
-            this.ElementText.Caption = this.TextSource.np;
-            this.ElementText.Hint = this.TextSource.agz;
+            this.ElementText.Caption = this.TextSource.Caption;
+            this.ElementText.Hint = this.TextSource.Hint;
             // DisplayText is reloaded from SourceText only when TextChanged is set. The text and
             // value animations below set TextChanged again. The next cycle therefore restarts from
             // SourceText, rather than feeding the animated text back into itself.

@@ -22,7 +22,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
   public PlayState LayerSettings;
   public System.Char[] TextFormat;
   public System.Char[] TooltipFormat;
-  public TextBuffer StaticTexts;
+  public visuelembase.ElementTexts StaticTexts;
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextAttributes;
   public ElementTransform Transform;
   public RotationHandles Rotation;
@@ -58,7 +58,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     ColorSettings.ColorMaskHigh = 4292137160;
     ColorSettings.ColorMaskLow = 4292137160;
     LayerSettings = new PlayState(GlobalContext);
-    StaticTexts = new TextBuffer(GlobalContext);
+    StaticTexts = new visuelembase.ElementTexts(GlobalContext);
     // This takes the style object held by the context instead of a new one.
     // CreateMultipleUsageInstances replaces it before SetValuesGeneric writes any text-style
     // field.
@@ -145,7 +145,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     LayerSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState)f_srcObj.LayerSettings.__getDeepCopy(GlobalContext);
     TextFormat = f_srcObj.TextFormat;
     TooltipFormat = f_srcObj.TooltipFormat;
-    StaticTexts = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)f_srcObj.StaticTexts.__getDeepCopy(GlobalContext);
+    StaticTexts = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)f_srcObj.StaticTexts.__getDeepCopy(GlobalContext);
     // TextAttributes is assigned, not copied, so both elements keep using the same style object.
     TextAttributes = f_srcObj.TextAttributes;
     // The animation parts are shared with the source, so changing one in place also changes the
@@ -276,7 +276,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       if (values.ContainsKey(f_key) == true) {
         try {
           f_value = values[f_key];
-          StaticTexts.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String)f_value);
+          StaticTexts.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String)f_value);
         }
         catch {
         }
@@ -285,7 +285,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       if (values.ContainsKey(f_key) == true) {
         try {
           f_value = values[f_key];
-          StaticTexts.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String)f_value);
+          StaticTexts.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((System.String)f_value);
         }
         catch {
         }
@@ -1501,7 +1501,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       StaticStateSet = false;
     }
     // A static caption text also makes the element non-static.
-    if (StaticStateSet & StaticTexts.np != f_Context.Visuelembase.Constants2.NullObject) {
+    if (StaticStateSet & StaticTexts.Caption != f_Context.Visuelembase.Constants2.NullObject) {
       StaticStateSet = false;
     }
     f_SetStaticState = StaticStateSet;
@@ -1800,8 +1800,8 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if (f_Context.Visuelembase.Commands.IsRunning) {
       Position.Extra3 = 0;
     }
-    Texts.Caption = StaticTexts.np;
-    Texts.Hint = StaticTexts.agz;
+    Texts.Caption = StaticTexts.Caption;
+    Texts.Hint = StaticTexts.Hint;
     ActiveLayer.Layer = LayerSettings.vi;
     LineWidth = LayerSettings.vi;
     // The offset is masked to 32 bits so a negative Int16 becomes its DWORD pattern. For example,
@@ -1966,8 +1966,8 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     __GlobalContext f_Context = (__GlobalContext)GlobalContext;
     System.Boolean f_CopyToAsynchronous = false;
     System.Boolean f_tempResult2 = false;
-    Texts.Caption = StaticTexts.np;
-    Texts.Hint = StaticTexts.agz;
+    Texts.Caption = StaticTexts.Caption;
+    Texts.Hint = StaticTexts.Hint;
     ActiveLayer.Layer = LayerSettings.vi;
     ActiveLayer.Offset = (System.Int64)(LayerSettings.agx) & 0x00000000FFFFFFFF;
     FillColor = (System.Int64)(ColorSettings.ColorMaskHigh) & 0x00000000FFFFFFFF;

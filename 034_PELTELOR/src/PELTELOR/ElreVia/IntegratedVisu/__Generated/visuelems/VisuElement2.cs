@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         public char[] TextFormat;
 
-        public visuelembase.TextBuffer StaticTexts;
+        public visuelembase.ElementTexts StaticTexts;
 
         public visuelembase.TextStyle FontStyle;
 
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.Position = new cmpvisuhandler.VisuPoint(GlobalContext);
             this.Colors = new visuelembase.ColorMasks(GlobalContext);
             this.LineStyle = new visuelembase.ElementSize(GlobalContext);
-            this.StaticTexts = new visuelembase.TextBuffer(GlobalContext);
+            this.StaticTexts = new visuelembase.ElementTexts(GlobalContext);
             this.FontStyle = __globalcontext.Visuelembase.Commands.Texts;
             this.Transform = null;
             this.LayoutAnimation = null;
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.LineStyle = ((visuelembase.ElementSize)(__source.LineStyle.__getDeepCopy(GlobalContext)));
             this.TextListId = __source.TextListId;
             this.TextFormat = __source.TextFormat;
-            this.StaticTexts = ((visuelembase.TextBuffer)(__source.StaticTexts.__getDeepCopy(GlobalContext)));
+            this.StaticTexts = ((visuelembase.ElementTexts)(__source.StaticTexts.__getDeepCopy(GlobalContext)));
             this.FontStyle = __source.FontStyle;
             this.Transform = ((visuelembase.ElementTransform)(__source.Transform));
             this.LayoutAnimation = ((VisualElement3)(__source.LayoutAnimation));

@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		    PrimaryText = __obj.PrimaryText;
 		    SecondaryText = __obj.SecondaryText;
 		    CaptionInfo 
-			    = (TextBuffer)__obj.CaptionInfo.__getDeepCopy(__GLOBAL);
+			    = (visuelembase.ElementTexts)__obj.CaptionInfo.__getDeepCopy(__GLOBAL);
 		    Metrics = __obj.Metrics;
 		    PositionAnimation = __obj.PositionAnimation;
 		    ColorAnimation = __obj.ColorAnimation;

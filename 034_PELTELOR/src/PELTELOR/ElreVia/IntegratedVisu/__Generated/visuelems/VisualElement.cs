@@ -40,7 +40,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         public ScaleState LayoutMetrics;
         public char [] Label;
         public char [] HintText;
-        public TextBuffer TextData;
+        public visuelembase.ElementTexts TextData;
         public TextStyle BoundsInfo;
         public ElementTransform SlideAnimation;
         public RotationHandles FadeAnimation;
@@ -102,7 +102,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             UsesDynamicValues = false;
             DynamicData = new BarSettings(GlobalContext);
             LayoutMetrics = new ScaleState(GlobalContext);
-            TextData = new TextBuffer(GlobalContext);
+            TextData = new visuelembase.ElementTexts(GlobalContext);
             BoundsInfo = __globalcontext.Visuelembase.Commands.Texts;
             SlideAnimation = null;
             FadeAnimation = null;
@@ -175,7 +175,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 			LayoutMetrics = (ScaleState) source.LayoutMetrics.__getDeepCopy(GlobalContext);
 			Label = source.Label;
 			HintText = source.HintText;
-			TextData = (TextBuffer) source.TextData.__getDeepCopy(GlobalContext);
+			TextData = (visuelembase.ElementTexts) source.TextData.__getDeepCopy(GlobalContext);
 			BoundsInfo = source.BoundsInfo;
 			SlideAnimation = source.SlideAnimation;
 			FadeAnimation = source.FadeAnimation;
@@ -525,14 +525,14 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				if (values.ContainsKey(id)) {
 					try {
 				        val = values[id];
-				        TextData.np = __IecString.__toCharArray((string)val);
+				        TextData.Caption = __IecString.__toCharArray((string)val);
 				    } catch {}
 				}
                 id = 571893170L;
 				if (values.ContainsKey(id)) {
 					try {
 				        val = values[id];
-				        TextData.agz = __IecString.__toCharArray((string)val);
+				        TextData.Hint = __IecString.__toCharArray((string)val);
 				    } catch {}
 				}
                 // BoundsInfo starts out as the object shared through Ct.zj.
@@ -1607,7 +1607,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             } else {
                 IsStatic = true;
             }
-            if (IsStatic & __globalcontext.Visuelembase.Hk(TextData.np, GlobalContext)) {
+            if (IsStatic & __globalcontext.Visuelembase.Hk(TextData.Caption, GlobalContext)) {
                 IsStatic = false;
             }
             retVal__ = IsStatic;
@@ -1630,8 +1630,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             PointQuad BoundingBoxRecorder = new PointQuad(GlobalContext);
             long hlp = 0;
             
-            ElementState.Caption = TextData.np;
-            ElementState.Hint = TextData.agz;
+            ElementState.Caption = TextData.Caption;
+            ElementState.Hint = TextData.Hint;
 
 	        if (NeedsInit) {
 		        PlacementInfo.Version = LayoutMetrics.vi;
@@ -2040,8 +2040,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             bool retVal__ = false;
             Visualisation = visualisation;
-            if (!(TextData.np == __globalcontext.Visuelembase.Constants2.NullObject)) {
-                if (__globalcontext.Visuelembase.Hk(TextData.np, GlobalContext)) {
+            if (!(TextData.Caption == __globalcontext.Visuelembase.Constants2.NullObject)) {
+                if (__globalcontext.Visuelembase.Hk(TextData.Caption, GlobalContext)) {
                     RequiresTextCheck = true;
                 }
             }

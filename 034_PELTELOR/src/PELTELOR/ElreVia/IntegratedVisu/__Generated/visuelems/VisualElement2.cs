@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState SliderSettings;
         public char[] TextValue;
         public char[] TextValueAlt;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer LabelText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts LabelText;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle LayoutInfo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform RotateAnimation;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement PolygonAnimation;
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             HasRange = false;
             BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings(GlobalContext);
             SliderSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState(GlobalContext);
-            LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             LayoutInfo = Context.Visuelembase.Commands.Texts;
             RotateAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(null));
             PolygonAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(null));
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.SliderSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState)__Instance.SliderSettings.__getDeepCopy(GlobalContext);
             this.TextValue = __Instance.TextValue;
             this.TextValueAlt = __Instance.TextValueAlt;
-            this.LabelText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)__Instance.LabelText.__getDeepCopy(GlobalContext);
+            this.LabelText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)__Instance.LabelText.__getDeepCopy(GlobalContext);
             this.LayoutInfo = __Instance.LayoutInfo;
             this.RotateAnimation = __Instance.RotateAnimation;
             this.PolygonAnimation = __Instance.PolygonAnimation;
@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         value = values[key];
-                        this.LabelText.np = __IecString.__toCharArray((string)value);
+                        this.LabelText.Caption = __IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         value = values[key];
-                        this.LabelText.agz = __IecString.__toCharArray((string)value);
+                        this.LabelText.Hint = __IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -1969,7 +1969,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.IsStatic = true;
             }
-            if (IsStatic & Context.Visuelembase.Hk(this.LabelText.np, GlobalContext))
+            if (IsStatic & Context.Visuelembase.Hk(this.LabelText.Caption, GlobalContext))
             {
                 this.IsStatic = false;
             }
@@ -1984,8 +1984,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool ret = false;
             long tempUDInt = 0L;
-            TextState.Caption = LabelText.np;
-            TextState.Hint = LabelText.agz;
+            TextState.Caption = LabelText.Caption;
+            TextState.Hint = LabelText.Hint;
             // Settings are copied into ElementRect, CursorPosition, Angle and BarOrigin only on
             // refresh. Direct changes to BarSettings or SliderSettings therefore take effect after
             // NeedsRefresh is set again.

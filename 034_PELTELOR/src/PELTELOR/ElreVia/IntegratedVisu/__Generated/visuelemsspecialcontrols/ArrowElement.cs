@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				this.IsPendingLayout = ArrowElement_obj.IsPendingLayout;
 				this.InputList = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.ToggleInputElement) ArrowElement_obj.InputList.__getDeepCopy(GlobalContext);
 				this.TooltipText = ArrowElement_obj.TooltipText;
-				this.SourceElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer) ArrowElement_obj.SourceElement.__getDeepCopy(GlobalContext);
+				this.SourceElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) ArrowElement_obj.SourceElement.__getDeepCopy(GlobalContext);
 				this.DisplayStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementReferenceHolder) ArrowElement_obj.DisplayStyle.__getDeepCopy(GlobalContext);
 				this.ChildElement = ArrowElement_obj.ChildElement;
 				this.styleName.__MOVE(ArrowElement_obj.styleName);

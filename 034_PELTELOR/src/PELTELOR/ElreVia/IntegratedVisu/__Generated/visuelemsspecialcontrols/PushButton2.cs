@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.IsPendingLayout = pushButton.IsPendingLayout;
             this.InputList = (ToggleInputElement)pushButton.InputList.__getDeepCopy(GlobalContext);
             this.TooltipText = pushButton.TooltipText;
-            this.SourceElement = (TextBuffer)pushButton.SourceElement.__getDeepCopy(GlobalContext);
+            this.SourceElement = (visuelembase.ElementTexts)pushButton.SourceElement.__getDeepCopy(GlobalContext);
             this.DisplayStyle = (ElementReferenceHolder)pushButton.DisplayStyle.__getDeepCopy(GlobalContext);
             this.ChildElement = pushButton.ChildElement;
             this.styleName.__MOVE(pushButton.styleName);

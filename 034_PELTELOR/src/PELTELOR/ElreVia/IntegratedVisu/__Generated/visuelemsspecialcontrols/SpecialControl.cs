@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			this.IsPendingLayout = fPForm.IsPendingLayout;
 			this.InputList = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.ToggleInputElement) fPForm.InputList.__getDeepCopy(GlobalContext);
 			this.TooltipText = fPForm.TooltipText;
-			this.SourceElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer) fPForm.SourceElement.__getDeepCopy(GlobalContext);
+			this.SourceElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) fPForm.SourceElement.__getDeepCopy(GlobalContext);
 			this.DisplayStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementReferenceHolder) fPForm.DisplayStyle.__getDeepCopy(GlobalContext);
 			this.ChildElement = fPForm.ChildElement;
 			this.textBinding = fPForm.textBinding;

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		public bool IsPendingLayout;
 		public ToggleInputElement InputList;
 		public char[] TooltipText;
-		public TextBuffer SourceElement;
+		public visuelembase.ElementTexts SourceElement;
 		public ElementReferenceHolder DisplayStyle;
 		public DualElement ChildElement;
 		
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			ClientDataIndex = -1;
 			IsPendingLayout = true;
 			InputList = new ToggleInputElement(GlobalContext);
-			SourceElement = new TextBuffer(GlobalContext);
+			SourceElement = new visuelembase.ElementTexts(GlobalContext);
 			DisplayStyle = new ElementReferenceHolder(GlobalContext);
 			ChildElement = null;
 		}
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			IsPendingLayout = src.IsPendingLayout;
 			InputList = ((ToggleInputElement)(src.InputList.__getDeepCopy(GlobalContext)));
 			TooltipText = src.TooltipText;
-			SourceElement = ((TextBuffer)(src.SourceElement.__getDeepCopy(GlobalContext)));
+			SourceElement = ((visuelembase.ElementTexts)(src.SourceElement.__getDeepCopy(GlobalContext)));
 			DisplayStyle = ((ElementReferenceHolder)(src.DisplayStyle.__getDeepCopy(GlobalContext)));
 			ChildElement = src.ChildElement;
 		}

@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             IsPendingLayout = Source.IsPendingLayout;
             InputList = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.ToggleInputElement)Source.InputList.__getDeepCopy(GlobalContext);
             TooltipText = Source.TooltipText;
-            SourceElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)Source.SourceElement.__getDeepCopy(GlobalContext);
+            SourceElement = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)Source.SourceElement.__getDeepCopy(GlobalContext);
             DisplayStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementReferenceHolder)Source.DisplayStyle.__getDeepCopy(GlobalContext);
             // ChildElement is shared with the source, so values that SetValuesGeneric later writes
             // through ChildElement.Source reach both elements.

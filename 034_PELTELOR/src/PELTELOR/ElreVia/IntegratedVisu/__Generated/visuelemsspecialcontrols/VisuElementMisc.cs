@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         public bool NeedsSetup;
         public ToggleInputElement inputElement;
         public char[] caption;
-        public TextBuffer tooltipInfo;
+        public visuelembase.ElementTexts tooltipInfo;
         public DualElement childElement;
 
         public SwitchElement(IGlobalContext GlobalContext)
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.IsLatched = false;
             this.NeedsSetup = true;
             this.inputElement = new ToggleInputElement(GlobalContext);
-            this.tooltipInfo = new TextBuffer(GlobalContext);
+            this.tooltipInfo = new visuelembase.ElementTexts(GlobalContext);
             this.childElement = null;
         }
 
@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.NeedsSetup = _fs0.NeedsSetup;
             this.inputElement = (ToggleInputElement)_fs0.inputElement.__getDeepCopy(GlobalContext);
             this.caption = _fs0.caption;
-            this.tooltipInfo = (TextBuffer)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
+            this.tooltipInfo = (visuelembase.ElementTexts)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
             this.childElement = _fs0.childElement;
         }
 
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 bottomRight,
                 this.Bounds,
                 GlobalContext);
-            this.TooltipElementRef.Hint = this.tooltipInfo.agz;
+            this.TooltipElementRef.Hint = this.tooltipInfo.Hint;
             // Toggle state is refreshed only while no static state is set; SetStaticState and
             // AttachVisualisation both clear StaticStateSet so that this path runs.
             if ((this.StaticStateSet == false))
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 // switch starts by showing its off caption.
                 this.SetCaptions(GlobalContext);
                 this.ActiveText.__MOVE(this.TextWhenFalse);
-                this.TooltipElementRef.Hint = this.tooltipInfo.agz;
+                this.TooltipElementRef.Hint = this.tooltipInfo.Hint;
                 this.StaticStateSet = false;
                 this.NeedsSetup = false;
             }
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.NeedsSetup = _fs0.NeedsSetup;
             this.inputElement = (ToggleInputElement)_fs0.inputElement.__getDeepCopy(GlobalContext);
             this.caption = _fs0.caption;
-            this.tooltipInfo = (TextBuffer)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
+            this.tooltipInfo = (visuelembase.ElementTexts)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
             this.childElement = _fs0.childElement;
             this.StyleName.__MOVE(_fs0.StyleName);
             this.styleSource = (SpecialControlText)_fs0.styleSource.__getDeepCopy(GlobalContext);

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			this.IsPendingLayout = MOVETemp.IsPendingLayout;
 			InputList = (ToggleInputElement)(MOVETemp.InputList.__getDeepCopy(GlobalContext));
 			TooltipText = MOVETemp.TooltipText;
-			this.SourceElement = (TextBuffer)(MOVETemp.SourceElement.__getDeepCopy(GlobalContext));
+			this.SourceElement = (visuelembase.ElementTexts)(MOVETemp.SourceElement.__getDeepCopy(GlobalContext));
 			this.DisplayStyle = (ElementReferenceHolder)(MOVETemp.DisplayStyle.__getDeepCopy(GlobalContext));
 			ChildElement = MOVETemp.ChildElement;
 			this.styleName.__MOVE(MOVETemp.styleName);

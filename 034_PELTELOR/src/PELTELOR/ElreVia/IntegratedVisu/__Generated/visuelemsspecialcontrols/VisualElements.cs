@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				this.NeedsSetup = src.NeedsSetup;
 				this.inputElement = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.ToggleInputElement)src.inputElement.__getDeepCopy(GlobalContext);
 				this.caption = src.caption;
-				this.tooltipInfo = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)src.tooltipInfo.__getDeepCopy(GlobalContext);
+				this.tooltipInfo = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)src.tooltipInfo.__getDeepCopy(GlobalContext);
 				this.childElement = src.childElement;
 				this.StyleName.__MOVE(src.StyleName);
 				this.styleSource = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols.SpecialControlText)src.styleSource.__getDeepCopy(GlobalContext);
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				this.IsPendingLayout = src.IsPendingLayout;
 				this.InputList = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.ToggleInputElement)src.InputList.__getDeepCopy(GlobalContext);
 				this.TooltipText = src.TooltipText;
-				this.SourceElement = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)src.SourceElement.__getDeepCopy(GlobalContext);
+				this.SourceElement = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)src.SourceElement.__getDeepCopy(GlobalContext);
 				this.DisplayStyle = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementReferenceHolder)src.DisplayStyle.__getDeepCopy(GlobalContext);
 				this.ChildElement = src.ChildElement;
 				this.styleName.__MOVE(src.styleName);

@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     
     public char[] textValue;
     
-    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer textData;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts textData;
     
     /// <summary>
     /// Stays null unless CreateAnimationInstances created it. SetStaticState decides isStatic from
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         valueMax = 100;
         displayMode = 0;
         bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-        textData = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+        textData = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
         inputAction = null;
         clipRegion = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
         textStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         displayMode = tmp.displayMode;
         bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(tmp.bounds.__getDeepCopy(GlobalContext)));
         textValue = tmp.textValue;
-        textData = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(tmp.textData.__getDeepCopy(GlobalContext)));
+        textData = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(tmp.textData.__getDeepCopy(GlobalContext)));
         inputAction = tmp.inputAction;
         clipRegion = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(tmp.clipRegion.__getDeepCopy(GlobalContext)));
         textStyle = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(tmp.textStyle.__getDeepCopy(GlobalContext)));
@@ -405,7 +405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if (values.ContainsKey(g)) {
           try {
             o1 = values[g];
-            textData.np = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
+            textData.Caption = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
           }
           catch {
           }
@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if (values.ContainsKey(g)) {
           try {
             o1 = values[g];
-            textData.agz = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
+            textData.Hint = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
           }
           catch {
           }
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
               textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               l.Visuelembase.Hj(textBounds, region, GlobalContext);
-              Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Commands.IsPaused, 
+              Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.Caption, l.Visuelembase.Commands.IsPaused, 
                       (textStyle.Style | textStyle.Size), true, Data, renderTarget, GlobalContext);
             }
           }
@@ -887,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool _3s_internal_hi = false;
       Visualisation = adv;
       styleKind = l.Visuelembase.Gi(GlobalContext);
-      textLayer.Caption = textData.np;
+      textLayer.Caption = textData.Caption;
       textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
       textStyle.Style = 1;
       textStyle.Size = 4;

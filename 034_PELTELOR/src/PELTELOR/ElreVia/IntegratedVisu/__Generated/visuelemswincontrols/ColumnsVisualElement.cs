@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 		public char[] buffer;
 
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer textHolder;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts textHolder;
 
 		/// <summary>
 		/// The constructor runs Activate, which calls __init, so every instance starts with a new
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			parentBounds = null;
 			elements = new ElementSet(GlobalContext);
 			surface = null;
-			textHolder = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+			textHolder = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 		}
 		/// <summary>
 		/// The deep copy is built by a new instance that copies every field through __MOVE.
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			this.buffer = j.buffer;
 
-			this.textHolder = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)j.textHolder.__getDeepCopy(GlobalContext);
+			this.textHolder = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)j.textHolder.__getDeepCopy(GlobalContext);
 
 		}
 
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual char[] GetTextBuffer(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			char[] val = null;
-			char[] stText = textHolder.Text;
+			char[] stText = textHolder.Caption;
 			val = stText;
 			return val;
 		}

@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ListBox = (visuelembase.TextStyle)context.ListBox.__getDeepCopy(GlobalContext);
 			pin = context.pin;
 			IsReversed = context.IsReversed;
-			TooltipData = (visuelembase.TextBuffer)context.TooltipData.__getDeepCopy(GlobalContext);
+			TooltipData = (visuelembase.ElementTexts)context.TooltipData.__getDeepCopy(GlobalContext);
 			ChildElement = context.ChildElement;
 			IsHandlingInput = context.IsHandlingInput;
 			InputBinding = context.InputBinding;
@@ -3141,7 +3141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				this.Core.elements=(ElementSet)(this.Columns.__getDeepCopy(GlobalContext));
 				this.Core.surface=this.ValueSource;
 				this.Core.buffer=this.TextBuffer;
-				this.Core.textHolder=(visuelembase.TextBuffer)(this.TooltipData.__getDeepCopy(GlobalContext));
+				this.Core.textHolder=(visuelembase.ElementTexts)(this.TooltipData.__getDeepCopy(GlobalContext));
 				this.Core.LastSelectedIndex=(short)(this.SelectedIndex);
 				this.Core.ColumnCount2=(short)(this.RowHeight);
 				this.Core.ElementBinding=this.ItemValue;

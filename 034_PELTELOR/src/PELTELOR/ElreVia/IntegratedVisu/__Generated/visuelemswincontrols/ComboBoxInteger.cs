@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle ListBox;
 		public bool IsContentHidden;
 		public bool IsReversed;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer TooltipData;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts TooltipData;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ChildElement;
 		public bool IsHandlingInput;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputBinding;
@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ListBox=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			IsContentHidden=false;
 			IsReversed=false;
-			TooltipData=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+			TooltipData=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 			ChildElement=null;
 			IsHandlingInput=false;
 			// The input binding is shared through the global context rather than created per
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.ListBox=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)source.ListBox.__getDeepCopy(GlobalContext);
 			this.IsContentHidden=source.IsContentHidden;
 			this.IsReversed=source.IsReversed;
-			this.TooltipData=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)source.TooltipData.__getDeepCopy(GlobalContext);
+			this.TooltipData=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)source.TooltipData.__getDeepCopy(GlobalContext);
 			this.ChildElement=source.ChildElement;
 			this.IsHandlingInput=source.IsHandlingInput;
 			this.InputBinding=source.InputBinding;
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			char[] result=null;
-			result=TooltipData.agz;
+			result=TooltipData.Hint;
 			return result;
 		}
 		public virtual bool UpdateDropDownPosition(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

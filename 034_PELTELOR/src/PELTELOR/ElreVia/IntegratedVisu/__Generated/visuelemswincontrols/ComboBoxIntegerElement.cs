@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ListBox = (TextStyle)(_from.ListBox.__getDeepCopy(GlobalContext));
 			pin = _from.pin;
 			IsReversed = _from.IsReversed;
-			TooltipData = (TextBuffer)(_from.TooltipData.__getDeepCopy(GlobalContext));
+			TooltipData = (visuelembase.ElementTexts)(_from.TooltipData.__getDeepCopy(GlobalContext));
 			ChildElement = _from.ChildElement;
 			IsHandlingInput = _from.IsHandlingInput;
 			InputBinding = _from.InputBinding;
@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						TooltipData.np = __IecString.__toCharArray((String)item_value);
+						TooltipData.Caption = __IecString.__toCharArray((String)item_value);
 				}
 				catch( System.Exception e){}
 				}
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						item_value = values[value];
-						TooltipData.agz = __IecString.__toCharArray((String)item_value);
+						TooltipData.Hint = __IecString.__toCharArray((String)item_value);
 				}
 				catch( System.Exception e){}
 				}

@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
           }
           LabelText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
-          this.RowTemplate.TextValues.np = LabelText.value;
+          this.RowTemplate.TextValues.Caption = LabelText.value;
           // The template is positioned at 0,0 and sized to the current row. The actual placement
           // comes from RowCursor, which is moved to the row's top-left corner.
           this.RowTemplate.Geometry.X = 0;
@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
             ClientData.GlobalData.ChartMath.rv(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
-            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
+            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.Caption,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
           }
           else
           {
@@ -427,12 +427,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           if (__g.Visuelembase.Commands.IsPaused)
           {
             primaryLabels[j].__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
-            elements[j].TextValues.np = primaryLabels[j].value;
+            elements[j].TextValues.Caption = primaryLabels[j].value;
           }
           else
           {
             secondaryLabels[j].__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
-            elements[j].TextValues.np = secondaryLabels[j].value;
+            elements[j].TextValues.Caption = secondaryLabels[j].value;
           }
           elements[j].Update(GlobalContext);
           ((ButtonElement)this.ListPanel).FillAnimation = (ElementTransform)this.Style;
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           // this handle.
           drawFlag = __g.Visuelembase.Cdb(handle,GlobalContext);
           ClientData.GlobalData.ChartMath.qj(rect,0,look,colors,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
-          ClientData.GlobalData.ChartMath.rz(rect,font,elements[j].TextValues.np,__g.Visuelembase.Commands.IsPaused,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
+          ClientData.GlobalData.ChartMath.rz(rect,font,elements[j].TextValues.Caption,__g.Visuelembase.Commands.IsPaused,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
         }
         else
         {
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
           }
           LabelText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
-          this.RowTemplate.TextValues.np = LabelText.value;
+          this.RowTemplate.TextValues.Caption = LabelText.value;
           this.RowTemplate.Geometry.X = 0;
           this.RowTemplate.Geometry.Y = 0;
           this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
             ClientData.GlobalData.ChartMath.rv(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
-            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
+            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.Caption,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
           }
           else
           {

@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// GetText() returns TextBuffer itself, so this assignment leaves the buffer
 					// unchanged. The same array is handed to ListPanel without a copy.
 					this.TextBuffer = this.GetText( GlobalContext);
-					this.ListPanel.TextValues.np = this.TextBuffer;
+					this.ListPanel.TextValues.Caption = this.TextBuffer;
 					this.ListPanel.Update( GlobalContext);
 					// When a header is shown, the first row starts one StepSize below the top of
 					// DisplayRect. For example, a top at 40 with StepSize 20 starts the rows at

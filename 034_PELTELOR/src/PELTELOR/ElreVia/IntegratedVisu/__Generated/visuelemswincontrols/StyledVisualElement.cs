@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public System.Int16 BorderWidthOverride;
         public System.Char[] PrimaryText;
         public System.Char[] SecondaryText;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer TextProperties;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts TextProperties;
         public PlaceholderElement MultiUseInstance;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement AnimationInstance;
         public System.Boolean IsMultiUse;
@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // -1 means "no override". With -1, AttachVisualisation reads the frame width from the
             // style. Any other value is copied into FrameOffset unchanged, including 0.
             BorderWidthOverride = -1;
-            TextProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            TextProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             MultiUseInstance = new PlaceholderElement(GlobalContext);
             // Stays null until CreateAnimationInstances creates it. Until then, GetUpdateCounter
             // and RefreshContent skip it.
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             BorderWidthOverride = pvOrg.BorderWidthOverride;
             PrimaryText = pvOrg.PrimaryText;
             SecondaryText = pvOrg.SecondaryText;
-            TextProperties = (TextBuffer) pvOrg.TextProperties.__getDeepCopy(GlobalContext);
+            TextProperties = (visuelembase.ElementTexts) pvOrg.TextProperties.__getDeepCopy(GlobalContext);
             MultiUseInstance = (PlaceholderElement) pvOrg.MultiUseInstance.__getDeepCopy(GlobalContext);
             AnimationInstance = pvOrg.AnimationInstance;
             IsMultiUse = pvOrg.IsMultiUse;

@@ -518,7 +518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             element.DynamicData = (BarSettings)this.TemplateElement.DynamicData.__getDeepCopy(GlobalContext);
 
-            element.TextData = (TextBuffer)this.TemplateElement.TextData.__getDeepCopy(GlobalContext);
+            element.TextData = (visuelembase.ElementTexts)this.TemplateElement.TextData.__getDeepCopy(GlobalContext);
 
             element.Label = EmptyText.value;
 

@@ -566,7 +566,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // The text data is deep-copied after the colour steps. Its order relative to the
             // BoundsInfo step below does not matter, because the two touch different fields.
-            cell.TextData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(this.TemplateElement.TextData.__getDeepCopy(GlobalContext)));
+            cell.TextData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(this.TemplateElement.TextData.__getDeepCopy(GlobalContext)));
             if ((Selected == true)) {
                 // A selected cell gets a private copy of the template style, so the selection font
                 // colour does not leak into the template.

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public Int16 MaxRows;
 		public Char[] HeaderText;
 		public Char[] FooterText;
-		public TextBuffer LabelElement;
+		public visuelembase.ElementTexts LabelElement;
 		public TextStyle Geometry;
 		public DynamicTexts CaptionElement;
 		public RecordSlot ItemElement;
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Default of 40 is the value GetZeroOffset returns until a configured value replaces
             // it.
             MaxRows = 40;
-            LabelElement = new TextBuffer(GlobalContext);
+            LabelElement = new visuelembase.ElementTexts(GlobalContext);
             // Geometry and CaptionElement start as shared default instances;
             // CreateMultipleUsageInstances and CreateAnimationInstances replace them before
             // element-specific values are written, so the shared defaults are not changed.
@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Header and footer text arrays are shared, not cloned.
             this.HeaderText = source.HeaderText;
             this.FooterText = source.FooterText;
-            this.LabelElement = (TextBuffer)source.LabelElement.__getDeepCopy(GlobalContext);
+            this.LabelElement = (visuelembase.ElementTexts)source.LabelElement.__getDeepCopy(GlobalContext);
             this.Geometry = source.Geometry;
             this.CaptionElement = source.CaptionElement;
             this.ItemElement = source.ItemElement;

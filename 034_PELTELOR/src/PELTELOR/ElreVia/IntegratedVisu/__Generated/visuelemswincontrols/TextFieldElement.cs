@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public short DisplayMode;
         public char[] ValueText;
         public char[] DefaultText;
-        public TextBuffer TextBinding;
+        public visuelembase.ElementTexts TextBinding;
         public TextStyle LayoutBinding;
         public TextVariableElement AnimationBinding;
         public DynamicTexts TextSourceBinding;
@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Values = new StyleSet(GlobalContext);
             NumericFields = new ScaleState(GlobalContext);
             DisplayMode = (short)0;
-            TextBinding = new TextBuffer(GlobalContext);
+            TextBinding = new visuelembase.ElementTexts(GlobalContext);
             LayoutBinding = ((__GlobalContext)GlobalContext).Visuelembase.Commands.Texts;
             AnimationBinding = null;
             TextSourceBinding = null;
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             DisplayMode = this_.DisplayMode;
             ValueText = this_.ValueText;
             DefaultText = this_.DefaultText;
-            TextBinding = (TextBuffer)this_.TextBinding.__getDeepCopy(GlobalContext);
+            TextBinding = (visuelembase.ElementTexts)this_.TextBinding.__getDeepCopy(GlobalContext);
             LayoutBinding = this_.LayoutBinding;
             AnimationBinding = this_.AnimationBinding;
             TextSourceBinding = this_.TextSourceBinding;
@@ -313,7 +313,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        TextBinding.np = __IecString.__toCharArray((string)value);
+                        TextBinding.Caption = __IecString.__toCharArray((string)value);
                     }
                     catch { }
                 }
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        TextBinding.agz = __IecString.__toCharArray((string)value);
+                        TextBinding.Hint = __IecString.__toCharArray((string)value);
                     }
                     catch { }
                 }
@@ -1445,8 +1445,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long tickCount = (long)0;
             bool alwaysShowCursor = false;
             long status = (long)0;
-            Text.Caption = TextBinding.np;
-            Text.Hint = TextBinding.agz;
+            Text.Caption = TextBinding.Caption;
+            Text.Hint = TextBinding.Hint;
             Animation.SecondaryColor = Values.agv.SecondaryColor & 4294967295L;
             Animation.PrimaryColor = Values.agv.PrimaryColor & 4294967295L;
             // DisplayMode 3 takes the frame style from a configuration string. Both NONE and any

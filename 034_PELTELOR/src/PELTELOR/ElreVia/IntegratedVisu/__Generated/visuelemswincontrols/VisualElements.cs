@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings Font;
 		public __IecString Label;
 		public Char[] TextValue;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer Content;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Content;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint Bounds;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle UsageInstance;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement Animation;
@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.InfoIndex = -1;
 			this.Font = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 			this.Label = new __IecString();
-			this.Content = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+			this.Content = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 			this.Bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			this.UsageInstance = globalContext.Visuelembase.Commands.Texts;
 			this.Animation = null;
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Label is copied into the existing instance rather than replaced.
 			this.Label.__MOVE(typed.Label);
 			this.TextValue = typed.TextValue;
-			this.Content = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)typed.Content.__getDeepCopy(GlobalContext);
+			this.Content = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)typed.Content.__getDeepCopy(GlobalContext);
 			this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)typed.Bounds.__getDeepCopy(GlobalContext);
 			this.UsageInstance = typed.UsageInstance;
 			this.Animation = typed.Animation;
@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						currentValue = values[currentId];
-						this.Content.np = __IecString.__toCharArray((String)(currentValue));
+						this.Content.Caption = __IecString.__toCharArray((String)(currentValue));
 					}
 					catch
 					{
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					try
 					{
 						currentValue = values[currentId];
-						this.Content.agz = __IecString.__toCharArray((String)(currentValue));
+						this.Content.Hint = __IecString.__toCharArray((String)(currentValue));
 					}
 					catch
 					{
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
 			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Toggle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)DefaultState.__getDeepCopy(GlobalContext);
-			Text.Caption = Content.np;
+			Text.Caption = Content.Caption;
 			topLeft.X = Bounds.X;
 			topLeft.Y = Bounds.Y;
 			// Older client data versions use inclusive corners, so width 10 at X 5 gives a right

@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.ValueSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks)(_obj.ValueSnapshot.__getDeepCopy(GlobalContext)));
             this.Label = _obj.Label;
             this.HintText = _obj.HintText;
-            this.TextData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(_obj.TextData.__getDeepCopy(GlobalContext)));
+            this.TextData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(_obj.TextData.__getDeepCopy(GlobalContext)));
             this.BoundsInfo = _obj.BoundsInfo;
             this.EventHandler = _obj.EventHandler;
             this.ResourceText = _obj.ResourceText;
