@@ -226,9 +226,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			short count = ((short)(0));
 			DragSource = sink;
-			CallArgs.njb = context.Visuelemswincontrols.Njq.nkb;
+			CallArgs.CallType = context.Visuelemswincontrols.Njq.nkb;
 			CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-			count = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(CallArgs.ibg);
+			count = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
 			// The item count comes back from the element call through CallArgs; one is added
 			// before it is passed to the sink.
 			DragSource.SetItems(null, ((short)((count + ((short)(1))))), GlobalContext);
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							CurrentValue2 = Cursor.IndexA;
 						}
 						if (callElement) {
-							CallArgs.njb = context.Visuelemswincontrols.Njq.njp;
+							CallArgs.CallType = context.Visuelemswincontrols.Njq.njp;
 							CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 						}
 					}
@@ -425,14 +425,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			char[] result = default(char[]);
 			// Without a call handler the result is null and the given text buffer is left unused.
 			if ((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) {
-				CallArgs.nji = column;
-				CallArgs.njd = rowIndex;
-				CallArgs.njj = text;
-				CallArgs.njb = context.Visuelemswincontrols.Njq.njx;
+				CallArgs.SelectedRow = column;
+				CallArgs.Column = rowIndex;
+				CallArgs.SelectedText = text;
+				CallArgs.CallType = context.Visuelemswincontrols.Njq.njx;
 				CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 				// The text is taken from CallArgs after the call, so it may be a different array
 				// from the buffer that was passed in.
-				result = CallArgs.njj;
+				result = CallArgs.SelectedText;
 			}
 			return result;
 		}

@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						this.Data.InputData.bbv = true;
 					}
 					// bei Pointer-In bzw Out dem P den Zeiger uebergeben
-					this.CallArgs.njf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) relativePoint.__getDeepCopy(GlobalContext);
+					this.CallArgs.MouseCursor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) relativePoint.__getDeepCopy(GlobalContext);
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper primaryWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondaryWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper elementWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					itemFound = found;
 					// After the search the call arguments hold a deep copy, so later changes to
 					// point do not alter them.
-					this.CallArgs.njf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point.__getDeepCopy(GlobalContext);
+					this.CallArgs.MouseCursor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point.__getDeepCopy(GlobalContext);
 					// Test auf Element
 					if (itemFound) {
 						command = this.GetCommandCode(evt.Source, GlobalContext);

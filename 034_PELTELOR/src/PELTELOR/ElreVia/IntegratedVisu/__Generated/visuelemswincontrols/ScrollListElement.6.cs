@@ -287,8 +287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short oldTo = 0;
             if (!(LastState.nlj == GetFirstVisibleRow(GlobalContext))) {
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.njg = GetFirstVisibleRow(GlobalContext);
-                    CallArgs.njb = context.Visuelemswincontrols.Njq.njv;
+                    CallArgs.StartRow = GetFirstVisibleRow(GlobalContext);
+                    CallArgs.CallType = context.Visuelemswincontrols.Njq.njv;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
                 if (GetItemCount2(GlobalContext) > 0 & HasElements(GlobalContext)) {
@@ -331,16 +331,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                 }
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.njb = context.Visuelemswincontrols.Njq.nju;
+                    CallArgs.CallType = context.Visuelemswincontrols.Njq.nju;
                     if (!(LastState.nlj < 0)) {
-                        CallArgs.njg = oldFrom;
-                        CallArgs.njh = oldTo;
-                        CallArgs.mxc = true;
+                        CallArgs.StartRow = oldFrom;
+                        CallArgs.EndRow = oldTo;
+                        CallArgs.Unregister = true;
                         CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     }
-                    CallArgs.njg = newFrom;
-                    CallArgs.njh = newTo;
-                    CallArgs.mxc = false;
+                    CallArgs.StartRow = newFrom;
+                    CallArgs.EndRow = newTo;
+                    CallArgs.Unregister = false;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }

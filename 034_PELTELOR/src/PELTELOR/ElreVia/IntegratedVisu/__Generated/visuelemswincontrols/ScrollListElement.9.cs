@@ -238,10 +238,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            {
 	                SelectionState.crg = true;
 	                SelectionState.jre = accessors;
-	                CallArgs.njb = context.Visuelemswincontrols.Njq.nkb;
+	                CallArgs.CallType = context.Visuelemswincontrols.Njq.nkb;
 	                // The handler call sets CallArgs.ibg, which is read back as the item count.
 	                CallHandler.ElementCall((IVisualElementIEC)this, Visualisation, CallArgs, GlobalContext);
-	                count = __ConversionFunctions.DWORD_TO_INT(CallArgs.ibg);
+	                count = __ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
 	                // Slot 0 always holds ContextMenu, and records fill from slot 1, so nml is
 	                // count + 1. For example, 3 records give 4 items.
 	                SelectionState.jre[0] = ContextMenu;
