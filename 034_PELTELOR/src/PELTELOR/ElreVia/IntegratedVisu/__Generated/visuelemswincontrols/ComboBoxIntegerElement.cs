@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual void ApplyScrollPosition(IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
-			if (!TextBinding.Text.Equals(globals.Visuelemswincontrols.Njq.njr))
+			if (!TextBinding.Text.Equals(globals.Visuelemswincontrols.VisuConstants.EmptyText))
 
 			{
 				if (SourceMode == 1)
@@ -4258,7 +4258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.Njq.njr))
+			if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.VisuConstants.EmptyText))
 			{
 				if (SourceMode == 1)
 				{
@@ -4453,7 +4453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				IsEnabled = !Toggle.IsEnabled;
 			}
-			if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.Njq.njr))
+			if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.VisuConstants.EmptyText))
 			{
 				UpdateSourceMode(GlobalContext);
 				UpdateValueRange(GlobalContext);
@@ -4529,7 +4529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					ListBox2.Initialize(Visualisation, GlobalContext);
 				}
 				ComboState.scrollbarWidth = VisibleCount;
-				if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.Njq.njr))
+				if (!TextBinding.Text.Equals((Object)globals.Visuelemswincontrols.VisuConstants.EmptyText))
 				{
 					if (SourceMode == 1)
 					{

@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// A repeated event of the same source on the same cell that already holds
 						// the stored state is swallowed here, before focus or item events run
 						// again.
-						if (this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
+						if (this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
 							return handled;
 						}
 						// Focus eintrag
@@ -157,14 +157,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// would report the new cell before the old one is left.
 						if (this.LastState.Method != secondaryIndex || this.LastState.SecondValue != primaryIndex) {
 							if (!silent) {
-								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
-								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.Njq.nki, element, GlobalContext);
+								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.nkj, element, GlobalContext);
+								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nki, element, GlobalContext);
 								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.akj);
 							}
 						}
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
-						if ((this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
+						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
@@ -179,8 +179,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							if (!scrollHit) {
 								if (!silent) {
-									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.Njq.nkl, element, GlobalContext);
-									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.Njq.nkg, element, GlobalContext);
+									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nkl, element, GlobalContext);
+									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nkg, element, GlobalContext);
 									handled = true;
 								}
 							}
@@ -226,20 +226,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
 							// reset drawing index
 							if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
-								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.Njq.nkn, GlobalContext);
-								this.SetRowOffset(false, ctx.Visuelemswincontrols.Njq.nkm, GlobalContext);
+								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.VisuConstants.nkn, GlobalContext);
+								this.SetRowOffset(false, ctx.Visuelemswincontrols.VisuConstants.nkm, GlobalContext);
 							}
 						}
 						if (!silent) {
 							// The leave event uses the stored indices, since element holds no
 							// found item here.
-							this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
+							this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.nkj, element, GlobalContext);
 						}
 						// No item under the pointer: the stored indices are reset to the no-item
 						// values so the next hit always counts as a change.
-						this.LastState.SecondValue = ctx.Visuelemswincontrols.Njq.nkn;
-						this.LastState.Method = ctx.Visuelemswincontrols.Njq.nkm;
-						this.LastState.Index = ctx.Visuelemswincontrols.Njq.nke;
+						this.LastState.SecondValue = ctx.Visuelemswincontrols.VisuConstants.nkn;
+						this.LastState.Method = ctx.Visuelemswincontrols.VisuConstants.nkm;
+						this.LastState.Index = ctx.Visuelemswincontrols.VisuConstants.nke;
 					}
 					if (this.IsScrollable(GlobalContext)) {
 					}

@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            {
 	                SelectionState.crg = true;
 	                SelectionState.jre = accessors;
-	                CallArgs.CallType = context.Visuelemswincontrols.Njq.nkb;
+	                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nkb;
 	                // The handler call sets CallArgs.ibg, which is read back as the item count.
 	                CallHandler.ElementCall((IVisualElementIEC)this, Visualisation, CallArgs, GlobalContext);
 	                count = __ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
-	            if (!((LastState.Index == context.Visuelemswincontrols.Njq.nkh) & (LastState.ValueA == point.X) & (LastState.ValueB == point.Y)))
+	            if (!((LastState.Index == context.Visuelemswincontrols.VisuConstants.nkh) & (LastState.ValueA == point.X) & (LastState.ValueB == point.Y)))
 	            {
 	                LastState.ValueA = 0;
 	                LastState.ValueB = 0;
@@ -728,12 +728,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext);
 	            // The mask keeps only the low 32 bits of the flags.
 	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
 	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	        }

@@ -635,9 +635,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				maxHalf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(breadth * 0.35f / 2d));
 				Geometry.psw = (short)(System.Math.Min(Geometry.psw, maxHalf));
 			} else {
-				divisor = context.Visuelemswincontrols.Njq.nku;
+				divisor = context.Visuelemswincontrols.VisuConstants.SizeA;
 				if (SliderStyle == 10) {
-					divisor = context.Visuelemswincontrols.Njq.nkv;
+					divisor = context.Visuelemswincontrols.VisuConstants.SizeB;
 				}
 				Geometry.psw = (short)(length / divisor);
 				maxHalf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(breadth * 0.35f / 2d));
@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				end = length;
 				this.SetThumbSize(start, end, Position.Extra1, Position.Extra2, GlobalContext);
 				if (!this.IsAbsoluteMode(GlobalContext)) {
-					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra2 / context.Visuelemswincontrols.Njq.nky));
+					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra2 / context.Visuelemswincontrols.VisuConstants.SizeE));
 				}
 				Geometry.pst = (short)(Geometry.psw + endMargin);
 				Geometry.psu = (short)(Position.Extra2 - Geometry.psw - endMargin);
@@ -843,8 +843,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					tickLength = 8;
 					tickGap = 2;
 				} else {
-					tickLength = context.Visuelemswincontrols.Njq.nkx;
-					tickGap = context.Visuelemswincontrols.Njq.nkw;
+					tickLength = context.Visuelemswincontrols.VisuConstants.SizeD;
+					tickGap = context.Visuelemswincontrols.VisuConstants.SizeC;
 				}
 				if (SliderConfigValue.ptl == 2 || SliderConfigValue.ptl == 0) {
 					Geometry.psn = System.Math.Max((short)0, (short)(labelSpace - tickGap));
@@ -865,11 +865,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (SliderStyle == 8) {
 				// Same half-thickness rule as LayoutHorizontal, with the 2 px floor for the
 				// default style at 20 px or more.
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlb));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeH));
 			} else if (SliderStyle == 10) {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlc));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.Factor));
 			} else {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nla));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeG));
 				if (!(length < 20)) {
 					halfThumb = System.Math.Max((short)2, halfThumb);
 				}
@@ -1002,11 +1002,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// for both labels and caption text.
 						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 						} else {
 							ValueFormatter.PrintfText = FormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 							ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 						}
 						text = ValueFormatter.PrintfText;
@@ -1418,11 +1418,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				if (context.Visuelembase.Commands.IsPaused) {
 					ValueFormatter.PrintfText = AltFormatString.value;
-					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+					ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 					ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 				} else {
 					ValueFormatter.PrintfText = FormatString.value;
-					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+					ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
 				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
@@ -1545,11 +1545,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 						} else {
 							ValueFormatter.PrintfText = FormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 							ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 						}
 						text = ValueFormatter.PrintfText;
@@ -1730,7 +1730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (IsReadOnly) {
 					return ;
 				}
-				if (2 * Geometry.psw > context.Visuelemswincontrols.Njq.nkz) {
+				if (2 * Geometry.psw > context.Visuelemswincontrols.VisuConstants.SizeF) {
 					return ;
 				}
 				if (SliderConfigValue.bbs == 0) {
@@ -1754,8 +1754,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// widths. The next check then pulls it back so that (psw + extension) * 2
 					// stays within Njq.nkz.
 					extension = (short)(System.Math.Min((int)extension, (int)(Geometry.psw * 2)));
-					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.Njq.nkz) {
-						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.Njq.nkz - 2 * Geometry.psw) / 2));
+					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.VisuConstants.SizeF) {
+						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.VisuConstants.SizeF - 2 * Geometry.psw) / 2));
 					}
 					// With tick labels present, the hit area spans the full cross-axis extent of
 					// the element, not just the thumb's own cross-axis band.
@@ -1784,8 +1784,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					thumbWidth = (short)(2 * Geometry.psw);
 					extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(ratio * thumbWidth));
 					extension = (short)(System.Math.Min((int)extension, (int)(2 * Geometry.psw)));
-					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.Njq.nkz) {
-						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.Njq.nkz - 2 * Geometry.psw) / 2));
+					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.VisuConstants.SizeF) {
+						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.VisuConstants.SizeF - 2 * Geometry.psw) / 2));
 					}
 					if (RangeSettingsValue.pte) {
 						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 0;
@@ -2296,7 +2296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				end = length;
 				this.SetThumbSize(start, end, Position.Extra2, Position.Extra1, GlobalContext);
 				if (!this.IsAbsoluteMode(GlobalContext)) {
-					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.Njq.nky));
+					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.VisuConstants.SizeE));
 				}
 				Geometry.psr = (short)(Geometry.psw + endMargin);
 				Geometry.pss = (short)(Position.Extra1 - Geometry.psw - endMargin);
@@ -2310,7 +2310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					labelSpace = (short)(System.Math.Max((int)labelSpace, (int)this.GetLabelSize(Geometry.psj, GlobalContext)));
 					labelMargin = (short)((Geometry.psj.X + 1) / 2);
 				} else {
-					labelMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.Njq.nld));
+					labelMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.VisuConstants.SizeI));
 				}
 				// pti 2 reserves label space on both sides. Any other value reserves it once; pti
 				// 0 or 2 puts a space before the band.
@@ -2364,8 +2364,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					tickLength = 8;
 					tickGap = 2;
 				} else {
-					tickLength = context.Visuelemswincontrols.Njq.nkx;
-					tickGap = context.Visuelemswincontrols.Njq.nkw;
+					tickLength = context.Visuelemswincontrols.VisuConstants.SizeD;
+					tickGap = context.Visuelemswincontrols.VisuConstants.SizeC;
 				}
 				// psn/psm are the before-side tick line ends and pso/psp the after-side ones. The
 				// drawing code uses them as line start and end. psm may be smaller than psn: the
@@ -2389,11 +2389,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// For the default style it is at least 2 px once the band is 20 px or longer. Shorter
 			// bands may round to 0, giving a zero-thickness track.
 			if (SliderStyle == 8) {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlb));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeH));
 			} else if (SliderStyle == 10) {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlc));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.Factor));
 			} else {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nla));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeG));
 				if (!(length < 20)) {
 					halfThumb = System.Math.Max((short)2, halfThumb);
 				}
@@ -2554,11 +2554,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 					if (context.Visuelembase.Commands.IsPaused) {
 						ValueFormatter.PrintfText = AltFormatString.value;
-						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+						ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 						ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 					} else {
 						ValueFormatter.PrintfText = FormatString.value;
-						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+						ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
 					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.IsPaused, GlobalContext);
