@@ -80,11 +80,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemswincontrols
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.VisuConstants VisuConstants;
+            public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC ActiveWinControl;
         }
         public partial class __Visuelemtexteditor
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorDefaults TextEditorDefaults;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.StateTable StateTable;
+            public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC EditorReference1;
+            public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC EditorReference2;
         }
         public partial class __Visufplot
         {

@@ -1762,7 +1762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual bool IsOwnerActive(IGlobalContext GlobalContext)
         {
             bool isActive = false;
-            isActive = (object)((__GlobalContext)GlobalContext).Visuelemswincontrols.__Ovc__owu == (object)Owner;
+            isActive = (object)((__GlobalContext)GlobalContext).Visuelemswincontrols.ActiveWinControl == (object)Owner;
             return isActive;
         }
         public virtual bool DrawSelectionBox(short selectionFlags, short mask, ChildSlots jja, IGlobalContext GlobalContext)
@@ -2826,7 +2826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // unlock input, handing the keys back to the screen.
                         if (27L == visuEvent.Flags | 38L == visuEvent.Flags | 13L == visuEvent.Flags | 9L == visuEvent.Flags | 38L == visuEvent.Flags | 40L == visuEvent.Flags && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                         {
-                            _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
+                            _globalcontext.Visuelemswincontrols.ActiveWinControl = null;
                             Data.InputData.Animation.IsLocked = false;
                             handled = true;
                         }
@@ -3007,13 +3007,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 // Focus is a single global owner. Clearing it happens only when this owner holds
                 // it, so another field's focus is never reset.
-                _globalcontext.Visuelemswincontrols.__Ovc__owu = Owner;
+                _globalcontext.Visuelemswincontrols.ActiveWinControl = Owner;
                 der.IsLocked = focused;
                 der.Element = this;
             }
             else if (IsOwnerActive(GlobalContext))
             {
-                _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
+                _globalcontext.Visuelemswincontrols.ActiveWinControl = null;
                 der.Element = null;
                 der.IsLocked = focused;
             }

@@ -1155,7 +1155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else if (focus)
             {
-                ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrg = this.selfElement;
+                ((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference1 = this.selfElement;
                 // Focus is held through a per-context static slot, so at most one editor per
                 // context has focus. Setting another editor's focus replaces this one.
                 elementState.IsLocked = focus;
@@ -1167,7 +1167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // drop another editor's focus.
                 if (this.HasFocus(GlobalContext))
                 {
-                    ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrg = null;
+                    ((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference1 = null;
                     elementState.Element = null;
                     elementState.IsLocked = focus;
                 }
@@ -1807,7 +1807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             bool result;
             result = false;
-            result = (object)((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrg == (object)this.selfElement;
+            result = (object)((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference1 == (object)this.selfElement;
             return result;
         }
 
@@ -2080,7 +2080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             state.Selection.RangeEnd = (state.RangeEnd & 4294967295);
             state.Selection.IsFocused = state.IsFocused;
             state.Selection.qja = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
-            ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrh = ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrg;
+            ((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference2 = ((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference1;
         }
 
         public virtual void DrawCaret(IGlobalContext GlobalContext)
@@ -2516,7 +2516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             bool result;
             result = false;
-            result = (object)((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrh == (object)this.selfElement & !((object)((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrg == (object)this.selfElement);
+            result = (object)((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference2 == (object)this.selfElement & !((object)((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference1 == (object)this.selfElement);
             return result;
         }
 
