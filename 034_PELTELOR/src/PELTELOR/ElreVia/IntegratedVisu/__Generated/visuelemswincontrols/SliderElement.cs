@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue PrimaryVariable;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue SecondaryVariable;
 		public bool IsReadOnly;
-		public RangeSettings RangeSettingsValue;
+		public Lfm RangeSettingsValue;
 		public SliderConfig SliderConfigValue;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ConnectorBinding;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputHandler;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.PrimaryVariable = null;
 			this.SecondaryVariable = null;
 			this.IsReadOnly = false;
-			this.RangeSettingsValue = new RangeSettings(GlobalContext);
+			this.RangeSettingsValue = new Lfm(GlobalContext);
 			this.SliderConfigValue = new SliderConfig(GlobalContext);
 			this.ConnectorBinding = null;
 			this.InputHandler = context.Visuinputs.Jmz.jnb;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.PrimaryVariable = source.PrimaryVariable;
 			this.SecondaryVariable = source.SecondaryVariable;
 			this.IsReadOnly = source.IsReadOnly;
-			this.RangeSettingsValue = (RangeSettings)source.RangeSettingsValue.__getDeepCopy(GlobalContext);
+			this.RangeSettingsValue = (Lfm)source.RangeSettingsValue.__getDeepCopy(GlobalContext);
 			this.SliderConfigValue = (SliderConfig)source.SliderConfigValue.__getDeepCopy(GlobalContext);
 			this.ConnectorBinding = source.ConnectorBinding;
 			this.InputHandler = source.InputHandler;
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvp = System.Convert.ToSingle(value);
+						RangeSettingsValue.MinValue = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvq = System.Convert.ToSingle(value);
+						RangeSettingsValue.MaxValue = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvr = System.Convert.ToSingle(value);
+						RangeSettingsValue.MajorStep = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvs = System.Convert.ToSingle(value);
+						RangeSettingsValue.MinorStep = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lwe.lwg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
+						RangeSettingsValue.lwe.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
 					} catch {
 					}
 				}
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lwe.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+						RangeSettingsValue.lwe.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 					} catch {
 					}
 				}
@@ -986,9 +986,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// With bbu 0 the labels count down from lvq, matching
 						// ComputeThumbPosition, where bbu 0 places lvq at the track start.
 						if (SliderConfigValue.bbu == 0) {
-							labelValue = (float)(RangeSettingsValue.lvq - (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MaxValue - (stepIndex * StepSize));
 						} else {
-							labelValue = (float)(RangeSettingsValue.lvp + (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MinValue + (stepIndex * StepSize));
 						}
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
@@ -1161,13 +1161,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								// Steps are applied only while strictly inside the range, so a
 								// value already at a bound is left untouched. A value of lvp + 0.5
 								// can still be stepped down to lvp - 0.5.
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1190,13 +1190,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1219,13 +1219,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1248,13 +1248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1404,16 +1404,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (this.IsLogScale(GlobalContext)) {
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-						wrapper.value = RangeSettingsValue.lvq;
+						wrapper.value = RangeSettingsValue.MaxValue;
 						ValueFormatter.SetVariable(wrapper, GlobalContext);
-						RangeSettingsValue.lvq = wrapper.value;
+						RangeSettingsValue.MaxValue = wrapper.value;
 					}
 				} else {
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-						wrapper.value = RangeSettingsValue.lvp;
+						wrapper.value = RangeSettingsValue.MinValue;
 						ValueFormatter.SetVariable(wrapper, GlobalContext);
-						RangeSettingsValue.lvp = wrapper.value;
+						RangeSettingsValue.MinValue = wrapper.value;
 					}
 				}
 				if (context.Visuelembase.Commands.IsPaused) {
@@ -1533,9 +1533,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 					if (index % labelEvery == 0) {
 						if (SliderConfigValue.bbt == 1) {
-							labelValue = (float)(RangeSettingsValue.lvq - (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MaxValue - (stepIndex * StepSize));
 						} else {
-							labelValue = (float)(RangeSettingsValue.lvp + (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MinValue + (stepIndex * StepSize));
 						}
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
@@ -1582,7 +1582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
 			Visualisation = visualisation;
-			LabelText.Caption = RangeSettingsValue.lwe.lwg;
+			LabelText.Caption = RangeSettingsValue.lwe.Chars;
 			if (!(RangeSettingsValue.ptg > 0)) {
 				RangeSettingsValue.ptg = System.Math.Abs(RangeSettingsValue.ptg);
 				UseAbsoluteScale = true;
@@ -1810,16 +1810,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		/// </summary>
 		public virtual bool RecalculateSteps(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
-			if (RangeSettingsValue.lvr != 0) {
-				StepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(1d + ((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / RangeSettingsValue.lvr)));
+			if (RangeSettingsValue.MajorStep != 0) {
+				StepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(1d + ((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / RangeSettingsValue.MajorStep)));
 			}
-			if (RangeSettingsValue.lvs != 0) {
-				SubStepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(RangeSettingsValue.lvr / RangeSettingsValue.lvs));
+			if (RangeSettingsValue.MinorStep != 0) {
+				SubStepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(RangeSettingsValue.MajorStep / RangeSettingsValue.MinorStep));
 			}
 			// StepCount 1 would divide by zero. StepCount 0 (range smaller than lvr, or no lvr
 			// ever set) gives StepSize = -(range), and the tick loops then draw nothing.
 			if (StepCount != 1) {
-				StepSize = (float)((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / (StepCount - 1));
+				StepSize = (float)((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / (StepCount - 1));
 			}
 			// bbs == 0 lays out along X through LayoutHorizontal. Otherwise LayoutTicks lays out
 			// along Y. Both end in UpdateLayout.
@@ -1851,38 +1851,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// the value by up to 2 units, not 1. Example with range 0..100: 50 becomes
 						// 48, and 1 becomes 0 because the second step is clamped at the lower
 						// bound. Removing one line halves the step size.
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 39) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				if (SliderConfigValue.bbs == 0 && SliderConfigValue.bbt == 1) {
 					if (evt.Flags == 37) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 39) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				if (SliderConfigValue.bbs == 1 && SliderConfigValue.bbu == 1) {
 					if (evt.Flags == 38) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 40) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				if (SliderConfigValue.bbs == 1 && SliderConfigValue.bbu == 0) {
 					if (evt.Flags == 38) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 40) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				// Writes even when no branch changed CurrentValue, so the bound variable is
@@ -1899,10 +1899,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual long ComputeValueChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			long checksum = 0;
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvp * 1000000), checksum, GlobalContext) & 4294967295);
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvq * 1000000), checksum, GlobalContext) & 4294967295);
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvr * 1000000), checksum, GlobalContext) & 4294967295);
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvs * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MinValue * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MaxValue * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MajorStep * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MinorStep * 1000000), checksum, GlobalContext) & 4294967295);
 			return checksum;
 		}
 		/// <summary>
@@ -1930,12 +1930,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			float lowerMagnitude = 0;
 			float upperMagnitude = 0;
-			if (RangeSettingsValue.lvp != 0) {
-				lowerMagnitude = (float)(System.Math.Abs(RangeSettingsValue.lvp));
+			if (RangeSettingsValue.MinValue != 0) {
+				lowerMagnitude = (float)(System.Math.Abs(RangeSettingsValue.MinValue));
 				lowerMagnitude = (float)(System.Math.Log10(lowerMagnitude));
 			}
-			if (RangeSettingsValue.lvq != 0) {
-				upperMagnitude = (float)(System.Math.Abs(RangeSettingsValue.lvq));
+			if (RangeSettingsValue.MaxValue != 0) {
+				upperMagnitude = (float)(System.Math.Abs(RangeSettingsValue.MaxValue));
 				upperMagnitude = (float)(System.Math.Log10(upperMagnitude));
 			}
 			result = (short)upperMagnitude > (short)lowerMagnitude;
@@ -2113,18 +2113,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// For bbs == 0 the span is pss - psr. For bbs == 1 it is psu - pst. These must
 				// match the axis that UpdateThumbPosition moves, or the thumb drifts off the track
 				// ends.
-				scale = (float)((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / this.EnsureNonZero((float)(Geometry.pss - Geometry.psr), GlobalContext));
+				scale = (float)((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / this.EnsureNonZero((float)(Geometry.pss - Geometry.psr), GlobalContext));
 				if (SliderConfigValue.bbt == 1) {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.lvq - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.MaxValue - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
 				} else {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.lvp) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.MinValue) / this.EnsureNonZero(scale, GlobalContext)));
 				}
 			} else {
-				scale = (float)((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / this.EnsureNonZero((float)(Geometry.psu - Geometry.pst), GlobalContext));
+				scale = (float)((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / this.EnsureNonZero((float)(Geometry.psu - Geometry.pst), GlobalContext));
 				if (SliderConfigValue.bbu == 0) {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.lvq - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.MaxValue - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
 				} else {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.lvp) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.MinValue) / this.EnsureNonZero(scale, GlobalContext)));
 				}
 			}
 			return result;
@@ -2201,11 +2201,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// offset 50 px gives 25. The division is floating-point, so range 0 yields
 				// infinity or NaN before the clamp. NaN passes through Math.Max/Math.Min
 				// unchanged.
-				CurrentValue = (float)(RangeSettingsValue.lvp + (((RangeSettingsValue.lvq - RangeSettingsValue.lvp) * offset) / range));
+				CurrentValue = (float)(RangeSettingsValue.MinValue + (((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) * offset) / range));
 			}
 			// The clamp assumes lvp <= lvq. If the bounds are swapped, Max wins and the value
 			// sticks at lvp.
-			CurrentValue = (float)(System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)CurrentValue, (float)RangeSettingsValue.lvq)));
+			CurrentValue = (float)(System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)CurrentValue, (float)RangeSettingsValue.MaxValue)));
 			PrimaryVariable.WriteValue((float)CurrentValue, Data, 0, GlobalContext);
 			this.UpdateLayout(GlobalContext);
 		}
@@ -2540,16 +2540,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.IsLogScale(GlobalContext)) {
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-							wrapper.value = RangeSettingsValue.lvq;
+							wrapper.value = RangeSettingsValue.MaxValue;
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
-							RangeSettingsValue.lvq = wrapper.value;
+							RangeSettingsValue.MaxValue = wrapper.value;
 						}
 					} else {
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-							wrapper.value = RangeSettingsValue.lvp;
+							wrapper.value = RangeSettingsValue.MinValue;
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
-							RangeSettingsValue.lvp = wrapper.value;
+							RangeSettingsValue.MinValue = wrapper.value;
 						}
 					}
 					if (context.Visuelembase.Commands.IsPaused) {
@@ -2588,21 +2588,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// flag here, and it gates input in HandleInput and ShouldRedraw the same way.
 			this.IsEnabled = !Toggle.IsEnabled;
 			translator = Visualisation.GetTranslator((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-			LabelText.Caption = RangeSettingsValue.lwe.lwg;
-			translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)LabelText, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts)null, Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), RangeSettingsValue.lwe.lml.value, (char[])null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			LabelText.Caption = RangeSettingsValue.lwe.Chars;
+			translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)LabelText, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts)null, Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), RangeSettingsValue.lwe.Text.value, (char[])null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			if ((object)SecondaryVariable != context.Visuelembase.Constants2.NullObject) {
 				ThresholdValue = (float)SecondaryVariable.GetValue(GlobalContext);
 				// The step threshold is capped at range + 1, so one click step can always cross
 				// the whole range. Example: range 0..10 caps 50 at 11. Negative thresholds are not
 				// limited.
-				if (ThresholdValue > RangeSettingsValue.lvq - RangeSettingsValue.lvp + 1) {
-					ThresholdValue = (float)(RangeSettingsValue.lvq - RangeSettingsValue.lvp + 1);
+				if (ThresholdValue > RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue + 1) {
+					ThresholdValue = (float)(RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue + 1);
 				}
 			}
 			// Without a bound variable, or when Ct.zl is false, the slider shows the midpoint of
 			// the range. Example: 0..100 shows 50.
 			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Commands.IsRunning) {
-				CurrentValue = (float)((RangeSettingsValue.lvq + RangeSettingsValue.lvp) / 2);
+				CurrentValue = (float)((RangeSettingsValue.MaxValue + RangeSettingsValue.MinValue) / 2);
 			} else {
 				// While dragging, the value is taken from the pointer position rather than from
 				// the variable, so the thumb tracks the mouse even before the write takes effect.
@@ -2622,17 +2622,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							offset = (float)(PointerPosition.Y - Geometry.pst);
 						}
 					}
-					CurrentValue = (float)(RangeSettingsValue.lvp + (((RangeSettingsValue.lvq - RangeSettingsValue.lvp) * offset) / range));
+					CurrentValue = (float)(RangeSettingsValue.MinValue + (((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) * offset) / range));
 				} else {
 					CurrentValue = (float)PrimaryVariable.GetValue(GlobalContext);
 				}
 				// The range clamp runs on both the dragged and the read value, so an out-of-range
 				// variable is shown pinned to an end without being rewritten.
-				if (CurrentValue < RangeSettingsValue.lvp) {
-					CurrentValue = (float)RangeSettingsValue.lvp;
+				if (CurrentValue < RangeSettingsValue.MinValue) {
+					CurrentValue = (float)RangeSettingsValue.MinValue;
 				}
-				if (CurrentValue > RangeSettingsValue.lvq) {
-					CurrentValue = (float)RangeSettingsValue.lvq;
+				if (CurrentValue > RangeSettingsValue.MaxValue) {
+					CurrentValue = (float)RangeSettingsValue.MaxValue;
 				}
 			}
 			this.UpdateLayout(GlobalContext);
