@@ -80,6 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemswincontrols
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.VisuConstants VisuConstants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.VisuWinControlsList VisuWinControlsList;
             public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC ActiveWinControl;
         }
         public partial class __Visuelemtexteditor

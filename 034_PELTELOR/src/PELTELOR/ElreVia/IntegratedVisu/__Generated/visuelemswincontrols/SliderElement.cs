@@ -940,7 +940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			TickStyle.Count = 2;
 			// Both tick ends are written into the shared Pwk.mcx buffer that TickStyle points at,
 			// so each polygon draw must happen before the next point is stored.
-			TickStyle.Points = context.Visuelemswincontrols.Pwk.mcx;
+			TickStyle.Points = context.Visuelemswincontrols.VisuWinControlsList.Handlers;
 			if (StepCount != 0) {
 				if (this.IsAbsoluteMode(GlobalContext)) {
 					if (Geometry.psu != Geometry.pst) {
@@ -957,9 +957,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					position = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(Geometry.pst + (index * Geometry.psq) + 0.5f));
 					point.Y = position;
 					point.X = lineStart;
-					context.Visuelemswincontrols.Pwk.mcx[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					point.X = lineEnd;
-					context.Visuelemswincontrols.Pwk.mcx[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 					// Sub-ticks are drawn between each pair of main ticks, except after the last
 					// one, at half the main tick length. SubStepCount n gives n - 1 sub-ticks per
@@ -973,10 +973,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							subIndex = 1;
 							while (subIndex <= (SubStepCount - 1)) {
 								subPosition = (float)(subPosition + subStep);
-								context.Visuelemswincontrols.Pwk.mcx[0].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[0].X = tickStart;
-								context.Visuelemswincontrols.Pwk.mcx[1].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[1].X = (short)(tickStart + ((lineEnd - lineStart) / 2));
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].X = tickStart;
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].X = (short)(tickStart + ((lineEnd - lineStart) / 2));
 								painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 								subIndex = (short)(subIndex + 1);
 							}
@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(Geometry.psp + 2);
 			}
 			TickStyle.Count = 2;
-			TickStyle.Points = context.Visuelemswincontrols.Pwk.mcx;
+			TickStyle.Points = context.Visuelemswincontrols.VisuWinControlsList.Handlers;
 			if (StepCount != 0) {
 				if (this.IsAbsoluteMode(GlobalContext)) {
 					if (Geometry.pss != Geometry.psr) {
@@ -1509,9 +1509,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					position = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)((Geometry.psr + (index * Geometry.psq)) + 0.5f));
 					point.X = position;
 					point.Y = lineStart;
-					context.Visuelemswincontrols.Pwk.mcx[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					point.Y = lineEnd;
-					context.Visuelemswincontrols.Pwk.mcx[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 					if (SubStepCount > 0) {
 						if (index != (StepCount - 1)) {
@@ -1522,10 +1522,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							subIndex = 1;
 							while (subIndex <= (SubStepCount - 1)) {
 								subPosition = (float)(subPosition + subStep);
-								context.Visuelemswincontrols.Pwk.mcx[0].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[0].Y = tickStart;
-								context.Visuelemswincontrols.Pwk.mcx[1].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[1].Y = (short)(tickStart + ((lineEnd - lineStart) / 2));
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].Y = tickStart;
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].Y = (short)(tickStart + ((lineEnd - lineStart) / 2));
 								painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 								subIndex = (short)(subIndex + 1);
 							}
