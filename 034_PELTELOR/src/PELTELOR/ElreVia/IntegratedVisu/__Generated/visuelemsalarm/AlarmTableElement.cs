@@ -1141,13 +1141,13 @@ public void SetErrorText(string stError)
 		
 		this.SelectionState.ListControl.Cells[0].size.Y = alarmViewX;
 		
-		this.SelectionState.ListControl.Cells[0].bjq.X = alarmCountX;
+		this.SelectionState.ListControl.Cells[0].Position.X = alarmCountX;
 		
-		this.SelectionState.ListControl.Cells[0].bjq.Y = alarmCountY;
+		this.SelectionState.ListControl.Cells[0].Position.Y = alarmCountY;
 		
-		this.SelectionState.ListControl.Cells[0].bym = false;
+		this.SelectionState.ListControl.Cells[0].FlagA = false;
 		
-		this.SelectionState.ListControl.Cells[0].byn = false;
+		this.SelectionState.ListControl.Cells[0].FlagB = false;
 		
 		// Slot 1 keeps vertical offset 0 and has byn set.
 		if ( IsFiltered(GlobalContext) ) {
@@ -1155,13 +1155,13 @@ public void SetErrorText(string stError)
 			
 			this.SelectionState.ListControl.Cells[1].size.Y = oldClipFrameBottom;
 			
-			this.SelectionState.ListControl.Cells[1].bjq.X = alarmCountX;
+			this.SelectionState.ListControl.Cells[1].Position.X = alarmCountX;
 			
-			this.SelectionState.ListControl.Cells[1].bjq.Y = 0;
+			this.SelectionState.ListControl.Cells[1].Position.Y = 0;
 			
-			this.SelectionState.ListControl.Cells[1].bym = false;
+			this.SelectionState.ListControl.Cells[1].FlagA = false;
 			
-			this.SelectionState.ListControl.Cells[1].byn = true;
+			this.SelectionState.ListControl.Cells[1].FlagB = true;
 		}
 		
 		// Slot 2 keeps horizontal offset 0 and has bym set.
@@ -1170,13 +1170,13 @@ public void SetErrorText(string stError)
 			
 			this.SelectionState.ListControl.Cells[2].size.Y = alarmViewX;
 			
-			this.SelectionState.ListControl.Cells[2].bjq.X = 0;
+			this.SelectionState.ListControl.Cells[2].Position.X = 0;
 			
-			this.SelectionState.ListControl.Cells[2].bjq.Y = alarmCountY;
+			this.SelectionState.ListControl.Cells[2].Position.Y = alarmCountY;
 			
-			this.SelectionState.ListControl.Cells[2].bym = true;
+			this.SelectionState.ListControl.Cells[2].FlagA = true;
 			
-			this.SelectionState.ListControl.Cells[2].byn = false;
+			this.SelectionState.ListControl.Cells[2].FlagB = false;
 		}
 		
 		// Slot 3 keeps both offsets at 0 and has both flags set.
@@ -1185,13 +1185,13 @@ public void SetErrorText(string stError)
 			
 			this.SelectionState.ListControl.Cells[3].size.Y = oldClipFrameBottom;
 			
-			this.SelectionState.ListControl.Cells[3].bjq.X = 0;
+			this.SelectionState.ListControl.Cells[3].Position.X = 0;
 			
-			this.SelectionState.ListControl.Cells[3].bjq.Y = 0;
+			this.SelectionState.ListControl.Cells[3].Position.Y = 0;
 			
-			this.SelectionState.ListControl.Cells[3].bym = true;
+			this.SelectionState.ListControl.Cells[3].FlagA = true;
 			
-			this.SelectionState.ListControl.Cells[3].byn = true;
+			this.SelectionState.ListControl.Cells[3].FlagB = true;
 		}
 		
 		}
@@ -1428,7 +1428,7 @@ public void SetErrorText(string stError)
 		
 		public virtual void DrawItemRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IRenderHandler renderer, short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		renderer.CheckDrawState( index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
+		renderer.CheckDrawState( index, this.SelectionState.ListControl.Cells[index].Index, this.SelectionState.ListControl.Cells[index].FlagA, this.SelectionState.ListControl.Cells[index].FlagB, this.SelectionState.ListControl.Cells[index].Position.X, this.SelectionState.ListControl.Cells[index].Position.Y, GlobalContext);
 		}
 		
 		/// <summary>
@@ -1593,12 +1593,12 @@ public void SetErrorText(string stError)
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
 			this.PrepareDraw( target, GlobalContext);
 			
-			target.byh(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
+			target.byh(this.SelectionState.ListControl.Cells[index].Index, GlobalContext);
 			
 			Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			if ( this.SelectionState.ListControl.vfn ) {
-				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
+				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].Index, this.SelectionState.ListControl.Cells[index].FlagA, this.SelectionState.ListControl.Cells[index].FlagB, this.SelectionState.ListControl.Cells[index].Position.X, this.SelectionState.ListControl.Cells[index].Position.Y, GlobalContext);
 			}
 		}
 		
@@ -1978,8 +1978,8 @@ public void SetErrorText(string stError)
 			paintBuffer = this.Data.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
-				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
-				this.Data.Timer.Release( this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
+				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
+				this.Data.Timer.Release( this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
@@ -2357,26 +2357,26 @@ public void SetErrorText(string stError)
 		/// </summary>
 		public virtual void RefreshItemBackground(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.SelectionState.ListControl.Cells[0].byd = Data.Timer.Allocate( GlobalContext);
+		this.SelectionState.ListControl.Cells[0].Index = Data.Timer.Allocate( GlobalContext);
 		
-		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].byd, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
+		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].Index, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[1].byd = Data.Timer.Allocate( GlobalContext);
+			this.SelectionState.ListControl.Cells[1].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].byd, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].Index, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[2].byd = Data.Timer.Allocate( GlobalContext);
+			this.SelectionState.ListControl.Cells[2].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].byd, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].Index, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[3].byd = Data.Timer.Allocate( GlobalContext);
+			this.SelectionState.ListControl.Cells[3].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].byd, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].Index, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
 		}
 		
 		}
@@ -3111,7 +3111,7 @@ public void SetErrorText(string stError)
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
 			this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
-			target.byg(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
+			target.byg(this.SelectionState.ListControl.Cells[index].Index, GlobalContext);
 			
 			virtualFrame = this.GetMargin( true, GlobalContext);
 			

@@ -374,12 +374,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (!(target == GlobContext.Visuelembase.Constants2.NullObject) & !(Cursor == GlobContext.Visuelembase.Constants2.NullObject) && Cursor.FlagC)
 			{
 				ResetSelection(target, GlobalContext);
-				target.byh(Cursor.CellLayouts[(int)slot].byd, GlobalContext);
+				target.byh(Cursor.CellLayouts[(int)slot].Index, GlobalContext);
 				Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 				
 				if (Cursor.FlagD)
 				{
-					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].byd, Cursor.CellLayouts[(int)slot].bym, Cursor.CellLayouts[(int)slot].byn, Cursor.CellLayouts[(int)slot].bjq.vf, Cursor.CellLayouts[(int)slot].bjq.vg, GlobalContext);
+					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].Index, Cursor.CellLayouts[(int)slot].FlagA, Cursor.CellLayouts[(int)slot].FlagB, Cursor.CellLayouts[(int)slot].Position.vf, Cursor.CellLayouts[(int)slot].Position.vg, GlobalContext);
 				}
 			}
 			else if (slot == 0 | slot == 1 | slot == 2 | slot == 3)
@@ -817,25 +817,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// </summary>
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
-			Cursor.CellLayouts[0].byd = Data.Timer.Allocate(GlobalContext);
-			Data.PaintBuffer.byc(Cursor.CellLayouts[0].byd, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
+			Cursor.CellLayouts[0].Index = Data.Timer.Allocate(GlobalContext);
+			Data.PaintBuffer.byc(Cursor.CellLayouts[0].Index, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
-				Cursor.CellLayouts[1].byd = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[1].byd, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
+				Cursor.CellLayouts[1].Index = Data.Timer.Allocate(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[1].Index, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
-				Cursor.CellLayouts[2].byd = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[2].byd, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
+				Cursor.CellLayouts[2].Index = Data.Timer.Allocate(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[2].Index, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
-				Cursor.CellLayouts[3].byd = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[3].byd, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
+				Cursor.CellLayouts[3].Index = Data.Timer.Allocate(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[3].Index, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
 			}
 		}
 

@@ -480,7 +480,7 @@ return result;
 }
 
 public virtual void ApplyPageStyle( IRenderHandler renderer, short segment, IGlobalContext GlobalContext){
-renderer.CheckDrawState(segment, Cursor.Segments[segment].Layer, Cursor.Segments[segment].FixedX, Cursor.Segments[segment].FixedY, Cursor.Segments[segment].Offset.X, Cursor.Segments[segment].Offset.Y, GlobalContext);
+renderer.CheckDrawState(segment, Cursor.CellLayouts[segment].Index, Cursor.CellLayouts[segment].FlagA, Cursor.CellLayouts[segment].FlagB, Cursor.CellLayouts[segment].Position.X, Cursor.CellLayouts[segment].Position.Y, GlobalContext);
 
 }
 
@@ -553,38 +553,38 @@ clip=ChartMath.TransformRegion(ClipRect, GlobalContext);
 // transformed.
 offsetX=(short)(clip.Items[0].X-region.Items[0].X);
 offsetY=(short)(clip.Items[0].Y-region.Items[0].Y);
-Cursor.Segments[0].Size.X=(short)(ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
-Cursor.Segments[0].Size.Y=(short)(ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
-Cursor.Segments[0].Offset.X=offsetX;
-Cursor.Segments[0].Offset.Y=offsetY;
-Cursor.Segments[0].FixedX=false;
-Cursor.Segments[0].FixedY=false;
+Cursor.CellLayouts[0].size.X=(short)(ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
+Cursor.CellLayouts[0].size.Y=(short)(ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
+Cursor.CellLayouts[0].Position.X=offsetX;
+Cursor.CellLayouts[0].Position.Y=offsetY;
+Cursor.CellLayouts[0].FlagA=false;
+Cursor.CellLayouts[0].FlagB=false;
 
 if(HasSelection(GlobalContext)){
-Cursor.Segments[1].Size.X=(short)(ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
-Cursor.Segments[1].Size.Y=(short)(itemBounds.Y-frame.Y+border);
-Cursor.Segments[1].Offset.X=offsetX;
-Cursor.Segments[1].Offset.Y=0;
-Cursor.Segments[1].FixedX=false;
-Cursor.Segments[1].FixedY=true;
+Cursor.CellLayouts[1].size.X=(short)(ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
+Cursor.CellLayouts[1].size.Y=(short)(itemBounds.Y-frame.Y+border);
+Cursor.CellLayouts[1].Position.X=offsetX;
+Cursor.CellLayouts[1].Position.Y=0;
+Cursor.CellLayouts[1].FlagA=false;
+Cursor.CellLayouts[1].FlagB=true;
 }
 
 if(HasScrollBar(GlobalContext)){
-Cursor.Segments[2].Size.X=(short)(itemBounds.X-frame.X+border);
-Cursor.Segments[2].Size.Y=(short)(ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
-Cursor.Segments[2].Offset.X=0;
-Cursor.Segments[2].Offset.Y=offsetY;
-Cursor.Segments[2].FixedX=true;
-Cursor.Segments[2].FixedY=false;
+Cursor.CellLayouts[2].size.X=(short)(itemBounds.X-frame.X+border);
+Cursor.CellLayouts[2].size.Y=(short)(ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
+Cursor.CellLayouts[2].Position.X=0;
+Cursor.CellLayouts[2].Position.Y=offsetY;
+Cursor.CellLayouts[2].FlagA=true;
+Cursor.CellLayouts[2].FlagB=false;
 }
 
 if(HasSelection(GlobalContext) & HasScrollBar(GlobalContext)){
-Cursor.Segments[3].Size.X=(short)(itemBounds.X-frame.X+border);
-Cursor.Segments[3].Size.Y=(short)(itemBounds.Y-frame.Y+border);
-Cursor.Segments[3].Offset.X=0;
-Cursor.Segments[3].Offset.Y=0;
-Cursor.Segments[3].FixedX=true;
-Cursor.Segments[3].FixedY=true;
+Cursor.CellLayouts[3].size.X=(short)(itemBounds.X-frame.X+border);
+Cursor.CellLayouts[3].size.Y=(short)(itemBounds.Y-frame.Y+border);
+Cursor.CellLayouts[3].Position.X=0;
+Cursor.CellLayouts[3].Position.Y=0;
+Cursor.CellLayouts[3].FlagA=true;
+Cursor.CellLayouts[3].FlagB=true;
 }
 }
 

@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
 
         this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
-        target.byg(this.Cursor.CellLayouts[(int) layer].byd, GlobalContext);
+        target.byg(this.Cursor.CellLayouts[(int) layer].Index, GlobalContext);
         //hover nicht ueber rand
         this.UpdateHighlight(target, layer, (short) (-lineanoffset.X), (short) (-lineanoffset.Y), GlobalContext);
       }
