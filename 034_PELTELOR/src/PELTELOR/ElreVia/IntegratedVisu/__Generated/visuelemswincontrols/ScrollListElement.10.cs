@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				
 				if (Cursor.FlagD)
 				{
-					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].Index, Cursor.CellLayouts[(int)slot].FlagA, Cursor.CellLayouts[(int)slot].FlagB, Cursor.CellLayouts[(int)slot].Position.vf, Cursor.CellLayouts[(int)slot].Position.vg, GlobalContext);
+					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].Index, Cursor.CellLayouts[(int)slot].FlagA, Cursor.CellLayouts[(int)slot].FlagB, Cursor.CellLayouts[(int)slot].Position.X, Cursor.CellLayouts[(int)slot].Position.Y, GlobalContext);
 				}
 			}
 			else if (slot == 0 | slot == 1 | slot == 2 | slot == 3)
