@@ -478,9 +478,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            LayoutMetrics.vi = value;
+				            LayoutMetrics.Mode = value;
 				        else if (!(val is string))
-				            LayoutMetrics.vi = System.Convert.ToInt16(val);
+				            LayoutMetrics.Mode = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 1782330054L;
@@ -489,9 +489,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            LayoutMetrics.agw = value;
+				            LayoutMetrics.Step = value;
 				        else if (!(val is string))
-				            LayoutMetrics.agw = System.Convert.ToInt16(val);
+				            LayoutMetrics.Step = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2827249010L;
@@ -500,9 +500,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            LayoutMetrics.agx = value;
+				            LayoutMetrics.Position = value;
 				        else if (!(val is string))
-				            LayoutMetrics.agx = System.Convert.ToInt16(val);
+				            LayoutMetrics.Position = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 823443203L;
@@ -1634,9 +1634,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ElementState.Hint = TextData.Hint;
 
 	        if (NeedsInit) {
-		        PlacementInfo.Version = LayoutMetrics.vi;
-		        PlacementInfo.ValueA = ((long)(LayoutMetrics.agw) & 0xFFFFFFFF);
-		        PlacementInfo.ValueB = ((long)(LayoutMetrics.agx) & 0xFFFFFFFF);
+		        PlacementInfo.Version = LayoutMetrics.Mode;
+		        PlacementInfo.ValueA = ((long)(LayoutMetrics.Step) & 0xFFFFFFFF);
+		        PlacementInfo.ValueB = ((long)(LayoutMetrics.Position) & 0xFFFFFFFF);
 				        
 		        // Colours are stored as unsigned 32-bit values. For example, -1 becomes
 		        // 0xFFFFFFFF.
@@ -1850,11 +1850,11 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short rounding = 0;
             ElementLook TextStyle = new ElementLook(GlobalContext);
             VisuFctGetCompleteRect.Handler = ((VisuRectangle)(GetCompleteSurroundingRect(GlobalContext)));
-            TextStyle.Version = LayoutMetrics.vi;
+            TextStyle.Version = LayoutMetrics.Mode;
             if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
-            if ((LayoutMetrics.agx != 5 & !GetLockState(GlobalContext))) {
+            if ((LayoutMetrics.Position != 5 & !GetLockState(GlobalContext))) {
                 rounding = (short)((System.Math.Max(((short)(1)), (short)(TextStyle.Version)) + 1) / 2);
                 VisuFctGetCompleteRect.Right = ((short)(rounding));
                 VisuFctGetCompleteRect.Bottom = ((short)(rounding));
@@ -2247,11 +2247,11 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ElementLook TextStyle = new ElementLook(GlobalContext);
             short rounding = 0;
             __globalcontext.Visuelembase.Cll(GeometryData, InputRect, GlobalContext);
-            TextStyle.Version = (short)(LayoutMetrics.vi);
+            TextStyle.Version = (short)(LayoutMetrics.Mode);
             if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
-            __globalcontext.Visuelems.jlo(TextStyle.Version, InputRect, LayoutMetrics.agx, GlobalContext);
+            __globalcontext.Visuelems.jlo(TextStyle.Version, InputRect, LayoutMetrics.Position, GlobalContext);
             retVal__ = __globalcontext.Visuelembase.Clm(InputRect, (short)(GeometryData.Extra3), AnchorPoint, SlideAnimation, FadeAnimation, GlobalContext);
             return retVal__;
         }

@@ -537,9 +537,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.vi = v;
+                            this.SliderSettings.Mode = v;
                         else if (!(value is string))
-                            this.SliderSettings.vi = System.Convert.ToInt16(value);
+                            this.SliderSettings.Mode = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -553,9 +553,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.agw = v;
+                            this.SliderSettings.Step = v;
                         else if (!(value is string))
-                            this.SliderSettings.agw = System.Convert.ToInt16(value);
+                            this.SliderSettings.Step = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -569,9 +569,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.agx = v;
+                            this.SliderSettings.Position = v;
                         else if (!(value is string))
-                            this.SliderSettings.agx = System.Convert.ToInt16(value);
+                            this.SliderSettings.Position = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -1991,9 +1991,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // NeedsRefresh is set again.
             if (NeedsRefresh)
             {
-                ElementRect.Version = SliderSettings.vi;
-                ElementRect.ValueA = (SliderSettings.agw & 4294967295L);
-                ElementRect.ValueB = (SliderSettings.agx & 4294967295L);
+                ElementRect.Version = SliderSettings.Mode;
+                ElementRect.ValueA = (SliderSettings.Step & 4294967295L);
+                ElementRect.ValueB = (SliderSettings.Position & 4294967295L);
                 CursorPosition.SecondaryColor = (CounterValue.agv.SecondaryColor & 4294967295L);
                 CursorPosition.PrimaryColor = (CounterValue.agv.PrimaryColor & 4294967295L);
                 Angle = this.BarSettings.ahw;
@@ -2860,7 +2860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference1 = ScreenPolygon;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference2 = clkbrect;
             Context.Visuelembase.EventFlags.EventQueue.Copy(Reference1, Reference2, GlobalContext);
-            tempLook.Version = this.SliderSettings.vi;
+            tempLook.Version = this.SliderSettings.Mode;
             if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 tempLook = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ElementRect.__getDeepCopy(GlobalContext);
@@ -2877,14 +2877,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (tempPoly.kind > 0)
                 {
-                    ret = container.AttachContent(tempPoly, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.agx == 5, GlobalContext);
+                    ret = container.AttachContent(tempPoly, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.Position == 5, GlobalContext);
                 }
             }
             else
             {
                 if (clkbrect.Count > 0)
                 {
-                    ret = pointSource.ComputeBoundsFrom(clkbrect, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.agx == 5, GlobalContext);
+                    ret = pointSource.ComputeBoundsFrom(clkbrect, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.Position == 5, GlobalContext);
                 }
             }
             return ret;

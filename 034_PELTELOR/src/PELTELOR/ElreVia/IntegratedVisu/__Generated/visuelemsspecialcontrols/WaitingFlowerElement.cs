@@ -202,9 +202,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
           try {
           obj = values[__member];
           if (obj is string && short.TryParse((string)obj, out __s))
-            TargetGeometry.vi = (short)__s;
+            TargetGeometry.Mode = (short)__s;
           else if (!(obj is string))
-            TargetGeometry.vi = System.Convert.ToInt16(obj);
+            TargetGeometry.Mode = System.Convert.ToInt16(obj);
           } catch { }
         }
         __member = (long)1782330054;
@@ -213,9 +213,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
           try {
           obj = values[__member];
           if (obj is string && short.TryParse((string)obj, out __s))
-            TargetGeometry.agw = (short)__s;
+            TargetGeometry.Step = (short)__s;
           else if (!(obj is string))
-            TargetGeometry.agw = System.Convert.ToInt16(obj);
+            TargetGeometry.Step = System.Convert.ToInt16(obj);
           } catch { }
         }
         __member = (long)2827249010;
@@ -224,9 +224,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
           try {
           obj = values[__member];
           if (obj is string && short.TryParse((string)obj, out __s))
-            TargetGeometry.agx = (short)__s;
+            TargetGeometry.Position = (short)__s;
           else if (!(obj is string))
-            TargetGeometry.agx = System.Convert.ToInt16(obj);
+            TargetGeometry.Position = System.Convert.ToInt16(obj);
           } catch { }
         }
         __member = (long)3429235417;
@@ -495,12 +495,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       FilledColorScheme __loc_nz = new FilledColorScheme(GlobalContext);
       __loc_cb = Data.PaintBuffer;
       // The frame is skipped only when agx is 5 and agw is 1 at the same time.
-      if (((CurrentGeometry.agx != 5) | (CurrentGeometry.agw != 1)))
+      if (((CurrentGeometry.Position != 5) | (CurrentGeometry.Step != 1)))
       {
-        __loc_ff.Version = CurrentGeometry.vi;
+        __loc_ff.Version = CurrentGeometry.Mode;
         // The values are masked to their low 32 bits before being passed to the drawing call.
-        __loc_ff.ValueA = (CurrentGeometry.agw & 4294967295);
-        __loc_ff.ValueB = (CurrentGeometry.agx & 4294967295);
+        __loc_ff.ValueA = (CurrentGeometry.Step & 4294967295);
+        __loc_ff.ValueB = (CurrentGeometry.Position & 4294967295);
         __loc_nz.SecondaryColor = (CurrentPosition.agp & 4294967295);
         __loc_nz.PrimaryColor = (CurrentPosition.qv & 4294967295);
         Data.GlobalData.ChartMath.DrawRegionEdges((ChildSlots)(Bounds), ((short)(1)), __loc_ff, __loc_nz, true, Data, __loc_cb, GlobalContext);
@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       CurrentGeometry = (ScaleState)TargetGeometry.__getDeepCopy(GlobalContext);
       CurrentType = TargetSize;
       // LineWidth follows the frame thickness vi.
-      LineWidth = CurrentGeometry.vi;
+      LineWidth = CurrentGeometry.Mode;
       // Both colours are set from the same masked value, so the flower is drawn in a single base
       // colour.
       OriginPoint.SecondaryColor = (ColorValue & 4294967295);
@@ -1016,10 +1016,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       short __loc_lw = 0;
       short __loc_rw = 0;
       __Global.Visuelembase.Cll(Position, __loc_mr, GlobalContext);
-      if ((TargetGeometry.agx != 5))
+      if ((TargetGeometry.Position != 5))
       {
-        __loc_lw = (short)((Math.Max((short)(1), TargetGeometry.vi) / 2));
-        __loc_rw = (short)(((Math.Max((short)(1), TargetGeometry.vi) + 1) / 2));
+        __loc_lw = (short)((Math.Max((short)(1), TargetGeometry.Mode) / 2));
+        __loc_rw = (short)(((Math.Max((short)(1), TargetGeometry.Mode) + 1) / 2));
         __Global.Visuelembase.DeflateRegion(__loc_mr, ((short)(-__loc_lw)), ((short)(-__loc_lw)), ((short)(-__loc_rw)), ((short)(-__loc_rw)), GlobalContext);
       }
       vc = __Global.Visuelembase.RegionToRect(__loc_mr, GlobalContext);

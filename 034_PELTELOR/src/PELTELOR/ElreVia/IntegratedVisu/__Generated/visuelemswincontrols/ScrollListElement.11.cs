@@ -269,9 +269,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// the committed results are copied back.
 			Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(ElementBorder.__getDeepCopy(GlobalContext)));
 			CachedParams = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(GetOwnerLink(GlobalContext).__getDeepCopy(GlobalContext)));
-			BackgroundBrush.Version = BoundsData.vi;
-			BackgroundBrush.ValueA = ((long)((BoundsData.agw & 4294967295L)));
-			BackgroundBrush.ValueB = ((long)((BoundsData.agx & 4294967295L)));
+			BackgroundBrush.Version = BoundsData.Mode;
+			BackgroundBrush.ValueA = ((long)((BoundsData.Step & 4294967295L)));
+			BackgroundBrush.ValueB = ((long)((BoundsData.Position & 4294967295L)));
 			if ((HasUnboundBindings == false)) {
 				if ((((object)(DataBinder)) != context.Visuelembase.Constants2.NullObject)) {
 					DataBinder.Target = Toggle;

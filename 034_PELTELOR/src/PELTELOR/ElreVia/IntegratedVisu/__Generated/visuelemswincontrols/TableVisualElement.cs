@@ -1149,8 +1149,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int16 i;
-		                if (val is string && Int16.TryParse((string)val, out i)) BoundsData.Version = i;
-                        else if(!(val is string)) BoundsData.Version = System.Convert.ToInt16(val);
+		                if (val is string && Int16.TryParse((string)val, out i)) BoundsData.Mode = i;
+                        else if(!(val is string)) BoundsData.Mode = System.Convert.ToInt16(val);
 	                }
 	                catch
 	                {
@@ -1163,8 +1163,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int16 i;
-		                if (val is string && Int16.TryParse((string)val, out i)) BoundsData.ValueA = i;
-                        else if(!(val is string)) BoundsData.ValueA = System.Convert.ToInt16(val);
+		                if (val is string && Int16.TryParse((string)val, out i)) BoundsData.Step = i;
+                        else if(!(val is string)) BoundsData.Step = System.Convert.ToInt16(val);
 	                }
 	                catch
 	                {
@@ -1177,8 +1177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int16 i;
-		                if (val is string && Int16.TryParse((string)val, out i)) BoundsData.ValueB = i;
-                        else if(!(val is string)) BoundsData.ValueB = System.Convert.ToInt16(val);
+		                if (val is string && Int16.TryParse((string)val, out i)) BoundsData.Position = i;
+                        else if(!(val is string)) BoundsData.Position = System.Convert.ToInt16(val);
 	                }
 	                catch
 	                {

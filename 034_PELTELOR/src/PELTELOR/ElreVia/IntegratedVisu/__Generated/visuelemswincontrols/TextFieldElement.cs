@@ -249,8 +249,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.vi = ccf;
-                        else if (!(value is string)) NumericFields.vi = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.Mode = ccf;
+                        else if (!(value is string)) NumericFields.Mode = System.Convert.ToInt16(value);
                     }
                     catch { }
                 }
@@ -260,8 +260,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.agw = ccf;
-                        else if (!(value is string)) NumericFields.agw = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.Step = ccf;
+                        else if (!(value is string)) NumericFields.Step = System.Convert.ToInt16(value);
                     }
                     catch { }
                 }
@@ -271,8 +271,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.agx = ccf;
-                        else if (!(value is string)) NumericFields.agx = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.Position = ccf;
+                        else if (!(value is string)) NumericFields.Position = System.Convert.ToInt16(value);
                     }
                     catch { }
                 }
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
                     CalculateRectangle(Geometry, elementRect, true, GlobalContext);
                     updateRect = _globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
-                    _globalcontext.Visuelembase.InflateRect(updateRect, this.NumericFields.vi, GlobalContext);
+                    _globalcontext.Visuelembase.InflateRect(updateRect, this.NumericFields.Mode, GlobalContext);
                     if (intersecting) updateRect = _globalcontext.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                     this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                     updateEntry.Flags = loAdapt & 4294967295L;
@@ -1184,9 +1184,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ZoomableElement okd = new ZoomableElement(GlobalContext);
             TextStyle textStyle = new TextStyle(GlobalContext);
             paintBuffer = this.Data.PaintBuffer;
-            look.Version = this.NumericFields.vi;
-            look.ValueA = this.NumericFields.agw & 4294967295L;
-            look.ValueB = this.NumericFields.agx & 4294967295L;
+            look.Version = this.NumericFields.Mode;
+            look.ValueA = this.NumericFields.Step & 4294967295L;
+            look.ValueB = this.NumericFields.Position & 4294967295L;
             _globalcontext.Visuelembase.InflateRegion(elementRect, look.Version, GlobalContext);
             painter = this.Data.GlobalData.ChartMath;
             CalculateRectangle(Geometry, elementRect, false, GlobalContext);
@@ -1288,7 +1288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 _globalcontext.Visuelembase.DeflateRegion(textRect, 0, 0, 0, 1, GlobalContext);
                 // Style 5 has no border, so the text box is pulled one pixel up and left to use
                 // the space the frame would occupy.
-                if (this.NumericFields.agx == 5)
+                if (this.NumericFields.Position == 5)
                 {
                     textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 1);
                     textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y - 1);
@@ -1979,11 +1979,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             visuelembase.ControlState boundingRect = new visuelembase.ControlState(GlobalContext);
             short border = 0;
             boundingRect.Handler = (VisuRectangle)(object)GetCompleteSurroundingRect(GlobalContext);
-            if (!(NumericFields.agx == 5))
+            if (!(NumericFields.Position == 5))
             {
                 // The border is half the line width rounded up, with a minimum width of 1. For
                 // example, width 3 gives 2 and width 0 gives 1.
-                border = (short)((System.Math.Max((short)1, NumericFields.vi) + 1) / 2);
+                border = (short)((System.Math.Max((short)1, NumericFields.Mode) + 1) / 2);
                 boundingRect.Right = border;
                 boundingRect.Bottom = border;
             }
@@ -2654,7 +2654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisuGenerated.IVisuStructSimpleRectangle surroundingRect = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             _globalcontext.Visuelembase.Cll(Geometry, elementRect, GlobalContext);
-            _globalcontext.Visuelemswincontrols.jlo(NumericFields.vi, elementRect, NumericFields.agx, GlobalContext);
+            _globalcontext.Visuelemswincontrols.jlo(NumericFields.Mode, elementRect, NumericFields.Position, GlobalContext);
             surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;
         }
@@ -2861,7 +2861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool visible = false;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, elementRect, true, GlobalContext);
-            _globalcontext.Visuelembase.InflateRegion(elementRect, NumericFields.vi, GlobalContext);
+            _globalcontext.Visuelembase.InflateRegion(elementRect, NumericFields.Mode, GlobalContext);
             visible = Data.GlobalData.ChartMath.DrawRegion(elementRect, Data, GlobalContext);
             return visible;
         }
