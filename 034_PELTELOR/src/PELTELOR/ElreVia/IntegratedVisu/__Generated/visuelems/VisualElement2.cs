@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState SliderSettings;
         public char[] TextValue;
         public char[] TextValueAlt;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer LabelText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts LabelText;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle LayoutInfo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform RotateAnimation;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement PolygonAnimation;
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             HasRange = false;
             BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings(GlobalContext);
             SliderSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState(GlobalContext);
-            LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             LayoutInfo = Context.Visuelembase.Commands.Texts;
             RotateAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(null));
             PolygonAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(null));
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.SliderSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState)__Instance.SliderSettings.__getDeepCopy(GlobalContext);
             this.TextValue = __Instance.TextValue;
             this.TextValueAlt = __Instance.TextValueAlt;
-            this.LabelText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)__Instance.LabelText.__getDeepCopy(GlobalContext);
+            this.LabelText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)__Instance.LabelText.__getDeepCopy(GlobalContext);
             this.LayoutInfo = __Instance.LayoutInfo;
             this.RotateAnimation = __Instance.RotateAnimation;
             this.PolygonAnimation = __Instance.PolygonAnimation;
@@ -537,9 +537,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.vi = v;
+                            this.SliderSettings.Mode = v;
                         else if (!(value is string))
-                            this.SliderSettings.vi = System.Convert.ToInt16(value);
+                            this.SliderSettings.Mode = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -553,9 +553,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.agw = v;
+                            this.SliderSettings.Step = v;
                         else if (!(value is string))
-                            this.SliderSettings.agw = System.Convert.ToInt16(value);
+                            this.SliderSettings.Step = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -569,9 +569,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.agx = v;
+                            this.SliderSettings.Position = v;
                         else if (!(value is string))
-                            this.SliderSettings.agx = System.Convert.ToInt16(value);
+                            this.SliderSettings.Position = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         value = values[key];
-                        this.LabelText.np = __IecString.__toCharArray((string)value);
+                        this.LabelText.Caption = __IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         value = values[key];
-                        this.LabelText.agz = __IecString.__toCharArray((string)value);
+                        this.LabelText.Hint = __IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -1969,7 +1969,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.IsStatic = true;
             }
-            if (IsStatic & Context.Visuelembase.Hk(this.LabelText.np, GlobalContext))
+            if (IsStatic & Context.Visuelembase.Hk(this.LabelText.Caption, GlobalContext))
             {
                 this.IsStatic = false;
             }
@@ -1984,16 +1984,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool ret = false;
             long tempUDInt = 0L;
-            TextState.Caption = LabelText.np;
-            TextState.Hint = LabelText.agz;
+            TextState.Caption = LabelText.Caption;
+            TextState.Hint = LabelText.Hint;
             // Settings are copied into ElementRect, CursorPosition, Angle and BarOrigin only on
             // refresh. Direct changes to BarSettings or SliderSettings therefore take effect after
             // NeedsRefresh is set again.
             if (NeedsRefresh)
             {
-                ElementRect.Version = SliderSettings.vi;
-                ElementRect.ValueA = (SliderSettings.agw & 4294967295L);
-                ElementRect.ValueB = (SliderSettings.agx & 4294967295L);
+                ElementRect.Version = SliderSettings.Mode;
+                ElementRect.ValueA = (SliderSettings.Step & 4294967295L);
+                ElementRect.ValueB = (SliderSettings.Position & 4294967295L);
                 CursorPosition.SecondaryColor = (CounterValue.agv.SecondaryColor & 4294967295L);
                 CursorPosition.PrimaryColor = (CounterValue.agv.PrimaryColor & 4294967295L);
                 Angle = this.BarSettings.ahw;
@@ -2860,7 +2860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference1 = ScreenPolygon;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference2 = clkbrect;
             Context.Visuelembase.EventFlags.EventQueue.Copy(Reference1, Reference2, GlobalContext);
-            tempLook.Version = this.SliderSettings.vi;
+            tempLook.Version = this.SliderSettings.Mode;
             if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 tempLook = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ElementRect.__getDeepCopy(GlobalContext);
@@ -2877,14 +2877,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (tempPoly.kind > 0)
                 {
-                    ret = container.AttachContent(tempPoly, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.agx == 5, GlobalContext);
+                    ret = container.AttachContent(tempPoly, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.Position == 5, GlobalContext);
                 }
             }
             else
             {
                 if (clkbrect.Count > 0)
                 {
-                    ret = pointSource.ComputeBoundsFrom(clkbrect, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.agx == 5, GlobalContext);
+                    ret = pointSource.ComputeBoundsFrom(clkbrect, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.Position == 5, GlobalContext);
                 }
             }
             return ret;

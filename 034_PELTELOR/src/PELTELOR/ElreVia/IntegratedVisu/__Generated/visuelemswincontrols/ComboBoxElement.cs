@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ListBox = (visuelembase.TextStyle)context.ListBox.__getDeepCopy(GlobalContext);
 			pin = context.pin;
 			IsReversed = context.IsReversed;
-			TooltipData = (visuelembase.TextBuffer)context.TooltipData.__getDeepCopy(GlobalContext);
+			TooltipData = (visuelembase.ElementTexts)context.TooltipData.__getDeepCopy(GlobalContext);
 			ChildElement = context.ChildElement;
 			IsHandlingInput = context.IsHandlingInput;
 			InputBinding = context.InputBinding;
@@ -1581,7 +1581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						value=(short)(__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.ValueSource.GetValue(GlobalContext))));
 						row=(short)(value);
 						// Njq.nkm marks "no row". Nothing is drawn for it.
-						if(!(value == global.Visuelemswincontrols.Njq.nkm))
+						if(!(value == global.Visuelemswincontrols.VisuConstants.nkm))
 						{
 							row=(short)(this.AdjustForOffset(row,GlobalContext));
 							// remainingWidth starts as the box width minus the arrow area taken
@@ -2423,7 +2423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 								// Njq.nkm is the "no row" result of GetTopOffset. Only a real row
 								// is written back and closes the list.
-								if(!(topRow == global.Visuelemswincontrols.Njq.nkm))
+								if(!(topRow == global.Visuelemswincontrols.VisuConstants.nkm))
 								{
 									this.CopyItemArrays(GlobalContext);
 									// The value is written to the controller only when Core
@@ -3141,7 +3141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				this.Core.elements=(ElementSet)(this.Columns.__getDeepCopy(GlobalContext));
 				this.Core.surface=this.ValueSource;
 				this.Core.buffer=this.TextBuffer;
-				this.Core.textHolder=(visuelembase.TextBuffer)(this.TooltipData.__getDeepCopy(GlobalContext));
+				this.Core.textHolder=(visuelembase.ElementTexts)(this.TooltipData.__getDeepCopy(GlobalContext));
 				this.Core.LastSelectedIndex=(short)(this.SelectedIndex);
 				this.Core.ColumnCount2=(short)(this.RowHeight);
 				this.Core.ElementBinding=this.ItemValue;
