@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState Geometry;
 		public System.Char[] PrimaryText;
 		public System.Char[] SecondaryText;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer CaptionInfo;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts CaptionInfo;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle Metrics;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform PositionAnimation;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles ColorAnimation;
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			Colors.ColorMaskHigh = 4292137160L;
 			Colors.ColorMaskLow = 4292137160L;
 			Geometry = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState(GlobalContext);
-			CaptionInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+			CaptionInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 			// Metrics initially refers to an object taken from the globals rather than a private
 			// copy. CreateMultipleUsageInstances replaces it before any per-element value is
 			// written into it.
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			this.Geometry = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState) source.Geometry.__getDeepCopy(GlobalContext);
 			this.PrimaryText = source.PrimaryText;
 			this.SecondaryText = source.SecondaryText;
-			this.CaptionInfo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer) source.CaptionInfo.__getDeepCopy(GlobalContext);
+			this.CaptionInfo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) source.CaptionInfo.__getDeepCopy(GlobalContext);
 			this.Metrics = source.Metrics;
 			this.PositionAnimation = source.PositionAnimation;
 			this.ColorAnimation = source.ColorAnimation;
@@ -1504,13 +1504,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			if (!(checksum == cacheEntry.Flags))
 			{
 				globals.Visuelembase.kva(GlobalContext);
-				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
+				if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext))
 				{
 					hasClip = true;
 				}
 				// The area is computed from Bounds after the element number mapping, then clipped
 				// when a clip rectangle exists.
-				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 				{
 					ShortWrapper subResultWrapper = new ShortWrapper(subResult);
 					globals.Visuelembase.Deq(area,Data.InputData.Animation,LayoutState.Layer,this,subResultWrapper,GlobalContext);
@@ -1627,7 +1627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// The test uses the mapped bounds, the same ones GetUpdateRects reports, not the raw
 			// Bounds.
-			bounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+			bounds = Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext);
 			result = globals.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point as PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint), bounds, GlobalContext);
 			return result;
 		}
@@ -1820,7 +1820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Boolean result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
-			Data.GlobalData.ChartMath.rv(bounds, (short) 0, look, colors, Data, target, GlobalContext);
+			Data.GlobalData.ChartMath.DrawElementFrame(bounds, (short) 0, look, colors, Data, target, GlobalContext);
 			return result;
 		}
 		/// <summary>
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			globals.Visuelembase.jkw(Metrics, ValueBinding, styleRef, GlobalContext);
 			// Style, size and alignment are combined with bitwise OR into one flags value for the
 			// text call.
-			Data.GlobalData.ChartMath.rz(bounds, style.Font, text, globals.Visuelembase.Commands.IsPaused, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
+			Data.GlobalData.ChartMath.DrawCharText(bounds, style.Font, text, globals.Visuelembase.Commands.IsPaused, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch batch, IGlobalContext GlobalContext)
@@ -1984,7 +1984,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					globals.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
 					if (globals.Visuelembase.kiu(Data, bounds, GlobalContext))
 					{
-						Data.GlobalData.ChartMath.qj(inflated, 0, look, colors, true, Data, target, GlobalContext);
+						Data.GlobalData.ChartMath.DrawRegionEdges(inflated, 0, look, colors, true, Data, target, GlobalContext);
 					}
 				}
 				else
@@ -2438,7 +2438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			}
 			// Display mode 0 and 2 are passed as two separate flags. Any other value sets neither
 			// of them.
-			Data.GlobalData.ChartMath.rk(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
+			Data.GlobalData.ChartMath.PushDialog(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
 			return result;
 		}
 		public override System.Boolean Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
@@ -2555,7 +2555,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				enabled = false;
 			}
-			Data.GlobalData.ChartMath.sn(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
+			Data.GlobalData.ChartMath.PopDialog(this.ScrollOffset, area, DisplayMode == (short) 0, DisplayMode == (short) 2, enabled, GetFocusValue(GlobalContext), target, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean ShouldRedraw(IGlobalContext GlobalContext)

@@ -40,7 +40,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         public ScaleState LayoutMetrics;
         public char [] Label;
         public char [] HintText;
-        public TextBuffer TextData;
+        public visuelembase.ElementTexts TextData;
         public TextStyle BoundsInfo;
         public ElementTransform SlideAnimation;
         public RotationHandles FadeAnimation;
@@ -102,7 +102,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             UsesDynamicValues = false;
             DynamicData = new BarSettings(GlobalContext);
             LayoutMetrics = new ScaleState(GlobalContext);
-            TextData = new TextBuffer(GlobalContext);
+            TextData = new visuelembase.ElementTexts(GlobalContext);
             BoundsInfo = __globalcontext.Visuelembase.Commands.Texts;
             SlideAnimation = null;
             FadeAnimation = null;
@@ -175,7 +175,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 			LayoutMetrics = (ScaleState) source.LayoutMetrics.__getDeepCopy(GlobalContext);
 			Label = source.Label;
 			HintText = source.HintText;
-			TextData = (TextBuffer) source.TextData.__getDeepCopy(GlobalContext);
+			TextData = (visuelembase.ElementTexts) source.TextData.__getDeepCopy(GlobalContext);
 			BoundsInfo = source.BoundsInfo;
 			SlideAnimation = source.SlideAnimation;
 			FadeAnimation = source.FadeAnimation;
@@ -478,9 +478,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            LayoutMetrics.vi = value;
+				            LayoutMetrics.Mode = value;
 				        else if (!(val is string))
-				            LayoutMetrics.vi = System.Convert.ToInt16(val);
+				            LayoutMetrics.Mode = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 1782330054L;
@@ -489,9 +489,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            LayoutMetrics.agw = value;
+				            LayoutMetrics.Step = value;
 				        else if (!(val is string))
-				            LayoutMetrics.agw = System.Convert.ToInt16(val);
+				            LayoutMetrics.Step = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2827249010L;
@@ -500,9 +500,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            LayoutMetrics.agx = value;
+				            LayoutMetrics.Position = value;
 				        else if (!(val is string))
-				            LayoutMetrics.agx = System.Convert.ToInt16(val);
+				            LayoutMetrics.Position = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 823443203L;
@@ -525,14 +525,14 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				if (values.ContainsKey(id)) {
 					try {
 				        val = values[id];
-				        TextData.np = __IecString.__toCharArray((string)val);
+				        TextData.Caption = __IecString.__toCharArray((string)val);
 				    } catch {}
 				}
                 id = 571893170L;
 				if (values.ContainsKey(id)) {
 					try {
 				        val = values[id];
-				        TextData.agz = __IecString.__toCharArray((string)val);
+				        TextData.Hint = __IecString.__toCharArray((string)val);
 				    } catch {}
 				}
                 // BoundsInfo starts out as the object shared through Ct.zj.
@@ -1459,14 +1459,14 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     
                     // When the handler yields an intersect rectangle, the reported area is cut to
                     // it further down.
-                    if (Data.GlobalData.ChartMath.rt(IntersectRect, GlobalContext)) {
+                    if (Data.GlobalData.ChartMath.DrawElementHandle(IntersectRect, GlobalContext)) {
                         dirtyRectNeeded = true;
                     }
 
                     bDoubleBuffered = true;
                     //SYS: Double buffer rendering --> create virtual rectangle
                     if (bDoubleBuffered) {
-                        cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
+                        cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
                         RectElement = __globalcontext.Visuelembase.RegionToRect(cpVisuElem, GlobalContext);
                     }
                     
@@ -1571,10 +1571,10 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ChildSlots cpVisuElem = new ChildSlots(GlobalContext);
                 
             if ((DisplayMode == 0 | DisplayMode == 1)) {
-                cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
+                cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
-                cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
+                cpVisuElem = Data.GlobalData.ChartMath.GetRegionOffset(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.Gw(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             }
             
@@ -1607,7 +1607,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             } else {
                 IsStatic = true;
             }
-            if (IsStatic & __globalcontext.Visuelembase.Hk(TextData.np, GlobalContext)) {
+            if (IsStatic & __globalcontext.Visuelembase.Hk(TextData.Caption, GlobalContext)) {
                 IsStatic = false;
             }
             retVal__ = IsStatic;
@@ -1630,13 +1630,13 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             PointQuad BoundingBoxRecorder = new PointQuad(GlobalContext);
             long hlp = 0;
             
-            ElementState.Caption = TextData.np;
-            ElementState.Hint = TextData.agz;
+            ElementState.Caption = TextData.Caption;
+            ElementState.Hint = TextData.Hint;
 
 	        if (NeedsInit) {
-		        PlacementInfo.Version = LayoutMetrics.vi;
-		        PlacementInfo.ValueA = ((long)(LayoutMetrics.agw) & 0xFFFFFFFF);
-		        PlacementInfo.ValueB = ((long)(LayoutMetrics.agx) & 0xFFFFFFFF);
+		        PlacementInfo.Version = LayoutMetrics.Mode;
+		        PlacementInfo.ValueA = ((long)(LayoutMetrics.Step) & 0xFFFFFFFF);
+		        PlacementInfo.ValueB = ((long)(LayoutMetrics.Position) & 0xFFFFFFFF);
 				        
 		        // Colours are stored as unsigned 32-bit values. For example, -1 becomes
 		        // 0xFFFFFFFF.
@@ -1850,11 +1850,11 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short rounding = 0;
             ElementLook TextStyle = new ElementLook(GlobalContext);
             VisuFctGetCompleteRect.Handler = ((VisuRectangle)(GetCompleteSurroundingRect(GlobalContext)));
-            TextStyle.Version = LayoutMetrics.vi;
+            TextStyle.Version = LayoutMetrics.Mode;
             if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
-            if ((LayoutMetrics.agx != 5 & !GetLockState(GlobalContext))) {
+            if ((LayoutMetrics.Position != 5 & !GetLockState(GlobalContext))) {
                 rounding = (short)((System.Math.Max(((short)(1)), (short)(TextStyle.Version)) + 1) / 2);
                 VisuFctGetCompleteRect.Right = ((short)(rounding));
                 VisuFctGetCompleteRect.Bottom = ((short)(rounding));
@@ -2026,7 +2026,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     ElementTexts ON2 = ElementState;
                     char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
-                    Data.GlobalData.ChartMath.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }
             }
             return retVal__;
@@ -2040,8 +2040,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             bool retVal__ = false;
             Visualisation = visualisation;
-            if (!(TextData.np == __globalcontext.Visuelembase.Constants2.NullObject)) {
-                if (__globalcontext.Visuelembase.Hk(TextData.np, GlobalContext)) {
+            if (!(TextData.Caption == __globalcontext.Visuelembase.Constants2.NullObject)) {
+                if (__globalcontext.Visuelembase.Hk(TextData.Caption, GlobalContext)) {
                     RequiresTextCheck = true;
                 }
             }
@@ -2188,7 +2188,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             dummyPoints[1] = ((cmpvisuhandler.VisuPoint)(CurrentRect.Items[2].__getDeepCopy(GlobalContext)));
             dummyPolygon.Count = (short)2;
             dummyPolygon.Points = dummyPoints;
-            Data.GlobalData.ChartMath.qx(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
             return retVal__;
         }
         public override bool Destruct(IGlobalContext GlobalContext)
@@ -2247,11 +2247,11 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ElementLook TextStyle = new ElementLook(GlobalContext);
             short rounding = 0;
             __globalcontext.Visuelembase.Cll(GeometryData, InputRect, GlobalContext);
-            TextStyle.Version = (short)(LayoutMetrics.vi);
+            TextStyle.Version = (short)(LayoutMetrics.Mode);
             if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
             }
-            __globalcontext.Visuelems.jlo(TextStyle.Version, InputRect, LayoutMetrics.agx, GlobalContext);
+            __globalcontext.Visuelems.jlo(TextStyle.Version, InputRect, LayoutMetrics.Position, GlobalContext);
             retVal__ = __globalcontext.Visuelembase.Clm(InputRect, (short)(GeometryData.Extra3), AnchorPoint, SlideAnimation, FadeAnimation, GlobalContext);
             return retVal__;
         }

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState SliderSettings;
         public char[] TextValue;
         public char[] TextValueAlt;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer LabelText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts LabelText;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle LayoutInfo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform RotateAnimation;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement PolygonAnimation;
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             HasRange = false;
             BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings(GlobalContext);
             SliderSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState(GlobalContext);
-            LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             LayoutInfo = Context.Visuelembase.Commands.Texts;
             RotateAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(null));
             PolygonAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(null));
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.SliderSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState)__Instance.SliderSettings.__getDeepCopy(GlobalContext);
             this.TextValue = __Instance.TextValue;
             this.TextValueAlt = __Instance.TextValueAlt;
-            this.LabelText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)__Instance.LabelText.__getDeepCopy(GlobalContext);
+            this.LabelText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)__Instance.LabelText.__getDeepCopy(GlobalContext);
             this.LayoutInfo = __Instance.LayoutInfo;
             this.RotateAnimation = __Instance.RotateAnimation;
             this.PolygonAnimation = __Instance.PolygonAnimation;
@@ -537,9 +537,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.vi = v;
+                            this.SliderSettings.Mode = v;
                         else if (!(value is string))
-                            this.SliderSettings.vi = System.Convert.ToInt16(value);
+                            this.SliderSettings.Mode = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -553,9 +553,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.agw = v;
+                            this.SliderSettings.Step = v;
                         else if (!(value is string))
-                            this.SliderSettings.agw = System.Convert.ToInt16(value);
+                            this.SliderSettings.Step = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -569,9 +569,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.SliderSettings.agx = v;
+                            this.SliderSettings.Position = v;
                         else if (!(value is string))
-                            this.SliderSettings.agx = System.Convert.ToInt16(value);
+                            this.SliderSettings.Position = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         value = values[key];
-                        this.LabelText.np = __IecString.__toCharArray((string)value);
+                        this.LabelText.Caption = __IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         value = values[key];
-                        this.LabelText.agz = __IecString.__toCharArray((string)value);
+                        this.LabelText.Hint = __IecString.__toCharArray((string)value);
                     }
                     catch
                     {
@@ -1827,13 +1827,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
                 {
                     Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
-                    Data.GlobalData.ChartMath.su(this.ScratchPoints, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
                 }
                 // An unchanged checksum means nothing visible changed for this client, so no
                 // region is invalidated.
                 if (dwFlags != sw.Flags)
                 {
-                    if (Data.GlobalData.ChartMath.rt(rectxx, GlobalContext))
+                    if (Data.GlobalData.ChartMath.DrawElementHandle(rectxx, GlobalContext))
                     {
                         renewBackground = true;
                     }
@@ -1924,7 +1924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
             {
                 Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
-                Data.GlobalData.ChartMath.su(this.ScratchPoints, GlobalContext);
+                Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
                 ret = Context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, this.ScratchPoints, GlobalContext);
             }
             return ret;
@@ -1969,7 +1969,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.IsStatic = true;
             }
-            if (IsStatic & Context.Visuelembase.Hk(this.LabelText.np, GlobalContext))
+            if (IsStatic & Context.Visuelembase.Hk(this.LabelText.Caption, GlobalContext))
             {
                 this.IsStatic = false;
             }
@@ -1984,16 +1984,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool ret = false;
             long tempUDInt = 0L;
-            TextState.Caption = LabelText.np;
-            TextState.Hint = LabelText.agz;
+            TextState.Caption = LabelText.Caption;
+            TextState.Hint = LabelText.Hint;
             // Settings are copied into ElementRect, CursorPosition, Angle and BarOrigin only on
             // refresh. Direct changes to BarSettings or SliderSettings therefore take effect after
             // NeedsRefresh is set again.
             if (NeedsRefresh)
             {
-                ElementRect.Version = SliderSettings.vi;
-                ElementRect.ValueA = (SliderSettings.agw & 4294967295L);
-                ElementRect.ValueB = (SliderSettings.agx & 4294967295L);
+                ElementRect.Version = SliderSettings.Mode;
+                ElementRect.ValueA = (SliderSettings.Step & 4294967295L);
+                ElementRect.ValueB = (SliderSettings.Position & 4294967295L);
                 CursorPosition.SecondaryColor = (CounterValue.agv.SecondaryColor & 4294967295L);
                 CursorPosition.PrimaryColor = (CounterValue.agv.PrimaryColor & 4294967295L);
                 Angle = this.BarSettings.ahw;
@@ -2247,10 +2247,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (!Toggle.IsEnabled)
             {
                 Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
-                vis = Data.GlobalData.ChartMath.sh(ScratchPoints, Data, look.Version, GlobalContext);
+                vis = Data.GlobalData.ChartMath.DrawPolygonFill(ScratchPoints, Data, look.Version, GlobalContext);
                 if (vis)
                 {
-                    Data.GlobalData.ChartMath.qx(ScratchPoints, this.ElementState, look, colors, true, reallyload, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchPoints, this.ElementState, look, colors, true, reallyload, Data, Data.PaintBuffer, GlobalContext);
                     // A ValueA of 1 suppresses the caption.
                     if (look.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))
                     {
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 ways = this.TooltipElement.Characters;
                                 dwFlags = this.TooltipElement.Length;
                             }
-                            Data.GlobalData.ChartMath.rz(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawCharText(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -2596,7 +2596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (!this.IsValueRangeActive(GlobalContext))
                 {
-                    Data.GlobalData.ChartMath.qx(ScratchPoints, this.ElementState, this.ElementRect, this.CursorPosition, true, true, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchPoints, this.ElementState, this.ElementRect, this.CursorPosition, true, true, Data, Data.PaintBuffer, GlobalContext);
                 }
                 else
                 {
@@ -2634,7 +2634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Reference5 = TextState;
                     var Ref6 = Context.Visuelembase.Caa(TooltipElement, Visualisation, Reference5, GlobalContext);
                     locstr = Ref6;
-                    Data.GlobalData.ChartMath.rz(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
                 }
             }
             return ret;
@@ -2860,7 +2860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference1 = ScreenPolygon;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference2 = clkbrect;
             Context.Visuelembase.EventFlags.EventQueue.Copy(Reference1, Reference2, GlobalContext);
-            tempLook.Version = this.SliderSettings.vi;
+            tempLook.Version = this.SliderSettings.Mode;
             if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
             {
                 tempLook = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ElementRect.__getDeepCopy(GlobalContext);
@@ -2877,14 +2877,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (tempPoly.kind > 0)
                 {
-                    ret = container.AttachContent(tempPoly, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.agx == 5, GlobalContext);
+                    ret = container.AttachContent(tempPoly, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.Position == 5, GlobalContext);
                 }
             }
             else
             {
                 if (clkbrect.Count > 0)
                 {
-                    ret = pointSource.ComputeBoundsFrom(clkbrect, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.agx == 5, GlobalContext);
+                    ret = pointSource.ComputeBoundsFrom(clkbrect, this.ElementState, tempLook.Version, lineWidth, this.SliderSettings.Position == 5, GlobalContext);
                 }
             }
             return ret;
@@ -3013,7 +3013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 Context.Visuelembase.Cb(ScreenPolygon, ScratchPoints, GlobalContext);
             }
-            ret = Data.GlobalData.ChartMath.sh(ScratchPoints, Data, ElementRect.Version, GlobalContext);
+            ret = Data.GlobalData.ChartMath.DrawPolygonFill(ScratchPoints, Data, ElementRect.Version, GlobalContext);
             return ret;
         }
 

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.Owner = myINSTANCE.Owner;
 			this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) (myINSTANCE.Position.__getDeepCopy(GlobalContext)));
 			this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (myINSTANCE.Bounds.__getDeepCopy(GlobalContext)));
-			this.ehh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs) (myINSTANCE.ehh.__getDeepCopy(GlobalContext)));
+			this.ehh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableElementCallParam) (myINSTANCE.ehh.__getDeepCopy(GlobalContext)));
 			this.fys = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx) (myINSTANCE.fys.__getDeepCopy(GlobalContext)));
 			this.ebn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu) (myINSTANCE.ebn.__getDeepCopy(GlobalContext)));
 			this.gco = myINSTANCE.gco;
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 							}
-							this.Data.GlobalData.ChartMath.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
+							this.Data.GlobalData.ChartMath.DrawElementFrame(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
 							column++;
 						}
 					}

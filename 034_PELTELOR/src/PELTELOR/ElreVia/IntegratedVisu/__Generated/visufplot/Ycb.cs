@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         renderer = xvc.GetPen(GlobalContext);
         if ((((object)(renderer)) != globals.Visuelembase.Constants2.NullObject)) {
-          renderer.rz(textRect, font, ow.value, false, (__ConversionFunctions.INT_TO_DWORD(0) | __ConversionFunctions.INT_TO_DWORD(0)), 
+          renderer.DrawCharText(textRect, font, ow.value, false, (__ConversionFunctions.INT_TO_DWORD(0) | __ConversionFunctions.INT_TO_DWORD(0)), 
               xvd, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
         }
       }
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         polygon.Items[3].Y = ((short)(130));
       }
       renderer = xvc.GetPen(GlobalContext);
-      renderer.qj(polygon, 0, line, fill, true, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
+      renderer.DrawRegionEdges(polygon, 0, line, fill, true, xvc.GetSurface(GlobalContext), xvc.GetBrush(GlobalContext), GlobalContext);
     }
     
     public virtual void xye(bool xyf, IGlobalContext GlobalContext) {
