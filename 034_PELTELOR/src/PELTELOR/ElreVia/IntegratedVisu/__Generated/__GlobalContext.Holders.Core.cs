@@ -4,8 +4,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         /// <summary>
         /// The other libraries' holders that the constructor (__GlobalContext.2.2.cs) creates with classes
-        /// that stand in left-out files, typed by the class that it creates (PlotElements is the callers'
-        /// old Rjc); they move to __GlobalContext.Holders.cs when their classes are built.
+        /// that stand in left-out files, typed by the class that it creates; they move to
+        /// __GlobalContext.Holders.cs when their classes are built.
         /// </summary>
         public partial class __Visufplot
         {
