@@ -277,23 +277,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							{
 								// The axis settings are indexed with the same index as the axis
 								// working data, so both arrays must cover 0..AxisCount.
-								if (!(axis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zre)
+								if (!(axis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Visible)
 								{
-									axis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[i].zqk, GlobalContext);
-									axis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[i].zql, GlobalContext);
-									axis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[i].zqm, GlobalContext);
+									axis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[i].AxisVisuHandler, GlobalContext);
+									axis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[i].LabelVisuHandler, GlobalContext);
+									axis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[i].Plot, GlobalContext);
 								}
-								if (!(axis.GridDescriptor == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zrg)
+								if (!(axis.GridDescriptor == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].IsAutoScale)
 								{
-									axis.GridDescriptor.SetHandler(ChartState.AxisSettings[i].zrf, GlobalContext);
+									axis.GridDescriptor.SetHandler(ChartState.AxisSettings[i].ElementBase, GlobalContext);
 								}
 								j = 1;
 								// Label slots are numbered from 1 to abhc and stored at j - 1.
 								while (j <= __GC.Visuelemxychart.Njq.abhc)
 								{
-									if (!(axis.aags[j - 1].aagq == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zrm[j - 1].zrg)
+									if (!(axis.aags[j - 1].aagq == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Series[j - 1].IsVisible)
 									{
-										axis.aags[j - 1].aagq.SetHandler(ChartState.AxisSettings[i].zrm[j - 1].zrf, GlobalContext);
+										axis.aags[j - 1].aagq.SetHandler(ChartState.AxisSettings[i].Series[j - 1].ElementBase, GlobalContext);
 									}
 									j = (short)(j + 1);
 								}
@@ -313,7 +313,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						if (axis.IsActive)
 						{
-							if (!(axis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].zre)
+							if (!(axis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Visible)
 							{
 								if ((valueElement = axis.CurrentPlotSettings as __Generated.visufplot.IVisuValueElement) != null)
 								{
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									// points.
 									if (!axis.VisuSettings.zrr.Equals(""))
 									{
-										valueElement.SetPoints(ChartState.AxisSettings[i].zru, __GC.Visuelemxychart.Njq.abhe, GlobalContext);
+										valueElement.SetPoints(ChartState.AxisSettings[i].Curves, __GC.Visuelemxychart.Njq.abhe, GlobalContext);
 									}
 									else
 									{
@@ -435,19 +435,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (!(state.AxisSettings == __GC.Visuelembase.Constants2.NullObject))
 							{
-								if (state.AxisSettings[ActiveAxisIndex].zre)
+								if (state.AxisSettings[ActiveAxisIndex].Visible)
 								{
-									activeAxis.CurrentPlotSettings.SetEventHandler(0, state.AxisSettings[ActiveAxisIndex].zqk, GlobalContext);
-									activeAxis.CurrentPlotSettings.SetEventHandler(1, state.AxisSettings[ActiveAxisIndex].zql, GlobalContext);
-									activeAxis.CurrentPlotSettings.SetElementHandle(state.AxisSettings[ActiveAxisIndex].zqm, GlobalContext);
+									activeAxis.CurrentPlotSettings.SetEventHandler(0, state.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext);
+									activeAxis.CurrentPlotSettings.SetEventHandler(1, state.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext);
+									activeAxis.CurrentPlotSettings.SetElementHandle(state.AxisSettings[ActiveAxisIndex].Plot, GlobalContext);
 									state.PaddingLeft = activeAxis.CurrentPlotSettings.GetIndexAt(left, GlobalContext);
 									state.PaddingRight = activeAxis.CurrentPlotSettings.GetIndexAt(right, GlobalContext);
 								}
-								if (state.AxisSettings[axisIndex].zre)
+								if (state.AxisSettings[axisIndex].Visible)
 								{
-									otherAxis.CurrentPlotSettings.SetEventHandler(0, state.AxisSettings[axisIndex].zqk, GlobalContext);
-									otherAxis.CurrentPlotSettings.SetEventHandler(1, state.AxisSettings[axisIndex].zql, GlobalContext);
-									otherAxis.CurrentPlotSettings.SetElementHandle(state.AxisSettings[axisIndex].zqm, GlobalContext);
+									otherAxis.CurrentPlotSettings.SetEventHandler(0, state.AxisSettings[axisIndex].AxisVisuHandler, GlobalContext);
+									otherAxis.CurrentPlotSettings.SetEventHandler(1, state.AxisSettings[axisIndex].LabelVisuHandler, GlobalContext);
+									otherAxis.CurrentPlotSettings.SetElementHandle(state.AxisSettings[axisIndex].Plot, GlobalContext);
 									state.PaddingTop = otherAxis.CurrentPlotSettings.GetIndexAt(top, GlobalContext);
 									state.PaddingBottom = otherAxis.CurrentPlotSettings.GetIndexAt(bottom, GlobalContext);
 								}
@@ -459,17 +459,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					__GC.Visuelembase.Commands.ClientManager.RestoreIteration(iteration, GlobalContext);
 					// The handlers of this chart's own state are applied last, so the shared plot
 					// objects are left set up for this chart and not for the last client visited.
-					if (!(activeAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].zre)
+					if (!(activeAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].Visible)
 					{
-						activeAxis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[ActiveAxisIndex].zqk, GlobalContext);
-						activeAxis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[ActiveAxisIndex].zql, GlobalContext);
-						activeAxis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[ActiveAxisIndex].zqm, GlobalContext);
+						activeAxis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext);
+						activeAxis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext);
+						activeAxis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext);
 					}
-					if (!(otherAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[axisIndex].zre)
+					if (!(otherAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[axisIndex].Visible)
 					{
-						otherAxis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[axisIndex].zqk, GlobalContext);
-						otherAxis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[axisIndex].zql, GlobalContext);
-						otherAxis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[axisIndex].zqm, GlobalContext);
+						otherAxis.CurrentPlotSettings.SetEventHandler(0, ChartState.AxisSettings[axisIndex].AxisVisuHandler, GlobalContext);
+						otherAxis.CurrentPlotSettings.SetEventHandler(1, ChartState.AxisSettings[axisIndex].LabelVisuHandler, GlobalContext);
+						otherAxis.CurrentPlotSettings.SetElementHandle(ChartState.AxisSettings[axisIndex].Plot, GlobalContext);
 					}
 				}
 			}
@@ -518,18 +518,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					i = 0;
 					while (i <= AxisCount)
 					{
-						state.AxisSettings[i].zqk.BottomRight.vf = 0;
-						state.AxisSettings[i].zqk.BottomRight.vg = 0;
-						state.AxisSettings[i].zqk.TopLeft.vf = 0;
-						state.AxisSettings[i].zqk.TopLeft.vg = 0;
+						state.AxisSettings[i].AxisVisuHandler.BottomRight.X = 0;
+						state.AxisSettings[i].AxisVisuHandler.BottomRight.Y = 0;
+						state.AxisSettings[i].AxisVisuHandler.TopLeft.X = 0;
+						state.AxisSettings[i].AxisVisuHandler.TopLeft.Y = 0;
 						// zql is a deep copy of the zeroed zqk rectangle, so changes to one later
 						// do not show up in the other.
-						state.AxisSettings[i].zql = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)state.AxisSettings[i].zqk.__getDeepCopy(GlobalContext);
-						ResetDataPoint(state.AxisSettings[i].zrk, GlobalContext);
+						state.AxisSettings[i].LabelVisuHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)state.AxisSettings[i].AxisVisuHandler.__getDeepCopy(GlobalContext);
+						ResetDataPoint(state.AxisSettings[i].MainPoint, GlobalContext);
 						j = 1;
 						while (j <= __GC.Visuelemxychart.Njq.abhc)
 						{
-							ResetDataPoint(state.AxisSettings[i].zrl[j - 1], GlobalContext);
+							ResetDataPoint(state.AxisSettings[i].Points[j - 1], GlobalContext);
 							j = (short)(j + 1);
 						}
 						i = (short)(i + 1);
@@ -540,9 +540,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					i = 0;
 					while (i <= CurveCount - 1)
 					{
-						state.SeriesSettings[i].zsb = 0;
-						state.SeriesSettings[i].zsc = (false);
-						state.SeriesSettings[i].zsd = (false);
+						state.SeriesSettings[i].CurveId = 0;
+						state.SeriesSettings[i].IsVisible = (false);
+						state.SeriesSettings[i].IsHighlighted = (false);
 						i = (short)(i + 1);
 					}
 				}

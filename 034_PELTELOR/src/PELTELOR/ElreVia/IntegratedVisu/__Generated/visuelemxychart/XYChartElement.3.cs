@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// 24-bit mask, so any high bits in DefaultBackground are ORed with the opaque
 					// byte. Every cycle then replaces this value with the configured background,
 					// unless DataProvider is null and the method returns here.
-					BackgroundArgb = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultBackground) | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+					MinTime = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultBackground) | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 					CurrentTitleStyle = AxisConfig.TitleStyle;  // INT
 					Rotation = AxisConfig.MarkerSize;  // INT
 				}  // END_IF
@@ -78,9 +78,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				forceTextUpdate = false;  // BOOL
 				// A language change sets forceTextUpdate. This makes every axis label, sub-label
 				// and title be rebuilt below even when the configured text is the same.
-				if (global.Stringutils.Compare(ChartState.Language.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
+				if (global.Stringutils.Compare(ChartState.Tooltip.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
 				{
-					ChartState.Language.__MOVE(Data.Info.Language);  // STRING
+					ChartState.Tooltip.__MOVE(Data.Info.Language);  // STRING
 					forceTextUpdate = true;  // BOOL
 				}  // END_IF
 				// Only the 24 RGB bits of the configured colour are kept, so alpha comes only from
@@ -89,17 +89,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.BackgroundColor) & 16777215L & 4294967295L;  // UDINT
 				if (AxisConfig.BackgroundType == 0)  // IF
 				{
-					BackgroundArgb = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;  // UDINT
+					MinTime = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;  // UDINT
 				}
 				else
 				{
 					if (AxisConfig.BackgroundType == 4)  // IF
 					{
-						BackgroundArgb = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+						MinTime = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 					}
 					else
 					{
-						BackgroundArgb = (dw | ExpandByteToDword(AxisConfig.BackgroundTransparent, GlobalContext)) & 4294967295L;  // UDINT
+						MinTime = (dw | ExpandByteToDword(AxisConfig.BackgroundTransparent, GlobalContext)) & 4294967295L;  // UDINT
 					}
 				}  // END_IF
 				dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.SecondBackgroundColor) & 16777215L & 4294967295L;  // UDINT
@@ -243,11 +243,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 											// the plot and then reused until ZoomInitialized is
 											// reset elsewhere. Later zoom steps therefore work
 											// from the first captured values.
-											if (!ChartState.Axes[(int)(i)].ZoomInitialized)  // IF
+											if (!ChartState.AxisSettings[(int)(i)].ZoomInitialized)  // IF
 											{
-												ChartState.Axes[(int)(i)].ZoomStartValue = (float)(plot.GetValue(ChartState.ZoomStartX, GlobalContext));  // REAL
-												ChartState.Axes[(int)(i)].ZoomEndValue = (float)(plot.GetValue(ChartState.ZoomEndX, GlobalContext));  // REAL
-												ChartState.Axes[(int)(i)].ZoomInitialized = true;  // BOOL
+												ChartState.AxisSettings[(int)(i)].ZoomStartValue = (float)(plot.GetValue(ChartState.ZoomStartX, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].ZoomEndValue = (float)(plot.GetValue(ChartState.ZoomEndX, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].ZoomInitialized = true;  // BOOL
 											}  // END_IF
 											// The wrappers carry rangeMin and rangeMax into
 											// TryCalculateIntersection and back out. On entry they
@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 											minValue.value  = rangeMin;  // REAL
 											FloatWrapper maxValue = new FloatWrapper();
 											maxValue.value  = rangeMax;  // REAL
-											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.Axes[(int)(i)].ZoomStartValue), (float)(ChartState.Axes[(int)(i)].ZoomEndValue), ChartState.ZoomTargetStartX, ChartState.ZoomTargetEndX, minValue, maxValue, GlobalContext);  // BOOL
+											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.AxisSettings[(int)(i)].ZoomStartValue), (float)(ChartState.AxisSettings[(int)(i)].ZoomEndValue), ChartState.ZoomTargetStartX, ChartState.ZoomTargetEndX, minValue, maxValue, GlobalContext);  // BOOL
 											rangeMin = (float)minValue.value;
 											rangeMax = (float)maxValue.value;
 											apply = intersected;  // BOOL
@@ -271,17 +271,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										plot = GetPlotByIndex(i, GlobalContext);
 										if (!(plot == (IVisuElement)global.Visuelembase.Constants2.NullObject))  // IF
 										{
-											if (!ChartState.Axes[(int)(i)].ZoomInitialized)  // IF
+											if (!ChartState.AxisSettings[(int)(i)].ZoomInitialized)  // IF
 											{
-												ChartState.Axes[(int)(i)].ZoomStartValue = (float)(plot.GetValue(ChartState.ZoomStartY, GlobalContext));  // REAL
-												ChartState.Axes[(int)(i)].ZoomEndValue = (float)(plot.GetValue(ChartState.ZoomEndY, GlobalContext));  // REAL
-												ChartState.Axes[(int)(i)].ZoomInitialized = true;  // BOOL
+												ChartState.AxisSettings[(int)(i)].ZoomStartValue = (float)(plot.GetValue(ChartState.ZoomStartY, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].ZoomEndValue = (float)(plot.GetValue(ChartState.ZoomEndY, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].ZoomInitialized = true;  // BOOL
 											}  // END_IF
 											FloatWrapper minValue = new FloatWrapper();
 											minValue.value  = rangeMin;  // REAL
 											FloatWrapper maxValue = new FloatWrapper();
 											maxValue.value  = rangeMax;  // REAL
-											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.Axes[(int)(i)].ZoomStartValue), (float)(ChartState.Axes[(int)(i)].ZoomEndValue), ChartState.ZoomTargetStartY, ChartState.ZoomTargetEndY, minValue, maxValue, GlobalContext);  // BOOL
+											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.AxisSettings[(int)(i)].ZoomStartValue), (float)(ChartState.AxisSettings[(int)(i)].ZoomEndValue), ChartState.ZoomTargetStartY, ChartState.ZoomTargetEndY, minValue, maxValue, GlobalContext);  // BOOL
 											rangeMin = (float)minValue.value;
 											rangeMax = (float)maxValue.value;
 											apply = intersected;  // BOOL
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					// Without an axis state array, every axis is skipped. This includes the
 					// initialize reset and the colour, label and title refresh.
-					if (ChartState.Axes == global.Visuelembase.Constants2.NullObject)  // IF
+					if (ChartState.AxisSettings == global.Visuelembase.Constants2.NullObject)  // IF
 					{
 						i = (short)(i + 1);  // INT
 						continue;
@@ -387,25 +387,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}  // END_IF
 						// These label, sub-label and title resets run even when axisData is null,
 						// because they touch only ChartState.Axes.
-						ChartState.Axes[(int)(i)].Label.TlLabel.__MOVE(__GlobalContext.EmptyText);  // STRING[80]
-						ChartState.Axes[(int)(i)].Label.FontState = (short)(0);  // INT
+						ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(__GlobalContext.EmptyText);  // STRING[80]
+						ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 						j = (short)(1);  // INT
 						while (!(j > global.Visuelemxychart.Limits.MaxSubScales))  // WHILE
 						{
-							ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.__MOVE(__GlobalContext.EmptyText);  // STRING[80]
-							ChartState.Axes[(int)(i)].SubLabels[j - 1].FontState = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(__GlobalContext.EmptyText);  // STRING[80]
+							ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
 							j = (short)(j + 1);  // INT
 						}  // END_WHILE
-						ChartState.Axes[(int)(i)].Title.__MOVE(new __IecString(80, ""));  // STRING[80]
+						ChartState.AxisSettings[(int)(i)].Title.__MOVE(new __IecString(80, ""));  // STRING[80]
 						j = (short)(1);  // INT
 						while (!(j > global.Visuelemxychart.Limits.MaxTitleParts))  // WHILE
 						{
-							ChartState.Axes[(int)(i)].TitleParts[j - 1].Text.__MOVE(new __IecString(40, ""));  // STRING[40]
-							ChartState.Axes[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
-							ChartState.Axes[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Text.__MOVE(new __IecString(40, ""));  // STRING[40]
+							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
 							// A line start of -1 marks the title layout as not computed. The same
 							// marker is set again when the title text changes.
-							ChartState.Axes[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
+							ChartState.AxisSettings[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
 							j = (short)(j + 1);  // INT
 						}  // END_WHILE
 					}  // END_IF
@@ -458,9 +458,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							axisData.MaxRange = (float)(axisData.VisuSettings.RangeMax);  // REAL
 							axisData.MaxLimit = (float)(axisData.VisuSettings.RangeMax);  // REAL
 						}  // END_IF
-						if (!(global.Visuelemxychart.CompareText(ChartState.Axes[(int)(i)].Label.TlLabel, new __IecString(80, axisData.VisuSettings.TlLabel), GlobalContext) == 0) | forceTextUpdate)  // IF
+						if (!(global.Visuelemxychart.CompareText(ChartState.AxisSettings[(int)(i)].MainPoint.Text, new __IecString(80, axisData.VisuSettings.TlLabel), GlobalContext) == 0) | forceTextUpdate)  // IF
 						{
-							ChartState.Axes[(int)(i)].Label.TlLabel.__MOVE(axisData.VisuSettings.TlLabel);  // STRING[80]
+							ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(axisData.VisuSettings.TlLabel);  // STRING[80]
 							// The label is prefixed as namespace + "." + label in a 300-character
 							// buffer. Each Concat must succeed before the next one runs. If any
 							// step fails, the label stays as the plain configured text.
@@ -474,9 +474,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									{
 										if (global.Stringutils.Concat(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 										{
-											if (global.Stringutils.Concat(ChartState.Axes[(int)(i)].Label.TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+											if (global.Stringutils.Concat(ChartState.AxisSettings[(int)(i)].MainPoint.Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 											{
-												ChartState.Axes[(int)(i)].Label.TlLabel.__MOVE(buffer);  // STRING[80]
+												ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(buffer);  // STRING[80]
 											}  // END_IF
 										}  // END_IF
 									}  // END_IF
@@ -486,19 +486,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// with 17 as its third argument, and the label is restored to the
 							// configured text without the namespace prefix. Only -1 is reported as
 							// a missing font. Other non-zero results silently clear the font.
-							fontResult = global.Visuelemxychart.SplitFontName(ChartState.Axes[(int)(i)].Label.TlLabel, fontFace, fontOptions, GlobalContext);  // INT
+							fontResult = global.Visuelemxychart.SplitFontName(ChartState.AxisSettings[(int)(i)].MainPoint.Text, fontFace, fontOptions, GlobalContext);  // INT
 							if (fontResult == 0)  // IF
 							{
-								ChartState.Axes[(int)(i)].Label.Font = (global.Visuelemxychart.CreateFont(fontFace, fontOptions, 17L, GlobalContext));  // @WFONT
+								ChartState.AxisSettings[(int)(i)].MainPoint.Glyphs = (global.Visuelemxychart.CreateFont(fontFace, fontOptions, 17L, GlobalContext));  // @WFONT
 								// A font state of -1 marks the label font for rebuilding. A state
 								// of 0 means there is no usable font.
-								ChartState.Axes[(int)(i)].Label.FontState = (short)(-1);  // INT
-								ChartState.Axes[(int)(i)].Label.TlLabel.__MOVE(axisData.VisuSettings.TlLabel);  // STRING[80]
+								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(-1);  // INT
+								ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(axisData.VisuSettings.TlLabel);  // STRING[80]
 							}
 							else
 							{
-								ChartState.Axes[(int)(i)].Label.Font = null;  // @WFONT
-								ChartState.Axes[(int)(i)].Label.FontState = (short)(0);  // INT
+								ChartState.AxisSettings[(int)(i)].MainPoint.Glyphs = null;  // @WFONT
+								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 								if (fontResult == -1)  // IF
 								{
 									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.Messages.FontNotFound, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}  // END_IF
 						}  // END_IF
 						//Check if text style has changed
-						currentStyle = ChartState.Axes[(int)(i)].Label.Region;  // @TEXTSTYLE
+						currentStyle = ChartState.AxisSettings[(int)(i)].MainPoint.Font;  // @TEXTSTYLE
 						// If any of the face name, weight, style, colour or height differs, the
 						// configured style is deep-copied into the label state. This keeps later
 						// changes to the configuration from altering the stored copy.
@@ -517,16 +517,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// stored style.
 							if (!axisData.VisuSettings.Region.FaceName.Equals("" ) | !currentStyle.FaceName.Equals("" ))  // IF
 							{
-								ChartState.Axes[(int)(i)].Label.FontState = (short)(-1);  // INT
+								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(-1);  // INT
 							}  // END_IF
-							ChartState.Axes[(int)(i)].Label.Region = (visuelembase.FontSettings)axisData.VisuSettings.Region.__getDeepCopy(GlobalContext);  // @TEXTSTYLE
+							ChartState.AxisSettings[(int)(i)].MainPoint.Font = (visuelembase.FontSettings)axisData.VisuSettings.Region.__getDeepCopy(GlobalContext);  // @TEXTSTYLE
 						}  // END_IF
 						// A label colour of 0 means no colour of its own, and the axis colour from
 						// Ordinal is used. Because of this, black cannot be chosen as an explicit
 						// label colour.
-						if (ChartState.Axes[(int)(i)].Label.Region.Color != 0L)  // IF
+						if (ChartState.AxisSettings[(int)(i)].MainPoint.Font.Color != 0L)  // IF
 						{
-							dw = ChartState.Axes[(int)(i)].Label.Region.Color & 16777215L & 4294967295L;  // UDINT
+							dw = ChartState.AxisSettings[(int)(i)].MainPoint.Font.Color & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
@@ -581,17 +581,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								{
 									dw = axisData.Ordinal & 16777215L & 4294967295L;  // UDINT
 								}  // END_IF
-								ChartState.Axes[(int)(i)].SubScales[j - 1].Color = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-								ChartState.Axes[(int)(i)].SubScales[j - 1].LineWidth = axisData.VisuSettings.Levels[j - 1].LineWidth;  // INT
+								ChartState.AxisSettings[(int)(i)].Series[j - 1].Ordinal = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+								ChartState.AxisSettings[(int)(i)].Series[j - 1].Width = axisData.VisuSettings.Levels[j - 1].LineWidth;  // INT
 								// Line widths above MaxLineWidth are clamped. Widths below the
 								// limit are copied as they are.
-								if (ChartState.Axes[(int)(i)].SubScales[j - 1].LineWidth > global.Visuelemxychart.Limits.MaxLineWidth)  // IF
+								if (ChartState.AxisSettings[(int)(i)].Series[j - 1].Width > global.Visuelemxychart.Limits.MaxLineWidth)  // IF
 								{
-									ChartState.Axes[(int)(i)].SubScales[j - 1].LineWidth = global.Visuelemxychart.Limits.MaxLineWidth;  // INT
+									ChartState.AxisSettings[(int)(i)].Series[j - 1].Width = global.Visuelemxychart.Limits.MaxLineWidth;  // INT
 								}  // END_IF
-								if (!(global.Visuelemxychart.CompareText(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel, new __IecString(80, axisData.VisuSettings.Levels[j - 1].TlLabel), GlobalContext) == 0) | forceTextUpdate)  // IF
+								if (!(global.Visuelemxychart.CompareText(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text, new __IecString(80, axisData.VisuSettings.Levels[j - 1].TlLabel), GlobalContext) == 0) | forceTextUpdate)  // IF
 								{
-									ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.__MOVE(axisData.VisuSettings.Levels[j - 1].TlLabel);  // STRING[80]
+									ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(axisData.VisuSettings.Levels[j - 1].TlLabel);  // STRING[80]
 									if (!((object)nameSpace == global.Visuelembase.Constants2.NullObject))  // IF
 									{
 										nameSpaceW.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(nameSpace));  // WSTRING
@@ -602,25 +602,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 											{
 												if (global.Stringutils.Concat(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 												{
-													if (global.Stringutils.Concat(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+													if (global.Stringutils.Concat(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 													{
-														ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.__MOVE(buffer);  // STRING[80]
+														ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(buffer);  // STRING[80]
 													}  // END_IF
 												}  // END_IF
 											}  // END_IF
 										}  // END_IF
 									}  // END_IF
-									fontResult = global.Visuelemxychart.SplitFontName(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel, fontFace, fontOptions, GlobalContext);  // INT
+									fontResult = global.Visuelemxychart.SplitFontName(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text, fontFace, fontOptions, GlobalContext);  // INT
 									if (fontResult == 0)  // IF
 									{
-										ChartState.Axes[(int)(i)].SubLabels[j - 1].Font = (global.Visuelemxychart.CreateFont(fontFace, fontOptions, 17L, GlobalContext));  // @WFONT
-										ChartState.Axes[(int)(i)].SubLabels[j - 1].FontState = (short)(-1);  // INT
-										ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.__MOVE(axisData.VisuSettings.Levels[j - 1].TlLabel);  // STRING[80]
+										ChartState.AxisSettings[(int)(i)].Points[j - 1].Glyphs = (global.Visuelemxychart.CreateFont(fontFace, fontOptions, 17L, GlobalContext));  // @WFONT
+										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(-1);  // INT
+										ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(axisData.VisuSettings.Levels[j - 1].TlLabel);  // STRING[80]
 									}
 									else
 									{
-										ChartState.Axes[(int)(i)].SubLabels[j - 1].Font = null;  // @WFONT
-										ChartState.Axes[(int)(i)].SubLabels[j - 1].FontState = (short)(0);  // INT
+										ChartState.AxisSettings[(int)(i)].Points[j - 1].Glyphs = null;  // @WFONT
+										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
 										if (fontResult == -1)  // IF
 										{
 											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.Messages.FontNotFound, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
@@ -628,44 +628,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									}  // END_IF
 								}  // END_IF
 								//Check if text style has changed
-								currentStyle = ChartState.Axes[(int)(i)].SubLabels[j - 1].Region;  // @TEXTSTYLE
+								currentStyle = ChartState.AxisSettings[(int)(i)].Points[j - 1].Font;  // @TEXTSTYLE
 								configStyle = axisData.VisuSettings.Levels[j - 1].Region;  // @TEXTSTYLE
 								if (!(global.Stringutils.Compare(currentStyle.FaceName.value, configStyle.FaceName.value, GlobalContext) == 0) | !(currentStyle.Weight == configStyle.Weight) | !(currentStyle.Style == configStyle.Style) | !(currentStyle.Color == configStyle.Color) | !(currentStyle.Height == configStyle.Height))  // IF
 								{
 									if (!configStyle.FaceName.Equals("" ) | !currentStyle.FaceName.Equals("" ))  // IF
 									{
-										ChartState.Axes[(int)(i)].SubLabels[j - 1].FontState = (short)(-1);  // INT
+										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(-1);  // INT
 									}  // END_IF
-									ChartState.Axes[(int)(i)].SubLabels[j - 1].Region = (visuelembase.FontSettings)axisData.VisuSettings.Levels[j - 1].Region.__getDeepCopy(GlobalContext);  // @TEXTSTYLE
+									ChartState.AxisSettings[(int)(i)].Points[j - 1].Font = (visuelembase.FontSettings)axisData.VisuSettings.Levels[j - 1].Region.__getDeepCopy(GlobalContext);  // @TEXTSTYLE
 								}  // END_IF
-								if (ChartState.Axes[(int)(i)].SubLabels[j - 1].Region.Color != 0L)  // IF
+								if (ChartState.AxisSettings[(int)(i)].Points[j - 1].Font.Color != 0L)  // IF
 								{
-									dw = ChartState.Axes[(int)(i)].SubLabels[j - 1].Region.Color & 16777215L & 4294967295L;  // UDINT
+									dw = ChartState.AxisSettings[(int)(i)].Points[j - 1].Font.Color & 16777215L & 4294967295L;  // UDINT
 								}
 								else
 								{
 									// A sub-label with a text colour of 0 takes the sub-scale line
 									// colour. That colour already holds an alpha byte, so it is
 									// not masked to 24 bits before the opaque byte is ORed in.
-									dw = ChartState.Axes[(int)(i)].SubScales[j - 1].Color & 4294967295L;  // UDINT
+									dw = ChartState.AxisSettings[(int)(i)].Series[j - 1].Ordinal & 4294967295L;  // UDINT
 								}  // END_IF
-								ChartState.Axes[(int)(i)].SubScales[j - 1].TextColor = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+								ChartState.AxisSettings[(int)(i)].Series[j - 1].Timestamp = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 							}  // END_IF
 							j = (short)(j + 1);  // INT
 						}  // END_WHILE
 						//Check if axis title has changed
-						if (!(ChartState.Axes[(int)(i)].Title.Equals(axisData.VisuSettings.NumberReplace)) | forceTextUpdate)  // IF
+						if (!(ChartState.AxisSettings[(int)(i)].Title.Equals(axisData.VisuSettings.NumberReplace)) | forceTextUpdate)  // IF
 						{
-							ChartState.Axes[(int)(i)].Title.__MOVE(axisData.VisuSettings.NumberReplace);  // STRING[80]
+							ChartState.AxisSettings[(int)(i)].Title.__MOVE(axisData.VisuSettings.NumberReplace);  // STRING[80]
 							j = (short)(1);  // INT
 							while (!(j > global.Visuelemxychart.Limits.MaxTitleParts))  // WHILE
 							{
-								ChartState.Axes[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
-								ChartState.Axes[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
-								ChartState.Axes[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
+								ChartState.AxisSettings[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
+								ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
+								ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
 								j = (short)(j + 1);  // INT
 							}  // END_WHILE
-							ChartState.Axes[(int)(i)].TitleLineCount = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].TitleLineCount = (short)(0);  // INT
 						}  // END_IF
 					}  // END_IF
 					i = (short)(i + 1);  // INT

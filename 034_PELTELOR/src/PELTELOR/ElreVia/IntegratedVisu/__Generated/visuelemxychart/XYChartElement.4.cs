@@ -123,9 +123,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      // Only enabled curves whose zsb differs from the cached value count as
                      // changed. The cache is updated so the same difference is not reported again
                      // next cycle.
-                     if ( curve.Enabled & !(curve.VisuData.zsb==ChartState.SeriesSettings[curveIndex].zsb) ) {
-                        ChartState.SeriesSettings[curveIndex].zsb = curve.VisuData.zsb&65535;
-                        ChartState.SeriesSettings[curveIndex].zsc = true;
+                     if ( curve.Enabled & !(curve.VisuData.zsb==ChartState.SeriesSettings[curveIndex].CurveId) ) {
+                        ChartState.SeriesSettings[curveIndex].CurveId = curve.VisuData.zsb&65535;
+                        ChartState.SeriesSettings[curveIndex].IsVisible = true;
                         curvesChanged = true;
                      }
                   }
@@ -229,20 +229,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                   // source.
                   if ( !ReferenceEquals(clientState,ctx.Visuelembase.Constants2.NullObject) & !ReferenceEquals(clientState,ChartState) ) {
                      if ( !ReferenceEquals(clientState.AxisSettings,ctx.Visuelembase.Constants2.NullObject) ) {
-                        if ( clientState.AxisSettings[ActiveAxisIndex].zre ) {
+                        if ( clientState.AxisSettings[ActiveAxisIndex].Visible ) {
                            // The shared plot settings are briefly loaded with each client's range
                            // so kzn converts the values in that client's scale.
-                           activeAxis.CurrentPlotSettings.zvn( 0, clientState.AxisSettings[ActiveAxisIndex].zqk, GlobalContext );
-                           activeAxis.CurrentPlotSettings.zvn( 1, clientState.AxisSettings[ActiveAxisIndex].zql, GlobalContext );
-                           activeAxis.CurrentPlotSettings.zwi( clientState.AxisSettings[ActiveAxisIndex].zqm, GlobalContext );
+                           activeAxis.CurrentPlotSettings.zvn( 0, clientState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext );
+                           activeAxis.CurrentPlotSettings.zvn( 1, clientState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext );
+                           activeAxis.CurrentPlotSettings.zwi( clientState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext );
                            clientState.OffsetX = activeAxis.CurrentPlotSettings.kzn( offsetX, GlobalContext );
                            clientState.DeltaX = activeAxis.CurrentPlotSettings.kzn( deltaX, GlobalContext );
                         }
 
-                        if ( clientState.AxisSettings[otherIndex].zre ) {
-                           otherAxis.CurrentPlotSettings.zvn( 0, clientState.AxisSettings[otherIndex].zqk, GlobalContext );
-                           otherAxis.CurrentPlotSettings.zvn( 1, clientState.AxisSettings[otherIndex].zql, GlobalContext );
-                           otherAxis.CurrentPlotSettings.zwi( clientState.AxisSettings[otherIndex].zqm, GlobalContext );
+                        if ( clientState.AxisSettings[otherIndex].Visible ) {
+                           otherAxis.CurrentPlotSettings.zvn( 0, clientState.AxisSettings[otherIndex].AxisVisuHandler, GlobalContext );
+                           otherAxis.CurrentPlotSettings.zvn( 1, clientState.AxisSettings[otherIndex].LabelVisuHandler, GlobalContext );
+                           otherAxis.CurrentPlotSettings.zwi( clientState.AxisSettings[otherIndex].Plot, GlobalContext );
                            clientState.OffsetY = otherAxis.CurrentPlotSettings.kzn( offsetY, GlobalContext );
                            clientState.DeltaY = otherAxis.CurrentPlotSettings.kzn( deltaY, GlobalContext );
                         }
@@ -259,16 +259,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                ctx.Visuelembase.Commands.ClientManager.RestoreIteration( iterationState, GlobalContext );
                // Puts this client's own range back on the shared axis objects, which the loop
                // above changed for other clients.
-               if ( !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].zre ) {
-                  activeAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[ActiveAxisIndex].zqk, GlobalContext );
-                  activeAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[ActiveAxisIndex].zql, GlobalContext );
-                  activeAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[ActiveAxisIndex].zqm, GlobalContext );
+               if ( !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].Visible ) {
+                  activeAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext );
+                  activeAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext );
+                  activeAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext );
                }
 
-               if ( !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[otherIndex].zre ) {
-                  otherAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[otherIndex].zqk, GlobalContext );
-                  otherAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[otherIndex].zql, GlobalContext );
-                  otherAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[otherIndex].zqm, GlobalContext );
+               if ( !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[otherIndex].Visible ) {
+                  otherAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[otherIndex].AxisVisuHandler, GlobalContext );
+                  otherAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[otherIndex].LabelVisuHandler, GlobalContext );
+                  otherAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[otherIndex].Plot, GlobalContext );
                }
             }
          }
@@ -583,8 +583,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
          if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( segmentIndex>=0 & segmentIndex<curve.SampleCount ) {
-               if ( !ReferenceEquals(ChartState.SeriesSettings[curveIndex].zse,ctx.Visuelembase.Constants2.NullObject) ) {
-                  segment = ChartState.SeriesSettings[curveIndex].zse[segmentIndex];
+               if ( !ReferenceEquals(ChartState.SeriesSettings[curveIndex].Segments,ctx.Visuelembase.Constants2.NullObject) ) {
+                  segment = ChartState.SeriesSettings[curveIndex].Segments[segmentIndex];
                   if ( !ReferenceEquals(segment.Values,ctx.Visuelembase.Constants2.NullObject) ) {
                      segment.Count = count;
                   }
@@ -665,7 +665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
                axis.CurrentPlotSettings.Paint( paint, recalculated, GlobalContext );
                if ( axis.VisuSettings.ztn!=0 ) {
-                  if ( ChartState.AxisSettings[axisIndex].zrk.zpo>0 ) {
+                  if ( ChartState.AxisSettings[axisIndex].MainPoint.Width>0 ) {
                      gridSlots = axis.GridDescriptor.zwr( GlobalContext );
                      paint = Plot.BeginDrawingFromElement( gridSlots, GlobalContext );
                      axis.GridDescriptor.Paint( paint, recalculated, GlobalContext );

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		/// <summary>
 		/// Paints alternating horizontal bands behind the curve named by AxisConfig.FocusName,
 		/// spanning the width of the active axis plot area. It only runs for background type 4, a
-		/// non-empty focus name and two different band colours (aapt and MaxTime); with equal
+		/// non-empty focus name and two different band colours (MinTime and MaxTime); with equal
 		/// colours the bands could not be told apart.
 		/// </summary>
 		public virtual void DrawCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext paintContext, bool drawFlag, IGlobalContext GlobalContext)
@@ -34,9 +34,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			double delta = 0.0;
 			double maxDelta = 0.0;
 			short stripe = (short)0;
-			// The last term compares the two band colours, aapt and MaxTime. Every later step
+			// The last term compares the two band colours, MinTime and MaxTime. Every later step
 			// assumes they differ.
-			if (((this.AxisConfig.BackgroundType == (short)4) & !this.AxisConfig.FocusName.Equals("")) & !(this.aapt == this.MaxTime)) {
+			if (((this.AxisConfig.BackgroundType == (short)4) & !this.AxisConfig.FocusName.Equals("")) & !(this.MinTime == this.MaxTime)) {
 				curveIndex = this.FindCurveIndex(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.AxisConfig.FocusName), GlobalContext);
 				axisIndex = this.GetCurveAxisIndex(curveIndex, GlobalContext);
 				// GetCurveAxisIndex returns -1 when the focus curve has no axis. Nothing is drawn
@@ -91,9 +91,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						origin = focusPlot.ScaleValue(0f, GlobalContext);
 						lastPosition = activeArea.TopLeft.Y;
 						first = true;
-						// Colour state starts as aapt. Only MaxTime bands are painted; aapt bands
+						// Colour state starts as MinTime. Only MaxTime bands are painted; MinTime bands
 						// show the background that is already there.
-						color = (long)(this.aapt & 4294967295L);
+						color = (long)(this.MinTime & 4294967295L);
 						// Second pass over the same positions. Each step covers the span from the
 						// previous position (lastPosition) up to the current one.
 						do {
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (System.Math.Abs(stripe) == (int)1) {
 										color = (long)(this.MaxTime & 4294967295L);
 									} else {
-										color = (long)(this.aapt & 4294967295L);
+										color = (long)(this.MinTime & 4294967295L);
 									}
 								}
 								// Only odd-numbered stripes are filled. Even stripes leave the
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// If the last span was left unpainted, a closing MaxTime band is drawn
 						// from one pixel above the focus area top down to the last position
 						// reached.
-						if (color == this.aapt) {
+						if (color == this.MinTime) {
 							color = (long)(this.MaxTime & 4294967295L);
 							band.TopLeft.Y = (short)((int)focusArea.TopLeft.Y - (int)((short)1));
 							band.BottomRight.Y = (short)currentPosition;
@@ -232,9 +232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							rotated = false;
 							// zpo is the measured line height. With zpo <= 0 the label has no size
 							// and is never marked visible.
-							if ((int)this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].zpo > 0) {
-								charWidth = this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].lyf;
-								lineHeight = this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].zpo;
+							if ((int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Width > 0) {
+								charWidth = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Height;
+								lineHeight = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Width;
 								// For 90 and 270 degrees the text runs vertically, so the metrics
 								// are converted through ChartMath before the two dimensions are
 								// swapped below.
@@ -248,14 +248,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 							// Label length is charWidth * (1 + zpn). Example: charWidth 7 and zpn
 							// 5 give 42 pixels.
-							labelLength = (short)((int)charWidth + (int)((int)charWidth * (int)this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].zpn));
+							labelLength = (short)((int)charWidth + (int)((int)charWidth * (int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Row));
 							labelThickness = (short)lineHeight;
 							lengthPadding = (short)0;
 							thicknessPadding = (short)2;
 							// A rotated label swaps length and thickness, and moves the 2-pixel
 							// padding from the thickness side to the length side.
 							if (rotated) {
-								labelThickness = (short)((int)charWidth + (int)((int)charWidth * (int)this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].zpn));
+								labelThickness = (short)((int)charWidth + (int)((int)charWidth * (int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Row));
 								labelLength = (short)lineHeight;
 								lengthPadding = (short)2;
 								thicknessPadding = (short)0;
@@ -265,63 +265,63 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// a Y pixel. A Y outside the range from the plot top to the active
 							// area top is marked -1, which hides the label.
 							if (!isActiveAxis) {
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].dx,GlobalContext);
-								if ((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y < (int)this.ChartState.TooltipHandle.TopLeft.Y | (int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y > (int)activeArea.TopLeft.Y) {
-									this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y = (short)-1;
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].dx,GlobalContext);
+								if ((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y < (int)this.ChartState.TooltipHandle.TopLeft.Y | (int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y > (int)activeArea.TopLeft.Y) {
+									this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)-1;
 								}
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y;
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X = (short)this.ChartState.TooltipHandle.TopLeft.X;
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)this.ChartState.TooltipHandle.TopLeft.X;
 								// The right end is one pixel inside the plot, and with auto scale
 								// both ends move in by one more pixel, matching the bands in
 								// DrawCurves.
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X = (short)((int)this.ChartState.TooltipHandle.BottomRight.X - (int)((short)1));
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X = (short)((int)this.ChartState.TooltipHandle.BottomRight.X - (int)((short)1));
 								if (this.AutoScaleEnabled) {
-									this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X + (int)((short)1));
-									this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X - (int)((short)1));
+									this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X + (int)((short)1));
+									this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X - (int)((short)1));
 								}
-								if ((int)this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].zpo > 0) {
-									if (!((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y == -1)) {
+								if ((int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Width > 0) {
+									if (!((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y == -1)) {
 										// Anchor mode 0 centres the label on the tick. It also
 										// uses up horizontal space, so labels that follow on the
 										// same axis move outward by the label thickness plus 4
 										// pixels: the left edge moves for Position 2, the right
 										// edge otherwise.
 										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 0) {
-											labelRect.TopLeft.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y - (int)((int)labelLength / 2));
+											labelRect.TopLeft.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y - (int)((int)labelLength / 2));
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											if ((int)workingData.VisuSettings.Position == 2) {
-												labelRect.TopLeft.X = (short)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X;
+												labelRect.TopLeft.X = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X;
 												labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)labelThickness + (int)thicknessPadding);
-												this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X + (int)labelThickness + (int)((short)4));
+												this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X + (int)labelThickness + (int)((short)4));
 											} else {
-												this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X - (int)labelThickness - (int)((short)4));
-												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X + (int)((short)2));
+												this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X - (int)labelThickness - (int)((short)4));
+												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X + (int)((short)2));
 												labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)labelThickness + (int)thicknessPadding);
 											}
 										}
 										// Mode 1 puts the label fully above the tick, with a
 										// 4-pixel gap.
 										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 1) {
-											labelRect.TopLeft.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y - (int)labelLength - (int)((short)4));
+											labelRect.TopLeft.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y - (int)labelLength - (int)((short)4));
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											if ((int)workingData.VisuSettings.Position == 2) {
-												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X + (int)((short)2));
+												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X + (int)((short)2));
 												labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)lineHeight + (int)thicknessPadding);
 											} else {
-												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X - (int)lineHeight - (int)((short)2));
+												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X - (int)lineHeight - (int)((short)2));
 												labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)lineHeight + (int)thicknessPadding);
 											}
 										}
 										// Mode 2 puts the label below the tick, with a 4-pixel
 										// gap.
 										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 2) {
-											labelRect.BottomRight.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y + (int)labelLength + (int)((short)4));
+											labelRect.BottomRight.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y + (int)labelLength + (int)((short)4));
 											labelRect.TopLeft.Y = (short)((int)labelRect.BottomRight.Y - (int)labelLength - (int)lengthPadding);
 											if ((int)workingData.VisuSettings.Position == 2) {
-												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X + (int)((short)2));
+												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X + (int)((short)2));
 												labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)lineHeight + (int)thicknessPadding);
 											} else {
-												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X - (int)lineHeight - (int)((short)2));
+												labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X - (int)lineHeight - (int)((short)2));
 												labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)lineHeight + (int)thicknessPadding);
 											}
 										}
@@ -342,36 +342,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							} else {
 								// The active axis is the horizontal scale: dx maps to an X pixel,
 								// and labels start 2 pixels below the plot top.
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].dx,GlobalContext);
-								if ((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X < (int)this.ChartState.TooltipHandle.TopLeft.X | (int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X > (int)this.ChartState.TooltipHandle.BottomRight.X) {
-									this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X = (short)-1;
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].dx,GlobalContext);
+								if ((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X < (int)this.ChartState.TooltipHandle.TopLeft.X | (int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X > (int)this.ChartState.TooltipHandle.BottomRight.X) {
+									this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)-1;
 								}
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.X = (short)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X;
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y = (short)((int)this.ChartState.TooltipHandle.TopLeft.Y + (int)((short)2));
-								this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrp.Y = (short)this.ChartState.TooltipHandle.BottomRight.Y;
-								if ((int)this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].zpo > 0) {
-									if (!((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X == -1)) {
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.X = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X;
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)((int)this.ChartState.TooltipHandle.TopLeft.Y + (int)((short)2));
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MaxPoint.Y = (short)this.ChartState.TooltipHandle.BottomRight.Y;
+								if ((int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Width > 0) {
+									if (!((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X == -1)) {
 										// Mode 0 centres the label on the tick and moves the next
 										// label down by the label length plus 4 pixels.
 										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 0) {
-											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y;
+											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
-											labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X - (int)((int)labelThickness / 2));
+											labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X - (int)((int)labelThickness / 2));
 											labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)labelThickness + (int)thicknessPadding);
-											this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y + (int)labelLength + (int)((short)4));
+											this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y + (int)labelLength + (int)((short)4));
 										}
 										// Mode 3 puts the label to the left of the tick and mode 4
 										// to its right, each with a 4-pixel gap.
 										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 3) {
-											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y;
+											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
-											labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X - (int)labelThickness - (int)((short)4));
+											labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X - (int)labelThickness - (int)((short)4));
 											labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)labelThickness + (int)thicknessPadding);
 										}
 										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 4) {
-											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.Y;
+											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
-											labelRect.BottomRight.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zro.X + (int)labelThickness + (int)((short)4));
+											labelRect.BottomRight.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X + (int)labelThickness + (int)((short)4));
 											labelRect.TopLeft.X = (short)((int)labelRect.BottomRight.X - (int)labelThickness - (int)thicknessPadding);
 										}
 										// Horizontal clamp to the plot. It re-derives the width
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if (visible) {
 							// The level font is used unless its face name is empty; then the font
 							// of the current axis style is used instead.
-							font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].rg.__getDeepCopy(GlobalContext);
+							font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].rg.__getDeepCopy(GlobalContext);
 							if (font.FaceName.Equals((object)"")) {
 								font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.AxisStyles[(int)this.AxisStyleIndex].__getDeepCopy(GlobalContext);
 							}
@@ -400,15 +400,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							flags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)) & 4294967295L;
 							// The cached text id oyd is passed in and read back after Deactivate,
 							// so ChartState keeps whatever value the text helper leaves in it.
-							workingData.aags[(int)level - 1].aage.aagp = this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].oyd;
+							workingData.aags[(int)level - 1].aage.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd;
 							workingData.aags[(int)level - 1].aage.qoo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
 							workingData.aags[(int)level - 1].aage.zzz = (long)flags;
 							workingData.aags[(int)level - 1].aage.Deactivate(GlobalContext);
-							this.ChartState.AxisSettings[(int)axisIndex].zrl[(int)level - 1].oyd = workingData.aags[(int)level - 1].aage.aagp;
+							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd = workingData.aags[(int)level - 1].aage.aagp;
 							labelText = workingData.aags[(int)level - 1].aagq;
 							if (!(labelText == globals.Visuelembase.Constants2.NullObject)) {
-								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrq, GlobalContext);
-								labelText.SetColor((short)2, this.aapt, GlobalContext);
+								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].Timestamp, GlobalContext);
+								labelText.SetColor((short)2, this.MinTime, GlobalContext);
 								labelText.SetRotationLocked((bool)true,GlobalContext);
 								// Cq fills corners from the two rectangle points. For 270 and 90
 								// degrees the four corners are shifted one place in opposite
@@ -440,8 +440,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// The base element is stored back whenever a text object exists, even when
 						// the label was not laid out in this pass, and zrg marks the entry as set.
 						if (!(workingData.aags[(int)level - 1].aagq == globals.Visuelembase.Constants2.NullObject)) {
-							this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrf = workingData.aags[(int)level - 1].aagq.GetBaseElement(GlobalContext);
-							this.ChartState.AxisSettings[(int)axisIndex].zrm[(int)level - 1].zrg = (bool)true;
+							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].ElementBase = workingData.aags[(int)level - 1].aagq.GetBaseElement(GlobalContext);
+							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].IsVisible = (bool)true;
 						}
 						level = (short)((int)level + (int)1);
 					}
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					if ((int)index > (int)this.AxisCount) {
 						break;
 					}
-					this.ChartState.AxisSettings[(int)index].zrj = (bool)false;
+					this.ChartState.AxisSettings[(int)index].IsReversed = (bool)false;
 					index = (short)((int)index + (int)((short)1));
 				}
 				while (true);
@@ -698,8 +698,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				curve = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)this.DataProvider.GetPntWorkingDataCurve((short)curveIndex,GlobalContext);
 				if (curve != globals.Visuelembase.Constants2.NullObject) {
 					if ((((int)segmentIndex >= (int)((short)0)) & ((int)segmentIndex < (int)curve.SampleCount))) {
-						if (((this.ChartState != globals.Visuelembase.Constants2.NullObject) & (this.ChartState.SeriesSettings != globals.Visuelembase.Constants2.NullObject)) & (this.ChartState.SeriesSettings[(int)curveIndex].zse != globals.Visuelembase.Constants2.NullObject)) {
-							segment = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment)this.ChartState.SeriesSettings[(int)curveIndex].zse[(int)segmentIndex].__getDeepCopy(GlobalContext);
+						if (((this.ChartState != globals.Visuelembase.Constants2.NullObject) & (this.ChartState.SeriesSettings != globals.Visuelembase.Constants2.NullObject)) & (this.ChartState.SeriesSettings[(int)curveIndex].Segments != globals.Visuelembase.Constants2.NullObject)) {
+							segment = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment)this.ChartState.SeriesSettings[(int)curveIndex].Segments[(int)segmentIndex].__getDeepCopy(GlobalContext);
 						}
 					}
 				}

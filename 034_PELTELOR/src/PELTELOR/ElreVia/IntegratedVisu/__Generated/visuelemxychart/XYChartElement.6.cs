@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           minValue = axisData.MinLimit;
           maxValue = axisData.MaxLimit;
-          if (!this.ChartState.AxisSettings[axisIndex].zrk.Region.FaceName.Equals("")) {
-            font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[axisIndex].zrk.Region.__getDeepCopy(GlobalContext);
+          if (!this.ChartState.AxisSettings[axisIndex].MainPoint.Font.FaceName.Equals("")) {
+            font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[axisIndex].MainPoint.Font.__getDeepCopy(GlobalContext);
           }
           else {
             font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.AxisStyles[this.AxisStyleIndex].__getDeepCopy(GlobalContext);
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           labelHeight = (short)0;
           labelWidth = (short)0;
           // Label work is done only when zpo, used as the label width, is positive.
-          if (this.ChartState.AxisSettings[axisIndex].zrk.zpo > 0) {
+          if (this.ChartState.AxisSettings[axisIndex].MainPoint.Width > 0) {
             labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)area.__getDeepCopy(GlobalContext);
             if (!isXAxis) {
               if (axisData.VisuSettings.Position == 2) {
@@ -248,13 +248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else {
               plotFlags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) & 4294967295L;
             }
-            axisData.aage.aagp = this.ChartState.AxisSettings[axisIndex].zrk.oyd;
+            axisData.aage.aagp = this.ChartState.AxisSettings[axisIndex].MainPoint.oyd;
             axisData.aage.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
             axisData.aage.zzz = plotFlags;
             // oyd is handed to aage, and whatever value aage holds after Deactivate is written
             // back, so the call may update it.
             axisData.aage.Deactivate(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zrk.oyd = axisData.aage.aagp;
+            this.ChartState.AxisSettings[axisIndex].MainPoint.oyd = axisData.aage.aagp;
             labelElement = axisData.GridDescriptor;
             if (!(labelElement == globals.Visuelembase.Constants2.NullObject)) {
               labelRotated = false;
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               labelElement.SetColor(2, axisData.Offset, GlobalContext);
               labelElement.SetRotationLocked(true, GlobalContext);
               extent = (short)0;
-              labelWidth = this.ChartState.AxisSettings[axisIndex].zrk.zpo;
-              labelHeight = this.ChartState.AxisSettings[axisIndex].zrk.lyf;
+              labelWidth = this.ChartState.AxisSettings[axisIndex].MainPoint.Width;
+              labelHeight = this.ChartState.AxisSettings[axisIndex].MainPoint.Height;
               // For a rotated label, width and height pass through the ChartMath helpers, and the
               // spacing is labelHeight/4 clamped to 2..4. For an upright label it is clamped to
               // 1..2. For example, a height of 12 gives 3 when rotated and 2 when upright.
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               }
               // The height is scaled by one plus the zpn factor and then padded by the spacing.
               // With height 10, zpn 1 and spacing 2, the result is 22.
-              labelHeight = (short)(labelHeight + labelHeight * this.ChartState.AxisSettings[axisIndex].zrk.zpn);
+              labelHeight = (short)(labelHeight + labelHeight * this.ChartState.AxisSettings[axisIndex].MainPoint.Row);
               labelHeight = (short)(labelHeight + extent);
             }
           }
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           plotElement.SetText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(axisData.Tag), imageMode, axisData.VisuSettings.ImageTransparentColor, GlobalContext);
           axisData.IsEnabled = true;
-          if (this.ChartState.AxisSettings[axisIndex].zrk.zpo > 0) {
+          if (this.ChartState.AxisSettings[axisIndex].MainPoint.Width > 0) {
             if (!isXAxis) {
               labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)axisRect.__getDeepCopy(GlobalContext);
               // A rotated label is a vertical strip of labelHeight width at the outer edge, moved
@@ -739,14 +739,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           // The final rectangles and viewport are stored per axis, and the zre and zrg flags are
           // set to show they are valid.
           if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
-            this.ChartState.AxisSettings[axisIndex].zqk = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zql = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zqm = plotElement.GetElementHandle(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zre = true;
+            this.ChartState.AxisSettings[axisIndex].AxisVisuHandler = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].LabelVisuHandler = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].Plot = plotElement.GetElementHandle(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].Visible = true;
           }
           if (!(axisData.GridDescriptor == globals.Visuelembase.Constants2.NullObject)) {
-            this.ChartState.AxisSettings[axisIndex].zrf = axisData.GridDescriptor.GetBaseElement(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zrg = true;
+            this.ChartState.AxisSettings[axisIndex].ElementBase = axisData.GridDescriptor.GetBaseElement(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].IsAutoScale = true;
           }
           axisData.IsActive = true;
         }

@@ -56,13 +56,13 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
             for (curveIndex = 0; curveIndex <= CurveCount-1; curveIndex++) {
                 // Unless drawAll is set, only curves flagged zsc are drawn. zsd marks a curve as
                 // already drawn during this call, so it is never drawn twice across the passes.
-                if ( ( drawAll || ChartState.SeriesSettings[curveIndex].zsc ) ) {
-                    if ( ! ChartState.SeriesSettings[curveIndex].zsd ) {
+                if ( ( drawAll || ChartState.SeriesSettings[curveIndex].IsVisible ) ) {
+                    if ( ! ChartState.SeriesSettings[curveIndex].IsHighlighted ) {
                         curve = ( visuelemxychart.CurveWorkingData ) DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
                         if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) {
                             if ( curve.VisuData.Priority == priority ) {
                                 DrawCurve( curveIndex, paintContext, forceRedraw, GlobalContext );
-                                ChartState.SeriesSettings[curveIndex].zsd = true;
+                                ChartState.SeriesSettings[curveIndex].IsHighlighted = true;
                             }
 
                         }
@@ -78,8 +78,8 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         // Both flags are reset for every curve after drawing. This leaves the next call starting
         // with nothing pending and nothing drawn.
         for (curveIndex = 0; curveIndex <= CurveCount-1; curveIndex++) {
-            ChartState.SeriesSettings[curveIndex].zsd = false;
-            ChartState.SeriesSettings[curveIndex].zsc = false;
+            ChartState.SeriesSettings[curveIndex].IsHighlighted = false;
+            ChartState.SeriesSettings[curveIndex].IsVisible = false;
         }
 
         target.ps( clipRect, GlobalContext );
@@ -268,8 +268,8 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
             // SampleCount), and both the segment array and that segment's Values are present.
             if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) & ! ( state == globals.Visuelembase.Constants2.NullObject ) ) {
                 if ( segmentIndex >= 0 & segmentIndex < curve.SampleCount ) {
-                    if ( ! ( state.SeriesSettings[curveIndex].zse == globals.Visuelembase.Constants2.NullObject ) ) {
-                        segment = state.SeriesSettings[curveIndex].zse[segmentIndex];
+                    if ( ! ( state.SeriesSettings[curveIndex].Segments == globals.Visuelembase.Constants2.NullObject ) ) {
+                        segment = state.SeriesSettings[curveIndex].Segments[segmentIndex];
                         if ( ! ( segment.Values == globals.Visuelembase.Constants2.NullObject ) ) {
                             count = segment.Count;
                         }
@@ -720,7 +720,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                         for (axisIndex = 0; axisIndex <= AxisCount; axisIndex++) {
                             axis = ( visuelemxychart.XyChartAxisWorkingData ) DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
                             if ( ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
-                                if ( ChartState.AxisSettings[axisIndex].zrk.zpo == -1 ) {
+                                if ( ChartState.AxisSettings[axisIndex].MainPoint.Width == -1 ) {
                                     font = axis.VisuSettings.Region;
                                     // If the font has an empty face name, the chart's current axis
                                     // style is used in its place.
@@ -728,7 +728,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                                         font = AxisStyles[AxisStyleIndex];
                                     }
 
-                                    measureResult = MeasureText( ChartState.AxisSettings[axisIndex].zrk, font, GlobalContext );
+                                    measureResult = MeasureText( ChartState.AxisSettings[axisIndex].MainPoint, font, GlobalContext );
                                     if ( ( measureResult == 0 || measureResult == -2 ) ) {
                                         break;
                                     }
@@ -739,13 +739,13 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                                 stop = false;
                                 for (levelIndex = 1; levelIndex <= globals.Visuelemxychart.Njq.abhc; levelIndex++) {
                                     if ( axis.VisuSettings.Levels[levelIndex - 1].IsEnabled ) {
-                                        if ( ChartState.AxisSettings[axisIndex].zrl[levelIndex - 1].zpo == -1 ) {
+                                        if ( ChartState.AxisSettings[axisIndex].Points[levelIndex - 1].Width == -1 ) {
                                             font = axis.VisuSettings.Levels[levelIndex - 1].Region;
                                             if ( font.FaceName.Equals( "" ) ) {
                                                 font = AxisStyles[AxisStyleIndex];
                                             }
 
-                                            measureResult = MeasureText( ChartState.AxisSettings[axisIndex].zrl[levelIndex - 1], font, GlobalContext );
+                                            measureResult = MeasureText( ChartState.AxisSettings[axisIndex].Points[levelIndex - 1], font, GlobalContext );
                                             if ( ( measureResult == 0 || measureResult == -2 ) ) {
                                                 stop = true;
                                                 break;
@@ -771,8 +771,8 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                             if ( ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
                                 font = AxisStyles[AxisStyleIndex];
                                 for (levelIndex = 1; levelIndex <= globals.Visuelemxychart.Njq.abhe; levelIndex++) {
-                                    if ( ChartState.AxisSettings[axisIndex].zru[levelIndex - 1].zpo == -1 ) {
-                                        measureResult = MeasureLabelText( ChartState.AxisSettings[axisIndex].zrs[levelIndex - 1], ChartState.AxisSettings[axisIndex].zru[levelIndex - 1], font, GlobalContext );
+                                    if ( ChartState.AxisSettings[axisIndex].Curves[levelIndex - 1].Index == -1 ) {
+                                        measureResult = MeasureLabelText( ChartState.AxisSettings[axisIndex].Labels[levelIndex - 1], ChartState.AxisSettings[axisIndex].Curves[levelIndex - 1], font, GlobalContext );
                                         // This check is the reverse of the ones above: the level
                                         // loop stops on any result other than 0 or -2.
                                         if ( ! ( measureResult == 0 || measureResult == -2 ) ) {

@@ -81,11 +81,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							{
 								this.aape = ((short)(this.aape + this.AxisStyles[((int)(this.AxisStyleIndex))].Height));
 							}
-							if ((this.ChartState.AxisSettings[((int)(axisIndex))].zrk.zpo > 0))
+							if ((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Width > 0))
 							{
 								// The label block is lyf * (1 + zpn). For example, lyf = 10 and
 								// zpn = 2 give 30, and aape then grows by 32 with the 2-unit gap.
-								labelHeight = ((short)((this.ChartState.AxisSettings[((int)(axisIndex))].zrk.lyf + (this.ChartState.AxisSettings[((int)(axisIndex))].zrk.lyf * this.ChartState.AxisSettings[((int)(axisIndex))].zrk.zpn))));
+								labelHeight = ((short)((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height + (this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height * this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Row))));
 								this.aape = ((short)(((this.aape + labelHeight) 
 												+ 2)));
 							}

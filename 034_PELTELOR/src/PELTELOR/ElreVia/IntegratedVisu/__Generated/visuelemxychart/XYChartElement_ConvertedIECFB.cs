@@ -687,12 +687,12 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 		{
 			if (axisData.VisuSettings.Levels[i - 1].IsEnabled)
 			{
-				if (!(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vf == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vf == -1))
+				if (!(ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint.Y == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint.Y == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint.X == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint.X == -1))
 				{
 					lineMode = (short)NormalizeMode(axisData.VisuSettings.Levels[i - 1].rkj,GlobalContext);
-					__gctx.Visufplot.DrawLine(context,ChartState.AxisSettings[axisIndex].zrm[i - 1].zro,ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp,ChartState.AxisSettings[axisIndex].zrm[i - 1].ane,ChartState.AxisSettings[axisIndex].zrm[i - 1].vi,lineMode,active,GlobalContext);
+					__gctx.Visufplot.DrawLine(context,ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint,ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint,ChartState.AxisSettings[axisIndex].Series[i - 1].Ordinal,ChartState.AxisSettings[axisIndex].Series[i - 1].Width,lineMode,active,GlobalContext);
 					// The child element is painted only when that level has a positive count.
-					if (ChartState.AxisSettings[axisIndex].zrl[i - 1].zpo > 0)
+					if (ChartState.AxisSettings[axisIndex].Points[i - 1].Width > 0)
 					{
 						slots = axisData.aags[i - 1].aagq.zwr(GlobalContext);
 						paintContext = Plot.BeginDrawingFromElement(slots,GlobalContext);
