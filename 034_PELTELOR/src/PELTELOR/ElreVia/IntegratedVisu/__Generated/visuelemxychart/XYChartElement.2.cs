@@ -211,8 +211,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// call, because aapa is set at the end of this method.
 				if (aapa)
 				{
-					ChartState.AxisSettings = __GC.Visuelemxychart.abgo.abgp;
-					ChartState.SeriesSettings = __GC.Visuelemxychart.abgo.abgq;
+					ChartState.AxisSettings = __GC.Visuelemxychart.ChartDataBuffers.Points;
+					ChartState.SeriesSettings = __GC.Visuelemxychart.ChartDataBuffers.Markers;
 					ResetChartData(ChartState, GlobalContext);
 				}
 			}
@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								}
 								j = 1;
 								// Label slots are numbered from 1 to abhc and stored at j - 1.
-								while (j <= __GC.Visuelemxychart.Njq.abhc)
+								while (j <= __GC.Visuelemxychart.ChartSizeLimits.MinWidth)
 								{
 									if (!(axis.aags[j - 1].aagq == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Series[j - 1].IsVisible)
 									{
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									// points.
 									if (!axis.VisuSettings.zrr.Equals(""))
 									{
-										valueElement.SetPoints(ChartState.AxisSettings[i].Curves, __GC.Visuelemxychart.Njq.abhe, GlobalContext);
+										valueElement.SetPoints(ChartState.AxisSettings[i].Curves, __GC.Visuelemxychart.ChartSizeLimits.abhe, GlobalContext);
 									}
 									else
 									{
@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						state.AxisSettings[i].LabelVisuHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)state.AxisSettings[i].AxisVisuHandler.__getDeepCopy(GlobalContext);
 						ResetDataPoint(state.AxisSettings[i].MainPoint, GlobalContext);
 						j = 1;
-						while (j <= __GC.Visuelemxychart.Njq.abhc)
+						while (j <= __GC.Visuelemxychart.ChartSizeLimits.MinWidth)
 						{
 							ResetDataPoint(state.AxisSettings[i].Points[j - 1], GlobalContext);
 							j = (short)(j + 1);

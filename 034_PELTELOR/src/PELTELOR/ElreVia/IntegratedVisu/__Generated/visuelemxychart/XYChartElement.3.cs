@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (global.Visuelemxychart.LoadImage(Caption, Footer, GlobalContext) < 0)  // IF
 							{
-								global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.Messages.ImageNotFound, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+								global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
 								Footer.__MOVE(__GlobalContext.EmptyText);  // STRING[1]
 							}  // END_IF
 						}  // END_IF
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(__GlobalContext.EmptyText);  // STRING[80]
 						ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 						j = (short)(1);  // INT
-						while (!(j > global.Visuelemxychart.Limits.MaxSubScales))  // WHILE
+						while (!(j > global.Visuelemxychart.ChartSizeLimits.MinWidth))  // WHILE
 						{
 							ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(__GlobalContext.EmptyText);  // STRING[80]
 							ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}  // END_WHILE
 						ChartState.AxisSettings[(int)(i)].Title.__MOVE(new __IecString(80, ""));  // STRING[80]
 						j = (short)(1);  // INT
-						while (!(j > global.Visuelemxychart.Limits.MaxTitleParts))  // WHILE
+						while (!(j > global.Visuelemxychart.ChartSizeLimits.MaxTitleParts))  // WHILE
 						{
 							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Text.__MOVE(new __IecString(40, ""));  // STRING[40]
 							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 								if (fontResult == -1)  // IF
 								{
-									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.Messages.FontNotFound, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
 								}  // END_IF
 							}  // END_IF
 						}  // END_IF
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (global.Visuelemxychart.LoadImage(new __IecString(80, axisData.ImageName), imageName, GlobalContext) < 0)  // IF
 									{
 										axisData.Tag = "";  // STRING[80]
-										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.Messages.ImageNotFound, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
 									}
 									else
 									{
@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// Sub-scale arrays are indexed from 1 in the loop and stored from 0, so
 						// index j - 1 covers slots 0 to MaxSubScales - 1. Disabled levels keep
 						// their previous colours and width.
-						while (!(j > global.Visuelemxychart.Limits.MaxSubScales))  // WHILE
+						while (!(j > global.Visuelemxychart.ChartSizeLimits.MinWidth))  // WHILE
 						{
 							if (axisData.VisuSettings.Levels[j - 1].IsEnabled)  // IF
 							{
@@ -585,9 +585,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								ChartState.AxisSettings[(int)(i)].Series[j - 1].Width = axisData.VisuSettings.Levels[j - 1].LineWidth;  // INT
 								// Line widths above MaxLineWidth are clamped. Widths below the
 								// limit are copied as they are.
-								if (ChartState.AxisSettings[(int)(i)].Series[j - 1].Width > global.Visuelemxychart.Limits.MaxLineWidth)  // IF
+								if (ChartState.AxisSettings[(int)(i)].Series[j - 1].Width > global.Visuelemxychart.ChartSizeLimits.MinHeight)  // IF
 								{
-									ChartState.AxisSettings[(int)(i)].Series[j - 1].Width = global.Visuelemxychart.Limits.MaxLineWidth;  // INT
+									ChartState.AxisSettings[(int)(i)].Series[j - 1].Width = global.Visuelemxychart.ChartSizeLimits.MinHeight;  // INT
 								}  // END_IF
 								if (!(global.Visuelemxychart.CompareText(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text, new __IecString(80, axisData.VisuSettings.Levels[j - 1].TlLabel), GlobalContext) == 0) | forceTextUpdate)  // IF
 								{
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
 										if (fontResult == -1)  // IF
 										{
-											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.Messages.FontNotFound, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
 										}  // END_IF
 									}  // END_IF
 								}  // END_IF
@@ -658,7 +658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							ChartState.AxisSettings[(int)(i)].Title.__MOVE(axisData.VisuSettings.NumberReplace);  // STRING[80]
 							j = (short)(1);  // INT
-							while (!(j > global.Visuelemxychart.Limits.MaxTitleParts))  // WHILE
+							while (!(j > global.Visuelemxychart.ChartSizeLimits.MaxTitleParts))  // WHILE
 							{
 								ChartState.AxisSettings[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
 								ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
@@ -754,9 +754,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							FillPlotDescriptor(curveData.Gradient, curveData.VisuData.FillGradient, GlobalContext);
 						}  // END_IF
-						if (curveData.VisuData.LineWidth > global.Visuelemxychart.Limits.MaxLineWidth)  // IF
+						if (curveData.VisuData.LineWidth > global.Visuelemxychart.ChartSizeLimits.MinHeight)  // IF
 						{
-							curveData.VisuData.LineWidth = global.Visuelemxychart.Limits.MaxLineWidth;  // INT
+							curveData.VisuData.LineWidth = global.Visuelemxychart.ChartSizeLimits.MinHeight;  // INT
 						}  // END_IF
 						// AxisIndex is clamped to CurveCount - 1, not to the axis count.
 						if (curveData.VisuData.AxisIndex > CurveCount - 1)  // IF
@@ -836,9 +836,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_IF
 				}  // END_IF
 				LineStyle = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-				if (AxisConfig.LineWidth > global.Visuelemxychart.Limits.MaxLineWidth)  // IF
+				if (AxisConfig.LineWidth > global.Visuelemxychart.ChartSizeLimits.MinHeight)  // IF
 				{
-					AxisConfig.LineWidth = global.Visuelemxychart.Limits.MaxLineWidth;  // INT
+					AxisConfig.LineWidth = global.Visuelemxychart.ChartSizeLimits.MinHeight;  // INT
 				}  // END_IF
 				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 				if (!(AxisConfig.GridColor == global.Visufplot.ColorPalette.NoColor))  // IF

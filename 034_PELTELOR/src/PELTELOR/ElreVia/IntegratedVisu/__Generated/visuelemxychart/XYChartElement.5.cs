@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// Levels are 1-based, up to Njq.abhc. Every per-level array is indexed with
 					// level - 1.
 					do {
-						if ((int)level > (int)globals.Visuelemxychart.Njq.abhc) {
+						if ((int)level > (int)globals.Visuelemxychart.ChartSizeLimits.MinWidth) {
 							break;
 						}
 						if (workingData.VisuSettings.Levels[(int)level - 1].IsEnabled) {

@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           // The default tick length is used only when the abju flag is clear; otherwise it stays
           // 0.
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) == 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) == 0L) {
             tickLength = this.DefaultHeight;
           }
           labelHeight = (short)0;
@@ -403,22 +403,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           // Each abj* setting flag removes its matching plot flag, so the settings can only turn
           // parts off, never add them.
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) != 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) != 0L) {
             plotFlags = plotFlags & ~globals.Visufplot.zvd.aaeg & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjq) != 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Filled) != 0L) {
             plotFlags = plotFlags & ~globals.Visufplot.zvd.aaej & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjr) != 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Shadowed) != 0L) {
             plotFlags = plotFlags & ~globals.Visufplot.zvd.aaek & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjs) != 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Dashed) != 0L) {
             plotFlags = plotFlags & ~globals.Visufplot.zvd.aael & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjt) != 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Rounded) != 0L) {
             plotFlags = plotFlags & ~globals.Visufplot.zvd.aaeh & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) != 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) != 0L) {
             plotFlags = plotFlags & ~globals.Visufplot.zvd.aaem & 4294967295L;
           }
           // The plot element is initialised with slot 0 as the whole axis rectangle and slot 1 as
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           else {
             // With the abjv flag set, the X scale is inset by SampleCount on each side that has no
             // side area, leaving room for an end number there.
-            if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjv) != 0L) {
+            if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Enabled) != 0L) {
               if (this.ChartState.AxisHandleY.TopLeft.X == this.ChartState.AxisHandleY.BottomRight.X) {
                 scaleRect.BottomRight.X = (short)(scaleRect.BottomRight.X - viewport.SampleCount);
                 plotElement.SetEventHandler(1, scaleRect, GlobalContext);

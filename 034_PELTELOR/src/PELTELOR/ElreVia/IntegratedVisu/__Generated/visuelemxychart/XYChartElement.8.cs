@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
 					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
-						if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjw) != 0L))
+						if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Selected) != 0L))
 						{
 							this.AutoScaleEnabled = false;
 							break;
@@ -73,11 +73,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						this.aape = ((short)(this.aape + 4));
 						if ((axis.MinLimit != axis.MaxLimit))
 						{
-							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) == 0L))
+							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) == 0L))
 							{
 								this.aape = ((short)(this.aape + this.DefaultHeight));
 							}
-							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) == 0L))
+							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) == 0L))
 							{
 								this.aape = ((short)(this.aape + this.AxisStyles[((int)(this.AxisStyleIndex))].Height));
 							}
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						if ((axis.VisuSettings.Position != 0))
 						{
-							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) == 0L))
+							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) == 0L))
 							{
 								labelsHidden = false;
 								break;
@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						axis.ScaleFactor = ((float)(axis.MinLimit));
 						axis.Origin = ((float)(axis.MaxLimit));
 					}
-					slot = globals.Visuelemxychart.Njq.umu;
+					slot = globals.Visuelemxychart.ChartSizeLimits.umu;
 					// The shift walks from the back so no value is overwritten before it is
 					// copied. With umu = 5, indices 4←3, 3←2, 2←1 and 1←0 are copied, then index 0
 					// takes the new value. Both arrays must hold at least umu entries.
@@ -378,8 +378,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 			}
 			this.Alignment = ((short)((this.Alignment + 1)));
-			if ((this.Alignment > globals.Visuelemxychart.Njq.umu)) {
-				this.Alignment = globals.Visuelemxychart.Njq.umu;
+			if ((this.Alignment > globals.Visuelemxychart.ChartSizeLimits.umu)) {
+				this.Alignment = globals.Visuelemxychart.ChartSizeLimits.umu;
 			}
 		}
 		

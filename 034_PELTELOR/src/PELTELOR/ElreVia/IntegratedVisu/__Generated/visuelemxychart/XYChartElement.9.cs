@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     // Set before the provider call so that a failing or false Initialize call is
                     // not forced again on the next pass; retries then depend on NeedsRedraw.
                     IsInitialized2 = true;
-                    if (HandleElementCall(context.Visuelemxychart.abjk.Initialize, GlobalContext)) {
+                    if (HandleElementCall(context.Visuelemxychart.ChartLifecyclePhases.Initialize, GlobalContext)) {
                         DataProvider = CallData.DataProvider;
                         // DataProvider2 and Axes are soft casts and come out null when the
                         // provider lacks the wider interfaces; code that uses them has to allow
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // The message uses one-based curve numbers: index 0 is reported as
                             // curve 1.
                             curveNumber.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(((short)((index + ((short)(1)))))));
-                            context.Visuelembase.Gd(context.Visuelemxychart.abgi.aaud, Accessor.GetMessageText(context.Visuelemxychart.aamq.aamy, false, GlobalContext), curveNumber, 
+                            context.Visuelembase.Gd(context.Visuelemxychart.abgi.aaud, Accessor.GetMessageText(context.Visuelemxychart.MessageIds.MessageId07, false, GlobalContext), curveNumber, 
                                       context.Visuelemxychart.abgl.ewa, GlobalContext);
                         }
                         else {
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // An Update call can replace the provider on any pass, not only the first, so the
             // three references are taken again together to keep them consistent.
-            if (HandleElementCall(context.Visuelemxychart.abjk.Update, GlobalContext)) {
+            if (HandleElementCall(context.Visuelemxychart.ChartLifecyclePhases.Update, GlobalContext)) {
                 DataProvider = CallData.DataProvider;
                 DataProvider2 = (DataProvider as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProvider2);
                 Axes = (DataProvider2 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.IXYChartProvider);
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             level = ((short)(1));
                             // level is one-based, from 1 through Njq.abhc. The provider and the
                             // Levels array are indexed with level - 1.
-                            for (; (level <= context.Visuelemxychart.Njq.abhc);) {
+                            for (; (level <= context.Visuelemxychart.ChartSizeLimits.MinWidth);) {
                                 levelLine = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine)(DataProvider.GetLineLevelStruct(index, ((short)((level - ((short)(1))))), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                                 if ((levelLine != context.Visuelembase.Constants2.NullObject)) {
                                     axisData.VisuSettings.Levels[((int)((level - 1)))].IsEnabled = levelLine.IsEnabled;

@@ -166,7 +166,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 		ListenerHandle = 0;
 		if (ListenerHandle == -1)
 		{
-			__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamt,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
+			__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId02,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
 		}
 	}
 	// Hover state is set up only once and only when ItemMultiplier is positive. The computed size
@@ -180,13 +180,13 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 			HoverIndex = 0;
 			if (HoverIndex == -1)
 			{
-				__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamu,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
+				__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId03,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
 			}
 		}
 	}
 	// Provider references and the curve and axis counts are only refreshed when the element call
 	// is handled. Otherwise the values from before stay in place.
-	if (HandleElementCall(__gctx.Visuelemxychart.abjk.abjm,GlobalContext))
+	if (HandleElementCall(__gctx.Visuelemxychart.ChartLifecyclePhases.abjm,GlobalContext))
 	{
 		DataProvider = CallData.DataProvider;
 		DataProvider2 = DataProvider as IXYChartDataProvider2;
@@ -518,7 +518,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					MergeEntry(targetAxis.Region,sourceAxis.Region,GlobalContext);
 					level = (short)1;
 					// Axis levels are numbered from 1, and the arrays are indexed level - 1.
-					for (; !(level > __gctx.Visuelemxychart.Njq.abhc);level++)
+					for (; !(level > __gctx.Visuelemxychart.ChartSizeLimits.MinWidth);level++)
 					{
 						MergeSettings(targetAxis.Levels[level - 1],sourceAxis.Levels[level - 1],GlobalContext);
 					}
@@ -559,7 +559,7 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 	// i goes past the last slot only when no free slot was found, and then a message is raised.
 	if (i > ClientSlotCount - 1)
 	{
-		__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aane,false,GlobalContext),__gctx.Visuelemxychart.abgl.evz,GlobalContext);
+		__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId13,false,GlobalContext),__gctx.Visuelemxychart.abgl.evz,GlobalContext);
 	}
 }
 
@@ -679,7 +679,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext paintContext = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext);
 	XyChartAxisWorkingData axisData = default(XyChartAxisWorkingData);
 	i = (short)1;
-	for (; !(i > __gctx.Visuelemxychart.Njq.abhc);i++)
+	for (; !(i > __gctx.Visuelemxychart.ChartSizeLimits.MinWidth);i++)
 	{
 		// The axis data does not depend on i, so the same lookup repeats on every level pass.
 		axisData = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex,GlobalContext);

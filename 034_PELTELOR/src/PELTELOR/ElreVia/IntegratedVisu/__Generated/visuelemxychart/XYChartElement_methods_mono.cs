@@ -555,20 +555,20 @@ using System.Drawing;
                 {
                     // The generic message and a single space as detail are the fallback for any
                     // error code not matched below.
-                    messageId = __applContext.Visuelemxychart.aamq.aams;
+                    messageId = __applContext.Visuelemxychart.MessageIds.MessageId01;
                     info.__MOVE(__GlobalContext.SpaceText);
                     if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abge))
                     {
                         // For this error the call type number becomes the detail text. For the
                         // next error the curve number becomes the detail text.
-                        messageId = __applContext.Visuelemxychart.aamq.aank;
+                        messageId = __applContext.Visuelemxychart.MessageIds.MessageId19;
                         info.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.CallData.CallType));
                     }
                     else
                     {
                         if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abgf))
                         {
-                            messageId = __applContext.Visuelemxychart.aamq.aanl;
+                            messageId = __applContext.Visuelemxychart.MessageIds.MessageId20;
                             info.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.CallData.Curve));
                         }
                         else
@@ -577,7 +577,7 @@ using System.Drawing;
                             {
                                 // This error uses the same message as the curve error but keeps
                                 // the space as detail text.
-                                messageId = __applContext.Visuelemxychart.aamq.aanl;
+                                messageId = __applContext.Visuelemxychart.MessageIds.MessageId20;
                             }
                         }
                     }
@@ -728,7 +728,7 @@ using System.Drawing;
         public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __applContext = ((__GlobalContext)(GlobalContext));
-            __applContext.Visuelemxychart.abgo.abgr.alb(GlobalContext);
+            __applContext.Visuelemxychart.ChartDataBuffers.Measurer.Release(GlobalContext);
         }
         
         /// <summary>
@@ -765,7 +765,7 @@ using System.Drawing;
             // ClientSlotCount, and an error message is reported.
             if ((slot > (this.ClientSlotCount - 1)))
             {
-                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.aamq.aane, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
+                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.MessageIds.MessageId13, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
             }
         }
         

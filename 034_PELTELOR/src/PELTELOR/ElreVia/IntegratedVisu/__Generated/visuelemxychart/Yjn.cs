@@ -27,7 +27,7 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 	// init entry
 	if(! ywe)
 	{
-	if(this.sip(ctx.Visuelemxychart.Zyz.Initialize, GlobalContext))
+	if(this.sip(ctx.Visuelemxychart.ChartLifecyclePhases.Initialize, GlobalContext))
 	{
 	// ynw and ynx are obtained with "as" casts, so each stays null when the provider does not
 	// implement that type; later code must check them before use.
@@ -79,7 +79,7 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 
 
 	// update entry
-	if(this.sip(ctx.Visuelemxychart.Zyz.Update, GlobalContext))
+	if(this.sip(ctx.Visuelemxychart.ChartLifecyclePhases.Update, GlobalContext))
 	{
 	// The provider references are fetched again on every update so that a provider replaced since
 	// the last cycle is used.
