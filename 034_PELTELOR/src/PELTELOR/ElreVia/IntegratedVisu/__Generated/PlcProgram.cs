@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public ElementSize elementSize;
 		public ElementOffsetState elementOffsetState;
 		public ItemList itemList;
-		public ViewRange viewRange;
+		public visuelembase.ViewRange viewRange;
 		public FlagState flagState;
 		public ElementReferenceHolder elementReferenceHolder;
 		public ClientData2 clientData2;
@@ -1154,7 +1154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			elementSize=new ElementSize(GlobalContext);
 			elementOffsetState=new ElementOffsetState(GlobalContext);
 			itemList=new ItemList(GlobalContext);
-			viewRange=new ViewRange(GlobalContext);
+			viewRange=new visuelembase.ViewRange(GlobalContext);
 			flagState=new FlagState(GlobalContext);
 			elementReferenceHolder=new ElementReferenceHolder(GlobalContext);
 			clientData2=new ClientData2(GlobalContext);
