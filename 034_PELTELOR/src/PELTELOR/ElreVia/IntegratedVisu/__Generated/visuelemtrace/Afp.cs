@@ -850,7 +850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       FilledColorScheme locBackground = new FilledColorScheme(GlobalContext);
       locBackground.PrimaryColor = 12632256;
       locBackground.SecondaryColor = 12632256;
-      short locDatalistIndex = _.Visuelemtrace.Agq.hwk;
+      short locDatalistIndex = _.Visuelemtrace.TraceSlotLimits.SampleLimit;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locLowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locUpperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     

@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     otick = System.Environment.TickCount;
                     // Throttle. ApplyTraceAction runs only when at least Scy.scz ticks have passed
                     // since rwb. Example: scz 500, rwb 10,000 and TickCount 10,300 skip this pass.
-                    if (xmodifiedmz && otick - ViewRange.rwb >= f.Visuelemtrace.Scy.scz)
+                    if (xmodifiedmz && otick - ViewRange.rwb >= f.Visuelemtrace.TimeoutSettings.Timeout)
                     {
                         ViewRange.rwb = otick;
                         ApplyTraceAction(7, GlobalContext);
@@ -969,7 +969,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 {
                     UpdateTraceSettings(GlobalContext);
                     ocur = System.Environment.TickCount;
-                    if (!(ocur - ViewRange.rwb < f.Visuelemtrace.Scy.scz))
+                    if (!(ocur - ViewRange.rwb < f.Visuelemtrace.TimeoutSettings.Timeout))
                     {
                         ViewRange.rwb = ocur;
                         f.Visuelemtrace.scv(TraceData, 1, GlobalContext);
@@ -1027,7 +1027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                             if (ViewRange.rvv == PreviousViewRange.rvv && ViewRange.rvw == PreviousViewRange.rvw)
                             {
                                 ocur = System.Environment.TickCount;
-                                if (!(ocur - ViewRange.rwb < f.Visuelemtrace.Scy.scz))
+                                if (!(ocur - ViewRange.rwb < f.Visuelemtrace.TimeoutSettings.Timeout))
                                 {
                                     ViewRange.rwb = ocur;
                                     f.Visuelemtrace.scv(TraceData, 5, GlobalContext);

@@ -67,7 +67,7 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 	curveNumber.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)((index + 1))))
 	);
 	ctx.Visuelembase.Gd(ctx.Visuelemxychart.Zwf.zck,
-	this.yts.ywb(ctx.Visuelemxychart.Ytw.yue, false, GlobalContext),
+	this.yts.ywb(ctx.Visuelemxychart.MessageIds.MessageId07, false, GlobalContext),
 	curveNumber,ctx.Visuelemxychart.Zwh.ept, GlobalContext);
 	}else{
 	// bgs is set only on valid working curves; an invalid curve is reported and left unmarked.

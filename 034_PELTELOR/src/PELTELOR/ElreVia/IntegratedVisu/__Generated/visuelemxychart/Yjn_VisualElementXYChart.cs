@@ -296,7 +296,7 @@ public virtual void ClientCreated(IVisuStructClientData qo, IGlobalContext Globa
     // index only passes zcm - 1 when the loop ran to its end without a break, meaning every slot
     // was in use. In that case Gc is called with a yuk message and the client is not stored.
     if (index > zcm - 1) {
-        ctx.Visuelembase.ReportError(zck, yts.ywb(ctx.Visuelemxychart.Ytw.yuk, false, GlobalContext), ctx.Visuelemxychart.Zwh.eps, GlobalContext);
+        ctx.Visuelembase.ReportError(zck, yts.ywb(ctx.Visuelemxychart.MessageIds.MessageId13, false, GlobalContext), ctx.Visuelemxychart.Zwh.eps, GlobalContext);
     }
 }
 
