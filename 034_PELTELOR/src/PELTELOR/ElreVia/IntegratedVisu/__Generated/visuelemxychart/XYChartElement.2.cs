@@ -291,9 +291,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// Label slots are numbered from 1 to abhc and stored at j - 1.
 								while (j <= __GC.Visuelemxychart.ChartSizeLimits.MinWidth)
 								{
-									if (!(axis.aags[j - 1].aagq == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Series[j - 1].IsVisible)
+									if (!(axis.SeriesHolders[j - 1].SeriesRef == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Series[j - 1].IsVisible)
 									{
-										axis.aags[j - 1].aagq.SetHandler(ChartState.AxisSettings[i].Series[j - 1].ElementBase, GlobalContext);
+										axis.SeriesHolders[j - 1].SeriesRef.SetHandler(ChartState.AxisSettings[i].Series[j - 1].ElementBase, GlobalContext);
 									}
 									j = (short)(j + 1);
 								}

@@ -400,12 +400,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							flags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)) & 4294967295L;
 							// The cached text id oyd is passed in and read back after Deactivate,
 							// so ChartState keeps whatever value the text helper leaves in it.
-							workingData.aags[(int)level - 1].aage.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd;
-							workingData.aags[(int)level - 1].aage.qoo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
-							workingData.aags[(int)level - 1].aage.zzz = (long)flags;
-							workingData.aags[(int)level - 1].aage.Deactivate(GlobalContext);
-							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd = workingData.aags[(int)level - 1].aage.aagp;
-							labelText = workingData.aags[(int)level - 1].aagq;
+							workingData.SeriesHolders[(int)level - 1].Series.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd;
+							workingData.SeriesHolders[(int)level - 1].Series.qoo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
+							workingData.SeriesHolders[(int)level - 1].Series.zzz = (long)flags;
+							workingData.SeriesHolders[(int)level - 1].Series.Deactivate(GlobalContext);
+							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd = workingData.SeriesHolders[(int)level - 1].Series.aagp;
+							labelText = workingData.SeriesHolders[(int)level - 1].SeriesRef;
 							if (!(labelText == globals.Visuelembase.Constants2.NullObject)) {
 								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].Timestamp, GlobalContext);
 								labelText.SetColor((short)2, this.MinTime, GlobalContext);
@@ -439,8 +439,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 						// The base element is stored back whenever a text object exists, even when
 						// the label was not laid out in this pass, and zrg marks the entry as set.
-						if (!(workingData.aags[(int)level - 1].aagq == globals.Visuelembase.Constants2.NullObject)) {
-							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].ElementBase = workingData.aags[(int)level - 1].aagq.GetBaseElement(GlobalContext);
+						if (!(workingData.SeriesHolders[(int)level - 1].SeriesRef == globals.Visuelembase.Constants2.NullObject)) {
+							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].ElementBase = workingData.SeriesHolders[(int)level - 1].SeriesRef.GetBaseElement(GlobalContext);
 							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].IsVisible = (bool)true;
 						}
 						level = (short)((int)level + (int)1);

@@ -694,9 +694,9 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 					// The child element is painted only when that level has a positive count.
 					if (ChartState.AxisSettings[axisIndex].Points[i - 1].Width > 0)
 					{
-						slots = axisData.aags[i - 1].aagq.zwr(GlobalContext);
+						slots = axisData.SeriesHolders[i - 1].SeriesRef.zwr(GlobalContext);
 						paintContext = Plot.BeginDrawingFromElement(slots,GlobalContext);
-						axisData.aags[i - 1].aagq.Paint(paintContext,active,GlobalContext);
+						axisData.SeriesHolders[i - 1].SeriesRef.Paint(paintContext,active,GlobalContext);
 					}
 				}
 			}
