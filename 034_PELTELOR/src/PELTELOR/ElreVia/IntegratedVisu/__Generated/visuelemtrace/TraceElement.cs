@@ -1,21 +1,21 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
     
     
 #pragma warning disable 1591
     
-    public class TraceElement : _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement2, _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayout, _3S.ElreVia.VisuGenerated.IVisualElementIECGenericAccess {
+    public class TraceElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayout, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess {
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement CursorState;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement CursorState;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceFbConfigHelper Host;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceFbConfigHelper Host;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList ElementContext;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList ElementContext;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState CurrentSnapshot;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState CurrentSnapshot;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState PreviousSnapshot;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState PreviousSnapshot;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor Cursor;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor Cursor;
 
         public long CursorValue;
 
@@ -23,17 +23,17 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public short SyncMode;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TraceEventPath;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TraceEventPath;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TraceNameText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TraceNameText;
 
-        public _3S.ElreVia.VisuGenerated.IComplexElementCall Trace;
+        public PELTELOR.ElreVia.VisuGenerated.IComplexElementCall Trace;
 
         public bool IsEnabled9;
 
         public char[] ValueBuffer;
 
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElementBinding Bindings;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElementBinding Bindings;
 
         protected long ErrorCode = 0L;
 
@@ -43,69 +43,69 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// The constructor calls Activate, which runs __init. Every field therefore holds a fresh
         /// default object before any copy or property assignment.
         /// </summary>
-        public TraceElement(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)  : 
+        public TraceElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)  : 
                 base(GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // The flags passed to Activate are not used by this override. It only reinitialises
             // fields and returns false.
             this.Activate(false, false, GlobalContext);
         }
 
-        public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             base.__init(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.CursorState = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement(GlobalContext);
-            this.Host = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceFbConfigHelper(GlobalContext);
-            this.ElementContext = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
-            this.CurrentSnapshot = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState(GlobalContext);
-            this.PreviousSnapshot = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState(GlobalContext);
-            this.Cursor = new _3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            this.CursorState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement(GlobalContext);
+            this.Host = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceFbConfigHelper(GlobalContext);
+            this.ElementContext = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
+            this.CurrentSnapshot = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState(GlobalContext);
+            this.PreviousSnapshot = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState(GlobalContext);
+            this.Cursor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor(GlobalContext);
             this.CursorValue = 0;
             this.ResetPending = false;
             this.SyncMode = 0;
-            this.TraceEventPath = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
-            this.TraceNameText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            this.TraceEventPath = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
+            this.TraceNameText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             this.Trace = null;
             this.IsEnabled9 = true;
-            this.Bindings = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElementBinding(GlobalContext);
+            this.Bindings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElementBinding(GlobalContext);
         }
 
-        public override object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // The copy is built fully initialised and then overwritten by __MOVE. Fields that
             // __MOVE only assigns remain shared with the source.
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement copy = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement(GlobalContext);
             copy.__MOVE(this, GlobalContext);
             return copy;
         }
 
-        public override void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement source = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement)(obj));
+        public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement)(obj));
             // Data, Visualisation, Owner, the link objects, Trace and ValueBuffer are assigned by
             // reference and shared with the source. Geometry, snapshots, bindings and cursors are
             // deep-copied.
             this.Data = source.Data;
             this.Visualisation = source.Visualisation;
             this.Owner = source.Owner;
-            this.Toggle = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.Toggle.__getDeepCopy(GlobalContext)));
+            this.Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.Toggle.__getDeepCopy(GlobalContext)));
             this.IsStaticState = source.IsStaticState;
             this.IsPaintEnabled = source.IsPaintEnabled;
             this.Priority = source.Priority;
             this.InfoIndex = source.InfoIndex;
             this.Offset = source.Offset;
             this.ClientDataHandle = source.ClientDataHandle;
-            this.Bounds = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(source.Bounds.__getDeepCopy(GlobalContext)));
-            this.ReferencePoint = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.ReferencePoint.__getDeepCopy(GlobalContext)));
+            this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(source.Bounds.__getDeepCopy(GlobalContext)));
+            this.ReferencePoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.ReferencePoint.__getDeepCopy(GlobalContext)));
             this.PrimaryLink = source.PrimaryLink;
             this.SecondaryLink = source.SecondaryLink;
-            this.WorkingRect = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.WorkingRect.__getDeepCopy(GlobalContext)));
-            this.Graph = ((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.FPlotBlock)(source.Graph.__getDeepCopy(GlobalContext)));
+            this.WorkingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.WorkingRect.__getDeepCopy(GlobalContext)));
+            this.Graph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.FPlotBlock)(source.Graph.__getDeepCopy(GlobalContext)));
             this.LineCount = source.LineCount;
-            this.tooltip = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(source.tooltip.__getDeepCopy(GlobalContext)));
-            this.marker = ((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor)(source.marker.__getDeepCopy(GlobalContext)));
+            this.tooltip = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(source.tooltip.__getDeepCopy(GlobalContext)));
+            this.marker = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor)(source.marker.__getDeepCopy(GlobalContext)));
             this.inputHandler = source.inputHandler;
-            this.hoverPoint = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.hoverPoint.__getDeepCopy(GlobalContext)));
-            this.defaultPoint = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.defaultPoint.__getDeepCopy(GlobalContext)));
+            this.hoverPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.hoverPoint.__getDeepCopy(GlobalContext)));
+            this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.defaultPoint.__getDeepCopy(GlobalContext)));
             this.ShowGraph = source.ShowGraph;
             this.errorSource = source.errorSource;
             this.measureState = source.measureState;
@@ -117,12 +117,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.BackColor = source.BackColor;
             this.IsEnabled = source.IsEnabled;
             this.IsDirty = source.IsDirty;
-            this.CursorState = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement)(source.CursorState.__getDeepCopy(GlobalContext)));
-            this.Host = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceFbConfigHelper)(source.Host.__getDeepCopy(GlobalContext)));
-            this.ElementContext = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList)(source.ElementContext.__getDeepCopy(GlobalContext)));
-            this.CurrentSnapshot = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(source.CurrentSnapshot.__getDeepCopy(GlobalContext)));
-            this.PreviousSnapshot = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(source.PreviousSnapshot.__getDeepCopy(GlobalContext)));
-            this.Cursor = ((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor)(source.Cursor.__getDeepCopy(GlobalContext)));
+            this.CursorState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement)(source.CursorState.__getDeepCopy(GlobalContext)));
+            this.Host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceFbConfigHelper)(source.Host.__getDeepCopy(GlobalContext)));
+            this.ElementContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList)(source.ElementContext.__getDeepCopy(GlobalContext)));
+            this.CurrentSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(source.CurrentSnapshot.__getDeepCopy(GlobalContext)));
+            this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(source.PreviousSnapshot.__getDeepCopy(GlobalContext)));
+            this.Cursor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotCursor)(source.Cursor.__getDeepCopy(GlobalContext)));
             this.CursorValue = source.CursorValue;
             this.ResetPending = source.ResetPending;
             this.SyncMode = source.SyncMode;
@@ -133,7 +133,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.Trace = source.Trace;
             this.IsEnabled9 = source.IsEnabled9;
             this.ValueBuffer = source.ValueBuffer;
-            this.Bindings = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElementBinding)(source.Bindings.__getDeepCopy(GlobalContext)));
+            this.Bindings = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElementBinding)(source.Bindings.__getDeepCopy(GlobalContext)));
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             try {
                 string lowerKey = key.ToLowerInvariant();
                 if (lowerKey.Equals("m_fplot")) {
-                    this.Graph = ((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.FPlotBlock)(value));
+                    this.Graph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.FPlotBlock)(value));
                     return;
                 }
                 if (lowerKey.Equals("m_ntracevarinfos")) {
@@ -192,7 +192,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         val = values[key];
                         // A value that is not a string makes the cast throw, and the path is left
                         // unchanged. A null value creates a string from null.
-                        this.TraceEventPath = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
+                        this.TraceEventPath = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
                     }
                     catch {
                     }
@@ -201,7 +201,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.TraceNameText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
+                        this.TraceNameText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
                     }
                     catch {
                     }
@@ -210,7 +210,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Trace = ((_3S.ElreVia.VisuGenerated.IComplexElementCall)(val));
+                        this.Trace = ((PELTELOR.ElreVia.VisuGenerated.IComplexElementCall)(val));
                     }
                     catch {
                     }
@@ -229,7 +229,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.ValueBuffer = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(val)));
+                        this.ValueBuffer = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(val)));
                     }
                     catch {
                     }
@@ -504,112 +504,112 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// assigned earlier would be discarded. When two keys target the same field, the object is
         /// simply created twice.
         /// </summary>
-        public virtual void CreateAnimationInstances(System.Collections.Hashtable values, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void CreateAnimationInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             object key = null;
             try {
                 key = 3825648158L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.PrimaryValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.PrimaryValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 4004636558L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.PrimaryValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.PrimaryValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 866368322L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.SecondaryValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.SecondaryValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 957652690L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.SecondaryValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.SecondaryValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 3851742229L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.TertiaryValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.TertiaryValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 4012099973L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.TertiaryValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.TertiaryValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 2132035699L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdv = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.ValueBinding.tdv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 1973644771L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdv = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.ValueBinding.tdv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 163910951L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3352000381L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3168076862L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 2217859334L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.teh = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.CallBinding.teh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 2391211158L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.teh = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.CallBinding.teh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 1301606187L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 37839048L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 2036274059L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3560616238L;
                 if (values.ContainsKey(key)) {
                     // Each matching key creates a fresh ElementTransform. The last match leaves a
                     // single new instance with default values.
-                    this.PrimaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
+                    this.PrimaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                 }
                 key = 2738717112L;
                 if (values.ContainsKey(key)) {
-                    this.PrimaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
+                    this.PrimaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                 }
                 key = 2277200375L;
                 if (values.ContainsKey(key)) {
-                    this.PrimaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
+                    this.PrimaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                 }
                 key = 1097714728L;
                 if (values.ContainsKey(key)) {
-                    this.PrimaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
+                    this.PrimaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                 }
                 key = 2858320360L;
                 if (values.ContainsKey(key)) {
-                    this.PrimaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
+                    this.PrimaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                 }
                 key = 3528305787L;
                 if (values.ContainsKey(key)) {
                     // As with PrimaryLink, any of the four handle keys creates a new
                     // RotationHandles instance.
-                    this.SecondaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
+                    this.SecondaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
                 }
                 key = 2773130477L;
                 if (values.ContainsKey(key)) {
-                    this.SecondaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
+                    this.SecondaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
                 }
                 key = 874137650L;
                 if (values.ContainsKey(key)) {
-                    this.SecondaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
+                    this.SecondaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
                 }
                 key = 1126004900L;
                 if (values.ContainsKey(key)) {
-                    this.SecondaryLink = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
+                    this.SecondaryLink = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RotationHandles(GlobalContext);
                 }
             }
             catch (System.Exception ex) {
@@ -617,7 +617,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             }
         }
 
-        public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             object key = null;
             try {
             }
@@ -642,14 +642,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// Every call reinitialises all fields of this class, including snapshots, bindings and
         /// Trace. Calling it after setup discards configured state.
         /// </summary>
-        public override bool Activate(bool firstInit, bool retain, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool Activate(bool firstInit, bool retain, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.__init(GlobalContext);
             bool result = false;
             return result;
         }
 
-        public virtual bool ExecuteTraceCall(short callType, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public virtual bool ExecuteTraceCall(short callType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             // Every trace call is skipped when Trace equals context.Visuelembase.E.yd.
             // CursorState.CallType is then left unchanged and the result stays false, so callers
@@ -661,8 +661,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return result;
         }
 
-        public override long GetUpdateCounter(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long checksum = 0;
             long value = 0;
             short index = 0;
@@ -674,13 +674,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // The loop covers indices 0..LineCount-1. Each line's visibility flag is folded into
             // the checksum, so showing or hiding one trace variable changes the counter and forces
             // a repaint.
-            lastIndex = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT((this.LineCount - 1));
+            lastIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT((this.LineCount - 1));
             index = 0;
             for (; (index <= lastIndex); index = (short)((index + 1))) {
                 // Each call to IsTraceEnabledAt issues a trace call that overwrites
                 // CursorState.VariableIndex. Building the counter therefore has side effects on
                 // CursorState.
-                value = (((uint)(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.IsTraceEnabledAt(index, GlobalContext)))) & 4294967295);
+                value = (((uint)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.IsTraceEnabledAt(index, GlobalContext)))) & 4294967295);
                 checksum = (((uint)(context.Visuelembase.VisuFctAddChecksum(checksum, value, GlobalContext))) & 4294967295);
             }
             // ErrorCode is folded in last and is not masked first, so a change of error state
@@ -689,14 +689,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return checksum;
         }
 
-        public override _3S.ElreVia.VisuGenerated.IStringApproxMeasurer GetTextMeasurer(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.VisuGenerated.IStringApproxMeasurer measurer = null;
+        public override PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer GetTextMeasurer(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer = null;
             measurer = this.CursorState.StringApproxMeasurer;
             return measurer;
         }
 
-        public virtual bool IsTraceChanged(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public virtual bool IsTraceChanged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool changed = false;
             if ((changed == false)) {
                 // The trace state alone can mark the trace as changed. Otherwise, with a trigger
@@ -716,7 +716,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return changed;
         }
 
-        public override bool IsReady(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool IsReady(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool changed = false;
             long counter = 0;
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
@@ -745,8 +745,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // The snapshot, hover point and counter are stored only after the comparison, so the
             // next call compares against this call. Moving these lines above the checks would make
             // every comparison see no change.
-            this.PreviousSnapshot = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
-            this.defaultPoint = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
+            this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
+            this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
             this.measureState.agu = (((uint)(counter)) & 4294967295);
             // A CallState of 2 is not copied into SyncMode. The last non-2 state therefore
             // persists, and while it is 3 every call reports a change.
@@ -756,29 +756,29 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return changed;
         }
 
-        public virtual void AppendTraceExtension(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString traceExtension = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(".trace");
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csvExtension = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(".trace.csv");
+        public virtual void AppendTraceExtension(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString traceExtension = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(".trace");
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csvExtension = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(".trace.csv");
             // The extension is appended only when the name ends in neither ".trace" nor
             // ".trace.csv". For example, "run1" becomes "run1.trace", while "run1.trace.csv" is
             // kept as it is.
-            if (((context.Stringutils.tgv(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), traceExtension.value, true, GlobalContext) == false) 
-                        && (context.Stringutils.tgv(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), csvExtension.value, true, GlobalContext) == false))) {
-                this.CursorState.FileName = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(this.CursorState.FileName, traceExtension).GetString();
+            if (((context.Stringutils.tgv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), traceExtension.value, true, GlobalContext) == false) 
+                        && (context.Stringutils.tgv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), csvExtension.value, true, GlobalContext) == false))) {
+                this.CursorState.FileName = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(this.CursorState.FileName, traceExtension).GetString();
             }
         }
 
-        public override bool GetUpdateRects(short acb, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool hasClip = false;
             bool pending = false;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             long counter = 0;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
             bool changed = false;
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
             // Data.ca.cc[acb] supplies the stored counter (agu) and the last invalidated rectangle
@@ -810,8 +810,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     rect = context.Visuelembase.Cd(rect, clipRect, GlobalContext);
                 }
                 this.Data.agg.bx.tf(rect, GlobalContext);
-                _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
-                _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
                 // When the area has moved, the old rectangle is invalidated as well as the new
                 // one, so no stale pixels remain at the previous position.
                 bool same = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
@@ -820,7 +820,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
                 // A deep copy is stored so that later changes to rect cannot alter the remembered
                 // rectangle.
-                element.ce = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(GlobalContext)));
+                element.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(GlobalContext)));
             }
             else {
                 // When nothing else changed, only the cursor column at hoverPoint.X is
@@ -835,8 +835,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             }
             // As in IsReady, the state is stored after the test so that the next call compares
             // against this one.
-            this.PreviousSnapshot = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
-            this.defaultPoint = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
+            this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
+            this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
             element.agu = (((uint)(counter)) & 4294967295);
             // This has the same rule as IsReady: CallState 2 leaves SyncMode as it was.
             if ((this.CursorState.CallState != 2)) {
@@ -849,61 +849,61 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// A tooltip is always reported. Its text is null while the trace is not started, as set in
         /// Update.
         /// </summary>
-        public override bool HasTooltip(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool HasTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             result = true;
             return result;
         }
 
-        public virtual bool WriteTraceText(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString prefix, long timestamp, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, bool isTrigger, _3S.ElreVia.ConvertedIECCode.LongWrapper position, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool WriteTraceText(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString prefix, long timestamp, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, bool isTrigger, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // Only the local parameter is rebound to a copy, so the caller's prefix object is
             // never replaced by this method.
-            prefix = ((_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(prefix.__getDeepCopy()));
+            prefix = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(prefix.__getDeepCopy()));
             bool result = false;
             // The timestamp goes through DWORD_TO_TIME and then TIME_TO_STRING before it is
             // appended with the prefix, bounded by BufferSize. The result is always false.
-            this.AppendMessage(prefix, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_STRING(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_TIME(timestamp)), text, isTrigger, this.CursorState.BufferSize, position, GlobalContext);
+            this.AppendMessage(prefix, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_TIME(timestamp)), text, isTrigger, this.CursorState.BufferSize, position, GlobalContext);
             return result;
         }
 
-        public virtual bool IsNotTriggered(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool IsNotTriggered(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             result = (this.CurrentSnapshot.IsStarted == false);
             return result;
         }
 
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CloneBounds(short x, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            result = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.WorkingRect.__getDeepCopy(GlobalContext)));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CloneBounds(short x, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.WorkingRect.__getDeepCopy(GlobalContext)));
             return result;
         }
 
-        public override _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetForeColorName(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetForeColorName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             colorName.__MOVE(__GlobalContext.TraceBackgroundSecondColorKey);
             return colorName;
         }
 
-        public virtual bool IsTraceEnabledAt(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public virtual bool IsTraceEnabledAt(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool enabled = false;
             if ((this.Trace != context.Visuelembase.E.yd)) {
                 // INT_TO_DWORD with the mask stores the index as an unsigned 32-bit value. The
                 // visibility flag is read only when the call succeeds, and otherwise the line
                 // counts as hidden.
-                this.CursorState.VariableIndex = (((uint)(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(index))) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sye, GlobalContext)) {
+                this.CursorState.VariableIndex = (((uint)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(index))) & 4294967295);
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sye, GlobalContext)) {
                     enabled = this.CursorState.IsVariableVisible;
                 }
             }
             return enabled;
         }
 
-        public override bool Update(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            _3S.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector = new _3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
             float axisValue = 0;
             bool triggered = false;
             base.Update(GlobalContext);
@@ -919,7 +919,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (this.Bindings.CallBinding.tek(GlobalContext)) {
                     this.CursorState.FileName = this.Bindings.CallBinding.qpi(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
-                    this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxy, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxy, GlobalContext);
                     this.Bindings.CallBinding.tej(GlobalContext);
                     this.ResetPending = true;
                     this.CursorState.CallState = 8;
@@ -935,12 +935,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // The cursor time goes in through CursorState.Timestamp. After the njp call, the
                 // same field is read back as the start time.
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.njp, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njp, GlobalContext);
                 this.CurrentSnapshot.StartTime = (((uint)(this.CursorState.Timestamp)) & 4294967295);
                 // The trigger state must be sampled right after the njp call, before the syc call
                 // below overwrites CursorState.
                 triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu);
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.syc, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syc, GlobalContext);
                 // EndTime comes from MinTimestamp and Duration from MaxTimestamp. Both are masked
                 // to the unsigned 32-bit range.
                 this.CurrentSnapshot.EndTime = (((uint)(this.CursorState.MinTimestamp)) & 4294967295);
@@ -955,21 +955,21 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // distinct CallState. When several fire in one cycle, the last one (7 before 6
                 // before 5 before 9) wins.
                 if (this.Bindings.ReadPrimary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxr, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxr, GlobalContext);
                     this.CursorState.CallState = 9;
                 }
                 if (this.Bindings.ReadSecondary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxv, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxv, GlobalContext);
                     this.CursorState.CallState = 5;
                 }
                 if (this.Bindings.ReadTertiary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxw, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxw, GlobalContext);
                     this.CursorState.CallState = 6;
                 }
                 if (this.Bindings.ValueBinding.tdz(GlobalContext)) {
                     this.CursorState.FileName = this.Bindings.ValueBinding.qpi(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
-                    this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxx, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxx, GlobalContext);
                     this.CursorState.CallState = 7;
                 }
             }
@@ -987,7 +987,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     axisValue = ((float)(axis.GlobalToAxis(vector, GlobalContext)));
                     // The axis value becomes a DWORD and is masked to 0..4294967295. A float of
                     // 1500.0, for example, gives a CursorValue of 1500.
-                    this.CursorValue = (((uint)(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(((float)(axisValue))))) & 4294967295);
+                    this.CursorValue = (((uint)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(((float)(axisValue))))) & 4294967295);
                     this.marker.MoveCursor(this.hoverPoint.X, GlobalContext);
                 }
             }
@@ -1025,18 +1025,18 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // moved.
                 if ((0 != this.CurrentSnapshot.StartTime)) {
                     axis = this.Graph.GetAxisX(GlobalContext);
-                    vector = ((_3S.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(axis.AxisToGlobal(((float)(this.CurrentSnapshot.StartTime)), GlobalContext)));
+                    vector = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(axis.AxisToGlobal(((float)(this.CurrentSnapshot.StartTime)), GlobalContext)));
                     // Counter holds the pixel x of the trigger time, rounded by REAL_TO_DINT.
                     // IsStarted is recomputed because IsTraceChanged compares Counter between
                     // snapshots.
-                    this.CurrentSnapshot.Counter = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(vector.X);
+                    this.CurrentSnapshot.Counter = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT(vector.X);
                     this.Cursor.MoveCursor(this.CurrentSnapshot.Counter, GlobalContext);
                     this.CurrentSnapshot.IsStarted = this.IsTraceChanged(GlobalContext);
                 }
                 // A hover move resets the input bindings before the tooltip is rebuilt with the
                 // current cursor time.
                 if ((this.hoverPoint.X != this.defaultPoint.X)) {
-                    _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData inputData = this.Data.agk;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData inputData = this.Data.agk;
                     this.Data.agk.Bindings.Reset(inputData, GlobalContext);
                     this.tooltip.Hint = this.BuildTraceText(this.CurrentSnapshot.StartTime, this.CursorValue, this.IsDirty, GlobalContext);
                 }
@@ -1049,16 +1049,16 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return result;
         }
 
-        public override _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetBackColorName(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetBackColorName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             colorName.__MOVE(__GlobalContext.TraceBackgroundFirstColorKey);
             return colorName;
         }
 
-        public override _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetLineText(long index, bool hasTriggerTimestamp, _3S.ElreVia.ConvertedIECCode.BoolWrapper handled, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lineText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetLineText(long index, bool hasTriggerTimestamp, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper handled, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lineText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
             if ((this.Trace != context.Visuelembase.E.yd)) {
                 // ValueBuffer, taken from the configuration, is passed as the format for the value
                 // text. The array is shared, not copied.
@@ -1074,23 +1074,23 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
                 }
                 // On a failed call, or with no trace call, an empty string is returned.
-                if (this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxu, GlobalContext)) {
-                    value = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxu, GlobalContext)) {
+                    value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     lineText.__MOVE(value);
                 }
             }
             return lineText;
         }
 
-        public override bool Paint(long paintFlags, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override bool Paint(long paintFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             result = base.Paint(paintFlags, GlobalContext);
             this.Bindings.SetClientData(this.Data, GlobalContext);
             // A primary request is written back only when the error code in CursorState differs
             // from hju. The other requests are written back unconditionally.
             if (this.Bindings.ReadPrimary(GlobalContext)) {
-                if ((context.Cmperrors2interfaces.Hjm.hju != this.CursorState.Error.swj)) {
+                if ((context.Cmperrors2interfaces.CompileErrorCodes.hju != this.CursorState.Error.swj)) {
                     this.Bindings.WritePrimary(GlobalContext);
                 }
             }
@@ -1114,20 +1114,20 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return result;
         }
 
-        public virtual char[] BuildTraceText(long triggerTime, long cursorTime, bool showCursor, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public virtual char[] BuildTraceText(long triggerTime, long cursorTime, bool showCursor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             char[] text = null;
             long position = 0;
             // A trigger line is written only when StartTime is nonzero. The separator is added
             // only when both the trigger line and the cursor line are written.
             bool hasTrigger = (0 != this.CurrentSnapshot.StartTime);
             bool append = false;
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString unusedText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceComplexElement complexElement = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceComplexElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString unusedText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceComplexElement complexElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceComplexElement(GlobalContext);
             // The text buffer is created once, with capacity 4096, and reused on later calls. Text
             // from previous calls stays in it beyond the written position.
             if ((this.CursorState.Text == null)) {
-                this.CursorState.Text = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(4096);
+                this.CursorState.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(4096);
             }
             this.ApplyTooltip(this.CursorState, GlobalContext);
             if (hasTrigger) {
@@ -1135,10 +1135,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (append) {
                     // The write position is passed by reference through a LongWrapper. Each write
                     // continues where the previous one ended.
-                    _3S.ElreVia.ConvertedIECCode.LongWrapper triggerPosition = new _3S.ElreVia.ConvertedIECCode.LongWrapper(position);
+                    PELTELOR.ElreVia.ConvertedIECCode.LongWrapper triggerPosition = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(position);
                     // The declared lengths match the literals: "Trigger : " is 10 characters and
                     // "Cursor : " is 9.
-                    this.WriteTraceText(new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10, "Trigger : "), triggerTime, this.CursorState.Text, true, triggerPosition, GlobalContext);
+                    this.WriteTraceText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10, "Trigger : "), triggerTime, this.CursorState.Text, true, triggerPosition, GlobalContext);
                     position = triggerPosition.value;
                 }
             }
@@ -1148,17 +1148,17 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // Update.
                 this.CursorState.CallState = 2;
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.njp, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njp, GlobalContext);
                 append = true;
                 if (append) {
                     if (hasTrigger) {
                         // szo appends "\r\n" at position, bounded by BufferSize, and returns the
                         // new position. For example, a trigger line ending at 25 moves the
                         // position to 27.
-                        position = (((uint)(context.Visuelembase.szo(this.CursorState.Text, new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "\r\n"), position, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(this.CursorState.BufferSize), GlobalContext))) & 4294967295);
+                        position = (((uint)(context.Visuelembase.szo(this.CursorState.Text, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "\r\n"), position, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(this.CursorState.BufferSize), GlobalContext))) & 4294967295);
                     }
-                    _3S.ElreVia.ConvertedIECCode.LongWrapper cursorPosition = new _3S.ElreVia.ConvertedIECCode.LongWrapper(position);
-                    this.WriteTraceText(new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(9, "Cursor : "), cursorTime, this.CursorState.Text, false, cursorPosition, GlobalContext);
+                    PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cursorPosition = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(position);
+                    this.WriteTraceText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(9, "Cursor : "), cursorTime, this.CursorState.Text, false, cursorPosition, GlobalContext);
                     position = cursorPosition.value;
                 }
             }
@@ -1167,14 +1167,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return text;
         }
 
-        public override _3S.ElreVia.VisuGenerated.IVisualElementIEC GetVisualElement(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.VisuGenerated.IVisualElementIEC element = null;
+        public override PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC GetVisualElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element = null;
             element = this;
             return element;
         }
 
-        public override bool Initialize(_3S.ElreVia.VisuGenerated.IVisualisationIEC visualisation, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             base.Initialize(visualisation, GlobalContext);
             if ((this.Trace != context.Visuelembase.E.yd)) {
@@ -1182,33 +1182,33 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // after njs, and the colours are copied into CursorState before syh.
                 this.CursorState.FbConfigHelper = this.Host;
                 this.CursorState.IsOnline = context.Visuelembase.Ct.zl;
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.njs, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njs, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxz, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);
                 // mul and BackColor are masked to the unsigned 32-bit range before being handed to
                 // the trace call.
                 this.CursorState.FirstColor = (((uint)(this.mul)) & 4294967295);
                 this.CursorState.SecondColor = (((uint)(this.BackColor)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.syh, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syh, GlobalContext);
             }
             // EnsureErrorHandle runs even when there is no trace call.
             base.EnsureErrorHandle(GlobalContext);
             return result;
         }
 
-        public override bool UnregisterClientData(bool retain, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool UnregisterClientData(bool retain, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             return result;
         }
 
-        public override _3S.ElreVia.VisuGenerated.IComplexElementCall GetComplexCall(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.VisuGenerated.IComplexElementCall call = null;
+        public override PELTELOR.ElreVia.VisuGenerated.IComplexElementCall GetComplexCall(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.VisuGenerated.IComplexElementCall call = null;
             call = this.Trace;
             return call;
         }
 
-        public virtual bool HasTraceChanged(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public virtual bool HasTraceChanged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool changed = false;
             // This reports a change when the trace state equals tgp, when the trigger state equals
             // tgu, or when neither snapshot's IsRepeated is set.
@@ -1221,7 +1221,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return changed;
         }
 
-        public virtual bool IsTraceStarting(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool IsTraceStarting(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool starting = false;
             // This is true for exactly one update after IsCompleted drops from true to false.
             starting = ((this.CurrentSnapshot.IsCompleted == false) 
@@ -1229,7 +1229,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return starting;
         }
 
-        public override bool ShouldDrawLine(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool ShouldDrawLine(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool draw = false;
             // A line is drawn exactly when its trace variable is visible. Each query issues a
             // trace call.
@@ -1237,72 +1237,72 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return draw;
         }
 
-        public override _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetErrorLine(long index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetErrorLine(long index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // The returned text has capacity 255 and stays empty when the call fails.
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString errorLine = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString errorLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
             if ((this.Trace != context.Visuelembase.E.yd)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.Sxq.sxt, GlobalContext)) {
-                    value = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxt, GlobalContext)) {
+                    value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     errorLine.__MOVE(value);
                 }
             }
             return errorLine;
         }
 
-        public override void OnIndexChanged(short position, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override void OnIndexChanged(short position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             if ((this.Trace != context.Visuelembase.E.yd)) {
                 this.CursorState.Position = position;
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.syg, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syg, GlobalContext);
                 // Mode is stored in the snapshot after the call. The next IsReady or
                 // GetUpdateRects sees the difference and repaints.
                 this.CurrentSnapshot.Mode = position;
             }
         }
 
-        public override void Deactivate(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }
 
-        public override _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetVariableText(long index, _3S.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetVariableText(long index, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // The same capacity rule as GetErrorLine applies: 255 characters, and empty on
             // failure.
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString variableText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString variableText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
             if ((this.Trace != context.Visuelembase.E.yd)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.Sxq.syi, GlobalContext)) {
-                    value = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syi, GlobalContext)) {
+                    value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     variableText.__MOVE(value);
                 }
             }
             return variableText;
         }
 
-        public override short GetRegisterCount(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short GetRegisterCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             short count = 0;
             count = 0;
             return count;
         }
 
-        public override short ElementInfo(_3S.ElreVia.VisuGenerated.IVisu_StructElementInfo nd, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((_3S.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
+        public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short ElementInfo = 0;
-            ElementInfo = base.ElementInfo(((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), GlobalContext);
-            if ((((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo == context.Visuelembase.Cs.yy)) {
+            ElementInfo = base.ElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), GlobalContext);
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo == context.Visuelembase.Cs.yy)) {
                 // IsHidden is true for every Param1 except 1 and 3. For example, Param1 0 or 2
                 // hides the element, and 3 shows it.
-                this.CursorState.IsHidden = ((((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 1) 
-                            & (((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 3));
-                this.ExecuteTraceCall(context.Visuelemtrace.Sxq.syf, GlobalContext);
+                this.CursorState.IsHidden = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 1) 
+                            & (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 3));
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syf, GlobalContext);
             }
             return ElementInfo;
         }
 
-        public virtual bool IsRecordingStarted(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool IsRecordingStarted(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool started = false;
             // This is true for exactly one update after IsCompleted rises from false to true.
             started = ((this.CurrentSnapshot.IsCompleted != false) 
