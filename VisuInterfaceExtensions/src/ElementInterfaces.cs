@@ -404,8 +404,8 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     public interface IRealVector
     {
         void Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
-        void AddReal(float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
-        void SetReal(long lIndex, float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long AddReal(float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long SetReal(long lIndex, float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
     public interface IRealVector2Dim
     {

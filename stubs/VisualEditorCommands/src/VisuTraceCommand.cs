@@ -217,12 +217,13 @@ namespace ElreVia.VisualEditorCommands
             public readonly List<float> Reals = new List<float>();
             public readonly List<Vector> Inner = new List<Vector>();
             public void Clear(IGlobalContext globalContext) => Reals.Clear();
-            public void AddReal(float fValue, IGlobalContext globalContext) => Reals.Add(fValue);
-            public void SetReal(long lIndex, float fValue, IGlobalContext globalContext)
+            public long AddReal(float fValue, IGlobalContext globalContext) { Reals.Add(fValue); return 0; }
+            public long SetReal(long lIndex, float fValue, IGlobalContext globalContext)
             {
                 while (Reals.Count <= lIndex)
                     Reals.Add(0f);
                 Reals[(int)lIndex] = fValue;
+                return 0;
             }
             public void AddRealVector(IRealVector vector, IGlobalContext globalContext) => Inner.Add((Vector)vector);
             public void SetReal(long lVector, long lIndex, float fValue, IGlobalContext globalContext) => Inner[(int)lVector].SetReal(lIndex, fValue, globalContext);

@@ -389,10 +389,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             j = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.He k;
             k = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl l;
-            l = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl m;
-            m = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList l;
+            l = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList m;
+            m = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
             int n;
             n = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots o;
@@ -459,8 +459,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 for (; (n <= (this.gvx.bcf(GlobalContext) - 1)); n = (n + 1)) {
                     k = this.gvx.bcc(n, GlobalContext);
                     m = k.gwm(true, GlobalContext);
-                    if (((m.bcq(0, GlobalContext) != l.bcq(0, GlobalContext)) 
-                                || (m.bcq(1, GlobalContext) != l.bcq(1, GlobalContext)))) {
+                    if (((m.GetValue(0, GlobalContext) != l.GetValue(0, GlobalContext)) 
+                                || (m.GetValue(1, GlobalContext) != l.GetValue(1, GlobalContext)))) {
                         // If bit 0 of the axis system's gxp flags is set, it is cleared and bit 2
                         // is set in its place. For flags 5 (binary 101) the first gwg call stores
                         // 4, and the second reads that back and stores 6.
@@ -472,13 +472,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                             k.gwg(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(k.gxp(GlobalContext)) 
                                                 | 2)), GlobalContext);
                         }
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl s;
-                        s = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList s;
+                        s = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
                         // s and t end up pointing at the same object as m; the new Hl objects
                         // created just above are discarded.
                         s = m;
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl t;
-                        t = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList t;
+                        t = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
                         t = m;
                         k.gwh(l, null, s, t, GlobalContext);
                         k.hbf(this, GlobalContext);

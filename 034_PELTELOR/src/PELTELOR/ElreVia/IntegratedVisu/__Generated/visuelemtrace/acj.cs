@@ -20,8 +20,8 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Adx hfi;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk hfj;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk hfk;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl hfl;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl hfm;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList hfl;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList hfm;
 	public bool amk;
 	/// <summary>
 	/// The constructor runs arm, which resets every field through __init, so a new instance starts
@@ -43,8 +43,8 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		hfk = null;
 		// hfl and hfm are created here and are never null afterwards; Initialize sizes both to two
 		// entries, one per table.
-		hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-		hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
+		hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+		hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
 		amk = false;
 	}
 	
@@ -67,8 +67,8 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		hfi = __in.hfi;
 		hfj = __in.hfj;
 		hfk = __in.hfk;
-		hfl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__in.hfl.__getDeepCopy(GlobalContext);
-		hfm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__in.hfm.__getDeepCopy(GlobalContext);
+		hfl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__in.hfl.__getDeepCopy(GlobalContext);
+		hfm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__in.hfm.__getDeepCopy(GlobalContext);
 		amk = __in.amk;
 	}
 	
@@ -166,8 +166,8 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		gvx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.He)hfu;
 		hfh = true;
 		// Two slots: index 0 for the first table and index 1 for the second, as FillData expects.
-		hfl.bcs((2L),GlobalContext);
-		hfm.bcs((2L),GlobalContext);
+		hfl.Reserve((2L),GlobalContext);
+		hfm.Reserve((2L),GlobalContext);
 		return Initialize;
 	}
 	
@@ -180,8 +180,8 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		System.Int64 __Counter0= 0;
 		System.Int32 iEvalMax = 0;
 		System.Int32 iEvalNum = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl _lRowX = null;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl _lRowY = null;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList _lRowX = null;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList _lRowY = null;
 		System.Single _lData = 0;
 		System.Single _lDataX = 0;
 		System.Single _lDataY = 0;
@@ -204,33 +204,33 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		// Row indices run from 0 to the larger row count minus 1. For example, with row counts 3
 		// and 5, indices 0..4 are visited, and the first table is read only at indices 0..2.
 		while (!(__Counter > __ConversionFunctions.DINT_TO_UDINT(System.Math.Max(hfj.bcf(GlobalContext), hfk.bcf(GlobalContext))) - 1L)) {
-			_lRowX = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(  (hfj.bco(__Counter,GlobalContext)));
-			_lRowY = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(  (hfk.bco(__Counter,GlobalContext)));
+			_lRowX = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)(  (hfj.bco(__Counter,GlobalContext)));
+			_lRowY = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)(  (hfk.bco(__Counter,GlobalContext)));
 			// Past the end of one table, the other table's row stands in for the missing row's
 			// length. This keeps the inner loop bound meaningful, but it still calls bco on the
 			// shorter table for that index.
-			iEvalMax = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.bcf(GlobalContext))) ?   _lRowX.bcf(GlobalContext) :   _lRowY.bcf(GlobalContext));
-			iEvalNum = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.bcf(GlobalContext))) ?   _lRowY.bcf(GlobalContext) :   _lRowX.bcf(GlobalContext));
+			iEvalMax = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.bcf(GlobalContext))) ?   _lRowX.GetCount(GlobalContext) :   _lRowY.GetCount(GlobalContext));
+			iEvalNum = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.bcf(GlobalContext))) ?   _lRowY.GetCount(GlobalContext) :   _lRowX.GetCount(GlobalContext));
 			__Counter0 = 0L;
 			while (!(__Counter0 > __ConversionFunctions.DINT_TO_UDINT(System.Math.Max(iEvalMax, iEvalNum)) - 1L)) {
 				// The first table feeds slot 0 only, and only while both the row and column
 				// indices are inside it.
-				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.bcf(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowX.bcf(GlobalContext))) {
+				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.bcf(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowX.GetCount(GlobalContext))) {
 					_lData = (System.Single)(((float)( hfj.bcq(__Counter,__Counter0,GlobalContext))));
-					_lDataX = (System.Single)((float)(( hfl.bcq(0L,GlobalContext))));
+					_lDataX = (System.Single)((float)(( hfl.GetValue(0L,GlobalContext))));
 					hfl.SetReal(0L,(System.Single)(((float)( _lData < _lDataX ?  _lData :  _lDataX))),GlobalContext);
 					_lData = (System.Single)(((float)( hfj.bcq(__Counter,__Counter0,GlobalContext))));
-					_lDataY = (System.Single)((float)(( hfm.bcq(0L,GlobalContext))));
+					_lDataY = (System.Single)((float)(( hfm.GetValue(0L,GlobalContext))));
 					hfm.SetReal(0L,(System.Single)(((float)( _lData > _lDataY ?  _lData :  _lDataY))),GlobalContext);
 				}
 				// The second table feeds slot 1 the same way, independent of the first table's
 				// bounds.
-				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.bcf(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowY.bcf(GlobalContext))) {
+				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.bcf(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowY.GetCount(GlobalContext))) {
 					_lData = (System.Single)(((float)( hfk.bcq(__Counter,__Counter0,GlobalContext))));
-					_lDataXY = (System.Single)((float)(( hfl.bcq(1L,GlobalContext))));
+					_lDataXY = (System.Single)((float)(( hfl.GetValue(1L,GlobalContext))));
 					hfl.SetReal(1L,(System.Single)(((float)( _lData < _lDataXY ?  _lData :  _lDataXY))),GlobalContext);
 					_lData = (System.Single)(((float)( hfk.bcq(__Counter,__Counter0,GlobalContext))));
-					_lDataXY = (System.Single)((float)(( hfm.bcq(1L,GlobalContext))));
+					_lDataXY = (System.Single)((float)(( hfm.GetValue(1L,GlobalContext))));
 					hfm.SetReal(1L,(System.Single)(((float)( _lData > _lDataXY ?  _lData :  _lDataXY))),GlobalContext);
 				}
 				// The counters wrap at 32 bits to match unsigned IEC arithmetic; the upper bound
@@ -242,7 +242,7 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		hfh = true;
 		// The bounds are reported only when an axis system is set other than the shared default
 		// instance; hfl is passed as minimum and hfm as maximum.
-		if (!( ReferenceEquals(gvx, __globalContext.Visuelembase.Constants2.NullObject))) { gvx.hbg((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(hfl),(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)(hfm),GlobalContext); }
+		if (!( ReferenceEquals(gvx, __globalContext.Visuelembase.Constants2.NullObject))) { gvx.hbg((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)(hfl),(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)(hfm),GlobalContext); }
 		FillData = true;
 		return FillData;
 	}
@@ -257,11 +257,11 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 	
 	//<param name="hep">lower left point</param>
 	//<param name="heq">upper right point</param>
-	public virtual bool hfe( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl hep,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl heq, IGlobalContext GlobalContext) {
+	public virtual bool hfe( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList hep,  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList heq, IGlobalContext GlobalContext) {
 		bool hfe = false;
 		// The arguments are copied and then discarded, so this call only requests a repaint.
-		hep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)hep.__getDeepCopy(GlobalContext);
-		heq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)heq.__getDeepCopy(GlobalContext);
+		hep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)hep.__getDeepCopy(GlobalContext);
+		heq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)heq.__getDeepCopy(GlobalContext);
 		hfh = true;
 		hfe = true;
 		return hfe;

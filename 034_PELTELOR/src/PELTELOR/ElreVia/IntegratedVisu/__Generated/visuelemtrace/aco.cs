@@ -13,8 +13,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 /// lists and styles.
 /// </summary>
 public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisSystemConfig {
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gwr;
-	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gws;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gwr;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gws;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fkj;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gwt;
 	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hf gwu;
@@ -37,8 +37,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	
 	public virtual void __init(IGlobalContext GlobalContext){
 		__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-		gwr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-		gws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
+		gwr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+		gws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
 		fkj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		gwt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		gwu = null;
@@ -66,8 +66,8 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aco __in = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aco)obj;
 		// Every reference field except gwu and gwv is deep-copied, so a copy never shares the text
 		// resources, points or lists with its source.
-		gwr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__in.gwr.__getDeepCopy(GlobalContext);
-		gws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__in.gws.__getDeepCopy(GlobalContext);
+		gwr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__in.gwr.__getDeepCopy(GlobalContext);
+		gws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__in.gws.__getDeepCopy(GlobalContext);
 		fkj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__in.fkj.__getDeepCopy(GlobalContext);
 		gwt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__in.gwt.__getDeepCopy(GlobalContext);
 		gwu = __in.gwu;
@@ -93,37 +93,37 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	//<summary>Function sets the new StringResource that will be used to get texts for the Minimum coordinates</summary>
 	//<param name="gwp">StringResources for Minimum coordinates.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual bool gxf( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gwp, IGlobalContext GlobalContext) {
+	public virtual bool gxf( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gwp, IGlobalContext GlobalContext) {
 		// The argument is copied twice, once into the parameter and then into gwr; the caller's
 		// object is never kept.
-		gwp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)gwp.__getDeepCopy(GlobalContext);
+		gwp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gwp.__getDeepCopy(GlobalContext);
 		bool gxf = false;
-		gwr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)gwp.__getDeepCopy(GlobalContext);
+		gwr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gwp.__getDeepCopy(GlobalContext);
 		return gxf;
 	}
 	
 	//<summary>Function sets returns the current StringResource of the Maximum coordinates</summary>
 	//<param name="GlobalContext">.</param>
 	//<param name="Returns">the Maximum names</param>
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gxg(IGlobalContext GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gxg(IGlobalContext GlobalContext)
 	{
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
 		// A double copy is made here too, so the caller gets an independent Hl.
-		__Result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)gws.__getDeepCopy(GlobalContext);
-		gxg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__Result.__getDeepCopy(GlobalContext);
+		__Result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gws.__getDeepCopy(GlobalContext);
+		gxg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__Result.__getDeepCopy(GlobalContext);
 		return gxg;
 	}
 	
 	//<summary>Function sets returns the current StringResource of the Minimum coordinates</summary>
 	//<param name="GlobalContext">.</param>
 	//<param name="Returns">the Minimum names</param>
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gxh(IGlobalContext GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gxh(IGlobalContext GlobalContext)
 	{
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl(GlobalContext);
-		__Result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)gwr.__getDeepCopy(GlobalContext);
-		gxh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)__Result.__getDeepCopy(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+		__Result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gwr.__getDeepCopy(GlobalContext);
+		gxh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__Result.__getDeepCopy(GlobalContext);
 		return gxh;
 	}
 	
@@ -166,10 +166,10 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	//<summary>Function sets the new Maximum StringResource</summary>
 	//<param name="gwq">the new Maximum StringResource.</param>
 	//<param name="GlobalContext">.</param>
-	public virtual bool gxi( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl gwq, IGlobalContext GlobalContext) {
-		gwq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)gwq.__getDeepCopy(GlobalContext);
+	public virtual bool gxi( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gwq, IGlobalContext GlobalContext) {
+		gwq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gwq.__getDeepCopy(GlobalContext);
 		bool gxi = false;
-		gws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hl)gwq.__getDeepCopy(GlobalContext);
+		gws = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gwq.__getDeepCopy(GlobalContext);
 		return gxi;
 	}
 }
