@@ -42,14 +42,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
             this._vector.Clear();
             }
-        public virtual void cfu(long lzj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void Reserve(long lzj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             }
         /// <summary>
         /// Indices at or past Count return 0. A negative index passes the check and makes the List
         /// indexer throw.
         /// </summary>
-        public virtual long cfr(long gzn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual long GetValue(long gzn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             long l = (long)0;
             if (gzn < this._vector.Count)
