@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 				if (ClientSlots[i].Index == ((__Generated_visuelemxychart.byt.RenewZPGListEnum)(__Generated_visuelemxychart.byt.RenewZPGListEnum.ToNull)).Value())
 				{
-					client = ClientSlots[i].abs;
+					client = ClientSlots[i].ClientData;
 					if (ActiveClient == client)
 					{
 						ActiveClient = null;
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// After handling, the slot goes back to _Nothing and its client reference is
 					// cleared, so the same slot is never handled twice.
 					ClientSlots[i].Index = ((__Generated_visuelemxychart.byt.RenewZPGListEnum)(__Generated_visuelemxychart.byt.RenewZPGListEnum._Nothing)).Value();
-					ClientSlots[i].abs = null;
+					ClientSlots[i].ClientData = null;
 				}
 				i = (short)(i + 1);
 			}
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						if (!(ListenerHandle == -1))
 						{
-							client = ClientSlots[i].abs;
+							client = ClientSlots[i].ClientData;
 							if (!(state == __GC.Visuelembase.Constants2.NullObject))
 							{
 								state.SampleCount = LastError & 65535;
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 						}
 						ClientSlots[i].Index = ((__Generated_visuelemxychart.byt.RenewZPGListEnum)(__Generated_visuelemxychart.byt.RenewZPGListEnum._Nothing)).Value();
-						ClientSlots[i].abs = null;
+						ClientSlots[i].ClientData = null;
 					}
 					i = (short)(i + 1);
 				}

@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				firstUpper = curve.DataProvider.GetUpperBorder(((short)(0)), GlobalContext);
 				secondLower = curve.DataProvider.GetLowerBorder(((short)(1)), GlobalContext);
 				secondUpper = curve.DataProvider.GetUpperBorder(((short)(1)), GlobalContext);
-				firstStart = curve.VisuData.aaie;
+				firstStart = curve.VisuData.IndexMin;
 				firstEnd = curve.VisuData.IndexMax;
 				// A visible window of 0..0 means "not set", and the full channel border is used
 				// instead.
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						firstEnd = firstUpper;
 					}
 				}
-				secondStart = curve.VisuData.aaie;
+				secondStart = curve.VisuData.IndexMin;
 				secondEnd = curve.VisuData.IndexMax;
 				if (((secondStart == 0) 
 							&& (secondEnd == 0)))

@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         variable = curveData.DataProvider.GetVariableItf(((short)(1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         if ((variable != context.Visuelembase.Constants2.NullObject)) {
                             if ((variable2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable2)) != null) {
-                                curve.aaie = ((int)(variable2.GetValueDINT(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                                curve.IndexMin = ((int)(variable2.GetValueDINT(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             }
                         }
                         variable = curveData.DataProvider.GetVariableItf(((short)(2)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));

@@ -166,8 +166,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// The text id and the owner reference are set together. If the cast fails,
 						// neither is assigned, because the exception is thrown before the second
 						// line.
-						this.AnimationRoot.Series.tzy.dy = (string)val;
-						this.AnimationRoot.Series.tzy.ea = this;
+						this.AnimationRoot.Series.ValueSource.dy = (string)val;
+						this.AnimationRoot.Series.ValueSource.ea = this;
 					}
 					catch {}
 				}
@@ -177,8 +177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Series.tzz.dy = (string)val;
-						this.AnimationRoot.Series.tzz.ea = this;
+						this.AnimationRoot.Series.LabelSource.dy = (string)val;
+						this.AnimationRoot.Series.LabelSource.ea = this;
 					}
 					catch {}
 				}
@@ -188,8 +188,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Series.uaa.dy = (string)val;
-						this.AnimationRoot.Series.uaa.ea = this;
+						this.AnimationRoot.Series.ColorSource.dy = (string)val;
+						this.AnimationRoot.Series.ColorSource.ea = this;
 					}
 					catch {}
 				}
@@ -199,8 +199,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Series.uab.dy = (string)val;
-						this.AnimationRoot.Series.uab.ea = this;
+						this.AnimationRoot.Series.TooltipSource.dy = (string)val;
+						this.AnimationRoot.Series.TooltipSource.ea = this;
 					}
 					catch {}
 				}
@@ -210,8 +210,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Labels.uae.dy = (string)val;
-						this.AnimationRoot.Labels.uae.ea = this;
+						this.AnimationRoot.Labels.FirstLabel.dy = (string)val;
+						this.AnimationRoot.Labels.FirstLabel.ea = this;
 					}
 					catch {}
 				}
@@ -221,8 +221,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Labels.uaf.dy = (string)val;
-						this.AnimationRoot.Labels.uaf.ea = this;
+						this.AnimationRoot.Labels.SecondLabel.dy = (string)val;
+						this.AnimationRoot.Labels.SecondLabel.ea = this;
 					}
 					catch {}
 				}
@@ -232,8 +232,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Labels.uag.dy = (string)val;
-						this.AnimationRoot.Labels.uag.ea = this;
+						this.AnimationRoot.Labels.ThirdLabel.dy = (string)val;
+						this.AnimationRoot.Labels.ThirdLabel.ea = this;
 					}
 					catch {}
 				}

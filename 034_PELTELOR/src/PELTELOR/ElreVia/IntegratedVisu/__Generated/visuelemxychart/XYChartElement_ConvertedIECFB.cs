@@ -214,7 +214,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 	for (; !(value > ClientSlotCount - 1);value++)
 	{
 		ClientSlots[value].Index = 0;
-		ClientSlots[value].abs = null;
+		ClientSlots[value].ClientData = null;
 	}
 	result = true;
 	return result;
@@ -420,9 +420,9 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					{
 						targetCurve.aaid = sourceCurve.aaid;
 					}
-					if (targetCurve.aaie == blankCurve.aaie)
+					if (targetCurve.IndexMin == blankCurve.IndexMin)
 					{
-						targetCurve.aaie = sourceCurve.aaie;
+						targetCurve.IndexMin = sourceCurve.IndexMin;
 					}
 					if (targetCurve.IndexMax == blankCurve.IndexMax)
 					{
@@ -540,9 +540,9 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 	i = (short)0;
 	for (; !(i > ClientSlotCount - 1);i++)
 	{
-		if ((object)ClientSlots[i].abs == (object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData)
+		if ((object)ClientSlots[i].ClientData == (object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData)
 		{
-			ClientSlots[i].abs = null;
+			ClientSlots[i].ClientData = null;
 			ClientSlots[i].Index = 0;
 		}
 	}
@@ -552,7 +552,7 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 		if (ClientSlots[i].Index == 0)
 		{
 			ClientSlots[i].Index = 1;
-			ClientSlots[i].abs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData;
+			ClientSlots[i].ClientData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData;
 			break;
 		}
 	}

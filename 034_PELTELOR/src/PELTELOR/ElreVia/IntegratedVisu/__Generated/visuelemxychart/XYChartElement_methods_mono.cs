@@ -31,72 +31,72 @@ using System.Drawing;
                 h = 2125894068L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 1946268708L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 1333918548L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.LabelSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 1161223876L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.LabelSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 121640424L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uaa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ColorSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 234303608L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uaa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ColorSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3024055206L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uab = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.TooltipSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3196603958L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uab = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.TooltipSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 2372688541L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.FirstLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 2279309069L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.FirstLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 4086050889L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uaf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.SecondLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 4181399001L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uaf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.SecondLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3028486355L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.ThirdLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3191090499L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.ThirdLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 2880254039L;
                 if (values.ContainsKey(h))
@@ -743,9 +743,9 @@ using System.Drawing;
             // reference to it.
             for (; (slot <= (this.ClientSlotCount - 1)); slot = ((short)((slot + 1))))
             {
-                if ((this.ClientSlots[slot].abs == client))
+                if ((this.ClientSlots[slot].ClientData == client))
                 {
-                    this.ClientSlots[slot].abs = null;
+                    this.ClientSlots[slot].ClientData = null;
                     this.ClientSlots[slot].Index = 0;
                 }
             }
@@ -757,7 +757,7 @@ using System.Drawing;
                 if ((this.ClientSlots[slot].Index == 0))
                 {
                     this.ClientSlots[slot].Index = 2;
-                    this.ClientSlots[slot].abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(client));
+                    this.ClientSlots[slot].ClientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(client));
                     break;
                 }
             }
