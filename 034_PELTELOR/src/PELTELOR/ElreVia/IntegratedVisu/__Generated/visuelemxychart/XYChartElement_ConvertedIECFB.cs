@@ -331,13 +331,13 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				{
 					target.CursorColorMain = source.CursorColorMain;
 				}
-				if (target.aald == blank.aald)
+				if (target.CursorStyleSecondary == blank.CursorStyleSecondary)
 				{
-					target.aald = source.aald;
+					target.CursorStyleSecondary = source.CursorStyleSecondary;
 				}
-				if (target.aale == blank.aale)
+				if (target.CursorColorSecondary == blank.CursorColorSecondary)
 				{
-					target.aale = source.aale;
+					target.CursorColorSecondary = source.CursorColorSecondary;
 				}
 				if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.FocusName),GlobalContext) == 0)
 				{
@@ -416,9 +416,9 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					{
 						targetCurve.Visible = sourceCurve.Visible;
 					}
-					if (targetCurve.aaid == blankCurve.aaid)
+					if (targetCurve.ColorRef == blankCurve.ColorRef)
 					{
-						targetCurve.aaid = sourceCurve.aaid;
+						targetCurve.ColorRef = sourceCurve.ColorRef;
 					}
 					if (targetCurve.IndexMin == blankCurve.IndexMin)
 					{
