@@ -317,10 +317,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							{
 								if ((valueElement = axis.CurrentPlotSettings as __Generated.visufplot.IVisuValueElement) != null)
 								{
-									// An axis with an empty zrr string gets no points. In that
+									// An axis with an empty NumberReplace string gets no points. In that
 									// case null with a count of 0 is passed instead of the stored
 									// points.
-									if (!axis.VisuSettings.zrr.Equals(""))
+									if (!axis.VisuSettings.NumberReplace.Equals(""))
 									{
 										valueElement.SetPoints(ChartState.AxisSettings[i].Curves, __GC.Visuelemxychart.ChartSizeLimits.abhe, GlobalContext);
 									}
