@@ -46,7 +46,7 @@ public class PlotScaleOnlineHelper : PELTELOR.ElreVia.VisuInterfaceExtensions.Tr
   public virtual void UpdatePlotScales(IAxisSettings xAxisSettings, IAxisSettings yAxisSettings, long time, IVisuTracePlotData[] plotData, short plotCount, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot fplot, IGlobalContext GlobalContext)
   {
     __GlobalContext f = (__GlobalContext) GlobalContext;
-    f.Visuelemtrace.pwc(xAxisSettings, yAxisSettings, time, plotData, plotCount, fplot, GlobalContext);
+    f.Visuelemtrace.ScaleAxis(xAxisSettings, yAxisSettings, time, plotData, plotCount, fplot, GlobalContext);
   }// UpdatePlotScales
   }
 }

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext	__globalContext = (__GlobalContext)GlobalContext;
 			// Only forwards to the shared hgf in the global context.
-			__globalContext.Visuelemtrace.hgf(hga, hgb, het, hgc, hgd, hge, GlobalContext);
+			__globalContext.Visuelemtrace.ScaleAxis(hga, hgb, het, hgc, hgd, hge, GlobalContext);
 		}
 	}
 }

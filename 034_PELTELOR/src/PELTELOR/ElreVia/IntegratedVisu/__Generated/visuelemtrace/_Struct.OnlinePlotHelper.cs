@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 ;
             __GlobalContext
                 .Visuelemtrace
-                .rug(
+                .ScaleAxis(
                     graphSettings,axisSettingY,time,plotData,plotDataCount,plot,GlobalContext
                     );
         }
