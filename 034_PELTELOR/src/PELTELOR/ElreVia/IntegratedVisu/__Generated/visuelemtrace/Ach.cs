@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 p.Paint(qo, qp, this, GlobalContext);
             }
             // When more than one axis system exists and shared X axes are enabled (gvk), each
-            // later axis system whose X range, read from bcq(0) and bcq(1) of gwm(true), differs
+            // later axis system whose X range, read from GetValue(0) and GetValue(1) of gwm(true), differs
             // from the first one's is given the first one's range through gwh and then refreshed
             // with hbf.
             if (((this.gvx.bce(GlobalContext) > 1) 
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         }
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList s;
                         s = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
-                        // s and t end up pointing at the same object as m; the new Hl objects
+                        // s and t end up pointing at the same object as m; the new RealList objects
                         // created just above are discarded.
                         s = m;
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList t;

@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void UpdatePlotScales(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings hga, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings hgb, long het, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuTracePlotData[] hgc, short hgd, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot hge, IGlobalContext GlobalContext)
 		{
 			__GlobalContext	__globalContext = (__GlobalContext)GlobalContext;
-			// Only forwards to the shared hgf in the global context.
+			// Only forwards to the shared ScaleAxis in the global context.
 			__globalContext.Visuelemtrace.ScaleAxis(hga, hgb, het, hgc, hgd, hge, GlobalContext);
 		}
 	}

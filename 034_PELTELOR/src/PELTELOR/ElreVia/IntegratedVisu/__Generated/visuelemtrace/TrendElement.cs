@@ -580,8 +580,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 else
                 {
                     otick = System.Environment.TickCount;
-                    // Throttle. ApplyTraceAction runs only when at least Scy.scz ticks have passed
-                    // since rwb. Example: scz 500, rwb 10,000 and TickCount 10,300 skip this pass.
+                    // Throttle. ApplyTraceAction runs only when at least TimeoutSettings.Timeout ticks have passed
+                    // since rwb. Example: Timeout 500, rwb 10,000 and TickCount 10,300 skip this pass.
                     if (xmodifiedmz && otick - ViewRange.rwb >= f.Visuelemtrace.TimeoutSettings.Timeout)
                     {
                         ViewRange.rwb = otick;

@@ -109,7 +109,7 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList gxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
-		// A double copy is made here too, so the caller gets an independent Hl.
+		// A double copy is made here too, so the caller gets an independent RealList.
 		__Result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)gws.__getDeepCopy(GlobalContext);
 		gxg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)__Result.__getDeepCopy(GlobalContext);
 		return gxg;

@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									axis.GridDescriptor.SetHandler(ChartState.AxisSettings[i].ElementBase, GlobalContext);
 								}
 								j = 1;
-								// Label slots are numbered from 1 to abhc and stored at j - 1.
+								// Label slots are numbered from 1 to MinWidth and stored at j - 1.
 								while (j <= __GC.Visuelemxychart.ChartSizeLimits.MinWidth)
 								{
 									if (!(axis.SeriesHolders[j - 1].SeriesRef == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Series[j - 1].IsVisible)
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						state.AxisSettings[i].AxisVisuHandler.BottomRight.Y = 0;
 						state.AxisSettings[i].AxisVisuHandler.TopLeft.X = 0;
 						state.AxisSettings[i].AxisVisuHandler.TopLeft.Y = 0;
-						// zql is a deep copy of the zeroed zqk rectangle, so changes to one later
+						// LabelVisuHandler is a deep copy of the zeroed AxisVisuHandler rectangle, so changes to one later
 						// do not show up in the other.
 						state.AxisSettings[i].LabelVisuHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)state.AxisSettings[i].AxisVisuHandler.__getDeepCopy(GlobalContext);
 						ResetDataPoint(state.AxisSettings[i].MainPoint, GlobalContext);

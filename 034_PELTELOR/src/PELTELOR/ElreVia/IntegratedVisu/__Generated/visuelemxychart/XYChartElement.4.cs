@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                while ( !(curveIndex>CurveCount-1) ) {
                   curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
                   if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
-                     // Only enabled curves whose zsb differs from the cached value count as
+                     // Only enabled curves whose CurveId differs from the cached value count as
                      // changed. The cache is updated so the same difference is not reported again
                      // next cycle.
                      if ( curve.Enabled & !(curve.VisuData.zsb==ChartState.SeriesSettings[curveIndex].CurveId) ) {

@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						isActiveAxis = true;
 					}
 					level = (short)1;
-					// Levels are 1-based, up to Njq.abhc. Every per-level array is indexed with
+					// Levels are 1-based, up to ChartSizeLimits.MinWidth. Every per-level array is indexed with
 					// level - 1.
 					do {
 						if ((int)level > (int)globals.Visuelemxychart.ChartSizeLimits.MinWidth) {
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							charWidth = (short)0;
 							lineHeight = (short)0;
 							rotated = false;
-							// zpo is the measured line height. With zpo <= 0 the label has no size
+							// Width is the measured line height. With Width <= 0 the label has no size
 							// and is never marked visible.
 							if ((int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Width > 0) {
 								charWidth = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Height;
@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									charWidth = (short)ami.GlobalData.ChartMath.bzj(charWidth,GlobalContext);
 								}
 							}
-							// Label length is charWidth * (1 + zpn). Example: charWidth 7 and zpn
+							// Label length is charWidth * (1 + Row). Example: charWidth 7 and Row
 							// 5 give 42 pixels.
 							labelLength = (short)((int)charWidth + (int)((int)charWidth * (int)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Row));
 							labelThickness = (short)lineHeight;
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 						}
 						// The base element is stored back whenever a text object exists, even when
-						// the label was not laid out in this pass, and zrg marks the entry as set.
+						// the label was not laid out in this pass, and IsVisible marks the entry as set.
 						if (!(workingData.SeriesHolders[(int)level - 1].SeriesRef == globals.Visuelembase.Constants2.NullObject)) {
 							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].ElementBase = workingData.SeriesHolders[(int)level - 1].SeriesRef.GetBaseElement(GlobalContext);
 							this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].IsVisible = (bool)true;

@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           labelHeight = (short)0;
           labelWidth = (short)0;
-          // Label work is done only when zpo, used as the label width, is positive.
+          // Label work is done only when Width, used as the label width, is positive.
           if (this.ChartState.AxisSettings[axisIndex].MainPoint.Width > 0) {
             labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)area.__getDeepCopy(GlobalContext);
             if (!isXAxis) {
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             axisData.GridLabel.aagp = this.ChartState.AxisSettings[axisIndex].MainPoint.oyd;
             axisData.GridLabel.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
             axisData.GridLabel.zzz = plotFlags;
-            // oyd is handed to aage, and whatever value aage holds after Deactivate is written
+            // oyd is handed to GridLabel, and whatever value GridLabel holds after Deactivate is written
             // back, so the call may update it.
             axisData.GridLabel.Deactivate(GlobalContext);
             this.ChartState.AxisSettings[axisIndex].MainPoint.oyd = axisData.GridLabel.aagp;
@@ -308,8 +308,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                   extent = (short)2;
                 }
               }
-              // The height is scaled by one plus the zpn factor and then padded by the spacing.
-              // With height 10, zpn 1 and spacing 2, the result is 22.
+              // The height is scaled by one plus the Row factor and then padded by the spacing.
+              // With height 10, Row 1 and spacing 2, the result is 22.
               labelHeight = (short)(labelHeight + labelHeight * this.ChartState.AxisSettings[axisIndex].MainPoint.Row);
               labelHeight = (short)(labelHeight + extent);
             }
@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               axisData.CurrentPlotSettings.SetVisible(false, GlobalContext);
             }
           }
-          // The final rectangles and viewport are stored per axis, and the zre and zrg flags are
+          // The final rectangles and viewport are stored per axis, and the Visible and IsAutoScale flags are
           // set to show they are valid.
           if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
             this.ChartState.AxisSettings[axisIndex].AxisVisuHandler = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);

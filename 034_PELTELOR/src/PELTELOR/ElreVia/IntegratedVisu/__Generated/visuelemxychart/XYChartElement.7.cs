@@ -54,7 +54,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         // order, which means a curve drawn in a later pass lands on top of earlier ones.
         for (priority = 0; priority <= CurveCount-1; priority++) {
             for (curveIndex = 0; curveIndex <= CurveCount-1; curveIndex++) {
-                // Unless drawAll is set, only curves flagged zsc are drawn. zsd marks a curve as
+                // Unless drawAll is set, only curves flagged IsVisible are drawn. IsHighlighted marks a curve as
                 // already drawn during this call, so it is never drawn twice across the passes.
                 if ( ( drawAll || ChartState.SeriesSettings[curveIndex].IsVisible ) ) {
                     if ( ! ChartState.SeriesSettings[curveIndex].IsHighlighted ) {
@@ -691,7 +691,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
     /// <summary>
     /// Before painting, text sizes are measured only for axis and level labels whose size field
-    /// (zpo) is still -1. A measure result of 0 or -2 stops the current pass early, so the
+    /// (Width, or Index) is still -1. A measure result of 0 or -2 stops the current pass early, so the
     /// remaining labels are measured on a later paint.
     /// </summary>
     public override bool Paint(long flags, ConvertedIECCode.IGlobalContext GlobalContext) {

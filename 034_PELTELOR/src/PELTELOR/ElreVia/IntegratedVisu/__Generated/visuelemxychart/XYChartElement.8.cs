@@ -83,8 +83,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 							if ((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Width > 0))
 							{
-								// The label block is lyf * (1 + zpn). For example, lyf = 10 and
-								// zpn = 2 give 30, and aape then grows by 32 with the 2-unit gap.
+								// The label block is Height * (1 + Row). For example, Height = 10 and
+								// Row = 2 give 30, and aape then grows by 32 with the 2-unit gap.
 								labelHeight = ((short)((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height + (this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height * this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Row))));
 								this.aape = ((short)(((this.aape + labelHeight) 
 												+ 2)));

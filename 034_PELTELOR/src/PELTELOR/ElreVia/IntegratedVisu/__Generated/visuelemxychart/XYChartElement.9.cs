@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     ((long)((font.Color & 4294967295)));
                             }
                             level = ((short)(1));
-                            // level is one-based, from 1 through Njq.abhc. The provider and the
+                            // level is one-based, from 1 through ChartSizeLimits.MinWidth. The provider and the
                             // Levels array are indexed with level - 1.
                             for (; (level <= context.Visuelemxychart.ChartSizeLimits.MinWidth);) {
                                 levelLine = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine)(DataProvider.GetLineLevelStruct(index, ((short)((level - ((short)(1))))), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
