@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// For 90 and 270 degrees the text runs vertically, so the metrics
 								// are converted through ChartMath before the two dimensions are
 								// swapped below.
-								if (((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270)) {
+								if (((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 270)) {
 									rotated = true;
 									lineHeight = (short)ami.GlobalData.ChartMath.auv(lineHeight,GlobalContext);
 									charWidth = (short)ami.GlobalData.ChartMath.auu(charWidth,GlobalContext);
@@ -415,14 +415,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// directions. This makes the rotated text start from the matching
 								// corner, and the rotation is locked so it is not changed again.
 								globals.Visuelembase.SetRectangleCorners(labelRect.TopLeft,labelRect.BottomRight,corners,GlobalContext);
-								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270) {
+								if ((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 270) {
 									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
 								}
-								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) {
+								if ((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 90) {
 									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
@@ -430,8 +430,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
 								}
 								labelText.SetBaseElement(corners,GlobalContext);
-								if (((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270)) {
-									labelText.SetAngle(workingData.VisuSettings.Levels[(int)level - 1].zul,GlobalContext);
+								if (((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 270)) {
+									labelText.SetAngle(workingData.VisuSettings.Levels[(int)level - 1].LabelRotation,GlobalContext);
 								} else {
 									labelText.SetAngle((byte)0,GlobalContext);
 								}
