@@ -664,7 +664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                area = axis.CurrentPlotSettings.zwr( 0, GlobalContext );
                paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
                axis.CurrentPlotSettings.Paint( paint, recalculated, GlobalContext );
-               if ( axis.VisuSettings.ztn!=0 ) {
+               if ( axis.VisuSettings.Position!=0 ) {
                   if ( ChartState.AxisSettings[axisIndex].MainPoint.Width>0 ) {
                      gridSlots = axis.GridDescriptor.zwr( GlobalContext );
                      paint = Plot.BeginDrawingFromElement( gridSlots, GlobalContext );

@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										// same axis move outward by the label thickness plus 4
 										// pixels: the left edge moves for Position 2, the right
 										// edge otherwise.
-										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 0) {
+										if ((int)workingData.VisuSettings.Levels[(int)level - 1].Position == 0) {
 											labelRect.TopLeft.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y - (int)((int)labelLength / 2));
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											if ((int)workingData.VisuSettings.Position == 2) {
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										}
 										// Mode 1 puts the label fully above the tick, with a
 										// 4-pixel gap.
-										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 1) {
+										if ((int)workingData.VisuSettings.Levels[(int)level - 1].Position == 1) {
 											labelRect.TopLeft.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y - (int)labelLength - (int)((short)4));
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											if ((int)workingData.VisuSettings.Position == 2) {
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										}
 										// Mode 2 puts the label below the tick, with a 4-pixel
 										// gap.
-										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 2) {
+										if ((int)workingData.VisuSettings.Levels[(int)level - 1].Position == 2) {
 											labelRect.BottomRight.Y = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y + (int)labelLength + (int)((short)4));
 											labelRect.TopLeft.Y = (short)((int)labelRect.BottomRight.Y - (int)labelLength - (int)lengthPadding);
 											if ((int)workingData.VisuSettings.Position == 2) {
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (!((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X == -1)) {
 										// Mode 0 centres the label on the tick and moves the next
 										// label down by the label length plus 4 pixels.
-										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 0) {
+										if ((int)workingData.VisuSettings.Levels[(int)level - 1].Position == 0) {
 											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X - (int)((int)labelThickness / 2));
@@ -362,13 +362,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										}
 										// Mode 3 puts the label to the left of the tick and mode 4
 										// to its right, each with a 4-pixel gap.
-										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 3) {
+										if ((int)workingData.VisuSettings.Levels[(int)level - 1].Position == 3) {
 											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											labelRect.TopLeft.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X - (int)labelThickness - (int)((short)4));
 											labelRect.BottomRight.X = (short)((int)labelRect.TopLeft.X + (int)labelThickness + (int)thicknessPadding);
 										}
-										if ((int)workingData.VisuSettings.Levels[(int)level - 1].ztn == 4) {
+										if ((int)workingData.VisuSettings.Levels[(int)level - 1].Position == 4) {
 											labelRect.TopLeft.Y = (short)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y;
 											labelRect.BottomRight.Y = (short)((int)labelRect.TopLeft.Y + (int)labelLength + (int)lengthPadding);
 											labelRect.BottomRight.X = (short)((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X + (int)labelThickness + (int)((short)4));
