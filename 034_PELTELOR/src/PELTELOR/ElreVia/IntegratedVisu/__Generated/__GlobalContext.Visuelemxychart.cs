@@ -11,6 +11,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Trg Trg;
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Xdh Xdh;
+
+            /// <summary>
+            /// Compares two texts of the chart (labels, image paths, axis and curve names): 0 when
+            /// they are equal, else the order that CompareStrings gives.
+            /// </summary>
+            public short CompareText(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString first, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext context = (__GlobalContext)GlobalContext;
+                return context.Stringutils.CompareStrings(first.value, second.value, GlobalContext);
+            }
         }
     }
 }

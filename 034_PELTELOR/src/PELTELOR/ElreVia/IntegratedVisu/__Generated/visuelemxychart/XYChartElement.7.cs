@@ -329,7 +329,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 curveVisu = ( visuelemxychart.CurveVisuData ) DataProvider.GetPntCurve( curveIndex, GlobalContext );
                 axis = ( visuelemxychart.XyChartAxisVisuSettings ) DataProvider.GetPntAxis( axisIndex, GlobalContext );
                 if ( ! ( curveVisu == globals.Visuelembase.Constants2.NullObject ) & ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
-                    if ( globals.Visuelemxychart.abhj( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 80, curveVisu.AxisName ), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 80, axis.AxisName ), GlobalContext ) == 0 ) {
+                    if ( globals.Visuelemxychart.CompareText( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 80, curveVisu.AxisName ), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 80, axis.AxisName ), GlobalContext ) == 0 ) {
                         found = true;
                         break;
                     }

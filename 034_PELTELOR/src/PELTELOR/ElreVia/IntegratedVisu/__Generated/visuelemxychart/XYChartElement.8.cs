@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(this.DataProvider.GetPntCurve(curveIndex, GlobalContext)));
 				if ((curve != globals.Visuelembase.Constants2.NullObject))
 				{
-					if ((globals.Visuelemxychart.abhj(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((short)(80)), curve.CurveName), curveName, GlobalContext) == 0))
+					if ((globals.Visuelemxychart.CompareText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((short)(80)), curve.CurveName), curveName, GlobalContext) == 0))
 					{
 						found = curveIndex;
 						break;
