@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
 					if ((axis != globals.Visuelembase.Constants2.NullObject))
 					{
-						if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjw) != 0L))
+						if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Selected) != 0L))
 						{
 							this.AutoScaleEnabled = false;
 							break;
@@ -73,19 +73,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						this.aape = ((short)(this.aape + 4));
 						if ((axis.MinLimit != axis.MaxLimit))
 						{
-							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) == 0L))
+							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) == 0L))
 							{
 								this.aape = ((short)(this.aape + this.DefaultHeight));
 							}
-							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) == 0L))
+							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) == 0L))
 							{
 								this.aape = ((short)(this.aape + this.AxisStyles[((int)(this.AxisStyleIndex))].Height));
 							}
-							if ((this.ChartState.AxisSettings[((int)(axisIndex))].zrk.zpo > 0))
+							if ((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Width > 0))
 							{
-								// The label block is lyf * (1 + zpn). For example, lyf = 10 and
-								// zpn = 2 give 30, and aape then grows by 32 with the 2-unit gap.
-								labelHeight = ((short)((this.ChartState.AxisSettings[((int)(axisIndex))].zrk.lyf + (this.ChartState.AxisSettings[((int)(axisIndex))].zrk.lyf * this.ChartState.AxisSettings[((int)(axisIndex))].zrk.zpn))));
+								// The label block is Height * (1 + Row). For example, Height = 10 and
+								// Row = 2 give 30, and aape then grows by 32 with the 2-unit gap.
+								labelHeight = ((short)((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height + (this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height * this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Row))));
 								this.aape = ((short)(((this.aape + labelHeight) 
 												+ 2)));
 							}
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						if ((axis.VisuSettings.Position != 0))
 						{
-							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) == 0L))
+							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) == 0L))
 							{
 								labelsHidden = false;
 								break;
@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						axis.ScaleFactor = ((float)(axis.MinLimit));
 						axis.Origin = ((float)(axis.MaxLimit));
 					}
-					slot = globals.Visuelemxychart.Njq.umu;
+					slot = globals.Visuelemxychart.ChartSizeLimits.umu;
 					// The shift walks from the back so no value is overwritten before it is
 					// copied. With umu = 5, indices 4←3, 3←2, 2←1 and 1←0 are copied, then index 0
 					// takes the new value. Both arrays must hold at least umu entries.
@@ -378,8 +378,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 			}
 			this.Alignment = ((short)((this.Alignment + 1)));
-			if ((this.Alignment > globals.Visuelemxychart.Njq.umu)) {
-				this.Alignment = globals.Visuelemxychart.Njq.umu;
+			if ((this.Alignment > globals.Visuelemxychart.ChartSizeLimits.umu)) {
+				this.Alignment = globals.Visuelemxychart.ChartSizeLimits.umu;
 			}
 		}
 		
@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				firstUpper = curve.DataProvider.GetUpperBorder(((short)(0)), GlobalContext);
 				secondLower = curve.DataProvider.GetLowerBorder(((short)(1)), GlobalContext);
 				secondUpper = curve.DataProvider.GetUpperBorder(((short)(1)), GlobalContext);
-				firstStart = curve.VisuData.aaie;
+				firstStart = curve.VisuData.IndexMin;
 				firstEnd = curve.VisuData.IndexMax;
 				// A visible window of 0..0 means "not set", and the full channel border is used
 				// instead.
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						firstEnd = firstUpper;
 					}
 				}
-				secondStart = curve.VisuData.aaie;
+				secondStart = curve.VisuData.IndexMin;
 				secondEnd = curve.VisuData.IndexMax;
 				if (((secondStart == 0) 
 							&& (secondEnd == 0)))
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(this.DataProvider.GetPntCurve(curveIndex, GlobalContext)));
 				if ((curve != globals.Visuelembase.Constants2.NullObject))
 				{
-					if ((globals.Visuelemxychart.abhj(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((short)(80)), curve.CurveName), curveName, GlobalContext) == 0))
+					if ((globals.Visuelemxychart.CompareText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((short)(80)), curve.CurveName), curveName, GlobalContext) == 0))
 					{
 						found = curveIndex;
 						break;
