@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     
     
     public class Sta : IPlotAxis3, IPlotAxis2, IPlotAxis, Sbe, IPlotAxisConfigurationProvider {
-        public Rgo rjo;
+        public PlotAxisConfig rjo;
         
         public PlotVector rjp;
         
@@ -20,19 +20,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public long srz;
         
-        public Qty rjt;
+        public PlotPen rjt;
         
-        public Qty rju;
+        public PlotPen rju;
         
-        public Qty rjv;
+        public PlotPen rjv;
         
-        public Qty rjw;
+        public PlotPen rjw;
         
-        public Qty rjx;
+        public PlotPen rjx;
         
-        public Qth rjy;
+        public PlotBrush rjy;
         
-        public Rka rjz;
+        public FontInfo rjz;
         
         public IPen rke;
         
@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public IAxisValueFormatter2 ste;
         
-        public Stg stf;
+        public PlotAxis2 stf;
         
         public IPlotAxisConfigurationProvider swn;
         
@@ -74,19 +74,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            this.rjo = new Rgo(GlobalContext);
+            this.rjo = new PlotAxisConfig(GlobalContext);
             this.rjp = new PlotVector(GlobalContext);
             this.rjq = 0;
             this.qsu = null;
             this.sry = 0;
             this.srz = 0;
-            this.rjt = new Qty(GlobalContext);
-            this.rju = new Qty(GlobalContext);
-            this.rjv = new Qty(GlobalContext);
-            this.rjw = new Qty(GlobalContext);
-            this.rjx = new Qty(GlobalContext);
-            this.rjy = new Qth(GlobalContext);
-            this.rjz = new Rka(GlobalContext);
+            this.rjt = new PlotPen(GlobalContext);
+            this.rju = new PlotPen(GlobalContext);
+            this.rjv = new PlotPen(GlobalContext);
+            this.rjw = new PlotPen(GlobalContext);
+            this.rjx = new PlotPen(GlobalContext);
+            this.rjy = new PlotBrush(GlobalContext);
+            this.rjz = new FontInfo(GlobalContext);
             this.rke = this.rjt;
             this.rkf = this.rju;
             this.rkg = this.rjv;
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.rkk = this.rjz;
             this.rkl = false;
             this.ste = null;
-            this.stf = new Stg(GlobalContext);
+            this.stf = new PlotAxis2(GlobalContext);
             this.swn = this;
             this.stj = 0;
             this.sti = false;
@@ -113,19 +113,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
             Sta __src_obj = ((Sta)(obj));
-            this.rjo = ((Rgo)(__src_obj.rjo.__getDeepCopy(GlobalContext)));
+            this.rjo = ((PlotAxisConfig)(__src_obj.rjo.__getDeepCopy(GlobalContext)));
             this.rjp = ((PlotVector)(__src_obj.rjp.__getDeepCopy(GlobalContext)));
             this.rjq = __src_obj.rjq;
             this.qsu = __src_obj.qsu;
             this.sry = __src_obj.sry;
             this.srz = __src_obj.srz;
-            this.rjt = ((Qty)(__src_obj.rjt.__getDeepCopy(GlobalContext)));
-            this.rju = ((Qty)(__src_obj.rju.__getDeepCopy(GlobalContext)));
-            this.rjv = ((Qty)(__src_obj.rjv.__getDeepCopy(GlobalContext)));
-            this.rjw = ((Qty)(__src_obj.rjw.__getDeepCopy(GlobalContext)));
-            this.rjx = ((Qty)(__src_obj.rjx.__getDeepCopy(GlobalContext)));
-            this.rjy = ((Qth)(__src_obj.rjy.__getDeepCopy(GlobalContext)));
-            this.rjz = ((Rka)(__src_obj.rjz.__getDeepCopy(GlobalContext)));
+            this.rjt = ((PlotPen)(__src_obj.rjt.__getDeepCopy(GlobalContext)));
+            this.rju = ((PlotPen)(__src_obj.rju.__getDeepCopy(GlobalContext)));
+            this.rjv = ((PlotPen)(__src_obj.rjv.__getDeepCopy(GlobalContext)));
+            this.rjw = ((PlotPen)(__src_obj.rjw.__getDeepCopy(GlobalContext)));
+            this.rjx = ((PlotPen)(__src_obj.rjx.__getDeepCopy(GlobalContext)));
+            this.rjy = ((PlotBrush)(__src_obj.rjy.__getDeepCopy(GlobalContext)));
+            this.rjz = ((FontInfo)(__src_obj.rjz.__getDeepCopy(GlobalContext)));
             this.rke = __src_obj.rke;
             this.rkf = __src_obj.rkf;
             this.rkg = __src_obj.rkg;
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.rkk = __src_obj.rkk;
             this.rkl = __src_obj.rkl;
             this.ste = __src_obj.ste;
-            this.stf = ((Stg)(__src_obj.stf.__getDeepCopy(GlobalContext)));
+            this.stf = ((PlotAxis2)(__src_obj.stf.__getDeepCopy(GlobalContext)));
             this.swn = __src_obj.swn;
             this.stj = __src_obj.stj;
             this.sti = __src_obj.sti;
@@ -222,8 +222,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// by contrast, hands out the stored instance itself.
         /// </summary>
         public virtual IVisuStructPlotAxisConfig GetConfig(IGlobalContext GlobalContext) {
-            IVisuStructPlotAxisConfig GetConfig = new Rgo(GlobalContext);
-            GetConfig = ((Rgo)(this.rjo.__getDeepCopy(GlobalContext)));
+            IVisuStructPlotAxisConfig GetConfig = new PlotAxisConfig(GlobalContext);
+            GetConfig = ((PlotAxisConfig)(this.rjo.__getDeepCopy(GlobalContext)));
             return GetConfig;
         }
         
@@ -470,9 +470,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// called.
         /// </summary>
         public virtual void Initialize2(IVisuStructPlotAxisConfig qsn, IDisplayDriver qss, IGlobalContext GlobalContext) {
-            qsn = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
+            qsn = ((PlotAxisConfig)(((PlotAxisConfig)(qsn)).__getDeepCopy(GlobalContext)));
             PlotVector pos = new PlotVector(GlobalContext);
-            this.Initialize(((Rgo)(qsn)), pos, 0F, qss, GlobalContext);
+            this.Initialize(((PlotAxisConfig)(qsn)), pos, 0F, qss, GlobalContext);
         }
         
         public virtual short GetAxisType(IGlobalContext GlobalContext) {
@@ -492,15 +492,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.axf(qqd, this.rke, pos, __context.Visufplot.VectorAdd(pos, delta, GlobalContext), 10F, ((float)((__context.Visufplot.Qvm.enp / 7D))), GlobalContext);
         }
         
-        public virtual void Initialize(Rgo qsn, PlotVector qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
+        public virtual void Initialize(PlotAxisConfig qsn, PlotVector qpl, float qtp, IDisplayDriver qss, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            qsn = ((Rgo)(qsn.__getDeepCopy(GlobalContext)));
+            qsn = ((PlotAxisConfig)(qsn.__getDeepCopy(GlobalContext)));
             qpl = ((PlotVector)(qpl.__getDeepCopy(GlobalContext)));
             Qrg penConfig = new Qrg(GlobalContext);
             // rjo must be assigned from qsn before SetConfig runs at the end, because SetConfig
             // only accepts a config whose axis type equals the stored one; after __init the stored
-            // config is a fresh Rgo whose type need not match.
-            this.rjo = ((Rgo)(qsn.__getDeepCopy(GlobalContext)));
+            // config is a fresh PlotAxisConfig whose type need not match.
+            this.rjo = ((PlotAxisConfig)(qsn.__getDeepCopy(GlobalContext)));
             this.rjp = ((PlotVector)(qpl.__getDeepCopy(GlobalContext)));
             // Range starts empty at 0..0; until SetRange or SetRange2 succeeds, AxisToGlobal2
             // returns a default vector and GlobalToAxis2 returns the minimum.
@@ -595,10 +595,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void SetConfig(IVisuStructPlotAxisConfig qsn, IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            qsn = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
+            qsn = ((PlotAxisConfig)(((PlotAxisConfig)(qsn)).__getDeepCopy(GlobalContext)));
             Qrg penConfig = new Qrg(GlobalContext);
-            if ((this.rjo.rgp == ((Rgo)(qsn)).rgp)) {
-                this.rjo = ((Rgo)(((Rgo)(qsn)).__getDeepCopy(GlobalContext)));
+            if ((this.rjo.rgp == ((PlotAxisConfig)(qsn)).rgp)) {
+                this.rjo = ((PlotAxisConfig)(((PlotAxisConfig)(qsn)).__getDeepCopy(GlobalContext)));
                 this.rkj.SetColor(this.rjo.rhi, GlobalContext);
                 // The axis line pen is built from the caption colour rhi with qri 0, while the
                 // tick and grid pens take their full configs from rgq and rgv.

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     
     public class Tfo : PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis3, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis2, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis, Snr, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisConfigurationProvider {
         
-        public Rtf rwf;
+        public PlotAxisConfig rwf;
         
         public PlotVector rwg;
         
@@ -17,19 +17,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public long ten;
         
-        public Rgr rwk;
+        public PlotPen rwk;
         
-        public Rgr rwl;
+        public PlotPen rwl;
         
-        public Rgr rwm;
+        public PlotPen rwm;
         
-        public Rgr rwn;
+        public PlotPen rwn;
         
-        public Rgr rwo;
+        public PlotPen rwo;
         
-        public Rga rwp;
+        public PlotBrush rwp;
         
-        public Rwr rwq;
+        public FontInfo rwq;
         
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen rwv;
         
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IAxisValueFormatter2 tfs;
         
-        public Tfu tft;
+        public PlotAxis2 tft;
         
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisConfigurationProvider tjb;
         
@@ -66,19 +66,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            this.rwf = new Rtf(GlobalContext);
+            this.rwf = new PlotAxisConfig(GlobalContext);
             this.rwg = new PlotVector(GlobalContext);
             this.rwh = 0;
             this.rfn = null;
             this.tem = 0;
             this.ten = 0;
-            this.rwk = new Rgr(GlobalContext);
-            this.rwl = new Rgr(GlobalContext);
-            this.rwm = new Rgr(GlobalContext);
-            this.rwn = new Rgr(GlobalContext);
-            this.rwo = new Rgr(GlobalContext);
-            this.rwp = new Rga(GlobalContext);
-            this.rwq = new Rwr(GlobalContext);
+            this.rwk = new PlotPen(GlobalContext);
+            this.rwl = new PlotPen(GlobalContext);
+            this.rwm = new PlotPen(GlobalContext);
+            this.rwn = new PlotPen(GlobalContext);
+            this.rwo = new PlotPen(GlobalContext);
+            this.rwp = new PlotBrush(GlobalContext);
+            this.rwq = new FontInfo(GlobalContext);
             // The pen, brush and font interface fields point at the instances created just above,
             // so configuring rwv and the rest changes rwk through rwq.
             this.rwv = this.rwk;
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.rxb = this.rwq;
             this.rxc = false;
             this.tfs = null;
-            this.tft = new Tfu(GlobalContext);
+            this.tft = new PlotAxis2(GlobalContext);
             // By default the axis supplies its own configuration to the tick drawing routine.
             this.tjb = this;
             this.tfx = ((short)(0));
@@ -111,19 +111,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // Value members are deep-copied. Pens, brush, font, driver, formatter and tjb keep the
             // source's references, so after a move they still point at the source's objects, not
             // at the new copy's rwk..rwq.
-            this.rwf = ((Rtf)(source.rwf.__getDeepCopy(GlobalContext)));
+            this.rwf = ((PlotAxisConfig)(source.rwf.__getDeepCopy(GlobalContext)));
             this.rwg = ((PlotVector)(source.rwg.__getDeepCopy(GlobalContext)));
             this.rwh = ((float)(source.rwh));
             this.rfn = (source.rfn);
             this.tem = source.tem;
             this.ten = source.ten;
-            this.rwk = ((Rgr)(source.rwk.__getDeepCopy(GlobalContext)));
-            this.rwl = ((Rgr)(source.rwl.__getDeepCopy(GlobalContext)));
-            this.rwm = ((Rgr)(source.rwm.__getDeepCopy(GlobalContext)));
-            this.rwn = ((Rgr)(source.rwn.__getDeepCopy(GlobalContext)));
-            this.rwo = ((Rgr)(source.rwo.__getDeepCopy(GlobalContext)));
-            this.rwp = ((Rga)(source.rwp.__getDeepCopy(GlobalContext)));
-            this.rwq = ((Rwr)(source.rwq.__getDeepCopy(GlobalContext)));
+            this.rwk = ((PlotPen)(source.rwk.__getDeepCopy(GlobalContext)));
+            this.rwl = ((PlotPen)(source.rwl.__getDeepCopy(GlobalContext)));
+            this.rwm = ((PlotPen)(source.rwm.__getDeepCopy(GlobalContext)));
+            this.rwn = ((PlotPen)(source.rwn.__getDeepCopy(GlobalContext)));
+            this.rwo = ((PlotPen)(source.rwo.__getDeepCopy(GlobalContext)));
+            this.rwp = ((PlotBrush)(source.rwp.__getDeepCopy(GlobalContext)));
+            this.rwq = ((FontInfo)(source.rwq.__getDeepCopy(GlobalContext)));
             this.rwv = (source.rwv);
             this.rww = (source.rww);
             this.rwx = (source.rwx);
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.rxb = (source.rxb);
             this.rxc = source.rxc;
             this.tfs = (source.tfs);
-            this.tft = ((Tfu)(source.tft.__getDeepCopy(GlobalContext)));
+            this.tft = ((PlotAxis2)(source.tft.__getDeepCopy(GlobalContext)));
             this.tjb = (source.tjb);
             this.tfx = source.tfx;
             this.tfw = source.tfw;
@@ -215,8 +215,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig GetConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig result = new Rtf(GlobalContext);
-            result = ((Rtf)(this.rwf.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig result = new PlotAxisConfig(GlobalContext);
+            result = ((PlotAxisConfig)(this.rwf.__getDeepCopy(GlobalContext)));
             return result;
         }
         
@@ -413,12 +413,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             return result;
         }
         
-        public virtual void Initialize(Rtf config, PlotVector position, float length, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void Initialize(PlotAxisConfig config, PlotVector position, float length, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            config = ((Rtf)(config.__getDeepCopy(GlobalContext)));
+            config = ((PlotAxisConfig)(config.__getDeepCopy(GlobalContext)));
             position = ((PlotVector)(position.__getDeepCopy(GlobalContext)));
             Rdy penConfig = new Rdy(GlobalContext);
-            this.rwf = ((Rtf)(config.__getDeepCopy(GlobalContext)));
+            this.rwf = ((PlotAxisConfig)(config.__getDeepCopy(GlobalContext)));
             this.rwg = ((PlotVector)(position.__getDeepCopy(GlobalContext)));
             this.rwh = length;
             this.rfn = (displayDriver);
@@ -472,9 +472,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void Initialize2(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig config, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // Initialize2 places the axis at the default vector with length 0; SetPos and
             // SetLength have to follow before drawing or converting gives useful results.
-            config = ((Rtf)(((Rtf)(config)).__getDeepCopy(GlobalContext)));
+            config = ((PlotAxisConfig)(((PlotAxisConfig)(config)).__getDeepCopy(GlobalContext)));
             PlotVector position = new PlotVector(GlobalContext);
-            this.Initialize(((Rtf)(config)), position, 0, displayDriver, GlobalContext);
+            this.Initialize(((PlotAxisConfig)(config)), position, 0, displayDriver, GlobalContext);
         }
         
         public virtual short GetAxisType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -565,12 +565,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual void SetConfig(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
-            config = ((Rtf)(((Rtf)(config)).__getDeepCopy(GlobalContext)));
+            config = ((PlotAxisConfig)(((PlotAxisConfig)(config)).__getDeepCopy(GlobalContext)));
             Rdy penConfig = new Rdy(GlobalContext);
             // The axis type is fixed at Initialize; a config of a different type is rejected and
             // logged, and every setting is left unchanged.
-            if ((this.rwf.rtg == ((Rtf)(config)).rtg)) {
-                this.rwf = ((Rtf)(((Rtf)(config)).__getDeepCopy(GlobalContext)));
+            if ((this.rwf.rtg == ((PlotAxisConfig)(config)).rtg)) {
+                this.rwf = ((PlotAxisConfig)(((PlotAxisConfig)(config)).__getDeepCopy(GlobalContext)));
                 this.rxa.SetColor(this.rwf.rtz, GlobalContext);
                 penConfig.rdz = ((uint)(this.rwf.rtz));
                 penConfig.rea = 0;
