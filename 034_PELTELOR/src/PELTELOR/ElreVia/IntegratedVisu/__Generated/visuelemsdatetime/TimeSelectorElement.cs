@@ -1,19 +1,19 @@
 using System;
 using System.Collections;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	/// <summary>
 	///Settings of the visualisation element TimeSelector visu 
 	///</summary>
-	public class TimeSelectorElement : _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.StatefulVisualElement, _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeEditor, _3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuDataProvider, _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayout, _3S.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+	public class TimeSelectorElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatefulVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeEditor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuDataProvider, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayout, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
 	{
 		/// <summary>
 		/// The base constructor is followed by Activate, which runs __init, so every field below
@@ -41,22 +41,22 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
   ValueSelection = (new ValueSelectionData( GlobalContext));
   UpdatePending = ((bool)false);
   ElementKind = ((short)0);
-  BoundsData = (new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues( GlobalContext));
+  BoundsData = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues( GlobalContext));
   ColorValue = ((long)0);
   ColorCode = ((long)0);
   Margin = ((short)2);
   NoneValue = ((long)(-1));
-  ElementRect = (new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint( GlobalContext));
+  ElementRect = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint( GlobalContext));
   Orientation = ((short)0);
   IsActive = ((bool)false);
   SelectionMode = ((short)0);
-  Caption = (new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString());
-  Label = (new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer( GlobalContext));
-  TextStyle = (new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle( GlobalContext));
+  Caption = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString());
+  Label = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer( GlobalContext));
+  TextStyle = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle( GlobalContext));
   SelectionList = (new SelectionListData( GlobalContext));
   ClientBinding = (new OnlineValueElement( GlobalContext));
   Sink = ((IDateTimeSetter)null);
-  ElementBounds = (new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext));
+  ElementBounds = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext));
 		}
 		
 		protected long ErrorCode = ((long)0L);
@@ -71,22 +71,22 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public ValueSelectionData ValueSelection; // struct
 		public bool UpdatePending;
 		public short ElementKind;
-		public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues BoundsData; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues BoundsData; // struct
 		public long ColorValue;
 		public long ColorCode;
 		public short Margin;
 		public long NoneValue;
-		public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint ElementRect; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint ElementRect; // struct
 		public short Orientation;
 		public bool IsActive;
 		public short SelectionMode;
-		public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Caption; // struct
-		public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer Label; // struct
-		public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextStyle; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Caption; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer Label; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextStyle; // struct
 		public SelectionListData SelectionList; // struct
 		public OnlineValueElement ClientBinding; // struct
-		public _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.IDateTimeSetter Sink;
-		public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ElementBounds; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.IDateTimeSetter Sink;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ElementBounds; // struct
 		#endregion
 
 		public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -107,7 +107,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.Data = typecastTemp.Data;
 			this.Visualisation = typecastTemp.Visualisation;
 			this.Owner = typecastTemp.Owner;
-			this.Toggle = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)typecastTemp.Toggle.__getDeepCopy(GlobalContext);
+			this.Toggle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)typecastTemp.Toggle.__getDeepCopy(GlobalContext);
 			this.DisplayState = typecastTemp.DisplayState;
 			this.ClientDataId = typecastTemp.ClientDataId;
 			this.PaintStyle = (PaintStyleData)typecastTemp.PaintStyle.__getDeepCopy(GlobalContext);
@@ -116,22 +116,22 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.ValueSelection = (ValueSelectionData)typecastTemp.ValueSelection.__getDeepCopy(GlobalContext);
 			this.UpdatePending = typecastTemp.UpdatePending;
 			this.ElementKind = typecastTemp.ElementKind;
-			this.BoundsData = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)typecastTemp.BoundsData.__getDeepCopy(GlobalContext);
+			this.BoundsData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)typecastTemp.BoundsData.__getDeepCopy(GlobalContext);
 			this.ColorValue = typecastTemp.ColorValue;
 			this.ColorCode = typecastTemp.ColorCode;
 			this.Margin = typecastTemp.Margin;
 			this.NoneValue = typecastTemp.NoneValue;
-			this.ElementRect = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)typecastTemp.ElementRect.__getDeepCopy(GlobalContext);
+			this.ElementRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)typecastTemp.ElementRect.__getDeepCopy(GlobalContext);
 			this.Orientation = typecastTemp.Orientation;
 			this.IsActive = typecastTemp.IsActive;
 			this.SelectionMode = typecastTemp.SelectionMode;
 			this.Caption.__MOVE(typecastTemp.Caption);
-			this.Label = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)typecastTemp.Label.__getDeepCopy(GlobalContext);
-			this.TextStyle = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)typecastTemp.TextStyle.__getDeepCopy(GlobalContext);
+			this.Label = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)typecastTemp.Label.__getDeepCopy(GlobalContext);
+			this.TextStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)typecastTemp.TextStyle.__getDeepCopy(GlobalContext);
 			this.SelectionList = (SelectionListData)typecastTemp.SelectionList.__getDeepCopy(GlobalContext);
 			this.ClientBinding = (OnlineValueElement)typecastTemp.ClientBinding.__getDeepCopy(GlobalContext);
 			this.Sink = typecastTemp.Sink;
-			this.ElementBounds = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)typecastTemp.ElementBounds.__getDeepCopy(GlobalContext);
+			this.ElementBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)typecastTemp.ElementBounds.__getDeepCopy(GlobalContext);
 		}
 		
 		#region Methods
@@ -283,7 +283,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							Caption = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
+							Caption = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
 						}
 						catch
 						{
@@ -295,7 +295,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							Label.np = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+							Label.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 						}
 						catch
 						{
@@ -307,7 +307,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							Label.agz = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+							Label.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 						}
 						catch
 						{
@@ -367,7 +367,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							TextStyle.Font.FaceName = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
+							TextStyle.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
 						}
 						catch
 						{
@@ -530,7 +530,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							Sink = (_3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.IDateTimeSetter)val;
+							Sink = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.IDateTimeSetter)val;
 						}
 						catch
 						{
@@ -556,12 +556,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					key = 428954634L; //Id-Number for ClientBinding.binding.dy
 					if (values.ContainsKey(key))
 					{
-						ClientBinding.binding = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
+						ClientBinding.binding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 					}
 					key = 321286554L;
 					if (values.ContainsKey(key))
 					{
-						ClientBinding.binding = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
+						ClientBinding.binding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 					}
 			}
 			catch(Exception e)
@@ -607,7 +607,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public override bool GetUpdateRects(short mode, IGlobalContext GlobalContext)
 		{
 			bool retVal = ((bool)false);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vit = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short idx = ((short)0);
 			DisplayState.ovl.yqa = (SelectionValue)ValueSelection.ovl.__getDeepCopy(GlobalContext);
 			// When the value changes, both the newly selected item and the previously selected one
@@ -646,15 +646,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return retVal;
 		}
 		
-		public override bool ContainsPoint( _3S.ElreVia.VisuGenerated.IVisuStructPoint point, IGlobalContext GlobalContext)
+		public override bool ContainsPoint( PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint point, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			// Works on a copy so the caller's point is not modified.
-			point = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext);
+			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext);
 			bool retVal = ((bool)false);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			rect = Data.GlobalData.ChartMath.re(ElementBounds, GlobalContext);
-			retVal = (bool)gctx_0.Visuelembase.Cl((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, rect, GlobalContext);
+			retVal = (bool)gctx_0.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, rect, GlobalContext);
 			return retVal;
 		}
 		
@@ -703,13 +703,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return retVal;
 		}
 		
-		public virtual void DrawRegion( _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, IGlobalContext GlobalContext)
+		public virtual void DrawRegion( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			// The look is copied so that the caller's look is not changed.
-			look = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tgt = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			tgt = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
+			look = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tgt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
 			gctx_0.Visuelembase.Bu(tgt, look.Version, GlobalContext);
 			Data.GlobalData.bx.tf(tgt, GlobalContext);
 		}
@@ -733,7 +733,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						// Example: Font.Height 20 gives 20 / 2.5 = 8, so each unit is 20 - 8 = 12
 						// pixels. If Bs returns 6 for the label, the width is 5 + 12 * 6 = 77.
-						DisplayState.ovl.ypz = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(5 + (TextStyle.Font.Height - _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT((float)(TextStyle.Font.Height / div))) * gctx_0.Visuelembase.Bs(Label.np, GlobalContext));
+						DisplayState.ovl.ypz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(5 + (TextStyle.Font.Height - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT((float)(TextStyle.Font.Height / div))) * gctx_0.Visuelembase.Bs(Label.np, GlobalContext));
 					}
 					else
 					{
@@ -821,9 +821,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return retVal;
 		}
 		
-		public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange GetDataSource( IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange GetDataSource( IGlobalContext GlobalContext)
 		{
-			_3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange retVal = new _3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange(GlobalContext);
 			// {Declaration of bounds} 
 			retVal.StartPoint.X = ElementRect.X;
 			retVal.StartPoint.Y = ElementRect.Y;
@@ -834,28 +834,28 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			return retVal;
 		}
 		
-		public override bool SetClientData( _3S.ElreVia.VisuGenerated.IVisuStructClientData clientData, IGlobalContext GlobalContext)
+		public override bool SetClientData( PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, IGlobalContext GlobalContext)
 		{
 			bool retVal = ((bool)false);
-			Data = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData;
+			Data = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)clientData;
 			return retVal;
 		}
 		
-		public virtual void DrawSelectorItem( _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, char[] text, bool selected, bool active, IGlobalContext GlobalContext)
+		public virtual void DrawSelectorItem( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, char[] text, bool selected, bool active, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
-			rect = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues defaultColors = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
+			rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues defaultColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
 			bool horz = ((bool)false);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues colors = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings caption =new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings caption =new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 			bool clip = ((bool)false);
 			// {horz: True, if the orientation of the button is horizontal} 
 			horz = Convert.ToBoolean(Orientation == 0);
 			// {Set the correct colors for 3D buttons} 
 			if (ElementKind == 8)
 			{
-				colors = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)BoundsData.__getDeepCopy(GlobalContext);
+				colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)BoundsData.__getDeepCopy(GlobalContext);
 				// Masked to 32 bits so that only the low 32 bits of the color are kept.
 				colors.CurrentTicks = ColorCode & 4294967295L;
 				gctx_0.Visuelembase.Ct.aqe.amx(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
@@ -864,7 +864,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				gctx_0.Visuelembase.Ct.aqe.amx(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
 			}
-			caption = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)TextStyle.Font.__getDeepCopy(GlobalContext);
+			caption = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)TextStyle.Font.__getDeepCopy(GlobalContext);
 			// {Draw the caption of a selected item using the face text color} 
 			if (ElementKind == 8 | ElementKind == 9 | ElementKind == 10)
 			{
@@ -883,11 +883,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void NotifySelectionStyle( IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeAxisEditor timeAxisEditor = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeAxisEditor timeAxisEditor = null;
 			short step = ((short)0);
 			if ((object)Sink != gctx_0.Visuelembase.E.yd)
 			{
-				timeAxisEditor = Sink as _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeAxisEditor;
+				timeAxisEditor = Sink as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeAxisEditor;
 				if (timeAxisEditor != null)
 				{
 					if (SelectionMode == 1)
@@ -903,9 +903,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 		}
 		
-		public override _3S.ElreVia.VisuGenerated.IVisuStructClientData GetClientData( IGlobalContext GlobalContext)
+		public override PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData GetClientData( IGlobalContext GlobalContext)
 		{
-			_3S.ElreVia.VisuGenerated.IVisuStructClientData retVal = null;
+			PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData retVal = null;
 			retVal = Data;
 			return retVal;
 		}
@@ -919,10 +919,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			bool retVal = ((bool)false);
 			short idx = ((short)0);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vit = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots vit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			char[] txt;
 			bool on = ((bool)false);
-			_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString noneTextId=new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("TimeSelector_All");
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString noneTextId=new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("TimeSelector_All");
 			bool value = ((bool)false);
 			long direction = ((long)0);
 			int labelLength = ((int)0);
@@ -998,10 +998,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Stores the configuration, with range and layout values masked to 32 bits. The parameters
 		/// are copied first, so the caller's objects are not changed.
 		/// </summary>
-		public virtual void SetConfig( bool active, _3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange range, _3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord layout, IGlobalContext GlobalContext)
+		public virtual void SetConfig( bool active, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange range, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord layout, IGlobalContext GlobalContext)
 		{
-			range = (_3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)range.__getDeepCopy(GlobalContext);
-			layout = (_3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)layout.__getDeepCopy(GlobalContext);
+			range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)range.__getDeepCopy(GlobalContext);
+			layout = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)layout.__getDeepCopy(GlobalContext);
 			SelectorConfig.tzj = active;
 			SelectorConfig.tqd.qv = range.LowValue & 4294967295L;
 			SelectorConfig.tqd.agp = range.HighValue & 4294967295L;
@@ -1024,11 +1024,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		///Text font and alignment properties 
 		///</summary>
-		public override bool GetTextProperties( _3S.ElreVia.VisuGenerated.IVisuStructFont font, LongWrapper alignment, LongWrapper flags, IGlobalContext GlobalContext)
+		public override bool GetTextProperties( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font, LongWrapper alignment, LongWrapper flags, IGlobalContext GlobalContext)
 		{
 			bool retVal = ((bool)false);
 			// {font properties} 
-			((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font).__MOVE(TextStyle.Font, GlobalContext);
+			((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font).__MOVE(TextStyle.Font, GlobalContext);
 			// Style and size are merged into one 32-bit alignment value.
 			alignment.value = (TextStyle.Style | TextStyle.Size) & 4294967295L;
 			return retVal;
@@ -1038,15 +1038,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// Returns the rectangle of item slot index. Items follow the label area and a 5-pixel gap,
 		/// each yrf pixels long with a 1-pixel step between them. Index yru gives the "none" slot.
 		/// </summary>
-		public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots GetItemRect( short index, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots GetItemRect( short index, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retVal = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short posX = ((short)0);
 			short posY = ((short)0);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short gap = 5;
 			if (Orientation == 0)
 			{
@@ -1080,11 +1080,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				bottomRight.Y = posY;
 			}
 			gctx_0.Visuelembase.Cq(topLeft, bottomRight, rect, GlobalContext);
-			retVal = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
+			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
 			return retVal;
 		}
 		
-		public override bool Initialize( _3S.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
+		public override bool Initialize( PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			bool retVal = ((bool)false);
@@ -1106,12 +1106,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		///Pixel rectangle surrounding this element 
 		///</summary>
-		public override _3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect( IGlobalContext GlobalContext)
+		public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect( IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
-			_3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// {return element rect} 
-			retVal = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(ElementBounds, GlobalContext);
+			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(ElementBounds, GlobalContext);
 			return retVal;
 		}
 		
@@ -1197,16 +1197,16 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		///Pixel rectangle surrounding this element including all subelements. 
 		///</summary>
-		public override _3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect( IGlobalContext GlobalContext)
+		public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect( IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
-			_3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			gctx_0.Visuelembase.Hj(ElementRect, rect, GlobalContext);
 			// {inflate rectangle}
 			gctx_0.Visuelembase.Bi(rect, 0, 0, -1, -1, GlobalContext);
 			// {return inflated rect}
-			retVal = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(rect, GlobalContext);
+			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(rect, GlobalContext);
 			return retVal;
 		}
 		
@@ -1217,35 +1217,35 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		/// <summary>
 		///This method should handle any kind of input the element needs.
 		///</summary>
-		public override bool HandleInput( _3S.ElreVia.VisuGenerated.IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
+		public override bool HandleInput( PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent inputEvent, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			bool retVal = ((bool)false);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets offsets = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint target = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots itemRect = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets offsets = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint target = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots itemRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short idx = ((short)0);
 			bool fnd = ((bool)false);
 			retVal = false;
 			// {Handle resizing of the label area by dragging}
-			if (((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.Fd.awi)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.Fd.awi)
 			{
 				// Gh decides whether the drag applies. qjo is then reset to -1, and the new width
 				// is the drag target minus the origin, both in client coordinates, along the
 				// current orientation.
-				if (gctx_0.Visuelembase.Gh((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, DisplayState.qjo, offsets, GlobalContext))
+				if (gctx_0.Visuelembase.Gh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, DisplayState.qjo, offsets, GlobalContext))
 				{
 					// {Reset the initial length} 
 					DisplayState.qjo = (short)(-1);
 					// {transform to client display coordinates} 
-					origin = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(origin, GlobalContext);
+					origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(origin, GlobalContext);
 					// {new coordinates} 
 					target.X = (short)offsets.X;
 					target.Y = (short)offsets.Y;
 					// {transform to client display coordinates} 
-					target = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(target, GlobalContext);
+					target = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(target, GlobalContext);
 					// {set the length according to the orientation} 
 					if (Orientation == 0)
 					{
@@ -1259,18 +1259,18 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				return retVal;
 			}
 			// {Remaining cases}
-			point = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gctx_0.Visuelembase.Bv((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, GlobalContext);
-			point = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(point, GlobalContext);
+			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gctx_0.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, GlobalContext);
+			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(point, GlobalContext);
 			// {check events in client area} 
 			if (gctx_0.Visuelembase.Cl(point, ElementBounds, GlobalContext)
-			&& ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.Fd.akg)
+			&& ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.Fd.akg)
 			{
 				fnd = false;
 				idx = 0;
 				// Slots do not overlap, so the first hit is the only hit.
 				while (!(idx > SelectionList.yro.yru - 1) && !(fnd))
 				{
-					itemRect = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)GetItemRect((short)idx, GlobalContext);
+					itemRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)GetItemRect((short)idx, GlobalContext);
 					if (gctx_0.Visuelembase.Cl(point, itemRect, GlobalContext))
 					{
 						fnd = true;
@@ -1285,14 +1285,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					unv_SelectItem(idx);
 					retVal = true;
-					gctx_0.Visuelembase.kiy(retVal, (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
+					gctx_0.Visuelembase.kiy(retVal, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
 				}
 				else
 				{
 					// {the clicked area is not an item}
 					if (SelectionList.yrq)
 					{
-						itemRect = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)GetItemRect((short)SelectionList.yro.yru, GlobalContext);
+						itemRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)GetItemRect((short)SelectionList.yro.yru, GlobalContext);
 						// {Check if the "none" item was touched} 
 						if (gctx_0.Visuelembase.Cl(point, itemRect, GlobalContext))
 						{
@@ -1301,7 +1301,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							ValueSelection.ovl.ovq = true;
 							ValueSelection.ovl.yqc = NoneValue;
 							retVal = true;
-							gctx_0.Visuelembase.kiy(retVal, (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
+							gctx_0.Visuelembase.kiy(retVal, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
 						}
 					}
 				}
@@ -1328,18 +1328,18 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			SelectorConfig.tjf = flag;
 		}
 		
-		public virtual void SetSetter( _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.IDateTimeSetter setter, IGlobalContext GlobalContext)
+		public virtual void SetSetter( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.IDateTimeSetter setter, IGlobalContext GlobalContext)
 		{
 		}
 		
-		public override short ElementInfo( _3S.ElreVia.VisuGenerated.IVisu_StructElementInfo info, IGlobalContext GlobalContext)
+		public override short ElementInfo( PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo info, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			short retVal = ((short)0);
 			int index = ((int)(-1));
 			IntWrapper indexWrapper = new IntWrapper(index);
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = ElementRect;
-	        retVal = gctx_0.Visuelembase.Dlh((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, false, false, null, this, indexWrapper, shape, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = ElementRect;
+	        retVal = gctx_0.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, false, false, null, this, indexWrapper, shape, GlobalContext);
  			index = indexWrapper.value;
 			return retVal;
 		}
@@ -1351,8 +1351,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void InitializeLayout( IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight=new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			LongWrapper reg = new LongWrapper();
 			reg.value = 0L;
 			// {Setting top-left corner}
@@ -1380,7 +1380,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The background configuration is set up here only when Sink equals E.yd.
 			if ((object)Sink == gctx_0.Visuelembase.E.yd)
 			{
-				SetConfig((bool)IsActive, (_3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)gctx_0.Visuelembase.umg(PaintStyle.tqh(GlobalContext), GlobalContext), (_3S.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)gctx_0.Visuelembase.umh(PaintStyle.tqi(GlobalContext), GlobalContext), GlobalContext);
+				SetConfig((bool)IsActive, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)gctx_0.Visuelembase.umg(PaintStyle.tqh(GlobalContext), GlobalContext), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)gctx_0.Visuelembase.umh(PaintStyle.tqi(GlobalContext), GlobalContext), GlobalContext);
 			}
 			ElementKind = gctx_0.Visuelembase.Gi(GlobalContext);
 			// {Set up the colors depending on the rendering mode}

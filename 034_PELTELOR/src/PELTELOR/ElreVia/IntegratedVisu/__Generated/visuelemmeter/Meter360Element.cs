@@ -1,8 +1,8 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
-    using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.ConvertedIECCode;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
     using System;
-    public  class Meter360Element : MeterElement6, _3S.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, _3S.ElreVia.VisuGenerated.IVisualElementIEC, _3S.ElreVia.VisuGenerated.IGenericAccess {
+    public  class Meter360Element : MeterElement6, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         
         
         public MeterReading Needle = null;
@@ -10,7 +10,7 @@ using _3S.ElreVia.ConvertedIECCode;
         public ScaleData Scale = null;
         public UnitData Unit = null;
         public MovementData Movement = null;
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement Animation = null;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement Animation = null;
 
         protected long ErrorCode = 0;
         protected string ErrorText = ((string)("???"));
@@ -102,10 +102,10 @@ using _3S.ElreVia.ConvertedIECCode;
             this.ClientIndex = __source.ClientIndex;
             this.OffsetY = __source.OffsetY;
             this.OffsetX = __source.OffsetX;
-            this.RangeRectA = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectA.__getDeepCopy(__Globals)));
-            this.RangeRectB = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectB.__getDeepCopy(__Globals)));
-            this.RangeRectC = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectC.__getDeepCopy(__Globals)));
-            this.RangeRectD = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectD.__getDeepCopy(__Globals)));
+            this.RangeRectA = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectA.__getDeepCopy(__Globals)));
+            this.RangeRectB = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectB.__getDeepCopy(__Globals)));
+            this.RangeRectC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectC.__getDeepCopy(__Globals)));
+            this.RangeRectD = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectD.__getDeepCopy(__Globals)));
             this.NeedsRepaint = __source.NeedsRepaint;
             this.IsDirty = __source.IsDirty;
             this.WasClipped = __source.WasClipped;
@@ -1107,27 +1107,27 @@ using _3S.ElreVia.ConvertedIECCode;
                 obj_value = 2880254039L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 2496894244L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 2032199554L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 684573748L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 1992176533L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
             }
             catch (Exception ex) {
@@ -1238,7 +1238,7 @@ using _3S.ElreVia.ConvertedIECCode;
                 // The configured default is read as a 32-bit DINT, with 100 used when the key is
                 // absent. DINT_TO_INT narrows it to 16 bits, so a configured value outside the
                 // short range will not come back unchanged.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-NeedleMovement")), System.Convert.ToInt32(100), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-NeedleMovement")), System.Convert.ToInt32(100), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1253,7 +1253,7 @@ using _3S.ElreVia.ConvertedIECCode;
             else {
                 // The configured scale movement falls back to 49 when no setting exists. It is
                 // narrowed to 16 bits in the same way as the other defaults.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleMovement")), System.Convert.ToInt32(49), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleMovement")), System.Convert.ToInt32(49), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1267,7 +1267,7 @@ using _3S.ElreVia.ConvertedIECCode;
             }
             else {
                 // The label offset falls back to 50 when the setting key is missing.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-LabelOffset")), System.Convert.ToInt32(50), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-LabelOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1283,7 +1283,7 @@ using _3S.ElreVia.ConvertedIECCode;
                 // The method returns an int, but both sources are 16 bits wide: the custom
                 // ScaleLength is a short, and the configured default is narrowed by DINT_TO_INT.
                 // So the result always fits in a short. The fallback is 50.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleLength")), System.Convert.ToInt32(50), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleLength")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1318,7 +1318,7 @@ using _3S.ElreVia.ConvertedIECCode;
             }
             else {
                 // The unit offset falls back to 50 when the setting key is missing.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-UnitOffset")), System.Convert.ToInt32(50), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-UnitOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1386,7 +1386,7 @@ using _3S.ElreVia.ConvertedIECCode;
             else {
                 // The original offset falls back to 0, so the zero offset is 0 unless it is
                 // configured or set as a custom value.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-OriginalOffset")), System.Convert.ToInt32(0), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-OriginalOffset")), System.Convert.ToInt32(0), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
