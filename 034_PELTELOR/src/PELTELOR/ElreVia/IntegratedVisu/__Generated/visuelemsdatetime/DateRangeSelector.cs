@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool IsDefaultRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             bool result = false;
-            result = rangeModel.LowerBound.defaultStart == globals.Visuelemsdatetime.You.yov & rangeModel.LowerBound.defaultEnd == globals.Visuelemsdatetime.You.yow;
+            result = rangeModel.LowerBound.defaultStart == globals.Visuelemsdatetime.DefaultRange.StartTicks & rangeModel.LowerBound.defaultEnd == globals.Visuelemsdatetime.DefaultRange.EndTicks;
             return result;
         }
         /// <summary>
@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
                 rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             }
-            Data.GlobalData.ChartMath.DrawRegionEdges(rect, globals.Visuelemsdatetime.You.qhu, look, colors, noClip, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawRegionEdges(rect, globals.Visuelemsdatetime.DefaultRange.Interval, look, colors, noClip, Data, target, GlobalContext);
         }
         public virtual bool IsTickMarkFixedDistance(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;

@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 lastRow = true;
             }
             SetCellBounds(cellSlots, position, 0, 0, lastColumn, lastRow, GlobalContext);
-            Global.Visuelemsdatetime.zdm(cellSlots, box, GlobalContext);
+            Global.Visuelemsdatetime.RectangleToShape(cellSlots, box, GlobalContext);
             result = box.__getDeepCopy(GlobalContext) as ShapePoint;
             #endregion
 
@@ -949,7 +949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             #endregion
 
 			#region Statements
-			Global.Visuelemsdatetime.zdm(Bounds, box, GlobalContext);
+			Global.Visuelemsdatetime.RectangleToShape(Bounds, box, GlobalContext);
             box.Extra2 = HeaderOffset;
             timeValues = ToDateTimeValue(__ConversionFunctions.LWORD_TO_LDATE(Calendar.Elapsed), GlobalContext);
             // Shows only the year of Calendar.Elapsed in the header area, which has height
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             #endregion
 
 			#region Statements
-			Global.Visuelemsdatetime.zdm(Bounds, box, GlobalContext);
+			Global.Visuelemsdatetime.RectangleToShape(Bounds, box, GlobalContext);
             box.Extra2 = HeaderOffset;
             firstYear = GetDateCode(GlobalContext);
             text.__MOVE(__ConversionFunctions.INT_TO_STRING(firstYear));

@@ -64,14 +64,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // (* --- convert into logical system ---- *)
                     point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
                     // (* --- check for mouse hit ---- *)
-                    if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {
+                    if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {
                         // (* --- check for mouse hit of digits  ---- *)
                         if ((Calendar.Row == 0)) {
                             index = 0;
                             for (; (index 
                                         <= (CellCount - 1)); index++) {
                                 shape = this.GetSlotBounds(true, index, GlobalContext);
-                                if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                     date = this.ToDateTimeValue(__ConversionFunctions.LWORD_TO_LDATE(Calendar.Elapsed), GlobalContext);
                                     if (((date.Year == 1970) 
                                                 & (date.Month == 1))) {
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         else {
                             // (* --- there is only one digit for year/month/day separated mode ---- *)
                             shape = this.GetSlotBounds(true, 0, GlobalContext);
-                            if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                            if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                 Calendar.LeftArrowPressed = true;
                                 date = this.ToDateTimeValue(__ConversionFunctions.LWORD_TO_LDATE(Calendar.Elapsed), GlobalContext);
                                 if ((Calendar.Row == 1)) {
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             for (; (index 
                                         <= (CellCount - 1)); index++) {
                                 shape = this.GetSlotBounds(false, index, GlobalContext);
-                                if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                     date = this.ToDateTimeValue(__ConversionFunctions.LWORD_TO_LDATE(Calendar.Elapsed), GlobalContext);
                                     if (((date.Year == DisplayYear) 
                                                 & ((CellCount + __ConversionFunctions.UINT_TO_INT(date.Month)) 
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         else {
                             // (* --- there is only one digit for year/month/day separated mode ---- *)
                             shape = this.GetSlotBounds(false, 0, GlobalContext);
-                            if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                            if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                 Calendar.RightArrowPressed = true;
                                 date = this.ToDateTimeValue(__ConversionFunctions.LWORD_TO_LDATE(Calendar.Elapsed), GlobalContext);
                                 if ((Calendar.Row == 1)) {
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                         <= (CellCount - 1)); index++) {
                                 shape = ((ShapePoint)(Cells[index].__getDeepCopy(GlobalContext)));
                                 shape.Extra2 = ColumnOffset;
-                                if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                     Calendar.Column = 0;
                                     Calendar.Level = index;
                                     if (Calendar.IsHeld) {
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                     return handled;
                                 }
-                                if (globals.Visuelemsdatetime.zdv(point, this.Cells[index], GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsPointInRect(point, this.Cells[index], GlobalContext)) {
                                     offsetX = ((short)(this.Cells[index].X 
                                                 - this.Bounds.Items[0].X));
                                     offsetY = ((short)(this.Cells[index].Y 
@@ -285,9 +285,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         else {
                             if ((Calendar.Row == 1)) {
                                 //	 hit point is in separated year part ?
-                                globals.Visuelemsdatetime.zdm(this.Bounds, shape, GlobalContext);
+                                globals.Visuelemsdatetime.RectangleToShape(this.Bounds, shape, GlobalContext);
                                 shape.Extra2 = HeaderOffset;
-                                if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                                if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                     Calendar.Column = 1;
                                     if (Calendar.IsHeld) {
                                         if (this.TryDrawCell(point, GlobalContext)) {
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         Calendar.Focus = -1;
                         point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                         point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
-                        if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {
+                        if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {
                             handled = true;
                             eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                         }
@@ -428,14 +428,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akj)) {
                             point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                             point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
-                            if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {
+                            if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {
                                 if ((Calendar.Row == 0)) {
                                     index = 0;
                                     for (; (index 
                                                 <= (CellCount - 1)); index++) {
                                         shape = ((ShapePoint)(Cells[index].__getDeepCopy(GlobalContext)));
                                         shape.Extra2 = ColumnOffset;
-                                        if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                                        if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                             if (Calendar.IsHeld) {
                                                 if ((this.HitTestCell(index, shape, point, GlobalContext) 
                                                             != 0)) {
@@ -452,9 +452,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 else {
                                     if ((Calendar.Row == 1)) {
                                         //	 hit point is in separated year part ?
-                                        globals.Visuelemsdatetime.zdm(this.Bounds, shape, GlobalContext);
+                                        globals.Visuelemsdatetime.RectangleToShape(this.Bounds, shape, GlobalContext);
                                         shape.Extra2 = HeaderOffset;
-                                        if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
+                                        if (globals.Visuelemsdatetime.IsPointInRect(point, shape, GlobalContext)) {
                                             if (Calendar.IsHeld) {
                                                 if (this.TryDrawCell(point, GlobalContext)) {
                                                     this.Data.InputData.Scale = 2;

@@ -363,8 +363,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool IsFocused(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
             bool rvo = false;
-            rvo = (((__globalContext.Visuelemsdatetime.FocusedOwner == Owner4) 
-                        & !((__globalContext.Visuelemsdatetime.ReleasingOwner == Owner4))));
+            rvo = (((__globalContext.Visuelemsdatetime.DateTimeReference2 == Owner4) 
+                        & !((__globalContext.Visuelemsdatetime.DateTimeReference1 == Owner4))));
             return rvo;
         }
 

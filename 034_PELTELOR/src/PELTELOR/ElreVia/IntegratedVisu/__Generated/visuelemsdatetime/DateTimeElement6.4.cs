@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
 					// the popup.
-					if (__global.Visuelemsdatetime.zdv(point, Host.Footer.Position, GlobalContext)) { 
+					if (__global.Visuelemsdatetime.IsPointInRect(point, Host.Footer.Position, GlobalContext)) { 
 						CurrentValue = __Predefined.__ConversionFunctions.INT_TO_UINT(GetCurrentValue(GlobalContext)) & 0xFFFF;
 						result = Host.Footer.HandleInput(visuEvent, GlobalContext);
 						Data.InputData.cuf = true;
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 					State.Handler = (VisuRectangle) rect.__getDeepCopy(GlobalContext);
 				}
-				__global.Visuelemsdatetime.__Zed__zhv = __global.Visuelemsdatetime.__Zed__zhu;
+				__global.Visuelemsdatetime.DateTimeReference2 = __global.Visuelemsdatetime.DateTimeReference1;
 				return result;
 			}
 			return result;

@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Activating records Owner4 as the focus holder and locks input to this element.
                 // IsActiveOwner compares against that holder.
-                __CONTEXT.Visuelemsdatetime.__Zed__zhu = (global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.Owner4);
+                __CONTEXT.Visuelemsdatetime.DateTimeReference1 = (global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.Owner4);
                 this.Data.InputData.Animation.IsLocked = (global::System.Boolean) true;
                 this.Data.InputData.Animation.Element = (global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this;
             }
@@ -852,7 +852,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // deactivation from clearing another element's focus.
                 if ((this.IsActiveOwner(GlobalContext:GlobalContext)))
                 {
-                    __CONTEXT.Visuelemsdatetime.__Zed__zhu = null;
+                    __CONTEXT.Visuelemsdatetime.DateTimeReference1 = null;
                     this.Data.InputData.Animation.Element = null;
                     this.Data.InputData.Animation.IsLocked = (global::System.Boolean) false;
                 }
@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __CONTEXT = (__GlobalContext) GlobalContext;
             global::System.Boolean RETVAL = (global::System.Boolean) false;
             
-            RETVAL = (global::System.Boolean) ((object) __CONTEXT.Visuelemsdatetime.__Zed__zhu == (object) this.Owner4);
+            RETVAL = (global::System.Boolean) ((object) __CONTEXT.Visuelemsdatetime.DateTimeReference1 == (object) this.Owner4);
             return RETVAL;
         }
     }
