@@ -6,16 +6,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
 	using _visuelembase = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 	using __cmpvisuhandler = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 /// <summary>
-/// lac selects the source of the offsets: when it is 1, Lat reads them from laf; otherwise it reads
+/// Mode selects the source of the offsets: when it is 1, the meter reads them from Settings; otherwise it reads
 /// them from the active style.
 /// </summary>
-public class Lay
+public class MeterSource
 {
-	public short lac;
+	public short Mode;
 
-	public Lan laf;
+	public ScaleSettings Settings;
 
-	public Lay(IGlobalContext GlobalContext)
+	public MeterSource(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		arm(false, false, GlobalContext);
@@ -24,25 +24,25 @@ public class Lay
 	public virtual void __init(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
-		lac = 0;
-		// Each Lay gets its own Lan instance, so two Lay objects never share laf.
-		laf = new Lan(GlobalContext);
+		Mode = 0;
+		// Each MeterSource gets its own ScaleSettings instance, so two MeterSource objects never share Settings.
+		Settings = new ScaleSettings(GlobalContext);
 	}
 
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
-		Lay copy = new Lay(GlobalContext);
+		MeterSource copy = new MeterSource(GlobalContext);
 		copy.__MOVE(this, GlobalContext);
 		return copy;
 	}
 
 	public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 	{
-		Lay source = (Lay)obj;
-		lac = source.lac;
-		// laf is deep-copied so that later changes to the copy's offsets do not reach the source.
-		laf = (Lan)source.laf.__getDeepCopy(GlobalContext);
+		MeterSource source = (MeterSource)obj;
+		Mode = source.Mode;
+		// Settings is deep-copied so that later changes to the copy's offsets do not reach the source.
+		Settings = (ScaleSettings)source.Settings.__getDeepCopy(GlobalContext);
 	}
 
 	public virtual bool arm(bool dfq, bool baj, IGlobalContext GlobalContext)

@@ -8,8 +8,8 @@ using PELTELOR.ElreVia.ConvertedIECCode;
         public MeterReading Needle = null;
         public LabelData Label = null;
         public ScaleData Scale = null;
-        public UnitData Unit = null;
-        public MovementData Movement = null;
+        public ScaleSettings Unit = null;
+        public MeterSource Movement = null;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement Animation = null;
 
         protected long ErrorCode = 0;
@@ -34,8 +34,8 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             this.Needle = null;
             this.Label = new visuelemmeter.LabelData(__Globals);
             this.Scale = new visuelemmeter.ScaleData(__Globals);
-            this.Unit = new visuelemmeter.UnitData(__Globals);
-            this.Movement = new visuelemmeter.MovementData(__Globals);
+            this.Unit = new visuelemmeter.ScaleSettings(__Globals);
+            this.Movement = new visuelemmeter.MeterSource(__Globals);
             this.Animation = null;
                     }
         /// <summary>
@@ -146,8 +146,8 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             // and movement settings without affecting the source.
             this.Label = ((visuelemmeter.LabelData)(__source.Label.__getDeepCopy(__Globals)));
             this.Scale = ((visuelemmeter.ScaleData)(__source.Scale.__getDeepCopy(__Globals)));
-            this.Unit = ((visuelemmeter.UnitData)(__source.Unit.__getDeepCopy(__Globals)));
-            this.Movement = ((visuelemmeter.MovementData)(__source.Movement.__getDeepCopy(__Globals)));
+            this.Unit = ((visuelemmeter.ScaleSettings)(__source.Unit.__getDeepCopy(__Globals)));
+            this.Movement = ((visuelemmeter.MeterSource)(__source.Movement.__getDeepCopy(__Globals)));
             // Animation is shared by reference and may be null.
             this.Animation = __source.Animation;
         }
@@ -287,7 +287,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         // Only a boxed bool is taken. Strings such as "true" and numbers such as 1
                         // are ignored without any error.
                         if ((obj is bool)) {
-                            this.Scale.NeedleHidden = ((bool)(obj));
+                            this.Scale.HideNeedle = ((bool)(obj));
                         }
                     }
                     catch {
@@ -429,11 +429,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.NeedleMovement = int_res;
+                            this.Movement.Settings.NeedleMovement = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.NeedleMovement = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.NeedleMovement = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -447,11 +447,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.ScaleMovement = int_res;
+                            this.Movement.Settings.ScaleMovement = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.ScaleMovement = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.ScaleMovement = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -465,11 +465,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.ScaleLength = int_res;
+                            this.Movement.Settings.ScaleLength = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.ScaleLength = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.ScaleLength = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -483,11 +483,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.LabelOffset = int_res;
+                            this.Movement.Settings.LabelOffset = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.LabelOffset = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.LabelOffset = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -501,11 +501,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.UnitOffset = int_res;
+                            this.Movement.Settings.UnitOffset = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.UnitOffset = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.UnitOffset = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -519,11 +519,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.OriginalOffset = int_res;
+                            this.Movement.Settings.OriginalOffset = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.OriginalOffset = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.OriginalOffset = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -1060,7 +1060,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         // The cast succeeds only for a MeterSegment array, and the same array
                         // instance is stored rather than a copy. Count is set under a separate id
                         // and is not checked against the array's length.
-                        this.Data2.Data.Segments.Items = ((visuelemmeter.MeterSegment[])(obj));
+                        this.Data2.Data.Label.Segments = ((visuelemmeter.MeterSegment[])(obj));
                     }
                     catch {
                     }
@@ -1072,11 +1072,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Data2.Data.Segments.Count = int_res;
+                            this.Data2.Data.Label.Index = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Data2.Data.Segments.Count = System.Convert.ToInt16(obj);
+                                this.Data2.Data.Label.Index = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -1232,7 +1232,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             // including the 0 left by a fresh MovementData, reads the configured default instead.
             // The same rule applies in each getter below.
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.NeedleMovement;
+                value = this.Movement.Settings.NeedleMovement;
             }
             else {
                 // The configured default is read as a 32-bit DINT, with 100 used when the key is
@@ -1248,7 +1248,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.ScaleMovement;
+                value = this.Movement.Settings.ScaleMovement;
             }
             else {
                 // The configured scale movement falls back to 49 when no setting exists. It is
@@ -1263,7 +1263,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.LabelOffset;
+                value = this.Movement.Settings.LabelOffset;
             }
             else {
                 // The label offset falls back to 50 when the setting key is missing.
@@ -1277,7 +1277,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             int result = 0;
             int value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.ScaleLength;
+                value = this.Movement.Settings.ScaleLength;
             }
             else {
                 // The method returns an int, but both sources are 16 bits wide: the custom
@@ -1314,7 +1314,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.UnitOffset;
+                value = this.Movement.Settings.UnitOffset;
             }
             else {
                 // The unit offset falls back to 50 when the setting key is missing.
@@ -1372,7 +1372,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
         public override bool IsNeedleHidden(IGlobalContext __Globals) {
             bool result = false;
             bool value = false;
-            value = this.Scale.NeedleHidden;
+            value = this.Scale.HideNeedle;
             result = value;
             return result;
         }
@@ -1381,7 +1381,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.OriginalOffset;
+                value = this.Movement.Settings.OriginalOffset;
             }
             else {
                 // The original offset falls back to 0, so the zero offset is 0 unless it is

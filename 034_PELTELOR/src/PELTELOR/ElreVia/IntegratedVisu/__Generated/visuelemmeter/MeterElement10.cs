@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public LabelData Identity;
         protected System.Int64 ErrorState = ((System.Int64)0);
         protected System.String ErrorText = "???";
-        public UnitData Thresholds;
+        public ScaleSettings Thresholds;
         public MeterElement10(ConvertedIECCode.IGlobalContext GlobalContext)
             : base(GlobalContext)
         {
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             base.__init(GlobalContext);
             __GlobalContext _ctx = (__GlobalContext)GlobalContext;
             this.Identity = new LabelData(GlobalContext);
-            this.Thresholds = new UnitData(GlobalContext);
+            this.Thresholds = new ScaleSettings(GlobalContext);
             return;
         }
         /// <summary>
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.Child = _srcValue.Child;
             this.ActionHandler = _srcValue.ActionHandler;
             this.Identity = (LabelData)_srcValue.Identity.__getDeepCopy(GlobalContext);
-            this.Thresholds = (UnitData)_srcValue.Thresholds.__getDeepCopy(GlobalContext);
+            this.Thresholds = (ScaleSettings)_srcValue.Thresholds.__getDeepCopy(GlobalContext);
             return;
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         // A non-string value makes this cast throw InvalidCastException, which
                         // leaves Identity.mdj unchanged. A null value casts to a null string and
                         // is passed on.
-                        Identity.mdj = new __Generated.__Predefined.__IecString((System.String)value);
+                        Identity.EmptyLabel = new __Generated.__Predefined.__IecString((System.String)value);
                     }
                     catch
                     {
@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         // goes through Convert, which throws OverflowException for values out of
                         // range; that exception is swallowed, so the field again stays unchanged.
                         // For example, 70000 aimed at an Int16 field is dropped, not wrapped.
-                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Identity.mds = longValue; else if (!(value is System.String)) Identity.mds = Convert.ToInt64(value);
+                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Identity.DefaultChecksum = longValue; else if (!(value is System.String)) Identity.DefaultChecksum = Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.mqo = shortValue; else if (!(value is System.String)) Thresholds.mqo = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.NeedleMovement = shortValue; else if (!(value is System.String)) Thresholds.NeedleMovement = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.mqp = shortValue; else if (!(value is System.String)) Thresholds.mqp = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.ScaleMovement = shortValue; else if (!(value is System.String)) Thresholds.ScaleMovement = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.mqq = shortValue; else if (!(value is System.String)) Thresholds.mqq = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.ScaleLength = shortValue; else if (!(value is System.String)) Thresholds.ScaleLength = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.mqr = shortValue; else if (!(value is System.String)) Thresholds.mqr = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.LabelOffset = shortValue; else if (!(value is System.String)) Thresholds.LabelOffset = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.mqs = shortValue; else if (!(value is System.String)) Thresholds.mqs = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.UnitOffset = shortValue; else if (!(value is System.String)) Thresholds.UnitOffset = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.ua = shortValue; else if (!(value is System.String)) Thresholds.ua = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Thresholds.OriginalOffset = shortValue; else if (!(value is System.String)) Thresholds.OriginalOffset = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int16 retVal = 0;
             System.Int16 vfung_dummy_retVal = 0;
-            vfung_dummy_retVal = Thresholds.mqr;
+            vfung_dummy_retVal = Thresholds.LabelOffset;
             retVal = vfung_dummy_retVal;
             return retVal;
         }
@@ -975,7 +975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int16 retVal = 0;
             System.Int16 vfung_dummy_retVal = 0;
-            vfung_dummy_retVal = Thresholds.mqs;
+            vfung_dummy_retVal = Thresholds.UnitOffset;
             retVal = vfung_dummy_retVal;
             return retVal;
         }
@@ -983,7 +983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int16 retVal = 0;
             System.Int16 vfung_dummy_retVal = 0;
-            vfung_dummy_retVal = Thresholds.mqp;
+            vfung_dummy_retVal = Thresholds.ScaleMovement;
             retVal = vfung_dummy_retVal;
             return retVal;
         }
@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int32 retVal = 0;
             System.Int32 vfung_dummy_retVal = 0;
-            vfung_dummy_retVal = Thresholds.mqq;
+            vfung_dummy_retVal = Thresholds.ScaleLength;
             retVal = vfung_dummy_retVal;
             return retVal;
         }
@@ -1003,7 +1003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int16 retVal = 0;
             System.Int16 vfung_dummy_retVal = 0;
-            vfung_dummy_retVal = Thresholds.mqo;
+            vfung_dummy_retVal = Thresholds.NeedleMovement;
             retVal = vfung_dummy_retVal;
             return retVal;
         }
@@ -1015,7 +1015,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             __Generated.__Predefined.__IecString retVal = new __Generated.__Predefined.__IecString();
             __Generated.__Predefined.__IecString vfung_dummy_retVal = new __Generated.__Predefined.__IecString();
-            vfung_dummy_retVal.__MOVE(Identity.mdj);
+            vfung_dummy_retVal.__MOVE(Identity.EmptyLabel);
             retVal.__MOVE(vfung_dummy_retVal);
             return retVal;
         }
@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int64 retVal = 0L;
             System.Int64 vfung_dummy_retVal = 0L;
-            vfung_dummy_retVal = ((System.Int64)(Identity.mds & 4294967295L));
+            vfung_dummy_retVal = ((System.Int64)(Identity.DefaultChecksum & 4294967295L));
             retVal = ((System.Int64)(vfung_dummy_retVal & 4294967295L));
             return retVal;
         }
@@ -1051,7 +1051,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         {
             System.Int16 retVal = 0;
             System.Int16 vfung_dummy_retVal = 0;
-            vfung_dummy_retVal = Thresholds.ua;
+            vfung_dummy_retVal = Thresholds.OriginalOffset;
             retVal = vfung_dummy_retVal;
             return retVal;
         }

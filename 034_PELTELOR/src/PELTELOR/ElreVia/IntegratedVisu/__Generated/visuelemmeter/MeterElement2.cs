@@ -292,12 +292,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         // A reversed scale measures back from rangeEnd. The + 1 matches the
                         // one-pixel offset added in ValueToPixelOffset.
-                        endPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext));
+                        endPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeBegin), GlobalContext));
                         startPos = (short)(((short)(1) + rangeEnd) - this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(markerValue), GlobalContext));
                     }
                     else
                     {
-                        startPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext)) - (short)(1));
+                        startPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeBegin), GlobalContext)) - (short)(1));
                         endPos = (short)((rangeStart + this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(markerValue), GlobalContext)) - (short)(1));
                         // A segment of one pixel or less collapses to a single position, so
                         // adjacent ranges don't leave one-pixel slivers.
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // The segment is skipped when it would start at the far end, or when its end
                     // equals the end of the range.
                     if(!(startPos == rangeEnd) & !(rangeEnd == endMark))
-                        this.DrawLine(painter, target, (short)(startPos), (short)(bandStart), (short)(endPos), (short)(bandEnd - (short)(1)), this.DataSet.Scale.Segments[(int)(markerIndex)].ane, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
+                        this.DrawLine(painter, target, (short)(startPos), (short)(bandStart), (short)(endPos), (short)(bandEnd - (short)(1)), this.DataSet.Scale.Segments[(int)(markerIndex)].Color, this.DataSet.Scale.Segments[(int)(markerIndex)].Color, (bool)(true), GlobalContext);
                 }; 
             }; 
             return ret;
@@ -371,11 +371,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // value marks its lower bound.
                     if(this.DataSet.Thickness == (short)(2))
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxc), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeEnd), GlobalContext);
                     }
                     else
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeBegin), GlobalContext);
                     }
                 }
                 if(this.IsReversedScale(GlobalContext))
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                                 position = (short)(this.ContentLeft - (short)(1)); 
                         }
                     }
-                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].ane & 4294967295L;
+                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].Color & 4294967295L;
                     colors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                     points[0].Y = (short)(position);
                     points[0].X = (short)(lineStart);
@@ -461,8 +461,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // Range bounds are scaled by 1e6 before conversion, so fractional changes down
                     // to a millionth still change the checksum. Negative values depend on how
                     // LREAL_TO_UDINT converts them.
-                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb * 1e+06f), ret, GlobalContext) & 4294967295L;
-                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc * 1e+06f), ret, GlobalContext) & 4294967295L;
+                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin * 1e+06f), ret, GlobalContext) & 4294967295L;
+                    ret = f.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.LREAL_TO_UDINT(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd * 1e+06f), ret, GlobalContext) & 4294967295L;
                 }; 
             }
             // The linked element's checksum is folded in only when it is set.
@@ -641,11 +641,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // Range bounds are normalised so that lxb <= lxc. Every range test in this class
                 // assumes that order.
-                if(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb > this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc)
+                if(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin > this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd)
                 {
-                    swapValue = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb);
-                    this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc);
-                    this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc = (float)(swapValue);
+                    swapValue = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin);
+                    this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd);
+                    this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd = (float)(swapValue);
                 }; 
             }; 
             return ret;
@@ -676,13 +676,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float  ret = default(float);  
             // A live value inside the range limits the fill to the current value. In every other
             // case the range is filled to its upper bound.
-            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc)
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin <= this.CurrentValue & this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd)
             {
                 ret = (float)(this.CurrentValue);
             }
             else 
             {
-                ret = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc);
+                ret = (float)(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd);
             }
             return ret;
         }
@@ -1169,13 +1169,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(inRange)
             {
-                inRange = (bool)(this.ScaleRange.Value <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb & this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc <= this.ScaleRange.ScaleMax);
+                inRange = (bool)(this.ScaleRange.Value <= this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin & this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd <= this.ScaleRange.ScaleMax);
             }
             if(inRange)
             {
                 if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning)
                 {
-                    inRange = (bool)(this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue);
+                    inRange = (bool)(this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin <= this.CurrentValue);
                 }
             }
             ret = (bool)(inRange);
@@ -2753,14 +2753,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     markerValue = (float)(this.GetCurrentValueInRange((short)(markerIndex), GlobalContext));
                     if(this.IsReversedScale(GlobalContext))
                     {
-                        endPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext) - (short)(1));
+                        endPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeBegin), GlobalContext) - (short)(1));
                         startPos = (short)(rangeEnd + this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(markerValue), GlobalContext));
                     }
                     else 
                     {
                         // The axis ends are passed swapped here, so the offsets are negative and
                         // are subtracted to move upward from rangeStart.
-                        startPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext) + (short)(2));
+                        startPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeBegin), GlobalContext) + (short)(2));
                         endPos = (short)(rangeStart - this.ValueToPixelOffset((short)(rangeEnd), (short)(rangeStart), (float)(markerValue), GlobalContext) + (short)(1));
                     }
                     if(this.ElementKind == (short)(10))
@@ -2775,7 +2775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     this.ClampToBoundary(endRef, startRef, GlobalContext);
                     endPos = endRef.value;
                     startPos = startRef.value;
-                    this.DrawLine(painter, target, bandStart, startPos, (short)(bandEnd - (short)(1)), endPos, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, this.DataSet.Scale.Segments[(int)(markerIndex)].ane, (bool)(true), GlobalContext);
+                    this.DrawLine(painter, target, bandStart, startPos, (short)(bandEnd - (short)(1)), endPos, this.DataSet.Scale.Segments[(int)(markerIndex)].Color, this.DataSet.Scale.Segments[(int)(markerIndex)].Color, (bool)(true), GlobalContext);
                 }; 
             }; 
             return ret;
@@ -2950,11 +2950,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     if(this.DataSet.Thickness == (short)(2))
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxc), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeEnd), GlobalContext);
                     }
                     else 
                     {
-                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].lxb), GlobalContext);
+                        offset = this.ValueToPixelOffset((short)(rangeStart), (short)(rangeEnd), (float)(this.DataSet.Scale.Segments[(int)(markerIndex)].RangeBegin), GlobalContext);
                     }
                 }
                 if(this.IsReversedScale(GlobalContext))
@@ -2979,7 +2979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                                 position = (short)(this.ContentTop - (short)(1)); 
                         }
                     }
-                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].ane & 4294967295L;
+                    colors.PrimaryColor = this.DataSet.Scale.Segments[(int)(markerIndex)].Color & 4294967295L;
                     colors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                     points[0].X = (short)(position);
                     points[0].Y = (short)(lineStart);
@@ -3035,9 +3035,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 rangeIndex = (short)(0);
                 for(;!(rangeIndex > (short)(this.DataSet.Scale.Index - (short)(1)));rangeIndex = (short)(rangeIndex + (short)(1)))
                 {
-                    if((this.DataSet.Scale.Segments[(int)(rangeIndex)].lxb <= this.CurrentValue) & (this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].lxc) & !found)
+                    if((this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeBegin <= this.CurrentValue) & (this.CurrentValue <= this.DataSet.Scale.Segments[(int)(rangeIndex)].RangeEnd) & !found)
                     {
-                        color = this.DataSet.Scale.Segments[(int)(rangeIndex)].ane & 4294967295L;
+                        color = this.DataSet.Scale.Segments[(int)(rangeIndex)].Color & 4294967295L;
                         found = (bool)(true);
                     }
                 }; 

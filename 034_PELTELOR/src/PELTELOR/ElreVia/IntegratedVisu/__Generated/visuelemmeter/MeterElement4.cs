@@ -13,9 +13,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         
         public MeterSettings2 Settings;
         
-        public MeterLabelLayout LabelLayout;
+        public ScaleSettings LabelLayout;
         
-        public MeterDisplay Display;
+        public MeterSource Display;
         
         protected long errorCode = 0;
         
@@ -39,8 +39,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // SetValuesGeneric entry can't reach Reading.
             this.NeedleAnimation = null;
             this.Settings = new MeterSettings2(GlobalContext);
-            this.LabelLayout = new MeterLabelLayout(GlobalContext);
-            this.Display = new MeterDisplay(GlobalContext);
+            this.LabelLayout = new ScaleSettings(GlobalContext);
+            this.Display = new MeterSource(GlobalContext);
         }
         
         /// <summary>
@@ -153,8 +153,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // shows on both.
             this.NeedleAnimation = f.NeedleAnimation;
             this.Settings = ((MeterSettings2)(f.Settings.__getDeepCopy(GlobalContext)));
-            this.LabelLayout = ((MeterLabelLayout)(f.LabelLayout.__getDeepCopy(GlobalContext)));
-            this.Display = ((MeterDisplay)(f.Display.__getDeepCopy(GlobalContext)));
+            this.LabelLayout = ((ScaleSettings)(f.LabelLayout.__getDeepCopy(GlobalContext)));
+            this.Display = ((MeterSource)(f.Display.__getDeepCopy(GlobalContext)));
         }
         
         /// <summary>
@@ -379,11 +379,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.LabelLayout.OriginOffset = j;
+                            this.LabelLayout.OriginalOffset = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.LabelLayout.OriginOffset = Convert.ToInt16(i);
+                            this.LabelLayout.OriginalOffset = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -399,11 +399,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.LayoutMode = j;
+                            this.Display.Mode = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.LayoutMode = Convert.ToInt16(i);
+                            this.Display.Mode = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -419,11 +419,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.CustomLayout.NeedleMovement = j;
+                            this.Display.Settings.NeedleMovement = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.CustomLayout.NeedleMovement = Convert.ToInt16(i);
+                            this.Display.Settings.NeedleMovement = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -439,11 +439,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.CustomLayout.ScaleMovement = j;
+                            this.Display.Settings.ScaleMovement = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.CustomLayout.ScaleMovement = Convert.ToInt16(i);
+                            this.Display.Settings.ScaleMovement = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -459,11 +459,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.CustomLayout.ScaleLength = j;
+                            this.Display.Settings.ScaleLength = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.CustomLayout.ScaleLength = Convert.ToInt16(i);
+                            this.Display.Settings.ScaleLength = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -479,11 +479,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.CustomLayout.LabelOffset = j;
+                            this.Display.Settings.LabelOffset = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.CustomLayout.LabelOffset = Convert.ToInt16(i);
+                            this.Display.Settings.LabelOffset = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -499,11 +499,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.CustomLayout.UnitOffset = j;
+                            this.Display.Settings.UnitOffset = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.CustomLayout.UnitOffset = Convert.ToInt16(i);
+                            this.Display.Settings.UnitOffset = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -519,11 +519,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Display.CustomLayout.OriginOffset = j;
+                            this.Display.Settings.OriginalOffset = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Display.CustomLayout.OriginOffset = Convert.ToInt16(i);
+                            this.Display.Settings.OriginalOffset = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Config.Brush.Name = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
+                        this.Config.Brush.Caption = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
                     }
                     catch
                     {
@@ -1298,7 +1298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Data2.Data.Segments.Items = ((MeterSegment[])(i));
+                        this.Data2.Data.Label.Segments = ((MeterSegment[])(i));
                     }
                     catch
                     {
@@ -1315,11 +1315,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Data2.Data.Segments.Count = j;
+                            this.Data2.Data.Label.Index = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Data2.Data.Segments.Count = Convert.ToInt16(i);
+                            this.Data2.Data.Label.Index = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -1568,9 +1568,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             short f = 0;
             short i = 0;
-            if ((this.Display.LayoutMode == ((short)(1))))
+            if ((this.Display.Mode == ((short)(1))))
             {
-                i = this.Display.CustomLayout.NeedleMovement;
+                i = this.Display.Settings.NeedleMovement;
             }
             else
             {
@@ -1589,9 +1589,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            if ((this.Display.LayoutMode == ((short)(1))))
+            if ((this.Display.Mode == ((short)(1))))
             {
-                j = this.Display.CustomLayout.LabelOffset;
+                j = this.Display.Settings.LabelOffset;
             }
             else
             {
@@ -1612,7 +1612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short i = 0;
             short j = 0;
             short k = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
+            if (this.Config.Brush.Caption.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
                 // Element kinds 8 and 10 measure against OriginalRect, and all other kinds measure
@@ -1634,9 +1634,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // Outside the default style, LayoutMode 1 uses the stored OriginOffset as it is,
                 // with no division.
-                if ((this.Display.LayoutMode == ((short)(1))))
+                if ((this.Display.Mode == ((short)(1))))
                 {
-                    j = this.Display.CustomLayout.OriginOffset;
+                    j = this.Display.Settings.OriginalOffset;
                 }
                 else
                 {
@@ -1667,15 +1667,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             int i = 0;
             int j = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
+            if (this.Config.Brush.Caption.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
             }
             else
             {
-                if ((this.Display.LayoutMode == ((short)(1))))
+                if ((this.Display.Mode == ((short)(1))))
                 {
-                    j = this.Display.CustomLayout.ScaleLength;
+                    j = this.Display.Settings.ScaleLength;
                 }
                 else
                 {
@@ -1707,9 +1707,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            if ((this.Display.LayoutMode == ((short)(1))))
+            if ((this.Display.Mode == ((short)(1))))
             {
-                j = this.Display.CustomLayout.UnitOffset;
+                j = this.Display.Settings.UnitOffset;
             }
             else
             {
@@ -1731,13 +1731,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString i = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString k = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.EmptyText))
+            if (this.Config.Brush.Caption.Equals(f.Visuelemmeter.MeterDefaults.EmptyText))
             {
                 j.__MOVE(f.Visuelemmeter.MeterDefaults.EmptyText);
             }
             else
             {
-                if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
+                if (this.Config.Brush.Caption.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
                 {
                     k.__MOVE(base.GetEmptyLabel(GlobalContext));
                     k.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(k, "-"));
@@ -1770,7 +1770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    j.__MOVE(this.Config.Brush.Name);
+                    j.__MOVE(this.Config.Brush.Caption);
                 }
             }
             i.__MOVE(j);
@@ -1786,15 +1786,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
+            if (this.Config.Brush.Caption.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
             }
             else
             {
-                if ((this.Display.LayoutMode == ((short)(1))))
+                if ((this.Display.Mode == ((short)(1))))
                 {
-                    j = this.Display.CustomLayout.ScaleMovement;
+                    j = this.Display.Settings.ScaleMovement;
                 }
                 else
                 {

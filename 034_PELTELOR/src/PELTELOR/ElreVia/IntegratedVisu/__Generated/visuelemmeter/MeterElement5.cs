@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			float result = 0.0f;
 			// The marker value is State.luy.dgt converted to float. This assumes luy is set; no
 			// sentinel check is made here.
-			result = (float)State.luy.dgt;
+			result = (float)State.NeedleAnimation.dgt;
 			return result;
 		}
 		
@@ -211,11 +211,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			short offset = 0;
 			// -1 marks State.mqc as not yet computed. The border width is fetched once and cached.
 			// A border width that is itself -1 would be fetched again on every call.
-			if (State.mqc == -1)
+			if (State.Mode == -1)
 			{
-				State.mqc = GetBorderWidth(GlobalContext);
+				State.Mode = GetBorderWidth(GlobalContext);
 			}
-			offset = State.mqc;
+			offset = State.Mode;
 			result = offset;
 			return result;
 		}
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 			short result = 0;
 			short maxOffset = 0;
-			maxOffset = State.axh;
+			maxOffset = State.Flags;
 			result = maxOffset;
 			return result;
 		}
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 			long result = 0;
 			long checksum = 0;
-			checksum = State.mqb & 0xFFFFFFFF;
+			checksum = State.Checksum & 0xFFFFFFFF;
 			result = checksum & 0xFFFFFFFF;
 			return result;
 		}
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			// Alarms are enabled whenever State.luy is a real object rather than the E.yd
 			// sentinel.
-			result = ! ((object) State.luy == context.Visuelembase.Constants2.NullObject);
+			result = ! ((object) State.NeedleAnimation == context.Visuelembase.Constants2.NullObject);
 			return result;
 		}
 	}

@@ -318,8 +318,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     // Range bounds are scaled by one million and truncated to an integer before
                     // being added. Changes smaller than 1e-6 therefore do not alter the checksum.
                     // Each step is masked to 32 bits.
-                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].lxb * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
-                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].lxc * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
+                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].RangeBegin * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
+                    checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Data2.Data.Label.Segments[index].RangeEnd * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
                 }
             }
             checksum = globalContext.Visuelembase.VisuFctAddChecksum(__Predefined.__ConversionFunctions.LREAL_TO_UDINT(Range.MinValue * 1000000F), checksum, GlobalContext) & 0xFFFFFFFF;
@@ -1503,8 +1503,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool forced = false;
             float lower = 0F;
             float upper = 0F;
-            lower = (float) Data2.Data.Label.Segments[index].lxb;
-            upper = (float) Data2.Data.Label.Segments[index].lxc;
+            lower = (float) Data2.Data.Label.Segments[index].RangeBegin;
+            upper = (float) Data2.Data.Label.Segments[index].RangeEnd;
             if (visible) {
                 // A range is drawn only if at least one bound lies inside the scale. When the
                 // scale is enabled and mjr is off, it is also drawn when it contains the minimum
@@ -1573,8 +1573,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
                         sameQuadrant = false;
-                        lower = (float) Data2.Data.Label.Segments[index].lxb;
-                        upper = (float) Data2.Data.Label.Segments[index].lxc;
+                        lower = (float) Data2.Data.Label.Segments[index].RangeBegin;
+                        upper = (float) Data2.Data.Label.Segments[index].RangeEnd;
                         // The range is clamped to the scale limits and ordered before being mapped
                         // to angles.
                         if (lower < Range.MinValue) {
@@ -1841,8 +1841,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         AdvancePoint(current, GlobalContext);
                         globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
-                        colors.SecondaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
-                        colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        colors.SecondaryColor = Data2.Data.Label.Segments[index].Color & 0xFFFFFFFF;
+                        colors.PrimaryColor = Data2.Data.Label.Segments[index].Color & 0xFFFFFFFF;
                         handler.DrawPolygonEdges(PaintPath, 0, ScaleTick, colors, true, false, Data, target, GlobalContext);
                     }
                 }
@@ -1985,10 +1985,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // Normalises every range so that lxb <= lxc. The range checks further down test
             // against lxb as the lower bound.
             for (;!(index > Data2.Data.Label.Index - 1);index++) {
-                if (Data2.Data.Label.Segments[index].lxb > Data2.Data.Label.Segments[index].lxc) {
-                    swap = (float) Data2.Data.Label.Segments[index].lxb;
-                    Data2.Data.Label.Segments[index].lxb = (float) Data2.Data.Label.Segments[index].lxc;
-                    Data2.Data.Label.Segments[index].lxc = (float) swap;
+                if (Data2.Data.Label.Segments[index].RangeBegin > Data2.Data.Label.Segments[index].RangeEnd) {
+                    swap = (float) Data2.Data.Label.Segments[index].RangeBegin;
+                    Data2.Data.Label.Segments[index].RangeBegin = (float) Data2.Data.Label.Segments[index].RangeEnd;
+                    Data2.Data.Label.Segments[index].RangeEnd = (float) swap;
                 }
             }
             // The configured count is truncated to 16 bits.
@@ -2108,8 +2108,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         // bound for the gaps to come out right.
                         while (!(finished)) {
                             if (index < Data2.Data.Label.Index) {
-                                lower = (float) Data2.Data.Label.Segments[index].lxb;
-                                upper = (float) Data2.Data.Label.Segments[index].lxc;
+                                lower = (float) Data2.Data.Label.Segments[index].RangeBegin;
+                                upper = (float) Data2.Data.Label.Segments[index].RangeEnd;
                                 if (upper < lower) {
                                     swap = (float) upper;
                                     upper = (float) lower;
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                 startAngle = (float) ToRadians((float) lowerDegrees, GlobalContext);
                                 endAngle = (float) ToRadians((float) upperDegrees, GlobalContext);
                                 position = (float) upper;
-                                colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                                colors.PrimaryColor = Data2.Data.Label.Segments[index].Color & 0xFFFFFFFF;
                                 startDegrees = (float) lowerDegrees;
                                 endDegrees = (float) upperDegrees;
                                 index++;
@@ -2480,8 +2480,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 for (;!(index > Data2.Data.Label.Index - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
                         sameQuadrant = false;
-                        lower = (float) Data2.Data.Label.Segments[index].lxb;
-                        upper = (float) Data2.Data.Label.Segments[index].lxc;
+                        lower = (float) Data2.Data.Label.Segments[index].RangeBegin;
+                        upper = (float) Data2.Data.Label.Segments[index].RangeEnd;
                         if (lower < Range.MinValue) {
                             lower = (float) Range.MinValue;
                         }
@@ -2749,8 +2749,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
                         globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
-                        colors.SecondaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
-                        colors.PrimaryColor = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        colors.SecondaryColor = Data2.Data.Label.Segments[index].Color & 0xFFFFFFFF;
+                        colors.PrimaryColor = Data2.Data.Label.Segments[index].Color & 0xFFFFFFFF;
                         Data.GlobalData.ChartMath.RenderPolygonPath(PaintData, 0, ScaleTick, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
@@ -2990,8 +2990,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.Label.Index > 0) {
                 index = 0;
                 for (;!(index > Data2.Data.Label.Index - 1);index++) {
-                    lower = (float) Data2.Data.Label.Segments[index].lxb;
-                    upper = (float) Data2.Data.Label.Segments[index].lxc;
+                    lower = (float) Data2.Data.Label.Segments[index].RangeBegin;
+                    upper = (float) Data2.Data.Label.Segments[index].RangeEnd;
                     if (lower < Range.MinValue) {
                         lower = (float) Range.MinValue;
                     }
@@ -3281,8 +3281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (!(startRange > Data2.Data.Label.Index - 1)) {
                     index = startRange;
                     for (;!(index > Data2.Data.Label.Index - 1);index++) {
-                        if ((value >= Data2.Data.Label.Segments[index].lxb & value <= Data2.Data.Label.Segments[index].lxc)) {
-                            __FindRangeColor_result = Data2.Data.Label.Segments[index].ane & 0xFFFFFFFF;
+                        if ((value >= Data2.Data.Label.Segments[index].RangeBegin & value <= Data2.Data.Label.Segments[index].RangeEnd)) {
+                            __FindRangeColor_result = Data2.Data.Label.Segments[index].Color & 0xFFFFFFFF;
                             return __FindRangeColor_result;
                         }
                     }

@@ -7,9 +7,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         /// SetValuesGeneric entry for that id depend on it.
         /// </summary>
         public MeterReading Needle;
-        public MeterSettings Settings;
-        public ScaleLabels Scale;
-        public MeterOverride Overrides;
+        public MeterSettings2 Settings;
+        public ScaleSettings Scale;
+        public MeterSource Overrides;
 
         /// <summary>
         /// Starts at 0 and is changed only by SetErrorState.
@@ -36,9 +36,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             base.__init(GlobalContext);
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             Needle = null;
-            Settings = new MeterSettings(GlobalContext);
-            Scale = new ScaleLabels(GlobalContext);
-            Overrides = new MeterOverride(GlobalContext);
+            Settings = new MeterSettings2(GlobalContext);
+            Scale = new ScaleSettings(GlobalContext);
+            Overrides = new MeterSource(GlobalContext);
         }
 
         /// <summary>
@@ -151,9 +151,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // Needle is shared rather than copied, so a reading written through SetValuesGeneric
             // on one element shows on the other.
             Needle = source.Needle;
-            Settings = (MeterSettings)source.Settings.__getDeepCopy(GlobalContext);
-            Scale = (ScaleLabels)source.Scale.__getDeepCopy(GlobalContext);
-            Overrides = (MeterOverride)source.Overrides.__getDeepCopy(GlobalContext);
+            Settings = (MeterSettings2)source.Settings.__getDeepCopy(GlobalContext);
+            Scale = (ScaleSettings)source.Scale.__getDeepCopy(GlobalContext);
+            Overrides = (MeterSource)source.Overrides.__getDeepCopy(GlobalContext);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         // A string that does not parse as short is skipped and the old value is
                         // kept. Non-strings go through Convert.ToInt16, where an out-of-range
                         // value such as 40000 throws OverflowException, and the catch ignores it.
-                        if (value is string && short.TryParse((string)value, out number)) Settings.axh = number; else if (!(value is string)) Settings.axh = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Settings.Flags = number; else if (!(value is string)) Settings.Flags = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         long number;
                         // Same pattern as the short fields but for 64 bits. Invalid strings keep
                         // the old value.
-                        if (value is string && long.TryParse((string)value, out number)) Settings.mqb = number; else if (!(value is string)) Settings.mqb = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out number)) Settings.Checksum = number; else if (!(value is string)) Settings.Checksum = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Settings.mmi = number; else if (!(value is string)) Settings.mmi = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Settings.Orientation = number; else if (!(value is string)) Settings.Orientation = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         value = values[id];
                         // Only a boxed bool is accepted. A string "true" or an integer 1 is
                         // silently ignored.
-                        if (value is bool) Settings.mqm = (bool)value;
+                        if (value is bool) Settings.HideNeedle = (bool)value;
                     }
                     catch
                     {
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Scale.mqo = number; else if (!(value is string)) Scale.mqo = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Scale.NeedleMovement = number; else if (!(value is string)) Scale.NeedleMovement = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Scale.mqp = number; else if (!(value is string)) Scale.mqp = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Scale.ScaleMovement = number; else if (!(value is string)) Scale.ScaleMovement = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Scale.mqq = number; else if (!(value is string)) Scale.mqq = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Scale.ScaleLength = number; else if (!(value is string)) Scale.ScaleLength = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Scale.mqr = number; else if (!(value is string)) Scale.mqr = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Scale.LabelOffset = number; else if (!(value is string)) Scale.LabelOffset = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -309,7 +309,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Scale.mqs = number; else if (!(value is string)) Scale.mqs = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Scale.UnitOffset = number; else if (!(value is string)) Scale.UnitOffset = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Scale.ua = number; else if (!(value is string)) Scale.ua = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Scale.OriginalOffset = number; else if (!(value is string)) Scale.OriginalOffset = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqv = number; else if (!(value is string)) Overrides.mqv = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Mode = number; else if (!(value is string)) Overrides.Mode = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqy.mqo = number; else if (!(value is string)) Overrides.mqy.mqo = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Settings.NeedleMovement = number; else if (!(value is string)) Overrides.Settings.NeedleMovement = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqy.mqp = number; else if (!(value is string)) Overrides.mqy.mqp = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Settings.ScaleMovement = number; else if (!(value is string)) Overrides.Settings.ScaleMovement = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqy.mqq = number; else if (!(value is string)) Overrides.mqy.mqq = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Settings.ScaleLength = number; else if (!(value is string)) Overrides.Settings.ScaleLength = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqy.mqr = number; else if (!(value is string)) Overrides.mqy.mqr = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Settings.LabelOffset = number; else if (!(value is string)) Overrides.Settings.LabelOffset = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqy.mqs = number; else if (!(value is string)) Overrides.mqy.mqs = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Settings.UnitOffset = number; else if (!(value is string)) Overrides.Settings.UnitOffset = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Overrides.mqy.ua = number; else if (!(value is string)) Overrides.mqy.ua = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Overrides.Settings.OriginalOffset = number; else if (!(value is string)) Overrides.Settings.OriginalOffset = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         value = values[id];
                         // State.luy must already exist. CreateAnimationInstances creates it for id
                         // 641183792, replacing any earlier object.
-                        State.luy.Reading = System.Convert.ToSingle(value);
+                        State.NeedleAnimation.Reading = System.Convert.ToSingle(value);
                     }
                     catch
                     {
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) State.axh = number; else if (!(value is string)) State.axh = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) State.Flags = number; else if (!(value is string)) State.Flags = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         long number;
-                        if (value is string && long.TryParse((string)value, out number)) State.mqb = number; else if (!(value is string)) State.mqb = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out number)) State.Checksum = number; else if (!(value is string)) State.Checksum = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) State.mqc = number; else if (!(value is string)) State.mqc = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) State.Mode = number; else if (!(value is string)) State.Mode = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -1104,7 +1104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 id = 641183792L;
                 if (values.ContainsKey(id))
                 {
-                    State.luy = new MeterReading(GlobalContext);
+                    State.NeedleAnimation = new MeterReading(GlobalContext);
                 }
                 // Each of these five ids recreates Child. If several are present, only the last
                 // object survives, so the earlier ones are discarded before any value is set.
@@ -1220,19 +1220,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short result = (short)0;
             // Settings.mmi is a short compared with int literals. The branches test 3 before 2,
             // but since they are exclusive, the order does not change the result.
-            if (Settings.mmi == (int)0)
+            if (Settings.Orientation == (int)0)
             {
                 result = (short)180;
             }
-            else if (Settings.mmi == (int)1)
+            else if (Settings.Orientation == (int)1)
             {
                 result = (short)360;
             }
-            else if (Settings.mmi == (int)3)
+            else if (Settings.Orientation == (int)3)
             {
                 result = (short)90;
             }
-            else if (Settings.mmi == (int)2)
+            else if (Settings.Orientation == (int)2)
             {
                 result = (short)270;
             }
@@ -1274,19 +1274,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             short retVal = (short)0;
             short result = (short)0;
-            if (Settings.mmi == (int)0)
+            if (Settings.Orientation == (int)0)
             {
                 result = (short)0;
             }
-            else if (Settings.mmi == (int)1)
+            else if (Settings.Orientation == (int)1)
             {
                 result = (short)180;
             }
-            else if (Settings.mmi == (int)3)
+            else if (Settings.Orientation == (int)3)
             {
                 result = (short)-90;
             }
-            else if (Settings.mmi == (int)2)
+            else if (Settings.Orientation == (int)2)
             {
                 result = (short)90;
             }
@@ -1320,9 +1320,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             short retVal = (short)0;
             short result = (short)0;
-            if (Overrides.mqv == (int)1)
+            if (Overrides.Mode == (int)1)
             {
-                result = Overrides.mqy.mqo;
+                result = Overrides.Settings.NeedleMovement;
             }
             else
             {
@@ -1342,9 +1342,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             short retVal = (short)0;
             short result = (short)0;
-            if (Overrides.mqv == (int)1)
+            if (Overrides.Mode == (int)1)
             {
-                result = Overrides.mqy.mqr;
+                result = Overrides.Settings.LabelOffset;
             }
             else
             {
@@ -1381,11 +1381,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     // Orientations 0 and 1 take Extra1 and orientations 2 and 3 take Extra2. Any
                     // other mmi value leaves the result at 0.
-                    if (Settings.mmi == (int)0 || Settings.mmi == (int)1)
+                    if (Settings.Orientation == (int)0 || Settings.Orientation == (int)1)
                     {
                         result = (short)(OriginalRect.Extra1 / factor);
                     }
-                    else if (Settings.mmi == (int)2 || Settings.mmi == (int)3)
+                    else if (Settings.Orientation == (int)2 || Settings.Orientation == (int)3)
                     {
                         result = (short)(OriginalRect.Extra2 / factor);
                     }
@@ -1395,11 +1395,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    if (Settings.mmi == (int)0 || Settings.mmi == (int)1)
+                    if (Settings.Orientation == (int)0 || Settings.Orientation == (int)1)
                     {
                         result = (short)(BaseRect.Extra1 / factor);
                     }
-                    else if (Settings.mmi == (int)2 || Settings.mmi == (int)3)
+                    else if (Settings.Orientation == (int)2 || Settings.Orientation == (int)3)
                     {
                         result = (short)(BaseRect.Extra2 / factor);
                     }
@@ -1412,9 +1412,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // This override check is reached only when the mdx comparison above fails.
                 // Changing the order would let Overrides.mqv win over the mdx case.
-                if (Overrides.mqv == (int)1)
+                if (Overrides.Mode == (int)1)
                 {
-                    result = Overrides.mqy.ua;
+                    result = Overrides.Settings.OriginalOffset;
                 }
                 else
                 {
@@ -1422,11 +1422,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     factor = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-OriginOffsetFactor", 13, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
                     if (ElementKind == (int)8)
                     {
-                        if (Settings.mmi == (int)0 || Settings.mmi == (int)1)
+                        if (Settings.Orientation == (int)0 || Settings.Orientation == (int)1)
                         {
                             result = (short)(OriginalRect.Extra1 / factor);
                         }
-                        else if (Settings.mmi == (int)2 || Settings.mmi == (int)3)
+                        else if (Settings.Orientation == (int)2 || Settings.Orientation == (int)3)
                         {
                             result = (short)(OriginalRect.Extra2 / factor);
                         }
@@ -1436,11 +1436,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     }
                     else
                     {
-                        if (Settings.mmi == (int)0 || Settings.mmi == (int)1)
+                        if (Settings.Orientation == (int)0 || Settings.Orientation == (int)1)
                         {
                             result = (short)(BaseRect.Extra1 / factor);
                         }
-                        else if (Settings.mmi == (int)2 || Settings.mmi == (int)3)
+                        else if (Settings.Orientation == (int)2 || Settings.Orientation == (int)3)
                         {
                             result = (short)(BaseRect.Extra2 / factor);
                         }
@@ -1469,9 +1469,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else
             {
-                if (Overrides.mqv == (int)1)
+                if (Overrides.Mode == (int)1)
                 {
-                    result = Overrides.mqy.mqq;
+                    result = Overrides.Settings.ScaleLength;
                 }
                 else
                 {
@@ -1513,9 +1513,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             short retVal = (short)0;
             short result = (short)0;
-            if (Overrides.mqv == (int)1)
+            if (Overrides.Mode == (int)1)
             {
-                result = Overrides.mqy.mqs;
+                result = Overrides.Settings.UnitOffset;
             }
             else
             {
@@ -1549,19 +1549,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     // __MOVE copies the concatenation back into label, so each step builds on the
                     // previous text. The hyphen must be appended before the suffix.
                     label.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(label, "-"));
-                    if (Settings.mmi == (int)0)
+                    if (Settings.Orientation == (int)0)
                     {
                         label.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(label, "Top"));
                     }
-                    else if (Settings.mmi == (int)1)
+                    else if (Settings.Orientation == (int)1)
                     {
                         label.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(label, "Bottom"));
                     }
-                    else if (Settings.mmi == (int)2)
+                    else if (Settings.Orientation == (int)2)
                     {
                         label.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(label, "Left"));
                     }
-                    else if (Settings.mmi == (int)3)
+                    else if (Settings.Orientation == (int)3)
                     {
                         label.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(label, "Right"));
                     }
@@ -1594,9 +1594,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else
             {
-                if (Overrides.mqv == (int)1)
+                if (Overrides.Mode == (int)1)
                 {
-                    result = Overrides.mqy.mqp;
+                    result = Overrides.Settings.ScaleMovement;
                 }
                 else
                 {
@@ -1625,7 +1625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             long retVal = 0L;
             long result = 0L;
-            result = Settings.mqb & 4294967295L;
+            result = Settings.Checksum & 4294967295L;
             retVal = result & 4294967295L;
             return retVal;
         }
@@ -1637,7 +1637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             short retVal = (short)0;
             short result = (short)0;
-            result = Settings.axh;
+            result = Settings.Flags;
             retVal = result;
             return retVal;
         }
@@ -1650,7 +1650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             bool retVal = false;
             bool result = false;
-            result = Settings.mqm;
+            result = Settings.HideNeedle;
             retVal = result;
             return retVal;
         }

@@ -10,8 +10,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	{
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterReading Pointer;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.ScaleData Config2;
-		public global::ScaleSettings ScaleSettings;
-		public global::MeterSource Source2;
+		public ScaleSettings ScaleSettings;
+		public MeterSource Source2;
         /// <summary>
         /// Error code and text are only stored here, through SetErrorState and SetErrorText.
         /// ErrorText starts as "???" until it is set.
@@ -45,8 +45,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // assignment in SetValuesGeneric need Pointer created first.
             Pointer = null;
             Config2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.ScaleData(GlobalContext);
-            ScaleSettings = new global::ScaleSettings(GlobalContext);
-            Source2 = new global::MeterSource(GlobalContext);
+            ScaleSettings = new ScaleSettings(GlobalContext);
+            Source2 = new MeterSource(GlobalContext);
 		}
 
 		/// <summary>
@@ -164,8 +164,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             Child = _this.Child;
             Pointer = _this.Pointer;
             Config2 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.ScaleData)_this.Config2.__getDeepCopy(GlobalContext);
-            ScaleSettings = (global::ScaleSettings)_this.ScaleSettings.__getDeepCopy(GlobalContext);
-            Source2 = (global::MeterSource)_this.Source2.__getDeepCopy(GlobalContext);
+            ScaleSettings = (ScaleSettings)_this.ScaleSettings.__getDeepCopy(GlobalContext);
+            Source2 = (MeterSource)_this.Source2.__getDeepCopy(GlobalContext);
 		}
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 id = 3451962224L;
                 if (values.ContainsKey(id))
                 {
-                    try { value = values[id]; Config.Brush.Name = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } catch { }
+                    try { value = values[id]; Config.Brush.Caption = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } catch { }
                 }
                 id = 2662675643L;
                 if (values.ContainsKey(id))
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     // Needs State.Pointer, which CreateAnimationInstances creates for this same
                     // id.
-                    try { value = values[id]; State.Pointer.Reading = (System.Single)System.Convert.ToSingle(value); } catch { }
+                    try { value = values[id]; State.NeedleAnimation.Reading = (System.Single)System.Convert.ToSingle(value); } catch { }
                 }
                 id = 167892138L;
                 if (values.ContainsKey(id))
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 id = 3663873062L;
                 if (values.ContainsKey(id))
                 {
-                    try { value = values[id]; System.Int64 temp; if (value is string && System.Int64.TryParse((string)value, out temp))   State.StartChecksum = temp; else if(!(value is string)) State.StartChecksum = System.Convert.ToInt64(value); } catch { }
+                    try { value = values[id]; System.Int64 temp; if (value is string && System.Int64.TryParse((string)value, out temp))   State.Checksum = temp; else if(!(value is string)) State.Checksum = System.Convert.ToInt64(value); } catch { }
                 }
                 id = 1960352849L;
                 if (values.ContainsKey(id))
@@ -477,12 +477,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 id = 2317034552L;
                 // The value must already be a MeterSegment array. It is assigned by reference, not
                 // copied, and any other type is skipped.
-                if (values.ContainsKey(id)) { try { value = values[id]; Data2.Data.Segments.Items = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterSegment[])value; } catch { } }
+                if (values.ContainsKey(id)) { try { value = values[id]; Data2.Data.Label.Segments = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterSegment[])value; } catch { } }
                 id = 179174263L;
                 if (values.ContainsKey(id))
                 {
                     // ItemCount is set on its own and is not checked against the length of Items.
-                    try { value = values[id]; short temp; if (value is string && System.Int16.TryParse((string)value, out temp))   Data2.Data.Segments.ItemCount = temp; else if(!(value is string)) Data2.Data.Segments.ItemCount = System.Convert.ToInt16(value); } catch { }
+                    try { value = values[id]; short temp; if (value is string && System.Int16.TryParse((string)value, out temp))   Data2.Data.Label.Index = temp; else if(!(value is string)) Data2.Data.Label.Index = System.Convert.ToInt16(value); } catch { }
                 }
             }
             catch (System.Exception e)
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 id = 641183792L;
                 if (values.ContainsKey(id))
                 { 
-                    State.Pointer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterReading(GlobalContext);
+                    State.NeedleAnimation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterReading(GlobalContext);
                 }
                 // Each of the five Child ids creates a new DualElement. If several are present,
                 // only the last one created is kept, and every Child is fresh and empty before
@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int16 result = default(System.Int16);
 			System.Int16 value = default(System.Int16);
             // DINT_TO_INT narrows the 32-bit style value to 16 bits for this Int16 result.
-            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) { value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)); } else
+            if (Config.Brush.Caption.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) { value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)); } else
             {
                 if (Source2.Mode == 1) { value = Source2.Settings.ScaleMovement; } else
                 {
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Int32 result = default(System.Int32);
 			System.Int32 value = default(System.Int32);
-            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) 
+            if (Config.Brush.Caption.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) 
             {
                 value = globals.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext); 
             } else

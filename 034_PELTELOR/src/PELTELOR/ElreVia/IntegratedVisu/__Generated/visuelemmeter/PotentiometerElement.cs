@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         value = values[id];
                         // Convert.ToInt16 throws on values outside -32768..32767, such as 40000.
                         // The inner catch then swallows the error, so the old value stays.
-                        if (!(value is string)) Scale.mqo = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.mqo = shortValue;
+                        if (!(value is string)) Scale.NeedleMovement = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.NeedleMovement = shortValue;
                     }
                     catch {
                     }
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Scale.mqp = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.mqp = shortValue;
+                        if (!(value is string)) Scale.ScaleMovement = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.ScaleMovement = shortValue;
                     }
                     catch {
                     }
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Scale.mqq = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.mqq = shortValue;
+                        if (!(value is string)) Scale.ScaleLength = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.ScaleLength = shortValue;
                     }
                     catch {
                     }
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Scale.mqr = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.mqr = shortValue;
+                        if (!(value is string)) Scale.LabelOffset = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.LabelOffset = shortValue;
                     }
                     catch {
                     }
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Scale.mqs = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.mqs = shortValue;
+                        if (!(value is string)) Scale.UnitOffset = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.UnitOffset = shortValue;
                     }
                     catch {
                     }
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Scale.ua = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.ua = shortValue;
+                        if (!(value is string)) Scale.OriginalOffset = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Scale.OriginalOffset = shortValue;
                     }
                     catch {
                     }
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqv = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqv = shortValue;
+                        if (!(value is string)) LocalOptions.Mode = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Mode = shortValue;
                     }
                     catch {
                     }
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqy.mqo = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqy.mqo = shortValue;
+                        if (!(value is string)) LocalOptions.Settings.NeedleMovement = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Settings.NeedleMovement = shortValue;
                     }
                     catch {
                     }
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqy.mqp = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqy.mqp = shortValue;
+                        if (!(value is string)) LocalOptions.Settings.ScaleMovement = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Settings.ScaleMovement = shortValue;
                     }
                     catch {
                     }
@@ -312,7 +312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqy.mqq = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqy.mqq = shortValue;
+                        if (!(value is string)) LocalOptions.Settings.ScaleLength = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Settings.ScaleLength = shortValue;
                     }
                     catch {
                     }
@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqy.mqr = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqy.mqr = shortValue;
+                        if (!(value is string)) LocalOptions.Settings.LabelOffset = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Settings.LabelOffset = shortValue;
                     }
                     catch {
                     }
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqy.mqs = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqy.mqs = shortValue;
+                        if (!(value is string)) LocalOptions.Settings.UnitOffset = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Settings.UnitOffset = shortValue;
                     }
                     catch {
                     }
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) LocalOptions.mqy.ua = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.mqy.ua = shortValue;
+                        if (!(value is string)) LocalOptions.Settings.OriginalOffset = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) LocalOptions.Settings.OriginalOffset = shortValue;
                     }
                     catch {
                     }
@@ -891,8 +891,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
-            if ((Int16) LocalOptions.mqv == (Int16) 1) {
-                value =  (Int16) LocalOptions.mqy.mqr;
+            if ((Int16) LocalOptions.Mode == (Int16) 1) {
+                value =  (Int16) LocalOptions.Settings.LabelOffset;
             }
             else {
                 // DINT_TO_INT narrows the theme's 32-bit value to 16 bits.
@@ -919,8 +919,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
-            if ((Int16) LocalOptions.mqv == (Int16) 1) {
-                value =  (Int16) LocalOptions.mqy.mqo;
+            if ((Int16) LocalOptions.Mode == (Int16) 1) {
+                value =  (Int16) LocalOptions.Settings.NeedleMovement;
             }
             else {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-NeedleMovement", 85, null, GlobalContext));
@@ -940,8 +940,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
             }
             else {
-                if ((Int16) LocalOptions.mqv == (Int16) 1) {
-                    value =  (Int16) LocalOptions.mqy.mqq;
+                if ((Int16) LocalOptions.Mode == (Int16) 1) {
+                    value =  (Int16) LocalOptions.Settings.ScaleLength;
                 }
                 else {
                     value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
@@ -980,7 +980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public override Int16 GetMidPercent(IGlobalContext GlobalContext) { 
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
-            value = Scale.mqs;
+            value = Scale.UnitOffset;
             result = value;
             return result;
         } 
@@ -1023,8 +1023,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
             }
             else {
-                if ((Int16) LocalOptions.mqv == (Int16) 1) {
-                    value =  (Int16) LocalOptions.mqy.mqp;
+                if ((Int16) LocalOptions.Mode == (Int16) 1) {
+                    value =  (Int16) LocalOptions.Settings.ScaleMovement;
                 }
                 else {
                     value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
@@ -1078,8 +1078,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
-            if ((Int16) LocalOptions.mqv == (Int16) 1) {
-                value =  (Int16) LocalOptions.mqy.ua;
+            if ((Int16) LocalOptions.Mode == (Int16) 1) {
+                value =  (Int16) LocalOptions.Settings.OriginalOffset;
             }
             else {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-OriginalOffset", 0, null, GlobalContext));

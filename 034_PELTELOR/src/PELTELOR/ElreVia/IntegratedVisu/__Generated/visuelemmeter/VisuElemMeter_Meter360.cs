@@ -10,23 +10,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	using __cmpvisuhandler = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
 /// <summary>
-/// Holds six short settings; Lay embeds one as its laf. The defaults come from __init.
+/// Holds six short settings; MeterSource embeds one as its Settings. The defaults come from __init.
 /// </summary>
-public class Lan
+public class ScaleSettings
 {
-	public short kzv;
+	public short NeedleMovement;
 
-	public short kzw;
+	public short ScaleMovement;
 
-	public short kzx;
+	public short ScaleLength;
 
-	public short kzy;
+	public short LabelOffset;
 
-	public short kzz;
+	public short UnitOffset;
 
-	public short ua;
+	public short OriginalOffset;
 
-	public Lan(IGlobalContext GlobalContext)
+	public ScaleSettings(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		arm(false, false, GlobalContext);
@@ -36,46 +36,46 @@ public class Lan
 	/// The parameterless constructor skips __init and leaves every field at 0. It is used only by
 	/// __getDeepCopy, which overwrites all fields straight away.
 	/// </summary>
-	public Lan()
+	public ScaleSettings()
 	{
 	}
 
 	/// <summary>
 	/// These defaults mirror the style fallbacks read in Lat: 100, 50, 50 and 0 match
-	/// NeedleMovement, LabelOffset, UnitOffset and OriginalOffset. kzw defaults to 51, while the
+	/// NeedleMovement, LabelOffset, UnitOffset and OriginalOffset. ScaleMovement defaults to 51, while the
 	/// ScaleMovement fallback is 49.
 	/// </summary>
 	public virtual void __init(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
-		kzv = 100;
-		kzw = 51;
-		kzx = 50;
-		kzy = 50;
-		kzz = 50;
-		ua = 0;
+		NeedleMovement = 100;
+		ScaleMovement = 51;
+		ScaleLength = 50;
+		LabelOffset = 50;
+		UnitOffset = 50;
+		OriginalOffset = 0;
 	}
 
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
-		Lan copy = new Lan();
+		ScaleSettings copy = new ScaleSettings();
 		copy.__MOVE(this, GlobalContext);
 		return copy;
 	}
 
 	/// <summary>
-	/// Copies all six fields by value; obj must be a Lan, otherwise the cast throws.
+	/// Copies all six fields by value; obj must be a ScaleSettings, otherwise the cast throws.
 	/// </summary>
 	public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 	{
-		Lan source = (Lan)obj;
-		kzv = source.kzv;
-		kzw = source.kzw;
-		kzx = source.kzx;
-		kzy = source.kzy;
-		kzz = source.kzz;
-		ua = source.ua;
+		ScaleSettings source = (ScaleSettings)obj;
+		NeedleMovement = source.NeedleMovement;
+		ScaleMovement = source.ScaleMovement;
+		ScaleLength = source.ScaleLength;
+		LabelOffset = source.LabelOffset;
+		UnitOffset = source.UnitOffset;
+		OriginalOffset = source.OriginalOffset;
 	}
 
 	public virtual bool arm(bool dfq, bool baj, IGlobalContext GlobalContext)
@@ -87,21 +87,21 @@ public class Lan
 }
 
 /// <summary>
-/// Holds the values read by kxm, kwm, kwl, kxe and kxn. lav and law also feed the checksum in kil.
+/// Holds the values read by kxm, kwm, kwl, kxe and kxn. StartAngle and EndAngle also feed the checksum in kil.
 /// </summary>
-public class Lau
+public class ScaleData
 {
-	public short axh;
+	public short Flags;
 
-	public long kzn;
+	public long StartChecksum;
 
-	public short lav;
+	public short StartAngle;
 
-	public short law;
+	public short EndAngle;
 
-	public bool kzt;
+	public bool HideNeedle;
 
-	public Lau(IGlobalContext GlobalContext)
+	public ScaleData(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		arm(false, false, GlobalContext);
@@ -110,31 +110,31 @@ public class Lau
 	public virtual void __init(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
-		axh = 0;
+		Flags = 0;
 		// All 32 bits are set by default, which kwm returns unchanged.
-		kzn = (long)4294967295;
-		// The defaults are 220 for lav and -40 for law.
-		lav = 220;
-		law = -40;
-		kzt = false;
+		StartChecksum = (long)4294967295;
+		// The defaults are 220 for StartAngle and -40 for EndAngle.
+		StartAngle = 220;
+		EndAngle = -40;
+		HideNeedle = false;
 	}
 
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
-		Lau copy = new Lau(GlobalContext);
+		ScaleData copy = new ScaleData(GlobalContext);
 		copy.__MOVE(this, GlobalContext);
 		return copy;
 	}
 
 	public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 	{
-		Lau source = (Lau)obj;
-		axh = source.axh;
-		kzn = source.kzn;
-		lav = source.lav;
-		law = source.law;
-		kzt = source.kzt;
+		ScaleData source = (ScaleData)obj;
+		Flags = source.Flags;
+		StartChecksum = source.StartChecksum;
+		StartAngle = source.StartAngle;
+		EndAngle = source.EndAngle;
+		HideNeedle = source.HideNeedle;
 	}
 
 	public virtual bool arm(bool dfq, bool baj, IGlobalContext GlobalContext)
