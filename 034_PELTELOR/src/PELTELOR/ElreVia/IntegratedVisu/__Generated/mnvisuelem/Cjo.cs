@@ -6,6 +6,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     
     public partial class Cjo {
+        // The two bindings that the element (Cii) creates on first use of their keys (new ShortPairState).
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cjp;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cjq;
+        
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short cjr;

@@ -6,6 +6,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     
     public partial class Ckc {
+        // The two bindings that the element (Cii) creates on first use of their keys (new ShortPairState).
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState ckd;
+        
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cke;
+        
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short cjr;

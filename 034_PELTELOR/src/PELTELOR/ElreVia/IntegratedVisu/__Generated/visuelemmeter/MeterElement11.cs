@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						CurveData.Scale.mvh = System.Convert.ToSingle(val);
+						CurveData.Scale.Position = System.Convert.ToSingle(val);
 					}
 					catch(Exception ex)
 					{
@@ -839,9 +839,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						short parsedShort;
 						if(val is string && short.TryParse(((string)val), out parsedShort))
-							CurveData.Scale.mvi = parsedShort;
+							CurveData.Scale.Divisions = parsedShort;
 						else if(!(val is string))
-							CurveData.Scale.mvi = System.Convert.ToInt16(val);
+							CurveData.Scale.Divisions = System.Convert.ToInt16(val);
 					}
 					catch(Exception ex)
 					{
@@ -855,9 +855,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						long parsedLong;
 						if(val is string && long.TryParse(((string)val), out parsedLong))
-							CurveData.Scale.afy = parsedLong;
+							CurveData.Scale.LineColor = parsedLong;
 						else if(!(val is string))
-							CurveData.Scale.afy = System.Convert.ToInt64(val);
+							CurveData.Scale.LineColor = System.Convert.ToInt64(val);
 					}
 					catch(Exception ex)
 					{
@@ -1854,7 +1854,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// all gaps. With a slot of 20 and a bar of 12 it becomes 8 + 0.8 = 8.8.
 			gapWidth = ((float) ((gapWidth + (gapWidth / this.GetSeriesCount(GlobalContext)))));
 			position = this.InnerLeft + 1;
-			comparePixel = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (this.CurveData.Scale.mvh)), GlobalContext))));
+			comparePixel = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (this.CurveData.Scale.Position)), GlobalContext))));
 			seriesCount = this.GetSeriesCount(GlobalContext);
 			// When there are more entries than pixels across the element, the ratio is handed to
 			// Series as RFactor. For example, 1000 entries over a width of 250 give a factor of 4.
@@ -1997,20 +1997,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					// 1, values above mvh use afy. All other values use FillColor. Other mvi
 					// values always use FillColor.
 					colors.SecondaryColor = (this.CurveData.FillColor & 0xFFFFFFFF);
-					if(this.CurveData.Scale.mvi == 0)
+					if(this.CurveData.Scale.Divisions == 0)
 					{
-						if(value < this.CurveData.Scale.mvh)
+						if(value < this.CurveData.Scale.Position)
 						{
-							colors.SecondaryColor = (this.CurveData.Scale.afy & 0xFFFFFFFF);
+							colors.SecondaryColor = (this.CurveData.Scale.LineColor & 0xFFFFFFFF);
 						}
 					}
 					else
 					{
-						if(this.CurveData.Scale.mvi == 1)
+						if(this.CurveData.Scale.Divisions == 1)
 						{
-							if(value > this.CurveData.Scale.mvh)
+							if(value > this.CurveData.Scale.Position)
 							{
-								colors.SecondaryColor = (this.CurveData.Scale.afy & 0xFFFFFFFF);
+								colors.SecondaryColor = (this.CurveData.Scale.LineColor & 0xFFFFFFFF);
 							}
 						}
 					}
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							// so each half gets the colour of its own side of the threshold.
 							if(((this.LinePoints[0].Y < comparePixel) && (this.LinePoints[1].Y >= comparePixel)) || ((this.LinePoints[0].Y > comparePixel) && (this.LinePoints[1].Y <= comparePixel)))
 							{
-								if(this.CurveData.Scale.mvi == 0)
+								if(this.CurveData.Scale.Divisions == 0)
 								{
 									if((this.LinePoints[0].Y <= comparePixel) && (this.LinePoints[1].Y >= comparePixel))
 									{
@@ -2041,7 +2041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 									}
 									else
 									{
-										colors.SecondaryColor = (this.CurveData.Scale.afy & 0xFFFFFFFF);
+										colors.SecondaryColor = (this.CurveData.Scale.LineColor & 0xFFFFFFFF);
 									}
 								}
 								else
@@ -2052,7 +2052,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 									}
 									else
 									{
-										colors.SecondaryColor = (this.CurveData.Scale.afy & 0xFFFFFFFF);
+										colors.SecondaryColor = (this.CurveData.Scale.LineColor & 0xFFFFFFFF);
 									}
 								}
 								colors.PrimaryColor = (colors.SecondaryColor & 0xFFFFFFFF);
@@ -2080,7 +2080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 								// The second half takes the opposite colour of the first half.
 								if((colors.SecondaryColor == this.CurveData.FillColor))
 								{
-									colors.SecondaryColor = (this.CurveData.Scale.afy & 0xFFFFFFFF);
+									colors.SecondaryColor = (this.CurveData.Scale.LineColor & 0xFFFFFFFF);
 								}
 								else
 								{
