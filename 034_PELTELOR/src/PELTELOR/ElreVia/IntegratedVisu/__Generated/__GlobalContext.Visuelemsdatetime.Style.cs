@@ -12,11 +12,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelemsdatetime
         {
-            /// <summary>A BOOL style setting: the DINT under key dd (default ki) is non-zero; ns for asv other than 0.</summary>
-            public bool zcq(short asv, __IecString dd, long ki, bool ns, IGlobalContext GlobalContext)
+            /// <summary>
+            /// A BOOL style setting: the DINT under key dd (default ki) is non-zero; for asv other than 0 the INT ns that
+            /// the callers pass from their backup record (the field after the BOOL, as the setters type it) is.
+            /// </summary>
+            public bool zcq(short asv, __IecString dd, long ki, short ns, IGlobalContext GlobalContext)
             {
                 if (asv != 0)
-                    return ns;
+                    return ns != 0;
                 return ((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(dd.GetString(), (int)ki, null, GlobalContext) != 0;
             }
 

@@ -110,7 +110,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             this.IsDirty = __source.IsDirty;
             this.WasClipped = __source.WasClipped;
             this.ScaleArea = ((visuelembase.ChildSlots)(__source.ScaleArea.__getDeepCopy(__Globals)));
-            this.LabelArea = ((visuelembase.ChildSlots)(__source.LabelArea.__getDeepCopy(__Globals)));
+            this.CenterArea = ((visuelembase.ChildSlots)(__source.CenterArea.__getDeepCopy(__Globals)));
             this.HasChanged = __source.HasChanged;
             this.IsShadowed = __source.IsShadowed;
             this.StyleIndex = __source.StyleIndex;
@@ -121,7 +121,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             this.LastAngleLow = ((float)(__source.LastAngleLow));
             this.CurrentValue = ((float)(__source.CurrentValue));
             this.LastAngleHigh = ((float)(__source.LastAngleHigh));
-            this.LastValue = ((float)(__source.LastValue));
+            this.MarkerValue = ((float)(__source.MarkerValue));
             this.NeedsUpdate = __source.NeedsUpdate;
             this.RangeCount = __source.RangeCount;
             this.ArrowSegmentA = ((visuelembase.ElementLayer2)(__source.ArrowSegmentA.__getDeepCopy(__Globals)));
@@ -900,7 +900,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                 if (values.ContainsKey(obj_value)) {
                     try {
                         obj = values[obj_value];
-                        this.Layout.Element.Name = new __IecString(((string)(obj)));
+                        this.Layout.Element.FaceName = new __IecString(((string)(obj)));
                     }
                     catch {
                     }
@@ -912,11 +912,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Layout.Element.Style = int_res;
+                            this.Layout.Element.Height = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.Style = System.Convert.ToInt16(obj);
+                                this.Layout.Element.Height = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -930,11 +930,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         long uint_res;
                         if (((obj is string) 
                                     && long.TryParse(((string)(obj)), out uint_res))) {
-                            this.Layout.Element.TextColor = uint_res;
+                            this.Layout.Element.Style = uint_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.TextColor = System.Convert.ToInt64(obj);
+                                this.Layout.Element.Style = System.Convert.ToInt64(obj);
                             }
                         }
                     }
@@ -948,11 +948,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         long uint_res;
                         if (((obj is string) 
                                     && long.TryParse(((string)(obj)), out uint_res))) {
-                            this.Layout.Element.FillColor = uint_res;
+                            this.Layout.Element.Weight = uint_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.FillColor = System.Convert.ToInt64(obj);
+                                this.Layout.Element.Weight = System.Convert.ToInt64(obj);
                             }
                         }
                     }
@@ -966,11 +966,11 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                         long uint_res;
                         if (((obj is string) 
                                     && long.TryParse(((string)(obj)), out uint_res))) {
-                            this.Layout.Element.FrameColor = uint_res;
+                            this.Layout.Element.Color = uint_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.FrameColor = System.Convert.ToInt64(obj);
+                                this.Layout.Element.Color = System.Convert.ToInt64(obj);
                             }
                         }
                     }

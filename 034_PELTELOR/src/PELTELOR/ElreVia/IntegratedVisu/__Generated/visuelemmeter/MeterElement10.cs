@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.IsDirty = _srcValue.IsDirty;
             this.WasClipped = _srcValue.WasClipped;
             this.ScaleArea = (__Generated.visuelembase.ChildSlots)_srcValue.ScaleArea.__getDeepCopy(GlobalContext);
-            this.mid = (__Generated.visuelembase.ChildSlots)_srcValue.mid.__getDeepCopy(GlobalContext);
+            this.CenterArea = (__Generated.visuelembase.ChildSlots)_srcValue.CenterArea.__getDeepCopy(GlobalContext);
             this.HasChanged = _srcValue.HasChanged;
             this.IsShadowed = _srcValue.IsShadowed;
             this.StyleIndex = _srcValue.StyleIndex;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.LastAngleLow = (System.Single)_srcValue.LastAngleLow;
             this.CurrentValue = (System.Single)_srcValue.CurrentValue;
             this.LastAngleHigh = (System.Single)_srcValue.LastAngleHigh;
-            this.min = (System.Single)_srcValue.min;
+            this.MarkerValue = (System.Single)_srcValue.MarkerValue;
             this.NeedsUpdate = _srcValue.NeedsUpdate;
             this.RangeCount = _srcValue.RangeCount;
             this.ArrowSegmentA = (__Generated.visuelembase.ElementLayer2)_srcValue.ArrowSegmentA.__getDeepCopy(GlobalContext);

@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.IsDirty = f.IsDirty;
             this.WasClipped = f.WasClipped;
             this.ScaleArea = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(f.ScaleArea.__getDeepCopy(GlobalContext)));
-            this.LabelArea = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(f.LabelArea.__getDeepCopy(GlobalContext)));
+            this.CenterArea = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(f.CenterArea.__getDeepCopy(GlobalContext)));
             this.HasChanged = f.HasChanged;
             this.IsShadowed = f.IsShadowed;
             this.StyleIndex = f.StyleIndex;
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.LastAngleLow = ((float)(f.LastAngleLow));
             this.CurrentValue = ((float)(f.CurrentValue));
             this.LastAngleHigh = ((float)(f.LastAngleHigh));
-            this.PreviousValue = ((float)(f.PreviousValue));
+            this.MarkerValue = ((float)(f.MarkerValue));
             this.NeedsUpdate = f.NeedsUpdate;
             this.RangeCount = f.RangeCount;
             this.ArrowSegmentA = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)(f.ArrowSegmentA.__getDeepCopy(GlobalContext)));
@@ -1086,7 +1086,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Layout.Label.Text = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.@__toCharArray(((string)(i)));
+                        this.Layout.Label.Chars = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.@__toCharArray(((string)(i)));
                     }
                     catch
                     {
@@ -1098,7 +1098,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Layout.Label.TextId = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
+                        this.Layout.Label.Text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
                     }
                     catch
                     {
@@ -1110,7 +1110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Layout.Element.FontName = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
+                        this.Layout.Element.FaceName = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
                     }
                     catch
                     {
@@ -1125,11 +1125,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && short.TryParse(((string)(i)), out j)))
                         {
-                            this.Layout.Element.FontSize = j;
+                            this.Layout.Element.Height = j;
                         }
                         else if ((i is string == false))
                         {
-                            this.Layout.Element.FontSize = Convert.ToInt16(i);
+                            this.Layout.Element.Height = Convert.ToInt16(i);
                         }
                     }
                     catch
@@ -1145,11 +1145,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && long.TryParse(((string)(i)), out k)))
                         {
-                            this.Layout.Element.FontColor = k;
+                            this.Layout.Element.Style = k;
                         }
                         else if ((i is string == false))
                         {
-                            this.Layout.Element.FontColor = Convert.ToInt64(i);
+                            this.Layout.Element.Style = Convert.ToInt64(i);
                         }
                     }
                     catch
@@ -1165,11 +1165,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && long.TryParse(((string)(i)), out k)))
                         {
-                            this.Layout.Element.FontStyle = k;
+                            this.Layout.Element.Weight = k;
                         }
                         else if ((i is string == false))
                         {
-                            this.Layout.Element.FontStyle = Convert.ToInt64(i);
+                            this.Layout.Element.Weight = Convert.ToInt64(i);
                         }
                     }
                     catch
@@ -1185,11 +1185,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if (((i is string) 
                                     && long.TryParse(((string)(i)), out k)))
                         {
-                            this.Layout.Element.FontCharset = k;
+                            this.Layout.Element.Color = k;
                         }
                         else if ((i is string == false))
                         {
-                            this.Layout.Element.FontCharset = Convert.ToInt64(i);
+                            this.Layout.Element.Color = Convert.ToInt64(i);
                         }
                     }
                     catch
@@ -1202,7 +1202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Layout.Caption.Text = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.@__toCharArray(((string)(i)));
+                        this.Layout.Caption.Chars = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.@__toCharArray(((string)(i)));
                     }
                     catch
                     {
@@ -1214,7 +1214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         i = values[f];
-                        this.Layout.Caption.TextId = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
+                        this.Layout.Caption.Text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(i)));
                     }
                     catch
                     {

@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			IsDirty = __src.IsDirty; 
 			WasClipped = __src.WasClipped; 
 			ScaleArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__src.ScaleArea.__getDeepCopy(GlobalContext); 
-			mid = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__src.mid.__getDeepCopy(GlobalContext); 
+			CenterArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__src.CenterArea.__getDeepCopy(GlobalContext); 
 			HasChanged = __src.HasChanged; 
 			IsShadowed = __src.IsShadowed; 
 			StyleIndex = __src.StyleIndex; 
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			LastAngleLow = (float)__src.LastAngleLow; 
 			CurrentValue = (float)__src.CurrentValue; 
 			LastAngleHigh = (float)__src.LastAngleHigh; 
-			min = (float)__src.min; 
+			MarkerValue = (float)__src.MarkerValue; 
 			NeedsUpdate = __src.NeedsUpdate; 
 			RangeCount = __src.RangeCount; 
 			ArrowSegmentA = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)__src.ArrowSegmentA.__getDeepCopy(GlobalContext); 

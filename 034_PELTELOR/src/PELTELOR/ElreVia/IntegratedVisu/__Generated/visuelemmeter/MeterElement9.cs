@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IsDirty = other.IsDirty;
             WasClipped = other.WasClipped;
             ScaleArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other.ScaleArea.__getDeepCopy(GlobalContext);
-            mid = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other.mid.__getDeepCopy(GlobalContext);
+            CenterArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other.CenterArea.__getDeepCopy(GlobalContext);
             HasChanged = other.HasChanged;
             IsShadowed = other.IsShadowed;
             StyleIndex = other.StyleIndex;
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             LastAngleLow = (float)other.LastAngleLow;
             CurrentValue = (float)other.CurrentValue;
             LastAngleHigh = (float)other.LastAngleHigh;
-            min = (float)other.min;
+            MarkerValue = (float)other.MarkerValue;
             NeedsUpdate = other.NeedsUpdate;
             RangeCount = other.RangeCount;
             ArrowSegmentA = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)other.ArrowSegmentA.__getDeepCopy(GlobalContext);

@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             IsDirty = _this.IsDirty;
             WasClipped = _this.WasClipped;
             ScaleArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_this.ScaleArea.__getDeepCopy(GlobalContext);
-            mid = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_this.mid.__getDeepCopy(GlobalContext);
+            CenterArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_this.CenterArea.__getDeepCopy(GlobalContext);
             HasChanged = _this.HasChanged;
             IsShadowed = _this.IsShadowed;
             StyleIndex = _this.StyleIndex;
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             LastAngleLow = (System.Single) _this.LastAngleLow;
             CurrentValue = (System.Single) _this.CurrentValue;
             LastAngleHigh = (System.Single) _this.LastAngleHigh;
-            min = (System.Single) _this.min;
+            MarkerValue = (System.Single) _this.MarkerValue;
             NeedsUpdate = _this.NeedsUpdate;
             RangeCount = _this.RangeCount;
             ArrowSegmentA = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)_this.ArrowSegmentA.__getDeepCopy(GlobalContext);

@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IsDirty = source.IsDirty;
             WasClipped = source.WasClipped;
             ScaleArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.ScaleArea.__getDeepCopy(GlobalContext);
-            mid = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.mid.__getDeepCopy(GlobalContext);
+            CenterArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.CenterArea.__getDeepCopy(GlobalContext);
             HasChanged = source.HasChanged;
             IsShadowed = source.IsShadowed;
             StyleIndex = source.StyleIndex;
@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             LastAngleLow = (float) source.LastAngleLow;
             CurrentValue = (float) source.CurrentValue;
             LastAngleHigh = (float) source.LastAngleHigh;
-            min = (float) source.min;
+            MarkerValue = (float) source.MarkerValue;
             NeedsUpdate = source.NeedsUpdate;
             RangeCount = source.RangeCount;
             ArrowSegmentA = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.ArrowSegmentA.__getDeepCopy(GlobalContext);

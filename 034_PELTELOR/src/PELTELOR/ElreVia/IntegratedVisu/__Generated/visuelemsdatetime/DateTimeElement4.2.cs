@@ -52,86 +52,86 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 }
                 {
 LongWrapper dummy0 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrentDay-FontColor", 4278190080, dummy0, GlobalContext);
+                Style.Layout.Hours.Base = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrentDay-FontColor", 4278190080, dummy0, GlobalContext);
 tmp = dummy0.value;
 }
                 {
 LongWrapper dummy1 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-FrameColor", 4278190080, dummy1, GlobalContext));
+                Style.Layout.Hours.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-FrameColor", 4278190080, dummy1, GlobalContext));
 tmp = dummy1.value;
 }
                 {
 LongWrapper dummy2 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-BackColor", 4294967295, dummy2, GlobalContext));
+                Style.Layout.Hours.Ticks = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-BackColor", 4294967295, dummy2, GlobalContext));
 tmp = dummy2.value;
 }
                 {
 LongWrapper dummy3 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-SelectedDay-FontColor", 4278190080, dummy3, GlobalContext);
+                Style.Layout.Minutes.Base = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-SelectedDay-FontColor", 4278190080, dummy3, GlobalContext);
 tmp = dummy3.value;
 }
                 {
 LongWrapper dummy4 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-FrameColor", 4292137160, dummy4, GlobalContext));
+                Style.Layout.Minutes.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-FrameColor", 4292137160, dummy4, GlobalContext));
 tmp = dummy4.value;
 }
                 {
 LongWrapper dummy5 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-BackColor", 4292137160, dummy5, GlobalContext));
+                Style.Layout.Minutes.Ticks = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-BackColor", 4292137160, dummy5, GlobalContext));
 tmp = dummy5.value;
 }
                 {
 LongWrapper dummy6 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrMonth-FontColor", 4278190080, dummy6, GlobalContext);
+                Style.Layout.Seconds.Base = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrMonth-FontColor", 4278190080, dummy6, GlobalContext);
 tmp = dummy6.value;
 }
                 {
 LongWrapper dummy7 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-FrameColor", 4294967295, dummy7, GlobalContext));
+                Style.Layout.Seconds.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-FrameColor", 4294967295, dummy7, GlobalContext));
 tmp = dummy7.value;
 }
                 {
 LongWrapper dummy8 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-BackColor", 4294967295, dummy8, GlobalContext));
+                Style.Layout.Seconds.Ticks = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-BackColor", 4294967295, dummy8, GlobalContext));
 tmp = dummy8.value;
 }
                 {
 LongWrapper dummy9 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-OtherMonth-FontColor", 4291282887, dummy9, GlobalContext);
+                Style.Layout.DayField.Base = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-OtherMonth-FontColor", 4291282887, dummy9, GlobalContext);
 tmp = dummy9.value;
 }
                 {
 LongWrapper dummy10 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-FrameColor", 4294967295, dummy10, GlobalContext));
+                Style.Layout.DayField.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-FrameColor", 4294967295, dummy10, GlobalContext));
 tmp = dummy10.value;
 }
                 {
 LongWrapper dummy11 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-BackColor", 4294967295, dummy11, GlobalContext));
+                Style.Layout.DayField.Ticks = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-BackColor", 4294967295, dummy11, GlobalContext));
 tmp = dummy11.value;
 }
                 {
 LongWrapper dummy12 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-HeaderDay-FontColor", 4278190080, dummy12, GlobalContext);
+                Style.Layout.SpinField.Base = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-HeaderDay-FontColor", 4278190080, dummy12, GlobalContext);
 tmp = dummy12.value;
 }
                 {
 LongWrapper dummy13 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-FrameColor", 4294967295, dummy13, GlobalContext));
+                Style.Layout.SpinField.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-FrameColor", 4294967295, dummy13, GlobalContext));
 tmp = dummy13.value;
 }
                 {
 LongWrapper dummy14 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.BackColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-BackColor", 4294967295, dummy14, GlobalContext));
+                Style.Layout.SpinField.Ticks = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-BackColor", 4294967295, dummy14, GlobalContext));
 tmp = dummy14.value;
 }
                 {
 // This one wrapper carries tmp through three lookups in a row, and only its last value is copied
 // back into tmp.
 LongWrapper dummy15 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.LineColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-LineColor", 4294967295, dummy15, GlobalContext));
-                Style.Layout.Background.FillColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-BackColor", 4294967295, dummy15, GlobalContext));
-                Style.Layout.Background.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-FrameColor", 4292137160, dummy15, GlobalContext));
+                Style.Layout.SpinField.Timestamp = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-LineColor", 4294967295, dummy15, GlobalContext));
+                Style.Layout.Appearance.Size = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-BackColor", 4294967295, dummy15, GlobalContext));
+                Style.Layout.Appearance.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-FrameColor", 4292137160, dummy15, GlobalContext));
 tmp = dummy15.value;
 }
             }
@@ -144,24 +144,24 @@ tmp = dummy15.value;
                 Style.Element.Arrow.Color = (uint)BackupSettings.Element.Arrow.Color;
                 Style.Element.Arrow.PressedColor = (uint)BackupSettings.Element.Arrow.PressedColor;
                 Style.Element.Background.FillColor = (uint)BackupSettings.Element.Background.FillColor;
-                Style.Layout.CurrentDay.Font = (visuelembase.FontSettings)BackupSettings.Layout.CurrentDay.Font.__getDeepCopy(GlobalContext);
-                Style.Layout.CurrentDay.FrameColor = (uint)BackupSettings.Layout.CurrentDay.FrameColor;
-                Style.Layout.CurrentDay.BackColor = (uint)BackupSettings.Layout.CurrentDay.BackColor;
-                Style.Layout.SelectedDay.Font = (visuelembase.FontSettings)BackupSettings.Layout.SelectedDay.Font.__getDeepCopy(GlobalContext);
-                Style.Layout.SelectedDay.FrameColor = (uint)BackupSettings.Layout.SelectedDay.FrameColor;
-                Style.Layout.SelectedDay.BackColor = (uint)BackupSettings.Layout.SelectedDay.BackColor;
-                Style.Layout.CurrentMonth.Font = (visuelembase.FontSettings)BackupSettings.Layout.CurrentMonth.Font.__getDeepCopy(GlobalContext);
-                Style.Layout.CurrentMonth.FrameColor = (uint)BackupSettings.Layout.CurrentMonth.FrameColor;
-                Style.Layout.CurrentMonth.BackColor = (uint)BackupSettings.Layout.CurrentMonth.BackColor;
-                Style.Layout.OtherMonth.Font = (visuelembase.FontSettings)BackupSettings.Layout.OtherMonth.Font.__getDeepCopy(GlobalContext);
-                Style.Layout.OtherMonth.FrameColor = (uint)BackupSettings.Layout.OtherMonth.FrameColor;
-                Style.Layout.OtherMonth.BackColor = (uint)BackupSettings.Layout.OtherMonth.BackColor;
-                Style.Layout.HeaderDay.Font = (visuelembase.FontSettings)BackupSettings.Layout.HeaderDay.Font.__getDeepCopy(GlobalContext);
-                Style.Layout.HeaderDay.FrameColor = (uint)BackupSettings.Layout.HeaderDay.FrameColor;
-                Style.Layout.HeaderDay.BackColor = (uint)BackupSettings.Layout.HeaderDay.BackColor;
-                Style.Layout.HeaderDay.LineColor = (uint)BackupSettings.Layout.HeaderDay.LineColor;
-                Style.Layout.Background.FillColor = (uint)BackupSettings.Layout.Background.FillColor;
-                Style.Layout.Background.FrameColor = (uint)BackupSettings.Layout.Background.FrameColor;
+                Style.Layout.Hours.Base = (visuelembase.FontSettings)BackupSettings.Layout.Hours.Base.__getDeepCopy(GlobalContext);
+                Style.Layout.Hours.Counter = (uint)BackupSettings.Layout.Hours.Counter;
+                Style.Layout.Hours.Ticks = (uint)BackupSettings.Layout.Hours.Ticks;
+                Style.Layout.Minutes.Base = (visuelembase.FontSettings)BackupSettings.Layout.Minutes.Base.__getDeepCopy(GlobalContext);
+                Style.Layout.Minutes.Counter = (uint)BackupSettings.Layout.Minutes.Counter;
+                Style.Layout.Minutes.Ticks = (uint)BackupSettings.Layout.Minutes.Ticks;
+                Style.Layout.Seconds.Base = (visuelembase.FontSettings)BackupSettings.Layout.Seconds.Base.__getDeepCopy(GlobalContext);
+                Style.Layout.Seconds.Counter = (uint)BackupSettings.Layout.Seconds.Counter;
+                Style.Layout.Seconds.Ticks = (uint)BackupSettings.Layout.Seconds.Ticks;
+                Style.Layout.DayField.Base = (visuelembase.FontSettings)BackupSettings.Layout.DayField.Base.__getDeepCopy(GlobalContext);
+                Style.Layout.DayField.Counter = (uint)BackupSettings.Layout.DayField.Counter;
+                Style.Layout.DayField.Ticks = (uint)BackupSettings.Layout.DayField.Ticks;
+                Style.Layout.SpinField.Base = (visuelembase.FontSettings)BackupSettings.Layout.SpinField.Base.__getDeepCopy(GlobalContext);
+                Style.Layout.SpinField.Counter = (uint)BackupSettings.Layout.SpinField.Counter;
+                Style.Layout.SpinField.Ticks = (uint)BackupSettings.Layout.SpinField.Ticks;
+                Style.Layout.SpinField.Timestamp = (uint)BackupSettings.Layout.SpinField.Timestamp;
+                Style.Layout.Appearance.Size = (uint)BackupSettings.Layout.Appearance.Size;
+                Style.Layout.Appearance.Counter = (uint)BackupSettings.Layout.Appearance.Counter;
             }
             
             // The outer frame color is set only when KeyCode is 10, whichever branch ran above.

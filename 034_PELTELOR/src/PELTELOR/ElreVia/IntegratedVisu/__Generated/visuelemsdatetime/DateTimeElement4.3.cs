@@ -53,27 +53,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currentDayResult.value = errorCode;
                 Int64 currentDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-CurrentDay-LineWidth", 1, currentDayResult, GlobalContext);
                 errorCode = currentDayResult.value;
-                Style.Layout.Hours.Version = __ConversionFunctions.UDINT_TO_INT(currentDayWidth);
+                Style.Layout.Hours.Increment = __ConversionFunctions.UDINT_TO_INT(currentDayWidth);
                 LongWrapper currentMonthResult = new LongWrapper();
                 currentMonthResult.value = errorCode;
                 Int64 currentMonthWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-CurrentMonth-LineWidth", 1, currentMonthResult, GlobalContext);
                 errorCode = currentMonthResult.value;
-                Style.Layout.Seconds.Version = __ConversionFunctions.UDINT_TO_INT(currentMonthWidth);
+                Style.Layout.Seconds.Increment = __ConversionFunctions.UDINT_TO_INT(currentMonthWidth);
                 LongWrapper otherMonthResult = new LongWrapper();
                 otherMonthResult.value = errorCode;
                 Int64 otherMonthWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-OtherMonth-LineWidth", 1, otherMonthResult, GlobalContext);
                 errorCode = otherMonthResult.value;
-                Style.Layout.DayField.Version = __ConversionFunctions.UDINT_TO_INT(otherMonthWidth);
+                Style.Layout.DayField.Increment = __ConversionFunctions.UDINT_TO_INT(otherMonthWidth);
                 LongWrapper selectedDayResult = new LongWrapper();
                 selectedDayResult.value = errorCode;
                 Int64 selectedDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-SelectedDay-LineWidth", 1, selectedDayResult, GlobalContext);
                 errorCode = selectedDayResult.value;
-                Style.Layout.Minutes.Version = __ConversionFunctions.UDINT_TO_INT(selectedDayWidth);
+                Style.Layout.Minutes.Increment = __ConversionFunctions.UDINT_TO_INT(selectedDayWidth);
                 LongWrapper headerDayResult = new LongWrapper();
                 headerDayResult.value = errorCode;
                 Int64 headerDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-HeaderDay-LineWidth", 1, headerDayResult, GlobalContext);
                 errorCode = headerDayResult.value;
-                Style.Layout.SpinField.Version = __ConversionFunctions.UDINT_TO_INT(headerDayWidth);
+                Style.Layout.SpinField.Increment = __ConversionFunctions.UDINT_TO_INT(headerDayWidth);
                 LongWrapper headerLineResult = new LongWrapper();
                 headerLineResult.value = errorCode;
                 Int64 headerLineWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-HeaderDay-HeaderLineWidth", 1, headerLineResult, GlobalContext);
@@ -82,11 +82,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                Style.Layout.Hours.Version = BackupSettings.Layout.Hours.Version;
-                Style.Layout.Seconds.Version = BackupSettings.Layout.Seconds.Version;
-                Style.Layout.DayField.Version = BackupSettings.Layout.DayField.Version;
-                Style.Layout.Minutes.Version = BackupSettings.Layout.Minutes.Version;
-                Style.Layout.SpinField.Version = BackupSettings.Layout.SpinField.Version;
+                Style.Layout.Hours.Increment = BackupSettings.Layout.Hours.Increment;
+                Style.Layout.Seconds.Increment = BackupSettings.Layout.Seconds.Increment;
+                Style.Layout.DayField.Increment = BackupSettings.Layout.DayField.Increment;
+                Style.Layout.Minutes.Increment = BackupSettings.Layout.Minutes.Increment;
+                Style.Layout.SpinField.Increment = BackupSettings.Layout.SpinField.Increment;
                 Style.Layout.SpinField.Divisor = BackupSettings.Layout.SpinField.Divisor;
             }
         }

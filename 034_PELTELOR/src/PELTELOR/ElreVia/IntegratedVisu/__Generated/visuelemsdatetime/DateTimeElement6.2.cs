@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The zei, zek and zel blocks write the same member names on separate
 						// objects, and each key reaches exactly one of them. The string, short,
 						// long and bool rules are the same as for the first entries of each kind.
-						HoverStyle.zei.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						HoverStyle.Primary.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -103,10 +103,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zei.rg.ahb = _Value0;
+							HoverStyle.Primary.Element.ahb = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.rg.ahb = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Element.ahb = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -121,10 +121,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// double such as 1.5 rounds to 2, null gives 0, and a ulong above
 						// Int64.MaxValue throws and is dropped.
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zei.rg.agl = _Value1;
+							HoverStyle.Primary.Element.agl = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.rg.agl = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Element.agl = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -135,10 +135,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zei.rg.ahc = _Value1;
+							HoverStyle.Primary.Element.ahc = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.rg.ahc = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Element.ahc = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -149,10 +149,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zei.rg.ahd = _Value1;
+							HoverStyle.Primary.Element.ahd = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.rg.ahd = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Element.ahd = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The string "true", the number 1 and null are skipped without error,
 						// unlike the numeric entries, where null writes 0.
 						if (_Value is bool) {
-							HoverStyle.zei.yta = (bool)_Value;
+							HoverStyle.Primary.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -176,10 +176,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zei.ytb = _Value0;
+							HoverStyle.Primary.Mode = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.ytb = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Mode = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -190,10 +190,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zei.qdh = _Value1;
+							HoverStyle.Primary.Timestamp = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.qdh = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Timestamp = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							HoverStyle.zei.yti = (bool)_Value;
+							HoverStyle.Primary.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -214,10 +214,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zei.ytj = _Value0;
+							HoverStyle.Primary.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.ytj = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -228,10 +228,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zei.qv = _Value1;
+							HoverStyle.Primary.Offset = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.qv = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Offset = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -242,10 +242,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zei.ytk = _Value0;
+							HoverStyle.Primary.Kind = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.ytk = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Kind = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -256,10 +256,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zei.ytl = _Value0;
+							HoverStyle.Primary.Flags = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.ytl = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Flags = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -270,10 +270,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zei.vi = _Value0;
+							HoverStyle.Primary.Version = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zei.vi = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Version = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						HoverStyle.zek.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						HoverStyle.Secondary.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -292,10 +292,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zek.rg.ahb = _Value0;
+							HoverStyle.Secondary.Element.ahb = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.rg.ahb = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Element.ahb = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -306,10 +306,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zek.rg.agl = _Value1;
+							HoverStyle.Secondary.Element.agl = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.rg.agl = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Element.agl = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -320,10 +320,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zek.rg.ahc = _Value1;
+							HoverStyle.Secondary.Element.ahc = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.rg.ahc = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Element.ahc = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -334,10 +334,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zek.rg.ahd = _Value1;
+							HoverStyle.Secondary.Element.ahd = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.rg.ahd = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Element.ahd = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							HoverStyle.zek.yta = (bool)_Value;
+							HoverStyle.Secondary.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -358,10 +358,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zek.ytb = _Value0;
+							HoverStyle.Secondary.Mode = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.ytb = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Mode = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -372,10 +372,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zek.qdh = _Value1;
+							HoverStyle.Secondary.Timestamp = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.qdh = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Timestamp = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -386,7 +386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							HoverStyle.zek.yti = (bool)_Value;
+							HoverStyle.Secondary.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -396,10 +396,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zek.ytj = _Value0;
+							HoverStyle.Secondary.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.ytj = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -410,10 +410,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zek.qv = _Value1;
+							HoverStyle.Secondary.Offset = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.qv = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Offset = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -424,10 +424,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zek.ytk = _Value0;
+							HoverStyle.Secondary.Kind = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.ytk = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Kind = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -438,10 +438,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zek.ytl = _Value0;
+							HoverStyle.Secondary.Flags = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.ytl = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Flags = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -452,10 +452,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zek.vi = _Value0;
+							HoverStyle.Secondary.Version = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zek.vi = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Version = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							HoverStyle.zel.yta = (bool)_Value;
+							HoverStyle.Value.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -478,10 +478,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.zel.ytb = _Value0;
+							HoverStyle.Value.Mode = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zel.ytb = System.Convert.ToInt16(_Value);
+								HoverStyle.Value.Mode = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -492,10 +492,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.zel.qdh = _Value1;
+							HoverStyle.Value.Timestamp = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.zel.qdh = System.Convert.ToInt64(_Value);
+								HoverStyle.Value.Timestamp = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							// mqf uses its own member names (baq, zeo, mqb, ysx). The same member
 							// names appear under Range.yst.ysv, but these are separate objects
 							// with separate keys.
-							HoverStyle.mqf.baq = (bool)_Value;
+							HoverStyle.Dropdown.IsVisible = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -519,10 +519,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.mqf.zeo = _Value0;
+							HoverStyle.Dropdown.Level = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.mqf.zeo = System.Convert.ToInt16(_Value);
+								HoverStyle.Dropdown.Level = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -533,10 +533,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.mqf.mqb = _Value1;
+							HoverStyle.Dropdown.StartTime = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.mqf.mqb = System.Convert.ToInt64(_Value);
+								HoverStyle.Dropdown.StartTime = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -547,10 +547,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.mqf.ysx = _Value1;
+							HoverStyle.Dropdown.EndTime = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.mqf.ysx = System.Convert.ToInt64(_Value);
+								HoverStyle.Dropdown.EndTime = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {

@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, __ConversionFunctions.INT_TO_UDINT(State.SelectedItem), GlobalContext) & 4294967295L;
             // The footer's own counter is folded in only when a dropdown exists. Changes inside
             // the calendar then also trigger a redraw.
-            if (Style.Features.HasDropdown) {
+            if (Style.Dropdown.IsVisible) {
                 checksum = Host.Footer.GetUpdateCounter(GlobalContext) & 4294967295L;
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, checksum, GlobalContext) & 4294967295L;
             }
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // When a dropdown is present, the last column is the dropdown button, not a text
                 // cell, so it is left out of the scan. This same rule is used in AssignSeparators,
                 // HitTest and HandleNavigation.
-                if (Style.Features.HasDropdown) {
+                if (Style.Dropdown.IsVisible) {
                     lastCell = ((short)((Column - 2)));
                 } else {
                     lastCell = ((short)((Column - 1)));
@@ -309,7 +309,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short starWidth = -1;
             short segment = 0;
             short lastCell = 0;
-            if ((Style.Features.HasDropdown)) {
+            if ((Style.Dropdown.IsVisible)) {
                 lastCell = ((short)((Column - 2)));
             } else {
                 lastCell = ((short)((Column - 1)));
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // it first. When the calendar returns Leave, it is closed and focus returns to
                     // the dropdown button (the last column). Any other result is passed on
                     // directly, with no cell selected.
-                    if ((Style.Features.HasDropdown 
+                    if ((Style.Dropdown.IsVisible 
                                 & IsDropdownOpen(GlobalContext))) {
                         dropdown = Host.Footer;
                         if ((sourceState.Element == dropdown)) {
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if ((State.SelectedItem == -1)) {
                                 State.SelectedItem = 0;
                             }
-                            if ((Style.Features.HasDropdown 
+                            if ((Style.Dropdown.IsVisible 
                                         & IsDropdownOpen(GlobalContext))) {
                                 IsVisible(GlobalContext);
                             }
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 SetActive2(false, GlobalContext);
                                 result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
                             } else {
-                                if ((Style.Features.HasDropdown)) {
+                                if ((Style.Dropdown.IsVisible)) {
                                     lastCell = ((short)((Column - 2)));
                                     // A step onto the dropdown column is handled on its own
                                     // because that column is not an editable cell. Otherwise the
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if ((State.SelectedItem == -1)) {
                                 State.SelectedItem = ((short)((Column - 1)));
                             }
-                            if ((Style.Features.HasDropdown 
+                            if ((Style.Dropdown.IsVisible 
                                         & IsDropdownOpen(GlobalContext))) {
                                 IsVisible(GlobalContext);
                             }
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             }
                         } else if (((eventType == __globalContext.Visuelembase.Navigation.Select) 
                                     | (eventType == __globalContext.Visuelembase.Navigation.SelectAlt))) {
-                            if ((Style.Features.HasDropdown 
+                            if ((Style.Dropdown.IsVisible 
                                         & IsDropdownOpen(GlobalContext))) {
                                 // The depth slot is set to -1 before the open calendar handles
                                 // Select. If the calendar reports Unchanged, the result is turned
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 }
                                 rvo = result & 4294967295L;
                                 return rvo;
-                            } else if ((Style.Features.HasDropdown 
+                            } else if ((Style.Dropdown.IsVisible 
                                         & (State.SelectedItem == (Column - 1)))) {
                                 result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
                                 State.SelectedItem = -1;
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             transVk = __globalContext.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
             transVk = Data.GlobalData.ChartMath.TransformPoint(transVk, GlobalContext);
             if ((__globalContext.Visuelemsdatetime.IsPointInRect(transVk, Position, GlobalContext) != false)) {
-                if ((Style.Features.HasDropdown)) {
+                if ((Style.Dropdown.IsVisible)) {
                     lastCell = ((short)((Column - 2)));
                 } else {
                     lastCell = ((short)((Column - 1)));
@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         segment = ((short)((segment + 1)));
                     }
                 }
-                if (Style.Features.HasDropdown) {
+                if (Style.Dropdown.IsVisible) {
                     if ((__globalContext.Visuelembase.IsPointInRegion(transVk, Geometry, GlobalContext) != false)) {
                         // A click on the button while the calendar is open closes it and leaves
                         // the button selected.

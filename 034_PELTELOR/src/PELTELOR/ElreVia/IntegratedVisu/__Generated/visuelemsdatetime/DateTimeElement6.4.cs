@@ -49,27 +49,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// Colours are kept as 32-bit values in a long, so every assignment masks to the
 				// low 32 bits; a fallback such as 0xFFD4D0C8 stays positive instead of widening
 				// with a sign.
-				Style.zel.Timestamp = elemBackColor & 0xFFFFFFFF;
-				Style.zek.Timestamp = selectedBackColor & 0xFFFFFFFF;
-				Style.zek.Offset = selectedFrameColor & 0xFFFFFFFF;
-				Style.zek.Element = (FontSettings) selectedFont;
-				Style.zei.Timestamp = cellBackColor & 0xFFFFFFFF;
-				Style.zei.Offset = cellFrameColor & 0xFFFFFFFF;
-				Style.zei.Element = (FontSettings) cellFont;
-				Style.mqf.mqb = arrowColor & 0xFFFFFFFF;
-				Style.mqf.ysx = arrowPressedColor & 0xFFFFFFFF;
+				Style.Value.Timestamp = elemBackColor & 0xFFFFFFFF;
+				Style.Secondary.Timestamp = selectedBackColor & 0xFFFFFFFF;
+				Style.Secondary.Offset = selectedFrameColor & 0xFFFFFFFF;
+				Style.Secondary.Element = (FontSettings) selectedFont;
+				Style.Primary.Timestamp = cellBackColor & 0xFFFFFFFF;
+				Style.Primary.Offset = cellFrameColor & 0xFFFFFFFF;
+				Style.Primary.Element = (FontSettings) cellFont;
+				Style.Dropdown.StartTime = arrowColor & 0xFFFFFFFF;
+				Style.Dropdown.EndTime = arrowPressedColor & 0xFFFFFFFF;
 			} else { 
-				Style.zel.Timestamp = HoverStyle.zel.Timestamp & 0xFFFFFFFF;
-				Style.zek.Timestamp = HoverStyle.zek.Timestamp & 0xFFFFFFFF;
-				Style.zek.Offset = HoverStyle.zek.Offset & 0xFFFFFFFF;
+				Style.Value.Timestamp = HoverStyle.Value.Timestamp & 0xFFFFFFFF;
+				Style.Secondary.Timestamp = HoverStyle.Secondary.Timestamp & 0xFFFFFFFF;
+				Style.Secondary.Offset = HoverStyle.Secondary.Offset & 0xFFFFFFFF;
 				// The hover fonts are deep copied so that later changes to Style fonts do not
 				// alter HoverStyle.
-				Style.zek.Element = (FontSettings) HoverStyle.zek.Element.__getDeepCopy(GlobalContext);
-				Style.zei.Timestamp = HoverStyle.zei.Timestamp & 0xFFFFFFFF;
-				Style.zei.Offset = HoverStyle.zei.Offset & 0xFFFFFFFF;
-				Style.zei.Element = (FontSettings) HoverStyle.zei.Element.__getDeepCopy(GlobalContext);
-				Style.mqf.mqb = HoverStyle.mqf.mqb & 0xFFFFFFFF;
-				Style.mqf.ysx = HoverStyle.mqf.ysx & 0xFFFFFFFF;
+				Style.Secondary.Element = (FontSettings) HoverStyle.Secondary.Element.__getDeepCopy(GlobalContext);
+				Style.Primary.Timestamp = HoverStyle.Primary.Timestamp & 0xFFFFFFFF;
+				Style.Primary.Offset = HoverStyle.Primary.Offset & 0xFFFFFFFF;
+				Style.Primary.Element = (FontSettings) HoverStyle.Primary.Element.__getDeepCopy(GlobalContext);
+				Style.Dropdown.StartTime = HoverStyle.Dropdown.StartTime & 0xFFFFFFFF;
+				Style.Dropdown.EndTime = HoverStyle.Dropdown.EndTime & 0xFFFFFFFF;
 			}
 			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), 0, value_conv, GlobalContext);
 			IsOptionEnabled = (__Predefined.__ConversionFunctions.DINT_TO_INT(optionValue) != 0);
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// StartTicks always comes from the element back colour; the mode chooses how
 			// CurrentTicks and DurationTicks follow from it. Modes 8 and 9 leave DurationTicks
 			// unchanged.
-			Parameters.StartTicks = Style.zel.Timestamp & 0xFFFFFFFF;
+			Parameters.StartTicks = Style.Value.Timestamp & 0xFFFFFFFF;
 			if (Mode == 8) { 
 				Parameters.CurrentTicks = Parameters.StartTicks & 0xFFFFFFFF;
 			} else if (Mode == 9) { 
@@ -115,13 +115,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			DateTimeElement7 cellStyle;
 			bool pressed = false;
 
-			cellStyle = (DateTimeElement7) Style.zei.__getDeepCopy(GlobalContext);
+			cellStyle = (DateTimeElement7) Style.Primary.__getDeepCopy(GlobalContext);
 			colors.SecondaryColor = cellStyle.Timestamp & 0xFFFFFFFF;
 
 			if (Mode == 10) { 
 				colors.PrimaryColor = AccentColor & 0xFFFFFFFF;
 			} else { 
-				colors.PrimaryColor = Style.zel.Timestamp & 0xFFFFFFFF;
+				colors.PrimaryColor = Style.Value.Timestamp & 0xFFFFFFFF;
 			}
 			// The flags map to fixed look values: active gives ValueA 0, otherwise 1; locked gives
 			// ValueB 0, otherwise 5.
@@ -182,7 +182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short segmentIndex = 0;
 
 			// With baq set the last column is left out and gets no text.
-			if (Style.mqf.baq) { 
+			if (Style.Dropdown.IsVisible) { 
 				last = (short) (Column - 2);
 			} else { 
 				last = (short) (Column - 1);
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rect = __global.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 					}
 					Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
-					if (Style.mqf.baq) { 
+					if (Style.Dropdown.IsVisible) { 
 						footerRect = (VisuRectangle) Host.Footer.GetSurroundingRect(GlobalContext);
 						hasTransform = State.Element.HasTransform(GlobalContext);
 						// The footer is transformed with the element's own transform, and the

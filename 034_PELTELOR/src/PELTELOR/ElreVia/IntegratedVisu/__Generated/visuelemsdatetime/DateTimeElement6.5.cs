@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 GlobalContext:GlobalContext);
             // When the arrow is shown and the dropdown is open, the element is marked read-only.
             // It returns before the cell texts are drawn.
-            if ((this.Style.mqf.baq
+            if ((this.Style.Dropdown.IsVisible
                  & this.IsDropdownOpen(GlobalContext:GlobalContext)))
             {
                 this.IsReadOnly = (global::System.Boolean) true;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // When the arrow is shown, the arrow area is a square as wide as the element's height,
             // aligned to the right edge. For X=100, width=80 and height=20, it gets
             // X=100+80-20=160 with a size of 21.
-            if ((this.Style.mqf.baq))
+            if ((this.Style.Dropdown.IsVisible))
             {
                 arrowArea.Y = this.Position.Y;
                 arrowArea.Extra2 = this.Position.Extra2;
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             global::System.Int16 variant = (global::System.Int16) 0;
             global::System.Boolean pressed = (global::System.Boolean) false;
             
-            if ((this.Style.zel.yta))
+            if ((this.Style.Value.IsActive))
             {
                 area = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
                 // Modes 9 and 10 draw the pressed variant.
@@ -718,53 +718,53 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __CONTEXT = (__GlobalContext) GlobalContext;
             global::System.Int64 wrapperValue = (global::System.Int64) 0;
             
-            this.Style.mqf.baq = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
+            this.Style.Dropdown.IsVisible = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "Element-DateTimePicker-Arrow-ShowArrow"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.mqf.zeo,
+                ns:(global::System.Boolean) this.HoverStyle.Dropdown.Level,
                 GlobalContext:GlobalContext);
-            this.Style.zel.yta = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
+            this.Style.Value.IsActive = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(49, "Element-DateTimePicker-ElementRect-ShowBackground"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.zel.ytb,
+                ns:(global::System.Boolean) this.HoverStyle.Value.Mode,
                 GlobalContext:GlobalContext);
-            this.Style.zei.yta = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
+            this.Style.Primary.IsActive = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(42, "Element-DateTimePicker-Cell-ShowBackground"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.zei.ytb,
+                ns:(global::System.Boolean) this.HoverStyle.Primary.Mode,
                 GlobalContext:GlobalContext);
-            this.Style.zei.yti = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
+            this.Style.Primary.IsLocked = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(37, "Element-DateTimePicker-Cell-ShowFrame"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.zei.ytj,
+                ns:(global::System.Boolean) this.HoverStyle.Primary.Step,
                 GlobalContext:GlobalContext);
-            this.Style.zek.yta = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
+            this.Style.Secondary.IsActive = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(50, "Element-DateTimePicker-SelectedCell-ShowBackground"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.zek.ytb,
+                ns:(global::System.Boolean) this.HoverStyle.Secondary.Mode,
                 GlobalContext:GlobalContext);
-            this.Style.zek.yti = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
+            this.Style.Secondary.IsLocked = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(45, "Element-DateTimePicker-SelectedCell-ShowFrame"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.zek.ytj,
+                ns:(global::System.Boolean) this.HoverStyle.Secondary.Step,
                 GlobalContext:GlobalContext);
-            this.Style.zei.ytk = (global::System.Int16) __CONTEXT.Visuelemsdatetime.zcx(
+            this.Style.Primary.Kind = (global::System.Int16) __CONTEXT.Visuelemsdatetime.zcx(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(41, "Element-DateTimePicker-Cell-RectangleType"),
-                ns:this.HoverStyle.zei.ytl,
+                ns:this.HoverStyle.Primary.Flags,
                 GlobalContext:GlobalContext);
             // The selected cell's rectangle type falls back to the unselected cell's hover value,
             // zei.ytl.
-            this.Style.zek.ytk = (global::System.Int16) __CONTEXT.Visuelemsdatetime.zcx(
+            this.Style.Secondary.Kind = (global::System.Int16) __CONTEXT.Visuelemsdatetime.zcx(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(49, "Element-DateTimePicker-SelectedCell-RectangleType"),
-                ns:this.HoverStyle.zei.ytl,
+                ns:this.HoverStyle.Primary.Flags,
                 GlobalContext:GlobalContext);
             // Only element 0 reads the frame widths from the settings, with a default of 1. The
             // other elements copy them from HoverStyle.
@@ -774,16 +774,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 selectedWrapper.value = wrapperValue;
                 global::System.Int64 selectedFrameWidth = __CONTEXT.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1L, selectedWrapper, GlobalContext);
                 wrapperValue = selectedWrapper.value;
-                this.Style.zek.vi = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(selectedFrameWidth);
+                this.Style.Secondary.Version = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(selectedFrameWidth);
                 global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cellWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 cellWrapper.value = wrapperValue;
                 global::System.Int64 cellFrameWidth = __CONTEXT.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1L, cellWrapper, GlobalContext);
                 wrapperValue = cellWrapper.value;
-                this.Style.zei.vi = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(cellFrameWidth);
+                this.Style.Primary.Version = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(cellFrameWidth);
             }
             else {
-                this.Style.zek.vi = this.HoverStyle.zek.vi;
-                this.Style.zei.vi = this.HoverStyle.zei.vi;
+                this.Style.Secondary.Version = this.HoverStyle.Secondary.Version;
+                this.Style.Primary.Version = this.HoverStyle.Primary.Version;
             }
         }
         
@@ -808,13 +808,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             
             if ((selected))
             {
-                color = (global::System.Int64) (this.Style.mqf.ysx & 4294967295L);
+                color = (global::System.Int64) (this.Style.Dropdown.EndTime & 4294967295L);
                 RETVAL.SecondaryColor = (global::System.UInt32) (color & 4294967295L);
-                RETVAL.PrimaryColor = (global::System.UInt32) (this.Style.mqf.ysx & 4294967295L);
+                RETVAL.PrimaryColor = (global::System.UInt32) (this.Style.Dropdown.EndTime & 4294967295L);
             } else {
-                color = (global::System.Int64) (this.Style.mqf.mqb & 4294967295L);
+                color = (global::System.Int64) (this.Style.Dropdown.StartTime & 4294967295L);
                 RETVAL.SecondaryColor = (global::System.UInt32) (color & 4294967295L);
-                RETVAL.PrimaryColor = (global::System.UInt32) (this.Style.mqf.mqb & 4294967295L);
+                RETVAL.PrimaryColor = (global::System.UInt32) (this.Style.Dropdown.StartTime & 4294967295L);
             }
             // In mode 10 the primary color is derived from the base color through Fq with the
             // value 50. The secondary color keeps the base color.

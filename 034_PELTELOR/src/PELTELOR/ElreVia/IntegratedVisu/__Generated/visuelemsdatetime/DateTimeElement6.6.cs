@@ -386,13 +386,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 if ((pin == true))
                 {
-                    colors.SecondaryColor = (long)(Style.zei.qdh) & 0xFFFFFFFF;
-                    colors.PrimaryColor = (long)(Style.zei.qdh) & 0xFFFFFFFF;
+                    colors.SecondaryColor = (long)(Style.Primary.Timestamp) & 0xFFFFFFFF;
+                    colors.PrimaryColor = (long)(Style.Primary.Timestamp) & 0xFFFFFFFF;
                 }
                 else
                 {
-                    colors.SecondaryColor = (long)(Style.mqf.ysx) & 0xFFFFFFFF;
-                    colors.PrimaryColor = (long)(Style.mqf.ysx) & 0xFFFFFFFF;
+                    colors.SecondaryColor = (long)(Style.Dropdown.EndTime) & 0xFFFFFFFF;
+                    colors.PrimaryColor = (long)(Style.Dropdown.EndTime) & 0xFFFFFFFF;
                 }
                 // The bounds are copied so that the inset changes nothing in Bounds2. The inset is
                 // one pixel on each side, so width and height shrink by 2 and the border stays
@@ -409,13 +409,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // distinct from the pinned fill.
             if ((IsDropdownOpen(GlobalContext) && (pin == true)))
             {
-                colors.SecondaryColor = (long)(Style.mqf.ysx) & 0xFFFFFFFF;
-                colors.PrimaryColor = (long)(Style.mqf.ysx) & 0xFFFFFFFF;
+                colors.SecondaryColor = (long)(Style.Dropdown.EndTime) & 0xFFFFFFFF;
+                colors.PrimaryColor = (long)(Style.Dropdown.EndTime) & 0xFFFFFFFF;
             }
             else
             {
-                colors.SecondaryColor = (long)(Style.mqf.mqb) & 0xFFFFFFFF;
-                colors.PrimaryColor = (long)(Style.mqf.mqb) & 0xFFFFFFFF;
+                colors.SecondaryColor = (long)(Style.Dropdown.StartTime) & 0xFFFFFFFF;
+                colors.PrimaryColor = (long)(Style.Dropdown.StartTime) & 0xFFFFFFFF;
             }
             look.Version = (short)2;
             Data.GlobalData.ChartMath.qx( arrow, ((short)1),  look,  colors, ((bool)(true)), ((bool)(true)), Data, Data.PaintBuffer, GlobalContext);

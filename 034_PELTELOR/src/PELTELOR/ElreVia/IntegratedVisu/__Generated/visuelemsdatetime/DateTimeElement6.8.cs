@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // When baq is set, the last column is not a text cell and is left out of the cell
             // count.
-            if (this.Style.mqf.baq)
+            if (this.Style.Dropdown.IsVisible)
             {
                 lastIndex = (System.Int16)(this.Column - 1);
             }
@@ -82,14 +82,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
 
-                if (this.Style.mqf.baq)
+                if (this.Style.Dropdown.IsVisible)
                 {
                     // The right edge is pulled in by the height, leaving a square area at the
                     // right end. Example: left 10, MaxWidth 100, MaxHeight 20 gives right edge 90.
                     bounds.Items[1].X = (System.Int16)(bounds.Items[0].X + this.Position.MaxWidth - this.Position.MaxHeight);
                     bounds.Items[2].X = bounds.Items[1].X;
                 }
-                entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.zei.__getDeepCopy(GlobalContext);
+                entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.Primary.__getDeepCopy(GlobalContext);
                 if (entryStyle.IsActive)
                 {
                     look.ValueA = 0L;
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // The loop bound is one lower than the single-text check above, because index runs
                 // from 0 to lastIndex inclusive.
-                if (this.Style.mqf.baq)
+                if (this.Style.Dropdown.IsVisible)
                 {
                     lastIndex = (System.Int16)(this.Column - 2);
                 }
@@ -164,18 +164,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     cellBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.ChildElements[index].__getDeepCopy(GlobalContext);
                     if (!globalContext.Visuelembase.Commands.IsRunning)
                     {
-                        entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.zei.__getDeepCopy(GlobalContext);
+                        entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.Primary.__getDeepCopy(GlobalContext);
                     }
                     else
                     {
                         // Only the selected cell uses the zek style; all other cells use zei.
                         if (index == this.State.SelectedItem)
                         {
-                            entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.zek.__getDeepCopy(GlobalContext);
+                            entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.Secondary.__getDeepCopy(GlobalContext);
                             // When the selected style and the normal style differ in IsLocked, the
                             // bottom edge moves by one pixel so the frame lines up with the
                             // neighbouring cells.
-                            if (this.Style.zei.IsLocked)
+                            if (this.Style.Primary.IsLocked)
                             {
                                 if (!entryStyle.IsLocked)
                                 {
@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                         else
                         {
-                            entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.zei.__getDeepCopy(GlobalContext);
+                            entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.Primary.__getDeepCopy(GlobalContext);
                         }
                     }
 
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     this.UpdateFormat(GlobalContext);
                     this.IsEnabled4 = true;
                 }
-                if (this.Style.mqf.baq)
+                if (this.Style.Dropdown.IsVisible)
                 {
                     this.Host.Footer.Paint(paintFlags, GlobalContext);
                 }
@@ -820,7 +820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.State.Element = this.Data.GlobalData.ChartMath.rw(GlobalContext);
             this.OpenEditor(GlobalContext);
             this.RefreshEntries(GlobalContext);
-            if (this.Style.mqf.baq)
+            if (this.Style.Dropdown.IsVisible)
             {
                 this.UpdateCalendarLayout(GlobalContext);
             }
@@ -862,7 +862,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 this.Handle.UpdateClientData(GlobalContext);
 
-                                if (this.Style.mqf.baq)
+                                if (this.Style.Dropdown.IsVisible)
                                 {
                                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)this.Host.Footer.GetSurroundingRect(GlobalContext);
                                     hasTransform = this.State.Element.HasTransform(GlobalContext);
@@ -926,7 +926,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // and including segment, and -1 when there are none.
             result = -1;
 
-            if (this.Style.mqf.baq)
+            if (this.Style.Dropdown.IsVisible)
             {
                 lastIndex = (System.Int16)(this.Column - 2);
             }
