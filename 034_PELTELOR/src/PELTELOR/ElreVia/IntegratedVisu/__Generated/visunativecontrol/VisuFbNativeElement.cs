@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // than TimeoutTicks milliseconds (200 by default) have passed since
                 // State.LastTick; the subtraction uses Environment.TickCount, so it stays correct
                 // across the tick counter's wrap only while the gap is under about 24.8 days.
-                if (leading.Ports.uri > 0 && (System.Environment.TickCount - State.LastTick) > TimeoutTicks)
+                if (leading.Ports.Count > 0 && (System.Environment.TickCount - State.LastTick) > TimeoutTicks)
                 {
                     ErrorCount++;
                 }
@@ -277,8 +277,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // dynamic, because those inputs can change its look at runtime. The non-short-circuit
             // "|" reads leading.Ports and secondary.Ports even when they are null, so both getters
             // must return a container whenever this runs.
-            if (((!((object)ParentLink == LocalContext.Visuelembase.Constants2.NullObject) | !((object)ChildElement == LocalContext.Visuelembase.Constants2.NullObject)) | (leading.Ports.uri > 0)) | (secondary
-                        .Ports.uri > 0))
+            if (((!((object)ParentLink == LocalContext.Visuelembase.Constants2.NullObject) | !((object)ChildElement == LocalContext.Visuelembase.Constants2.NullObject)) | (leading.Ports.Count > 0)) | (secondary
+                        .Ports.Count > 0))
             {
                 StaticStateSet = false;
             }
@@ -379,14 +379,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         // Item indices on the client run on through the three containers. With 3
                         // primary and 2 leading ports, leading items start at 3 and secondary
                         // items at 5.
-                        offset = ((__ConversionFunctions.INT_TO_DWORD(primary.Ports.uri)) & 4294967295L);
+                        offset = ((__ConversionFunctions.INT_TO_DWORD(primary.Ports.Count)) & 4294967295L);
                         if (canWrite)
                         {
                             PaintItems(leading, paintBuffer, binder, offset, false, true, LocalContext);
                         }
                         // The sum is cast to short before the conversion, so the combined port
                         // count has to stay within the short range.
-                        offset = ((__ConversionFunctions.INT_TO_DWORD(((short)((primary.Ports.uri + leading.Ports.uri))))) & 4294967295L);
+                        offset = ((__ConversionFunctions.INT_TO_DWORD(((short)((primary.Ports.Count + leading.Ports.Count))))) & 4294967295L);
                         PaintItems(secondary, paintBuffer, binder, offset, true, false, LocalContext);
 
                         OnPaintComplete(LocalContext);
@@ -498,12 +498,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             if (!((object)container == LocalContext.Visuelembase.Constants2.NullObject))
             {
                 // An empty container gives last = -1, so the loop body never runs.
-                last = ((short)((container.Ports.uri - 1)));
+                last = ((short)((container.Ports.Count - 1)));
                 for (i = 0; i <= last; i++)
                 {
-                    if (!((object)container.Ports.ura[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
+                    if (!((object)container.Ports.Items[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                     {
-                        if ((container.Ports.ura[((int)(i))].urd.GetValue((LocalContext))))
+                        if ((container.Ports.Items[((int)(i))].urd.GetValue((LocalContext))))
                         {
                             ErrorCount++;
                         }
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             if (!((object)container == LocalContext.Visuelembase.Constants2.NullObject) & (!((object)target == LocalContext.Visuelembase.Constants2.NullObject) & !((
                         object)binder == LocalContext.Visuelembase.Constants2.NullObject)))
             {
-                last = ((short)((container.Ports.uri - 1)));
+                last = ((short)((container.Ports.Count - 1)));
                 for (i = 0; i <= last; i++)
                 {
                     // notifyDrawn writes only changed items, or all of them while State.IsDirty is
@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         // The client index is the item's position plus baseIndex, masked to 32
                         // bits.
                         index = ((__ConversionFunctions.INT_TO_DWORD(i) + baseIndex) & 4294967295L);
-                        binder.WriteTextRecord(ResourceId, index, container.Ports.ura[((int)(i))].urc, container.Ports.ura[((int)(i))].aco.urg, container.Ports.ura[((int)(i))].urh, target, (LocalContext));
+                        binder.WriteTextRecord(ResourceId, index, container.Ports.Items[((int)(i))].urc, container.Ports.Items[((int)(i))].aco.urg, container.Ports.Items[((int)(i))].urh, target, (LocalContext));
                         if (notifyDrawn)
                         {
                             OnElementDrawn(i, (LocalContext));
@@ -724,44 +724,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
             // Each port's handle and sub-entries are bound to this element. Secondary ports also
             // bind their error input, which CountErrors reads later.
-            last = ((short)((primary.Ports.uri - 1)));
+            last = ((short)((primary.Ports.Count - 1)));
             for (i = 0; i <= last; i++)
             {
-                if (!((object)primary.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
+                if (!((object)primary.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    primary.Ports.ura[((int)(i))].urh.alv(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
                 }
-                for (j = 0; j <= (primary.Ports.ura[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
                 {
-                    primary.Ports.ura[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
                 }
             }
-            last = ((short)((leading.Ports.uri - 1)));
+            last = ((short)((leading.Ports.Count - 1)));
             for (i = 0; i <= last; i++)
             {
-                if (!((object)leading.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
+                if (!((object)leading.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    leading.Ports.ura[((int)(i))].urh.alv(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
                 }
-                for (j = 0; j <= (leading.Ports.ura[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
                 {
-                    leading.Ports.ura[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
                 }
             }
-            last = ((short)((secondary.Ports.uri - 1)));
+            last = ((short)((secondary.Ports.Count - 1)));
             for (i = 0; i <= last; i++)
             {
-                if (!((object)secondary.Ports.ura[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
+                if (!((object)secondary.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    secondary.Ports.ura[((int)(i))].urh.alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
                 }
-                if (!((object)secondary.Ports.ura[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
+                if (!((object)secondary.Ports.Items[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    secondary.Ports.ura[((int)(i))].urd.alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].urd.alv(this, (LocalContext));
                 }
-                for (j = 0; j <= (secondary.Ports.ura[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
                 {
-                    secondary.Ports.ura[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
                 }
             }
             return returnValue_02;
@@ -939,9 +939,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             secondary = GetSecondaryElements((LocalContext));
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.anz)
             {
-                primaryCount = ((__ConversionFunctions.INT_TO_DINT(primary.Ports.uri)));
-                leadingCount = ((__ConversionFunctions.INT_TO_DINT(leading.Ports.uri)));
-                secondaryCount = ((__ConversionFunctions.INT_TO_DINT(secondary.Ports.uri)));
+                primaryCount = ((__ConversionFunctions.INT_TO_DINT(primary.Ports.Count)));
+                leadingCount = ((__ConversionFunctions.INT_TO_DINT(leading.Ports.Count)));
+                secondaryCount = ((__ConversionFunctions.INT_TO_DINT(secondary.Ports.Count)));
                 firstTwoCount = (primaryCount + leadingCount);
                 // Param1 is a flat item index across the primary, leading and secondary ports, in
                 // that order. With counts 2, 3 and 4, index 4 maps to leading[2] and index 6 maps
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // position.
                 if (index < primaryCount)
                 {
-                    primary.Ports.ura[((int)(index))].urh.bvl(value, (Data), 0, (LocalContext));
+                    primary.Ports.Items[((int)(index))].urh.bvl(value, (Data), 0, (LocalContext));
                 }
                 else
                 {
@@ -961,7 +961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         offset = index - primaryCount;
                         if ((offset >= 0) & (offset < leadingCount))
                         {
-                            leading.Ports.ura[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
+                            leading.Ports.Items[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
                         }
                     }
                     else
@@ -971,7 +971,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                             offset = index - firstTwoCount;
                             if ((offset >= 0) & (offset < secondaryCount))
                             {
-                                secondary.Ports.ura[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
+                                secondary.Ports.Items[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
                             }
                         }
                     }

@@ -591,9 +591,9 @@ public override bool Activate(
 			{
 					// The secondary container exposes no entries, while the primary container
 					// exposes all three action items.
-					SecondaryLink.Ports.uri = 0;
-					PrimaryLink.Ports.ura = ActionItems;
-					PrimaryLink.Ports.uri = 3;
+					SecondaryLink.Ports.Count = 0;
+					PrimaryLink.Ports.Items = ActionItems;
+					PrimaryLink.Ports.Count = 3;
 					
 					// 0 = URL
 					this.ActionItems[0].urc.__MOVE(__GlobalContext.WebbrowserNavigateCommand);
