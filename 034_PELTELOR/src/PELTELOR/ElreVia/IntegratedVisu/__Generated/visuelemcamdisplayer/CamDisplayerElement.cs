@@ -1406,17 +1406,17 @@ else
         lineStatus.value = status;
         // Each style lookup gets the status from the previous one through a wrapper, so the final
         // status reflects the whole chain. The result is not used afterwards.
-        long styleLineColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.Xqd.gcz.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, lineStatus, GlobalContext);
+        long styleLineColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.ThemeStrings.FrameColorKey.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, lineStatus, GlobalContext);
         status = lineStatus.value;
         lineColor = styleLineColor & 4294967295L;
         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper labelStatus = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
         labelStatus.value = status;
-        long styleLabelColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.Xqd.gcx.GetString(), 4291875071L, labelStatus, GlobalContext);
+        long styleLabelColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelemcamdisplayer.ThemeStrings.BackgroundColorKey.GetString(), 4291875071L, labelStatus, GlobalContext);
         status = labelStatus.value;
         labelColor = styleLabelColor & 4294967295L;
         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper fontStatus = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
         fontStatus.value = status;
-        PELTELOR.ElreVia.VisuGenerated.IVisuStructFont styleFont = __GlobalContext.Visuelembase.Commands.Style.GetFont(__GlobalContext.Visuelemcamdisplayer.Xqd.gct.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)defaultFont, fontStatus, GlobalContext);
+        PELTELOR.ElreVia.VisuGenerated.IVisuStructFont styleFont = __GlobalContext.Visuelembase.Commands.Style.GetFont(__GlobalContext.Visuelemcamdisplayer.ThemeStrings.FontStandard.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)defaultFont, fontStatus, GlobalContext);
         status = fontStatus.value;
         // The style font replaces the default font object entirely rather than merging into it.
         labelFont = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)styleFont;
