@@ -1036,7 +1036,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                     try {
                         obj = values[obj_value];
                         if ((obj is bool)) {
-                            this.Data2.Data.UseColors = ((bool)(obj));
+                            this.Data2.Data.IsReady = ((bool)(obj));
                         }
                     }
                     catch {
@@ -1047,7 +1047,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                     try {
                         obj = values[obj_value];
                         if ((obj is bool)) {
-                            this.Data2.Data.UseSegments = ((bool)(obj));
+                            this.Data2.Data.IsEnabled = ((bool)(obj));
                         }
                     }
                     catch {

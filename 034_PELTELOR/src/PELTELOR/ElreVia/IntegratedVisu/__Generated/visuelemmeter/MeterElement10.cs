@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.Boolean) Data2.Data.mjr = (System.Boolean)value;
+                        if (value is System.Boolean) Data2.Data.IsReady = (System.Boolean)value;
                     }
                     catch
                     {
@@ -795,7 +795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.Boolean) Data2.Data.mjs = (System.Boolean)value;
+                        if (value is System.Boolean) Data2.Data.IsEnabled = (System.Boolean)value;
                     }
                     catch
                     {

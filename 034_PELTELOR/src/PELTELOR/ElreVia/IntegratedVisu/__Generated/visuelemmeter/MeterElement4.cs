@@ -1268,7 +1268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         i = values[f];
                         if ((i is bool == true))
                         {
-                            this.Data2.Data.ShowSegments = ((bool)(i));
+                            this.Data2.Data.IsReady = ((bool)(i));
                         }
                     }
                     catch
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         i = values[f];
                         if ((i is bool == true))
                         {
-                            this.Data2.Data.FillSegments = ((bool)(i));
+                            this.Data2.Data.IsEnabled = ((bool)(i));
                         }
                     }
                     catch

@@ -1164,7 +1164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     baseColor = Range.ColorArgb & 0xFFFFFFFF;
                     // With per-range tick colouring, each tick takes the colour of the range that
                     // contains its value. The search starts at nextRange.
-                    if (Data2.Data.mjs) {
+                    if (Data2.Data.IsEnabled) {
                         rangeIndex = nextRange;
                         ShortWrapper rangeWrapper = new ShortWrapper(nextRange);
                         long rangeColor = FindRangeColor(index, rangeIndex, Range.ColorArgb, true, rangeWrapper, GlobalContext);
@@ -1514,7 +1514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             if (visible) {
                 if (IsScaleEnabled(GlobalContext)) {
-                    visible = Data2.Data.mjr;
+                    visible = Data2.Data.IsReady;
                     forced = visible;
                     if (!(visible)) {
                         visible = lower <= GetMinimumValue(GlobalContext) & GetMinimumValue(GlobalContext) <= upper;
@@ -1562,7 +1562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool sameQuadrant = false;
             // Skipped when ranges are shown as a coloured scale (mjs); DrawMarkers colours the arc
             // instead.
-            if (Data2.Data.mjs) {
+            if (Data2.Data.IsEnabled) {
                 return __DrawRanges_result;
             }
             if (Data2.Data.Label.Index > 0) {
@@ -2096,7 +2096,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             endAngle = (float) ToRadians(GetEndAngle(GlobalContext), GlobalContext);
             if (visible) {
                 drawWhole = true;
-                if (Data2.Data.mjs) {
+                if (Data2.Data.IsEnabled) {
                     if (Data2.Data.Label.Index > 0) {
                         drawWhole = false;
                         index = 0;
@@ -2469,7 +2469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool passed = false;
             bool leftQuadrant = false;
             bool sameQuadrant = false;
-            if (Data2.Data.mjs) {
+            if (Data2.Data.IsEnabled) {
                 return __DrawArcRanges_result;
             }
             if (Data2.Data.Label.Index > 0) {
@@ -2792,13 +2792,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         }
         public virtual bool HasRanges(IGlobalContext GlobalContext)  {
             bool __HasRanges_result = false;
-            if (Data2.Data.mjs) {
+            if (Data2.Data.IsEnabled) {
                 __HasRanges_result = false;
                 return __HasRanges_result;
             }
             // Ranges count only when some are defined, mjr is off and colour-scale mode (mjs) is
             // off.
-            if (Data2.Data.Label.Index <= 0 | Data2.Data.mjr) {
+            if (Data2.Data.Label.Index <= 0 | Data2.Data.IsReady) {
                 __HasRanges_result = false;
             } else {
                 __HasRanges_result = true;
@@ -3108,7 +3108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     } else {
                         isEdge = false;
                     }
-                    if (Data2.Data.mjs) {
+                    if (Data2.Data.IsEnabled) {
                         rangeIndex = nextRange;
                         ShortWrapper rangeWrapper = new ShortWrapper(nextRange);
                         long rangeColor = FindRangeColor(index, rangeIndex, Range.ColorArgb, false, rangeWrapper, GlobalContext);
@@ -3234,7 +3234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = (short)(labelY - halfHeight);
                     // In colour-scale mode each label takes the colour of the range containing its
                     // value.
-                    if (Data2.Data.mjs) {
+                    if (Data2.Data.IsEnabled) {
                         rangeIndex = nextRange;
                         ShortWrapper fontWrapper = new ShortWrapper(nextRange);
                         long fontColor = FindRangeColor(index, rangeIndex, Layout.Element.Color, false, fontWrapper, GlobalContext);

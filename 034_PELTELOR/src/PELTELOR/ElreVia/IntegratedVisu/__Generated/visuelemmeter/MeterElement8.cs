@@ -1027,7 +1027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        if (value is bool) Data2.Data.mjr = (bool)value;
+                        if (value is bool) Data2.Data.IsReady = (bool)value;
                     }
                     catch
                     {
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        if (value is bool) Data2.Data.mjs = (bool)value;
+                        if (value is bool) Data2.Data.IsEnabled = (bool)value;
                     }
                     catch
                     {

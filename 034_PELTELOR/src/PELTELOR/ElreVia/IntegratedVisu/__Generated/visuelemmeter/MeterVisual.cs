@@ -471,9 +471,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try { value = values[id]; short temp; if (value is string && System.Int16.TryParse((string)value, out temp))   Layout.Height = temp; else if(!(value is string)) Layout.Height = System.Convert.ToInt16(value); } catch { }
                 }
                 id = 533464156L;
-                if (values.ContainsKey(id)) { try { value = values[id]; if (value is bool) Data2.Data.Enabled = (System.Boolean) value; } catch { } }
+                if (values.ContainsKey(id)) { try { value = values[id]; if (value is bool) Data2.Data.IsReady = (System.Boolean) value; } catch { } }
                 id = 2825429020L;
-                if (values.ContainsKey(id)) { try { value = values[id]; if (value is bool) Data2.Data.Visible = (System.Boolean) value; } catch { } }
+                if (values.ContainsKey(id)) { try { value = values[id]; if (value is bool) Data2.Data.IsEnabled = (System.Boolean) value; } catch { } }
                 id = 2317034552L;
                 // The value must already be a MeterSegment array. It is assigned by reference, not
                 // copied, and any other type is skipped.

@@ -730,7 +730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is bool) Data2.Data.mjr = (bool) value;
+                        if (value is bool) Data2.Data.IsReady = (bool) value;
                     }
                     catch {
                     }
@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is bool) Data2.Data.mjs = (bool) value;
+                        if (value is bool) Data2.Data.IsEnabled = (bool) value;
                     }
                     catch {
                     }
