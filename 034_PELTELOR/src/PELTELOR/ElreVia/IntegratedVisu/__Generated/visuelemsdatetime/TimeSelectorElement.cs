@@ -517,8 +517,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							ClientBinding.binding.dy = (string)val;
-							ClientBinding.binding.ea = this;
+							ClientBinding.binding.VariableName = (string)val;
+							ClientBinding.binding.Element = this;
 						}
 						catch
 						{
@@ -654,7 +654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool retVal = ((bool)false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			rect = Data.GlobalData.ChartMath.re(ElementBounds, GlobalContext);
-			retVal = (bool)gctx_0.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, rect, GlobalContext);
+			retVal = (bool)gctx_0.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, rect, GlobalContext);
 			return retVal;
 		}
 		
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The look is copied so that the caller's look is not changed.
 			look = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tgt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
+			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
 			gctx_0.Visuelembase.Bu(tgt, look.Version, GlobalContext);
 			Data.GlobalData.bx.tf(tgt, GlobalContext);
 		}
@@ -727,13 +727,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			float div = 2.5f;
 			// The label width is computed only while it is still unset (0 or less) and Ct.zl is
 			// false. A width set by measuring or dragging is kept.
-			if (!gctx_0.Visuelembase.Ct.zl && DisplayState.ovl.ypz <= 0)
+			if (!gctx_0.Visuelembase.Commands.IsRunning && DisplayState.ovl.ypz <= 0)
 			{
 					if (Orientation == 0)
 					{
 						// Example: Font.Height 20 gives 20 / 2.5 = 8, so each unit is 20 - 8 = 12
 						// pixels. If Bs returns 6 for the label, the width is 5 + 12 * 6 = 77.
-						DisplayState.ovl.ypz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(5 + (TextStyle.Font.Height - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT((float)(TextStyle.Font.Height / div))) * gctx_0.Visuelembase.Bs(Label.np, GlobalContext));
+						DisplayState.ovl.ypz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(5 + (TextStyle.Font.Height - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT((float)(TextStyle.Font.Height / div))) * gctx_0.Visuelembase.GetStringLength(Label.np, GlobalContext));
 					}
 					else
 					{
@@ -858,11 +858,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)BoundsData.__getDeepCopy(GlobalContext);
 				// Masked to 32 bits so that only the low 32 bits of the color are kept.
 				colors.CurrentTicks = ColorCode & 4294967295L;
-				gctx_0.Visuelembase.Ct.aqe.amx(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
+				gctx_0.Visuelembase.Commands.Drawer.amx(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
 			}
 			else
 			{
-				gctx_0.Visuelembase.Ct.aqe.amx(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
+				gctx_0.Visuelembase.Commands.Drawer.amx(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
 			}
 			caption = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)TextStyle.Font.__getDeepCopy(GlobalContext);
 			// {Draw the caption of a selected item using the face text color} 
@@ -885,7 +885,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeAxisEditor timeAxisEditor = null;
 			short step = ((short)0);
-			if ((object)Sink != gctx_0.Visuelembase.E.yd)
+			if ((object)Sink != gctx_0.Visuelembase.Constants2.NullObject)
 			{
 				timeAxisEditor = Sink as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetimeinterfaces.ITimeAxisEditor;
 				if (timeAxisEditor != null)
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// counts as set and is not measured again every pass.
 				if (DisplayState.ovl.ypz <= 0)
 				{
-					labelLength = (int)gctx_0.Stringutils.fnj(Label.np, GlobalContext);
+					labelLength = (int)gctx_0.Stringutils.esg(Label.np, GlobalContext);
 					if (0 < labelLength)
 					{
 						// The measured length goes into qjo, which HandleInput passes on when the
@@ -1051,35 +1051,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (Orientation == 0)
 			{
 				// {Beginning of the block in pixels} 
-				posX = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.E.apr].X + DisplayState.ovl.ypz + gap);
+				posX = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.Constants2.CornerTopLeft].X + DisplayState.ovl.ypz + gap);
 				// {Each block is directly next to the previous one} 
 				posX = (short)(posX + ((SelectorConfig.yrf + 1) * index));
 				// {top-left corner } 
 				topLeft.X = posX;
 				// Top and bottom are inset by the 1-pixel frame plus Margin.
-				topLeft.Y = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.E.apr].Y + 1 + Margin);
+				topLeft.Y = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.Constants2.CornerTopLeft].Y + 1 + Margin);
 				// {Apply width to obtain the end of block} 
 				posX = (short)(posX + SelectorConfig.yrf);
 				// {bottom-right corner} 
 				bottomRight.X = posX;
-				bottomRight.Y = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.E.apu].Y - 1 - Margin);
+				bottomRight.Y = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.Constants2.CornerBottomLeft].Y - 1 - Margin);
 			}
 			else
 			{
 				// {Beginning of the block in pixels} 
-				posY = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.E.apr].Y + DisplayState.ovl.ypz + gap);
+				posY = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.Constants2.CornerTopLeft].Y + DisplayState.ovl.ypz + gap);
 				// {Each block is directly next to the previous one} 
 				posY = (short)(posY + ((SelectorConfig.yrf + 1) * index));
 				// {top-left corner } 
-				topLeft.X = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.E.apr].X + 1 + Margin);
+				topLeft.X = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.Constants2.CornerTopLeft].X + 1 + Margin);
 				topLeft.Y = posY;
 				// {Apply height to obtain the end of block} 
 				posY = (short)(posY + SelectorConfig.yrf);
 				// {bottom-right corner} 
-				bottomRight.X = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.E.apt].X - 1 - Margin);
+				bottomRight.X = (short)(ElementBounds.Items[(int)gctx_0.Visuelembase.Constants2.CornerBottomRight].X - 1 - Margin);
 				bottomRight.Y = posY;
 			}
-			gctx_0.Visuelembase.Cq(topLeft, bottomRight, rect, GlobalContext);
+			gctx_0.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rect, GlobalContext);
 			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
 			return retVal;
 		}
@@ -1111,7 +1111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// {return element rect} 
-			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(ElementBounds, GlobalContext);
+			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(ElementBounds, GlobalContext);
 			return retVal;
 		}
 		
@@ -1151,7 +1151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				if (!(ClientDataId == ((int)(-1))))
 				{
-					gctx_0.Visuelembase.Ct.aqj.ml(ClientDataId, GlobalContext);
+					gctx_0.Visuelembase.Commands.Pump.ml(ClientDataId, GlobalContext);
 					ClientDataId = (int)0;
 				}
 			}
@@ -1204,9 +1204,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			gctx_0.Visuelembase.Hj(ElementRect, rect, GlobalContext);
 			// {inflate rectangle}
-			gctx_0.Visuelembase.Bi(rect, 0, 0, -1, -1, GlobalContext);
+			gctx_0.Visuelembase.DeflateRegion(rect, 0, 0, -1, -1, GlobalContext);
 			// {return inflated rect}
-			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.Cg(rect, GlobalContext);
+			retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(rect, GlobalContext);
 			return retVal;
 		}
 		
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool fnd = ((bool)false);
 			retVal = false;
 			// {Handle resizing of the label area by dragging}
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.Fd.awi)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.awi)
 			{
 				// Gh decides whether the drag applies. qjo is then reset to -1, and the new width
 				// is the drag target minus the origin, both in client coordinates, along the
@@ -1262,8 +1262,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gctx_0.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, GlobalContext);
 			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(point, GlobalContext);
 			// {check events in client area} 
-			if (gctx_0.Visuelembase.Cl(point, ElementBounds, GlobalContext)
-			&& ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.Fd.akg)
+			if (gctx_0.Visuelembase.IsPointInRegion(point, ElementBounds, GlobalContext)
+			&& ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.akg)
 			{
 				fnd = false;
 				idx = 0;
@@ -1271,7 +1271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				while (!(idx > SelectionList.yro.yru - 1) && !(fnd))
 				{
 					itemRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)GetItemRect((short)idx, GlobalContext);
-					if (gctx_0.Visuelembase.Cl(point, itemRect, GlobalContext))
+					if (gctx_0.Visuelembase.IsPointInRegion(point, itemRect, GlobalContext))
 					{
 						fnd = true;
 					}
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						itemRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)GetItemRect((short)SelectionList.yro.yru, GlobalContext);
 						// {Check if the "none" item was touched} 
-						if (gctx_0.Visuelembase.Cl(point, itemRect, GlobalContext))
+						if (gctx_0.Visuelembase.IsPointInRegion(point, itemRect, GlobalContext))
 						{
 							// The "none" field sets the flag and replaces the value with
 							// NoneValue.
@@ -1362,7 +1362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bottomRight.X = (short)(ElementRect.X + ElementRect.Extra1 - 1);
 			bottomRight.Y = (short)(ElementRect.Y + ElementRect.Extra2 - 1);
 			// {Convert to rectangle}
-			gctx_0.Visuelembase.Cq(topLeft, bottomRight, ElementBounds, GlobalContext);
+			gctx_0.Visuelembase.SetRectangleCorners(topLeft, bottomRight, ElementBounds, GlobalContext);
 			// {Set the size of an item block depending on the orientation}
 			if (Orientation == 0)
 			{
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			SelectorConfig.yrf = (short)(SelectorConfig.yrf - 2 - 2 * Margin);
 			SetTimeFlag(Convert.ToBoolean(SelectionMode == 1), GlobalContext);
 			// The background configuration is set up here only when Sink equals E.yd.
-			if ((object)Sink == gctx_0.Visuelembase.E.yd)
+			if ((object)Sink == gctx_0.Visuelembase.Constants2.NullObject)
 			{
 				SetConfig((bool)IsActive, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)gctx_0.Visuelembase.umg(PaintStyle.tqh(GlobalContext), GlobalContext), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)gctx_0.Visuelembase.umh(PaintStyle.tqi(GlobalContext), GlobalContext), GlobalContext);
 			}
@@ -1386,14 +1386,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// {Set up the colors depending on the rendering mode}
 			if (ElementKind == 8)
 			{
-				BoundsData.StartTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.Gcs.giz.GetString(), gctx_0.Visuelembase.Gcs.gcy.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
-				BoundsData.DurationTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.Gcs.gja.GetString(), gctx_0.Visuelembase.Gcs.gen.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
-				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.Gcs.gjb.GetString(), gctx_0.Visuelembase.Gcs.geo.GetString(), 4278252543L, reg, GlobalContext) & 4294967295L;
-				ColorCode = gctx_0.Visuelembase.Ct.aqf.GetColor(gctx_0.Visuelembase.Gcs.gjc.GetString(), gctx_0.Visuelembase.Fq(BoundsData.StartTicks, 60, GlobalContext), reg, GlobalContext) & 4294967295L;
+				BoundsData.StartTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
+				BoundsData.DurationTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedColorAlt.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
+				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 4278252543L, reg, GlobalContext) & 4294967295L;
+				ColorCode = gctx_0.Visuelembase.Commands.Style.GetColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonFrameColor.GetString(), gctx_0.Visuelembase.Fq(BoundsData.StartTicks, 60, GlobalContext), reg, GlobalContext) & 4294967295L;
 			}
 			if (ElementKind == 9 || ElementKind == 10)
 			{
-				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.Gcs.gjb.GetString(), gctx_0.Visuelembase.Gcs.geo.GetString(), 261543681L, reg, GlobalContext) & 4294967295L;
+				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 261543681L, reg, GlobalContext) & 4294967295L;
 			}
 		}
 		
@@ -1402,7 +1402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			// NotifySelectionStyle runs before SetValue, so the editor has its step before it
 			// receives the value.
-			if ((object)Sink != gctx_0.Visuelembase.E.yd)
+			if ((object)Sink != gctx_0.Visuelembase.Constants2.NullObject)
 			{
 				NotifySelectionStyle(GlobalContext);
 				// {Pass the value to the connected editor} 
