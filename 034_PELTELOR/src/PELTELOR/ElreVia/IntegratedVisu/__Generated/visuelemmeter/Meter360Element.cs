@@ -1220,7 +1220,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             // The scale counts as enabled only when Needle is not the shared null element from the
             // global defaults. Needle stays null until CreateAnimationInstances finds its id, so
             // this compares null against that default element.
-            value = (!(((object)(this.Needle)) == ___Globals.Visuelembase.Defaults.NullElement));
+            value = (!(((object)(this.Needle)) == ___Globals.Visuelembase.Constants2.NullObject));
             result = value;
             return result;
         }
@@ -1238,7 +1238,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                 // The configured default is read as a 32-bit DINT, with 100 used when the key is
                 // absent. DINT_TO_INT narrows it to 16 bits, so a configured value outside the
                 // short range will not come back unchanged.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-NeedleMovement")), System.Convert.ToInt32(100), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-NeedleMovement")), System.Convert.ToInt32(100), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1253,7 +1253,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             else {
                 // The configured scale movement falls back to 49 when no setting exists. It is
                 // narrowed to 16 bits in the same way as the other defaults.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleMovement")), System.Convert.ToInt32(49), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleMovement")), System.Convert.ToInt32(49), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1267,7 +1267,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             }
             else {
                 // The label offset falls back to 50 when the setting key is missing.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-LabelOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-LabelOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1283,7 +1283,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
                 // The method returns an int, but both sources are 16 bits wide: the custom
                 // ScaleLength is a short, and the configured default is narrowed by DINT_TO_INT.
                 // So the result always fits in a short. The fallback is 50.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleLength")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleLength")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1318,7 +1318,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             }
             else {
                 // The unit offset falls back to 50 when the setting key is missing.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-UnitOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-UnitOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1386,7 +1386,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
             else {
                 // The original offset falls back to 0, so the zero offset is 0 unless it is
                 // configured or set as a custom value.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-OriginalOffset")), System.Convert.ToInt32(0), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-OriginalOffset")), System.Convert.ToInt32(0), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
