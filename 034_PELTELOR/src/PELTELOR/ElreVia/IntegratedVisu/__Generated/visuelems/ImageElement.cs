@@ -34,7 +34,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState ItemData;
         public char[] Caption;
         public char[] AltText;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer TextSource;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts TextSource;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextLayout;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LabelInfo2 TextAnimation;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState ValueAnimation;
@@ -102,7 +102,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             this.Colors.ColorMaskHigh = 4292137160;
             this.Colors.ColorMaskLow = 4292137160;
             this.ItemData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState(GlobalContext);
-            this.TextSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+            this.TextSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             // Shared default style, not a copy. CreateMultipleUsageInstances must replace it
             // before any field of it is written.
             this.TextLayout = context.Visuelembase.Commands.Texts;
@@ -174,7 +174,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             this.ItemData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState)(source.ItemData.__getDeepCopy(GlobalContext)));
             this.Caption = source.Caption;
             this.AltText = source.AltText;
-            this.TextSource = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(source.TextSource.__getDeepCopy(GlobalContext)));
+            this.TextSource = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(source.TextSource.__getDeepCopy(GlobalContext)));
             this.TextLayout = source.TextLayout;
             this.TextAnimation = source.TextAnimation;
             this.ValueAnimation = source.ValueAnimation;
@@ -427,7 +427,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 if (values.ContainsKey(key)) {
                     try {
                         entry_value = values[key];
-                        this.TextSource.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
+                        this.TextSource.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
                     }
                     catch {
                     }
@@ -436,7 +436,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 if (values.ContainsKey(key)) {
                     try {
                         entry_value = values[key];
-                        this.TextSource.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
+                        this.TextSource.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(entry_value)));
                     }
                     catch {
                     }
@@ -1323,7 +1323,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)).__getDeepCopy(GlobalContext)));
             bool f__tmp1 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
+            tmp = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Region, GlobalContext);
             f__tmp1 = context.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), tmp, GlobalContext);
             return f__tmp1;
         }
@@ -1351,7 +1351,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             else {
                 this.IsStatic = true;
             }
-            if ((this.IsStatic & (context.Visuelembase.Hk(this.TextSource.np, GlobalContext) == true))) {
+            if ((this.IsStatic & (context.Visuelembase.Hk(this.TextSource.Caption, GlobalContext) == true))) {
                 this.IsStatic = false;
             }
             f__tmp1 = this.IsStatic;
@@ -1365,8 +1365,8 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // Caption and Hint are taken from TextSource on every call, so values written into
             // TextSource appear without any dirty flag.
-            this.ElementText.Caption = this.TextSource.np;
-            this.ElementText.Hint = this.TextSource.agz;
+            this.ElementText.Caption = this.TextSource.Caption;
+            this.ElementText.Hint = this.TextSource.Hint;
             // DisplayText is reloaded from SourceText only when TextChanged is set. The text and
             // value animations below set TextChanged again. The next cycle therefore restarts from
             // SourceText, rather than feeding the animated text back into itself.
@@ -1515,10 +1515,10 @@ using PELTELOR.ElreVia.VisuGenerated;
                             & this.IsDirty))) {
                     context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
                 }
-                if ((this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext) == true)) {
+                if ((this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext) == true)) {
                     hasClip = true;
                 }
-                tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
+                tmp = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Region, GlobalContext);
                 updateRect = context.Visuelembase.RegionToRect(tmp, GlobalContext);
                 ShortWrapper Error_X_value = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                 context.Visuelembase.Deq(updateRect, this.Data.InputData.Animation, this.Location.Layer, this, Error_X_value, GlobalContext);
@@ -1767,7 +1767,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts tmp1 = this.ElementText;
                                 char[] tmp2 = context.Visuelembase.Caa(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
                                 captionText = tmp2;
-                                this.Data.GlobalData.ChartMath.rz(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
+                                this.Data.GlobalData.ChartMath.DrawCharText(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.E.biy) 
                                                 | textStyle.Alignment), true, this.Data, renderTarget, GlobalContext);
                             }

@@ -576,8 +576,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.Endpoints.vpo.VariableName = (string) value;
-		this.Timer.Endpoints.vpo.OwningElement = this;
+	 this.Timer.Endpoints.Handle.VariableName = (string) value;
+		this.Timer.Endpoints.Handle.OwningElement = this;
 	 }catch{}
 	}
 	 key = 2836870055L;
@@ -585,8 +585,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.Endpoints.vpp.VariableName = (string) value;
-		this.Timer.Endpoints.vpp.Element = this;
+	 this.Timer.Endpoints.Reference.VariableName = (string) value;
+		this.Timer.Endpoints.Reference.Element = this;
 	 }catch{}
 	}
 	 key = 3174985530L;
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 value = values[key];
 	 // Unboxing takes only a boxed long; a boxed int throws InvalidCastException and the field
 	 // keeps its value.
-	 this.Timer.ViewSet.vps.bwb = (long) value;
+	 this.Timer.ViewSet.First.bwb = (long) value;
 	 }catch{}
 	}
 	 key = 385833877L;
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.ViewSet.vpt.bwb = (long) value;
+	 this.Timer.ViewSet.Second.bwb = (long) value;
 	 }catch{}
 	}
 	 key = 1046689941L;
@@ -612,8 +612,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.ViewSet.vpu.VariableName = (string) value;
-		this.Timer.ViewSet.vpu.Element = this;
+	 this.Timer.ViewSet.Reference.VariableName = (string) value;
+		this.Timer.ViewSet.Reference.Element = this;
 	 }catch{}
 	}
 	 key = 1890135627L;
@@ -895,47 +895,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 key = 1270697658L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 1091201834L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 974395497L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.Timer.Endpoints.Handle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 2836870055L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.Endpoints.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 914042016L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.Endpoints.vpp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.Endpoints.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 3174985530L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
+		   this.Timer.ViewSet.First = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
 	 }
 	 key = 385833877L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vpt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
+		   this.Timer.ViewSet.Second = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariable(GlobalContext);
 	 }
 	 key = 1046689941L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vpu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.ViewSet.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 1466145814L;
 	if (values.ContainsKey(key))
 	 {
-		   this.Timer.ViewSet.vpu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.Timer.ViewSet.Reference = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	}catch(System.Exception ex)
 	 {
@@ -1133,21 +1133,21 @@ public void SetErrorText(string stError)
 		
 		// size.Y goes through auu into the slots' size.Y, and size.X through auv into size.X; the
 		// local names are crossed.
-		alarmViewX = Data.GlobalData.ChartMath.auu( size.Y, GlobalContext);
+		alarmViewX = Data.GlobalData.ChartMath.ForwardCount( size.Y, GlobalContext);
 		
-		alarmViewY = Data.GlobalData.ChartMath.auv( size.X, GlobalContext);
+		alarmViewY = Data.GlobalData.ChartMath.ForwardIndex( size.X, GlobalContext);
 		
 		this.SelectionState.ListControl.Cells[0].size.X = alarmViewY;
 		
 		this.SelectionState.ListControl.Cells[0].size.Y = alarmViewX;
 		
-		this.SelectionState.ListControl.Cells[0].bjq.X = alarmCountX;
+		this.SelectionState.ListControl.Cells[0].Position.X = alarmCountX;
 		
-		this.SelectionState.ListControl.Cells[0].bjq.Y = alarmCountY;
+		this.SelectionState.ListControl.Cells[0].Position.Y = alarmCountY;
 		
-		this.SelectionState.ListControl.Cells[0].bym = false;
+		this.SelectionState.ListControl.Cells[0].FlagA = false;
 		
-		this.SelectionState.ListControl.Cells[0].byn = false;
+		this.SelectionState.ListControl.Cells[0].FlagB = false;
 		
 		// Slot 1 keeps vertical offset 0 and has byn set.
 		if ( IsFiltered(GlobalContext) ) {
@@ -1155,13 +1155,13 @@ public void SetErrorText(string stError)
 			
 			this.SelectionState.ListControl.Cells[1].size.Y = oldClipFrameBottom;
 			
-			this.SelectionState.ListControl.Cells[1].bjq.X = alarmCountX;
+			this.SelectionState.ListControl.Cells[1].Position.X = alarmCountX;
 			
-			this.SelectionState.ListControl.Cells[1].bjq.Y = 0;
+			this.SelectionState.ListControl.Cells[1].Position.Y = 0;
 			
-			this.SelectionState.ListControl.Cells[1].bym = false;
+			this.SelectionState.ListControl.Cells[1].FlagA = false;
 			
-			this.SelectionState.ListControl.Cells[1].byn = true;
+			this.SelectionState.ListControl.Cells[1].FlagB = true;
 		}
 		
 		// Slot 2 keeps horizontal offset 0 and has bym set.
@@ -1170,13 +1170,13 @@ public void SetErrorText(string stError)
 			
 			this.SelectionState.ListControl.Cells[2].size.Y = alarmViewX;
 			
-			this.SelectionState.ListControl.Cells[2].bjq.X = 0;
+			this.SelectionState.ListControl.Cells[2].Position.X = 0;
 			
-			this.SelectionState.ListControl.Cells[2].bjq.Y = alarmCountY;
+			this.SelectionState.ListControl.Cells[2].Position.Y = alarmCountY;
 			
-			this.SelectionState.ListControl.Cells[2].bym = true;
+			this.SelectionState.ListControl.Cells[2].FlagA = true;
 			
-			this.SelectionState.ListControl.Cells[2].byn = false;
+			this.SelectionState.ListControl.Cells[2].FlagB = false;
 		}
 		
 		// Slot 3 keeps both offsets at 0 and has both flags set.
@@ -1185,13 +1185,13 @@ public void SetErrorText(string stError)
 			
 			this.SelectionState.ListControl.Cells[3].size.Y = oldClipFrameBottom;
 			
-			this.SelectionState.ListControl.Cells[3].bjq.X = 0;
+			this.SelectionState.ListControl.Cells[3].Position.X = 0;
 			
-			this.SelectionState.ListControl.Cells[3].bjq.Y = 0;
+			this.SelectionState.ListControl.Cells[3].Position.Y = 0;
 			
-			this.SelectionState.ListControl.Cells[3].bym = true;
+			this.SelectionState.ListControl.Cells[3].FlagA = true;
 			
-			this.SelectionState.ListControl.Cells[3].byn = true;
+			this.SelectionState.ListControl.Cells[3].FlagB = true;
 		}
 		
 		}
@@ -1242,16 +1242,16 @@ public void SetErrorText(string stError)
 		// Expects RowCount to be at most the length of Columns. xbo always takes this element as
 		// owner; xbp and xbq only when uxl holds.
 		for (; ! ( i > this.RowCount - 1 ); i ++ ) { 
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbo != globals.Visuelembase.Constants2.NullObject ) { 
-				this.ItemCollection.Columns[i].ColorSettings.xbo.SetOwningElement(this, GlobalContext);
+			if ( this.ItemCollection.Columns[i].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject ) { 
+				this.ItemCollection.Columns[i].ColorSettings.Anchor.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.xbp.uxl(GlobalContext) ) { 
-				this.ItemCollection.Columns[i].ColorSettings.xbp.SetOwningElement(this, GlobalContext);
+			if ( this.ItemCollection.Columns[i].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Left.uxl(GlobalContext) ) { 
+				this.ItemCollection.Columns[i].ColorSettings.Left.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.xbq.uxl(GlobalContext) ) { 
-				this.ItemCollection.Columns[i].ColorSettings.xbq.SetOwningElement(this, GlobalContext);
+			if ( this.ItemCollection.Columns[i].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Right.uxl(GlobalContext) ) { 
+				this.ItemCollection.Columns[i].ColorSettings.Right.SetOwningElement(this, GlobalContext);
 			}
 		}
 		
@@ -1428,7 +1428,7 @@ public void SetErrorText(string stError)
 		
 		public virtual void DrawItemRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IRenderHandler renderer, short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		renderer.CheckDrawState( index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
+		renderer.CheckDrawState( index, this.SelectionState.ListControl.Cells[index].Index, this.SelectionState.ListControl.Cells[index].FlagA, this.SelectionState.ListControl.Cells[index].FlagB, this.SelectionState.ListControl.Cells[index].Position.X, this.SelectionState.ListControl.Cells[index].Position.Y, GlobalContext);
 		}
 		
 		/// <summary>
@@ -1477,7 +1477,7 @@ public void SetErrorText(string stError)
 		
 		virtualFrame = GetTotalSize(GlobalContext);
 		
-		alarmBounds = Data.GlobalData.ChartMath.re( this.Bounds, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.Bounds, GlobalContext);
 		
 		virtualBounds.X = (short) ((alarmBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X) + 1);
 		
@@ -1503,13 +1503,13 @@ public void SetErrorText(string stError)
 		// Start of the window: vertical offset, minus the distance from point to the bottom, minus
 		// the margin, never below 0. Example: nlm 300, bottom 400, point.Y 350 and margin 20 give
 		// 300 - 50 - 20 = 230.
-		virtualY = System.Math.Max((short) 0, (short) (__ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm) - (fixedCalcFrameAdd.BottomRight.Y - point.Y) - clippedFrame.Y));
+		virtualY = System.Math.Max((short) 0, (short) (__ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY) - (fixedCalcFrameAdd.BottomRight.Y - point.Y) - clippedFrame.Y));
 		
 		// End of the window, capped at nln horizontally and at vds vertically. Example: point.X
 		// 150, left 100, margin 20, nll 0 and nln 500 give min(500, 70) = 70.
-		newVirtualX = System.Math.Min(this.SelectionState.Layout.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nll)));
+		newVirtualX = System.Math.Min(this.SelectionState.Layout.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollX)));
 		
-		newVirtualY = System.Math.Min(this.SelectionState.Layout.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm)));
+		newVirtualY = System.Math.Min(this.SelectionState.Layout.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY)));
 		
 		// Full size minus what lies before the window and after its end. Example: total 600,
 		// virtualX 0, nln 500 and newVirtualX 300 give 600 - 200 = 400.
@@ -1538,7 +1538,7 @@ public void SetErrorText(string stError)
 			ConvertedIECCode.IntWrapper rowWrapper = new ConvertedIECCode.IntWrapper(0);
 			// The offset passed is the vertical scroll plus nlp.Y. The walk back starts from the
 			// row that was first before this call.
-			this.FitVisibleRows( virtualY, (int) (this.SelectionState.Layout.nlm + this.SelectionState.ListControl.Header.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
+			this.FitVisibleRows( virtualY, (int) (this.SelectionState.Layout.ScrollY + this.SelectionState.ListControl.Header.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
 			newFirstRow = rowWrapper.value;
 			this.Rows.__setFirstVisibleRow2( newFirstRow, GlobalContext);
 		}
@@ -1554,13 +1554,13 @@ public void SetErrorText(string stError)
 		
 		// vdt keeps the horizontal gap between the scroll offset and the window start. frameOrigin
 		// moves left by it just below.
-		this.SelectionState.Layout.vdt = __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nll - virtualX);
+		this.SelectionState.Layout.Mode = __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollX - virtualX);
 		
 		frameOrigin.__MOVE(this.BaseBounds.Items[0], GlobalContext);
 		
-		frameOrigin.X = (short) (frameOrigin.X - this.SelectionState.Layout.vdt);
+		frameOrigin.X = (short) (frameOrigin.X - this.SelectionState.Layout.Mode);
 		
-		frameOrigin.Y = (short) (frameOrigin.Y - __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm - virtualY));
+		frameOrigin.Y = (short) (frameOrigin.Y - __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY - virtualY));
 		
 		return result;
 		}
@@ -1593,12 +1593,12 @@ public void SetErrorText(string stError)
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
 			this.PrepareDraw( target, GlobalContext);
 			
-			target.byh(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
+			target.byh(this.SelectionState.ListControl.Cells[index].Index, GlobalContext);
 			
 			Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			if ( this.SelectionState.ListControl.vfn ) {
-				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
+				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].Index, this.SelectionState.ListControl.Cells[index].FlagA, this.SelectionState.ListControl.Cells[index].FlagB, this.SelectionState.ListControl.Cells[index].Position.X, this.SelectionState.ListControl.Cells[index].Position.Y, GlobalContext);
 			}
 		}
 		
@@ -1695,7 +1695,7 @@ public void SetErrorText(string stError)
 							Bound.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = this.Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 						}
 						
-						this.Data.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.DrawElementFrame( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
 						cnt++;
 					}
 					
@@ -1793,7 +1793,7 @@ public void SetErrorText(string stError)
 			result = addAllRowsHeight;
 		}
 		else {
-			result = this.SelectionState.Layout.nlm;
+			result = this.SelectionState.Layout.ScrollY;
 		}
 		
 		return result;
@@ -1872,15 +1872,15 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			delta = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) delta.__getDeepCopy(GlobalContext);
 		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) ) {
-			this.SelectionState.Layout.nll = System.Math.Max(0, this.SelectionState.Layout.nll + delta.X);
+			this.SelectionState.Layout.ScrollX = System.Math.Max(0, this.SelectionState.Layout.ScrollX + delta.X);
 			
-			this.SelectionState.Layout.nlm = System.Math.Max(0, this.SelectionState.Layout.nlm + delta.Y);
+			this.SelectionState.Layout.ScrollY = System.Math.Max(0, this.SelectionState.Layout.ScrollY + delta.Y);
 			
 			this.Rows.RefreshScrollBars(GlobalContext);
 			
 			this.CanApplyFilter( true, GlobalContext);
 			
-			this.OnRowsChanged( SelectionState.Layout.nll, this.SelectionState.Layout.nlm, GlobalContext);
+			this.OnRowsChanged( SelectionState.Layout.ScrollX, this.SelectionState.Layout.ScrollY, GlobalContext);
 			
 			{
 				ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
@@ -1935,8 +1935,8 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots contentBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		if ( scaled ) {
-			totalBounds = Data.GlobalData.ChartMath.re( this.Bounds, GlobalContext);
-			contentBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+			totalBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.Bounds, GlobalContext);
+			contentBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.BaseBounds, GlobalContext);
 		}
 		else {
 			totalBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
@@ -1978,8 +1978,8 @@ public void SetErrorText(string stError)
 			paintBuffer = this.Data.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
-				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
-				this.Data.Timer.Release( this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
+				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
+				this.Data.Timer.Release( this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
@@ -2008,7 +2008,7 @@ public void SetErrorText(string stError)
 		unitSize = CreateUnitSize(GlobalContext);
 		if ( this.IsSelectable(GlobalContext) ) { 
 			if ( scaled ) {
-				result.TopLeft.X = (short) (result.TopLeft.X + Data.GlobalData.ChartMath.auv( GetSortOrder(GlobalContext), GlobalContext));
+				result.TopLeft.X = (short) (result.TopLeft.X + Data.GlobalData.ChartMath.ForwardIndex( GetSortOrder(GlobalContext), GlobalContext));
 			}
 			else {
 				result.TopLeft.X = (short) (result.TopLeft.X + GetSortOrder(GlobalContext));
@@ -2020,7 +2020,7 @@ public void SetErrorText(string stError)
 		
 		if ( this.IsFiltered(GlobalContext) ) { 
 			if ( scaled ) {
-				result.TopLeft.Y = (short) (result.TopLeft.Y + Data.GlobalData.ChartMath.auu( GetLastRow(GlobalContext), GlobalContext));
+				result.TopLeft.Y = (short) (result.TopLeft.Y + Data.GlobalData.ChartMath.ForwardCount( GetLastRow(GlobalContext), GlobalContext));
 			}
 			else { 
 				result.TopLeft.Y = (short) (result.TopLeft.Y + GetLastRow(GlobalContext));
@@ -2291,7 +2291,7 @@ public void SetErrorText(string stError)
 					
 					// With vdr, vfm is forced true only while GetTotalSize measures, and restored
 					// afterwards.
-					if ( this.SelectionState.Layout.vdr ) { 
+					if ( this.SelectionState.Layout.IsEnabled ) { 
 						oldVirtualLoop = this.SelectionState.ListControl.vfm;
 						this.SelectionState.ListControl.vfm = true;
 					}
@@ -2302,7 +2302,7 @@ public void SetErrorText(string stError)
 					
 					this.CanApplyFilter( false, GlobalContext);
 					
-					if ( this.SelectionState.Layout.vdr ) { 
+					if ( this.SelectionState.Layout.IsEnabled ) { 
 						this.SelectionState.ListControl.vfm = oldVirtualLoop;
 					}
 					
@@ -2357,26 +2357,26 @@ public void SetErrorText(string stError)
 		/// </summary>
 		public virtual void RefreshItemBackground(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.SelectionState.ListControl.Cells[0].byd = Data.Timer.Allocate( GlobalContext);
+		this.SelectionState.ListControl.Cells[0].Index = Data.Timer.Allocate( GlobalContext);
 		
-		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].byd, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
+		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].Index, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[1].byd = Data.Timer.Allocate( GlobalContext);
+			this.SelectionState.ListControl.Cells[1].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].byd, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].Index, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[2].byd = Data.Timer.Allocate( GlobalContext);
+			this.SelectionState.ListControl.Cells[2].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].byd, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].Index, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.ListControl.Cells[3].byd = Data.Timer.Allocate( GlobalContext);
+			this.SelectionState.ListControl.Cells[3].Index = Data.Timer.Allocate( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].byd, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].Index, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
 		}
 		
 		}
@@ -2427,16 +2427,16 @@ public void SetErrorText(string stError)
 		hashTableIndex = this.Rows.GetSelectedRow(GlobalContext);
 		for (; ! ( hashTableIndex > RowCount - 1 ); hashTableIndex ++ ) {
 			if ( this.IsRowVisible(hashTableIndex, GlobalContext) ) {
-				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo == globals.Visuelembase.Constants2.NullObject ) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbo.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor == globals.Visuelembase.Constants2.NullObject ) ) {
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.uxl(GlobalContext) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbp.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.uxl(GlobalContext) ) {
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.uxl(GlobalContext) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.xbq.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.uxl(GlobalContext) ) {
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
 			}
@@ -2499,7 +2499,7 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.vfm ) {
-			Data.GlobalData.ChartMath.ss( this.SelectionState.ListControl.Tooltip, GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary( this.SelectionState.ListControl.Tooltip, GlobalContext);
 		}
 		
 		if ( IsPagingEnabled(GlobalContext) ) {
@@ -2524,8 +2524,8 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		result = false;
-		if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbo.IsGood(GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbo.GetValue(GlobalContext) ) {
+		if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.IsGood(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.GetValue(GlobalContext) ) {
 				result = true;
 			}
 			
@@ -2653,8 +2653,8 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
-				result = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxk(GlobalContext);
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxl(GlobalContext) ) {
+				result = this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxk(GlobalContext);
 			}
 			
 		}
@@ -2706,8 +2706,8 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
-				result = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxk(GlobalContext);
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxl(GlobalContext) ) {
+				result = this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxk(GlobalContext);
 			}
 			
 		}
@@ -2807,9 +2807,9 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.ListControl.Scrollbar, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.SelectionState.ListControl.Scrollbar, GlobalContext);
 		
-		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+		totalBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.BaseBounds, GlobalContext);
 		
 		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 		return result;
@@ -2905,15 +2905,15 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbq != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbq.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxl(GlobalContext) ) {
 				h2 = value & 4294967295L;
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh = h2;
+				this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh = h2;
 				
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbq.alb(GlobalContext);
+				this.ItemCollection.Columns[(int) index].ColorSettings.Right.alb(GlobalContext);
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh;
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbq.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh;
 				
 				result = h2 & 4294967295L;
 			}
@@ -2965,7 +2965,7 @@ public void SetErrorText(string stError)
 		short boundRight = 0;
 		short boundBottom = 0;
 		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
-			this.SelectionState.ListControl.Tooltip = Data.GlobalData.ChartMath.rw(GlobalContext);
+			this.SelectionState.ListControl.Tooltip = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
 			
@@ -2994,7 +2994,7 @@ public void SetErrorText(string stError)
 			// passes the negated margin for x and y.
 			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.auv(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
 			
-			Data.GlobalData.ChartMath.ss( newInvalidateBounds, GlobalContext);
+			Data.GlobalData.ChartMath.CloneSummary( newInvalidateBounds, GlobalContext);
 		}
 		
 		// PrepareDraw passes false here and this method passes true.
@@ -3028,7 +3028,7 @@ public void SetErrorText(string stError)
 				
 				movement = globals.Visuelembase.ext( visuEvent.Flags, GlobalContext);
 				
-				movement = Data.GlobalData.ChartMath.sy(movement, GlobalContext);
+				movement = Data.GlobalData.ChartMath.ResolveVisuHandle(movement, GlobalContext);
 				
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
@@ -3060,15 +3060,15 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.xbp != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.xbp.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxl(GlobalContext) ) {
 				h2 = value & 4294967295L;
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh = h2;
+				this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh = h2;
 				
-				this.ItemCollection.Columns[(int) index].ColorSettings.xbp.alb(GlobalContext);
+				this.ItemCollection.Columns[(int) index].ColorSettings.Left.alb(GlobalContext);
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh;
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.xbp.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh;
 				
 				result = h2 & 4294967295L;
 			}
@@ -3084,9 +3084,9 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.ListControl.Scrollbar, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.SelectionState.ListControl.Scrollbar, GlobalContext);
 		
-		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+		totalBounds = Data.GlobalData.ChartMath.GetRegionOffset( this.BaseBounds, GlobalContext);
 		
 		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		return result;
@@ -3097,7 +3097,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots help = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		help = Data.GlobalData.ChartMath.re( this.CloneCurrentState(GlobalContext), GlobalContext);
+		help = Data.GlobalData.ChartMath.GetRegionOffset( this.CloneCurrentState(GlobalContext), GlobalContext);
 		
 		result.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 		result.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
@@ -3111,7 +3111,7 @@ public void SetErrorText(string stError)
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
 			this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
-			target.byg(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
+			target.byg(this.SelectionState.ListControl.Cells[index].Index, GlobalContext);
 			
 			virtualFrame = this.GetMargin( true, GlobalContext);
 			
@@ -3197,7 +3197,7 @@ public void SetErrorText(string stError)
 		
 		if ( scaled ) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = totalBounds;
-			Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
+			Data.GlobalData.ChartMath.TransformRect(bounds, GlobalContext);
 			totalBounds = bounds;
 		}
 		
@@ -3302,7 +3302,7 @@ public void SetErrorText(string stError)
 		short nDeviation = 0;
 		// Cleared each pass. It is set below only for an editable table whose target row lies
 		// outside the window, and then selection and bound values are left as they are.
-		this.SelectionState.vdn = false;
+		this.SelectionState.IsEditing = false;
 		if ( globals.Visuelembase.Commands.IsRunning ) {
 			maxRow = this.GetItemCount(GlobalContext);
 			lastColumn = this.GetVisibleOffset(GlobalContext);
@@ -3341,17 +3341,17 @@ public void SetErrorText(string stError)
 			// differs from qix.vdk.
 			if ( ! this.SelectionState.ListControl.veb ) {
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
-					this.SelectionState.vdm = this.AlarmTableState.GetDintValue(GlobalContext);
-					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.vdm ) ) {
-						messageRelId = this.SelectionState.vdm;
+					this.SelectionState.FocusedRow = this.AlarmTableState.GetDintValue(GlobalContext);
+					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.FocusedRow ) ) {
+						messageRelId = this.SelectionState.FocusedRow;
 						scrolledToTableAlready = true;
 					}
 					
 				}
 				
 				if ( ! scrolledToTableAlready ) {
-					if ( this.SelectionState.vdy ) {
-						messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + this.SelectionState.vdx;
+					if ( this.SelectionState.IsVisible ) {
+						messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + this.SelectionState.Padding;
 						scrolledToTableAlready = true;
 					}
 					
@@ -3373,17 +3373,17 @@ public void SetErrorText(string stError)
 					if ( 0 <= messageRelId & messageRelId < maxRow ) {
 						if ( this.IsEditable(GlobalContext) ) {
 							if ( messageRelId < this.Rows.__getFirstVisibleRow2(GlobalContext) ) {
-								this.SelectionState.vdn = true;
+								this.SelectionState.IsEditing = true;
 							}
 							else if ( ! ( this.Rows.__getFirstVisibleRow2(GlobalContext) + lastColumn > messageRelId ) ) {
-								this.SelectionState.vdn = true;
+								this.SelectionState.IsEditing = true;
 							}
 							
 						}
 						
 						// With vdr and a negative nlp.Y the top row is partly hidden, so the
 						// window counts one row more.
-						if ( this.SelectionState.Layout.vdr ) { 
+						if ( this.SelectionState.Layout.IsEnabled ) { 
 							if ( 0 > this.SelectionState.ListControl.Header.Y ) { 
 								lastColumn++;
 							}
@@ -3416,10 +3416,10 @@ public void SetErrorText(string stError)
 					
 					// vdx stores the target as an absolute row, which the vdy branch above reads
 					// on a later pass.
-					if ( ! this.SelectionState.vdn ) {
+					if ( ! this.SelectionState.IsEditing ) {
 						this.SetSelectionMode( __ConversionFunctions.DINT_TO_INT(messageRelId), GlobalContext);
 						this.OnScrollChanged(messageRelId, GlobalContext);
-						this.SelectionState.vdx = this.Rows.__getFirstVisibleRow2(GlobalContext) + messageRelId;
+						this.SelectionState.Padding = this.Rows.__getFirstVisibleRow2(GlobalContext) + messageRelId;
 					}
 					
 				}
@@ -3434,32 +3434,32 @@ public void SetErrorText(string stError)
 			
 			// vdh marks a pending write of vdf and vdg to MessageBinding. Without it both are read
 			// back from MessageBinding instead.
-			if ( this.SelectionState.vdh ) { 
-				this.MessageBinding.uwb(this.SelectionState.vdf, GlobalContext);
+			if ( this.SelectionState.IsFiltered ) { 
+				this.MessageBinding.uwb(this.SelectionState.SortOrder, GlobalContext);
 				
-				this.MessageBinding.uvp(this.SelectionState.vdg, GlobalContext);
+				this.MessageBinding.uvp(this.SelectionState.IsSorted, GlobalContext);
 				
-				this.SelectionState.vdh = false;
+				this.SelectionState.IsFiltered = false;
 			}
 			else { 
 				if ( this.MessageBinding.uvr(GlobalContext) ) {
 					nDeviation = this.MessageBinding.uwa(GlobalContext);
-					if ( this.IsIndexAssigned(nDeviation, GlobalContext) & ! ( this.SelectionState.vdf == nDeviation ) ) {
-						this.SelectionState.vdf = nDeviation;
+					if ( this.IsIndexAssigned(nDeviation, GlobalContext) & ! ( this.SelectionState.SortOrder == nDeviation ) ) {
+						this.SelectionState.SortOrder = nDeviation;
 						this.HasPendingChanges2(GlobalContext);
 					}
 					
 				}
 				
 				if ( this.MessageBinding.uvz(GlobalContext) ) { 
-					this.SelectionState.vdg = this.MessageBinding.uwh(GlobalContext);
+					this.SelectionState.IsSorted = this.MessageBinding.uwh(GlobalContext);
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
-				this.SelectionState.vdi = ( this.SelectionState.vdf == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.vdg == this.SelectionState.RowState.vdg );
+				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.vdg );
 			}
 			
-			globals.Visuelemsalarm.xiv(this.SelectionState.vdf, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);
+			globals.Visuelemsalarm.xiv(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);
 		}
 		
 		}
@@ -3582,7 +3582,7 @@ public void SetErrorText(string stError)
 					if ( this.ActiveIndex == 9 | this.ActiveIndex == 10 ) {
 						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
 						
-						this.Data.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, Data, this.Data.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.DrawRegionEdges( cellBounds, 0, look, colorScheme, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 					}
 					else {
 						globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( cellBounds, false, true, false, true, Data, timeValues, false, GlobalContext);
@@ -3593,7 +3593,7 @@ public void SetErrorText(string stError)
 					
 					groupString.FromString( messString.GetString(), GlobalContext);
 					
-					this.Data.GlobalData.ChartMath.rz( cellBounds, this.DefaultState.Font, groupString.chars, this.AlarmClassId == 17L, 5L, clipped, Data, this.Data.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ChartMath.DrawCharText( cellBounds, this.DefaultState.Font, groupString.chars, this.AlarmClassId == 17L, 5L, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 				}
 				
 			}

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         public bool NeedsSetup;
         public ToggleInputElement inputElement;
         public char[] caption;
-        public TextBuffer tooltipInfo;
+        public visuelembase.ElementTexts tooltipInfo;
         public DualElement childElement;
 
         public SwitchElement(IGlobalContext GlobalContext)
@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.IsLatched = false;
             this.NeedsSetup = true;
             this.inputElement = new ToggleInputElement(GlobalContext);
-            this.tooltipInfo = new TextBuffer(GlobalContext);
+            this.tooltipInfo = new visuelembase.ElementTexts(GlobalContext);
             this.childElement = null;
         }
 
@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.NeedsSetup = _fs0.NeedsSetup;
             this.inputElement = (ToggleInputElement)_fs0.inputElement.__getDeepCopy(GlobalContext);
             this.caption = _fs0.caption;
-            this.tooltipInfo = (TextBuffer)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
+            this.tooltipInfo = (visuelembase.ElementTexts)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
             this.childElement = _fs0.childElement;
         }
 
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 bottomRight,
                 this.Bounds,
                 GlobalContext);
-            this.TooltipElementRef.Hint = this.tooltipInfo.agz;
+            this.TooltipElementRef.Hint = this.tooltipInfo.Hint;
             // Toggle state is refreshed only while no static state is set; SetStaticState and
             // AttachVisualisation both clear StaticStateSet so that this path runs.
             if ((this.StaticStateSet == false))
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 // switch starts by showing its off caption.
                 this.SetCaptions(GlobalContext);
                 this.ActiveText.__MOVE(this.TextWhenFalse);
-                this.TooltipElementRef.Hint = this.tooltipInfo.agz;
+                this.TooltipElementRef.Hint = this.tooltipInfo.Hint;
                 this.StaticStateSet = false;
                 this.NeedsSetup = false;
             }
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.ComputeBounds(this.Position, slots, GlobalContext);
             // The bounds are mapped through the same transform re that GetUpdateRects uses, so hit
             // testing matches the drawn area.
-            transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
+            transformed = this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext);
             fcall_retVal = __globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
             return fcall_retVal;
         }
@@ -333,14 +333,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // is queued.
             if ((counter != element.Flags))
             {
-                if ((this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)))
+                if ((this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)))
                 {
                     hasClip = true;
                 }
                 this.ComputeBounds(this.Position, slots, GlobalContext);
                 updateRect =
                     __globalContext.Visuelembase.RegionToRect(
-                        this.Data.GlobalData.ChartMath.re(slots, GlobalContext),
+                        this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext),
                         GlobalContext);
                 // Bu is given the frame version before the rectangle is queued, and clipping
                 // happens only after this call.
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.NeedsSetup = _fs0.NeedsSetup;
             this.inputElement = (ToggleInputElement)_fs0.inputElement.__getDeepCopy(GlobalContext);
             this.caption = _fs0.caption;
-            this.tooltipInfo = (TextBuffer)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
+            this.tooltipInfo = (visuelembase.ElementTexts)_fs0.tooltipInfo.__getDeepCopy(GlobalContext);
             this.childElement = _fs0.childElement;
             this.StyleName.__MOVE(_fs0.StyleName);
             this.styleSource = (SpecialControlText)_fs0.styleSource.__getDeepCopy(GlobalContext);

@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ListBox = (visuelembase.TextStyle)context.ListBox.__getDeepCopy(GlobalContext);
 			pin = context.pin;
 			IsReversed = context.IsReversed;
-			TooltipData = (visuelembase.TextBuffer)context.TooltipData.__getDeepCopy(GlobalContext);
+			TooltipData = (visuelembase.ElementTexts)context.TooltipData.__getDeepCopy(GlobalContext);
 			ChildElement = context.ChildElement;
 			IsHandlingInput = context.IsHandlingInput;
 			InputBinding = context.InputBinding;
@@ -1360,12 +1360,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// closed, only the box rectangle does.
 			if(this.State.isInitialized)
 			{
-				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(this.Bounds,GlobalContext));
+				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds,GlobalContext));
 			}
 			else
 			{
 				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
-				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(itemBounds,GlobalContext));
+				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.GetRegionOffset(itemBounds,GlobalContext));
 			}
             result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
             return result;
@@ -1515,7 +1515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			rect=(visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext));
 			// The available height is read on every paint, because the open direction depends on
 			// it.
-			this.State.zoomElement=this.Data.GlobalData.ChartMath.rw(GlobalContext);
+			this.State.zoomElement=this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			// The direction check (pfi) runs once. ClipDropDownItems decides whether the list of
 			// height Extra2 fits. When it does not, the list is placed above the box, with Core's
 			// top at 0 and DropDownRect following it.
@@ -1581,7 +1581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						value=(short)(__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.ValueSource.GetValue(GlobalContext))));
 						row=(short)(value);
 						// Njq.nkm marks "no row". Nothing is drawn for it.
-						if(!(value == global.Visuelemswincontrols.Njq.nkm))
+						if(!(value == global.Visuelemswincontrols.VisuConstants.nkm))
 						{
 							row=(short)(this.AdjustForOffset(row,GlobalContext));
 							// remainingWidth starts as the box width minus the arrow area taken
@@ -2172,7 +2172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				this.ItemData.currentTimestamp=(long)(checksum&0xFFFFFFFF);
 				region=this.GetVisibleElement(GlobalContext);
-				this.Data.GlobalData.ChartMath.sx(region,GlobalContext);
+				this.Data.GlobalData.ChartMath.TransformRect(region,GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(region,GlobalContext);
 			}
 			// Update rectangles for the list body come from Core, and only while the list is open.
@@ -2423,7 +2423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 								// Njq.nkm is the "no row" result of GetTopOffset. Only a real row
 								// is written back and closes the list.
-								if(!(topRow == global.Visuelemswincontrols.Njq.nkm))
+								if(!(topRow == global.Visuelemswincontrols.VisuConstants.nkm))
 								{
 									this.CopyItemArrays(GlobalContext);
 									// The value is written to the controller only when Core
@@ -2440,7 +2440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.State.Column=(short)(topRow);
 									this.Data.InputData.cuf=true;
 									global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
+									this.Data.GlobalData.ChartMath.EnumerateElements(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
 									this.Data.InputData.Animation.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);
@@ -2667,7 +2667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused)
 			{
 				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
-				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
+				point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
 				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 				{
@@ -2726,7 +2726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
-					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
+					point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
 					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext))
 					{
 						if(!(this.InputBinding == global.Visuelembase.Constants2.NullObject))
@@ -3141,7 +3141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				this.Core.elements=(ElementSet)(this.Columns.__getDeepCopy(GlobalContext));
 				this.Core.surface=this.ValueSource;
 				this.Core.buffer=this.TextBuffer;
-				this.Core.textHolder=(visuelembase.TextBuffer)(this.TooltipData.__getDeepCopy(GlobalContext));
+				this.Core.textHolder=(visuelembase.ElementTexts)(this.TooltipData.__getDeepCopy(GlobalContext));
 				this.Core.LastSelectedIndex=(short)(this.SelectedIndex);
 				this.Core.ColumnCount2=(short)(this.RowHeight);
 				this.Core.ElementBinding=this.ItemValue;

@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								cell.Rectangle.TopLeft.Y = (short)(cell.Rectangle.TopLeft.Y + 1);
 							}
 							
-							cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
+							cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
 							
 							// runEnd below zero means no run is open in this row yet; the first
 							// changed cell starts one.
@@ -374,19 +374,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (!(target == GlobContext.Visuelembase.Constants2.NullObject) & !(Cursor == GlobContext.Visuelembase.Constants2.NullObject) && Cursor.FlagC)
 			{
 				ResetSelection(target, GlobalContext);
-				target.byh(Cursor.CellLayouts[(int)slot].byd, GlobalContext);
+				target.byh(Cursor.CellLayouts[(int)slot].Index, GlobalContext);
 				Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 				
 				if (Cursor.FlagD)
 				{
-					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].byd, Cursor.CellLayouts[(int)slot].bym, Cursor.CellLayouts[(int)slot].byn, Cursor.CellLayouts[(int)slot].bjq.vf, Cursor.CellLayouts[(int)slot].bjq.vg, GlobalContext);
+					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].Index, Cursor.CellLayouts[(int)slot].FlagA, Cursor.CellLayouts[(int)slot].FlagB, Cursor.CellLayouts[(int)slot].Position.X, Cursor.CellLayouts[(int)slot].Position.Y, GlobalContext);
 				}
 			}
 			else if (slot == 0 | slot == 1 | slot == 2 | slot == 3)
 			{
 				if (BorderStyle == 8)
 				{
-					Data.GlobalData.ChartMath.ss(CachedRectangle, GlobalContext);
+					Data.GlobalData.ChartMath.CloneSummary(CachedRectangle, GlobalContext);
 				}
 				
 				// Slot 0 uses one frame source and slots 1 to 3 the other; both corners are pulled
@@ -504,7 +504,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							found = true;
 							Cursor.CountB = index;
 							UpdateScrollPosition(true, index, GlobalContext);
-							SetRowOffset(false, GlobContext.Visuelemswincontrols.Njq.nkm, GlobalContext);
+							SetRowOffset(false, GlobContext.Visuelemswincontrols.VisuConstants.nkm, GlobalContext);
 						}
 						else
 						{
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				ChildSlots transformed;
 				transformed = bounds;
-				Data.GlobalData.ChartMath.rc(transformed, GlobalContext);
+				Data.GlobalData.ChartMath.EnumerateElements(transformed, GlobalContext);
 			}
 			
 			// Sizes are inclusive of both edges: corners at X 10 and 29 give a width of 20.
@@ -817,25 +817,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// </summary>
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
-			Cursor.CellLayouts[0].byd = Data.Timer.Allocate(GlobalContext);
-			Data.PaintBuffer.byc(Cursor.CellLayouts[0].byd, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
+			Cursor.CellLayouts[0].Index = Data.Timer.Allocate(GlobalContext);
+			Data.PaintBuffer.byc(Cursor.CellLayouts[0].Index, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
-				Cursor.CellLayouts[1].byd = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[1].byd, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
+				Cursor.CellLayouts[1].Index = Data.Timer.Allocate(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[1].Index, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
-				Cursor.CellLayouts[2].byd = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[2].byd, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
+				Cursor.CellLayouts[2].Index = Data.Timer.Allocate(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[2].Index, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
-				Cursor.CellLayouts[3].byd = Data.Timer.Allocate(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[3].byd, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
+				Cursor.CellLayouts[3].Index = Data.Timer.Allocate(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[3].Index, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
 			}
 		}
 

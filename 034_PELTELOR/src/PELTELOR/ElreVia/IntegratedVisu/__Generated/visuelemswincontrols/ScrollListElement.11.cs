@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((context.Visuelembase.ald(updateKind, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
 					return result;
 				}
-				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+				if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 					isClipped = true;
 				}
 				// A redraw only happens when a call handler exists, there is at least one item and
@@ -89,13 +89,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// change repaints just the default bounds; otherwise neither rectangle is
 					// committed.
 					if (HasDataChanged(GlobalContext)) {
-						dataRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+						dataRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
 						context.Visuelembase.InflateRect(dataRect, BackgroundBrush.Version, GlobalContext);
 						CommitState(dataRect, isClipped, clipRect, GlobalContext);
 					}
 					else {
 						if (HasStateChanged(GlobalContext)) {
-							stateRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
+							stateRect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
 							CommitState(stateRect, isClipped, clipRect, GlobalContext);
 						}
 						else {
@@ -213,9 +213,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// A dirty element first gets its cell rectangle painted with the fill before the
 			// rectangle is adjusted and the item is drawn.
 			if (IsDirty2(GlobalContext)) {
-				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.Njq.nko, GlobalContext);
+				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.VisuConstants.nko, GlobalContext);
 			}
-			item.Rectangle = Data.GlobalData.ChartMath.sw(item.Rectangle, GlobalContext);
+			item.Rectangle = Data.GlobalData.ChartMath.CloneBounds(item.Rectangle, GlobalContext);
 			DrawItem(item, rowIndex, column, GlobalContext);
 		}
 		public virtual bool HasPendingEdit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -226,9 +226,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			short count = ((short)(0));
 			DragSource = sink;
-			CallArgs.njb = context.Visuelemswincontrols.Njq.nkb;
+			CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nkb;
 			CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-			count = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(CallArgs.ibg);
+			count = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
 			// The item count comes back from the element call through CallArgs; one is added
 			// before it is passed to the sink.
 			DragSource.SetItems(null, ((short)((count + ((short)(1))))), GlobalContext);
@@ -269,9 +269,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// the committed results are copied back.
 			Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(ElementBorder.__getDeepCopy(GlobalContext)));
 			CachedParams = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(GetOwnerLink(GlobalContext).__getDeepCopy(GlobalContext)));
-			BackgroundBrush.Version = BoundsData.vi;
-			BackgroundBrush.ValueA = ((long)((BoundsData.agw & 4294967295L)));
-			BackgroundBrush.ValueB = ((long)((BoundsData.agx & 4294967295L)));
+			BackgroundBrush.Version = BoundsData.Mode;
+			BackgroundBrush.ValueA = ((long)((BoundsData.Step & 4294967295L)));
+			BackgroundBrush.ValueB = ((long)((BoundsData.Position & 4294967295L)));
 			if ((HasUnboundBindings == false)) {
 				if ((((object)(DataBinder)) != context.Visuelembase.Constants2.NullObject)) {
 					DataBinder.Target = Toggle;
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							CurrentValue2 = Cursor.IndexA;
 						}
 						if (callElement) {
-							CallArgs.njb = context.Visuelemswincontrols.Njq.njp;
+							CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njp;
 							CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 						}
 					}
@@ -380,13 +380,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// Part 0 offsets both X and Y, part 2 only Y and part 1 only X. The source offset
 				// is divided by one plus twice the scale factor before it is subtracted. Any other
 				// part returns a default element.
-				result.SetWithDivisors(Data.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), Data.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(Data.GlobalData.ChartMath.ForwardIndex(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(2)))) {
-				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), Data.GlobalData.ChartMath.ForwardCount(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(1)))) {
-				result.SetWithDivisors(Data.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(Data.GlobalData.ChartMath.qe.ScaleX)), ((float)(Data.GlobalData.ChartMath.qe.ScaleY)), ((float)(Data.GlobalData.ChartMath.qe.GainX)), ((float)(Data.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(Data.GlobalData.ChartMath.ForwardIndex(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleX)), ((float)(Data.GlobalData.ChartMath.Matrix.ScaleY)), ((float)(Data.GlobalData.ChartMath.Matrix.GainX)), ((float)(Data.GlobalData.ChartMath.Matrix.GainY)), GlobalContext);
 			}
 			else {
 			}
@@ -425,14 +425,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			char[] result = default(char[]);
 			// Without a call handler the result is null and the given text buffer is left unused.
 			if ((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) {
-				CallArgs.nji = column;
-				CallArgs.njd = rowIndex;
-				CallArgs.njj = text;
-				CallArgs.njb = context.Visuelemswincontrols.Njq.njx;
+				CallArgs.SelectedRow = column;
+				CallArgs.Column = rowIndex;
+				CallArgs.SelectedText = text;
+				CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njx;
 				CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 				// The text is taken from CallArgs after the call, so it may be a different array
 				// from the buffer that was passed in.
-				result = CallArgs.njj;
+				result = CallArgs.SelectedText;
 			}
 			return result;
 		}

@@ -45,28 +45,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       // Flags are masked to 32 bits to keep the double word semantics of the row flags.
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
-      t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
+      t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
-      t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
+      t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       //Marker Element charact
       t.Flags = 0L;
       //Line or filling color
       t.Rectangle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.ContentElement.GetSurroundingRect(GlobalContext);
-      t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
+      t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       //Draw rectangle for control
-      this.DrawElement(t, temp.Visuelemswincontrols.Njq.nkq, GlobalContext);
+      this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.nkq, GlobalContext);
       //Draw selection marker
       if (this.IsSelectable(GlobalContext))
       {
         t.Rectangle = this.CreateCanvas(GlobalContext);
       }
 
-      this.DrawElement(t, temp.Visuelemswincontrols.Njq.nkr, GlobalContext);
+      this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.nkr, GlobalContext);
       //Draw item seperators
       if (this.HasHeader)
       {
@@ -82,8 +82,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           t.Rectangle.TopLeft.Y = t.Rectangle.BottomRight.Y;
           t.Rectangle.BottomRight.X = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].X;
           t.Rectangle.BottomRight.Y = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].Y;
-          t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
-          this.DrawElement(t, temp.Visuelemswincontrols.Njq.nks, GlobalContext);
+          t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
+          this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.nks, GlobalContext);
         }
       }
     }
@@ -384,8 +384,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         this.ScrollBy(x, GlobalContext);
         this.AdvanceByItems(y, GlobalContext);
         this.InitializeTemp(GlobalContext);
-        this.LastState.Method = temp.Visuelemswincontrols.Njq.nkm;
-        this.LastState.SecondValue = temp.Visuelemswincontrols.Njq.nkn;
+        this.LastState.Method = temp.Visuelemswincontrols.VisuConstants.nkm;
+        this.LastState.SecondValue = temp.Visuelemswincontrols.VisuConstants.nkn;
       }
     }
 
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point).__getDeepCopy(GlobalContext);
       bool ContainsPoint = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots myRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      myRect = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
+      myRect = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
       ContainsPoint = temp.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, myRect, GlobalContext);
       return ContainsPoint;
     }
@@ -808,9 +808,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               // An invalid nonzero cursor beyond nme-1 is reset and the page output is cleared.
               if (!this.Cursor.FlagB & !(this.Cursor.CountA== 0) & this.Cursor.CountA>this.Cursor.nme-1)
               {
-                this.Cursor.CountA = temp.Visuelemswincontrols.Njq.nkm;
+                this.Cursor.CountA = temp.Visuelemswincontrols.VisuConstants.nkm;
                 this.IsPageEnabled(false, GlobalContext);
-                this.AcceptPageOutput(temp.Visuelemswincontrols.Njq.nkm, GlobalContext);
+                this.AcceptPageOutput(temp.Visuelemswincontrols.VisuConstants.nkm, GlobalContext);
               }
             }
           }
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
 
         this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
-        target.byg(this.Cursor.CellLayouts[(int) layer].byd, GlobalContext);
+        target.byg(this.Cursor.CellLayouts[(int) layer].Index, GlobalContext);
         //hover nicht ueber rand
         this.UpdateHighlight(target, layer, (short) (-lineanoffset.X), (short) (-lineanoffset.Y), GlobalContext);
       }
@@ -870,9 +870,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             lineanoffset.X = -1;
             lineanoffset.Y = -1;
-            tVisuLogRect = this.Data.GlobalData.ChartMath.rw(GlobalContext);
+            tVisuLogRect = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             tVisuLogRect_2.SetWithDivisors((float) (tVisuLogRect.OffsetX+lineanoffset.X), (float) (tVisuLogRect.OffsetY+lineanoffset.Y), (float) tVisuLogRect.ScaleX, (float) tVisuLogRect.ScaleY, (float) tVisuLogRect.GainX, (float) tVisuLogRect.GainY, GlobalContext);
-            this.CachedRectangle = this.Data.GlobalData.ChartMath.ss(tVisuLogRect_2, GlobalContext);
+            this.CachedRectangle = this.Data.GlobalData.ChartMath.CloneSummary(tVisuLogRect_2, GlobalContext);
           }
 
           if (layer==0)

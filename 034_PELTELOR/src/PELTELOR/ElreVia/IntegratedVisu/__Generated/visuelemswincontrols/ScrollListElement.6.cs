@@ -287,8 +287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short oldTo = 0;
             if (!(LastState.nlj == GetFirstVisibleRow(GlobalContext))) {
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.njg = GetFirstVisibleRow(GlobalContext);
-                    CallArgs.njb = context.Visuelemswincontrols.Njq.njv;
+                    CallArgs.StartRow = GetFirstVisibleRow(GlobalContext);
+                    CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njv;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
                 if (GetItemCount2(GlobalContext) > 0 & HasElements(GlobalContext)) {
@@ -331,16 +331,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                 }
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.njb = context.Visuelemswincontrols.Njq.nju;
+                    CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nju;
                     if (!(LastState.nlj < 0)) {
-                        CallArgs.njg = oldFrom;
-                        CallArgs.njh = oldTo;
-                        CallArgs.mxc = true;
+                        CallArgs.StartRow = oldFrom;
+                        CallArgs.EndRow = oldTo;
+                        CallArgs.Unregister = true;
                         CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     }
-                    CallArgs.njg = newFrom;
-                    CallArgs.njh = newTo;
-                    CallArgs.mxc = false;
+                    CallArgs.StartRow = newFrom;
+                    CallArgs.EndRow = newTo;
+                    CallArgs.Unregister = false;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
-                Cursor.Zoom = Data.GlobalData.ChartMath.rw(GlobalContext);
+                Cursor.Zoom = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                 bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext);
                 // The corner picks which edges come from the default bounds and which from
                 // ClipRect when the zoom origin is calculated: 0 uses both from the bounds, 3 uses
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 } else if (corner == 3) {
                     zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 }
-                Data.GlobalData.ChartMath.ss(zoom, GlobalContext);
+                Data.GlobalData.ChartMath.CloneSummary(zoom, GlobalContext);
             }
             if (IsScrollable(GlobalContext)) {
                 Data.GlobalData.ChartMath.cgb(true, GlobalContext);

@@ -580,9 +580,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 else
                 {
                     otick = System.Environment.TickCount;
-                    // Throttle. ApplyTraceAction runs only when at least Scy.scz ticks have passed
-                    // since rwb. Example: scz 500, rwb 10,000 and TickCount 10,300 skip this pass.
-                    if (xmodifiedmz && otick - ViewRange.rwb >= f.Visuelemtrace.Scy.scz)
+                    // Throttle. ApplyTraceAction runs only when at least TimeoutSettings.Timeout ticks have passed
+                    // since rwb. Example: Timeout 500, rwb 10,000 and TickCount 10,300 skip this pass.
+                    if (xmodifiedmz && otick - ViewRange.rwb >= f.Visuelemtrace.TimeoutSettings.Timeout)
                     {
                         ViewRange.rwb = otick;
                         ApplyTraceAction(7, GlobalContext);
@@ -851,7 +851,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.run) && (qxu < qvl)))
 			{
                 result.__MOVE(f.Visuelemtrace.sde((float)TraceData.run[qxu], ValueBuffer, GlobalContext));
-				qxm.value = f.Visufplot.Pkz.pov.por((float)(TraceData.run[qxu]), GlobalContext);
+				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.run[qxu]), GlobalContext);
 			}
 			else
 			{
@@ -969,7 +969,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 {
                     UpdateTraceSettings(GlobalContext);
                     ocur = System.Environment.TickCount;
-                    if (!(ocur - ViewRange.rwb < f.Visuelemtrace.Scy.scz))
+                    if (!(ocur - ViewRange.rwb < f.Visuelemtrace.TimeoutSettings.Timeout))
                     {
                         ViewRange.rwb = ocur;
                         f.Visuelemtrace.scv(TraceData, 1, GlobalContext);
@@ -1027,7 +1027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                             if (ViewRange.rvv == PreviousViewRange.rvv && ViewRange.rvw == PreviousViewRange.rvw)
                             {
                                 ocur = System.Environment.TickCount;
-                                if (!(ocur - ViewRange.rwb < f.Visuelemtrace.Scy.scz))
+                                if (!(ocur - ViewRange.rwb < f.Visuelemtrace.TimeoutSettings.Timeout))
                                 {
                                     ViewRange.rwb = ocur;
                                     f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
