@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 try {
 	 value = values[key];
 	 {
-	 this.ConfigSettings.TitleTexts.tzt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string) value);
+	 this.ConfigSettings.TitleTexts.PrimaryText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string) value);
 	 }}catch{}
 	}
 	 key = 2371260611L;
@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 try {
 	 value = values[key];
 	 {
-	 this.ConfigSettings.TitleTexts.tzu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string) value);
+	 this.ConfigSettings.TitleTexts.SecondaryText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string) value);
 	 }}catch{}
 	}
 	 key = 2702530833L;
@@ -2634,7 +2634,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString stTmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.tzu, GlobalContext));
+		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.SecondaryText, GlobalContext));
 		result.__MOVE(stTmpString);
 		return result;
 		}
@@ -2756,7 +2756,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString stTmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.tzt, GlobalContext));
+		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.PrimaryText, GlobalContext));
 		result.__MOVE(stTmpString);
 		return result;
 		}

@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.AlarmState.Data.tzt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+            this.AlarmState.Data.PrimaryText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
           }
           catch
           {
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.AlarmState.Data.tzu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+            this.AlarmState.Data.SecondaryText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
           }
           catch
           {
@@ -1194,7 +1194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-      text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.tzt, GlobalContext));
+      text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.PrimaryText, GlobalContext));
       result.__MOVE(text);
       return result;
     }
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-      text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.tzu, GlobalContext));
+      text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.SecondaryText, GlobalContext));
       result.__MOVE(text);
       return result;
     }
