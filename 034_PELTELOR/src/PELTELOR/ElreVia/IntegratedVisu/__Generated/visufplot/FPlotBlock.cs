@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public long [] YValues;
         public PlotSheet DiagramList;
         public PlotDisplayDriver DriverState;
-        public PlotAxis XAxisLinear;
-        public PlotAxis YAxisLinear;
+        public Daz XAxisLinear;
+        public Daz YAxisLinear;
         public PlotDiagram MultiYAxisDiagram;
         public CircularUdintEnumerator XSeries;
         public CircularUdintEnumerator YSeries;
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PlotDiagramConfig  LOC_diagramconfig/*VAR*/ = new PlotDiagramConfig(GlobalContext);
             PenConfig  LOC_pen/*VAR*/ = new PenConfig(GlobalContext);
             LOC_xrange.Start = 0.0F;
-            LOC_xrange.row = 1.0F;
+            LOC_xrange.End = 1.0F;
             this.AxisScaler.SetXRange(LOC_xrange, GlobalContext);
             LOC_size.X = 100.0F;
             LOC_size.Y = 100.0F;
@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // ends the loop, and every channel after it goes to the loop below.
                 for (;LOC_index != LOC_count && ((LOC_pos + LOC_len) - (this.ElementBase.Y + this.BottomMargin)) <= LOC_square_size;LOC_pos = LOC_endpos) {
                     LOC_endpos = ((short ) (LOC_pos + LOC_len));
-                    LOC_axis2 = this.PlotRegistry.GetAxis(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
+                    LOC_axis2 = this.PlotRegistry.GetAxisAt(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
                     LOC_pos2.X = ((float ) (ssy + this.ElementBase.X));
                     // The axis position is its bottom end, so Y is the channel's end plus
                     // BottomMargin. Axes appear to grow upward from the point set by SetPos.
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // Channels that did not fit are collapsed to length 0 at the origin, so they hold
                 // no leftover position from an earlier layout.
                 while (LOC_index != LOC_count) {
-                    LOC_axis2 = this.PlotRegistry.GetAxis(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
+                    LOC_axis2 = this.PlotRegistry.GetAxisAt(__ConversionFunctions.INT_TO_UDINT(LOC_index), new LongWrapper(0L), GlobalContext);
                     LOC_pos2.X = 0.0F;
                     LOC_pos2.Y = 0.0F;
                     LOC_axis2.SetPos(LOC_pos2, GlobalContext);
@@ -616,8 +616,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.YValues[1] = 5L;
             this.DiagramList = new PlotSheet(GlobalContext);
             this.DriverState = new PlotDisplayDriver(GlobalContext);
-            this.XAxisLinear = new PlotAxis(GlobalContext);
-            this.YAxisLinear = new PlotAxis(GlobalContext);
+            this.XAxisLinear = new Daz(GlobalContext);
+            this.YAxisLinear = new Daz(GlobalContext);
             this.MultiYAxisDiagram = new PlotDiagram(GlobalContext);
             this.XSeries = new CircularUdintEnumerator(GlobalContext);
             this.YSeries = new CircularUdintEnumerator(GlobalContext);
@@ -669,8 +669,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __ArrayCopy.__MOVE(LOC_source.YValues, this.YValues, GlobalContext);
             this.DiagramList = (PlotSheet) LOC_source.DiagramList.__getDeepCopy(GlobalContext);
             this.DriverState = (PlotDisplayDriver) LOC_source.DriverState.__getDeepCopy(GlobalContext);
-            this.XAxisLinear = (PlotAxis) LOC_source.XAxisLinear.__getDeepCopy(GlobalContext);
-            this.YAxisLinear = (PlotAxis) LOC_source.YAxisLinear.__getDeepCopy(GlobalContext);
+            this.XAxisLinear = (Daz) LOC_source.XAxisLinear.__getDeepCopy(GlobalContext);
+            this.YAxisLinear = (Daz) LOC_source.YAxisLinear.__getDeepCopy(GlobalContext);
             this.MultiYAxisDiagram = (PlotDiagram) LOC_source.MultiYAxisDiagram.__getDeepCopy(GlobalContext);
             this.XSeries = (CircularUdintEnumerator) LOC_source.XSeries.__getDeepCopy(GlobalContext);
             this.YSeries = (CircularUdintEnumerator) LOC_source.YSeries.__getDeepCopy(GlobalContext);
