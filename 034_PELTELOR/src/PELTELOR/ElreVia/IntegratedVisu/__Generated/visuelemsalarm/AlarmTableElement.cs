@@ -369,8 +369,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uwx = (string) value;
-		this.MessageBinding.ea = this;
+	 this.MessageBinding.VariableName1 = (string) value;
+		this.MessageBinding.OwningElement = this;
 	 }catch{}
 	}
 	 key = 2607059081L;
@@ -378,8 +378,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uwy = (string) value;
-		this.MessageBinding.ea = this;
+	 this.MessageBinding.VariableName2 = (string) value;
+		this.MessageBinding.OwningElement = this;
 	 }catch{}
 	}
 	 key = 4175809346L;
@@ -387,8 +387,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uwz = (string) value;
-		this.MessageBinding.ea = this;
+	 this.MessageBinding.VariableName3 = (string) value;
+		this.MessageBinding.OwningElement = this;
 	 }catch{}
 	}
 	 key = 3266827225L;
@@ -396,8 +396,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uxa = (string) value;
-		this.MessageBinding.ea = this;
+	 this.MessageBinding.VariableName4 = (string) value;
+		this.MessageBinding.OwningElement = this;
 	 }catch{}
 	}
 	 key = 3894972949L;
@@ -405,8 +405,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uxb = (string) value;
-		this.MessageBinding.ea = this;
+	 this.MessageBinding.VariableName5 = (string) value;
+		this.MessageBinding.OwningElement = this;
 	 }catch{}
 	}
 	 key = 1347137028L;
@@ -414,8 +414,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uvj.VariableName = (string) value;
-		this.MessageBinding.uvj.Element = this;
+	 this.MessageBinding.IntOutput.VariableName = (string) value;
+		this.MessageBinding.IntOutput.Element = this;
 	 }catch{}
 	}
 	 key = 4021273930L;
@@ -423,8 +423,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uvk.VariableName = (string) value;
-		this.MessageBinding.uvk.Element = this;
+	 this.MessageBinding.ShortOutput.VariableName = (string) value;
+		this.MessageBinding.ShortOutput.Element = this;
 	 }catch{}
 	}
 	 key = 3938067046L;
@@ -432,8 +432,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uvl.VariableName = (string) value;
-		this.MessageBinding.uvl.Element = this;
+	 this.MessageBinding.IntValue.VariableName = (string) value;
+		this.MessageBinding.IntValue.Element = this;
 	 }catch{}
 	}
 	 key = 4280204719L;
@@ -441,8 +441,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uvm.VariableName = (string) value;
-		this.MessageBinding.uvm.Element = this;
+	 this.MessageBinding.ShortValue.VariableName = (string) value;
+		this.MessageBinding.ShortValue.Element = this;
 	 }catch{}
 	}
 	 key = 3852279139L;
@@ -450,8 +450,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uvn.VariableName = (string) value;
-		this.MessageBinding.uvn.Element = this;
+	 this.MessageBinding.BoolValue.VariableName = (string) value;
+		this.MessageBinding.BoolValue.Element = this;
 	 }catch{}
 	}
 	 key = 2587022880L;
@@ -459,8 +459,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.MessageBinding.uvo.VariableName = (string) value;
-		this.MessageBinding.uvo.OwningElement = this;
+	 this.MessageBinding.Binding.VariableName = (string) value;
+		this.MessageBinding.Binding.OwningElement = this;
 	 }catch{}
 	}
 	 key = 1561790565L;
@@ -830,67 +830,67 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 key = 1347137028L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.IntOutput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 3993927103L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.IntOutput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 4021273930L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.ShortOutput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 677126558L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.ShortOutput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 3938067046L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.IntValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 6229956L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.IntValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 4280204719L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.ShortValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 3904726836L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+		   this.MessageBinding.ShortValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 	 }
 	 key = 3852279139L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+		   this.MessageBinding.BoolValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
 	 }
 	 key = 4012521715L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+		   this.MessageBinding.BoolValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
 	 }
 	 key = 2587022880L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.MessageBinding.Binding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 2424697776L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.MessageBinding.Binding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 3952836851L;
 	if (values.ContainsKey(key))
 	 {
-		   this.MessageBinding.uvo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+		   this.MessageBinding.Binding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 	 }
 	 key = 1270697658L;
 	if (values.ContainsKey(key))
@@ -1246,11 +1246,11 @@ public void SetErrorText(string stError)
 				this.ItemCollection.Columns[i].ColorSettings.Anchor.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Left.uxl(GlobalContext) ) { 
+			if ( this.ItemCollection.Columns[i].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Left.HasVariableName(GlobalContext) ) { 
 				this.ItemCollection.Columns[i].ColorSettings.Left.SetOwningElement(this, GlobalContext);
 			}
 			
-			if ( this.ItemCollection.Columns[i].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Right.uxl(GlobalContext) ) { 
+			if ( this.ItemCollection.Columns[i].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Right.HasVariableName(GlobalContext) ) { 
 				this.ItemCollection.Columns[i].ColorSettings.Right.SetOwningElement(this, GlobalContext);
 			}
 		}
@@ -1302,7 +1302,7 @@ public void SetErrorText(string stError)
 		{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		value = this.MessageBinding.uwc(GlobalContext);
+		value = this.MessageBinding.GetText(GlobalContext);
 		result = value;
 		return result;
 		}
@@ -1830,7 +1830,7 @@ public void SetErrorText(string stError)
 		{
 		bool result = false;
 		bool value = false;
-		value = this.MessageBinding.uvq(GlobalContext);
+		value = this.MessageBinding.IsVariable5True(GlobalContext);
 		result = value;
 		return result;
 		}
@@ -2103,8 +2103,8 @@ public void SetErrorText(string stError)
 		{
 		base.SetFirstVisibleRow( row, GlobalContext);
 		
-		if ( MessageBinding.uwg(GlobalContext) ) { 
-			MessageBinding.uvt( row, GlobalContext);
+		if ( MessageBinding.HasIntValue(GlobalContext) ) { 
+			MessageBinding.SetIntValue( row, GlobalContext);
 		}
 		
 		}
@@ -2173,12 +2173,12 @@ public void SetErrorText(string stError)
 			}
 			
 			if ( ! ( this.Rows.GetRowOffsetIndex(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext) ) ) {
-				this.MessageBinding.uvt(this.Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
+				this.MessageBinding.SetIntValue(this.Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
 			}
 			
 			lastRow = this.GetItemCount(GlobalContext);
 			
-			this.MessageBinding.uvy( lastRow, GlobalContext);
+			this.MessageBinding.SetIntOutput( lastRow, GlobalContext);
 			
 			this.MessageBinding.nrv( ccl, GlobalContext);
 			
@@ -2431,11 +2431,11 @@ public void SetErrorText(string stError)
 					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.uxl(GlobalContext) ) {
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.HasVariableName(GlobalContext) ) {
 					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
-				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.uxl(GlobalContext) ) {
+				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.HasVariableName(GlobalContext) ) {
 					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Right.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
@@ -2466,7 +2466,7 @@ public void SetErrorText(string stError)
 		{
 		bool result = false;
 		bool value = false;
-		value = this.MessageBinding.uvv(GlobalContext);
+		value = this.MessageBinding.IsVariable1True(GlobalContext);
 		result = value;
 		return result;
 		}
@@ -2489,9 +2489,9 @@ public void SetErrorText(string stError)
 		
 		public override void OnSelectionChanged(short row, bool selected, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.MessageBinding.uwb( row, GlobalContext);
+		this.MessageBinding.SetShortValue( row, GlobalContext);
 		
-		this.MessageBinding.uvp( selected, GlobalContext);
+		this.MessageBinding.SetBoolValue( selected, GlobalContext);
 		
 		}
 		
@@ -2608,7 +2608,7 @@ public void SetErrorText(string stError)
 		bool value = false;
 		if ( globals.Visuelembase.Commands.IsRunning ) {
 			// With &&, CheckAlarmState and its calls run only when uvw is true.
-			value = MessageBinding.uvw(GlobalContext) && CheckAlarmState(GlobalContext);
+			value = MessageBinding.IsVariable4True(GlobalContext) && CheckAlarmState(GlobalContext);
 		}
 		
 		result = value;
@@ -2625,7 +2625,7 @@ public void SetErrorText(string stError)
 		{
 		this.MessageBinding.SetClientData(this.Data, GlobalContext);
 		
-		this.MessageBinding.uwd(GlobalContext);
+		this.MessageBinding.ClearVariable1(GlobalContext);
 		
 		}
 		
@@ -2653,8 +2653,8 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxl(GlobalContext) ) {
-				result = this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxk(GlobalContext);
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.HasVariableName(GlobalContext) ) {
+				result = this.ItemCollection.Columns[(int) index].ColorSettings.Left.GetUseColorForHeader(GlobalContext);
 			}
 			
 		}
@@ -2696,7 +2696,7 @@ public void SetErrorText(string stError)
 		{
 		this.MessageBinding.SetClientData(this.Data, GlobalContext);
 		
-		this.MessageBinding.uwf(GlobalContext);
+		this.MessageBinding.ClearVariable2(GlobalContext);
 		
 		}
 		
@@ -2706,8 +2706,8 @@ public void SetErrorText(string stError)
 		bool result = false;
 		result = false;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxl(GlobalContext) ) {
-				result = this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxk(GlobalContext);
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.HasVariableName(GlobalContext) ) {
+				result = this.ItemCollection.Columns[(int) index].ColorSettings.Right.GetUseColorForHeader(GlobalContext);
 			}
 			
 		}
@@ -2836,7 +2836,7 @@ public void SetErrorText(string stError)
 		{
 		bool result = false;
 		bool value = false;
-		value = this.MessageBinding.uvu(GlobalContext);
+		value = this.MessageBinding.IsVariable3True(GlobalContext);
 		result = value;
 		return result;
 		}
@@ -2851,7 +2851,7 @@ public void SetErrorText(string stError)
 		bool result = false;
 		this.MessageBinding.SetClientData(this.Data, GlobalContext);
 		
-		this.MessageBinding.uvx(GlobalContext);
+		this.MessageBinding.ClearVariable3(GlobalContext);
 		
 		return result;
 		}
@@ -2905,15 +2905,15 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Right != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Right.HasVariableName(GlobalContext) ) {
 				h2 = value & 4294967295L;
-				this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh = h2;
+				this.ItemCollection.Columns[(int) index].ColorSettings.Right.EffectiveColor = h2;
 				
-				this.ItemCollection.Columns[(int) index].ColorSettings.Right.alb(GlobalContext);
+				this.ItemCollection.Columns[(int) index].ColorSettings.Right.Commit(GlobalContext);
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.EffectiveColor;
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Right.EffectiveColor;
 				
 				result = h2 & 4294967295L;
 			}
@@ -3060,15 +3060,15 @@ public void SetErrorText(string stError)
 		long h2 = 0L;
 		result = value & 4294967295L;
 		if ( this.IsItemVisible(index, GlobalContext) ) {
-			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.uxl(GlobalContext) ) {
+			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Left.HasVariableName(GlobalContext) ) {
 				h2 = value & 4294967295L;
-				this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh = h2;
+				this.ItemCollection.Columns[(int) index].ColorSettings.Left.EffectiveColor = h2;
 				
-				this.ItemCollection.Columns[(int) index].ColorSettings.Left.alb(GlobalContext);
+				this.ItemCollection.Columns[(int) index].ColorSettings.Left.Commit(GlobalContext);
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.EffectiveColor;
 				
-				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.eh;
+				h2 = this.ItemCollection.Columns[(int) index].ColorSettings.Left.EffectiveColor;
 				
 				result = h2 & 4294967295L;
 			}
@@ -3403,8 +3403,8 @@ public void SetErrorText(string stError)
 								this.SetFirstVisibleRow(messageRelId, GlobalContext);
 							}
 							
-							if ( this.MessageBinding.uwg(GlobalContext) ) {
-								this.MessageBinding.uvt(this.Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
+							if ( this.MessageBinding.HasIntValue(GlobalContext) ) {
+								this.MessageBinding.SetIntValue(this.Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
 							}
 							
 						}
@@ -3427,7 +3427,7 @@ public void SetErrorText(string stError)
 			}
 			
 			// The vertical offset is the row just past the window, capped at the last row.
-			if ( this.MessageBinding.uwg(GlobalContext) && ! this.SelectionState.ListControl.vfm ) {
+			if ( this.MessageBinding.HasIntValue(GlobalContext) && ! this.SelectionState.ListControl.vfm ) {
 				this.Rows.SetVerticalOffset(System.Math.Min(maxRow - 1, this.Rows.__getFirstVisibleRow2(GlobalContext) + __ConversionFunctions.INT_TO_DINT(lastColumn)), 
 				             GlobalContext);
 			}
@@ -3435,15 +3435,15 @@ public void SetErrorText(string stError)
 			// vdh marks a pending write of vdf and vdg to MessageBinding. Without it both are read
 			// back from MessageBinding instead.
 			if ( this.SelectionState.IsFiltered ) { 
-				this.MessageBinding.uwb(this.SelectionState.SortOrder, GlobalContext);
+				this.MessageBinding.SetShortValue(this.SelectionState.SortOrder, GlobalContext);
 				
-				this.MessageBinding.uvp(this.SelectionState.IsSorted, GlobalContext);
+				this.MessageBinding.SetBoolValue(this.SelectionState.IsSorted, GlobalContext);
 				
 				this.SelectionState.IsFiltered = false;
 			}
 			else { 
-				if ( this.MessageBinding.uvr(GlobalContext) ) {
-					nDeviation = this.MessageBinding.uwa(GlobalContext);
+				if ( this.MessageBinding.HasShortValue(GlobalContext) ) {
+					nDeviation = this.MessageBinding.GetShortValue(GlobalContext);
 					if ( this.IsIndexAssigned(nDeviation, GlobalContext) & ! ( this.SelectionState.SortOrder == nDeviation ) ) {
 						this.SelectionState.SortOrder = nDeviation;
 						this.HasPendingChanges2(GlobalContext);
@@ -3451,8 +3451,8 @@ public void SetErrorText(string stError)
 					
 				}
 				
-				if ( this.MessageBinding.uvz(GlobalContext) ) { 
-					this.SelectionState.IsSorted = this.MessageBinding.uwh(GlobalContext);
+				if ( this.MessageBinding.HasBoolValue(GlobalContext) ) { 
+					this.SelectionState.IsSorted = this.MessageBinding.GetBoolValue(GlobalContext);
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
@@ -3468,7 +3468,7 @@ public void SetErrorText(string stError)
 		{
 		bool result = false;
 		bool value = false;
-		value = this.MessageBinding.uvs(GlobalContext);
+		value = this.MessageBinding.IsVariable2True(GlobalContext);
 		result = value;
 		return result;
 		}

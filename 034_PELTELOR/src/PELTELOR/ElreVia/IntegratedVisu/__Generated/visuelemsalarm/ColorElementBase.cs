@@ -1,7 +1,7 @@
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
     /// <summary>
     /// Colour element with a fixed colour; EffectiveColor is the value that is actually used.

@@ -1,10 +1,10 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
     /// <summary>
     /// Alarm element whose flags are controller variables looked up by name on the first check or
@@ -190,36 +190,36 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (!(this.Initialized))
             {
                 // A name counts only when it is neither the E.yd sentinel nor empty.
-                this.HasVariable1 = (this.VariableName1 != __Gf.Visuelembase.E.yd && this.VariableName1 != "");
-                this.HasVariable2 = (this.VariableName2 != __Gf.Visuelembase.E.yd && this.VariableName2 != "");
+                this.HasVariable1 = (this.VariableName1 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName1 != "");
+                this.HasVariable2 = (this.VariableName2 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName2 != "");
                 // Variable3 is left out here, so its flag and variable stay as they were.
-                this.HasVariable4 = (this.VariableName4 != __Gf.Visuelembase.E.yd && this.VariableName4 != "");
-                this.HasVariable5 = (this.VariableName5 != __Gf.Visuelembase.E.yd && this.VariableName5 != "");
+                this.HasVariable4 = (this.VariableName4 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName4 != "");
+                this.HasVariable5 = (this.VariableName5 != __Gf.Visuelembase.Constants2.NullObject && this.VariableName5 != "");
                 if (this.HasVariable1)
                 {
-                    this.Variable1 = __Gf.Visuelembase.Gvb.gvu.RegisterVariable(this.OwningElement, this.VariableName1, GlobalContext);
+                    this.Variable1 = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName1, GlobalContext);
                     this.Variable1.Resume(GlobalContext);
                 }
                 if (this.HasVariable2)
                 {
-                    this.Variable2 = __Gf.Visuelembase.Gvb.gvu.RegisterVariable(this.OwningElement, this.VariableName2, GlobalContext);
+                    this.Variable2 = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName2, GlobalContext);
                     this.Variable2.Resume(GlobalContext);
                 }
                 if (this.HasVariable4)
                 {
-                    this.Variable4 = __Gf.Visuelembase.Gvb.gvu.RegisterVariable(this.OwningElement, this.VariableName4, GlobalContext);
+                    this.Variable4 = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName4, GlobalContext);
                     this.Variable4.Resume(GlobalContext);
                 }
                 if (this.HasVariable5)
                 {
-                    this.Variable5 = __Gf.Visuelembase.Gvb.gvu.RegisterVariable(this.OwningElement, this.VariableName5, GlobalContext);
+                    this.Variable5 = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName5, GlobalContext);
                     this.Variable5.Resume(GlobalContext);
                 }
                 // The alarm storage variable is registered only when Ct.zl holds at the first
                 // call; the choice is never made again.
-                if (__Gf.Visuelembase.Ct.zl)
+                if (__Gf.Visuelembase.Commands.IsRunning)
                 {
-                    this.AlarmStorageVariable = __Gf.Visuelembase.Gvb.gvu.RegisterVariable(this.OwningElement, "__Alm__GVL.g_instWrapper.g_Inst.m_bExistsAlarmStorage", GlobalContext);
+                    this.AlarmStorageVariable = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, "__Alm__GVL.g_instWrapper.g_Inst.m_bExistsAlarmStorage", GlobalContext);
                     this.AlarmStorageVariable.Resume(GlobalContext);
                 }
                 this.Initialized = true;

@@ -1,15 +1,15 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
     /// <summary>
     /// Colour element whose effective colour is read from a named controller variable; the setters
     /// are reached by key through SetValueGeneric.
     /// </summary>
-    public class ColorVariableElement : ColorElementBase, _3S.ElreVia.ConvertedIECCode.IGenericSetterProvider
+    public class ColorVariableElement : ColorElementBase, PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider
     {
         public IVisuOnlineVariable Variable = null;
         public double VariableValue = 0.0f;
@@ -97,7 +97,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             var __Gf = (__GlobalContext) GlobalContext;
             // Registration comes first, so a newly set name is bound before it is read.
             this.EnsureVariable(GlobalContext);
-            if ((this.Variable != __Gf.Visuelembase.E.yd && this.HasVariableName(GlobalContext)))
+            if ((this.Variable != __Gf.Visuelembase.Constants2.NullObject && this.HasVariableName(GlobalContext)))
             {
                 // While the variable is not good, EffectiveColor keeps its last value.
                 if (this.Variable.IsGood(GlobalContext))
@@ -124,9 +124,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             var __Gf = (__GlobalContext) GlobalContext;
             // Registers only once, while Variable is still the sentinel; changing the name later
             // does not rebind it.
-            if ((this.Variable == __Gf.Visuelembase.E.yd && this.HasVariableName(GlobalContext) == true))
+            if ((this.Variable == __Gf.Visuelembase.Constants2.NullObject && this.HasVariableName(GlobalContext) == true))
             {
-                this.Variable = __Gf.Visuelembase.Gvb.gvu.RegisterVariable(this.OwningElement, this.VariableName, GlobalContext);
+                this.Variable = __Gf.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.OwningElement, this.VariableName, GlobalContext);
                 this.Variable.Resume(GlobalContext);
             }
         }

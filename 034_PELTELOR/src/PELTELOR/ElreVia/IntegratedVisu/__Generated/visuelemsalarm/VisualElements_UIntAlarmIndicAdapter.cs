@@ -1,9 +1,9 @@
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
     /// <summary>
     /// Holder of fixed short codes; every field is an instance field set by its initializer, and
@@ -106,7 +106,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             if (this.HasBoolValue(GlobalContext))
             {
-                this.BoolValue.WriteValue(value, this.ClientData, (short)((short)(12)), GlobalContext);
+                this.BoolValue.ApplyValue(value, this.ClientData, (short)((short)(12)), GlobalContext);
             }
         }
         /// <summary>
@@ -121,7 +121,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             var __Gf = (__GlobalContext) GlobalContext;
             bool __vs = false;
-            __vs = (this.ShortValue != __Gf.Visuelembase.E.yd);
+            __vs = (this.ShortValue != __Gf.Visuelembase.Constants2.NullObject);
             return __vs;
         }
         public virtual bool IsVariable2True(IGlobalContext GlobalContext)
@@ -148,7 +148,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void SetShortOutput(short value, IGlobalContext GlobalContext)
         {
             var __Gf = (__GlobalContext) GlobalContext;
-            if (this.ShortOutput != __Gf.Visuelembase.E.yd)
+            if (this.ShortOutput != __Gf.Visuelembase.Constants2.NullObject)
             {
                 this.ShortOutput.WriteValue((float)value, this.ClientData, (short)((short)(12)), GlobalContext);
             }
@@ -164,7 +164,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void SetIntOutput(int value, IGlobalContext GlobalContext)
         {
             var __Gf = (__GlobalContext) GlobalContext;
-            if (this.IntOutput != __Gf.Visuelembase.E.yd)
+            if (this.IntOutput != __Gf.Visuelembase.Constants2.NullObject)
             {
                 this.IntOutput.WriteValue((float)value, this.ClientData, (short)((short)(12)), GlobalContext);
             }
@@ -173,7 +173,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             var __Gf = (__GlobalContext) GlobalContext;
             bool __vs = false;
-            __vs = (this.BoolValue != __Gf.Visuelembase.E.yd);
+            __vs = (this.BoolValue != __Gf.Visuelembase.Constants2.NullObject);
             return __vs;
         }
         /// <summary>
@@ -236,7 +236,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             var __Gf = (__GlobalContext) GlobalContext;
             bool __vs = false;
-            __vs = (this.IntValue != __Gf.Visuelembase.E.yd);
+            __vs = (this.IntValue != __Gf.Visuelembase.Constants2.NullObject);
             return __vs;
         }
         public virtual bool GetBoolValue(IGlobalContext GlobalContext)
