@@ -110,6 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmColumnTitles AlarmColumnTitles;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmSortConstants AlarmSortConstants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmStateCodes AlarmStateCodes;
         }
         public partial class __Alarmmanager
         {
