@@ -166,7 +166,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 		ListenerHandle = 0;
 		if (ListenerHandle == -1)
 		{
-			__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamt,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
+			__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId02,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
 		}
 	}
 	// Hover state is set up only once and only when ItemMultiplier is positive. The computed size
@@ -180,13 +180,13 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 			HoverIndex = 0;
 			if (HoverIndex == -1)
 			{
-				__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aamu,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
+				__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId03,true,GlobalContext),__gctx.Visuelemxychart.abgl.ewa,GlobalContext);
 			}
 		}
 	}
 	// Provider references and the curve and axis counts are only refreshed when the element call
 	// is handled. Otherwise the values from before stay in place.
-	if (HandleElementCall(__gctx.Visuelemxychart.abjk.abjm,GlobalContext))
+	if (HandleElementCall(__gctx.Visuelemxychart.ChartLifecyclePhases.abjm,GlobalContext))
 	{
 		DataProvider = CallData.DataProvider;
 		DataProvider2 = DataProvider as IXYChartDataProvider2;
@@ -214,7 +214,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 	for (; !(value > ClientSlotCount - 1);value++)
 	{
 		ClientSlots[value].Index = 0;
-		ClientSlots[value].abs = null;
+		ClientSlots[value].ClientData = null;
 	}
 	result = true;
 	return result;
@@ -331,13 +331,13 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				{
 					target.CursorColorMain = source.CursorColorMain;
 				}
-				if (target.aald == blank.aald)
+				if (target.CursorStyleSecondary == blank.CursorStyleSecondary)
 				{
-					target.aald = source.aald;
+					target.CursorStyleSecondary = source.CursorStyleSecondary;
 				}
-				if (target.aale == blank.aale)
+				if (target.CursorColorSecondary == blank.CursorColorSecondary)
 				{
-					target.aale = source.aale;
+					target.CursorColorSecondary = source.CursorColorSecondary;
 				}
 				if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.FocusName),GlobalContext) == 0)
 				{
@@ -416,13 +416,13 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					{
 						targetCurve.Visible = sourceCurve.Visible;
 					}
-					if (targetCurve.aaid == blankCurve.aaid)
+					if (targetCurve.ColorRef == blankCurve.ColorRef)
 					{
-						targetCurve.aaid = sourceCurve.aaid;
+						targetCurve.ColorRef = sourceCurve.ColorRef;
 					}
-					if (targetCurve.aaie == blankCurve.aaie)
+					if (targetCurve.IndexMin == blankCurve.IndexMin)
 					{
-						targetCurve.aaie = sourceCurve.aaie;
+						targetCurve.IndexMin = sourceCurve.IndexMin;
 					}
 					if (targetCurve.IndexMax == blankCurve.IndexMax)
 					{
@@ -518,7 +518,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					MergeEntry(targetAxis.Region,sourceAxis.Region,GlobalContext);
 					level = (short)1;
 					// Axis levels are numbered from 1, and the arrays are indexed level - 1.
-					for (; !(level > __gctx.Visuelemxychart.Njq.abhc);level++)
+					for (; !(level > __gctx.Visuelemxychart.ChartSizeLimits.MinWidth);level++)
 					{
 						MergeSettings(targetAxis.Levels[level - 1],sourceAxis.Levels[level - 1],GlobalContext);
 					}
@@ -540,9 +540,9 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 	i = (short)0;
 	for (; !(i > ClientSlotCount - 1);i++)
 	{
-		if ((object)ClientSlots[i].abs == (object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData)
+		if ((object)ClientSlots[i].ClientData == (object)(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData)
 		{
-			ClientSlots[i].abs = null;
+			ClientSlots[i].ClientData = null;
 			ClientSlots[i].Index = 0;
 		}
 	}
@@ -552,14 +552,14 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 		if (ClientSlots[i].Index == 0)
 		{
 			ClientSlots[i].Index = 1;
-			ClientSlots[i].abs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData;
+			ClientSlots[i].ClientData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData;
 			break;
 		}
 	}
 	// i goes past the last slot only when no free slot was found, and then a message is raised.
 	if (i > ClientSlotCount - 1)
 	{
-		__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.aamq.aane,false,GlobalContext),__gctx.Visuelemxychart.abgl.evz,GlobalContext);
+		__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId13,false,GlobalContext),__gctx.Visuelemxychart.abgl.evz,GlobalContext);
 	}
 }
 
@@ -679,7 +679,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext paintContext = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext);
 	XyChartAxisWorkingData axisData = default(XyChartAxisWorkingData);
 	i = (short)1;
-	for (; !(i > __gctx.Visuelemxychart.Njq.abhc);i++)
+	for (; !(i > __gctx.Visuelemxychart.ChartSizeLimits.MinWidth);i++)
 	{
 		// The axis data does not depend on i, so the same lookup repeats on every level pass.
 		axisData = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex,GlobalContext);
@@ -687,16 +687,16 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 		{
 			if (axisData.VisuSettings.Levels[i - 1].IsEnabled)
 			{
-				if (!(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vf == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vf == -1))
+				if (!(ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint.Y == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint.Y == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint.X == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint.X == -1))
 				{
 					lineMode = (short)NormalizeMode(axisData.VisuSettings.Levels[i - 1].rkj,GlobalContext);
-					__gctx.Visufplot.DrawLine(context,ChartState.AxisSettings[axisIndex].zrm[i - 1].zro,ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp,ChartState.AxisSettings[axisIndex].zrm[i - 1].ane,ChartState.AxisSettings[axisIndex].zrm[i - 1].vi,lineMode,active,GlobalContext);
+					__gctx.Visufplot.DrawLine(context,ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint,ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint,ChartState.AxisSettings[axisIndex].Series[i - 1].Ordinal,ChartState.AxisSettings[axisIndex].Series[i - 1].Width,lineMode,active,GlobalContext);
 					// The child element is painted only when that level has a positive count.
-					if (ChartState.AxisSettings[axisIndex].zrl[i - 1].zpo > 0)
+					if (ChartState.AxisSettings[axisIndex].Points[i - 1].Width > 0)
 					{
-						slots = axisData.aags[i - 1].aagq.zwr(GlobalContext);
+						slots = axisData.SeriesHolders[i - 1].SeriesRef.zwr(GlobalContext);
 						paintContext = Plot.BeginDrawingFromElement(slots,GlobalContext);
-						axisData.aags[i - 1].aagq.Paint(paintContext,active,GlobalContext);
+						axisData.SeriesHolders[i - 1].SeriesRef.Paint(paintContext,active,GlobalContext);
 					}
 				}
 			}

@@ -31,72 +31,72 @@ using System.Drawing;
                 h = 2125894068L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 1946268708L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 1333918548L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.LabelSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 1161223876L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.tzz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.LabelSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 121640424L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uaa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ColorSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 234303608L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uaa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.ColorSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3024055206L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uab = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.TooltipSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3196603958L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Series.uab = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Series.TooltipSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 2372688541L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.FirstLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 2279309069L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.FirstLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 4086050889L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uaf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.SecondLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 4181399001L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uaf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.SecondLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3028486355L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.ThirdLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 3191090499L;
                 if (values.ContainsKey(h))
                 {
-                    this.AnimationRoot.Labels.uag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.AnimationRoot.Labels.ThirdLabel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 h = 2880254039L;
                 if (values.ContainsKey(h))
@@ -555,20 +555,20 @@ using System.Drawing;
                 {
                     // The generic message and a single space as detail are the fallback for any
                     // error code not matched below.
-                    messageId = __applContext.Visuelemxychart.aamq.aams;
+                    messageId = __applContext.Visuelemxychart.MessageIds.MessageId01;
                     info.__MOVE(__GlobalContext.SpaceText);
                     if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abge))
                     {
                         // For this error the call type number becomes the detail text. For the
                         // next error the curve number becomes the detail text.
-                        messageId = __applContext.Visuelemxychart.aamq.aank;
+                        messageId = __applContext.Visuelemxychart.MessageIds.MessageId19;
                         info.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.CallData.CallType));
                     }
                     else
                     {
                         if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abgf))
                         {
-                            messageId = __applContext.Visuelemxychart.aamq.aanl;
+                            messageId = __applContext.Visuelemxychart.MessageIds.MessageId20;
                             info.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.CallData.Curve));
                         }
                         else
@@ -577,7 +577,7 @@ using System.Drawing;
                             {
                                 // This error uses the same message as the curve error but keeps
                                 // the space as detail text.
-                                messageId = __applContext.Visuelemxychart.aamq.aanl;
+                                messageId = __applContext.Visuelemxychart.MessageIds.MessageId20;
                             }
                         }
                     }
@@ -728,7 +728,7 @@ using System.Drawing;
         public override void Deactivate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __applContext = ((__GlobalContext)(GlobalContext));
-            __applContext.Visuelemxychart.abgo.abgr.alb(GlobalContext);
+            __applContext.Visuelemxychart.ChartDataBuffers.Measurer.Release(GlobalContext);
         }
         
         /// <summary>
@@ -743,9 +743,9 @@ using System.Drawing;
             // reference to it.
             for (; (slot <= (this.ClientSlotCount - 1)); slot = ((short)((slot + 1))))
             {
-                if ((this.ClientSlots[slot].abs == client))
+                if ((this.ClientSlots[slot].ClientData == client))
                 {
-                    this.ClientSlots[slot].abs = null;
+                    this.ClientSlots[slot].ClientData = null;
                     this.ClientSlots[slot].Index = 0;
                 }
             }
@@ -757,7 +757,7 @@ using System.Drawing;
                 if ((this.ClientSlots[slot].Index == 0))
                 {
                     this.ClientSlots[slot].Index = 2;
-                    this.ClientSlots[slot].abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(client));
+                    this.ClientSlots[slot].ClientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(client));
                     break;
                 }
             }
@@ -765,7 +765,7 @@ using System.Drawing;
             // ClientSlotCount, and an error message is reported.
             if ((slot > (this.ClientSlotCount - 1)))
             {
-                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.aamq.aane, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
+                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.MessageIds.MessageId13, false, GlobalContext), __applContext.Visuelemxychart.abgl.evz, GlobalContext);
             }
         }
         
