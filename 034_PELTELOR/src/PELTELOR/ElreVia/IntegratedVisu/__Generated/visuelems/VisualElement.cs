@@ -924,9 +924,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSet.Source.agv.PrimaryColor = value;
+				            ValueSet.Source.Primary.PrimaryColor = value;
 				        else if (!(val is string))
-				            ValueSet.Source.agv.PrimaryColor = System.Convert.ToInt64(val);
+				            ValueSet.Source.Primary.PrimaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 401380312L;
@@ -935,9 +935,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSet.Source.agv.SecondaryColor = value;
+				            ValueSet.Source.Primary.SecondaryColor = value;
 				        else if (!(val is string))
-				            ValueSet.Source.agv.SecondaryColor = System.Convert.ToInt64(val);
+				            ValueSet.Source.Primary.SecondaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 3092690914L;
@@ -946,9 +946,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSet.Source.cv.PrimaryColor = value;
+				            ValueSet.Source.Secondary.PrimaryColor = value;
 				        else if (!(val is string))
-				            ValueSet.Source.cv.PrimaryColor = System.Convert.ToInt64(val);
+				            ValueSet.Source.Secondary.PrimaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 2167032090L;
@@ -957,9 +957,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSet.Source.cv.SecondaryColor = value;
+				            ValueSet.Source.Secondary.SecondaryColor = value;
 				        else if (!(val is string))
-				            ValueSet.Source.cv.SecondaryColor = System.Convert.ToInt64(val);
+				            ValueSet.Source.Secondary.SecondaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 2801311658L;

@@ -1156,9 +1156,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.ToggleInfo.Source.agv.PrimaryColor = v;
+                            this.ToggleInfo.Source.Primary.PrimaryColor = v;
                         else if (!(value is string))
-                            this.ToggleInfo.Source.agv.PrimaryColor = System.Convert.ToInt64(value);
+                            this.ToggleInfo.Source.Primary.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -1172,9 +1172,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.ToggleInfo.Source.agv.SecondaryColor = v;
+                            this.ToggleInfo.Source.Primary.SecondaryColor = v;
                         else if (!(value is string))
-                            this.ToggleInfo.Source.agv.SecondaryColor = System.Convert.ToInt64(value);
+                            this.ToggleInfo.Source.Primary.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -1188,9 +1188,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.ToggleInfo.Source.cv.PrimaryColor = v;
+                            this.ToggleInfo.Source.Secondary.PrimaryColor = v;
                         else if (!(value is string))
-                            this.ToggleInfo.Source.cv.PrimaryColor = System.Convert.ToInt64(value);
+                            this.ToggleInfo.Source.Secondary.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -1204,9 +1204,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.ToggleInfo.Source.cv.SecondaryColor = v;
+                            this.ToggleInfo.Source.Secondary.SecondaryColor = v;
                         else if (!(value is string))
-                            this.ToggleInfo.Source.cv.SecondaryColor = System.Convert.ToInt64(value);
+                            this.ToggleInfo.Source.Secondary.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {

@@ -597,11 +597,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						long temp;
 						if (value is string && long.TryParse((string)value, out temp))
 						{
-							ColorAnimation.Source.agv.PrimaryColor = temp;
+							ColorAnimation.Source.Primary.PrimaryColor = temp;
 						}
 						else if (!(value is string))
 						{
-							ColorAnimation.Source.agv.PrimaryColor = System.Convert.ToInt64(value);
+							ColorAnimation.Source.Primary.PrimaryColor = System.Convert.ToInt64(value);
 						}
 					}
 					catch
@@ -617,11 +617,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						long temp;
 						if (value is string && long.TryParse((string)value, out temp))
 						{
-							ColorAnimation.Source.agv.SecondaryColor = temp;
+							ColorAnimation.Source.Primary.SecondaryColor = temp;
 						}
 						else if (!(value is string))
 						{
-							ColorAnimation.Source.agv.SecondaryColor = System.Convert.ToInt64(value);
+							ColorAnimation.Source.Primary.SecondaryColor = System.Convert.ToInt64(value);
 						}
 					}
 					catch
@@ -637,11 +637,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						long temp;
 						if (value is string && long.TryParse((string)value, out temp))
 						{
-							ColorAnimation.Source.cv.PrimaryColor = temp;
+							ColorAnimation.Source.Secondary.PrimaryColor = temp;
 						}
 						else if (!(value is string))
 						{
-							ColorAnimation.Source.cv.PrimaryColor = System.Convert.ToInt64(value);
+							ColorAnimation.Source.Secondary.PrimaryColor = System.Convert.ToInt64(value);
 						}
 					}
 					catch
@@ -657,11 +657,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						long temp;
 						if (value is string && long.TryParse((string)value, out temp))
 						{
-							ColorAnimation.Source.cv.SecondaryColor = temp;
+							ColorAnimation.Source.Secondary.SecondaryColor = temp;
 						}
 						else if (!(value is string))
 						{
-							ColorAnimation.Source.cv.SecondaryColor = System.Convert.ToInt64(value);
+							ColorAnimation.Source.Secondary.SecondaryColor = System.Convert.ToInt64(value);
 						}
 					}
 					catch

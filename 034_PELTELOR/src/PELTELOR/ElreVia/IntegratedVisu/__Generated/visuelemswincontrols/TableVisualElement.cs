@@ -1287,8 +1287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.NormalColors.PrimaryColor = i;
-                        else if(!(val is string)) OverlayPen.Source.NormalColors.PrimaryColor = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.Primary.PrimaryColor = i;
+                        else if(!(val is string)) OverlayPen.Source.Primary.PrimaryColor = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
@@ -1301,8 +1301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.NormalColors.SecondaryColor = i;
-                        else if(!(val is string)) OverlayPen.Source.NormalColors.SecondaryColor = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.Primary.SecondaryColor = i;
+                        else if(!(val is string)) OverlayPen.Source.Primary.SecondaryColor = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
@@ -1315,8 +1315,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.AlarmColors.PrimaryColor = i;
-                        else if(!(val is string)) OverlayPen.Source.AlarmColors.PrimaryColor = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.Secondary.PrimaryColor = i;
+                        else if(!(val is string)) OverlayPen.Source.Secondary.PrimaryColor = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
@@ -1329,8 +1329,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.AlarmColors.SecondaryColor = i;
-                        else if(!(val is string)) OverlayPen.Source.AlarmColors.SecondaryColor = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) OverlayPen.Source.Secondary.SecondaryColor = i;
+                        else if(!(val is string)) OverlayPen.Source.Secondary.SecondaryColor = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {

@@ -639,8 +639,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.agv.PrimaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.agv.PrimaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Primary.PrimaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Primary.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -650,8 +650,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.agv.SecondaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.agv.SecondaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Primary.SecondaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Primary.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -661,8 +661,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.cv.PrimaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.cv.PrimaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Secondary.PrimaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Secondary.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -672,8 +672,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.cv.SecondaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.cv.SecondaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Secondary.SecondaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Secondary.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
