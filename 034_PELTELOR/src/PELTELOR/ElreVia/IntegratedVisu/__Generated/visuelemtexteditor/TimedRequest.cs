@@ -79,12 +79,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool done = false;
             TimerState timer = null;
             now = this.Host.qnw(GlobalContext);
-            timer = this.Host.kby.Timer;
+            timer = this.Host.state.Timer;
             pending.value = false;
             if ((timer.IsExpired 
                         && (timer.State == this.ExpectedState)))
             {
-                done = this.Host.qmo.EvaluateTimer((OptionFlags.Read | OptionFlags.Write), now, timer, GlobalContext);
+                done = this.Host.editorContext.EvaluateTimer((OptionFlags.Read | OptionFlags.Write), now, timer, GlobalContext);
                 if (timer.IsExpired)
                 {
                     pending.value = true;
@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             if (((done & !timer.IsExpired) 
                         && (timer.State == this.ExpectedState)))
             {
-                this.Host.qdt.Initialize(this.Host.nii, this.Host.kby.BufferHandle, GlobalContext);
+                this.Host.scrollBarState.Initialize(this.Host.nii, this.Host.state.BufferHandle, GlobalContext);
                 // States are kept in the low byte, so a NextState of 257 is stored as 1.
                 timer.State = ((short)((this.NextState & 255)));
                 // Start, IsExpired and Elapsed are cleared together with the new state, so the
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 // The Wait pass runs after any state change, so it evaluates the timer in its new
                 // state.
-                this.Host.qmo.EvaluateTimer(OptionFlags.Wait, now, timer, GlobalContext);
+                this.Host.editorContext.EvaluateTimer(OptionFlags.Wait, now, timer, GlobalContext);
             }
             // The caller reads pending from the timer's final expired flag, not from done. A
             // finished step can still report pending when the Wait pass expires the timer again.
@@ -143,23 +143,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool done = false;
             TimerState timer = null;
             now = this.Host.qnw(GlobalContext);
-            timer = this.Host.kby.Timer;
+            timer = this.Host.state.Timer;
             timer.State = ((short)((this.ExpectedState & 255)));
             timer.Start = 0;
             timer.IsExpired = false;
             timer.Elapsed = 0;
-            done = this.Host.qmo.EvaluateTimer((OptionFlags.Read | OptionFlags.Write), now, timer, GlobalContext);
+            done = this.Host.editorContext.EvaluateTimer((OptionFlags.Read | OptionFlags.Write), now, timer, GlobalContext);
             // This reads the timer through Host again, which is the same object as the local
             // timer. The step moves on only when the evaluation finished and left the timer
             // unexpired.
-            if ((done & !this.Host.kby.Timer.IsExpired))
+            if ((done & !this.Host.state.Timer.IsExpired))
             {
-                this.Host.qdt.Initialize(this.Host.nii, this.Host.kby.BufferHandle, GlobalContext);
+                this.Host.scrollBarState.Initialize(this.Host.nii, this.Host.state.BufferHandle, GlobalContext);
                 timer.State = ((short)((this.NextState & 255)));
                 timer.Start = 0;
                 timer.IsExpired = false;
                 timer.Elapsed = 0;
-                this.Host.qmo.EvaluateTimer(OptionFlags.Wait, now, timer, GlobalContext);
+                this.Host.editorContext.EvaluateTimer(OptionFlags.Wait, now, timer, GlobalContext);
             }
             pending.value = timer.IsExpired;
             result = done;
