@@ -760,7 +760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (!(SelectionState == GlobContext.Visuelembase.Constants2.NullObject))
 			{
-				accessor = SelectionState.jre[column + 1];
+				accessor = SelectionState.Accessors[column + 1];
 				accessor.SetMask(128L, GlobalContext);
 				// The anchor and delta share the same horizontal shift, so start and end stay the
 				// same distance apart as the item bounds.

@@ -104,14 +104,14 @@ regionOrigin=(cmpvisuhandler.VisuPoint)ClipRect.Items[0].__getDeepCopy(GlobalCon
 regionOrigin.X=(short)(regionOrigin.X-DINT_TO_INT(Cursor.ScrollX-scrollX));
 regionOrigin.Y=(short)(regionOrigin.Y-DINT_TO_INT(Cursor.ScrollY-scrollY));
 
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X=regionOrigin.X;
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y=regionOrigin.Y;
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X=(short)(regionOrigin.X+pageSize.X);
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y=regionOrigin.Y;
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X=regionOrigin.X;
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y=regionOrigin.Y;
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X=(short)(regionOrigin.X+pageSize.X);
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y=regionOrigin.Y;
 // The four corners form an axis-aligned rectangle of pageSize placed at regionOrigin.
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]=f.Visuelembase.AddPoints(regionOrigin, pageSize, GlobalContext);
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].X=regionOrigin.X;
-Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y=(short)(regionOrigin.Y+pageSize.Y);
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]=f.Visuelembase.AddPoints(regionOrigin, pageSize, GlobalContext);
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].X=regionOrigin.X;
+Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y=(short)(regionOrigin.Y+pageSize.Y);
 
 // Segments are sized from pageSize and Cursor.Region, so this must run after the region corners
 // are set.
@@ -547,7 +547,7 @@ border=1;
 if(BorderStyle==8){
 border=0;
 }
-region=ChartMath.TransformRegion(Cursor.Region, GlobalContext);
+region=ChartMath.TransformRegion(Cursor.Slots, GlobalContext);
 clip=ChartMath.TransformRegion(ClipRect, GlobalContext);
 // The offset is how far the clip origin lies from the page region origin, after both are
 // transformed.

@@ -234,17 +234,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        ValueRecord2[] records = null;
 	        if (!((AnchorRow == -1)) && !((AnchorColumn == -1)))
 	        {
-	            if (!(SelectionState.crg))
+	            if (!(SelectionState.IsSet))
 	            {
-	                SelectionState.crg = true;
-	                SelectionState.jre = accessors;
+	                SelectionState.IsSet = true;
+	                SelectionState.Accessors = accessors;
 	                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nkb;
 	                // The handler call sets CallArgs.ibg, which is read back as the item count.
 	                CallHandler.ElementCall((IVisualElementIEC)this, Visualisation, CallArgs, GlobalContext);
 	                count = __ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
 	                // Slot 0 always holds ContextMenu, and records fill from slot 1, so nml is
 	                // count + 1. For example, 3 records give 4 items.
-	                SelectionState.jre[0] = ContextMenu;
+	                SelectionState.Accessors[0] = ContextMenu;
 	                if (!((AnchorPage == -1)))
 	                {
 	                    index = 0;
@@ -257,16 +257,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                    index = 0;
 	                    while ((!(index > count - 1)))
 	                    {
-	                        SelectionState.jre[index + 1] = records[index];
+	                        SelectionState.Accessors[index + 1] = records[index];
 	                        index++;
 	                    }
 	
 	                }
 	
-	                SelectionState.nml = (short)(count + 1);
+	                SelectionState.Count = (short)(count + 1);
 	            }
 	
-	            DragSource.SetItems(SelectionState.jre, SelectionState.nml, GlobalContext);
+	            DragSource.SetItems(SelectionState.Accessors, SelectionState.Count, GlobalContext);
 	        }
 	
 	        return;
