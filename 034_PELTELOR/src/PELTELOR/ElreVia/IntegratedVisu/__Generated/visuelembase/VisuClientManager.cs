@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// Each paint color slot gets its own element and rectangle. Until this loop runs,
 				// the entries of cc are null.
 				_theClient.Info.Items[i] = new VisuElement2(GlobalContext);
-				_theClient.Info.Items[i].ce = new VisuRectangle(GlobalContext);
+				_theClient.Info.Items[i].Bounds = new VisuRectangle(GlobalContext);
 			}
 			// This flag is set only after every step above succeeds. If any step throws, the next
 			// call to GetClientData or GetNextClient runs CreateClient again from the start.

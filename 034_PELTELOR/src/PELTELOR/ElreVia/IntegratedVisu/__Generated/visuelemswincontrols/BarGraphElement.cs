@@ -844,7 +844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       }
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
       slot = Data.Info.Items[acb];
-      if ((counter != slot.agu)) {
+      if ((counter != slot.Flags)) {
         if ((Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext) == true)) {
           hasClip = true;
         }
@@ -856,16 +856,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         Data.GlobalData.bx.tf(updateRect, GlobalContext);
         // Stored before the rectangle comparison, so the next call with an unchanged counter does
         // nothing.
-        slot.agu = (counter & 4294967295L);
+        slot.Flags = (counter & 4294967295L);
         // The stored rectangle is replaced only when one already exists.
-        if ((((object)(slot.ce)) != l.Visuelembase.Constants2.NullObject)) {
-          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.ce;
+        if ((((object)(slot.Bounds)) != l.Visuelembase.Constants2.NullObject)) {
+          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.Bounds;
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
           bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
           if ((same == false)) {
-            Data.GlobalData.bx.tf(slot.ce, GlobalContext);
+            Data.GlobalData.bx.tf(slot.Bounds, GlobalContext);
           }
-          slot.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+          slot.Bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
         }
       }
       return _3s_internal_hi;

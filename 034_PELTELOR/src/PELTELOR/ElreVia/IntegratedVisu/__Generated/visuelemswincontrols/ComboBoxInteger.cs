@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			element=Data.Info.Items[(int)index];
 			// Non-short-circuit OR: HasPendingRedraw is always evaluated, even when the checksum
 			// already differs.
-			if(!(checksum == element.agu)|this.HasPendingRedraw(GlobalContext))
+			if(!(checksum == element.Flags)|this.HasPendingRedraw(GlobalContext))
 			{
 				if(Data.GlobalData.ChartMath.DrawElementHandle(clipRect,GlobalContext))
 				{
@@ -208,22 +208,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				Data.GlobalData.bx.tf(rect,GlobalContext);
 				// The checksum is stored only after the area is queued, so a matching checksum
 				// next time skips the whole redraw branch.
-				element.agu=checksum;
+				element.Flags=checksum;
 				// When the element had a previous rectangle that differs from the new one, the old
 				// area is invalidated too, so nothing stale stays on screen where the box used to
 				// be.
-				if(!(element.ce==globals.Visuelembase.Constants2.NullObject))
+				if(!(element.Bounds==globals.Visuelembase.Constants2.NullObject))
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect=element.ce;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect=element.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect=rect;
 					bool isSame=globals.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 					if(!isSame)
 					{
-						Data.GlobalData.bx.tf(element.ce,GlobalContext);
+						Data.GlobalData.bx.tf(element.Bounds,GlobalContext);
 					}
 					// A deep copy is stored so later changes to rect do not silently alter the
 					// remembered area.
-					element.ce=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
+					element.Bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
 				}
 			}
 			return result;
