@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			row = (short) (short) 0;
 			// This loop runs from 0 through Vlo.vlp inclusive, so Elements needs vlp + 1 slots.
-			while(!((int) row > (int) _GC.Visuelemsalarm.Vlo.vlp))
+			while(!((int) row > (int) _GC.Visuelemsalarm.AlarmSortConstants.DefaultPriority))
 			{
 				this.Bounds.Elements[(int) row] = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
 				// For example, with top 11, a header and row height 20, row 0 spans 31 to 51 and
@@ -217,7 +217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) offsetX);
 			if((bool) this.ClientData.ListControl.vfm)
 			{
-				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.vdt)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.Mode)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 			}
 			return_value = (ChildSlots) ((ChildSlots) rect.__getDeepCopy(GlobalContext));
 			return return_value;
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			else
 			{
 				// Rows up to vlp come from the rectangles cached by LayoutRows.
-				if(!((int) rowIndex > (int) _GC.Visuelemsalarm.Vlo.vlp))
+				if(!((int) rowIndex > (int) _GC.Visuelemsalarm.AlarmSortConstants.DefaultPriority))
 				{
 					return_value = (ChildSlots) this.Bounds.Elements[(int) rowIndex];
 				}
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// variable height in place.
 				if((int) alignment == (int) (short) 1)
 				{
-					shift = (short) (-((int) (short) this.ClientData.Layout.vdt));
+					shift = (short) (-((int) (short) this.ClientData.Layout.Mode));
 				}
 				else if((int) alignment == (int) (short) 2)
 				{
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				else if((int) alignment == (int) (short) 0)
 				{
-					shift = (short) (-((int) (short) this.ClientData.Layout.vdt));
+					shift = (short) (-((int) (short) this.ClientData.Layout.Mode));
 				}
 				else
 				{

@@ -27,7 +27,7 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 	// init entry
 	if(! ywe)
 	{
-	if(this.sip(ctx.Visuelemxychart.Zyz.Initialize, GlobalContext))
+	if(this.sip(ctx.Visuelemxychart.ChartLifecyclePhases.Initialize, GlobalContext))
 	{
 	// ynw and ynx are obtained with "as" casts, so each stays null when the provider does not
 	// implement that type; later code must check them before use.
@@ -67,7 +67,7 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 	curveNumber.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)((index + 1))))
 	);
 	ctx.Visuelembase.Gd(ctx.Visuelemxychart.Zwf.zck,
-	this.yts.ywb(ctx.Visuelemxychart.Ytw.yue, false, GlobalContext),
+	this.yts.ywb(ctx.Visuelemxychart.MessageIds.MessageId07, false, GlobalContext),
 	curveNumber,ctx.Visuelemxychart.Zwh.ept, GlobalContext);
 	}else{
 	// bgs is set only on valid working curves; an invalid curve is reported and left unmarked.
@@ -79,7 +79,7 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 
 
 	// update entry
-	if(this.sip(ctx.Visuelemxychart.Zyz.Update, GlobalContext))
+	if(this.sip(ctx.Visuelemxychart.ChartLifecyclePhases.Update, GlobalContext))
 	{
 	// The provider references are fetched again on every update so that a provider replaced since
 	// the last cycle is used.
