@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ValueBuffer.__MOVE(typedObj.ValueBuffer);
             ItemHeight = typedObj.ItemHeight;
             HasTextOverride = typedObj.HasTextOverride;
-            BitmapConfiguration = (OwnershipState)typedObj.BitmapConfiguration.__getDeepCopy(GlobalContext);
+            Ownership = (OwnershipState)typedObj.Ownership.__getDeepCopy(GlobalContext);
             IsHovered2 = typedObj.IsHovered2;
             IsFocused = typedObj.IsFocused;
             TemplateElement = (VisualElement)typedObj.TemplateElement.__getDeepCopy(GlobalContext);
@@ -225,11 +225,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 } else if (keyInLower.Equals("m_bbitmapcolumn")) {
                     HasTextOverride = (bool)(value);
                 } else if (keyInLower.Equals("bitmapconfiguration.drawmode")) {
-                    BitmapConfiguration.Kind = Convert.ToInt16(value);
+                    Ownership.Kind = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("bitmapconfiguration.m_btransparent")) {
-                    BitmapConfiguration.IsOwned = (bool)(value);
+                    Ownership.IsOwned = (bool)(value);
                 } else if (keyInLower.Equals("bitmapconfiguration.m_dwtransparentcolor")) {
-                    BitmapConfiguration.OwnerHandle = Convert.ToInt64(value);
+                    Ownership.OwnerHandle = Convert.ToInt64(value);
                 } else if (keyInLower.Equals("editable")) {
                     IsHovered2 = (bool)(value);
                 } else if (keyInLower.Equals("selected")) {
@@ -280,11 +280,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             } else if (keyInLower.Equals("m_bbitmapcolumn")) {
                 resultObj = HasTextOverride;
             } else if (keyInLower.Equals("bitmapconfiguration.drawmode")) {
-                resultObj = BitmapConfiguration.Kind;
+                resultObj = Ownership.Kind;
             } else if (keyInLower.Equals("bitmapconfiguration.m_btransparent")) {
-                resultObj = BitmapConfiguration.IsOwned;
+                resultObj = Ownership.IsOwned;
             } else if (keyInLower.Equals("bitmapconfiguration.m_dwtransparentcolor")) {
-                resultObj = BitmapConfiguration.OwnerHandle;
+                resultObj = Ownership.OwnerHandle;
             } else if (keyInLower.Equals("editable")) {
                 resultObj = IsHovered2;
             } else if (keyInLower.Equals("selected")) {

@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.ValueBuffer.__MOVE(objTypeMoveVar.ValueBuffer);
             this.ItemHeight = objTypeMoveVar.ItemHeight;
             this.HasTextOverride = objTypeMoveVar.HasTextOverride;
-            this.BitmapConfiguration = ((OwnershipState)(objTypeMoveVar.BitmapConfiguration.__getDeepCopy(GlobalContext)));
+            this.Ownership = ((OwnershipState)(objTypeMoveVar.Ownership.__getDeepCopy(GlobalContext)));
             this.IsHovered2 = objTypeMoveVar.IsHovered2;
             this.IsFocused = objTypeMoveVar.IsFocused;
             this.TemplateElement = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement)(objTypeMoveVar.TemplateElement.__getDeepCopy(GlobalContext)));
@@ -172,14 +172,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     this.HasTextOverride = ((System.Boolean)(value));
                 }
                 else if ((keyLower.Equals("bitmapconfiguration.drawmode") == true)) {
-                    this.BitmapConfiguration.Kind = System.Convert.ToInt16(value);
+                    this.Ownership.Kind = System.Convert.ToInt16(value);
                 }
                 else if ((keyLower.Equals("bitmapconfiguration.m_btransparent") == true)) {
-                    this.BitmapConfiguration.IsOwned = ((System.Boolean)(value));
+                    this.Ownership.IsOwned = ((System.Boolean)(value));
                 }
                 else if ((keyLower.Equals("bitmapconfiguration.m_dwtransparentcolor") == true)) {
                     // The value is widened to Int64 and stored without masking to 32 bits.
-                    this.BitmapConfiguration.OwnerHandle = System.Convert.ToInt64(value);
+                    this.Ownership.OwnerHandle = System.Convert.ToInt64(value);
                 }
                 else if ((keyLower.Equals("editable") == true)) {
                     this.IsHovered2 = ((System.Boolean)(value));
@@ -253,13 +253,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 retval = this.HasTextOverride;
             }
             else if ((keyLower.Equals("bitmapconfiguration.drawmode") == true)) {
-                retval = this.BitmapConfiguration.Kind;
+                retval = this.Ownership.Kind;
             }
             else if ((keyLower.Equals("bitmapconfiguration.m_btransparent") == true)) {
-                retval = this.BitmapConfiguration.IsOwned;
+                retval = this.Ownership.IsOwned;
             }
             else if ((keyLower.Equals("bitmapconfiguration.m_dwtransparentcolor") == true)) {
-                retval = this.BitmapConfiguration.OwnerHandle;
+                retval = this.Ownership.OwnerHandle;
             }
             else if ((keyLower.Equals("editable") == true)) {
                 retval = this.IsHovered2;
