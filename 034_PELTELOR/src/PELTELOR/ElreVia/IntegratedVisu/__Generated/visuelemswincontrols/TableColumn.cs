@@ -154,8 +154,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ExtentZ = typedObj.ExtentZ;
             ForceRedraw = typedObj.ForceRedraw;
             ActionHandler = (TextStyle)typedObj.ActionHandler.__getDeepCopy(GlobalContext);
-            Offset = (VisuPoint)typedObj.Offset.__getDeepCopy(GlobalContext);
-            SecondOffset = (VisuPoint)typedObj.SecondOffset.__getDeepCopy(GlobalContext);
+            Offset = (cmpvisuhandler.VisuPoint)typedObj.Offset.__getDeepCopy(GlobalContext);
+            SecondOffset = (cmpvisuhandler.VisuPoint)typedObj.SecondOffset.__getDeepCopy(GlobalContext);
             OriginalRect = (ChildSlots)typedObj.OriginalRect.__getDeepCopy(GlobalContext);
             Tick = typedObj.Tick;
             // These string members are moved into the existing instances rather than replaced, so
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Ownership = (OwnershipState)typedObj.Ownership.__getDeepCopy(GlobalContext);
             IsHovered2 = typedObj.IsHovered2;
             IsFocused = typedObj.IsFocused;
-            TemplateElement = (VisualElement)typedObj.TemplateElement.__getDeepCopy(GlobalContext);
+            TemplateElement = (visuelems.VisualElement)typedObj.TemplateElement.__getDeepCopy(GlobalContext);
             ItemCount = typedObj.ItemCount;
             ScrollOffset = typedObj.ScrollOffset;
             // Arrays and the cell list are copied by reference, so both columns share the same
@@ -235,13 +235,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 } else if (keyInLower.Equals("selected")) {
                     IsFocused = (bool)(value);
                 } else if (keyInLower.Equals("template")) {
-                    TemplateElement = (VisualElement)(value);
+                    TemplateElement = (visuelems.VisualElement)(value);
                 } else if (keyInLower.Equals("rowcount")) {
                     ItemCount = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("columntype")) {
                     ScrollOffset = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("m_arrcells")) {
-                    Children = (VisualElement[])(value);
+                    Children = (visuelems.VisualElement[])(value);
                 } else if (keyInLower.Equals("m_icountcells")) {
                     ChildCount = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("m_arrvisufbanalyzetextvars")) {
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual IVisualElementIEC GetCell(short index, IGlobalContext GlobalContext)
         {
             IVisualElementIEC result = null;
-            VisualElement[] cells = null;
+            visuelems.VisualElement[] cells = null;
 
             cells = this.GetChildren2(GlobalContext);
             // There is no bounds check, so an index outside the active cell array throws.
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             bool result = false;
             bool isChecked = false;
-            VisualElement[] cells = null;
+            visuelems.VisualElement[] cells = null;
 
             cells = this.GetChildren2(GlobalContext);
             // Cells without a choice state count as unchecked.
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Sets up a slot cell for one row: fill colours, line width, text style, text, label and
         /// the bound variable.
         /// </summary>
-        public override bool CanAcceptSlotChild(short row, DateTimeVariable variable, VisualElement element, IGlobalContext GlobalContext)
+        public override bool CanAcceptSlotChild(short row, DateTimeVariable variable, visuelems.VisualElement element, IGlobalContext GlobalContext)
         {
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Builds a cell from TemplateElement. The visual parts are deep copied so each cell can be
         /// recoloured without changing the template.
         /// </summary>
-        public override bool TryAttachChild(short row, VisualElement element, IGlobalContext GlobalContext)
+        public override bool TryAttachChild(short row, visuelems.VisualElement element, IGlobalContext GlobalContext)
         {
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -592,11 +592,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return result;
         }
 
-        public override VisualElement[] GetChildren2(IGlobalContext GlobalContext)
+        public override visuelems.VisualElement[] GetChildren2(IGlobalContext GlobalContext)
         {
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
-            VisualElement[] result = null;
-            VisualElement[] cells = null;
+            visuelems.VisualElement[] result = null;
+            visuelems.VisualElement[] cells = null;
 
             // The same priority rule as GetChildCount applies here. Keep the two methods in step.
             if((ControlState != __inst.Visuelembase.Constants2.NullObject) && ControlState.IsModified) {
