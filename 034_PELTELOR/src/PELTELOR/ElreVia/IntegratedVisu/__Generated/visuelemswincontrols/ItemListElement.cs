@@ -102,8 +102,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.ExtentZ = obj_ItemListElement.ExtentZ;
       this.ForceRedraw = obj_ItemListElement.ForceRedraw;
       this.ActionHandler = (TextStyle)obj_ItemListElement.ActionHandler.__getDeepCopy(GlobalContext);
-      this.Offset = (VisuPoint)obj_ItemListElement.Offset.__getDeepCopy(GlobalContext);
-      this.SecondOffset = (VisuPoint)obj_ItemListElement.SecondOffset.__getDeepCopy(GlobalContext);
+      this.Offset = (cmpvisuhandler.VisuPoint)obj_ItemListElement.Offset.__getDeepCopy(GlobalContext);
+      this.SecondOffset = (cmpvisuhandler.VisuPoint)obj_ItemListElement.SecondOffset.__getDeepCopy(GlobalContext);
       this.OriginalRect = (ChildSlots)obj_ItemListElement.OriginalRect.__getDeepCopy(GlobalContext);
       this.Tick = obj_ItemListElement.Tick;
       this.TitleElement = (ElementLook)obj_ItemListElement.TitleElement.__getDeepCopy(GlobalContext);
