@@ -45,13 +45,24 @@ namespace ElreVia.Tests.IntegratedVisu
         {
             __GlobalContext context = Context();
             CrossMarker marker = new CrossMarker(context);
-            marker.Initialize(new Ada(context) { gzb = new Adb(context) }, null, context);
+            marker.Initialize(new Ada(context) { gzb = new PenConfig(context) }, null, context);
             PlotVector point = new PlotVector(context) { X = 10f, Y = 20f };
             LineRecorder recorder = new LineRecorder();
 
             marker.gzw(recorder, point, 0xFF0000L, context);
 
             Assert.Equal(new[] { "FF0000: 8,18 -> 12,22", "FF0000: 8,22 -> 12,18" }, recorder.Lines);
+        }
+
+        [Fact]
+        public void APenTakesTheColourOfThePenConfigThatTheRenderersHandIt()
+        {
+            __GlobalContext context = Context();
+            PlotPen pen = new PlotPen(context);
+
+            pen.ApplyConfig(new PenConfig(context) { Color = 0x123456L, Width = 2 }, context);
+
+            Assert.Equal(0x123456L, pen.GetColor(context));
         }
 
         [Fact]

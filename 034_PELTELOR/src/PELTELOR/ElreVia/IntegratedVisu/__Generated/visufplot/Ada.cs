@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public class Ada : IVisuStructPlotConfig
     {
         public IPlotData gza = null;
-        public Adb gzb = null;
+        public PenConfig gzb = null;
         public System.Int16 gze = 0;
         public System.Int16 gzf = 0;
         public Adh gzg = null;
@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
             __GlobalContext h = (__GlobalContext)GlobalContext;
             this.gza = null;
-            this.gzb = new Adb(GlobalContext);
+            this.gzb = new PenConfig(GlobalContext);
             this.gze = (System.Int16)0;
             this.gzf = (System.Int16)0;
             this.gzg = new Adh(GlobalContext);
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
             Ada h = (Ada)obj;
             this.gza = h.gza;
-            this.gzb = (Adb)h.gzb.__getDeepCopy(GlobalContext);
+            this.gzb = (PenConfig)h.gzb.__getDeepCopy(GlobalContext);
             this.gze = h.gze;
             this.gzf = h.gzf;
             this.gzg = (Adh)h.gzg.__getDeepCopy(GlobalContext);

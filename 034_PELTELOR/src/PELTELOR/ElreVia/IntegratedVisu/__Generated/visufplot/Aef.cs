@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			if ((0 == l_pointlen) == false)
 			{
 				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
-				l_linecolor = ((uint)(gzu.gzb.gzc));
+				l_linecolor = ((uint)(gzu.gzb.Color));
 				l_data = gzu.gza;
 				l_j = ((short)(0));
 				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					gyg.DrawPolygon(this.hbc, this.gzm, l_j, GlobalContext);
 				}
 				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
-				this.gzz.gzw(gyg, l_point1, gzu.gzb.gzc, GlobalContext);
+				this.gzz.gzw(gyg, l_point1, gzu.gzb.Color, GlobalContext);
 				// Second pass uses the same thinning rule, so markers fall on the same kept points
 				// as the fill.
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)

@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			if ((0 == l_pointlen) == false)
 			{
 				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
-				l_linecolor = ((uint)(gzu.gzb.gzc));
+				l_linecolor = ((uint)(gzu.gzb.Color));
 				l_data = gzu.gza;
 				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(l_data.GetDataPoint(0, GlobalContext))), GlobalContext);
 				this.gzz.gzw(gyg, l_point1, l_linecolor, GlobalContext);

@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             offsetRight.Y = 0f;
             // Sets a starting color only. gzw overwrites it with the color passed in on every
             // call.
-            brush.SetColor(config.gzb.gzc, GlobalContext);
+            brush.SetColor(config.gzb.Color, GlobalContext);
         }
         public virtual void gzw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext context, PlotVector position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;

@@ -92,10 +92,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         public virtual void ApplyConfig(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // Works on a copy, so the caller's config object is never changed. Passing anything
-            // that is not an Adb fails at this cast.
-            config = (Adb)((Adb)config).__getDeepCopy(GlobalContext);
-            SetColor(((Adb)config).gzc, GlobalContext);
-            SetDashing(((Adb)config).gzd, GlobalContext);
+            // that is not a PenConfig fails at this cast.
+            config = (PenConfig)((PenConfig)config).__getDeepCopy(GlobalContext);
+            SetColor(((PenConfig)config).Color, GlobalContext);
+            SetDashing(((PenConfig)config).Width, GlobalContext);
         }
         public virtual short GetDashing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             short result = 0;
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     }
     /// <summary>
     /// Shared state for line renderers: the marker and a pen. Initialize resets the pen to a
-    /// default Adb configuration.
+    /// default PenConfig.
     /// </summary>
     public class LineRendererBase {
         public Adn marker;
@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void FbExit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }
         public virtual void Initialize(Adn marker, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            Adb defaultPenConfig = new Adb(GlobalContext);
+            PenConfig defaultPenConfig = new PenConfig(GlobalContext);
             this.marker = marker;
             pen.ApplyConfig((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)defaultPenConfig, GlobalContext);
         }
