@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				fromPoint = (DataPoint)fromPoint.__getDeepCopy(GlobalContext);
 				toPoint = (DataPoint)toPoint.__getDeepCopy(GlobalContext);
 				IDrawContext4 drawContext4 = null;
-				bool bothValid = ((!f.Visufplot.PlotElements.rmy.rmu((float)fromPoint.YValue, GlobalContext) & !f.Visufplot.PlotElements.rmy.rmu((float)toPoint.YValue, GlobalContext)));
+				bool bothValid = ((!f.Visufplot.PlotElements.Legend.IsNullValue((float)fromPoint.YValue, GlobalContext) & !f.Visufplot.PlotElements.Legend.IsNullValue((float)toPoint.YValue, GlobalContext)));
 				// The scaled DrawLine2 is used when the context supports IDrawContext4; otherwise
 				// the plain DrawLine is the fallback.
 				if ((bothValid && !(((drawContext4 = drawContext as IDrawContext4)) == null))) {
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						// Skips leading points with missing Y values so the first marker and
 						// colour come from a valid point.
 						previousPoint = this.GetPoint(firstIndex, GlobalContext);
-						while (((f.Visufplot.PlotElements.rmy.rmu((float)previousPoint.YValue, GlobalContext) & (firstIndex < count)))) {
+						while (((f.Visufplot.PlotElements.Legend.IsNullValue((float)previousPoint.YValue, GlobalContext) & (firstIndex < count)))) {
 							firstIndex = (firstIndex + 1);
 							previousPoint = this.GetPoint(firstIndex, GlobalContext);
 						}
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						previousScreenPoint = (PlotVector)transform2.ApplyToPoint2(previousPoint, GlobalContext);
 						previousRange = f.Visufplot.rlw((float)previousPoint.YValue, config, GlobalContext);
 						this.Pen.SetColor(f.Visufplot.rls(previousRange, config, GlobalContext), GlobalContext);
-						this.Owner.ris(drawContext, previousScreenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
+						this.Owner.DrawSeries(drawContext, previousScreenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
 						index = firstIndex;
 						while ((index <= (count - 1))) {
 							point = this.GetPoint(index, GlobalContext);
@@ -139,10 +139,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 							// A point closer than the minimum distance to the previous drawn point
 							// is skipped, except the last point, which is always drawn so the line
 							// reaches the end of the data.
-							if (!((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Rlo.rlp) & ((index + 1) < count))) {
+							if (!((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Poe.pof) & ((index + 1) < count))) {
 								// A missing value keeps the previous range, so colour does not
 								// change across a gap.
-								if (f.Visufplot.PlotElements.rmy.rmu((float)point.YValue, GlobalContext)) {
+								if (f.Visufplot.PlotElements.Legend.IsNullValue((float)point.YValue, GlobalContext)) {
 									range = previousRange;
 								} else {
 									range = f.Visufplot.rlw((float)point.YValue, config, GlobalContext);
@@ -171,14 +171,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									// them is drawn in the range 1 colour.
 									if ((0 == previousRange)) {
 										lowerPoint.XValue = point.XValue;
-										lowerPoint.YValue = (float)config.LowerBound.kcy;
+										lowerPoint.YValue = (float)config.LowerBound.Value;
 										lowerScreenPoint = (PlotVector)transform2.ApplyToPoint2(lowerPoint, GlobalContext);
 										this.DrawSegment(drawContext, cornerScreenPoint, lowerScreenPoint, cornerPoint, lowerPoint, scale, GlobalContext);
 										segmentStartScreenPoint = (PlotVector)lowerScreenPoint.__getDeepCopy(GlobalContext);
 										segmentStartPoint = (DataPoint)lowerPoint.__getDeepCopy(GlobalContext);
 										if ((2 == range)) {
 											upperPoint.XValue = point.XValue;
-											upperPoint.YValue = (float)config.UpperBound.kcy;
+											upperPoint.YValue = (float)config.UpperBound.Value;
 											upperScreenPoint = (PlotVector)transform2.ApplyToPoint2(upperPoint, GlobalContext);
 											// The pen still carries the range 0 colour from the
 											// piece below; it is switched to the middle colour
@@ -191,14 +191,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									} else if ((1 == previousRange)) {
 										if ((0 == range)) {
 											lowerPoint.XValue = point.XValue;
-											lowerPoint.YValue = (float)config.LowerBound.kcy;
+											lowerPoint.YValue = (float)config.LowerBound.Value;
 											lowerScreenPoint = (PlotVector)transform2.ApplyToPoint2(lowerPoint, GlobalContext);
 											this.DrawSegment(drawContext, cornerScreenPoint, lowerScreenPoint, cornerPoint, lowerPoint, scale, GlobalContext);
 											segmentStartScreenPoint = (PlotVector)lowerScreenPoint.__getDeepCopy(GlobalContext);
 											segmentStartPoint = (DataPoint)lowerPoint.__getDeepCopy(GlobalContext);
 										} else if ((2 == range)) {
 											upperPoint.XValue = point.XValue;
-											upperPoint.YValue = (float)config.UpperBound.kcy;
+											upperPoint.YValue = (float)config.UpperBound.Value;
 											upperScreenPoint = (PlotVector)transform2.ApplyToPoint2(upperPoint, GlobalContext);
 											this.DrawSegment(drawContext, cornerScreenPoint, upperScreenPoint, cornerPoint, upperPoint, scale, GlobalContext);
 											segmentStartScreenPoint = (PlotVector)upperScreenPoint.__getDeepCopy(GlobalContext);
@@ -206,14 +206,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 										}
 									} else if ((2 == previousRange)) {
 										upperPoint.XValue = point.XValue;
-										upperPoint.YValue = (float)config.UpperBound.kcy;
+										upperPoint.YValue = (float)config.UpperBound.Value;
 										upperScreenPoint = (PlotVector)transform2.ApplyToPoint2(upperPoint, GlobalContext);
 										this.DrawSegment(drawContext, cornerScreenPoint, upperScreenPoint, cornerPoint, upperPoint, scale, GlobalContext);
 										segmentStartScreenPoint = (PlotVector)upperScreenPoint.__getDeepCopy(GlobalContext);
 										segmentStartPoint = (DataPoint)upperPoint.__getDeepCopy(GlobalContext);
 										if ((0 == range)) {
 											lowerPoint.XValue = point.XValue;
-											lowerPoint.YValue = (float)config.LowerBound.kcy;
+											lowerPoint.YValue = (float)config.LowerBound.Value;
 											lowerScreenPoint = (PlotVector)transform2.ApplyToPoint2(lowerPoint, GlobalContext);
 											// Mirrors the 0 to 2 case: crossing from above the
 											// upper bound to below the lower bound draws the
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 									this.Pen.SetColor(f.Visufplot.rls(range, config, GlobalContext), GlobalContext);
 									this.DrawSegment(drawContext, segmentStartScreenPoint, screenPoint, segmentStartPoint, point, scale, GlobalContext);
 								}
-								this.Owner.ris(drawContext, screenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
+								this.Owner.DrawSeries(drawContext, screenPoint, this.Pen.GetColor(GlobalContext), GlobalContext);
 								// The previous point only moves forward when a point is drawn, so
 								// skipped close points do not shorten later steps.
 								previousPoint = (DataPoint)point.__getDeepCopy(GlobalContext);

@@ -91,6 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ColorPalette ColorPalette;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.CharCodes CharCodes;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConstants PlotConstants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotElements PlotElements;
         }
         public partial class __Visuelemtrace
         {
@@ -104,6 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsalarm
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmColumnTitles AlarmColumnTitles;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmSortConstants AlarmSortConstants;
         }
         public partial class __Alarmmanager
         {

@@ -598,16 +598,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (Data.GlobalData.ChartMath.qe.ecc(GlobalContext))
+							if (Data.GlobalData.ChartMath.Matrix.ecc(GlobalContext))
 							{
-								savedStyle = Data.GlobalData.ChartMath.rw(GlobalContext);
+								savedStyle = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 							}
-							Data.GlobalData.ChartMath.ss(wlq.ntm, GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							Data.GlobalData.ChartMath.ss(savedStyle, GlobalContext);
+							Data.GlobalData.ChartMath.CloneSummary(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}

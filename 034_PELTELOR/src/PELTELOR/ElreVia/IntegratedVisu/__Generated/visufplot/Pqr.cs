@@ -1,12 +1,12 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
-	public class Pqr : Pnm, Pld
+	public class Pqr : PlotSeriesBase, IPlotDrawable
 	{
 		
 		public Pqr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			: base(GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			arm(false, false, GlobalContext);
+			Reset(false, false, GlobalContext);
 			
 		}
 		
@@ -28,61 +28,61 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Pqr vFrom = ((Pqr)(obj));
-			pll = vFrom.pll;
-			pmp = (Pmq)(vFrom.pmp.__getDeepCopy(GlobalContext));
-			pmu = vFrom.pmu;
-			pnn = vFrom.pnn;
-			pno = vFrom.pno;
-			pnp = vFrom.pnp;
+			Owner = vFrom.Owner;
+			OwnedPen = (PlotPen)(vFrom.OwnedPen.__getDeepCopy(GlobalContext));
+			Pen = vFrom.Pen;
+			Data = vFrom.Data;
+			ExtendedData = vFrom.ExtendedData;
+			UsesExtendedData = vFrom.UsesExtendedData;
 		}
 		
-		public override bool arm(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override bool Reset(bool dfq, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 			bool vLocalRes = false;
 			return vLocalRes;
 		}
 		
-		public virtual void pdp(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector pqw, PlotVector pqx, Pnu pqy, Pnu pqz, short vi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void pdp(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector pqw, PlotVector pqx, DataPoint pqy, DataPoint pqz, short vi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
 			pqw = ((PlotVector)(pqw.__getDeepCopy(GlobalContext)));
 			pqx = ((PlotVector)(pqx.__getDeepCopy(GlobalContext)));
-			pqy = ((Pnu)(pqy.__getDeepCopy(GlobalContext)));
-			pqz = ((Pnu)(pqz.__getDeepCopy(GlobalContext)));
+			pqy = ((DataPoint)(pqy.__getDeepCopy(GlobalContext)));
+			pqz = ((DataPoint)(pqz.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
-			if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqy.pig)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(pqz.pig)) , GlobalContext) )) {
+			if (( !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(pqy.YValue)) , GlobalContext) & !__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(pqz.YValue)) , GlobalContext) )) {
 				if (( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) == null )) {
-					(piv).DrawLine(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , GlobalContext);
+					(piv).DrawLine(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , GlobalContext);
 				}
 				else {
-					(vLocalDraw4Ref).DrawLine2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , vi , GlobalContext);
+					(vLocalDraw4Ref).DrawLine2(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqw)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(pqx)) , vi , GlobalContext);
 				}
 			}
 		}
 		
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		
-		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, Pjv plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D ple, PlotConfig plf, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pjm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			plf = ((Pjv)(plf.__getDeepCopy(GlobalContext)));
+			plf = ((PlotConfig)(plf.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 vLocalCST2Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2);
 			int pointCount = 0;
 			int pointIndex = 0;
-			Pnu rawPoint = new Pnu(GlobalContext);
+			DataPoint rawPoint = new DataPoint(GlobalContext);
 			PlotVector screenPoint = new PlotVector(GlobalContext);
-			Pnu prevRawPoint = new Pnu(GlobalContext);
+			DataPoint prevRawPoint = new DataPoint(GlobalContext);
 			PlotVector prevScreenPoint = new PlotVector(GlobalContext);
-			Pnu stepRawPoint = new Pnu(GlobalContext);
+			DataPoint stepRawPoint = new DataPoint(GlobalContext);
 			PlotVector stepScreenPoint = new PlotVector(GlobalContext);
-			Pnu bandRawPoint = new Pnu(GlobalContext);
+			DataPoint bandRawPoint = new DataPoint(GlobalContext);
 			PlotVector bandScreenPoint = new PlotVector(GlobalContext);
-			Pnu lowerRawPoint = new Pnu(GlobalContext);
+			DataPoint lowerRawPoint = new DataPoint(GlobalContext);
 			PlotVector lowerScreenPoint = new PlotVector(GlobalContext);
-			Pnu upperRawPoint = new Pnu(GlobalContext);
+			DataPoint upperRawPoint = new DataPoint(GlobalContext);
 			PlotVector upperScreenPoint = new PlotVector(GlobalContext);
 			short prevRange = 0;
 			short range = 0;
@@ -91,73 +91,73 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
 			bool hasDraw4 = false;
 			short drawMode = 0;
-			plotData = plf.pjw;
+			plotData = plf.Data;
 			if (( (vLocalCST2Ref = (ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2)) != null )) {
-				pnq(plf.pjw, GlobalContext);
+				BindData(plf.Data, GlobalContext);
 				hasDraw4 = ( (vLocalDraw4Ref = (piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4)) != null );
-				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.pkf);
-				pointCount = ((int)(plf.pjw.GetCount(GlobalContext)));
+				drawMode = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT(plf.Scale);
+				pointCount = ((int)(plf.Data.GetCount(GlobalContext)));
 				if (( (0 != pointCount) )) {
-					pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)) , GlobalContext);
+					Pen.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.PenConfig)) , GlobalContext);
 					startIndex = 0;
-					prevRawPoint = pns(startIndex , GlobalContext);
+					prevRawPoint = GetPoint(startIndex , GlobalContext);
 					{
-						while (( __GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.pig)) , GlobalContext) & ( startIndex < pointCount ) )) {
+						while (( __GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(prevRawPoint.YValue)) , GlobalContext) & ( startIndex < pointCount ) )) {
 							startIndex = ((int)((startIndex + 1)));
-							prevRawPoint = pns(startIndex , GlobalContext);
+							prevRawPoint = GetPoint(startIndex , GlobalContext);
 						}
 					}
 					startIndex = ((int)((startIndex + 1)));
 					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
-					prevRange = __GlobalContextRef.Visufplot.pom(((float)(prevRawPoint.pig)) , plf , GlobalContext);
-					pmu.SetColor(__GlobalContextRef.Visufplot.poi(prevRange , plf , GlobalContext) , GlobalContext);
-					pll.pli(piv , prevScreenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
+					prevRange = __GlobalContextRef.Visufplot.rlw(((float)(prevRawPoint.YValue)) , plf , GlobalContext);
+					Pen.SetColor(__GlobalContextRef.Visufplot.rls(prevRange , plf , GlobalContext) , GlobalContext);
+					Owner.DrawSeries(piv , prevScreenPoint , Pen.GetColor(GlobalContext) , GlobalContext);
 					pointIndex = startIndex;
 					{
 						while (( pointIndex <= ( pointCount - 1 ) )) {
-							rawPoint = pns(pointIndex , GlobalContext);
+							rawPoint = GetPoint(pointIndex , GlobalContext);
 							screenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
 							if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) < __GlobalContextRef.Visufplot.Poe.pof ) && (( pointIndex + 1 ) < pointCount) )) {
 							}
 							else {
-								if (__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.pig)) , GlobalContext)) {
+								if (__GlobalContextRef.Visufplot.PlotElements.Legend.IsNullValue(((float)(rawPoint.YValue)) , GlobalContext)) {
 									range = prevRange;
 								}
 								else {
-									range = __GlobalContextRef.Visufplot.pom(((float)(rawPoint.pig)) , plf , GlobalContext);
+									range = __GlobalContextRef.Visufplot.rlw(((float)(rawPoint.YValue)) , plf , GlobalContext);
 								}
 								stepScreenPoint.X = ((float)(screenPoint.X));
 								stepScreenPoint.Y = ((float)(prevScreenPoint.Y));
-								stepRawPoint.pig = ((float)(prevRawPoint.pig));
+								stepRawPoint.YValue = ((float)(prevRawPoint.YValue));
 								if (hasDraw4)
-									vLocalDraw4Ref.DrawLine2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , drawMode , GlobalContext);
+									vLocalDraw4Ref.DrawLine2(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , drawMode , GlobalContext);
 								else
-									piv.DrawLine(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , GlobalContext);
+									piv.DrawLine(Pen , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , GlobalContext);
 								if (( prevRange == range )) {
 									pdp(piv , stepScreenPoint , screenPoint , stepRawPoint , rawPoint , drawMode , GlobalContext);
 								}
 								else {
-									bandRawPoint.pig = 0f;
+									bandRawPoint.YValue = 0f;
 									bandScreenPoint.X = 0f;
 									bandScreenPoint.Y = 0f;
 									{
 										if (0 == prevRange)
 										{
-											lowerRawPoint.pnv = rawPoint.pnv;
-											lowerRawPoint.pig = ((float)(plf.pkl.irn));
+											lowerRawPoint.XValue = rawPoint.XValue;
+											lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 											lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 											pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
 											bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
-											bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
+											bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 											{
 												if (( 2 == range )) {
-													upperRawPoint.pnv = rawPoint.pnv;
-													upperRawPoint.pig = ((float)(plf.pko.irn));
+													upperRawPoint.XValue = rawPoint.XValue;
+													upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
-													pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
+													Pen.SetColor(__GlobalContextRef.Visufplot.rls(1 , plf , GlobalContext) , GlobalContext);
 													pdp(piv , lowerScreenPoint , upperScreenPoint , lowerRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
-													bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
+													bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
 												}
 											}
 										}
@@ -167,23 +167,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											{
 												if (0 == range)
 												{
-													lowerRawPoint.pnv = rawPoint.pnv;
-													lowerRawPoint.pig = ((float)(plf.pkl.irn));
+													lowerRawPoint.XValue = rawPoint.XValue;
+													lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 													lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
-													bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
+													bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 												}
 												else
 												{
 													if (2 == range)
 													{
-														upperRawPoint.pnv = rawPoint.pnv;
-														upperRawPoint.pig = ((float)(plf.pko.irn));
+														upperRawPoint.XValue = rawPoint.XValue;
+														upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 														upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 														pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
-														bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
+														bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
 													}
 												}
 											}
@@ -191,31 +191,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 											{
 												if (2 == prevRange)
 												{
-													upperRawPoint.pnv = rawPoint.pnv;
-													upperRawPoint.pig = ((float)(plf.pko.irn));
+													upperRawPoint.XValue = rawPoint.XValue;
+													upperRawPoint.YValue = ((float)(plf.UpperBound.Value));
 													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
 													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
-													bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
+													bandRawPoint = ((DataPoint)(upperRawPoint.__getDeepCopy(GlobalContext)));
 													if (0 == range)
 													{
-														lowerRawPoint.pnv = rawPoint.pnv;
-														lowerRawPoint.pig = ((float)(plf.pkl.irn));
+														lowerRawPoint.XValue = rawPoint.XValue;
+														lowerRawPoint.YValue = ((float)(plf.LowerBound.Value));
 														lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
-														pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
+														Pen.SetColor(__GlobalContextRef.Visufplot.rls(1 , plf , GlobalContext) , GlobalContext);
 														pdp(piv , upperScreenPoint , lowerScreenPoint , upperRawPoint , lowerRawPoint , drawMode , GlobalContext);
 														bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
-														bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
+														bandRawPoint = ((DataPoint)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 													}
 												}
 											}
 										}
 									}
-									pmu.SetColor(__GlobalContextRef.Visufplot.poi(range , plf , GlobalContext) , GlobalContext);
+									Pen.SetColor(__GlobalContextRef.Visufplot.rls(range , plf , GlobalContext) , GlobalContext);
 									pdp(piv , bandScreenPoint , screenPoint , bandRawPoint , rawPoint , drawMode , GlobalContext);
 								}
-								pll.pli(piv , screenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
-								prevRawPoint = ((Pnu)(rawPoint.__getDeepCopy(GlobalContext)));
+								Owner.DrawSeries(piv , screenPoint , Pen.GetColor(GlobalContext) , GlobalContext);
+								prevRawPoint = ((DataPoint)(rawPoint.__getDeepCopy(GlobalContext)));
 								prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 								prevRange = range;
 							}
