@@ -190,46 +190,46 @@ public class Acj : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ack
 		hfj = hep;
 		hfk = heq;
 		// Setting FillData here has no effect, because it is set to true at the end. With an empty
-		// table, the bcq(0,0) reads below still run.
-		if (hfj.bcf(GlobalContext) == 0 || hfk.bcf(GlobalContext) == 0) {
+		// table, the GetValue(0,0) reads below still run.
+		if (hfj.GetCount(GlobalContext) == 0 || hfk.GetCount(GlobalContext) == 0) {
 			FillData = false;
 		}
 		// Both the minimum and the maximum start at the first sample of each table, so a table
 		// with one sample gives min equal to max.
-		hfm.SetReal(0L,(System.Single)hfj.bcq(0L,0L,GlobalContext),GlobalContext);
-		hfm.SetReal(1L,(System.Single)hfk.bcq(0L,0L,GlobalContext),GlobalContext);
-		hfl.SetReal(0L,(System.Single)hfj.bcq(0L,0L,GlobalContext),GlobalContext);
-		hfl.SetReal(1L,(System.Single)hfk.bcq(0L,0L,GlobalContext),GlobalContext);
+		hfm.SetReal(0L,(System.Single)hfj.GetValue(0L,0L,GlobalContext),GlobalContext);
+		hfm.SetReal(1L,(System.Single)hfk.GetValue(0L,0L,GlobalContext),GlobalContext);
+		hfl.SetReal(0L,(System.Single)hfj.GetValue(0L,0L,GlobalContext),GlobalContext);
+		hfl.SetReal(1L,(System.Single)hfk.GetValue(0L,0L,GlobalContext),GlobalContext);
 		__Counter = 0L;
 		// Row indices run from 0 to the larger row count minus 1. For example, with row counts 3
 		// and 5, indices 0..4 are visited, and the first table is read only at indices 0..2.
-		while (!(__Counter > __ConversionFunctions.DINT_TO_UDINT(System.Math.Max(hfj.bcf(GlobalContext), hfk.bcf(GlobalContext))) - 1L)) {
+		while (!(__Counter > __ConversionFunctions.DINT_TO_UDINT(System.Math.Max(hfj.GetCount(GlobalContext), hfk.GetCount(GlobalContext))) - 1L)) {
 			_lRowX = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)(  (hfj.bco(__Counter,GlobalContext)));
 			_lRowY = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList)(  (hfk.bco(__Counter,GlobalContext)));
 			// Past the end of one table, the other table's row stands in for the missing row's
 			// length. This keeps the inner loop bound meaningful, but it still calls bco on the
 			// shorter table for that index.
-			iEvalMax = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.bcf(GlobalContext))) ?   _lRowX.GetCount(GlobalContext) :   _lRowY.GetCount(GlobalContext));
-			iEvalNum = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.bcf(GlobalContext))) ?   _lRowY.GetCount(GlobalContext) :   _lRowX.GetCount(GlobalContext));
+			iEvalMax = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.GetCount(GlobalContext))) ?   _lRowX.GetCount(GlobalContext) :   _lRowY.GetCount(GlobalContext));
+			iEvalNum = (Int32)((__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.GetCount(GlobalContext))) ?   _lRowY.GetCount(GlobalContext) :   _lRowX.GetCount(GlobalContext));
 			__Counter0 = 0L;
 			while (!(__Counter0 > __ConversionFunctions.DINT_TO_UDINT(System.Math.Max(iEvalMax, iEvalNum)) - 1L)) {
 				// The first table feeds slot 0 only, and only while both the row and column
 				// indices are inside it.
-				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.bcf(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowX.GetCount(GlobalContext))) {
-					_lData = (System.Single)(((float)( hfj.bcq(__Counter,__Counter0,GlobalContext))));
+				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfj.GetCount(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowX.GetCount(GlobalContext))) {
+					_lData = (System.Single)(((float)( hfj.GetValue(__Counter,__Counter0,GlobalContext))));
 					_lDataX = (System.Single)((float)(( hfl.GetValue(0L,GlobalContext))));
 					hfl.SetReal(0L,(System.Single)(((float)( _lData < _lDataX ?  _lData :  _lDataX))),GlobalContext);
-					_lData = (System.Single)(((float)( hfj.bcq(__Counter,__Counter0,GlobalContext))));
+					_lData = (System.Single)(((float)( hfj.GetValue(__Counter,__Counter0,GlobalContext))));
 					_lDataY = (System.Single)((float)(( hfm.GetValue(0L,GlobalContext))));
 					hfm.SetReal(0L,(System.Single)(((float)( _lData > _lDataY ?  _lData :  _lDataY))),GlobalContext);
 				}
 				// The second table feeds slot 1 the same way, independent of the first table's
 				// bounds.
-				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.bcf(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowY.GetCount(GlobalContext))) {
-					_lData = (System.Single)(((float)( hfk.bcq(__Counter,__Counter0,GlobalContext))));
+				if (__Counter < __ConversionFunctions.DINT_TO_UDINT(hfk.GetCount(GlobalContext)) && __Counter0 < __ConversionFunctions.DINT_TO_UDINT( _lRowY.GetCount(GlobalContext))) {
+					_lData = (System.Single)(((float)( hfk.GetValue(__Counter,__Counter0,GlobalContext))));
 					_lDataXY = (System.Single)((float)(( hfl.GetValue(1L,GlobalContext))));
 					hfl.SetReal(1L,(System.Single)(((float)( _lData < _lDataXY ?  _lData :  _lDataXY))),GlobalContext);
-					_lData = (System.Single)(((float)( hfk.bcq(__Counter,__Counter0,GlobalContext))));
+					_lData = (System.Single)(((float)( hfk.GetValue(__Counter,__Counter0,GlobalContext))));
 					_lDataXY = (System.Single)((float)(( hfm.GetValue(1L,GlobalContext))));
 					hfm.SetReal(1L,(System.Single)(((float)( _lData > _lDataXY ?  _lData :  _lDataXY))),GlobalContext);
 				}
