@@ -25,16 +25,16 @@ namespace visuelemtrace
 			public float frz; 
 			public float fsa; 
 			public float fsb; 
-			public Gi fca; 
-			public Gi fcb; 
+			public RealList fca; 
+			public RealList fcb; 
 			public Gc frl; 
 			public Gc frk; 
 			public Gd frm; 
 			public Gd frn; 
 			public Gd fro; 
 			public Gd frp; 
-			public Gh fsc; 
-			public Gh fsd; 
+			public Hk fsc; 
+			public Hk fsd; 
 			public Gn frv; 
 			public Zb fkb; 
 			public Gb fkz; 
@@ -51,8 +51,8 @@ namespace visuelemtrace
 			public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
 				__GlobalContext __ctx = (__GlobalContext) GlobalContext;
-				fca = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gi(GlobalContext);
-				fcb = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gi(GlobalContext);
+				fca = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
+				fcb = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList(GlobalContext);
 				frk = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gc(GlobalContext);
 				frl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gc(GlobalContext);
 				frm = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gd(GlobalContext);
@@ -85,8 +85,8 @@ namespace visuelemtrace
 				// of fse.fcb, giving -12 to 12, so the lower bound comes first.
 				fsa =  12.0f;
 				fsb =  -12.0f;
-				fsc = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh(GlobalContext);
-				fsd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh(GlobalContext);
+				fsc = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk(GlobalContext);
+				fsd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk(GlobalContext);
 				// These references are not created here. __MOVE copies them by reference only, so
 				// a deep copy of this object still shares them with the source.
 				fkb =  null;
@@ -112,8 +112,8 @@ namespace visuelemtrace
 			public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Abd __copysrc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Abd) obj;
-				fca = (Gi)__copysrc.fca.__getDeepCopy(GlobalContext);
-				fcb = (Gi)__copysrc.fcb.__getDeepCopy(GlobalContext);
+				fca = (RealList)__copysrc.fca.__getDeepCopy(GlobalContext);
+				fcb = (RealList)__copysrc.fcb.__getDeepCopy(GlobalContext);
 				frk = (Gc)__copysrc.frk.__getDeepCopy(GlobalContext);
 				frl = (Gc)__copysrc.frl.__getDeepCopy(GlobalContext);
 				frm = (Gd)__copysrc.frm.__getDeepCopy(GlobalContext);
@@ -137,8 +137,8 @@ namespace visuelemtrace
 				frz = (float)__copysrc.frz;
 				fsa = (float)__copysrc.fsa;
 				fsb = (float)__copysrc.fsb;
-				fsc = (Gh)__copysrc.fsc.__getDeepCopy(GlobalContext);
-				fsd = (Gh)__copysrc.fsd.__getDeepCopy(GlobalContext);
+				fsc = (Hk)__copysrc.fsc.__getDeepCopy(GlobalContext);
+				fsd = (Hk)__copysrc.fsd.__getDeepCopy(GlobalContext);
 				fkb = __copysrc.fkb;
 				fkz = __copysrc.fkz;
 				fse = __copysrc.fse;

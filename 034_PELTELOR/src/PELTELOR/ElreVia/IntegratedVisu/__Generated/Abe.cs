@@ -8,8 +8,8 @@ namespace visuelemtrace
 		/// </summary>
 		public class Abe
 		{
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh fsw; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh fsx; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk fsw; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk fsx; 
 			public Abe(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
 				__GlobalContext __ctx = (__GlobalContext) GlobalContext;
@@ -19,8 +19,8 @@ namespace visuelemtrace
 			public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
 				__GlobalContext __ctx = (__GlobalContext) GlobalContext;
-				fsw = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh(GlobalContext);
-				fsx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh(GlobalContext);
+				fsw = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk(GlobalContext);
+				fsx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk(GlobalContext);
 			}
 
 			public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -34,8 +34,8 @@ namespace visuelemtrace
 			public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Abe __copysrc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Abe) obj;
-				fsw = (Gh)__copysrc.fsw.__getDeepCopy(GlobalContext);
-				fsx = (Gh)__copysrc.fsx.__getDeepCopy(GlobalContext);
+				fsw = (Hk)__copysrc.fsw.__getDeepCopy(GlobalContext);
+				fsx = (Hk)__copysrc.fsx.__getDeepCopy(GlobalContext);
 			}
 
 			public virtual bool arm(bool aum, bool aun, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

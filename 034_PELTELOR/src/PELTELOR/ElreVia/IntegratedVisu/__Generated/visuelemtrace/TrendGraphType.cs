@@ -15,10 +15,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		
 		public TrendConfiguration configuration;
 		
-		public Gh xData;
-		public Gh yData;
-		public Gi minimum;
-		public Gi maximum;
+		public Hk xData;
+		public Hk yData;
+		public RealList minimum;
+		public RealList maximum;
 		public bool isActive;
 		public TrendGraphType(IGlobalContext GlobalContext)
 		{
@@ -33,8 +33,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.configuration=null;
 			this.xData=null;
 			this.yData=null;
-			this.minimum = new Gi(GlobalContext);
-			this.maximum = new Gi(GlobalContext);
+			this.minimum = new RealList(GlobalContext);
+			this.maximum = new RealList(GlobalContext);
 			this.isActive=false;
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext){
@@ -55,8 +55,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.configuration = src.configuration;
 			this.xData = src.xData;
 			this.yData = src.yData;
-			this.minimum = (Gi)src.minimum.__getDeepCopy(GlobalContext);
-			this.maximum = (Gi)src.maximum.__getDeepCopy(GlobalContext);
+			this.minimum = (RealList)src.minimum.__getDeepCopy(GlobalContext);
+			this.maximum = (RealList)src.maximum.__getDeepCopy(GlobalContext);
 			this.isActive = src.isActive;
 		}
 		public virtual bool FB_Init(bool initRetains,bool inCopyCode,IGlobalContext GlobalContext){
@@ -90,9 +90,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/// The copied arguments are not stored. The only lasting effect is to mark the graph for
 		/// redraw.
 		/// </summary>
-		public virtual bool SetRange(Gi rangeMinimum,Gi rangeMaximum,IGlobalContext GlobalContext){
-			rangeMinimum = (Gi)rangeMinimum.__getDeepCopy(GlobalContext);
-			rangeMaximum = (Gi)rangeMaximum.__getDeepCopy(GlobalContext);
+		public virtual bool SetRange(RealList rangeMinimum,RealList rangeMaximum,IGlobalContext GlobalContext){
+			rangeMinimum = (RealList)rangeMinimum.__getDeepCopy(GlobalContext);
+			rangeMaximum = (RealList)rangeMaximum.__getDeepCopy(GlobalContext);
 			bool retVal = false;
 			this.needsRedraw=true;
 			retVal=true;
@@ -105,15 +105,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			return retVal;
 		}
 		
-		public virtual bool FillData(Gh newXData,Gh newYData,Zb plotLib,IGlobalContext GlobalContext){
+		public virtual bool FillData(Hk newXData,Hk newYData,Zb plotLib,IGlobalContext GlobalContext){
 			__GlobalContext ec = (__GlobalContext)GlobalContext;
 			bool retVal = false;
 			long outerIndex=0;
 			long innerIndex=0;
 			int xCount=0;
 			int yCount=0;
-			Gi xRow=null;
-			Gi yRow=null;
+			RealList xRow=null;
+			RealList yRow=null;
 			float value=0;
 			float currentMinimum=0;
 			float currentMaximum=0;
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.yData=newYData;
 			// An empty x or y series leaves the range and axis system untouched and reports
 			// failure. Seeding below would read element (0,0), which does not exist then.
-			if(this.xData.ars(GlobalContext)==0||this.yData.ars(GlobalContext)==0)
+			if(this.xData.GetCount(GlobalContext)==0||this.yData.GetCount(GlobalContext)==0)
 			{
 				retVal=false;
 				return retVal;
@@ -129,42 +129,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// Seeds both extremes from the first sample of each series so the min/max scan starts
 			// from real data rather than zero. Slot 0 holds the x range and slot 1 the y range.
 			// This relies on the first row having at least one element.
-			this.maximum.SetReal(0,(float)this.xData.asd(0,0,GlobalContext),GlobalContext);
-			this.maximum.SetReal(1,(float)this.yData.asd(0,0,GlobalContext),GlobalContext);
-			this.minimum.SetReal(0,(float)this.xData.asd(0,0,GlobalContext),GlobalContext);
-			this.minimum.SetReal(1,(float)this.yData.asd(0,0,GlobalContext),GlobalContext);
+			this.maximum.SetReal(0,(float)this.xData.GetValue(0,0,GlobalContext),GlobalContext);
+			this.maximum.SetReal(1,(float)this.yData.GetValue(0,0,GlobalContext),GlobalContext);
+			this.minimum.SetReal(0,(float)this.xData.GetValue(0,0,GlobalContext),GlobalContext);
+			this.minimum.SetReal(1,(float)this.yData.GetValue(0,0,GlobalContext),GlobalContext);
 			// Loops over the longer of the two series so every row of both is visited. The index
 			// wraps at 32 bits and the loop runs until it equals max(xCount, yCount) as an
 			// unsigned value, so with at least one row the bound is 1 or more and the loop ends.
-			for(outerIndex=0; outerIndex!=(__Predefined.__ConversionFunctions.DINT_TO_UDINT(System.Math.Max(this.xData.ars(GlobalContext),this.yData.ars(GlobalContext)))-1)+1; outerIndex=(outerIndex+1)&0xFFFFFFFF)
+			for(outerIndex=0; outerIndex!=(__Predefined.__ConversionFunctions.DINT_TO_UDINT(System.Math.Max(this.xData.GetCount(GlobalContext),this.yData.GetCount(GlobalContext)))-1)+1; outerIndex=(outerIndex+1)&0xFFFFFFFF)
 			{
-				xRow = this.xData.asb(outerIndex,GlobalContext);
-				yRow = this.yData.asb(outerIndex,GlobalContext);
+				xRow = this.xData.bco(outerIndex,GlobalContext);
+				yRow = this.yData.bco(outerIndex,GlobalContext);
 				// Where one series has fewer rows, its count for this row is taken from the other
 				// series' row so the inner loop still spans the longer one. The guards below keep
 				// the inner loop from reading past the shorter series.
-				xCount = outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.xData.ars(GlobalContext))?xRow.ars(GlobalContext):yRow.ars(GlobalContext);
-				yCount = outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.yData.ars(GlobalContext))?yRow.ars(GlobalContext):xRow.ars(GlobalContext);
+				xCount = outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.xData.GetCount(GlobalContext))?xRow.GetCount(GlobalContext):yRow.GetCount(GlobalContext);
+				yCount = outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.yData.GetCount(GlobalContext))?yRow.GetCount(GlobalContext):xRow.GetCount(GlobalContext);
 				for(innerIndex=0; innerIndex!=(__Predefined.__ConversionFunctions.DINT_TO_UDINT(System.Math.Max(xCount,yCount))-1)+1; innerIndex=(innerIndex+1)&0xFFFFFFFF)
 				{
 					// Only reads x values that exist in this row. Example: x has 2 rows and y has
 					// 3; at outer index 2 this block is skipped and only y updates the range.
-					if(outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.xData.ars(GlobalContext))&&innerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(xRow.ars(GlobalContext)))
+					if(outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.xData.GetCount(GlobalContext))&&innerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(xRow.GetCount(GlobalContext)))
 					{
-						value=(float)this.xData.asd(outerIndex,innerIndex,GlobalContext);
-						currentMinimum=(float)this.minimum.asd(0,GlobalContext);
+						value=(float)this.xData.GetValue(outerIndex,innerIndex,GlobalContext);
+						currentMinimum=(float)this.minimum.GetValue(0,GlobalContext);
 						this.minimum.SetReal(0,(float)(value<currentMinimum?(float)value:(float)currentMinimum),GlobalContext);
-						value=(float)this.xData.asd(outerIndex,innerIndex,GlobalContext);
-						currentMaximum=(float)this.maximum.asd(0,GlobalContext);
+						value=(float)this.xData.GetValue(outerIndex,innerIndex,GlobalContext);
+						currentMaximum=(float)this.maximum.GetValue(0,GlobalContext);
 						this.maximum.SetReal(0,(float)(value>currentMaximum?(float)value:(float)currentMaximum),GlobalContext);
 					}
-					if(outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.yData.ars(GlobalContext))&&innerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(yRow.ars(GlobalContext)))
+					if(outerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(this.yData.GetCount(GlobalContext))&&innerIndex < __Predefined.__ConversionFunctions.DINT_TO_UDINT(yRow.GetCount(GlobalContext)))
 					{
-						value=(float)this.yData.asd(outerIndex,innerIndex,GlobalContext);
-						currentMinimum=(float)this.minimum.asd(1,GlobalContext);
+						value=(float)this.yData.GetValue(outerIndex,innerIndex,GlobalContext);
+						currentMinimum=(float)this.minimum.GetValue(1,GlobalContext);
 						this.minimum.SetReal(1,(float)(value<currentMinimum?(float)value:(float)currentMinimum),GlobalContext);
-						value=(float)this.yData.asd(outerIndex,innerIndex,GlobalContext);
-						currentMaximum=(float)this.maximum.asd(1,GlobalContext);
+						value=(float)this.yData.GetValue(outerIndex,innerIndex,GlobalContext);
+						currentMaximum=(float)this.maximum.GetValue(1,GlobalContext);
 						this.maximum.SetReal(1,(float)(value>currentMaximum?(float)value:(float)currentMaximum),GlobalContext);
 					}
 				}
@@ -247,8 +247,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.needsRedraw = true;
 			// Sizes the range vectors to two slots, one for x and one for y, before FillData
 			// writes indices 0 and 1.
-			this.minimum.asf(2,GlobalContext);
-			this.maximum.asf(2,GlobalContext);
+			this.minimum.Reserve(2,GlobalContext);
+			this.maximum.Reserve(2,GlobalContext);
 			return retVal;
 		}
 		

@@ -301,10 +301,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
     /// </summary>
     public interface Aap : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aaq {
         bool EditProperties(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aar properties, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool FillData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh end, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Zb data, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FillData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk end, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Zb data, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gb arp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool fkc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool fkd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gi start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gi end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool fkd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.RealList end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool fbw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aar fbk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool fke(bool enable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
     /// interfaces.
     /// </summary>
     public interface Aay : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aap, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Aaq {
-        bool FillData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh end, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Zb data, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool flb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gh end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FillData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk end, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Zb data, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool flb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk start, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hk end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }
