@@ -592,6 +592,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
     public interface IXYChartStructWorkingDataCurve { }
     public interface IXYChartVisuStruct { }
     public interface IXYChartVisuStructAxis { }
+    public interface IXYChartVisuStructAxis2 { }
     public interface IXYChartVisuStructCurve { }
     public interface IXYChartVisuStructGradient { }
     public interface IXYChartVisuStructLevelLine { }
