@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue PrimaryVariable;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue SecondaryVariable;
 		public bool IsReadOnly;
-		public RangeSettings RangeSettingsValue;
+		public Lfm RangeSettingsValue;
 		public SliderConfig SliderConfigValue;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ConnectorBinding;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputHandler;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.PrimaryVariable = null;
 			this.SecondaryVariable = null;
 			this.IsReadOnly = false;
-			this.RangeSettingsValue = new RangeSettings(GlobalContext);
+			this.RangeSettingsValue = new Lfm(GlobalContext);
 			this.SliderConfigValue = new SliderConfig(GlobalContext);
 			this.ConnectorBinding = null;
 			this.InputHandler = context.Visuinputs.Jmz.jnb;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.PrimaryVariable = source.PrimaryVariable;
 			this.SecondaryVariable = source.SecondaryVariable;
 			this.IsReadOnly = source.IsReadOnly;
-			this.RangeSettingsValue = (RangeSettings)source.RangeSettingsValue.__getDeepCopy(GlobalContext);
+			this.RangeSettingsValue = (Lfm)source.RangeSettingsValue.__getDeepCopy(GlobalContext);
 			this.SliderConfigValue = (SliderConfig)source.SliderConfigValue.__getDeepCopy(GlobalContext);
 			this.ConnectorBinding = source.ConnectorBinding;
 			this.InputHandler = source.InputHandler;
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvp = System.Convert.ToSingle(value);
+						RangeSettingsValue.MinValue = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvq = System.Convert.ToSingle(value);
+						RangeSettingsValue.MaxValue = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvr = System.Convert.ToSingle(value);
+						RangeSettingsValue.MajorStep = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lvs = System.Convert.ToSingle(value);
+						RangeSettingsValue.MinorStep = System.Convert.ToSingle(value);
 					} catch {
 					}
 				}
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lwe.lwg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
+						RangeSettingsValue.lwe.Chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)value);
 					} catch {
 					}
 				}
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						RangeSettingsValue.lwe.lml = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+						RangeSettingsValue.lwe.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 					} catch {
 					}
 				}
@@ -635,9 +635,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				maxHalf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(breadth * 0.35f / 2d));
 				Geometry.psw = (short)(System.Math.Min(Geometry.psw, maxHalf));
 			} else {
-				divisor = context.Visuelemswincontrols.Njq.nku;
+				divisor = context.Visuelemswincontrols.VisuConstants.SizeA;
 				if (SliderStyle == 10) {
-					divisor = context.Visuelemswincontrols.Njq.nkv;
+					divisor = context.Visuelemswincontrols.VisuConstants.SizeB;
 				}
 				Geometry.psw = (short)(length / divisor);
 				maxHalf = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(breadth * 0.35f / 2d));
@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				end = length;
 				this.SetThumbSize(start, end, Position.Extra1, Position.Extra2, GlobalContext);
 				if (!this.IsAbsoluteMode(GlobalContext)) {
-					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra2 / context.Visuelemswincontrols.Njq.nky));
+					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra2 / context.Visuelemswincontrols.VisuConstants.SizeE));
 				}
 				Geometry.pst = (short)(Geometry.psw + endMargin);
 				Geometry.psu = (short)(Position.Extra2 - Geometry.psw - endMargin);
@@ -843,8 +843,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					tickLength = 8;
 					tickGap = 2;
 				} else {
-					tickLength = context.Visuelemswincontrols.Njq.nkx;
-					tickGap = context.Visuelemswincontrols.Njq.nkw;
+					tickLength = context.Visuelemswincontrols.VisuConstants.SizeD;
+					tickGap = context.Visuelemswincontrols.VisuConstants.SizeC;
 				}
 				if (SliderConfigValue.ptl == 2 || SliderConfigValue.ptl == 0) {
 					Geometry.psn = System.Math.Max((short)0, (short)(labelSpace - tickGap));
@@ -865,11 +865,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (SliderStyle == 8) {
 				// Same half-thickness rule as LayoutHorizontal, with the 2 px floor for the
 				// default style at 20 px or more.
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlb));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeH));
 			} else if (SliderStyle == 10) {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlc));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.Factor));
 			} else {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nla));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeG));
 				if (!(length < 20)) {
 					halfThumb = System.Math.Max((short)2, halfThumb);
 				}
@@ -940,7 +940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			TickStyle.Count = 2;
 			// Both tick ends are written into the shared Pwk.mcx buffer that TickStyle points at,
 			// so each polygon draw must happen before the next point is stored.
-			TickStyle.Points = context.Visuelemswincontrols.Pwk.mcx;
+			TickStyle.Points = context.Visuelemswincontrols.VisuWinControlsList.Handlers;
 			if (StepCount != 0) {
 				if (this.IsAbsoluteMode(GlobalContext)) {
 					if (Geometry.psu != Geometry.pst) {
@@ -957,9 +957,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					position = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(Geometry.pst + (index * Geometry.psq) + 0.5f));
 					point.Y = position;
 					point.X = lineStart;
-					context.Visuelemswincontrols.Pwk.mcx[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					point.X = lineEnd;
-					context.Visuelemswincontrols.Pwk.mcx[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 					// Sub-ticks are drawn between each pair of main ticks, except after the last
 					// one, at half the main tick length. SubStepCount n gives n - 1 sub-ticks per
@@ -973,10 +973,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							subIndex = 1;
 							while (subIndex <= (SubStepCount - 1)) {
 								subPosition = (float)(subPosition + subStep);
-								context.Visuelemswincontrols.Pwk.mcx[0].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[0].X = tickStart;
-								context.Visuelemswincontrols.Pwk.mcx[1].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[1].X = (short)(tickStart + ((lineEnd - lineStart) / 2));
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].X = tickStart;
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].X = (short)(tickStart + ((lineEnd - lineStart) / 2));
 								painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 								subIndex = (short)(subIndex + 1);
 							}
@@ -986,9 +986,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// With bbu 0 the labels count down from lvq, matching
 						// ComputeThumbPosition, where bbu 0 places lvq at the track start.
 						if (SliderConfigValue.bbu == 0) {
-							labelValue = (float)(RangeSettingsValue.lvq - (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MaxValue - (stepIndex * StepSize));
 						} else {
-							labelValue = (float)(RangeSettingsValue.lvp + (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MinValue + (stepIndex * StepSize));
 						}
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
@@ -1002,11 +1002,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// for both labels and caption text.
 						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 						} else {
 							ValueFormatter.PrintfText = FormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 							ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 						}
 						text = ValueFormatter.PrintfText;
@@ -1161,13 +1161,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								// Steps are applied only while strictly inside the range, so a
 								// value already at a bound is left untouched. A value of lvp + 0.5
 								// can still be stepped down to lvp - 0.5.
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1190,13 +1190,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1219,13 +1219,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1248,13 +1248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
-								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
+								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.MaxValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
-								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
+								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.MinValue) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
 									status = context.Visuelembase.Constants.LevelFive & 4294967295;
@@ -1404,25 +1404,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (this.IsLogScale(GlobalContext)) {
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-						wrapper.value = RangeSettingsValue.lvq;
+						wrapper.value = RangeSettingsValue.MaxValue;
 						ValueFormatter.SetVariable(wrapper, GlobalContext);
-						RangeSettingsValue.lvq = wrapper.value;
+						RangeSettingsValue.MaxValue = wrapper.value;
 					}
 				} else {
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-						wrapper.value = RangeSettingsValue.lvp;
+						wrapper.value = RangeSettingsValue.MinValue;
 						ValueFormatter.SetVariable(wrapper, GlobalContext);
-						RangeSettingsValue.lvp = wrapper.value;
+						RangeSettingsValue.MinValue = wrapper.value;
 					}
 				}
 				if (context.Visuelembase.Commands.IsPaused) {
 					ValueFormatter.PrintfText = AltFormatString.value;
-					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+					ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 					ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 				} else {
 					ValueFormatter.PrintfText = FormatString.value;
-					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+					ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
 				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(Geometry.psp + 2);
 			}
 			TickStyle.Count = 2;
-			TickStyle.Points = context.Visuelemswincontrols.Pwk.mcx;
+			TickStyle.Points = context.Visuelemswincontrols.VisuWinControlsList.Handlers;
 			if (StepCount != 0) {
 				if (this.IsAbsoluteMode(GlobalContext)) {
 					if (Geometry.pss != Geometry.psr) {
@@ -1509,9 +1509,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					position = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)((Geometry.psr + (index * Geometry.psq)) + 0.5f));
 					point.X = position;
 					point.Y = lineStart;
-					context.Visuelemswincontrols.Pwk.mcx[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					point.Y = lineEnd;
-					context.Visuelemswincontrols.Pwk.mcx[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+					context.Visuelemswincontrols.VisuWinControlsList.Handlers[1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 					painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 					if (SubStepCount > 0) {
 						if (index != (StepCount - 1)) {
@@ -1522,10 +1522,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							subIndex = 1;
 							while (subIndex <= (SubStepCount - 1)) {
 								subPosition = (float)(subPosition + subStep);
-								context.Visuelemswincontrols.Pwk.mcx[0].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[0].Y = tickStart;
-								context.Visuelemswincontrols.Pwk.mcx[1].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
-								context.Visuelemswincontrols.Pwk.mcx[1].Y = (short)(tickStart + ((lineEnd - lineStart) / 2));
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[0].Y = tickStart;
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)subPosition);
+								context.Visuelemswincontrols.VisuWinControlsList.Handlers[1].Y = (short)(tickStart + ((lineEnd - lineStart) / 2));
 								painter.DrawPolygonEdges(TickStyle, 1, ElementBorder, ThumbColor, true, false, Data, target, GlobalContext);
 								subIndex = (short)(subIndex + 1);
 							}
@@ -1533,9 +1533,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 					if (index % labelEvery == 0) {
 						if (SliderConfigValue.bbt == 1) {
-							labelValue = (float)(RangeSettingsValue.lvq - (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MaxValue - (stepIndex * StepSize));
 						} else {
-							labelValue = (float)(RangeSettingsValue.lvp + (stepIndex * StepSize));
+							labelValue = (float)(RangeSettingsValue.MinValue + (stepIndex * StepSize));
 						}
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
@@ -1545,11 +1545,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 						} else {
 							ValueFormatter.PrintfText = FormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 							ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 						}
 						text = ValueFormatter.PrintfText;
@@ -1582,7 +1582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
 			Visualisation = visualisation;
-			LabelText.Caption = RangeSettingsValue.lwe.lwg;
+			LabelText.Caption = RangeSettingsValue.lwe.Chars;
 			if (!(RangeSettingsValue.ptg > 0)) {
 				RangeSettingsValue.ptg = System.Math.Abs(RangeSettingsValue.ptg);
 				UseAbsoluteScale = true;
@@ -1730,7 +1730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (IsReadOnly) {
 					return ;
 				}
-				if (2 * Geometry.psw > context.Visuelemswincontrols.Njq.nkz) {
+				if (2 * Geometry.psw > context.Visuelemswincontrols.VisuConstants.SizeF) {
 					return ;
 				}
 				if (SliderConfigValue.bbs == 0) {
@@ -1754,8 +1754,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// widths. The next check then pulls it back so that (psw + extension) * 2
 					// stays within Njq.nkz.
 					extension = (short)(System.Math.Min((int)extension, (int)(Geometry.psw * 2)));
-					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.Njq.nkz) {
-						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.Njq.nkz - 2 * Geometry.psw) / 2));
+					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.VisuConstants.SizeF) {
+						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.VisuConstants.SizeF - 2 * Geometry.psw) / 2));
 					}
 					// With tick labels present, the hit area spans the full cross-axis extent of
 					// the element, not just the thumb's own cross-axis band.
@@ -1784,8 +1784,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					thumbWidth = (short)(2 * Geometry.psw);
 					extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(ratio * thumbWidth));
 					extension = (short)(System.Math.Min((int)extension, (int)(2 * Geometry.psw)));
-					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.Njq.nkz) {
-						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.Njq.nkz - 2 * Geometry.psw) / 2));
+					if ((Geometry.psw + extension) * 2 > context.Visuelemswincontrols.VisuConstants.SizeF) {
+						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.VisuConstants.SizeF - 2 * Geometry.psw) / 2));
 					}
 					if (RangeSettingsValue.pte) {
 						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 0;
@@ -1810,16 +1810,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		/// </summary>
 		public virtual bool RecalculateSteps(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
-			if (RangeSettingsValue.lvr != 0) {
-				StepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(1d + ((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / RangeSettingsValue.lvr)));
+			if (RangeSettingsValue.MajorStep != 0) {
+				StepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(1d + ((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / RangeSettingsValue.MajorStep)));
 			}
-			if (RangeSettingsValue.lvs != 0) {
-				SubStepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(RangeSettingsValue.lvr / RangeSettingsValue.lvs));
+			if (RangeSettingsValue.MinorStep != 0) {
+				SubStepCount = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(RangeSettingsValue.MajorStep / RangeSettingsValue.MinorStep));
 			}
 			// StepCount 1 would divide by zero. StepCount 0 (range smaller than lvr, or no lvr
 			// ever set) gives StepSize = -(range), and the tick loops then draw nothing.
 			if (StepCount != 1) {
-				StepSize = (float)((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / (StepCount - 1));
+				StepSize = (float)((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / (StepCount - 1));
 			}
 			// bbs == 0 lays out along X through LayoutHorizontal. Otherwise LayoutTicks lays out
 			// along Y. Both end in UpdateLayout.
@@ -1851,38 +1851,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// the value by up to 2 units, not 1. Example with range 0..100: 50 becomes
 						// 48, and 1 becomes 0 because the second step is clamped at the lower
 						// bound. Removing one line halves the step size.
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 39) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				if (SliderConfigValue.bbs == 0 && SliderConfigValue.bbt == 1) {
 					if (evt.Flags == 37) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 39) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				if (SliderConfigValue.bbs == 1 && SliderConfigValue.bbu == 1) {
 					if (evt.Flags == 38) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 40) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				if (SliderConfigValue.bbs == 1 && SliderConfigValue.bbu == 0) {
 					if (evt.Flags == 38) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue + 1), (float)RangeSettingsValue.MaxValue));
 					} else if (evt.Flags == 40) {
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
-						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.lvq));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
+						CurrentValue = (float)System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)(CurrentValue - 1), (float)RangeSettingsValue.MaxValue));
 					}
 				}
 				// Writes even when no branch changed CurrentValue, so the bound variable is
@@ -1899,10 +1899,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual long ComputeValueChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			long checksum = 0;
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvp * 1000000), checksum, GlobalContext) & 4294967295);
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvq * 1000000), checksum, GlobalContext) & 4294967295);
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvr * 1000000), checksum, GlobalContext) & 4294967295);
-			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.lvs * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MinValue * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MaxValue * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MajorStep * 1000000), checksum, GlobalContext) & 4294967295);
+			checksum = (context.Visuelembase.VisuFctAddChecksum(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_UDINT(RangeSettingsValue.MinorStep * 1000000), checksum, GlobalContext) & 4294967295);
 			return checksum;
 		}
 		/// <summary>
@@ -1930,12 +1930,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			float lowerMagnitude = 0;
 			float upperMagnitude = 0;
-			if (RangeSettingsValue.lvp != 0) {
-				lowerMagnitude = (float)(System.Math.Abs(RangeSettingsValue.lvp));
+			if (RangeSettingsValue.MinValue != 0) {
+				lowerMagnitude = (float)(System.Math.Abs(RangeSettingsValue.MinValue));
 				lowerMagnitude = (float)(System.Math.Log10(lowerMagnitude));
 			}
-			if (RangeSettingsValue.lvq != 0) {
-				upperMagnitude = (float)(System.Math.Abs(RangeSettingsValue.lvq));
+			if (RangeSettingsValue.MaxValue != 0) {
+				upperMagnitude = (float)(System.Math.Abs(RangeSettingsValue.MaxValue));
 				upperMagnitude = (float)(System.Math.Log10(upperMagnitude));
 			}
 			result = (short)upperMagnitude > (short)lowerMagnitude;
@@ -2113,18 +2113,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// For bbs == 0 the span is pss - psr. For bbs == 1 it is psu - pst. These must
 				// match the axis that UpdateThumbPosition moves, or the thumb drifts off the track
 				// ends.
-				scale = (float)((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / this.EnsureNonZero((float)(Geometry.pss - Geometry.psr), GlobalContext));
+				scale = (float)((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / this.EnsureNonZero((float)(Geometry.pss - Geometry.psr), GlobalContext));
 				if (SliderConfigValue.bbt == 1) {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.lvq - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.MaxValue - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
 				} else {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.lvp) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.MinValue) / this.EnsureNonZero(scale, GlobalContext)));
 				}
 			} else {
-				scale = (float)((RangeSettingsValue.lvq - RangeSettingsValue.lvp) / this.EnsureNonZero((float)(Geometry.psu - Geometry.pst), GlobalContext));
+				scale = (float)((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) / this.EnsureNonZero((float)(Geometry.psu - Geometry.pst), GlobalContext));
 				if (SliderConfigValue.bbu == 0) {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.lvq - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((RangeSettingsValue.MaxValue - CurrentValue) / this.EnsureNonZero(scale, GlobalContext)));
 				} else {
-					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.lvp) / this.EnsureNonZero(scale, GlobalContext)));
+					result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((CurrentValue - RangeSettingsValue.MinValue) / this.EnsureNonZero(scale, GlobalContext)));
 				}
 			}
 			return result;
@@ -2201,11 +2201,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// offset 50 px gives 25. The division is floating-point, so range 0 yields
 				// infinity or NaN before the clamp. NaN passes through Math.Max/Math.Min
 				// unchanged.
-				CurrentValue = (float)(RangeSettingsValue.lvp + (((RangeSettingsValue.lvq - RangeSettingsValue.lvp) * offset) / range));
+				CurrentValue = (float)(RangeSettingsValue.MinValue + (((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) * offset) / range));
 			}
 			// The clamp assumes lvp <= lvq. If the bounds are swapped, Max wins and the value
 			// sticks at lvp.
-			CurrentValue = (float)(System.Math.Max((float)RangeSettingsValue.lvp, (float)System.Math.Min((float)CurrentValue, (float)RangeSettingsValue.lvq)));
+			CurrentValue = (float)(System.Math.Max((float)RangeSettingsValue.MinValue, (float)System.Math.Min((float)CurrentValue, (float)RangeSettingsValue.MaxValue)));
 			PrimaryVariable.WriteValue((float)CurrentValue, Data, 0, GlobalContext);
 			this.UpdateLayout(GlobalContext);
 		}
@@ -2296,7 +2296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				end = length;
 				this.SetThumbSize(start, end, Position.Extra2, Position.Extra1, GlobalContext);
 				if (!this.IsAbsoluteMode(GlobalContext)) {
-					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.Njq.nky));
+					endMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.VisuConstants.SizeE));
 				}
 				Geometry.psr = (short)(Geometry.psw + endMargin);
 				Geometry.pss = (short)(Position.Extra1 - Geometry.psw - endMargin);
@@ -2310,7 +2310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					labelSpace = (short)(System.Math.Max((int)labelSpace, (int)this.GetLabelSize(Geometry.psj, GlobalContext)));
 					labelMargin = (short)((Geometry.psj.X + 1) / 2);
 				} else {
-					labelMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.Njq.nld));
+					labelMargin = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(Position.Extra1 / context.Visuelemswincontrols.VisuConstants.SizeI));
 				}
 				// pti 2 reserves label space on both sides. Any other value reserves it once; pti
 				// 0 or 2 puts a space before the band.
@@ -2364,8 +2364,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					tickLength = 8;
 					tickGap = 2;
 				} else {
-					tickLength = context.Visuelemswincontrols.Njq.nkx;
-					tickGap = context.Visuelemswincontrols.Njq.nkw;
+					tickLength = context.Visuelemswincontrols.VisuConstants.SizeD;
+					tickGap = context.Visuelemswincontrols.VisuConstants.SizeC;
 				}
 				// psn/psm are the before-side tick line ends and pso/psp the after-side ones. The
 				// drawing code uses them as line start and end. psm may be smaller than psn: the
@@ -2389,11 +2389,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// For the default style it is at least 2 px once the band is 20 px or longer. Shorter
 			// bands may round to 0, giving a zero-thickness track.
 			if (SliderStyle == 8) {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlb));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeH));
 			} else if (SliderStyle == 10) {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nlc));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.Factor));
 			} else {
-				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.Njq.nla));
+				halfThumb = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(length / context.Visuelemswincontrols.VisuConstants.SizeG));
 				if (!(length < 20)) {
 					halfThumb = System.Math.Max((short)2, halfThumb);
 				}
@@ -2540,25 +2540,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (this.IsLogScale(GlobalContext)) {
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-							wrapper.value = RangeSettingsValue.lvq;
+							wrapper.value = RangeSettingsValue.MaxValue;
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
-							RangeSettingsValue.lvq = wrapper.value;
+							RangeSettingsValue.MaxValue = wrapper.value;
 						}
 					} else {
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.FloatWrapper();
-							wrapper.value = RangeSettingsValue.lvp;
+							wrapper.value = RangeSettingsValue.MinValue;
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
-							RangeSettingsValue.lvp = wrapper.value;
+							RangeSettingsValue.MinValue = wrapper.value;
 						}
 					}
 					if (context.Visuelembase.Commands.IsPaused) {
 						ValueFormatter.PrintfText = AltFormatString.value;
-						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
+						ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
 						ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 					} else {
 						ValueFormatter.PrintfText = FormatString.value;
-						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
+						ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
 					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.IsPaused, GlobalContext);
@@ -2588,21 +2588,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// flag here, and it gates input in HandleInput and ShouldRedraw the same way.
 			this.IsEnabled = !Toggle.IsEnabled;
 			translator = Visualisation.GetTranslator((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-			LabelText.Caption = RangeSettingsValue.lwe.lwg;
-			translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)LabelText, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts)null, Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), RangeSettingsValue.lwe.lml.value, (char[])null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			LabelText.Caption = RangeSettingsValue.lwe.Chars;
+			translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)LabelText, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts)null, Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), RangeSettingsValue.lwe.Text.value, (char[])null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			if ((object)SecondaryVariable != context.Visuelembase.Constants2.NullObject) {
 				ThresholdValue = (float)SecondaryVariable.GetValue(GlobalContext);
 				// The step threshold is capped at range + 1, so one click step can always cross
 				// the whole range. Example: range 0..10 caps 50 at 11. Negative thresholds are not
 				// limited.
-				if (ThresholdValue > RangeSettingsValue.lvq - RangeSettingsValue.lvp + 1) {
-					ThresholdValue = (float)(RangeSettingsValue.lvq - RangeSettingsValue.lvp + 1);
+				if (ThresholdValue > RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue + 1) {
+					ThresholdValue = (float)(RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue + 1);
 				}
 			}
 			// Without a bound variable, or when Ct.zl is false, the slider shows the midpoint of
 			// the range. Example: 0..100 shows 50.
 			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Commands.IsRunning) {
-				CurrentValue = (float)((RangeSettingsValue.lvq + RangeSettingsValue.lvp) / 2);
+				CurrentValue = (float)((RangeSettingsValue.MaxValue + RangeSettingsValue.MinValue) / 2);
 			} else {
 				// While dragging, the value is taken from the pointer position rather than from
 				// the variable, so the thumb tracks the mouse even before the write takes effect.
@@ -2622,17 +2622,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							offset = (float)(PointerPosition.Y - Geometry.pst);
 						}
 					}
-					CurrentValue = (float)(RangeSettingsValue.lvp + (((RangeSettingsValue.lvq - RangeSettingsValue.lvp) * offset) / range));
+					CurrentValue = (float)(RangeSettingsValue.MinValue + (((RangeSettingsValue.MaxValue - RangeSettingsValue.MinValue) * offset) / range));
 				} else {
 					CurrentValue = (float)PrimaryVariable.GetValue(GlobalContext);
 				}
 				// The range clamp runs on both the dragged and the read value, so an out-of-range
 				// variable is shown pinned to an end without being rewritten.
-				if (CurrentValue < RangeSettingsValue.lvp) {
-					CurrentValue = (float)RangeSettingsValue.lvp;
+				if (CurrentValue < RangeSettingsValue.MinValue) {
+					CurrentValue = (float)RangeSettingsValue.MinValue;
 				}
-				if (CurrentValue > RangeSettingsValue.lvq) {
-					CurrentValue = (float)RangeSettingsValue.lvq;
+				if (CurrentValue > RangeSettingsValue.MaxValue) {
+					CurrentValue = (float)RangeSettingsValue.MaxValue;
 				}
 			}
 			this.UpdateLayout(GlobalContext);
