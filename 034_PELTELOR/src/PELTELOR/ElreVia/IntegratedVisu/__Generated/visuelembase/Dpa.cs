@@ -107,11 +107,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return __VGARFBGA_ROOT;
     }
 
-    public virtual void dpt(Cdj sz, IGlobalContext GlobalContext)
+    public virtual void dpt(Point2D sz, IGlobalContext GlobalContext)
     {
       // Same mapping as azu, but on float coordinates and without rounding.
-      sz.cdk = (float)(sz.cdk * this.dpd + this.dpb);
-      sz.cdl = (float)(sz.cdl * this.dpe + this.dpc);
+      sz.X = (float)(sz.X * this.dpd + this.dpb);
+      sz.Y = (float)(sz.Y * this.dpe + this.dpc);
     }
 
     public virtual long cs(IGlobalContext GlobalContext)
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       short i = 0;
       i = 0;
       for (;!(i > 3);i++) {
-        Cdj point = rd.ahu[i];
+        Point2D point = rd.ahu[i];
         this.dpt(point, GlobalContext);
       }
     }
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // Maps the first fl points in place. When fl is 0 or less the loop does nothing. The return
       // value is always false.
       for (;!(i > qs.fl - 1);i++) {
-        Cdj point = qs.ahv[i];
+        Point2D point = qs.ahv[i];
         this.dpt(point, GlobalContext);
       }
       return result;

@@ -12,6 +12,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	{
 		bool bzl(Cdm qs, IGlobalContext GlobalContext);
 		void dps(Cdi rd, IGlobalContext GlobalContext);
-		void dpt(Cdj sz, IGlobalContext GlobalContext);
+		void dpt(Point2D sz, IGlobalContext GlobalContext);
 	}
 }

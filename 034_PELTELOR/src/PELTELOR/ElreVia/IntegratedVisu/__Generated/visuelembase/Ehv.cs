@@ -71,22 +71,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// every point equals point ekg, the loop stops on returning to ekg and that point is
 		/// returned.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj eii(Int16 ekg, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D eii(Int16 ekg, IGlobalContext GlobalContext)
 		{
-			Cdj result=new Cdj(GlobalContext);
+			Point2D result=new Point2D(GlobalContext);
 			Int16 index=(Int16)0;
-			Cdj current=new Cdj(GlobalContext);
-			Cdj candidate=new Cdj(GlobalContext);
+			Point2D current=new Point2D(GlobalContext);
+			Point2D candidate=new Point2D(GlobalContext);
 			current = this.dkh((Int16)ekg, GlobalContext);
 			// The modulo needs ejt to be non-zero, or the division throws.
 			index = (Int16)((Int16)((Int16)((Int16)ekg + (Int16)1) % (Int16)this.ejt(GlobalContext)));
 			candidate = this.dkh((Int16)index, GlobalContext);
-			while ((candidate.cdk == current.cdk) & (candidate.cdl == current.cdl) & !(index == ekg))
+			while ((candidate.X == current.X) & (candidate.Y == current.Y) & !(index == ekg))
 			{
 				index = (Int16)((Int16)((Int16)((Int16)index + (Int16)1) % (Int16)this.ejt(GlobalContext)));
 				candidate = this.dkh((Int16)index, GlobalContext);
 			}
-			result = (Cdj)candidate.__getDeepCopy(GlobalContext);
+			result = (Point2D)candidate.__getDeepCopy(GlobalContext);
 			return result;
 		}
 		/// <summary>
@@ -96,9 +96,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void ejp(Int16 ekg, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
-			Cdj point=new Cdj(GlobalContext);
-			Cdj previous=new Cdj(GlobalContext);
-			Cdj next=new Cdj(GlobalContext);
+			Point2D point=new Point2D(GlobalContext);
+			Point2D previous=new Point2D(GlobalContext);
+			Point2D next=new Point2D(GlobalContext);
 			Eil toPrevious=new Eil(GlobalContext);
 			Eil toNext=new Eil(GlobalContext);
 			Single angle=(Single)0.0F;
@@ -107,13 +107,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Eil normal=new Eil(GlobalContext);
 			Single bisectorLength=(Single)0.0F;
 			Single normalLength=(Single)0.0F;
-			Cdj outerPoint=new Cdj(GlobalContext);
-			Cdj innerPoint=new Cdj(GlobalContext);
+			Point2D outerPoint=new Point2D(GlobalContext);
+			Point2D innerPoint=new Point2D(GlobalContext);
 			point = this.dkh((Int16)ekg, GlobalContext);
 			previous = this.ejs((Int16)ekg, GlobalContext);
 			next = this.eii((Int16)ekg, GlobalContext);
-			toPrevious.eiv((Single)((Single)((Single)point.cdk - (Single)previous.cdk)), (Single)((Single)((Single)point.cdl - (Single)previous.cdl)), GlobalContext);
-			toNext.eiv((Single)((Single)((Single)point.cdk - (Single)next.cdk)), (Single)((Single)((Single)point.cdl - (Single)next.cdl)), GlobalContext);
+			toPrevious.eiv((Single)((Single)((Single)point.X - (Single)previous.X)), (Single)((Single)((Single)point.Y - (Single)previous.Y)), GlobalContext);
+			toNext.eiv((Single)((Single)((Single)point.X - (Single)next.X)), (Single)((Single)((Single)point.Y - (Single)next.Y)), GlobalContext);
 			{
 				Eil tl_arr0_5=toPrevious;
 				Eil tl_arr1_5=toNext;
@@ -147,43 +147,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				inner.ejc(tl_arr0_15, GlobalContext);
 			}
 			{
-				Cdj tl_arr0_17=point;
+				Point2D tl_arr0_17=point;
 				Eil tl_arr1_17=outer;
-				Cdj tl_arr2_18=gctx.Visuelembase.eko(tl_arr0_17, tl_arr1_17, GlobalContext);
+				Point2D tl_arr2_18=gctx.Visuelembase.eko(tl_arr0_17, tl_arr1_17, GlobalContext);
 				outerPoint =tl_arr2_18;
 			}
 			{
-				Cdj tl_arr0_19=point;
+				Point2D tl_arr0_19=point;
 				Eil tl_arr1_19=inner;
-				Cdj tl_arr2_20=gctx.Visuelembase.eko(tl_arr0_19, tl_arr1_19, GlobalContext);
+				Point2D tl_arr2_20=gctx.Visuelembase.eko(tl_arr0_19, tl_arr1_19, GlobalContext);
 				innerPoint =tl_arr2_20;
 			}
-			this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)((Single)System.Math.Min((Single)outerPoint.cdk, (Single)innerPoint.cdk))));
-			this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)((Single)System.Math.Min((Single)outerPoint.cdl, (Single)innerPoint.cdl))));
-			this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)((Single)System.Math.Max((Single)outerPoint.cdk, (Single)innerPoint.cdk))));
-			this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)((Single)System.Math.Max((Single)outerPoint.cdl, (Single)innerPoint.cdl))));
+			this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)((Single)System.Math.Min((Single)outerPoint.X, (Single)innerPoint.X))));
+			this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)((Single)System.Math.Min((Single)outerPoint.Y, (Single)innerPoint.Y))));
+			this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)((Single)System.Math.Max((Single)outerPoint.X, (Single)innerPoint.X))));
+			this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)((Single)System.Math.Max((Single)outerPoint.Y, (Single)innerPoint.Y))));
 		}
 		/// <summary>
 		/// Returns the previous distinct point, wrapping from index 0 to the last index, with the
 		/// same duplicate and stop rules as eii.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj ejs(Int16 ekg, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D ejs(Int16 ekg, IGlobalContext GlobalContext)
 		{
-			Cdj result=new Cdj(GlobalContext);
+			Point2D result=new Point2D(GlobalContext);
 			Int16 index=(Int16)0;
-			Cdj current=new Cdj(GlobalContext);
-			Cdj candidate=new Cdj(GlobalContext);
+			Point2D current=new Point2D(GlobalContext);
+			Point2D candidate=new Point2D(GlobalContext);
 			current = this.dkh((Int16)ekg, GlobalContext);
 			// count is added before subtracting 1 because C# % keeps the sign of the left operand,
 			// and 0-1 would give -1. Example: count 5, ekg 0 gives (0+5-1)%5=4.
 			index = (Int16)((Int16)((Int16)((Int16)ekg + (Int16)this.ejt(GlobalContext)) - (Int16)1) % (Int16)this.ejt(GlobalContext));
 			candidate = this.dkh((Int16)index, GlobalContext);
-			while ((candidate.cdk == current.cdk) & (candidate.cdl == current.cdl) & !(index == ekg))
+			while ((candidate.X == current.X) & (candidate.Y == current.Y) & !(index == ekg))
 			{
 				index = (Int16)((Int16)((Int16)((Int16)index + (Int16)this.ejt(GlobalContext)) - (Int16)1) % (Int16)this.ejt(GlobalContext));
 				candidate = this.dkh((Int16)index, GlobalContext);
 			}
-			result = (Cdj)candidate.__getDeepCopy(GlobalContext);
+			result = (Point2D)candidate.__getDeepCopy(GlobalContext);
 			return result;
 		}
 		/// <summary>
@@ -200,15 +200,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void ejy(Int16 ekg, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
-			Cdj point=new Cdj(GlobalContext);
-			Cdj previous=new Cdj(GlobalContext);
-			Cdj next=new Cdj(GlobalContext);
+			Point2D point=new Point2D(GlobalContext);
+			Point2D previous=new Point2D(GlobalContext);
+			Point2D next=new Point2D(GlobalContext);
 			Eil toPrevious=new Eil(GlobalContext);
 			Eil toNext=new Eil(GlobalContext);
 			Single angle=(Single)0.0F;
 			Eil bisector=new Eil(GlobalContext);
 			Single miterLength=(Single)0.0F;
-			Cdj miterPoint=new Cdj(GlobalContext);
+			Point2D miterPoint=new Point2D(GlobalContext);
 			Single pi=(Single)3.141592F;
 			point = this.dkh((Int16)ekg, GlobalContext);
 			// The first and last points get a flat end cap from ekf. This happens when eia is 1 or
@@ -224,17 +224,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// point itself, so only the point is taken.
 				if ((Boolean)(((Boolean)((this.eib == (Int16)0) | (Boolean)(this.eib == (Int16)1) | (Boolean)this.eid))))
 				{
-					this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)point.cdk));
-					this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)point.cdl));
-					this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)point.cdk));
-					this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)point.cdl));
+					this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)point.X));
+					this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)point.Y));
+					this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)point.X));
+					this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)point.Y));
 				}
 				else
 				{
 					previous = this.ejs((Int16)ekg, GlobalContext);
 					next = this.eii((Int16)ekg, GlobalContext);
-					toPrevious.eiv((Single)((Single)((Single)point.cdk - (Single)previous.cdk)), (Single)((Single)((Single)point.cdl - (Single)previous.cdl)), GlobalContext);
-					toNext.eiv((Single)((Single)((Single)point.cdk - (Single)next.cdk)), (Single)((Single)((Single)point.cdl - (Single)next.cdl)), GlobalContext);
+					toPrevious.eiv((Single)((Single)((Single)point.X - (Single)previous.X)), (Single)((Single)((Single)point.Y - (Single)previous.Y)), GlobalContext);
+					toNext.eiv((Single)((Single)((Single)point.X - (Single)next.X)), (Single)((Single)((Single)point.Y - (Single)next.Y)), GlobalContext);
 					{
 						Eil tl_arr0_9=toPrevious;
 						Eil tl_arr1_9=toNext;
@@ -273,15 +273,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								bisector.eiu((Single)((Single)((Single)miterLength / (Single)bisector.eiw(GlobalContext))), GlobalContext);
 							}
 							{
-								Cdj tl_arr0_24=point;
+								Point2D tl_arr0_24=point;
 								Eil tl_arr1_24=bisector;
-								Cdj tl_arr2_27=gctx.Visuelembase.eko(tl_arr0_24, tl_arr1_24, GlobalContext);
+								Point2D tl_arr2_27=gctx.Visuelembase.eko(tl_arr0_24, tl_arr1_24, GlobalContext);
 								miterPoint =tl_arr2_27;
 							}
-							this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)miterPoint.cdk));
-							this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)miterPoint.cdl));
-							this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)miterPoint.cdk));
-							this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)miterPoint.cdl));
+							this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)miterPoint.X));
+							this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)miterPoint.Y));
+							this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)miterPoint.X));
+							this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)miterPoint.Y));
 						}
 					}
 				}
@@ -295,13 +295,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eka(Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			Cdj firstPoint=new Cdj(GlobalContext);
+			Point2D firstPoint=new Point2D(GlobalContext);
 			Int16 index=(Int16)0;
 			firstPoint = this.dkh((Int16)0, GlobalContext);
-			this.ehw = (Single)firstPoint.cdk;
-			this.ehy = (Single)firstPoint.cdk;
-			this.ehx = (Single)firstPoint.cdl;
-			this.ehz = (Single)firstPoint.cdl;
+			this.ehw = (Single)firstPoint.X;
+			this.ehy = (Single)firstPoint.X;
+			this.ehx = (Single)firstPoint.Y;
+			this.ehz = (Single)firstPoint.Y;
 			this.eia = (Int16)ekp;
 			this.eib = (Int16)ekq;
 			this.eic = (Single)ekr;
@@ -326,9 +326,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// The base class returns a default point. Ehu reads the real coordinates.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj dkh(Int16 byd, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D dkh(Int16 byd, IGlobalContext GlobalContext)
 		{
-			Cdj tl_ret=new Cdj(GlobalContext);
+			Point2D tl_ret=new Point2D(GlobalContext);
 			return tl_ret;
 		}
 		/// <summary>
@@ -338,13 +338,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void ekf(Int16 ekg, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
-			Cdj point=new Cdj(GlobalContext);
-			Cdj neighbour=new Cdj(GlobalContext);
+			Point2D point=new Point2D(GlobalContext);
+			Point2D neighbour=new Point2D(GlobalContext);
 			Eil offset=new Eil(GlobalContext);
 			Eil oppositeOffset=new Eil(GlobalContext);
 			Eil direction=new Eil(GlobalContext);
-			Cdj sidePoint=new Cdj(GlobalContext);
-			Cdj oppositePoint=new Cdj(GlobalContext);
+			Point2D sidePoint=new Point2D(GlobalContext);
+			Point2D oppositePoint=new Point2D(GlobalContext);
 			point = this.dkh((Int16)ekg, GlobalContext);
 			// The neighbour is the next point for the first index and the previous point for the
 			// last index. For any other index, neighbour stays a default point.
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					neighbour = this.dkh((Int16)((Int16)((Int16)ekg - (Int16)1)), GlobalContext);
 				}
 			}
-			direction.eiv((Single)((Single)((Single)point.cdk - (Single)neighbour.cdk)), (Single)((Single)((Single)point.cdl - (Single)neighbour.cdl)), GlobalContext);
+			direction.eiv((Single)((Single)((Single)point.X - (Single)neighbour.X)), (Single)((Single)((Single)point.Y - (Single)neighbour.Y)), GlobalContext);
 			{
 				Eil tl_arr0_4=direction;
 				Eil tl_arr1_4=gctx.Visuelembase.ekn(tl_arr0_4, GlobalContext);
@@ -371,21 +371,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			offset.eiu((Single)((Single)((Single)this.eib / (Single)2.0F)), GlobalContext);
 			oppositeOffset.eiu((Single)((Single)(-(Single)this.eib) / (Single)2.0F), GlobalContext);
 			{
-				Cdj tl_arr0_11=point;
+				Point2D tl_arr0_11=point;
 				Eil tl_arr1_11=offset;
-				Cdj tl_arr2_12=gctx.Visuelembase.eko(tl_arr0_11, tl_arr1_11, GlobalContext);
+				Point2D tl_arr2_12=gctx.Visuelembase.eko(tl_arr0_11, tl_arr1_11, GlobalContext);
 				sidePoint =tl_arr2_12;
 			}
 			{
-				Cdj tl_arr0_13=point;
+				Point2D tl_arr0_13=point;
 				Eil tl_arr1_13=oppositeOffset;
-				Cdj tl_arr2_14=gctx.Visuelembase.eko(tl_arr0_13, tl_arr1_13, GlobalContext);
+				Point2D tl_arr2_14=gctx.Visuelembase.eko(tl_arr0_13, tl_arr1_13, GlobalContext);
 				oppositePoint =tl_arr2_14;
 			}
-			this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)((Single)System.Math.Min((Single)sidePoint.cdk, (Single)oppositePoint.cdk))));
-			this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)((Single)System.Math.Min((Single)sidePoint.cdl, (Single)oppositePoint.cdl))));
-			this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)((Single)System.Math.Max((Single)sidePoint.cdk, (Single)oppositePoint.cdk))));
-			this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)((Single)System.Math.Max((Single)sidePoint.cdl, (Single)oppositePoint.cdl))));
+			this.ehw = (Single)((Single)System.Math.Min((Single)this.ehw, (Single)((Single)System.Math.Min((Single)sidePoint.X, (Single)oppositePoint.X))));
+			this.ehx = (Single)((Single)System.Math.Min((Single)this.ehx, (Single)((Single)System.Math.Min((Single)sidePoint.Y, (Single)oppositePoint.Y))));
+			this.ehy = (Single)((Single)System.Math.Max((Single)this.ehy, (Single)((Single)System.Math.Max((Single)sidePoint.X, (Single)oppositePoint.X))));
+			this.ehz = (Single)((Single)System.Math.Max((Single)this.ehz, (Single)((Single)System.Math.Max((Single)sidePoint.Y, (Single)oppositePoint.Y))));
 		}
 		public virtual void alb(IGlobalContext GlobalContext)
 		{
@@ -462,12 +462,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			result = (Int16)count;
 			return (Int16)result;
 		}
-		public override Cdj dkh(Int16 byd, IGlobalContext GlobalContext)
+		public override Point2D dkh(Int16 byd, IGlobalContext GlobalContext)
 		{
-			Cdj tl_ret=new Cdj(GlobalContext);
+			Point2D tl_ret=new Point2D(GlobalContext);
 			// Indexes ahv directly. byd must be within the bounds of that array.
-			tl_ret.cdk = ekt.ahv[(Int32)byd].vf;
-			tl_ret.cdl = ekt.ahv[(Int32)byd].vg;
+			tl_ret.X = ekt.ahv[(Int32)byd].vf;
+			tl_ret.Y = ekt.ahv[(Int32)byd].vg;
 			return tl_ret;
 		}
 	}

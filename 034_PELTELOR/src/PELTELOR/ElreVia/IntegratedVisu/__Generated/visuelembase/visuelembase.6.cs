@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         #endregion
         
         #region ================================  del  =================================
-        public virtual void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
         #endregion
@@ -269,10 +269,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Shifts in place on float coordinates. The short offset is widened, and the result is
         /// converted back to float.
         /// </summary>
-        public override void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            sz.cdk = ((float)((sz.cdk + this.dfb)));
-            sz.cdl = ((float)((sz.cdl + this.dfc)));
+            sz.X = ((float)((sz.X + this.dfb)));
+            sz.Y = ((float)((sz.Y + this.dfc)));
         }
         #endregion
         
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             index = 0;
             for (; !(index > 3); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz = rd.ahu[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz = rd.ahu[index];
                 this.del(sz, GlobalContext);
             }
         }
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             index = 0;
             for (; !(index > (qs.fl - 1)); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz = qs.ahv[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz = qs.ahv[index];
                 this.del(sz, GlobalContext);
             }
             return bzl;

@@ -1107,7 +1107,7 @@ public  virtual void hoz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemba
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext)} ;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm floatPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj[] floatPoints = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj(GlobalContext)} ;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D[] floatPoints = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext)} ;
 bool draw = (bool) false;
 draw = (bool) true;
 if (((bool) draw))
@@ -1382,13 +1382,13 @@ else
 floatRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi) this.ghp.bvk(GlobalContext);
 if ((bool) this.hos)
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 }
 else
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 }
 }
 }

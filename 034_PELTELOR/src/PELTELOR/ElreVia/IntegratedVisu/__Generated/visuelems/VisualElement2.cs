@@ -2177,9 +2177,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool ret = false;
-            if (bounds.Start.cdk > x)
+            if (bounds.Start.X > x)
             {
-                bounds.Start.cdk = (float)x;
+                bounds.Start.X = (float)x;
                 if (flagX)
                 {
                     minXFlag.value = (bool)true;
@@ -2189,9 +2189,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     minXFlag.value = (bool)false;
                 }
             }
-            if (bounds.End.cdk < x)
+            if (bounds.End.X < x)
             {
-                bounds.End.cdk = (float)x;
+                bounds.End.X = (float)x;
                 if (flagX)
                 {
                     maxXFlag.value = (bool)true;
@@ -2201,9 +2201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     maxXFlag.value = (bool)false;
                 }
             }
-            if (bounds.Start.cdl > y)
+            if (bounds.Start.Y > y)
             {
-                bounds.Start.cdl = (float)y;
+                bounds.Start.Y = (float)y;
                 if (flagY)
                 {
                     minYFlag.value = (bool)true;
@@ -2213,9 +2213,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     minYFlag.value = (bool)false;
                 }
             }
-            if (bounds.End.cdl < y)
+            if (bounds.End.Y < y)
             {
-                bounds.End.cdl = (float)y;
+                bounds.End.Y = (float)y;
                 if (flagY)
                 {
                     maxYFlag.value = (bool)true;
@@ -3005,8 +3005,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 i = (short)0;
                 for (; !(((int)i) > ((int)(pl.kind - (short)1))); ++i)
                 {
-                    ScratchPoints.Points[(int)i].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)pl.vertices[(int)i].cdk);
-                    ScratchPoints.Points[(int)i].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)pl.vertices[(int)i].cdl);
+                    ScratchPoints.Points[(int)i].X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)pl.vertices[(int)i].X);
+                    ScratchPoints.Points[(int)i].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)pl.vertices[(int)i].Y);
                 }
             }
             else
