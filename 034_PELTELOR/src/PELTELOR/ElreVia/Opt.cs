@@ -3143,7 +3143,7 @@ namespace PELTELOR.ElreVia
                     public virtual void pjf(visuelembase.ChildSlots pgk, short pgl, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        visuelembase.En ba = new visuelembase.En(GlobalContext);
+                        visuelembase.ArrayElement ba = new visuelembase.ArrayElement(GlobalContext);
                         cmpvisuhandler.VisuPoint[] xw;
                         short xx;
                         short pjc;
@@ -3155,8 +3155,8 @@ namespace PELTELOR.ElreVia
                         xw[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
                         xx = (short)0;
                         pjc = (short)0;
-                        ((visuelembase.En)ba).fl = (short)3;
-                        ((visuelembase.En)ba).ahv = xw;
+                        ((visuelembase.ArrayElement)ba).Index = (short)3;
+                        ((visuelembase.ArrayElement)ba).Items = xw;
                         xx = (short)(ott(GlobalContext) / 3);
                         xw[1].X = xx;
                         xw[2].X = (short)(2 * xx);

@@ -272,16 +272,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       return result;
     }
 
-    public virtual bool su(En qs, IGlobalContext GlobalContext)
+    public virtual bool su(ArrayElement qs, IGlobalContext GlobalContext)
     {
       // Maps the copy's points, so the caller's list stays unchanged and the result is dropped.
       // The method always returns false.
-      qs = (En)qs.__getDeepCopy(GlobalContext);
+      qs = (ArrayElement)qs.__getDeepCopy(GlobalContext);
       bool result = false;
       short i = 0;
       i = 0;
-      for (;!(i > qs.fl - 1);i++) {
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = qs.ahv[i];
+      for (;!(i > qs.Index - 1);i++) {
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = qs.Items[i];
         this.azu(point, GlobalContext);
       }
       return result;

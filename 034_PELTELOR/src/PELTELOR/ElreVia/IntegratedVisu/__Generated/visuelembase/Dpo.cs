@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		void azu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz, IGlobalContext GlobalContext);
 		ChildSlots dpp(ChildSlots dpq, IGlobalContext GlobalContext);
 		short cgd(short cge, IGlobalContext GlobalContext);
-		bool su(En qs, IGlobalContext GlobalContext);
+		bool su(ArrayElement qs, IGlobalContext GlobalContext);
 		/// <summary>
 		/// sy and cox share one signature, so callers choose between them by name only.
 		/// </summary>

@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// </summary>
 	public class Ehu:Ehv
 	{
-		public En ekt;
+		public ArrayElement ekt;
 		/// <summary>
 		/// The base constructor already calls the virtual arm, so this override's __init runs, and
 		/// then runs again here. Each run replaces ekt.
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			base.__init(GlobalContext);
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
-			this.ekt = new En(GlobalContext);
+			this.ekt = new ArrayElement(GlobalContext);
 		}
 		public override object __getDeepCopy(IGlobalContext GlobalContext)
 		{
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.eib = (Int16)__copy.eib;
 			this.eic = (Single)__copy.eic;
 			this.eid = (Boolean)__copy.eid;
-			this.ekt = (En)__copy.ekt.__getDeepCopy(GlobalContext);
+			this.ekt = (ArrayElement)__copy.ekt.__getDeepCopy(GlobalContext);
 		}
 		public override bool arm(bool dne, bool baj, IGlobalContext GlobalContext)
 		{
@@ -446,11 +446,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Stores a deep copy of the points, so later changes by the caller do not move them while
 		/// eka runs.
 		/// </summary>
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eku(En qs, Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eku(ArrayElement qs, Int16 ekp, Int16 ekq, Single ekr, Boolean eks, IGlobalContext GlobalContext)
 		{
-			qs = (En)qs.__getDeepCopy(GlobalContext);
+			qs = (ArrayElement)qs.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			this.ekt = (En)qs.__getDeepCopy(GlobalContext);
+			this.ekt = (ArrayElement)qs.__getDeepCopy(GlobalContext);
 			bounds = this.eka((Int16)ekp, (Int16)ekq, (Single)ekr, eks, GlobalContext);
 			return bounds;
 		}
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			Int16 result=(Int16)0;
 			Int16 count=(Int16)0;
-			count = (Int16)ekt.fl;
+			count = (Int16)ekt.Index;
 			result = (Int16)count;
 			return (Int16)result;
 		}
@@ -466,8 +466,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			Point2D tl_ret=new Point2D(GlobalContext);
 			// Indexes ahv directly. byd must be within the bounds of that array.
-			tl_ret.X = ekt.ahv[(Int32)byd].vf;
-			tl_ret.Y = ekt.ahv[(Int32)byd].vg;
+			tl_ret.X = ekt.Items[(Int32)byd].vf;
+			tl_ret.Y = ekt.Items[(Int32)byd].vg;
 			return tl_ret;
 		}
 	}

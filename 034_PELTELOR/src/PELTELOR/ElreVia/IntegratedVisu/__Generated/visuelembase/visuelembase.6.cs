@@ -133,10 +133,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Only a local copy is made, and it is thrown away. The argument is not changed and the
         /// result is always false.
         /// </summary>
-        public virtual bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool su = false;
-            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En)(qs.__getDeepCopy(GlobalContext)));
+            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
             return su;
         }
         #endregion
@@ -357,15 +357,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Same pattern as bzl: the shifts are applied to points of a deep copy of qs, and the
         /// result is always false.
         /// </summary>
-        public override bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En)(qs.__getDeepCopy(GlobalContext)));
+            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
             bool su = false;
             short index;
             index = 0;
-            for (; !(index > (qs.fl - 1)); index = ((short)(index + 1)))
+            for (; !(index > (qs.Index - 1)); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = qs.ahv[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = qs.Items[index];
                 this.azu(sz, GlobalContext);
             }
             return su;

@@ -81,7 +81,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		kpu = (Kpv)source.kpu.__getDeepCopy(GlobalContext);
 		kri = (Kpv)source.kri.__getDeepCopy(GlobalContext);
 		krj = source.krj;
-		aph = (_visuelembase.En)source.aph.__getDeepCopy(GlobalContext);
+		aph = (_visuelembase.ArrayElement)source.aph.__getDeepCopy(GlobalContext);
 		krk = (_visuelembase.Cdm)source.krk.__getDeepCopy(GlobalContext);
 		krl = source.krl;
 		ami = source.ami;

@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             this.ljy = ___sourceTypedRef.ljy;
             this.ljz = ___sourceTypedRef.ljz;
             this.lka = ___sourceTypedRef.lka;
-            this.aph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En)(___sourceTypedRef.aph.__getDeepCopy(GlobalContext)));
+            this.aph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(___sourceTypedRef.aph.__getDeepCopy(GlobalContext)));
             this.ami = ___sourceTypedRef.ami;
             this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(___sourceTypedRef.amh.__getDeepCopy(GlobalContext)));
             this.lkb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ap)(___sourceTypedRef.lkb.__getDeepCopy(GlobalContext)));

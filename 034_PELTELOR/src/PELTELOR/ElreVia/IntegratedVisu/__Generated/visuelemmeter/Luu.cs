@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.lvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lvp) reference.lvo.__getDeepCopy(GlobalContext);
 			this.lxc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lvp) reference.lxc.__getDeepCopy(GlobalContext);
 			this.lxd = reference.lxd;
-			this.aph = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En) reference.aph.__getDeepCopy(GlobalContext);
+			this.aph = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement) reference.aph.__getDeepCopy(GlobalContext);
 			this.lxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm) reference.lxe.__getDeepCopy(GlobalContext);
 			this.lxf = reference.lxf;
 			this.ami = reference.ami;

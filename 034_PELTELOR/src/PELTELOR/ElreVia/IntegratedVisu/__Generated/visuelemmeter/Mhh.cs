@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.lvo = ((Lvp)(other.lvo.__getDeepCopy(GlobalContext)));
             this.lxc = ((Lvp)(other.lxc.__getDeepCopy(GlobalContext)));
             this.lxd = other.lxd;
-            this.aph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En)(other.aph.__getDeepCopy(GlobalContext)));
+            this.aph = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(other.aph.__getDeepCopy(GlobalContext)));
             this.lxe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm)(other.lxe.__getDeepCopy(GlobalContext)));
             this.lxf = other.lxf;
             this.ami = other.ami;

@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		this.lvo= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lvp) __instanceToBeCopied.lvo.__getDeepCopy(GlobalContext);
 		this.lxc= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lvp) __instanceToBeCopied.lxc.__getDeepCopy(GlobalContext);
 		this.lxd= __instanceToBeCopied.lxd;
-		this.aph= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En) __instanceToBeCopied.aph.__getDeepCopy(GlobalContext);
+		this.aph= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement) __instanceToBeCopied.aph.__getDeepCopy(GlobalContext);
 		this.lxe= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm) __instanceToBeCopied.lxe.__getDeepCopy(GlobalContext);
 		this.lxf= __instanceToBeCopied.lxf;
 		this.ami= __instanceToBeCopied.ami;

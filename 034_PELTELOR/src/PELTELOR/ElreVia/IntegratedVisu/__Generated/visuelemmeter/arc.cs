@@ -98,16 +98,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DrawCurve;
 		}
 
-		public virtual void khf(visuelembase.En qs, IGlobalContext GlobalContext)
+		public virtual void khf(visuelembase.ArrayElement qs, IGlobalContext GlobalContext)
 		{
-			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			qs = (visuelembase.ArrayElement)qs.__getDeepCopy(GlobalContext);
 			short Index = 0;
 			Index = (short)0;
 			// The loop reads only the first fl points of ahv. When fl is zero or negative the body
 			// never runs and the bounds stay as they were.
-			for (; (Index <= (qs.fl-(short)1)); Index++)
+			for (; (Index <= (qs.Index-(short)1)); Index++)
 			{
-				this.khi(qs.ahv[(int)Index], GlobalContext);
+				this.khi(qs.Items[(int)Index], GlobalContext);
 			}
 		}
 
@@ -133,9 +133,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return CheckMessageBoxUsage;
 		}
 
-		public virtual bool qx(visuelembase.En qs, short ot, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool qx(visuelembase.ArrayElement qs, short ot, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, bool qn, bool qy, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
-			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			qs = (visuelembase.ArrayElement)qs.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.ElementLook)qm.__getDeepCopy(GlobalContext);
 			on = (visuelembase.FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			bool DrawPolygon = false;
@@ -162,9 +162,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DrawCurve;
 		}
 
-		public virtual bool DrawPolygon(visuelembase.En qs, short ot, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
+		public virtual bool DrawPolygon(visuelembase.ArrayElement qs, short ot, visuelembase.ElementLook qm, visuelembase.FilledColorScheme on, visuelembase.ClientData2 qo, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
-			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			qs = (visuelembase.ArrayElement)qs.__getDeepCopy(GlobalContext);
 			qm = (visuelembase.ElementLook)qm.__getDeepCopy(GlobalContext);
 			on = (visuelembase.FilledColorScheme)on.__getDeepCopy(GlobalContext);
 			bool DrawPolygon = false;
@@ -178,9 +178,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			return DrawLocale;
 		}
 
-		public virtual bool su(visuelembase.En sv, IGlobalContext GlobalContext)
+		public virtual bool su(visuelembase.ArrayElement sv, IGlobalContext GlobalContext)
 		{
-			sv = (visuelembase.En)sv.__getDeepCopy(GlobalContext);
+			sv = (visuelembase.ArrayElement)sv.__getDeepCopy(GlobalContext);
 			bool SetPolygonPointsCount = false;
 			return SetPolygonPointsCount;
 		}
@@ -317,9 +317,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 
 
-		public virtual bool sh(visuelembase.En qs, visuelembase.ClientData2 qo, short si, IGlobalContext GlobalContext)
+		public virtual bool sh(visuelembase.ArrayElement qs, visuelembase.ClientData2 qo, short si, IGlobalContext GlobalContext)
 		{
-			qs = (visuelembase.En)qs.__getDeepCopy(GlobalContext);
+			qs = (visuelembase.ArrayElement)qs.__getDeepCopy(GlobalContext);
 			bool DynPathUsed = false;
 			// Always reports true.
 			DynPathUsed= true;

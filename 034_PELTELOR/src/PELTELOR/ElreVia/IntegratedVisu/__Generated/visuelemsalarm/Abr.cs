@@ -752,7 +752,7 @@ return __RESULT;
 public virtual void gjq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gko,short gkp,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_15 = (__GlobalContext)GlobalContext;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En rectStructSeparator = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement rectStructSeparator = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] ptrRectangles;
 short n1;
 short delta;
@@ -762,8 +762,8 @@ ptrRectangles[ (int) (1)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpv
 ptrRectangles[ (int) (2)] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 n1 = 0;
 delta = 0;
-rectStructSeparator.fl = ((long) 3);
-rectStructSeparator.ahv = ptrRectangles;
+rectStructSeparator.Index = ((long) 3);
+rectStructSeparator.Items = ptrRectangles;
 n1 = (short) (this.fzm(GlobalContext) / 3);
 ptrRectangles[ (int) (1)].X = n1;
 ptrRectangles[ (int) (2)].X = (short) (2 * n1);

@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void som ( visuelembase.ChildSlots ssz , short sta , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
-            visuelembase.En i = new visuelembase.En ( GlobalContext );
+            visuelembase.ArrayElement i = new visuelembase.ArrayElement ( GlobalContext );
             cmpvisuhandler.VisuPoint[] j;
             short k;
             short l;
@@ -299,8 +299,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             k = 0;
             l = 0;
             m = false;
-            i.fl = 3;
-            i.ahv = j;
+            i.Index = 3;
+            i.Items = j;
             k = (short) ( rvy ( GlobalContext ) / 3 );
             j[1].X = k;
             j[2].X = (short) ( 2 * k );

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint sub;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En subArr;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement subArr;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] subPoints;
 			short arrowSize;
 			short arrowLeft;
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusPolygon;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint focusRect;
 			sub = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-			subArr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
+			subArr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
 			subPoints = __Predefined.__ArrayCopy.__CREATE_0(new[]{3},GlobalContext);
 			subPoints[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			subPoints[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -138,8 +138,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				subPoints[2].Y = subPoints[0].Y;
 			}
 			// The count must match the three points filled above.
-			subArr.fl = 3;
-			subArr.ahv = subPoints;
+			subArr.Index = 3;
+			subArr.Items = subPoints;
 			this.Data.GlobalData.ChartMath.su(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{

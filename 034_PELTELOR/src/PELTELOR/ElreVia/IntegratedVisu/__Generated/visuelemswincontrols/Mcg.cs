@@ -2961,7 +2961,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		__IecString sSelectionText = null;
 		__IecString wert = null;
 		ShapePoint i_rTextRect = new ShapePoint(GlobalContext);
-		En localParameterArea = new En(GlobalContext);
+		ArrayElement localParameterArea = new ArrayElement(GlobalContext);
 		VisuHandler.VisuPoint[] argt_rect;
 		ChildSlots argt_rc;
 		ElementLook argt_arcid;
@@ -3058,8 +3058,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						argt_rect[1].X = (IECINT)(i_recArea.X + i_recArea.Extra1);
 						argt_rect[1].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2 - 1);
 						fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)4287662983L);
-						localParameterArea.fl = 2;
-						localParameterArea.ahv = argt_rect;
+						localParameterArea.Index = 2;
+						localParameterArea.Items = argt_rect;
 						Data.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
 						Data.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 						argt_rect[0].X = (IECINT)(i_recArea.X + 8);

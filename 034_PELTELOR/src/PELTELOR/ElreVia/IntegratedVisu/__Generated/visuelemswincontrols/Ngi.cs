@@ -1415,7 +1415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    char[] chars;
    short index = 0;
    ShapePoint outerRect = new ShapePoint(GlobalContext);
-   En line = new En(GlobalContext);
+   ArrayElement line = new ArrayElement(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
    __IecString text3;
    ElementTexts texts;

@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ami = null; 
 			ctx = new ElementTexts(GlobalContext); 
 			amm = null; 
-			deu = new En(GlobalContext); 
+			deu = new ArrayElement(GlobalContext); 
 			hmc = new Aei(GlobalContext); 
 			amn = -1; 
 			hnb = 0; 
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.ami = source.ami; 
 			this.ctx = ((ElementTexts)(source.ctx.__getDeepCopy(GlobalContext))); 
 			this.amm = source.amm; 
-			this.deu = ((En)(source.deu.__getDeepCopy(GlobalContext))); 
+			this.deu = ((ArrayElement)(source.deu.__getDeepCopy(GlobalContext))); 
 			this.hmc = ((Aei)(source.hmc.__getDeepCopy(GlobalContext))); 
 			this.amn = source.amn; 
 			this.hnb = source.hnb; 
@@ -813,7 +813,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public ClientData2 ami;
 		public ElementTexts ctx;
 		public VisuGenerated.IVisualisationIEC amm;
-		public En deu;
+		public ArrayElement deu;
 		public Aei hmc;
 		public System.Int32 amn;
 		public System.Int64 hnb;

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public ClientData2 ami;    
     public ElementTexts cvs;    
     public IVisualisationIEC amm;    
-    public En dgq;    
+    public ArrayElement dgq;    
     public int amn;    
     public long hst;    
     public long hsu;    
@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       ami = null;
       cvs = new ElementTexts(GlobalContext);
       amm = null;
-      dgq = new En(GlobalContext);
+      dgq = new ArrayElement(GlobalContext);
       amn = System.Convert.ToInt32(-1);
       hst = 0;
       hsu = 0;
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.ami = _.ami;
       this.cvs = (ElementTexts)_.cvs.__getDeepCopy(GlobalContext);
       this.amm = _.amm;
-      this.dgq = (En)_.dgq.__getDeepCopy(GlobalContext);
+      this.dgq = (ArrayElement)_.dgq.__getDeepCopy(GlobalContext);
       this.amn = _.amn;
       this.hst = _.hst;
       this.hsu = _.hsu;

@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			__I index = 0;
-			En polygon = new En( GlobalContext);
+			ArrayElement polygon = new ArrayElement( GlobalContext);
 			ElementLook lineAttributes = new ElementLook( GlobalContext);
 			FilledColorScheme fillAttributes = new FilledColorScheme( GlobalContext);
 			VisuRectangle clipRect = new VisuRectangle( GlobalContext);
@@ -212,8 +212,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
 			// The polygon refers to the shared buffer itself, not a copy, so it is only valid
 			// until the next call overwrites qaw.
-			polygon.ahv = qaw;
-			polygon.fl = __ConversionFunctions.REAL_TO_INT(pointCount);
+			polygon.Items = qaw;
+			polygon.Index = __ConversionFunctions.REAL_TO_INT(pointCount);
 			qax.su( polygon ,GlobalContext);
 			// The gradient path is taken only for fillType 2 with a gradient other than E.yd; its
 			// own line attributes override those set above.
