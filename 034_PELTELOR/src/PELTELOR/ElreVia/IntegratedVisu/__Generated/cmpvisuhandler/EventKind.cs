@@ -10,6 +10,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
     public class EventKind
     {
         public long akf;
+        /// <summary>
+        /// The key kinds that the key handler passes on (key code in Flags, modifiers in Sequence): RequestMode defers a request
+        /// of an akn event in GlobalData.fis and of any other kind (only akm events reach it) in fir, and the handler's cycle
+        /// replays them with the sources 256 and 128.
+        /// </summary>
+        public long akm;
+        public long akn;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -19,6 +26,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public void __Init(IGlobalContext GlobalContext)
         {
             this.akf = 0;
+            this.akm = 128;
+            this.akn = 256;
         }
     }
 }

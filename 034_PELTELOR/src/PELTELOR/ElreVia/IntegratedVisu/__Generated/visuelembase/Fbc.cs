@@ -465,7 +465,7 @@ public class Fbc
 					if ((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject) {
 						bSkipBackGround = true;
 					} else {
-						if (!(fbe.Source == __oevctx.Cmpvisuhandler.EventKind.awi)) {
+						if (!(fbe.Source == __oevctx.Cmpvisuhandler.EventKind.MeasureResult)) {
 							bSkipBackGround = true;
 						} else {
 							evh.GlobalData.awg = false;

@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			dmd.__Flags = fha;
-			dmd.Source = (__GC.Cmpvisuhandler.EventKind.aks & 4294967295L);
+			dmd.Source = (__GC.Cmpvisuhandler.EventKind.DialogClosed & 4294967295L);
 		}
 		
 		/// <summary>
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result = true;
 				// An awi event is reported as not consumed, even though the modal dialog has
 				// handled it.
-				if ((vk.Source == __GC.Cmpvisuhandler.EventKind.awi)) {
+				if ((vk.Source == __GC.Cmpvisuhandler.EventKind.MeasureResult)) {
 					result = false;
 				}
 			}

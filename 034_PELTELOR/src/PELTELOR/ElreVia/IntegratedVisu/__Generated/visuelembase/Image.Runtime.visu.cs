@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool result = false;
-            if (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.PointerMove && evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.PointerMove)
+            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerMove && evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove)
             {
                 if (IsWithinReach(evt, GlobalContext))
                 {
@@ -109,16 +109,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 return result;
             }
-            if (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.PointerDown)
+            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerDown)
             {
                 // After a press, a move or a release counts; a second press does not.
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.PointerUp)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerUp)
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.PointerMove)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerMove)
             {
                 // After a move, any pointer event counts as long as it stays close.
                 if (__globalCtx.Visuelembase.IsPointerEvent(evt, GlobalContext))
@@ -127,26 +127,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.PointerUp)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerUp)
             {
                 // After a release, a move or a press counts; a second release does not.
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.PointerDown)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerDown)
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.KeyDown)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyDown)
             {
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyUp)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyUp)
                 {
                     result = MatchesKey(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.KeyUp)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyUp)
             {
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyDown)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyDown)
                 {
                     result = MatchesKey(evt, GlobalContext);
                     return result;
@@ -154,8 +154,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             // Text input and a key down or up always pair with each other in either order, without
             // comparing codes, so a typed character stays tied to its key stroke.
-            if ((evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyText && (this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.KeyDown || this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.KeyUp))
-                || ((evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyDown || evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyUp) && this.Kind == __globalCtx.Cmpvisuhandler.EventTypes.KeyText))
+            if ((evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyText && (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyDown || this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyUp))
+                || ((evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyDown || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyUp) && this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyText))
             {
                 result = (bool)(true);
             }
@@ -179,11 +179,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 accepted = (bool)(__globalCtx.Visuelembase.IsPointerEvent(evt, GlobalContext));
                 if (!accepted)
                 {
-                    accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyDown || evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyUp);
+                    accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyDown || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyUp);
                 }
                 if (!accepted)
                 {
-                    accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventTypes.KeyText);
+                    accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyText);
                 }
                 this.IsActive = accepted;
                 if (accepted)

@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #region Implementation
       startPoint.X = Position.X;
       startPoint.Y = Position.Y;
-      if (Data.GlobalData.ProtocolVersion < __globalContext.Cmpvisuhandler.EventKind.ala) {
+      if (Data.GlobalData.ProtocolVersion < __globalContext.Cmpvisuhandler.EventKind.ExactSizeVersion) {
         endPoint.X = (short)(Position.X + Position.Extra1 - 1);
         endPoint.Y = (short)(Position.Y + Position.Extra2 - 1);
       } else {

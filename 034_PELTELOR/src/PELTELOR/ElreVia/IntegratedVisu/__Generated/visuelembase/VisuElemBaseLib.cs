@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         TopLeft.Y = Bounds.Y;
         // Below the level in Fd.ala the bottom-right corner is inclusive, so a width of 10 at X =
         // 5 ends at 14; otherwise it ends at 15.
-        if (Data.GlobalData.ProtocolVersion < __Global.Cmpvisuhandler.EventKind.ala)
+        if (Data.GlobalData.ProtocolVersion < __Global.Cmpvisuhandler.EventKind.ExactSizeVersion)
         {
             // The sums are cast back to short, so coordinates beyond the short range wrap around.
             BottomRight.X = (short)(Bounds.X + Bounds.Extra1 - 1);

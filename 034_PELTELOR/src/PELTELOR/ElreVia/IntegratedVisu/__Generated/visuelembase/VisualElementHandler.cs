@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				queued_event = candidate.hbw(GlobalContext);
 				// A queued event from the awi source ends dispatch and stays in the store, because
 				// hdh below is never reached.
-				if (queued_event.Source == __globalContext.Cmpvisuhandler.EventKind.awi)
+				if (queued_event.Source == __globalContext.Cmpvisuhandler.EventKind.MeasureResult)
 				{
 					return result;
 				}
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							opt_click_from_runtime = true;
 						}
-						else if (!(PendingEvent.Source == __globalContext.Cmpvisuhandler.EventKind.awi))
+						else if (!(PendingEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MeasureResult))
 						{
 							opt_click_from_runtime = true;
 						}

@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			dyl.__Flags = gcd;
-			dyl.Source = ((__global.Cmpvisuhandler.EventKind.aks & 4294967295));
+			dyl.Source = ((__global.Cmpvisuhandler.EventKind.DialogClosed & 4294967295));
 		}
 		
 		/// <summary>
@@ -1083,7 +1083,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (seo.Payload.IsEnabled) {
 					ux = true;
-					if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
+					if ((vk.Source == __global.Cmpvisuhandler.EventKind.MeasureResult)) {
 						ux = false;
 					}
 					if ((vk.Source == __global.Cmpvisuhandler.EventKind.akp)) {
@@ -1256,7 +1256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
 					if (seo.Payload.IsEnabled) {
 						ux = true;
-						if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
+						if ((vk.Source == __global.Cmpvisuhandler.EventKind.MeasureResult)) {
 							ux = false;
 						}
 						return ux;

@@ -1790,7 +1790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Which lower-right corner is used depends on whether Data.GlobalData.ProtocolVersion is below
                 // Fd.ala. Below it the corner is inclusive: X=10, Extra1=20 gives 29. Otherwise it
                 // is X+Extra1, which gives 30.
-                if (Data.GlobalData.ProtocolVersion < Global.Cmpvisuhandler.EventKind.ala)
+                if (Data.GlobalData.ProtocolVersion < Global.Cmpvisuhandler.EventKind.ExactSizeVersion)
                 {
                     lowerRight.X= (short)((Geometry.X + Geometry.Extra1) - (1));
                     lowerRight.Y= (short)((Geometry.Y + Geometry.Extra2) - (1));
@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             upperLeft.X= Geometry.X;
             upperLeft.Y= Geometry.Y;
-            if (Data.GlobalData.ProtocolVersion < Global.Cmpvisuhandler.EventKind.ala)
+            if (Data.GlobalData.ProtocolVersion < Global.Cmpvisuhandler.EventKind.ExactSizeVersion)
             {
                 lowerRight.X= (short)((Geometry.X + Geometry.Extra1) - (1));
                 lowerRight.Y= (short)((Geometry.Y + Geometry.Extra2) - (1));
@@ -3028,7 +3028,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // DefaultInput. This happens only while Toggle.IsEnabled is false.
             if (InputElement != Global.Visuelembase.Constants2.NullObject &&
             (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Visuelembase.E.dew ||
-            (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Cmpvisuhandler.EventKind.aks)))
+            (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Cmpvisuhandler.EventKind.DialogClosed)))
             {
                 HandleInput= InputElement.DispatchMouseEvent(
                 (

@@ -2597,7 +2597,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// Events of these two sources go straight to the input owner and never reach the child
 		// screen.
 		if ((! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) &&((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew)
-				 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.aks))) {
+				 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.DialogClosed))) {
 			__result = Owner2.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), Data, this, LastIndex, GlobalContext);
 			return __result;
 		} // if

@@ -2361,7 +2361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			topLeft.X = Placement.X;
 			topLeft.Y = Placement.Y;
 			//calc lower_right length
-			if (this.Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ala)
+			if (this.Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ExactSizeVersion)
 			{
 				bottomRight.X = (System.Int16) (Placement.X + Placement.Extra1 - 1);
 				bottomRight.Y = (System.Int16) (Placement.Y + Placement.Extra2 - 1);
@@ -2615,7 +2615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			handled = false;
 			// Events from these two sources go straight to the input handler and return its
 			// result, whatever the toggle state. The children never see them.
-			if (!((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Cmpvisuhandler.EventKind.aks))
+			if (!((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Cmpvisuhandler.EventKind.DialogClosed))
 			{
 				handled = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, SelectedIndex, GlobalContext);
 				return handled;

@@ -1390,7 +1390,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // Chooses between an inclusive and an exclusive far corner. For example, with X =
                 // 10 and Extra1 = 20, the first branch gives 29 and the second gives 30. This
                 // branch never adds OffsetX/OffsetY; only UpdateBounds does.
-                if ((this.Data.GlobalData.ProtocolVersion < context.Cmpvisuhandler.EventKind.ala)) {
+                if ((this.Data.GlobalData.ProtocolVersion < context.Cmpvisuhandler.EventKind.ExactSizeVersion)) {
                     // The sum is cast to short and wraps in an unchecked context. For example,
                     // 32000 + 1000 - 1 becomes -32537.
                     tmp.X = ((short)((this.Geometry.X + (this.Geometry.Extra1 - 1))));
@@ -1798,7 +1798,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             tmp1.X = this.Geometry.X;
             tmp1.Y = this.Geometry.Y;
-            if ((this.Data.GlobalData.ProtocolVersion < context.Cmpvisuhandler.EventKind.ala)) {
+            if ((this.Data.GlobalData.ProtocolVersion < context.Cmpvisuhandler.EventKind.ExactSizeVersion)) {
                 tmp.X = ((short)((this.Geometry.X + (this.Geometry.Extra1 - 1))));
                 tmp.Y = ((short)((this.Geometry.Y + (this.Geometry.Extra2 - 1))));
             }
@@ -1957,7 +1957,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                         && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source 
                         == context.Visuelembase.E.dew) 
                         || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source 
-                        == context.Cmpvisuhandler.EventKind.aks))) {
+                        == context.Cmpvisuhandler.EventKind.DialogClosed))) {
                 f__tmp1 = this.InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.ElementIndex, GlobalContext);
                 return f__tmp1;
             }

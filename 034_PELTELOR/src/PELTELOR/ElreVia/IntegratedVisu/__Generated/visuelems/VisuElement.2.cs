@@ -1535,7 +1535,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint f_Origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     f_Origin.X = Position.X;
     f_Origin.Y = Position.Y;
-    if (Data.GlobalData.ProtocolVersion < f_Context.Cmpvisuhandler.EventKind.ala) {
+    if (Data.GlobalData.ProtocolVersion < f_Context.Cmpvisuhandler.EventKind.ExactSizeVersion) {
       f_homeTo.X = (System.Int16)(Position.X + Position.Extra1 - 1);
       f_homeTo.Y = (System.Int16)(Position.Y + Position.Extra2 - 1);
     }

@@ -2266,7 +2266,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             TempPos0.Y = (short)(GeometryData.Y);
             // Below the handler threshold the corner is inclusive: X 10 with Extra1 20 gives 29.
             // Otherwise it is 10+20+OffsetX, so 30 with no offset.
-            if (Data.GlobalData.ProtocolVersion < __globalcontext.Cmpvisuhandler.EventKind.ala) {
+            if (Data.GlobalData.ProtocolVersion < __globalcontext.Cmpvisuhandler.EventKind.ExactSizeVersion) {
                 TempPos1.X = (short)(GeometryData.X + GeometryData.Extra1 - 1);
                 TempPos1.Y = (short)(GeometryData.Y + GeometryData.Extra2 - 1);
             } else {
@@ -2332,7 +2332,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             bool retVal__ = false;
             VisuFbInputBase LCursor = InputHandler;
             bool tempCheckPass = false;
-            if (((!(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject)) && ((((VisuEvent)ev).Source == __globalcontext.Visuelembase.E.dew) | (((VisuEvent)ev).Source == __globalcontext.Cmpvisuhandler.EventKind.aks))) ) {
+            if (((!(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject)) && ((((VisuEvent)ev).Source == __globalcontext.Visuelembase.E.dew) | (((VisuEvent)ev).Source == __globalcontext.Cmpvisuhandler.EventKind.DialogClosed))) ) {
                 //we always have to check the cursor as the element position might be changed dynamically
                 retVal__ = InputHandler.DispatchMouseEvent(((VisuEvent)ev), Data, this, ElementIndex, GlobalContext);
             } else {

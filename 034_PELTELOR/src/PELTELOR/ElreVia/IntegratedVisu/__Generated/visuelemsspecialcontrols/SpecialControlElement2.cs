@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// Below the ala threshold, the right and bottom edges are inclusive and the offsets
 			// are ignored: X=10, Extra1=50 gives 59. Otherwise the offsets are added without the
 			// -1: OffsetX=5 gives 65.
-			if (Data.GlobalData.ProtocolVersion < __FileScope.Cmpvisuhandler.EventKind.ala)
+			if (Data.GlobalData.ProtocolVersion < __FileScope.Cmpvisuhandler.EventKind.ExactSizeVersion)
 			{
 				// The short casts wrap silently if the sum passes 32767.
 				bottomRight.X = (short)(Position.X + Position.Extra1 - 1);

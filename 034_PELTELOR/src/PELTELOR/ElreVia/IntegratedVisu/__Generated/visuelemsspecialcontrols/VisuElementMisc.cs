@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // Below the threshold ala the bottom-right corner is inclusive (X + Extra1 - 1); from
             // ala up, the offsets are added instead. For example, X = 10 and Extra1 = 20 give 29
             // in the first case and 30 + OffsetX in the second.
-            if ((this.Data.GlobalData.ProtocolVersion < __globalContext.Cmpvisuhandler.EventKind.ala))
+            if ((this.Data.GlobalData.ProtocolVersion < __globalContext.Cmpvisuhandler.EventKind.ExactSizeVersion))
             {
                 // The casts to Int16 truncate, so a position plus extent above Int16 range wraps
                 // around.

@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			else if(((dqr))==h.Cmpvisuhandler.EventKind.akh){
 				flu=h.Visuelemswincontrols.Abv.gco;
 			}
-			else if(((dqr))==h.Cmpvisuhandler.EventKind.aks){
+			else if(((dqr))==h.Cmpvisuhandler.EventKind.DialogClosed){
 				flu=h.Visuelemswincontrols.Abv.gci;
 			}
 			else if(((dqr))==h.Cmpvisuhandler.EventKind.akj){

@@ -2851,7 +2851,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// Older client versions (aho below ala) use inclusive bottom-right corners, so 1 is
 			// subtracted. For example, X 100 and width 50 give 149 instead of 150.
-			if(this.Data.GlobalData.ProtocolVersion < global.Cmpvisuhandler.EventKind.ala)
+			if(this.Data.GlobalData.ProtocolVersion < global.Cmpvisuhandler.EventKind.ExactSizeVersion)
 			{
 				bottomRight.X=(short)(this.Position.X+this.Position.Extra1-1);
 				bottomRight.Y=(short)(this.Position.Y+this.Position.Extra2-1);

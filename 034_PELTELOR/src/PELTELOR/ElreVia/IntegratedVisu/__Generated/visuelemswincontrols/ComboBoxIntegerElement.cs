@@ -4496,7 +4496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				DropDownRect.Y = ComputeItemOffset(DropDownRect.Extra2, ItemRect.Extra2, GlobalContext);
 			}
-			if (Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ala)
+			if (Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ExactSizeVersion)
 			{
 				DropDownRect.Extra1 = (short)((short)(DropDownRect.Extra1 - ((short) (1))));
 				DropDownRect.Extra2 = (short)((short)(DropDownRect.Extra2 - ((short) (1))));

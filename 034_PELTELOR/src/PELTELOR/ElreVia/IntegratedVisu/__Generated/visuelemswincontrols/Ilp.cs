@@ -1377,7 +1377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             __Generated.cmpvisuhandler.VisuEvent inputEvent = (__Generated.cmpvisuhandler.VisuEvent)(object)vk;
             bool handled = base.HandleInput(inputEvent, GlobalContext);
-            if (!handled && inputEvent.Source == context.Cmpvisuhandler.EventKind.aks)
+            if (!handled && inputEvent.Source == context.Cmpvisuhandler.EventKind.DialogClosed)
             {
                 Dzh eventData = (Dzh)inputEvent.__Flags;
                 if ((object)eventData != context.Visuelembase.Constants2.NullObject)

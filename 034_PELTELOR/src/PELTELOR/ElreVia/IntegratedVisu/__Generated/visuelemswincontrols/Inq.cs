@@ -2458,7 +2458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    result = base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
    if ((result == false))
    {
-    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __global.Cmpvisuhandler.EventKind.aks))
+    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __global.Cmpvisuhandler.EventKind.DialogClosed))
     {
      pes = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eas)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).__Flags));
      if ((pes != __global.Visuelembase.Constants2.NullObject))

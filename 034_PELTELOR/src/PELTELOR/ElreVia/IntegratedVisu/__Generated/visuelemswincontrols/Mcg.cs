@@ -2852,7 +2852,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (Data.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventKind.ala)
+		if (Data.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventKind.ExactSizeVersion)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);

@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(Data.GlobalData.ProtocolVersion<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
+   if(Data.GlobalData.ProtocolVersion<__GlobVarAccess.Cmpvisuhandler.EventKind.ExactSizeVersion) {
     bottomRight.X = (short)(Position.X + Position.Extra1 - 1);
     bottomRight.Y = (short)(Position.Y + Position.Extra2 - 1);
    }

@@ -1378,7 +1378,7 @@ if (!Toggle.IsEnabled)
  // hit test.
  point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 
- if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Cmpvisuhandler.EventTypes.MouseDown)
+ if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Cmpvisuhandler.EventKind.MouseDown)
  {
 	if (Children.Entries.Count > 0)
 	{
@@ -1420,7 +1420,7 @@ if (!Toggle.IsEnabled)
 	}
  }
  
- if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Cmpvisuhandler.EventTypes.MouseUp)
+ if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Cmpvisuhandler.EventKind.MouseUp)
  {
  	if (Children.Entries.Count > 0)
  	{ 
@@ -1948,7 +1948,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight
  topLeft.Y = Position.Y;
 // Older render versions use inclusive corners (X + width - 1). Newer ones use exclusive corners (X
 // + width). Example: X 10 with width 100 gives 109 or 110.
-if (Data.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventTypes.ExactSizeVersion)
+if (Data.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventKind.ExactSizeVersion)
 {
  bottomRight.X = (short)(Position.X + Position.Extra1 - 1);
  bottomRight.Y = (short)(Position.Y + Position.Extra2 - 1);

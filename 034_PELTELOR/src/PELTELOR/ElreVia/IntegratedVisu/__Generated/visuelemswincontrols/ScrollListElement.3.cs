@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						} else {
-							if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg || evt.Source == ctx.Cmpvisuhandler.EventKind.akh || evt.Source == ctx.Cmpvisuhandler.EventKind.aks || evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
+							if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg || evt.Source == ctx.Cmpvisuhandler.EventKind.akh || evt.Source == ctx.Cmpvisuhandler.EventKind.DialogClosed || evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 								if (!silent) {
 									this.RaiseItemEvent(secondaryIndex, primaryIndex, command, element, GlobalContext);
 									handled = true;

@@ -2423,7 +2423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets textSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)evt;
-			if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.awi) {
+			if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MeasureResult) {
 				if (Geometry.avh != -1) {
 					// A pending measurement handle avh is cleared only when Gh reports a result.
 					// Steps are then recalculated, because label size psj feeds the label spacing

@@ -953,7 +953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cpLeft.Y = Position.Y;
             // When the handler level is below the threshold, the right and bottom edges are
             // inclusive (x + width - 1). Otherwise they are exclusive.
-            if (Data.GlobalData.ProtocolVersion < pvSelf.Cmpvisuhandler.EventKind.ala)
+            if (Data.GlobalData.ProtocolVersion < pvSelf.Cmpvisuhandler.EventKind.ExactSizeVersion)
             {
                 cpRight.X = (System.Int16)(Position.X + Position.Extra1 - 1);
                 cpRight.Y = (System.Int16)(Position.Y + Position.Extra2 - 1);

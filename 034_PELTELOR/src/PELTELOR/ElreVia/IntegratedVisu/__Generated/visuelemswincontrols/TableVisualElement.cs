@@ -2886,7 +2886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 return returnValue;
             }
             returnValue = base.HandleInput(vk, GlobalContext);
-            if (!returnValue && visuEvent.Source == ctx.Cmpvisuhandler.EventTypes.DialogClosed)
+            if (!returnValue && visuEvent.Source == ctx.Cmpvisuhandler.EventKind.DialogClosed)
             {
                 DialogVisualState dialogState = (DialogVisualState)visuEvent.__Data;
                 if (dialogState != ctx.Visuelembase.Constants2.NullObject)

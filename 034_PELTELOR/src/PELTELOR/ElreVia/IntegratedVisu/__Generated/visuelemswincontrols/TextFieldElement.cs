@@ -2427,7 +2427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (includeBorder)
             {
                 // Older handler versions draw the inclusive rectangle one pixel smaller.
-                if (Data.GlobalData.ProtocolVersion < _globalcontext.Cmpvisuhandler.EventKind.ala)
+                if (Data.GlobalData.ProtocolVersion < _globalcontext.Cmpvisuhandler.EventKind.ExactSizeVersion)
                 {
                     bottomRight.X = (short)(qk.X + qk.Extra1 - 1);
                     bottomRight.Y = (short)(qk.Y + qk.Extra2 - 1);
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             // When an input element is bound, mouse sources go straight to it and skip caret
             // handling entirely.
-            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.aks))
+            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.DialogClosed))
             {
                 handled = InputElement.DispatchMouseEvent(visuEvent, Data, this, SelectedIndex, GlobalContext);
                 return handled;

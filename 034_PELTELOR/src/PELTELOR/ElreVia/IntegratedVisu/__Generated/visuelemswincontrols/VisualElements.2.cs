@@ -614,7 +614,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     // and they return at once.
     if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject) && (
   ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Visuelembase.E.dew ||
-    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Cmpvisuhandler.EventKind.aks)
+    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Cmpvisuhandler.EventKind.DialogClosed)
       ) 
     { 
       result = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent), Data, this, LastIndex, GlobalContext);

@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			topLeft.Y = Bounds.Y;
 			// Older client data versions use inclusive corners, so width 10 at X 5 gives a right
 			// edge of 14 instead of 15. The short casts wrap around on overflow.
-			if ((Data.GlobalData.ProtocolVersion < globalContext.Cmpvisuhandler.EventKind.ala))
+			if ((Data.GlobalData.ProtocolVersion < globalContext.Cmpvisuhandler.EventKind.ExactSizeVersion))
 			{
 				bottomRight.X = (short)(Bounds.X+Bounds.Extra1-1);
 				bottomRight.Y = (short)(Bounds.Y+Bounds.Extra2-1);

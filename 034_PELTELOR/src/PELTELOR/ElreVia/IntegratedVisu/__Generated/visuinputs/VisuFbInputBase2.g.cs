@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 this.HandleNoOp(clientData, element, elementId, GlobalContext);
                 return handled;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aks)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.DialogClosed)
             {
                 dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)visuEvent.__Flags;
                 if (!((object)dialogState == (object)globals.Visuelembase.Constants2.NullObject))

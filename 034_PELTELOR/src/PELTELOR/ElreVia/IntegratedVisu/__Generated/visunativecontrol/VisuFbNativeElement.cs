@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Implementation of method 'UpdateBounds':
             topLeft.X = Position.X;
             topLeft.Y = Position.Y;
-            if (Data.GlobalData.ProtocolVersion < LocalContext.Cmpvisuhandler.EventKind.ala)
+            if (Data.GlobalData.ProtocolVersion < LocalContext.Cmpvisuhandler.EventKind.ExactSizeVersion)
             {
                 // Below the handler version threshold, the corner is inclusive (origin + size - 1)
                 // and the offsets are ignored. Otherwise the offsets set by SetPosition2 are
