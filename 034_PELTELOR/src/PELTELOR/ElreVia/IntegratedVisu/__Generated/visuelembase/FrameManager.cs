@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   //Interface implementation of 'FrameManager'
   public class FrameManager: IFrameController, IFrameManagerBase
   {
-    public VisualElementBaseCys[] FrameElements;
+    public Clk[] FrameElements;
     public FrameElementList ElementList;
 
     public FrameManager(IGlobalContext GlobalContext) 
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       elementIndex = 0;
       while (elementIndex < 21)
       {
-        FrameElements[elementIndex] = new VisualElementBaseCys(GlobalContext);
+        FrameElements[elementIndex] = new Clk(GlobalContext);
         elementIndex++;
       }
 
@@ -66,10 +66,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext p = (__GlobalContext)GlobalContext;
       frameName = frameName.__getDeepCopy();
   short RESULT = 0;
-      VisualElementBaseCys frame = null;
+      Clk frame = null;
       ShortWrapper frameIndex = new ShortWrapper((short)0);
 
-      VisualElementBaseCys found = FindElement(frameName, frameIndex, GlobalContext);
+      Clk found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
       if (frame == p.Visuelembase.Constants2.NullObject)
       {
@@ -101,7 +101,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
       short visuCount = 0;
-      VisualElementBaseCys frame = null;
+      Clk frame = null;
 
       frame = FindElement(frameName, frameIndex, GlobalContext);
       if (frame == p.Visuelembase.Constants2.NullObject)
@@ -200,10 +200,10 @@ return RESULT;
       frameName = frameName.__getDeepCopy();
   __IecString RESULT = new __IecString();
       IVisualisationIEC visu = null;
-      VisualElementBaseCys frame = null;
+      Clk frame = null;
 
       ShortWrapper frameIndex = new ShortWrapper((short)0);
-      VisualElementBaseCys found = FindElement(frameName, frameIndex, GlobalContext);
+      Clk found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
       if (frame == p.Visuelembase.Constants2.NullObject)
       {
@@ -231,7 +231,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
       int elementIndex = 0;
-      VisualElementBaseCys element = null;
+      Clk element = null;
 
       if (target == p.Visuelembase.Constants2.NullObject || maxCount == 0)
       {
@@ -268,12 +268,12 @@ return RESULT;
     /// Linear search in which the first match wins. When nothing matches it returns null and sets
     /// elementIndex to -1.
     /// </summary>
-    public virtual VisualElementBaseCys FindElement(__IecString elementName, ShortWrapper elementIndex, IGlobalContext GlobalContext) 
+    public virtual Clk FindElement(__IecString elementName, ShortWrapper elementIndex, IGlobalContext GlobalContext) 
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
-  VisualElementBaseCys RESULT = null;
+  Clk RESULT = null;
       int index = 0;
-      VisualElementBaseCys element = null;
+      Clk element = null;
 
       elementIndex.value = -1;
       index = 0;
@@ -301,7 +301,7 @@ return RESULT;
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
-      VisualElementBaseCys frame = null;
+      Clk frame = null;
 
       frame = ElementList.cyi(frameIndex, GlobalContext);
       if (((IFrameElementBase)frame.aqs).SetVisuIndex((IVisuStructClientData)client, visuIndex, GlobalContext))
@@ -385,10 +385,10 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
       frameName = frameName.__getDeepCopy();
   short RESULT = 0;
-      VisualElementBaseCys frame = null;
+      Clk frame = null;
 
       ShortWrapper frameIndex = new ShortWrapper((short)0);
-      VisualElementBaseCys found = FindElement(frameName, frameIndex, GlobalContext);
+      Clk found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
       if (frame == p.Visuelembase.Constants2.NullObject)
       {

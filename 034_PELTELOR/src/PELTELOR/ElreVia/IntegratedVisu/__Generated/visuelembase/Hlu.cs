@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	/// frame. Status codes are values of Hmo.
 	/// </summary>
 	public class Hlu: Dbf, Fv, PELTELOR.ElreVia.VisuGenerated.IFrameManagerBase {
-		public Dic[] hlr;
+		public Clk[] hlr;
 		public Dib eom;
 
 		public Hlu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// init.
 			hlr = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_22(new int[] { 21 }, GlobalContext);
 			for ( int __cnt = 0; __cnt < 21; __cnt++ ) {
-				hlr[__cnt] = new Dic(GlobalContext);
+				hlr[__cnt] = new Clk(GlobalContext);
 			}
 			eom = new Dib(GlobalContext);
 		}
@@ -51,9 +51,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// caller's string.
 			aql = aql.__getDeepCopy();
 			short hlv = 0;
-			Dic fr = null;
+			Clk fr = null;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
-			Dic __FC_RESULT = this.hmk(aql, byd, GlobalContext);
+			Clk __FC_RESULT = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT;
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// -1 marks an unknown frame name. Otherwise the result is the number of
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString dbg(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __FC_RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			Dic fr = null;
+			Clk fr = null;
 			fr = this.hmb(byd, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// An unknown position yields the fixed text __lit0 instead of a name.
@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			short hvq = 0;
-			Dic fr = null;
+			Clk fr = null;
 			fr = this.hmk(aql, hmm, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmn;
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short dbh(short byd, ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
-			Dic fr = null;
+			Clk fr = null;
 			fr = this.hmb(byd, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
@@ -162,8 +162,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		///<summary> FPP-Eintrag  byd  finden und zurückgeben.
 		///</summary>
-		public virtual Dic hmb(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Dic __FC_RESULT = null;
+		public virtual Clk hmb(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			Clk __FC_RESULT = null;
 			// Positions outside 0..count-1 return null instead of reaching the frame list.
 			if ( byd >= 0 && byd < this.eom.dix(GlobalContext) ) {
 				__FC_RESULT = this.eom.dht(byd, GlobalContext);
@@ -201,9 +201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			aql = aql.__getDeepCopy();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __FC_RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC hvt = null;
-			Dic fr = null;
+			Clk fr = null;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
-			Dic __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
+			Clk __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT1;
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// An unknown frame name and a bad index each return their own fixed text, __lit4
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short hmj(ClientData2 abs, short hmm, short hmy, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
-			Dic fr = null;
+			Clk fr = null;
 			bool __FC_RESULT1 = false;
 			Hmf hvu = null;
 			// hmm is passed straight to the frame list without the range check that hmb does, so
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			int hvv = 0;
-			Dic fr = null;
+			Clk fr = null;
 			// A missing array or ey of 0 returns 0 with nothing written.
 			if ( aca == ConvertedGlobalContext.Visuelembase.Constants2.NullObject || ey == 0 ) {
 				__FC_RESULT = 0;
@@ -284,11 +284,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		///<summary> Frame  aqr  im FPP finden und dort den zugeh. Frameindex zurückgeben und als Ergebnis den zugeh. VP-Eintrag.
 		///</summary>
-		public virtual Dic hmk(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aqr, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual Clk hmk(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aqr, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
-			Dic __FC_RESULT = null;
+			Clk __FC_RESULT = null;
 			int hvv = 0;
-			Dic fr = null;
+			Clk fr = null;
 			// hmk sets byd to -1 first, so it still reads -1 when no frame of that name exists.
 			// The first match in list order wins, which makes duplicate names resolve to the
 			// lowest position.
@@ -392,9 +392,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			aql = aql.__getDeepCopy();
 			short __FC_RESULT = 0;
-			Dic fr = null;
+			Clk fr = null;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
-			Dic __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
+			Clk __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT1;
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;

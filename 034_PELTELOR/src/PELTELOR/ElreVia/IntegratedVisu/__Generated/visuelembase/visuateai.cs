@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public class Clk 
     { 
       public __IecString aqr;
-      public Eer aqs;
+      public IFrameElement aqs;
        public Clk(IGlobalContext GlobalContext)
        {
           __GlobalContext x = (__GlobalContext)GlobalContext;

@@ -3,51 +3,6 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
     using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using _3S.ElreVia.VisuGenerated;
 
-    public class ElementBase7 
-    {
-        public _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rectangle;
-        public long Flags;
-
-        public ElementBase7(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            __GlobalContext ldl_context = (__GlobalContext) GlobalContext;
-            this.ResetState(false, false, GlobalContext);
-        }
-
-        public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {           
-			__GlobalContext ldl_context = (__GlobalContext) GlobalContext;
-		
-			this.Rectangle = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			this.Flags = (long) 0;
-        }
-
-        public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            __GlobalContext ldl_context = (__GlobalContext) GlobalContext;
-		
-            ElementBase7 lvh_dest = new ElementBase7(GlobalContext);
-			lvh_dest.__MOVE(this, GlobalContext);
-			return lvh_dest;
-        }
-
-        public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {           
-			ElementBase7 __dest = (ElementBase7) obj;
-			this.Rectangle = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) __dest.Rectangle.__getDeepCopy(GlobalContext);
-			this.Flags = __dest.Flags;
-        }
-
-        public virtual bool ResetState(bool initRetains, bool inCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {            
-			this.__init( GlobalContext);
-			
-			bool nLocalResult = false;
-						
-			return nLocalResult;
-		}
-    }
-
     /// <summary>
     /// A dialog element that holds exactly one child display element, opens and closes it as a
     /// dialog window, and forwards painting, input, size and visibility queries to that child.
