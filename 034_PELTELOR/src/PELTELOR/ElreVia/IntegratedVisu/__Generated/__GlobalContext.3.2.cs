@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         context.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
-                        if (!handled & !command.acd(visuEvent, GlobalContext)) {
+                        if (!handled & !command.CheckOverlapForInput(visuEvent, GlobalContext)) {
                             handled = context.Visuelembase.ProcessEvent(visualisation, clientData, visuEvent, 0L, true, GlobalContext);
                         }
                         context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);

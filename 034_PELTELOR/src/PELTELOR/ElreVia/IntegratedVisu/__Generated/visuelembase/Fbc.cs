@@ -543,7 +543,7 @@ public class Fbc
 					if (__oevctx.Visuelembase.Commands.StyleFallback.HasTarget(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
-					if (!((Object)evh.InputData.Animation.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.Animation.afr == (Object)fbd) {
+					if (!((Object)evh.InputData.Animation.Visualisation == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.Animation.Visualisation == (Object)fbd) {
 						__oevctx.Visuelembase.ewt(fbd, evh, GlobalContext);
 					}
 				}

@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
 				if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 					// On a hit, the dialog itself is recorded in uy as the element that was hit.
-					uy.afr = modalEntry.dld.abv;
+					uy.Visualisation = modalEntry.dld.abv;
 					hit = true;
 				}
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							elementIds = __result_6;
 							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
 							if ((result == __GC.Visuelembase.Constants.LevelZero)) {
-								uy.afr = dialog;
+								uy.Visualisation = dialog;
 								hit = true;
 							}
 							this.ffq(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
@@ -583,8 +583,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					dialog = modelessEntry.dld.abv;
-					if ((((object)this.dio.InputData.Animation.afr != __GC.Visuelembase.Constants2.NullObject) 
-								&& ((object)this.dio.InputData.Animation.afr == (object)dialog))) {
+					if ((((object)this.dio.InputData.Animation.Visualisation != __GC.Visuelembase.Constants2.NullObject) 
+								&& ((object)this.dio.InputData.Animation.Visualisation == (object)dialog))) {
 						this.fdw(this.dio.PaintBuffer, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 						__GC.Visuelembase.fiu(modelessEntry.dld.abv, this.dio, GlobalContext);
 						this.ffq(this.dio.PaintBuffer, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
@@ -596,8 +596,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
 				dialog = modalEntry.dld.abv;
-				if ((((object)this.dio.InputData.Animation.afr != __GC.Visuelembase.Constants2.NullObject) 
-							&& ((object)this.dio.InputData.Animation.afr == (object)dialog))) {
+				if ((((object)this.dio.InputData.Animation.Visualisation != __GC.Visuelembase.Constants2.NullObject) 
+							&& ((object)this.dio.InputData.Animation.Visualisation == (object)dialog))) {
 					this.fdw(this.dio.PaintBuffer, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					__GC.Visuelembase.fiu(this.fdf.dpo.clc(index, GlobalContext).dld.abv, this.dio, GlobalContext);
 					this.ffq(this.dio.PaintBuffer, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);

@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							results_have_to_be_updated = true;
 						}
-						if (!((object)ClientData.InputData.Animation.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.afr == (object)Visualisation)
+						if (!((object)ClientData.InputData.Animation.Visualisation == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.Visualisation == (object)Visualisation)
 						{
 							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
 						}
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
-						dialog_host.acc(GlobalContext);
+						dialog_host.RefreshActiveDialogs(GlobalContext);
 						SetRedrawFlag(ClientData.IsPending, GlobalContext);
 						if (ClientData.InputData.cxp)
 						{
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool NotifyUpdate(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			command.bea(GlobalContext);
+			command.DetachDialogInterfaces(GlobalContext);
 			return result;
 		} //end of NotifyUpdate
 		public virtual void DispatchPendingEvents(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, long commandParam, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

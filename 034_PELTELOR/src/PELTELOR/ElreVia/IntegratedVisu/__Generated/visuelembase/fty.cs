@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 				}
 				if ((result == __global.Visuelembase.Constants.LevelZero)) {
-					uy.afr = seo.Payload.Dialog;
+					uy.Visualisation = seo.Payload.Dialog;
 					nnm = true;
 				}
 				if (((result != __global.Visuelembase.Constants.LevelOne) 
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				rd = seo.Payload.Dialog;
 				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
-					if ((this.csd.InputData.Animation.afr == rd)) {
+					if ((this.csd.InputData.Animation.Visualisation == rd)) {
 						this.fvu(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 						__global.Visuelembase.gca(seo.Payload.Dialog, this.csd, GlobalContext);
 						this.fzd(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);

@@ -1,0 +1,25 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+
+    /// <summary>
+    /// The dialog host that IVisuManager.GetDialogHost gives (VisuController.CurrentVisu): the members that its callers call,
+    /// in the form of the dialog manager that implements it (the _3S FbDialogManager; fty.cs and Fcr.cs are its other versions).
+    /// </summary>
+    public interface ElementCommand
+    {
+        bool Initialize(IGlobalContext GlobalContext);
+        bool SetClientData(ClientData2 qo, IGlobalContext GlobalContext);
+        bool GetUpdateRects(short acb, IGlobalContext GlobalContext);
+        bool Update(IGlobalContext GlobalContext);
+        bool CloseDialog(IVisualisationDialogIEC pActiveDialog, IVisuStructClientData pVisuClientData, IGlobalContext GlobalContext);
+        /// <summary>Repaints the open dialogs that show the client's current visualisation (old acc).</summary>
+        bool RefreshActiveDialogs(IGlobalContext GlobalContext);
+        /// <summary>Detaches the dialogs' interfaces (old bea).</summary>
+        void DetachDialogInterfaces(IGlobalContext GlobalContext);
+        /// <summary>True when the event's point lies outside the topmost enabled dialog, or no dialog is open (old acd).</summary>
+        bool CheckOverlapForInput(VisuEvent vk, IGlobalContext GlobalContext);
+    }
+}
