@@ -114,8 +114,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
 			short xc = ((short)(0));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			wz = this.csd.PaintBuffer;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
@@ -142,13 +142,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								xc = tmp1.value;
 								xb = tmp2;
 								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
+								if ((fvm.HasTransform(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								this.csd.InputData.EditboxInput.enw(xb[lt.Param1], this.csd, xa.Payload.Dialog, GlobalContext);
 								this.fzd(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
+								if ((fvm.HasTransform(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
 								}
 							}
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt weo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			bool xom = false;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
@@ -541,22 +541,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Horizontal alignment with the element ctl: 0 left, 1 centred, 2 right. For example, ctl
 		/// 100..300 with a width of 80 centres at 200-40 = 160.
 		/// </summary>
-		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			if ((fxm.fud == ((short)(0)))) {
+			if ((fxm.Step == ((short)(0)))) {
 				fyv.TopLeft.X = ((short)(ctl.TopLeft.X));
-				fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.uc)));
+				fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.MaxWidth)));
 			}
 			else {
-				if ((fxm.fud == ((short)(1)))) {
+				if ((fxm.Step == ((short)(1)))) {
 					fyv.TopLeft.X = ((short)((ctl.TopLeft.X + ((short)(((ctl.BottomRight.X - ctl.TopLeft.X) 
 											/ 2))))));
-					fyv.TopLeft.X = ((short)((fyv.TopLeft.X - (fxm.uc / 2))));
-					fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.uc)));
+					fyv.TopLeft.X = ((short)((fyv.TopLeft.X - (fxm.MaxWidth / 2))));
+					fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.MaxWidth)));
 				}
 				else {
-					if ((fxm.fud == ((short)(2)))) {
-						fyv.TopLeft.X = ((short)((ctl.BottomRight.X - fxm.uc)));
+					if ((fxm.Step == ((short)(2)))) {
+						fyv.TopLeft.X = ((short)((ctl.BottomRight.X - fxm.MaxWidth)));
 						fyv.BottomRight.X = ((short)(ctl.BottomRight.X));
 					}
 				}
@@ -1055,8 +1055,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
 			bool tef = false;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
@@ -1068,7 +1068,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
-				tef = fyc.dry(GlobalContext);
+				tef = fyc.HasTransform(GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
 				}
@@ -1165,7 +1165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
 			fvn.__MOVE(this.csd.GlobalData.ChartMath.rw(GlobalContext), GlobalContext);
 			if (this.csd.IsPending) {
@@ -1229,8 +1229,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
 			int rph = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qxm = vk;
 			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
@@ -1446,7 +1446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// fallback to above (fua 2). fwm then sets the horizontal alignment. The result is written
 		/// to cpu, and its top-left corner to cpw.
 		/// </summary>
-		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			float sof = ((float)(0));
 			float btv = ((float)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults(GlobalContext);
 			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
 				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
@@ -1467,37 +1467,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(bow.GetSurroundingRect(GlobalContext)));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp18 = fbh.TopLeft;
-			cts.azu(tmp18, GlobalContext);
+			cts.OnVisualChanged(tmp18, GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp19 = fbh.BottomRight;
-			cts.azu(tmp19, GlobalContext);
-			ymx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz)(ctr.__getDeepCopy(GlobalContext)));
-			ymx.ud = cts.auu(ymx.ud, GlobalContext);
-			ymx.uc = cts.auv(ymx.uc, GlobalContext);
-			if ((ctr.fua == ((short)(2)))) {
+			cts.OnVisualChanged(tmp19, GlobalContext);
+			ymx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults)(ctr.__getDeepCopy(GlobalContext)));
+			ymx.MaxHeight = cts.ForwardCount(ymx.MaxHeight, GlobalContext);
+			ymx.MaxWidth = cts.ForwardIndex(ymx.MaxWidth, GlobalContext);
+			if ((ctr.Scale == ((short)(2)))) {
 				cpw.X = ((short)(fbh.TopLeft.X));
 				this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
-				if (((fbh.BottomRight.Y + ymx.ud) < fbg.BottomRight.Y)) {
+				if (((fbh.BottomRight.Y + ymx.MaxHeight) < fbg.BottomRight.Y)) {
 					fwc.TopLeft.Y = ((short)(fbh.BottomRight.Y));
-					fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.ud)));
+					fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.MaxHeight)));
 					cpw.Y = ((short)(fbh.BottomRight.Y));
 				}
 				else {
-					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 					fwc.BottomRight.Y = ((short)(fbh.TopLeft.Y));
-					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 				}
 			}
 			else {
-				if ((ctr.fua == ((short)(0)))) {
-					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+				if ((ctr.Scale == ((short)(0)))) {
+					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 					fwc.BottomRight.Y = ((short)(fbh.TopLeft.Y));
-					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 					this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
 				}
 				else {
-					if ((ctr.fua == ((short)(1)))) {
+					if ((ctr.Scale == ((short)(1)))) {
 						fwc.TopLeft.Y = ((short)(fbh.BottomRight.Y));
-						fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.ud)));
+						fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.MaxHeight)));
 						cpw.Y = ((short)(fbh.BottomRight.Y));
 						this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
 					}
@@ -1531,7 +1531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			this.fws(GlobalContext);
@@ -1799,10 +1799,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long oqx = 0;
 			short ls = 0;
 			bool tef = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fya = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow tuo = fsn;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fya = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement tuo = fsn;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
 			this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
 			this.csd.PaintBuffer.cnm(fvl.Payload.ecj, GlobalContext);

@@ -2992,7 +2992,7 @@ public void SetErrorText(string stError)
 			
 			// The corner converted by nly is subtracted, then x and y are added. OnItemRendered
 			// passes the negated margin for x and y.
-			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.auv(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
+			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.ForwardIndex(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.ForwardCount(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
 			
 			Data.GlobalData.ChartMath.ss( newInvalidateBounds, GlobalContext);
 		}

@@ -1816,10 +1816,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Frame.uc = _Value0;
+							Frame.MaxWidth = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Frame.uc = System.Convert.ToInt16(_Value);
+								Frame.MaxWidth = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1830,10 +1830,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Frame.ud = _Value0;
+							Frame.MaxHeight = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Frame.ud = System.Convert.ToInt16(_Value);
+								Frame.MaxHeight = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
