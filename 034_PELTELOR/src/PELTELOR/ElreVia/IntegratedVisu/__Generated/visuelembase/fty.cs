@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public int fuz;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg[] fva;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState[] fva;
 		
 		public long fvc;
 		
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.fva = __Predefined.__ArrayCopy.__CREATE_20(new int[] {
 						21}, GlobalContext);
 			for (i = 0; (i < 21); i = (i + 1)) {
-				this.fva[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg(GlobalContext);
+				this.fva[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState(GlobalContext);
 			}
 			this.fvc = 0;
 			this.fvd = null;
@@ -133,8 +133,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// call and then restored when rw reports dry and the client is not both scaled
 					// and agn.
 					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
-						if ((xa.Payload.eci == false)) {
-							xa.Payload.eci = true;
+						if ((xa.Payload.IsActive == false)) {
+							xa.Payload.IsActive = true;
 							lt.RequestedInfo = __global.Visuelembase.Cs.bjc;
 							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
@@ -267,10 +267,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].fvk = cie;
-				this.fva[ls].bow = bow;
-				this.fva[ls].bum = bum;
-				this.fva[ls].chz = chz;
+				this.fva[ls].Target = cie;
+				this.fva[ls].Element = bow;
+				this.fva[ls].Style = bum;
+				this.fva[ls].Payload = chz;
 			}
 			return ux;
 		}
@@ -282,10 +282,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].bow = bow;
-				this.fva[ls].bum = null;
-				this.fva[ls].fvk = null;
-				this.fva[ls].chz = null;
+				this.fva[ls].Element = bow;
+				this.fva[ls].Style = null;
+				this.fva[ls].Target = null;
+				this.fva[ls].Payload = null;
 			}
 			return ux;
 		}
@@ -297,10 +297,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].bum = bum;
-				this.fva[ls].bow = null;
-				this.fva[ls].fvk = null;
-				this.fva[ls].chz = null;
+				this.fva[ls].Style = bum;
+				this.fva[ls].Element = null;
+				this.fva[ls].Target = null;
+				this.fva[ls].Payload = null;
 			}
 			return ux;
 		}
@@ -318,23 +318,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(abv, abs, abw, og, abx, bjl, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].bum = null;
-				this.fva[ls].bow = null;
-				this.fva[ls].fvk = null;
-				this.fva[ls].chz = null;
+				this.fva[ls].Style = null;
+				this.fva[ls].Element = null;
+				this.fva[ls].Target = null;
+				this.fva[ls].Payload = null;
 			}
 			return ux;
 		}
 		
-		public virtual bool fvw(bool gaf, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dsk, long cct, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fvw(bool gaf, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState gag, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dsk, long cct, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			int mk = 0;
 			return ux;
 		}
 		
-		public virtual bool fvx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gah, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fvx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gah, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			ux = ((gah.agl & ((long)(64))) != ((long)(0)));
+			ux = ((gah.OffsetX & ((long)(64))) != ((long)(0)));
 			return ux;
 		}
 		
@@ -673,7 +673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			dyl.__Flags = gcd;
 			dyl.Source = ((__global.Cmpvisuhandler.EventKind.DialogClosed & 4294967295));
@@ -707,18 +707,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The slot loop stops at Gbr.gbq - 1, while fva holds 21 entries. This matches fyi,
 			// bmv and fzo, so every request loop covers the same range.
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
-						this.fva[ls].bin = false;
+				if ((this.fva[ls].IsLocked == true)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
+						this.fva[ls].IsLocked = false;
 						ls = ((short)((ls + 1)));
 						continue;
 					}
 				}
-				if ((((this.fva[ls].bin == true) 
-							&& (this.fva[ls].abs == this.csd)) 
-							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
+				if ((((this.fva[ls].IsLocked == true) 
+							&& (this.fva[ls].ClientData == this.csd)) 
+							|| ((this.fva[ls].OffsetX & ((long)(64))) != ((long)(0))))) {
 					this.csd.InputData.Scale = ((short)(1));
-					if ((this.fva[ls].fvi == false)) {
+					if ((this.fva[ls].IsVisible == false)) {
 						mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 						while ((mk >= 0)) {
 							fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
@@ -732,26 +732,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								if ((fbf.Payload.IsEnabled || ((qca = (fbf.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
 									this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
-								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp4 = this.fva[ls];
 								bool tmp5 = this.fvx(tmp4, GlobalContext);
 								if (tmp5) {
 									// A broadcast close (bit 64) is skipped for a client whose ecf
 									// has already reached the slot's stamp. Any other close frees
 									// its slot as soon as it is matched.
-									if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
+									if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].Extent)) {
 										mk = ((int)((mk - 1)));
 										continue;
 									}
 								}
 								else {
-									this.fva[ls].bin = false;
+									this.fva[ls].IsLocked = false;
 								}
 								this.csd.GlobalData.RedrawState.FocusChanged = true;
-								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
+								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].Extent & 4294967295));
 								// Closing the modal dialog named "FileOpenSave" clears fux and
 								// runs the fgq command. fzb runs the same command while fux stays
 								// set.
-								if ((this.fva[ls].abw && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
+								if ((this.fva[ls].IsEnabled && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
@@ -761,27 +761,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								ssx = ((fbf.Payload.Timestamp & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.Payload.StateHandler.__getDeepCopy(GlobalContext)));
 								gai = this.GetClientInterface(seo, this.csd, GlobalContext);
-								this.fwb(seo, gai, fbf.ede, seo.GetResult(GlobalContext), GlobalContext);
-								this.fva[ls].bow = fbf.Payload.bow;
-								this.fva[ls].bum = fbf.Payload.bum;
-								this.fva[ls].chz = fbf.Payload.chz;
+								this.fwb(seo, gai, fbf.Owner, seo.GetResult(GlobalContext), GlobalContext);
+								this.fva[ls].Element = fbf.Payload.Element;
+								this.fva[ls].Style = fbf.Payload.ElementLink;
+								this.fva[ls].Payload = fbf.Payload.Payload;
 								// With no bum callback, the close is sent as a synthetic Fd.aks
 								// event through fwr to the root visualisation and to every open
 								// dialog. Otherwise the callback is invoked, using chy when it is
 								// a Chx and chz is set.
-								if ((this.fva[ls].bum == __global.Visuelembase.Constants2.NullObject)) {
+								if ((this.fva[ls].Style == __global.Visuelembase.Constants2.NullObject)) {
 									PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent tmp6 = stx;
-									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp7 = this.fva[ls];
+									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp7 = this.fva[ls];
 									this.fwt(tmp6, tmp7, GlobalContext);
 									this.fwr(stx, GlobalContext);
 								}
 								else {
-									if ((((qqq = (this.fva[ls].bum as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx)) != null) 
-												&& (this.fva[ls].chz != __global.Visuelembase.Constants2.NullObject))) {
-										qqq.chy(this.fva[ls].abv, this.fva[ls].abs, this.fva[ls].chz, GlobalContext);
+									if ((((qqq = (this.fva[ls].Style as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx)) != null) 
+												&& (this.fva[ls].Payload != __global.Visuelembase.Constants2.NullObject))) {
+										qqq.chy(this.fva[ls].Dialog, this.fva[ls].ClientData, this.fva[ls].Payload, GlobalContext);
 									}
 									else {
-										this.fva[ls].bum.buf(this.fva[ls].abv, this.fva[ls].abs, GlobalContext);
+										this.fva[ls].Style.buf(this.fva[ls].Dialog, this.fva[ls].ClientData, GlobalContext);
 									}
 								}
 								// Reading the dialog interface back (fyq(false)) comes before the
@@ -947,10 +947,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short ls = ((short)(0));
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == true)) {
-					if ((this.fva[ls].fvi == false)) {
-						if ((this.fva[ls].abs == abs)) {
-							if ((this.fva[ls].abv == abv)) {
+				if ((this.fva[ls].IsLocked == true)) {
+					if ((this.fva[ls].IsVisible == false)) {
+						if ((this.fva[ls].ClientData == abs)) {
+							if ((this.fva[ls].Dialog == abv)) {
 								ux = true;
 								return ux;
 							}
@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
 			bool tef = false;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
@@ -1074,9 +1074,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
-				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
@@ -1126,31 +1126,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool tt = false;
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == false)) {
-					this.fva[ls].abv = bcx;
-					this.fva[ls].abs = abs;
+				if ((this.fva[ls].IsLocked == false)) {
+					this.fva[ls].Dialog = bcx;
+					this.fva[ls].ClientData = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
 					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
-					this.fva[ls].fvh = ((fql & 4294967295));
+					this.fva[ls].Sequence = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.Constants2.NullObject)) {
-						this.fva[ls].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
+						this.fva[ls].Handler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
 					}
 					else {
-						this.fva[ls].rd.vn.vf = ((short)(0));
-						this.fva[ls].rd.vn.vg = ((short)(0));
-						this.fva[ls].rd.vo.vf = ((short)(0));
-						this.fva[ls].rd.vo.vg = ((short)(0));
+						this.fva[ls].Handler.vn.vf = ((short)(0));
+						this.fva[ls].Handler.vn.vg = ((short)(0));
+						this.fva[ls].Handler.vo.vf = ((short)(0));
+						this.fva[ls].Handler.vo.vg = ((short)(0));
 					}
-					this.fva[ls].abw = bou;
-					this.fva[ls].fvi = true;
-					this.fva[ls].bin = true;
-					this.fva[ls].abx = abx;
+					this.fva[ls].IsEnabled = bou;
+					this.fva[ls].IsVisible = true;
+					this.fva[ls].IsLocked = true;
+					this.fva[ls].Layout = abx;
 					// Bit 64 is cleared from the caller's flags, so an open request never carries
 					// the bit that bmv sets for close requests and fvx reports.
 					bov = ((bov & ((long)(-65))));
-					this.fva[ls].agl = ((bov & 4294967295));
-					this.fva[ls].ecf = ((this.fvc & 4294967295));
+					this.fva[ls].OffsetX = ((bov & 4294967295));
+					this.fva[ls].Extent = ((this.fvc & 4294967295));
 					ux = ls;
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
@@ -1227,7 +1227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
 			int rph = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
@@ -1238,22 +1238,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.Payload.ecj == rph)) {
+				if ((seo.Payload.Mode == rph)) {
 					if (((seo.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						ux = true;
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
-					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
 					this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
-					this.csd.PaintBuffer.cnm(seo.Payload.ecj, GlobalContext);
+					this.csd.PaintBuffer.cnm(seo.Payload.Mode, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-					this.csd.PaintBuffer.cny(seo.Payload.ecj, GlobalContext);
+					this.csd.PaintBuffer.cny(seo.Payload.Mode, GlobalContext);
 					this.csd.GlobalData.ChartMath.ss(fom, GlobalContext);
-					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					if (seo.Payload.IsEnabled) {
 						ux = true;
 						if ((vk.Source == __global.Cmpvisuhandler.EventKind.MeasureResult)) {
@@ -1403,12 +1403,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			mk = 0;
 			while ((mk <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if (this.fva[mk].bin) {
-					if (this.fva[mk].fvi) {
-						if (((this.fva[mk].abs == qo) 
-									&& (this.fva[mk].abv == abv))) {
+				if (this.fva[mk].IsLocked) {
+					if (this.fva[mk].IsVisible) {
+						if (((this.fva[mk].ClientData == qo) 
+									&& (this.fva[mk].Dialog == abv))) {
 							ux = true;
-							bou.value = this.fva[mk].abw;
+							bou.value = this.fva[mk].IsEnabled;
 							return ux;
 						}
 					}
@@ -1422,19 +1422,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Matches a close slot against an open dialog. Open requests never match. A bit-64 slot
 		/// matches the same dialog for any client.
 		/// </summary>
-		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			if (gch.fvi) {
+			if (gch.IsVisible) {
 				return ux;
 			}
 			ux = true;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp2 = gch;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp2 = gch;
 			bool tmp3 = this.fvx(tmp2, GlobalContext);
-			if ((tmp3 && (bcx == gch.abv))) {
+			if ((tmp3 && (bcx == gch.Dialog))) {
 				return ux;
 			}
-			if (((gch.abs == qo) 
-						&& (bcx == gch.abv))) {
+			if (((gch.ClientData == qo) 
+						&& (bcx == gch.Dialog))) {
 				return ux;
 			}
 			ux = false;
@@ -1706,20 +1706,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == false)) {
-					this.fva[ls].abv = abv;
-					this.fva[ls].abs = abs;
+				if ((this.fva[ls].IsLocked == false)) {
+					this.fva[ls].Dialog = abv;
+					this.fva[ls].ClientData = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
 					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
-					this.fva[ls].fvh = ((ssx & 4294967295));
-					this.fva[ls].fvi = false;
-					this.fva[ls].bin = true;
+					this.fva[ls].Sequence = ((ssx & 4294967295));
+					this.fva[ls].IsVisible = false;
+					this.fva[ls].IsLocked = true;
 					// Only bit 64 of the caller's flags survives on a close request. This is the
 					// reverse of fyi, which clears that bit.
 					bjl = ((bjl & ((long)(64))));
-					this.fva[ls].agl = ((bjl & 4294967295));
-					this.fva[ls].ecf = ((this.fvc & 4294967295));
+					this.fva[ls].OffsetX = ((bjl & 4294967295));
+					this.fva[ls].Extent = ((this.fvc & 4294967295));
 					ux = true;
 					__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return ux;
@@ -1805,7 +1805,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
 			this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
-			this.csd.PaintBuffer.cnm(fvl.Payload.ecj, GlobalContext);
+			this.csd.PaintBuffer.cnm(fvl.Payload.Mode, GlobalContext);
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.Payload.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
@@ -1825,7 +1825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.Payload.Dialog)).Paint(nb, GlobalContext);
-			this.csd.PaintBuffer.cny(fvl.Payload.ecj, GlobalContext);
+			this.csd.PaintBuffer.cny(fvl.Payload.Mode, GlobalContext);
 			this.csd.GlobalData.ChartMath.ss(fya, GlobalContext);
 		}
 		
@@ -1840,26 +1840,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short kdt = ((short)(0));
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg yyk = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gch = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState yyk = null;
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg ecd = this.fva[ls];
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState ecd = this.fva[ls];
 				bool tmp23 = this.fvx(ecd, GlobalContext);
-				if ((this.fva[ls].bin && (tmp23 == false))) {
+				if ((this.fva[ls].IsLocked && (tmp23 == false))) {
 					gch = this.fva[ls];
 					kdt = ((short)(0));
 					while ((kdt <= (__global.Visuelembase.Gbr.gbq - 1))) {
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg rol = this.fva[kdt];
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState rol = this.fva[kdt];
 						bool tmp24 = this.fvx(rol, GlobalContext);
-						if (((this.fva[kdt].bin && (ls != kdt)) 
+						if (((this.fva[kdt].IsLocked && (ls != kdt)) 
 									&& (tmp24 == false))) {
 							yyk = this.fva[kdt];
-							if ((gch.fvi ^ yyk.fvi)) {
-								if (((gch.abv == yyk.abv) 
-											&& (gch.abs == yyk.abs))) {
-									gch.bin = false;
-									yyk.bin = false;
+							if ((gch.IsVisible ^ yyk.IsVisible)) {
+								if (((gch.Dialog == yyk.Dialog) 
+											&& (gch.ClientData == yyk.ClientData))) {
+									gch.IsLocked = false;
+									yyk.IsLocked = false;
 								}
 							}
 						}
@@ -2046,60 +2046,60 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
-						this.fva[ls].bin = false;
+				if ((this.fva[ls].IsLocked == true)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
+						this.fva[ls].IsLocked = false;
 						ls = ((short)((ls + 1)));
 						continue;
 					}
 				}
 				// A slot is handled when it belongs to this client or when it has bit 64 set,
 				// whatever client it belongs to.
-				if ((((this.fva[ls].bin == true) 
-							&& (this.fva[ls].abs == this.csd)) 
-							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
+				if ((((this.fva[ls].IsLocked == true) 
+							&& (this.fva[ls].ClientData == this.csd)) 
+							|| ((this.fva[ls].OffsetX & ((long)(64))) != ((long)(0))))) {
 					this.csd.InputData.Scale = ((short)(1));
-					if ((this.fva[ls].fvi == true)) {
+					if ((this.fva[ls].IsVisible == true)) {
 						this.csd.InputData.Timers.Reset(GlobalContext);
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
 						this.csd.InputData.Bindings.Reset(btz, GlobalContext);
 						this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp3 = this.fva[ls];
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp3 = this.fva[ls];
 						bool tmp4 = this.fvx(tmp3, GlobalContext);
 						// A bit-64 slot stays queued for other clients. It is skipped here if this
 						// client's ecf has already reached the slot's stamp, which keeps one
 						// request from being applied twice to the same client.
 						if (tmp4) {
-							if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
+							if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].Extent)) {
 								ls = ((short)((ls + 1)));
 								continue;
 							}
 						}
 						else {
-							this.fva[ls].bin = false;
+							this.fva[ls].IsLocked = false;
 						}
 						this.csd.GlobalData.RedrawState.FocusChanged = true;
-						this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
-						if ((this.fva[ls].fvk != __global.Visuelembase.Constants2.NullObject)) {
-							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
-							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
+						this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].Extent & 4294967295));
+						if ((this.fva[ls].Target != __global.Visuelembase.Constants2.NullObject)) {
+							this.fva[ls].Target.cht(1, this.fva[ls].ClientData, GlobalContext);
+							this.fva[ls].Target.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext)), GlobalContext);
 						}
-						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fva[ls].rd.__getDeepCopy(GlobalContext)));
-						seo.Payload.bow = this.fva[ls].bow;
-						seo.Payload.bum = this.fva[ls].bum;
-						seo.Payload.chz = this.fva[ls].chz;
-						hak = this.fva[ls].abv;
-						seo.Payload.Dialog = this.fva[ls].abv;
+						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fva[ls].Handler.__getDeepCopy(GlobalContext)));
+						seo.Payload.Element = this.fva[ls].Element;
+						seo.Payload.ElementLink = this.fva[ls].Style;
+						seo.Payload.Payload = this.fva[ls].Payload;
+						hak = this.fva[ls].Dialog;
+						seo.Payload.Dialog = this.fva[ls].Dialog;
 						seo.Payload.StateHandler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fgh.__getDeepCopy(GlobalContext)));
-						seo.ede = this.fva[ls].abx;
-						seo.Payload.ecf = ((this.fva[ls].ecf & 4294967295));
-						seo.Payload.IsEnabled = this.fva[ls].abw;
-						seo.Payload.ecj = ((this.fva[ls].ecj & 65535));
+						seo.Owner = this.fva[ls].Layout;
+						seo.Payload.Sequence = ((this.fva[ls].Extent & 4294967295));
+						seo.Payload.IsEnabled = this.fva[ls].IsEnabled;
+						seo.Payload.Mode = ((this.fva[ls].Level & 65535));
 						seo.Payload.Initializer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.Animation.__getDeepCopy(GlobalContext)));
-						if (this.fva[ls].abw) {
-							ssx = ((this.fva[ls].agl & 4294967295));
-							seo.Payload.Timestamp = ((this.fva[ls].agl & 4294967295));
-							if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
+						if (this.fva[ls].IsEnabled) {
+							ssx = ((this.fva[ls].OffsetX & 4294967295));
+							seo.Payload.Timestamp = ((this.fva[ls].OffsetX & 4294967295));
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 								this.fux = true;
 							}
 						}
