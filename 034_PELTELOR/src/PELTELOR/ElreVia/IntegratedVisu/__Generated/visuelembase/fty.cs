@@ -141,15 +141,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
 								xb = tmp2;
-								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
+								fvm = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 								if ((fvm.HasTransform(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
-									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
+									this.csd.GlobalData.ChartMath.CloneSummary(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								this.csd.InputData.EditboxInput.enw(xb[lt.Param1], this.csd, xa.Payload.Dialog, GlobalContext);
 								this.fzd(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								if ((fvm.HasTransform(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
-									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
+									this.csd.GlobalData.ChartMath.CloneSummary(fvm, GlobalContext);
 								}
 							}
 						}
@@ -237,10 +237,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.Param1 >= ((long)(1))))) {
-				this.csd.GlobalData.ChartMath.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PushScaledDialog(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.GlobalData.ChartMath.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PushDialog(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (((xob = (seo.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
-					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
+					qo.GlobalData.ChartMath.CloneSummary(xof, GlobalContext);
 					xom = true;
 				}
 				else {
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				else {
 					xof.Clear(GlobalContext);
-					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
+					qo.GlobalData.ChartMath.CloneSummary(xof, GlobalContext);
 				}
 				if (seo.Payload.IsEnabled) {
 					if ((nnm == false)) {
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			if (agn) {
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = ux;
-				this.csd.GlobalData.ChartMath.sx(tmp4, GlobalContext);
+				this.csd.GlobalData.ChartMath.TransformRect(tmp4, GlobalContext);
 			}
 			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(ux.__getDeepCopy(GlobalContext)));
 			return fxu;
@@ -1067,10 +1067,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					return ux;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
+				fyc = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 				tef = fyc.HasTransform(GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
-					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(beq, GlobalContext);
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
@@ -1079,7 +1079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
-					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(fyc, GlobalContext);
 				}
 				if (seo.Payload.IsEnabled) {
 					ux = true;
@@ -1167,7 +1167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
-			fvn.__MOVE(this.csd.GlobalData.ChartMath.rw(GlobalContext), GlobalContext);
+			fvn.__MOVE(this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			if (this.csd.IsPending) {
 				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
 			}
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fvu(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp12 = at;
-			this.csd.GlobalData.ChartMath.sx(tmp12, GlobalContext);
+			this.csd.GlobalData.ChartMath.TransformRect(tmp12, GlobalContext);
 			this.fzd(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			at.BottomRight.X = ((short)((at.BottomRight.X - ((short)(1)))));
 			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
@@ -1246,13 +1246,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
-					fom = this.csd.GlobalData.ChartMath.rw(GlobalContext);
+					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
-					this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
 					this.csd.PaintBuffer.cnm(seo.Payload.Mode, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 					this.csd.PaintBuffer.cny(seo.Payload.Mode, GlobalContext);
-					this.csd.GlobalData.ChartMath.ss(fom, GlobalContext);
+					this.csd.GlobalData.ChartMath.CloneSummary(fom, GlobalContext);
 					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					if (seo.Payload.IsEnabled) {
 						ux = true;
@@ -1638,10 +1638,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.Param1 >= ((long)(1))))) {
-				this.csd.GlobalData.ChartMath.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PopScaledDialog(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.GlobalData.ChartMath.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.PopDialog(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement tuo = fsn;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
-			this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
+			this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
 			this.csd.PaintBuffer.cnm(fvl.Payload.Mode, GlobalContext);
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.Payload.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (tef) {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
-					fzh = this.csd.GlobalData.ChartMath.bzf(fzs, GlobalContext);
+					fzh = this.csd.GlobalData.ChartMath.TransformSize(fzs, GlobalContext);
 					this.csd.PaintBuffer.FillShadow(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
@@ -1826,7 +1826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.Payload.Dialog)).Paint(nb, GlobalContext);
 			this.csd.PaintBuffer.cny(fvl.Payload.Mode, GlobalContext);
-			this.csd.GlobalData.ChartMath.ss(fya, GlobalContext);
+			this.csd.GlobalData.ChartMath.CloneSummary(fya, GlobalContext);
 		}
 		
 		/// <summary>

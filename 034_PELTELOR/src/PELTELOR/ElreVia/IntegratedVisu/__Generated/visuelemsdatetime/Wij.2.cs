@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The redraw area is moved down by one on vg before it is passed on.
 				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
 				VisuRectangle __0tmpVar0 = rect;
-				this.Data.GlobalData.ChartMath.sx(__0tmpVar0,GlobalContext);
+				this.Data.GlobalData.ChartMath.TransformRect(__0tmpVar0,GlobalContext);
 				this.Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
 				this.wkz.wlf.GetUpdateRects(
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The count must match the three points filled above.
 			subArr.Index = 3;
 			subArr.Items = subPoints;
-			this.Data.GlobalData.ChartMath.su(subArr,GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolyline(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{
 				colors.SecondaryColor = (this.win.kzl.vxi & 4294967295);
@@ -155,14 +155,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				focusRect.X = (short)(focusRect.X + (short)1);
 				focusRect.Y = (short)(focusRect.Y + (short)1);
 				__globalContext.Visuelembase.Hj(focusRect,focusPolygon,GlobalContext);
-				this.Data.GlobalData.ChartMath.rv(focusPolygon,0,lineAttributes,colors,this.Data,this.Data.PaintBuffer,GlobalContext);
+				this.Data.GlobalData.ChartMath.DrawElementFrame(focusPolygon,0,lineAttributes,colors,this.Data,this.Data.PaintBuffer,GlobalContext);
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi
 			// does not carry over to the arrow.
 			colors.SecondaryColor = (this.win.kzl.kzn & 4294967295);
 			colors.PrimaryColor = (this.win.kzl.kzn & 4294967295);
 			lineAttributes.Version = (short)2;
-			this.Data.GlobalData.ChartMath.qx(subArr,(short)1,lineAttributes,colors,true,true,this.Data,this.Data.PaintBuffer,GlobalContext);
+			this.Data.GlobalData.ChartMath.DrawPolygonEdges(subArr,(short)1,lineAttributes,colors,true,true,this.Data,this.Data.PaintBuffer,GlobalContext);
 		}
 
 		
