@@ -37,6 +37,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public bool fiq;
         public bool fir;
         public bool fis;
+        /// <summary>The client's invalid region (old bx), reset each cycle.</summary>
+        public ElementText Canvas;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -64,6 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             fiq = false;
             fir = false;
             fis = false;
+            Canvas = new ElementText(GlobalContext);
             __initCore(GlobalContext);
         }
 
@@ -99,6 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             fiq = source.fiq;
             fir = source.fir;
             fis = source.fis;
+            Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             __MOVECore(source, GlobalContext);
         }
 

@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return result;
 		}
 		//METH .Mouse
-		public virtual bool dsu(VisuEvent vk, short ahn, Bh eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool dsu(VisuEvent vk, short ahn, ElementText eha, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool result = false;
 			var area = new VisuRectangle(GlobalContext);
@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (vk.Source == __local__.Cmpvisuhandler.EventKind.akp & vk.Data != __local__.Visuelembase.Constants2.NullObject) {
 				__local__.Visuelembase.ehc(vk, (short)mode, area, GlobalContext);
 				if (this.dsr) {
-					eha.tf(this.dsn, GlobalContext);
+					eha.Invalidate(this.dsn, GlobalContext);
 					this.dsr = false;
 				}
 				this.dsn = (VisuRectangle)area.__getDeepCopy(GlobalContext);
@@ -309,14 +309,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			if (__local__.Visuelembase.djs(vk, GlobalContext)) {
 				if (this.dsq) {
-					eha.tf(this.dsn, GlobalContext);
+					eha.Invalidate(this.dsn, GlobalContext);
 					this.dsq = false;
 				}
 			}
 			return result;
 		}
 		//METH .Tooltip
-		public virtual bool dsv(VisuInputData agk, Bh ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool dsv(VisuInputData agk, ElementText ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool            result = false;
 			char[] tooltip;

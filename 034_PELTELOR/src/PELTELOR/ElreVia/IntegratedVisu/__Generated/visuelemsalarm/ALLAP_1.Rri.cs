@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y;
             invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectangle, GlobalContext), GlobalContext);
-            spd(GlobalContext).tf(invalidRect, GlobalContext);
+            spd(GlobalContext).Invalidate(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
             // Starts at the scroll column rvb.sbj rather than 0. With ldl 0 nothing is added.
             while ((column <= (ldl - 1)))
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     {
                         rectangle = ssj(column, GlobalContext);
                         invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectangle, GlobalContext), GlobalContext);
-                        spd(GlobalContext).tf(invalidRect, GlobalContext);
+                        spd(GlobalContext).Invalidate(invalidRect, GlobalContext);
                     }
                 }
                 column = ((short)((column + 1)));
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
                 invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectangle, GlobalContext), GlobalContext);
-                spd(GlobalContext).tf(invalidRect, GlobalContext);
+                spd(GlobalContext).Invalidate(invalidRect, GlobalContext);
             }
         }
         

@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			scrollBarBounds = (ChildSlots)Rows.GetRowScrollBar(GlobalContext).Bounds.__getDeepCopy(GlobalContext);
 			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
 			instanceGlobalContext.Visuelembase.InflateRect(rectangle, 1, GlobalContext);
-			GetBaseElement(GlobalContext).tf(rectangle, GlobalContext);
+			GetBaseElement(GlobalContext).Invalidate(rectangle, GlobalContext);
 		}
 
 		public virtual bool CanHandleInput(IGlobalContext GlobalContext)

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				bounds.Items[(int)(context.Visuelembase.Constants2.CornerBottomLeft)].X = bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X;
 			}
 			rect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
-			GetBaseElement(GlobalContext).tf(rect, GlobalContext);
+			GetBaseElement(GlobalContext).Invalidate(rect, GlobalContext);
 			RefreshLinks(GlobalContext);
 		}
 		

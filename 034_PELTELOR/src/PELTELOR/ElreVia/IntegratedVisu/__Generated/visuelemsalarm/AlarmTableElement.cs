@@ -1983,7 +1983,7 @@ public void SetErrorText(string stError)
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
-			this.GetBaseElement(GlobalContext).tf(itemRect, GlobalContext);
+			this.GetBaseElement(GlobalContext).Invalidate(itemRect, GlobalContext);
 			this.SelectionState.ListControl.vfm = false;
 			this.CanApplyFilter( false, GlobalContext);
 			result = true;

@@ -83,7 +83,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(obje
 this.sep = object_contents.sep;
 this.mgg = object_contents.mgg;
 this.kvr = object_contents.kvr;
-this.seq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bh) object_contents.seq.__getDeepCopy(GlobalContext);
+this.seq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText) object_contents.seq.__getDeepCopy(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(object_contents.ser, this.ser, GlobalContext);
 this.lbt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ibu) object_contents.lbt.__getDeepCopy(GlobalContext);
 this.lbu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ibu) object_contents.lbu.__getDeepCopy(GlobalContext);
@@ -980,7 +980,7 @@ Data.Timer.Release(hvc.ryl.kzg[(int)index].byd, GlobalContext);
 index++;
 }
 bounds = tni((bool)(true), GlobalContext);
-spd(GlobalContext).tf(bounds, GlobalContext);
+spd(GlobalContext).Invalidate(bounds, GlobalContext);
 hvc.ryl.rxd = (bool)false;
 spk((bool)(false), GlobalContext);
 }}

@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
                 k = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.GetRegionOffset ( j , GlobalContext ) , GlobalContext );
                 f.Visuelembase.InflateRect ( k , 4 , GlobalContext );
-                spd ( GlobalContext ).tf ( k , GlobalContext );
+                spd ( GlobalContext ).Invalidate ( k , GlobalContext );
             }
         }
         /// <summary>
@@ -674,10 +674,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             i = j;
             return i;
         }
-        public virtual visuelembase.Bh spd ( IGlobalContext GlobalContext )
+        public virtual visuelembase.ElementText spd ( IGlobalContext GlobalContext )
         {
-            visuelembase.Bh f = null;
-            visuelembase.Bh i = null;
+            visuelembase.ElementText f = null;
+            visuelembase.ElementText i = null;
             i = Data.GlobalData.Canvas;
             f = i;
             return f;
@@ -763,7 +763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
             j = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.GetRegionOffset ( i , GlobalContext ) , GlobalContext );
-            spd ( GlobalContext ).tf ( j , GlobalContext );
+            spd ( GlobalContext ).Invalidate ( j , GlobalContext );
             skk ( GlobalContext );
         }
         public virtual void llt ( short ldy , bool baq , IGlobalContext GlobalContext )

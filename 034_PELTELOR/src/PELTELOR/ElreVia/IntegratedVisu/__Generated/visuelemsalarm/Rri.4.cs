@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
 			bounds = __gCtx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext);
-			spd(GlobalContext).tf(bounds, GlobalContext);
+			spd(GlobalContext).Invalidate(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
 		public virtual System.Int16 rwd(IGlobalContext GlobalContext)

@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									{
 										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
 										renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(cellRect, GlobalContext), GlobalContext));
-										spd(GlobalContext).tf(renderElement, GlobalContext);
+										spd(GlobalContext).Invalidate(renderElement, GlobalContext);
 									}
 									
 								}
@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
 			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
-			spd(GlobalContext).tf(renderElement, GlobalContext);
+			spd(GlobalContext).Invalidate(renderElement, GlobalContext);
 		}
 		
 		/// <summary>
@@ -490,7 +490,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				renderElement = (VisuRectangle)(__globalContext.Visuelembase.IntersectRects(renderElement, parentElement, GlobalContext));
 			}
 			
-			spd(GlobalContext).tf(renderElement, GlobalContext);
+			spd(GlobalContext).Invalidate(renderElement, GlobalContext);
 		}
 		
 		public virtual void lrv(IGlobalContext GlobalContext)
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							}
 							
 							renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rowRect, GlobalContext), GlobalContext));
-							spd(GlobalContext).tf(renderElement, GlobalContext);
+							spd(GlobalContext).Invalidate(renderElement, GlobalContext);
 						}
 						
 						row = (short)(row + 1);

@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public Rvp sep;
 		public IClientManagerListener mgg;
 		public short kvr;
-		public Bh seq;
+		public ElementText seq;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] ser;
 		public Ibu lbt;
 		public Ibu lbu;
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			kvr = (short)(0);
 			
-			seq = new Bh(GlobalContext);
+			seq = new ElementText(GlobalContext);
 			
 			#region Init array ser
 			int[] ser_arrayLengths = new int[1];
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			sep = source.sep;
 			mgg = source.mgg;
 			kvr = source.kvr;
-			seq = (Bh)source.seq.__getDeepCopy(GlobalContext);
+			seq = (ElementText)source.seq.__getDeepCopy(GlobalContext);
 			__ArrayCopy.__MOVE(source.ser, ser, GlobalContext);
 			lbt = (Ibu)source.lbt.__getDeepCopy(GlobalContext);
 			lbu = (Ibu)source.lbu.__getDeepCopy(GlobalContext);

@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             }
             stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(stRect, GlobalContext), GlobalContext);
-            GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
+            GetBaseElement( GlobalContext ).Invalidate(stArea, GlobalContext );
             NotifyRowChanged( GlobalContext );
         }
         
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             VisuRectangle stArea = new VisuRectangle(GlobalContext);
             stRect = ((ChildSlots)Rows.GetColumnScrollBar( GlobalContext ).Bounds.__getDeepCopy( GlobalContext ));
             stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(stRect, GlobalContext), GlobalContext);
-            GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
+            GetBaseElement( GlobalContext ).Invalidate(stArea, GlobalContext );
         }
         
         public virtual void ShowMessage(__IecString sMessage, IGlobalContext GlobalContext)

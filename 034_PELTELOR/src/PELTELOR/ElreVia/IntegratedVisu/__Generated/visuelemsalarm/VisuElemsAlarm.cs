@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											{
 												visuElmt = CreateRowBounds(currentIndex, visuCol, (short)0, GlobalContext);
 												ReturnStruct = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(visuElmt, GlobalContext), GlobalContext);
-												GetBaseElement(GlobalContext).tf(ReturnStruct, GlobalContext);
+												GetBaseElement(GlobalContext).Invalidate(ReturnStruct, GlobalContext);
 											}
 										}
 									}
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X;
 							}
 							pnt = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(extraValueEm, GlobalContext), GlobalContext);
-							GetBaseElement(GlobalContext).tf(pnt, GlobalContext);
+							GetBaseElement(GlobalContext).Invalidate(pnt, GlobalContext);
 						}
 						extracounter = (short)((extracounter + (short) (1)));
 						firstRow++;
@@ -774,7 +774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				slots = CreateRowBounds(__Predefined.__ConversionFunctions.DINT_TO_INT(row), column, (short)(0), GlobalContext);
 				Result = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(slots, GlobalContext), GlobalContext);
 				OwnGlobalContext.Visuelembase.InflateRect(Result, (short)( 4), GlobalContext);
-				GetBaseElement(GlobalContext).tf(Result, GlobalContext);
+				GetBaseElement(GlobalContext).Invalidate(Result, GlobalContext);
 			}
 		}
 		

@@ -853,7 +853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if ((hasClip == true)) {
           updateRect = l.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
         }
-        Data.GlobalData.bx.tf(updateRect, GlobalContext);
+        Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
         // Stored before the rectangle comparison, so the next call with an unchanged counter does
         // nothing.
         slot.agu = (counter & 4294967295L);
@@ -863,7 +863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
           bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
           if ((same == false)) {
-            Data.GlobalData.bx.tf(slot.ce, GlobalContext);
+            Data.GlobalData.Canvas.Invalidate(slot.ce, GlobalContext);
           }
           slot.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
         }

@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					rect=globals.Visuelembase.Cd(rect,clipRect,GlobalContext);
 				}
-				Data.GlobalData.bx.tf(rect,GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
 				// The checksum is stored only after the area is queued, so a matching checksum
 				// next time skips the whole redraw branch.
 				element.agu=checksum;
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					bool isSame=globals.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 					if(!isSame)
 					{
-						Data.GlobalData.bx.tf(element.ce,GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(element.ce,GlobalContext);
 					}
 					// A deep copy is stored so later changes to rect do not silently alter the
 					// remembered area.

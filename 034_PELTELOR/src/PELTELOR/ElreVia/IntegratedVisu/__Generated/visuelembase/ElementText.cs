@@ -1,0 +1,116 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+
+    /// <summary>
+    /// The client's invalid region (GlobalData.Canvas; old Bh, as Rri.3.cs's spd returns it where AlarmElement.3.cs's
+    /// GetBaseElement returns an ElementText): the rectangles that the elements invalidate until the cycle resets it, kept up
+    /// to the capacity that the client manager hands to Initialize; Addinfinite, or a rectangle beyond the capacity, makes
+    /// the whole client invalid. It stood nowhere and is written from its callers, with the members that they call.
+    /// </summary>
+    public class ElementText
+    {
+        public VisuRectangle[] Rectangles;
+        public short Count;
+        public bool IsInfinite;
+
+        public ElementText(IGlobalContext GlobalContext)
+        {
+            this.__init(GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            this.Rectangles = new VisuRectangle[0];
+            this.Count = 0;
+            this.IsInfinite = false;
+        }
+
+        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+        {
+            ElementText copy = new ElementText(GlobalContext);
+            copy.__MOVE(this, GlobalContext);
+            return copy;
+        }
+
+        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+        {
+            ElementText source = (ElementText)obj;
+            this.Rectangles = new VisuRectangle[source.Rectangles.Length];
+            for (int i = 0; i < source.Count; i++)
+            {
+                this.Rectangles[i] = (VisuRectangle)source.Rectangles[i].__getDeepCopy(GlobalContext);
+            }
+            this.Count = source.Count;
+            this.IsInfinite = source.IsInfinite;
+        }
+
+        /// <summary>The client manager gives each client room for size rectangles.</summary>
+        public virtual void Initialize(int size, VisuRectangle[] rectangles, IGlobalContext GlobalContext)
+        {
+            this.Rectangles = rectangles;
+            this.Count = 0;
+            this.IsInfinite = false;
+        }
+
+        public virtual void Invalidate(VisuRectangle rect, IGlobalContext GlobalContext)
+        {
+            if (this.IsInfinite)
+            {
+                return;
+            }
+            if (this.Count >= this.Rectangles.Length)
+            {
+                this.Addinfinite(GlobalContext);
+                return;
+            }
+            this.Rectangles[this.Count] = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
+            this.Count++;
+        }
+
+        public virtual void Addinfinite(IGlobalContext GlobalContext)
+        {
+            this.IsInfinite = true;
+            this.Count = 0;
+        }
+
+        public virtual void Reset(IGlobalContext GlobalContext)
+        {
+            this.Count = 0;
+            this.IsInfinite = false;
+        }
+
+        /// <summary>The number of regions to repaint: the whole client counts as one.</summary>
+        public virtual short GetCount(IGlobalContext GlobalContext)
+        {
+            return this.IsInfinite ? (short)1 : this.Count;
+        }
+
+        /// <summary>Whether the region (its corners' bounding box) meets the invalid area, so that it must be drawn.</summary>
+        public virtual bool tj(ChildSlots region, IGlobalContext GlobalContext)
+        {
+            if (this.IsInfinite)
+            {
+                return true;
+            }
+            int left = region.Items[0].X, right = left, top = region.Items[0].Y, bottom = top;
+            for (int i = 1; i < region.Items.Length; i++)
+            {
+                left = System.Math.Min(left, (int)region.Items[i].X);
+                right = System.Math.Max(right, (int)region.Items[i].X);
+                top = System.Math.Min(top, (int)region.Items[i].Y);
+                bottom = System.Math.Max(bottom, (int)region.Items[i].Y);
+            }
+            for (int i = 0; i < this.Count; i++)
+            {
+                VisuRectangle r = this.Rectangles[i];
+                if (left <= r.BottomRight.X && r.TopLeft.X <= right && top <= r.BottomRight.Y && r.TopLeft.Y <= bottom)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}
