@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// Always returns 0, whatever aco holds.
 		/// </summary>
-		public virtual long fk(Dq aco, ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual long fk(CommandParameters aco, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			return 0L;
 		}

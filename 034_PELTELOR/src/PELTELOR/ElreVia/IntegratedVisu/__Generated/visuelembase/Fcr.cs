@@ -1686,7 +1686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long flags = 0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent closeEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
-			Dq commandParameters = new Dq(GlobalContext);
+			CommandParameters commandParameters = new CommandParameters(GlobalContext);
 			Cla newModal = new Cla(GlobalContext);
 			Cla openModal = null;
 			Clf newModeless = new Clf(GlobalContext);

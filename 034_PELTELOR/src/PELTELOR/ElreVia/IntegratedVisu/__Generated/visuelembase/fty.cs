@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			long wwy = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
@@ -1528,7 +1528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			long wwy = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);

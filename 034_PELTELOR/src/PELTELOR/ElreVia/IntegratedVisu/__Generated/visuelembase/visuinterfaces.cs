@@ -141,7 +141,7 @@ public interface ICommandRegistry : PELTELOR.ElreVia.VisuGenerated.IInternComman
 	/// Unlike ILongProvider.Register, this takes a name alongside the Dq target.
 	/// </summary>
 	long
-	RegisterByName(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, Dq target,
+	RegisterByName(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, CommandParameters target,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Entries are INameProvider, so each carries its own name through GetName and its own Register
