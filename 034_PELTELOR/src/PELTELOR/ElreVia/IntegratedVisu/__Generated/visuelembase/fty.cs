@@ -1166,13 +1166,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
+			fyn.SetOffset(((float)(0)), ((float)(0)), GlobalContext);
 			fvn.__MOVE(this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			if (this.csd.IsPending) {
-				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
+				fyn.SetScale(((float)(fvn.ScaleX)), ((float)(fvn.ScaleY)), GlobalContext);
 			}
 			else {
-				fyn.dqd(((float)(1)), ((float)(1)), GlobalContext);
+				fyn.SetScale(((float)(1)), ((float)(1)), GlobalContext);
 			}
 		}
 		
@@ -1247,7 +1247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
-					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
+					fsn.SetWithDivisors(((float)(0)), ((float)(0)), ((float)(fom.ScaleX)), ((float)(fom.ScaleY)), ((float)(1)), ((float)(1)), GlobalContext);
 					this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
 					this.csd.PaintBuffer.cnm(seo.Payload.Mode, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
