@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public Mpz mpy;
          public int mqe;
          public bool mqj;
-         public Doz mqk;
+         public ZoomableElement mqk;
          public Mpq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.mpy = new Mpz(GlobalContext);
             this.mqe = ((int) (-1));
             this.mqj = ((bool) false);
-            this.mqk = new Doz(GlobalContext);
+            this.mqk = new ZoomableElement(GlobalContext);
          }
          public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.mpy = f.mpy;
             this.mqe = f.mqe;
             this.mqj = f.mqj;
-            this.mqk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) f.mqk.__getDeepCopy(GlobalContext));
+            this.mqk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) f.mqk.__getDeepCopy(GlobalContext));
          }
          public virtual bool arm(bool dbh, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             this.mpw.cqp(acb, GlobalContext);
             this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
@@ -156,10 +156,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// <summary>
          /// Returns a copy, so callers cannot change the saved view.
          /// </summary>
-         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement mqq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            __result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) this.mqk.__getDeepCopy(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+            __result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) this.mqk.__getDeepCopy(GlobalContext));
             return __result;
          }
          public virtual bool SetResult(short aeb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -199,12 +199,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// during it. The dialog view is moved to the position in mqa only after cpt has filled
          /// mqa in.
          /// </summary>
-         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             // mqy is deep-copied on entry and again when stored in moq, so later changes to the
             // caller's Doz do not move the dialog.
-            mqy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
+            mqy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) mqy.__getDeepCopy(GlobalContext));
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                   this.mpy.mqd = ((bool) true);
                }
             }
-            this.mpy.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) mqy.__getDeepCopy(GlobalContext));
+            this.mpy.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) mqy.__getDeepCopy(GlobalContext));
             // This saves the client view as it is at opening time. mqq hands out copies of it.
             this.mqk = this.mpx.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             // A non-null mrj replaces the mask as the element reported by GetElementArray. mpw
@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // This call needs paintview to be a Cpq. The current view from aeg is cast with "as",
             // so any other type reaches here as null.
             _prj_visuelembase_Mpq_2_mqu_paintview_0.cpt(rd, _prj_visuelembase_Mpq_2_mqu_clientsize_0, mrh, this, ana, this.mpy.mqa, fxk, mqy, GlobalContext);
-            this.mpy.moq.dqh(this.mpy.mqa.X, this.mpy.mqa.Y, GlobalContext);
+            this.mpy.moq.SetOffset(this.mpy.mqa.X, this.mpy.mqa.Y, GlobalContext);
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx) _prj_visuelembase_Mpq_2_mqu_paintview_0).bjk(this, ana, ((bool) false), rd, null, this.fyv(fxk, GlobalContext), GlobalContext);
             return __result;
          }
@@ -274,9 +274,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Applies moq to the view of client abs and returns the view it replaced. The caller is
          /// responsible for restoring it.
          /// </summary>
-         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             __result = abs.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             return __result;
          }
@@ -301,8 +301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_Paint_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_Paint_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_Paint_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_Paint_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz _prj_visuelembase_Mpq_2_Paint_mask_2 = null;
             if (!this.mpy.mqc)
             {
@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                // The origin is zeroed so the clearing below covers the whole client area rather
                // than a shifted part of it. The shift is restored from oldview once the clearing
                // is done.
-               this.mpx.GlobalData.ChartMath.Matrix.dqh(((float) 0), ((float) 0), GlobalContext);
+               this.mpx.GlobalData.ChartMath.Matrix.SetOffset(((float) 0), ((float) 0), GlobalContext);
                if (((bool) this.mpy.mqd))
                {
                   if ((_prj_visuelembase_Mpq_2_Paint_mask_2 = this.mpw as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz) == null)
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                   // again only after mqu sets mqd, and mqu only does that when mrk is true.
                   this.mpy.mqd = ((bool) false);
                }
-               this.mpx.GlobalData.ChartMath.Matrix.dqh(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpb), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.dpc), GlobalContext);
+               this.mpx.GlobalData.ChartMath.Matrix.SetOffset(((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.OffsetX), ((float) _prj_visuelembase_Mpq_2_Paint_oldview_0.OffsetY), GlobalContext);
             }
             if (((bool) this.mqj))
             {
@@ -429,17 +429,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetSize_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_GetSize_tmpView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_GetSize_oldview_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_GetSize_tmpView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             float _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) 0);
             float _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) 0);
-            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.dpd / this.mpx.GlobalData.ChartMath.Matrix.dpd));
-            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.dpe / this.mpx.GlobalData.ChartMath.Matrix.dpe));
-            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.dpb - (this.mpx.GlobalData.ChartMath.Matrix.dpb / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
-            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.dpc - (this.mpx.GlobalData.ChartMath.Matrix.dpc / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
-            _prj_visuelembase_Mpq_2_GetSize_tmpView_0.dqi(((float) _prj_visuelembase_Mpq_2_GetSize_maskLeft_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskTop_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0), ((float) 1), ((float) 1), GlobalContext);
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0 = ((float) (this.mpy.moq.ScaleX / this.mpx.GlobalData.ChartMath.Matrix.ScaleX));
+            _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0 = ((float) (this.mpy.moq.ScaleY / this.mpx.GlobalData.ChartMath.Matrix.ScaleY));
+            _prj_visuelembase_Mpq_2_GetSize_maskLeft_0 = ((float)(this.mpy.moq.OffsetX - (this.mpx.GlobalData.ChartMath.Matrix.OffsetX / _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0)));
+            _prj_visuelembase_Mpq_2_GetSize_maskTop_0 = ((float)(this.mpy.moq.OffsetY - (this.mpx.GlobalData.ChartMath.Matrix.OffsetY / _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0)));
+            _prj_visuelembase_Mpq_2_GetSize_tmpView_0.SetWithDivisors(((float) _prj_visuelembase_Mpq_2_GetSize_maskLeft_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskTop_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleX_0), ((float) _prj_visuelembase_Mpq_2_GetSize_maskScaleY_0), ((float) 1), ((float) 1), GlobalContext);
             // ss installs the given view and returns the one it replaced. Keeping that return
             // value is what allows the restore two lines down.
             _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// </summary>
          public virtual void bmw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_bmw_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_bmw_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             if ((object) this.mpw is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqt)
             {
                _prj_visuelembase_Mpq_2_bmw_oldView_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             _prj_visuelembase_Mpq_2_HandleInput_Doz_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
             if (((bool) this.mqj))
             {
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
    /// </summary>
    public class Mpz
       {
-         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz moq;
+         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement moq;
          public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mqa;
          public bool mqb;
          public bool mqc;
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            this.moq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+            this.moq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             this.mqa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             this.mqb = ((bool) false);
             this.mqc = ((bool) false);
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             Mpz f = (Mpz) obj;
-            this.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) f.moq.__getDeepCopy(GlobalContext));
+            this.moq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) f.moq.__getDeepCopy(GlobalContext));
             this.mqa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) f.mqa.__getDeepCopy(GlobalContext));
             this.mqb = f.mqb;
             this.mqc = f.mqc;

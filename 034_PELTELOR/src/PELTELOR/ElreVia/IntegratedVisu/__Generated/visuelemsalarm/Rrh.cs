@@ -22,7 +22,7 @@ base.__init(GlobalContext);
 __GlobalContext f = (__GlobalContext) GlobalContext;
 thb = (bool) false;
 thc = (bool) false;
-jdl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+jdl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 scd = null;
 thd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.The(GlobalContext);
 lxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Thg(GlobalContext);
@@ -114,7 +114,7 @@ this.hfm = object_contents.hfm;
 this.hfv = object_contents.hfv;
 this.thb = (bool) object_contents.thb;
 this.thc = (bool) object_contents.thc;
-this.jdl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz) object_contents.jdl.__getDeepCopy(GlobalContext);
+this.jdl = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) object_contents.jdl.__getDeepCopy(GlobalContext);
 this.scd = (PELTELOR.ElreVia.VisuGenerated.IComplexElementCall) object_contents.scd;
 this.thd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.The) object_contents.thd.__getDeepCopy(GlobalContext);
 this.lxe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Thg) object_contents.lxe.__getDeepCopy(GlobalContext);
@@ -123,7 +123,7 @@ this.tjc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rpc) obje
 }
 public bool thb;
 public bool thc;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz jdl;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement jdl;
 public PELTELOR.ElreVia.VisuGenerated.IComplexElementCall scd;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.The thd;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Thg lxe;
@@ -1308,7 +1308,7 @@ mdf.ktz(valid, GlobalContext);
 public virtual void fzj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, short vf, short vg, short tnr, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement transform = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 short originX = (short)0;
 short originY = (short)0;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
@@ -1329,7 +1329,7 @@ originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 }
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
-transform.dqi(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
+transform.SetWithDivisors(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
 Data.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext)))
