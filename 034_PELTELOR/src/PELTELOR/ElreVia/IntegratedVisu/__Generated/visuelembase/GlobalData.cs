@@ -37,6 +37,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public bool fiq;
         public bool fir;
         public bool fis;
+        /// <summary>A three-state phase (1 starts it, 2 waits 10000 ms from the tick dkd, 0 is idle) and that tick.</summary>
+        public short cdd;
+        public long dkd;
+        public bool dkr;
+        public bool dwe;
         /// <summary>The client's invalid region (old bx), reset each cycle.</summary>
         public ElementText Canvas;
 
@@ -66,6 +71,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             fiq = false;
             fir = false;
             fis = false;
+            cdd = 0;
+            dkd = 0;
+            dkr = false;
+            dwe = false;
             Canvas = new ElementText(GlobalContext);
             __initCore(GlobalContext);
         }
@@ -102,6 +111,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             fiq = source.fiq;
             fir = source.fir;
             fis = source.fis;
+            cdd = source.cdd;
+            dkd = source.dkd;
+            dkr = source.dkr;
+            dwe = source.dwe;
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             __MOVECore(source, GlobalContext);
         }
