@@ -1,12 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-    using System;
-    using System.Linq;
-    using System.Text;
-    using PELTELOR.ElreVia;
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using PELTELOR.ElreVia.VisuGenerated;
-
+    
     public class DisplayDefaults
     {
         

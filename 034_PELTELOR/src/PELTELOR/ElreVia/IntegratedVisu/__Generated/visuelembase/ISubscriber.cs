@@ -1,8 +1,9 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
-    /// An interface of the frame, alarm table, combo box and list elements. It stood nowhere; its callers read no member
-    /// through it and assign it nothing but null (PlcProgram.subscriber).
+    /// Named in the base lists of the table, list, combo box, text editor, frame and alarm elements
+    /// and as the type of a field that the program sets to null. It stood nowhere; no caller reads a
+    /// member through it.
     /// </summary>
     public interface ISubscriber
     {

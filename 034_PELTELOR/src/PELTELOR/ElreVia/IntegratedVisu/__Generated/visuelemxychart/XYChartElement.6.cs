@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           minValue = axisData.MinLimit;
           maxValue = axisData.MaxLimit;
-          if (!this.ChartState.AxisSettings[axisIndex].zrk.Region.FaceName.Equals("")) {
-            font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[axisIndex].zrk.Region.__getDeepCopy(GlobalContext);
+          if (!this.ChartState.AxisSettings[axisIndex].MainPoint.Font.FaceName.Equals("")) {
+            font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[axisIndex].MainPoint.Font.__getDeepCopy(GlobalContext);
           }
           else {
             font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.AxisStyles[this.AxisStyleIndex].__getDeepCopy(GlobalContext);
@@ -227,13 +227,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           // The default tick length is used only when the abju flag is clear; otherwise it stays
           // 0.
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) == 0L) {
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) == 0L) {
             tickLength = this.DefaultHeight;
           }
           labelHeight = (short)0;
           labelWidth = (short)0;
-          // Label work is done only when zpo, used as the label width, is positive.
-          if (this.ChartState.AxisSettings[axisIndex].zrk.zpo > 0) {
+          // Label work is done only when Width, used as the label width, is positive.
+          if (this.ChartState.AxisSettings[axisIndex].MainPoint.Width > 0) {
             labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)area.__getDeepCopy(GlobalContext);
             if (!isXAxis) {
               if (axisData.VisuSettings.Position == 2) {
@@ -248,13 +248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else {
               plotFlags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) & 4294967295L;
             }
-            axisData.aage.aagp = this.ChartState.AxisSettings[axisIndex].zrk.oyd;
-            axisData.aage.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
-            axisData.aage.zzz = plotFlags;
-            // oyd is handed to aage, and whatever value aage holds after Deactivate is written
+            axisData.GridLabel.aagp = this.ChartState.AxisSettings[axisIndex].MainPoint.oyd;
+            axisData.GridLabel.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
+            axisData.GridLabel.zzz = plotFlags;
+            // oyd is handed to GridLabel, and whatever value GridLabel holds after Deactivate is written
             // back, so the call may update it.
-            axisData.aage.Deactivate(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zrk.oyd = axisData.aage.aagp;
+            axisData.GridLabel.Deactivate(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].MainPoint.oyd = axisData.GridLabel.aagp;
             labelElement = axisData.GridDescriptor;
             if (!(labelElement == globals.Visuelembase.Constants2.NullObject)) {
               labelRotated = false;
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               labelElement.SetColor(2, axisData.Offset, GlobalContext);
               labelElement.SetRotationLocked(true, GlobalContext);
               extent = (short)0;
-              labelWidth = this.ChartState.AxisSettings[axisIndex].zrk.zpo;
-              labelHeight = this.ChartState.AxisSettings[axisIndex].zrk.lyf;
+              labelWidth = this.ChartState.AxisSettings[axisIndex].MainPoint.Width;
+              labelHeight = this.ChartState.AxisSettings[axisIndex].MainPoint.Height;
               // For a rotated label, width and height pass through the ChartMath helpers, and the
               // spacing is labelHeight/4 clamped to 2..4. For an upright label it is clamped to
               // 1..2. For example, a height of 12 gives 3 when rotated and 2 when upright.
@@ -308,27 +308,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                   extent = (short)2;
                 }
               }
-              // The height is scaled by one plus the zpn factor and then padded by the spacing.
-              // With height 10, zpn 1 and spacing 2, the result is 22.
-              labelHeight = (short)(labelHeight + labelHeight * this.ChartState.AxisSettings[axisIndex].zrk.zpn);
+              // The height is scaled by one plus the Row factor and then padded by the spacing.
+              // With height 10, Row 1 and spacing 2, the result is 22.
+              labelHeight = (short)(labelHeight + labelHeight * this.ChartState.AxisSettings[axisIndex].MainPoint.Row);
               labelHeight = (short)(labelHeight + extent);
             }
           }
           // The base flag set is the same for every axis. The side-specific bit is added next, and
           // bits named by the axis settings flags are removed further down.
-          plotFlags = (globals.Visufplot.zvd.aaef | globals.Visufplot.zvd.aaee | globals.Visufplot.zvd.aaeg | globals.Visufplot.zvd.aaei | globals.Visufplot.zvd.aaej | globals.Visufplot.zvd.aael | globals.Visufplot.zvd.aaek | globals.Visufplot.zvd.aaep | globals.Visufplot.zvd.aaeh | globals.Visufplot.zvd.aaem) & 4294967295L;
+          plotFlags = (globals.Visufplot.PlotConstants.FlagBit2 | globals.Visufplot.PlotConstants.FlagBit1 | globals.Visufplot.PlotConstants.FlagBit3 | globals.Visufplot.PlotConstants.FlagBit5 | globals.Visufplot.PlotConstants.FlagBit6 | globals.Visufplot.PlotConstants.FlagBit8 | globals.Visufplot.PlotConstants.FlagBit7 | globals.Visufplot.PlotConstants.FlagBit17 | globals.Visufplot.PlotConstants.FlagBit4 | globals.Visufplot.PlotConstants.FlagBit12) & 4294967295L;
           if (!isXAxis) {
-            plotFlags = (plotFlags | globals.Visufplot.zvd.aaen) & 4294967295L;
+            plotFlags = (plotFlags | globals.Visufplot.PlotConstants.FlagBit13) & 4294967295L;
           }
           else {
-            plotFlags = (plotFlags | globals.Visufplot.zvd.axb) & 4294967295L;
+            plotFlags = (plotFlags | globals.Visufplot.PlotConstants.FlagBit0) & 4294967295L;
           }
           if (!isXAxis) {
             // A Y axis at Position 2 grows leftward from the right edge zpw; any other Y axis
             // grows rightward from zpv. The 10 pixel width is provisional and is replaced once the
             // number width is known.
             if (axisData.VisuSettings.Position == 2) {
-              plotFlags = (plotFlags | globals.Visufplot.zvd.aaeo) & 4294967295L;
+              plotFlags = (plotFlags | globals.Visufplot.PlotConstants.FlagBit16) & 4294967295L;
               axisRect.BottomRight.X = this.ChartState.TopMargin;
               axisRect.TopLeft.X = (short)(axisRect.BottomRight.X - 10);
             }
@@ -403,23 +403,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           // Each abj* setting flag removes its matching plot flag, so the settings can only turn
           // parts off, never add them.
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjp) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaeg & 4294967295L;
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) != 0L) {
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit3 & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjq) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaej & 4294967295L;
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Filled) != 0L) {
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit6 & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjr) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaek & 4294967295L;
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Shadowed) != 0L) {
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit7 & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjs) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aael & 4294967295L;
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Dashed) != 0L) {
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit8 & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjt) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaeh & 4294967295L;
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Rounded) != 0L) {
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit4 & 4294967295L;
           }
-          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abju) != 0L) {
-            plotFlags = plotFlags & ~globals.Visufplot.zvd.aaem & 4294967295L;
+          if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) != 0L) {
+            plotFlags = plotFlags & ~globals.Visufplot.PlotConstants.FlagBit12 & 4294967295L;
           }
           // The plot element is initialised with slot 0 as the whole axis rectangle and slot 1 as
           // the scale rectangle; later adjustments rewrite slot 1 and call SetMinMax again.
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           if (!isXAxis) {
             // The number width is taken from SelectedIndex unless it equals the txq marker, in
             // which case SampleCount is used.
-            if (!(viewport.SelectedIndex == globals.Visufplot.zvd.txq)) {
+            if (!(viewport.SelectedIndex == globals.Visufplot.PlotConstants.UnsetSentinel)) {
               numberWidth = viewport.SelectedIndex;
             }
             else {
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // If the top of the axis plus an upright label reaches past LineWidth, the scale top
             // is pushed down by the overrun and the range is re-applied so the numbers are
             // recomputed for the shorter scale.
-            if (!(viewport.LineWidth == globals.Visufplot.zvd.txq)) {
+            if (!(viewport.LineWidth == globals.Visufplot.PlotConstants.UnsetSentinel)) {
               extent = (short)0;
               if (!labelRotated) {
                 extent = labelHeight;
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           else {
             // With the abjv flag set, the X scale is inset by SampleCount on each side that has no
             // side area, leaving room for an end number there.
-            if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.abjo.abjv) != 0L) {
+            if ((axisData.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Enabled) != 0L) {
               if (this.ChartState.AxisHandleY.TopLeft.X == this.ChartState.AxisHandleY.BottomRight.X) {
                 scaleRect.BottomRight.X = (short)(scaleRect.BottomRight.X - viewport.SampleCount);
                 plotElement.SetEventHandler(1, scaleRect, GlobalContext);
@@ -590,11 +590,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // Priority and ViewMode, when not the txq marker, mark how far the end numbers reach.
             // The scale is shrunk by any overhang past the axis rectangle.
-            if (!(viewport.Priority == globals.Visufplot.zvd.txq) || !(viewport.ViewMode == globals.Visufplot.zvd.txq)) {
-              if (viewport.Priority != globals.Visufplot.zvd.txq && axisRect.BottomRight.X < viewport.Priority) {
+            if (!(viewport.Priority == globals.Visufplot.PlotConstants.UnsetSentinel) || !(viewport.ViewMode == globals.Visufplot.PlotConstants.UnsetSentinel)) {
+              if (viewport.Priority != globals.Visufplot.PlotConstants.UnsetSentinel && axisRect.BottomRight.X < viewport.Priority) {
                 scaleRect.BottomRight.X = (short)(scaleRect.BottomRight.X - (viewport.Priority - axisRect.BottomRight.X));
               }
-              if (viewport.ViewMode != globals.Visufplot.zvd.txq && axisRect.TopLeft.X > viewport.ViewMode) {
+              if (viewport.ViewMode != globals.Visufplot.PlotConstants.UnsetSentinel && axisRect.TopLeft.X > viewport.ViewMode) {
                 scaleRect.TopLeft.X = (short)(scaleRect.TopLeft.X + (axisRect.TopLeft.X - viewport.ViewMode));
               }
               plotElement.SetEventHandler(1, scaleRect, GlobalContext);
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           }
           plotElement.SetText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(axisData.Tag), imageMode, axisData.VisuSettings.ImageTransparentColor, GlobalContext);
           axisData.IsEnabled = true;
-          if (this.ChartState.AxisSettings[axisIndex].zrk.zpo > 0) {
+          if (this.ChartState.AxisSettings[axisIndex].MainPoint.Width > 0) {
             if (!isXAxis) {
               labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)axisRect.__getDeepCopy(GlobalContext);
               // A rotated label is a vertical strip of labelHeight width at the outer edge, moved
@@ -736,17 +736,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               axisData.CurrentPlotSettings.SetVisible(false, GlobalContext);
             }
           }
-          // The final rectangles and viewport are stored per axis, and the zre and zrg flags are
+          // The final rectangles and viewport are stored per axis, and the Visible and IsAutoScale flags are
           // set to show they are valid.
           if (!(axisData.CurrentPlotSettings == globals.Visuelembase.Constants2.NullObject)) {
-            this.ChartState.AxisSettings[axisIndex].zqk = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zql = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zqm = plotElement.GetElementHandle(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zre = true;
+            this.ChartState.AxisSettings[axisIndex].AxisVisuHandler = axisData.CurrentPlotSettings.GetEventHandler(0, GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].LabelVisuHandler = axisData.CurrentPlotSettings.GetEventHandler(1, GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].Plot = plotElement.GetElementHandle(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].Visible = true;
           }
           if (!(axisData.GridDescriptor == globals.Visuelembase.Constants2.NullObject)) {
-            this.ChartState.AxisSettings[axisIndex].zrf = axisData.GridDescriptor.GetBaseElement(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].zrg = true;
+            this.ChartState.AxisSettings[axisIndex].ElementBase = axisData.GridDescriptor.GetBaseElement(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].IsAutoScale = true;
           }
           axisData.IsActive = true;
         }
