@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             // Columns starts as the shared null constant, so callers must compare against that
             // constant before indexing.
-            Columns = (TableColumn[])__inst.Visuelembase.Constants.NullValue;
+            Columns = (TableColumn[])__inst.Visuelembase.Constants2.NullObject;
             ColumnCount = 0;
         }
 
@@ -154,8 +154,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ExtentZ = typedObj.ExtentZ;
             ForceRedraw = typedObj.ForceRedraw;
             ActionHandler = (TextStyle)typedObj.ActionHandler.__getDeepCopy(GlobalContext);
-            Offset = (VisuPoint)typedObj.Offset.__getDeepCopy(GlobalContext);
-            SecondOffset = (VisuPoint)typedObj.SecondOffset.__getDeepCopy(GlobalContext);
+            Offset = (cmpvisuhandler.VisuPoint)typedObj.Offset.__getDeepCopy(GlobalContext);
+            SecondOffset = (cmpvisuhandler.VisuPoint)typedObj.SecondOffset.__getDeepCopy(GlobalContext);
             OriginalRect = (ChildSlots)typedObj.OriginalRect.__getDeepCopy(GlobalContext);
             Tick = typedObj.Tick;
             // These string members are moved into the existing instances rather than replaced, so
@@ -170,10 +170,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ValueBuffer.__MOVE(typedObj.ValueBuffer);
             ItemHeight = typedObj.ItemHeight;
             HasTextOverride = typedObj.HasTextOverride;
-            BitmapConfiguration = (OwnershipState)typedObj.BitmapConfiguration.__getDeepCopy(GlobalContext);
+            Ownership = (OwnershipState)typedObj.Ownership.__getDeepCopy(GlobalContext);
             IsHovered2 = typedObj.IsHovered2;
             IsFocused = typedObj.IsFocused;
-            TemplateElement = (VisualElement)typedObj.TemplateElement.__getDeepCopy(GlobalContext);
+            TemplateElement = (visuelems.VisualElement)typedObj.TemplateElement.__getDeepCopy(GlobalContext);
             ItemCount = typedObj.ItemCount;
             ScrollOffset = typedObj.ScrollOffset;
             // Arrays and the cell list are copied by reference, so both columns share the same
@@ -225,23 +225,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 } else if (keyInLower.Equals("m_bbitmapcolumn")) {
                     HasTextOverride = (bool)(value);
                 } else if (keyInLower.Equals("bitmapconfiguration.drawmode")) {
-                    BitmapConfiguration.Kind = Convert.ToInt16(value);
+                    Ownership.Kind = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("bitmapconfiguration.m_btransparent")) {
-                    BitmapConfiguration.IsOwned = (bool)(value);
+                    Ownership.IsOwned = (bool)(value);
                 } else if (keyInLower.Equals("bitmapconfiguration.m_dwtransparentcolor")) {
-                    BitmapConfiguration.OwnerHandle = Convert.ToInt64(value);
+                    Ownership.OwnerHandle = Convert.ToInt64(value);
                 } else if (keyInLower.Equals("editable")) {
                     IsHovered2 = (bool)(value);
                 } else if (keyInLower.Equals("selected")) {
                     IsFocused = (bool)(value);
                 } else if (keyInLower.Equals("template")) {
-                    TemplateElement = (VisualElement)(value);
+                    TemplateElement = (visuelems.VisualElement)(value);
                 } else if (keyInLower.Equals("rowcount")) {
                     ItemCount = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("columntype")) {
                     ScrollOffset = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("m_arrcells")) {
-                    Children = (VisualElement[])(value);
+                    Children = (visuelems.VisualElement[])(value);
                 } else if (keyInLower.Equals("m_icountcells")) {
                     ChildCount = Convert.ToInt16(value);
                 } else if (keyInLower.Equals("m_arrvisufbanalyzetextvars")) {
@@ -280,11 +280,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             } else if (keyInLower.Equals("m_bbitmapcolumn")) {
                 resultObj = HasTextOverride;
             } else if (keyInLower.Equals("bitmapconfiguration.drawmode")) {
-                resultObj = BitmapConfiguration.Kind;
+                resultObj = Ownership.Kind;
             } else if (keyInLower.Equals("bitmapconfiguration.m_btransparent")) {
-                resultObj = BitmapConfiguration.IsOwned;
+                resultObj = Ownership.IsOwned;
             } else if (keyInLower.Equals("bitmapconfiguration.m_dwtransparentcolor")) {
-                resultObj = BitmapConfiguration.OwnerHandle;
+                resultObj = Ownership.OwnerHandle;
             } else if (keyInLower.Equals("editable")) {
                 resultObj = IsHovered2;
             } else if (keyInLower.Equals("selected")) {
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual IVisualElementIEC GetCell(short index, IGlobalContext GlobalContext)
         {
             IVisualElementIEC result = null;
-            VisualElement[] cells = null;
+            visuelems.VisualElement[] cells = null;
 
             cells = this.GetChildren2(GlobalContext);
             // There is no bounds check, so an index outside the active cell array throws.
@@ -374,11 +374,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             bool result = false;
             bool isChecked = false;
-            VisualElement[] cells = null;
+            visuelems.VisualElement[] cells = null;
 
             cells = this.GetChildren2(GlobalContext);
             // Cells without a choice state count as unchecked.
-            if(!(cells[index].ChoiceState == __inst.Visuelembase.Constants.NullValue)) {
+            if(!(cells[index].ChoiceState == __inst.Visuelembase.Constants2.NullObject)) {
                 isChecked = cells[index].ChoiceState.State.IsChecked;
             }
             result = isChecked;
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Only selection mode 2 marks rows. In that mode a row counts as selected when it
             // matches the selected row and row selection is on. The column match is computed but
             // does not affect the result.
-            if(!(Selection == __inst.Visuelembase.Constants.NullValue)) {
+            if(!(Selection == __inst.Visuelembase.Constants2.NullObject)) {
                 // The non-short-circuit & evaluates both selection calls every time.
                 rowMatches = (row == this.Selection.GetSelectedRow(GlobalContext)) & this.Selection.IsRowSelected(GlobalContext);
                 columnMatches = (ColumnIndex == this.Selection.GetSelectedColumn(GlobalContext)) & this.Selection.IsColumnSelected(GlobalContext);
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Sets up a slot cell for one row: fill colours, line width, text style, text, label and
         /// the bound variable.
         /// </summary>
-        public override bool CanAcceptSlotChild(short row, DateTimeVariable variable, VisualElement element, IGlobalContext GlobalContext)
+        public override bool CanAcceptSlotChild(short row, DateTimeVariable variable, visuelems.VisualElement element, IGlobalContext GlobalContext)
         {
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     element.LayoutMetrics.LineWidth = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
                 }
 
-                if(!(SelectedTextStyle == __inst.Visuelembase.Constants.NullValue)) {
+                if(!(SelectedTextStyle == __inst.Visuelembase.Constants2.NullObject)) {
                     element.BoundsInfo = SelectedTextStyle;
                 }
 
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Builds a cell from TemplateElement. The visual parts are deep copied so each cell can be
         /// recoloured without changing the template.
         /// </summary>
-        public override bool TryAttachChild(short row, VisualElement element, IGlobalContext GlobalContext)
+        public override bool TryAttachChild(short row, visuelems.VisualElement element, IGlobalContext GlobalContext)
         {
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             bool result = false;
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             // A modified control state takes priority over this column's own cell count.
             // GetChildren2 follows the same rule, so the count and the array stay consistent.
-            if((ControlState != __inst.Visuelembase.Constants.NullValue) && ControlState.IsModified) {
+            if((ControlState != __inst.Visuelembase.Constants2.NullObject) && ControlState.IsModified) {
                 count = ControlState.Index;
             } else {
                 count = this.ChildCount;
@@ -592,14 +592,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return result;
         }
 
-        public override VisualElement[] GetChildren2(IGlobalContext GlobalContext)
+        public override visuelems.VisualElement[] GetChildren2(IGlobalContext GlobalContext)
         {
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
-            VisualElement[] result = null;
-            VisualElement[] cells = null;
+            visuelems.VisualElement[] result = null;
+            visuelems.VisualElement[] cells = null;
 
             // The same priority rule as GetChildCount applies here. Keep the two methods in step.
-            if((ControlState != __inst.Visuelembase.Constants.NullValue) && ControlState.IsModified) {
+            if((ControlState != __inst.Visuelembase.Constants2.NullObject) && ControlState.IsModified) {
                 cells = ControlState.Items;
             } else {
                 cells = this.Children;
