@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				queued_event = candidate.hbw(GlobalContext);
 				// A queued event from the awi source ends dispatch and stays in the store, because
 				// hdh below is never reached.
-				if (queued_event.Source == __globalContext.Cmpvisuhandler.EventKind.awi)
+				if (queued_event.Source == __globalContext.Cmpvisuhandler.EventKind.MeasureResult)
 				{
 					return result;
 				}
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							opt_click_from_runtime = true;
 						}
-						else if (!(PendingEvent.Source == __globalContext.Cmpvisuhandler.EventKind.awi))
+						else if (!(PendingEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MeasureResult))
 						{
 							opt_click_from_runtime = true;
 						}
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							results_have_to_be_updated = true;
 						}
-						if (!((object)ClientData.InputData.Animation.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.afr == (object)Visualisation)
+						if (!((object)ClientData.InputData.Animation.Visualisation == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.Visualisation == (object)Visualisation)
 						{
 							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
 						}
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
-						dialog_host.acc(GlobalContext);
+						dialog_host.RefreshActiveDialogs(GlobalContext);
 						SetRedrawFlag(ClientData.IsPending, GlobalContext);
 						if (ClientData.InputData.cxp)
 						{
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool NotifyUpdate(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			command.bea(GlobalContext);
+			command.DetachDialogInterfaces(GlobalContext);
 			return result;
 		} //end of NotifyUpdate
 		public virtual void DispatchPendingEvents(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, long commandParam, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

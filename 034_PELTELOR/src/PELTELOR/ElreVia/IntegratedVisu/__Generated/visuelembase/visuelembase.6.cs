@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         #endregion
         
         #region ================================  del  =================================
-        public virtual void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
         #endregion
@@ -133,10 +133,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Only a local copy is made, and it is thrown away. The argument is not changed and the
         /// result is always false.
         /// </summary>
-        public virtual bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool su = false;
-            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En)(qs.__getDeepCopy(GlobalContext)));
+            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
             return su;
         }
         #endregion
@@ -269,10 +269,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Shifts in place on float coordinates. The short offset is widened, and the result is
         /// converted back to float.
         /// </summary>
-        public override void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void del(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            sz.cdk = ((float)((sz.cdk + this.dfb)));
-            sz.cdl = ((float)((sz.cdl + this.dfc)));
+            sz.X = ((float)((sz.X + this.dfb)));
+            sz.Y = ((float)((sz.Y + this.dfc)));
         }
         #endregion
         
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             index = 0;
             for (; !(index > 3); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz = rd.ahu[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz = rd.ahu[index];
                 this.del(sz, GlobalContext);
             }
         }
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             index = 0;
             for (; !(index > (qs.fl - 1)); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj sz = qs.ahv[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D sz = qs.ahv[index];
                 this.del(sz, GlobalContext);
             }
             return bzl;
@@ -357,15 +357,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Same pattern as bzl: the shifts are applied to points of a deep copy of qs, and the
         /// result is always false.
         /// </summary>
-        public override bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.En)(qs.__getDeepCopy(GlobalContext)));
+            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
             bool su = false;
             short index;
             index = 0;
-            for (; !(index > (qs.fl - 1)); index = ((short)(index + 1)))
+            for (; !(index > (qs.Index - 1)); index = ((short)(index + 1)))
             {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = qs.ahv[index];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sz = qs.Items[index];
                 this.azu(sz, GlobalContext);
             }
             return su;

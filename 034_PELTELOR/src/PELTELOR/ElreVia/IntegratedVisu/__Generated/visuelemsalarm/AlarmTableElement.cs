@@ -1983,7 +1983,7 @@ public void SetErrorText(string stError)
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
-			this.GetBaseElement(GlobalContext).tf(itemRect, GlobalContext);
+			this.GetBaseElement(GlobalContext).Invalidate(itemRect, GlobalContext);
 			this.SelectionState.ListControl.vfm = false;
 			this.CanApplyFilter( false, GlobalContext);
 			result = true;
@@ -2992,7 +2992,7 @@ public void SetErrorText(string stError)
 			
 			// The corner converted by nly is subtracted, then x and y are added. OnItemRendered
 			// passes the negated margin for x and y.
-			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.auv(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
+			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.ForwardIndex(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.ForwardCount(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
 			
 			Data.GlobalData.ChartMath.CloneSummary( newInvalidateBounds, GlobalContext);
 		}

@@ -853,7 +853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if ((hasClip == true)) {
           updateRect = l.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
         }
-        Data.GlobalData.bx.tf(updateRect, GlobalContext);
+        Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
         // Stored before the rectangle comparison, so the next call with an unchanged counter does
         // nothing.
         slot.Flags = (counter & 4294967295L);
@@ -863,7 +863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
           bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
           if ((same == false)) {
-            Data.GlobalData.bx.tf(slot.Bounds, GlobalContext);
+            Data.GlobalData.Canvas.Invalidate(slot.Bounds, GlobalContext);
           }
           slot.Bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
         }
@@ -996,7 +996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       topLeft.Y = bounds.Y;
       // Platforms below version ala use an inclusive bottom-right corner, one pixel less than X +
       // width.
-      if ((Data.GlobalData.aho < l.Cmpvisuhandler.EventKind.ala)) {
+      if ((Data.GlobalData.aho < l.Cmpvisuhandler.EventKind.ExactSizeVersion)) {
         bottomRight.X = ((short)(((bounds.X + bounds.Extra1) 
                         - 1)));
         bottomRight.Y = ((short)(((bounds.Y + bounds.Extra2) 
