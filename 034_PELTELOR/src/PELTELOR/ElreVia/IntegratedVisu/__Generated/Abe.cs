@@ -4,7 +4,7 @@ namespace visuelemtrace
 {
 		
 		/// <summary>
-		/// Holds two Gh objects. Each copy of this class gets its own instances of both.
+		/// Holds two Hk objects. Each copy of this class gets its own instances of both.
 		/// </summary>
 		public class Abe
 		{

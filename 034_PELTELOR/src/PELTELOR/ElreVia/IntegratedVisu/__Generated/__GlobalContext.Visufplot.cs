@@ -270,9 +270,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return range;
             }
 
-            /// <summary>The width of a range, End - Start (old name rrh: the auto scaler adds 5 % of it on each side).</summary>
+            /// <summary>
+            /// The width of a range, End - Start (old name rrh: the auto scaler adds 5 % of it on each side); 0 for an
+            /// empty range (EmptyInterval's End lies below its Start), where the auto scaler falls back to -1..1.
+            /// </summary>
             public float rrh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                return range.End - range.Start;
+                return range.End < range.Start ? 0f : range.End - range.Start;
             }
 
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

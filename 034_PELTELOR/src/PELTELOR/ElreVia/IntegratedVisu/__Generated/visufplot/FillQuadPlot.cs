@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             float markerSize = ((float)(3f));
             this.pmc.X = ((float)(0f));
             // Four points at distance 3 on each axis around the origin, in order top (0,-3), left
-            // (-3,0), bottom (0,3), right (3,0), so the polygon drawn in pli is a diamond 6 units
+            // (-3,0), bottom (0,3), right (3,0), so the polygon drawn in DrawSeries is a diamond 6 units
             // across and 6 high.
             this.pmc.Y = ((float)((0f - markerSize)));
             this.pmd.X = ((float)((0f - markerSize)));

@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.pmo.X = ((float)(markerSize));
             this.pmo.Y = ((float)((0f - markerSize)));
             // pmu and pmp refer to the same object after __init, so this configures the pen that
-            // pli draws with.
+            // DrawSeries draws with.
             this.pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.PenConfig)), GlobalContext);
         }
 

@@ -27,8 +27,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PlotSeriesBase2 l = this;
 			int i;
 			int[] j = new int[1];
-			// 101 slots: up to pov (98) points plus two slots for the closing fill corners at por
-			// and por+1.
+			// 101 slots: up to MaxVertices (98) points plus two slots for the closing fill corners at
+			// VertexCount and VertexCount+1.
 			j[0] = 101;
 			l.Vertices = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(j, GlobalContext);
 			i = 0;
@@ -95,15 +95,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			float l = 0F;
 			long m = 0L;
 			short n = 0;
-			// An empty buffer draws nothing; only this path resets por, so the buffer is emptied
+			// An empty buffer draws nothing; only this path resets VertexCount, so the buffer is emptied
 			// only after drawing.
 			if (this.VertexCount > 0) {
 				if ((j = piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5) != null) {
-					// Fill only for pkp == 1: two extra points close the shape down to the base
+					// Fill only for LineMode == 1: two extra points close the shape down to the base
 					// line l.
 					if (this.LineMode == 1) {
 						if (this.UseOriginY) {
-							// Base line is pou when pot is set, otherwise the origin y pos from
+							// Base line is ScaleValue when UseOriginY is set, otherwise the origin y pos from
 							// ApplyParameters.
 							l = this.ScaleValue;
 						}
@@ -112,14 +112,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						}
 						m = this.LineColor & 0xFFFFFFFF;
 						// Corner points: below the last point, then below the first; the polygon
-						// gets por+2 points.
+						// gets VertexCount+2 points.
 						this.Vertices[this.VertexCount].X = this.Vertices[this.VertexCount - 1].X;
 						this.Vertices[this.VertexCount].Y = l;
 						this.Vertices[this.VertexCount + 1].X = this.Vertices[0].X;
 						this.Vertices[this.VertexCount + 1].Y = l;
 						if (this.FillStyle == 1) {
 							k.SetColor(m, GlobalContext);
-							// pks 1 is a solid fill in colour pkv; pks 2 uses the gradient pkw.
+							// FillStyle 1 is a solid fill in colour LineColor; FillStyle 2 uses the Gradient.
 							j.FillPolygon2(1, k, 0L, 0L, null, this.Vertices, (short) (this.VertexCount + 2), 1, true, GlobalContext);
 						}
 						else if (this.FillStyle == 2) {
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			this.LineColor = plf.Timestamp & 0xFFFFFFFF;
 			this.Gradient = (GradientColor) plf.GradientColor.__getDeepCopy(GlobalContext);
 			if (plf.Mode == 1) {
-				// pot only changes when pkc is 1; otherwise the earlier value stays.
+				// UseOriginY only changes when Mode is 1; otherwise the earlier value stays.
 				this.UseOriginY = i.CompareBounds(plf, GlobalContext);
 			}
 			if ((f = ple as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D3) != null) {

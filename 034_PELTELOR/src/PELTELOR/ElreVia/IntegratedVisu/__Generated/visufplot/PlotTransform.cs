@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// object.
 			point = (DataPoint) ((DataPoint) point).__getDeepCopy (GlobalContext);
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector result = new PlotVector(GlobalContext);
-			// When rmu returns true, the Y value is passed through unscaled. Otherwise it is
+			// When PlotElements.Legend.IsNullValue returns true, the Y value is passed through unscaled. Otherwise it is
 			// scaled and subtracted from OriginY, so larger values get a smaller screen Y. With
 			// OriginY 300, ScaleY 2, OffsetY 10 and Y 60, the result is 300 - 2*50 = 200.
 			if(f.Visufplot.PlotElements.Legend.IsNullValue(((DataPoint)point).YValue,GlobalContext) == true)
