@@ -108,7 +108,7 @@ public virtual void Initialize(IGlobalContext GlobalContext)
 	}; // end_for
 
 	// register all clients to all visus.
-	this.TableBuilder.SetElements(this.Elements, (Int16)(__GLOBALS.Visuelembase.Gys.gzv + 1), GlobalContext);
+	this.TableBuilder.SetElements(this.Elements, (Int16)(__GLOBALS.Visuelembase.VisuConstants2.CommandM + 1), GlobalContext);
 	// Published after the table is set, so readers of this global only see a built table.
 	__GLOBALS.Visuelembase.Ear.eau = this.TableBuilder;
 }

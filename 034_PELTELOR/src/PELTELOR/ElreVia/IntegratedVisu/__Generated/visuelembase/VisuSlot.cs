@@ -97,7 +97,7 @@ public virtual long ComputeResult(CommandParameters parameters, IGlobalContext G
 	// forwarded.
 	if ( (this.Visualisation == __GLOBALS.Visuelembase.Constants2.NullObject) )  // if there is no target, dispatcher shoud not forward this command
 	{
-		result = __GLOBALS.Visuelembase.Gys.gza & 0xFFFFFFFFL;
+		result = __GLOBALS.Visuelembase.VisuConstants2.Padding & 0xFFFFFFFFL;
 		return result;
 	}; // end_if
 	// Only the low 32 bits of the visualisation's result are kept, so the value always fits an

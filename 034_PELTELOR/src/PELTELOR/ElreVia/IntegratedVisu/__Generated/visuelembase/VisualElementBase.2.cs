@@ -83,7 +83,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				// The bound is inclusive, so every index from 0 through gyt is read. gyt must stay
 				// below the length of Slots, which __init creates with 11 entries, or the loop
 				// indexes past the end.
-				for (; !(i > (context.Visuelembase.Gys.gyt)); i++)
+				for (; !(i > (context.Visuelembase.VisuConstants2.BaseSpacing)); i++)
 				{
 // Slots that hold the E.yd marker are free and are skipped before GetName is called on them.
 if (!(object.ReferenceEquals(Slots[i], context.Visuelembase.Constants2.NullObject)))
@@ -102,7 +102,7 @@ if (Slots[i].GetName(GlobalContext).Equals(name))
 				}
 				// When no registered slot matches the name, the result is the context's gyv code,
 				// masked the same way as a real result.
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyv & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.OriginY & 4294967295L));
 				return result;
 		}
 
@@ -119,7 +119,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				// non-short-circuit | evaluates both comparisons, which is harmless here.
 				if (tag < 0 | tag >= ElementCount)
 				{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyv & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.OriginY & 4294967295L));
 				return result;
 				}
 				else
@@ -128,7 +128,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			// an out-of-range tag, so the caller cannot tell the two apart.
 			if (object.ReferenceEquals(Elements[tag], context.Visuelembase.Constants2.NullObject))
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyv & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.OriginY & 4294967295L));
 				return result;
 			}
 			else
@@ -161,7 +161,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.Int64 result = (System.Int64)(0L);
 			System.Int16 i = 0;
 			i = 0;
-			while ((i <= (context.Visuelembase.Gys.gyt)))
+			while ((i <= (context.Visuelembase.VisuConstants2.BaseSpacing)))
 			{
 				// This frees the first slot holding this exact element and returns 0. If the
 				// element is registered twice, only the lower slot is freed per call. If it is not
@@ -173,7 +173,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				}
 				i += 1;
 			}
-			result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyv & 4294967295L));
+			result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.OriginY & 4294967295L));
 			return result;
 	}
 
@@ -183,7 +183,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.Int64 result = (System.Int64)(0L);
 			System.Int16 i = 0;
 			i = 0;
-			while ((i <= (context.Visuelembase.Gys.gyt)))
+			while ((i <= (context.Visuelembase.VisuConstants2.BaseSpacing)))
 			{
 				// The element goes into the first free slot, one holding the E.yd marker. Nothing
 				// prevents the same element from being registered twice. When all slots through
@@ -195,7 +195,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 				}
 				i += 1;
 			}
-			result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyw & 4294967295L));
+			result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Stride & 4294967295L));
 			return result;
 	}
 	}
@@ -250,7 +250,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
             // a caller sees when several inputs are missing.
             if ((object.ReferenceEquals(parameters.Target, context.Visuelembase.Constants2.NullObject)))
             {
-                result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyy & 4294967295L));
+                result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Gap & 4294967295L));
                 return result;
             }
             // DwParam1Object must be a string or null. Any other type throws InvalidCastException
@@ -258,7 +258,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
             first = (System.String)((System.String)parameters.DwParam1Object);
 			if (object.ReferenceEquals(first, context.Visuelembase.Constants2.NullObject))
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyz & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Margin & 4294967295L));
 				return result;
 			}
 			second = (System.String)((System.String)parameters.DwParam2Object);
@@ -272,11 +272,11 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			// otherwise.
 			if (parameters.Target.GlobalData.ChartMath.se(new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyu & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.OriginX & 4294967295L));
 			}
 			else
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyx & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Step & 4294967295L));
 			}
 			return result;
 		}
@@ -560,7 +560,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 		// The command is forwarded to the shared manager under tag gzq. It counts as successful
 		// only when the manager returns exactly gyu; out-of-range tags, empty entries and other
 		// results all give false.
-		result = (System.Boolean)((context.Visuelembase.Ear.eau.ExecuteByTag(context.Visuelembase.Gys.gzq, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.Gys.gyu));
+		result = (System.Boolean)((context.Visuelembase.Ear.eau.ExecuteByTag(context.Visuelembase.VisuConstants2.CommandI, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.VisuConstants2.OriginX));
 		return result;
 		}
 	}
@@ -731,7 +731,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.Boolean result = (System.Boolean)(false);
 		// This is the same forwarding as in TaggedGroup but under tag gzr, so the two groups reach
 		// different entries of the shared manager.
-		result = (System.Boolean)((context.Visuelembase.Ear.eau.ExecuteByTag(context.Visuelembase.Gys.gzr, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.Gys.gyu));
+		result = (System.Boolean)((context.Visuelembase.Ear.eau.ExecuteByTag(context.Visuelembase.VisuConstants2.CommandJ, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.VisuConstants2.OriginX));
 		return result;
 		}
 	}
@@ -786,7 +786,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.String second = (System.String)("");
             if ((object.ReferenceEquals(parameters.Target, context.Visuelembase.Constants2.NullObject)))
             {
-                result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyy & 4294967295L));
+                result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Gap & 4294967295L));
                 return result;
             }
 			first = (System.String)((System.String)parameters.DwParam1Object);
@@ -795,18 +795,18 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
             // so the caller cannot tell missing input from a negative result.
             if ((object.ReferenceEquals(first, context.Visuelembase.Constants2.NullObject)) | (object.ReferenceEquals(second, context.Visuelembase.Constants2.NullObject)))
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyx & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Step & 4294967295L));
 				return result;
 			}
 			// The index comes from the virtual GetIndex, so subclasses change which index is
 			// passed without overriding ComputeResult.
 			if (parameters.Target.GlobalData.ChartMath.dld(GetIndex(GlobalContext), new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyu & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.OriginX & 4294967295L));
 			}
 			else
 			{
-				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyx & 4294967295L));
+				result = (System.Int64)((System.UInt32)(context.Visuelembase.VisuConstants2.Step & 4294967295L));
 			}
 			return result;
 		}
