@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             startIndex = mm.value;
             mm.value = (short)(mm.value + 1);
             // eog returns 0 beyond eoa, so the run always stops at the end of the text.
-            while (eog(mm.value, GlobalContext) ==  __CurrentContext.Visuelembase.Eoo.epp)
+            while (eog(mm.value, GlobalContext) ==  __CurrentContext.Visuelembase.CharCodes.CharLowerT)
             {
                 count = (short)(count + 1);
                 mm.value = (short)(mm.value + 1);
@@ -92,24 +92,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // hours 12 and later get eoz.
                 if (gas.bpe / 12 == 0)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.eou, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperA, gbg, GlobalContext);
                 }
                 else
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.eoz, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperP, gbg, GlobalContext);
                 }
             }
             else if (count == 2)
             {
                 if (gas.bpe / 12 == 0)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.eou, gbg, GlobalContext);
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.eoy, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperA, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperM, gbg, GlobalContext);
                 }
                 else
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.eoz, gbg, GlobalContext);
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.eoy, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperP, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperM, gbg, GlobalContext);
                 }
             }
             else
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short index = 0;
             startIndex = mm.value;
             mm.value = (short)(mm.value + 1);
-            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.Eoo.eps)
+            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.CharCodes.CharLowerY)
             {
                 count = (short)(count + 1);
                 mm.value = (short)(mm.value + 1);
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (shortLength == 1)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.epc, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharDigitZero, gbg, GlobalContext);
                 }
 
                 index = 0;
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short index = 0;
             startIndex = mm.value;
             mm.value = (short)(mm.value + 1);
-            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.Eoo.epj)
+            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.CharCodes.CharLowerJ)
             {
                 count = (short)(count + 1);
                 mm.value = (short)(mm.value + 1);
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // one, and a value with three or more digits gets none.
                 for(; !(index > 3 - textLength - 1); index++)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.epc, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharDigitZero, gbg, GlobalContext);
                 }
 
                 index = 0;
@@ -266,11 +266,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // eog already limits the value to one byte, so this mask only makes that range
             // explicit.
             ch = (short)((eog(mm.value, GlobalContext) & 255));
-            if (ch == __CurrentContext.Visuelembase.Eoo.epu)
+            if (ch == __CurrentContext.Visuelembase.CharCodes.CharBracketClose)
             {
                 // An epu that has eoq on both sides and is before the end of the text is written
                 // as a literal instead of closing the section.
-                if (mm.value < eoa & eog((short)(mm.value - 1), GlobalContext) ==  __CurrentContext.Visuelembase.Eoo.eoq & eog((short)(mm.value + 1), GlobalContext) ==  __CurrentContext.Visuelembase.Eoo.eoq)
+                if (mm.value < eoa & eog((short)(mm.value - 1), GlobalContext) ==  __CurrentContext.Visuelembase.CharCodes.CharQuote & eog((short)(mm.value + 1), GlobalContext) ==  __CurrentContext.Visuelembase.CharCodes.CharQuote)
                 {
                     gbp(qa, ch, gbg, GlobalContext);
                 }
@@ -282,11 +282,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     eoj.value = true;
                 }
             }
-            else if (ch ==  __CurrentContext.Visuelembase.Eoo.eoq)
+            else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharQuote)
             {
                 // A doubled eoq writes one eoq. The second one is consumed here so it does not
                 // start a quoted section.
-                if (eog((short)(mm.value + 1), GlobalContext) ==  __CurrentContext.Visuelembase.Eoo.eoq)
+                if (eog((short)(mm.value + 1), GlobalContext) ==  __CurrentContext.Visuelembase.CharCodes.CharQuote)
                 {
                     mm.value = (short)(mm.value + 1);
                     gbp(qa, ch, gbg, GlobalContext);
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     startIndex = mm.value;
                     // This scans to the closing eoq or to the terminating 0, whichever comes
                     // first. The quoted characters are then copied with a single bounded copy.
-                    while (!(eog(mm.value, GlobalContext) == 0) & !(eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.Eoo.eoq))
+                    while (!(eog(mm.value, GlobalContext) == 0) & !(eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.CharCodes.CharQuote))
                     {
                         mm.value = (short)(mm.value + 1);
                     }
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     // escaped pair, and eop followed by epp and ept opens a section.
                     if (!(inFormat))
                     {
-                        if (ch ==  __CurrentContext.Visuelembase.Eoo.eop)
+                        if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharPercent)
                         {
                             ch = (short)((eog((short)(index + 1), GlobalContext) & 255));
                             if (ch == 0)
@@ -404,11 +404,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                 return _RETVAL;
                             }
 
-                            if (ch ==  __CurrentContext.Visuelembase.Eoo.eop)
+                            if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharPercent)
                             {
                                 index = (short)(index + 1);
                             }
-                            else if (ch ==  __CurrentContext.Visuelembase.Eoo.epp)
+                            else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerT)
                             {
                                 ch = (short)((eog((short)(index + 2), GlobalContext) & 255));
                                 if (ch == 0)
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                     return _RETVAL;
                                 }
 
-                                if (ch ==  __CurrentContext.Visuelembase.Eoo.ept)
+                                if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharBracketOpen)
                                 {
                                     index = (short)(index + 2);
                                     formatStart = (short)(index + 1);
@@ -428,33 +428,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     else
                     {
                         ch = (short)((eog(index, GlobalContext) & 255));
-                        if (ch ==  __CurrentContext.Visuelembase.Eoo.epd)
+                        if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerD)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epj)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerJ)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eoy)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharUpperM)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eps)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerY)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epg)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerG)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eph)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerH)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eox)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharUpperH)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epk)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerM)
                         {
                             // The flags are only ever set to true and never cleared, so the caller
                             // has to reset them before each call.
                             nextChar = (short)((eog((short)(index + 1), GlobalContext) & 255));
-                            if (nextChar ==  __CurrentContext.Visuelembase.Eoo.epo)
+                            if (nextChar ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                             {
                                 gcg.value = true;
                                 index = (short)(index + 1);
@@ -464,29 +464,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                 gch.value = true;
                             }
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epq)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerU)
                         {
                             nextChar = (short)((eog((short)(index + 1), GlobalContext) & 255));
-                            if (nextChar ==  __CurrentContext.Visuelembase.Eoo.epo)
+                            if (nextChar ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                             {
                                 gcg.value = true;
                                 index = (short)(index + 1);
                             }
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epl)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerN)
                         {
                             nextChar = (short)((eog((short)(index + 1), GlobalContext) & 255));
-                            if (nextChar ==  __CurrentContext.Visuelembase.Eoo.epo)
+                            if (nextChar ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                             {
                                 gcg.value = true;
                                 index = (short)(index + 1);
                             }
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epo)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                         {
                             gcg.value = true;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epp)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerT)
                         {
                         }
 
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // with two or more digits are written as they are.
                 if (textLength == 1)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.epc, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharDigitZero, gbg, GlobalContext);
                 }
 
                 index = 0;
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short index = 0;
             startIndex = mm.value;
             mm.value = (short)(mm.value + 1);
-            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.Eoo.epd)
+            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.CharCodes.CharLowerD)
             {
                 count = (short)(count + 1);
                 mm.value = (short)(mm.value + 1);
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (textLength == 1)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.epc, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharDigitZero, gbg, GlobalContext);
                 }
 
                 index = 0;
@@ -740,7 +740,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short index = 0;
             startIndex = mm.value;
             mm.value = (short)(mm.value + 1);
-            while (eog(mm.value, GlobalContext) == (gck ? __CurrentContext.Visuelembase.Eoo.eph : __CurrentContext.Visuelembase.Eoo.eox))
+            while (eog(mm.value, GlobalContext) == (gck ? __CurrentContext.Visuelembase.CharCodes.CharLowerH : __CurrentContext.Visuelembase.CharCodes.CharUpperH))
             {
                 count = (short)(count + 1);
                 mm.value = (short)(mm.value + 1);
@@ -768,7 +768,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (textLength == 1)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.epc, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharDigitZero, gbg, GlobalContext);
                 }
 
                 index = 0;
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 {
                     if (!(inFormat))
                     {
-                        if (ch ==  __CurrentContext.Visuelembase.Eoo.eop)
+                        if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharPercent)
                         {
                             ch = (short)((eog((short)(index + 1), GlobalContext) & 255));
                             // A trailing eop or an incomplete opener at the end of the text
@@ -895,13 +895,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                 return _RETVAL;
                             }
 
-                            if (ch ==  __CurrentContext.Visuelembase.Eoo.eop)
+                            if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharPercent)
                             {
                                 // An escaped eop pair is skipped, and the second eop does not
                                 // start a section.
                                 index = (short)(index + 1);
                             }
-                            else if (ch ==  __CurrentContext.Visuelembase.Eoo.epp)
+                            else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerT)
                             {
                                 ch = (short)((eog((short)(index + 2), GlobalContext) & 255));
                                 if (ch == 0)
@@ -910,7 +910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                     return _RETVAL;
                                 }
 
-                                if (ch ==  __CurrentContext.Visuelembase.Eoo.ept)
+                                if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharBracketOpen)
                                 {
                                     // index moves to the ept of the opener, and formatStart marks
                                     // the first character after it.
@@ -930,7 +930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     else
                     {
                         ch = (short)((eog(index, GlobalContext) & 255));
-                        if (ch ==  __CurrentContext.Visuelembase.Eoo.epd)
+                        if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerD)
                         {
                             // The handlers take their position and output length through wrappers.
                             // Both are copied back right after each call, so the next step sees
@@ -941,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epj)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerJ)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -949,7 +949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eoy)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharUpperM)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -957,7 +957,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eps)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerY)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -965,10 +965,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epg)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerG)
                         {
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eph)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerH)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -976,7 +976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.eox)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharUpperH)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -984,13 +984,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epk)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerM)
                         {
                             nextChar = (short)((eog((short)(index + 1), GlobalContext) & 255));
                             // epk followed by epo uses gas.bph. index is advanced once more so the
                             // epo is not handled again as its own item. A lone epk uses gas.bpf
                             // instead.
-                            if (nextChar ==  __CurrentContext.Visuelembase.Eoo.epo)
+                            if (nextChar ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -1008,10 +1008,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                 outLength = lengthRef.value;
                             }
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epq)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerU)
                         {
                             nextChar = (short)((eog((short)(index + 1), GlobalContext) & 255));
-                            if (nextChar ==  __CurrentContext.Visuelembase.Eoo.epo)
+                            if (nextChar ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -1021,10 +1021,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                 index = (short)(index + 1);
                             }
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epl)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerN)
                         {
                             nextChar = (short)((eog((short)(index + 1), GlobalContext) & 255));
-                            if (nextChar ==  __CurrentContext.Visuelembase.Eoo.epo)
+                            if (nextChar ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -1034,7 +1034,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                                 index = (short)(index + 1);
                             }
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epo)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerS)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -1042,7 +1042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
-                        else if (ch ==  __CurrentContext.Visuelembase.Eoo.epp)
+                        else if (ch ==  __CurrentContext.Visuelembase.CharCodes.CharLowerT)
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
@@ -1070,16 +1070,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             if (!(index > formatStart + 1))
                             {
                                 ShortWrapper lengthRef1 = new ShortWrapper(outLength);
-                                gbp(buffer, __CurrentContext.Visuelembase.Eoo.eop, lengthRef1, GlobalContext);
+                                gbp(buffer, __CurrentContext.Visuelembase.CharCodes.CharPercent, lengthRef1, GlobalContext);
                                 outLength = lengthRef1.value;
                                 ShortWrapper lengthRef2 = new ShortWrapper(outLength);
-                                gbp(buffer, __CurrentContext.Visuelembase.Eoo.epp, lengthRef2, GlobalContext);
+                                gbp(buffer, __CurrentContext.Visuelembase.CharCodes.CharLowerT, lengthRef2, GlobalContext);
                                 outLength = lengthRef2.value;
                                 ShortWrapper lengthRef3 = new ShortWrapper(outLength);
-                                gbp(buffer, __CurrentContext.Visuelembase.Eoo.ept, lengthRef3, GlobalContext);
+                                gbp(buffer, __CurrentContext.Visuelembase.CharCodes.CharBracketOpen, lengthRef3, GlobalContext);
                                 outLength = lengthRef3.value;
                                 ShortWrapper lengthRef4 = new ShortWrapper(outLength);
-                                gbp(buffer, __CurrentContext.Visuelembase.Eoo.epu, lengthRef4, GlobalContext);
+                                gbp(buffer, __CurrentContext.Visuelembase.CharCodes.CharBracketClose, lengthRef4, GlobalContext);
                                 outLength = lengthRef4.value;
                             }
 
@@ -1172,7 +1172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString literal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             startIndex = mm.value;
             mm.value = (short)(mm.value + 1);
-            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.Eoo.eoy)
+            while (eog(mm.value, GlobalContext) == __CurrentContext.Visuelembase.CharCodes.CharUpperM)
             {
                 count = (short)(count + 1);
                 mm.value = (short)(mm.value + 1);
@@ -1193,7 +1193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (textLength == 1)
                 {
-                    gbp(qa, __CurrentContext.Visuelembase.Eoo.epc, gbg, GlobalContext);
+                    gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharDigitZero, gbg, GlobalContext);
                 }
 
                 index = 0;
