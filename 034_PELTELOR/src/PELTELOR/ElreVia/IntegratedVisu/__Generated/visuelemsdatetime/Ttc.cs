@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.hnq = (System.Int64) ((colorHnq) & (System.Int64) (4294967295L));
 				LongWrapper wrapperTtg = new LongWrapper();
 				wrapperTtg.value = lookupState;
-				System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
+				System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
 				lookupState = wrapperTtg.value;
 				// ttg.qv copies agp, so both states of ttg show the single theme colour.
 				this.ttg.SecondaryColor = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
@@ -427,14 +427,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					LongWrapper wrapperTtdQv = new LongWrapper();
 					wrapperTtdQv.value = lookupState;
-					System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
+					System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
 					lookupState = wrapperTtdQv.value;
 					// Styles 9 and 10 resolve ttd.qv and ttd.agp from separate theme entries, so
 					// the two states can differ.
 					this.ttd.PrimaryColor = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTtdAgp = new LongWrapper();
 					wrapperTtdAgp.value = lookupState;
-					System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
+					System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
 					lookupState = wrapperTtdAgp.value;
 					this.ttd.SecondaryColor = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTte = new LongWrapper();
@@ -446,14 +446,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					this.tte.SecondaryColor = (System.Int64) ((this.tte.PrimaryColor) & (System.Int64) (4294967295L));
 					LongWrapper wrapperHnu = new LongWrapper();
 					wrapperHnu.value = lookupState;
-					System.Int64 colorHnu = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4282795590L), wrapperHnu, GlobalContext));
+					System.Int64 colorHnu = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64) (4282795590L), wrapperHnu, GlobalContext));
 					lookupState = wrapperHnu.value;
 					this.hnu.SecondaryColor = (System.Int64) ((colorHnu) & (System.Int64) (4294967295L));
 					// hnu.qv mirrors agp in style 9. Style 10 looks it up separately instead.
 					this.hnu.PrimaryColor = (System.Int64) ((this.hnu.SecondaryColor) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTtg = new LongWrapper();
 					wrapperTtg.value = lookupState;
-					System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
+					System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
 					lookupState = wrapperTtg.value;
 					this.ttg.SecondaryColor = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
 					this.ttg.PrimaryColor = (System.Int64) ((this.ttg.SecondaryColor) & (System.Int64) (4294967295L));
@@ -464,12 +464,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						LongWrapper wrapperTtdQv = new LongWrapper();
 						wrapperTtdQv.value = lookupState;
-						System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
+						System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
 						lookupState = wrapperTtdQv.value;
 						this.ttd.PrimaryColor = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtdAgp = new LongWrapper();
 						wrapperTtdAgp.value = lookupState;
-						System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
+						System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
 						lookupState = wrapperTtdAgp.value;
 						this.ttd.SecondaryColor = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTte = new LongWrapper();
@@ -480,22 +480,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						this.tte.SecondaryColor = (System.Int64) ((this.tte.PrimaryColor) & (System.Int64) (4294967295L));
 						LongWrapper wrapperHnuAgp = new LongWrapper();
 						wrapperHnuAgp.value = lookupState;
-						System.Int64 colorHnuAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4289967027L), wrapperHnuAgp, GlobalContext));
+						System.Int64 colorHnuAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64) (4289967027L), wrapperHnuAgp, GlobalContext));
 						lookupState = wrapperHnuAgp.value;
 						this.hnu.SecondaryColor = (System.Int64) ((colorHnuAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperHnuQv = new LongWrapper();
 						wrapperHnuQv.value = lookupState;
-						System.Int64 colorHnuQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxf.GetString(), (System.Int64) (4286085240L), wrapperHnuQv, GlobalContext));
+						System.Int64 colorHnuQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (System.Int64) (4286085240L), wrapperHnuQv, GlobalContext));
 						lookupState = wrapperHnuQv.value;
 						this.hnu.PrimaryColor = (System.Int64) ((colorHnuQv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtgAgp = new LongWrapper();
 						wrapperTtgAgp.value = lookupState;
-						System.Int64 colorTtgAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxe.GetString(), (System.Int64) (4278252543L), wrapperTtgAgp, GlobalContext));
+						System.Int64 colorTtgAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (System.Int64) (4278252543L), wrapperTtgAgp, GlobalContext));
 						lookupState = wrapperTtgAgp.value;
 						this.ttg.SecondaryColor = (System.Int64) ((colorTtgAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtgQv = new LongWrapper();
 						wrapperTtgQv.value = lookupState;
-						System.Int64 colorTtgQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxd.GetString(), (System.Int64) (4278221311L), wrapperTtgQv, GlobalContext));
+						System.Int64 colorTtgQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (System.Int64) (4278221311L), wrapperTtgQv, GlobalContext));
 						lookupState = wrapperTtgQv.value;
 						this.ttg.PrimaryColor = (System.Int64) ((colorTtgQv) & (System.Int64) (4294967295L));
 						// ttf is derived from hnu after hnu is resolved, so these two lines must
@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						LongWrapper wrapperTtd = new LongWrapper();
 						wrapperTtd.value = lookupState;
-						System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4292137160L), wrapperTtd, GlobalContext));
+						System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), (System.Int64) (4292137160L), wrapperTtd, GlobalContext));
 						// The wide-palette fallback colour feeds the helper, which derives two
 						// shades: the first becomes ttd.agp, the second tte.agp, while tte.qv
 						// reuses ttd.qv.

@@ -2747,7 +2747,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), 10, null, GlobalContext));
 		}
 		if (!StaticStateSet)
 		{
@@ -3188,10 +3188,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (bUseStyleFont)
 			{
-				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
+				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontStandard.GetString(), lyf, null, GlobalContext);
 				sSelectionText = ipx;
 				ipx.__MOVE(__GlobalContext.__lit53);
-				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.Fvn.fys.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerHorizontalAlignment.GetString(), sSelectionText.GetString(), null, GlobalContext));
 				if (sWert.Equals("LEFT"))
 				{
 					gxq.ahz = (IECINT)0;
@@ -3208,7 +3208,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					}
 				}
 				ipx.__MOVE(__GlobalContext.__lit63);
-				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.Fvn.fyt.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerVerticalAlignment.GetString(), sSelectionText.GetString(), null, GlobalContext));
 				if (sWert.Equals("TOP"))
 				{
 					gxq.aia = (IECINT)0;
@@ -3228,54 +3228,54 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			mdi = (TextStyle)gxq.__getDeepCopy(GlobalContext);
 			if (kkh == 8)
 			{
-				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvr.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
 			}
-			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
 			mcl.qv = (IECDWORD)((IECLONGINT)mcl.agp & 4294967295L);
-			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvt.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlColor.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
 			if (kkh == 8)
 			{
-				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwn.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
+				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerBoxColor.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
 				hox.tw = (IECDWORD)((IECLONGINT)mdg & 4294967295L);
-				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
-				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
-				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
+				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
 			}
 			else
 			{
 				if (kkh == 9)
 				{
 					hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
-					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
-					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
-					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
+					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
 				}
 				else
 				{
 					if (kkh == 10)
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
-						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
-						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
-						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
-						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxf.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
-						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxe.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
-						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxd.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
+						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
+						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
 					}
 					else
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
 						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 158, GlobalContext) & 4294967295L);
 						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 98, GlobalContext) & 4294967295L);
-						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
-						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
 						mdk = (IECDWORD)4278190080L;
 					}
 				}
@@ -3286,7 +3286,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), 10, null, GlobalContext));
 			}
 			if (mhx.jyu)
 			{
@@ -3306,17 +3306,17 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (!IsHandlingInput)
 			{
 				// The configured sizes get one extra pixel, probably for a separator line.
-				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
-				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), 10, null, GlobalContext));
+				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 			}
 			else
 			{
 				if (mhr.lmb == -1)
 				{
-					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3324,7 +3324,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				if (mhr.mgd == -1)
 				{
-					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3332,7 +3332,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				if (mhr.mgc == -1)
 				{
-					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3340,7 +3340,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				if (mhr.mge == -1)
 				{
-					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
+					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), 10, null, GlobalContext));
 				}
 				else
 				{
@@ -3349,7 +3349,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			mgg = (IECBOOL)true;
 			ipx.__MOVE(__GlobalContext.__lit52);
-			sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.Fvn.fzf.GetString(), sSelectionText.GetString(), null, GlobalContext));
+			sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), sSelectionText.GetString(), null, GlobalContext));
 			mgf.hpc((IECBOOL)true, GlobalContext);
 			mgf.azx = mgj;
 			mgj.beu((IECBOOL)true, GlobalContext);
