@@ -733,13 +733,13 @@ namespace PELTELOR.ElreVia
                         // Bl may update amn through the wrapper, so it is copied back.
                         LastIndex = l.value;
                         ElementInfo = n;
-                        if (f.Visuelembase.Cs.zd == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
+                        if (f.Visuelembase.InfoCodeSet.zd == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
                         {
                             ly(GlobalContext);
                         }
                         else
                         {
-                            if (f.Visuelembase.Cs.yy == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
+                            if (f.Visuelembase.InfoCodeSet.yy == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
                             {
                                 pcw = (((visuelembase.ElementInfo)(Object)nd).Param1 == 1) | (((visuelembase.ElementInfo)(Object)nd).Param1 == 3);
                                 bff.ioj = f.Visuelemsalarm.Ngq.ipb;

@@ -280,10 +280,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if ((clientData.HasFocus
                             & resize)) {
                     info.arm(false, false, GlobalContext);
-                    info.afl = context.Visuelembase.States.clz;
+                    info.afl = context.Visuelembase.InfoCodeSet.TypeReference;
                     // infoValue is set only when ElementInfo returns States.zf; otherwise it stays
                     // 0, which selects ComputeAspectFill and rk below.
-                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
+                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.InfoCodeSet.AccessRead)) {
                         // The mask keeps the value in 0..4294967295, so each !(infoValue < 1)
                         // below means infoValue is not 0.
                         infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
@@ -353,8 +353,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if ((clientData.HasFocus
                             & resize)) {
                     info.arm(false, false, GlobalContext);
-                    info.afl = context.Visuelembase.States.clz;
-                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
+                    info.afl = context.Visuelembase.InfoCodeSet.TypeReference;
+                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.InfoCodeSet.AccessRead)) {
                         infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
                     }
                     if (clientData.IsReady) {

@@ -482,7 +482,7 @@ this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(di
         public virtual void UpdateDialogInfo(short state, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
-            info.RequestedInfo = context.Visuelembase.Cs.bjd;
+            info.RequestedInfo = context.Visuelembase.InfoCodeSet.bjd;
             // Each ElementInfo call first sends Param1 = -1 (as DWORD 0xFFFFFFFF). Then it sends
             // 1, 2 or both, depending on state. Any other state, such as the -1 used by
             // ResetInput, sends only the -1 call.

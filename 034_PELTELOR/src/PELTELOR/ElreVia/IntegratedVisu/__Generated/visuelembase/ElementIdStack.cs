@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			index = 0;
 			
-			for (; !(index > context.Visuelembase.Cv.abk * 2 - 1); index++)
+			for (; !(index > context.Visuelembase.Constants.MaxIndex * 2 - 1); index++)
 			{
 				if (!(Ids[index] == -1))
 				{
@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			index = 0;
 			
-			for (; !(index > context.Visuelembase.Cv.abk * 2 - 1); index++)
+			for (; !(index > context.Visuelembase.Constants.MaxIndex * 2 - 1); index++)
 			{
 				Ids[index] = -1;
 			}

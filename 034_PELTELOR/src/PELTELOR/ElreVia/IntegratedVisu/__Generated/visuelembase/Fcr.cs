@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			ElementInfo info = new ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
-			info.RequestedInfo = __GC.Visuelembase.Cs.bje;
+			info.RequestedInfo = __GC.Visuelembase.InfoCodeSet.bje;
 			if (((object)abv != __GC.Visuelembase.Constants2.NullObject)) {
 				info.Param1Object = bjn;
 				dialogInterface = this.GetClientInterface(abv, this.dio, GlobalContext);
@@ -1290,8 +1290,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (((modalEntry.dld.agl & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) != 0L)) {
 						if ((modalEntry.dld.dpr == false)) {
 							modalEntry.dld.dpr = true;
-							info.RequestedInfo = __GC.Visuelembase.Cs.bjc;
-							if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(info)), GlobalContext) == __GC.Visuelembase.Cs.zf)) {
+							info.RequestedInfo = __GC.Visuelembase.InfoCodeSet.bjc;
+							if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(info)), GlobalContext) == __GC.Visuelembase.InfoCodeSet.AccessRead)) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_14 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
 								count = __CALLARG_14.value;

@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				elementId = visuEvent.Flags & (long) 0xFFFFFFFF;
 				infoParam = visuEvent.Sequence & (long) 0xFFFFFFFF;
 				element = FindControl(elementId, GlobalContext);
-				info.RequestedInfo = context.Visuelembase.Cs.anz;
+				info.RequestedInfo = context.Visuelembase.InfoCodeSet.anz;
 				info.Param1 = infoParam & (long) 0xFFFFFFFF;
 				info.Param2Object = visuEvent.Data;
 				element.ElementInfo(info, GlobalContext);

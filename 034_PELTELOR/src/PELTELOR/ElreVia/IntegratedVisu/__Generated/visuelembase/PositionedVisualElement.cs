@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #pragma warning restore 219
       #endregion
       #region Implementation
-      GetElementStatus = __globalContext.Visuelembase.Cs.aqd;
+      GetElementStatus = __globalContext.Visuelembase.InfoCodeSet.aqd;
       
       return GetElementStatus;
       #endregion
@@ -401,13 +401,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #region Implementation
       result = __globalContext.Visuelembase.Dlh((ElementInfo)info, !IsEnabled, false, null, this, lastIndex, position, GlobalContext);
       LastIndex = lastIndex.value;
-      if (((ElementInfo)info).RequestedInfo == __globalContext.Visuelembase.Cs.zd) {
+      if (((ElementInfo)info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd) {
         this.AttachVisualisation(Visualisation, GlobalContext);
         
       }
       
       status = this.GetElementStatus((ElementInfo)info, GlobalContext);
-      if (!(status == __globalContext.Visuelembase.Cs.aqd) & !(status == __globalContext.Visuelembase.Cs.zi)) {
+      if (!(status == __globalContext.Visuelembase.InfoCodeSet.aqd) & !(status == __globalContext.Visuelembase.InfoCodeSet.AccessNone)) {
         result = status;
         
       }

@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         __GlobalContext __Global = (__GlobalContext)GlobalContext;
         short retVal = 0;
 
-        retVal = __Global.Visuelembase.Cs.aqd;
+        retVal = __Global.Visuelembase.InfoCodeSet.aqd;
         return retVal;
     }
 
@@ -551,13 +551,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         InfoIndex = infoIndex.value;
         retVal = infoResult;
         // Attach handling runs only when the request is the one named by Cs.zd.
-        if (((ElementInfo)(object)pInfo).RequestedInfo == __Global.Visuelembase.Cs.zd)
+        if (((ElementInfo)(object)pInfo).RequestedInfo == __Global.Visuelembase.InfoCodeSet.zd)
         {
             OnVisualisationAttached(Visualisation, GlobalContext);
         }
         visibilityState = GetVisibilityState((ElementInfo)(object)pInfo, GlobalContext);
         // A visibility state other than aqd or zi overrides the result from Dlh.
-        if (!(visibilityState == __Global.Visuelembase.Cs.aqd) && !(visibilityState == __Global.Visuelembase.Cs.zi))
+        if (!(visibilityState == __Global.Visuelembase.InfoCodeSet.aqd) && !(visibilityState == __Global.Visuelembase.InfoCodeSet.AccessNone))
         {
             retVal = visibilityState;
         }

@@ -135,8 +135,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						if ((xa.Payload.eci == false)) {
 							xa.Payload.eci = true;
-							lt.RequestedInfo = __global.Visuelembase.Cs.bjc;
-							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
+							lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bjc;
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
@@ -234,8 +234,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			oo.Prepare(false, false, GlobalContext);
-			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
-			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
+			oo.RequestedInfo = __global.Visuelembase.InfoCodeSet.TypeReference;
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) 
 						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
@@ -1280,7 +1280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
-			lt.RequestedInfo = __global.Visuelembase.Cs.bje;
+			lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bje;
 			if ((abv != __global.Visuelembase.Constants2.NullObject)) {
 				lt.Param1Object = bjn;
 				gai = this.GetClientInterface(abv, this.csd, GlobalContext);
@@ -1635,8 +1635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			oo.Prepare(false, false, GlobalContext);
-			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
-			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
+			oo.RequestedInfo = __global.Visuelembase.InfoCodeSet.TypeReference;
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) 
 						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}

@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             short __ElementInfo_result = 0;
             // For the matching info request, a registered client index marks the alarm state
             // active.
-            if (globalContext.Visuelembase.Cs.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo) {
+            if (globalContext.Visuelembase.InfoCodeSet.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo) {
                 if (!(ClientDataIndex == -1)) {
                     AlarmState.IsActive = true;
                 }

@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             short result = 0;
-            if (context.Visuelembase.Cs.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo) {
+            if (context.Visuelembase.InfoCodeSet.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo) {
                 // AlarmState is set only when client data has been assigned, meaning the index is
                 // not -1.
                 if (!(ClientDataIndex == -1)) {

@@ -3097,11 +3097,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 provider= InputElement;
             
             // The focus query is answered directly as 0 or 1, and Dlh is not called for it.
-            if (Global.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)
+            if (Global.Visuelembase.InfoCodeSet.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)
             {
                 
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & (long)(4294967295);
-                ElementInfo= Global.Visuelembase.Cs.zf;
+                ElementInfo= Global.Visuelembase.InfoCodeSet.AccessRead;
                 return ElementInfo;
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexOut = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ElementIndex);

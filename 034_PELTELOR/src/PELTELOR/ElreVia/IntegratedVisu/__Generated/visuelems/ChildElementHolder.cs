@@ -140,16 +140,16 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 		__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 		short ret = (short)0;
 		// Cs.zi is the result unless one of the two requests below is answered.
-		ret = (short)__globalcontext.Visuelembase.Cs.zi;
-		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.Cs.bjf ) {
+		ret = (short)__globalcontext.Visuelembase.InfoCodeSet.AccessNone;
+		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.InfoCodeSet.bjf ) {
 		   if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		      ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 = __ConversionFunctions.BOOL_TO_DWORD(Child.Toggle.IsFocused) & (long)4294967295;
-		      ret = (short)__globalcontext.Visuelembase.Cs.zf;
+		      ret = (short)__globalcontext.Visuelembase.InfoCodeSet.AccessRead;
 		   }
 		}else {
-		   if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.Cs.yu ) {
+		   if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.InfoCodeSet.yu ) {
 		      ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 = (long)1;
-		      ret = (short)__globalcontext.Visuelembase.Cs.zf;
+		      ret = (short)__globalcontext.Visuelembase.InfoCodeSet.AccessRead;
 		   }
 		}
 		return ret;

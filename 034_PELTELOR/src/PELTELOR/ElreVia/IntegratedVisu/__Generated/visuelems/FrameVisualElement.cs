@@ -389,10 +389,10 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		   ni.Param1 = 2;
 		} // if
 		if (recursive) {
-		   ni.RequestedInfo = __globalContext.Visuelembase.Cs.bbf;
+		   ni.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.bbf;
 		   GetChildrenInfo(ni, GlobalContext);
 		} else {
-		   ni.RequestedInfo = __globalContext.Visuelembase.Cs.yy;
+		   ni.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.yy;
 		   ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[index]).ElementInfo(
 		   	(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)ni, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 		} // if
@@ -714,7 +714,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(info.Param1, 0, 1); 
 	} // if
 
-	__result = __globalContext.Visuelembase.Cs.zf;
+	__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 	
 	return __result;
 		}
@@ -726,35 +726,35 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 vepExt=Owner2;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget pCb=null;
 	
-    		__result = __globalContext.Visuelembase.Cs.zi;
-    		if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.zd) {
+    		__result = __globalContext.Visuelembase.InfoCodeSet.AccessNone;
+    		if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd) {
     			AttachVisualisation(Visualisation, GlobalContext);
     		} // if
  
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.zb) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zb) {
 		
 		LastIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1);
-		__result = __globalContext.Visuelembase.Cs.zf;
+		__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 	} else 
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.yu) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yu) {
 		__result = GetMaxChildValue((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 	} else 
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.yv) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yv) {
 		__result = RegisterFrame((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 	} else 
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.yw) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yw) {
 		__result = GetSimpleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 	} else 
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.yx) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yx) {
 		__result = FillElementFlags((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 	} else 
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.yy) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yy) {
 		__result = GetChildElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 	} else 
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.bbf) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.bbf) {
 		__result = GetChildrenInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 	}
-	else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.za) {
+	else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.za) {
 
 		PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastIndexVirt=new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
 		
@@ -771,18 +771,18 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		LastIndex = lastIndexVirt.value;
 	}
 	else
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.zd) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd) {
 		
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint positionVirt=Position;
 		
 		__result = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), positionVirt, GlobalContext);
 	} // if
 	else
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.bjf) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.bjf) {
     		((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused)&4294967295L;
-    		__result = __globalContext.Visuelembase.Cs.zf;
+    		__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
     	} 
-    else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.cwe) {
+    else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.cwe) {
 		
 		if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 			pCb=Data.PaintBuffer;
@@ -790,15 +790,15 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			RefreshRootRegionFlags(false, GlobalContext);
 			
-			__result = __globalContext.Visuelembase.Cs.zf;
+			__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 		}; // if
 	} 
-	else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.Cs.dly) {
+	else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.dly) {
 		
 		if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			
-			__result = __globalContext.Visuelembase.Cs.zf;
+			__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 		} // if
 	} // if
 	
@@ -819,12 +819,12 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	info.Param1 = 1;
 	if (info.Recursive) {
 		subNd.Prepare(false, false, GlobalContext);
-		subNd.RequestedInfo = __globalContext.Visuelembase.Cs.yu;
+		subNd.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.yu;
 		subNd.Recursive = true;
 
 		for (i=0; i<=(ChildElements.Level-1); i++) {
 			subNd.Param1 = 0;
-			if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[i]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) subNd, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)== __globalContext.Visuelembase.Cs.zf) {
+			if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[i]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) subNd, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)== __globalContext.Visuelembase.InfoCodeSet.AccessRead) {
 				// Only children that answer successfully count. Values are taken as unsigned
 				// 32-bit.
 				curTime = System.Math.Max(curTime, subNd.Param1)&4294967295L;
@@ -834,7 +834,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 	
 	info.Param1 = (info.Param1+curTime)&4294967295L;
 	
-	__result = __globalContext.Visuelembase.Cs.zf;
+	__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 	return __result;
 		}
 
@@ -1778,9 +1778,9 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo pDescSizeVar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 		
 			pDescSizeVar.Prepare(false, false, GlobalContext);
-			pDescSizeVar.RequestedInfo = __globalContext.Visuelembase.Cs.clz;
+			pDescSizeVar.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.TypeReference;
 		
-			__result = ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visualisation).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)pDescSizeVar, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == (__globalContext.Visuelembase.Cs.zf))) && (pDescSizeVar.Param1 == 1);
+			__result = ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visualisation).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)pDescSizeVar, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == (__globalContext.Visuelembase.InfoCodeSet.AccessRead))) && (pDescSizeVar.Param1 == 1);
 			return __result;
 		}
 
@@ -1928,13 +1928,13 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		
 		// An empty name gives an error code, and nothing is registered.
 		if (! (__globalContext.Visuelembase.kye(nameInfo.value, GlobalContext)>0)) {
-			__result = __globalContext.Visuelembase.Cs.zh;
+			__result = __globalContext.Visuelembase.InfoCodeSet.AccessReadWrite;
 			return __result;
 		} // if
 
 		regist = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetFrameState(GlobalContext);
 		if (((Object)regist == __globalContext.Visuelembase.Constants2.NullObject)) {
-			__result = __globalContext.Visuelembase.Cs.zg;
+			__result = __globalContext.Visuelembase.InfoCodeSet.AccessWrite;
 			return __result;
 		} // if
 		FrameName.__MOVE(nameInfo);
@@ -2077,7 +2077,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			} // if
-			__result = __globalContext.Visuelembase.Cs.zf;
+			__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 			return __result;
 		}
 
@@ -2159,7 +2159,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // for
 			} // if
 
-			__result = __globalContext.Visuelembase.Cs.zf;
+			__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
 		} // if
 		return __result;
 		}
@@ -2195,10 +2195,10 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo pDescSizeVar = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 		
 			pDescSizeVar.Prepare(false, false, GlobalContext);
-			pDescSizeVar.RequestedInfo = __globalContext.Visuelembase.Cs.clz;
+			pDescSizeVar.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.TypeReference;
 			// Children that report 1 for this query are painted with the end or indexed state
 			// variants. All others use the layered or plain ones.
-			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)pDescSizeVar, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == (__globalContext.Visuelembase.Cs.zf))) && (pDescSizeVar.Param1 == 1)) {
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)pDescSizeVar, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == (__globalContext.Visuelembase.InfoCodeSet.AccessRead))) && (pDescSizeVar.Param1 == 1)) {
 				if (indexed) {
 					renderer.SetElementStateIndexed(size, rect, fixedPosition, scrollX, scrollY, GetScrollStep(GlobalContext), target, GlobalContext);
 				} else {
@@ -2448,7 +2448,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			short __result = 0;
    	
-   	__result = __globalContext.Visuelembase.Cs.zf;
+   	__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
    	return __result;
 		}
 
@@ -2583,7 +2583,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		bool visibleComponent = false;
 
 		if (actInt >= 0 && actInt < ChildElements.Level) {
-			valInfoVarDesc.RequestedInfo = __globalContext.Visuelembase.Cs.dlz;
+			valInfoVarDesc.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.dlz;
 			valInfoVarDesc.WriteAccess = true;
 			valInfoVarDesc.Recursive = false;
 			valInfoVarDesc.Param1 = 0;

@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     ;
                 }
-                retVal = __globalContext.Visuelembase.Cs.zf;
+                retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             }
             return retVal;
 
@@ -230,12 +230,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if (gnb)
             {
-                nd.RequestedInfo = __globalContext.Visuelembase.Cs.bbf;
+                nd.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.bbf;
                 this.ghi(nd, GlobalContext);
             }
             else
             {
-                nd.RequestedInfo = __globalContext.Visuelembase.Cs.yy;
+                nd.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.yy;
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) dvq]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)nd), GlobalContext);
             }
             return retVal;
@@ -434,63 +434,63 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
             Boolean inputManaged = false;
 
-            retVal = __globalContext.Visuelembase.Cs.zi;
+            retVal = __globalContext.Visuelembase.InfoCodeSet.AccessNone;
             if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.LastIndex >= 0))
             {
                 // inputManaged is true when the input service reports ali. Bl is then told not to
                 // take over the input itself.
                 inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext);
             }
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd)
             {
                 this.aov(this.Visualisation, GlobalContext);
             }
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zb)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zb)
             {
                 // The zb request stores the input slot as DINT and returns zf. The zd request
                 // first calls aov so that the scrollbars exist, and then also goes through Gf.
                 this.LastIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1);
-                retVal = __globalContext.Visuelembase.Cs.zf;
+                retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             }
             else
             {
-                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yu)
+                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yu)
                 {
                     retVal = this.gij(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                 }
                 else
                 {
-                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yv)
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yv)
                     {
                         retVal = this.gky(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                     }
                     else
                     {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yw)
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yw)
                         {
                             retVal = this.glz(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                         }
                         else
                         {
-                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yx)
+                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yx)
                             {
                                 retVal = this.glp(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                             }
                             else
                             {
-                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yy)
+                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.yy)
                                 {
                                     retVal = this.gle(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                                 }
                                 else
                                 {
-                                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.bbf)
+                                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.bbf)
                                     {
                                         retVal = this.ghi(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                                     }
                                     else
                                     {
-                                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.za)
+                                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.za)
                                         {
                                             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
                                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                         }
                                         else
                                         {
-                                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
+                                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd)
                                             {
                                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
                                                 Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), pointer, GlobalContext);
@@ -508,10 +508,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                             }
                                             else
                                             {
-                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.bjf)
+                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.bjf)
                                                 {
                                                     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.frp.IsFocused) & 4294967295;
-                                                    retVal = __globalContext.Visuelembase.Cs.zf;
+                                                    retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
                                                 }
                                                 else
                                                 {
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (nd.Recursive)
             {
                 Dt1.Prepare(false, false, GlobalContext);
-                Dt1.RequestedInfo = __globalContext.Visuelembase.Cs.yu;
+                Dt1.RequestedInfo = __globalContext.Visuelembase.InfoCodeSet.yu;
                 Dt1.Recursive = true;
 
                 // aff starts at 1 for the frame itself. The largest value reported by any screen
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 )
                 {
                     Dt1.Param1 = (long) 0;
-                    if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) nr]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)Dt1), GlobalContext) == __globalContext.Visuelembase.Cs.zf)
+                    if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) nr]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)Dt1), GlobalContext) == __globalContext.Visuelembase.InfoCodeSet.AccessRead)
                     {
                         length = System.Math.Max(length, Dt1.Param1) & 4294967295;
                     }
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ;
             }
             nd.Param1 = (nd.Param1 + length) & 4294967295;
-            retVal = __globalContext.Visuelembase.Cs.zf;
+            retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             return retVal;
         }
 
@@ -1592,13 +1592,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __localStr.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)nd.Param1Object);
             if (__globalContext.Visuelembase.gnh(__localStr.value, GlobalContext) <= 0)
             {
-                retVal = __globalContext.Visuelembase.Cs.zh;
+                retVal = __globalContext.Visuelembase.InfoCodeSet.AccessReadWrite;
                 return retVal;
             }
             clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
             if (clientData == __globalContext.Visuelembase.Constants2.NullObject)
             {
-                retVal = __globalContext.Visuelembase.Cs.zg;
+                retVal = __globalContext.Visuelembase.InfoCodeSet.AccessWrite;
                 return retVal;
             }
             this.fym.__MOVE(__localStr);
@@ -1862,7 +1862,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.giu(GlobalContext);
             }
-            retVal = __globalContext.Visuelembase.Cs.zf;
+            retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             return retVal;
         }
 
@@ -2124,7 +2124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 nd.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.Param1, 0, (short) 1);
             }
-            retVal = __globalContext.Visuelembase.Cs.zf;
+            retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             return retVal;
         }
 
@@ -2214,7 +2214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
 
-            retVal = __globalContext.Visuelembase.Cs.zf;
+            retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
             return retVal;
         }
 

@@ -1550,7 +1550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				BeginRenderPass((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) null, (long) 0, GlobalContext);
 				elementIndex = index;
 				info.Prepare(false, false, GlobalContext);
-				info.RequestedInfo = globals.Visuelembase.Cs.yu;
+				info.RequestedInfo = globals.Visuelembase.InfoCodeSet.yu;
 				info.Recursive = true;
 				childIndex = (short) 0;
 				// Each child gets the next free element number after its predecessor and that
@@ -1662,7 +1662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(info.Param1, (int) 0, (long) 1);
 			}
-			result = globals.Visuelembase.Cs.zf;
+			result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			return result;
 		}
 		/// <summary>
@@ -2024,14 +2024,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			if (info.Recursive)
 			{
 				childInfo.Prepare(false, false, GlobalContext);
-				childInfo.RequestedInfo = globals.Visuelembase.Cs.yu;
+				childInfo.RequestedInfo = globals.Visuelembase.InfoCodeSet.yu;
 				childInfo.Recursive = true;
 				childIndex = (short) 0;
 				for (; !(childIndex > this.ChildElements.Flags - 1); childIndex++)
 				{
 					if (childFilter == (short) -1 | childFilter == childIndex)
 					{
-						if (this.ChildElements.Elements[(int)childIndex].ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) childInfo, (IGlobalContext) GlobalContext) == globals.Visuelembase.Cs.zf)
+						if (this.ChildElements.Elements[(int)childIndex].ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) childInfo, (IGlobalContext) GlobalContext) == globals.Visuelembase.InfoCodeSet.AccessRead)
 						{
 							// Only children that answered the request add their count. The sum is
 							// kept to 32 bits.
@@ -2040,7 +2040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					}
 				}
 			}
-			result = globals.Visuelembase.Cs.zf;
+			result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			return result;
 		}
 		/// <summary>
@@ -2074,7 +2074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				}
 				if (visible)
 				{
-					info.RequestedInfo = globals.Visuelembase.Cs.bjf;
+					info.RequestedInfo = globals.Visuelembase.InfoCodeSet.bjf;
 					info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(false) & 0xFFFFFFFFL;
 					// A child can also request dimming through its own answer, so dimming applies
 					// if either source asks for it.
@@ -2253,7 +2253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				info.Param1 = (long) 2;
 			}
-			info.RequestedInfo = globals.Visuelembase.Cs.bbf;
+			info.RequestedInfo = globals.Visuelembase.InfoCodeSet.bbf;
 			childIndex = (short) 0;
 			for (; !(childIndex > this.ChildElements.Flags - 1); childIndex++)
 			{
@@ -2686,11 +2686,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16 childIndex = (short) 0;
 			info.Recursive = true;
 			info.WriteAccess = false;
-			info.RequestedInfo = globals.Visuelembase.Cs.ze;
+			info.RequestedInfo = globals.Visuelembase.InfoCodeSet.ze;
 			childIndex = (short) 0;
 			for (; !(childIndex > this.ChildElements.Flags - 1); childIndex++)
 			{
-				if (this.ChildElements.Elements[(int)childIndex].ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) info, (IGlobalContext) GlobalContext) == globals.Visuelembase.Cs.zf)
+				if (this.ChildElements.Elements[(int)childIndex].ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) info, (IGlobalContext) GlobalContext) == globals.Visuelembase.InfoCodeSet.AccessRead)
 				{
 					count = (count + (info.Param1 == 0 ? 1 : info.Param1 + 1) & 0xFFFFFFFFL);
 				}
@@ -2711,33 +2711,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Int16 result = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 provider = InputHandler;
-			result = (short) globals.Visuelembase.Cs.zi;
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.yu)
+			result = (short) globals.Visuelembase.InfoCodeSet.AccessNone;
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.yu)
 			{
 				result = CollectChildFlags((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (short) -1, (IGlobalContext) GlobalContext);
 			}
-			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.ze)
+			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.ze)
 			{
 				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = CountElements((IGlobalContext) GlobalContext) & 0xFFFFFFFFL;
-				result = globals.Visuelembase.Cs.zf;
+				result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
-			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.yv || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.yy || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.bbf)
+			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.yv || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.yy || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.bbf)
 			{
 				PrepareElementInfo((IGlobalContext) GlobalContext);
 				FillChildElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (IGlobalContext) GlobalContext);
-				result = globals.Visuelembase.Cs.zf;
+				result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
-			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.bjf)
+			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.bjf)
 			{
 				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xFFFFFFFFL;
-				result = globals.Visuelembase.Cs.zf;
+				result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
 			else
 			{
 				// For numbering requests, the children are numbered starting at Param1. Param1 is
 				// then advanced by the number of elements in this subtree, so the next sibling
 				// continues right after it.
-				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.Cs.zb)
+				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.zb)
 				{
 					globals.Visuelembase.Visu_FctAssignElemNumbers(ChildElements.Elements,ChildElements.Flags,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1)),GlobalContext);
 					((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 + CountElements((IGlobalContext) GlobalContext) & 0xFFFFFFFFL);

@@ -1404,10 +1404,10 @@ inputDisabled = (bool) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 }
 // For a bjf query, only the agy state is reported and the method returns at once. amn is left
 // unchanged on this path.
-if (context.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
+if (context.Visuelembase.InfoCodeSet.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 {
 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = (long) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.gjr.IsFocused) & 0xFFFFFFFF;
-result = (short) ((int) context.Visuelembase.Cs.zf);
+result = (short) ((int) context.Visuelembase.InfoCodeSet.AccessRead);
 return result;
 }
 // Bl can change the index through the wrapper, and the new value is written back to amn.

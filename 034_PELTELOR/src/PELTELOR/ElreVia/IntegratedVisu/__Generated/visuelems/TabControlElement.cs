@@ -858,18 +858,18 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		short result = ((short) (0));
 		ElementInfo infoCopy = new ElementInfo(GlobalContext);
 		base.ElementInfo( (IVisu_StructElementInfo) ((ElementInfo) info), GlobalContext );
-		if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.Cs.yu )
+		if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.InfoCodeSet.yu )
 		{
 			ForwardElementInfo( (ElementInfo) info, GlobalContext );
 			((ElementInfo) info).Param1 = ( ((ElementInfo) info).Param1 + 1 ) & ((long) (4294967295));
 		}
-		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.Cs.zb )
+		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.InfoCodeSet.zb )
 		{
 			infoCopy = (ElementInfo) ((ElementInfo) info).__getDeepCopy( GlobalContext ); 
 			infoCopy.Param1 = ( infoCopy.Param1 + 1 ) & ((long) (4294967295));
 			ForwardElementInfo( infoCopy, GlobalContext );
 		}
-		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.Cs.zd )
+		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.InfoCodeSet.zd )
 		{
 		}
 		else
@@ -1404,7 +1404,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		PageRects[1].Extra1 = System.Convert.ToInt16( ((int) (PageRects[1].Extra1)) + ((int) (((int) (((int) (((int) (0)) * ((int) (0)))) + ((int) (((int) (0)) * ((int) (1)))))) + ((int) (((int) (0)) * ((int) (1)))))
 + ((int) (((int) (0)) * ((int) (1))))
 + ((int) (((int) (((int) (0)) * ((int) (0)))) - ((int) (((int) (((int) (2)) * ((int) (1)))) * ((int) (TextMargin)))))) + ((int) (((int) (0)) * ((int) (0)))) + ((int) (((int) (0)) * ((int) (1)))) ) );
-		info.RequestedInfo = lg.Visuelembase.Cs.zd;
+		info.RequestedInfo = lg.Visuelembase.InfoCodeSet.zd;
 		info.WriteAccess = true;
 		info.Recursive = true;
 		info.Param1 = ((long) (0));

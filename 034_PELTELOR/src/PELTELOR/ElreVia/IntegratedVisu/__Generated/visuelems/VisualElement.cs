@@ -2399,9 +2399,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             short retVal__ = 0;
             IElementInfoProvider2 tempSendingElement = InputHandler;
-            if ((__globalcontext.Visuelembase.Cs.bjf == ((visuelembase.ElementInfo)info).RequestedInfo)) {
+            if ((__globalcontext.Visuelembase.InfoCodeSet.bjf == ((visuelembase.ElementInfo)info).RequestedInfo)) {
                 ((visuelembase.ElementInfo)info).Param1 = (long)(__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused)) & 0xFFFFFFFF;
-                retVal__ = __globalcontext.Visuelembase.Cs.zf;
+                retVal__ = __globalcontext.Visuelembase.InfoCodeSet.AccessRead;
                 return retVal__;
             }
             IntWrapper RefIndex = new IntWrapper(ElementIndex);

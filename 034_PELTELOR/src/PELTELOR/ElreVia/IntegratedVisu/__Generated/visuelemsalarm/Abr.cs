@@ -2083,7 +2083,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amgTmp = thi
 short returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext = GLOBAL_ARM_unique_43.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd, rect.IsEnabled, rect.IsFocused,false,nNewChildID,amgTmp,GlobalContext);
 this.LastIndex = nNewChildID.value;
 __RESULT = returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext;
-if (GLOBAL_ARM_unique_43.Visuelembase.Cs.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo)
+if (GLOBAL_ARM_unique_43.Visuelembase.InfoCodeSet.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo)
 {this.ly(GlobalContext);}
 
 return __RESULT;

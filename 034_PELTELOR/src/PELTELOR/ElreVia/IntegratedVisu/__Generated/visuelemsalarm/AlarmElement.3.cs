@@ -470,13 +470,13 @@ GlobalContext);
 this.LastIndex = lastIndex.value;
 
 			result = infoResult;
-			if (Global.Visuelembase.Cs.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
+			if (Global.Visuelembase.InfoCodeSet.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
 			{
 				this.InitializeElements(GlobalContext);
 			}
 			else
 			{
-				if (Global.Visuelembase.Cs.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
+				if (Global.Visuelembase.InfoCodeSet.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
 				{
 					// Param1 values 1 and 3 clear IsMarked. Any other value sets it.
 					paramMatches = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 == 1L | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 == 3L;

@@ -315,11 +315,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.LastIndex = flagsWrapper.value;
 			// The result is Bl's result, whatever afl is.
 			result = infoResult;
-			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
+			if (context.Visuelembase.InfoCodeSet.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				this.ly(GlobalContext);
 			}
-			else if (context.Visuelembase.Cs.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
+			else if (context.Visuelembase.InfoCodeSet.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				// aff values 1 and 3 count as pressed, and kmm carries the inverse.
 				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 3;

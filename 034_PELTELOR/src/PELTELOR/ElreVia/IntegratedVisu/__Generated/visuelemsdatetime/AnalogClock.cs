@@ -2146,8 +2146,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             short msg = 0;
-            msg = __globalcontext.Visuelembase.Cs.zi;
-            if ((__globalcontext.Visuelembase.Cs.yy == info.RequestedInfo))
+            msg = __globalcontext.Visuelembase.InfoCodeSet.AccessNone;
+            if ((__globalcontext.Visuelembase.InfoCodeSet.yy == info.RequestedInfo))
             {
                 if ((this.clientDataIndex != -1))
                 {

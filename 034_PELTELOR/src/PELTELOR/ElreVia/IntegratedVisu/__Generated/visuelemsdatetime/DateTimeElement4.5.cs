@@ -1002,13 +1002,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		#endregion
 
 			#region Method GetColorIdx
-            result = Global.Visuelembase.Cs.aqd;
+            result = Global.Visuelembase.InfoCodeSet.aqd;
 			// Answers only the bjf request, with Toggle.agy as Param1. All other requests get the
 			// default aqd.
-			if (Global.Visuelembase.Cs.bjf == nd.RequestedInfo)
+			if (Global.Visuelembase.InfoCodeSet.bjf == nd.RequestedInfo)
 			{
                 nd.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xffffffff;
-                result = Global.Visuelembase.Cs.zf;
+                result = Global.Visuelembase.InfoCodeSet.AccessRead;
                 return result;
             }
 

@@ -837,21 +837,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement previousTransform = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 
 
-            result = globalContext.Visuelembase.Cs.aqd;
-            if (globalContext.Visuelembase.Cs.bjf == info.RequestedInfo)
+            result = globalContext.Visuelembase.InfoCodeSet.aqd;
+            if (globalContext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
             {
                 info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused) & 0xffffffff;
-                result = globalContext.Visuelembase.Cs.zf;
+                result = globalContext.Visuelembase.InfoCodeSet.AccessRead;
             }
             else
             {
-                if (globalContext.Visuelembase.Cs.yu == info.RequestedInfo)
+                if (globalContext.Visuelembase.InfoCodeSet.yu == info.RequestedInfo)
                 {
-                    result = globalContext.Visuelembase.Cs.zf;
+                    result = globalContext.Visuelembase.InfoCodeSet.AccessRead;
                 }
                 else
                 {
-                    if (info.RequestedInfo == globalContext.Visuelembase.Cs.yy | info.RequestedInfo == globalContext.Visuelembase.Cs.bbf)
+                    if (info.RequestedInfo == globalContext.Visuelembase.InfoCodeSet.yy | info.RequestedInfo == globalContext.Visuelembase.InfoCodeSet.bbf)
                     {
                         // Param1 2 clears the selection (-1) and redraws the area under the
                         // dropdown.
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     }
                                 }
                             }
-                            result = globalContext.Visuelembase.Cs.zf;
+                            result = globalContext.Visuelembase.InfoCodeSet.AccessRead;
                         }
                     }
                 }

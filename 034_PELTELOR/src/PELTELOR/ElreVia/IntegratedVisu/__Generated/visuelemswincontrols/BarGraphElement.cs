@@ -617,11 +617,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo elementInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
       if ((infoSkipped == false)) {
         elementInfo.Prepare(false, false, GlobalContext);
-        elementInfo.RequestedInfo = l.Visuelembase.Cs.clz;
+        elementInfo.RequestedInfo = l.Visuelembase.InfoCodeSet.TypeReference;
         // The Cll path is used only when the visualisation reports zf with Param1 of at least 2.
         // Otherwise Hj is used, the same call as in Paint.
         if (((((global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(Visualisation)).ElementInfo(((global::PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(elementInfo)), ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) 
-                    == l.Visuelembase.Cs.zf) 
+                    == l.Visuelembase.InfoCodeSet.AccessRead) 
                     && (elementInfo.Param1 >= 2))) {
           l.Visuelembase.Cll(bounds, region, GlobalContext);
         }

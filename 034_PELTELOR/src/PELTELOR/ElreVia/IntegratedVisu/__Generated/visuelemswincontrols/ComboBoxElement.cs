@@ -2498,7 +2498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override short GetElementStatus(visuelembase.ElementInfo info, IGlobalContext GlobalContext)
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
-			short result=(short)(global.Visuelembase.Cs.zi);
+			short result=(short)(global.Visuelembase.InfoCodeSet.AccessNone);
 			base.GetElementStatus(info,GlobalContext);
 			return result;
 		}

@@ -477,12 +477,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool handled=false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC target=null;
 			// Events that match no branch keep the default result taken from aaz.
-			result=globals.Visuelembase.Cv.aaz & 0xFFFFFFFFL;
-			if(eventType==globals.Visuelembase.Cv.aau)
+			result=globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
+			if(eventType==globals.Visuelembase.Constants.StatusNine)
 			{
 				result=this.ComputeFallbackResult(clientData,state,previousState,slots,primary,secondary,level,GlobalContext) & 0xFFFFFFFFL;
 			}
-			else if(eventType==globals.Visuelembase.Cv.aav)
+			else if(eventType==globals.Visuelembase.Constants.StatusSixteen)
 			{
 				// target is this object, so only events addressed to this very element are drawn.
 				ComboBoxInteger self=this;
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 				}
 			}
-			else if(eventType==globals.Visuelembase.Cv.aam||eventType==globals.Visuelembase.Cv.aan)
+			else if(eventType==globals.Visuelembase.Constants.StatusOne||eventType==globals.Visuelembase.Constants.StatusTwo)
 			{
 				// Redraw on hover or press events only when this slot's primary or secondary index
 				// changed, when the dirty flag is set, or, below the top level, when any outer
@@ -784,17 +784,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			short result=0;
-			result=globals.Visuelembase.Cs.zi;
-			if(globals.Visuelembase.Cs.bjf==info.RequestedInfo)
+			result=globals.Visuelembase.InfoCodeSet.AccessNone;
+			if(globals.Visuelembase.InfoCodeSet.bjf==info.RequestedInfo)
 			{
 				// For the bjf request, Param1 reports focus as 1 or 0 and the call reports zf; for
 				// yu it reports zf with no data; every other request yields zi.
 				info.Param1=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xFFFFFFFFL;
-				result=globals.Visuelembase.Cs.zf;
+				result=globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
-			else if(globals.Visuelembase.Cs.yu==info.RequestedInfo)
+			else if(globals.Visuelembase.InfoCodeSet.yu==info.RequestedInfo)
 			{
-				result=globals.Visuelembase.Cs.zf;
+				result=globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
 			return result;
 		}
@@ -944,14 +944,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			short result=0;
 			result=base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info,GlobalContext);
-			if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.Cs.yy | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.Cs.bbf)
+			if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.InfoCodeSet.yy | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.InfoCodeSet.bbf)
 			{
 				// Only a Param1 of 2 overrides the base result with zf; other values keep what the
 				// base class returned.
 				if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).Param1==2L)
 				{
 					this.IsVisible(GlobalContext);
-					result=globals.Visuelembase.Cs.zf;
+					result=globals.Visuelembase.InfoCodeSet.AccessRead;
 				}
 			}
 			return result;

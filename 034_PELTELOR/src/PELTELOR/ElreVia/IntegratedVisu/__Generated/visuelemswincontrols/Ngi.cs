@@ -1729,8 +1729,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    short aou = 0;
    int spare = 0;
-   aou = __GlobVarAccess.Visuelembase.Cs.zi;
-   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.RequestedInfo) {
+   aou = __GlobVarAccess.Visuelembase.InfoCodeSet.AccessNone;
+   if(__GlobVarAccess.Visuelembase.InfoCodeSet.yu == nd.RequestedInfo) {
     __GlobVarAccess.Visuelembase.Cpj(1,GlobalContext);
    }
    base.aou(nd,GlobalContext);

@@ -1912,10 +1912,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public override short GetElementStatus(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short result = 0;
-			result = context.Visuelembase.Cs.zi;
-			if (context.Visuelembase.Cs.bjf == info.RequestedInfo) {
+			result = context.Visuelembase.InfoCodeSet.AccessNone;
+			if (context.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo) {
 				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295;
-				result = context.Visuelembase.Cs.zf;
+				result = context.Visuelembase.InfoCodeSet.AccessRead;
 				return result;
 			}
 			return result;

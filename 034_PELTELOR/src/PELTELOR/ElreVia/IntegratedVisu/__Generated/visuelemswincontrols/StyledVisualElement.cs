@@ -924,11 +924,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             System.Int16 Ret = 0;
-            Ret = pvSelf.Visuelembase.Cs.zi;
-            if (pvSelf.Visuelembase.Cs.bjf == info.RequestedInfo)
+            Ret = pvSelf.Visuelembase.InfoCodeSet.AccessNone;
+            if (pvSelf.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
             {
                 info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & (System.Int64)4294967295;
-                Ret = pvSelf.Visuelembase.Cs.zf;
+                Ret = pvSelf.Visuelembase.InfoCodeSet.AccessRead;
                 return Ret;
             }
             return Ret;

@@ -2873,10 +2873,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             IElementInfoProvider2 infoProvider = InputElement;
             visuelembase.ElementInfo info = (visuelembase.ElementInfo)(object)nd;
             // The focus query is answered directly, before the shared info handler runs.
-            if (_globalcontext.Visuelembase.Cs.bjf == info.RequestedInfo)
+            if (_globalcontext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
             {
                 info.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295L;
-                result = _globalcontext.Visuelembase.Cs.zf;
+                result = _globalcontext.Visuelembase.InfoCodeSet.AccessRead;
                 return result;
             }
             IntWrapper selectedIndex = new IntWrapper(SelectedIndex);
@@ -2884,7 +2884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short infoResult = _globalcontext.Visuelembase.Dlh(info, Toggle.IsEnabled, Toggle.IsFocused, infoProvider, this, selectedIndex, geometry, GlobalContext);
             SelectedIndex = selectedIndex.value;
             result = infoResult;
-            if (_globalcontext.Visuelembase.Cs.yy == info.RequestedInfo)
+            if (_globalcontext.Visuelembase.InfoCodeSet.yy == info.RequestedInfo)
             {
                 // Param1 values 3 and 1 in a dialog give this field focus when it has outputs.
                 if (3L == info.Param1 | 1L == info.Param1)

@@ -570,12 +570,12 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     __GlobalContext GlobalDeviceContext = (__GlobalContext)GlobalContext;
     #pragma warning restore 219
     System.Int16 result = 0;
-    result = GlobalDeviceContext.Visuelembase.Cs.aqd;
-    if (info.RequestedInfo == GlobalDeviceContext.Visuelembase.Cs.dez) 
+    result = GlobalDeviceContext.Visuelembase.InfoCodeSet.aqd;
+    if (info.RequestedInfo == GlobalDeviceContext.Visuelembase.InfoCodeSet.dez) 
     { 
       if (info.Param1 == __Predefined.__ConversionFunctions.INT_TO_DWORD(0)) 
       { 
-        result = GlobalDeviceContext.Visuelembase.Cs.zf;
+        result = GlobalDeviceContext.Visuelembase.InfoCodeSet.AccessRead;
         info.Param2 = 0; 
         if (IsToggled) 
         { 
@@ -584,7 +584,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       }
       if (info.Param1 == __Predefined.__ConversionFunctions.INT_TO_DWORD(1)) 
       { 
-        result = GlobalDeviceContext.Visuelembase.Cs.zf;
+        result = GlobalDeviceContext.Visuelembase.InfoCodeSet.AccessRead;
         info.Param2 = 0; 
         if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject)) 
         { 

@@ -1599,18 +1599,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short result = 0;
             ElementFlags2 defaults;
             defaults = new ElementFlags2(GlobalContext);
-            result = context.Visuelembase.Cs.zi;
+            result = context.Visuelembase.InfoCodeSet.AccessNone;
             IntWrapper idWrapper = new IntWrapper(this.LastIndex);
             ShapePoint position = this.Position;
             short status = context.Visuelembase.Bl((ElementInfo)nd, defaults.IsEnabled, defaults.IsFocused, false, idWrapper, position, GlobalContext);
             this.LastIndex = idWrapper.value;
             result = status;
-            if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zb)
+            if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.InfoCodeSet.zb)
             {
                 this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((ElementInfo)nd).Param1);
-                result = context.Visuelembase.Cs.zf;
+                result = context.Visuelembase.InfoCodeSet.AccessRead;
             }
-            else if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zd)
+            else if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.InfoCodeSet.zd)
             {
                 ShapePoint bounds = this.Position;
                 short state = context.Visuelembase.Gf((ElementInfo)nd, bounds, GlobalContext);

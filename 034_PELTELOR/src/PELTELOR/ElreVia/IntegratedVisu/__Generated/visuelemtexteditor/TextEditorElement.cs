@@ -1667,7 +1667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = 0;
             ElementFlags2 flags;
             flags = new ElementFlags2(GlobalContext);
-            result = Temp.Visuelembase.Cs.zi;
+            result = Temp.Visuelembase.InfoCodeSet.AccessNone;
             IntWrapper lastIndex;
             lastIndex = new IntWrapper(LastIndex);
             ShapePoint position;
@@ -1677,12 +1677,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             LastIndex = lastIndex.value;
             result = infoResult;
             // Index request: stores the requested index and answers with its own code.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.Cs.zb)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.InfoCodeSet.zb)
             {
                 LastIndex = __ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1);
-                result = Temp.Visuelembase.Cs.zf;
+                result = Temp.Visuelembase.InfoCodeSet.AccessRead;
             }
-            else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.Cs.zd)
+            else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.InfoCodeSet.zd)
             {
                 ShapePoint newPosition;
                 newPosition = Position;

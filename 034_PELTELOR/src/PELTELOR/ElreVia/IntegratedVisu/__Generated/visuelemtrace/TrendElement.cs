@@ -1559,7 +1559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool q;
 			ElementInfoHolder sactrec;
 			result = base.ElementInfo((ElementInfoBlock)nd, GlobalContext);
-			if (((ElementInfoBlock)nd).afl == f.Visuelembase.Cs.yy)
+			if (((ElementInfoBlock)nd).afl == f.Visuelembase.InfoCodeSet.yy)
 			{
 				q = ((ElementInfoBlock)nd).aff == 1 || ((ElementInfoBlock)nd).aff == 3;
 				// Only the element-info kind Cs.yy is handled. qzs is true unless aff is 1 or 3.

@@ -559,16 +559,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		{
 			__GlobalContext globals = ((__GlobalContext)(GlobalContext));
 			short result = 0;
-			result = globals.Visuelembase.Cs.zi;
-			if ((globals.Visuelembase.Cs.bjf == info.RequestedInfo))
+			result = globals.Visuelembase.InfoCodeSet.AccessNone;
+			if ((globals.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo))
 			{
 				info.Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused) & 4294967295)             ;
-				result = globals.Visuelembase.Cs.zf;
+				result = globals.Visuelembase.InfoCodeSet.AccessRead;
 				return result;
 			}
 			else
 			{
-				if ((globals.Visuelembase.Cs.za == info.RequestedInfo))
+				if ((globals.Visuelembase.InfoCodeSet.za == info.RequestedInfo))
 				{
 					if ((!this.Toggle.IsEnabled && !this.Toggle.IsFocused))
 					{

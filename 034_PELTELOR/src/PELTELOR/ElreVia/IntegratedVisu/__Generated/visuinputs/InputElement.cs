@@ -114,13 +114,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
       ext = (short) result;
       // When the request is Cs.zd the visualisation is attached again after Dlh has run, so Dlh
       // sees the element before the attach.
-      if (((ElementInfo) (object) info).RequestedInfo == __GLOBAL.Visuelembase.Cs.zd)
+      if (((ElementInfo) (object) info).RequestedInfo == __GLOBAL.Visuelembase.InfoCodeSet.zd)
       {
         AttachVisualisation(Visualisation, GlobalContext);
       }
       status = GetElementStatus((ElementInfo) (object) info, GlobalContext);
       // A status other than Cs.aqd overrides Dlh's result; Cs.aqd leaves Dlh's value in place.
-      if (status != __GLOBAL.Visuelembase.Cs.aqd)
+      if (status != __GLOBAL.Visuelembase.InfoCodeSet.aqd)
       {
         ext = (short) status;
       }

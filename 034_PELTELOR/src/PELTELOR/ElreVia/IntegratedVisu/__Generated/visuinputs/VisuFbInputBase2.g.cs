@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                     if (!this.CanReceiveInput(clientData, element, elementId, GlobalContext))
                     {
                         point = globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
-                        info.RequestedInfo = globals.Visuelembase.Cs.za;
+                        info.RequestedInfo = globals.Visuelembase.InfoCodeSet.za;
                         info.Param1Object = point;
                         key = this.GetElementKey(element, elementId, GlobalContext);
                         info.Param2 = key;

@@ -769,7 +769,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 LastIndex = cacheIndex.value;
 			ElementInforet2 = infoResult;
 			_ElementInforet = ElementInforet2;
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.anz)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.InfoCodeSet.anz)
 			{
 				// The telegram index addresses the three groups as one list in order hxg, hxo,
 				// hxp. Example: with sizes 3, 2, 4, index 4 goes to hxo entry 1 and index 6 to hxp
@@ -802,7 +802,7 @@ LastIndex = cacheIndex.value;
 					}
 				}
 			}
-			else if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.yy) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.bbf))
+			else if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.InfoCodeSet.yy) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.InfoCodeSet.bbf))
 			{
 				// Values 1 and 3 only request a re-show through hwr; every other value notifies
 				// the native renderer directly.

@@ -937,7 +937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             primary = GetPrimaryElements((LocalContext));
             leading = GetLeadingElements((LocalContext));
             secondary = GetSecondaryElements((LocalContext));
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.anz)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.InfoCodeSet.anz)
             {
                 primaryCount = ((__ConversionFunctions.INT_TO_DINT(primary.Ports.uri)));
                 leadingCount = ((__ConversionFunctions.INT_TO_DINT(leading.Ports.uri)));
@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             else
             {
-                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.yy || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.bbf)
+                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.InfoCodeSet.yy || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.InfoCodeSet.bbf)
                 {
                     // Param1 values 1 and 3 mean closed; any other value counts as opened, which
                     // re-registers the resource. Closing queues a reset instead.
