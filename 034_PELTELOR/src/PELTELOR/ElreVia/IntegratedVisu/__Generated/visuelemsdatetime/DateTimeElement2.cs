@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// </summary>
         public DateTimeElement2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.VisualElements_Globals __GlobalContext = ((PELTELOR.ElreVia.VisualElements_Globals)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             Prepare(false, false, GlobalContext);
         }
         /// <summary>
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// </summary>
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.VisualElements_Globals __GlobalContext = ((PELTELOR.ElreVia.VisualElements_Globals)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.Variant = ((short)(0));
             this.BaseColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             this.TopColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// </summary>
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.VisualElements_Globals __GlobalContext = ((PELTELOR.ElreVia.VisualElements_Globals)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             DateTimeElement2 @__tmp__ = new DateTimeElement2(GlobalContext);
             @__tmp__.__MOVE(this, GlobalContext);
             return @__tmp__;
@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// </summary>
         public virtual void Initialize(short variant, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.VisualElements_Globals __GlobalContext = ((PELTELOR.ElreVia.VisualElements_Globals)(GlobalContext));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample counter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample(GlobalContext);
             long highValue = ((long)(0));
             long lowValue = ((long)(0));
@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Every lookup reads status into a LongWrapper and writes the result back, so one
             // status value is passed along the whole chain. Nothing in this method reads status
             // afterwards.
-            long tmpVar0 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar0 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar1.value;
             // Each colour is masked with 0xFFFFFFFF to keep it as a 32-bit unsigned value held in
             // a long. The OR with zero changes nothing. For example, if the lookup returned -1
@@ -365,21 +365,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // Ctf takes two keys and a literal default colour. Only Variant 8 fills
                 // DigitColorValue, BackColorValue, BorderColorValue and ShadowColorValue; under
                 // any other Variant they keep their earlier values, which are 0 after __init.
-                long tmpVar2 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.ghy.GetString(), __GlobalContext.Visuelembase.Izd.izi.GetString(), 4290690750, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar2 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorButtonColor.GetString(), __GlobalContext.Visuelembase.Izd.izi.GetString(), 4290690750, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar3.value;
                 this.DigitColorValue = ((long)((((tmpVar2) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar5 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar5.value = status;
-                long tmpVar4 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gif.GetString(), __GlobalContext.Visuelembase.Izd.izl.GetString(), 4288059030, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar5)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar4 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobColor.GetString(), __GlobalContext.Visuelembase.Izd.izl.GetString(), 4288059030, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar5)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar5.value;
                 this.BackColorValue = ((long)((((tmpVar4) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar7 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar7.value = status;
-                long tmpVar6 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gig.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar7)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar6 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobMarkerColor.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar7)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar7.value;
                 this.BorderColorValue = ((long)((((tmpVar6) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // CaptionColors lookups further down, because both pass it as their base colour.
                 // Moving this block below them would give those lookups the previous highlight
                 // value.
-                long tmpVar8 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gib.GetString(), __GlobalContext.Visuelembase.Gcs.gdi.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar9)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar8 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar9)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar9.value;
                 this.HighlightColors.SecondaryColor = ((long)((((tmpVar8) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -402,14 +402,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 tmpVar11.value = status;
                 // The result is derived from the highlight colour just set, not a fixed default,
                 // so ShadowColorValue follows HighlightColors.
-                long tmpVar10 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gih.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar11)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar10 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobMarkerPressedColor.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar11)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar11.value;
                 this.ShadowColorValue = ((long)((((tmpVar10) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar13 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar13.value = status;
-                long tmpVar12 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gii.GetString(), __GlobalContext.Visuelembase.Izd.izj.GetString(), 4283453520, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar13)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar12 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.Izd.izj.GetString(), 4283453520, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar13)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar13.value;
                 this.TopColors.PrimaryColor = ((long)((((tmpVar12) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // This call uses the same Izd key and default colour as the BorderColorValue
                 // lookup above, but a different first key, so BottomColors can differ from the
                 // border colour.
-                long tmpVar14 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gij.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar15)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar14 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar15)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar15.value;
                 this.BottomColors.PrimaryColor = ((long)((((tmpVar14) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 tmpVar17.value = status;
                 // AccentColors is derived from TopColors.PrimaryColor, so the TopColors block
                 // above has to run first.
-                long tmpVar16 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar17)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar16 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar17)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar17.value;
                 this.AccentColors.SecondaryColor = ((long)((((tmpVar16) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar19 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar19.value = status;
-                long tmpVar18 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar19)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar18 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderColorHighlighted.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar19)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar19.value;
                 this.CaptionColors.PrimaryColor = ((long)((((tmpVar18) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar21 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar21.value = status;
-                    long tmpVar20 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gik.GetString(), __GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar21)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar20 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar21)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar21.value;
                     this.TopColors.PrimaryColor = ((long)((((tmpVar20) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -483,14 +483,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     tmpVar23.value = status;
                     // The default here is 4294967295, which is all 32 bits set, so the mask below
                     // leaves it unchanged.
-                    long tmpVar22 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gii.GetString(), __GlobalContext.Visuelembase.Gcs.gcx.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar23)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar22 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar23)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar23.value;
                     this.TopColors.SecondaryColor = ((long)((((tmpVar22) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
                         )));
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar25 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar25.value = status;
-                    long tmpVar24 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gij.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar25)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar24 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar25)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar25.value;
                     this.BottomColors.PrimaryColor = ((long)((((tmpVar24) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     tmpVar27.value = status;
                     // In Variant 9 both accent colours share one looked-up value. Variant 10 makes
                     // separate lookups for the primary and the secondary.
-                    long tmpVar26 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.Gcs.gfi.GetString(), 4282795590, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar27)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar26 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4282795590, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar27)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar27.value;
                     this.AccentColors.SecondaryColor = ((long)((((tmpVar26) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         )));
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar29 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar29.value = status;
-                    long tmpVar28 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gib.GetString(), __GlobalContext.Visuelembase.Gcs.gdi.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar29)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar28 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar29)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar29.value;
                     this.HighlightColors.SecondaryColor = ((long)((((tmpVar28) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -529,21 +529,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar31 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar31.value = status;
-                        long tmpVar30 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gik.GetString(), __GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar31)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar30 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar31)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar31.value;
                         this.TopColors.PrimaryColor = ((long)((((tmpVar30) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar33 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar33.value = status;
-                        long tmpVar32 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gii.GetString(), __GlobalContext.Visuelembase.Gcs.gcx.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar33)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar32 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4294967295, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar33)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar33.value;
                         this.TopColors.SecondaryColor = ((long)((((tmpVar32) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar35 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar35.value = status;
-                        long tmpVar34 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gij.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar35)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar34 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar35)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar35.value;
                         this.BottomColors.PrimaryColor = ((long)((((tmpVar34) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -553,28 +553,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar37 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar37.value = status;
-                        long tmpVar36 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.Gcs.gfi.GetString(), 4289967027, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar37)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar36 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4289967027, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar37)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar37.value;
                         this.AccentColors.SecondaryColor = ((long)((((tmpVar36) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar39 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar39.value = status;
-                        long tmpVar38 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gia.GetString(), __GlobalContext.Visuelembase.Gcs.ges.GetString(), 4286085240, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar39)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar38 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), 4286085240, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar39)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar39.value;
                         this.AccentColors.PrimaryColor = ((long)((((tmpVar38) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar41 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar41.value = status;
-                        long tmpVar40 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gib.GetString(), __GlobalContext.Visuelembase.Gcs.ger.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar41)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar40 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), 4278252543, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar41)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar41.value;
                         this.HighlightColors.SecondaryColor = ((long)((((tmpVar40) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar43 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar43.value = status;
-                        long tmpVar42 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gic.GetString(), __GlobalContext.Visuelembase.Gcs.geq.GetString(), 4278221311, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar43)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar42 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowPressedFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), 4278221311, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar43)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar43.value;
                         this.HighlightColors.PrimaryColor = ((long)((((tmpVar42) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -584,14 +584,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // Fq receives the accent colour and 190, and its result is passed to
                         // GetColor as the default for that key. The primary and secondary use the
                         // same 190 argument but different accent inputs.
-                        long tmpVar44 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.SecondaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar45)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar44 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledColor.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.SecondaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar45)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar45.value;
                         this.TextColors.SecondaryColor = ((long)((((tmpVar44) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar47 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar47.value = status;
-                        long tmpVar46 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gie.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.PrimaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar47)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar46 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledFrameColor.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.PrimaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar47)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar47.value;
                         this.TextColors.PrimaryColor = ((long)((((tmpVar46) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // this branch are derived from it.
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar49 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar49.value = status;
-                        long tmpVar48 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.Gcs.gik.GetString(), __GlobalContext.Visuelembase.Gcs.gcx.GetString(), 4292137160, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar49)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar48 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar49)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar49.value;
                         this.TopColors.PrimaryColor = ((long)((((tmpVar48) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         tmpVar51.value = status;
                         // Because highValue is the default, the secondary top colour depends on
                         // the primary one set just above.
-                        long tmpVar50 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gii.GetString(), highValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar51)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar50 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), highValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar51)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar51.value;
                         this.TopColors.SecondaryColor = ((long)((((tmpVar50) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -629,21 +629,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         tmpVar53.value = status;
                         // BottomColors.PrimaryColor uses the top primary as its default, so the
                         // bottom colour follows the top colour whenever key gil is not found.
-                        long tmpVar52 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gil.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar53)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar52 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundFrameColorHighlighted.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar53)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar53.value;
                         this.BottomColors.PrimaryColor = ((long)((((tmpVar52) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar55 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar55.value = status;
-                        long tmpVar54 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gij.GetString(), lowValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar55)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar54 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), lowValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar55)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar55.value;
                         this.BottomColors.SecondaryColor = ((long)((((tmpVar54) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar57 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar57.value = status;
-                        long tmpVar56 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar57)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar56 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar57)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar57.value;
                         this.AccentColors.SecondaryColor = ((long)((((tmpVar56) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -658,42 +658,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // SeparatorColors.
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar59 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar59.value = status;
-                long tmpVar58 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gix.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar59)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar58 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorZoomOutRectangleColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar59)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar59.value;
                 this.WeekdayColors.PrimaryColor = ((long)((((tmpVar58) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar61 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar61.value = status;
-                long tmpVar60 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giw.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar61)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar60 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderKnobFrameColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar61)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar61.value;
                 this.DigitColors.PrimaryColor = ((long)((((tmpVar60) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar63 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar63.value = status;
-                long tmpVar62 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giu.GetString(), __GlobalContext.Visuelembase.Constants2.ColorWhite, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar63)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar62 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderKnobColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorWhite, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar63)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar63.value;
                 this.DigitColors.SecondaryColor = ((long)((((tmpVar62) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar65 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar65.value = status;
-                long tmpVar64 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.git.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar65)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar64 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderFrameColorHighlighted.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar65)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar65.value;
                 this.CaptionColors.PrimaryColor = ((long)((((tmpVar64) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar67 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar67.value = status;
-                long tmpVar66 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar67)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar66 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderColorHighlighted.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar67)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar67.value;
                 this.CaptionColors.SecondaryColor = ((long)((((tmpVar66) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar69 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar69.value = status;
-                long tmpVar68 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giv.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar69)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar68 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderLinesColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar69)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar69.value;
                 this.SeparatorColors.PrimaryColor = ((long)((((tmpVar68) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -709,21 +709,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar81 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar81.value = status;
-            long tmpVar80 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gin.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar81)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar80 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeScaleFrameColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar81)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar81.value;
             this.ShadowColors.PrimaryColor = ((long)((((tmpVar80) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar83 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar83.value = status;
-            long tmpVar82 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gim.GetString(), __GlobalContext.Visuelembase.Constants2.ColorWhite, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar83)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar82 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeScaleColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorWhite, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar83)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar83.value;
             this.ShadowColors.SecondaryColor = ((long)((((tmpVar82) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar71 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar71.value = status;
-            long tmpVar70 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gip.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar71)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar70 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorMajorTickMarkColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar71)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar71.value;
             // LeftColorValue is stored before LeftColors.PrimaryColor is copied from it, so the
             // getter and the scheme agree. RightColorValue and RightColors follow the same order
@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar73 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar73.value = status;
-            long tmpVar72 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giq.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar73)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar72 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorMinorTickMarkColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbSilver, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar73)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar73.value;
             this.RightColorValue = ((long)((((tmpVar72) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar75 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar75.value = status;
-            long tmpVar74 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gio.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar75)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar74 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScaleLabelColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar75)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar75.value;
             // FrameColorValue and FrameColors.PrimaryColor come from different keys, gio and gir,
             // so they can differ. FrameColors.SecondaryColor is fixed to E.apw.
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar77 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar77.value = status;
-            long tmpVar76 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giy.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar77)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar76 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorRubberRectangleColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbGray, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar77)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar77.value;
             this.HeaderColors.PrimaryColor = ((long)((((tmpVar76) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.WeekStyle.ValueA = ((long)(0));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar79 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar79.value = status;
-            long tmpVar78 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gir.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar79)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar78 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorTimeRangeBorderFrameColor.GetString(), __GlobalContext.Visuelembase.Constants2.ColorArgbRed, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar79)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar79.value;
             this.FrameColors.PrimaryColor = ((long)((((tmpVar78) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))

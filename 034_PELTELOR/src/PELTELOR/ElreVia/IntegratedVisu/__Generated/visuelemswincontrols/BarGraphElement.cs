@@ -888,49 +888,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       Visualisation = adv;
       styleKind = l.Visuelembase.Gi(GlobalContext);
       textLayer.Caption = textData.np;
-      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
+      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.StyleKeys.FontStandard.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
       textStyle.Style = 1;
       textStyle.Size = 4;
       if ((styleKind == 8)) {
-        fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-        borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (borderColors.SecondaryColor & 4294967295L);
       }
       else {
         if ((styleKind == 9)) {
-          fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
           fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
           // Styles 9 and the default derive a second shade from the fill colour through Fq with
           // 192, instead of reading another theme entry.
           accentColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-          borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
         }
         else {
           if ((styleKind == 10)) {
-            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-            accentColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfb.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            accentColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColorDark.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gda.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfc.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarBackgroundColor.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfd.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarBackgroundFrameColor.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
           else {
-            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
         }

@@ -760,51 +760,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.StyleKeys.FontStandard.GetString(),mjd,null,GlobalContext);
     }
     moi = (TextStyle)hgl.__getDeepCopy(GlobalContext);
     // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
     // other value derives highlight shades from hxq.tw through Fq with the factors 158 and 98.
     if(kur==8) {
-     moi.rg.ahd = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcm.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
+     moi.rg.ahd = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
     }
-    mnj.agp = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+    mnj.agp = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
     mnj.qv = mnj.agp &  0xFFFFFFFF;
     if(kur==8) {
-     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcy.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
-     mog = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdq.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mog = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
      hxq.tw = mog &  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
     }
     else  if(kur==9) {
-     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
      hxq.afj = hxq.lh &  0xFFFFFFFF;
     }
     else  if(kur==10) {
-     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
-     mol = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gea.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
-     mom = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdz.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
-     mon = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdy.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     mol = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
+     mom = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mon = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
     }
     else  {
-     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
      hxq.lh = __GlobVarAccess.Visuelembase.Fq(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
      hxq.afj = __GlobVarAccess.Visuelembase.Fq(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
      mok = 0xFF000000&  0xFFFFFFFF;
     }
     // baseName was captured from jah before jah is overwritten here, so the localised name is
     // looked up with the old identifier.
     jah.__MOVE(__GlobalContext.__lit52);
-    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Commands.Style.GetString(__GlobVarAccess.Visuelembase.Gci.gga.GetString(),baseName.GetString(),null,GlobalContext));
+    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Commands.Style.GetString(__GlobVarAccess.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(),baseName.GetString(),null,GlobalContext));
     // The row height used for the popup equals the scroll bar width lcm.
     lwz = lcm;
     if(IsHandlingInput) {
@@ -812,7 +812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // value. Any other value of mur is used directly.
      if(mur == -1) {
       defaultRows = 5;
-      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,null,GlobalContext));
      }
      else  {
       moo = mur;
@@ -822,7 +822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
     // pixel, e.g. 31.
     if(!IsHandlingInput) {
-     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
+     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArrayHeightBox.GetString(),30,null,GlobalContext))+1);
     }
     ngl.SetOwner(Owner,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
@@ -1979,11 +1979,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.StyleKeys.FontStandard.GetString(),mjd,null,GlobalContext);
     }
     if(mur == -1) {
      defaultRows = 5;
-     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,null,GlobalContext));
     }
     else  {
      moo = mur;
