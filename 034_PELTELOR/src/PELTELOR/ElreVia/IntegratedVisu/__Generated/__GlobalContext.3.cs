@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						// On success the client data is stored before the input is reset. On any
 						// other code the code goes to eyf and the input stays open.
-						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
+						if (VisuErrorReturn == ctxt.Visuelembase.Constants2.ShortNone)
 						{
 							clientData.InputData.EditboxInput.SetClientData(clientData, GlobalContext);
 							clientData.InputData.EditboxInput.ResetInput(GlobalContext);
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					{
 						VisuErrorReturn = clientData.InputData.EditboxInput.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
-						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
+						if (VisuErrorReturn == ctxt.Visuelembase.Constants2.ShortNone)
 						{
 							clientData.InputData.EditboxInput.ResetInput(GlobalContext);
 						}
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					savedData = clientData.GlobalData.ChartMath.ss(mhClient.fep(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
-					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
+					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants2.StepFour) & (long) (UInt32.MaxValue));
 					
 					//let the instance of the IVisualElement perform the event
 					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.clx)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code532)
 				{
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;

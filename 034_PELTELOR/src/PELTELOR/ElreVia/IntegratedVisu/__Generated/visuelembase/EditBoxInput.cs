@@ -500,7 +500,7 @@ this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(di
                     }
                     else {
                         // State E.yp sends both notifications, 1 then 2, in that order.
-                        if ((state == context.Visuelembase.E.yp)) {
+                        if ((state == context.Visuelembase.Constants2.ShortOne2)) {
                             info.Param1 = 1;
                             ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                             info.Param1 = 2;
@@ -524,11 +524,11 @@ this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(di
             // Writes are refused with the E.ys code unless input is active or a dialog was
             // requested. A vanished element returns E.yp before any check is built.
             if ((!(this.IsInputActive(GlobalContext)) & !(this.DialogRequested))) {
-                WriteInput_Exception = context.Visuelembase.E.ys;
+                WriteInput_Exception = context.Visuelembase.Constants2.KeyCode53;
             }
             else {
                 if (this.HasElementGone(GlobalContext)) {
-                    WriteInput_Exception = context.Visuelembase.E.yp;
+                    WriteInput_Exception = context.Visuelembase.Constants2.ShortOne2;
                     return WriteInput_Exception;
                 }
                 // For every type except 8, the minimum and maximum limits come from the two
@@ -638,11 +638,11 @@ GetElementId = GetElementId_temp;
             PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(null));
             short result = ((short)(0));
             if ((!(this.IsInputActive(GlobalContext)) & !(this.DialogRequested))) {
-                WriteInput_Exception = context.Visuelembase.E.ys;
+                WriteInput_Exception = context.Visuelembase.Constants2.KeyCode53;
             }
             else {
                 if (this.HasElementGone(GlobalContext)) {
-                    WriteInput_Exception = context.Visuelembase.E.yp;
+                    WriteInput_Exception = context.Visuelembase.Constants2.ShortOne2;
                     return WriteInput_Exception;
                 }
                 // Mirror of WriteInputString: type 31 is validated here and everything else is

@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					point = globals.Visuelembase.ijl(rect, GlobalContext);
 					VisuEvent eventRef = paintEvent;
 					globals.Visuelembase.iju(point, eventRef, GlobalContext);
-					paintEvent.Sequence = ((paintEvent.Sequence | globals.Visuelembase.E.ctq) & 4294967295L);
+					paintEvent.Sequence = ((paintEvent.Sequence | globals.Visuelembase.Constants2.StepEight) & 4294967295L);
 					// For an akg source, hpm is called first with the akj source and then again
 					// with akg, so the element is painted in both modes.
 					if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.akg )

@@ -2610,7 +2610,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     					 ((((__globalContext.Visuelembase.exs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext)) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf))));
     			lockedVp = IsActive(GlobalContext)&!((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf) | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.akg));
     			keyNotLegal = (lockedVp) | 
-    						!(((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Sequence&__globalContext.Visuelembase.E.ctp) == 0));
+    						!(((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Sequence&__globalContext.Visuelembase.Constants2.StepFour) == 0));
 
 			// For pointer-like events, those outside the frame rectangle are dropped here. The
 			// returned result is false.

@@ -431,7 +431,7 @@ wmb.ud=wkz.wlf.amg.ud;
 // 0.
 wmb.uc=(short)(wkz.wlf.amg.uc-1);}
 popupRect=cqq(GlobalContext);
-nkd.nlg(popupRect, Data, this, vym.nje, wmb, false, wkz.wlf, !((vk.Sequence & __globalContext__.Visuelembase.E.ctq)==0), GlobalContext);
+nkd.nlg(popupRect, Data, this, vym.nje, wmb, false, wkz.wlf, !((vk.Sequence & __globalContext__.Visuelembase.Constants2.StepEight)==0), GlobalContext);
 wmz(true, GlobalContext);
 vym.lhd=true;
 }

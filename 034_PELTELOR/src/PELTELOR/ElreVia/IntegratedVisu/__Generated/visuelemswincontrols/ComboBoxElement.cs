@@ -2690,7 +2690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						// The last-but-one flag tells the dialog whether the event sequence
 						// carries the ctq bit.
-						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.E.ctq) == 0L),true,GlobalContext);
+						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.Constants2.StepEight) == 0L),true,GlobalContext);
 						result=true;
 						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
 						// SelectionChanged makes the next IsMaskSet push the controller value into

@@ -4149,7 +4149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 									{
-											result = StartEdit(region, !((((VisuEvent)visuEvent).Sequence & globals.Visuelembase.E.ctq) == 0), GlobalContext);
+											result = StartEdit(region, !((((VisuEvent)visuEvent).Sequence & globals.Visuelembase.Constants2.StepEight) == 0), GlobalContext);
 											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
 									}
 							}

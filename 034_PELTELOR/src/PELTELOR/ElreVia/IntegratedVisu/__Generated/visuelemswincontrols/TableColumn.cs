@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             // Columns starts as the shared null constant, so callers must compare against that
             // constant before indexing.
-            Columns = (TableColumn[])__inst.Visuelembase.Constants.NullValue;
+            Columns = (TableColumn[])__inst.Visuelembase.Constants2.NullObject;
             ColumnCount = 0;
         }
 
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             cells = this.GetChildren2(GlobalContext);
             // Cells without a choice state count as unchecked.
-            if(!(cells[index].ChoiceState == __inst.Visuelembase.Constants.NullValue)) {
+            if(!(cells[index].ChoiceState == __inst.Visuelembase.Constants2.NullObject)) {
                 isChecked = cells[index].ChoiceState.State.IsChecked;
             }
             result = isChecked;
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Only selection mode 2 marks rows. In that mode a row counts as selected when it
             // matches the selected row and row selection is on. The column match is computed but
             // does not affect the result.
-            if(!(Selection == __inst.Visuelembase.Constants.NullValue)) {
+            if(!(Selection == __inst.Visuelembase.Constants2.NullObject)) {
                 // The non-short-circuit & evaluates both selection calls every time.
                 rowMatches = (row == this.Selection.GetSelectedRow(GlobalContext)) & this.Selection.IsRowSelected(GlobalContext);
                 columnMatches = (ColumnIndex == this.Selection.GetSelectedColumn(GlobalContext)) & this.Selection.IsColumnSelected(GlobalContext);
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     element.LayoutMetrics.LineWidth = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
                 }
 
-                if(!(SelectedTextStyle == __inst.Visuelembase.Constants.NullValue)) {
+                if(!(SelectedTextStyle == __inst.Visuelembase.Constants2.NullObject)) {
                     element.BoundsInfo = SelectedTextStyle;
                 }
 
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             // A modified control state takes priority over this column's own cell count.
             // GetChildren2 follows the same rule, so the count and the array stay consistent.
-            if((ControlState != __inst.Visuelembase.Constants.NullValue) && ControlState.IsModified) {
+            if((ControlState != __inst.Visuelembase.Constants2.NullObject) && ControlState.IsModified) {
                 count = ControlState.Index;
             } else {
                 count = this.ChildCount;
@@ -599,7 +599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisualElement[] cells = null;
 
             // The same priority rule as GetChildCount applies here. Keep the two methods in step.
-            if((ControlState != __inst.Visuelembase.Constants.NullValue) && ControlState.IsModified) {
+            if((ControlState != __inst.Visuelembase.Constants2.NullObject) && ControlState.IsModified) {
                 cells = ControlState.Items;
             } else {
                 cells = this.Children;

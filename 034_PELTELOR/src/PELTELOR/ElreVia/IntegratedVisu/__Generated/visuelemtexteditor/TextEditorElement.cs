@@ -3233,7 +3233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             lineLength = GetCurrentLineLength(GlobalContext);
             EnsureColumnVisible(lineLength, GlobalContext);
             state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
-            shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.E.ctq) == 0));
+            shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.Constants2.StepEight) == 0));
             if (Temp.Cmpvisuhandler.EventKind.akh == inputEvent.Source && shiftPressed)
             {
                 bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
