@@ -70,6 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelembase.ItemListHolder = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder(this);
 			this.Visuinterfaces.ElementReferences = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.ElementReferences(this);
 			this.Visuelembase.VisuConstants2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants2(this);
+			this.Visuelembase.ResultCodes2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ResultCodes2(this);
 			this.Visuelembase.StatusCodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatusCodes(this);
 			this.Visuelembase.DialogState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogState(this);
 			this.Cmperrors2interfaces.CompileErrorCodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmperrors2interfaces.CompileErrorCodes(this);
@@ -610,6 +611,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelembase.StateValues.__Init(this);
 			this.Visuelembase.EventHub.__Init(this);
 			this.Visuelembase.VisuConstants2.__Init(this);
+			this.Visuelembase.ResultCodes2.__Init(this);
 			this.Visuelembase.StatusCodes.__Init(this);
 			this.Visuelembase.VisuResultCodes.__Init(this);
 			this.Visuelembase.LayoutDefaults.__Init(this);

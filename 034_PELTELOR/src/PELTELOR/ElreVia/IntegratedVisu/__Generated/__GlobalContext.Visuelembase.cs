@@ -52,6 +52,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder ItemListHolder;
 
             /// <summary>
+            /// The frame manager's result codes (the _3S constructor creates ResultCodes2 as its holder Got; the
+            /// callers' old names Got and Hmo read Success, NotFound, IndexOutOfRange, ... on the same lines).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ResultCodes2 ResultCodes2;
+
+            /// <summary>
             /// The style key texts (StyleKeys, moved from the _3S copy) that the constructor creates; the
             /// callers' old holder name Gcs, whose members follow the key order (defaults agree: gcy
             /// Element-Control-Color 0xFFD4D0C8, gdc the selection's 0xFF0A246A, ggj ScrollBar-Size 20).

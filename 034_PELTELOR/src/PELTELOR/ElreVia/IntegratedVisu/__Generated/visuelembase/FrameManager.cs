@@ -106,18 +106,18 @@ return RESULT;
       frame = FindElement(frameName, frameIndex, GlobalContext);
       if (frame == p.Visuelembase.Constants2.NullObject)
       {
-        RESULT = p.Visuelembase.Got.NotFound;
+        RESULT = p.Visuelembase.ResultCodes2.NotFound;
         return RESULT;
       }
       
       visuCount = frame.aqs.__getVisualizationCount(GlobalContext);
       if (visuIndex < 0 || visuIndex >= visuCount)
       {
-        RESULT = p.Visuelembase.Got.IndexOutOfRange;
+        RESULT = p.Visuelembase.ResultCodes2.IndexOutOfRange;
         return RESULT;
       }
       
-      RESULT = p.Visuelembase.Got.Success;
+      RESULT = p.Visuelembase.ResultCodes2.Success;
 return RESULT;
 }
 
@@ -139,7 +139,7 @@ return RESULT;
       short checkResult = CheckVisuIndex(frameName, visuIndex, frameIndexWrapper, GlobalContext);
       frameIndex = frameIndexWrapper.value;
       RESULT = checkResult;
-      if (RESULT != p.Visuelembase.Got.Success)
+      if (RESULT != p.Visuelembase.ResultCodes2.Success)
       {
         return RESULT;
       }
@@ -173,7 +173,7 @@ return RESULT;
       short frameIndex = 0;
       if ((ClientData2)clientData == p.Visuelembase.Constants2.NullObject)
       {
-        RESULT = p.Visuelembase.Got.NullClient;
+        RESULT = p.Visuelembase.ResultCodes2.NullClient;
         return RESULT;
       }
       
@@ -181,7 +181,7 @@ return RESULT;
       short checkResult = CheckVisuIndex(new __IecString(255, frameName), visuIndex, frameIndexWrapper, GlobalContext);
       frameIndex = frameIndexWrapper.value;
       RESULT = checkResult;
-      if (RESULT != p.Visuelembase.Got.Success)
+      if (RESULT != p.Visuelembase.ResultCodes2.Success)
       {
         return RESULT;
       }
@@ -306,11 +306,11 @@ return RESULT;
       frame = ElementList.cyi(frameIndex, GlobalContext);
       if (((IFrameElementBase)frame.aqs).SetVisuIndex((IVisuStructClientData)client, visuIndex, GlobalContext))
       {
-        RESULT = p.Visuelembase.Got.Success;
+        RESULT = p.Visuelembase.ResultCodes2.Success;
       }
       else
       {
-        RESULT = p.Visuelembase.Got.IndexOutOfRange;
+        RESULT = p.Visuelembase.ResultCodes2.IndexOutOfRange;
       }
 
 return RESULT;
@@ -325,17 +325,17 @@ return RESULT;
       // p.Visuelembase.Constants2.NullObject.
       if (p.Stringutils.dki(elementName.value, GlobalContext) || element == p.Visuelembase.Constants2.NullObject)
       {
-        RESULT = p.Visuelembase.Got.EmptyName;
+        RESULT = p.Visuelembase.ResultCodes2.EmptyName;
         return RESULT;
       }
       
       if (ElementList.cyh(elementName, element, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
-        RESULT = p.Visuelembase.Got.Success;
+        RESULT = p.Visuelembase.ResultCodes2.Success;
       }
       else
       {
-        RESULT = p.Visuelembase.Got.NotRegistered;
+        RESULT = p.Visuelembase.ResultCodes2.NotRegistered;
       }
 
 return RESULT;
@@ -358,7 +358,7 @@ return RESULT;
 
       if (p.Stringutils.dki(elementName.value, GlobalContext))
       {
-        RESULT = p.Visuelembase.Got.EmptyName;
+        RESULT = p.Visuelembase.ResultCodes2.EmptyName;
         return RESULT;
       }
       
@@ -366,11 +366,11 @@ return RESULT;
       if (!(elementIndex < 0))
       {
         ElementList.cyj(elementIndex, GlobalContext);
-        RESULT = p.Visuelembase.Got.Success;
+        RESULT = p.Visuelembase.ResultCodes2.Success;
       }
       else
       {
-        RESULT = p.Visuelembase.Got.NotFound;
+        RESULT = p.Visuelembase.ResultCodes2.NotFound;
       }
 
 return RESULT;

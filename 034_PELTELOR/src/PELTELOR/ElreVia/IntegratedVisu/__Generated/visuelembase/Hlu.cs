@@ -88,17 +88,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			Dic fr = null;
 			fr = this.hmk(aql, hmm, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmn;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NotFound;
 				return __FC_RESULT;
 			}
 			hvq = fr.aqs.__getVisualizationCount(GlobalContext);
 			// mm must lie in 0..count-1 of the frame's visualisations. Anything else gives hmv,
 			// even though the frame itself was found.
 			if ( hml < 0 || hml >= hvq ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmv;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.IndexOutOfRange;
 				return __FC_RESULT;
 			}
-			__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmr;
+			__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.Success;
 			return __FC_RESULT;
 		}
 		public virtual short aqn(short aef, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aql, short mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short __FC_RESULT1 = this.hlz(aql, mm, hmm, GlobalContext);
 			hvs = hmm.value;
 			__FC_RESULT = __FC_RESULT1;
-			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.Hmo.hmr ) ) {
+			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.ResultCodes2.Success ) ) {
 				return __FC_RESULT;
 			}
 			// The client manager's iteration position is saved before the loop and restored after
@@ -177,11 +177,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// A missing client and a client the manager does not know both give hmw, and no frame
 			// is looked up in either case.
 			if ( (ClientData2)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NullClient;
 				return __FC_RESULT;
 			}
 			if ( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NullClient;
 				return __FC_RESULT;
 			}
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper hmm = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short __FC_RESULT1 = this.hlz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, aql), mm, hmm, GlobalContext);
 			hmi = hmm.value;
 			__FC_RESULT = __FC_RESULT1;
-			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.Hmo.hmr ) ) {
+			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.ResultCodes2.Success ) ) {
 				return __FC_RESULT;
 			}
 			this.hmj((ClientData2)qo, hmi, mm, false, false, GlobalContext);
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// callers are expected to pass a position they have already checked.
 			fr = this.eom.dht(hmm, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmv;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.IndexOutOfRange;
 				return __FC_RESULT;
 			}
 			// The extended switch through Hmf runs only when dbj or dbk is set and the frame
@@ -243,10 +243,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT1 = ((PELTELOR.ElreVia.VisuGenerated.IFrameElementBase)fr.aqs).SetVisuIndex(abs, hmy, GlobalContext);
 			}
 			if ( __FC_RESULT1 == true ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmr;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.Success;
 			}
 			else {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmv;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.IndexOutOfRange;
 			}
 			return __FC_RESULT;
 		}
@@ -311,11 +311,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			if ( (ClientData2)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NullClient;
 				return __FC_RESULT;
 			}
 			if ( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NullClient;
 				return __FC_RESULT;
 			}
 			this.hmj((ClientData2)qo, dbm, mm, dbj, dbk, GlobalContext);
@@ -332,14 +332,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// hmr is returned only when the list reports gzz, and every other list result maps to
 			// hmx.
 			if ( ConvertedGlobalContext.Stringutils.dvc(aqr.value, GlobalContext) || aqs == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmu;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.EmptyName;
 				return __FC_RESULT;
 			}
 			else if ( this.eom.dhs(aqr, aqs, GlobalContext) == ConvertedGlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmr;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.Success;
 			}
 			else {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmx;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NotRegistered;
 			}
 			return __FC_RESULT;
 		}
@@ -353,16 +353,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int hvv = 0;
 			// An empty name is rejected with hmu before the list is searched.
 			if ( ConvertedGlobalContext.Stringutils.dvc(aqr.value, GlobalContext) ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmu;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.EmptyName;
 				return __FC_RESULT;
 			}
 			hvv = this.eom.did(aqr, GlobalContext);
 			if ( !( hvv < -1 ) ) {
 				this.eom.dhu(hvv, GlobalContext);
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmr;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.Success;
 			}
 			else {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmn;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NotFound;
 			}
 			return __FC_RESULT;
 		}
@@ -371,18 +371,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short __FC_RESULT = 0;
 			short hmi = 0;
 			if ( (ClientData2)qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NullClient;
 				return __FC_RESULT;
 			}
 			if ( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
-				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
+				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NullClient;
 				return __FC_RESULT;
 			}
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper hmm = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 			short __FC_RESULT1 = this.hlz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, aql), mm, hmm, GlobalContext);
 			hmi = hmm.value;
 			__FC_RESULT = __FC_RESULT1;
-			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.Hmo.hmr ) ) {
+			if ( !( __FC_RESULT == ConvertedGlobalContext.Visuelembase.ResultCodes2.Success ) ) {
 				return __FC_RESULT;
 			}
 			this.hmj((ClientData2)qo, hmi, mm, dbj, dbk, GlobalContext);
