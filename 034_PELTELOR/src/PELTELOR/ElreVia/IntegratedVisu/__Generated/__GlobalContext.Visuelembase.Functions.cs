@@ -227,6 +227,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				return isPlaceholder;
 			}
+
+			/// <summary>
+			/// The colour with its red, green and blue bytes each scaled by factor / 128 and held to 0..255, the
+			/// alpha byte kept (old name Fq: DateTimeElement4.4.cs calls AdjustBrightness(colors.SecondaryColor, 80)
+			/// on the lines where the _3S VxbClass.cs calls Fq(colors.agp, 80)). 128 keeps the colour: the 3D
+			/// frames take their light edge with factors above it (180, 182, 158) and their dark edge with factors
+			/// below (80, 43, 98), the edges that other styles read as ElementControlColorBright and
+			/// ElementControlDarkColor.
+			/// </summary>
+			public long AdjustBrightness(long color, long factor, IGlobalContext GlobalContext)
+			{
+				long result = color & 0xFF000000L;
+				for (int shift = 0; shift <= 16; shift += 8)
+				{
+					long channel = ((color >> shift) & 255L) * factor / 128;
+					result |= Math.Max(0L, Math.Min(255L, channel)) << shift;
+				}
+				return result & 4294967295L;
+			}
 		}
 	}
 }

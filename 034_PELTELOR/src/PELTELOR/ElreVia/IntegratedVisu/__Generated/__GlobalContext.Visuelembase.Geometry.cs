@@ -2,6 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
+	using ShapePoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint;
 	using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
 	using VisuEvent = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent;
 	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
@@ -33,6 +34,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				corners.Items[constants.CornerBottomRight].Y = bottom;
 				corners.Items[constants.CornerBottomLeft].X = left;
 				corners.Items[constants.CornerBottomLeft].Y = bottom;
+			}
+
+			/// <summary>
+			/// Sets the region's corners from a rectangle given by its top-left point and size (X/Y, Extra1 the
+			/// width, Extra2 the height), edges inclusive: X 10 with width 20 gives a right edge at 29, as
+			/// SpinControl.ToRegion builds it. Old names Hj and Cll; DateTimeElement4.4.cs calls it by this name,
+			/// the holder's one function that takes a ShapePoint and fills a ChildSlots.
+			/// </summary>
+			public void ShapeToRectangle(ShapePoint shape, ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuPoint topLeft = new VisuPoint(GlobalContext);
+				VisuPoint bottomRight = new VisuPoint(GlobalContext);
+				topLeft.X = shape.X;
+				topLeft.Y = shape.Y;
+				bottomRight.X = (short) (shape.X + shape.Extra1 - 1);
+				bottomRight.Y = (short) (shape.Y + shape.Extra2 - 1);
+				SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 			}
 
 			/// <summary>The smallest rectangle that holds every corner of the region (old name Cg).</summary>

@@ -1277,7 +1277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			// The line width grows the area by Style.vi*2-1. Example: vi = 3 widens it by 5, so a
 			// thick frame stays inside the returned rectangle.
-			g.Visuelembase.Hj(this.Position, area, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(this.Position, area, GlobalContext);
 			g.Visuelembase.InflateRegion(area, (Int16) ((this.Style.vi * 2) - 1), GlobalContext);
 			result = g.Visuelembase.RegionToRect(area, GlobalContext);
 			return result;

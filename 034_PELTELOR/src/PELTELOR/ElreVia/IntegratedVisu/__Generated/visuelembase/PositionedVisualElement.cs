@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #pragma warning restore 219
       #endregion
       #region Implementation
-      __globalContext.Visuelembase.Cll(Position, surroundingRect, GlobalContext);
+      __globalContext.Visuelembase.ShapeToRectangle(Position, surroundingRect, GlobalContext);
       GetCompleteSurroundingRect = __globalContext.Visuelembase.RegionToRect(surroundingRect, GlobalContext);
       return GetCompleteSurroundingRect;
       #endregion

@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         ChildSlots rectOffs = new ChildSlots(GlobalContext);
 
-        __Global.Visuelembase.Cll(Bounds, rectOffs, GlobalContext);
+        __Global.Visuelembase.ShapeToRectangle(Bounds, rectOffs, GlobalContext);
 
         retVal = __Global.Visuelembase.Clm(rectOffs, Bounds.Extra3, ReferencePoint, PrimaryLink, SecondaryLink, GlobalContext);
 

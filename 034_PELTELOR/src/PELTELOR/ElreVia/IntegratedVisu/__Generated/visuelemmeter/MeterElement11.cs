@@ -1704,7 +1704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) (GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			globals.Visuelembase.Hj(this.Bounds, slots, GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(this.Bounds, slots, GlobalContext);
 			result = globals.Visuelembase.RegionToRect(slots, GlobalContext);
 			return result;
 		}

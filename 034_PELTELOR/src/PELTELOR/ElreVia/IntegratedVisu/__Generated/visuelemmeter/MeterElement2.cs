@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.NeedleColor = this.ScaleRange.MaxValue & 4294967295L;
             // The shadow colour is derived from the needle colour with parameter 80. It is used as
             // the wider backing line under the ticks when IsReversed.
-            this.NeedleShadowColor = f.Visuelembase.Fq(this.NeedleColor, 80, GlobalContext) & 4294967295L;
+            this.NeedleShadowColor = f.Visuelembase.AdjustBrightness(this.NeedleColor, 80, GlobalContext) & 4294967295L;
             this.IsReversed = (bool)(this.ScaleRange.IsLocked);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper reversedStatus = new LongWrapper(){value=status};
@@ -3149,7 +3149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     // The gradient runs from the line colour toward a lightened shade (parameter
                     // 220). Its angle follows the bar axis.
-                    gradientColor = f.Visuelembase.Fq(colors.SecondaryColor, 220, GlobalContext) & 4294967295L;
+                    gradientColor = f.Visuelembase.AdjustBrightness(colors.SecondaryColor, 220, GlobalContext) & 4294967295L;
                     if((this.MeterConfig.LeftMargin == (short)(0)))
                     {
                         angle = (short)(90);
@@ -3160,7 +3160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     }
                     if(this.ElementKind == (short)(10))
                     {
-                        colors.SecondaryColor = f.Visuelembase.Fq(colors.SecondaryColor, 210, GlobalContext) & 4294967295L;
+                        colors.SecondaryColor = f.Visuelembase.AdjustBrightness(colors.SecondaryColor, 210, GlobalContext) & 4294967295L;
                         colors.PrimaryColor = colors.SecondaryColor & 4294967295L;
                         gradientColor = fillColor & 4294967295L;
                         style = (short)(0);

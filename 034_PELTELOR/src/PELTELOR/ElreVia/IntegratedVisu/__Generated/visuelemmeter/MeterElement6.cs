@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             IVisuStructSimpleRectangle __GetCompleteSurroundingRect_result = new cmpvisuhandler.VisuRectangle(GlobalContext);
             visuelembase.ChildSlots slots = new visuelembase.ChildSlots(GlobalContext);
-            globalContext.Visuelembase.Cll(OriginalRect, slots, GlobalContext);
+            globalContext.Visuelembase.ShapeToRectangle(OriginalRect, slots, GlobalContext);
             __GetCompleteSurroundingRect_result = globalContext.Visuelembase.RegionToRect(slots, GlobalContext);
             return __GetCompleteSurroundingRect_result;
         }
@@ -1172,7 +1172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         colors.PrimaryColor = rangeColor & 0xFFFFFFFF;
                         colors.SecondaryColor = colors.PrimaryColor & 0xFFFFFFFF;
                         if (IsShadowed) {
-                            colors.PrimaryColor = globalContext.Visuelembase.Fq(colors.PrimaryColor, 80, GlobalContext) & 0xFFFFFFFF;
+                            colors.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(colors.PrimaryColor, 80, GlobalContext) & 0xFFFFFFFF;
                         }
                         baseColor = colors.SecondaryColor & 0xFFFFFFFF;
                     }
@@ -1229,7 +1229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                             }
                             // Leaves the colour darkened, matching the colour used for the first
                             // pass of the next tick.
-                            colors.PrimaryColor = globalContext.Visuelembase.Fq(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
+                            colors.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
                         }
                     } else {
                         if ((IsHighPrecision)) {
@@ -1250,7 +1250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                 handler.DrawPolygonEdges(PaintPath, 1, MinorTickDimension, colors, true, false, Data, target, GlobalContext);
                             }
                             MinorTickDimension.Version = (short)(MinorTickDimension.Version + 2);
-                            colors.PrimaryColor = globalContext.Visuelembase.Fq(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
+                            colors.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
                         }
                     }
                 }
@@ -1337,7 +1337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 } else {
                     MinorTickDimension.Version = (short)(MinorTickDimension.Version + 1);
                 }
-                ValueLine.PrimaryColor = globalContext.Visuelembase.Fq(Range.ColorArgb, 80, GlobalContext) & 0xFFFFFFFF;
+                ValueLine.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(Range.ColorArgb, 80, GlobalContext) & 0xFFFFFFFF;
             } else {
                 ValueLine.PrimaryColor = Range.ColorArgb & 0xFFFFFFFF;
                 MajorTickDimension.Version = size;
@@ -3116,7 +3116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         colors.PrimaryColor = rangeColor & 0xFFFFFFFF;
                         colors.SecondaryColor = colors.PrimaryColor & 0xFFFFFFFF;
                         if (IsShadowed) {
-                            colors.PrimaryColor = globalContext.Visuelembase.Fq(colors.PrimaryColor, 80, GlobalContext) & 0xFFFFFFFF;
+                            colors.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(colors.PrimaryColor, 80, GlobalContext) & 0xFFFFFFFF;
                         }
                         baseColor = colors.SecondaryColor & 0xFFFFFFFF;
                     }
@@ -3173,7 +3173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                     handler.DrawRegionEdges(quad, style, MajorTickDimension, colors, true, Data, target, GlobalContext);
                                 }
                                 MajorTickDimension.Version = (short)(MajorTickDimension.Version + 2);
-                                colors.PrimaryColor = globalContext.Visuelembase.Fq(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
+                                colors.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
                             }
                         } else {
                             if ((IsHighPrecision)) {
@@ -3194,7 +3194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                     handler.DrawPolygonEdges(PaintPath, 1, MajorTickDimension, colors, true, false, Data, target, GlobalContext);
                                 }
                                 MajorTickDimension.Version = (short)(MajorTickDimension.Version + 2);
-                                colors.PrimaryColor = globalContext.Visuelembase.Fq(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
+                                colors.PrimaryColor = globalContext.Visuelembase.AdjustBrightness(baseColor, 80, GlobalContext) & 0xFFFFFFFF;
                             }
                         }
                     }

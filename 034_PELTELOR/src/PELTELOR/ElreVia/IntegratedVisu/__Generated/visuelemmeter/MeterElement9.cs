@@ -238,8 +238,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     // colour.
                     colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)MainArcLine.__getDeepCopy(GlobalContext);
                     if (!(ElementKind == 8)) {
-                        colors.PrimaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 32, GlobalContext) & 4294967295L;
-                        colors.SecondaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 64, GlobalContext) & 4294967295L;
+                        colors.PrimaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 32, GlobalContext) & 4294967295L;
+                        colors.SecondaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 64, GlobalContext) & 4294967295L;
                     }
                     element.DrawPolygonEdges(PaintPath, 0, look, colors, true, false, Data, target, GlobalContext);
                     // A narrower inner triangle (0.03 radians, tip one pixel shorter) is then
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     vector.AppendTo(scratchPoints, NeedleCenter, sixthCount, GlobalContext);
                     PaintPath.Count = sixthCount.value;
                     if (!(ElementKind == 8)) {
-                        colors.PrimaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 64, GlobalContext) & 4294967295L;
+                        colors.PrimaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 64, GlobalContext) & 4294967295L;
                         colors.SecondaryColor = MainArcLine.SecondaryColor & 4294967295L;
                     }
                     element.DrawPolygonEdges(PaintPath, 0, look, colors, true, false, Data, target, GlobalContext);
@@ -579,8 +579,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)MainArcLine.__getDeepCopy(GlobalContext);
                         element.DrawRegionEdges(corners, 2, look, colors, true, Data, target, GlobalContext);
                     } else {
-                        colors.PrimaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 45, GlobalContext) & 4294967295L;
-                        colors.SecondaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 90, GlobalContext) & 4294967295L;
+                        colors.PrimaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 45, GlobalContext) & 4294967295L;
+                        colors.SecondaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 90, GlobalContext) & 4294967295L;
                         element.DrawRegionEdges(corners, 2, look, colors, true, Data, target, GlobalContext);
                         // Each pass moves every corner 1 pixel inward and draws again with the
                         // next colour pair. This gives three nested squares drawn from the outside
@@ -593,7 +593,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         corners.Items[2].Y = (short)(corners.Items[2].Y - 1);
                         corners.Items[3].X = (short)(corners.Items[3].X + 1);
                         corners.Items[3].Y = (short)(corners.Items[3].Y - 1);
-                        colors.PrimaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 90, GlobalContext) & 4294967295L;
+                        colors.PrimaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 90, GlobalContext) & 4294967295L;
                         colors.SecondaryColor = GetStartChecksum(GlobalContext) & 4294967295L;
                         element.DrawRegionEdges(corners, 2, look, colors, true, Data, target, GlobalContext);
                         corners.Items[0].X = (short)(corners.Items[0].X + 1);
@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         corners.Items[3].X = (short)(corners.Items[3].X + 1);
                         corners.Items[3].Y = (short)(corners.Items[3].Y - 1);
                         colors.PrimaryColor = MainArcLine.SecondaryColor & 4294967295L;
-                        colors.SecondaryColor = context.Visuelembase.Fq(MainArcLine.SecondaryColor, 160, GlobalContext) & 4294967295L;
+                        colors.SecondaryColor = context.Visuelembase.AdjustBrightness(MainArcLine.SecondaryColor, 160, GlobalContext) & 4294967295L;
                         element.DrawRegionEdges(corners, 2, look, colors, true, Data, target, GlobalContext);
                     }
                 }

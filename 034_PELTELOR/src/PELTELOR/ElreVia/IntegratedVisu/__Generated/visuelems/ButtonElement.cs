@@ -2300,7 +2300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             
             
-            Global.Visuelembase.Cll(Geometry,rect,GlobalContext);
+            Global.Visuelembase.ShapeToRectangle(Geometry,rect,GlobalContext);
             // Type 10 trims only the bottom edge by 1, while the other types also trim the right
             // edge.
             if (DisplayType==10)
@@ -2412,7 +2412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (IsToggled | ValueChanged)
                 {
                     startColor= CurrentValue & (long)(4294967295);
-                    endColor= Global.Visuelembase.Fq(startColor,220,GlobalContext) & (long)(4294967295);
+                    endColor= Global.Visuelembase.AdjustBrightness(startColor,220,GlobalContext) & (long)(4294967295);
                     gradientColor = endColor & (long)(4294967295);
                 }
                 else
@@ -2484,7 +2484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (IsToggled | ValueChanged)
                 {
                     startColor= CurrentValue & (long)(4294967295);
-                    endColor= Global.Visuelembase.Fq(startColor,220,GlobalContext) & (long)(4294967295);
+                    endColor= Global.Visuelembase.AdjustBrightness(startColor,220,GlobalContext) & (long)(4294967295);
                     gradientColor = endColor & (long)(4294967295);
                 }
                 else
@@ -2517,7 +2517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             // Type 2 runs the gradient from the value derived by Fq to the current
                             // colour at 90. Type 4 uses gradient type 2 and swaps the start and
                             // end colours.
-                            startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
+                            startColor= Global.Visuelembase.AdjustBrightness(endColor,220,GlobalContext) & (long)(4294967295);
                             Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,
                             IsPressed,
                             horizontal,
@@ -2534,7 +2534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 {
                                     gradientType=(short)(2);
                                     endColor= CurrentValue & (long)(4294967295);
-                                    startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
+                                    startColor= Global.Visuelembase.AdjustBrightness(endColor,220,GlobalContext) & (long)(4294967295);
                                     Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,
                                     IsPressed,
                                     horizontal,
@@ -2825,7 +2825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (DisplayType==9)
                 {
-                    RangeValues.CurrentTicks = Global.Visuelembase.Fq(
+                    RangeValues.CurrentTicks = Global.Visuelembase.AdjustBrightness(
                         RangeValues.StartTicks,
                         225,GlobalContext) 
                         & (long)(4294967295);

@@ -2588,7 +2588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			globals.Visuelembase.Cll(Placement, area, GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(Placement, area, GlobalContext);
 			globals.Visuelems.jlo(Geometry.Layer,area,Geometry.Offset,GlobalContext);
 			rect = globals.Visuelembase.Clm(area, Placement.Extra3, OffsetVector, PositionAnimation, ColorAnimation, GlobalContext);
 			return rect;

@@ -1926,7 +1926,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle f__tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer layer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
-            context.Visuelembase.Cll(this.Geometry, tmp, GlobalContext);
+            context.Visuelembase.ShapeToRectangle(this.Geometry, tmp, GlobalContext);
             layer.Layer = this.ItemData.vi;
             if ((this.ValueSource != context.Visuelembase.Constants2.NullObject)) {
                 layer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)(this.Location.__getDeepCopy(GlobalContext)));

@@ -671,7 +671,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			// The default style draws the content with a color derived from the secondary color,
 			// then puts the primary color back.
-			colors.PrimaryColor = lg.Visuelembase.Fq( colors.SecondaryColor, ((int) (64)), GlobalContext ) & ((long) (4294967295));
+			colors.PrimaryColor = lg.Visuelembase.AdjustBrightness( colors.SecondaryColor, ((int) (64)), GlobalContext ) & ((long) (4294967295));
 			Data.GlobalData.ChartMath.qj( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
 			colors.PrimaryColor = colors.SecondaryColor & ((long) (4294967295));
 		}
@@ -785,7 +785,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		IVisuStructSimpleRectangle result = new VisuRectangle( GlobalContext );
 		ChildSlots slots = new ChildSlots(GlobalContext);
-		lg.Visuelembase.Cll( Position, slots, GlobalContext );
+		lg.Visuelembase.ShapeToRectangle( Position, slots, GlobalContext );
 		lg.Visuelembase.DeflateRegion( slots, ((int) (0)), ((int) (0)), ((int) (-( 1 ))), ((int) (-( 1 ))), GlobalContext );
 		result = lg.Visuelembase.RegionToRect( slots, GlobalContext );
 		return result;
@@ -2229,11 +2229,11 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		else
 		{
 			ActiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Fq( ActiveStyle.StartTicks, ((int) (182)), GlobalContext ) & ((long) (4294967295));
-			ActiveStyle.DurationTicks = lg.Visuelembase.Fq( ActiveStyle.StartTicks, ((int) (43)), GlobalContext ) & ((long) (4294967295));
-			InactiveStyle.StartTicks = lg.Visuelembase.Fq( BackColor, ((int) (161)), GlobalContext ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Fq( BackColor, ((int) (182)), GlobalContext ) & ((long) (4294967295));
-			InactiveStyle.DurationTicks = lg.Visuelembase.Fq( BackColor, ((int) (43)), GlobalContext ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.AdjustBrightness( ActiveStyle.StartTicks, ((int) (182)), GlobalContext ) & ((long) (4294967295));
+			ActiveStyle.DurationTicks = lg.Visuelembase.AdjustBrightness( ActiveStyle.StartTicks, ((int) (43)), GlobalContext ) & ((long) (4294967295));
+			InactiveStyle.StartTicks = lg.Visuelembase.AdjustBrightness( BackColor, ((int) (161)), GlobalContext ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.AdjustBrightness( BackColor, ((int) (182)), GlobalContext ) & ((long) (4294967295));
+			InactiveStyle.DurationTicks = lg.Visuelembase.AdjustBrightness( BackColor, ((int) (43)), GlobalContext ) & ((long) (4294967295));
 			OtherTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbRed & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = lg.Visuelembase.Constants2.ColorArgbRed & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbGray & ((long) (4294967295));

@@ -1934,7 +1934,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint f_Size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer f_visAttr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
     f_PaintStructure = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Position.__getDeepCopy(GlobalContext);
-    f_Context.Visuelembase.Cll(f_PaintStructure, f_PaintData, GlobalContext);
+    f_Context.Visuelembase.ShapeToRectangle(f_PaintStructure, f_PaintData, GlobalContext);
     f_visAttr.Layer = LayerSettings.vi;
     // With a LayerDispatcher present, the live ActiveLayer is used in place of the designer layer.
     if ((System.Object)LayerDispatcher != f_Context.Visuelembase.Constants2.NullObject) {

@@ -1974,7 +1974,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     dwSafeStyle__ = ((FilledColorScheme)(LastValue.__getDeepCopy(GlobalContext)));
                     // The same colour transform with 220 is used in GetSurfaceFlags, so the
                     // opacity test matches what is drawn.
-                    temp__ = __globalcontext.Visuelembase.Fq(dwSafeStyle__.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
+                    temp__ = __globalcontext.Visuelembase.AdjustBrightness(dwSafeStyle__.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
                     temp__8 = temp__ & 0xFFFFFFFF;
                 } else {
                     dwSafeStyle__.SecondaryColor = ((long)(DynamicData.bei) & 0xFFFFFFFF);
@@ -2105,7 +2105,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     if (UsesDynamicValues) {
                         if (ClientDataChanged | ValueChanged) {
                             dwSafeStyle__.PrimaryColor = ((long)(LastValue.PrimaryColor) & 0xFFFFFFFF);
-                            dwSafeStyle__.SecondaryColor = __globalcontext.Visuelembase.Fq(LastValue.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
+                            dwSafeStyle__.SecondaryColor = __globalcontext.Visuelembase.AdjustBrightness(LastValue.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
                         } else {
                             dwSafeStyle__.SecondaryColor = ((long)(DynamicData.bei) & 0xFFFFFFFF);
                             dwSafeStyle__.PrimaryColor = ((long)(DynamicData.bej) & 0xFFFFFFFF);
@@ -2246,7 +2246,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ChildSlots InputRect = new ChildSlots(GlobalContext);
             ElementLook TextStyle = new ElementLook(GlobalContext);
             short rounding = 0;
-            __globalcontext.Visuelembase.Cll(GeometryData, InputRect, GlobalContext);
+            __globalcontext.Visuelembase.ShapeToRectangle(GeometryData, InputRect, GlobalContext);
             TextStyle.Version = (short)(LayoutMetrics.vi);
             if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));

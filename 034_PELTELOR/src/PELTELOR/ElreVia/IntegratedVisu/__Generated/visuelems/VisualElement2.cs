@@ -2580,7 +2580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (ToggleActive | ValueChanged)
                 {
                     mobjProperties = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)CursorPosition.__getDeepCopy(GlobalContext);
-                    dwKey = (Context.Visuelembase.Fq(mobjProperties.SecondaryColor, 220, GlobalContext) & 4294967295L);
+                    dwKey = (Context.Visuelembase.AdjustBrightness(mobjProperties.SecondaryColor, 220, GlobalContext) & 4294967295L);
                     dwp = ((dwKey) & 4294967295L);
                 }
                 else

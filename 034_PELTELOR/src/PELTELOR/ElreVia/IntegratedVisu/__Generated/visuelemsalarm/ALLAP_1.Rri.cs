@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            globals.Visuelembase.Cll(Position, rectangle, GlobalContext);
+            globals.Visuelembase.ShapeToRectangle(Position, rectangle, GlobalContext);
             globals.Visuelembase.DeflateRegion(rectangle, 0, 0, (0 - 1), (0 - 1), GlobalContext);
             result = globals.Visuelembase.RegionToRect(rectangle, GlobalContext);
             return result;

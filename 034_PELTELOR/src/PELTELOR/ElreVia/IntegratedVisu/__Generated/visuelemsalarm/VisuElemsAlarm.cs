@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots VisuElmt;
 			Result = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			VisuElmt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			OwnGlobalContext.Visuelembase.Cll(Position, VisuElmt, GlobalContext);
+			OwnGlobalContext.Visuelembase.ShapeToRectangle(Position, VisuElmt, GlobalContext);
 			// Passing -1 for both last indices is how the whole child range is selected before the
 			// bounding rectangle is taken.
 			OwnGlobalContext.Visuelembase.DeflateRegion(VisuElmt, (short)0, (short)0, (short)(-1), (short)(-1), GlobalContext);

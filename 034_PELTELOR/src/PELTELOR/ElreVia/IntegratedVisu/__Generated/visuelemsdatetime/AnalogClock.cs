@@ -1502,7 +1502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // colour starts as that shade when shadows are on.
             if (this.drawShadow)
             {
-                shadowColor = (__globalcontext.Visuelembase.Fq(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
+                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
                 colors.PrimaryColor = (shadowColor & 4294967295L);
             }
             else
@@ -2383,7 +2383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                __globalcontext.Visuelembase.Cll(bounds, rect, GlobalContext);
+                __globalcontext.Visuelembase.ShapeToRectangle(bounds, rect, GlobalContext);
             }
             return msg;
         }
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             look.LineWidth = 2;
             if (this.drawShadow)
             {
-                shadowColor = (__globalcontext.Visuelembase.Fq(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
+                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
                 colors.PrimaryColor = (shadowColor & 4294967295L);
             }
             else

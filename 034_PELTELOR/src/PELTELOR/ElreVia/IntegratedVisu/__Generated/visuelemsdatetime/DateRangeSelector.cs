@@ -1772,7 +1772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     } else {
                         baseColor = globals.Visuelembase.Constants2.ColorArgbGray & 4294967295L;
                         color = baseColor & 4294967295L;
-                        color = globals.Visuelembase.Fq(color, 85, GlobalContext) & 4294967295L;
+                        color = globals.Visuelembase.AdjustBrightness(color, 85, GlobalContext) & 4294967295L;
                     }
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gripSlots = rect;
                     Data.GlobalData.ChartMath.EnumerateElements(gripSlots, GlobalContext);
@@ -1788,7 +1788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                     // Each grip line is followed by a second line, offset by one pixel, drawn in a
                     // color derived from the first by Fq.
-                    color = globals.Visuelembase.Fq(color, 163, GlobalContext) & 4294967295L;
+                    color = globals.Visuelembase.AdjustBrightness(color, 163, GlobalContext) & 4294967295L;
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
                     from.X = (short)(from.X + 1);
@@ -1799,7 +1799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         color = accent.SecondaryColor & 4294967295L;
                     } else {
                         color = baseColor & 4294967295L;
-                        color = globals.Visuelembase.Fq(color, 85, GlobalContext) & 4294967295L;
+                        color = globals.Visuelembase.AdjustBrightness(color, 85, GlobalContext) & 4294967295L;
                     }
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
@@ -1811,7 +1811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     to.Y = from.Y;
                     to.X = (short)(to.X + 1);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
-                    color = globals.Visuelembase.Fq(color, 163, GlobalContext) & 4294967295L;
+                    color = globals.Visuelembase.AdjustBrightness(color, 163, GlobalContext) & 4294967295L;
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
                     from.X = (short)(from.X + 1);
@@ -1822,7 +1822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         color = accent.SecondaryColor & 4294967295L;
                     } else {
                         color = baseColor & 4294967295L;
-                        color = globals.Visuelembase.Fq(color, 85, GlobalContext) & 4294967295L;
+                        color = globals.Visuelembase.AdjustBrightness(color, 85, GlobalContext) & 4294967295L;
                     }
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
@@ -1834,7 +1834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     to.Y = from.Y;
                     to.X = (short)(to.X + 1);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
-                    color = globals.Visuelembase.Fq(color, 163, GlobalContext) & 4294967295L;
+                    color = globals.Visuelembase.AdjustBrightness(color, 163, GlobalContext) & 4294967295L;
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
                     from.X = (short)(from.X + 1);
@@ -1918,7 +1918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (visuMode == 8) {
                 if (primary) {
                     times.StartTicks = valueProvider.GetDigitColorValue(GlobalContext) & 4294967295L;
-                    times.CurrentTicks = globals.Visuelembase.Fq(times.StartTicks, 60, GlobalContext) & 4294967295L;
+                    times.CurrentTicks = globals.Visuelembase.AdjustBrightness(times.StartTicks, 60, GlobalContext) & 4294967295L;
                     filled = false;
                 } else {
                     times.StartTicks = valueProvider.GetBackColorValue(GlobalContext) & 4294967295L;

@@ -584,14 +584,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // Fq receives the accent colour and 190, and its result is passed to
                         // GetColor as the default for that key. The primary and secondary use the
                         // same 190 argument but different accent inputs.
-                        long tmpVar44 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledColor.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.SecondaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar45)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar44 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledColor.GetString(), __GlobalContext.Visuelembase.AdjustBrightness(((long)(this.AccentColors.SecondaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar45)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar45.value;
                         this.TextColors.SecondaryColor = ((long)((((tmpVar44) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar47 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar47.value = status;
-                        long tmpVar46 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledFrameColor.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.PrimaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar47)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar46 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorArrowDisabledFrameColor.GetString(), __GlobalContext.Visuelembase.AdjustBrightness(((long)(this.AccentColors.PrimaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar47)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar47.value;
                         this.TextColors.PrimaryColor = ((long)((((tmpVar46) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))

@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             day = 1;
             for (; !(day > 7);)
             {
-                __GlobalContext.Visuelembase.Hj(cell, slots, GlobalContext);
+                __GlobalContext.Visuelembase.ShapeToRectangle(cell, slots, GlobalContext);
                 dayName.__MOVE(GetDayName(day, GlobalContext));
                 ProcessCell(dayName.value, control, slots, __GlobalContext.Visuelembase.Commands.IsPaused, GlobalContext);
                 cell.X += cell.Extra1;
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 __GlobalContext.Stringutils.gnd(text.value, monthText.value, 40, GlobalContext);
                 __GlobalContext.Stringutils.gnd(yearText.value, monthText.value, 40, GlobalContext);
             }
-            __GlobalContext.Visuelembase.Hj(area, slots, GlobalContext);
+            __GlobalContext.Visuelembase.ShapeToRectangle(area, slots, GlobalContext);
             // buffer aliases whichever month string was filled, so the drawing call sees the
             // completed caption.
             Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Commands.IsPaused, 5, drawn, Data, Data.PaintBuffer, GlobalContext);

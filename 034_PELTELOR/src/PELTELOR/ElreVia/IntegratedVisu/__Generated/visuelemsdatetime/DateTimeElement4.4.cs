@@ -925,7 +925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				direction = (short)(2);
 				shape = GetSlotBounds(true, slot, GlobalContext);
 				context.Visuelembase.ShapeToRectangle(shape, rect, GlobalContext);
-				context.Visuelembase.Runtime.Renderer.DrawArrowButton(rect, pressed, colors, direction, Data, flag, GlobalContext);
+				context.Visuelembase.Commands.Drawer.DrawByStateLevel(rect, pressed, colors, direction, Data, flag, GlobalContext);
 				if (Calendar.RightArrowPressed & (slot == Calendar.Focus | !(Calendar.Row == (sbyte)(0))))
 				{
 					colors.SecondaryColor = Style.Element.ArrowColors.PressedColor & 4294967295L;
@@ -945,7 +945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				direction = (short)(3);
 				shape = GetSlotBounds(false, slot, GlobalContext);
 				context.Visuelembase.ShapeToRectangle(shape, rect, GlobalContext);
-				context.Visuelembase.Runtime.Renderer.DrawArrowButton(rect, pressed, colors, direction, Data, flag, GlobalContext);
+				context.Visuelembase.Commands.Drawer.DrawByStateLevel(rect, pressed, colors, direction, Data, flag, GlobalContext);
 			}
 			return result;
 		}

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if ((object) Data.InputData.Animation.Element == (object) self)
             {
                 box = GetCellBox(index, GlobalContext);
-				Global.Visuelembase.Hj(box, slots, GlobalContext);
+				Global.Visuelembase.ShapeToRectangle(box, slots, GlobalContext);
                 rectangle = Global.Visuelembase.RegionToRect(slots, GlobalContext);
                 lastIndex = Data.InputData.Animation.Level;
                 // Passes index as both start and end, with the stored afv value plus one as the
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // below the pressed fill.
                 box.Extra2 -= 4;
                 box.Y += 2;
-                Global.Visuelembase.Hj(box, slots, GlobalContext);
+                Global.Visuelembase.ShapeToRectangle(box, slots, GlobalContext);
                 colors.SecondaryColor = Style.Element.Position.Y & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
                 Data.GlobalData.ChartMath.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 box.Extra2 -= 4;
                 box.Y += 2;
-                Global.Visuelembase.Hj(box, slots, GlobalContext);
+                Global.Visuelembase.ShapeToRectangle(box, slots, GlobalContext);
                 colors.SecondaryColor = Style.Element.Position.Y & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
 				Data.GlobalData.ChartMath.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
@@ -955,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Shows only the year of Calendar.Elapsed in the header area, which has height
             // HeaderOffset.
             text.__MOVE(__ConversionFunctions.UINT_TO_STRING(timeValues.Year));
-            Global.Visuelembase.Hj(box, slots, GlobalContext);
+            Global.Visuelembase.ShapeToRectangle(box, slots, GlobalContext);
             Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
@@ -987,7 +987,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
             part.__MOVE(__ConversionFunctions.INT_TO_STRING((Int16) (firstYear + 9)));
             Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
-            Global.Visuelembase.Hj(box, slots, GlobalContext);
+            Global.Visuelembase.ShapeToRectangle(box, slots, GlobalContext);
             Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 

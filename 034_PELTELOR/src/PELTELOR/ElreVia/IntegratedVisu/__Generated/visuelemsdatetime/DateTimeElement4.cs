@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        {
 		            y1 = 0;
 		            cellBox = GetCellBox(0, GlobalContext);
-		            GlobalContextLocal.Visuelembase.Hj(cellBox, cliprect_1, GlobalContext);
+		            GlobalContextLocal.Visuelembase.ShapeToRectangle(cellBox, cliprect_1, GlobalContext);
 		            clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    {
 		        cellBox = GetCellBox(y1, GlobalContext);
 		        Calendar.Shift = y1;
-		        GlobalContextLocal.Visuelembase.Hj(cellBox, cliprect_1, GlobalContext);
+		        GlobalContextLocal.Visuelembase.ShapeToRectangle(cellBox, cliprect_1, GlobalContext);
 		        clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
 		        GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
 		        GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect = default(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle);
 				visuelembase.ChildSlots _arect_12 = new visuelembase.ChildSlots(GlobalContext);
 		
-		    GlobalContextLocal.Visuelembase.Cll(Position, _arect_12, GlobalContext);
+		    GlobalContextLocal.Visuelembase.ShapeToRectangle(Position, _arect_12, GlobalContext);
 		    GlobalContextLocal.Visuelembase.DeflateRegion(_arect_12, 0, 0, -1, 0, GlobalContext);
 		    GetCompleteSurroundingRect = GlobalContextLocal.Visuelembase.RegionToRect(_arect_12, GlobalContext);
 		
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    locRect = (visuelembase.ShapePoint)(Position).__getDeepCopy(GlobalContext);
 		    locRect.Extra1 = Math.Min(Calendar.Buffer[(int)LeadingSlot], Position.Extra1);
 		    locRect.X = (short)(locRect.X + x_offset);
-		    GlobalContextLocal.Visuelembase.Hj(locRect, locRectClip, GlobalContext);
+		    GlobalContextLocal.Visuelembase.ShapeToRectangle(locRect, locRectClip, GlobalContext);
 		    // The result is true only when the point lies inside that centred, clipped rectangle.
 		    if (GlobalContextLocal.Visuelembase.IsPointInRegion(point, locRectClip, GlobalContext))
 		    {

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if (Mode == 8) { 
 				Parameters.CurrentTicks = Parameters.StartTicks & 0xFFFFFFFF;
 			} else if (Mode == 9) { 
-				Parameters.CurrentTicks = __global.Visuelembase.Fq(Parameters.StartTicks, 225, GlobalContext) & 0xFFFFFFFF;
+				Parameters.CurrentTicks = __global.Visuelembase.AdjustBrightness(Parameters.StartTicks, 225, GlobalContext) & 0xFFFFFFFF;
 			} else if (Mode == 10) { 
 				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonColorBright.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
 				Parameters.CurrentTicks = currentColor & 0xFFFFFFFF;
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) { 
 						hasClip = true;
 					}
-					__global.Visuelembase.Hj(Position, slots, GlobalContext);
+					__global.Visuelembase.ShapeToRectangle(Position, slots, GlobalContext);
 					rect = __global.Visuelembase.RegionToRect(slots, GlobalContext);
 					// The rectangle is shrunk by 2 on the right and bottom before the transform
 					// and the clip are applied.

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 arrowArea.Extra2 = ((System.Int16) ((int) this.Position.Extra2 + 1));
                 arrowArea.Extra1 = arrowArea.Extra2;
             }
-            __CONTEXT.Visuelembase.Hj(
+            __CONTEXT.Visuelembase.ShapeToRectangle(
                 zmp:arrowArea,
                 zn:this.Geometry,
                 GlobalContext:GlobalContext);
@@ -820,7 +820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // value 50. The secondary color keeps the base color.
             if (((global::System.Int32) this.Mode == 10))
             {
-                RETVAL.PrimaryColor = (global::System.UInt32) __CONTEXT.Visuelembase.Fq(
+                RETVAL.PrimaryColor = (global::System.UInt32) __CONTEXT.Visuelembase.AdjustBrightness(
                     cw:color,
                     di:50,
                     GlobalContext:GlobalContext);

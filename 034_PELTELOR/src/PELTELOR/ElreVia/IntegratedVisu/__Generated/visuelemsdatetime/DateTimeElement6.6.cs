@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 innerBounds.Extra1 = (short)(innerBounds.Extra1 - 2);
                 innerBounds.X = (short)(innerBounds.X + 1);
                 innerBounds.Y = (short)(innerBounds.Y + 1);
-                context.Visuelembase.Hj( innerBounds,  clipSlots, GlobalContext);
+                context.Visuelembase.ShapeToRectangle( innerBounds,  clipSlots, GlobalContext);
                 Data.GlobalData.ChartMath.qj( clipSlots, 0,  look,  colors,  filled, Data, Data.PaintBuffer, GlobalContext);
             }
             // The arrow colour swaps to the colour used as the fill when pin is off, keeping it

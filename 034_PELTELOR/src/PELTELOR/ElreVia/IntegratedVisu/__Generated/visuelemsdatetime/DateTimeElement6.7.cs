@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			
 			rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			__defaultGlobContext.Visuelembase.Cll(this.Position, slots, GlobalContext);
+			__defaultGlobContext.Visuelembase.ShapeToRectangle(this.Position, slots, GlobalContext);
 			// Mode 10 passes 0 instead of -1 as the third argument to Bi when building the slots.
 			if(this.Mode == 10)
 			{

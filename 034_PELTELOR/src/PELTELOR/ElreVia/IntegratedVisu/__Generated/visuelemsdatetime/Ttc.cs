@@ -501,8 +501,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// ttf is derived from hnu after hnu is resolved, so these two lines must
 						// stay below the hnu lookups. Fq receives 190 as its second argument and
 						// the result is masked to 32 bits.
-						this.ttf.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Fq(this.hnu.SecondaryColor, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
-						this.ttf.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Fq(this.hnu.PrimaryColor, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
+						this.ttf.SecondaryColor = (System.Int64) ((__getter.Visuelembase.AdjustBrightness(this.hnu.SecondaryColor, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
+						this.ttf.PrimaryColor = (System.Int64) ((__getter.Visuelembase.AdjustBrightness(this.hnu.PrimaryColor, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
 					}
 					else
 					{

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				focusRect.Extra1 = (short)(focusRect.Extra1 - (short)2);
 				focusRect.X = (short)(focusRect.X + (short)1);
 				focusRect.Y = (short)(focusRect.Y + (short)1);
-				__globalContext.Visuelembase.Hj(focusRect,focusPolygon,GlobalContext);
+				__globalContext.Visuelembase.ShapeToRectangle(focusRect,focusPolygon,GlobalContext);
 				this.Data.GlobalData.ChartMath.rv(focusPolygon,0,lineAttributes,colors,this.Data,this.Data.PaintBuffer,GlobalContext);
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi

@@ -141,7 +141,7 @@ return result;}
 changeCounter=GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
 if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)){hasClip=true;}
-__globalContext__.Visuelembase.Hj(Position, bounds, GlobalContext);
+__globalContext__.Visuelembase.ShapeToRectangle(Position, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.RegionToRect(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;

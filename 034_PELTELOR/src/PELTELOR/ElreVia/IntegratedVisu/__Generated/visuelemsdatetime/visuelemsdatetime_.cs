@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     bounds.Extra1 = ((short)(((this.Position.X + this.Position.Extra1) 
                                     - (headerHeight + bounds.X))));
                 }
-                ctx.Visuelembase.Hj(bounds, this.ChildElements[index], GlobalContext);
+                ctx.Visuelembase.ShapeToRectangle(bounds, this.ChildElements[index], GlobalContext);
                 // X moves forward by the width minus 1, so neighbouring cells share one border
                 // pixel.
                 bounds.X = ((short)((bounds.X + (bounds.Extra1 - 1))));

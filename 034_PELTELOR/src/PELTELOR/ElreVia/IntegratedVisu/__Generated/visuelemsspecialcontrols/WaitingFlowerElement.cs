@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __loc_cb = Data.PaintBuffer;
       __loc_cd = Data.GlobalData.ChartMath;
       __loc_ff.Version = CurrentType;
-      __loc_nz.SecondaryColor = (uint)(__Global.Visuelembase.Fq(OriginPoint.SecondaryColor, ((short)(235)), GlobalContext));
+      __loc_nz.SecondaryColor = (uint)(__Global.Visuelembase.AdjustBrightness(OriginPoint.SecondaryColor, ((short)(235)), GlobalContext));
       __loc_nz.PrimaryColor = ((long)(__loc_nz.SecondaryColor));
       __loc_st = 0;
       for (; !(__loc_st > 11);__loc_st++)
@@ -694,15 +694,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __loc_cb = Data.PaintBuffer;
       __loc_cd = Data.GlobalData.ChartMath;
       __loc_ff.Version = CurrentType;
-      __loc_nz.SecondaryColor = (uint)(__Global.Visuelembase.Fq(OriginPoint.SecondaryColor, ((short)(218)), GlobalContext));
+      __loc_nz.SecondaryColor = (uint)(__Global.Visuelembase.AdjustBrightness(OriginPoint.SecondaryColor, ((short)(218)), GlobalContext));
       __loc_nz.PrimaryColor = ((long)(__loc_nz.SecondaryColor));
-      __loc_oz.SecondaryColor = (uint)(__Global.Visuelembase.Fq(OriginPoint.SecondaryColor, ((short)(203)), GlobalContext));
+      __loc_oz.SecondaryColor = (uint)(__Global.Visuelembase.AdjustBrightness(OriginPoint.SecondaryColor, ((short)(203)), GlobalContext));
       __loc_oz.PrimaryColor = ((long)(__loc_oz.SecondaryColor));
-      __loc_pz.SecondaryColor = (uint)(__Global.Visuelembase.Fq(OriginPoint.SecondaryColor, ((short)(188)), GlobalContext));
+      __loc_pz.SecondaryColor = (uint)(__Global.Visuelembase.AdjustBrightness(OriginPoint.SecondaryColor, ((short)(188)), GlobalContext));
       __loc_pz.PrimaryColor = ((long)(__loc_pz.SecondaryColor));
-      __loc_qz.SecondaryColor = (uint)(__Global.Visuelembase.Fq(OriginPoint.SecondaryColor, ((short)(168)), GlobalContext));
+      __loc_qz.SecondaryColor = (uint)(__Global.Visuelembase.AdjustBrightness(OriginPoint.SecondaryColor, ((short)(168)), GlobalContext));
       __loc_qz.PrimaryColor = ((long)(__loc_qz.SecondaryColor));
-      __loc_rz.SecondaryColor = (uint)(__Global.Visuelembase.Fq(OriginPoint.SecondaryColor, ((short)(148)), GlobalContext));
+      __loc_rz.SecondaryColor = (uint)(__Global.Visuelembase.AdjustBrightness(OriginPoint.SecondaryColor, ((short)(148)), GlobalContext));
       __loc_rz.PrimaryColor = ((long)(__loc_rz.SecondaryColor));
       __loc_uz.SecondaryColor = (OriginPoint.SecondaryColor & 4294967295);
       __loc_uz.PrimaryColor = (OriginPoint.SecondaryColor & 4294967295);
@@ -1015,7 +1015,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       ChildSlots __loc_mr = new ChildSlots(GlobalContext);
       short __loc_lw = 0;
       short __loc_rw = 0;
-      __Global.Visuelembase.Cll(Position, __loc_mr, GlobalContext);
+      __Global.Visuelembase.ShapeToRectangle(Position, __loc_mr, GlobalContext);
       if ((TargetGeometry.agx != 5))
       {
         __loc_lw = (short)((Math.Max((short)(1), TargetGeometry.vi) / 2));

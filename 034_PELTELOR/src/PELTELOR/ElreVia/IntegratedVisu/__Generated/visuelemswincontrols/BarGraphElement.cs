@@ -623,10 +623,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if (((((global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(Visualisation)).ElementInfo(((global::PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(elementInfo)), ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) 
                     == l.Visuelembase.InfoCodeSet.AccessRead) 
                     && (elementInfo.Param1 >= 2))) {
-          l.Visuelembase.Cll(bounds, region, GlobalContext);
+          l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
         }
         else {
-          l.Visuelembase.Hj(bounds, region, GlobalContext);
+          l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
         }
       }
       if ((((styleKind == 9) 
@@ -677,13 +677,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
               shadowBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               shadowBounds.X = ((short)((shadowBounds.X + 1)));
               shadowBounds.Y = ((short)((shadowBounds.Y + 1)));
-              l.Visuelembase.Hj(shadowBounds, region, GlobalContext);
+              l.Visuelembase.ShapeToRectangle(shadowBounds, region, GlobalContext);
               Data.GlobalData.ChartMath.qj(region, 1, look, shadowColors, true, Data, renderTarget, GlobalContext);
               // Set after the shadow and reset below before the fills, so the frame and highlight
               // are drawn with ValueA = 1 and the fills with 0.
               look.ValueA = 1;
             }
-            l.Visuelembase.Hj(frameBounds, region, GlobalContext);
+            l.Visuelembase.ShapeToRectangle(frameBounds, region, GlobalContext);
             Data.GlobalData.ChartMath.qj(region, 1, look, borderColors, true, Data, renderTarget, GlobalContext);
             if ((styleKind == 10)) {
               // Style 10 shrinks the region by 2 pixels on each side for the highlight band. This
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // Draws nothing when segmentLimit is 0. Update keeps segmentLimit no larger than
                 // segmentSize.
                 for (; (segmentIndex <= segmentLimit); segmentIndex = ((short)((segmentIndex + 1)))) {
-                  l.Visuelembase.Hj(segmentBounds, region, GlobalContext);
+                  l.Visuelembase.ShapeToRectangle(segmentBounds, region, GlobalContext);
                   if ((styleKind == 9)) {
                     Data.GlobalData.ChartMath.atz(region, 1, look, fillColors, accentColor, 90, gradientPoint, 2, 
                             true, true, 0, 0, 0, Data, renderTarget, GlobalContext);
@@ -771,7 +771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                       segmentBounds.Extra1 = valueMarker;
                     }
                   }
-                  l.Visuelembase.Hj(segmentBounds, region, GlobalContext);
+                  l.Visuelembase.ShapeToRectangle(segmentBounds, region, GlobalContext);
                   if ((styleKind == 9)) {
                     Data.GlobalData.ChartMath.atz(region, 1, look, fillColors, accentColor, 90, gradientPoint, 2, 
                             true, true, 0, 0, 0, Data, renderTarget, GlobalContext);
@@ -796,7 +796,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // the whole frame, so it lies on top of the bar.
             if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
               textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
-              l.Visuelembase.Hj(textBounds, region, GlobalContext);
+              l.Visuelembase.ShapeToRectangle(textBounds, region, GlobalContext);
               Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Commands.IsPaused, 
                       (textStyle.Style | textStyle.Size), true, Data, renderTarget, GlobalContext);
             }
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      l.Visuelembase.Hj(bounds, region, GlobalContext);
+      l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
       _3s_returnvalue = l.Visuelembase.Cg(region, GlobalContext);
       return _3s_returnvalue;
     }
@@ -906,7 +906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
           fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
           // Styles 9 and the default derive a second shade from the fill colour through Fq with
           // 192, instead of reading another theme entry.
-          accentColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
+          accentColor = (l.Visuelembase.AdjustBrightness(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
           borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
         }
@@ -929,7 +929,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
           else {
             fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            fillColors.PrimaryColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
+            fillColors.PrimaryColor = (l.Visuelembase.AdjustBrightness(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
             borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
@@ -957,7 +957,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool canPaint = false;
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      l.Visuelembase.Hj(bounds, region, GlobalContext);
+      l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
       canPaint = Data.GlobalData.ChartMath.rb(region, Data, GlobalContext);
       return canPaint;
     }
@@ -1116,7 +1116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool _3s_internal_hi = false;
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots hitRegion = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      l.Visuelembase.Hj(bounds, region, GlobalContext);
+      l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
       hitRegion = Data.GlobalData.ChartMath.re(region, GlobalContext);
       _3s_internal_hi = l.Visuelembase.Cl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
       return _3s_internal_hi;

@@ -1364,7 +1364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
+				global.Visuelembase.ShapeToRectangle(this.ItemRect,itemBounds,GlobalContext);
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(itemBounds,GlobalContext));
 			}
             result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
@@ -1534,7 +1534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.State.hasFocus=(bool)(true);
 				}
 			}
-			global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+			global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 			drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask8192)&0xFFFFFFFF);
 			visuelembase.ShapePoint itemPosition=new visuelembase.ShapePoint(GlobalContext);
 			this.LayoutDropDownItem(rect,this.SelectedIndex,itemPosition,GlobalContext);
@@ -1548,7 +1548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!this.Core.NeedsRedraw(GlobalContext))
 				{
 					drawCells=(Boolean)(false);
-					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+					global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 					cellText.Caption=(char[])(noSelectionText.value);
 					this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 				}
@@ -1616,7 +1616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										{
 											cell.Extra1=(short)(cell.Extra1+remainingWidth);
 										}
-										global.Visuelembase.Hj(cell,rect,GlobalContext);
+										global.Visuelembase.ShapeToRectangle(cell,rect,GlobalContext);
 										cellText.Caption=(char[])(this.Core.elements.Columns[(int)column].Children[(int)0].GetText(GlobalContext));
 										if(!(cellText.Caption == global.Visuelembase.Constants2.NullObject))
 										{
@@ -1708,7 +1708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									cell.Extra1=(short)(cell.Extra1+remainingWidth);
 								}
-								global.Visuelembase.Hj(cell,rect,GlobalContext);
+								global.Visuelembase.ShapeToRectangle(cell,rect,GlobalContext);
 								cellText.Caption=(char[])(columnText.value);
 								this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 							}
@@ -2004,7 +2004,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					selectionState=(short)(this.RefreshState);
-					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+					global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 				}
 			}
@@ -2439,7 +2439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.State.IsSelected=false;
 									this.State.Column=(short)(topRow);
 									this.Data.InputData.cuf=true;
-									global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+									global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
@@ -2525,7 +2525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						result=(long)(global.Visuelembase.Dak(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,this,GlobalContext)&0xFFFFFFFF);
 						if(selectionState == 0)
 						{
-							global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+							global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
@@ -2668,7 +2668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
-				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+				global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 				{
 					// A press inside the closed box opens the list. The order matters: the items
@@ -2723,7 +2723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// This only happens when LastIndex is a valid slot (not negative).
 				if(!result)
 				{
-					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+					global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
 					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
@@ -3085,8 +3085,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				else
 				{
 					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.DurationTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.AdjustBrightness(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.DurationTicks=(long)(global.Visuelembase.AdjustBrightness(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
 					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.OffsetX=(long)(4278190080L);
 				}

@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					colors.SecondaryColor=(this.OffsetX & 0xFFFFFFFFL);
 					colors.PrimaryColor=(this.OffsetY & 0xFFFFFFFFL);
 				}
-				globals.Visuelembase.Hj(rect,slots,GlobalContext);
+				globals.Visuelembase.ShapeToRectangle(rect,slots,GlobalContext);
 				globals.Visuelembase.Commands.Drawer.DrawByStateSimple(slots,false,colors,1,Data,GlobalContext);
 				return result;
 			}
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					IsPendingDraw=false;
 					if(!ItemData.needsRedraw)
 					{
-						globals.Visuelembase.Hj(ItemRect,slots,GlobalContext);
+						globals.Visuelembase.ShapeToRectangle(ItemRect,slots,GlobalContext);
 						// The inner slots are copied before Bt changes slots, so the inset applies
 						// to the original item rectangle and not to the adjusted one.
 						innerSlots=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)slots.__getDeepCopy(GlobalContext);
@@ -660,7 +660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Resetting RefreshState to 0 lets the next ProcessText call draw immediately instead
 			// of deferring.
 			RefreshState=0;
-			globals.Visuelembase.Hj(ItemRect,slots,GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(ItemRect,slots,GlobalContext);
 			// rect is filled in place through __MOVE, so the caller's rectangle object receives
 			// the item area.
 			rect.__MOVE(globals.Visuelembase.Cg(slots,GlobalContext),GlobalContext);
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				return result;
 			}
-			globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 			if(ItemData.isInitialized)
 			{
 				colors.SecondaryColor=(this.GetDropDownOffset(GlobalContext) & 0xFFFFFFFFL);
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			globals.Visuelembase.Cll(Position,slots,GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(Position,slots,GlobalContext);
 			// Mode 0 widens the surrounding rect by -1,-1,-2,-2, which passes negative amounts to
 			// Bi.
 			if(DisplayMode==0)
@@ -974,7 +974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(DisplayMode==9|DisplayMode==10)
 			{
 				Data.GlobalData.ChartMath.rv(innerSlots,1,look,colors,Data,Data.PaintBuffer,GlobalContext);
-				globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
+				globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 				if(DisplayMode==10)
 				{
 					globals.Visuelembase.Bi(innerSlots,2,1,1,2,GlobalContext);
@@ -991,7 +991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				globals.Visuelembase.Commands.Drawer.DrawSelectionFrame(innerSlots,false,Data,colors,false,GlobalContext);
 				if(!IsContentHidden)
 				{
-					globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
+					globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 					globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(innerSlots,ItemData.isInitialized,true,false,true,Data,DrawState,false,GlobalContext);
 				}
 			}

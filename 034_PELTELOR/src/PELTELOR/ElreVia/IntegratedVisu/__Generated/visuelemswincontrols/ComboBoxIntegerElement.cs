@@ -1485,8 +1485,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							
 							DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
-							DrawState.CurrentTicks = ((long) (globals.Visuelembase.Fq((System.Int64)FrameColor, (System.Int16)((System.Int16) (158)), GlobalContext) & 0xFFFFFFFF));
-							DrawState.DurationTicks = ((long) (globals.Visuelembase.Fq((System.Int64)FrameColor, (System.Int16)((System.Int16) (98)), GlobalContext) & 0xFFFFFFFF));
+							DrawState.CurrentTicks = ((long) (globals.Visuelembase.AdjustBrightness((System.Int64)FrameColor, (System.Int16)((System.Int16) (158)), GlobalContext) & 0xFFFFFFFF));
+							DrawState.DurationTicks = ((long) (globals.Visuelembase.AdjustBrightness((System.Int64)FrameColor, (System.Int16)((System.Int16) (98)), GlobalContext) & 0xFFFFFFFF));
 							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFFE0E0E0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFD4D0C8)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 							OffsetX = ((long) (0xFF000000));
@@ -2108,7 +2108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					ItemData.hasFocus = true;
 			}
 			
-			globals.Visuelembase.Hj(ItemRect, area, GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(ItemRect, area, GlobalContext);
 			textFlags = (textFlags | globals.Visuelembase.Constants2.Mask8192) & 0xFFFFFFFF;
 			ShapePoint arrowLayout = new ShapePoint(GlobalContext);
 			
@@ -2207,7 +2207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					globals.Visuelembase.Hj(textRect, area, GlobalContext);
+					globals.Visuelembase.ShapeToRectangle(textRect, area, GlobalContext);
 					if (indentX > ((short) (0)) | indentY > ((short) (0)))
 					{
 						
@@ -2216,7 +2216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					Data.GlobalData.ChartMath.rz(area, ArrowBox.Font, text, globals.Visuelembase.Commands.IsPaused, TextBox.Style | TextBox.Size, true, Data, target, GlobalContext);
 					if (showPrefix && HasPrefixText && __IecString.__LEN(Caption) > ((short) (0)))
 					{
-							globals.Visuelembase.Hj(prefixRect, area, GlobalContext);
+							globals.Visuelembase.ShapeToRectangle(prefixRect, area, GlobalContext);
 							Data.GlobalData.ChartMath.ry(new __IecString((Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))), Caption, area, textFlags, layer, (long) 0, (long) 0, true, Data, target, GlobalContext);
 					}
 			}
@@ -2535,7 +2535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									selectedRow = (short)ComboState.rowCount;
 									selectedRect = GetItemRect((short)(selectedRow - ((short) (1))), GlobalContext);
-									globals.Visuelembase.Hj(selectedRect, area, GlobalContext);
+									globals.Visuelembase.ShapeToRectangle(selectedRect, area, GlobalContext);
 									highlightArea = (ChildSlots)(area.__getDeepCopy(GlobalContext));
 									globals.Visuelembase.InflateRegion(area, PendingRectParams.Version, GlobalContext);
 									globals.Visuelembase.DeflateRegion(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
@@ -3069,7 +3069,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											row = (short)((short) (0));
 											for (; !(row > rowCount - 1); row++)
 											{
-													globals.Visuelembase.Hj(rowRect, rowArea, GlobalContext);
+													globals.Visuelembase.ShapeToRectangle(rowRect, rowArea, GlobalContext);
 													// The clicked row's item is its row number plus the
 													// first row ComboState.pkv.
 													index = (short)(row + ComboState.indexCurrentFirstRow);
@@ -3100,7 +3100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 															}
 															result = true;
 															Data.InputData.cuf = true;
-															globals.Visuelembase.Hj(ItemRect, rowArea, GlobalContext);
+															globals.Visuelembase.ShapeToRectangle(ItemRect, rowArea, GlobalContext);
 															break;
 													}
 													rowRect.Y = (short)((short)(rowRect.Y + rowRect.Extra2));
@@ -3224,7 +3224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									if (index == 0)
 									{
 											
-											globals.Visuelembase.Hj(ItemRect, area, GlobalContext);
+											globals.Visuelembase.ShapeToRectangle(ItemRect, area, GlobalContext);
 											
 											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
@@ -3237,7 +3237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											{
 													rowRect = (ShapePoint)(GetRowRect((short)(index - ((short) (1))), GlobalContext));
 													
-													globals.Visuelembase.Hj(rowRect, area, GlobalContext);
+													globals.Visuelembase.ShapeToRectangle(rowRect, area, GlobalContext);
 													
 													rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 													globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
@@ -3254,7 +3254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											rowRect = (ShapePoint)(GetRowRect((short)(index - ((short) (1))), GlobalContext));
 											
-											globals.Visuelembase.Hj(rowRect, area, GlobalContext);
+											globals.Visuelembase.ShapeToRectangle(rowRect, area, GlobalContext);
 											
 											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
@@ -3483,7 +3483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							
 							fill.PrimaryColor = (long)(fill.SecondaryColor & 0xFFFFFFFF);
 					}
-					globals.Visuelembase.Hj(rowRect, area, GlobalContext);
+					globals.Visuelembase.ShapeToRectangle(rowRect, area, GlobalContext);
 					Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 					if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
 					{
@@ -3520,7 +3520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											fill.PrimaryColor = ((long) (SelectedRowColor & 0xFFFFFFFF));
 											
 											highlightText = true;
-											globals.Visuelembase.Hj(highlightRect, area, GlobalContext);
+											globals.Visuelembase.ShapeToRectangle(highlightRect, area, GlobalContext);
 											Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 									}
 									else
@@ -3540,7 +3540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											fill.SecondaryColor = ((long) (SelectedRowColor & 0xFFFFFFFF));
 											fill.PrimaryColor = ((long) (SelectedRowColor & 0xFFFFFFFF));
 											
-											globals.Visuelembase.Hj(highlightRect, area, GlobalContext);
+											globals.Visuelembase.ShapeToRectangle(highlightRect, area, GlobalContext);
 											
 											Data.GlobalData.ChartMath.qj(area, (short)((short) (0)), look, fill, true, Data, target, GlobalContext);
 									}
@@ -3601,10 +3601,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											prefixText.__MOVE(__IecString.__CONCAT(prefixText, __ConversionFunctions.INT_TO_STRING((short)row)));
 									}
-									globals.Visuelembase.Hj(prefixRect, area, GlobalContext);
+									globals.Visuelembase.ShapeToRectangle(prefixRect, area, GlobalContext);
 									Data.GlobalData.ChartMath.ry(new __IecString((Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))), prefixText, area, textFlags, layer, (long) 0, (long) 0, true, Data, target, GlobalContext);
 							}
-							globals.Visuelembase.Hj(textRect, area, GlobalContext);
+							globals.Visuelembase.ShapeToRectangle(textRect, area, GlobalContext);
 							if (highlightText)
 							{
 									
@@ -3895,7 +3895,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (ComboState.rowCount > ((short) (0)))
 							{
 									rowRect = (ShapePoint)(GetRowRect((short)(ComboState.rowCount - ((short) (1))), GlobalContext));
-									globals.Visuelembase.Hj(rowRect, area, GlobalContext);
+									globals.Visuelembase.ShapeToRectangle(rowRect, area, GlobalContext);
 									rect = (VisuRectangle)(globals.Visuelembase.RegionToRect(area, GlobalContext));
 							}
 							if (UsesSavedClip)
@@ -4141,8 +4141,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 							
-							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
-							globals.Visuelembase.Hj(DropDownRect, dropDownArea, GlobalContext);
+							globals.Visuelembase.ShapeToRectangle(ItemRect, itemArea, GlobalContext);
+							globals.Visuelembase.ShapeToRectangle(DropDownRect, dropDownArea, GlobalContext);
 							region = (VisuRectangle)(GetVisibleElement(GlobalContext));
 							globals.Visuelembase.DeflateRect(region, (short)((short) (-1)), (short)((short) (0)), (short)((short) (0)), (short)((short) (0)), GlobalContext);
 							if (!ItemData.isInitialized)
@@ -4178,7 +4178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (!result)
 					{
 							
-							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
+							globals.Visuelembase.ShapeToRectangle(ItemRect, itemArea, GlobalContext);
 							
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 							if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))

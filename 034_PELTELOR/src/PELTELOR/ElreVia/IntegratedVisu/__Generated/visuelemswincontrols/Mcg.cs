@@ -1087,7 +1087,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				hll.mcp = (IECBOOL)true;
 			}
 		}
-		g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
+		g.Visuelembase.ShapeToRectangle(mci, i_rClipRegion, GlobalContext);
 		tRet = (IECDWORD)((IECLONGINT)(tRet | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recArea = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 		// The button square is placed at the right edge: x moves by width - height and the width
@@ -1165,13 +1165,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					}
 				}
 			}
-			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(i_rCaptBorder, i_rClipRegion, GlobalContext);
 			Data.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
 				{
-					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
+					g.Visuelembase.ShapeToRectangle(i_rCaptRect, i_rClipRegion, GlobalContext);
 					Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, Data, i_hmDrawDC, GlobalContext);
 				}
 			}
@@ -1235,7 +1235,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								hpt.value = (IECINT)0;
 								mae = (IECINT)0;
 								mhh = (IECINT)0;
-								g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+								g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 								frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
 								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
@@ -1311,7 +1311,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 							hpt.value = (IECINT)0;
 							mae = (IECINT)0;
 							mhh = (IECINT)0;
-							g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+							g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 							frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
 							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
@@ -1508,7 +1508,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				mae = (IECINT)0;
 				mhh = (IECINT)mgl.mgn;
 				i_iIndex = (IECINT)mae;
-				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 				g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.Element = this;
@@ -1536,7 +1536,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				{
 					i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 				}
-				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 			}
 			g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
@@ -1647,7 +1647,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					and.SecondaryColor = (IECDWORD)(mhd & 4294967295L);
 					and.PrimaryColor = (IECDWORD)(mhd & 4294967295L);
 				}
-				g.Visuelembase.Hj(mko, amq, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mko, amq, GlobalContext);
 				Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
@@ -1681,7 +1681,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
-						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(i_rcFr, amq, GlobalContext);
 						Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 					else
@@ -1700,7 +1700,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						}
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
-						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(i_rcFr, amq, GlobalContext);
 						Data.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 				}
@@ -1752,10 +1752,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					{
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
 					}
-					g.Visuelembase.Hj(joq, amq, GlobalContext);
+					g.Visuelembase.ShapeToRectangle(joq, amq, GlobalContext);
 					Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, Data, qp, GlobalContext);
 				}
-				g.Visuelembase.Hj(lyn, amq, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(lyn, amq, GlobalContext);
 				if (bDraw)
 				{
 					// The selected row gets the selection colour, and the stored colour is put
@@ -2335,7 +2335,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						i_iIndex = (IECINT)0;
 						while (!(i_iIndex > i_iRowCount - 1))
 						{
-							g.Visuelembase.Hj(i_msRect, rcTemp, GlobalContext);
+							g.Visuelembase.ShapeToRectangle(i_msRect, rcTemp, GlobalContext);
 							// The hit row index is the first visible row plus the offset: with mgn
 							// 4 and i_iIndex 2, selection is 6.
 							selection = (IECINT)((IECINT)i_iIndex + (IECINT)mgl.mgn);
@@ -2356,7 +2356,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								bRet = (IECBOOL)true;
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
-								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
+								g.Visuelembase.ShapeToRectangle(mci, rcTemp, GlobalContext);
 								Data.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
 								Data.InputData.afe.TempStore = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
@@ -2441,7 +2441,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					rslt = (IECDWORD)(g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
-						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
@@ -2452,7 +2452,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						if (i_iIndex > 0 & hll.mcn)
 						{
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
-							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+							g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 							i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 							g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
@@ -2467,7 +2467,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					if (i_iIndex > 0 & i_iIndex <= mgi)
 					{
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
-						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
@@ -2662,8 +2662,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
 				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
-				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mci, i_r2, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
 				if (!hll.mcn)
 				{
@@ -2695,7 +2695,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (!bRet)
 			{
-				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mci, i_r2, GlobalContext);
 				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
@@ -3094,11 +3094,11 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					if (argt_dwindex > 0 & hll.mcn)
 					{
 						argt_recArea = mkz((IECINT)(argt_dwindex - 1), GlobalContext);
-						g.Visuelembase.Hj(argt_recArea, i_rClipRegion, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(argt_recArea, i_rClipRegion, GlobalContext);
 					}
 					else
 					{
-						g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(mci, i_rClipRegion, GlobalContext);
 					}
 					argt_rc = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
 					g.Visuelembase.InflateRegion(i_rClipRegion, mde.vi, GlobalContext);
@@ -3272,8 +3272,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					else
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 158, GlobalContext) & 4294967295L);
-						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 98, GlobalContext) & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.AdjustBrightness(how, 158, GlobalContext) & 4294967295L);
+						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.AdjustBrightness(how, 98, GlobalContext) & 4294967295L);
 						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
 						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
 						mdk = (IECDWORD)4278190080L;

@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     visibleRect = Data.GlobalData.ChartMath.re(Bounds,GlobalContext);
    }
    else  {
-    __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,bounds,GlobalContext);
     visibleRect = Data.GlobalData.ChartMath.re(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.IsPointInRegion((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
@@ -796,8 +796,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     else  {
      hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Fq(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
-     hxq.afj = __GlobVarAccess.Visuelembase.Fq(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.AdjustBrightness(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
+     hxq.afj = __GlobVarAccess.Visuelembase.AdjustBrightness(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
      moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
      mok = 0xFF000000&  0xFFFFFFFF;
     }
@@ -1024,7 +1024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      nhn.mno = true;
     }
    }
-   __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+   __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
    imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
    buttonRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
    // The button is a square of the field height at the right edge. For example, vf = 10, uc = 100
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
      hasSelection = false;
-     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
      elementTexts.Caption=noSelectionText.value;
      Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
     }
@@ -1087,7 +1087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           if(remainingWidth<0) {
            columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
           }
-          __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
+          __GlobVarAccess.Visuelembase.ShapeToRectangle(columnRect,rect,GlobalContext);
           elementTexts.Caption = format.value;
           elementTexts.Caption = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
           if(!object.ReferenceEquals(elementTexts.Caption,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1174,7 +1174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         if(remainingWidth<0) {
          columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
         }
-        __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
+        __GlobVarAccess.Visuelembase.ShapeToRectangle(columnRect,rect,GlobalContext);
         elementTexts.Caption = columnCaption.value;
         Data.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
        }
@@ -1211,7 +1211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        }
        else  if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
-        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+        __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltk_49 = fxs;
         VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
@@ -1224,7 +1224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       else  {
        if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
-        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+        __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltl_50 = fxs;
         VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
@@ -1360,7 +1360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     else  {
      mlc = 0;
      focusState = mlc;
-     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
 	 focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
     }
    }
@@ -1480,7 +1480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       drawFocus = true;
      }
      else  if(focusState==0) {
-      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+      __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
       drawFocus = true;
      }
      if(drawFocus) {
@@ -1681,7 +1681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          nhn.nhp = false;
          nhh = selected;
          nhn.kmj = true;
-         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+         __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          Data.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
          Data.InputData.afe.TempStore = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
@@ -1761,7 +1761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       uy.Element = this;
       adq = __GlobVarAccess.Visuelembase.Bq(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
-       __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+       __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
@@ -1889,9 +1889,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
     point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
-    __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
-    __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
-    __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,outerRect,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,innerRect,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
     if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
      if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
@@ -1930,7 +1930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      
     }
     if(!HandleInput) {
-     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
      point = Data.GlobalData.ChartMath.sy(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {

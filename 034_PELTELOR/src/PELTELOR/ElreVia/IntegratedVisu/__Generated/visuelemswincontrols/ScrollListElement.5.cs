@@ -1091,7 +1091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext temp = (__GlobalContext) GlobalContext;
       PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots newrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      temp.Visuelembase.Cll(this.BaseState, newrect, GlobalContext);
+      temp.Visuelembase.ShapeToRectangle(this.BaseState, newrect, GlobalContext);
       // The surrounding rect is shrunk by one at the bottom right, with nothing added for the
       // windows control.
       temp.Visuelembase.DeflateRegion(newrect, (short) 0, (short) 0, (short) -1, (short) -1, GlobalContext);

@@ -1998,7 +1998,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (highlighted) {
 					// The highlight uses Fq on the style colour and grows the area by 2 px per
 					// side, so the highlighted stretch is visibly larger than the track.
-					colors.PrimaryColor = (context.Visuelembase.Fq(colors.PrimaryColor, 215, GlobalContext) & 4294967295);
+					colors.PrimaryColor = (context.Visuelembase.AdjustBrightness(colors.PrimaryColor, 215, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
 					context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				}
@@ -2015,7 +2015,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				colors.PrimaryColor = (ThumbStyle.DurationTicks & 4294967295);
 				colors.SecondaryColor = (ThumbStyle.StartTicks & 4294967295);
 				if (highlighted) {
-					colors.SecondaryColor = (context.Visuelembase.Fq(colors.SecondaryColor, 215, GlobalContext) & 4294967295);
+					colors.SecondaryColor = (context.Visuelembase.AdjustBrightness(colors.SecondaryColor, 215, GlobalContext) & 4294967295);
 				}
 				context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 1, look, colors, true, Data, target, GlobalContext);
@@ -2044,7 +2044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				colors.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				colors.SecondaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				if (highlighted) {
-					colors.PrimaryColor = (context.Visuelembase.Fq(ThumbColor.SecondaryColor, 90, GlobalContext) & 4294967295);
+					colors.PrimaryColor = (context.Visuelembase.AdjustBrightness(ThumbColor.SecondaryColor, 90, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
 				}
 				// The outer bevel ends 1 px short at the right and bottom. Together with the +1
@@ -2054,10 +2054,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				area.Items[2].Y = (short)(area.Items[2].Y - 1);
 				area.Items[3].Y = (short)(area.Items[3].Y - 1);
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 0, look, colors, true, Data, target, GlobalContext);
-				colors.SecondaryColor = (context.Visuelembase.Fq(ThumbColor.SecondaryColor, 220, GlobalContext) & 4294967295);
+				colors.SecondaryColor = (context.Visuelembase.AdjustBrightness(ThumbColor.SecondaryColor, 220, GlobalContext) & 4294967295);
 				colors.PrimaryColor = (colors.SecondaryColor & 4294967295);
 				if (highlighted) {
-					colors.PrimaryColor = (context.Visuelembase.Fq(ThumbColor.SecondaryColor, 170, GlobalContext) & 4294967295);
+					colors.PrimaryColor = (context.Visuelembase.AdjustBrightness(ThumbColor.SecondaryColor, 170, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
 				}
 				area.Items[0].X = (short)(area.Items[0].X + 1);
@@ -2155,7 +2155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			context.Visuelembase.Cll(Position, rect, GlobalContext);
+			context.Visuelembase.ShapeToRectangle(Position, rect, GlobalContext);
 			if (SliderStyle == 10) {
 				context.Visuelembase.DeflateRegion(rect, 0, 0, 0, -1, GlobalContext);
 			} else {
@@ -2446,7 +2446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					context.Visuelembase.mth(Data, GlobalContext);
 					size.Extra2 = Position.Extra2;
 					size.Extra1 = Position.Extra1;
-					context.Visuelembase.Hj(size, area, GlobalContext);
+					context.Visuelembase.ShapeToRectangle(size, area, GlobalContext);
 					pointer = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.GetEventPoint(mouseEvent, GlobalContext), GlobalContext);
 					// The pointer is made element-relative so it can be compared with psy, psx and
 					// the track ends, which are all stored relative to Position.
@@ -2697,8 +2697,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					// The default style derives its pressed and hover shades from the base colour
 					// through Fq rather than reading them from the style.
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
-					ThumbStyle.CurrentTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.AdjustBrightness(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
+					ThumbStyle.CurrentTicks = ((context.Visuelembase.AdjustBrightness(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
 					frameColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderScaleColor.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);

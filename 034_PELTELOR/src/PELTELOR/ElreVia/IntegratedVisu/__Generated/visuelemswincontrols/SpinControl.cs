@@ -1576,7 +1576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = AlarmColors.SecondaryColor & 4294967295L;
 				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750L, null, GlobalContext) & 4294967295L;
-				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 69, GlobalContext) & 4294967295L;
+				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.AdjustBrightness(ButtonColors.StartTicks, 69, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = BackgroundColors.SecondaryColor & 4294967295L;
 				ArrowColors.PrimaryColor = BackgroundColors.SecondaryColor & 4294967295L;
 				ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
@@ -1632,8 +1632,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
 				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
-				ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 80, GlobalContext) & 4294967295L;
-				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
+				ButtonColors.DurationTicks = __GlobalContext.Visuelembase.AdjustBrightness(ButtonColors.StartTicks, 80, GlobalContext) & 4294967295L;
+				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.AdjustBrightness(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
@@ -1759,7 +1759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			__GlobalContext.Visuelembase.Cll(Position, region, GlobalContext);
+			__GlobalContext.Visuelembase.ShapeToRectangle(Position, region, GlobalContext);
 			if (VisuStyle == 0)
 			{
 				__GlobalContext.Visuelembase.DeflateRegion(region, -1, -1, -2, -2, GlobalContext);
@@ -1954,8 +1954,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						else
 						{
 							ButtonColors.StartTicks = BackgroundColors.PrimaryColor & 4294967295L;
-							ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Fq(BackgroundColors.PrimaryColor, 80, GlobalContext) & 4294967295L;
-							ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(BackgroundColors.PrimaryColor, 180, GlobalContext) & 4294967295L;
+							ButtonColors.DurationTicks = __GlobalContext.Visuelembase.AdjustBrightness(BackgroundColors.PrimaryColor, 80, GlobalContext) & 4294967295L;
+							ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.AdjustBrightness(BackgroundColors.PrimaryColor, 180, GlobalContext) & 4294967295L;
 						}
 					}
 				}

@@ -2653,7 +2653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             VisuGenerated.IVisuStructSimpleRectangle surroundingRect = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
-            _globalcontext.Visuelembase.Cll(Geometry, elementRect, GlobalContext);
+            _globalcontext.Visuelembase.ShapeToRectangle(Geometry, elementRect, GlobalContext);
             _globalcontext.Visuelemswincontrols.jlo(NumericFields.vi, elementRect, NumericFields.agx, GlobalContext);
             surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;

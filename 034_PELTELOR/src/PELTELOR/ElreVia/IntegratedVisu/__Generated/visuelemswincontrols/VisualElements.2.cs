@@ -525,7 +525,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       ParentProj = Data.PaintBuffer; 
       // Bounds are recomputed from Position on every paint. Bounds then receives a deep copy, so
       // the later call on LightSourceDir cannot change Bounds through a shared reference.
-      GlobalDeviceContext.Visuelembase.Hj(Position, LightSourceDir, GlobalContext); 
+      GlobalDeviceContext.Visuelembase.ShapeToRectangle(Position, LightSourceDir, GlobalContext); 
       Bounds = (visuelembase.ChildSlots)LightSourceDir.__getDeepCopy(GlobalContext); 
       EvtInfo.ValueB = 1; 
       GlobalDeviceContext.Visuelembase.InflateRegion(LightSourceDir, EvtInfo.Version, GlobalContext); 

@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			IVisuStructSimpleRectangle GetCompleteSurroundingRect = new VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots completeExtent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			globalContext.Visuelembase.Hj(Bounds, completeExtent, GlobalContext);
+			globalContext.Visuelembase.ShapeToRectangle(Bounds, completeExtent, GlobalContext);
 			GetCompleteSurroundingRect = globalContext.Visuelembase.RegionToRect(completeExtent, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}

@@ -1398,7 +1398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             rect = new VisuRectangle(GlobalContext);
             ChildSlots slots;
             slots = new ChildSlots(GlobalContext);
-            Temp.Visuelembase.Cll(Position, slots, GlobalContext);
+            Temp.Visuelembase.ShapeToRectangle(Position, slots, GlobalContext);
             Temp.Visuelembase.DeflateRegion(slots, (0), (0), (-1), (-1), GlobalContext);
             rect = Temp.Visuelembase.RegionToRect(slots, GlobalContext);
             return rect;

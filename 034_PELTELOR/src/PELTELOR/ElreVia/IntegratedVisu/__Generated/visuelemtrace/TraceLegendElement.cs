@@ -1320,7 +1320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             __GlobalContext TargetGlobalContext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _GetCompleteSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            TargetGlobalContext.Visuelembase.Hj(Bounds, region, GlobalContext);
+            TargetGlobalContext.Visuelembase.ShapeToRectangle(Bounds, region, GlobalContext);
             _GetCompleteSurroundingRect = TargetGlobalContext.Visuelembase.RegionToRect(region, GlobalContext);
             return _GetCompleteSurroundingRect;
         }

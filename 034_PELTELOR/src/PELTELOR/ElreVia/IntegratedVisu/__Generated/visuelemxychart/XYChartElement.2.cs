@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			short inner = 0;
 			short outer = 0;
 			// Method implementation
-			__GC.Visuelembase.Cll(Bounds, area, GlobalContext);
+			__GC.Visuelembase.ShapeToRectangle(Bounds, area, GlobalContext);
 			// A visible frame line is split across the edge of the bounds: inner pixels go inside
 			// and outer pixels go outside. A width of 0 counts as 1.
 			if (!(DefaultLayout.Mode == ((__Predefined.__Standard.LineShow.LineShowEnum)(__Predefined.__Standard.LineShow1.LineShowEnum.Off)).Value()))

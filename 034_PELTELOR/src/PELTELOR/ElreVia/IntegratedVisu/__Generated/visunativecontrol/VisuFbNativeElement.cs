@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots((LocalContext));
 
             // Implementation of method 'GetCompleteSurroundingRect':
-            LocalContext.Visuelembase.Cll(Position, slots, (LocalContext));
+            LocalContext.Visuelembase.ShapeToRectangle(Position, slots, (LocalContext));
             returnValue_02 = LocalContext.Visuelembase.Clm(slots, Position.Extra3, Viewport, ParentLink, null, (LocalContext));
 
             return returnValue_02;
