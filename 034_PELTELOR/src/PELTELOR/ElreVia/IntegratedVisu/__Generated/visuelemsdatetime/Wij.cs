@@ -143,7 +143,7 @@ if (!(changeCounter==vym.njn)){
 if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.ShapeToRectangle(Position, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.RegionToRect(bounds, GlobalContext);
-__globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
+__globalContext__.Visuelembase.DeflateRect(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
 if (hasClip){

@@ -635,9 +635,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         addMargin = false;
       }
       if ((addMargin == true)) {
-        l.Visuelembase.Bi(region, 0, 0, -1, -1, GlobalContext);
+        l.Visuelembase.DeflateRegion(region, 0, 0, -1, -1, GlobalContext);
       }
-      _3s_returnvalue = l.Visuelembase.Cg(region, GlobalContext);
+      _3s_returnvalue = l.Visuelembase.RegionToRect(region, GlobalContext);
       return _3s_returnvalue;
     }
     
@@ -688,7 +688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((styleKind == 10)) {
               // Style 10 shrinks the region by 2 pixels on each side for the highlight band. This
               // is why its contents start at offset 4 instead of 3.
-              l.Visuelembase.Bi(region, 2, 2, 2, 
+              l.Visuelembase.DeflateRegion(region, 2, 2, 2, 
                       2, GlobalContext);
               Data.GlobalData.ChartMath.qj(region, 1, look, highlightColors, true, Data, renderTarget, GlobalContext);
             }
@@ -794,7 +794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // The caption is drawn only when it has a length greater than 0. It is centred over
             // the whole frame, so it lies on top of the bar.
-            if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
+            if ((l.Visuelembase.GetStringLength(textLayer.Caption, GlobalContext) > 0)) {
               textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               l.Visuelembase.ShapeToRectangle(textBounds, region, GlobalContext);
               Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Commands.IsPaused, 
@@ -820,7 +820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
-      _3s_returnvalue = l.Visuelembase.Cg(region, GlobalContext);
+      _3s_returnvalue = l.Visuelembase.RegionToRect(region, GlobalContext);
       return _3s_returnvalue;
     }
     
@@ -848,10 +848,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if ((Data.GlobalData.ChartMath.rt(clipRect, GlobalContext) == true)) {
           hasClip = true;
         }
-        updateRect = l.Visuelembase.Cg(Data.GlobalData.ChartMath.re(clipRegion, GlobalContext), GlobalContext);
-        l.Visuelembase.Bu(updateRect, lineStyle.Version, GlobalContext);
+        updateRect = l.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(clipRegion, GlobalContext), GlobalContext);
+        l.Visuelembase.InflateRect(updateRect, lineStyle.Version, GlobalContext);
         if ((hasClip == true)) {
-          updateRect = l.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+          updateRect = l.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
         }
         Data.GlobalData.bx.tf(updateRect, GlobalContext);
         // Stored before the rectangle comparison, so the next call with an unchanged counter does
@@ -861,7 +861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if ((((object)(slot.ce)) != l.Visuelembase.Constants2.NullObject)) {
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.ce;
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
-          bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
+          bool same = l.Visuelembase.RectsEqual(previous, current, GlobalContext);
           if ((same == false)) {
             Data.GlobalData.bx.tf(slot.ce, GlobalContext);
           }
@@ -1006,7 +1006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         bottomRight.X = ((short)((bounds.X + bounds.Extra1)));
         bottomRight.Y = ((short)((bounds.Y + bounds.Extra2)));
       }
-      l.Visuelembase.Cq(topLeft, bottomRight, clipRegion, GlobalContext);
+      l.Visuelembase.SetRectangleCorners(topLeft, bottomRight, clipRegion, GlobalContext);
       if ((isStatic == false)) {
         if ((((object)(inputAction)) != l.Visuelembase.Constants2.NullObject)) {
           // The flags go through inputAction and are then copied back into Toggle. Toggle
@@ -1118,7 +1118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
       hitRegion = Data.GlobalData.ChartMath.re(region, GlobalContext);
-      _3s_internal_hi = l.Visuelembase.Cl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
+      _3s_internal_hi = l.Visuelembase.IsPointInRegion(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
       return _3s_internal_hi;
     }
     

@@ -196,14 +196,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				rect=this.CreateRegion(GlobalContext);
 				// The region is passed to Bu before it is recorded, so the recorded update rect
 				// and the redraw rect are the adjusted one.
-				globals.Visuelembase.Bu(rect,1,GlobalContext);
+				globals.Visuelembase.InflateRect(rect,1,GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect=rect;
 				Data.GlobalData.ChartMath.sx(updateRect,GlobalContext);
 				// The redraw area is reduced to the clip only when a clip exists and pff is not
 				// set; with pff set the full region is invalidated.
 				if(isClipped&!ItemData.isInitialized)
 				{
-					rect=globals.Visuelembase.Cd(rect,clipRect,GlobalContext);
+					rect=globals.Visuelembase.IntersectRects(rect,clipRect,GlobalContext);
 				}
 				Data.GlobalData.bx.tf(rect,GlobalContext);
 				// The checksum is stored only after the area is queued, so a matching checksum
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect=element.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect=rect;
-					bool isSame=globals.Visuelembase.Ca(oldRect,newRect,GlobalContext);
+					bool isSame=globals.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 					if(!isSame)
 					{
 						Data.GlobalData.bx.tf(element.ce,GlobalContext);
@@ -421,8 +421,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// The inner slots are copied before Bt changes slots, so the inset applies
 						// to the original item rectangle and not to the adjusted one.
 						innerSlots=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)slots.__getDeepCopy(GlobalContext);
-						globals.Visuelembase.Bt(slots,look.Version,GlobalContext);
-						globals.Visuelembase.Bi(innerSlots,inset,inset,inset,inset,GlobalContext);
+						globals.Visuelembase.InflateRegion(slots,look.Version,GlobalContext);
+						globals.Visuelembase.DeflateRegion(innerSlots,inset,inset,inset,inset,GlobalContext);
 						// The fill is painted only when kiu accepts the outer slots for Data.
 						if(globals.Visuelembase.kiu(Data,slots,GlobalContext))
 						{
@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			globals.Visuelembase.ShapeToRectangle(ItemRect,slots,GlobalContext);
 			// rect is filled in place through __MOVE, so the caller's rectangle object receives
 			// the item area.
-			rect.__MOVE(globals.Visuelembase.Cg(slots,GlobalContext),GlobalContext);
+			rect.__MOVE(globals.Visuelembase.RegionToRect(slots,GlobalContext),GlobalContext);
 		}
 		public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper style,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper color,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -862,9 +862,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Bi.
 			if(DisplayMode==0)
 			{
-				globals.Visuelembase.Bi(slots,-1,-1,-2,-2,GlobalContext);
+				globals.Visuelembase.DeflateRegion(slots,-1,-1,-2,-2,GlobalContext);
 			}
-			rect=globals.Visuelembase.Cg(slots,GlobalContext);
+			rect=globals.Visuelembase.RegionToRect(slots,GlobalContext);
 			return rect;
 		}
 		/// <summary>
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(92,"VisuFbComboBoxInteger.HanldeOpen: The element id for the input position cannot be determined"),globals.Cmplog.EventFlags.FlagA,GlobalContext);
+				globals.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(92,"VisuFbComboBoxInteger.HanldeOpen: The element id for the input position cannot be determined"),globals.Cmplog.EventFlags.FlagA,GlobalContext);
 			}
 			return result;
 		}
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 				if(DisplayMode==10)
 				{
-					globals.Visuelembase.Bi(innerSlots,2,1,1,2,GlobalContext);
+					globals.Visuelembase.DeflateRegion(innerSlots,2,1,1,2,GlobalContext);
 				}
 				// Hidden content still leaves the frame drawn; only the text is skipped.
 				if(IsContentHidden)

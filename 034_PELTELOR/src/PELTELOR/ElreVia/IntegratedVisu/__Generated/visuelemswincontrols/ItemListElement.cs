@@ -649,10 +649,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       {
         hasClip = true;
       }
-      region = __g.Visuelembase.Cg(ClientData.GlobalData.ChartMath.re(DisplayRect,GlobalContext),GlobalContext);
+      region = __g.Visuelembase.RegionToRect(ClientData.GlobalData.ChartMath.re(DisplayRect,GlobalContext),GlobalContext);
       if (hasClip)
       {
-        region = __g.Visuelembase.Cd(region,clipRect,GlobalContext);
+        region = __g.Visuelembase.IntersectRects(region,clipRect,GlobalContext);
       }
       GetContentRegion = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)region.__getDeepCopy(GlobalContext);
       return GetContentRegion;

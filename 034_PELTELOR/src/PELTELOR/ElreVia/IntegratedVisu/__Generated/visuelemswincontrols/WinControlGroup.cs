@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     if ((this.HasTextOverride && Painted))
                     {
                         RectGiven = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Elements[Token].CurrentRect.__getDeepCopy(GlobalContext)));
-                        __GlobalContextCopy.Visuelembase.Bi(RectGiven, 1, 1, 0, 0, GlobalContext);
+                        __GlobalContextCopy.Visuelembase.DeflateRegion(RectGiven, 1, 1, 0, 0, GlobalContext);
                         if ((this.Ownership.Kind == 1))
                         {
                             // For Kind 1 the frame is narrowed to StepSize wide and centred in the
@@ -767,7 +767,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            GetRegion = __GlobalContextCopy.Visuelembase.Cg(this.DisplayRect, GlobalContext);
+            GetRegion = __GlobalContextCopy.Visuelembase.RegionToRect(this.DisplayRect, GlobalContext);
             GetRegion.TopLeft.X = ((short)((GetRegion.TopLeft.X - this.Offset.X)));
             GetRegion.BottomRight.X = ((short)((GetRegion.BottomRight.X - this.Offset.X)));
             return GetRegion;
@@ -966,19 +966,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             RectNext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
             __GlobalContextCopy.Visuelembase.Br(RectNext, ((short)((-this.Offset.X))), 0, GlobalContext);
-            wgrect = __GlobalContextCopy.Visuelembase.Cg(this.ClientData.GlobalData.ChartMath.re(RectNext, GlobalContext), GlobalContext);
+            wgrect = __GlobalContextCopy.Visuelembase.RegionToRect(this.ClientData.GlobalData.ChartMath.re(RectNext, GlobalContext), GlobalContext);
             if (((elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
                         & (count > 0)))
             {
-                __GlobalContextCopy.Visuelembase.Bu(wgrect, elements[0].PlacementInfo.Version, GlobalContext);
+                __GlobalContextCopy.Visuelembase.InflateRect(wgrect, elements[0].PlacementInfo.Version, GlobalContext);
             }
             else
             {
-                __GlobalContextCopy.Visuelembase.Bu(wgrect, TabIdx, GlobalContext);
+                __GlobalContextCopy.Visuelembase.InflateRect(wgrect, TabIdx, GlobalContext);
             }
             if (HasBorder)
             {
-                wgrect = __GlobalContextCopy.Visuelembase.Cd(wgrect, Border, GlobalContext);
+                wgrect = __GlobalContextCopy.Visuelembase.IntersectRects(wgrect, Border, GlobalContext);
             }
             ComputeUnionRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(wgrect.__getDeepCopy(GlobalContext)));
             return ComputeUnionRect;
