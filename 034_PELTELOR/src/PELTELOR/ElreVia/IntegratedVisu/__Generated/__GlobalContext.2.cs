@@ -485,13 +485,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 if (changeArgs.ehq) {
-                    context.Visuelembase.DebugFlags.giv.git(clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ColorPalette.git(clientData, GlobalContext);
                     clientData.PaintBuffer.bhy(GlobalContext);
-                    context.Visuelembase.DebugFlags.giv.giy(clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ColorPalette.giy(clientData, GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent routedEvent=elementEvent;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routedData=clientData;
-                bool handled=context.Visuelembase.DebugFlags.flx.fmq(routedEvent, routedData, GlobalContext);
+                bool handled=context.Visuelembase.EventFlags.RenderSettings.fmq(routedEvent, routedData, GlobalContext);
                 if (handled) {
                     result = true;
                     return result;
@@ -531,13 +531,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
+                if (context.Visuelembase.EventFlags.RenderSettings.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
                 // gje sees the event before yh is stripped, with the modifiers as delivered.
-                if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants2.NullObject)) {
-                    context.Visuelembase.DebugFlags.gjd.gje(keyEvent, clientData, GlobalContext);
+                if (((object)context.Visuelembase.EventFlags.ParentBounds != context.Visuelembase.Constants2.NullObject)) {
+                    context.Visuelembase.EventFlags.ParentBounds.gje(keyEvent, clientData, GlobalContext);
                 }
                 // Returns false when afe.Element differs from Constants.yd and afe.IsLocked is set; no keys
                 // are processed then.

@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// When the diy bit is set in afg, the position is delivered from bec and the
 				// method returns early. The byte flag, the tf call and ClientSizeChanged are then
 				// skipped.
-				if ((elementEvent.Sequence & ctxt.Visuelembase.DictionaryAccess.diy) > 0)
+				if ((elementEvent.Sequence & ctxt.Visuelembase.VariableNames.StepValue) > 0)
 				{
 					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.SecondaryStore, GlobalContext);
 					return Visu_HandleEditboxResult;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					clientData.HasFocus = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
 					clientData.IsPending = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
-					clientData.IsReady = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					clientData.IsReady = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.ScaleTypeIsotropicKey.GetString(), false, GlobalContext);
 					
 					//check position and size
 					windowPosordered = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.AutoDetectKey.GetString(), false, GlobalContext);
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				else
 				{
 					// a standard event like kbd, mause or window event was sent from a client
-					if (ctxt.Visuelembase.DebugFlags.fmu)
+					if (ctxt.Visuelembase.EventFlags.IsVisible)
 					{
 						clientData.InputData.Bindings.eou(elementEvent, GlobalContext);
 					}
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (clientData.InputData.EditboxInput.exj(GlobalContext))
 					{
 						// gas runs only when exj reports true and the diz bit is clear in flags.
-						if ((flags & ctxt.Visuelembase.DictionaryAccess.diz) == 0)
+						if ((flags & ctxt.Visuelembase.VariableNames.DefaultScale) == 0)
 						{
 							ctxt.Visuelembase.gas(clientData, GlobalContext);
 						}

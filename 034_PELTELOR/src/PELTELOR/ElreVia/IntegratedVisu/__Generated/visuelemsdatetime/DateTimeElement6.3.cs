@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             long rvo = 0;
             VisuRectangle surRect = new VisuRectangle(GlobalContext);
             IVisualElementIEC dropdown = null;
-            long result = __globalContext.Visuelembase.Navigation.Unchanged;
+            long result = __globalContext.Visuelembase.Constants.LevelZero;
             short lastCell = 0;
             bool dropdownSelected = false;
             short cell = 0;
@@ -397,12 +397,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         dropdown = Host.Footer;
                         if ((sourceState.Element == dropdown)) {
                             result = Host.Footer.HandleNavigation(clientData, sourceState, targetState, eventType, eventParam, navX, navY, depth, GlobalContext) & 4294967295L;
-                            if ((result == __globalContext.Visuelembase.Navigation.Leave)) {
+                            if ((result == __globalContext.Visuelembase.Constants.LevelOne)) {
                                 State.SelectedItem = ((short)((Column - 1)));
                                 dropdownSelected = true;
                                 IsVisible(GlobalContext);
                                 IsReadOnly = false;
-                                result = __globalContext.Visuelembase.Navigation.Changed & 4294967295L;
+                                result = __globalContext.Visuelembase.Constants.LevelFive & 4294967295L;
                                 handledByDropdown = true;
                             } else {
                                 rvo = result & 4294967295L;
@@ -412,8 +412,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                     if (!handledByDropdown) {
-                        if (((eventType == __globalContext.Visuelembase.Navigation.Next) 
-                                    | (eventType == __globalContext.Visuelembase.Navigation.NextAlt))) {
+                        if (((eventType == __globalContext.Visuelembase.Constants.StatusOne) 
+                                    | (eventType == __globalContext.Visuelembase.Constants.StatusSeven))) {
                             // Entering from outside (-1) starts at cell 0. Moving forward from the
                             // last column leaves the element.
                             if ((State.SelectedItem == -1)) {
@@ -424,11 +424,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 IsVisible(GlobalContext);
                             }
                             if ((State.SelectedItem == -1)) {
-                                result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
+                                result = __globalContext.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else if ((State.SelectedItem == ((Column - 1)))) {
                                 State.SelectedItem = -1;
                                 SetActive2(false, GlobalContext);
-                                result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
+                                result = __globalContext.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else {
                                 if ((Style.Features.HasDropdown)) {
                                     lastCell = ((short)((Column - 2)));
@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     // where it was.
                                     if (((State.SelectedItem + 1) == ((Column - 1)))) {
                                         State.SelectedItem = ((short)((State.SelectedItem + 1)));
-                                        result = __globalContext.Visuelembase.Navigation.Changed & 4294967295L;
+                                        result = __globalContext.Visuelembase.Constants.LevelFive & 4294967295L;
                                         dropdownSelected = true;
                                     }
                                 } else {
@@ -449,14 +449,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     for (cell = ((short)((State.SelectedItem + 1))); (cell <= lastCell); cell = ((short)((cell + 1)))) {
                                         if ((Cells[cell].Length == 1)) {
                                             State.SelectedItem = cell;
-                                            result = __globalContext.Visuelembase.Navigation.Changed & 4294967295L;
+                                            result = __globalContext.Visuelembase.Constants.LevelFive & 4294967295L;
                                             break;
                                         }
                                     }
                                 }
                             }
-                        } else if (((eventType == __globalContext.Visuelembase.Navigation.Previous) 
-                                    | (eventType == __globalContext.Visuelembase.Navigation.PreviousAlt))) {
+                        } else if (((eventType == __globalContext.Visuelembase.Constants.StatusTwo) 
+                                    | (eventType == __globalContext.Visuelembase.Constants.StatusFive))) {
                             // Entering backwards starts at the last column. Stepping back from
                             // cell 0 leaves the element, and otherwise the search skips back to
                             // the previous editable cell.
@@ -470,18 +470,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if ((State.SelectedItem == 0)) {
                                 State.SelectedItem = -1;
                                 SetActive2(false, GlobalContext);
-                                result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
+                                result = __globalContext.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else {
                                 for (cell = ((short)((State.SelectedItem - 1))); (cell >= 0); cell = ((short)((cell - 1)))) {
                                     if ((Cells[cell].Length == 1)) {
                                         State.SelectedItem = cell;
-                                        result = __globalContext.Visuelembase.Navigation.Changed & 4294967295L;
+                                        result = __globalContext.Visuelembase.Constants.LevelFive & 4294967295L;
                                         break;
                                     }
                                 }
                             }
-                        } else if (((eventType == __globalContext.Visuelembase.Navigation.Select) 
-                                    | (eventType == __globalContext.Visuelembase.Navigation.SelectAlt))) {
+                        } else if (((eventType == __globalContext.Visuelembase.Constants.StatusEight) 
+                                    | (eventType == __globalContext.Visuelembase.Constants.StatusSix))) {
                             if ((Style.Features.HasDropdown 
                                         & IsDropdownOpen(GlobalContext))) {
                                 // The depth slot is set to -1 before the open calendar handles
@@ -489,24 +489,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // into Changed and the selection is cleared.
                                 sourceState.SecondarySlots[depth] = -1;
                                 result = Host.Footer.HandleNavigation(clientData, sourceState, targetState, eventType, eventParam, navX, navY, depth, GlobalContext) & 4294967295L;
-                                if ((result == __globalContext.Visuelembase.Navigation.Unchanged)) {
-                                    result = __globalContext.Visuelembase.Navigation.Changed & 4294967295L;
+                                if ((result == __globalContext.Visuelembase.Constants.LevelZero)) {
+                                    result = __globalContext.Visuelembase.Constants.LevelFive & 4294967295L;
                                     State.SelectedItem = -1;
                                 }
                                 rvo = result & 4294967295L;
                                 return rvo;
                             } else if ((Style.Features.HasDropdown 
                                         & (State.SelectedItem == (Column - 1)))) {
-                                result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
+                                result = __globalContext.Visuelembase.Constants.LevelOne & 4294967295L;
                                 State.SelectedItem = -1;
                             } else {
                                 if ((State.SelectedItem == -1)) {
                                     State.SelectedItem = 0;
                                 }
-                                result = __globalContext.Visuelembase.Navigation.Changed & 4294967295L;
+                                result = __globalContext.Visuelembase.Constants.LevelFive & 4294967295L;
                             }
                         } else {
-                            result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
+                            result = __globalContext.Visuelembase.Constants.LevelOne & 4294967295L;
                         }
                     }
                 } else {
@@ -521,16 +521,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[cell], GlobalContext);
                     __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 0, 0, ((short)((depth + 1))), this, GlobalContext);
-                    rvo = __globalContext.Visuelembase.Navigation.Unchanged & 4294967295L;
+                    rvo = __globalContext.Visuelembase.Constants.LevelZero & 4294967295L;
                     return rvo;
                 }
             } else {
-                result = __globalContext.Visuelembase.Navigation.Leave & 4294967295L;
+                result = __globalContext.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             // The focus frame is redrawn only when focus stays in the element. It surrounds either
             // the selected cell or, when the dropdown button was chosen, Geometry.
-            if (((result == __globalContext.Visuelembase.Navigation.Unchanged) 
-                        | (result == __globalContext.Visuelembase.Navigation.Changed))) {
+            if (((result == __globalContext.Visuelembase.Constants.LevelZero) 
+                        | (result == __globalContext.Visuelembase.Constants.LevelFive))) {
                 __globalContext.Visuelembase.SetFocus(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
                 if ((dropdownSelected == false)) {
                     surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[State.SelectedItem], GlobalContext);

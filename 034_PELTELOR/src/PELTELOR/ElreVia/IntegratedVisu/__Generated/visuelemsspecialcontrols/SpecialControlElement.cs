@@ -282,15 +282,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			long COMPUTEHITMASK = 0;
 			bool hit = false;
-			COMPUTEHITMASK = __globalcontext.Visuelembase.HitModes.None & 4294967295L;
-			if (mode == __globalcontext.Visuelembase.HitModes.ByIndex)
+			COMPUTEHITMASK = __globalcontext.Visuelembase.Constants.LevelOne & 4294967295L;
+			if (mode == __globalcontext.Visuelembase.Constants.StatusNine)
 			{
 				if (states[((int)(stateIndex))] == stateTo)
 				{
 					hit = true;
 				}
 			}
-			else if (mode == __globalcontext.Visuelembase.HitModes.ByElement)
+			else if (mode == __globalcontext.Visuelembase.Constants.StatusSixteen)
 			{
 				if ((object)visuElt == (object)Owner)
 				{

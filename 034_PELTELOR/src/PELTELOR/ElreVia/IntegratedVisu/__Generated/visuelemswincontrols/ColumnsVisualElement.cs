@@ -638,14 +638,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 iOldYPos = 0;
 			Boolean bHandled = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler fbUpDownArrowControl = null;
-			retHandled = k.Visuelembase.EventCodes.Handled & 0xFFFFFFFF;
-			if (eventCode == k.Visuelembase.EventCodes.PaintEvent)
+			retHandled = k.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+			if (eventCode == k.Visuelembase.Constants.StatusNine)
 			{
 				retHandled = RenderRange(clientData, state, previousState, positions, posX, posY, depth, GlobalContext) & 0xFFFFFFFF;
 			}
 			else
 			{
-				if (eventCode == k.Visuelembase.EventCodes.PassiveEvent)
+				if (eventCode == k.Visuelembase.Constants.StatusSixteen)
 				{
 				}
 				else
@@ -1316,7 +1316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 iMul = 0;
 			// Starts as NotHandled so that an ordinary highlight move inside the visible rows
 			// reaches the redraw block below.
-			long visuKeyHandlerResult = k.Visuelembase.EventCodes.NotHandled;
+			long visuKeyHandlerResult = k.Visuelembase.Constants.NotHandled;
 			System.Int16 iItemToHighlight = 0;
 			VisuRectangle rcItem = new VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots fl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -1343,14 +1343,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// Item count of column 0, used as the bottom limit. With a scroll top of 3
 						// and 7 items, the highlight stops at row 4 (3 + 4 = 7).
 						iMul = GetItemSpacing(0, GlobalContext);
-						if (eventCode == k.Visuelembase.EventCodes.VkUp | eventCode == k.Visuelembase.EventCodes.VkLeft)
+						if (eventCode == k.Visuelembase.Constants.VkUp | eventCode == k.Visuelembase.Constants.VkLeft)
 						{
 							//VK_UP, VK_LEFT
 							if (iItemToHighlight == 0 & GetScrollTop(GlobalContext) == 0)
 							{
-								if (eventCode == k.Visuelembase.EventCodes.VkUp)
+								if (eventCode == k.Visuelembase.Constants.VkUp)
 								{
-									visuKeyHandlerResult = k.Visuelembase.EventCodes.Handled & 0xFFFFFFFF;
+									visuKeyHandlerResult = k.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 								}
 							}
 							else
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// makes the caller handle the key again against the new scroll
 									// position.
 									SetItemHeight((System.Int16)(GetScrollTop(GlobalContext) - 1), GlobalContext);
-									visuKeyHandlerResult = k.Visuelembase.EventCodes.Repeat & 0xFFFFFFFF;
+									visuKeyHandlerResult = k.Visuelembase.Constants.Repeat & 0xFFFFFFFF;
 									// repities key handling
 								}
 								else
@@ -1375,16 +1375,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						else
 						{
-							if (eventCode == k.Visuelembase.EventCodes.VkDown || eventCode == k.Visuelembase.EventCodes.VkRight)
+							if (eventCode == k.Visuelembase.Constants.VkDown || eventCode == k.Visuelembase.Constants.VkRight)
 							{
 								//VK_DOWN, VK_RIGHT
 								if (GetScrollTop(GlobalContext) + iItemToHighlight == iMul)
 								{
 									// As with VkUp, only VkDown is consumed at the bottom; VkRight
 									// falls through to the redraw.
-									if (eventCode == k.Visuelembase.EventCodes.VkDown)
+									if (eventCode == k.Visuelembase.Constants.VkDown)
 									{
-										visuKeyHandlerResult = k.Visuelembase.EventCodes.Handled & 0xFFFFFFFF;
+										visuKeyHandlerResult = k.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 									}
 								}
 								else
@@ -1396,7 +1396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										// 1), so the list scrolls instead of moving the highlight
 										// off the visible area.
 										SetItemHeight((System.Int16)(GetScrollTop(GlobalContext) + 1), GlobalContext);
-										visuKeyHandlerResult = k.Visuelembase.EventCodes.Repeat & 0xFFFFFFFF;
+										visuKeyHandlerResult = k.Visuelembase.Constants.Repeat & 0xFFFFFFFF;
 										// repities key handling
 									}
 									else
@@ -1415,12 +1415,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			else
 			{
 				// The key is consumed without redrawing whenever ShouldRedraw is false.
-				visuKeyHandlerResult = k.Visuelembase.EventCodes.Handled & 0xFFFFFFFF;
+				visuKeyHandlerResult = k.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 			}
 
 			// Redraws for a plain move, for a scroll step (Repeat) and for a forced update. A key
 			// consumed at the top or bottom skips the redraw.
-			if ((visuKeyHandlerResult == k.Visuelembase.EventCodes.NotHandled) || (visuKeyHandlerResult == k.Visuelembase.EventCodes.Repeat) || forceUpdate)
+			if ((visuKeyHandlerResult == k.Visuelembase.Constants.NotHandled) || (visuKeyHandlerResult == k.Visuelembase.Constants.Repeat) || forceUpdate)
 			{
 				// The highlight is cleared over the whole element area before the new row is
 				// drawn, so no stale highlight remains after a scroll.
@@ -1439,7 +1439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// No element exists at the new row, so the result becomes Handled; a Repeat
 					// here would make the caller handle the key again for a row it cannot draw.
-					visuKeyHandlerResult = k.Visuelembase.EventCodes.Handled & (uint)0xFFFFFFFF; //thats very important since the item has already highlighted
+					visuKeyHandlerResult = k.Visuelembase.Constants.LevelOne & (uint)0xFFFFFFFF; //thats very important since the item has already highlighted
 				}
 			}
 			retValue = visuKeyHandlerResult & 0xFFFFFFFF;

@@ -67,8 +67,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Geometry and CaptionElement start as shared default instances;
             // CreateMultipleUsageInstances and CreateAnimationInstances replace them before
             // element-specific values are written, so the shared defaults are not changed.
-            Geometry = ctx.Visuelembase.Defaults.DefaultTextStyle;
-            CaptionElement = ctx.Visuelembase.Defaults.DefaultDynamicTexts;
+            Geometry = ctx.Visuelembase.Commands.Texts;
+            CaptionElement = ctx.Visuelembase.Commands.Resources;
             // ItemElement stays null until CreateAnimationInstances makes one; properties aimed at
             // it before that throw and are swallowed by their own catch.
             ItemElement = null;
