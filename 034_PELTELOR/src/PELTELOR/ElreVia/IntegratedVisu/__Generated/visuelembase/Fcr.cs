@@ -675,7 +675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint available = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			// When the cuz setting is on, the dialog is placed at the origin at its natural size,
 			// and the area and flags are ignored.
-			if (__GC.Visuelembase.Commands.SettingsManager.GetBoolValue(__GC.Visuelembase.Cpm.cun.GetString(), __GC.Visuelembase.Cpm.cuz, GlobalContext)) {
+			if (__GC.Visuelembase.Commands.SettingsManager.GetBoolValue(__GC.Visuelembase.VariableNames.FixDialogPositionKey.GetString(), __GC.Visuelembase.VariableNames.IsFeatureOneEnabled, GlobalContext)) {
 				placed.TopLeft.X = 0;
 				placed.TopLeft.Y = 0;
 				placed.BottomRight.X = ((short)((bzg.X - 1)));

@@ -840,7 +840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool fxo = false;
 			bool fxp = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			if (__global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
+			if (__global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.VariableNames.FixDialogPositionKey.GetString(), __global.Visuelembase.VariableNames.IsFeatureOneEnabled, GlobalContext)) {
 				fxm.TopLeft.X = ((short)(0));
 				fxm.TopLeft.Y = ((short)(0));
 				fxm.BottomRight.X = ((short)((bzg.X - 1)));
@@ -1811,8 +1811,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
 					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.Payload.Dialog)).GetSize(GlobalContext)));
 					fzr = this.fxr(fzs, fvl.Payload.StateHandler, fvl.Payload.Timestamp, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
-					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
-					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
+					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.VariableNames.dfc.GetString(), 200, GlobalContext))))));
+					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.VariableNames.dfb.GetString(), true, GlobalContext);
 					if (tef) {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}

@@ -444,20 +444,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			terminators = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(dimensions, GlobalContext);
 			// This table lists the chars that end a format code. Its order does not matter,
 			// because dvq tests all entries.
-			terminators[0] = __local__.Visuelembase.Dvs.dwi;
-			terminators[1] = __local__.Visuelembase.Dvs.dwj;
-			terminators[2] = __local__.Visuelembase.Dvs.dwk;
-			terminators[3] = __local__.Visuelembase.Dvs.dwl;
-			terminators[4] = __local__.Visuelembase.Dvs.dwn;
-			terminators[5] = __local__.Visuelembase.Dvs.dwr;
-			terminators[6] = __local__.Visuelembase.Dvs.dws;
-			terminators[7] = __local__.Visuelembase.Dvs.dwt;
-			terminators[8] = __local__.Visuelembase.Dvs.dwv;
-			terminators[9] = __local__.Visuelembase.Dvs.dww;
-			terminators[10] = __local__.Visuelembase.Dvs.dvz;
-			terminators[11] = __local__.Visuelembase.Dvs.dwa;
-			terminators[12] = __local__.Visuelembase.Dvs.dwe;
-			terminators[13] = __local__.Visuelembase.Dvs.dwf;
+			terminators[0] = __local__.Visuelembase.CharCodes.CharLowerD;
+			terminators[1] = __local__.Visuelembase.CharCodes.CharLowerE;
+			terminators[2] = __local__.Visuelembase.CharCodes.CharLowerF;
+			terminators[3] = __local__.Visuelembase.CharCodes.CharLowerG;
+			terminators[4] = __local__.Visuelembase.CharCodes.CharLowerI;
+			terminators[5] = __local__.Visuelembase.CharCodes.CharLowerO;
+			terminators[6] = __local__.Visuelembase.CharCodes.CharLowerP;
+			terminators[7] = __local__.Visuelembase.CharCodes.CharLowerS;
+			terminators[8] = __local__.Visuelembase.CharCodes.CharLowerU;
+			terminators[9] = __local__.Visuelembase.CharCodes.CharLowerX;
+			terminators[10] = __local__.Visuelembase.CharCodes.CharUpperE;
+			terminators[11] = __local__.Visuelembase.CharCodes.CharUpperG;
+			terminators[12] = __local__.Visuelembase.CharCodes.CharUpperS;
+			terminators[13] = __local__.Visuelembase.CharCodes.CharUpperX;
 			short index = 0;
 			if (this.dvd == __local__.Visuelembase.Constants2.NullObject) {
 				return format;
@@ -468,12 +468,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// Outside a format code, a marker followed by a second marker is skipped as a
 					// pair. The position is bumped here and again at the loop end. A marker
 					// followed by end of text returns the format built so far.
-					if (ch == __local__.Visuelembase.Dvs.dvt) {
+					if (ch == __local__.Visuelembase.CharCodes.CharPercent) {
 						ch = (short)((int)this.dvk((short)(position + (int)1), GlobalContext) & 255);
 						if (ch == 0) {
 							return format;
 						}
-						if (ch == __local__.Visuelembase.Dvs.dvt) {
+						if (ch == __local__.Visuelembase.CharCodes.CharPercent) {
 							++position;
 						}
 						else {
@@ -492,10 +492,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							terminated = true;
 							// dvr is written only for these terminators. For the others it keeps
 							// the value the caller passed in.
-							if (ch == __local__.Visuelembase.Dvs.dwr) {
+							if (ch == __local__.Visuelembase.CharCodes.CharLowerO) {
 								dvr.value = (short)this.dvi;
 							}
-							else if (ch == __local__.Visuelembase.Dvs.dww || ch == __local__.Visuelembase.Dvs.dwf) {
+							else if (ch == __local__.Visuelembase.CharCodes.CharLowerX || ch == __local__.Visuelembase.CharCodes.CharUpperX) {
 								dvr.value = (short)this.dvh;
 							}
 							break;
