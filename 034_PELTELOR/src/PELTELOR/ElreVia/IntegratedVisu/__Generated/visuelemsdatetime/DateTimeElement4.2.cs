@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // The header font comes from the HeaderFont style key, while all day cell
                     // fonts below use DefaultFont. The font color is looked up separately under
                     // its own key.
-                    Style.Element.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.HeaderFont).GetString(), lFontProps, "Element-DatePicker-Header-FontColor", 4278190080, tmp_out, GlobalContext);
+                    Style.Element.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontHeading).GetString(), lFontProps, "Element-DatePicker-Header-FontColor", 4278190080, tmp_out, GlobalContext);
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 }
                 {
 LongWrapper dummy0 = new LongWrapper(tmp);
-                Style.Layout.CurrentDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrentDay-FontColor", 4278190080, dummy0, GlobalContext);
+                Style.Layout.CurrentDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontStandard).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrentDay-FontColor", 4278190080, dummy0, GlobalContext);
 tmp = dummy0.value;
 }
                 {
@@ -67,7 +67,7 @@ tmp = dummy2.value;
 }
                 {
 LongWrapper dummy3 = new LongWrapper(tmp);
-                Style.Layout.SelectedDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-SelectedDay-FontColor", 4278190080, dummy3, GlobalContext);
+                Style.Layout.SelectedDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontStandard).GetString(), lFontProps, "Element-DatePicker-MainArea-SelectedDay-FontColor", 4278190080, dummy3, GlobalContext);
 tmp = dummy3.value;
 }
                 {
@@ -82,7 +82,7 @@ tmp = dummy5.value;
 }
                 {
 LongWrapper dummy6 = new LongWrapper(tmp);
-                Style.Layout.CurrentMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrMonth-FontColor", 4278190080, dummy6, GlobalContext);
+                Style.Layout.CurrentMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontStandard).GetString(), lFontProps, "Element-DatePicker-MainArea-CurrMonth-FontColor", 4278190080, dummy6, GlobalContext);
 tmp = dummy6.value;
 }
                 {
@@ -97,7 +97,7 @@ tmp = dummy8.value;
 }
                 {
 LongWrapper dummy9 = new LongWrapper(tmp);
-                Style.Layout.OtherMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-OtherMonth-FontColor", 4291282887, dummy9, GlobalContext);
+                Style.Layout.OtherMonth.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontStandard).GetString(), lFontProps, "Element-DatePicker-MainArea-OtherMonth-FontColor", 4291282887, dummy9, GlobalContext);
 tmp = dummy9.value;
 }
                 {
@@ -112,7 +112,7 @@ tmp = dummy11.value;
 }
                 {
 LongWrapper dummy12 = new LongWrapper(tmp);
-                Style.Layout.HeaderDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.DefaultFont).GetString(), lFontProps, "Element-DatePicker-MainArea-HeaderDay-FontColor", 4278190080, dummy12, GlobalContext);
+                Style.Layout.HeaderDay.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontStandard).GetString(), lFontProps, "Element-DatePicker-MainArea-HeaderDay-FontColor", 4278190080, dummy12, GlobalContext);
 tmp = dummy12.value;
 }
                 {

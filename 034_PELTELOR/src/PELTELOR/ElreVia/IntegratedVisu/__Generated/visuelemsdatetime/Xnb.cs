@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont headerFont ;
                 // The last number in each call is the fallback ARGB colour, used when the style
                 // does not define the key.
-                headerFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyl.GetString(), defaultFont, "Element-DatePicker-Header-FontColor", ((long)(4278190080u)), headerFontResult , GlobalContext) ;
+                headerFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.StyleKeys.FontHeading.GetString(), defaultFont, "Element-DatePicker-Header-FontColor", ((long)(4278190080u)), headerFontResult , GlobalContext) ;
                 
                 result = headerFontResult.value ;
                 
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currentDayFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont currentDayFont ;
-                currentDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrentDay-FontColor", ((long)(4278190080u)), currentDayFontResult , GlobalContext) ;
+                currentDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrentDay-FontColor", ((long)(4278190080u)), currentDayFontResult , GlobalContext) ;
                 
                 result = currentDayFontResult.value ;
                 
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 selectedDayFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont selectedDayFont ;
-                selectedDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-SelectedDay-FontColor", ((long)(4278190080u)), selectedDayFontResult , GlobalContext) ;
+                selectedDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, "Element-DatePicker-MainArea-SelectedDay-FontColor", ((long)(4278190080u)), selectedDayFontResult , GlobalContext) ;
                 
                 result = selectedDayFontResult.value ;
                 
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currMonthFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont currMonthFont ;
-                currMonthFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrMonth-FontColor", ((long)(4278190080u)), currMonthFontResult , GlobalContext) ;
+                currMonthFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrMonth-FontColor", ((long)(4278190080u)), currMonthFontResult , GlobalContext) ;
                 
                 result = currMonthFontResult.value ;
                 
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 otherMonthFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont otherMonthFont ;
-                otherMonthFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-OtherMonth-FontColor", ((long)(4291282887u)), otherMonthFontResult , GlobalContext) ;
+                otherMonthFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, "Element-DatePicker-MainArea-OtherMonth-FontColor", ((long)(4291282887u)), otherMonthFontResult , GlobalContext) ;
                 
                 result = otherMonthFontResult.value ;
                 
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 headerDayFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont headerDayFont ;
-                headerDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-HeaderDay-FontColor", ((long)(4278190080u)), headerDayFontResult , GlobalContext) ;
+                headerDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, "Element-DatePicker-MainArea-HeaderDay-FontColor", ((long)(4278190080u)), headerDayFontResult , GlobalContext) ;
                 
                 result = headerDayFontResult.value ;
                 
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 frameColorResult.value = result ;
                 
                 long frameColor ;
-                frameColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Fyj.gam.GetString(), ((long)(4288256409u)), frameColorResult , GlobalContext) ;
+                frameColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.gam.GetString(), ((long)(4288256409u)), frameColorResult , GlobalContext) ;
                 
                 result = frameColorResult.value ;
                 xnc .xne.xnj.qv = frameColor&0xffffffff ;

@@ -931,7 +931,7 @@ TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Font
 // is passed to the provider, so each lookup uses the centring value just moved in.
 styleName = StyleName;
 StyleName.__MOVE(__GlobalContext.HorizontalCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than HCENTER or RIGHT, including an empty one, falls back to left alignment.
    if (alignment.Equals("HCENTER")) 
   {
@@ -949,7 +949,7 @@ if (alignment.Equals("RIGHT"))
    }
    }
 StyleName.__MOVE(__GlobalContext.VerticalCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than TOP or BOTTOM falls back to vertical centring.
    if (alignment.Equals("TOP")) 
   {
@@ -2071,7 +2071,7 @@ GenReturn = false;
    TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
    styleName = StyleName;
    StyleName.__MOVE(__GlobalContext.HorizontalCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("HCENTER"))
    {
     TextFormat.Style = 1;
@@ -2088,7 +2088,7 @@ GenReturn = false;
     }
    }
    StyleName.__MOVE(__GlobalContext.VerticalCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("TOP"))
    {
     TextFormat.Size = 0;
