@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 look.ValueB = styleValue & 4294967295L;
                 element = paintContext.GetPen(GlobalContext);
                 // With no pen, the polygon is not drawn and false is returned.
-                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullElement))) {
+                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullObject))) {
                     drawn = element.DrawPolygonEdges(pointList, (short)0, look, colors, redraw, false, paintContext.GetSurface(GlobalContext), paintContext.GetBrush(GlobalContext), GlobalContext);
                 }
                 result = drawn;
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 look.LineWidth = lineWidth;
                 look.LineStyle = lineStyle;
                 element = paintContext.GetPen(GlobalContext);
-                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullElement))) {
+                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullObject))) {
                     // The second argument is 1 here but 0 for polygons and polylines. The result
                     // stays false when there is no pen.
                     result = element.DrawPolygonEdges(pointList, (short)1, look, colors, redraw, false, paintContext.GetSurface(GlobalContext), paintContext.GetBrush(GlobalContext), GlobalContext);
@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                     corners.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X = corners.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X;
                     corners.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y = corners.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y;
                     element = paintContext.GetPen(GlobalContext);
-                    if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullElement))) {
+                    if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullObject))) {
                         if (mode == (short)1) {
                             look.ValueA = 0L;
                             look.ValueB = 0L;
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)null;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots corners = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
                 element = paintContext.GetPen(GlobalContext);
-                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullElement))) {
+                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullObject))) {
                     context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, corners, GlobalContext);
                     element.DrawTextWithRange(paintContext.GetNamespace(GlobalContext), text, corners, textFlags, layer, 0L, textColor, redraw, paintContext.GetSurface(GlobalContext), paintContext.GetBrush(GlobalContext), GlobalContext);
                     result = true;
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 }
                 inset = (short)((weight + 1) / 2);
                 // Corners equal to NullElement are skipped, but the inset is still computed.
-                if (!(object.ReferenceEquals(corners, context.Visuelembase.Constants2.NullElement))) {
+                if (!(object.ReferenceEquals(corners, context.Visuelembase.Constants2.NullObject))) {
                     corners.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X = (short)(corners.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X + inset);
                     corners.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(corners.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y + inset);
                     corners.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X = (short)(corners.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X - inset - evenCorrection);
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 look.Version = (short)1;
                 look.ValueA = 0L;
                 element = paintContext.GetPen(GlobalContext);
-                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullElement))) {
+                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullObject))) {
                     result = element.DrawRegionEdges(corners, (short)0, look, colors, redraw, paintContext.GetSurface(GlobalContext), paintContext.GetBrush(GlobalContext), GlobalContext);
                 } else {
                     result = false;
@@ -406,7 +406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 look.ValueA = 0L;
                 look.ValueB = 0L;
                 element = paintContext.GetPen(GlobalContext);
-                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullElement))) {
+                if (!(object.ReferenceEquals(element, context.Visuelembase.Constants2.NullObject))) {
                     drawn = element.DrawPolygonEdges(pointList, (short)0, look, colors, redraw, false, paintContext.GetSurface(GlobalContext), paintContext.GetBrush(GlobalContext), GlobalContext);
                 }
                 result = drawn;

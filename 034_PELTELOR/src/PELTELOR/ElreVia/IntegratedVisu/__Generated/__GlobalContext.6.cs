@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if (halfSize > 0) {
                     element = paintContext.GetPen(l);
                     // A pen equal to Constants2.yd is treated as no pen, and nothing is drawn.
-                    if (!((object)element == l.Visuelembase.Constants2.yd)) {
+                    if (!((object)element == l.Visuelembase.Constants2.NullObject)) {
                         element.SetPoint(center, l);
                         size.X = halfSize;
                         size.Y = 0;
@@ -40,14 +40,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // coordinates. Values are cast to short, so a center near the short limit
                         // wraps. Example: center (10,10) with halfSize 3 gives (7,7), (13,7),
                         // (13,13), (7,13).
-                        corners.Items[(int)l.Visuelembase.Constants2.apr].X = (short)(center.X - halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.apr].Y = (short)(center.Y - halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.aps].X = (short)(center.X + halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.aps].Y = (short)(center.Y - halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.apt].X = (short)(center.X + halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.apt].Y = (short)(center.Y + halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.apu].X = (short)(center.X - halfSize);
-                        corners.Items[(int)l.Visuelembase.Constants2.apu].Y = (short)(center.Y + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerTopLeft].X = (short)(center.X - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerTopLeft].Y = (short)(center.Y - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerTopRight].X = (short)(center.X + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerTopRight].Y = (short)(center.Y - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerBottomRight].X = (short)(center.X + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerBottomRight].Y = (short)(center.Y + halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerBottomLeft].X = (short)(center.X - halfSize);
+                        corners.Items[(int)l.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(center.Y + halfSize);
                         colors.SecondaryColor = fillColor & 4294967295L;
                         // Primary and secondary colors are both the fill color, so filled markers
                         // use one solid color.
@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         if (((plotAccess = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisHasPlotData)) != null)) {
                             plotEnumerator = plotAccess.GetPlotEnumerator(l);
                             settings = scaler.FindAxisSettings(axis, l);
-                            if (!((object)settings == l.Visuelembase.Constants2.yd)) {
+                            if (!((object)settings == l.Visuelembase.Constants2.NullObject)) {
                                 scaler.ComputeAxisRange(axis, settings, plotEnumerator, range, true, l);
                             }
                         }
@@ -216,13 +216,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext l = (__GlobalContext)(GlobalContext);
                 // Either bound may be Constants2.yd, and that bound is then left untouched.
-                if (!((object)maxBound == l.Visuelembase.Constants2.yd)) {
+                if (!((object)maxBound == l.Visuelembase.Constants2.NullObject)) {
                     maxBound.Valid = variable.IsActivateMaxWarning(l);
                     maxBound.Value = (float)variable.GetMaxWarningArea(l);
                     // The DINT color is reinterpreted as a 32-bit DWORD and kept to 32 bits.
                     maxBound.Stamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(l)) & 4294967295L;
                 }
-                if (!((object)minBound == l.Visuelembase.Constants2.yd)) {
+                if (!((object)minBound == l.Visuelembase.Constants2.NullObject)) {
                     minBound.Valid = variable.IsActivateMinWarning(l);
                     minBound.Value = (float)variable.GetMinWarningArea(l);
                     minBound.Stamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(l)) & 4294967295L;
