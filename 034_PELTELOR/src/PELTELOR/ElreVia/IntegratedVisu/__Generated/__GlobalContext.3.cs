@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_ElementEditResult;
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
-				long __PointerTemp0 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
+				long __PointerTemp0 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
 				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
 				// versus czh, this is the only difference between the two methods.
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp0, (short) 1, GlobalContext);
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_ElementEditResult;
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
-				long __PointerTemp1 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
+				long __PointerTemp1 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
 				tWSTRING_InputResult.czh(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
