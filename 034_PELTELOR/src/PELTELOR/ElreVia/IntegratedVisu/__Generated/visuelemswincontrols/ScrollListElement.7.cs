@@ -545,9 +545,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 provider = InputBinding;
             // A toggle-state query is answered directly with the toggle's on/off value. Every
             // other query goes to the shared handler.
-            if ((globals.Visuelembase.InfoCodes.ToggleState == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)) {
+            if ((globals.Visuelembase.InfoCodeSet.ToggleState == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)) {
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsOn) & 0xffffffff);
-                result = globals.Visuelembase.InfoCodes.Handled;
+                result = globals.Visuelembase.InfoCodeSet.AccessRead;
                 return result;
             }
             // ParentIndex is passed in a wrapper because the handler may change it. It is written
