@@ -1578,7 +1578,7 @@ namespace PELTELOR.ElreVia
                         cmpvisuhandler.VisuPoint h = new cmpvisuhandler.VisuPoint(GlobalContext);
                         cmpvisuhandler.VisuPoint i = new cmpvisuhandler.VisuPoint(GlobalContext);
                         short j = (short)0;
-                        isr = f.Visuelembase.Gi(GlobalContext);
+                        isr = f.Visuelembase.GetVisuMode(GlobalContext);
                         // isr is read first, because gcj.Initialize and later drawing depend on
                         // it.
                         gcj.Initialize(fqd, isr, GlobalContext);
@@ -2353,7 +2353,7 @@ namespace PELTELOR.ElreVia
                         qw = (short)0;
                         if (ShouldRedraw(GlobalContext))
                         {
-                            if (f.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
+                            if (f.Visuelembase.StatesEqual(ux, uy, ada, adb, adc, GlobalContext))
                             {
                                 l = ux.SecondarySlots[adc + 1];
                                 ShortWrapper r = new ShortWrapper((short)0);
@@ -2691,7 +2691,7 @@ namespace PELTELOR.ElreVia
                         bool ddw = false;
                         visuelembase.S csj = null;
                         long e;
-                        if (f.Visuelembase.ald(acb, f.Visuelembase.Commands.bw, GlobalContext) == false)
+                        if (f.Visuelembase.IsUpdateRequired(acb, f.Visuelembase.Commands.bw, GlobalContext) == false)
                         {
                             return __vo;
                         }

@@ -467,7 +467,7 @@ namespace __Generated.visuelemsalarm
             FilledColorScheme corner = new FilledColorScheme(GlobalContext);
             short linemode = 0;
             if( IsVisible( GlobalContext ) ) {
-                linemode = __ctxt.Visuelembase.Gi( GlobalContext );
+                linemode = __ctxt.Visuelembase.GetVisuMode( GlobalContext );
                 // The corner box where the two bars meet is filled only when both bars are shown.
                 // Its fill and outline both use the secondary colour of the primary element.
                 if( this.ColumnScrollBarVisible & this.RowScrollBarVisible ) {

@@ -1123,7 +1123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						this.DragAnchor = this.Data.GlobalData.ChartMath.ResolveVisuHandle(this.DragAnchor, GlobalContext);
 						
 						handled = true;
-						g.Visuelembase.kiy(handled & !reported, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, this.Data, this, GlobalContext);
+						g.Visuelembase.EndInputHandling(handled & !reported, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, this.Data, this, GlobalContext);
 						reported = true;
 					}
 				}
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					this.IsDragging = (Boolean) false;
 					handled = true;
-					g.Visuelembase.kiy(handled & !reported, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, this.Data, this, GlobalContext);
+					g.Visuelembase.EndInputHandling(handled & !reported, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, this.Data, this, GlobalContext);
 					reported = true;
 				}
 				else
@@ -1150,7 +1150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						this.DragAnchor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) position.__getDeepCopy(GlobalContext);
 						
 						handled = true;
-						g.Visuelembase.kiy(handled & !reported, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, this.Data, this, GlobalContext);
+						g.Visuelembase.EndInputHandling(handled & !reported, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, this.Data, this, GlobalContext);
 						reported = true;
 					}
 				}
@@ -1586,7 +1586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			}
 			else
 			{
-				if(!((g.Visuelembase.Bp(oldState, newState, first, second, slot, GlobalContext))))
+				if(!((g.Visuelembase.StatesEqual(oldState, newState, first, second, slot, GlobalContext))))
 				{
 					if(this.ShouldRedraw(GlobalContext))
 					{

@@ -258,7 +258,7 @@ System.Boolean __function_result = default(System.Boolean);
 System.Int16 style= 0;
 // The style comes from Gi, so the shape set follows the active theme rather than a caller-supplied
 // value.
-style = __globalcontext.Visuelembase.Gi(GlobalContext);
+style = __globalcontext.Visuelembase.GetVisuMode(GlobalContext);
 DispatchDraw(region, pressed, colors, direction, client, style, drawFilled, GlobalContext); return __function_result;
 }
 
@@ -304,7 +304,7 @@ public virtual System.Boolean DrawStatusSymbol(ChildSlots region, System.Boolean
 __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; region=(ChildSlots)region.__getDeepCopy(GlobalContext); center=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)center.__getDeepCopy(GlobalContext);
 System.Boolean __function_result = default(System.Boolean);
 ShapePoint bounds=new ShapePoint(GlobalContext); ChildSlots frame = new ChildSlots(GlobalContext); ElementLook edgeLook=new ElementLook(GlobalContext); FilledColorScheme edgeColors = new FilledColorScheme(GlobalContext); System.Int16 alpha = 0; System.Boolean visible=false; System.Int16 style= 0; ElementLook shapeLook = new ElementLook(GlobalContext); FilledColorScheme shapeColors= new FilledColorScheme(GlobalContext); ChildSlots clipped = new ChildSlots(GlobalContext); System.Int64 fillColor= 0;
-style = __globalcontext.Visuelembase.Gi(GlobalContext);
+style = __globalcontext.Visuelembase.GetVisuMode(GlobalContext);
 // Even styles 0–6 all delegate to RenderWithPolygon. level 0 or 1 passes false as the first
 // argument, and level 2 or more passes true.
 if (style== 0 | style== 2 | style== 4 | style== 6) { if (!(level > 1)) { client.GlobalData.ChartMath.RenderWithPolygon(false, pressed, level, region, primaryColor, secondaryColor, angle, center, gradientMode, offsetX, offsetY, edgeColor, forceDraw, client, target, GlobalContext); } else { client.GlobalData.ChartMath.RenderWithPolygon(true, pressed, level, region, primaryColor, secondaryColor, angle, center, gradientMode, offsetX, offsetY, edgeColor, forceDraw, client, target, GlobalContext); } }
@@ -497,7 +497,7 @@ public virtual System.Boolean DrawSelectionFrame(ChildSlots region, System.Boole
 __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; region=(ChildSlots)region.__getDeepCopy(GlobalContext); colors=(FilledColorScheme)colors.__getDeepCopy(GlobalContext);
 System.Boolean __function_result = default(System.Boolean);
 ChildSlots shrunk=new ChildSlots(GlobalContext); ElementLook look = new ElementLook(GlobalContext); ElementLook lineLook = new ElementLook(GlobalContext); FilledColorScheme frameColors = new FilledColorScheme(GlobalContext); ChildSlots edges = new ChildSlots(GlobalContext); ChildSlots offsetEdges = new ChildSlots(GlobalContext); VisualElement element = null; ElementRenderer renderer= new ElementRenderer(GlobalContext); CounterSample sample=new CounterSample(GlobalContext); System.Int64 shadowColor= 0; System.Int64 highlightColor= 0; System.Boolean fallback=false; System.Int16 style= 0;
-style = __globalcontext.Visuelembase.Gi(GlobalContext);
+style = __globalcontext.Visuelembase.GetVisuMode(GlobalContext);
 fallback = true;
 // Only styles 1, 8, 9 and 10 have a dedicated frame. Every other value, including 2–7, is drawn as
 // style 0.
@@ -598,7 +598,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 region=(ChildSlots)region.__getDeepCopy(GlobalContext); colorSet=(TimeValues)colorSet.__getDeepCopy(GlobalContext);
 System.Boolean __function_result = default(System.Boolean);
 ShapePoint bounds=new ShapePoint(GlobalContext); ChildSlots frame = new ChildSlots(GlobalContext); ElementLook look=new ElementLook(GlobalContext); FilledColorScheme fill = new FilledColorScheme(GlobalContext); System.Int64 baseColor= 0; System.Int16 alpha= 0; TimeValues defaults=new TimeValues(GlobalContext); System.Boolean visible=false; System.Int16 style= 0; System.Int64 secondary= 0; PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); System.Int16 angle= 0; ChildSlots clipped = new ChildSlots(GlobalContext); System.Int64 edgeColor= 0;
-style = __globalcontext.Visuelembase.Gi(GlobalContext);
+style = __globalcontext.Visuelembase.GetVisuMode(GlobalContext);
 // Style 0 and the fallback at the end use the same three fixed default colours. When the caller
 // supplies colours, all three are taken from colorSet.
 if (style== 0) { if (useDefaultColors) { defaults.StartTicks = 4292137160L; defaults.CurrentTicks = 4293585124L; defaults.DurationTicks = 4283189046L; } else { defaults.StartTicks = colorSet.StartTicks & 0xFFFFFFFFL; defaults.CurrentTicks = colorSet.CurrentTicks & 0xFFFFFFFFL; defaults.DurationTicks = colorSet.DurationTicks & 0xFFFFFFFFL; }
@@ -857,7 +857,7 @@ public virtual System.Boolean DrawStatusSymbolAlternate(ChildSlots region, Syste
 __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; region=(ChildSlots)region.__getDeepCopy(GlobalContext); center=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)center.__getDeepCopy(GlobalContext);
 System.Boolean __function_result = default(System.Boolean);
 System.Int16 style= 0;
-style = __globalcontext.Visuelembase.Gi(GlobalContext);
+style = __globalcontext.Visuelembase.GetVisuMode(GlobalContext);
 // Only styles 6 and 7 draw anything here: 6 gives the flat look and 7 the inset look. Every other
 // style returns without drawing.
 if (style== 6) { DrawRectangleBorder(region, pressed, vertical, rounded, level, baseColor, angle, center, gradientMode, offsetX, offsetY, edgeColor, false, forceDraw, client, target, GlobalContext); } else { if (style== 7) { DrawRectangleBorder(region, pressed, vertical, rounded, level, baseColor, angle, center, gradientMode, offsetX, offsetY, edgeColor, true, forceDraw, client, target, GlobalContext); } }

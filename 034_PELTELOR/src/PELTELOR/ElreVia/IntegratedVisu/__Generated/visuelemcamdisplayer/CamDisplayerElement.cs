@@ -602,7 +602,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         //! initialize
         if (!StaticStateSet)
         {
-            if (!(__GlobalContext.Visuelembase.ald( screenIndex, __GlobalContext.Visuelembase.Commands.bw, GlobalContext)))
+            if (!(__GlobalContext.Visuelembase.IsUpdateRequired( screenIndex, __GlobalContext.Visuelembase.Commands.bw, GlobalContext)))
             {
                 return __retVal;
             }
@@ -1055,7 +1055,7 @@ else
                     handled = true;
                     // kiy gets "handled & !notified", so the event is reported as handled at most
                     // once per call, even when several branches run.
-                    __GlobalContext.Visuelembase.kiy(handled & !notified, inputEvent, Data, this, GlobalContext);
+                    __GlobalContext.Visuelembase.EndInputHandling(handled & !notified, inputEvent, Data, this, GlobalContext);
                     notified = true;
                 }
                 else
@@ -1069,7 +1069,7 @@ else
                         point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                         slots = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                         __GlobalContext.Visuelembase.IsPointInRegion(point, slots, GlobalContext);
-                        __GlobalContext.Visuelembase.kiy(handled & !notified, inputEvent, Data, this, GlobalContext);
+                        __GlobalContext.Visuelembase.EndInputHandling(handled & !notified, inputEvent, Data, this, GlobalContext);
                         notified = true;
                     }
                 }
@@ -1087,7 +1087,7 @@ else
                     {
                         refreshSignal.Target.SetValue(true, GlobalContext);
                     }
-                    __GlobalContext.Visuelembase.kiy(handled & !notified, inputEvent, Data, this, GlobalContext);
+                    __GlobalContext.Visuelembase.EndInputHandling(handled & !notified, inputEvent, Data, this, GlobalContext);
                     notified = true;
                 }
             }
@@ -1130,7 +1130,7 @@ else
         }
         else
         {
-            if (!__GlobalContext.Visuelembase.Bp(oldState, newState, first, id, index, GlobalContext))
+            if (!__GlobalContext.Visuelembase.StatesEqual(oldState, newState, first, id, index, GlobalContext))
             {
                 if (ShouldRedraw(GlobalContext))
                 {

@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 state = null;
 			long checksum = 0;
 			long dataChecksum = 0;
-			if(!globals.Visuelembase.ald(clientId, globals.Visuelembase.Commands.bw, GlobalContext))
+			if(!globals.Visuelembase.IsUpdateRequired(clientId, globals.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return false;
 			}
@@ -1735,7 +1735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			long errorCode = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString settingValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString defaultText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			this.ThemeIndex = globals.Visuelembase.Gi(GlobalContext);
+			this.ThemeIndex = globals.Visuelembase.GetVisuMode(GlobalContext);
 			// Colours are masked to 32 bits because they are carried in a long. The literal is the
 			// fallback colour passed to GetColor.
 			this.ColorA = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementHistogramBackgroundFirstColor.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);

@@ -1394,7 +1394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __IecString setting = null;
             __IecString defaultText = new __IecString();
             this.Visualisation = visualisation;
-            this.ElementKind = f.Visuelembase.Gi(GlobalContext);
+            this.ElementKind = f.Visuelembase.GetVisuMode(GlobalContext);
             // A caption counts as custom whenever the label reference is set. That reserves double
             // label space in the layout.
             if(!(this.StyleSettings.Label.Chars == f.Visuelembase.Constants2.NullObject))
@@ -1764,7 +1764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short oldWidth = (short)(0);
             short newWidth = (short)(0);
             VisuRectangle invalidRect = new VisuRectangle(GlobalContext);
-            if(!f.Visuelembase.ald(clientIndex, f.Visuelembase.Commands.bw, GlobalContext))
+            if(!f.Visuelembase.IsUpdateRequired(clientIndex, f.Visuelembase.Commands.bw, GlobalContext))
             {
                 return ret;
             }

@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             long checksum = 0;
             cmpvisuhandler.VisuRectangle rect = new cmpvisuhandler.VisuRectangle(GlobalContext);
             cmpvisuhandler.VisuRectangle updated = new cmpvisuhandler.VisuRectangle(GlobalContext);
-            if (!(globalContext.Visuelembase.ald(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext))) {
+            if (!(globalContext.Visuelembase.IsUpdateRequired(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext))) {
                 return __GetUpdateRects_result;
             }
             if (!(ClientDataIndex == -1)) {
@@ -1860,7 +1860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             short centerSize = 0;
             float swap = 0F;
             short index = 0;
-            ElementKind = globalContext.Visuelembase.Gi(GlobalContext);
+            ElementKind = globalContext.Visuelembase.GetVisuMode(GlobalContext);
             BaseRect = (visuelembase.ShapePoint) OriginalRect.__getDeepCopy(GlobalContext);
             ValueText.__MOVE(GetEmptyLabel(GlobalContext));
             // Rotated dials other than half circles need a square box. The larger side is cut to

@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     if (!context.Visuelembase.exs((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext)) {
                         return result;
                     }
-                    context.Visuelembase.mth(Data, GlobalContext);
+                    context.Visuelembase.BeginInputHandling(Data, GlobalContext);
                     position = context.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext);
                     // The raw event position is mapped through the handle resolver so it is in the
                     // same coordinates as NeedleCenter and OriginalRect.
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     }
                     // kiy is called with the final result for every event that reached this point,
                     // including misses outside the hit area.
-                    context.Visuelembase.kiy(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
+                    context.Visuelembase.EndInputHandling(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
                 }
                 return result;
             }

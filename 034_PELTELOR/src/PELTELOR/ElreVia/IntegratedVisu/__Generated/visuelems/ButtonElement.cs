@@ -1785,7 +1785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 CurrentValue= Colors.ColorMaskHigh & (long)(4294967295);
                 upperLeft.X= Geometry.X;
                 upperLeft.Y= Geometry.Y;
-                DisplayType= Global.Visuelembase.Gi(GlobalContext);
+                DisplayType= Global.Visuelembase.GetVisuMode(GlobalContext);
                 ResetRenderMode(GlobalContext);
                 // Which lower-right corner is used depends on whether Data.GlobalData.ProtocolVersion is below
                 // Fd.ala. Below it the corner is inclusive: X=10, Extra1=20 gives 29. Otherwise it
@@ -1949,7 +1949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             // If ald rejects the index, no rectangles are reported and renderScene.agu stays as it
             // was.
-            if (!(Global.Visuelembase.ald(index,
+            if (!(Global.Visuelembase.IsUpdateRequired(index,
             Global.Visuelembase.Commands.bw,GlobalContext)))
             {
                 GetUpdateRects=false;
@@ -2239,7 +2239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             Visualisation= visualisation;
             CurrentValue= Colors.ColorMaskHigh & (long)(4294967295);
-            DisplayType= Global.Visuelembase.Gi(GlobalContext);
+            DisplayType= Global.Visuelembase.GetVisuMode(GlobalContext);
             // Display types 8, 9 and 10 take their colours from the style lookup, and the numbers
             // given are the fallback values. Each result is masked to 32 bits.
             if (DisplayType==8)

@@ -936,7 +936,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     
 	} else {
 		
-	    if ((!(__globalContext.Visuelembase.Bp(current, target, elementIndex, elementId, level, GlobalContext))) && (ShouldRedraw(GlobalContext))) {
+	    if ((!(__globalContext.Visuelembase.StatesEqual(current, target, elementIndex, elementId, level, GlobalContext))) && (ShouldRedraw(GlobalContext))) {
 			setIndices = true;
 		} else {
 			setPath = true;
@@ -1100,7 +1100,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			// The depth check guards the recursion into child screens at line 1173. Returning
 			// early stops the descent without an error.
-			if (__globalContext.Visuelembase.ald(depth, __globalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
+			if (__globalContext.Visuelembase.IsUpdateRequired(depth, __globalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
 
 				return __result; // break off recursion descent
 				
@@ -1332,7 +1332,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (state.Level == level) {
 				__globalContext.Visuelembase.InflateRegion(ext, look.Version, GlobalContext);
 				__globalContext.Visuelembase.DeflateRegion(refExt, (short)inset, (short)inset, (short)inset, (short)inset, GlobalContext);
-				if (__globalContext.Visuelembase.kiu(Data, ext, GlobalContext)) {
+				if (__globalContext.Visuelembase.IsRegionDirty(Data, ext, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges( refExt, 0, look, colors, true, Data, pCb, GlobalContext);
 				}; // if
     			} else {

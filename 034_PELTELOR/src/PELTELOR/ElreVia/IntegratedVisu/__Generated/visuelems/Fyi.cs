@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    if ((__globalContext.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false) & this.ShouldRedraw(GlobalContext))
+                    if ((__globalContext.Visuelembase.StatesEqual(ux, uy, ada, adb, adc, GlobalContext) == false) & this.ShouldRedraw(GlobalContext))
                     {
                         bHandle = true;
                     }
@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint translation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 
-            if (!__globalContext.Visuelembase.ald(acb, __globalContext.Visuelembase.Commands.bw, GlobalContext))
+            if (!__globalContext.Visuelembase.IsUpdateRequired(acb, __globalContext.Visuelembase.Commands.bw, GlobalContext))
             {
                 return retVal;
             }

@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16 subResult = (short) 0;
 			// Returns without reporting anything when the index is rejected, so that Data.Info.cc
 			// is never read with an index it may not hold.
-			if (!globals.Visuelembase.ald(index, globals.Visuelembase.Commands.bw, GlobalContext))
+			if (!globals.Visuelembase.IsUpdateRequired(index, globals.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -1982,7 +1982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					// The same inflate amount is applied on all four sides of the copy, while the
 					// visibility test below uses the uninflated bounds.
 					globals.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
-					if (globals.Visuelembase.kiu(Data, bounds, GlobalContext))
+					if (globals.Visuelembase.IsRegionDirty(Data, bounds, GlobalContext))
 					{
 						Data.GlobalData.ChartMath.qj(inflated, 0, look, colors, true, Data, target, GlobalContext);
 					}
@@ -2178,7 +2178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			}
 			else
 			{
-				if (!globals.Visuelembase.Bp(state, hitState, primarySlot, secondarySlot, level, GlobalContext) & ShouldRedraw(GlobalContext))
+				if (!globals.Visuelembase.StatesEqual(state, hitState, primarySlot, secondarySlot, level, GlobalContext) & ShouldRedraw(GlobalContext))
 				{
 					isHit = true;
 				}
@@ -2662,7 +2662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			System.Int16 inflate = (short) 0;
 			System.Int64 reserved = (long) 0;
-			inflate = globals.Visuelembase.Gi(GlobalContext);
+			inflate = globals.Visuelembase.GetVisuMode(GlobalContext);
 			if (inflate != 0)
 			{
 				globals.Visuelembase.DeflateRegion(area, -2, -2, -2, -2, GlobalContext);

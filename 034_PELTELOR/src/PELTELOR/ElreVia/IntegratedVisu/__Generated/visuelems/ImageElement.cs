@@ -1495,7 +1495,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short Error_4Byte = 0;
-            if ((context.Visuelembase.ald(clientIndex, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
+            if ((context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
                 return f__tmp1;
             }
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);
@@ -1750,13 +1750,13 @@ using PELTELOR.ElreVia.VisuGenerated;
                             textRegion = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Region.__getDeepCopy(GlobalContext)));
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper marginXWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper marginYWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                            context.Visuelembase.Dgg(true, marginXWrapper, marginYWrapper, GlobalContext);
+                            context.Visuelembase.GetTextMargins(true, marginXWrapper, marginYWrapper, GlobalContext);
                             marginX = marginXWrapper.value;
                             marginY = marginYWrapper.value;
                             if (((marginX > 0) 
                                         | (marginY > 0))) {
                                 rotation = context.Visuelems.jla(false, this.FillAnimation, null, this.Geometry.Extra3, GlobalContext);
-                                context.Visuelembase.jle(textRegion, textStyle, marginX, marginY, rotation, this.Origin, GlobalContext);
+                                context.Visuelembase.ApplyTextMargins(textRegion, textStyle, marginX, marginY, rotation, this.Origin, GlobalContext);
                             }
                             if (context.Visuelembase.Commands.IsDirty) {
                                 this.Data.GlobalData.ChartMath.bcm(textRegion, textStyle.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.Caption, this.ElementText.Caption, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 

@@ -1032,7 +1032,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		VisuRectangle clipRect = new VisuRectangle(GlobalContext);
 		long checksum = ((long) (0));
 		// No update is done unless ald accepts the index against bw.
-		if( !lg.Visuelembase.ald( index, lg.Visuelembase.Commands.bw, GlobalContext ) )
+		if( !lg.Visuelembase.IsUpdateRequired( index, lg.Visuelembase.Commands.bw, GlobalContext ) )
 		{
 			return result;
 		}
@@ -1104,7 +1104,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			{
 				lg.Visuelembase.InflateRegion( slots, look.Version, GlobalContext );
 				lg.Visuelembase.DeflateRegion( drawSlots, inset, inset, inset, inset, GlobalContext );
-				if( lg.Visuelembase.kiu( Data, slots, GlobalContext ) )
+				if( lg.Visuelembase.IsRegionDirty( Data, slots, GlobalContext ) )
 				{
 					Data.GlobalData.ChartMath.qj( drawSlots, ((int) (0)), look, fillColors, true, Data, target, GlobalContext );
 				}
@@ -1248,7 +1248,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		short padding = ((short) (5));
 		long colorResult = ((long) (0));
 		Visualisation = visualisation;
-		StyleVariant = lg.Visuelembase.Gi( GlobalContext );
+		StyleVariant = lg.Visuelembase.GetVisuMode( GlobalContext );
 		ItemText.Style = ((short) (0));
 		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.Style.GetFont( lg.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
 		alignment = AlignmentName;
@@ -1551,7 +1551,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			// When the focus state is not yet there, Bp returns false and navigation is reset.
 			// When a keyboard scroll is pending, it resets only if the hidden pages changed since
 			// the last call.
-			if( ( ! lg.Visuelembase.Bp( state, targetState, depth, ownIndex, level, GlobalContext ) & ShouldRedraw( GlobalContext ) ) )
+			if( ( ! lg.Visuelembase.StatesEqual( state, targetState, depth, ownIndex, level, GlobalContext ) & ShouldRedraw( GlobalContext ) ) )
 			{
 				handled = true;
 				reset = true;
@@ -2374,7 +2374,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			// ViewBounds.X is moved as a hit-test cursor in the loop above and reset here, because
 			// painting relies on it starting at Position.X.
 			ViewBounds.X = Position.X;
-			lg.Visuelembase.kiy( result, visuEvent, Data, this, GlobalContext );
+			lg.Visuelembase.EndInputHandling( result, visuEvent, Data, this, GlobalContext );
 			if( ( ! result & forwardToFrame ) )
 			{
 				if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.bku )

@@ -1604,7 +1604,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     else {
       // For other events, a refresh happens only if the state check fails and a redraw is wanted.
       // Otherwise the event goes to the child.
-      if (f_Context.Visuelembase.Bp(oldState, newState, primaryId, secondaryId, depth, GlobalContext) == false & ShouldRedraw(GlobalContext)) {
+      if (f_Context.Visuelembase.StatesEqual(oldState, newState, primaryId, secondaryId, depth, GlobalContext) == false & ShouldRedraw(GlobalContext)) {
         f_refresh = true;
       }
       else {

@@ -1754,7 +1754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             cmpvisuhandler.VisuRectangle xrcAddedMeasure =  new cmpvisuhandler.VisuRectangle(GlobalContext);
             if ((!this.IsStatic))
             {
-                if ((!__globalcontext.Visuelembase.ald(clientIndex, __globalcontext.Visuelembase.Commands.bw, GlobalContext)))
+                if ((!__globalcontext.Visuelembase.IsUpdateRequired(clientIndex, __globalcontext.Visuelembase.Commands.bw, GlobalContext)))
                 {
                     return __result;
                 }
@@ -2115,7 +2115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 BoundaryRect = ((visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
                 __globalcontext.Visuelembase.InflateRegion(BoundaryRect, look.Version, GlobalContext);
-                if (__globalcontext.Visuelembase.kiu(this.Data, BoundaryRect, GlobalContext))
+                if (__globalcontext.Visuelembase.IsRegionDirty(this.Data, BoundaryRect, GlobalContext))
                 {
                     this.ApplyAddElement(colors, look, GlobalContext);
                 }
@@ -2380,7 +2380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 tmpFont = ((visuelembase.TextStyle)(__tmpl1.__getDeepCopy(GlobalContext)));
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp7=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp8=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                __globalcontext.Visuelembase.Dgg(true, __temp7, __temp8, GlobalContext);
+                __globalcontext.Visuelembase.GetTextMargins(true, __temp7, __temp8, GlobalContext);
                 wCorrection=__temp7.value;
                 wBorder=__temp8.value;
                 // The caption rectangle is adjusted for an arrow or border only when Dgg reports a
@@ -2390,7 +2390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     arrowType = __globalcontext.Visuelems.jla(this.IsActive, this.Transform, this.AppliedGeometry, this.Shape.Extra3, GlobalContext);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp9=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(wCorrection);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp10=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(wBorder);
-                    __globalcontext.Visuelembase.jle(tmpBaseRect, tmpFont, __temp9.value, __temp10.value, arrowType, this.Position, GlobalContext);
+                    __globalcontext.Visuelembase.ApplyTextMargins(tmpBaseRect, tmpFont, __temp9.value, __temp10.value, arrowType, this.Position, GlobalContext);
                     wCorrection=__temp9.value;
 				  wBorder=__temp10.value;
                 }

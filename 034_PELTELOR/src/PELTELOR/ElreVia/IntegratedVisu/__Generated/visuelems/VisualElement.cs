@@ -1446,7 +1446,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short precision = 0;
             
             if (!IsStatic) {
-                if (!__globalcontext.Visuelembase.ald((short)(index), __globalcontext.Visuelembase.Commands.bw, GlobalContext)) {
+                if (!__globalcontext.Visuelembase.IsUpdateRequired((short)(index), __globalcontext.Visuelembase.Commands.bw, GlobalContext)) {
                     return retVal__;
                 }
                 
@@ -2012,13 +2012,13 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 __globalcontext.Visuelembase.jkt(BoundsInfo, RangeInfo, LastValue.IsFilled, tempArg_6, GlobalContext);
                 ShortWrapper PixelOffsetX = new ShortWrapper(Offset);
                 ShortWrapper PixelOffsetY = new ShortWrapper(Offset);
-                __globalcontext.Visuelembase.Dgg(true, PixelOffsetX, PixelOffsetY, GlobalContext);
+                __globalcontext.Visuelembase.GetTextMargins(true, PixelOffsetX, PixelOffsetY, GlobalContext);
                 Offset = PixelOffsetX.value;
                 VerticalOffset = PixelOffsetY.value;
                 // A text offset is applied only when the reported X or Y offset is positive.
                 if ((Offset > 0 | VerticalOffset > 0)) {
                     TextFlags = __globalcontext.Visuelems.jla(IsDisabled, SlideAnimation, ItemLayout, GeometryData.Extra3, GlobalContext);
-                    __globalcontext.Visuelembase.jle(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
+                    __globalcontext.Visuelembase.ApplyTextMargins(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
                 }
                 if (__globalcontext.Visuelembase.Commands.IsDirty) {
                     Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);

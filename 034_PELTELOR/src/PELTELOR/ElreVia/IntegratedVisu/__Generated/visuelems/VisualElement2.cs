@@ -1819,7 +1819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short i = (short)0;
             if (!IsStatic)
             {
-                if (!Context.Visuelembase.ald(clientIndex, Context.Visuelembase.Commands.bw, GlobalContext)) return ret;
+                if (!Context.Visuelembase.IsUpdateRequired(clientIndex, Context.Visuelembase.Commands.bw, GlobalContext)) return ret;
                 // The update counter is kept to 32 bits so that it compares equal to the 32-bit
                 // value stored in sw.agu.
                 dwFlags = (GetUpdateCounter(GlobalContext) & 4294967295L);
@@ -2615,7 +2615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Context.Visuelembase.jkt(LayoutInfo, RangeInfo, CursorPosition.IsFilled, Reference3, GlobalContext);
                 var param1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                 var param2 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-                Context.Visuelembase.Dgg(true, param1, param2, GlobalContext);
+                Context.Visuelembase.GetTextMargins(true, param1, param2, GlobalContext);
                 textHDelta = param1.value;
                 textVDelta = param2.value;
                 // The text is shifted only when the layout reports a positive offset, using the
@@ -2623,7 +2623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (textHDelta > (short)0 | textVDelta > (short)0)
                 {
                     i = Context.Visuelems.jla(this.ReverseDirection, this.RotateAnimation, this.ActiveData, this.Rotation, GlobalContext);
-                    Context.Visuelembase.jle(tmp, currI18n2, textHDelta, textVDelta, i, RotationCenter, GlobalContext);
+                    Context.Visuelembase.ApplyTextMargins(tmp, currI18n2, textHDelta, textVDelta, i, RotationCenter, GlobalContext);
                 }
                 if (Context.Visuelembase.Commands.IsDirty)
                 {

@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short visibleColumns = 0;
             if (ShouldRedraw(GlobalContext))
             {
-                if (globals.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
+                if (globals.Visuelembase.StatesEqual(ux, uy, ada, adb, adc, GlobalContext))
                 {
                     // The element id sits one past index adc in ux.afp.
                     elementId = ux.SecondarySlots[(adc + 1)];

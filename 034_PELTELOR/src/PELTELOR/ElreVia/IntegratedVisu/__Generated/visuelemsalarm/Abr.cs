@@ -838,7 +838,7 @@ short lastVisibleRow = 0;
 long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelZero;
 short iEnd = 0;
 if (this.ShouldRedraw(GlobalContext))
-{if (GLOBAL_ARM_unique_17.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext))
+{if (GLOBAL_ARM_unique_17.Visuelembase.StatesEqual(ux,uy,ada,adb,adc,GlobalContext))
 {nTopBorderForUpdate = ux.SecondarySlots[adc + 1];
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wErl = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wEhl = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
@@ -2451,7 +2451,7 @@ long crc = 0;
 short change = 0;
 bool memoryWriteDone = false;
 bool bIndLoadMode = false;
-if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.bw,GlobalContext))
+if (!GLOBAL_ARM_unique_50.Visuelembase.IsUpdateRequired(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.bw,GlobalContext))
 {return __RESULT;}
 
 if (this.Data.GlobalData.ChartMath.rt(newRect,GlobalContext))

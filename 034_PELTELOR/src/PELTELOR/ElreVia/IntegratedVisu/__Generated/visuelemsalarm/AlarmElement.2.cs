@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             cmpvisuhandler.VisuPoint startPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             short columnIndex = 0;
             // The active index has to be set before the border provider is initialised with it.
-            ActiveIndex = ___GlobalContext.Visuelembase.Gi(GlobalContext);
+            ActiveIndex = ___GlobalContext.Visuelembase.GetVisuMode(GlobalContext);
             BorderProvider.Initialize(DefaultState, ActiveIndex, GlobalContext);
             startPoint.X = Position.X;
             startPoint.Y = Position.Y;

@@ -1259,7 +1259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     globals.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(83, "Visu.VisuFbElemDateRangeSelector.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
-            visuMode = globals.Visuelembase.Gi(GlobalContext);
+            visuMode = globals.Visuelembase.GetVisuMode(GlobalContext);
             valueProvider.Initialize(visuMode, GlobalContext);
             syncedSelector.Range = rangeModel;
             if (!globals.Visuelembase.Commands.IsRunning) {
@@ -2338,7 +2338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 }
                             }
                         }
-                        globals.Visuelembase.kiy(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
+                        globals.Visuelembase.EndInputHandling(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
                     } else {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh) {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
@@ -2485,7 +2485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             ResetDragFlags(state.ydu.yef, GlobalContext);
                             ResetDragFlags(state.ydu.yel, GlobalContext);
                             ResetDragFlags(state.ydu.yem, GlobalContext);
-                            globals.Visuelembase.kiy(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
+                            globals.Visuelembase.EndInputHandling(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
                         } else {
                             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj) {
                                 span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;

@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             if ((( !Toggle.IsEnabled ) 
                         & ( !Toggle.IsFocused ))) {
-                globals.Visuelembase.mth(this.Data, GlobalContext);
+                globals.Visuelembase.BeginInputHandling(this.Data, GlobalContext);
                 // (* --- release variables ---- *)
                 HasHit = false;
                 if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akg)) {
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     if (((date.Year == 1970) 
                                                 & (date.Month == 1))) {
                                         handled = true;
-                                        eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                        eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                         return handled;
                                     }
                                     Calendar.LeftArrowPressed = true;
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     Calendar.Focus = __ConversionFunctions.INT_TO_SINT(index);
                                     ShiftItems(( 1 ), ( -1 ), GlobalContext);
                                     handled = true;
-                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                     return handled;
                                 }
                             }
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     }
                                 }
                                 handled = true;
-                                eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                 return handled;
                             }
                         }
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 & ((CellCount + __ConversionFunctions.UINT_TO_INT(date.Month)) 
                                                 > 12))) {
                                         handled = true;
-                                        eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                        eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                         return handled;
                                     }
                                     Calendar.RightArrowPressed = true;
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     Calendar.Focus = __ConversionFunctions.INT_TO_SINT(index);
                                     ShiftItems(( -1 ), ( -1 ), GlobalContext);
                                     handled = true;
-                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                     return handled;
                                 }
                             }
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     }
                                 }
                                 handled = true;
-                                eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                 return handled;
                             }
                         }
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                         if ((__ConversionFunctions.DINT_TO_INT(((int)((date.Year * 0.1)))) > (DisplayYear * 0.1))) {
                                             Calendar.Row = 0;
                                             handled = true;
-                                            eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                            eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                             return handled;
                                         }
                                     }
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                         HighlightCell(( 0 ), GlobalContext);
                                     }
                                     handled = true;
-                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                     return handled;
                                 }
                                 if (globals.Visuelemsdatetime.zdv(point, this.Cells[index], GlobalContext)) {
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                     Calendar.Total = __ConversionFunctions.LWORD_TO_LDATE(newValue);
                                                 }
                                                 handled = true;
-                                                eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                                eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                                 return handled;
                                             }
                                         }
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     }
                                     HighlightCell(( 0 ), GlobalContext);
                                     handled = true;
-                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                     return handled;
                                 }
                                 //	 bottom "plain button" for year
@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             this.MarkTodayInCalendar(GlobalContext);
                                             HighlightCell(( 1 ), GlobalContext);
                                             handled = true;
-                                            eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                            eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                             return handled;
                                         }
                                         buttonOrigin.X = ((short)((buttonOrigin.X + BodyColumnStep)));
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 }
                                                 HighlightCell(( 2 ), GlobalContext);
                                                 handled = true;
-                                                eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                                eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                                 return handled;
                                             }
                                             buttonOrigin.X = ((short)((buttonOrigin.X + BodyColumnStep)));
@@ -406,7 +406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                         buttonOrigin.Y = ((short)((buttonOrigin.Y + BodyRowStep)));
                                     }
                                     handled = true;
-                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                 }
                             }
                         }
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
                         if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {
                             handled = true;
-                            eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                            eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                         }
                     }
                     else {
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                     this.Data.InputData.Scale = 2;
                                                     this.Data.InputData.bbv = true;
                                                     handled = true;
-                                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                                     return handled;
                                                 }
                                             }
@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                     this.Data.InputData.Scale = 2;
                                                     this.Data.InputData.bbv = true;
                                                     handled = true;
-                                                    eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
+                                                    eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
                                                 }
                                             }
                                         }

@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    } 
 		    // The style is applied before the fonts are prepared, so the measurer sees the current
 		    // settings.
-		    KeyCode = GlobalContextLocal.Visuelembase.Gi(GlobalContext);
+		    KeyCode = GlobalContextLocal.Visuelembase.GetVisuMode(GlobalContext);
 		    ApplyStyle(GlobalContext);
 		    UpdateStyles(GlobalContext);
 		    UpdateMaxYear(GlobalContext);
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        inst_1 = this;
 		        // A key is handled only when Bp accepts the state and this element is the focused
 		        // one. Otherwise focus moves onto cell 0 and the method returns 0 at once.
-		        if (((GlobalContextLocal.Visuelembase.Bp(state, refreshState, containerOffset, scrollingOffset, zOrder, GlobalContext)) & ((object)state.Element == (object)inst_1)))
+		        if (((GlobalContextLocal.Visuelembase.StatesEqual(state, refreshState, containerOffset, scrollingOffset, zOrder, GlobalContext)) & ((object)state.Element == (object)inst_1)))
 		        {
 		            y1 = state.PrimarySlots[(int)state.Level];
 		            if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusOne)

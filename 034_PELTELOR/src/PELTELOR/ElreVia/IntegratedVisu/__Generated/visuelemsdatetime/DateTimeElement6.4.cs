@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					} else { 
 						if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) { 
 							IsVisible(GlobalContext);
-							__global.Visuelembase.kiy(true, visuEvent, Data, this, GlobalContext);
+							__global.Visuelembase.EndInputHandling(true, visuEvent, Data, this, GlobalContext);
 							if (IsReadOnly) { 
 								RequestFocusRedraw(GlobalContext);
 							}
@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool hasTransform = false;
 			ZoomableElement savedTransform = new ZoomableElement(GlobalContext);
 
-			if (__global.Visuelembase.ald(cause, __global.Visuelembase.Commands.bw, GlobalContext)) { 
+			if (__global.Visuelembase.IsUpdateRequired(cause, __global.Visuelembase.Commands.bw, GlobalContext)) { 
 				counter = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 				if (counter != State.Value) { 
 					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) { 

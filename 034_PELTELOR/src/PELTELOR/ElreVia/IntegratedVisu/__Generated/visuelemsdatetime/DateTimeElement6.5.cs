@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 
             }
-            if ((__CONTEXT.Visuelembase.kiu(
+            if ((__CONTEXT.Visuelembase.IsRegionDirty(
                     gda:this.Data,
                     ijv:corners,
                     GlobalContext:GlobalContext)

@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // The result of the hit test goes both to the caller and to kiy, so
                             // the shared handler sees whether the click landed on a segment.
                             handled = this.HitTest(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), modifier, GlobalContext);
-                            ctx.Visuelembase.kiy(handled, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
+                            ctx.Visuelembase.EndInputHandling(handled, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
                         }
                         else {
                             if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akh)) {

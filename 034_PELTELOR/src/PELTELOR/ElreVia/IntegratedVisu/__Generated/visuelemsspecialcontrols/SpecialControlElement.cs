@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				__globalcontext.Visuelembase.DeflateRegion(frame, inset, inset, inset, inset, GlobalContext);
 				// The focus frame, inflated by inset on all sides, is drawn only when the
 				// unadjusted bounds overlap the area being painted.
-				if (__globalcontext.Visuelembase.NeedsRepaint(Data, bounds, GlobalContext))
+				if (__globalcontext.Visuelembase.IsRegionDirty(Data, bounds, GlobalContext))
 				{
 					Data.GlobalData.ChartMath.DrawFocusRect(frame, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 				}

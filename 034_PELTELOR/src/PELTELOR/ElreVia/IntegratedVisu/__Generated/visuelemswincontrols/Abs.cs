@@ -1219,7 +1219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fvr=((long)(0));
 			long 			fvs=((long)(0));
 			if(!amj){
-				if(!h.Visuelembase.ald(acb,h.Visuelembase.Commands.bw,GlobalContext)){
+				if(!h.Visuelembase.IsUpdateRequired(acb,h.Visuelembase.Commands.bw,GlobalContext)){
 					return Result;
 				}
 				if(ami.GlobalData.ChartMath.rt(fvp,GlobalContext)){
@@ -2288,7 +2288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fqs=((long)(h.Visuelembase.Constants.LevelZero));
 			short 			fqt=((short)(0));
 			if(ShouldRedraw(GlobalContext)){
-				if(h.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)){
+				if(h.Visuelembase.StatesEqual(ux,uy,ada,adb,adc,GlobalContext)){
 					// A valid selection overrides the position taken from the navigation path.
 					if(gcz&&gda){
 						fql=((short)(gcx-gdu));

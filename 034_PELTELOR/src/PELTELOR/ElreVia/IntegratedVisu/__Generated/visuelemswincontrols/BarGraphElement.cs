@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool hasClip = false;
       long counter = 0;
       // Returns without any work when ald rejects this slot index.
-      if ((l.Visuelembase.ald(acb, l.Visuelembase.Commands.bw, GlobalContext) == false)) {
+      if ((l.Visuelembase.IsUpdateRequired(acb, l.Visuelembase.Commands.bw, GlobalContext) == false)) {
         return _3s_internal_hi;
       }
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
@@ -886,7 +886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
       Visualisation = adv;
-      styleKind = l.Visuelembase.Gi(GlobalContext);
+      styleKind = l.Visuelembase.GetVisuMode(GlobalContext);
       textLayer.Caption = textData.np;
       textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.StyleKeys.FontStandard.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
       textStyle.Style = 1;

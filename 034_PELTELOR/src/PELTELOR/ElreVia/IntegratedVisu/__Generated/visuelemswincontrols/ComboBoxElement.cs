@@ -1836,7 +1836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Bp reports whether this element is already on the active selection path. Only
 				// then are navigation keys interpreted. Otherwise the path is being entered, which
 				// is handled below.
-				if(global.Visuelembase.Bp(previousState,state,firstId,secondId,depth,GlobalContext))
+				if(global.Visuelembase.StatesEqual(previousState,state,firstId,secondId,depth,GlobalContext))
 				{
 					selectionState=(short)(this.RefreshState);
 					// Each navigation key code maps to a column step or a row step. stayOpen is
@@ -2470,7 +2470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								this.IsVisible(GlobalContext);
 							}
 							result=true;
-							global.Visuelembase.kiy(result&!focusMoved,visuEvent,this.Data,this,GlobalContext);
+							global.Visuelembase.EndInputHandling(result&!focusMoved,visuEvent,this.Data,this,GlobalContext);
 						}
 					}
 					else
@@ -2481,7 +2481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(this.State.isInitialized&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
 						{
 							result=this.Core.HandleInput(visuEvent,GlobalContext);
-							global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
+							global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 						}
 					}
 				}
@@ -2692,7 +2692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// carries the ctq bit.
 						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.Constants2.StepEight) == 0L),true,GlobalContext);
 						result=true;
-						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
+						global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 						// SelectionChanged makes the next IsMaskSet push the controller value into
 						// Core once and then clear the flag.
 						this.SelectionChanged=true;
@@ -2705,7 +2705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						this.IsVisible(GlobalContext);
 						result=true;
-						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
+						global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 					}
 				}
 				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akh)
@@ -3024,7 +3024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				this.Visualisation=visualisation;
 				tooltipText=this.Tooltip;
-				this.DisplayMode=global.Visuelembase.Gi(GlobalContext);
+				this.DisplayMode=global.Visuelembase.GetVisuMode(GlobalContext);
 				// A SelectedIndex of -1 takes the theme value, with 20 as the default.
 				if(this.SelectedIndex == -1)
 				{

@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long checksum=0L;
 			// The index is checked first because Data.Info.cc is indexed with it on the next
 			// lines; a failing check returns false with nothing marked for redraw.
-			if(!globals.Visuelembase.ald(index,globals.Visuelembase.Commands.bw,GlobalContext))
+			if(!globals.Visuelembase.IsUpdateRequired(index,globals.Visuelembase.Commands.bw,GlobalContext))
 			{
 				return result;
 			}
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						globals.Visuelembase.InflateRegion(slots,look.Version,GlobalContext);
 						globals.Visuelembase.DeflateRegion(innerSlots,inset,inset,inset,inset,GlobalContext);
 						// The fill is painted only when kiu accepts the outer slots for Data.
-						if(globals.Visuelembase.kiu(Data,slots,GlobalContext))
+						if(globals.Visuelembase.IsRegionDirty(Data,slots,GlobalContext))
 						{
 							Data.GlobalData.ChartMath.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 						}

@@ -1357,7 +1357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				Visualisation = visualisation;
 
 				tooltipText = Tooltip;
-				DisplayMode = globals.Visuelembase.Gi(GlobalContext);
+				DisplayMode = globals.Visuelembase.GetVisuMode(GlobalContext);
 				// A value of -1 in Layout.pmq means "take it from the theme". The same rule holds
 				// for oob, pkl, pkm and pkn below.
 				if (Layout.defaultValue == ((short) (-1)))
@@ -2126,7 +2126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			padding = ((short) (4));
 			ShortWrapper indentXWrapper = new ShortWrapper((short) (0));
 			ShortWrapper indentYWrapper = new ShortWrapper((short) (0));
-			globals.Visuelembase.Dgg(true, indentXWrapper, indentYWrapper, GlobalContext);
+			globals.Visuelembase.GetTextMargins(true, indentXWrapper, indentYWrapper, GlobalContext);
 			indentX = (short)indentXWrapper.value;
 			indentY = (short)indentYWrapper.value;
 			// For left-aligned text with a prefix, the theme indent replaces the padding when it
@@ -2211,7 +2211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (indentX > ((short) (0)) | indentY > ((short) (0)))
 					{
 						
-							globals.Visuelembase.jle(area, TextBox, (short)indentX, (short)indentY, (short) 0, null, GlobalContext);
+							globals.Visuelembase.ApplyTextMargins(area, TextBox, (short)indentX, (short)indentY, (short) 0, null, GlobalContext);
 					}
 					Data.GlobalData.ChartMath.rz(area, ArrowBox.Font, text, globals.Visuelembase.Commands.IsPaused, TextBox.Style | TextBox.Size, true, Data, target, GlobalContext);
 					if (showPrefix && HasPrefixText && __IecString.__LEN(Caption) > ((short) (0)))
@@ -3107,7 +3107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											}
 											RefreshState = (short)0;
 											result = CommitEdit(GlobalContext);
-											globals.Visuelembase.kiy(result, visuEvent, Data, this, GlobalContext);
+											globals.Visuelembase.EndInputHandling(result, visuEvent, Data, this, GlobalContext);
 									}
 							}
 							else
@@ -3743,7 +3743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool atBoundary = false;
 			bool closeList = false;
 			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
-			if ((ShouldRedraw(GlobalContext) & globals.Visuelembase.Bp(source, target, primaryId, secondaryId, level, GlobalContext)))
+			if ((ShouldRedraw(GlobalContext) & globals.Visuelembase.StatesEqual(source, target, primaryId, secondaryId, level, GlobalContext)))
 			{
 					if (RefreshState == ((short) (0)))
 					{
@@ -4150,7 +4150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 									{
 											result = StartEdit(region, !((((VisuEvent)visuEvent).Sequence & globals.Visuelembase.Constants2.StepEight) == 0), GlobalContext);
-											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
+											globals.Visuelembase.EndInputHandling(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
 									}
 							}
 							else
@@ -4158,7 +4158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext) || !globals.Visuelembase.IsPointInRegion(point, dropDownArea, GlobalContext))
 									{
 											result = CommitEdit(GlobalContext);
-											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
+											globals.Visuelembase.EndInputHandling(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
 									}
 							}
 					}

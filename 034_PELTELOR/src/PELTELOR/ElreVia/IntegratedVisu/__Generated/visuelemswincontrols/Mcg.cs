@@ -1423,7 +1423,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECBOOL dummy = (IECBOOL)false;
 		if (acy(GlobalContext))
 		{
-			if (g.Visuelembase.Bp(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
+			if (g.Visuelembase.StatesEqual(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
 			{
 				i_iIndex = (IECINT)mae;
 				if (w_Event == g.Visuelembase.Constants.StatusOne)
@@ -3176,7 +3176,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			Visualisation = adv;
 			sSelectionText = ipx;
-			kkh = g.Visuelembase.Gi(GlobalContext);
+			kkh = g.Visuelembase.GetVisuMode(GlobalContext);
 			bUseStyleFont = (IECBOOL)true;
 			if (IsHandlingInput)
 			{

@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  Position.Extra2!=0 &  Position.Extra1!=0) {
     Visualisation = adv;
     baseName = jah;
-    kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
+    kur = __GlobVarAccess.Visuelembase.GetVisuMode(GlobalContext);
     if(lxg.mjh==1) {
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
@@ -1271,7 +1271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short row = 0;
    short scrolled = 0;
    if(acy(GlobalContext)) {
-    if(__GlobVarAccess.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)) {
+    if(__GlobVarAccess.Visuelembase.StatesEqual(ux,uy,ada,adb,adc,GlobalContext)) {
      focusState = mlc;
      if(acf == __GlobVarAccess.Visuelembase.Constants.StatusOne) {
       ShortWrapper VAR_hys_53 = new ShortWrapper(focusState);

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             short index = 0;
             Visualisation = visualisation;
-            BorderStyle = context.Visuelembase.Gi(GlobalContext);
+            BorderStyle = context.Visuelembase.GetVisuMode(GlobalContext);
             // The base shape is saved only once per element life, through HasSavedState, so
             // repeated initialization does not keep growing Extra1 and Extra2 by one each time.
             if (BorderStyle == 8 & !HasSavedState) {
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool wrapped = false;
             if (ShouldRedraw(GlobalContext)) {
-                if (context.Visuelembase.Bp(oldState, newState, scope, slot, level, GlobalContext)) {
+                if (context.Visuelembase.StatesEqual(oldState, newState, scope, slot, level, GlobalContext)) {
                     // The offsets are taken relative to the current scroll origin. For example, an
                     // absolute row 12 with the scroll row at 10 gives a row offset of 2.
                     if (Cursor.FlagA & Cursor.FlagB) {

@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// 1: no redraw needed
 					if ((this.GetLabelOffset(GlobalContext) != 1)) {
 						// set focus to this element
-						ctx.Visuelembase.kiy(handled || itemFound, evt, this.Data, this, GlobalContext);
+						ctx.Visuelembase.EndInputHandling(handled || itemFound, evt, this.Data, this, GlobalContext);
 					}
 				}
 				// Keine Inside, NoInside
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					// The frame is grown by inflate on all four sides before drawing.
 					ctx.Visuelembase.DeflateRegion(highlight, inflate, inflate, inflate, inflate, GlobalContext);
-					if (ctx.Visuelembase.kiu(this.Data, this.Bounds, GlobalContext)) {
+					if (ctx.Visuelembase.IsRegionDirty(this.Data, this.Bounds, GlobalContext)) {
 						// Rechteck
 						this.Data.GlobalData.ChartMath.qj(highlight, 0, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
 					}

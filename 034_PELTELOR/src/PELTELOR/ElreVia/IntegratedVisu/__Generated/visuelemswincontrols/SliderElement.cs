@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long counter = 0;
 			long checksum = 0;
 			bool changed = false;
-			if (!context.Visuelembase.ald(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
+			if (!context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
 				return result;
 			}
 			changed = false;
@@ -1083,7 +1083,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				outlineRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)thumbRect.__getDeepCopy(GlobalContext);
 				context.Visuelembase.InflateRegion(thumbRect, look.Version, GlobalContext);
 				context.Visuelembase.DeflateRegion(outlineRect, inflate, inflate, inflate, inflate, GlobalContext);
-				if (context.Visuelembase.kiu(Data, thumbRect, GlobalContext)) {
+				if (context.Visuelembase.IsRegionDirty(Data, thumbRect, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges(outlineRect, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 				}
 			}
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long status = 0;
 			result = context.Visuelembase.Constants.LevelOne & 4294967295;
 			Data.InputData.Styles.PendingIndex = clientId;
-			context.Visuelembase.mth(Data, GlobalContext);
+			context.Visuelembase.BeginInputHandling(Data, GlobalContext);
 			if (reason == context.Visuelembase.Constants.StatusNine) {
 				if (indices[depth] == elementId) {
 					redraw = true;
@@ -1143,7 +1143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusOne || reason == context.Visuelembase.Constants.StatusTwo) {
-				if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					if (this.ShouldRedraw(GlobalContext)) {
 						redraw = true;
 					}
@@ -1153,7 +1153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			} else if (reason == context.Visuelembase.Constants.StatusFive) {
 				// The single & evaluates Bp even when bbs fails the test, so any side effects of
 				// Bp happen in both cases.
-				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 0 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1185,7 +1185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusSeven) {
-				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 0 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1214,7 +1214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusSix) {
-				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 1 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1234,7 +1234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1243,7 +1243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusEight) {
-				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 1 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1263,7 +1263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -2443,7 +2443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			if (!Toggle.IsFocused && !Toggle.IsEnabled) {
 				if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
-					context.Visuelembase.mth(Data, GlobalContext);
+					context.Visuelembase.BeginInputHandling(Data, GlobalContext);
 					size.Extra2 = Position.Extra2;
 					size.Extra1 = Position.Extra1;
 					context.Visuelembase.ShapeToRectangle(size, area, GlobalContext);
@@ -2474,7 +2474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							}
 							element = this;
 							Data.InputData.Palette.blv(element, mouseEvent, GlobalContext);
-							context.Visuelembase.kiy(true, mouseEvent, Data, this, GlobalContext);
+							context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
 						} else if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
 							// Drag state is cleared before ApplyValueChange. As a result,
 							// RefreshContent no longer derives the value from the pointer once the
@@ -2484,7 +2484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								Geometry.psk = false;
 								Geometry.psl = false;
 								this.ApplyValueChange(GlobalContext);
-								context.Visuelembase.kiy(true, mouseEvent, Data, this, GlobalContext);
+								context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
 							}
 						} else if (Geometry.psk && mouseEvent.Source == context.Cmpvisuhandler.EventKind.akj) {
 							// During a drag, mouse-move events write the value that RefreshContent
@@ -2667,7 +2667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				ClientDataId = 0;
 			}
 			if (!(Position.Extra2 == 0) && !(Position.Extra1 == 0)) {
-				SliderStyle = context.Visuelembase.Gi(GlobalContext);
+				SliderStyle = context.Visuelembase.GetVisuMode(GlobalContext);
 				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Commands.Style.GetFont(context.Visuelembase.StyleKeys.FontStandard.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				if (SliderStyle == 8) {
 					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);

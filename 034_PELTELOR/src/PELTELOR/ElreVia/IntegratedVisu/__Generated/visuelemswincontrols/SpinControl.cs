@@ -1092,7 +1092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handleRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long counter = 0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if (!__GlobalContext.Visuelembase.ald(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
+			if (!__GlobalContext.Visuelembase.IsUpdateRequired(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -1794,7 +1794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (!Toggle.IsFocused)
 				{
-					__GlobalContext.Visuelembase.mth(Data, GlobalContext);
+					__GlobalContext.Visuelembase.BeginInputHandling(Data, GlobalContext);
 					point = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					// On a press inside a button, the new value is computed from the current value
@@ -1838,7 +1838,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						}
-						__GlobalContext.Visuelembase.kiy(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
+						__GlobalContext.Visuelembase.EndInputHandling(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
 					}
 					else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh)
 					{
@@ -1857,7 +1857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							ReleaseCounter = ReleaseCounter + 1L & 4294967295L;
 							result = true;
 						}
-						__GlobalContext.Visuelembase.kiy(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
+						__GlobalContext.Visuelembase.EndInputHandling(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
 					}
 					ToRegion(Regions[0], valueRegion, GlobalContext);
 					// Presses and releases that hit neither button reach the input handler only
@@ -1989,7 +1989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Until then every call here does nothing.
 			if (NeedsInitialization & !(Position.Extra2 == 0) & !(Position.Extra1 == 0))
 			{
-				VisuStyle = __GlobalContext.Visuelembase.Gi(GlobalContext);
+				VisuStyle = __GlobalContext.Visuelembase.GetVisuMode(GlobalContext);
 				useTheme = true;
 				// When the text source's Status is 1, the shared text style is used as it is and
 				// the theme font and alignment are skipped.

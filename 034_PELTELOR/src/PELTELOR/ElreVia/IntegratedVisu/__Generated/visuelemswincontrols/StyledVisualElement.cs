@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 TRANS2 = 5;
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper TRANS5 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((System.Int16) 0);
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper TRANS6 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((System.Int16) 0);
-                pvSelf.Visuelembase.Dgg(true, TRANS5, TRANS6, GlobalContext);
+                pvSelf.Visuelembase.GetTextMargins(true, TRANS5, TRANS6, GlobalContext);
                 TRANS3 = TRANS5.value;
                 TRANS4 = TRANS6.value;
                 // For left-aligned text, a positive horizontal margin from the style widens the
@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 ComputeRegion(textArea, TRANS1, GlobalContext);
                 if (TRANS3 > 0 | TRANS4 > 0)
                 {
-                    pvSelf.Visuelembase.jle(TRANS1, TextLayout, TRANS3, TRANS4, 0, null, GlobalContext);
+                    pvSelf.Visuelembase.ApplyTextMargins(TRANS1, TextLayout, TRANS3, TRANS4, 0, null, GlobalContext);
                 }
                 renderer.DrawCharText(TRANS1, TextLayout.Font, TextState.Caption, pvSelf.Visuelembase.Commands.IsPaused, TextLayout.Style | TextLayout.Size | TextLayout.Alignment, true, Data, paintBuffer, GlobalContext);
             }
@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS8 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             System.Boolean UpdateAdditionalRect = false;
             System.Int64 NewChecksum = 0;
-            if (!pvSelf.Visuelembase.ald(clientId, pvSelf.Visuelembase.Commands.bw, GlobalContext))
+            if (!pvSelf.Visuelembase.IsUpdateRequired(clientId, pvSelf.Visuelembase.Commands.bw, GlobalContext))
             {
                 return Update;
             }
@@ -1053,7 +1053,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (!Toggle.IsFocused)
                 {
-                    pvSelf.Visuelembase.mth(Data, GlobalContext);
+                    pvSelf.Visuelembase.BeginInputHandling(Data, GlobalContext);
                     point = pvSelf.Visuelembase.GetEventPoint(((VisuEvent)visuEvent), GlobalContext);
                     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                     ComputeRegion(Position, TRANS15, GlobalContext);
@@ -1068,7 +1068,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 // area.
                                 HighlightAnimation.ApplyValue(!HighlightAnimation.GetValue(GlobalContext), Data, 0, GlobalContext);
                                 retval = true;
-                                pvSelf.Visuelembase.kiy(retval, ((VisuEvent)visuEvent), Data, this, GlobalContext);
+                                pvSelf.Visuelembase.EndInputHandling(retval, ((VisuEvent)visuEvent), Data, this, GlobalContext);
                             }
                         }
                     }
@@ -1273,7 +1273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 edgeRegion = (ChildSlots) clipRegion.__getDeepCopy(GlobalContext);
                 pvSelf.Visuelembase.InflateRegion(clipRegion, look.Version, GlobalContext);
                 pvSelf.Visuelembase.DeflateRegion(edgeRegion, edgeWidth, edgeWidth, edgeWidth, edgeWidth, GlobalContext);
-                if (pvSelf.Visuelembase.kiu(Data, clipRegion, GlobalContext))
+                if (pvSelf.Visuelembase.IsRegionDirty(Data, clipRegion, GlobalContext))
                 {
                     Data.GlobalData.ChartMath.DrawRegionEdges(edgeRegion, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
                 }
@@ -1334,7 +1334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 else
                 {
-                    if (!pvSelf.Visuelembase.Bp(previousState, currentState, level, slotValue, slotIndex, GlobalContext))
+                    if (!pvSelf.Visuelembase.StatesEqual(previousState, currentState, level, slotValue, slotIndex, GlobalContext))
                     {
                         if (ShouldRedraw(GlobalContext))
                         {

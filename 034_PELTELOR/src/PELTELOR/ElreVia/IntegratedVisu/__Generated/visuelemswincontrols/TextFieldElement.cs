@@ -1118,7 +1118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long loAdapt = 0L;
             if (!this.IsPendingRefresh)
             {
-                if (!_globalcontext.Visuelembase.ald(acb, _globalcontext.Visuelembase.Commands.bw, GlobalContext))
+                if (!_globalcontext.Visuelembase.IsUpdateRequired(acb, _globalcontext.Visuelembase.Commands.bw, GlobalContext))
                 {
                     return getupdaterects;
                 }
@@ -1675,7 +1675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 frameRect = (ChildSlots)elementRect.__getDeepCopy(GlobalContext);
                 _globalcontext.Visuelembase.InflateRegion(elementRect, look.Version, GlobalContext);
                 _globalcontext.Visuelembase.DeflateRegion(frameRect, inset, inset, inset, inset, GlobalContext);
-                if (_globalcontext.Visuelembase.kiu(this.Data, elementRect, GlobalContext))
+                if (_globalcontext.Visuelembase.IsRegionDirty(this.Data, elementRect, GlobalContext))
                 {
                     this.Data.GlobalData.ChartMath.DrawRegionEdges(frameRect, TextAlignment, look, fillColors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     if (!(look.ValueA == __ConversionFunctions.DINT_TO_DWORD(1)))

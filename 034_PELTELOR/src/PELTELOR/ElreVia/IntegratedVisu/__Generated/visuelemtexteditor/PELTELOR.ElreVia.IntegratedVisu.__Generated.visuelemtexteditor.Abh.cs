@@ -1720,7 +1720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
                 else if (acf == context.Visuelembase.Constants.StatusOne || acf == context.Visuelembase.Constants.StatusTwo)
                 {
-                    hit = !context.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext);
+                    hit = !context.Visuelembase.StatesEqual(ux, uy, ada, adb, adc, GlobalContext);
                 }
                 else
                 {
@@ -1865,7 +1865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             hasClip = false;
             clip = new VisuRectangle(GlobalContext);
             checksum = 0L;
-            if (!context.Visuelembase.ald(acb, context.Visuelembase.Commands.bw, GlobalContext))
+            if (!context.Visuelembase.IsUpdateRequired(acb, context.Visuelembase.Commands.bw, GlobalContext))
             {
                 return result;
             }

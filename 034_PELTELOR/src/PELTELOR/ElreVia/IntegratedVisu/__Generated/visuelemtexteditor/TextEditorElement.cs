@@ -1909,7 +1909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             VisuRectangle clipRect;
             clipRect = new VisuRectangle(GlobalContext);
             long checksum;
-            if (!Temp.Visuelembase.ald(clientIndex, Temp.Visuelembase.Commands.bw, GlobalContext))
+            if (!Temp.Visuelembase.IsUpdateRequired(clientIndex, Temp.Visuelembase.Commands.bw, GlobalContext))
             {
                 // The client index is not valid for this element, so nothing is updated.
                 return result;
@@ -1972,7 +1972,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             drawArea = (ChildSlots)testArea.__getDeepCopy(GlobalContext);
             Temp.Visuelembase.InflateRegion(testArea, look.Version, GlobalContext);
             Temp.Visuelembase.DeflateRegion(drawArea, inset, inset, inset, inset, GlobalContext);
-            if (Temp.Visuelembase.kiu(Data, testArea, GlobalContext))
+            if (Temp.Visuelembase.IsRegionDirty(Data, testArea, GlobalContext))
             {
                 Data.GlobalData.ChartMath.qj(drawArea, (0), look, colors, true, Data, Data.PaintBuffer, GlobalContext);
             }
@@ -2307,7 +2307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result;
             result = false;
             this.Visualisation = visualisation;
-            visuStyle = (Temp.Visuelembase.Gi(GlobalContext));
+            visuStyle = (Temp.Visuelembase.GetVisuMode(GlobalContext));
             editorState.Initialize(GlobalContext);
             this.LayoutScrollBars(GlobalContext);
             font.FaceName.__MOVE(fontSettings.FontName);

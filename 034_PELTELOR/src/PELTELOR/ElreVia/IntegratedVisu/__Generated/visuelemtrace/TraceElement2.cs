@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           context.Visuelembase.LogMessage(new __IecString(88, "Visu.VisuFbAbstractCmpTraceMgrElement.Initialize: Registering clientspecific data failed"), context.Cmplog.EventFlags.FlagC, GlobalContext);
         }
       }
-      this.LineWidth = context.Visuelembase.Gi(GlobalContext);
+      this.LineWidth = context.Visuelembase.GetVisuMode(GlobalContext);
       colorName.__MOVE(this.GetBackColorName(GlobalContext));
       // The same error value is carried through both colour lookups, so the second lookup starts
       // with the result of the first.
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // the new index.
             chartPoint = this.Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
             this.OnIndexChanged(chartPoint.X, GlobalContext);
-            context.Visuelembase.kiy(result, ((VisuEvent)(inputEvent)), this.Data, this, GlobalContext);
+            context.Visuelembase.EndInputHandling(result, ((VisuEvent)(inputEvent)), this.Data, this, GlobalContext);
           }
         }
       }
