@@ -54,7 +54,7 @@ vym.wkx=(short)(wkm-1);
 }}}}
 else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){
 cqs(GlobalContext);
-__globalContext__.Visuelembase.ixd(true, vk, Data, this, GlobalContext);
+__globalContext__.Visuelembase.EndInputHandling(true, vk, Data, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);

@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			short GETELEMENTSTATUS = 0;
 			IElementInfoProvider2 input = GetInputElement(GlobalContext);
-			GETELEMENTSTATUS = __globalcontext.Visuelembase.ElementStatuses.Default;
+			GETELEMENTSTATUS = __globalcontext.Visuelembase.InfoCodeSet.AccessNone;
 			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				IntWrapper lastIndex = new IntWrapper(LastIndex);
