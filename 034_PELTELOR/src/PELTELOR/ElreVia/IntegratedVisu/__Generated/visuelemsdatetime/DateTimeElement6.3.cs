@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 Frame.Scale = 1;
             }
             if (((ClientHandle == -1) 
-                        & __globalContext.Visuelembase.Settings.ClientDataSupported)) {
+                        & __globalContext.Visuelembase.Commands.IsRunning)) {
                 ClientHandle = 0;
                 if ((ClientHandle == -1)) {
                     __globalContext.Visuelembase.LogMessage(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);

@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuRectangle rect = new VisuRectangle(GlobalContext);
 			bool isselected = false;
 			long checksum = 0;
-			if (!__globalcontext.Visuelembase.IsUpdateRequired(Element, __globalcontext.Visuelembase.Context.UpdateMode, GlobalContext))
+			if (!__globalcontext.Visuelembase.IsUpdateRequired(Element, __globalcontext.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return __GETUPDATERECTS;
 			}
@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			Visualisation = visu;
 			// Client data is registered only once per element and only when the context supports
 			// it. -1 marks the not-yet-registered state.
-			if (ClientDataIndex == -1 & __globalcontext.Visuelembase.Context.ClientDataSupported)
+			if (ClientDataIndex == -1 & __globalcontext.Visuelembase.Commands.IsRunning)
 			{
 				ClientDataIndex = 0;
 				if (ClientDataIndex == -1)

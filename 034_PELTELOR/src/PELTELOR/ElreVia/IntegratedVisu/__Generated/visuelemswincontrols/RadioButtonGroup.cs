@@ -758,7 +758,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             long checksum;
             checksum = 0;
             
-            if (g.Visuelembase.CheckClientUpdate(clientIndex, g.Visuelembase.Config.UpdateFlag, GlobalContext)) 
+            if (g.Visuelembase.IsUpdateRequired(clientIndex, g.Visuelembase.Commands.bw, GlobalContext)) 
             {
                 // The checksum is masked to 32 bits so that it compares equal to the stored value,
                 // which is kept in the same unsigned range.
@@ -1101,7 +1101,7 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
     {
      g.Visuelembase.ApplyTextMargins(region, TextFormat, marginX, marginY, 0, null, GlobalContext);
     }
-    painter.DrawCharText(region, TextFormat.Font, Children.Entries.Items[(int)ItemIndex].GetText(GlobalContext), g.Visuelembase.Config.TextClipping, TextFormat.Style | TextFormat.Size | TextFormat.Alignment, true, Data, target, GlobalContext);
+    painter.DrawCharText(region, TextFormat.Font, Children.Entries.Items[(int)ItemIndex].GetText(GlobalContext), g.Visuelembase.Commands.IsPaused, TextFormat.Style | TextFormat.Size | TextFormat.Alignment, true, Data, target, GlobalContext);
    }
   }
  }
@@ -1671,7 +1671,7 @@ GenReturn = false;
 
  AttachVisualisation(visualisation, GlobalContext);
 
-if (ClientDataId == -1 & g.Visuelembase.Config.ClientDataSupported)
+if (ClientDataId == -1 & g.Visuelembase.Commands.IsRunning)
  {
   ClientDataId = 0;
  }
