@@ -168,6 +168,64 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// True when the point lies in the rectangle, edges included (old name Cj: the callers test a stored or
+			/// event point against a frame's rectangle, as IsPointInRegion does against a region).
+			/// </summary>
+			public bool Cj(VisuPoint point, VisuRectangle rect, IGlobalContext GlobalContext)
+			{
+				return point.X >= rect.TopLeft.X && point.X <= rect.BottomRight.X
+					&& point.Y >= rect.TopLeft.Y && point.Y <= rect.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// Moves the region's four corners by dx and dy (old name Br: the slider places its thumb, kept relative
+			/// to the element, at the element's top left; a pressed button moves its text by one).
+			/// </summary>
+			public void Br(ChildSlots region, int dx, int dy, IGlobalContext GlobalContext)
+			{
+				for (int corner = 0; corner <= 3; corner++)
+				{
+					region.Items[corner].X = (short) (region.Items[corner].X + dx);
+					region.Items[corner].Y = (short) (region.Items[corner].Y + dy);
+				}
+			}
+
+			/// <summary>An angle in degrees in radians, with the library's pi (MathConstants.Pi, old Imj.erj).</summary>
+			public double DegreesToRadians(double degrees, IGlobalContext GlobalContext)
+			{
+				return degrees * ((__GlobalContext) GlobalContext).Visuelembase.MathConstants.Pi / 180.0;
+			}
+
+			/// <summary>
+			/// The point turned by angle degrees around center (old name Co), with the formula of
+			/// RealOffset.Rotate: X' = cos*X - sin*Y, Y' = sin*X + cos*Y on screen coordinates, so a downward V
+			/// turned by 90 points left and by 270 right, as DateTimeElement4.5.cs builds its arrows; rounded to
+			/// the nearest pixel as REAL_TO_INT rounds.
+			/// </summary>
+			public VisuPoint Co(VisuPoint point, VisuPoint center, int angle, IGlobalContext GlobalContext)
+			{
+				double radians = DegreesToRadians(angle, GlobalContext);
+				double cosine = System.Math.Cos(radians), sine = System.Math.Sin(radians);
+				double dx = point.X - center.X, dy = point.Y - center.Y;
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) System.Math.Round(center.X + cosine * dx - sine * dy, System.MidpointRounding.AwayFromZero);
+				result.Y = (short) System.Math.Round(center.Y + sine * dx + cosine * dy, System.MidpointRounding.AwayFromZero);
+				return result;
+			}
+
+			/// <summary>
+			/// Turns the region's four corners by angle degrees around origin (old name Cn: an image or element
+			/// turned by its Extra3 angle), each as Co turns a point.
+			/// </summary>
+			public void Cn(ChildSlots region, int angle, VisuPoint origin, IGlobalContext GlobalContext)
+			{
+				for (int corner = 0; corner <= 3; corner++)
+				{
+					region.Items[corner] = Co(region.Items[corner], origin, angle, GlobalContext);
+				}
+			}
+
+			/// <summary>
 			/// The point that a mouse event carries in its first parameter (old name Bv), X in the upper and
 			/// Y in the lower 16 bits, as PackSizeToDword packs a point.
 			/// </summary>
