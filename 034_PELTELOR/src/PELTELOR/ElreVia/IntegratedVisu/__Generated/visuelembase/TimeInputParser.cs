@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // While skipLeadingZeros holds, characters equal to Esi.esw are consumed but not
                 // stored. Without skipping, an Esi.esw in the first position ends the field at
                 // once with value 0, after consuming only that one character.
-                if ((character == __FBContext.Visuelembase.Esi.esw)) {
+                if ((character == __FBContext.Visuelembase.CharCodes.CharDigitZero)) {
                     if (skipLeadingZeros) {
                         continue;
                     }
@@ -802,8 +802,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 }
                 // The first kept character ends skipping, so a later Esi.esw counts as a digit.
                 skipLeadingZeros = false;
-                if (((character >= __FBContext.Visuelembase.Esi.esw) 
-                            && (character <= __FBContext.Visuelembase.Esi.esx))) {
+                if (((character >= __FBContext.Visuelembase.CharCodes.CharDigitZero) 
+                            && (character <= __FBContext.Visuelembase.CharCodes.CharDigitNine))) {
                     digits.setCharacter(digitIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_BYTE(character));
                     digits.setCharacter((digitIndex + 1), 0);
                     digitIndex++;
