@@ -791,8 +791,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.qiz = ((long)(Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext)) & (long)(0xFFFFFFFF));
 			SelectionState.RowState.nlk = Rows.GetSelectedRow(GlobalContext);
 			Rows.SetRowOffset(Rows.__getFirstVisibleRow2(GlobalContext),GlobalContext);
-			SelectionState.RowState.nll = SelectionState.Layout.nll;
-			SelectionState.RowState.nlm = SelectionState.Layout.nlm;
+			SelectionState.RowState.nll = SelectionState.Layout.ScrollX;
+			SelectionState.RowState.nlm = SelectionState.Layout.ScrollY;
 			SelectionState.RowState.veb = SelectionState.ListControl.veb;
 			SelectionState.RowState.vdf = SelectionState.SortOrder;
 			SelectionState.RowState.vdg = SelectionState.IsSorted;
@@ -816,7 +816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.ven = IsEditable(GlobalContext);
 			SelectionState.RowState.veo = SelectionState.IsLatched;
 			SelectionState.RowState.vep = SelectionState.IsActive;
-			Behavior.Payload.swj = ((long)(CallData.CallError.swj) & (long)(0xFFFFFFFF));
+			Behavior.Payload.ErrorCode = ((long)(CallData.CallError.ErrorCode) & (long)(0xFFFFFFFF));
 			// IsVisible is cleared after every save.
 			SelectionState.IsVisible = false;
 		}

@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public short DisplayMode;
         public char[] ValueText;
         public char[] DefaultText;
-        public TextBuffer TextBinding;
+        public visuelembase.ElementTexts TextBinding;
         public TextStyle LayoutBinding;
         public TextVariableElement AnimationBinding;
         public DynamicTexts TextSourceBinding;
@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Values = new StyleSet(GlobalContext);
             NumericFields = new ScaleState(GlobalContext);
             DisplayMode = (short)0;
-            TextBinding = new TextBuffer(GlobalContext);
+            TextBinding = new visuelembase.ElementTexts(GlobalContext);
             LayoutBinding = ((__GlobalContext)GlobalContext).Visuelembase.Commands.Texts;
             AnimationBinding = null;
             TextSourceBinding = null;
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             DisplayMode = this_.DisplayMode;
             ValueText = this_.ValueText;
             DefaultText = this_.DefaultText;
-            TextBinding = (TextBuffer)this_.TextBinding.__getDeepCopy(GlobalContext);
+            TextBinding = (visuelembase.ElementTexts)this_.TextBinding.__getDeepCopy(GlobalContext);
             LayoutBinding = this_.LayoutBinding;
             AnimationBinding = this_.AnimationBinding;
             TextSourceBinding = this_.TextSourceBinding;
@@ -249,8 +249,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.vi = ccf;
-                        else if (!(value is string)) NumericFields.vi = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.Mode = ccf;
+                        else if (!(value is string)) NumericFields.Mode = System.Convert.ToInt16(value);
                     }
                     catch { }
                 }
@@ -260,8 +260,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.agw = ccf;
-                        else if (!(value is string)) NumericFields.agw = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.Step = ccf;
+                        else if (!(value is string)) NumericFields.Step = System.Convert.ToInt16(value);
                     }
                     catch { }
                 }
@@ -271,8 +271,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.agx = ccf;
-                        else if (!(value is string)) NumericFields.agx = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out ccf)) NumericFields.Position = ccf;
+                        else if (!(value is string)) NumericFields.Position = System.Convert.ToInt16(value);
                     }
                     catch { }
                 }
@@ -313,7 +313,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        TextBinding.np = __IecString.__toCharArray((string)value);
+                        TextBinding.Caption = __IecString.__toCharArray((string)value);
                     }
                     catch { }
                 }
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        TextBinding.agz = __IecString.__toCharArray((string)value);
+                        TextBinding.Hint = __IecString.__toCharArray((string)value);
                     }
                     catch { }
                 }
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
                     CalculateRectangle(Geometry, elementRect, true, GlobalContext);
                     updateRect = _globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
-                    _globalcontext.Visuelembase.InflateRect(updateRect, this.NumericFields.vi, GlobalContext);
+                    _globalcontext.Visuelembase.InflateRect(updateRect, this.NumericFields.Mode, GlobalContext);
                     if (intersecting) updateRect = _globalcontext.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                     this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                     updateEntry.Flags = loAdapt & 4294967295L;
@@ -1184,9 +1184,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ZoomableElement okd = new ZoomableElement(GlobalContext);
             TextStyle textStyle = new TextStyle(GlobalContext);
             paintBuffer = this.Data.PaintBuffer;
-            look.Version = this.NumericFields.vi;
-            look.ValueA = this.NumericFields.agw & 4294967295L;
-            look.ValueB = this.NumericFields.agx & 4294967295L;
+            look.Version = this.NumericFields.Mode;
+            look.ValueA = this.NumericFields.Step & 4294967295L;
+            look.ValueB = this.NumericFields.Position & 4294967295L;
             _globalcontext.Visuelembase.InflateRegion(elementRect, look.Version, GlobalContext);
             painter = this.Data.GlobalData.ChartMath;
             CalculateRectangle(Geometry, elementRect, false, GlobalContext);
@@ -1288,7 +1288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 _globalcontext.Visuelembase.DeflateRegion(textRect, 0, 0, 0, 1, GlobalContext);
                 // Style 5 has no border, so the text box is pulled one pixel up and left to use
                 // the space the frame would occupy.
-                if (this.NumericFields.agx == 5)
+                if (this.NumericFields.Position == 5)
                 {
                     textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 1);
                     textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y - 1);
@@ -1445,8 +1445,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long tickCount = (long)0;
             bool alwaysShowCursor = false;
             long status = (long)0;
-            Text.Caption = TextBinding.np;
-            Text.Hint = TextBinding.agz;
+            Text.Caption = TextBinding.Caption;
+            Text.Hint = TextBinding.Hint;
             Animation.SecondaryColor = Values.agv.SecondaryColor & 4294967295L;
             Animation.PrimaryColor = Values.agv.PrimaryColor & 4294967295L;
             // DisplayMode 3 takes the frame style from a configuration string. Both NONE and any
@@ -1762,7 +1762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual bool IsOwnerActive(IGlobalContext GlobalContext)
         {
             bool isActive = false;
-            isActive = (object)((__GlobalContext)GlobalContext).Visuelemswincontrols.__Ovc__owu == (object)Owner;
+            isActive = (object)((__GlobalContext)GlobalContext).Visuelemswincontrols.ActiveWinControl == (object)Owner;
             return isActive;
         }
         public virtual bool DrawSelectionBox(short selectionFlags, short mask, ChildSlots jja, IGlobalContext GlobalContext)
@@ -1979,11 +1979,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             visuelembase.ControlState boundingRect = new visuelembase.ControlState(GlobalContext);
             short border = 0;
             boundingRect.Handler = (VisuRectangle)(object)GetCompleteSurroundingRect(GlobalContext);
-            if (!(NumericFields.agx == 5))
+            if (!(NumericFields.Position == 5))
             {
                 // The border is half the line width rounded up, with a minimum width of 1. For
                 // example, width 3 gives 2 and width 0 gives 1.
-                border = (short)((System.Math.Max((short)1, NumericFields.vi) + 1) / 2);
+                border = (short)((System.Math.Max((short)1, NumericFields.Mode) + 1) / 2);
                 boundingRect.Right = border;
                 boundingRect.Bottom = border;
             }
@@ -2654,7 +2654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisuGenerated.IVisuStructSimpleRectangle surroundingRect = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             _globalcontext.Visuelembase.ShapeToRectangle(Geometry, elementRect, GlobalContext);
-            _globalcontext.Visuelemswincontrols.jlo(NumericFields.vi, elementRect, NumericFields.agx, GlobalContext);
+            _globalcontext.Visuelemswincontrols.jlo(NumericFields.Mode, elementRect, NumericFields.Position, GlobalContext);
             surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;
         }
@@ -2826,7 +2826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // unlock input, handing the keys back to the screen.
                         if (27L == visuEvent.Flags | 38L == visuEvent.Flags | 13L == visuEvent.Flags | 9L == visuEvent.Flags | 38L == visuEvent.Flags | 40L == visuEvent.Flags && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                         {
-                            _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
+                            _globalcontext.Visuelemswincontrols.ActiveWinControl = null;
                             Data.InputData.Animation.IsLocked = false;
                             handled = true;
                         }
@@ -2861,7 +2861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool visible = false;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, elementRect, true, GlobalContext);
-            _globalcontext.Visuelembase.InflateRegion(elementRect, NumericFields.vi, GlobalContext);
+            _globalcontext.Visuelembase.InflateRegion(elementRect, NumericFields.Mode, GlobalContext);
             visible = Data.GlobalData.ChartMath.DrawRegion(elementRect, Data, GlobalContext);
             return visible;
         }
@@ -3007,13 +3007,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 // Focus is a single global owner. Clearing it happens only when this owner holds
                 // it, so another field's focus is never reset.
-                _globalcontext.Visuelemswincontrols.__Ovc__owu = Owner;
+                _globalcontext.Visuelemswincontrols.ActiveWinControl = Owner;
                 der.IsLocked = focused;
                 der.Element = this;
             }
             else if (IsOwnerActive(GlobalContext))
             {
-                _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
+                _globalcontext.Visuelemswincontrols.ActiveWinControl = null;
                 der.Element = null;
                 der.IsLocked = focused;
             }

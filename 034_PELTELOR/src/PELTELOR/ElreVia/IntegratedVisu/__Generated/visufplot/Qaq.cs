@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	{
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] qaw;
 		public __I pov;
-		public VisualElement qax;
+		public visuelembase.VisualElement qax;
 		public ClientData2 qay;
 		public RenderTarget qaz;
 		public __DI qba;
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				qaw[index].X = __ConversionFunctions.REAL_TO_INT(points[index].X);
 				// Y values for which ppk returns true are drawn at 0 instead of their own value,
 				// and that 0 also takes part in the minY/maxY range.
-				if(globals.Visufplot.Pls.ppo.ppk(points[index].Y, GlobalContext))
+				if(globals.Visufplot.PlotElements.Legend.IsNullValue(points[index].Y, GlobalContext))
 				{
 					qaw[index].Y = __ConversionFunctions.REAL_TO_INT((float) 0 );
 				}

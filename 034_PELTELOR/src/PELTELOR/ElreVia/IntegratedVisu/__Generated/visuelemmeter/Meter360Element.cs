@@ -1,16 +1,16 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
-    using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.ConvertedIECCode;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
     using System;
-    public  class Meter360Element : MeterElement6, _3S.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, _3S.ElreVia.VisuGenerated.IVisualElementIEC, _3S.ElreVia.VisuGenerated.IGenericAccess {
+    public  class Meter360Element : MeterElement6, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         
         
         public MeterReading Needle = null;
         public LabelData Label = null;
         public ScaleData Scale = null;
-        public UnitData Unit = null;
-        public MovementData Movement = null;
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement Animation = null;
+        public ScaleSettings Unit = null;
+        public MeterSource Movement = null;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement Animation = null;
 
         protected long ErrorCode = 0;
         protected string ErrorText = ((string)("???"));
@@ -34,8 +34,8 @@ using _3S.ElreVia.ConvertedIECCode;
             this.Needle = null;
             this.Label = new visuelemmeter.LabelData(__Globals);
             this.Scale = new visuelemmeter.ScaleData(__Globals);
-            this.Unit = new visuelemmeter.UnitData(__Globals);
-            this.Movement = new visuelemmeter.MovementData(__Globals);
+            this.Unit = new visuelemmeter.ScaleSettings(__Globals);
+            this.Movement = new visuelemmeter.MeterSource(__Globals);
             this.Animation = null;
                     }
         /// <summary>
@@ -102,15 +102,15 @@ using _3S.ElreVia.ConvertedIECCode;
             this.ClientIndex = __source.ClientIndex;
             this.OffsetY = __source.OffsetY;
             this.OffsetX = __source.OffsetX;
-            this.RangeRectA = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectA.__getDeepCopy(__Globals)));
-            this.RangeRectB = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectB.__getDeepCopy(__Globals)));
-            this.RangeRectC = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectC.__getDeepCopy(__Globals)));
-            this.RangeRectD = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectD.__getDeepCopy(__Globals)));
+            this.RangeRectA = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectA.__getDeepCopy(__Globals)));
+            this.RangeRectB = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectB.__getDeepCopy(__Globals)));
+            this.RangeRectC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectC.__getDeepCopy(__Globals)));
+            this.RangeRectD = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(__source.RangeRectD.__getDeepCopy(__Globals)));
             this.NeedsRepaint = __source.NeedsRepaint;
             this.IsDirty = __source.IsDirty;
             this.WasClipped = __source.WasClipped;
             this.ScaleArea = ((visuelembase.ChildSlots)(__source.ScaleArea.__getDeepCopy(__Globals)));
-            this.LabelArea = ((visuelembase.ChildSlots)(__source.LabelArea.__getDeepCopy(__Globals)));
+            this.CenterArea = ((visuelembase.ChildSlots)(__source.CenterArea.__getDeepCopy(__Globals)));
             this.HasChanged = __source.HasChanged;
             this.IsShadowed = __source.IsShadowed;
             this.StyleIndex = __source.StyleIndex;
@@ -121,7 +121,7 @@ using _3S.ElreVia.ConvertedIECCode;
             this.LastAngleLow = ((float)(__source.LastAngleLow));
             this.CurrentValue = ((float)(__source.CurrentValue));
             this.LastAngleHigh = ((float)(__source.LastAngleHigh));
-            this.LastValue = ((float)(__source.LastValue));
+            this.MarkerValue = ((float)(__source.MarkerValue));
             this.NeedsUpdate = __source.NeedsUpdate;
             this.RangeCount = __source.RangeCount;
             this.ArrowSegmentA = ((visuelembase.ElementLayer2)(__source.ArrowSegmentA.__getDeepCopy(__Globals)));
@@ -146,8 +146,8 @@ using _3S.ElreVia.ConvertedIECCode;
             // and movement settings without affecting the source.
             this.Label = ((visuelemmeter.LabelData)(__source.Label.__getDeepCopy(__Globals)));
             this.Scale = ((visuelemmeter.ScaleData)(__source.Scale.__getDeepCopy(__Globals)));
-            this.Unit = ((visuelemmeter.UnitData)(__source.Unit.__getDeepCopy(__Globals)));
-            this.Movement = ((visuelemmeter.MovementData)(__source.Movement.__getDeepCopy(__Globals)));
+            this.Unit = ((visuelemmeter.ScaleSettings)(__source.Unit.__getDeepCopy(__Globals)));
+            this.Movement = ((visuelemmeter.MeterSource)(__source.Movement.__getDeepCopy(__Globals)));
             // Animation is shared by reference and may be null.
             this.Animation = __source.Animation;
         }
@@ -287,7 +287,7 @@ using _3S.ElreVia.ConvertedIECCode;
                         // Only a boxed bool is taken. Strings such as "true" and numbers such as 1
                         // are ignored without any error.
                         if ((obj is bool)) {
-                            this.Scale.NeedleHidden = ((bool)(obj));
+                            this.Scale.HideNeedle = ((bool)(obj));
                         }
                     }
                     catch {
@@ -429,11 +429,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.NeedleMovement = int_res;
+                            this.Movement.Settings.NeedleMovement = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.NeedleMovement = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.NeedleMovement = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -447,11 +447,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.ScaleMovement = int_res;
+                            this.Movement.Settings.ScaleMovement = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.ScaleMovement = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.ScaleMovement = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -465,11 +465,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.ScaleLength = int_res;
+                            this.Movement.Settings.ScaleLength = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.ScaleLength = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.ScaleLength = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -483,11 +483,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.LabelOffset = int_res;
+                            this.Movement.Settings.LabelOffset = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.LabelOffset = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.LabelOffset = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -501,11 +501,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.UnitOffset = int_res;
+                            this.Movement.Settings.UnitOffset = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.UnitOffset = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.UnitOffset = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -519,11 +519,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Movement.Custom.OriginalOffset = int_res;
+                            this.Movement.Settings.OriginalOffset = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Movement.Custom.OriginalOffset = System.Convert.ToInt16(obj);
+                                this.Movement.Settings.OriginalOffset = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -900,7 +900,7 @@ using _3S.ElreVia.ConvertedIECCode;
                 if (values.ContainsKey(obj_value)) {
                     try {
                         obj = values[obj_value];
-                        this.Layout.Element.Name = new __IecString(((string)(obj)));
+                        this.Layout.Element.FaceName = new __IecString(((string)(obj)));
                     }
                     catch {
                     }
@@ -912,11 +912,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Layout.Element.Style = int_res;
+                            this.Layout.Element.Height = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.Style = System.Convert.ToInt16(obj);
+                                this.Layout.Element.Height = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -930,11 +930,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         long uint_res;
                         if (((obj is string) 
                                     && long.TryParse(((string)(obj)), out uint_res))) {
-                            this.Layout.Element.TextColor = uint_res;
+                            this.Layout.Element.Style = uint_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.TextColor = System.Convert.ToInt64(obj);
+                                this.Layout.Element.Style = System.Convert.ToInt64(obj);
                             }
                         }
                     }
@@ -948,11 +948,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         long uint_res;
                         if (((obj is string) 
                                     && long.TryParse(((string)(obj)), out uint_res))) {
-                            this.Layout.Element.FillColor = uint_res;
+                            this.Layout.Element.Weight = uint_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.FillColor = System.Convert.ToInt64(obj);
+                                this.Layout.Element.Weight = System.Convert.ToInt64(obj);
                             }
                         }
                     }
@@ -966,11 +966,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         long uint_res;
                         if (((obj is string) 
                                     && long.TryParse(((string)(obj)), out uint_res))) {
-                            this.Layout.Element.FrameColor = uint_res;
+                            this.Layout.Element.Color = uint_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Layout.Element.FrameColor = System.Convert.ToInt64(obj);
+                                this.Layout.Element.Color = System.Convert.ToInt64(obj);
                             }
                         }
                     }
@@ -1036,7 +1036,7 @@ using _3S.ElreVia.ConvertedIECCode;
                     try {
                         obj = values[obj_value];
                         if ((obj is bool)) {
-                            this.Data2.Data.UseColors = ((bool)(obj));
+                            this.Data2.Data.IsReady = ((bool)(obj));
                         }
                     }
                     catch {
@@ -1047,7 +1047,7 @@ using _3S.ElreVia.ConvertedIECCode;
                     try {
                         obj = values[obj_value];
                         if ((obj is bool)) {
-                            this.Data2.Data.UseSegments = ((bool)(obj));
+                            this.Data2.Data.IsEnabled = ((bool)(obj));
                         }
                     }
                     catch {
@@ -1060,7 +1060,7 @@ using _3S.ElreVia.ConvertedIECCode;
                         // The cast succeeds only for a MeterSegment array, and the same array
                         // instance is stored rather than a copy. Count is set under a separate id
                         // and is not checked against the array's length.
-                        this.Data2.Data.Segments.Items = ((visuelemmeter.MeterSegment[])(obj));
+                        this.Data2.Data.Label.Segments = ((visuelemmeter.MeterSegment[])(obj));
                     }
                     catch {
                     }
@@ -1072,11 +1072,11 @@ using _3S.ElreVia.ConvertedIECCode;
                         short int_res;
                         if (((obj is string) 
                                     && short.TryParse(((string)(obj)), out int_res))) {
-                            this.Data2.Data.Segments.Count = int_res;
+                            this.Data2.Data.Label.Index = int_res;
                         }
                         else {
                             if ((obj is string) == false) {
-                                this.Data2.Data.Segments.Count = System.Convert.ToInt16(obj);
+                                this.Data2.Data.Label.Index = System.Convert.ToInt16(obj);
                             }
                         }
                     }
@@ -1107,27 +1107,27 @@ using _3S.ElreVia.ConvertedIECCode;
                 obj_value = 2880254039L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 2496894244L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 2032199554L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 684573748L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
                 obj_value = 1992176533L;
                 if (values.ContainsKey(obj_value)) {
                     //Initialization of instance of type visuelembase.DualElement
-                    this.Animation = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
+                    this.Animation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(__Globals);
                 }
             }
             catch (Exception ex) {
@@ -1220,7 +1220,7 @@ using _3S.ElreVia.ConvertedIECCode;
             // The scale counts as enabled only when Needle is not the shared null element from the
             // global defaults. Needle stays null until CreateAnimationInstances finds its id, so
             // this compares null against that default element.
-            value = (!(((object)(this.Needle)) == ___Globals.Visuelembase.Defaults.NullElement));
+            value = (!(((object)(this.Needle)) == ___Globals.Visuelembase.Constants2.NullObject));
             result = value;
             return result;
         }
@@ -1232,13 +1232,13 @@ using _3S.ElreVia.ConvertedIECCode;
             // including the 0 left by a fresh MovementData, reads the configured default instead.
             // The same rule applies in each getter below.
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.NeedleMovement;
+                value = this.Movement.Settings.NeedleMovement;
             }
             else {
                 // The configured default is read as a 32-bit DINT, with 100 used when the key is
                 // absent. DINT_TO_INT narrows it to 16 bits, so a configured value outside the
                 // short range will not come back unchanged.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-NeedleMovement")), System.Convert.ToInt32(100), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-NeedleMovement")), System.Convert.ToInt32(100), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1248,12 +1248,12 @@ using _3S.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.ScaleMovement;
+                value = this.Movement.Settings.ScaleMovement;
             }
             else {
                 // The configured scale movement falls back to 49 when no setting exists. It is
                 // narrowed to 16 bits in the same way as the other defaults.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleMovement")), System.Convert.ToInt32(49), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleMovement")), System.Convert.ToInt32(49), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1263,11 +1263,11 @@ using _3S.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.LabelOffset;
+                value = this.Movement.Settings.LabelOffset;
             }
             else {
                 // The label offset falls back to 50 when the setting key is missing.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-LabelOffset")), System.Convert.ToInt32(50), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-LabelOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1277,13 +1277,13 @@ using _3S.ElreVia.ConvertedIECCode;
             int result = 0;
             int value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.ScaleLength;
+                value = this.Movement.Settings.ScaleLength;
             }
             else {
                 // The method returns an int, but both sources are 16 bits wide: the custom
                 // ScaleLength is a short, and the configured default is narrowed by DINT_TO_INT.
                 // So the result always fits in a short. The fallback is 50.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleLength")), System.Convert.ToInt32(50), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-ScaleLength")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1314,11 +1314,11 @@ using _3S.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.UnitOffset;
+                value = this.Movement.Settings.UnitOffset;
             }
             else {
                 // The unit offset falls back to 50 when the setting key is missing.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-UnitOffset")), System.Convert.ToInt32(50), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-UnitOffset")), System.Convert.ToInt32(50), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
@@ -1372,7 +1372,7 @@ using _3S.ElreVia.ConvertedIECCode;
         public override bool IsNeedleHidden(IGlobalContext __Globals) {
             bool result = false;
             bool value = false;
-            value = this.Scale.NeedleHidden;
+            value = this.Scale.HideNeedle;
             result = value;
             return result;
         }
@@ -1381,12 +1381,12 @@ using _3S.ElreVia.ConvertedIECCode;
             short result = 0;
             short value = 0;
             if ((this.Movement.Mode == System.Convert.ToInt16(1))) {
-                value = this.Movement.Custom.OriginalOffset;
+                value = this.Movement.Settings.OriginalOffset;
             }
             else {
                 // The original offset falls back to 0, so the zero offset is 0 unless it is
                 // configured or set as a custom value.
-                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Config.Settings.GetDINT(((string)("Element-Meter-Meter360-Common-OriginalOffset")), System.Convert.ToInt32(0), ((_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
+                value = __ConversionFunctions.DINT_TO_INT(___Globals.Visuelembase.Commands.Style.GetDINT(((string)("Element-Meter-Meter360-Common-OriginalOffset")), System.Convert.ToInt32(0), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), __Globals));
             }
             result = value;
             return result;
