@@ -1,50 +1,10 @@
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-    /// <summary>
-    /// Holder of fixed short codes; every field is an instance field set by its initializer, and
-    /// the constructor and __Init leave them as they are.
-    /// </summary>
-    public class AlarmStateCodes
-    {
-        public short Code0 = 0;
-        public short Code1 = 1;
-        public short Code2 = 2;
-        public short Code3 = 3;
-        public short Code4 = 4;
-        public short Code5 = 5;
-        public short Code10 = 10;
-        public short Code11 = 11;
-        public short Code12 = 12;
-        public short Code13 = 13;
-        public short Code14 = 14;
-        public short Code15 = 15;
-        public short Code16 = 16;
-        public short Code17 = 17;
-        public short Code18 = 18;
-        public short Code19 = 19;
-        public short Code20 = 20;
-        public short Code21 = 21;
-        public short Code22 = 22;
-        public short SubCode0 = 0;
-        public short SubCode1 = 1;
-        public short SubCode3 = 3;
-        public short SubCode4 = 4;
-        public short SubCode5 = 5;
-        public short SubCode6 = 6;
-        public short ExtCode102 = 102;
-        public short ExtCode110 = 110;
-        public AlarmStateCodes(IGlobalContext GlobalContext)
-        {
-        }
-        public void __Init(IGlobalContext GlobalContext)
-        {
-        }
-    }
     /// <summary>
     /// Base alarm element: every getter and setter checks its target against the shared sentinel
     /// E.yd first, so an unbound value reads as 0 or false and a write to it does nothing.
@@ -106,7 +66,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             if (this.HasBoolValue(GlobalContext))
             {
-                this.BoolValue.WriteValue(value, this.ClientData, (short)((short)(12)), GlobalContext);
+                this.BoolValue.ApplyValue(value, this.ClientData, (short)((short)(12)), GlobalContext);
             }
         }
         /// <summary>
@@ -121,7 +81,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             var __Gf = (__GlobalContext) GlobalContext;
             bool __vs = false;
-            __vs = (this.ShortValue != __Gf.Visuelembase.E.yd);
+            __vs = (this.ShortValue != __Gf.Visuelembase.Constants2.NullObject);
             return __vs;
         }
         public virtual bool IsVariable2True(IGlobalContext GlobalContext)
@@ -148,7 +108,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void SetShortOutput(short value, IGlobalContext GlobalContext)
         {
             var __Gf = (__GlobalContext) GlobalContext;
-            if (this.ShortOutput != __Gf.Visuelembase.E.yd)
+            if (this.ShortOutput != __Gf.Visuelembase.Constants2.NullObject)
             {
                 this.ShortOutput.WriteValue((float)value, this.ClientData, (short)((short)(12)), GlobalContext);
             }
@@ -164,7 +124,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void SetIntOutput(int value, IGlobalContext GlobalContext)
         {
             var __Gf = (__GlobalContext) GlobalContext;
-            if (this.IntOutput != __Gf.Visuelembase.E.yd)
+            if (this.IntOutput != __Gf.Visuelembase.Constants2.NullObject)
             {
                 this.IntOutput.WriteValue((float)value, this.ClientData, (short)((short)(12)), GlobalContext);
             }
@@ -173,7 +133,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             var __Gf = (__GlobalContext) GlobalContext;
             bool __vs = false;
-            __vs = (this.BoolValue != __Gf.Visuelembase.E.yd);
+            __vs = (this.BoolValue != __Gf.Visuelembase.Constants2.NullObject);
             return __vs;
         }
         /// <summary>
@@ -236,7 +196,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             var __Gf = (__GlobalContext) GlobalContext;
             bool __vs = false;
-            __vs = (this.IntValue != __Gf.Visuelembase.E.yd);
+            __vs = (this.IntValue != __Gf.Visuelembase.Constants2.NullObject);
             return __vs;
         }
         public virtual bool GetBoolValue(IGlobalContext GlobalContext)
