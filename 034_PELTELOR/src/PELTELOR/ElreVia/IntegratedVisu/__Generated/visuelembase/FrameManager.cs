@@ -280,7 +280,7 @@ return RESULT;
       while (index <= ElementList.czq(GlobalContext) - 1)
       {
         element = ElementList.cyi(index, GlobalContext);
-        if (p.Visuelembase.gpg(element.aqr, elementName, GlobalContext) == 0)
+        if (p.Visuelembase.CompareIecStrings(element.aqr, elementName, GlobalContext) == 0)
         {
           elementIndex.value = __ConversionFunctions.DINT_TO_INT(index);
           RESULT = element;

@@ -706,11 +706,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pmShortText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "P");
             if ((fieldType == 27)) {
                 marker.__MOVE(this.ReadText(2, GlobalContext));
-                if ((__FBContext.Visuelembase.gpg(marker, amText, GlobalContext) == 0)) {
+                if ((__FBContext.Visuelembase.CompareIecStrings(marker, amText, GlobalContext) == 0)) {
                     result = ((int)((this.AmMarker & 65535)));
                 }
                 else {
-                    if ((__FBContext.Visuelembase.gpg(marker, pmText, GlobalContext) == 0)) {
+                    if ((__FBContext.Visuelembase.CompareIecStrings(marker, pmText, GlobalContext) == 0)) {
                         result = ((int)((this.PmMarker & 65535)));
                     }
                     else {
@@ -721,11 +721,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             else {
                 if ((fieldType == 26)) {
                     marker.__MOVE(this.ReadText(1, GlobalContext));
-                    if ((__FBContext.Visuelembase.gpg(marker, amShortText, GlobalContext) == 0)) {
+                    if ((__FBContext.Visuelembase.CompareIecStrings(marker, amShortText, GlobalContext) == 0)) {
                         result = ((int)((this.AmMarker & 65535)));
                     }
                     else {
-                        if ((__FBContext.Visuelembase.gpg(marker, pmShortText, GlobalContext) == 0)) {
+                        if ((__FBContext.Visuelembase.CompareIecStrings(marker, pmShortText, GlobalContext) == 0)) {
                             result = ((int)((this.PmMarker & 65535)));
                         }
                         else {
