@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public int fuz;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg[] fva;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState[] fva;
 		
 		public long fvc;
 		
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.fva = __Predefined.__ArrayCopy.__CREATE_20(new int[] {
 						21}, GlobalContext);
 			for (i = 0; (i < 21); i = (i + 1)) {
-				this.fva[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg(GlobalContext);
+				this.fva[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState(GlobalContext);
 			}
 			this.fvc = 0;
 			this.fvd = null;
@@ -114,8 +114,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
 			short xc = ((short)(0));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			wz = this.csd.PaintBuffer;
 			mk = 0;
 			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
@@ -133,8 +133,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// call and then restored when rw reports dry and the client is not both scaled
 					// and agn.
 					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
-						if ((xa.Payload.eci == false)) {
-							xa.Payload.eci = true;
+						if ((xa.Payload.IsActive == false)) {
+							xa.Payload.IsActive = true;
 							lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bjc;
 							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
@@ -142,13 +142,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								xc = tmp1.value;
 								xb = tmp2;
 								fvm = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
+								if ((fvm.HasTransform(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.CloneSummary(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
 								this.csd.InputData.EditboxInput.enw(xb[lt.Param1], this.csd, xa.Payload.Dialog, GlobalContext);
 								this.fzd(wz, xa.Payload.Dialog, xa.Payload.StateHandler, xa.Payload.Timestamp, nb, GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
+								if ((fvm.HasTransform(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.CloneSummary(fvm, GlobalContext);
 								}
 							}
@@ -267,10 +267,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].fvk = cie;
-				this.fva[ls].bow = bow;
-				this.fva[ls].bum = bum;
-				this.fva[ls].chz = chz;
+				this.fva[ls].Target = cie;
+				this.fva[ls].Element = bow;
+				this.fva[ls].Style = bum;
+				this.fva[ls].Payload = chz;
 			}
 			return ux;
 		}
@@ -282,10 +282,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(bcx, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), bou, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].bow = bow;
-				this.fva[ls].bum = null;
-				this.fva[ls].fvk = null;
-				this.fva[ls].chz = null;
+				this.fva[ls].Element = bow;
+				this.fva[ls].Style = null;
+				this.fva[ls].Target = null;
+				this.fva[ls].Payload = null;
 			}
 			return ux;
 		}
@@ -297,10 +297,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(bcx, abs, bou, og, abx, bov, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].bum = bum;
-				this.fva[ls].bow = null;
-				this.fva[ls].fvk = null;
-				this.fva[ls].chz = null;
+				this.fva[ls].Style = bum;
+				this.fva[ls].Element = null;
+				this.fva[ls].Target = null;
+				this.fva[ls].Payload = null;
 			}
 			return ux;
 		}
@@ -318,23 +318,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = this.fyi(abv, abs, abw, og, abx, bjl, GlobalContext);
 			if ((0 <= ls)) {
 				ux = true;
-				this.fva[ls].bum = null;
-				this.fva[ls].bow = null;
-				this.fva[ls].fvk = null;
-				this.fva[ls].chz = null;
+				this.fva[ls].Style = null;
+				this.fva[ls].Element = null;
+				this.fva[ls].Target = null;
+				this.fva[ls].Payload = null;
 			}
 			return ux;
 		}
 		
-		public virtual bool fvw(bool gaf, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dsk, long cct, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fvw(bool gaf, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState gag, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dsk, long cct, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			int mk = 0;
 			return ux;
 		}
 		
-		public virtual bool fvx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gah, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fvx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gah, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			ux = ((gah.agl & ((long)(64))) != ((long)(0)));
+			ux = ((gah.OffsetX & ((long)(64))) != ((long)(0)));
 			return ux;
 		}
 		
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt weo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			bool xom = false;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 				}
 				if ((result == __global.Visuelembase.Constants.LevelZero)) {
-					uy.afr = seo.Payload.Dialog;
+					uy.Visualisation = seo.Payload.Dialog;
 					nnm = true;
 				}
 				if (((result != __global.Visuelembase.Constants.LevelOne) 
@@ -541,22 +541,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Horizontal alignment with the element ctl: 0 left, 1 centred, 2 right. For example, ctl
 		/// 100..300 with a width of 80 centres at 200-40 = 160.
 		/// </summary>
-		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fwm(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fyv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults fxm, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ctl, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			if ((fxm.fud == ((short)(0)))) {
+			if ((fxm.Step == ((short)(0)))) {
 				fyv.TopLeft.X = ((short)(ctl.TopLeft.X));
-				fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.uc)));
+				fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.MaxWidth)));
 			}
 			else {
-				if ((fxm.fud == ((short)(1)))) {
+				if ((fxm.Step == ((short)(1)))) {
 					fyv.TopLeft.X = ((short)((ctl.TopLeft.X + ((short)(((ctl.BottomRight.X - ctl.TopLeft.X) 
 											/ 2))))));
-					fyv.TopLeft.X = ((short)((fyv.TopLeft.X - (fxm.uc / 2))));
-					fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.uc)));
+					fyv.TopLeft.X = ((short)((fyv.TopLeft.X - (fxm.MaxWidth / 2))));
+					fyv.BottomRight.X = ((short)((ctl.TopLeft.X + fxm.MaxWidth)));
 				}
 				else {
-					if ((fxm.fud == ((short)(2)))) {
-						fyv.TopLeft.X = ((short)((ctl.BottomRight.X - fxm.uc)));
+					if ((fxm.Step == ((short)(2)))) {
+						fyv.TopLeft.X = ((short)((ctl.BottomRight.X - fxm.MaxWidth)));
 						fyv.BottomRight.X = ((short)(ctl.BottomRight.X));
 					}
 				}
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				rd = seo.Payload.Dialog;
 				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
-					if ((this.csd.InputData.Animation.afr == rd)) {
+					if ((this.csd.InputData.Animation.Visualisation == rd)) {
 						this.fvu(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 						__global.Visuelembase.gca(seo.Payload.Dialog, this.csd, GlobalContext);
 						this.fzd(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
@@ -673,10 +673,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void fwt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent dyl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gcd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			dyl.__Flags = gcd;
-			dyl.Source = ((__global.Cmpvisuhandler.EventKind.aks & 4294967295));
+			dyl.Source = ((__global.Cmpvisuhandler.EventKind.DialogClosed & 4294967295));
 		}
 		
 		/// <summary>
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			long wwy = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
@@ -707,18 +707,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The slot loop stops at Gbr.gbq - 1, while fva holds 21 entries. This matches fyi,
 			// bmv and fzo, so every request loop covers the same range.
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
-						this.fva[ls].bin = false;
+				if ((this.fva[ls].IsLocked == true)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
+						this.fva[ls].IsLocked = false;
 						ls = ((short)((ls + 1)));
 						continue;
 					}
 				}
-				if ((((this.fva[ls].bin == true) 
-							&& (this.fva[ls].abs == this.csd)) 
-							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
+				if ((((this.fva[ls].IsLocked == true) 
+							&& (this.fva[ls].ClientData == this.csd)) 
+							|| ((this.fva[ls].OffsetX & ((long)(64))) != ((long)(0))))) {
 					this.csd.InputData.Scale = ((short)(1));
-					if ((this.fva[ls].fvi == false)) {
+					if ((this.fva[ls].IsVisible == false)) {
 						mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 						while ((mk >= 0)) {
 							fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
@@ -732,26 +732,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								if ((fbf.Payload.IsEnabled || ((qca = (fbf.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
 									this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
-								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp4 = this.fva[ls];
 								bool tmp5 = this.fvx(tmp4, GlobalContext);
 								if (tmp5) {
 									// A broadcast close (bit 64) is skipped for a client whose ecf
 									// has already reached the slot's stamp. Any other close frees
 									// its slot as soon as it is matched.
-									if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
+									if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].Extent)) {
 										mk = ((int)((mk - 1)));
 										continue;
 									}
 								}
 								else {
-									this.fva[ls].bin = false;
+									this.fva[ls].IsLocked = false;
 								}
 								this.csd.GlobalData.RedrawState.FocusChanged = true;
-								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
+								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].Extent & 4294967295));
 								// Closing the modal dialog named "FileOpenSave" clears fux and
 								// runs the fgq command. fzb runs the same command while fux stays
 								// set.
-								if ((this.fva[ls].abw && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
+								if ((this.fva[ls].IsEnabled && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
@@ -761,27 +761,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								ssx = ((fbf.Payload.Timestamp & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.Payload.StateHandler.__getDeepCopy(GlobalContext)));
 								gai = this.GetClientInterface(seo, this.csd, GlobalContext);
-								this.fwb(seo, gai, fbf.ede, seo.GetResult(GlobalContext), GlobalContext);
-								this.fva[ls].bow = fbf.Payload.bow;
-								this.fva[ls].bum = fbf.Payload.bum;
-								this.fva[ls].chz = fbf.Payload.chz;
+								this.fwb(seo, gai, fbf.Owner, seo.GetResult(GlobalContext), GlobalContext);
+								this.fva[ls].Element = fbf.Payload.Element;
+								this.fva[ls].Style = fbf.Payload.ElementLink;
+								this.fva[ls].Payload = fbf.Payload.Payload;
 								// With no bum callback, the close is sent as a synthetic Fd.aks
 								// event through fwr to the root visualisation and to every open
 								// dialog. Otherwise the callback is invoked, using chy when it is
 								// a Chx and chz is set.
-								if ((this.fva[ls].bum == __global.Visuelembase.Constants2.NullObject)) {
+								if ((this.fva[ls].Style == __global.Visuelembase.Constants2.NullObject)) {
 									PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent tmp6 = stx;
-									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp7 = this.fva[ls];
+									PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp7 = this.fva[ls];
 									this.fwt(tmp6, tmp7, GlobalContext);
 									this.fwr(stx, GlobalContext);
 								}
 								else {
-									if ((((qqq = (this.fva[ls].bum as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx)) != null) 
-												&& (this.fva[ls].chz != __global.Visuelembase.Constants2.NullObject))) {
-										qqq.chy(this.fva[ls].abv, this.fva[ls].abs, this.fva[ls].chz, GlobalContext);
+									if ((((qqq = (this.fva[ls].Style as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx)) != null) 
+												&& (this.fva[ls].Payload != __global.Visuelembase.Constants2.NullObject))) {
+										qqq.chy(this.fva[ls].Dialog, this.fva[ls].ClientData, this.fva[ls].Payload, GlobalContext);
 									}
 									else {
-										this.fva[ls].bum.buf(this.fva[ls].abv, this.fva[ls].abs, GlobalContext);
+										this.fva[ls].Style.buf(this.fva[ls].Dialog, this.fva[ls].ClientData, GlobalContext);
 									}
 								}
 								// Reading the dialog interface back (fyq(false)) comes before the
@@ -947,10 +947,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short ls = ((short)(0));
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == true)) {
-					if ((this.fva[ls].fvi == false)) {
-						if ((this.fva[ls].abs == abs)) {
-							if ((this.fva[ls].abv == abv)) {
+				if ((this.fva[ls].IsLocked == true)) {
+					if ((this.fva[ls].IsVisible == false)) {
+						if ((this.fva[ls].ClientData == abs)) {
+							if ((this.fva[ls].Dialog == abv)) {
 								ux = true;
 								return ux;
 							}
@@ -1055,9 +1055,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
 			bool tef = false;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
@@ -1068,22 +1068,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				fyc = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
-				tef = fyc.dry(GlobalContext);
+				tef = fyc.HasTransform(GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.CloneSummary(beq, GlobalContext);
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
-				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				this.fzd(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.CloneSummary(fyc, GlobalContext);
 				}
 				if (seo.Payload.IsEnabled) {
 					ux = true;
-					if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
+					if ((vk.Source == __global.Cmpvisuhandler.EventKind.MeasureResult)) {
 						ux = false;
 					}
 					if ((vk.Source == __global.Cmpvisuhandler.EventKind.akp)) {
@@ -1126,31 +1126,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool tt = false;
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == false)) {
-					this.fva[ls].abv = bcx;
-					this.fva[ls].abs = abs;
+				if ((this.fva[ls].IsLocked == false)) {
+					this.fva[ls].Dialog = bcx;
+					this.fva[ls].ClientData = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
 					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
-					this.fva[ls].fvh = ((fql & 4294967295));
+					this.fva[ls].Sequence = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.Constants2.NullObject)) {
-						this.fva[ls].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
+						this.fva[ls].Handler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og.__getDeepCopy(GlobalContext)));
 					}
 					else {
-						this.fva[ls].rd.vn.vf = ((short)(0));
-						this.fva[ls].rd.vn.vg = ((short)(0));
-						this.fva[ls].rd.vo.vf = ((short)(0));
-						this.fva[ls].rd.vo.vg = ((short)(0));
+						this.fva[ls].Handler.vn.vf = ((short)(0));
+						this.fva[ls].Handler.vn.vg = ((short)(0));
+						this.fva[ls].Handler.vo.vf = ((short)(0));
+						this.fva[ls].Handler.vo.vg = ((short)(0));
 					}
-					this.fva[ls].abw = bou;
-					this.fva[ls].fvi = true;
-					this.fva[ls].bin = true;
-					this.fva[ls].abx = abx;
+					this.fva[ls].IsEnabled = bou;
+					this.fva[ls].IsVisible = true;
+					this.fva[ls].IsLocked = true;
+					this.fva[ls].Layout = abx;
 					// Bit 64 is cleared from the caller's flags, so an open request never carries
 					// the bit that bmv sets for close requests and fvx reports.
 					bov = ((bov & ((long)(-65))));
-					this.fva[ls].agl = ((bov & 4294967295));
-					this.fva[ls].ecf = ((this.fvc & 4294967295));
+					this.fva[ls].OffsetX = ((bov & 4294967295));
+					this.fva[ls].Extent = ((this.fvc & 4294967295));
 					ux = ls;
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
@@ -1165,14 +1165,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
+		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			fyn.SetOffset(((float)(0)), ((float)(0)), GlobalContext);
 			fvn.__MOVE(this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext), GlobalContext);
 			if (this.csd.IsPending) {
-				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
+				fyn.SetScale(((float)(fvn.ScaleX)), ((float)(fvn.ScaleY)), GlobalContext);
 			}
 			else {
-				fyn.dqd(((float)(1)), ((float)(1)), GlobalContext);
+				fyn.SetScale(((float)(1)), ((float)(1)), GlobalContext);
 			}
 		}
 		
@@ -1227,10 +1227,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
 			int rph = 0;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qxm = vk;
 			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
@@ -1238,25 +1238,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
 				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
-				if ((seo.Payload.ecj == rph)) {
+				if ((seo.Payload.Mode == rph)) {
 					if (((seo.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						ux = true;
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
-					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
-					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
+					fsn.SetWithDivisors(((float)(0)), ((float)(0)), ((float)(fom.ScaleX)), ((float)(fom.ScaleY)), ((float)(1)), ((float)(1)), GlobalContext);
 					this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
-					this.csd.PaintBuffer.cnm(seo.Payload.ecj, GlobalContext);
+					this.csd.PaintBuffer.cnm(seo.Payload.Mode, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
-					this.csd.PaintBuffer.cny(seo.Payload.ecj, GlobalContext);
+					this.csd.PaintBuffer.cny(seo.Payload.Mode, GlobalContext);
 					this.csd.GlobalData.ChartMath.CloneSummary(fom, GlobalContext);
-					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.ecf, GlobalContext);
+					this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					if (seo.Payload.IsEnabled) {
 						ux = true;
-						if ((vk.Source == __global.Cmpvisuhandler.EventKind.awi)) {
+						if ((vk.Source == __global.Cmpvisuhandler.EventKind.MeasureResult)) {
 							ux = false;
 						}
 						return ux;
@@ -1403,12 +1403,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			mk = 0;
 			while ((mk <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if (this.fva[mk].bin) {
-					if (this.fva[mk].fvi) {
-						if (((this.fva[mk].abs == qo) 
-									&& (this.fva[mk].abv == abv))) {
+				if (this.fva[mk].IsLocked) {
+					if (this.fva[mk].IsVisible) {
+						if (((this.fva[mk].ClientData == qo) 
+									&& (this.fva[mk].Dialog == abv))) {
 							ux = true;
-							bou.value = this.fva[mk].abw;
+							bou.value = this.fva[mk].IsEnabled;
 							return ux;
 						}
 					}
@@ -1422,19 +1422,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// Matches a close slot against an open dialog. Open requests never match. A bit-64 slot
 		/// matches the same dialog for any client.
 		/// </summary>
-		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool fys(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gch, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			if (gch.fvi) {
+			if (gch.IsVisible) {
 				return ux;
 			}
 			ux = true;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp2 = gch;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp2 = gch;
 			bool tmp3 = this.fvx(tmp2, GlobalContext);
-			if ((tmp3 && (bcx == gch.abv))) {
+			if ((tmp3 && (bcx == gch.Dialog))) {
 				return ux;
 			}
-			if (((gch.abs == qo) 
-						&& (bcx == gch.abv))) {
+			if (((gch.ClientData == qo) 
+						&& (bcx == gch.Dialog))) {
 				return ux;
 			}
 			ux = false;
@@ -1446,7 +1446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// fallback to above (fua 2). fwm then sets the horizontal alignment. The result is written
 		/// to cpu, and its top-left corner to cpw.
 		/// </summary>
-		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			float sof = ((float)(0));
 			float btv = ((float)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults(GlobalContext);
 			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
 				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
@@ -1467,37 +1467,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(bow.GetSurroundingRect(GlobalContext)));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp18 = fbh.TopLeft;
-			cts.azu(tmp18, GlobalContext);
+			cts.OnVisualChanged(tmp18, GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp19 = fbh.BottomRight;
-			cts.azu(tmp19, GlobalContext);
-			ymx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz)(ctr.__getDeepCopy(GlobalContext)));
-			ymx.ud = cts.auu(ymx.ud, GlobalContext);
-			ymx.uc = cts.auv(ymx.uc, GlobalContext);
-			if ((ctr.fua == ((short)(2)))) {
+			cts.OnVisualChanged(tmp19, GlobalContext);
+			ymx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults)(ctr.__getDeepCopy(GlobalContext)));
+			ymx.MaxHeight = cts.ForwardCount(ymx.MaxHeight, GlobalContext);
+			ymx.MaxWidth = cts.ForwardIndex(ymx.MaxWidth, GlobalContext);
+			if ((ctr.Scale == ((short)(2)))) {
 				cpw.X = ((short)(fbh.TopLeft.X));
 				this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
-				if (((fbh.BottomRight.Y + ymx.ud) < fbg.BottomRight.Y)) {
+				if (((fbh.BottomRight.Y + ymx.MaxHeight) < fbg.BottomRight.Y)) {
 					fwc.TopLeft.Y = ((short)(fbh.BottomRight.Y));
-					fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.ud)));
+					fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.MaxHeight)));
 					cpw.Y = ((short)(fbh.BottomRight.Y));
 				}
 				else {
-					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 					fwc.BottomRight.Y = ((short)(fbh.TopLeft.Y));
-					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 				}
 			}
 			else {
-				if ((ctr.fua == ((short)(0)))) {
-					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+				if ((ctr.Scale == ((short)(0)))) {
+					fwc.TopLeft.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 					fwc.BottomRight.Y = ((short)(fbh.TopLeft.Y));
-					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.ud)));
+					cpw.Y = ((short)((fbh.TopLeft.Y - ymx.MaxHeight)));
 					this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
 				}
 				else {
-					if ((ctr.fua == ((short)(1)))) {
+					if ((ctr.Scale == ((short)(1)))) {
 						fwc.TopLeft.Y = ((short)(fbh.BottomRight.Y));
-						fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.ud)));
+						fwc.BottomRight.Y = ((short)((fbh.BottomRight.Y + ymx.MaxHeight)));
 						cpw.Y = ((short)(fbh.BottomRight.Y));
 						this.fwm(fwc, ymx, fbh, cpw, GlobalContext);
 					}
@@ -1528,10 +1528,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
 			long wwy = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fmi xqk = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dq(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CommandParameters(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			this.fws(GlobalContext);
@@ -1706,20 +1706,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == false)) {
-					this.fva[ls].abv = abv;
-					this.fva[ls].abs = abs;
+				if ((this.fva[ls].IsLocked == false)) {
+					this.fva[ls].Dialog = abv;
+					this.fva[ls].ClientData = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
 					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
-					this.fva[ls].fvh = ((ssx & 4294967295));
-					this.fva[ls].fvi = false;
-					this.fva[ls].bin = true;
+					this.fva[ls].Sequence = ((ssx & 4294967295));
+					this.fva[ls].IsVisible = false;
+					this.fva[ls].IsLocked = true;
 					// Only bit 64 of the caller's flags survives on a close request. This is the
 					// reverse of fyi, which clears that bit.
 					bjl = ((bjl & ((long)(64))));
-					this.fva[ls].agl = ((bjl & 4294967295));
-					this.fva[ls].ecf = ((this.fvc & 4294967295));
+					this.fva[ls].OffsetX = ((bjl & 4294967295));
+					this.fva[ls].Extent = ((this.fvc & 4294967295));
 					ux = true;
 					__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return ux;
@@ -1799,13 +1799,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long oqx = 0;
 			short ls = 0;
 			bool tef = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fya = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow tuo = fsn;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fya = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement tuo = fsn;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
 			this.csd.GlobalData.ChartMath.CloneSummary(fsn, GlobalContext);
-			this.csd.PaintBuffer.cnm(fvl.Payload.ecj, GlobalContext);
+			this.csd.PaintBuffer.cnm(fvl.Payload.Mode, GlobalContext);
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.Payload.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
@@ -1825,7 +1825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.Payload.Dialog)).Paint(nb, GlobalContext);
-			this.csd.PaintBuffer.cny(fvl.Payload.ecj, GlobalContext);
+			this.csd.PaintBuffer.cny(fvl.Payload.Mode, GlobalContext);
 			this.csd.GlobalData.ChartMath.CloneSummary(fya, GlobalContext);
 		}
 		
@@ -1840,26 +1840,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short kdt = ((short)(0));
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg gch = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg yyk = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gch = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState yyk = null;
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg ecd = this.fva[ls];
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState ecd = this.fva[ls];
 				bool tmp23 = this.fvx(ecd, GlobalContext);
-				if ((this.fva[ls].bin && (tmp23 == false))) {
+				if ((this.fva[ls].IsLocked && (tmp23 == false))) {
 					gch = this.fva[ls];
 					kdt = ((short)(0));
 					while ((kdt <= (__global.Visuelembase.Gbr.gbq - 1))) {
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg rol = this.fva[kdt];
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState rol = this.fva[kdt];
 						bool tmp24 = this.fvx(rol, GlobalContext);
-						if (((this.fva[kdt].bin && (ls != kdt)) 
+						if (((this.fva[kdt].IsLocked && (ls != kdt)) 
 									&& (tmp24 == false))) {
 							yyk = this.fva[kdt];
-							if ((gch.fvi ^ yyk.fvi)) {
-								if (((gch.abv == yyk.abv) 
-											&& (gch.abs == yyk.abs))) {
-									gch.bin = false;
-									yyk.bin = false;
+							if ((gch.IsVisible ^ yyk.IsVisible)) {
+								if (((gch.Dialog == yyk.Dialog) 
+											&& (gch.ClientData == yyk.ClientData))) {
+									gch.IsLocked = false;
+									yyk.IsLocked = false;
 								}
 							}
 						}
@@ -2046,60 +2046,60 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
-				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
-						this.fva[ls].bin = false;
+				if ((this.fva[ls].IsLocked == true)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
+						this.fva[ls].IsLocked = false;
 						ls = ((short)((ls + 1)));
 						continue;
 					}
 				}
 				// A slot is handled when it belongs to this client or when it has bit 64 set,
 				// whatever client it belongs to.
-				if ((((this.fva[ls].bin == true) 
-							&& (this.fva[ls].abs == this.csd)) 
-							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
+				if ((((this.fva[ls].IsLocked == true) 
+							&& (this.fva[ls].ClientData == this.csd)) 
+							|| ((this.fva[ls].OffsetX & ((long)(64))) != ((long)(0))))) {
 					this.csd.InputData.Scale = ((short)(1));
-					if ((this.fva[ls].fvi == true)) {
+					if ((this.fva[ls].IsVisible == true)) {
 						this.csd.InputData.Timers.Reset(GlobalContext);
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
 						this.csd.InputData.Bindings.Reset(btz, GlobalContext);
 						this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp3 = this.fva[ls];
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp3 = this.fva[ls];
 						bool tmp4 = this.fvx(tmp3, GlobalContext);
 						// A bit-64 slot stays queued for other clients. It is skipped here if this
 						// client's ecf has already reached the slot's stamp, which keeps one
 						// request from being applied twice to the same client.
 						if (tmp4) {
-							if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
+							if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].Extent)) {
 								ls = ((short)((ls + 1)));
 								continue;
 							}
 						}
 						else {
-							this.fva[ls].bin = false;
+							this.fva[ls].IsLocked = false;
 						}
 						this.csd.GlobalData.RedrawState.FocusChanged = true;
-						this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
-						if ((this.fva[ls].fvk != __global.Visuelembase.Constants2.NullObject)) {
-							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
-							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
+						this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].Extent & 4294967295));
+						if ((this.fva[ls].Target != __global.Visuelembase.Constants2.NullObject)) {
+							this.fva[ls].Target.cht(1, this.fva[ls].ClientData, GlobalContext);
+							this.fva[ls].Target.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext)), GlobalContext);
 						}
-						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fva[ls].rd.__getDeepCopy(GlobalContext)));
-						seo.Payload.bow = this.fva[ls].bow;
-						seo.Payload.bum = this.fva[ls].bum;
-						seo.Payload.chz = this.fva[ls].chz;
-						hak = this.fva[ls].abv;
-						seo.Payload.Dialog = this.fva[ls].abv;
+						fgh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fva[ls].Handler.__getDeepCopy(GlobalContext)));
+						seo.Payload.Element = this.fva[ls].Element;
+						seo.Payload.ElementLink = this.fva[ls].Style;
+						seo.Payload.Payload = this.fva[ls].Payload;
+						hak = this.fva[ls].Dialog;
+						seo.Payload.Dialog = this.fva[ls].Dialog;
 						seo.Payload.StateHandler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fgh.__getDeepCopy(GlobalContext)));
-						seo.ede = this.fva[ls].abx;
-						seo.Payload.ecf = ((this.fva[ls].ecf & 4294967295));
-						seo.Payload.IsEnabled = this.fva[ls].abw;
-						seo.Payload.ecj = ((this.fva[ls].ecj & 65535));
+						seo.Owner = this.fva[ls].Layout;
+						seo.Payload.Sequence = ((this.fva[ls].Extent & 4294967295));
+						seo.Payload.IsEnabled = this.fva[ls].IsEnabled;
+						seo.Payload.Mode = ((this.fva[ls].Level & 65535));
 						seo.Payload.Initializer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.Animation.__getDeepCopy(GlobalContext)));
-						if (this.fva[ls].abw) {
-							ssx = ((this.fva[ls].agl & 4294967295));
-							seo.Payload.Timestamp = ((this.fva[ls].agl & 4294967295));
-							if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
+						if (this.fva[ls].IsEnabled) {
+							ssx = ((this.fva[ls].OffsetX & 4294967295));
+							seo.Payload.Timestamp = ((this.fva[ls].OffsetX & 4294967295));
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 								this.fux = true;
 							}
 						}
