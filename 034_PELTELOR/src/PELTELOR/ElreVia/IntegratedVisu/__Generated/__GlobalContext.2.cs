@@ -280,10 +280,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if ((clientData.HasFocus
                             & resize)) {
                     info.arm(false, false, GlobalContext);
-                    info.afl = context.Visuelembase.States.clz;
+                    info.afl = context.Visuelembase.InfoCodeSet.TypeReference;
                     // infoValue is set only when ElementInfo returns States.zf; otherwise it stays
                     // 0, which selects ComputeAspectFill and rk below.
-                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
+                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.InfoCodeSet.AccessRead)) {
                         // The mask keeps the value in 0..4294967295, so each !(infoValue < 1)
                         // below means infoValue is not 0.
                         infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
@@ -353,8 +353,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if ((clientData.HasFocus
                             & resize)) {
                     info.arm(false, false, GlobalContext);
-                    info.afl = context.Visuelembase.States.clz;
-                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.States.zf)) {
+                    info.afl = context.Visuelembase.InfoCodeSet.TypeReference;
+                    if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.InfoCodeSet.AccessRead)) {
                         infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
                     }
                     if (clientData.IsReady) {
@@ -485,13 +485,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 if (changeArgs.ehq) {
-                    context.Visuelembase.DebugFlags.giv.git(clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ColorPalette.git(clientData, GlobalContext);
                     clientData.PaintBuffer.bhy(GlobalContext);
-                    context.Visuelembase.DebugFlags.giv.giy(clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ColorPalette.giy(clientData, GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent routedEvent=elementEvent;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routedData=clientData;
-                bool handled=context.Visuelembase.DebugFlags.flx.fmq(routedEvent, routedData, GlobalContext);
+                bool handled=context.Visuelembase.EventFlags.RenderSettings.fmq(routedEvent, routedData, GlobalContext);
                 if (handled) {
                     result = true;
                     return result;
@@ -531,13 +531,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
+                if (context.Visuelembase.EventFlags.RenderSettings.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
                 // gje sees the event before yh is stripped, with the modifiers as delivered.
-                if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants2.NullObject)) {
-                    context.Visuelembase.DebugFlags.gjd.gje(keyEvent, clientData, GlobalContext);
+                if (((object)context.Visuelembase.EventFlags.ParentBounds != context.Visuelembase.Constants2.NullObject)) {
+                    context.Visuelembase.EventFlags.ParentBounds.gje(keyEvent, clientData, GlobalContext);
                 }
                 // Returns false when afe.Element differs from Constants.yd and afe.IsLocked is set; no keys
                 // are processed then.

@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_ElementEditResult;
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
-				long __PointerTemp0 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
+				long __PointerTemp0 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
 				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
 				// versus czh, this is the only difference between the two methods.
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp0, (short) 1, GlobalContext);
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					return Visu_ElementEditResult;
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
-				long __PointerTemp1 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
+				long __PointerTemp1 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
 				tWSTRING_InputResult.czh(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						// On success the client data is stored before the input is reset. On any
 						// other code the code goes to eyf and the input stays open.
-						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
+						if (VisuErrorReturn == ctxt.Visuelembase.Constants2.ShortNone)
 						{
 							clientData.InputData.EditboxInput.SetClientData(clientData, GlobalContext);
 							clientData.InputData.EditboxInput.ResetInput(GlobalContext);
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					{
 						VisuErrorReturn = clientData.InputData.EditboxInput.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
-						if (VisuErrorReturn == ctxt.Visuelembase.Constants.yo)
+						if (VisuErrorReturn == ctxt.Visuelembase.Constants2.ShortNone)
 						{
 							clientData.InputData.EditboxInput.ResetInput(GlobalContext);
 						}
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// When the diy bit is set in afg, the position is delivered from bec and the
 				// method returns early. The byte flag, the tf call and ClientSizeChanged are then
 				// skipped.
-				if ((elementEvent.Sequence & ctxt.Visuelembase.DictionaryAccess.diy) > 0)
+				if ((elementEvent.Sequence & ctxt.Visuelembase.VariableNames.StepValue) > 0)
 				{
 					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.SecondaryStore, GlobalContext);
 					return Visu_HandleEditboxResult;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					clientData.HasFocus = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
 					clientData.IsPending = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
-					clientData.IsReady = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					clientData.IsReady = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.ScaleTypeIsotropicKey.GetString(), false, GlobalContext);
 					
 					//check position and size
 					windowPosordered = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.AutoDetectKey.GetString(), false, GlobalContext);
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					savedData = clientData.GlobalData.ChartMath.CloneSummary(mhClient.fep(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
-					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
+					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants2.StepFour) & (long) (UInt32.MaxValue));
 					
 					//let the instance of the IVisualElement perform the event
 					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.clx)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code532)
 				{
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				else
 				{
 					// a standard event like kbd, mause or window event was sent from a client
-					if (ctxt.Visuelembase.DebugFlags.fmu)
+					if (ctxt.Visuelembase.EventFlags.IsVisible)
 					{
 						clientData.InputData.Bindings.eou(elementEvent, GlobalContext);
 					}
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (clientData.InputData.EditboxInput.exj(GlobalContext))
 					{
 						// gas runs only when exj reports true and the diz bit is clear in flags.
-						if ((flags & ctxt.Visuelembase.DictionaryAccess.diz) == 0)
+						if ((flags & ctxt.Visuelembase.VariableNames.DefaultScale) == 0)
 						{
 							ctxt.Visuelembase.gas(clientData, GlobalContext);
 						}

@@ -2,6 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
+	using ShapePoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint;
 	using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
 	using VisuEvent = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent;
 	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
@@ -33,6 +34,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				corners.Items[constants.CornerBottomRight].Y = bottom;
 				corners.Items[constants.CornerBottomLeft].X = left;
 				corners.Items[constants.CornerBottomLeft].Y = bottom;
+			}
+
+			/// <summary>
+			/// Sets the region's corners from a rectangle given by its top-left point and size (X/Y, Extra1 the
+			/// width, Extra2 the height), edges inclusive: X 10 with width 20 gives a right edge at 29, as
+			/// SpinControl.ToRegion builds it. Old names Hj and Cll; DateTimeElement4.4.cs calls it by this name,
+			/// the holder's one function that takes a ShapePoint and fills a ChildSlots.
+			/// </summary>
+			public void ShapeToRectangle(ShapePoint shape, ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuPoint topLeft = new VisuPoint(GlobalContext);
+				VisuPoint bottomRight = new VisuPoint(GlobalContext);
+				topLeft.X = shape.X;
+				topLeft.Y = shape.Y;
+				bottomRight.X = (short) (shape.X + shape.Extra1 - 1);
+				bottomRight.Y = (short) (shape.Y + shape.Extra2 - 1);
+				SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 			}
 
 			/// <summary>The smallest rectangle that holds every corner of the region (old name Cg).</summary>
@@ -147,6 +165,64 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				result.X = (short) (first.X + second.X);
 				result.Y = (short) (first.Y + second.Y);
 				return result;
+			}
+
+			/// <summary>
+			/// True when the point lies in the rectangle, edges included (old name Cj: the callers test a stored or
+			/// event point against a frame's rectangle, as IsPointInRegion does against a region).
+			/// </summary>
+			public bool Cj(VisuPoint point, VisuRectangle rect, IGlobalContext GlobalContext)
+			{
+				return point.X >= rect.TopLeft.X && point.X <= rect.BottomRight.X
+					&& point.Y >= rect.TopLeft.Y && point.Y <= rect.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// Moves the region's four corners by dx and dy (old name Br: the slider places its thumb, kept relative
+			/// to the element, at the element's top left; a pressed button moves its text by one).
+			/// </summary>
+			public void Br(ChildSlots region, int dx, int dy, IGlobalContext GlobalContext)
+			{
+				for (int corner = 0; corner <= 3; corner++)
+				{
+					region.Items[corner].X = (short) (region.Items[corner].X + dx);
+					region.Items[corner].Y = (short) (region.Items[corner].Y + dy);
+				}
+			}
+
+			/// <summary>An angle in degrees in radians, with the library's pi (MathConstants.Pi, old Imj.erj).</summary>
+			public double DegreesToRadians(double degrees, IGlobalContext GlobalContext)
+			{
+				return degrees * ((__GlobalContext) GlobalContext).Visuelembase.MathConstants.Pi / 180.0;
+			}
+
+			/// <summary>
+			/// The point turned by angle degrees around center (old name Co), with the formula of
+			/// RealOffset.Rotate: X' = cos*X - sin*Y, Y' = sin*X + cos*Y on screen coordinates, so a downward V
+			/// turned by 90 points left and by 270 right, as DateTimeElement4.5.cs builds its arrows; rounded to
+			/// the nearest pixel as REAL_TO_INT rounds.
+			/// </summary>
+			public VisuPoint Co(VisuPoint point, VisuPoint center, int angle, IGlobalContext GlobalContext)
+			{
+				double radians = DegreesToRadians(angle, GlobalContext);
+				double cosine = System.Math.Cos(radians), sine = System.Math.Sin(radians);
+				double dx = point.X - center.X, dy = point.Y - center.Y;
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) System.Math.Round(center.X + cosine * dx - sine * dy, System.MidpointRounding.AwayFromZero);
+				result.Y = (short) System.Math.Round(center.Y + sine * dx + cosine * dy, System.MidpointRounding.AwayFromZero);
+				return result;
+			}
+
+			/// <summary>
+			/// Turns the region's four corners by angle degrees around origin (old name Cn: an image or element
+			/// turned by its Extra3 angle), each as Co turns a point.
+			/// </summary>
+			public void Cn(ChildSlots region, int angle, VisuPoint origin, IGlobalContext GlobalContext)
+			{
+				for (int corner = 0; corner <= 3; corner++)
+				{
+					region.Items[corner] = Co(region.Items[corner], origin, angle, GlobalContext);
+				}
 			}
 
 			/// <summary>

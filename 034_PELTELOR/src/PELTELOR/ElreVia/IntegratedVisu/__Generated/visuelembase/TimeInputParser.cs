@@ -706,11 +706,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pmShortText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "P");
             if ((fieldType == 27)) {
                 marker.__MOVE(this.ReadText(2, GlobalContext));
-                if ((__FBContext.Visuelembase.gpg(marker, amText, GlobalContext) == 0)) {
+                if ((__FBContext.Visuelembase.CompareIecStrings(marker, amText, GlobalContext) == 0)) {
                     result = ((int)((this.AmMarker & 65535)));
                 }
                 else {
-                    if ((__FBContext.Visuelembase.gpg(marker, pmText, GlobalContext) == 0)) {
+                    if ((__FBContext.Visuelembase.CompareIecStrings(marker, pmText, GlobalContext) == 0)) {
                         result = ((int)((this.PmMarker & 65535)));
                     }
                     else {
@@ -721,11 +721,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             else {
                 if ((fieldType == 26)) {
                     marker.__MOVE(this.ReadText(1, GlobalContext));
-                    if ((__FBContext.Visuelembase.gpg(marker, amShortText, GlobalContext) == 0)) {
+                    if ((__FBContext.Visuelembase.CompareIecStrings(marker, amShortText, GlobalContext) == 0)) {
                         result = ((int)((this.AmMarker & 65535)));
                     }
                     else {
-                        if ((__FBContext.Visuelembase.gpg(marker, pmShortText, GlobalContext) == 0)) {
+                        if ((__FBContext.Visuelembase.CompareIecStrings(marker, pmShortText, GlobalContext) == 0)) {
                             result = ((int)((this.PmMarker & 65535)));
                         }
                         else {
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // While skipLeadingZeros holds, characters equal to Esi.esw are consumed but not
                 // stored. Without skipping, an Esi.esw in the first position ends the field at
                 // once with value 0, after consuming only that one character.
-                if ((character == __FBContext.Visuelembase.Esi.esw)) {
+                if ((character == __FBContext.Visuelembase.CharCodes.CharDigitZero)) {
                     if (skipLeadingZeros) {
                         continue;
                     }
@@ -802,8 +802,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 }
                 // The first kept character ends skipping, so a later Esi.esw counts as a digit.
                 skipLeadingZeros = false;
-                if (((character >= __FBContext.Visuelembase.Esi.esw) 
-                            && (character <= __FBContext.Visuelembase.Esi.esx))) {
+                if (((character >= __FBContext.Visuelembase.CharCodes.CharDigitZero) 
+                            && (character <= __FBContext.Visuelembase.CharCodes.CharDigitNine))) {
                     digits.setCharacter(digitIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_BYTE(character));
                     digits.setCharacter((digitIndex + 1), 0);
                     digitIndex++;

@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             // When the owner index fails this check the method returns at once, leaving the stored
             // counter and rectangle untouched.
-            if (!__Global.Visuelembase.ald(OwnerIndex, __Global.Visuelembase.Commands.bw, GlobalContext))
+            if (!__Global.Visuelembase.IsUpdateRequired(OwnerIndex, __Global.Visuelembase.Commands.bw, GlobalContext))
             {
                 return retVal;
             }
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         __GlobalContext __Global = (__GlobalContext)GlobalContext;
         short retVal = 0;
 
-        retVal = __Global.Visuelembase.Cs.aqd;
+        retVal = __Global.Visuelembase.InfoCodeSet.aqd;
         return retVal;
     }
 
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         ChildSlots rectOffs = new ChildSlots(GlobalContext);
 
-        __Global.Visuelembase.Cll(Bounds, rectOffs, GlobalContext);
+        __Global.Visuelembase.ShapeToRectangle(Bounds, rectOffs, GlobalContext);
 
         retVal = __Global.Visuelembase.Clm(rectOffs, Bounds.Extra3, ReferencePoint, PrimaryLink, SecondaryLink, GlobalContext);
 
@@ -551,13 +551,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         InfoIndex = infoIndex.value;
         retVal = infoResult;
         // Attach handling runs only when the request is the one named by Cs.zd.
-        if (((ElementInfo)(object)pInfo).RequestedInfo == __Global.Visuelembase.Cs.zd)
+        if (((ElementInfo)(object)pInfo).RequestedInfo == __Global.Visuelembase.InfoCodeSet.zd)
         {
             OnVisualisationAttached(Visualisation, GlobalContext);
         }
         visibilityState = GetVisibilityState((ElementInfo)(object)pInfo, GlobalContext);
         // A visibility state other than aqd or zi overrides the result from Dlh.
-        if (!(visibilityState == __Global.Visuelembase.Cs.aqd) && !(visibilityState == __Global.Visuelembase.Cs.zi))
+        if (!(visibilityState == __Global.Visuelembase.InfoCodeSet.aqd) && !(visibilityState == __Global.Visuelembase.InfoCodeSet.AccessNone))
         {
             retVal = visibilityState;
         }

@@ -135,8 +135,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						if ((xa.Payload.IsActive == false)) {
 							xa.Payload.IsActive = true;
-							lt.RequestedInfo = __global.Visuelembase.Cs.bjc;
-							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
+							lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bjc;
+							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
@@ -234,8 +234,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			oo.Prepare(false, false, GlobalContext);
-			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
-			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
+			oo.RequestedInfo = __global.Visuelembase.InfoCodeSet.TypeReference;
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) 
 						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.PushScaledDialog(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
@@ -840,7 +840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool fxo = false;
 			bool fxp = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			if (__global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
+			if (__global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.VariableNames.FixDialogPositionKey.GetString(), __global.Visuelembase.VariableNames.IsFeatureOneEnabled, GlobalContext)) {
 				fxm.TopLeft.X = ((short)(0));
 				fxm.TopLeft.Y = ((short)(0));
 				fxm.BottomRight.X = ((short)((bzg.X - 1)));
@@ -1280,7 +1280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
-			lt.RequestedInfo = __global.Visuelembase.Cs.bje;
+			lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bje;
 			if ((abv != __global.Visuelembase.Constants2.NullObject)) {
 				lt.Param1Object = bjn;
 				gai = this.GetClientInterface(abv, this.csd, GlobalContext);
@@ -1635,8 +1635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			oo.Prepare(false, false, GlobalContext);
-			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
-			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
+			oo.RequestedInfo = __global.Visuelembase.InfoCodeSet.TypeReference;
+			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) 
 						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.PopScaledDialog(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
@@ -1811,8 +1811,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
 					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.Payload.Dialog)).GetSize(GlobalContext)));
 					fzr = this.fxr(fzs, fvl.Payload.StateHandler, fvl.Payload.Timestamp, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
-					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
-					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
+					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.VariableNames.dfc.GetString(), 200, GlobalContext))))));
+					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.VariableNames.dfb.GetString(), true, GlobalContext);
 					if (tef) {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}

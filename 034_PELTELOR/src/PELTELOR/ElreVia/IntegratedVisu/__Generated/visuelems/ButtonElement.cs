@@ -1785,7 +1785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 CurrentValue= Colors.ColorMaskHigh & (long)(4294967295);
                 upperLeft.X= Geometry.X;
                 upperLeft.Y= Geometry.Y;
-                DisplayType= Global.Visuelembase.Gi(GlobalContext);
+                DisplayType= Global.Visuelembase.GetVisuMode(GlobalContext);
                 ResetRenderMode(GlobalContext);
                 // Which lower-right corner is used depends on whether Data.GlobalData.ProtocolVersion is below
                 // Fd.ala. Below it the corner is inclusive: X=10, Extra1=20 gives 29. Otherwise it
@@ -1949,7 +1949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             // If ald rejects the index, no rectangles are reported and renderScene.agu stays as it
             // was.
-            if (!(Global.Visuelembase.ald(index,
+            if (!(Global.Visuelembase.IsUpdateRequired(index,
             Global.Visuelembase.Commands.bw,GlobalContext)))
             {
                 GetUpdateRects=false;
@@ -2239,7 +2239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             Visualisation= visualisation;
             CurrentValue= Colors.ColorMaskHigh & (long)(4294967295);
-            DisplayType= Global.Visuelembase.Gi(GlobalContext);
+            DisplayType= Global.Visuelembase.GetVisuMode(GlobalContext);
             // Display types 8, 9 and 10 take their colours from the style lookup, and the numbers
             // given are the fallback values. Each result is masked to 32 bits.
             if (DisplayType==8)
@@ -2300,7 +2300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             
             
-            Global.Visuelembase.Cll(Geometry,rect,GlobalContext);
+            Global.Visuelembase.ShapeToRectangle(Geometry,rect,GlobalContext);
             // Type 10 trims only the bottom edge by 1, while the other types also trim the right
             // edge.
             if (DisplayType==10)
@@ -2412,7 +2412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (IsToggled | ValueChanged)
                 {
                     startColor= CurrentValue & (long)(4294967295);
-                    endColor= Global.Visuelembase.Fq(startColor,220,GlobalContext) & (long)(4294967295);
+                    endColor= Global.Visuelembase.AdjustBrightness(startColor,220,GlobalContext) & (long)(4294967295);
                     gradientColor = endColor & (long)(4294967295);
                 }
                 else
@@ -2484,7 +2484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (IsToggled | ValueChanged)
                 {
                     startColor= CurrentValue & (long)(4294967295);
-                    endColor= Global.Visuelembase.Fq(startColor,220,GlobalContext) & (long)(4294967295);
+                    endColor= Global.Visuelembase.AdjustBrightness(startColor,220,GlobalContext) & (long)(4294967295);
                     gradientColor = endColor & (long)(4294967295);
                 }
                 else
@@ -2517,7 +2517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             // Type 2 runs the gradient from the value derived by Fq to the current
                             // colour at 90. Type 4 uses gradient type 2 and swaps the start and
                             // end colours.
-                            startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
+                            startColor= Global.Visuelembase.AdjustBrightness(endColor,220,GlobalContext) & (long)(4294967295);
                             Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,
                             IsPressed,
                             horizontal,
@@ -2534,7 +2534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 {
                                     gradientType=(short)(2);
                                     endColor= CurrentValue & (long)(4294967295);
-                                    startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
+                                    startColor= Global.Visuelembase.AdjustBrightness(endColor,220,GlobalContext) & (long)(4294967295);
                                     Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,
                                     IsPressed,
                                     horizontal,
@@ -2825,7 +2825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (DisplayType==9)
                 {
-                    RangeValues.CurrentTicks = Global.Visuelembase.Fq(
+                    RangeValues.CurrentTicks = Global.Visuelembase.AdjustBrightness(
                         RangeValues.StartTicks,
                         225,GlobalContext) 
                         & (long)(4294967295);
@@ -3097,11 +3097,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 provider= InputElement;
             
             // The focus query is answered directly as 0 or 1, and Dlh is not called for it.
-            if (Global.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)
+            if (Global.Visuelembase.InfoCodeSet.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)
             {
                 
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & (long)(4294967295);
-                ElementInfo= Global.Visuelembase.Cs.zf;
+                ElementInfo= Global.Visuelembase.InfoCodeSet.AccessRead;
                 return ElementInfo;
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexOut = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ElementIndex);

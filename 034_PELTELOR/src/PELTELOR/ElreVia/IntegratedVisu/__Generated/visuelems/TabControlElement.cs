@@ -671,7 +671,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			// The default style draws the content with a color derived from the secondary color,
 			// then puts the primary color back.
-			colors.PrimaryColor = lg.Visuelembase.Fq( colors.SecondaryColor, ((int) (64)), GlobalContext ) & ((long) (4294967295));
+			colors.PrimaryColor = lg.Visuelembase.AdjustBrightness( colors.SecondaryColor, ((int) (64)), GlobalContext ) & ((long) (4294967295));
 			Data.GlobalData.ChartMath.DrawRegionEdges( slots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
 			colors.PrimaryColor = colors.SecondaryColor & ((long) (4294967295));
 		}
@@ -785,7 +785,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		IVisuStructSimpleRectangle result = new VisuRectangle( GlobalContext );
 		ChildSlots slots = new ChildSlots(GlobalContext);
-		lg.Visuelembase.Cll( Position, slots, GlobalContext );
+		lg.Visuelembase.ShapeToRectangle( Position, slots, GlobalContext );
 		lg.Visuelembase.DeflateRegion( slots, ((int) (0)), ((int) (0)), ((int) (-( 1 ))), ((int) (-( 1 ))), GlobalContext );
 		result = lg.Visuelembase.RegionToRect( slots, GlobalContext );
 		return result;
@@ -858,18 +858,18 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		short result = ((short) (0));
 		ElementInfo infoCopy = new ElementInfo(GlobalContext);
 		base.ElementInfo( (IVisu_StructElementInfo) ((ElementInfo) info), GlobalContext );
-		if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.Cs.yu )
+		if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.InfoCodeSet.yu )
 		{
 			ForwardElementInfo( (ElementInfo) info, GlobalContext );
 			((ElementInfo) info).Param1 = ( ((ElementInfo) info).Param1 + 1 ) & ((long) (4294967295));
 		}
-		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.Cs.zb )
+		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.InfoCodeSet.zb )
 		{
 			infoCopy = (ElementInfo) ((ElementInfo) info).__getDeepCopy( GlobalContext ); 
 			infoCopy.Param1 = ( infoCopy.Param1 + 1 ) & ((long) (4294967295));
 			ForwardElementInfo( infoCopy, GlobalContext );
 		}
-		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.Cs.zd )
+		else if( ((ElementInfo) info).RequestedInfo == lg.Visuelembase.InfoCodeSet.zd )
 		{
 		}
 		else
@@ -1032,7 +1032,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		VisuRectangle clipRect = new VisuRectangle(GlobalContext);
 		long checksum = ((long) (0));
 		// No update is done unless ald accepts the index against bw.
-		if( !lg.Visuelembase.ald( index, lg.Visuelembase.Commands.bw, GlobalContext ) )
+		if( !lg.Visuelembase.IsUpdateRequired( index, lg.Visuelembase.Commands.bw, GlobalContext ) )
 		{
 			return result;
 		}
@@ -1104,7 +1104,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			{
 				lg.Visuelembase.InflateRegion( slots, look.Version, GlobalContext );
 				lg.Visuelembase.DeflateRegion( drawSlots, inset, inset, inset, inset, GlobalContext );
-				if( lg.Visuelembase.kiu( Data, slots, GlobalContext ) )
+				if( lg.Visuelembase.IsRegionDirty( Data, slots, GlobalContext ) )
 				{
 					Data.GlobalData.ChartMath.DrawRegionEdges( drawSlots, ((int) (0)), look, fillColors, true, Data, target, GlobalContext );
 				}
@@ -1248,7 +1248,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		short padding = ((short) (5));
 		long colorResult = ((long) (0));
 		Visualisation = visualisation;
-		StyleVariant = lg.Visuelembase.Gi( GlobalContext );
+		StyleVariant = lg.Visuelembase.GetVisuMode( GlobalContext );
 		ItemText.Style = ((short) (0));
 		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.Style.GetFont( lg.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
 		alignment = AlignmentName;
@@ -1404,7 +1404,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		PageRects[1].Extra1 = System.Convert.ToInt16( ((int) (PageRects[1].Extra1)) + ((int) (((int) (((int) (((int) (0)) * ((int) (0)))) + ((int) (((int) (0)) * ((int) (1)))))) + ((int) (((int) (0)) * ((int) (1)))))
 + ((int) (((int) (0)) * ((int) (1))))
 + ((int) (((int) (((int) (0)) * ((int) (0)))) - ((int) (((int) (((int) (2)) * ((int) (1)))) * ((int) (TextMargin)))))) + ((int) (((int) (0)) * ((int) (0)))) + ((int) (((int) (0)) * ((int) (1)))) ) );
-		info.RequestedInfo = lg.Visuelembase.Cs.zd;
+		info.RequestedInfo = lg.Visuelembase.InfoCodeSet.zd;
 		info.WriteAccess = true;
 		info.Recursive = true;
 		info.Param1 = ((long) (0));
@@ -1551,7 +1551,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			// When the focus state is not yet there, Bp returns false and navigation is reset.
 			// When a keyboard scroll is pending, it resets only if the hidden pages changed since
 			// the last call.
-			if( ( ! lg.Visuelembase.Bp( state, targetState, depth, ownIndex, level, GlobalContext ) & ShouldRedraw( GlobalContext ) ) )
+			if( ( ! lg.Visuelembase.StatesEqual( state, targetState, depth, ownIndex, level, GlobalContext ) & ShouldRedraw( GlobalContext ) ) )
 			{
 				handled = true;
 				reset = true;
@@ -2229,11 +2229,11 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		else
 		{
 			ActiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Fq( ActiveStyle.StartTicks, ((int) (182)), GlobalContext ) & ((long) (4294967295));
-			ActiveStyle.DurationTicks = lg.Visuelembase.Fq( ActiveStyle.StartTicks, ((int) (43)), GlobalContext ) & ((long) (4294967295));
-			InactiveStyle.StartTicks = lg.Visuelembase.Fq( BackColor, ((int) (161)), GlobalContext ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Fq( BackColor, ((int) (182)), GlobalContext ) & ((long) (4294967295));
-			InactiveStyle.DurationTicks = lg.Visuelembase.Fq( BackColor, ((int) (43)), GlobalContext ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.AdjustBrightness( ActiveStyle.StartTicks, ((int) (182)), GlobalContext ) & ((long) (4294967295));
+			ActiveStyle.DurationTicks = lg.Visuelembase.AdjustBrightness( ActiveStyle.StartTicks, ((int) (43)), GlobalContext ) & ((long) (4294967295));
+			InactiveStyle.StartTicks = lg.Visuelembase.AdjustBrightness( BackColor, ((int) (161)), GlobalContext ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.AdjustBrightness( BackColor, ((int) (182)), GlobalContext ) & ((long) (4294967295));
+			InactiveStyle.DurationTicks = lg.Visuelembase.AdjustBrightness( BackColor, ((int) (43)), GlobalContext ) & ((long) (4294967295));
 			OtherTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbRed & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = lg.Visuelembase.Constants2.ColorArgbRed & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = lg.Visuelembase.Constants2.ColorArgbGray & ((long) (4294967295));
@@ -2374,7 +2374,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			// ViewBounds.X is moved as a hit-test cursor in the loop above and reset here, because
 			// painting relies on it starting at Position.X.
 			ViewBounds.X = Position.X;
-			lg.Visuelembase.kiy( result, visuEvent, Data, this, GlobalContext );
+			lg.Visuelembase.EndInputHandling( result, visuEvent, Data, this, GlobalContext );
 			if( ( ! result & forwardToFrame ) )
 			{
 				if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.bku )

@@ -1446,7 +1446,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short precision = 0;
             
             if (!IsStatic) {
-                if (!__globalcontext.Visuelembase.ald((short)(index), __globalcontext.Visuelembase.Commands.bw, GlobalContext)) {
+                if (!__globalcontext.Visuelembase.IsUpdateRequired((short)(index), __globalcontext.Visuelembase.Commands.bw, GlobalContext)) {
                     return retVal__;
                 }
                 
@@ -1974,7 +1974,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     dwSafeStyle__ = ((FilledColorScheme)(LastValue.__getDeepCopy(GlobalContext)));
                     // The same colour transform with 220 is used in GetSurfaceFlags, so the
                     // opacity test matches what is drawn.
-                    temp__ = __globalcontext.Visuelembase.Fq(dwSafeStyle__.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
+                    temp__ = __globalcontext.Visuelembase.AdjustBrightness(dwSafeStyle__.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
                     temp__8 = temp__ & 0xFFFFFFFF;
                 } else {
                     dwSafeStyle__.SecondaryColor = ((long)(DynamicData.bei) & 0xFFFFFFFF);
@@ -2012,13 +2012,13 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 __globalcontext.Visuelembase.jkt(BoundsInfo, RangeInfo, LastValue.IsFilled, tempArg_6, GlobalContext);
                 ShortWrapper PixelOffsetX = new ShortWrapper(Offset);
                 ShortWrapper PixelOffsetY = new ShortWrapper(Offset);
-                __globalcontext.Visuelembase.Dgg(true, PixelOffsetX, PixelOffsetY, GlobalContext);
+                __globalcontext.Visuelembase.GetTextMargins(true, PixelOffsetX, PixelOffsetY, GlobalContext);
                 Offset = PixelOffsetX.value;
                 VerticalOffset = PixelOffsetY.value;
                 // A text offset is applied only when the reported X or Y offset is positive.
                 if ((Offset > 0 | VerticalOffset > 0)) {
                     TextFlags = __globalcontext.Visuelems.jla(IsDisabled, SlideAnimation, ItemLayout, GeometryData.Extra3, GlobalContext);
-                    __globalcontext.Visuelembase.jle(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
+                    __globalcontext.Visuelembase.ApplyTextMargins(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
                 }
                 if (__globalcontext.Visuelembase.Commands.IsDirty) {
                     Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
@@ -2105,7 +2105,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     if (UsesDynamicValues) {
                         if (ClientDataChanged | ValueChanged) {
                             dwSafeStyle__.PrimaryColor = ((long)(LastValue.PrimaryColor) & 0xFFFFFFFF);
-                            dwSafeStyle__.SecondaryColor = __globalcontext.Visuelembase.Fq(LastValue.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
+                            dwSafeStyle__.SecondaryColor = __globalcontext.Visuelembase.AdjustBrightness(LastValue.SecondaryColor, 220& 0xFF, GlobalContext) & 0xFFFFFFFF;
                         } else {
                             dwSafeStyle__.SecondaryColor = ((long)(DynamicData.bei) & 0xFFFFFFFF);
                             dwSafeStyle__.PrimaryColor = ((long)(DynamicData.bej) & 0xFFFFFFFF);
@@ -2246,7 +2246,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ChildSlots InputRect = new ChildSlots(GlobalContext);
             ElementLook TextStyle = new ElementLook(GlobalContext);
             short rounding = 0;
-            __globalcontext.Visuelembase.Cll(GeometryData, InputRect, GlobalContext);
+            __globalcontext.Visuelembase.ShapeToRectangle(GeometryData, InputRect, GlobalContext);
             TextStyle.Version = (short)(LayoutMetrics.Mode);
             if (!(ScrollState == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 TextStyle = ((ElementLook)(PlacementInfo.__getDeepCopy(GlobalContext)));
@@ -2399,9 +2399,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             short retVal__ = 0;
             IElementInfoProvider2 tempSendingElement = InputHandler;
-            if ((__globalcontext.Visuelembase.Cs.bjf == ((visuelembase.ElementInfo)info).RequestedInfo)) {
+            if ((__globalcontext.Visuelembase.InfoCodeSet.bjf == ((visuelembase.ElementInfo)info).RequestedInfo)) {
                 ((visuelembase.ElementInfo)info).Param1 = (long)(__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused)) & 0xFFFFFFFF;
-                retVal__ = __globalcontext.Visuelembase.Cs.zf;
+                retVal__ = __globalcontext.Visuelembase.InfoCodeSet.AccessRead;
                 return retVal__;
             }
             IntWrapper RefIndex = new IntWrapper(ElementIndex);

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ( GlobalContext );
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
 			// Returns false at once when the client check fails, and no refresh runs.
-			if (!Global.Visuelembase.ald(clientIndex,Global.Visuelembase.Commands.bw,GlobalContext))
+			if (!Global.Visuelembase.IsUpdateRequired(clientIndex,Global.Visuelembase.Commands.bw,GlobalContext))
 			{
 				return result;
 			}
@@ -470,13 +470,13 @@ GlobalContext);
 this.LastIndex = lastIndex.value;
 
 			result = infoResult;
-			if (Global.Visuelembase.Cs.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
+			if (Global.Visuelembase.InfoCodeSet.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
 			{
 				this.InitializeElements(GlobalContext);
 			}
 			else
 			{
-				if (Global.Visuelembase.Cs.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
+				if (Global.Visuelembase.InfoCodeSet.yy == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo)
 				{
 					// Param1 values 1 and 3 clear IsMarked. Any other value sets it.
 					paramMatches = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 == 1L | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 == 3L;
@@ -742,7 +742,7 @@ this.LastIndex = lastIndex.value;
 								handled = this.TryFindAlarmRow(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source,localPoint,GlobalContext);
 							}
 						}
-						Global.Visuelembase.kiy(handled,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,this.Data,this,GlobalContext);
+						Global.Visuelembase.EndInputHandling(handled,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,this.Data,this,GlobalContext);
 					}
 					if (!handled)
 					{

@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S part = null;
 			// Returns false without touching rect when ald rejects index for Ct.bw.
-			if (!context.Visuelembase.ald(index, context.Visuelembase.Commands.bw, GlobalContext))
+			if (!context.Visuelembase.IsUpdateRequired(index, context.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -315,11 +315,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.LastIndex = flagsWrapper.value;
 			// The result is Bl's result, whatever afl is.
 			result = infoResult;
-			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
+			if (context.Visuelembase.InfoCodeSet.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				this.ly(GlobalContext);
 			}
-			else if (context.Visuelembase.Cs.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
+			else if (context.Visuelembase.InfoCodeSet.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				// aff values 1 and 3 count as pressed, and kmm carries the inverse.
 				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 3;

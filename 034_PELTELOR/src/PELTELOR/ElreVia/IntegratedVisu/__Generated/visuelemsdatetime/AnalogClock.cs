@@ -1071,7 +1071,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             long counter;
             counter = 0L;
             // Clients that fail this check get no update rectangles at all.
-            if ((!(__globalcontext.Visuelembase.ald(clientIndex, __globalcontext.Visuelembase.Commands.bw, GlobalContext))))
+            if ((!(__globalcontext.Visuelembase.IsUpdateRequired(clientIndex, __globalcontext.Visuelembase.Commands.bw, GlobalContext))))
             {
                 return msg;
             }
@@ -1502,7 +1502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // colour starts as that shade when shadows are on.
             if (this.drawShadow)
             {
-                shadowColor = (__globalcontext.Visuelembase.Fq(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
+                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
                 colors.PrimaryColor = (shadowColor & 4294967295L);
             }
             else
@@ -2146,8 +2146,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             short msg = 0;
-            msg = __globalcontext.Visuelembase.Cs.zi;
-            if ((__globalcontext.Visuelembase.Cs.yy == info.RequestedInfo))
+            msg = __globalcontext.Visuelembase.InfoCodeSet.AccessNone;
+            if ((__globalcontext.Visuelembase.InfoCodeSet.yy == info.RequestedInfo))
             {
                 if ((this.clientDataIndex != -1))
                 {
@@ -2383,7 +2383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                __globalcontext.Visuelembase.Cll(bounds, rect, GlobalContext);
+                __globalcontext.Visuelembase.ShapeToRectangle(bounds, rect, GlobalContext);
             }
             return msg;
         }
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             look.LineWidth = 2;
             if (this.drawShadow)
             {
-                shadowColor = (__globalcontext.Visuelembase.Fq(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
+                shadowColor = (__globalcontext.Visuelembase.AdjustBrightness(this.settings.Border.ane, 80, GlobalContext) & 4294967295L);
                 colors.PrimaryColor = (shadowColor & 4294967295L);
             }
             else

@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			look = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tgt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
-			gctx_0.Visuelembase.Bu(tgt, look.Version, GlobalContext);
+			gctx_0.Visuelembase.InflateRect(tgt, look.Version, GlobalContext);
 			Data.GlobalData.bx.tf(tgt, GlobalContext);
 		}
 		
@@ -1202,7 +1202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			gctx_0.Visuelembase.Hj(ElementRect, rect, GlobalContext);
+			gctx_0.Visuelembase.ShapeToRectangle(ElementRect, rect, GlobalContext);
 			// {inflate rectangle}
 			gctx_0.Visuelembase.DeflateRegion(rect, 0, 0, -1, -1, GlobalContext);
 			// {return inflated rect}
@@ -1285,7 +1285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					unv_SelectItem(idx);
 					retVal = true;
-					gctx_0.Visuelembase.kiy(retVal, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
+					gctx_0.Visuelembase.EndInputHandling(retVal, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
 				}
 				else
 				{
@@ -1301,7 +1301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							ValueSelection.ovl.ovq = true;
 							ValueSelection.ovl.yqc = NoneValue;
 							retVal = true;
-							gctx_0.Visuelembase.kiy(retVal, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
+							gctx_0.Visuelembase.EndInputHandling(retVal, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, Data, this, GlobalContext);
 						}
 					}
 				}
@@ -1382,14 +1382,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				SetConfig((bool)IsActive, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)gctx_0.Visuelembase.umg(PaintStyle.tqh(GlobalContext), GlobalContext), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)gctx_0.Visuelembase.umh(PaintStyle.tqi(GlobalContext), GlobalContext), GlobalContext);
 			}
-			ElementKind = gctx_0.Visuelembase.Gi(GlobalContext);
+			ElementKind = gctx_0.Visuelembase.GetVisuMode(GlobalContext);
 			// {Set up the colors depending on the rendering mode}
 			if (ElementKind == 8)
 			{
 				BoundsData.StartTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
 				BoundsData.DurationTicks = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedColorAlt.GetString(), 4288059030L, reg, GlobalContext) & 4294967295L;
 				ColorValue = gctx_0.Visuelembase.Ctf(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonPressedFontColor.GetString(), gctx_0.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString(), 4278252543L, reg, GlobalContext) & 4294967295L;
-				ColorCode = gctx_0.Visuelembase.Commands.Style.GetColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonFrameColor.GetString(), gctx_0.Visuelembase.Fq(BoundsData.StartTicks, 60, GlobalContext), reg, GlobalContext) & 4294967295L;
+				ColorCode = gctx_0.Visuelembase.Commands.Style.GetColor(gctx_0.Visuelembase.StyleKeys.ElementTimeSelectorButtonFrameColor.GetString(), gctx_0.Visuelembase.AdjustBrightness(BoundsData.StartTicks, 60, GlobalContext), reg, GlobalContext) & 4294967295L;
 			}
 			if (ElementKind == 9 || ElementKind == 10)
 			{

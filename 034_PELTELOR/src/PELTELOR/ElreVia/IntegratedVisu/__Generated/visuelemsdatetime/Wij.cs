@@ -54,7 +54,7 @@ vym.wkx=(short)(wkm-1);
 }}}}
 else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){
 cqs(GlobalContext);
-__globalContext__.Visuelembase.ixd(true, vk, Data, this, GlobalContext);
+__globalContext__.Visuelembase.EndInputHandling(true, vk, Data, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
@@ -136,14 +136,14 @@ long changeCounter=0L;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasCalendarClip=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi savedClip=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi(GlobalContext);
-if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Commands.bw, GlobalContext)){
+if (!__globalContext__.Visuelembase.IsUpdateRequired(acb, __globalContext__.Visuelembase.Commands.bw, GlobalContext)){
 return result;}
 changeCounter=GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
 if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)){hasClip=true;}
-__globalContext__.Visuelembase.Hj(Position, bounds, GlobalContext);
+__globalContext__.Visuelembase.ShapeToRectangle(Position, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.RegionToRect(bounds, GlobalContext);
-__globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
+__globalContext__.Visuelembase.DeflateRect(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
 Data.GlobalData.ChartMath.TransformRect(transformedRect, GlobalContext);
 if (hasClip){
@@ -431,7 +431,7 @@ wmb.ud=wkz.wlf.amg.ud;
 // 0.
 wmb.uc=(short)(wkz.wlf.amg.uc-1);}
 popupRect=cqq(GlobalContext);
-nkd.nlg(popupRect, Data, this, vym.nje, wmb, false, wkz.wlf, !((vk.Sequence & __globalContext__.Visuelembase.E.ctq)==0), GlobalContext);
+nkd.nlg(popupRect, Data, this, vym.nje, wmb, false, wkz.wlf, !((vk.Sequence & __globalContext__.Visuelembase.Constants2.StepEight)==0), GlobalContext);
 wmz(true, GlobalContext);
 vym.lhd=true;
 }

@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // The result of the hit test goes both to the caller and to kiy, so
                             // the shared handler sees whether the click landed on a segment.
                             handled = this.HitTest(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), modifier, GlobalContext);
-                            ctx.Visuelembase.kiy(handled, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
+                            ctx.Visuelembase.EndInputHandling(handled, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
                         }
                         else {
                             if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akh)) {
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     bounds.Extra1 = ((short)(((this.Position.X + this.Position.Extra1) 
                                     - (headerHeight + bounds.X))));
                 }
-                ctx.Visuelembase.Hj(bounds, this.ChildElements[index], GlobalContext);
+                ctx.Visuelembase.ShapeToRectangle(bounds, this.ChildElements[index], GlobalContext);
                 // X moves forward by the width minus 1, so neighbouring cells share one border
                 // pixel.
                 bounds.X = ((short)((bounds.X + (bounds.Extra1 - 1))));

@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuRectangle rect = new VisuRectangle(GlobalContext);
 			bool isselected = false;
 			long checksum = 0;
-			if (!__globalcontext.Visuelembase.IsUpdateRequired(Element, __globalcontext.Visuelembase.Context.UpdateMode, GlobalContext))
+			if (!__globalcontext.Visuelembase.IsUpdateRequired(Element, __globalcontext.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return __GETUPDATERECTS;
 			}
@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				__globalcontext.Visuelembase.DeflateRegion(frame, inset, inset, inset, inset, GlobalContext);
 				// The focus frame, inflated by inset on all sides, is drawn only when the
 				// unadjusted bounds overlap the area being painted.
-				if (__globalcontext.Visuelembase.NeedsRepaint(Data, bounds, GlobalContext))
+				if (__globalcontext.Visuelembase.IsRegionDirty(Data, bounds, GlobalContext))
 				{
 					Data.GlobalData.ChartMath.DrawFocusRect(frame, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 				}
@@ -282,15 +282,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			long COMPUTEHITMASK = 0;
 			bool hit = false;
-			COMPUTEHITMASK = __globalcontext.Visuelembase.HitModes.None & 4294967295L;
-			if (mode == __globalcontext.Visuelembase.HitModes.ByIndex)
+			COMPUTEHITMASK = __globalcontext.Visuelembase.Constants.LevelOne & 4294967295L;
+			if (mode == __globalcontext.Visuelembase.Constants.StatusNine)
 			{
 				if (states[((int)(stateIndex))] == stateTo)
 				{
 					hit = true;
 				}
 			}
-			else if (mode == __globalcontext.Visuelembase.HitModes.ByElement)
+			else if (mode == __globalcontext.Visuelembase.Constants.StatusSixteen)
 			{
 				if ((object)visuElt == (object)Owner)
 				{
@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			Visualisation = visu;
 			// Client data is registered only once per element and only when the context supports
 			// it. -1 marks the not-yet-registered state.
-			if (ClientDataIndex == -1 & __globalcontext.Visuelembase.Context.ClientDataSupported)
+			if (ClientDataIndex == -1 & __globalcontext.Visuelembase.Commands.IsRunning)
 			{
 				ClientDataIndex = 0;
 				if (ClientDataIndex == -1)
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			short GETELEMENTSTATUS = 0;
 			IElementInfoProvider2 input = GetInputElement(GlobalContext);
-			GETELEMENTSTATUS = __globalcontext.Visuelembase.ElementStatuses.Default;
+			GETELEMENTSTATUS = __globalcontext.Visuelembase.InfoCodeSet.AccessNone;
 			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				IntWrapper lastIndex = new IntWrapper(LastIndex);

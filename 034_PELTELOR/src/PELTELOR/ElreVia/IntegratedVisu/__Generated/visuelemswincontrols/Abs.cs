@@ -1219,7 +1219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fvr=((long)(0));
 			long 			fvs=((long)(0));
 			if(!amj){
-				if(!h.Visuelembase.ald(acb,h.Visuelembase.Commands.bw,GlobalContext)){
+				if(!h.Visuelembase.IsUpdateRequired(acb,h.Visuelembase.Commands.bw,GlobalContext)){
 					return Result;
 				}
 				if(ami.GlobalData.ChartMath.DrawElementHandle(fvp,GlobalContext)){
@@ -1311,9 +1311,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(((fzg))!=h.Visuelembase.Constants2.NullObject && amn>=0){
 				fzh=((fzg.GetElementInfo(ami,this,amn,GlobalContext))==h.Visuinputs.Fg.ali);
 			}
-			if(h.Visuelembase.Cs.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
+			if(h.Visuelembase.InfoCodeSet.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
 				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD((dvv.IsFocused))&4294967295;
-				Result=h.Visuelembase.Cs.zf;
+				Result=h.Visuelembase.InfoCodeSet.AccessRead;
 				return Result;
 			}
 			else{
@@ -1321,7 +1321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				ShapePoint fzj=((ShapePoint)(amg));
 				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)),dvv.IsEnabled,dvv.IsFocused,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
-				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
+				if(h.Visuelembase.InfoCodeSet.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
 					ly(GlobalContext);
 				}
 				return Result;
@@ -2288,7 +2288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fqs=((long)(h.Visuelembase.Constants.LevelZero));
 			short 			fqt=((short)(0));
 			if(ShouldRedraw(GlobalContext)){
-				if(h.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)){
+				if(h.Visuelembase.StatesEqual(ux,uy,ada,adb,adc,GlobalContext)){
 					// A valid selection overrides the position taken from the navigation path.
 					if(gcz&&gda){
 						fql=((short)(gcx-gdu));

@@ -617,16 +617,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo elementInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
       if ((infoSkipped == false)) {
         elementInfo.Prepare(false, false, GlobalContext);
-        elementInfo.RequestedInfo = l.Visuelembase.Cs.clz;
+        elementInfo.RequestedInfo = l.Visuelembase.InfoCodeSet.TypeReference;
         // The Cll path is used only when the visualisation reports zf with Param1 of at least 2.
         // Otherwise Hj is used, the same call as in Paint.
         if (((((global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(Visualisation)).ElementInfo(((global::PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(elementInfo)), ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) 
-                    == l.Visuelembase.Cs.zf) 
+                    == l.Visuelembase.InfoCodeSet.AccessRead) 
                     && (elementInfo.Param1 >= 2))) {
-          l.Visuelembase.Cll(bounds, region, GlobalContext);
+          l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
         }
         else {
-          l.Visuelembase.Hj(bounds, region, GlobalContext);
+          l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
         }
       }
       if ((((styleKind == 9) 
@@ -635,9 +635,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         addMargin = false;
       }
       if ((addMargin == true)) {
-        l.Visuelembase.Bi(region, 0, 0, -1, -1, GlobalContext);
+        l.Visuelembase.DeflateRegion(region, 0, 0, -1, -1, GlobalContext);
       }
-      _3s_returnvalue = l.Visuelembase.Cg(region, GlobalContext);
+      _3s_returnvalue = l.Visuelembase.RegionToRect(region, GlobalContext);
       return _3s_returnvalue;
     }
     
@@ -677,18 +677,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
               shadowBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               shadowBounds.X = ((short)((shadowBounds.X + 1)));
               shadowBounds.Y = ((short)((shadowBounds.Y + 1)));
-              l.Visuelembase.Hj(shadowBounds, region, GlobalContext);
+              l.Visuelembase.ShapeToRectangle(shadowBounds, region, GlobalContext);
               Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, shadowColors, true, Data, renderTarget, GlobalContext);
               // Set after the shadow and reset below before the fills, so the frame and highlight
               // are drawn with ValueA = 1 and the fills with 0.
               look.ValueA = 1;
             }
-            l.Visuelembase.Hj(frameBounds, region, GlobalContext);
+            l.Visuelembase.ShapeToRectangle(frameBounds, region, GlobalContext);
             Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, borderColors, true, Data, renderTarget, GlobalContext);
             if ((styleKind == 10)) {
               // Style 10 shrinks the region by 2 pixels on each side for the highlight band. This
               // is why its contents start at offset 4 instead of 3.
-              l.Visuelembase.Bi(region, 2, 2, 2, 
+              l.Visuelembase.DeflateRegion(region, 2, 2, 2, 
                       2, GlobalContext);
               Data.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, highlightColors, true, Data, renderTarget, GlobalContext);
             }
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // Draws nothing when segmentLimit is 0. Update keeps segmentLimit no larger than
                 // segmentSize.
                 for (; (segmentIndex <= segmentLimit); segmentIndex = ((short)((segmentIndex + 1)))) {
-                  l.Visuelembase.Hj(segmentBounds, region, GlobalContext);
+                  l.Visuelembase.ShapeToRectangle(segmentBounds, region, GlobalContext);
                   if ((styleKind == 9)) {
                     Data.GlobalData.ChartMath.atz(region, 1, look, fillColors, accentColor, 90, gradientPoint, 2, 
                             true, true, 0, 0, 0, Data, renderTarget, GlobalContext);
@@ -771,7 +771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                       segmentBounds.Extra1 = valueMarker;
                     }
                   }
-                  l.Visuelembase.Hj(segmentBounds, region, GlobalContext);
+                  l.Visuelembase.ShapeToRectangle(segmentBounds, region, GlobalContext);
                   if ((styleKind == 9)) {
                     Data.GlobalData.ChartMath.atz(region, 1, look, fillColors, accentColor, 90, gradientPoint, 2, 
                             true, true, 0, 0, 0, Data, renderTarget, GlobalContext);
@@ -794,9 +794,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // The caption is drawn only when it has a length greater than 0. It is centred over
             // the whole frame, so it lies on top of the bar.
-            if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
+            if ((l.Visuelembase.GetStringLength(textLayer.Caption, GlobalContext) > 0)) {
               textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
-              l.Visuelembase.Hj(textBounds, region, GlobalContext);
+              l.Visuelembase.ShapeToRectangle(textBounds, region, GlobalContext);
               Data.GlobalData.ChartMath.DrawCharText(region, textStyle.Font, textData.Caption, l.Visuelembase.Commands.IsPaused, 
                       (textStyle.Style | textStyle.Size), true, Data, renderTarget, GlobalContext);
             }
@@ -819,8 +819,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      l.Visuelembase.Hj(bounds, region, GlobalContext);
-      _3s_returnvalue = l.Visuelembase.Cg(region, GlobalContext);
+      l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
+      _3s_returnvalue = l.Visuelembase.RegionToRect(region, GlobalContext);
       return _3s_returnvalue;
     }
     
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool hasClip = false;
       long counter = 0;
       // Returns without any work when ald rejects this slot index.
-      if ((l.Visuelembase.ald(acb, l.Visuelembase.Commands.bw, GlobalContext) == false)) {
+      if ((l.Visuelembase.IsUpdateRequired(acb, l.Visuelembase.Commands.bw, GlobalContext) == false)) {
         return _3s_internal_hi;
       }
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
@@ -848,10 +848,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if ((Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext) == true)) {
           hasClip = true;
         }
-        updateRect = l.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(clipRegion, GlobalContext), GlobalContext);
-        l.Visuelembase.Bu(updateRect, lineStyle.Version, GlobalContext);
+        updateRect = l.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(clipRegion, GlobalContext), GlobalContext);
+        l.Visuelembase.InflateRect(updateRect, lineStyle.Version, GlobalContext);
         if ((hasClip == true)) {
-          updateRect = l.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+          updateRect = l.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
         }
         Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
         // Stored before the rectangle comparison, so the next call with an unchanged counter does
@@ -861,7 +861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if ((((object)(slot.Bounds)) != l.Visuelembase.Constants2.NullObject)) {
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.Bounds;
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
-          bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
+          bool same = l.Visuelembase.RectsEqual(previous, current, GlobalContext);
           if ((same == false)) {
             Data.GlobalData.Canvas.Invalidate(slot.Bounds, GlobalContext);
           }
@@ -886,51 +886,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
       Visualisation = adv;
-      styleKind = l.Visuelembase.Gi(GlobalContext);
+      styleKind = l.Visuelembase.GetVisuMode(GlobalContext);
       textLayer.Caption = textData.Caption;
-      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
+      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.StyleKeys.FontStandard.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
       textStyle.Style = 1;
       textStyle.Size = 4;
       if ((styleKind == 8)) {
-        fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-        borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (borderColors.SecondaryColor & 4294967295L);
       }
       else {
         if ((styleKind == 9)) {
-          fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
           fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
           // Styles 9 and the default derive a second shade from the fill colour through Fq with
           // 192, instead of reading another theme entry.
-          accentColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-          borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          accentColor = (l.Visuelembase.AdjustBrightness(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
+          borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
         }
         else {
           if ((styleKind == 10)) {
-            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-            accentColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfb.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            accentColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColorDark.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gda.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfc.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarBackgroundColor.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfd.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarBackgroundFrameColor.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
           else {
-            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarColor.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            fillColors.PrimaryColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.PrimaryColor = (l.Visuelembase.AdjustBrightness(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
+            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.StyleKeys.ProgressbarFrameColor.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
         }
@@ -957,7 +957,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool canPaint = false;
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      l.Visuelembase.Hj(bounds, region, GlobalContext);
+      l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
       canPaint = Data.GlobalData.ChartMath.DrawRegion(region, Data, GlobalContext);
       return canPaint;
     }
@@ -1006,7 +1006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         bottomRight.X = ((short)((bounds.X + bounds.Extra1)));
         bottomRight.Y = ((short)((bounds.Y + bounds.Extra2)));
       }
-      l.Visuelembase.Cq(topLeft, bottomRight, clipRegion, GlobalContext);
+      l.Visuelembase.SetRectangleCorners(topLeft, bottomRight, clipRegion, GlobalContext);
       if ((isStatic == false)) {
         if ((((object)(inputAction)) != l.Visuelembase.Constants2.NullObject)) {
           // The flags go through inputAction and are then copied back into Toggle. Toggle
@@ -1116,9 +1116,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool _3s_internal_hi = false;
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots hitRegion = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      l.Visuelembase.Hj(bounds, region, GlobalContext);
+      l.Visuelembase.ShapeToRectangle(bounds, region, GlobalContext);
       hitRegion = Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext);
-      _3s_internal_hi = l.Visuelembase.Cl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
+      _3s_internal_hi = l.Visuelembase.IsPointInRegion(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
       return _3s_internal_hi;
     }
     

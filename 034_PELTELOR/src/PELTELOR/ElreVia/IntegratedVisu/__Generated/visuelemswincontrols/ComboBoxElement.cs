@@ -1364,7 +1364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
+				global.Visuelembase.ShapeToRectangle(this.ItemRect,itemBounds,GlobalContext);
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.GetRegionOffset(itemBounds,GlobalContext));
 			}
             result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
@@ -1534,7 +1534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.State.hasFocus=(bool)(true);
 				}
 			}
-			global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+			global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 			drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask8192)&0xFFFFFFFF);
 			visuelembase.ShapePoint itemPosition=new visuelembase.ShapePoint(GlobalContext);
 			this.LayoutDropDownItem(rect,this.SelectedIndex,itemPosition,GlobalContext);
@@ -1548,7 +1548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!this.Core.NeedsRedraw(GlobalContext))
 				{
 					drawCells=(Boolean)(false);
-					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+					global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 					cellText.Caption=(char[])(noSelectionText.value);
 					this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 				}
@@ -1616,7 +1616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										{
 											cell.Extra1=(short)(cell.Extra1+remainingWidth);
 										}
-										global.Visuelembase.Hj(cell,rect,GlobalContext);
+										global.Visuelembase.ShapeToRectangle(cell,rect,GlobalContext);
 										cellText.Caption=(char[])(this.Core.elements.Columns[(int)column].Children[(int)0].GetText(GlobalContext));
 										if(!(cellText.Caption == global.Visuelembase.Constants2.NullObject))
 										{
@@ -1708,7 +1708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									cell.Extra1=(short)(cell.Extra1+remainingWidth);
 								}
-								global.Visuelembase.Hj(cell,rect,GlobalContext);
+								global.Visuelembase.ShapeToRectangle(cell,rect,GlobalContext);
 								cellText.Caption=(char[])(columnText.value);
 								this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 							}
@@ -1836,7 +1836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Bp reports whether this element is already on the active selection path. Only
 				// then are navigation keys interpreted. Otherwise the path is being entered, which
 				// is handled below.
-				if(global.Visuelembase.Bp(previousState,state,firstId,secondId,depth,GlobalContext))
+				if(global.Visuelembase.StatesEqual(previousState,state,firstId,secondId,depth,GlobalContext))
 				{
 					selectionState=(short)(this.RefreshState);
 					// Each navigation key code maps to a column step or a row step. stayOpen is
@@ -2004,7 +2004,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					selectionState=(short)(this.RefreshState);
-					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+					global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 				}
 			}
@@ -2439,7 +2439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.State.IsSelected=false;
 									this.State.Column=(short)(topRow);
 									this.Data.InputData.cuf=true;
-									global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+									global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 									this.Data.GlobalData.ChartMath.EnumerateElements(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
@@ -2470,7 +2470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								this.IsVisible(GlobalContext);
 							}
 							result=true;
-							global.Visuelembase.kiy(result&!focusMoved,visuEvent,this.Data,this,GlobalContext);
+							global.Visuelembase.EndInputHandling(result&!focusMoved,visuEvent,this.Data,this,GlobalContext);
 						}
 					}
 					else
@@ -2481,7 +2481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(this.State.isInitialized&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
 						{
 							result=this.Core.HandleInput(visuEvent,GlobalContext);
-							global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
+							global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 						}
 					}
 				}
@@ -2498,7 +2498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override short GetElementStatus(visuelembase.ElementInfo info, IGlobalContext GlobalContext)
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
-			short result=(short)(global.Visuelembase.Cs.zi);
+			short result=(short)(global.Visuelembase.InfoCodeSet.AccessNone);
 			base.GetElementStatus(info,GlobalContext);
 			return result;
 		}
@@ -2525,7 +2525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						result=(long)(global.Visuelembase.Dak(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,this,GlobalContext)&0xFFFFFFFF);
 						if(selectionState == 0)
 						{
-							global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+							global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
@@ -2668,7 +2668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
-				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+				global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
 				{
 					// A press inside the closed box opens the list. The order matters: the items
@@ -2690,9 +2690,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						// The last-but-one flag tells the dialog whether the event sequence
 						// carries the ctq bit.
-						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.E.ctq) == 0L),true,GlobalContext);
+						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.Constants2.StepEight) == 0L),true,GlobalContext);
 						result=true;
-						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
+						global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 						// SelectionChanged makes the next IsMaskSet push the controller value into
 						// Core once and then clear the flag.
 						this.SelectionChanged=true;
@@ -2705,7 +2705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						this.IsVisible(GlobalContext);
 						result=true;
-						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
+						global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 					}
 				}
 				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akh)
@@ -2723,7 +2723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// This only happens when LastIndex is a valid slot (not negative).
 				if(!result)
 				{
-					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
+					global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
 					point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
@@ -3024,7 +3024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				this.Visualisation=visualisation;
 				tooltipText=this.Tooltip;
-				this.DisplayMode=global.Visuelembase.Gi(GlobalContext);
+				this.DisplayMode=global.Visuelembase.GetVisuMode(GlobalContext);
 				// A SelectedIndex of -1 takes the theme value, with 20 as the default.
 				if(this.SelectedIndex == -1)
 				{
@@ -3085,8 +3085,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				else
 				{
 					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.DurationTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.AdjustBrightness(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.DurationTicks=(long)(global.Visuelembase.AdjustBrightness(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
 					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.OffsetX=(long)(4278190080L);
 				}

@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long checksum=0L;
 			// The index is checked first because Data.Info.cc is indexed with it on the next
 			// lines; a failing check returns false with nothing marked for redraw.
-			if(!globals.Visuelembase.ald(index,globals.Visuelembase.Commands.bw,GlobalContext))
+			if(!globals.Visuelembase.IsUpdateRequired(index,globals.Visuelembase.Commands.bw,GlobalContext))
 			{
 				return result;
 			}
@@ -196,14 +196,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				rect=this.CreateRegion(GlobalContext);
 				// The region is passed to Bu before it is recorded, so the recorded update rect
 				// and the redraw rect are the adjusted one.
-				globals.Visuelembase.Bu(rect,1,GlobalContext);
+				globals.Visuelembase.InflateRect(rect,1,GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect=rect;
 				Data.GlobalData.ChartMath.TransformRect(updateRect,GlobalContext);
 				// The redraw area is reduced to the clip only when a clip exists and pff is not
 				// set; with pff set the full region is invalidated.
 				if(isClipped&!ItemData.isInitialized)
 				{
-					rect=globals.Visuelembase.Cd(rect,clipRect,GlobalContext);
+					rect=globals.Visuelembase.IntersectRects(rect,clipRect,GlobalContext);
 				}
 				Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
 				// The checksum is stored only after the area is queued, so a matching checksum
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect=element.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect=rect;
-					bool isSame=globals.Visuelembase.Ca(oldRect,newRect,GlobalContext);
+					bool isSame=globals.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 					if(!isSame)
 					{
 						Data.GlobalData.Canvas.Invalidate(element.Bounds,GlobalContext);
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					colors.SecondaryColor=(this.OffsetX & 0xFFFFFFFFL);
 					colors.PrimaryColor=(this.OffsetY & 0xFFFFFFFFL);
 				}
-				globals.Visuelembase.Hj(rect,slots,GlobalContext);
+				globals.Visuelembase.ShapeToRectangle(rect,slots,GlobalContext);
 				globals.Visuelembase.Commands.Drawer.DrawByStateSimple(slots,false,colors,1,Data,GlobalContext);
 				return result;
 			}
@@ -417,14 +417,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					IsPendingDraw=false;
 					if(!ItemData.needsRedraw)
 					{
-						globals.Visuelembase.Hj(ItemRect,slots,GlobalContext);
+						globals.Visuelembase.ShapeToRectangle(ItemRect,slots,GlobalContext);
 						// The inner slots are copied before Bt changes slots, so the inset applies
 						// to the original item rectangle and not to the adjusted one.
 						innerSlots=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)slots.__getDeepCopy(GlobalContext);
-						globals.Visuelembase.Bt(slots,look.Version,GlobalContext);
-						globals.Visuelembase.Bi(innerSlots,inset,inset,inset,inset,GlobalContext);
+						globals.Visuelembase.InflateRegion(slots,look.Version,GlobalContext);
+						globals.Visuelembase.DeflateRegion(innerSlots,inset,inset,inset,inset,GlobalContext);
 						// The fill is painted only when kiu accepts the outer slots for Data.
-						if(globals.Visuelembase.kiu(Data,slots,GlobalContext))
+						if(globals.Visuelembase.IsRegionDirty(Data,slots,GlobalContext))
 						{
 							Data.GlobalData.ChartMath.DrawRegionEdges(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 						}
@@ -477,12 +477,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool handled=false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC target=null;
 			// Events that match no branch keep the default result taken from aaz.
-			result=globals.Visuelembase.Cv.aaz & 0xFFFFFFFFL;
-			if(eventType==globals.Visuelembase.Cv.aau)
+			result=globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
+			if(eventType==globals.Visuelembase.Constants.StatusNine)
 			{
 				result=this.ComputeFallbackResult(clientData,state,previousState,slots,primary,secondary,level,GlobalContext) & 0xFFFFFFFFL;
 			}
-			else if(eventType==globals.Visuelembase.Cv.aav)
+			else if(eventType==globals.Visuelembase.Constants.StatusSixteen)
 			{
 				// target is this object, so only events addressed to this very element are drawn.
 				ComboBoxInteger self=this;
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 				}
 			}
-			else if(eventType==globals.Visuelembase.Cv.aam||eventType==globals.Visuelembase.Cv.aan)
+			else if(eventType==globals.Visuelembase.Constants.StatusOne||eventType==globals.Visuelembase.Constants.StatusTwo)
 			{
 				// Redraw on hover or press events only when this slot's primary or secondary index
 				// changed, when the dirty flag is set, or, below the top level, when any outer
@@ -660,10 +660,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Resetting RefreshState to 0 lets the next ProcessText call draw immediately instead
 			// of deferring.
 			RefreshState=0;
-			globals.Visuelembase.Hj(ItemRect,slots,GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(ItemRect,slots,GlobalContext);
 			// rect is filled in place through __MOVE, so the caller's rectangle object receives
 			// the item area.
-			rect.__MOVE(globals.Visuelembase.Cg(slots,GlobalContext),GlobalContext);
+			rect.__MOVE(globals.Visuelembase.RegionToRect(slots,GlobalContext),GlobalContext);
 		}
 		public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper style,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper color,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				return result;
 			}
-			globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 			if(ItemData.isInitialized)
 			{
 				colors.SecondaryColor=(this.GetDropDownOffset(GlobalContext) & 0xFFFFFFFFL);
@@ -784,17 +784,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			short result=0;
-			result=globals.Visuelembase.Cs.zi;
-			if(globals.Visuelembase.Cs.bjf==info.RequestedInfo)
+			result=globals.Visuelembase.InfoCodeSet.AccessNone;
+			if(globals.Visuelembase.InfoCodeSet.bjf==info.RequestedInfo)
 			{
 				// For the bjf request, Param1 reports focus as 1 or 0 and the call reports zf; for
 				// yu it reports zf with no data; every other request yields zi.
 				info.Param1=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xFFFFFFFFL;
-				result=globals.Visuelembase.Cs.zf;
+				result=globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
-			else if(globals.Visuelembase.Cs.yu==info.RequestedInfo)
+			else if(globals.Visuelembase.InfoCodeSet.yu==info.RequestedInfo)
 			{
-				result=globals.Visuelembase.Cs.zf;
+				result=globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
 			return result;
 		}
@@ -857,14 +857,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			globals.Visuelembase.Cll(Position,slots,GlobalContext);
+			globals.Visuelembase.ShapeToRectangle(Position,slots,GlobalContext);
 			// Mode 0 widens the surrounding rect by -1,-1,-2,-2, which passes negative amounts to
 			// Bi.
 			if(DisplayMode==0)
 			{
-				globals.Visuelembase.Bi(slots,-1,-1,-2,-2,GlobalContext);
+				globals.Visuelembase.DeflateRegion(slots,-1,-1,-2,-2,GlobalContext);
 			}
-			rect=globals.Visuelembase.Cg(slots,GlobalContext);
+			rect=globals.Visuelembase.RegionToRect(slots,GlobalContext);
 			return rect;
 		}
 		/// <summary>
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(92,"VisuFbComboBoxInteger.HanldeOpen: The element id for the input position cannot be determined"),globals.Cmplog.EventFlags.FlagA,GlobalContext);
+				globals.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(92,"VisuFbComboBoxInteger.HanldeOpen: The element id for the input position cannot be determined"),globals.Cmplog.EventFlags.FlagA,GlobalContext);
 			}
 			return result;
 		}
@@ -944,14 +944,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			short result=0;
 			result=base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info,GlobalContext);
-			if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.Cs.yy | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.Cs.bbf)
+			if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.InfoCodeSet.yy | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).RequestedInfo == globals.Visuelembase.InfoCodeSet.bbf)
 			{
 				// Only a Param1 of 2 overrides the base result with zf; other values keep what the
 				// base class returned.
 				if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info).Param1==2L)
 				{
 					this.IsVisible(GlobalContext);
-					result=globals.Visuelembase.Cs.zf;
+					result=globals.Visuelembase.InfoCodeSet.AccessRead;
 				}
 			}
 			return result;
@@ -974,10 +974,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(DisplayMode==9|DisplayMode==10)
 			{
 				Data.GlobalData.ChartMath.DrawElementFrame(innerSlots,1,look,colors,Data,Data.PaintBuffer,GlobalContext);
-				globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
+				globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 				if(DisplayMode==10)
 				{
-					globals.Visuelembase.Bi(innerSlots,2,1,1,2,GlobalContext);
+					globals.Visuelembase.DeflateRegion(innerSlots,2,1,1,2,GlobalContext);
 				}
 				// Hidden content still leaves the frame drawn; only the text is skipped.
 				if(IsContentHidden)
@@ -991,7 +991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				globals.Visuelembase.Commands.Drawer.DrawSelectionFrame(innerSlots,false,Data,colors,false,GlobalContext);
 				if(!IsContentHidden)
 				{
-					globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
+					globals.Visuelembase.ShapeToRectangle(rect,innerSlots,GlobalContext);
 					globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(innerSlots,ItemData.isInitialized,true,false,true,Data,DrawState,false,GlobalContext);
 				}
 			}

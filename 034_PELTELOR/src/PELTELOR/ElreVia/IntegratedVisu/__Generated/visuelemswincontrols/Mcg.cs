@@ -1087,7 +1087,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				hll.mcp = (IECBOOL)true;
 			}
 		}
-		g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
+		g.Visuelembase.ShapeToRectangle(mci, i_rClipRegion, GlobalContext);
 		tRet = (IECDWORD)((IECLONGINT)(tRet | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recArea = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 		// The button square is placed at the right edge: x moves by width - height and the width
@@ -1165,13 +1165,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					}
 				}
 			}
-			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(i_rCaptBorder, i_rClipRegion, GlobalContext);
 			Data.GlobalData.ChartMath.DrawCharText(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Data, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
 				{
-					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
+					g.Visuelembase.ShapeToRectangle(i_rCaptRect, i_rClipRegion, GlobalContext);
 					Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, Data, i_hmDrawDC, GlobalContext);
 				}
 			}
@@ -1235,7 +1235,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								hpt.value = (IECINT)0;
 								mae = (IECINT)0;
 								mhh = (IECINT)0;
-								g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+								g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 								frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
 								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
@@ -1311,7 +1311,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 							hpt.value = (IECINT)0;
 							mae = (IECINT)0;
 							mhh = (IECINT)0;
-							g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+							g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 							frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
 							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
@@ -1423,7 +1423,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		IECBOOL dummy = (IECBOOL)false;
 		if (acy(GlobalContext))
 		{
-			if (g.Visuelembase.Bp(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
+			if (g.Visuelembase.StatesEqual(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
 			{
 				i_iIndex = (IECINT)mae;
 				if (w_Event == g.Visuelembase.Constants.StatusOne)
@@ -1508,7 +1508,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				mae = (IECINT)0;
 				mhh = (IECINT)mgl.mgn;
 				i_iIndex = (IECINT)mae;
-				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 				g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.Element = this;
@@ -1536,7 +1536,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				{
 					i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 				}
-				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 			}
 			g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
@@ -1647,7 +1647,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					and.SecondaryColor = (IECDWORD)(mhd & 4294967295L);
 					and.PrimaryColor = (IECDWORD)(mhd & 4294967295L);
 				}
-				g.Visuelembase.Hj(mko, amq, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mko, amq, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
@@ -1681,7 +1681,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
-						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(i_rcFr, amq, GlobalContext);
 						Data.GlobalData.ChartMath.DrawRegionEdges(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 					else
@@ -1700,7 +1700,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						}
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
-						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(i_rcFr, amq, GlobalContext);
 						Data.GlobalData.ChartMath.DrawRegionEdges(amq, 0, anc, and, (IECBOOL)false, Data, qp, GlobalContext);
 					}
 				}
@@ -1752,10 +1752,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					{
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
 					}
-					g.Visuelembase.Hj(joq, amq, GlobalContext);
+					g.Visuelembase.ShapeToRectangle(joq, amq, GlobalContext);
 					Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, Data, qp, GlobalContext);
 				}
-				g.Visuelembase.Hj(lyn, amq, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(lyn, amq, GlobalContext);
 				if (bDraw)
 				{
 					// The selected row gets the selection colour, and the stored colour is put
@@ -2335,7 +2335,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						i_iIndex = (IECINT)0;
 						while (!(i_iIndex > i_iRowCount - 1))
 						{
-							g.Visuelembase.Hj(i_msRect, rcTemp, GlobalContext);
+							g.Visuelembase.ShapeToRectangle(i_msRect, rcTemp, GlobalContext);
 							// The hit row index is the first visible row plus the offset: with mgn
 							// 4 and i_iIndex 2, selection is 6.
 							selection = (IECINT)((IECINT)i_iIndex + (IECINT)mgl.mgn);
@@ -2356,7 +2356,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								bRet = (IECBOOL)true;
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
-								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
+								g.Visuelembase.ShapeToRectangle(mci, rcTemp, GlobalContext);
 								Data.GlobalData.ChartMath.EnumerateElements(rcTemp, GlobalContext);
 								Data.InputData.afe.TempStore = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
@@ -2441,7 +2441,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					rslt = (IECDWORD)(g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
-						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
@@ -2452,7 +2452,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						if (i_iIndex > 0 & hll.mcn)
 						{
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
-							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+							g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 							i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 							g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
@@ -2467,7 +2467,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					if (i_iIndex > 0 & i_iIndex <= mgi)
 					{
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
-						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
@@ -2662,8 +2662,8 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
 				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.ResolveVisuHandle(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
-				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mci, i_r2, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
 				if (!hll.mcn)
 				{
@@ -2695,7 +2695,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (!bRet)
 			{
-				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
+				g.Visuelembase.ShapeToRectangle(mci, i_r2, GlobalContext);
 				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.ResolveVisuHandle(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
@@ -2747,7 +2747,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), 10, null, GlobalContext));
 		}
 		if (!StaticStateSet)
 		{
@@ -3094,11 +3094,11 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					if (argt_dwindex > 0 & hll.mcn)
 					{
 						argt_recArea = mkz((IECINT)(argt_dwindex - 1), GlobalContext);
-						g.Visuelembase.Hj(argt_recArea, i_rClipRegion, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(argt_recArea, i_rClipRegion, GlobalContext);
 					}
 					else
 					{
-						g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
+						g.Visuelembase.ShapeToRectangle(mci, i_rClipRegion, GlobalContext);
 					}
 					argt_rc = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
 					g.Visuelembase.InflateRegion(i_rClipRegion, mde.vi, GlobalContext);
@@ -3176,7 +3176,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		{
 			Visualisation = adv;
 			sSelectionText = ipx;
-			kkh = g.Visuelembase.Gi(GlobalContext);
+			kkh = g.Visuelembase.GetVisuMode(GlobalContext);
 			bUseStyleFont = (IECBOOL)true;
 			if (IsHandlingInput)
 			{
@@ -3188,10 +3188,10 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (bUseStyleFont)
 			{
-				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
+				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontStandard.GetString(), lyf, null, GlobalContext);
 				sSelectionText = ipx;
 				ipx.__MOVE(__GlobalContext.__lit53);
-				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.Fvn.fys.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerHorizontalAlignment.GetString(), sSelectionText.GetString(), null, GlobalContext));
 				if (sWert.Equals("LEFT"))
 				{
 					gxq.ahz = (IECINT)0;
@@ -3208,7 +3208,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 					}
 				}
 				ipx.__MOVE(__GlobalContext.__lit63);
-				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.Fvn.fyt.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerVerticalAlignment.GetString(), sSelectionText.GetString(), null, GlobalContext));
 				if (sWert.Equals("TOP"))
 				{
 					gxq.aia = (IECINT)0;
@@ -3228,54 +3228,54 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			mdi = (TextStyle)gxq.__getDeepCopy(GlobalContext);
 			if (kkh == 8)
 			{
-				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvr.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
 			}
-			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
 			mcl.qv = (IECDWORD)((IECLONGINT)mcl.agp & 4294967295L);
-			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvt.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlColor.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
 			if (kkh == 8)
 			{
-				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwn.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
+				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerBoxColor.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
 				hox.tw = (IECDWORD)((IECLONGINT)mdg & 4294967295L);
-				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
-				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
-				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
+				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
 			}
 			else
 			{
 				if (kkh == 9)
 				{
 					hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
-					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
-					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
-					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
+					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
 				}
 				else
 				{
 					if (kkh == 10)
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
-						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
-						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
-						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
-						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxf.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
-						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxe.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
-						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fxd.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
+						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
+						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
 					}
 					else
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 158, GlobalContext) & 4294967295L);
-						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 98, GlobalContext) & 4294967295L);
-						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
-						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.AdjustBrightness(how, 158, GlobalContext) & 4294967295L);
+						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.AdjustBrightness(how, 98, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
 						mdk = (IECDWORD)4278190080L;
 					}
 				}
@@ -3286,7 +3286,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), 10, null, GlobalContext));
 			}
 			if (mhx.jyu)
 			{
@@ -3306,17 +3306,17 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (!IsHandlingInput)
 			{
 				// The configured sizes get one extra pixel, probably for a separator line.
-				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
-				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), 10, null, GlobalContext));
+				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 			}
 			else
 			{
 				if (mhr.lmb == -1)
 				{
-					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3324,7 +3324,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				if (mhr.mgd == -1)
 				{
-					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3332,7 +3332,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				if (mhr.mgc == -1)
 				{
-					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3340,7 +3340,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				if (mhr.mge == -1)
 				{
-					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
+					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), 10, null, GlobalContext));
 				}
 				else
 				{
@@ -3349,7 +3349,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			mgg = (IECBOOL)true;
 			ipx.__MOVE(__GlobalContext.__lit52);
-			sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.Fvn.fzf.GetString(), sSelectionText.GetString(), null, GlobalContext));
+			sWert = new __IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), sSelectionText.GetString(), null, GlobalContext));
 			mgf.hpc((IECBOOL)true, GlobalContext);
 			mgf.azx = mgj;
 			mgj.beu((IECBOOL)true, GlobalContext);

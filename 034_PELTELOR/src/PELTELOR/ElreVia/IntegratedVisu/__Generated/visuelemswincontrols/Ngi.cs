@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     visibleRect = Data.GlobalData.ChartMath.GetRegionOffset(Bounds,GlobalContext);
    }
    else  {
-    __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,bounds,GlobalContext);
     visibleRect = Data.GlobalData.ChartMath.GetRegionOffset(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.IsPointInRegion((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
@@ -755,56 +755,56 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  Position.Extra2!=0 &  Position.Extra1!=0) {
     Visualisation = adv;
     baseName = jah;
-    kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
+    kur = __GlobVarAccess.Visuelembase.GetVisuMode(GlobalContext);
     if(lxg.mjh==1) {
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.StyleKeys.FontStandard.GetString(),mjd,null,GlobalContext);
     }
     moi = (TextStyle)hgl.__getDeepCopy(GlobalContext);
     // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
     // other value derives highlight shades from hxq.tw through Fq with the factors 158 and 98.
     if(kur==8) {
-     moi.rg.ahd = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcm.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
+     moi.rg.ahd = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
     }
-    mnj.agp = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+    mnj.agp = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
     mnj.qv = mnj.agp &  0xFFFFFFFF;
     if(kur==8) {
-     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcy.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
-     mog = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdq.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mog = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
      hxq.tw = mog &  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
     }
     else  if(kur==9) {
-     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
      hxq.afj = hxq.lh &  0xFFFFFFFF;
     }
     else  if(kur==10) {
-     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
-     mol = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gea.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
-     mom = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdz.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
-     mon = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gdy.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     mol = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
+     mom = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mon = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
     }
     else  {
-     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Fq(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
-     hxq.afj = __GlobVarAccess.Visuelembase.Fq(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.AdjustBrightness(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
+     hxq.afj = __GlobVarAccess.Visuelembase.AdjustBrightness(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.Style.GetColor(__GlobVarAccess.Visuelembase.StyleKeys.ElementFrameColor.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
      mok = 0xFF000000&  0xFFFFFFFF;
     }
     // baseName was captured from jah before jah is overwritten here, so the localised name is
     // looked up with the old identifier.
     jah.__MOVE(__GlobalContext.__lit52);
-    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Commands.Style.GetString(__GlobVarAccess.Visuelembase.Gci.gga.GetString(),baseName.GetString(),null,GlobalContext));
+    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Commands.Style.GetString(__GlobVarAccess.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(),baseName.GetString(),null,GlobalContext));
     // The row height used for the popup equals the scroll bar width lcm.
     lwz = lcm;
     if(IsHandlingInput) {
@@ -812,7 +812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // value. Any other value of mur is used directly.
      if(mur == -1) {
       defaultRows = 5;
-      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,null,GlobalContext));
      }
      else  {
       moo = mur;
@@ -822,7 +822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
     // pixel, e.g. 31.
     if(!IsHandlingInput) {
-     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
+     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.StyleKeys.ElementComboArrayHeightBox.GetString(),30,null,GlobalContext))+1);
     }
     ngl.SetOwner(Owner,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
@@ -1024,7 +1024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      nhn.mno = true;
     }
    }
-   __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+   __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
    imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
    buttonRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
    // The button is a square of the field height at the right edge. For example, vf = 10, uc = 100
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
      hasSelection = false;
-     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
      elementTexts.Caption=noSelectionText.value;
      Data.GlobalData.ChartMath.DrawCharText(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
     }
@@ -1087,7 +1087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           if(remainingWidth<0) {
            columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
           }
-          __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
+          __GlobVarAccess.Visuelembase.ShapeToRectangle(columnRect,rect,GlobalContext);
           elementTexts.Caption = format.value;
           elementTexts.Caption = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
           if(!object.ReferenceEquals(elementTexts.Caption,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1174,7 +1174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         if(remainingWidth<0) {
          columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
         }
-        __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
+        __GlobVarAccess.Visuelembase.ShapeToRectangle(columnRect,rect,GlobalContext);
         elementTexts.Caption = columnCaption.value;
         Data.GlobalData.ChartMath.DrawCharText(rect,moi.rg,elementTexts.Caption,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Data,clip,GlobalContext);
        }
@@ -1211,7 +1211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        }
        else  if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
-        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+        __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltk_49 = fxs;
         VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
@@ -1224,7 +1224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       else  {
        if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
-        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+        __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltl_50 = fxs;
         VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
@@ -1271,7 +1271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short row = 0;
    short scrolled = 0;
    if(acy(GlobalContext)) {
-    if(__GlobVarAccess.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)) {
+    if(__GlobVarAccess.Visuelembase.StatesEqual(ux,uy,ada,adb,adc,GlobalContext)) {
      focusState = mlc;
      if(acf == __GlobVarAccess.Visuelembase.Constants.StatusOne) {
       ShortWrapper VAR_hys_53 = new ShortWrapper(focusState);
@@ -1360,7 +1360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     else  {
      mlc = 0;
      focusState = mlc;
-     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
 	 focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
     }
    }
@@ -1480,7 +1480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       drawFocus = true;
      }
      else  if(focusState==0) {
-      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+      __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
       drawFocus = true;
      }
      if(drawFocus) {
@@ -1681,7 +1681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          nhn.nhp = false;
          nhh = selected;
          nhn.kmj = true;
-         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+         __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          Data.GlobalData.ChartMath.EnumerateElements(VAR_tmp_78,GlobalContext);
          Data.InputData.afe.TempStore = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
@@ -1729,8 +1729,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    short aou = 0;
    int spare = 0;
-   aou = __GlobVarAccess.Visuelembase.Cs.zi;
-   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.RequestedInfo) {
+   aou = __GlobVarAccess.Visuelembase.InfoCodeSet.AccessNone;
+   if(__GlobVarAccess.Visuelembase.InfoCodeSet.yu == nd.RequestedInfo) {
     __GlobVarAccess.Visuelembase.Cpj(1,GlobalContext);
    }
    base.aou(nd,GlobalContext);
@@ -1761,7 +1761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       uy.Element = this;
       adq = __GlobVarAccess.Visuelembase.Bq(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
-       __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+       __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
@@ -1889,9 +1889,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
-    __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
-    __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
-    __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,outerRect,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,innerRect,GlobalContext);
+    __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
     if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
      if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(msb(GlobalContext)) {
        topLevel = true;
       }
-      mop.mpt(popupRect,Data,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Sequence&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      mop.mpt(popupRect,Data,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Sequence&__GlobVarAccess.Visuelembase.Constants2.StepEight)==0),GlobalContext);
       HandleInput = true;
       nhn.kmj = true;
       ngk = true;
@@ -1930,7 +1930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      
     }
     if(!HandleInput) {
-     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
+     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
      point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1979,11 +1979,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.StyleKeys.FontStandard.GetString(),mjd,null,GlobalContext);
     }
     if(mur == -1) {
      defaultRows = 5;
-     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,null,GlobalContext));
     }
     else  {
      moo = mur;

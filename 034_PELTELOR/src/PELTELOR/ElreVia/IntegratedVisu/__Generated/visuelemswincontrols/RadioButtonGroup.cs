@@ -758,7 +758,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             long checksum;
             checksum = 0;
             
-            if (g.Visuelembase.CheckClientUpdate(clientIndex, g.Visuelembase.Config.UpdateFlag, GlobalContext)) 
+            if (g.Visuelembase.IsUpdateRequired(clientIndex, g.Visuelembase.Commands.bw, GlobalContext)) 
             {
                 // The checksum is masked to 32 bits so that it compares equal to the stored value,
                 // which is kept in the same unsigned range.
@@ -931,7 +931,7 @@ TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Font
 // is passed to the provider, so each lookup uses the centring value just moved in.
 styleName = StyleName;
 StyleName.__MOVE(__GlobalContext.HorizontalCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than HCENTER or RIGHT, including an empty one, falls back to left alignment.
    if (alignment.Equals("HCENTER")) 
   {
@@ -949,7 +949,7 @@ if (alignment.Equals("RIGHT"))
    }
    }
 StyleName.__MOVE(__GlobalContext.VerticalCenter);
-alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than TOP or BOTTOM falls back to vertical centring.
    if (alignment.Equals("TOP")) 
   {
@@ -1101,7 +1101,7 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
     {
      g.Visuelembase.ApplyTextMargins(region, TextFormat, marginX, marginY, 0, null, GlobalContext);
     }
-    painter.DrawCharText(region, TextFormat.Font, Children.Entries.Items[(int)ItemIndex].GetText(GlobalContext), g.Visuelembase.Config.TextClipping, TextFormat.Style | TextFormat.Size | TextFormat.Alignment, true, Data, target, GlobalContext);
+    painter.DrawCharText(region, TextFormat.Font, Children.Entries.Items[(int)ItemIndex].GetText(GlobalContext), g.Visuelembase.Commands.IsPaused, TextFormat.Style | TextFormat.Size | TextFormat.Alignment, true, Data, target, GlobalContext);
    }
   }
  }
@@ -1671,7 +1671,7 @@ GenReturn = false;
 
  AttachVisualisation(visualisation, GlobalContext);
 
-if (ClientDataId == -1 & g.Visuelembase.Config.ClientDataSupported)
+if (ClientDataId == -1 & g.Visuelembase.Commands.IsRunning)
  {
   ClientDataId = 0;
  }
@@ -2071,7 +2071,7 @@ GenReturn = false;
    TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
    styleName = StyleName;
    StyleName.__MOVE(__GlobalContext.HorizontalCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("HCENTER"))
    {
     TextFormat.Style = 1;
@@ -2088,7 +2088,7 @@ GenReturn = false;
     }
    }
    StyleName.__MOVE(__GlobalContext.VerticalCenter);
-   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
+   styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("TOP"))
    {
     TextFormat.Size = 0;

@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long counter = 0;
 			long checksum = 0;
 			bool changed = false;
-			if (!context.Visuelembase.ald(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
+			if (!context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
 				return result;
 			}
 			changed = false;
@@ -1083,7 +1083,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				outlineRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)thumbRect.__getDeepCopy(GlobalContext);
 				context.Visuelembase.InflateRegion(thumbRect, look.Version, GlobalContext);
 				context.Visuelembase.DeflateRegion(outlineRect, inflate, inflate, inflate, inflate, GlobalContext);
-				if (context.Visuelembase.kiu(Data, thumbRect, GlobalContext)) {
+				if (context.Visuelembase.IsRegionDirty(Data, thumbRect, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges(outlineRect, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 				}
 			}
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long status = 0;
 			result = context.Visuelembase.Constants.LevelOne & 4294967295;
 			Data.InputData.Styles.PendingIndex = clientId;
-			context.Visuelembase.mth(Data, GlobalContext);
+			context.Visuelembase.BeginInputHandling(Data, GlobalContext);
 			if (reason == context.Visuelembase.Constants.StatusNine) {
 				if (indices[depth] == elementId) {
 					redraw = true;
@@ -1143,7 +1143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusOne || reason == context.Visuelembase.Constants.StatusTwo) {
-				if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					if (this.ShouldRedraw(GlobalContext)) {
 						redraw = true;
 					}
@@ -1153,7 +1153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			} else if (reason == context.Visuelembase.Constants.StatusFive) {
 				// The single & evaluates Bp even when bbs fails the test, so any side effects of
 				// Bp happen in both cases.
-				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 0 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1185,7 +1185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusSeven) {
-				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 0 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1214,7 +1214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusSix) {
-				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 1 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1234,7 +1234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1243,7 +1243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else if (reason == context.Visuelembase.Constants.StatusEight) {
-				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+				if (SliderConfigValue.bbs == 1 & context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
@@ -1263,7 +1263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 					}
 				} else {
-					if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
+					if (!context.Visuelembase.StatesEqual(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 						if (this.ShouldRedraw(GlobalContext)) {
 							redraw = true;
 						}
@@ -1912,10 +1912,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public override short GetElementStatus(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short result = 0;
-			result = context.Visuelembase.Cs.zi;
-			if (context.Visuelembase.Cs.bjf == info.RequestedInfo) {
+			result = context.Visuelembase.InfoCodeSet.AccessNone;
+			if (context.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo) {
 				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295;
-				result = context.Visuelembase.Cs.zf;
+				result = context.Visuelembase.InfoCodeSet.AccessRead;
 				return result;
 			}
 			return result;
@@ -1998,7 +1998,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (highlighted) {
 					// The highlight uses Fq on the style colour and grows the area by 2 px per
 					// side, so the highlighted stretch is visibly larger than the track.
-					colors.PrimaryColor = (context.Visuelembase.Fq(colors.PrimaryColor, 215, GlobalContext) & 4294967295);
+					colors.PrimaryColor = (context.Visuelembase.AdjustBrightness(colors.PrimaryColor, 215, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
 					context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				}
@@ -2015,7 +2015,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				colors.PrimaryColor = (ThumbStyle.DurationTicks & 4294967295);
 				colors.SecondaryColor = (ThumbStyle.StartTicks & 4294967295);
 				if (highlighted) {
-					colors.SecondaryColor = (context.Visuelembase.Fq(colors.SecondaryColor, 215, GlobalContext) & 4294967295);
+					colors.SecondaryColor = (context.Visuelembase.AdjustBrightness(colors.SecondaryColor, 215, GlobalContext) & 4294967295);
 				}
 				context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 1, look, colors, true, Data, target, GlobalContext);
@@ -2044,7 +2044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				colors.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				colors.SecondaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				if (highlighted) {
-					colors.PrimaryColor = (context.Visuelembase.Fq(ThumbColor.SecondaryColor, 90, GlobalContext) & 4294967295);
+					colors.PrimaryColor = (context.Visuelembase.AdjustBrightness(ThumbColor.SecondaryColor, 90, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
 				}
 				// The outer bevel ends 1 px short at the right and bottom. Together with the +1
@@ -2054,10 +2054,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				area.Items[2].Y = (short)(area.Items[2].Y - 1);
 				area.Items[3].Y = (short)(area.Items[3].Y - 1);
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 0, look, colors, true, Data, target, GlobalContext);
-				colors.SecondaryColor = (context.Visuelembase.Fq(ThumbColor.SecondaryColor, 220, GlobalContext) & 4294967295);
+				colors.SecondaryColor = (context.Visuelembase.AdjustBrightness(ThumbColor.SecondaryColor, 220, GlobalContext) & 4294967295);
 				colors.PrimaryColor = (colors.SecondaryColor & 4294967295);
 				if (highlighted) {
-					colors.PrimaryColor = (context.Visuelembase.Fq(ThumbColor.SecondaryColor, 170, GlobalContext) & 4294967295);
+					colors.PrimaryColor = (context.Visuelembase.AdjustBrightness(ThumbColor.SecondaryColor, 170, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
 				}
 				area.Items[0].X = (short)(area.Items[0].X + 1);
@@ -2155,7 +2155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			context.Visuelembase.Cll(Position, rect, GlobalContext);
+			context.Visuelembase.ShapeToRectangle(Position, rect, GlobalContext);
 			if (SliderStyle == 10) {
 				context.Visuelembase.DeflateRegion(rect, 0, 0, 0, -1, GlobalContext);
 			} else {
@@ -2443,10 +2443,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			if (!Toggle.IsFocused && !Toggle.IsEnabled) {
 				if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
-					context.Visuelembase.mth(Data, GlobalContext);
+					context.Visuelembase.BeginInputHandling(Data, GlobalContext);
 					size.Extra2 = Position.Extra2;
 					size.Extra1 = Position.Extra1;
-					context.Visuelembase.Hj(size, area, GlobalContext);
+					context.Visuelembase.ShapeToRectangle(size, area, GlobalContext);
 					pointer = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.GetEventPoint(mouseEvent, GlobalContext), GlobalContext);
 					// The pointer is made element-relative so it can be compared with psy, psx and
 					// the track ends, which are all stored relative to Position.
@@ -2474,7 +2474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							}
 							element = this;
 							Data.InputData.Palette.blv(element, mouseEvent, GlobalContext);
-							context.Visuelembase.kiy(true, mouseEvent, Data, this, GlobalContext);
+							context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
 						} else if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
 							// Drag state is cleared before ApplyValueChange. As a result,
 							// RefreshContent no longer derives the value from the pointer once the
@@ -2484,7 +2484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								Geometry.psk = false;
 								Geometry.psl = false;
 								this.ApplyValueChange(GlobalContext);
-								context.Visuelembase.kiy(true, mouseEvent, Data, this, GlobalContext);
+								context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
 							}
 						} else if (Geometry.psk && mouseEvent.Source == context.Cmpvisuhandler.EventKind.akj) {
 							// During a drag, mouse-move events write the value that RefreshContent
@@ -2667,7 +2667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				ClientDataId = 0;
 			}
 			if (!(Position.Extra2 == 0) && !(Position.Extra1 == 0)) {
-				SliderStyle = context.Visuelembase.Gi(GlobalContext);
+				SliderStyle = context.Visuelembase.GetVisuMode(GlobalContext);
 				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Commands.Style.GetFont(context.Visuelembase.StyleKeys.FontStandard.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				if (SliderStyle == 8) {
 					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
@@ -2697,8 +2697,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					// The default style derives its pressed and hover shades from the base colour
 					// through Fq rather than reading them from the style.
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
-					ThumbStyle.CurrentTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.AdjustBrightness(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
+					ThumbStyle.CurrentTicks = ((context.Visuelembase.AdjustBrightness(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
 					frameColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderScaleColor.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);

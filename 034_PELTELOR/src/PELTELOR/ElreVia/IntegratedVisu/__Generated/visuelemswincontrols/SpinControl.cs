@@ -1092,7 +1092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handleRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long counter = 0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if (!__GlobalContext.Visuelembase.ald(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
+			if (!__GlobalContext.Visuelembase.IsUpdateRequired(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -1576,7 +1576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = AlarmColors.SecondaryColor & 4294967295L;
 				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750L, null, GlobalContext) & 4294967295L;
-				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 69, GlobalContext) & 4294967295L;
+				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.AdjustBrightness(ButtonColors.StartTicks, 69, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = BackgroundColors.SecondaryColor & 4294967295L;
 				ArrowColors.PrimaryColor = BackgroundColors.SecondaryColor & 4294967295L;
 				ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
@@ -1632,8 +1632,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
 				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
-				ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 80, GlobalContext) & 4294967295L;
-				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
+				ButtonColors.DurationTicks = __GlobalContext.Visuelembase.AdjustBrightness(ButtonColors.StartTicks, 80, GlobalContext) & 4294967295L;
+				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.AdjustBrightness(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
@@ -1703,11 +1703,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			short result = 0;
-			result = __GlobalContext.Visuelembase.Cs.zi;
-			if (__GlobalContext.Visuelembase.Cs.bjf == info.RequestedInfo)
+			result = __GlobalContext.Visuelembase.InfoCodeSet.AccessNone;
+			if (__GlobalContext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
 			{
 				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295L;
-				result = __GlobalContext.Visuelembase.Cs.zf;
+				result = __GlobalContext.Visuelembase.InfoCodeSet.AccessRead;
 				return result;
 			}
 			return result;
@@ -1759,7 +1759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			__GlobalContext.Visuelembase.Cll(Position, region, GlobalContext);
+			__GlobalContext.Visuelembase.ShapeToRectangle(Position, region, GlobalContext);
 			if (VisuStyle == 0)
 			{
 				__GlobalContext.Visuelembase.DeflateRegion(region, -1, -1, -2, -2, GlobalContext);
@@ -1794,7 +1794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (!Toggle.IsFocused)
 				{
-					__GlobalContext.Visuelembase.mth(Data, GlobalContext);
+					__GlobalContext.Visuelembase.BeginInputHandling(Data, GlobalContext);
 					point = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					// On a press inside a button, the new value is computed from the current value
@@ -1838,7 +1838,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						}
-						__GlobalContext.Visuelembase.kiy(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
+						__GlobalContext.Visuelembase.EndInputHandling(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
 					}
 					else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh)
 					{
@@ -1857,7 +1857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							ReleaseCounter = ReleaseCounter + 1L & 4294967295L;
 							result = true;
 						}
-						__GlobalContext.Visuelembase.kiy(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
+						__GlobalContext.Visuelembase.EndInputHandling(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
 					}
 					ToRegion(Regions[0], valueRegion, GlobalContext);
 					// Presses and releases that hit neither button reach the input handler only
@@ -1954,8 +1954,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						else
 						{
 							ButtonColors.StartTicks = BackgroundColors.PrimaryColor & 4294967295L;
-							ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Fq(BackgroundColors.PrimaryColor, 80, GlobalContext) & 4294967295L;
-							ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(BackgroundColors.PrimaryColor, 180, GlobalContext) & 4294967295L;
+							ButtonColors.DurationTicks = __GlobalContext.Visuelembase.AdjustBrightness(BackgroundColors.PrimaryColor, 80, GlobalContext) & 4294967295L;
+							ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.AdjustBrightness(BackgroundColors.PrimaryColor, 180, GlobalContext) & 4294967295L;
 						}
 					}
 				}
@@ -1989,7 +1989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Until then every call here does nothing.
 			if (NeedsInitialization & !(Position.Extra2 == 0) & !(Position.Extra1 == 0))
 			{
-				VisuStyle = __GlobalContext.Visuelembase.Gi(GlobalContext);
+				VisuStyle = __GlobalContext.Visuelembase.GetVisuMode(GlobalContext);
 				useTheme = true;
 				// When the text source's Status is 1, the shared text style is used as it is and
 				// the theme font and alignment are skipped.

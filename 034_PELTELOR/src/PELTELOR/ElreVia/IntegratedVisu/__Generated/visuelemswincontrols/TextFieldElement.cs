@@ -1118,7 +1118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long loAdapt = 0L;
             if (!this.IsPendingRefresh)
             {
-                if (!_globalcontext.Visuelembase.ald(acb, _globalcontext.Visuelembase.Commands.bw, GlobalContext))
+                if (!_globalcontext.Visuelembase.IsUpdateRequired(acb, _globalcontext.Visuelembase.Commands.bw, GlobalContext))
                 {
                     return getupdaterects;
                 }
@@ -1675,7 +1675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 frameRect = (ChildSlots)elementRect.__getDeepCopy(GlobalContext);
                 _globalcontext.Visuelembase.InflateRegion(elementRect, look.Version, GlobalContext);
                 _globalcontext.Visuelembase.DeflateRegion(frameRect, inset, inset, inset, inset, GlobalContext);
-                if (_globalcontext.Visuelembase.kiu(this.Data, elementRect, GlobalContext))
+                if (_globalcontext.Visuelembase.IsRegionDirty(this.Data, elementRect, GlobalContext))
                 {
                     this.Data.GlobalData.ChartMath.DrawRegionEdges(frameRect, TextAlignment, look, fillColors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     if (!(look.ValueA == __ConversionFunctions.DINT_TO_DWORD(1)))
@@ -2653,7 +2653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             VisuGenerated.IVisuStructSimpleRectangle surroundingRect = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
-            _globalcontext.Visuelembase.Cll(Geometry, elementRect, GlobalContext);
+            _globalcontext.Visuelembase.ShapeToRectangle(Geometry, elementRect, GlobalContext);
             _globalcontext.Visuelemswincontrols.jlo(NumericFields.Mode, elementRect, NumericFields.Position, GlobalContext);
             surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;
@@ -2873,10 +2873,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             IElementInfoProvider2 infoProvider = InputElement;
             visuelembase.ElementInfo info = (visuelembase.ElementInfo)(object)nd;
             // The focus query is answered directly, before the shared info handler runs.
-            if (_globalcontext.Visuelembase.Cs.bjf == info.RequestedInfo)
+            if (_globalcontext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
             {
                 info.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295L;
-                result = _globalcontext.Visuelembase.Cs.zf;
+                result = _globalcontext.Visuelembase.InfoCodeSet.AccessRead;
                 return result;
             }
             IntWrapper selectedIndex = new IntWrapper(SelectedIndex);
@@ -2884,7 +2884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short infoResult = _globalcontext.Visuelembase.Dlh(info, Toggle.IsEnabled, Toggle.IsFocused, infoProvider, this, selectedIndex, geometry, GlobalContext);
             SelectedIndex = selectedIndex.value;
             result = infoResult;
-            if (_globalcontext.Visuelembase.Cs.yy == info.RequestedInfo)
+            if (_globalcontext.Visuelembase.InfoCodeSet.yy == info.RequestedInfo)
             {
                 // Param1 values 3 and 1 in a dialog give this field focus when it has outputs.
                 if (3L == info.Param1 | 1L == info.Param1)

@@ -525,7 +525,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       ParentProj = Data.PaintBuffer; 
       // Bounds are recomputed from Position on every paint. Bounds then receives a deep copy, so
       // the later call on LightSourceDir cannot change Bounds through a shared reference.
-      GlobalDeviceContext.Visuelembase.Hj(Position, LightSourceDir, GlobalContext); 
+      GlobalDeviceContext.Visuelembase.ShapeToRectangle(Position, LightSourceDir, GlobalContext); 
       Bounds = (visuelembase.ChildSlots)LightSourceDir.__getDeepCopy(GlobalContext); 
       EvtInfo.ValueB = 1; 
       GlobalDeviceContext.Visuelembase.InflateRegion(LightSourceDir, EvtInfo.Version, GlobalContext); 
@@ -570,12 +570,12 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     __GlobalContext GlobalDeviceContext = (__GlobalContext)GlobalContext;
     #pragma warning restore 219
     System.Int16 result = 0;
-    result = GlobalDeviceContext.Visuelembase.Cs.aqd;
-    if (info.RequestedInfo == GlobalDeviceContext.Visuelembase.Cs.dez) 
+    result = GlobalDeviceContext.Visuelembase.InfoCodeSet.aqd;
+    if (info.RequestedInfo == GlobalDeviceContext.Visuelembase.InfoCodeSet.dez) 
     { 
       if (info.Param1 == __Predefined.__ConversionFunctions.INT_TO_DWORD(0)) 
       { 
-        result = GlobalDeviceContext.Visuelembase.Cs.zf;
+        result = GlobalDeviceContext.Visuelembase.InfoCodeSet.AccessRead;
         info.Param2 = 0; 
         if (IsToggled) 
         { 
@@ -584,7 +584,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       }
       if (info.Param1 == __Predefined.__ConversionFunctions.INT_TO_DWORD(1)) 
       { 
-        result = GlobalDeviceContext.Visuelembase.Cs.zf;
+        result = GlobalDeviceContext.Visuelembase.InfoCodeSet.AccessRead;
         info.Param2 = 0; 
         if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject)) 
         { 

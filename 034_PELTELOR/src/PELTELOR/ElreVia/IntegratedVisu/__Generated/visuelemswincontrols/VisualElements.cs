@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			IVisuStructSimpleRectangle GetCompleteSurroundingRect = new VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots completeExtent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			globalContext.Visuelembase.Hj(Bounds, completeExtent, GlobalContext);
+			globalContext.Visuelembase.ShapeToRectangle(Bounds, completeExtent, GlobalContext);
 			GetCompleteSurroundingRect = globalContext.Visuelembase.RegionToRect(completeExtent, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long updateCounter = (long)(0);
 			if (!(IsStatic))
 			{
-				if (!(globalContext.Visuelembase.ald(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext)))
+				if (!(globalContext.Visuelembase.IsUpdateRequired(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext)))
 				{
 					return GetUpdateRects;
 				}

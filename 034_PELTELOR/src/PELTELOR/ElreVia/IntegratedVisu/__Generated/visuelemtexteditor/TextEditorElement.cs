@@ -1398,7 +1398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             rect = new VisuRectangle(GlobalContext);
             ChildSlots slots;
             slots = new ChildSlots(GlobalContext);
-            Temp.Visuelembase.Cll(Position, slots, GlobalContext);
+            Temp.Visuelembase.ShapeToRectangle(Position, slots, GlobalContext);
             Temp.Visuelembase.DeflateRegion(slots, (0), (0), (-1), (-1), GlobalContext);
             rect = Temp.Visuelembase.RegionToRect(slots, GlobalContext);
             return rect;
@@ -1667,7 +1667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = 0;
             ElementFlags2 flags;
             flags = new ElementFlags2(GlobalContext);
-            result = Temp.Visuelembase.Cs.zi;
+            result = Temp.Visuelembase.InfoCodeSet.AccessNone;
             IntWrapper lastIndex;
             lastIndex = new IntWrapper(LastIndex);
             ShapePoint position;
@@ -1677,12 +1677,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             LastIndex = lastIndex.value;
             result = infoResult;
             // Index request: stores the requested index and answers with its own code.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.Cs.zb)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.InfoCodeSet.zb)
             {
                 LastIndex = __ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1);
-                result = Temp.Visuelembase.Cs.zf;
+                result = Temp.Visuelembase.InfoCodeSet.AccessRead;
             }
-            else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.Cs.zd)
+            else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == Temp.Visuelembase.InfoCodeSet.zd)
             {
                 ShapePoint newPosition;
                 newPosition = Position;
@@ -1909,7 +1909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             VisuRectangle clipRect;
             clipRect = new VisuRectangle(GlobalContext);
             long checksum;
-            if (!Temp.Visuelembase.ald(clientIndex, Temp.Visuelembase.Commands.bw, GlobalContext))
+            if (!Temp.Visuelembase.IsUpdateRequired(clientIndex, Temp.Visuelembase.Commands.bw, GlobalContext))
             {
                 // The client index is not valid for this element, so nothing is updated.
                 return result;
@@ -1972,7 +1972,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             drawArea = (ChildSlots)testArea.__getDeepCopy(GlobalContext);
             Temp.Visuelembase.InflateRegion(testArea, look.Version, GlobalContext);
             Temp.Visuelembase.DeflateRegion(drawArea, inset, inset, inset, inset, GlobalContext);
-            if (Temp.Visuelembase.kiu(Data, testArea, GlobalContext))
+            if (Temp.Visuelembase.IsRegionDirty(Data, testArea, GlobalContext))
             {
                 Data.GlobalData.ChartMath.DrawRegionEdges(drawArea, (0), look, colors, true, Data, Data.PaintBuffer, GlobalContext);
             }
@@ -2307,7 +2307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result;
             result = false;
             this.Visualisation = visualisation;
-            visuStyle = (Temp.Visuelembase.Gi(GlobalContext));
+            visuStyle = (Temp.Visuelembase.GetVisuMode(GlobalContext));
             editorState.Initialize(GlobalContext);
             this.LayoutScrollBars(GlobalContext);
             font.FaceName.__MOVE(fontSettings.FontName);
@@ -3233,7 +3233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             lineLength = GetCurrentLineLength(GlobalContext);
             EnsureColumnVisible(lineLength, GlobalContext);
             state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
-            shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.E.ctq) == 0));
+            shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.Constants2.StepEight) == 0));
             if (Temp.Cmpvisuhandler.EventKind.akh == inputEvent.Source && shiftPressed)
             {
                 bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);

@@ -805,16 +805,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (this.Data.agg.ChartMath.rt(clipRect, GlobalContext)) {
                     hasClip = true;
                 }
-                rect = context.Visuelembase.Cg(this.Data.agg.ChartMath.re(this.WorkingRect, GlobalContext), GlobalContext);
+                rect = context.Visuelembase.RegionToRect(this.Data.agg.ChartMath.re(this.WorkingRect, GlobalContext), GlobalContext);
                 if (hasClip) {
-                    rect = context.Visuelembase.Cd(rect, clipRect, GlobalContext);
+                    rect = context.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
                 this.Data.agg.bx.tf(rect, GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
                 // When the area has moved, the old rectangle is invalidated as well as the new
                 // one, so no stale pixels remain at the previous position.
-                bool same = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
+                bool same = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
                 if ((same == false)) {
                     this.Data.agg.bx.tf(element.ce, GlobalContext);
                 }
@@ -828,7 +828,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if ((this.IsDirty != false)) {
                     if ((this.hoverPoint.X != this.defaultPoint.X)) {
                         slots = this.CloneBounds(this.hoverPoint.X, GlobalContext);
-                        rect = context.Visuelembase.Cg(this.Data.agg.ChartMath.re(slots, GlobalContext), GlobalContext);
+                        rect = context.Visuelembase.RegionToRect(this.Data.agg.ChartMath.re(slots, GlobalContext), GlobalContext);
                         this.Data.agg.bx.tf(rect, GlobalContext);
                     }
                 }
@@ -1292,7 +1292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short ElementInfo = 0;
             ElementInfo = base.ElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), GlobalContext);
-            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo == context.Visuelembase.Cs.yy)) {
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo == context.Visuelembase.InfoCodeSet.yy)) {
                 // IsHidden is true for every Param1 except 1 and 3. For example, Param1 0 or 2
                 // hides the element, and 3 shows it.
                 this.CursorState.IsHidden = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 1) 

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             RectsUpdated = false;
             // Static elements, and indices the handler rejects, skip all rectangle work, but the
             // method still returns true.
-            if (!StaticStateSet && LocalContext.Visuelembase.ald(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.bw, GlobalContext))
+            if (!StaticStateSet && LocalContext.Visuelembase.IsUpdateRequired(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.bw, GlobalContext))
             {
                 // The rectangle is recomputed only when this checksum differs from the one stored
                 // on the element at the last update; equal checksums leave RectsUpdated false.
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots((LocalContext));
 
             // Implementation of method 'GetCompleteSurroundingRect':
-            LocalContext.Visuelembase.Cll(Position, slots, (LocalContext));
+            LocalContext.Visuelembase.ShapeToRectangle(Position, slots, (LocalContext));
             returnValue_02 = LocalContext.Visuelembase.Clm(slots, Position.Extra3, Viewport, ParentLink, null, (LocalContext));
 
             return returnValue_02;
@@ -937,7 +937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             primary = GetPrimaryElements((LocalContext));
             leading = GetLeadingElements((LocalContext));
             secondary = GetSecondaryElements((LocalContext));
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.anz)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.InfoCodeSet.anz)
             {
                 primaryCount = ((__ConversionFunctions.INT_TO_DINT(primary.Ports.Count)));
                 leadingCount = ((__ConversionFunctions.INT_TO_DINT(leading.Ports.Count)));
@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             else
             {
-                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.yy || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.Cs.bbf)
+                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.InfoCodeSet.yy || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo == LocalContext.Visuelembase.InfoCodeSet.bbf)
                 {
                     // Param1 values 1 and 3 mean closed; any other value counts as opened, which
                     // re-registers the resource. Closing queues a reset instead.
