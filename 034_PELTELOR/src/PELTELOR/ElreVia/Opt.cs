@@ -1769,9 +1769,9 @@ namespace PELTELOR.ElreVia
                         pdl = pdl.__getDeepCopy();
                         __IecString pgc = new __IecString(10);
                         pmv.FromString("", GlobalContext);
-                        f.Stringutils.pmz(((__IecString)pmw).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        f.Stringutils.umo(((__IecString)pmw).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
                         pgc.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(pdl));
-                        f.Stringutils.pmz(((__IecString)pgc).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        f.Stringutils.umo(((__IecString)pgc).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
                     }
                     
                     public virtual void pgh(short pmx, IGlobalContext GlobalContext)
@@ -1908,11 +1908,11 @@ namespace PELTELOR.ElreVia
                                     // or narrow character width.
                                     if (oxm == 17)
                                     {
-                                        sn = f.Stringutils.cxj(sm, GlobalContext);
+                                        sn = f.Stringutils.esg(sm, GlobalContext);
                                     }
                                     else
                                     {
-                                        sn = f.Stringutils.cwb(sm, GlobalContext);
+                                        sn = f.Stringutils.eba(sm, GlobalContext);
                                     }
                                     if (!(sn > 0))
                                     {
@@ -2652,7 +2652,7 @@ namespace PELTELOR.ElreVia
                         short pib = (short)(-1);
                         while (pib != 0)
                         {
-                            pib = f.Stringutils.mov(pmf, ((__IecString)sk).value, __ConversionFunctions.INT_TO_UINT((short)(pib + 1)), GlobalContext);
+                            pib = f.Stringutils.FindInChars(pmf, ((__IecString)sk).value, __ConversionFunctions.INT_TO_UINT((short)(pib + 1)), GlobalContext);
                             if (pib != 0)
                             {
                                 __vo = (short)(__vo + 1);
@@ -3333,7 +3333,7 @@ namespace PELTELOR.ElreVia
                                 qb = __ConversionFunctions.INT_TO_BYTE(qa);
                                 __vo = f.Alarmmanager.pvt(qb, oxm, GlobalContext);
                                 // An empty state name is replaced by the fallback text from puo.
-                                o = f.Stringutils.cwb(__vo, GlobalContext) <= 0;
+                                o = f.Stringutils.eba(__vo, GlobalContext) <= 0;
                                 if (o)
                                 {
                                     fw.__MOVE(f.Alarmmanager.puo(qb, GlobalContext));

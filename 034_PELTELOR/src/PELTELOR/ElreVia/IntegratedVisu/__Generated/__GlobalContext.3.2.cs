@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext context = (__GlobalContext)(GlobalContext);
                 short result = 0;
-                result = context.Stringutils.gkb(first.value, second.value, GlobalContext);
+                result = context.Stringutils.CompareChars(first.value, second.value, GlobalContext);
                 return result;
             }
             public short ResolveEventCode(short code, cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// occurrence. Positions are 1-based; 0 means not found.
 					while ((position > 0)) {
 						lastPosition = position;
-						position = __globalcontext.Stringutils.mek(name, search, IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short) ((position + 1)))), GlobalContext);
+						position = __globalcontext.Stringutils.FindString(name, search, IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short) ((position + 1)))), GlobalContext);
 					}
 				}
 				if (found) {

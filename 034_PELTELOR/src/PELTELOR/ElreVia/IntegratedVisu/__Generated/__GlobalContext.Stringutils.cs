@@ -24,6 +24,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return length;
             }
 
+            /// <summary>
+            /// True when the buffer holds no text: it is the null object, has no characters, or
+            /// begins with the terminator (callers skip a name or prefix that is empty).
+            /// </summary>
+            public bool eap(char[] text, IGlobalContext GlobalContext)
+            {
+                return text == ((__GlobalContext)GlobalContext).Stringutils.ObjectContainer.Payload || text.Length == 0 || text[0] == '\0';
+            }
+
             /// <summary>The WSTRING form of eba.</summary>
             public int esg(char[] text, IGlobalContext GlobalContext)
             {

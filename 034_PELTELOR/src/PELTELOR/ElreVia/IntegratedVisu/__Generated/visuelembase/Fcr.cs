@@ -1530,7 +1530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				for (index = 0; (index <= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((this.fdc.cmi(GlobalContext) - 1))); index = ((short)((index + 1)))) {
 					dialog = this.ffh(index, GlobalContext);
 					fullName.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetName(false, GlobalContext));
-					if ((__GC.Stringutils.fjf(edx, fullName, 0, GlobalContext) > 0)) {
+					if ((__GC.Stringutils.FindString(edx, fullName, 0, GlobalContext) > 0)) {
 						result = index;
 						return result;
 					}

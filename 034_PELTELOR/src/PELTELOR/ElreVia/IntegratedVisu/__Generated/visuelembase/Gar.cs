@@ -146,14 +146,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             mm.value = (short)(mm.value - 1);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpb));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             // shortText is converted to an integer and back, which drops any leading zero. For
             // example, "05" becomes "5", so the count 1 form has no padding and the count 2 form
             // adds exactly one epc.
             shortText.__MOVE(__CurrentContext.Standard.ht(text, 2, GlobalContext));
             index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_INT(shortText);
             shortText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(index));
-            shortLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(shortText.value, GlobalContext));
+            shortLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(shortText.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             mm.value = (short)(mm.value - 1);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpl));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             mm.value = (short)(mm.value - 1);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gcj));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             mm.value = (short)(mm.value - 1);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpd));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             else if (count == 5)
             {
                 text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpk));
-                textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+                textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
                 index = 0;
                 for(; !(index > textLength - 1); index++)
                 {
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(hour));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             char[] localized = null;
             short sourceLength = 0;
             short localizedLength = 0;
-            sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(fim.value, GlobalContext));
+            sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(fim.value, GlobalContext));
             localized = __CurrentContext.Visuelembase.dxi(__CurrentContext.Visuelembase.Commands.SystemName.value, fim.value, GlobalContext);
             localizedLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(localized, GlobalContext));
             // A localized result of length 0 is treated as "not found".
@@ -1180,7 +1180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             mm.value = (short)(mm.value - 1);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpc));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -1235,10 +1235,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         matched = false;
                         // The copy size is (gbg.value + 1) * 2, which covers the current text and
                         // its terminator at two units per character.
-                        __CurrentContext.Stringutils.fid(copy.value, (gbg.value + 1) * 2, qa, GlobalContext);
-                        __CurrentContext.Stringutils.gcl(copy.value, (short)(savedLength + 1), 0, GlobalContext);
+                        __CurrentContext.Stringutils.ffh(copy.value, (gbg.value + 1) * 2, qa, GlobalContext);
+                        __CurrentContext.Stringutils.DeleteChars(copy.value, (short)(savedLength + 1), 0, GlobalContext);
                         literal.__MOVE(__GlobalContext.ShortMonthMay);
-                        if (0 == __CurrentContext.Stringutils.gcs(literal.value, copy.value, GlobalContext))
+                        if (0 == __CurrentContext.Stringutils.CompareChars(literal.value, copy.value, GlobalContext))
                         {
                             matched = true;
                         }

@@ -77,9 +77,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         // Clearing the first character makes keyBuffer an empty string before the
                         // three appends. Each append is bounded to 256.
                         keyBuffer.setCharacter(0, ((char)(0)));
-                        __globalcontext.Stringutils.gnd(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
-                        __globalcontext.Stringutils.gnd(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
-                        __globalcontext.Stringutils.gnd(((DynamicTexts)(dynamicTexts)).Text.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                        __globalcontext.Stringutils.AppendChars(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
+                        __globalcontext.Stringutils.AppendChars(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                        __globalcontext.Stringutils.AppendChars(((DynamicTexts)(dynamicTexts)).Text.value, keyBuffer.value, ((int)(256)), GlobalContext);
                         textKey = keyBuffer;
                     }
                     else {
@@ -164,9 +164,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // key.
                 if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
                     keyBuffer.setCharacter(0, ((char)(0)));
-                    __globalcontext.Stringutils.gnd(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
-                    __globalcontext.Stringutils.gnd(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
-                    __globalcontext.Stringutils.gnd(__globalcontext.Visuelembase.Commands.GlobalTextListName.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.AppendChars(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.AppendChars(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.AppendChars(__globalcontext.Visuelembase.Commands.GlobalTextListName.value, keyBuffer.value, ((int)(256)), GlobalContext);
                     listKey = keyBuffer;
                 }
                 else {
@@ -181,9 +181,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         && (defaultHint != __globalcontext.Visuelembase.Constants2.NullObject))) {
                 if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false)) {
                     keyBuffer.setCharacter(0, ((char)(0)));
-                    __globalcontext.Stringutils.gnd(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
-                    __globalcontext.Stringutils.gnd(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
-                    __globalcontext.Stringutils.gnd(__globalcontext.Visuelembase.Commands.GlobalTextListName.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.AppendChars(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.AppendChars(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.AppendChars(__globalcontext.Visuelembase.Commands.GlobalTextListName.value, keyBuffer.value, ((int)(256)), GlobalContext);
                     listKey = keyBuffer;
                 }
                 else {

@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   dynamicTexts.BoolTextFalse.__MOVE(__ConversionFunctions.DINT_TO_STRING(__ConversionFunctions.LREAL_TO_DINT(this.ValueVariable.GetValueAsDouble(GlobalContext))));
   translator = visualisation.GetTranslator(GlobalContext);
   translator.GetLanguageText(texts, (IVisuStructDynamicTexts)dynamicTexts, visualisation.GetNamespace(GlobalContext), (char[])null, (char[])null, GlobalContext);
-  char[] caption = texts.Caption; context.Stringutils.dyz(caption, 80, 8L, insertText, caption, 16L, GlobalContext); texts.Caption = caption;
+  char[] caption = texts.Caption; context.Stringutils.FormatText(caption, 80, 8L, insertText, caption, 16L, GlobalContext); texts.Caption = caption;
   } 
   } 
  }

@@ -1944,7 +1944,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				while ((mk <= __ConversionFunctions.DINT_TO_INT((this.fur.cvs(GlobalContext) - 1)))) {
 					qgu = this.fye(mk, GlobalContext);
 					fti.__MOVE(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(qgu)).GetName(false, GlobalContext));
-					if ((__global.Stringutils.giu(eru, fti, 0, GlobalContext) > ((short)(0)))) {
+					if ((__global.Stringutils.FindString(eru, fti, 0, GlobalContext) > ((short)(0)))) {
 						ux = ((short)(mk));
 						return ux;
 					}

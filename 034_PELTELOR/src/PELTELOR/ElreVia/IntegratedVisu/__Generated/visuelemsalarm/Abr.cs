@@ -1274,10 +1274,10 @@ szLine = this.gks(( short) iRow,GlobalContext);
 // 0x11 is the value Initialize stores in gco, and it selects ggo to measure the length; other
 // values use ggp.
 if (this.gco == 0x11)
-{nLength = GLOBAL_ARM_unique_22.Stringutils.ggo(szLine,GlobalContext);}
+{nLength = GLOBAL_ARM_unique_22.Stringutils.esg(szLine,GlobalContext);}
 
 else
-{nLength = GLOBAL_ARM_unique_22.Stringutils.ggp(szLine,GlobalContext);}
+{nLength = GLOBAL_ARM_unique_22.Stringutils.eba(szLine,GlobalContext);}
 
 if (!(nLength > 0))
 {szLine = this.gkm(( short) this.gkg(iRow,GlobalContext),GlobalContext);}

@@ -163,7 +163,7 @@ public override  void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Globa
       {
       }
 /// <summary>
-/// Compares a text field through Stringutils.gdu. Only a result equal to gdo falls back to the base
+/// Compares a text field through Stringutils.CompareStrings. Only a result equal to gdo falls back to the base
 /// comparison; any other result is returned unchanged.
 /// </summary>
 public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub2 gcx, PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub2 gcy, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -181,7 +181,7 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
    __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyr,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
-   fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
+   fpd__tmp  =  VisuGlobalContext.Stringutils.CompareStrings(leftText.value,rightText.value,GlobalContext);
    if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.Ada.gdo)
     {
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
@@ -244,7 +244,7 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
    __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.Abw.fyo,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
-   fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
+   fpd__tmp  =  VisuGlobalContext.Stringutils.CompareStrings(leftText.value,rightText.value,GlobalContext);
    if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.Ada.gdo)
     {
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);

@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__IecString lineBreak = new __IecString("\r\n");
 			short position = -1;
 			while (position != 0) {
-				position = instanceGlobalContext.Stringutils.sfp(text, lineBreak.value, __ConversionFunctions.INT_TO_UINT((short)(position + 1)), GlobalContext);
+				position = instanceGlobalContext.Stringutils.FindInChars(text, lineBreak.value, __ConversionFunctions.INT_TO_UINT((short)(position + 1)), GlobalContext);
 				if (position != 0) {
 					count++;
 				}

@@ -1635,19 +1635,19 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString emptyText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
 		if ( ! ( target.Title == globals.Visuelembase.Constants2.NullObject ) ) {
 			if ( ! ( source.Title == globals.Visuelembase.Constants2.NullObject ) ) {
-				globals.Stringutils.iuu(target.Title.value, titleLength, source.Title.value, GlobalContext);
+				globals.Stringutils.CopyStringChars(target.Title.value, titleLength, source.Title.value, GlobalContext);
 			}
 			else {
-				globals.Stringutils.iuu(target.Title.value, titleLength, emptyText.value, GlobalContext);
+				globals.Stringutils.CopyStringChars(target.Title.value, titleLength, emptyText.value, GlobalContext);
 			}
 		}
 		
 		if ( ! ( target.Description == globals.Visuelembase.Constants2.NullObject ) ) {
 			if ( ! ( source.Description == globals.Visuelembase.Constants2.NullObject ) ) {
-				globals.Stringutils.iuu(target.Description.value, descriptionLength, source.Description.value, GlobalContext);
+				globals.Stringutils.CopyStringChars(target.Description.value, descriptionLength, source.Description.value, GlobalContext);
 			}
 			else {
-				globals.Stringutils.iuu(target.Description.value, descriptionLength, emptyText.value, GlobalContext);
+				globals.Stringutils.CopyStringChars(target.Description.value, descriptionLength, emptyText.value, GlobalContext);
 			}
 		}
 		

@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// The state is narrowed to a byte before the text lookup.
 					stateByte = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_BYTE(state);
 					text = context.Alarmmanager.tfu(stateByte, this.sbs, GlobalContext);
-					isEmpty = context.Stringutils.dos(text, GlobalContext) <= 0;
+					isEmpty = context.Stringutils.eba(text, GlobalContext) <= 0;
 					// Empty text from tfu falls back to tep's text, which is copied into buffer.
 					if (isEmpty)
 					{

@@ -695,7 +695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short l = -1;
             while ( l != 0 )
             {
-                l = f.Stringutils.pnj ( swx , k.value , __ConversionFunctions.INT_TO_UINT ( (short) ( l + 1 ) ) , GlobalContext );
+                l = f.Stringutils.FindInChars ( swx , k.value , __ConversionFunctions.INT_TO_UINT ( (short) ( l + 1 ) ) , GlobalContext );
                 if ( l != 0 )
                 {
                     i ++;

@@ -315,12 +315,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// sets it to 17, so the header text is measured as a wide string.
 							if (sbs == 17)
 							{
-								textLength = (int)(__globalContext.Stringutils.eif(headerText, GlobalContext));
+								textLength = (int)(__globalContext.Stringutils.esg(headerText, GlobalContext));
 							}
 							
 							else
 							{
-								textLength = (int)(__globalContext.Stringutils.dos(headerText, GlobalContext));
+								textLength = (int)(__globalContext.Stringutils.eba(headerText, GlobalContext));
 							}
 							
 							// An empty configured header falls back to the default text for the

@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			// pnv compares the two class texts; only an equal result passes on to the base
 			// criteria.
-			scg = __TemporaryFunctions.Stringutils.pnv(srcu.value, srcv.value, GlobalContext);
+			scg = __TemporaryFunctions.Stringutils.CompareStrings(srcu.value, srcv.value, GlobalContext);
 			if (scg == __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_EQUAL) {
 				scg = base.scg(alarm1, alarm2, GlobalContext);
 			}

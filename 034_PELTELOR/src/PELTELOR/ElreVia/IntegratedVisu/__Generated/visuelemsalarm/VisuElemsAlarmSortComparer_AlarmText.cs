@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			// pnv compares the two texts; only an equal result passes the comparison on to the
 			// base criteria.
-			scg = __TemporaryFunctions.Stringutils.pnv(text1.value, text2.value, GlobalContext);
+			scg = __TemporaryFunctions.Stringutils.CompareStrings(text1.value, text2.value, GlobalContext);
 			if (scg == __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_EQUAL) {
 				scg = base.scg(alarm1, alarm2, GlobalContext);
 			}

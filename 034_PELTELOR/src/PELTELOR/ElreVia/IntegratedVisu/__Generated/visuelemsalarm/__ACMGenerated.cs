@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				firstText.__MOVE(buffer);
 				buffer = new __IecString(gcu(context.Visuelemsalarm.Abw.fyp, gcy, GlobalContext));
 				secondText.__MOVE(buffer);
-				result = context.Stringutils.gdu(firstText.value, secondText.value, GlobalContext);
+				result = context.Stringutils.CompareStrings(firstText.value, secondText.value, GlobalContext);
 				// The tie check uses Ada.gdo, so gdu is expected to return the same -1/0/1 codes
 				// as fpd.
 				if (result == context.Visuelemsalarm.Ada.gdo)

@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			firstText.__MOVE(text);
 			text = new __IecString(this.nol(this.npk, noq, GlobalContext));
 			secondText.__MOVE(text);
-			result = (short)(__globalContextCasted.Stringutils.npp(firstText.value, secondText.value, GlobalContext));
+			result = (short)(__globalContextCasted.Stringutils.CompareStrings(firstText.value, secondText.value, GlobalContext));
 			if (result == __globalContextCasted.Visuelemsalarm.Now.npi) {
 				result = base.noo(nop, noq, GlobalContext);
 			}
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			firstText.__MOVE(text);
 			text = new __IecString(this.nol(__globalContextCasted.Visuelemsalarm.Lzk.nit, noq, GlobalContext));
 			secondText.__MOVE(text);
-			result = (short)(__globalContextCasted.Stringutils.npp(firstText.value, secondText.value, GlobalContext));
+			result = (short)(__globalContextCasted.Stringutils.CompareStrings(firstText.value, secondText.value, GlobalContext));
 			if (result == __globalContextCasted.Visuelemsalarm.Now.npi) {
 				result = base.noo(nop, noq, GlobalContext);
 			}

@@ -432,8 +432,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 buffer = monthText.value;
                 WriteMonthName(entry.Month, true, monthText.value, GlobalContext);
                 text.__MOVE(__GlobalContext.DoubleSpaceText);
-                __GlobalContext.Stringutils.gnd(text.value, monthText.value, 40, GlobalContext);
-                __GlobalContext.Stringutils.gnd(yearText.value, monthText.value, 40, GlobalContext);
+                __GlobalContext.Stringutils.AppendChars(text.value, monthText.value, 40, GlobalContext);
+                __GlobalContext.Stringutils.AppendChars(yearText.value, monthText.value, 40, GlobalContext);
             }
             __GlobalContext.Visuelembase.Hj(area, slots, GlobalContext);
             // buffer aliases whichever month string was filled, so the drawing call sees the

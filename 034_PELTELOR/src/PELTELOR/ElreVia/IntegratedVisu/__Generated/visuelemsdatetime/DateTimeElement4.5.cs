@@ -984,9 +984,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             part.__MOVE(__GlobalContext.SpacedDashText/*" - "*/);
 			// Builds the header text "first - first+9", for example "2020 - 2029". The appended
 			// text is limited to 20 characters.
-			Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
+			Global.Stringutils.AppendChars(part.value, text.value, 20, GlobalContext);
             part.__MOVE(__ConversionFunctions.INT_TO_STRING((Int16) (firstYear + 9)));
-            Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
+            Global.Stringutils.AppendChars(part.value, text.value, 20, GlobalContext);
             Global.Visuelembase.Hj(box, slots, GlobalContext);
             Data.GlobalData.ChartMath.DrawCharText(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion

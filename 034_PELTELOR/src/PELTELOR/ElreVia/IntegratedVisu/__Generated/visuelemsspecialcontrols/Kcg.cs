@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
                 // kcj replaces the caption only when kcs is 0, kcn is true and kcj is not empty.
                 // With this class's defaults it never does.
                 if (((kcs(GlobalContext) == (short)0)  & kcn(GlobalContext)) ) {
-                    if (__globalContext.Stringutils.dlt(kcj.value, GlobalContext) > 0) {
+                    if (__globalContext.Stringutils.eba(kcj.value, GlobalContext) > 0) {
                         izm.__MOVE((__Predefined.__IecString)(kcj));
                     }
                 }

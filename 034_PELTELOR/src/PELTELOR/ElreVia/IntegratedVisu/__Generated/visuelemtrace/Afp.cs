@@ -731,7 +731,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString locFilterTrc = new __IecString(".trace");
       __IecString locFilterCsv = new __IecString(".trace.csv");
     
-      if (((!_.Stringutils.hvz(__IecString.__toCharArray(eyl.hqe), locFilterTrc.value, true, GlobalContext)) && (!_.Stringutils.hvz(__IecString.__toCharArray(eyl.hqe), locFilterCsv.value, true, GlobalContext))))
+      if (((!_.Stringutils.EndsWith(__IecString.__toCharArray(eyl.hqe), locFilterTrc.value, true, GlobalContext)) && (!_.Stringutils.EndsWith(__IecString.__toCharArray(eyl.hqe), locFilterCsv.value, true, GlobalContext))))
       {
         eyl.hqe = (__IecString.__CONCAT(eyl.hqe, locFilterTrc)).GetString();
       }

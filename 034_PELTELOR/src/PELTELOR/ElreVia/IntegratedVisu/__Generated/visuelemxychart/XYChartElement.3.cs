@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				forceTextUpdate = false;  // BOOL
 				// A language change sets forceTextUpdate. This makes every axis label, sub-label
 				// and title be rebuilt below even when the configured text is the same.
-				if (global.Stringutils.Compare(ChartState.Language.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
+				if (global.Stringutils.CompareChars(ChartState.Language.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
 				{
 					ChartState.Language.__MOVE(Data.Info.Language);  // STRING
 					forceTextUpdate = true;  // BOOL
@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					if (global.Visuelemxychart.CompareText(Caption, new __IecString(80, AxisConfig.ImagePath), GlobalContext) != 0)  // IF
 					{
 						Caption.__MOVE(AxisConfig.ImagePath);  // STRING
-						if (!(global.Stringutils.Length(Caption.value, GlobalContext) > 0))
+						if (!(global.Stringutils.eba(Caption.value, GlobalContext) > 0))
 						{
 							Footer.__MOVE(__GlobalContext.EmptyText);  // STRING[1]
 						}
@@ -470,11 +470,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								if (!nameSpaceW.Equals("" ))  // IF
 								{
 									buffer.__MOVE(new __IecString(300, ""));  // WSTRING[300]
-									if (global.Stringutils.Concat(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+									if (global.Stringutils.umo(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 									{
-										if (global.Stringutils.Concat(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+										if (global.Stringutils.umo(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 										{
-											if (global.Stringutils.Concat(ChartState.Axes[(int)(i)].Label.TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+											if (global.Stringutils.umo(ChartState.Axes[(int)(i)].Label.TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 											{
 												ChartState.Axes[(int)(i)].Label.TlLabel.__MOVE(buffer);  // STRING[80]
 											}  // END_IF
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// If any of the face name, weight, style, colour or height differs, the
 						// configured style is deep-copied into the label state. This keeps later
 						// changes to the configuration from altering the stored copy.
-						if (!(global.Stringutils.Compare(currentStyle.FaceName.value, axisData.VisuSettings.Region.FaceName.value, GlobalContext) == 0) | !(currentStyle.Weight == axisData.VisuSettings.Region.Weight) | !(currentStyle.Style == axisData.VisuSettings.Region.Style) | !(currentStyle.Color == axisData.VisuSettings.Region.Color) | !(currentStyle.Height == axisData.VisuSettings.Region.Height))  // IF
+						if (!(global.Stringutils.CompareChars(currentStyle.FaceName.value, axisData.VisuSettings.Region.FaceName.value, GlobalContext) == 0) | !(currentStyle.Weight == axisData.VisuSettings.Region.Weight) | !(currentStyle.Style == axisData.VisuSettings.Region.Style) | !(currentStyle.Color == axisData.VisuSettings.Region.Color) | !(currentStyle.Height == axisData.VisuSettings.Region.Height))  // IF
 						{
 							// The font is marked for rebuilding only if the old or the new face
 							// name is set. A change between two empty face names only updates the
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							if (global.Visuelemxychart.CompareText(new __IecString(80, axisData.ImageName), new __IecString(80, axisData.VisuSettings.ImagePath), GlobalContext) != 0)  // IF
 							{
 								axisData.ImageName = axisData.VisuSettings.ImagePath;  // STRING[80]
-								if (!(global.Stringutils.Length(__IecString.__toCharArray(axisData.ImageName), GlobalContext) > 0))
+								if (!(global.Stringutils.eba(__IecString.__toCharArray(axisData.ImageName), GlobalContext) > 0))
 								{
 									axisData.Tag = "";  // STRING[80]
 								}
@@ -598,11 +598,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										if (!nameSpaceW.Equals("" ))  // IF
 										{
 											buffer.__MOVE(new __IecString(300, ""));  // WSTRING[300]
-											if (global.Stringutils.Concat(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+											if (global.Stringutils.umo(nameSpaceW.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 											{
-												if (global.Stringutils.Concat(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+												if (global.Stringutils.umo(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 												{
-													if (global.Stringutils.Concat(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
+													if (global.Stringutils.umo(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 													{
 														ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.__MOVE(buffer);  // STRING[80]
 													}  // END_IF
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								//Check if text style has changed
 								currentStyle = ChartState.Axes[(int)(i)].SubLabels[j - 1].Region;  // @TEXTSTYLE
 								configStyle = axisData.VisuSettings.Levels[j - 1].Region;  // @TEXTSTYLE
-								if (!(global.Stringutils.Compare(currentStyle.FaceName.value, configStyle.FaceName.value, GlobalContext) == 0) | !(currentStyle.Weight == configStyle.Weight) | !(currentStyle.Style == configStyle.Style) | !(currentStyle.Color == configStyle.Color) | !(currentStyle.Height == configStyle.Height))  // IF
+								if (!(global.Stringutils.CompareChars(currentStyle.FaceName.value, configStyle.FaceName.value, GlobalContext) == 0) | !(currentStyle.Weight == configStyle.Weight) | !(currentStyle.Style == configStyle.Style) | !(currentStyle.Color == configStyle.Color) | !(currentStyle.Height == configStyle.Height))  // IF
 								{
 									if (!configStyle.FaceName.Equals("" ) | !currentStyle.FaceName.Equals("" ))  // IF
 									{

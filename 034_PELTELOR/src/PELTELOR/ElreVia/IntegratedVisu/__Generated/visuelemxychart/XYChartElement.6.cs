@@ -445,8 +445,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if (!namespaceName.Equals("")) {
                   namespacePrefix.__MOVE(namespaceName);
                   dotText.__MOVE(__GlobalContext.DotText);
-                  if (globals.Stringutils.gnd(dotText.value, namespacePrefix.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(301), GlobalContext)) {
-                    if (globals.Stringutils.gnd(numberFormat.value, namespacePrefix.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(301), GlobalContext)) {
+                  if (globals.Stringutils.AppendChars(dotText.value, namespacePrefix.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(301), GlobalContext)) {
+                    if (globals.Stringutils.AppendChars(numberFormat.value, namespacePrefix.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(301), GlobalContext)) {
                       numberFormat.__MOVE(namespacePrefix);
                     }
                   }

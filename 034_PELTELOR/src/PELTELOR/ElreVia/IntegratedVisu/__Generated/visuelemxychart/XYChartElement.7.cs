@@ -96,7 +96,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings defaults = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings( GlobalContext );
         if ( globals.Stringutils.CompareChars( target.FaceName.value, defaults.FaceName.value, GlobalContext ) == 0 ) {
             // The face name is copied with a limit of 81-1 = 80 characters.
-            globals.Stringutils.gjy( target.FaceName.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT( 81 ) - 1, source.FaceName.value, GlobalContext );
+            globals.Stringutils.ffh( target.FaceName.value, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT( 81 ) - 1, source.FaceName.value, GlobalContext );
         }
 
         if ( target.Height == defaults.Height ) {
@@ -155,7 +155,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
         if ( globals.Stringutils.CompareStrings( __IecString.__toCharArray( target.TlLabel ), __IecString.__toCharArray( defaults.TlLabel ), GlobalContext ) == 0 ) {
             // The label is copied with a limit of 81-2 = 79 characters.
-            globals.Stringutils.iuu( __IecString.__toCharArray( target.TlLabel ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_DINT( 81 ) - 2, __IecString.__toCharArray( source.TlLabel ), GlobalContext );
+            globals.Stringutils.CopyStringChars( __IecString.__toCharArray( target.TlLabel ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_DINT( 81 ) - 2, __IecString.__toCharArray( source.TlLabel ), GlobalContext );
         }
 
         MergeEntry( target.Region, source.Region, GlobalContext );

@@ -273,7 +273,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				{
 					// The copy length is 81 - 2 = 79 characters, the limit used for every string
 					// copy in this method.
-					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.ImagePath),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(source.ImagePath),GlobalContext);
+					__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.ImagePath),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(source.ImagePath),GlobalContext);
 				}
 				if (target.ImageStyle == blank.ImageStyle)
 				{
@@ -341,7 +341,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				}
 				if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blank.FocusName),GlobalContext) == 0)
 				{
-					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(source.FocusName),GlobalContext);
+					__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(target.FocusName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(source.FocusName),GlobalContext);
 				}
 			}
 		}
@@ -357,8 +357,8 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				{
 					// Curve and axis names are copied every time, with no default check, so the
 					// source always wins for names.
-					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.CurveName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.CurveName),GlobalContext);
-					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.AxisName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.AxisName),GlobalContext);
+					__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.CurveName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.CurveName),GlobalContext);
+					__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.AxisName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.AxisName),GlobalContext);
 					if (targetCurve.ChartType == blankCurve.ChartType)
 					{
 						targetCurve.ChartType = sourceCurve.ChartType;
@@ -430,7 +430,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					}
 					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.RefCurve),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankCurve.RefCurve),GlobalContext) == 0)
 					{
-						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.RefCurve),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.RefCurve),GlobalContext);
+						__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetCurve.RefCurve),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceCurve.RefCurve),GlobalContext);
 					}
 				}
 			}
@@ -445,7 +445,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 				sourceAxis = Axes.GetSeries(i,GlobalContext);
 				if ((object)targetAxis != __gctx.Visuelembase.Constants2.NullObject & (object)sourceAxis != __gctx.Visuelembase.Constants2.NullObject)
 				{
-					__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.AxisName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.AxisName),GlobalContext);
+					__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.AxisName),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.AxisName),GlobalContext);
 					if (targetAxis.RangeMin == blankAxis.RangeMin)
 					{
 						targetAxis.RangeMin = (float) (sourceAxis.RangeMin);
@@ -481,11 +481,11 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					MergeAxisSettings(targetAxis.BackgroundGradient,sourceAxis.BackgroundGradient,GlobalContext);
 					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.ImagePath),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.ImagePath),GlobalContext) == 0)
 					{
-						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.ImagePath),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.ImagePath),GlobalContext);
+						__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.ImagePath),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.ImagePath),GlobalContext);
 					}
 					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.TlLabel),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.TlLabel),GlobalContext) == 0)
 					{
-						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.TlLabel),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.TlLabel),GlobalContext);
+						__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.TlLabel),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.TlLabel),GlobalContext);
 					}
 					if (targetAxis.Flags == blankAxis.Flags)
 					{
@@ -513,7 +513,7 @@ public virtual void SyncLocalVariables(IGlobalContext GlobalContext)
 					}
 					if (__gctx.Stringutils.CompareStrings(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.NumberReplace),PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(blankAxis.NumberReplace),GlobalContext) == 0)
 					{
-						__gctx.Stringutils.iuu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.NumberReplace),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.NumberReplace),GlobalContext);
+						__gctx.Stringutils.CopyStringChars(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(targetAxis.NumberReplace),__ConversionFunctions.USINT_TO_DINT((byte)(81)) - 2,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(sourceAxis.NumberReplace),GlobalContext);
 					}
 					MergeEntry(targetAxis.Region,sourceAxis.Region,GlobalContext);
 					level = (short)1;

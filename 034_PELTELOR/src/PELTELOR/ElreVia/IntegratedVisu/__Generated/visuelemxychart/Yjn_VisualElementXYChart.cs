@@ -57,8 +57,8 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                 zts(data.yoo, dataSource.yoo, GlobalContext);
                 // Strings are copied only when rje returns 0 against the default string. Copies
                 // are limited to 81 - 2 = 79 characters.
-                if (ctx.Stringutils.rje(__IecString.__toCharArray(data.yox), __IecString.__toCharArray(dataDefaults.yox), GlobalContext) == 0) {
-                    ctx.Stringutils.ijj(__IecString.__toCharArray(data.yox), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(dataSource.yox), GlobalContext);
+                if (ctx.Stringutils.CompareStrings(__IecString.__toCharArray(data.yox), __IecString.__toCharArray(dataDefaults.yox), GlobalContext) == 0) {
+                    ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(data.yox), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(dataSource.yox), GlobalContext);
                 }
                 if (data.yoy == dataDefaults.yoy) {
                     data.yoy = dataSource.yoy;
@@ -108,8 +108,8 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                 if (data.yra == dataDefaults.yra) {
                     data.yra = dataSource.yra;
                 }
-                if (ctx.Stringutils.rje(__IecString.__toCharArray(data.yrb), __IecString.__toCharArray(dataDefaults.yrb), GlobalContext) == 0) {
-                    ctx.Stringutils.ijj(__IecString.__toCharArray(data.yrb), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(dataSource.yrb), GlobalContext);
+                if (ctx.Stringutils.CompareStrings(__IecString.__toCharArray(data.yrb), __IecString.__toCharArray(dataDefaults.yrb), GlobalContext) == 0) {
+                    ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(data.yrb), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(dataSource.yrb), GlobalContext);
                 }
             }
         }
@@ -124,8 +124,8 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                 if (!(curve == ctx.Visuelembase.Constants2.NullObject) & !(curveSource == ctx.Visuelembase.Constants2.NullObject)) {
                     // Both curve strings are always copied from the source with no default check,
                     // so any local text in them is replaced on every call.
-                    ctx.Stringutils.ijj(__IecString.__toCharArray(curve.ysj), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ysj), GlobalContext);
-                    ctx.Stringutils.ijj(__IecString.__toCharArray(curve.ysk), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ysk), GlobalContext);
+                    ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(curve.ysj), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ysj), GlobalContext);
+                    ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(curve.ysk), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ysk), GlobalContext);
                     if (curve.ysl == curveDefaults.ysl) {
                         curve.ysl = curveSource.ysl;
                     }
@@ -179,8 +179,8 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                     if (curve.ytp == curveDefaults.ytp) {
                         curve.ytp = curveSource.ytp;
                     }
-                    if (ctx.Stringutils.rje(__IecString.__toCharArray(curve.ytm), __IecString.__toCharArray(curveDefaults.ytm), GlobalContext) == 0) {
-                        ctx.Stringutils.ijj(__IecString.__toCharArray(curve.ytm), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ytm), GlobalContext);
+                    if (ctx.Stringutils.CompareStrings(__IecString.__toCharArray(curve.ytm), __IecString.__toCharArray(curveDefaults.ytm), GlobalContext) == 0) {
+                        ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(curve.ytm), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(curveSource.ytm), GlobalContext);
                     }
                 }
             }
@@ -194,7 +194,7 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                 axis = (Yoa)((IXYChartDataProvider)ynx).GetPntAxis(index, GlobalContext);
                 axisSource = ynx.ynz(index, GlobalContext);
                 if (!(axis == ctx.Visuelembase.Constants2.NullObject) & !(axisSource == ctx.Visuelembase.Constants2.NullObject)) {
-                    ctx.Stringutils.ijj(__IecString.__toCharArray(axis.yob), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yob), GlobalContext);
+                    ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(axis.yob), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yob), GlobalContext);
                     if (axis.fwc == axisDefaults.fwc) {
                         // The source value is cast to float before it is stored.
                         axis.fwc = (float)axisSource.fwc;
@@ -221,11 +221,11 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                         axis.yon = ((short)(((int)(axisSource.yon)) & 255));
                     }
                     zts(axis.yoo, axisSource.yoo, GlobalContext);
-                    if (ctx.Stringutils.rje(__IecString.__toCharArray(axis.yox), __IecString.__toCharArray(axisDefaults.yox), GlobalContext) == 0) {
-                        ctx.Stringutils.ijj(__IecString.__toCharArray(axis.yox), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yox), GlobalContext);
+                    if (ctx.Stringutils.CompareStrings(__IecString.__toCharArray(axis.yox), __IecString.__toCharArray(axisDefaults.yox), GlobalContext) == 0) {
+                        ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(axis.yox), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yox), GlobalContext);
                     }
-                    if (ctx.Stringutils.rje(__IecString.__toCharArray(axis.yjs), __IecString.__toCharArray(axisDefaults.yjs), GlobalContext) == 0) {
-                        ctx.Stringutils.ijj(__IecString.__toCharArray(axis.yjs), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yjs), GlobalContext);
+                    if (ctx.Stringutils.CompareStrings(__IecString.__toCharArray(axis.yjs), __IecString.__toCharArray(axisDefaults.yjs), GlobalContext) == 0) {
+                        ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(axis.yjs), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.yjs), GlobalContext);
                     }
                     if (axis.nb == axisDefaults.nb) {
                         // Masking with 0xFFFFFFFF keeps the lower 32 bits, so the value is stored
@@ -247,8 +247,8 @@ public virtual void zqo(IGlobalContext GlobalContext) {
                     if (axis.ypc == axisDefaults.ypc) {
                         axis.ypc = axisSource.ypc;
                     }
-                    if (ctx.Stringutils.rje(__IecString.__toCharArray(axis.ylw), __IecString.__toCharArray(axisDefaults.ylw), GlobalContext) == 0) {
-                        ctx.Stringutils.ijj(__IecString.__toCharArray(axis.ylw), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.ylw), GlobalContext);
+                    if (ctx.Stringutils.CompareStrings(__IecString.__toCharArray(axis.ylw), __IecString.__toCharArray(axisDefaults.ylw), GlobalContext) == 0) {
+                        ctx.Stringutils.CopyStringChars(__IecString.__toCharArray(axis.ylw), __ConversionFunctions.USINT_TO_DINT(81) - 2, __IecString.__toCharArray(axisSource.ylw), GlobalContext);
                     }
                     zsz(axis.rg, axisSource.rg, GlobalContext);
                     // The sub-entries of ypd are indexed 1..zxf here and read at [subIndex - 1],

@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                bufferSize = (int)(2 * (context.Stringutils.esg(((PlotAxisConfig)qca).pzw, GlobalContext) + 1));
             } else {
                stringType = 16L;
-               bufferSize = (int)(context.Stringutils.ebm(((PlotAxisConfig)qca).pzw, GlobalContext) + 1);
+               bufferSize = (int)(context.Stringutils.eba(((PlotAxisConfig)qca).pzw, GlobalContext) + 1);
             }
             text.dxr(((PlotAxisConfig)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
             lineCount = (short)(__ConversionFunctions.DINT_TO_INT(text.qgk(GlobalContext)));

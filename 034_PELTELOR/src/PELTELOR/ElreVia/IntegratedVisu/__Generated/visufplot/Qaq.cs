@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			}
 			else
 			{
-				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.ebm(text,GlobalContext));
+				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.eba(text,GlobalContext));
 			}
 			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float) ((PlotVector) position).X );
 			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT((float) ((PlotVector) position).Y );
