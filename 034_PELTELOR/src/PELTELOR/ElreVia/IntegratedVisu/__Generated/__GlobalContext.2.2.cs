@@ -46,6 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelemsdatetime = new __Visuelemsdatetime();
 			this.Visuelemxychart = new __Visuelemxychart();
 			this.Cmpdynamictext = new __Cmpdynamictext();
+			this.Standard = new __Standard();
 			this.Floatingpointutils = new __Floatingpointutils();
 			// Holders are created here, but none is initialised yet. Each takes the context, so
 			// its constructor must not depend on another holder's __Init having run.

@@ -305,8 +305,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.HasExplicitRate = explicitRate;
             if (!this.HasExplicitRate)
             {
-                __globalCtx.Visuelembase.LogMessage(new __IecString(91, "Your runtime uses an explicit configuration of the update rate for the targetvisualization."), __globalCtx.Cmplog.LogClasses.Info, GlobalContext);
-                __globalCtx.Visuelembase.LogMessage(new __IecString(98, "This prevents some optimizations and the configuration of the updaterate by the programming system"), __globalCtx.Cmplog.LogClasses.Info, GlobalContext);
+                __globalCtx.Visuelembase.LogMessage(new __IecString(91, "Your runtime uses an explicit configuration of the update rate for the targetvisualization."), __globalCtx.Cmplog.EventFlags.FlagA, GlobalContext);
+                __globalCtx.Visuelembase.LogMessage(new __IecString(98, "This prevents some optimizations and the configuration of the updaterate by the programming system"), __globalCtx.Cmplog.EventFlags.FlagA, GlobalContext);
             }
         }
 

@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// invalid cycle.
 				ClientData.GlobalData.awf = __globalContext.Visuinterfaces.ElementReferences.TertiaryReference.GetMappedValue(ClientData.GlobalData.awf, old_id, GlobalContext);
 				__globalContext.Visuinterfaces.ElementReferences.TertiaryReference.IsMapped(ClientData.GlobalData.awf, GlobalContext);
-				if (ClientData.GlobalData.awf == __globalContext.Visuinterfaces.Gol.gok)
+				if (ClientData.GlobalData.awf == __globalContext.Visuinterfaces.ElementIndexHolder.ElementIndex)
 				{
 					ClientData.GlobalData.exd = (short)(ClientData.GlobalData.exd + 1);
 					// Each consecutive invalid cycle increments exd, and a valid cycle resets it.

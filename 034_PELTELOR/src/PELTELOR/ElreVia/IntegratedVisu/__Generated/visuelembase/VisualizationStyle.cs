@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     {
                         __result__LOCAL2__.value = result.value;
                     }
-                    SetErrorCode(__result__LOCAL2__, __Global.Cmperrors2interfaces.CompileErrorCodes.hkh, GlobalContext);
+                    SetErrorCode(__result__LOCAL2__, __Global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode23, GlobalContext);
                     if (!(null == result))
                     {
                         result.value = __result__LOCAL2__.value;
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // error, ignore
                 BinarySearchEntry = null;
-                errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.hjp & 4294967295);
+                errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode2 & 4294967295);
                 return BinarySearchEntry;
             }
             // A label below the first entry fails fast with the same code as the invalid-input
@@ -220,14 +220,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // too small
                 BinarySearchEntry = null;
-                errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.hjp & 4294967295);
+                errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode2 & 4294967295);
                 return BinarySearchEntry;
             }
             if (__Global.Stringutils.CompareChars(label.value, SortedEntries[EntryCount - 1].Label.value, GlobalContext) > 0)
             {
                 // too large
                 BinarySearchEntry = null;
-                errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.hjx & 4294967295);
+                errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode13 & 4294967295);
                 return BinarySearchEntry;
             }
             low = (short)(0);
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 if (high < low)
                 {
                     // not found
-                    errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.hjx & 4294967295);
+                    errorCode.value = (long)(__Global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode13 & 4294967295);
                     BinarySearchEntry = null;
                     break;
                 }

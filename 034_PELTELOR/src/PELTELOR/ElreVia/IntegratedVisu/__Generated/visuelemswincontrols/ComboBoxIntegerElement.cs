@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			HasSelectionChange = false;
 			UsesSavedClip = false;
 			SavedClipRegion = new ZoomableElement(GlobalContext);
-			DefaultBorderWidth = globals.Visuinterfaces.Gol.gok;
+			DefaultBorderWidth = globals.Visuinterfaces.ElementIndexHolder.ElementIndex;
 			ValueBinding = null;
 			TextBinding = globals.Visuelembase.Commands.Resources;
 			PrefixBinding = globals.Visuelembase.Commands.Symbols;

@@ -1966,7 +1966,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext context = (__GlobalContext)GlobalContext;
             __IecString message;
             message = new __IecString(255);
-            if (!(context.Cmperrorsinterfaces.Oc.crg == aeb))
+            if (!(context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == aeb))
             {
                 message.__MOVE(__IecString.__CONCAT("Error code = ", __ConversionFunctions.UDINT_TO_STRING(aeb)));
                 message.__MOVE(__IecString.__CONCAT(message, ", action = "));
@@ -2112,7 +2112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             git = git.__getDeepCopy();
             __IecString message;
             message = new __IecString(255);
-            if (!(context.Cmperrorsinterfaces.Oc.crg == aeb))
+            if (!(context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == aeb))
             {
                 message.__MOVE(__IecString.__CONCAT("Error code = ", __ConversionFunctions.UDINT_TO_STRING(aeb)));
                 message.__MOVE(__IecString.__CONCAT(message, ", action = "));
