@@ -1003,20 +1003,20 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         char[] sq = null;
-                        stringutils.Mmr mpr;
+                        stringutils.CharBufferString mpr;
                         short pco;
                         short cp;
                         __IecString pdm;
                         __IecString fw;
                         char[] qh;
-                        mpr = new stringutils.Mmr(0, 29, GlobalContext);
+                        mpr = new stringutils.CharBufferString(0, 29, GlobalContext);
                         pco = (short)0;
                         cp = (short)0;
                         pdm = new __IecString(10);
                         fw = new __IecString();
                         // The builder writes into pac with capacity paf; the result of mnb is
                         // therefore only valid until the next call.
-                        mpr.dry(pac, paf, oxm, GlobalContext);
+                        mpr.SetBuffer(pac, paf, oxm, GlobalContext);
                         if (pck == 0)
                         {
                             fw.__MOVE(__GlobalContext.__lit70);
@@ -1077,14 +1077,14 @@ namespace PELTELOR.ElreVia
                             pco = (short)(pck - 100);
                             pdm.__MOVE(__IecString.__CONCAT(" ", __ConversionFunctions.INT_TO_STRING(pco)));
                             pgg(mpr, new __IecString(qh), pdm, GlobalContext);
-                            sq = mpr.mnb(GlobalContext);
+                            sq = mpr.GetChars(GlobalContext);
                         }
                         else if ((201 <= pck) && (pck <= 210))
                         {
                             cp = (short)(pck - 200);
                             pdm.__MOVE(__IecString.__CONCAT(" ", __ConversionFunctions.INT_TO_STRING(cp)));
                             pgg(mpr, new __IecString(qh), pdm, GlobalContext);
-                            sq = mpr.mnb(GlobalContext);
+                            sq = mpr.GetChars(GlobalContext);
                         }
                         else
                         {
@@ -1140,7 +1140,7 @@ namespace PELTELOR.ElreVia
                         short l = (short)0;
                         visuelembase.ChildSlots m = null;
                         visuelembase.ChildSlots n = new visuelembase.ChildSlots(GlobalContext);
-                        stringutils.Mmr o = new stringutils.Mmr(0, oxm, GlobalContext);
+                        stringutils.CharBufferString o = new stringutils.CharBufferString(0, oxm, GlobalContext);
                         char[] p;
                         visuelembase.FontSettings q;
                         long r;
@@ -1170,7 +1170,7 @@ namespace PELTELOR.ElreVia
                             t = false;
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                             {
-                                o.dry(p, __ConversionFunctions.INT_TO_UINT((short)(y + 1)), oxm, GlobalContext);
+                                o.SetBuffer(p, __ConversionFunctions.INT_TO_UINT((short)(y + 1)), oxm, GlobalContext);
                                 // Selected row relative to the first visible row; it is compared
                                 // with k, which counts from 0.
                                 u = (short)(fzt.oud - fzt.iqn);
@@ -1763,15 +1763,15 @@ namespace PELTELOR.ElreVia
                     /// Writes pmw followed by the suffix pdl into pmv, both limited to paf
                     /// characters. pmv is emptied first so an earlier caption does not remain.
                     /// </summary>
-                    public virtual void pgg(stringutils.Mmr pmv, __IecString pmw, __IecString pdl, IGlobalContext GlobalContext)
+                    public virtual void pgg(stringutils.CharBufferString pmv, __IecString pmw, __IecString pdl, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         pdl = pdl.__getDeepCopy();
                         __IecString pgc = new __IecString(10);
                         pmv.FromString("", GlobalContext);
-                        f.Stringutils.umo(((__IecString)pmw).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        f.Stringutils.umo(((__IecString)pmw).value, pmv.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
                         pgc.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(pdl));
-                        f.Stringutils.umo(((__IecString)pgc).value, pmv.mnb(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
+                        f.Stringutils.umo(((__IecString)pgc).value, pmv.GetChars(GlobalContext), __ConversionFunctions.UINT_TO_INT(paf), GlobalContext);
                     }
                     
                     public virtual void pgh(short pmx, IGlobalContext GlobalContext)
@@ -3275,7 +3275,7 @@ namespace PELTELOR.ElreVia
                     /// fetched through the handler and, if measured, wrapped to the column width.
                     /// Column 0 returns null.
                     /// </summary>
-                    public virtual char[] pjr(short iom, short ixb, stringutils.Mmr mvr, visuelembase.FontSettings pdb, IGlobalContext GlobalContext)
+                    public virtual char[] pjr(short iom, short ixb, stringutils.CharBufferString mvr, visuelembase.FontSettings pdb, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         pdb = (visuelembase.FontSettings)pdb.__getDeepCopy(GlobalContext);
@@ -3302,25 +3302,25 @@ namespace PELTELOR.ElreVia
                             {
                                 py = rb.GetTimestampLast(GlobalContext);
                                 f.Alarmmanager.pnd(py, mvr, GlobalContext);
-                                __vo = mvr.kok;
+                                __vo = mvr.chars;
                             }
                             else if (s == 4)
                             {
                                 py = rb.GetTimestampAcknowledge(GlobalContext);
                                 f.Alarmmanager.pnd(py, mvr, GlobalContext);
-                                __vo = mvr.kok;
+                                __vo = mvr.chars;
                             }
                             else if (s == 2)
                             {
                                 py = rb.GetTimestampActive(GlobalContext);
                                 f.Alarmmanager.pnd(py, mvr, GlobalContext);
-                                __vo = mvr.kok;
+                                __vo = mvr.chars;
                             }
                             else if (s == 3)
                             {
                                 py = rb.GetTimestampInactive(GlobalContext);
                                 f.Alarmmanager.pnd(py, mvr, GlobalContext);
-                                __vo = mvr.kok;
+                                __vo = mvr.chars;
                             }
                             else if (s == 6)
                             {
@@ -3338,7 +3338,7 @@ namespace PELTELOR.ElreVia
                                 {
                                     fw.__MOVE(f.Alarmmanager.puo(qb, GlobalContext));
                                     mvr.FromString(fw.GetString(), GlobalContext);
-                                    __vo = mvr.kok;
+                                    __vo = mvr.chars;
                                 }
                             }
                             else if (s == 0)
@@ -4121,7 +4121,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         short l = (short)0;
                         __IecString ph = new __IecString(10);
-                        stringutils.Mmr pgr = new stringutils.Mmr(0, oxm, GlobalContext);
+                        stringutils.CharBufferString pgr = new stringutils.CharBufferString(0, oxm, GlobalContext);
                         char[] pgs;
                         visuelembase.Ds pgt;
                         visuelembase.FilledColorScheme pdb;
@@ -4138,7 +4138,7 @@ namespace PELTELOR.ElreVia
                         {
                             if (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))
                             {
-                                pgr.dry(pgs, __ConversionFunctions.INT_TO_UINT((short)(pca + 1)), oxm, GlobalContext);
+                                pgr.SetBuffer(pgs, __ConversionFunctions.INT_TO_UINT((short)(pca + 1)), oxm, GlobalContext);
                                 k = (short)0;
                                 l = otd.__getFirstVisibleRow(GlobalContext);
                                 for (; l <= fzt.kaq; l++)
@@ -4170,7 +4170,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);
-                                        Data.GlobalData.ChartMath.DrawText(j, fqd.Font, pgr.kok, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
+                                        Data.GlobalData.ChartMath.DrawText(j, fqd.Font, pgr.chars, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
                                         k++;
                                     }
                                 }
@@ -4195,10 +4195,10 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         bool __vo = false;
                         long plz = (long)0;
-                        stringutils.Mmr pma = new stringutils.Mmr(0, 29, GlobalContext);
+                        stringutils.CharBufferString pma = new stringutils.CharBufferString(0, 29, GlobalContext);
                         Pll pmv = null;
                         Plw pmw = null;
-                        f.Alarmmanager.ReplaceAlarmPlaceholdersConverted(pma, pma, null, pma.kok, "r", 0, "", GlobalContext);
+                        f.Alarmmanager.ReplaceAlarmPlaceholdersConverted(pma, pma, null, pma.chars, "r", 0, "", GlobalContext);
                         return __vo;
                     }
                 }

@@ -341,18 +341,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Writes tgf followed by ssg into tge, starting from an empty string. Both appends are
         /// limited by sfb.
         /// </summary>
-        public virtual void srw(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf tge, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tgf, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ssg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void srw(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString tge, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tgf, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ssg, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             // Rebinding the parameter leaves the caller's reference as it was.
             ssg = ssg.__getDeepCopy();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString suffix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
             tge.FromString("", GlobalContext);
-            globals.Stringutils.umo(tgf.value, tge.plo(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
+            globals.Stringutils.umo(tgf.value, tge.GetChars(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
             // suffix holds at most 10 characters and is converted to a wide string before it is
             // appended.
             suffix.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_WSTRING(ssg));
-            globals.Stringutils.umo(suffix.value, tge.plo(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
+            globals.Stringutils.umo(suffix.value, tge.GetChars(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(sfb), GlobalContext);
         }
         
         
@@ -519,13 +519,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             char[] result = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf(0, 29, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString buffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, 29, GlobalContext);
             short rowNumber = 0;
             short columnNumber = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString suffix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // buffer is set up with seo, sfb and sbs before any path can use it.
-            buffer.fkz(seo, sfb, sbs, GlobalContext);
+            buffer.SetBuffer(seo, sfb, sbs, GlobalContext);
             if ((slk == 0))
             {
                 textId.__MOVE(__GlobalContext.__lit82);
@@ -625,7 +625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 rowNumber = ((short)((slk - 100)));
                 suffix.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(" ", PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(rowNumber)));
                 srw(buffer, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(text), suffix, GlobalContext);
-                result = buffer.plo(GlobalContext);
+                result = buffer.GetChars(GlobalContext);
             }
             else
             {
@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     columnNumber = ((short)((slk - 200)));
                     suffix.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(" ", PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(columnNumber)));
                     srw(buffer, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(text), suffix, GlobalContext);
-                    result = buffer.plo(GlobalContext);
+                    result = buffer.GetChars(GlobalContext);
                 }
                 else
                 {

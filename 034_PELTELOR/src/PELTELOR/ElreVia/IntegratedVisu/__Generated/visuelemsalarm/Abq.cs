@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 index = 0;
 			System.Int16 line = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lineText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(((System.Int16) (80)), this.gco, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(((System.Int16) (80)), this.gco, GlobalContext);
 			System.Int16 lastLine = 0;
 			base.gjk(GlobalContext);
 			// The corner field above the line numbers is drawn only when both gqu.eno (fzs) and
@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 					text.FromString(lineText.GetString(), GlobalContext);
-					this.Data.GlobalData.ChartMath.rf(drawRect, this.cim.Font, text.gfz, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ChartMath.rf(drawRect, this.cim.Font, text.chars, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
 					index++;
 				}
 			}

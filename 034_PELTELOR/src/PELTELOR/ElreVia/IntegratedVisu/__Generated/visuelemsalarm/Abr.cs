@@ -478,7 +478,7 @@ short iCol = 0;
 short iColCounter = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextRow = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextCell = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(80,this.gco,GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings StructTextProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
 long nBkCol = 0;
 if (this.ehh.fxn != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
@@ -670,7 +670,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcRectLocal 
 short iColCounter = 0;
 short nY = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szNum = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(80,this.gco,GlobalContext);
 if (this.ehh.fxn != GLOBAL_ARM_unique_14.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
 {iColCounter = 0;
@@ -688,7 +688,7 @@ rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBotto
 GLOBAL_ARM_unique_14.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rcRectLocal,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
-this.Data.GlobalData.ChartMath.rf( rcRectLocal,this.cim.Font,sTmp.gfz,false,1,this.Data,this.Data.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ChartMath.rf( rcRectLocal,this.cim.Font,sTmp.chars,false,1,this.Data,this.Data.PaintBuffer,GlobalContext);
 iColCounter++;}
 
 }
@@ -1055,10 +1055,10 @@ public virtual bool gkf(IGlobalContext GlobalContext)
 __GlobalContext GLOBAL_ARM_unique_18 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;
 long nState = 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sNewTxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(0,29,GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString sNewTxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0,29,GlobalContext);
 Ado pCurVal = null;
 Adr pyHandler = null;
-GLOBAL_ARM_unique_18.Alarmmanager.ReplaceAlarmPlaceholders(sNewTxt,sNewTxt,nState,sNewTxt.gfz,2,"r",0,"","",null,null,null,null,GlobalContext);
+GLOBAL_ARM_unique_18.Alarmmanager.ReplaceAlarmPlaceholders(sNewTxt,sNewTxt,nState,sNewTxt.chars,2,"r",0,"","",null,null,null,null,GlobalContext);
 return __RESULT;
 }
 
@@ -1150,8 +1150,8 @@ return __RESULT;
 public virtual char[] gkm(short gpx,IGlobalContext GlobalContext)
 {
 char[] __RESULT = null;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(0,29,GlobalContext);
-sTmp.bzu(this.gej,this.gek,this.gco,GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0,29,GlobalContext);
+sTmp.SetBuffer(this.gej,this.gek,this.gco,GlobalContext);
 if (gpx == 0)
 {sTmp.FromString("Bitmap",GlobalContext);}
 
@@ -1208,7 +1208,7 @@ else
 }
 }
 
-__RESULT = sTmp.ggf(GlobalContext);
+__RESULT = sTmp.GetChars(GlobalContext);
 return __RESULT;
 }
 
@@ -1958,7 +1958,7 @@ return __RESULT;
 /// element call and returned in vh. Type 0 yields null, and its bitmap is drawn by gma. Stubs
 /// without the second interface also yield null.
 /// </summary>
-public virtual char[] glv(short ehl,short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl gfv,IGlobalContext GlobalContext)
+public virtual char[] glv(short ehl,short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString gfv,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_41 = (__GlobalContext)GlobalContext;
 char[] __RESULT = null;
@@ -1975,25 +1975,25 @@ if ((pStub2 = ((object) pStub) as PELTELOR.ElreVia.VisuInterfaceExtensions.Alarm
 {if (this.gkg(erl,GlobalContext) == 1)
 {nText = pStub2.GetTimestampLast(GlobalContext);
 GLOBAL_ARM_unique_41.Alarmmanager.gqe(nText,gfv,GlobalContext);
-__RESULT = gfv.gfz;}
+__RESULT = gfv.chars;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 4)
 {nText = pStub2.GetTimestampAcknowledge(GlobalContext);
 GLOBAL_ARM_unique_41.Alarmmanager.gqe(nText,gfv,GlobalContext);
-__RESULT = gfv.gfz;}
+__RESULT = gfv.chars;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 2)
 {nText = pStub2.GetTimestampActive(GlobalContext);
 GLOBAL_ARM_unique_41.Alarmmanager.gqe(nText,gfv,GlobalContext);
-__RESULT = gfv.gfz;}
+__RESULT = gfv.chars;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 3)
 {nText = pStub2.GetTimestampInactive(GlobalContext);
 GLOBAL_ARM_unique_41.Alarmmanager.gqe(nText,gfv,GlobalContext);
-__RESULT = gfv.gfz;}
+__RESULT = gfv.chars;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 6)
@@ -2006,7 +2006,7 @@ else
 nCurByte = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_BYTE(nState);
 szCurChar.__MOVE(GLOBAL_ARM_unique_41.Alarmmanager.gpd(nCurByte,GlobalContext));
 gfv.FromString(szCurChar.GetString(),GlobalContext);
-__RESULT = gfv.gfz;}
+__RESULT = gfv.chars;}
 
 else
 {if (this.gkg(erl,GlobalContext) == 0)

@@ -1903,7 +1903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR70_812_9 = 0;
             short vVAR71_812_13 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vVAR72_812_17 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Mmr vVAR73_812_21 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Mmr(0, this.oxm , GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString vVAR73_812_21 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, this.oxm , GlobalContext);
             // This is a 161-character buffer: 160 characters plus one, matching the length passed
             // to dry below.
             char[] vVAR74_812_25 = ((char[])(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_24(new int[] {
@@ -1939,7 +1939,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ((vInstance.Visuelembase.Commands.IsRunning == false)) {
                 // dry sets up the string conversion with buffer length 161 and the text format
                 // oxm.
-                vVAR73_812_21.dry(vVAR74_812_25, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((vVAR79_812_45 + 1)))), this.oxm, GlobalContext);
+                vVAR73_812_21.SetBuffer(vVAR74_812_25, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((vVAR79_812_45 + 1)))), this.oxm, GlobalContext);
                 vVAR75_812_29 = this.pzw(GlobalContext);
                 vVAR70_812_9 = 0;
                 vVAR71_812_13 = 0;
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     vVAR73_812_21.FromString(vVAR72_812_17.GetString(), GlobalContext);
                     // The last arguments tell DrawText whether format 17 is in use, and pass 5 as
                     // its fixed alignment or format value.
-                    this.Data.GlobalData.ChartMath.DrawText(vVAR69_812_5, this.fqd.Font, vVAR73_812_21.kok, this.oxm == 17, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawText(vVAR69_812_5, this.fqd.Font, vVAR73_812_21.chars, this.oxm == 17, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                     vVAR70_812_9 = ((short)((vVAR70_812_9 + 1)));
                 }
             }

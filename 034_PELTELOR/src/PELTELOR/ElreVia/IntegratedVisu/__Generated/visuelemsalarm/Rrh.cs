@@ -2379,7 +2379,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 short rowIndex = (short)0;
 short line = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString numberText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf formatter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf(0, sbs, GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString formatter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, sbs, GlobalContext);
 // The character buffer is one longer than bufferSize (161 against 160), matching the length handed
 // to the formatter.
 char[] buffer = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_23(new int[]{161}, GlobalContext);
@@ -2410,7 +2410,7 @@ f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (b
 spj(drawBuffer, (short)3, GlobalContext);
 }
 if(!f.Visuelembase.Commands.IsRunning) {
-formatter.fkz(buffer, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)(bufferSize + (short)1)), sbs, GlobalContext);
+formatter.SetBuffer(buffer, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)(bufferSize + (short)1)), sbs, GlobalContext);
 lineCount = (short)(tld(GlobalContext));
 rowIndex = (short)0;
 for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1))
@@ -2450,7 +2450,7 @@ f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (b
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);
 // The number text goes into formatter.nlk. The flag passed to rz is true only when sbs equals 17.
-Data.GlobalData.ChartMath.DrawCharText(rect, hfl.Font, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.DrawCharText(rect, hfl.Font, formatter.chars, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 rowIndex = (short)(rowIndex + (short)1);
 }}

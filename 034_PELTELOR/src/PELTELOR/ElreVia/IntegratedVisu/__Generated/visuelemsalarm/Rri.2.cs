@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// stub, when the column kind is 0, or when no branch produces text. Several branches
 		/// return buffer's nlk array itself, not a copy.
 		/// </summary>
-		public virtual char[] snk(short rowIndex, short column, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual char[] snk(short rowIndex, short column, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString buffer, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			font = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font.__getDeepCopy(GlobalContext);
@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						timeExtra = internalStub.sng(GlobalContext);
 					}
 					context.Alarmmanager.swy(timestamp, buffer, GlobalContext);
-					text = buffer.nlk;
+					text = buffer.chars;
 				}
 				else if (columnKind == 4)
 				{
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						timeExtra = internalStub.sni(GlobalContext);
 					}
 					context.Alarmmanager.swy(timestamp, buffer, GlobalContext);
-					text = buffer.nlk;
+					text = buffer.chars;
 				}
 				else if (columnKind == 2)
 				{
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						timeExtra = internalStub.snd(GlobalContext);
 					}
 					context.Alarmmanager.swy(timestamp, buffer, GlobalContext);
-					text = buffer.nlk;
+					text = buffer.chars;
 				}
 				else if (columnKind == 3)
 				{
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						timeExtra = internalStub.snc(GlobalContext);
 					}
 					context.Alarmmanager.swy(timestamp, buffer, GlobalContext);
-					text = buffer.nlk;
+					text = buffer.chars;
 				}
 				else if (columnKind == 6)
 				{
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						stateText.__MOVE(context.Alarmmanager.tep(stateByte, GlobalContext));
 						buffer.FromString(stateText.GetString(), GlobalContext);
-						text = buffer.nlk;
+						text = buffer.chars;
 					}
 				}
 				else if (columnKind != 0)
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int row = 0;
 			int rowNumber = 0;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString numberText = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf buffer = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Plf(0, this.sbs, GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString buffer = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, this.sbs, GlobalContext);
 			// The array holds 161 chars, which is maxLength 160 plus one, the size passed to fkz
 			// below.
 			char[] chars = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_23(new int[] { 161 }, GlobalContext);
@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					clip = this.Data.PaintBuffer;
 					this.shp(clip, 2, drawHandle, GlobalContext);
-					buffer.fkz(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (maxLength + 1)), this.sbs, GlobalContext);
+					buffer.SetBuffer(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (maxLength + 1)), this.sbs, GlobalContext);
 					offset = this.rwd(GlobalContext);
 					rowNumber = this.rvb.__getFirstVisibleRow2(GlobalContext);
 					rowIndex = 0;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.Data.GlobalData.ChartMath.DrawCharText(rect, this.hfl.Font, buffer.nlk, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
+								this.Data.GlobalData.ChartMath.DrawCharText(rect, this.hfl.Font, buffer.chars, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

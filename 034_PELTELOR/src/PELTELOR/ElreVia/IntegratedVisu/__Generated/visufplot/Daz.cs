@@ -856,12 +856,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void qjo(IDrawContext2 drawContext2, IDrawContext4 drawContext4, bool vertical, PlotVector position, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          position = (PlotVector)position.__getDeepCopy(GlobalContext);
-         __Generated.stringutils.Qgd text = new __Generated.stringutils.Qgd(0, 16L, GlobalContext);
+         __Generated.stringutils.CharBufferString text = new __Generated.stringutils.CharBufferString(0, 16L, GlobalContext);
          long stringType = 0L;
          int bufferSize = 0;
          short lineCount = 0;
          short line = 0;
-         __Generated.stringutils.Qgd lineText = new __Generated.stringutils.Qgd(0, 16L, GlobalContext);
+         __Generated.stringutils.CharBufferString lineText = new __Generated.stringutils.CharBufferString(0, 16L, GlobalContext);
          char[] buffer;
          int[] dimensions = {4};
          buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_25(dimensions, GlobalContext);
@@ -877,13 +877,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                stringType = 16L;
                bufferSize = (int)(context.Stringutils.eba(((PlotAxisConfig)qca).pzw, GlobalContext) + 1);
             }
-            text.dxr(((PlotAxisConfig)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
-            lineCount = (short)(__ConversionFunctions.DINT_TO_INT(text.qgk(GlobalContext)));
+            text.SetBuffer(((PlotAxisConfig)qca).pzw, (int)(__ConversionFunctions.DINT_TO_UINT(bufferSize)), (long)stringType, GlobalContext);
+            lineCount = (short)(__ConversionFunctions.DINT_TO_INT(text.GetLength(GlobalContext)));
             if (((int)(0) < (int)(lineCount))) {
-               lineText.dxr((char[])buffer, 4, (long)stringType, GlobalContext);
+               lineText.SetBuffer((char[])buffer, 4, (long)stringType, GlobalContext);
                for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
-                  text.qgw(1, (int)(line), (__Generated.stringutils.Qgd)(lineText), GlobalContext);
-                  drawContext2.DrawText2(lineText.ogc, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+                  text.CopyRangeTo(1, (int)(line), (__Generated.stringutils.CharBufferString)(lineText), GlobalContext);
+                  drawContext2.DrawText2(lineText.chars, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
                   position.Y = (float)((float)((float)position.Y) + (float)((float)((PlotAxisConfig)qca).pzp.pzs));
                }
             }
