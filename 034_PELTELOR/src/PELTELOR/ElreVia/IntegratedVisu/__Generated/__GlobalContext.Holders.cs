@@ -80,17 +80,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemswincontrols
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.VisuConstants VisuConstants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.VisuWinControlsList VisuWinControlsList;
+            public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC ActiveWinControl;
         }
         public partial class __Visuelemtexteditor
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorDefaults TextEditorDefaults;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.StateTable StateTable;
+            public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC EditorReference1;
+            public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC EditorReference2;
         }
         public partial class __Visufplot
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ColorPalette ColorPalette;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.CharCodes CharCodes;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConstants PlotConstants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotElements PlotElements;
         }
         public partial class __Visuelemtrace
         {
@@ -104,6 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsalarm
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmColumnTitles AlarmColumnTitles;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmSortConstants AlarmSortConstants;
         }
         public partial class __Alarmmanager
         {

@@ -164,6 +164,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
+            /// <summary>
+            /// The vector shortened to maxLength where it is longer (old names sdv in Tfo, rri in Sta, on the lines where
+            /// VisuPlotAxis caps the arrow head at the length of the axis line); a shorter vector is returned unchanged.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorLimitLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float maxLength, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                float length = VectorLength(vector, GlobalContext);
+                if (length > maxLength && length > 0f) {
+                    return VectorMultiply(maxLength / length, vector, GlobalContext);
+                }
+                return (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)vector.__getDeepCopy(GlobalContext);
+            }
+
             /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
             public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
@@ -175,6 +187,92 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// </summary>
             public double soe(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return System.Math.Floor(value);
+            }
+
+            /// <summary>
+            /// The zone of a value against the plot's two warning bounds (old name rlw; pom in Pqr): 0 beyond
+            /// LowerBound, the bound that ApplyWarningBounds fills with the maximum warning, 2 beyond UpperBound
+            /// (the minimum), 1 between them or where a bound is not valid. The zone painters run only when
+            /// CompareBounds holds, that is UpperBound.Value &lt;= LowerBound.Value.
+            /// </summary>
+            public short rlw(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                if (config.LowerBound.Valid && value > config.LowerBound.Value) {
+                    return 0;
+                }
+                if (config.UpperBound.Valid && value < config.UpperBound.Value) {
+                    return 2;
+                }
+                return 1;
+            }
+
+            /// <summary>
+            /// The pen colour of a zone (old name rls; poi in Pqr): the bound's colour beyond it, the plot's
+            /// own pen colour between the bounds.
+            /// </summary>
+            public long rls(short zone, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                if (zone == 0) {
+                    return config.LowerBound.Stamp & 4294967295L;
+                }
+                if (zone == 2) {
+                    return config.UpperBound.Stamp & 4294967295L;
+                }
+                return config.PenConfig.Color & 4294967295L;
+            }
+
+            /// <summary>
+            /// The difference, sum and scaling of LINT/REAL data points (old names rnu, rnv, rnw): PlotLineSeries
+            /// interpolates a bound crossing as rnv(start, rnw(factor, rnu(end, start))), as the renderers do
+            /// with VectorAdd/VectorMultiply/VectorSub on screen points.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint rnu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint(GlobalContext);
+                result.XValue = first.XValue - second.XValue;
+                result.YValue = first.YValue - second.YValue;
+                return result;
+            }
+
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint rnv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint(GlobalContext);
+                result.XValue = first.XValue + second.XValue;
+                result.YValue = first.YValue + second.YValue;
+                return result;
+            }
+
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint rnw(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DataPoint(GlobalContext);
+                result.XValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(factor * point.XValue);
+                result.YValue = factor * point.YValue;
+                return result;
+            }
+
+            /// <summary>The colour of the zone that a value lies in (old name poh: the curve's marker colour).</summary>
+            public long poh(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return rls(rlw(value, config, GlobalContext), config, GlobalContext);
+            }
+
+            /// <summary>
+            /// The empty value range that a min/max pass starts from (old name rrb): Start the largest REAL and End the
+            /// smallest, so the first value sets both (PlotTraceData.AddSample tests value &lt; Start and End &lt; value),
+            /// as CreateEmptyTimeRange does for LINT ranges.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval EmptyInterval(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+                range.Start = float.MaxValue;
+                range.End = float.MinValue;
+                return range;
+            }
+
+            /// <summary>The smallest range holding both ranges (old name rrc: the auto scaler merges each plot's Y extent).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval rrc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+                range.Start = System.Math.Min(first.Start, second.Start);
+                range.End = System.Math.Max(first.End, second.End);
+                return range;
+            }
+
+            /// <summary>The width of a range, End - Start (old name rrh: the auto scaler adds 5 % of it on each side).</summary>
+            public float rrh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return range.End - range.Start;
             }
 
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
