@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
         public char[] enz = default;
         public short eoa = default;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat gas = default;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues gas = default;
         public int gav = default;
         public int gaw = default;
         public short gax = default;
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             eoa = (short)0;
-            gas = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat(GlobalContext);
+            gas = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
             gav = (int)0;
             gaw = (int)0;
             gax = (short)0;
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // copy reads the same text but keeps its own clock values.
             enz = other.enz;
             eoa = other.eoa;
-            gas = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat) other.gas.__getDeepCopy(GlobalContext);
+            gas = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues) other.gas.__getDeepCopy(GlobalContext);
             gav = other.gav;
             gaw = other.gaw;
             gax = other.gax;
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // Integer division by 12 is 0 only for hours 0 to 11, so those hours get eou and
                 // hours 12 and later get eoz.
-                if (gas.bpe / 12 == 0)
+                if (gas.Hour / 12 == 0)
                 {
                     gbp(qa, __CurrentContext.Visuelembase.Eoo.eou, gbg, GlobalContext);
                 }
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 2)
             {
-                if (gas.bpe / 12 == 0)
+                if (gas.Hour / 12 == 0)
                 {
                     gbp(qa, __CurrentContext.Visuelembase.Eoo.eou, gbg, GlobalContext);
                     gbp(qa, __CurrentContext.Visuelembase.Eoo.eoy, gbg, GlobalContext);
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpb));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.Year));
             textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             // shortText is converted to an integer and back, which drops any leading zero. For
             // example, "05" becomes "5", so the count 1 form has no padding and the count 2 form
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpl));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.DayOfYear));
             textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
@@ -334,15 +334,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 st_time = us.bnx(GlobalContext);
                 // Each field is masked to 16 bits, so every value stored here is between 0 and
                 // 65535.
-                gas.bpb = st_time.bpb & 65535;
-                gas.bpc = st_time.bpc & 65535;
-                gas.bpd = st_time.bpd & 65535;
-                gas.bpe = st_time.bpe & 65535;
-                gas.bpf = st_time.bpf & 65535;
-                gas.bpg = st_time.bpg & 65535;
-                gas.bph = st_time.bph & 65535;
-                gas.bpk = st_time.bpk & 65535;
-                gas.bpl = st_time.bpl & 65535;
+                gas.Year = st_time.bpb & 65535;
+                gas.Month = st_time.bpc & 65535;
+                gas.Day = st_time.bpd & 65535;
+                gas.Hour = st_time.bpe & 65535;
+                gas.Minute = st_time.bpf & 65535;
+                gas.Second = st_time.bpg & 65535;
+                gas.Milliseconds = st_time.bph & 65535;
+                gas.DayOfWeek = st_time.bpk & 65535;
+                gas.DayOfYear = st_time.bpl & 65535;
                 gav = st_time.bpi & 65535;
                 gaw = st_time.bpj & 65535;
             }
@@ -517,7 +517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // eoa is the text length. eog treats every index beyond it as the end of the text.
                 eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(enz, GlobalContext));
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat timer = gas;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues timer = gas;
                 __CurrentContext.Visuelembase.gci(timer, GlobalContext);
             }
         }
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpd));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.Day));
             textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
@@ -630,35 +630,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // gas.bpk values 0 and 7 map to the same name, __lit23 here and __lit30 below. Any
                 // value above 7 writes nothing.
-                if (gas.bpk == 0)
+                if (gas.DayOfWeek == 0)
                 {
                     gbs(__GlobalContext.ShortDaySun, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 1)
+                else if (gas.DayOfWeek == 1)
                 {
                     gbs(__GlobalContext.ShortDayMon, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 2)
+                else if (gas.DayOfWeek == 2)
                 {
                     gbs(__GlobalContext.ShortDayTue, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 3)
+                else if (gas.DayOfWeek == 3)
                 {
                     gbs(__GlobalContext.ShortDayWed, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 4)
+                else if (gas.DayOfWeek == 4)
                 {
                     gbs(__GlobalContext.ShortDayThu, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 5)
+                else if (gas.DayOfWeek == 5)
                 {
                     gbs(__GlobalContext.ShortDayFri, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 6)
+                else if (gas.DayOfWeek == 6)
                 {
                     gbs(__GlobalContext.ShortDaySat, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 7)
+                else if (gas.DayOfWeek == 7)
                 {
                     gbs(__GlobalContext.ShortDaySun, qa, 0, gbg, GlobalContext);
                 }
@@ -669,35 +669,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 4)
             {
-                if (gas.bpk == 0)
+                if (gas.DayOfWeek == 0)
                 {
                     gbs(__GlobalContext.LongDaySunday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 1)
+                else if (gas.DayOfWeek == 1)
                 {
                     gbs(__GlobalContext.LongDayMonday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 2)
+                else if (gas.DayOfWeek == 2)
                 {
                     gbs(__GlobalContext.LongDayTuesday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 3)
+                else if (gas.DayOfWeek == 3)
                 {
                     gbs(__GlobalContext.LongDayWednesday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 4)
+                else if (gas.DayOfWeek == 4)
                 {
                     gbs(__GlobalContext.LongDayThursday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 5)
+                else if (gas.DayOfWeek == 5)
                 {
                     gbs(__GlobalContext.LongDayFriday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 6)
+                else if (gas.DayOfWeek == 6)
                 {
                     gbs(__GlobalContext.LongDaySaturday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 7)
+                else if (gas.DayOfWeek == 7)
                 {
                     gbs(__GlobalContext.LongDaySunday, qa, 0, gbg, GlobalContext);
                 }
@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 5)
             {
-                text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpk));
+                text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.DayOfWeek));
                 textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
                 index = 0;
                 for(; !(index > textLength - 1); index++)
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            hour = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(gas.bpe);
+            hour = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(gas.Hour);
             if (gck)
             {
                 // In 12-hour mode, 15 becomes 3, and both 0 and 12 become 0.
@@ -994,7 +994,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
-                                gbl(buffer, gas.bph, ch, indexRef, lengthRef, GlobalContext);
+                                gbl(buffer, gas.Milliseconds, ch, indexRef, lengthRef, GlobalContext);
                                 index = indexRef.value;
                                 outLength = lengthRef.value;
                                 index = (short)(index + 1);
@@ -1003,7 +1003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
-                                gbl(buffer, gas.bpf, ch, indexRef, lengthRef, GlobalContext);
+                                gbl(buffer, gas.Minute, ch, indexRef, lengthRef, GlobalContext);
                                 index = indexRef.value;
                                 outLength = lengthRef.value;
                             }
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
-                            gbl(buffer, gas.bpg, ch, indexRef, lengthRef, GlobalContext);
+                            gbl(buffer, gas.Second, ch, indexRef, lengthRef, GlobalContext);
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
@@ -1179,7 +1179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpc));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.Month));
             textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
@@ -1204,23 +1204,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 3)
             {
-                if (gas.bpc == 1)
+                if (gas.Month == 1)
                 {
                     gbs(__GlobalContext.ShortMonthJan, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 2)
+                else if (gas.Month == 2)
                 {
                     gbs(__GlobalContext.ShortMonthFeb, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 3)
+                else if (gas.Month == 3)
                 {
                     gbs(__GlobalContext.ShortMonthMar, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 4)
+                else if (gas.Month == 4)
                 {
                     gbs(__GlobalContext.ShortMonthApr, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 5)
+                else if (gas.Month == 5)
                 {
                     // savedLength records where the month name starts so the output can be rewound
                     // to that point and written again.
@@ -1250,31 +1250,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         }
                     }
                 }
-                else if (gas.bpc == 6)
+                else if (gas.Month == 6)
                 {
                     gbs(__GlobalContext.ShortMonthJun, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 7)
+                else if (gas.Month == 7)
                 {
                     gbs(__GlobalContext.ShortMonthJul, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 8)
+                else if (gas.Month == 8)
                 {
                     gbs(__GlobalContext.ShortMonthAug, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 9)
+                else if (gas.Month == 9)
                 {
                     gbs(__GlobalContext.ShortMonthSep, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 10)
+                else if (gas.Month == 10)
                 {
                     gbs(__GlobalContext.ShortMonthOct, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 11)
+                else if (gas.Month == 11)
                 {
                     gbs(__GlobalContext.ShortMonthNov, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 12)
+                else if (gas.Month == 12)
                 {
                     gbs(__GlobalContext.ShortMonthDec, qa, 0, gbg, GlobalContext);
                 }
@@ -1285,51 +1285,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 4)
             {
-                if (gas.bpc == 1)
+                if (gas.Month == 1)
                 {
                     gbs(__GlobalContext.LongMonthJanuary, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 2)
+                else if (gas.Month == 2)
                 {
                     gbs(__GlobalContext.LongMonthFebruary, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 3)
+                else if (gas.Month == 3)
                 {
                     gbs(__GlobalContext.LongMonthMarch, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 4)
+                else if (gas.Month == 4)
                 {
                     gbs(__GlobalContext.LongMonthApril, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 5)
+                else if (gas.Month == 5)
                 {
                     gbs(__GlobalContext.MonthNameMay, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 6)
+                else if (gas.Month == 6)
                 {
                     gbs(__GlobalContext.LongMonthJune, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 7)
+                else if (gas.Month == 7)
                 {
                     gbs(__GlobalContext.LongMonthJuly, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 8)
+                else if (gas.Month == 8)
                 {
                     gbs(__GlobalContext.LongMonthAugust, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 9)
+                else if (gas.Month == 9)
                 {
                     gbs(__GlobalContext.LongMonthSeptember, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 10)
+                else if (gas.Month == 10)
                 {
                     gbs(__GlobalContext.LongMonthOctober, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 11)
+                else if (gas.Month == 11)
                 {
                     gbs(__GlobalContext.LongMonthNovember, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 12)
+                else if (gas.Month == 12)
                 {
                     gbs(__GlobalContext.LongMonthDecember, qa, 0, gbg, GlobalContext);
                 }

@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			System.Int16 parsedValue = (short)0;
 			bool clampDay = true;
 			bool dateChanged = false;
-			Hxw date = new Hxw(GlobalContext);
+			SystemTimeDateValues date = new SystemTimeDateValues(GlobalContext);
 			System.Int16 fieldIndex = (short)0;
 
 			result = false;
@@ -1004,16 +1004,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				// wpb works on a copy. The day, month and year are read back after the call, along
 				// with the derived bpk and bpl, so all five stay consistent.
-				date.bpd = (this.vym.wku.bpd & 65535);
-				date.bpc = (this.vym.wku.bpc & 65535);
-				date.bpb = (this.vym.wku.bpb & 65535);
+				date.Day = (this.vym.wku.bpd & 65535);
+				date.Month = (this.vym.wku.bpc & 65535);
+				date.Year = (this.vym.wku.bpb & 65535);
 				this.wpb(
 					date,GlobalContext);
-				this.vym.wku.bpd = (date.bpd & 65535);
-				this.vym.wku.bpk = (date.bpk & 65535);
-				this.vym.wku.bpl = (date.bpl & 65535);
-				this.vym.wku.bpc = (date.bpc & 65535);
-				this.vym.wku.bpb = (date.bpb & 65535);
+				this.vym.wku.bpd = (date.Day & 65535);
+				this.vym.wku.bpk = (date.DayOfWeek & 65535);
+				this.vym.wku.bpl = (date.DayOfYear & 65535);
+				this.vym.wku.bpc = (date.Month & 65535);
+				this.vym.wku.bpb = (date.Year & 65535);
 			}
 			return result;
 		}

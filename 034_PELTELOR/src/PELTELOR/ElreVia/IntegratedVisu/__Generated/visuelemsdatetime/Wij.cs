@@ -10,7 +10,7 @@ public partial class Wij:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembas
 public virtual bool cqo(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 bool handled=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw selectedDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues selectedDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 if (wnd(GlobalContext)){
 if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.awh){
 handled=true;
@@ -27,7 +27,7 @@ if (wiw==18 | wiw==20){
 selectedDate=wkz.wlf.wby(GlobalContext);
 // A picked date is taken only when its year is non-zero and it differs from the current year,
 // month or day. Clicks that land on the same day or on an empty cell leave the value alone.
-if (!(selectedDate.bpb==0) & (!(selectedDate.bpb==vym.wku.bpb) | !(selectedDate.bpc==vym.wku.bpc) | !(selectedDate.bpd==vym.wku.bpd))){
+if (!(selectedDate.Year==0) & (!(selectedDate.Year==vym.wku.bpb) | !(selectedDate.Month==vym.wku.bpc) | !(selectedDate.Day==vym.wku.bpd))){
 if (wkz.wlf.wbj(GlobalContext)){
 cqs(GlobalContext);
 // After closing, the cursor sits on the last field index, wkm-1. A cursor of -1 would let acc
@@ -36,11 +36,11 @@ vym.wkx=(short)(wkm-1);
 // wpb fills the derived bpk and bpl fields of selectedDate before they are copied. If the copy ran
 // first, stale values would be kept.
 wpb(selectedDate, GlobalContext);
-vym.wku.bpd=selectedDate.bpd&0x0000FFFF;
-vym.wku.bpk=selectedDate.bpk&0x0000FFFF;
-vym.wku.bpl=selectedDate.bpl&0x0000FFFF;
-vym.wku.bpc=selectedDate.bpc&0x0000FFFF;
-vym.wku.bpb=selectedDate.bpb&0x0000FFFF;
+vym.wku.bpd=selectedDate.Day&0x0000FFFF;
+vym.wku.bpk=selectedDate.DayOfWeek&0x0000FFFF;
+vym.wku.bpl=selectedDate.DayOfYear&0x0000FFFF;
+vym.wku.bpc=selectedDate.Month&0x0000FFFF;
+vym.wku.bpb=selectedDate.Year&0x0000FFFF;
 // The text is rebuilt with wmx first and then written back through wnx, the same order wni uses.
 wmx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 wnx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
@@ -228,7 +228,7 @@ public virtual bool wni(IGlobalContext GlobalContext){
 bool result=false;
 bool clampDay=true;
 bool normalizeDate=false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw date=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues date=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 short fieldIndex=(short)0;
 result=false;
 if (vym.wkx==-1){return result;}
@@ -347,15 +347,15 @@ if (__Predefined.__ConversionFunctions.INT_TO_UINT(wnc(vym.wku.bpb, vym.wku.bpc,
 vym.wku.bpd=__Predefined.__ConversionFunctions.INT_TO_UINT(wnc(vym.wku.bpb, vym.wku.bpc, GlobalContext))&0x0000FFFF;}
 }
 if (normalizeDate){
-date.bpd=vym.wku.bpd&0x0000FFFF;
-date.bpc=vym.wku.bpc&0x0000FFFF;
-date.bpb=vym.wku.bpb&0x0000FFFF;
+date.Day=vym.wku.bpd&0x0000FFFF;
+date.Month=vym.wku.bpc&0x0000FFFF;
+date.Year=vym.wku.bpb&0x0000FFFF;
 wpb(date, GlobalContext);
-vym.wku.bpd=date.bpd&0x0000FFFF;
-vym.wku.bpk=date.bpk&0x0000FFFF;
-vym.wku.bpl=date.bpl&0x0000FFFF;
-vym.wku.bpc=date.bpc&0x0000FFFF;
-vym.wku.bpb=date.bpb&0x0000FFFF;
+vym.wku.bpd=date.Day&0x0000FFFF;
+vym.wku.bpk=date.DayOfWeek&0x0000FFFF;
+vym.wku.bpl=date.DayOfYear&0x0000FFFF;
+vym.wku.bpc=date.Month&0x0000FFFF;
+vym.wku.bpb=date.Year&0x0000FFFF;
 }
 wmx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 wnx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
@@ -371,7 +371,7 @@ bool result=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short index=(short)0;
 short lastIndex=(short)0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw currentDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues currentDate=new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
@@ -419,9 +419,9 @@ wkz.wlf.Update(GlobalContext);}
 // In modes 7, 32 and 19 the value does not hold a calendar date, so the calendar opens on the
 // current date instead.
 if (wiw==7 | wiw==32 | wiw==19){
-PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw now = currentDate;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues now = currentDate;
 __globalContext__.Visuelembase.iej(now, GlobalContext);
-wkz.wlf.wew(currentDate.bpb, currentDate.bpc, currentDate.bpd, GlobalContext);}
+wkz.wlf.wew(currentDate.Year, currentDate.Month, currentDate.Day, GlobalContext);}
 else{
 wkz.wlf.wew(vym.wku.bpb, vym.wku.bpc, vym.wku.bpd, GlobalContext);}
 wnr(GlobalContext);

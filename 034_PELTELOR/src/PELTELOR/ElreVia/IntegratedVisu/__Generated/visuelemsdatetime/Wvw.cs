@@ -376,14 +376,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext f_IecContext = (__GlobalContext)GlobalContext;
 
 			bool result = default(bool);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz dateTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues dateTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 			long currentValue = default(long);
 			long expectedValue = default(long);
 			int subValue1 = default(int);
 			int subValue2 = default(int);
 			short elementType = default(short);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString formatted = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz sampleTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues sampleTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 			short fieldIndex = default(short);
 			bool hasStyle = default(bool);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dyr savedStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dyr(GlobalContext);
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// filled by inl instead. Types 7 and doe keep the zero-initialized dateTime.
 					if (currentValue!=0)
 					{
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz timeRef = dateTime;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues timeRef = dateTime;
 						PELTELOR.ElreVia.ConvertedIECCode.IntWrapper subValue1Ref = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(subValue1);
 						PELTELOR.ElreVia.ConvertedIECCode.IntWrapper subValue2Ref = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(subValue2);
 						kpa.bvx(timeRef, subValue1Ref, subValue2Ref, GlobalContext);
@@ -561,12 +561,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				if (currentValue==0&!(vrf==(int) 7)&!(vrf== f_IecContext.Visuelembase.Dhz.doe))
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz timeRef = dateTime;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues timeRef = dateTime;
 					f_IecContext.Visuelembase.inl(timeRef, GlobalContext);
 				}
 				// A deep copy is stored, so the wlq.wyf kept by the element is not tied to the
 				// local dateTime.
-				wlq.wyf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz) dateTime.__getDeepCopy(GlobalContext);
+				wlq.wyf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues) dateTime.__getDeepCopy(GlobalContext);
 				// The sub-values are kept to their low 16 bits before they are stored and shown.
 				wlq.wyg = subValue1&((int) 65535);
 				wlq.wyh = subValue2&((int) 65535);
@@ -661,13 +661,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 							if (!(currentValue == expectedValue))
 							{
-								PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz timeRef = dateTime;
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues timeRef = dateTime;
 								PELTELOR.ElreVia.ConvertedIECCode.IntWrapper subValue1Ref = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(subValue1);
 								PELTELOR.ElreVia.ConvertedIECCode.IntWrapper subValue2Ref = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(subValue2);
 								kpa.bvx(timeRef, subValue1Ref, subValue2Ref, GlobalContext);
 								subValue1 = subValue1Ref.value;
 								subValue2 = subValue2Ref.value;
-								wlq.wyf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fjz) dateTime.__getDeepCopy(GlobalContext);
+								wlq.wyf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues) dateTime.__getDeepCopy(GlobalContext);
 								wlq.wyg = subValue1&((int) 65535);
 								wlq.wyh = subValue2&((int) 65535);
 								xaf(wlq.wyf, wlq.wyg, wlq.wyh, GlobalContext);
@@ -695,9 +695,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					// A fixed sample time is formatted to find out whether the current field width
 					// still fits the format.
-					sampleTime.bpd = ((short) 1);
-					sampleTime.bpc = ((short) 10);
-					sampleTime.bpk = ((short) 2);
+					sampleTime.Day = ((short) 1);
+					sampleTime.Month = ((short) 10);
+					sampleTime.DayOfWeek = ((short) 2);
 					// Only one field is tried, in this order of preference: wzb (41), wyz (46),
 					// wzc (42), wza (47).
 					if (!(wzb==-((int) 1)))

@@ -355,13 +355,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// timestamp xwt. The time of day is discarded, and the date is read in whatever zone the
         /// timestamp is already in, with no conversion.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqa xrz(long xwt, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues xrz(long xwt, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqa result ;
-            result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqa(GlobalContext) ;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues result ;
+            result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext) ;
             
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqa date ;
-            date = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqa(GlobalContext) ;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues date ;
+            date = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext) ;
             
             System.DateTime dateTime ;
             // Converts a timestamp counted in nanoseconds since 1970-01-01 into .NET ticks of 100
@@ -371,11 +371,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // DateTime constructor throw ArgumentOutOfRangeException.
             dateTime = new System.DateTime(xwt/100L + new System.DateTime(1970, 1, 1).Ticks) ;
             
-            date.bpb = dateTime.Year ;
-            date.bpc = dateTime.Month ;
-            date.bpd = dateTime.Day ;
+            date.Year = dateTime.Year ;
+            date.Month = dateTime.Month ;
+            date.Day = dateTime.Day ;
             // A deep copy is returned, so callers never share the local instance.
-            result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqa)date.__getDeepCopy(GlobalContext) ;
+            result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)date.__getDeepCopy(GlobalContext) ;
             
             return result;
         }

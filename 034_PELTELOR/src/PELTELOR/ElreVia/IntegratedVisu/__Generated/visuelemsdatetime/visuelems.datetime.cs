@@ -4,8 +4,8 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 __GlobalContext globals = (__GlobalContext)GlobalContext;
 bool result = default(bool);
 long dword = default(long);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw previousTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw currentTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues previousTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues currentTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 long boundDate = default(long);
 short month = default(short);
 char[] text;
@@ -73,7 +73,7 @@ currentTime = wcb(boundDate, GlobalContext);
 dateIgnored = false;
 // Only a change in any of the fields bpb, bpc or bpd moves the display; other differences just
 // update vym.vyx below.
-if (!(previousTime.bpb == currentTime.bpb) || !(previousTime.bpc == currentTime.bpc) || !(previousTime.bpd == currentTime.bpd)) {
+if (!(previousTime.Year == currentTime.Year) || !(previousTime.Month == currentTime.Month) || !(previousTime.Day == currentTime.Day)) {
 // A value equal to war is the one this element last applied, so it is not applied again and
 // vym.vyx keeps its old value.
 if (war == boundDate) {

@@ -2,8 +2,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
     using visufplot = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
     using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using Roh = PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Roh;
-    using Rrx = PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rrx;
+    using Roh = PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.DateFormatter;
+    using Rrx = PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.TimeFormatter;
     using DW = System.Int32;
     using WORD = System.Int16;
     using LREAL = System.Double;
@@ -145,10 +145,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			return result;
 		}
 
-		public virtual void rsy(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw dfu, long rsz, DW ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void rsy(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues dfu, long rsz, DW ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			{
 				
-				dfu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw)dfu.__getDeepCopy(GlobalContext);
+				dfu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)dfu.__getDeepCopy(GlobalContext);
 			
 				System.Int32 dfp = default(System.Int32);
 				int[] rtu;
@@ -171,31 +171,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				{
 				case 17:
 					
-					dfp = dfu.bpb & 65535;
+					dfp = dfu.Year & 65535;
 					break;
 				case 14:
 					
-					dfp = dfu.bpc & 65535;
+					dfp = dfu.Month & 65535;
 					break;
 				case 12:
 					
-					dfp = dfu.bpd & 65535;
+					dfp = dfu.Day & 65535;
 					break;
 				case 10:
 					
-					dfp = dfu.bpe & 65535;
+					dfp = dfu.Hour & 65535;
 					break;
 				case 7:
 					
-					dfp = dfu.bpf & 65535;
+					dfp = dfu.Minute & 65535;
 					break;
 				case 4:
 					
-					dfp = dfu.bpg & 65535;
+					dfp = dfu.Second & 65535;
 					break;
 				case 2:
 					
-					dfp = dfu.bph & 65535;
+					dfp = dfu.Milliseconds & 65535;
 					break;
 				default:
 					
@@ -227,13 +227,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				
 				// All fields are masked to 16 bits so they fit the unsigned conversion used for
 				// the label text.
-				rtu[Year] = dfu.bpb & 65535;
-				rtu[Month] = dfu.bpc & 65535;
-				rtu[Day] = dfu.bpd & 65535;
-				rtu[Hour] = dfu.bpe & 65535;
-				rtu[Minute] = dfu.bpf & 65535;
-				rtu[Second] = dfu.bpg & 65535;
-				rtu[Millisecond] = dfu.bph & 65535;
+				rtu[Year] = dfu.Year & 65535;
+				rtu[Month] = dfu.Month & 65535;
+				rtu[Day] = dfu.Day & 65535;
+				rtu[Hour] = dfu.Hour & 65535;
+				rtu[Minute] = dfu.Minute & 65535;
+				rtu[Second] = dfu.Second & 65535;
+				rtu[Millisecond] = dfu.Milliseconds & 65535;
 				// The sub-millisecond remainder arrives separately from TValueToStr2, which splits
 				// it off before the date conversion.
 				rtu[Qlq] = __Predefined.__ConversionFunctions.LINT_TO_UINT(rsz) & 65535;
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			__GlobalContext __GCONTEXT = (__GlobalContext)GlobalContext;
 			{
 				System.Int64 dic = default(System.Int64);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw dds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues dds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
 				System.Int64 rtr = default(System.Int64);
 				// In microsecond mode the input counts microseconds: 1234567 splits into remainder
 				// 567 and 1234 for the date conversion.
@@ -675,20 +675,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void SetDateTimeFormattingOptions(bool rtm, bool rtn, string rto, string rtp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			this.roe = rtm;
 			this.rof = rtn;
-			this.rog.rra(new __Predefined.__IecString(rto), GlobalContext);
-			this.rrw.rra(new __Predefined.__IecString(rtp), GlobalContext);
+			this.rog.ParsePattern(new __Predefined.__IecString(rto), GlobalContext);
+			this.rrw.SetFormat(new __Predefined.__IecString(rtp), GlobalContext);
 		}
 
 		/// <summary>
 		/// Builds the label from the two configured formatters: date text, then a space or line
 		/// break, then time text with the sub-millisecond remainder.
 		/// </summary>
-		public virtual void rta(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw dfu, long rsz, DW ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void rta(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues dfu, long rsz, DW ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			{
 				
-				dfu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw)dfu.__getDeepCopy(GlobalContext);
+				dfu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)dfu.__getDeepCopy(GlobalContext);
 			
-				this.qoh.__MOVE(this.rog.rqr(dfu, GlobalContext));
+				this.qoh.__MOVE(this.rog.FormatDateTime(dfu, GlobalContext));
 				
 				if (this.roe)
 				{
@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					
 					this.qoh.__MOVE(__Predefined.__IecString.__CONCAT(this.qoh, " "));
 				}
-				this.qoh.__MOVE(__Predefined.__IecString.__CONCAT(this.qoh, this.rrw.rqr(dfu, __Predefined.__ConversionFunctions.LINT_TO_UINT(rsz), GlobalContext)));
+				this.qoh.__MOVE(__Predefined.__IecString.__CONCAT(this.qoh, this.rrw.FormatTime(dfu, __Predefined.__ConversionFunctions.LINT_TO_UINT(rsz), GlobalContext)));
 			} /*FB body*/
 		}
 
