@@ -147,11 +147,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             char[] pod = null;
             return pod;
         } //TValueToStr
-        public virtual void pio(Gib csz, long pip, int ls, IGlobalContext GlobalContext)
+        public virtual void pio(SystemTimeDateValues csz, long pip, int ls, IGlobalContext GlobalContext)
         {
             // The time structure is deep-copied so that this method works on its own copy and does
             // not change the caller's instance.
-            csz = (Gib)(csz.__getDeepCopy(GlobalContext));
+            csz = (SystemTimeDateValues)(csz.__getDeepCopy(GlobalContext));
             int piq = 0;
             int[] piv;
             short piw;
@@ -170,43 +170,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // used.
             if ((pds == ((short)17)))
             {
-                piq = ((((int)csz.bpb)) & 65535);
+                piq = ((((int)csz.Year)) & 65535);
             }
             else
             {
                 if ((pds == ((short)14)))
                 {
-                    piq = ((((int)csz.bpc)) & 65535);
+                    piq = ((((int)csz.Month)) & 65535);
                 }
                 else
                 {
                     if ((pds == ((short)12)))
                     {
-                        piq = ((((int)csz.bpd)) & 65535);
+                        piq = ((((int)csz.Day)) & 65535);
                     }
                     else
                     {
                         if ((pds == ((short)10)))
                         {
-                            piq = ((((int)csz.bpe)) & 65535);
+                            piq = ((((int)csz.Hour)) & 65535);
                         }
                         else
                         {
                             if ((pds == ((short)7)))
                             {
-                                piq = ((((int)csz.bpf)) & 65535);
+                                piq = ((((int)csz.Minute)) & 65535);
                             }
                             else
                             {
                                 if ((pds == ((short)4)))
                                 {
-                                    piq = ((((int)csz.bpg)) & 65535);
+                                    piq = ((((int)csz.Second)) & 65535);
                                 }
                                 else
                                 {
                                     if ((pds == ((short)2)))
                                     {
-                                        piq = ((((int)csz.bph)) & 65535);
+                                        piq = ((((int)csz.Milliseconds)) & 65535);
                                     }
                                     else
                                     {
@@ -236,13 +236,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             {
                 piy = pdq;
             }
-            piv[this.Year] = ((((int)csz.bpb)) & 65535);
-            piv[this.Month] = ((((int)csz.bpc)) & 65535);
-            piv[this.Day] = ((((int)csz.bpd)) & 65535);
-            piv[this.Hour] = ((((int)csz.bpe)) & 65535);
-            piv[this.Minute] = ((((int)csz.bpf)) & 65535);
-            piv[this.Second] = ((((int)csz.bpg)) & 65535);
-            piv[this.Millisecond] = ((((int)csz.bph)) & 65535);
+            piv[this.Year] = ((((int)csz.Year)) & 65535);
+            piv[this.Month] = ((((int)csz.Month)) & 65535);
+            piv[this.Day] = ((((int)csz.Day)) & 65535);
+            piv[this.Hour] = ((((int)csz.Hour)) & 65535);
+            piv[this.Minute] = ((((int)csz.Minute)) & 65535);
+            piv[this.Second] = ((((int)csz.Second)) & 65535);
+            piv[this.Millisecond] = ((((int)csz.Milliseconds)) & 65535);
             // The microsecond remainder comes in as LINT and is cut to UINT. TValueToStr2 only
             // sets it to a value from 0 to 999 when microseconds are on; otherwise it is 0.
             piv[this.Odf] = ((((int)__ConversionFunctions.LINT_TO_UINT(pip))) & 65535);
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __globalContext = (__GlobalContext)(GlobalContext);
             char[] __function_value = null;
             long ngz = 0;
-            Gib odg = new Gib(GlobalContext);
+            SystemTimeDateValues odg = new SystemTimeDateValues(GlobalContext);
             long pne = 0;
             ngz = __ConversionFunctions.LREAL_TO_LINT(cwx);
             // The returned array is oeg's buffer, taken before formatting. Callers see the new
@@ -632,12 +632,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // pid chooses UTC conversion over local date conversion of the millisecond value.
             if (pid == true)
             {
-                Gib __out_1 = odg;
+                SystemTimeDateValues __out_1 = odg;
                 __globalContext.Visufplot.VisuFctConvertHighResToUtc(ngz, __out_1, GlobalContext);
             }
             else
             {
-                Gib __out_5 = odg;
+                SystemTimeDateValues __out_5 = odg;
                 __globalContext.Visufplot.VisuFctConvertHighResToDate(ngz, __out_5, GlobalContext);
             }
             // pdv chooses the part-based formatter pio; otherwise the two pattern formatters in
@@ -671,9 +671,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// This is the pattern-based path: date text from pdw, then a line break or a space, then
         /// time text from phm, which is also given the microsecond remainder.
         /// </summary>
-        public virtual void piq(Gib csz, long pip, int ls, IGlobalContext GlobalContext)
+        public virtual void piq(SystemTimeDateValues csz, long pip, int ls, IGlobalContext GlobalContext)
         {
-            csz = (Gib)(csz.__getDeepCopy(GlobalContext));
+            csz = (SystemTimeDateValues)(csz.__getDeepCopy(GlobalContext));
             oeg.__MOVE(pdw.pgh(csz, GlobalContext));
             if (pdu == true)
             {
