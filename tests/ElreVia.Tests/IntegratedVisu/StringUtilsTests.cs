@@ -161,5 +161,17 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.False(context.Visufplot.TimeRangesOverlap(Range(context, 0, 10), Range(context, 11, 20), context));
             Assert.False(context.Visufplot.TimeRangesOverlap(empty, Range(context, 0, 10), context));
         }
+
+        [Fact]
+        public void EmptyTextTestAndRightTakeWhatTheirCallersPass()
+        {
+            __GlobalContext context = Context();
+            context.Standard = new __GlobalContext.__Standard();
+            Assert.True(context.Stringutils.eap(new __IecString(255, "").value, context));
+            Assert.True(context.Stringutils.eap(null, context));
+            Assert.False(context.Stringutils.eap(new __IecString(255, "Visu").value, context));
+            Assert.Equal("Main", context.Standard.ht(new __IecString("Visu.Main"), 4, context).GetString());
+            Assert.Equal("7", context.Standard.ht(new __IecString("7"), 2, context).GetString());
+        }
     }
 }
