@@ -341,7 +341,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 }
                 // A compare result of 0 from ozb counts as a match; the first matching day wins
                 // and its 1-based index is written to index.
-                if (0 == globals.Stringutils.ozb(buffer, text.value, GlobalContext))
+                if (0 == globals.Stringutils.CompareStrings(buffer, text.value, GlobalContext))
                 {
                     index.value = day;
                     found = true;
@@ -389,7 +389,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 else
                 {
                 }
-                if (0 == globals.Stringutils.ozb(buffer, text.value, GlobalContext))
+                if (0 == globals.Stringutils.CompareStrings(buffer, text.value, GlobalContext))
                 {
                     index.value = day;
                     found = true;

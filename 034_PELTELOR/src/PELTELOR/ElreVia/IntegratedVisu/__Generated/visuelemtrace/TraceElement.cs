@@ -763,8 +763,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // The extension is appended only when the name ends in neither ".trace" nor
             // ".trace.csv". For example, "run1" becomes "run1.trace", while "run1.trace.csv" is
             // kept as it is.
-            if (((context.Stringutils.tgv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), traceExtension.value, true, GlobalContext) == false) 
-                        && (context.Stringutils.tgv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), csvExtension.value, true, GlobalContext) == false))) {
+            if (((context.Stringutils.EndsWith(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), traceExtension.value, true, GlobalContext) == false) 
+                        && (context.Stringutils.EndsWith(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(this.CursorState.FileName), csvExtension.value, true, GlobalContext) == false))) {
                 this.CursorState.FileName = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(this.CursorState.FileName, traceExtension).GetString();
             }
         }
