@@ -1415,7 +1415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    char[] chars;
    short index = 0;
    ShapePoint outerRect = new ShapePoint(GlobalContext);
-   En line = new En(GlobalContext);
+   ArrayElement line = new ArrayElement(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
    __IecString text3;
    ElementTexts texts;
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(Data.GlobalData.ProtocolVersion<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
+   if(Data.GlobalData.ProtocolVersion<__GlobVarAccess.Cmpvisuhandler.EventKind.ExactSizeVersion) {
     bottomRight.X = (short)(Position.X + Position.Extra1 - 1);
     bottomRight.Y = (short)(Position.Y + Position.Extra2 - 1);
    }
