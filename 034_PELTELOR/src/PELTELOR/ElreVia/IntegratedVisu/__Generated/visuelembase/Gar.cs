@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
         public char[] enz = default;
         public short eoa = default;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat gas = default;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues gas = default;
         public int gav = default;
         public int gaw = default;
         public short gax = default;
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
             eoa = (short)0;
-            gas = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat(GlobalContext);
+            gas = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues(GlobalContext);
             gav = (int)0;
             gaw = (int)0;
             gax = (short)0;
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // copy reads the same text but keeps its own clock values.
             enz = other.enz;
             eoa = other.eoa;
-            gas = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat) other.gas.__getDeepCopy(GlobalContext);
+            gas = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues) other.gas.__getDeepCopy(GlobalContext);
             gav = other.gav;
             gaw = other.gaw;
             gax = other.gax;
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // Integer division by 12 is 0 only for hours 0 to 11, so those hours get eou and
                 // hours 12 and later get eoz.
-                if (gas.bpe / 12 == 0)
+                if (gas.Hour / 12 == 0)
                 {
                     gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperA, gbg, GlobalContext);
                 }
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 2)
             {
-                if (gas.bpe / 12 == 0)
+                if (gas.Hour / 12 == 0)
                 {
                     gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperA, gbg, GlobalContext);
                     gbp(qa, __CurrentContext.Visuelembase.CharCodes.CharUpperM, gbg, GlobalContext);
@@ -145,15 +145,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpb));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.Year));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             // shortText is converted to an integer and back, which drops any leading zero. For
             // example, "05" becomes "5", so the count 1 form has no padding and the count 2 form
             // adds exactly one epc.
             shortText.__MOVE(__CurrentContext.Standard.ht(text, 2, GlobalContext));
             index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.STRING_TO_INT(shortText);
             shortText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(index));
-            shortLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(shortText.value, GlobalContext));
+            shortLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(shortText.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -218,8 +218,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpl));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.DayOfYear));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -334,15 +334,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 st_time = us.bnx(GlobalContext);
                 // Each field is masked to 16 bits, so every value stored here is between 0 and
                 // 65535.
-                gas.bpb = st_time.bpb & 65535;
-                gas.bpc = st_time.bpc & 65535;
-                gas.bpd = st_time.bpd & 65535;
-                gas.bpe = st_time.bpe & 65535;
-                gas.bpf = st_time.bpf & 65535;
-                gas.bpg = st_time.bpg & 65535;
-                gas.bph = st_time.bph & 65535;
-                gas.bpk = st_time.bpk & 65535;
-                gas.bpl = st_time.bpl & 65535;
+                gas.Year = st_time.bpb & 65535;
+                gas.Month = st_time.bpc & 65535;
+                gas.Day = st_time.bpd & 65535;
+                gas.Hour = st_time.bpe & 65535;
+                gas.Minute = st_time.bpf & 65535;
+                gas.Second = st_time.bpg & 65535;
+                gas.Milliseconds = st_time.bph & 65535;
+                gas.DayOfWeek = st_time.bpk & 65535;
+                gas.DayOfYear = st_time.bpl & 65535;
                 gav = st_time.bpi & 65535;
                 gaw = st_time.bpj & 65535;
             }
@@ -517,7 +517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // eoa is the text length. eog treats every index beyond it as the end of the text.
                 eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(enz, GlobalContext));
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat timer = gas;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues timer = gas;
                 __CurrentContext.Visuelembase.gci(timer, GlobalContext);
             }
         }
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             mm.value = (short)(mm.value - 1);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gcj));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -603,8 +603,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpd));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.Day));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -630,35 +630,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // gas.bpk values 0 and 7 map to the same name, __lit23 here and __lit30 below. Any
                 // value above 7 writes nothing.
-                if (gas.bpk == 0)
+                if (gas.DayOfWeek == 0)
                 {
                     gbs(__GlobalContext.ShortDaySun, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 1)
+                else if (gas.DayOfWeek == 1)
                 {
                     gbs(__GlobalContext.ShortDayMon, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 2)
+                else if (gas.DayOfWeek == 2)
                 {
                     gbs(__GlobalContext.ShortDayTue, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 3)
+                else if (gas.DayOfWeek == 3)
                 {
                     gbs(__GlobalContext.ShortDayWed, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 4)
+                else if (gas.DayOfWeek == 4)
                 {
                     gbs(__GlobalContext.ShortDayThu, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 5)
+                else if (gas.DayOfWeek == 5)
                 {
                     gbs(__GlobalContext.ShortDayFri, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 6)
+                else if (gas.DayOfWeek == 6)
                 {
                     gbs(__GlobalContext.ShortDaySat, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 7)
+                else if (gas.DayOfWeek == 7)
                 {
                     gbs(__GlobalContext.ShortDaySun, qa, 0, gbg, GlobalContext);
                 }
@@ -669,35 +669,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 4)
             {
-                if (gas.bpk == 0)
+                if (gas.DayOfWeek == 0)
                 {
                     gbs(__GlobalContext.LongDaySunday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 1)
+                else if (gas.DayOfWeek == 1)
                 {
                     gbs(__GlobalContext.LongDayMonday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 2)
+                else if (gas.DayOfWeek == 2)
                 {
                     gbs(__GlobalContext.LongDayTuesday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 3)
+                else if (gas.DayOfWeek == 3)
                 {
                     gbs(__GlobalContext.LongDayWednesday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 4)
+                else if (gas.DayOfWeek == 4)
                 {
                     gbs(__GlobalContext.LongDayThursday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 5)
+                else if (gas.DayOfWeek == 5)
                 {
                     gbs(__GlobalContext.LongDayFriday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 6)
+                else if (gas.DayOfWeek == 6)
                 {
                     gbs(__GlobalContext.LongDaySaturday, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpk == 7)
+                else if (gas.DayOfWeek == 7)
                 {
                     gbs(__GlobalContext.LongDaySunday, qa, 0, gbg, GlobalContext);
                 }
@@ -708,8 +708,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 5)
             {
-                text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpk));
-                textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+                text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.DayOfWeek));
+                textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
                 index = 0;
                 for(; !(index > textLength - 1); index++)
                 {
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            hour = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(gas.bpe);
+            hour = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(gas.Hour);
             if (gck)
             {
                 // In 12-hour mode, 15 becomes 3, and both 0 and 12 become 0.
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(hour));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             char[] localized = null;
             short sourceLength = 0;
             short localizedLength = 0;
-            sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(fim.value, GlobalContext));
+            sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(fim.value, GlobalContext));
             localized = __CurrentContext.Visuelembase.dxi(__CurrentContext.Visuelembase.Commands.SystemName.value, fim.value, GlobalContext);
             localizedLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(localized, GlobalContext));
             // A localized result of length 0 is treated as "not found".
@@ -994,7 +994,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
-                                gbl(buffer, gas.bph, ch, indexRef, lengthRef, GlobalContext);
+                                gbl(buffer, gas.Milliseconds, ch, indexRef, lengthRef, GlobalContext);
                                 index = indexRef.value;
                                 outLength = lengthRef.value;
                                 index = (short)(index + 1);
@@ -1003,7 +1003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             {
                                 ShortWrapper indexRef = new ShortWrapper(index);
                                 ShortWrapper lengthRef = new ShortWrapper(outLength);
-                                gbl(buffer, gas.bpf, ch, indexRef, lengthRef, GlobalContext);
+                                gbl(buffer, gas.Minute, ch, indexRef, lengthRef, GlobalContext);
                                 index = indexRef.value;
                                 outLength = lengthRef.value;
                             }
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         {
                             ShortWrapper indexRef = new ShortWrapper(index);
                             ShortWrapper lengthRef = new ShortWrapper(outLength);
-                            gbl(buffer, gas.bpg, ch, indexRef, lengthRef, GlobalContext);
+                            gbl(buffer, gas.Second, ch, indexRef, lengthRef, GlobalContext);
                             index = indexRef.value;
                             outLength = lengthRef.value;
                         }
@@ -1179,8 +1179,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
 
             mm.value = (short)(mm.value - 1);
-            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.bpc));
-            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(text.value, GlobalContext));
+            text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(gas.Month));
+            textLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(text.value, GlobalContext));
             if (count == 1)
             {
                 index = 0;
@@ -1204,23 +1204,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 3)
             {
-                if (gas.bpc == 1)
+                if (gas.Month == 1)
                 {
                     gbs(__GlobalContext.ShortMonthJan, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 2)
+                else if (gas.Month == 2)
                 {
                     gbs(__GlobalContext.ShortMonthFeb, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 3)
+                else if (gas.Month == 3)
                 {
                     gbs(__GlobalContext.ShortMonthMar, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 4)
+                else if (gas.Month == 4)
                 {
                     gbs(__GlobalContext.ShortMonthApr, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 5)
+                else if (gas.Month == 5)
                 {
                     // savedLength records where the month name starts so the output can be rewound
                     // to that point and written again.
@@ -1235,10 +1235,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         matched = false;
                         // The copy size is (gbg.value + 1) * 2, which covers the current text and
                         // its terminator at two units per character.
-                        __CurrentContext.Stringutils.fid(copy.value, (gbg.value + 1) * 2, qa, GlobalContext);
-                        __CurrentContext.Stringutils.gcl(copy.value, (short)(savedLength + 1), 0, GlobalContext);
+                        __CurrentContext.Stringutils.ffh(copy.value, (gbg.value + 1) * 2, qa, GlobalContext);
+                        __CurrentContext.Stringutils.DeleteChars(copy.value, (short)(savedLength + 1), 0, GlobalContext);
                         literal.__MOVE(__GlobalContext.ShortMonthMay);
-                        if (0 == __CurrentContext.Stringutils.gcs(literal.value, copy.value, GlobalContext))
+                        if (0 == __CurrentContext.Stringutils.CompareChars(literal.value, copy.value, GlobalContext))
                         {
                             matched = true;
                         }
@@ -1250,31 +1250,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         }
                     }
                 }
-                else if (gas.bpc == 6)
+                else if (gas.Month == 6)
                 {
                     gbs(__GlobalContext.ShortMonthJun, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 7)
+                else if (gas.Month == 7)
                 {
                     gbs(__GlobalContext.ShortMonthJul, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 8)
+                else if (gas.Month == 8)
                 {
                     gbs(__GlobalContext.ShortMonthAug, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 9)
+                else if (gas.Month == 9)
                 {
                     gbs(__GlobalContext.ShortMonthSep, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 10)
+                else if (gas.Month == 10)
                 {
                     gbs(__GlobalContext.ShortMonthOct, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 11)
+                else if (gas.Month == 11)
                 {
                     gbs(__GlobalContext.ShortMonthNov, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 12)
+                else if (gas.Month == 12)
                 {
                     gbs(__GlobalContext.ShortMonthDec, qa, 0, gbg, GlobalContext);
                 }
@@ -1285,51 +1285,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else if (count == 4)
             {
-                if (gas.bpc == 1)
+                if (gas.Month == 1)
                 {
                     gbs(__GlobalContext.LongMonthJanuary, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 2)
+                else if (gas.Month == 2)
                 {
                     gbs(__GlobalContext.LongMonthFebruary, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 3)
+                else if (gas.Month == 3)
                 {
                     gbs(__GlobalContext.LongMonthMarch, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 4)
+                else if (gas.Month == 4)
                 {
                     gbs(__GlobalContext.LongMonthApril, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 5)
+                else if (gas.Month == 5)
                 {
                     gbs(__GlobalContext.MonthNameMay, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 6)
+                else if (gas.Month == 6)
                 {
                     gbs(__GlobalContext.LongMonthJune, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 7)
+                else if (gas.Month == 7)
                 {
                     gbs(__GlobalContext.LongMonthJuly, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 8)
+                else if (gas.Month == 8)
                 {
                     gbs(__GlobalContext.LongMonthAugust, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 9)
+                else if (gas.Month == 9)
                 {
                     gbs(__GlobalContext.LongMonthSeptember, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 10)
+                else if (gas.Month == 10)
                 {
                     gbs(__GlobalContext.LongMonthOctober, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 11)
+                else if (gas.Month == 11)
                 {
                     gbs(__GlobalContext.LongMonthNovember, qa, 0, gbg, GlobalContext);
                 }
-                else if (gas.bpc == 12)
+                else if (gas.Month == 12)
                 {
                     gbs(__GlobalContext.LongMonthDecember, qa, 0, gbg, GlobalContext);
                 }
