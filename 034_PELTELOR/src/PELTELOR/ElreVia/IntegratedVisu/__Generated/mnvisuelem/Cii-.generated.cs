@@ -41,14 +41,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if((ChecksumOld != VisuElem.agu)) {
                 
                 // Bounds.TopLeft := cii.Position;
-                ccr.vn.vg = Position.Y;
-                ccr.vn.vf = Position.X;
+                ccr.TopLeft.vg = Position.Y;
+                ccr.TopLeft.vf = Position.X;
                 
                 // Bounds.BottomRight := cii.Position + cii.Size;
-                ccr.vo.vg = ((short)((int)(Position.Y) + (int)(Position.Extra2)));
+                ccr.BottomRight.vg = ((short)((int)(Position.Y) + (int)(Position.Extra2)));
                 // The right and bottom edges are summed as int and then cast back to short, so a
                 // position plus size above 32767 wraps to a negative coordinate.
-                ccr.vo.vf = ((short)((int)(Position.X) + (int)(Position.Extra1)));
+                ccr.BottomRight.vf = ((short)((int)(Position.X) + (int)(Position.Extra1)));
                 
                 // Bounds := DefaultBounds2Pixel(Bounds);
                 ccr = Data.GlobalData.ChartMath.CloneBounds(ccr, GlobalContext);
@@ -386,13 +386,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 for(i = ((short)(0)); i <= iArcSegments; i++) {
                     
                     // ArcOffset.x := aoArcOffset[i].x - REAL_TO_INT(rDeltaArcAngle / 2);
-                    ArcOffset.TopLeft.X = ((short)((int)(cir[i].vf) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
+                    ArcOffset.TopLeft.X = ((short)((int)(cir[i].X) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
                     
                     // ArcOffset.x2 := aoArcOffset[i].x + REAL_TO_INT(rDeltaArcAngle / 2);
-                    ArcOffset.BottomRight.X = ((short)((int)(cir[i].vf) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
+                    ArcOffset.BottomRight.X = ((short)((int)(cir[i].X) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)(rDeltaArcAngle / 2.0))))));
                     
                     // ArcOffset.y := aoArcOffset[i].y;
-                    ArcOffset.TopLeft.Y = cir[i].vg;
+                    ArcOffset.TopLeft.Y = cir[i].Y;
                     
                     // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_FoldingLimited) THEN
                     if(((ckw.cky.cel[byr].cld == 0x00) || (ckw.cky.cel[byr].cld == 0x01))) {
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     Bounds2.TopLeft.Y = ArcOffset.TopLeft.Y;
                                     
                                     // Bounds2.y2 := aoArcOffset[i-1].y;
-                                    Bounds2.BottomRight.Y = cir[i - 1].vg;
+                                    Bounds2.BottomRight.Y = cir[i - 1].Y;
                                     
                                     // The vertical connector toward the previous segment uses the
                                     // same height and centring as the band itself, so the
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     Bounds3.TopLeft.Y = ArcOffset.TopLeft.Y;
                                     
                                     // Bounds3.y2 := aoArcOffset[i+1].y;
-                                    Bounds3.BottomRight.Y = cir[i + 1].vg;
+                                    Bounds3.BottomRight.Y = cir[i + 1].Y;
                                     
                                     // Same height and centring as the band, applied to the
                                     // connector toward the next segment. This connector is not
@@ -696,18 +696,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             
                             // The first extra vertex sits below the last offset point, at the tick
                             // base height ciq + cis - iTickLength.
-                            cir[cnt(byr, GlobalContext)].vf = cir[cnt(byr, GlobalContext) - 1].vf;
+                            cir[cnt(byr, GlobalContext)].X = cir[cnt(byr, GlobalContext) - 1].X;
                             
                             // iTickLength := cmh(cii.RenderDataInternal.ArcSize, cii.StyleTick.TickLongSize, cii.StyleTick.TickLongSize, cii.StyleTick.TickShortSize);
                             iTickLength = cmh(ciq, (float)(cje), (float)(cjd), (float)(0.0), GlobalContext);
                             
-                            cir[cnt(byr, GlobalContext)].vg = ((short)((int)(((int)(ciq) + (int)(cis))) - (int)(iTickLength)));
+                            cir[cnt(byr, GlobalContext)].Y = ((short)((int)(((int)(ciq) + (int)(cis))) - (int)(iTickLength)));
                             
                             // The second extra vertex returns to the x of the first point at the
                             // same base height, which closes the outline back along the base.
-                            cir[cnt(byr, GlobalContext) + 1].vf = cir[0].vf;
+                            cir[cnt(byr, GlobalContext) + 1].X = cir[0].X;
                             
-                            cir[cnt(byr, GlobalContext) + 1].vg = cir[cnt(byr, GlobalContext)].vg;
+                            cir[cnt(byr, GlobalContext) + 1].Y = cir[cnt(byr, GlobalContext)].Y;
                             
                             // RenderArray.apoVerticies := cii.RenderDataInternal.ArcOffset;
                             RenderArray.ahv = cir;
@@ -773,16 +773,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             ArcWidth = ((ckw.cky.cel[byr].clm) & (4294967295L));
                             
                             // ArcOffset.x := aoArcOffset[i].x - DWORD_TO_INT (ArcWidth / 2);
-                            ArcOffset.TopLeft.X = ((short)((int)(cir[i].vf) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.TopLeft.X = ((short)((int)(cir[i].X) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // ArcOffset.x2 := aoArcOffset[i].x + DWORD_TO_INT(ArcWidth /2);
-                            ArcOffset.BottomRight.X = ((short)((int)(cir[i].vf) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.BottomRight.X = ((short)((int)(cir[i].X) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // ArcOffset.y := aoArcOffset[i].y - DWORD_TO_INT (ArcWidth /2);
-                            ArcOffset.TopLeft.Y = ((short)((int)(cir[i].vg) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.TopLeft.Y = ((short)((int)(cir[i].Y) - (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // ArcOffset.y2 := aoArcOffset[i].y + DWORD_TO_INT (ArcWidth /2);
-                            ArcOffset.BottomRight.Y = ((short)((int)(cir[i].vg) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
+                            ArcOffset.BottomRight.Y = ((short)((int)(cir[i].Y) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                             __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);

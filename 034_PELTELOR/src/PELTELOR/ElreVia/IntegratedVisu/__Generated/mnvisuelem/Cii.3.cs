@@ -60,9 +60,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 gap = (float)(gap + (gap / cnt(byr, GlobalContext)));
                 for (index = 0; index <= lastIndex; index++)
                 {
-                    bar.TopLeft.X = (short)((cir[(int)(index)].vf - __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
-                    bar.BottomRight.X = (short)((cir[(int)(index)].vf + __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
-                    bar.TopLeft.Y = cir[(int)(index)].vg;
+                    bar.TopLeft.X = (short)((cir[(int)(index)].X - __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
+                    bar.BottomRight.X = (short)((cir[(int)(index)].X + __ConversionFunctions.REAL_TO_INT((float)(barWidth / 2))));
+                    bar.TopLeft.Y = cir[(int)(index)].Y;
                     if (ckw.cky.cel[((int)(byr))].cld == 0 | ckw.cky.cel[((int)(byr))].cld == 1)
                     {
                         // Styles 0 and 1 scale a value between cje and cjd onto the plot height
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                     leftLink.TopLeft.X = bar.TopLeft.X;
                                     leftLink.BottomRight.X = (short)(bar.TopLeft.X + 1);
                                     leftLink.TopLeft.Y = bar.TopLeft.Y;
-                                    leftLink.BottomRight.Y = cir[(int)((index - 1))].vg;
+                                    leftLink.BottomRight.Y = cir[(int)((index - 1))].Y;
                                     leftLink.BottomRight.Y = __ConversionFunctions.REAL_TO_INT((float)((leftLink.BottomRight.Y + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
                                     leftLink.BottomRight.Y = (short)((leftLink.BottomRight.Y - (barHeight / 2)) - 1);
                                     // The strip corners are swapped so the top is always smaller;
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                     rightLink.TopLeft.X = bar.BottomRight.X;
                                     rightLink.BottomRight.X = (short)(bar.BottomRight.X + 1);
                                     rightLink.TopLeft.Y = bar.TopLeft.Y;
-                                    rightLink.BottomRight.Y = cir[(int)((index + 1))].vg;
+                                    rightLink.BottomRight.Y = cir[(int)((index + 1))].Y;
                                     rightLink.BottomRight.Y = __ConversionFunctions.REAL_TO_INT((float)((rightLink.BottomRight.Y + (0.01666666666666666666666666666667 * (ciq - cis) + 0.5))));
                                     rightLink.BottomRight.Y = (short)((rightLink.BottomRight.Y - (barHeight / 2)) - 1);
                                     if (rightLink.TopLeft.Y > rightLink.BottomRight.Y)
@@ -179,10 +179,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             widthPercent = ((long)(ckw.cky.cel[((int)(byr))].clm & 0xffffffff));
                             // Style 6 draws a square point. Here clm is a side length in units,
                             // not a percentage; e.g. 6 gives a 6 by 6 square centred on the point.
-                            bar.TopLeft.X = (short)(cir[(int)(index)].vf - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            bar.BottomRight.X = (short)(cir[(int)(index)].vf + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.TopLeft.X = (short)(cir[(int)(index)].X - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.BottomRight.X = (short)(cir[(int)(index)].X + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.TopLeft.Y = (short)(cir[(int)(index)].Y - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
+                            bar.BottomRight.Y = (short)(cir[(int)(index)].Y + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             Data.GlobalData.ChartMath.DrawRegionEdges(rect, 2, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
@@ -380,12 +380,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             {
                 // cir is the shared point buffer that series drawing also uses. This call
                 // overwrites its first two entries.
-                cir[0].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
-                cir[0].vg = (short)((cis - tickLength));
-                cir[1].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
-                cir[1].vg = cis;
+                cir[0].X = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                cir[0].Y = (short)((cis - tickLength));
+                cir[1].X = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                cir[1].Y = cis;
                 // Ticks past the right edge cit + cip are skipped.
-                if (cir[1].vf <= cip + cit)
+                if (cir[1].X <= cip + cit)
                 {
                     line.fl = 2;
                     line.ahv = cir;
@@ -397,10 +397,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                     // line still refers to cir, so rewriting the points moves the same two-point
                     // line to the bottom edge.
-                    cir[0].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
-                    cir[0].vg = (short)((cis + ciq));
-                    cir[1].vf = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
-                    cir[1].vg = (short)((cis + ciq + tickLength));
+                    cir[0].X = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                    cir[0].Y = (short)((cis + ciq));
+                    cir[1].X = __ConversionFunctions.REAL_TO_INT((float)((cmr + (tick * cmq)) + 0.5f));
+                    cir[1].Y = (short)((cis + ciq + tickLength));
                     if (cjn.cjx == 2 | cjn.cjx == 3)
                     {
                         Data.GlobalData.ChartMath.DrawPolygonEdges(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);

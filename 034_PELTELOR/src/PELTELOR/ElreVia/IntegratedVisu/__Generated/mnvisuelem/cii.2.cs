@@ -129,12 +129,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             tickLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip));
             // Ticks run from 1 to cik - 1, so the two ends of the scale get no short tick.
             for (tick = 1; tick <= cik - 1; tick++) {
-                cir[0].vf = (short)(cit - tickLength);
+                cir[0].X = (short)(cit - tickLength);
                 // The 0.5 is added before REAL_TO_INT so the tick y position rounds to the nearest
                 // pixel.
-                cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
-                cir[1].vf = cit;
-                cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                cir[0].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                cir[1].X = cit;
+                cir[1].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 polyline.fl = 2;
                 polyline.ahv = cir;
                 // cjx picks the sides that get ticks: 1 means the left side, 2 the right side, and
@@ -142,10 +142,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if (ckb.cjx == 1 | ckb.cjx == 3) {
                     Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                 }
-                cir[0].vf = (short)(cit + cip);
-                cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
-                cir[1].vf = (short)(cit + cip + tickLength);
-                cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                cir[0].X = (short)(cit + cip);
+                cir[0].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
+                cir[1].X = (short)(cit + cip + tickLength);
+                cir[1].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
                     Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                 }
@@ -202,29 +202,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // Ticks whose x falls past the right edge of the plot are skipped entirely,
                 // including their label.
                 if (x <= cit + cip) {
-                    cir[0].vf = x;
-                    cir[0].vg = (short)(cis - tickLength);
-                    cir[1].vf = x;
-                    cir[1].vg = cis;
+                    cir[0].X = x;
+                    cir[0].Y = (short)(cis - tickLength);
+                    cir[1].X = x;
+                    cir[1].Y = cis;
                     polyline.fl = 2;
                     polyline.ahv = cir;
                     if (cjn.cjx == 1 | cjn.cjx == 3) {
                         Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
-                    cir[0].vf = x;
-                    cir[0].vg = (short)(cis + ciq);
-                    cir[1].vf = x;
-                    cir[1].vg = (short)(cis + ciq + tickLength);
+                    cir[0].X = x;
+                    cir[0].Y = (short)(cis + ciq);
+                    cir[1].X = x;
+                    cir[1].Y = (short)(cis + ciq + tickLength);
                     if (cjn.cjx == 2 | cjn.cjx == 3) {
                         Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     // A full-height grid line is drawn at each tick unless the line style cjk
                     // equals 5.
                     if (cjn.cjk != 5) {
-                        cir[0].vf = x;
-                        cir[0].vg = cis;
-                        cir[1].vf = x;
-                        cir[1].vg = (short)(cis + ciq);
+                        cir[0].X = x;
+                        cir[0].Y = cis;
+                        cir[1].X = x;
+                        cir[1].Y = (short)(cis + ciq);
                         Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     if (cja > 0) {
@@ -369,16 +369,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // channelIndex. For example, with cnt = 11, channel 2 subtracts 20.
                     sampleValue = (float)(ciy[pointIndex] - (cnt(channelIndex, GlobalContext) - 1) * channelIndex);
                 }
-                cir[pointIndex].vf = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(xPosition);
+                cir[pointIndex].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(xPosition);
                 if (pointIndex == 0) {
                     // The first point is moved one pixel right so the curve does not start on the
                     // left edge of the plot.
-                    cir[pointIndex].vf = (short)(cir[pointIndex].vf + 1);
+                    cir[pointIndex].X = (short)(cir[pointIndex].X + 1);
                 }
                 // cmh maps the sample between cje and cjd onto the plot height ciq. The result is
                 // subtracted from the bottom edge (cis + ciq) because screen y grows downward.
                 yOffset = cmh(ciq, cje, cjd, sampleValue, GlobalContext);
-                cir[pointIndex].vg = (short)(ciq + cis - yOffset);
+                cir[pointIndex].Y = (short)(ciq + cis - yOffset);
                 xPosition = xPosition + step;
             }
             return result;
