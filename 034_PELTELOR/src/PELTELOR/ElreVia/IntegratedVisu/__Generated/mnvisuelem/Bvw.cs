@@ -1094,7 +1094,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short GetElementStatus(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short result = ((short)(0));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;

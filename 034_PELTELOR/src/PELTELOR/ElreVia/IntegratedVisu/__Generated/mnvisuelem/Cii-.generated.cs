@@ -41,14 +41,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if((ChecksumOld != VisuElem.agu)) {
                 
                 // Bounds.TopLeft := cii.Position;
-                ccr.TopLeft.vg = Position.Y;
-                ccr.TopLeft.vf = Position.X;
+                ccr.TopLeft.Y = Position.Y;
+                ccr.TopLeft.X = Position.X;
                 
                 // Bounds.BottomRight := cii.Position + cii.Size;
-                ccr.BottomRight.vg = ((short)((int)(Position.Y) + (int)(Position.Extra2)));
+                ccr.BottomRight.Y = ((short)((int)(Position.Y) + (int)(Position.Extra2)));
                 // The right and bottom edges are summed as int and then cast back to short, so a
                 // position plus size above 32767 wraps to a negative coordinate.
-                ccr.BottomRight.vf = ((short)((int)(Position.X) + (int)(Position.Extra1)));
+                ccr.BottomRight.X = ((short)((int)(Position.X) + (int)(Position.Extra1)));
                 
                 // Bounds := DefaultBounds2Pixel(Bounds);
                 ccr = Data.GlobalData.ChartMath.CloneBounds(ccr, GlobalContext);
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(((object)ckb.ckd != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleBackColor.CheckSumEx());
-                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckb.ckd.cs(GlobalContext), GlobalContext)) & (4294967295L));
+                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckb.ckd.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
                 
             }
             
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(((object)ckb.cke != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleBorderColor.CheckSumEx());
-                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckb.cke.cs(GlobalContext), GlobalContext)) & (4294967295L));
+                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckb.cke.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
                 
             }
             
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(((object)cjn.cjp != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleGradient.CheckSumEx());
-                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, cjn.cjp.cs(GlobalContext), GlobalContext)) & (4294967295L));
+                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, cjn.cjp.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
                 
             }
             
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(((object)cjn.cjq != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.StyleIndicator.CheckSumEx) ;
-                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, cjn.cjq.cs(GlobalContext), GlobalContext)) & (4294967295L));
+                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, cjn.cjq.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
                 
             }
             
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(((object)bxl != (object)__global.Visuelembase.Constants2.NullObject)) {
                 
                 // _cs := VisuFctAddChecksum( _cs, cii.TextConfig.CheckSumEx );
-                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, bxl.cs(GlobalContext), GlobalContext)) & (4294967295L));
+                _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, bxl.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
                 
             }
             
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)ckw.cky.cel[i].bxl != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // _cs := VisuFctAddChecksum( _cs, cii.RangeRenderData.RangeArc[ i ].TextConfig.CheckSumEx() );
-                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckw.cky.cel[i].bxl.cs(GlobalContext), GlobalContext)) & (4294967295L));
+                    _cs = ((__global.Visuelembase.VisuFctAddChecksum(_cs, ckw.cky.cel[i].bxl.GetChecksum(GlobalContext), GlobalContext)) & (4294967295L));
                     
                 }
                 
@@ -900,13 +900,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if(((object)bxl != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // cii.TextConfig.TextProperties := typTextPropsOld;
-                    bxl.ek = bxm;
+                    bxl.Target = bxm;
                     
                     // cii.TextConfig.Update();
-                    bxl.alb(GlobalContext);
+                    bxl.Commit(GlobalContext);
                     
                     // typTextPropsOld := cii.TextConfig.TextProperties;
-                    bxm = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)bxl.ek.__getDeepCopy(GlobalContext);
+                    bxm = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)bxl.Target.__getDeepCopy(GlobalContext);
                     
                 }
                 

@@ -201,8 +201,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciu = ckb.ckd.de;
-            if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.Constants2.NullObject) civ = ckb.cke.de;
+            if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciu = ckb.ckd.CurrentValue;
+            if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.Constants2.NullObject) civ = ckb.cke.CurrentValue;
             upperLeft.X = Position.X;
             upperLeft.Y = Position.Y;
             lowerRight.X = (short)(Position.X + Position.Extra1);
@@ -312,8 +312,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // bound. Otherwise it runs from 0 to the value count of series 0.
             if (__GlobalContext.Visuelembase.Commands.IsRunning)
             {
-                if ((object)cjn.cjp != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciw = cjn.cjp.de;
-                if ((object)cjn.cjq != (object)__GlobalContext.Visuelembase.Constants2.NullObject) cix = cjn.cjq.de;
+                if ((object)cjn.cjp != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciw = cjn.cjp.CurrentValue;
+                if ((object)cjn.cjq != (object)__GlobalContext.Visuelembase.Constants2.NullObject) cix = cjn.cjq.CurrentValue;
             }
             else
             {

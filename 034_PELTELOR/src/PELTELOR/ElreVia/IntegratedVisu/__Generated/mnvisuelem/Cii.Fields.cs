@@ -13,11 +13,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public short cit, cis, cip, ciq;
         // Scale: value range, tick counts and spacing; sample range and spacing.
         public float ciu, civ, cil, cio, cjd, cje;
-        public short cij, cik, cim, cin, ciw, cix, cja, cjb, cjc;
+        public short cij, cik, cim, cin, ciw, cix, cja, cjb, cjc, cjf;
         public long cjg;
         public cmpvisuhandler.VisuPoint[] cir;
         public cmpvisuhandler.VisuRectangle ccr;
         public float[] ciy;
+        // Label buffers, as long as the library's Ceq.cer.
+        public __IecString cch, cci;
         public __IecString[] ciz;
         public Cji cjh;
         public bool cjm, cki;
@@ -39,6 +41,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public override void __init(IGlobalContext GlobalContext)
         {
             base.__init(GlobalContext);
+            int labelLength = ((__GlobalContextMnVisuElements)((__GlobalContext)GlobalContext).GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.cer;
+            cch = new __IecString(labelLength);
+            cci = new __IecString(labelLength);
             bxm = new ElementFlags2(GlobalContext);
             // 2001 points, the highest index being cjg.
             cir = new cmpvisuhandler.VisuPoint[2001];
@@ -55,6 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             {
                 ciz[i] = new __IecString();
             }
+            cjf = 10;
             cjg = 2000;
             cjh = new Cji(GlobalContext);
             cjn = new Cjo(GlobalContext);

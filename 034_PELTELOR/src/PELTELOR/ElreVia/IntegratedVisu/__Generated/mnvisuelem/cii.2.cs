@@ -329,12 +329,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 step = 1f;
             }
             if ((object)ckb.cke != (object)context.Visuelembase.Constants2.NullObject) {
-                cjd = (float)ckb.cke.de;
+                cjd = (float)ckb.cke.CurrentValue;
             } else {
                 cjd = (float)civ;
             }
             if ((object)ckb.ckd != (object)context.Visuelembase.Constants2.NullObject) {
-                cje = (float)ckb.ckd.de;
+                cje = (float)ckb.ckd.CurrentValue;
             } else {
                 cjd = (float)civ;
             }
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             // When cjn.cjp is set, its value shifts the sample index, so point 0
                             // reads sample cjp.de.
-                            sampleValue = dataSource.bgp(channel + 1, pointIndex + cjn.cjp.de, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
+                            sampleValue = dataSource.bgp(channel + 1, pointIndex + cjn.cjp.CurrentValue, new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0), new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false), GlobalContext);
                         } else {
                             sampleValue = 0f;
                         }

@@ -1,15 +1,15 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
-    using _3S.ElreVia.IntegratedVisu.__Generated;
-    using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem;
-    using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     using System;
     using System.Collections;
     using System.Diagnostics;
-    using _3S.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.VisuGenerated;
     
     
-    public partial class Cii : Fo, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+    public partial class Cii : PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
         
         /// <summary>
         /// Applies only the keys present in the table; any key that is absent leaves its field with
@@ -131,12 +131,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 1289452965L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.cjp.de = Convert.ToInt16(value);
+                    this.cjn.cjp.CurrentValue = Convert.ToInt16(value);
                 }
                 id = 2228820483L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.cjq.de = Convert.ToInt16(value);
+                    this.cjn.cjq.CurrentValue = Convert.ToInt16(value);
                 }
                 id = 2871084609L;
                 if (values.ContainsKey(id)) {
@@ -176,27 +176,27 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 2084267771L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.rg.aha = new __IecString(((string)(value)));
+                    this.cjn.rg.FaceName = new __IecString(((string)(value)));
                 }
                 id = 1194574001L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.rg.ahb = Convert.ToInt16(value);
+                    this.cjn.rg.Height = Convert.ToInt16(value);
                 }
                 id = 3358316291L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.rg.agl = Convert.ToInt64(value);
+                    this.cjn.rg.Style = Convert.ToInt64(value);
                 }
                 id = 2877450331L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.rg.ahc = Convert.ToInt64(value);
+                    this.cjn.rg.Weight = Convert.ToInt64(value);
                 }
                 id = 2776161872L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cjn.rg.ahd = Convert.ToInt64(value);
+                    this.cjn.rg.Color = Convert.ToInt64(value);
                 }
                 id = 938138902L;
                 if (values.ContainsKey(id)) {
@@ -206,12 +206,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 4029982224L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.ckd.de = Convert.ToInt16(value);
+                    this.ckb.ckd.CurrentValue = Convert.ToInt16(value);
                 }
                 id = 1468051769L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.cke.de = Convert.ToInt16(value);
+                    this.ckb.cke.CurrentValue = Convert.ToInt16(value);
                 }
                 id = 2457453036L;
                 if (values.ContainsKey(id)) {
@@ -265,27 +265,27 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 1164173654L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.rg.aha = new __IecString(((string)(value)));
+                    this.ckb.rg.FaceName = new __IecString(((string)(value)));
                 }
                 id = 793128398L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.rg.ahb = Convert.ToInt16(value);
+                    this.ckb.rg.Height = Convert.ToInt16(value);
                 }
                 id = 1618301137L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.rg.agl = Convert.ToInt64(value);
+                    this.ckb.rg.Style = Convert.ToInt64(value);
                 }
                 id = 1800433947L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.rg.ahc = Convert.ToInt64(value);
+                    this.ckb.rg.Weight = Convert.ToInt64(value);
                 }
                 id = 220617090L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.ckb.rg.ahd = Convert.ToInt64(value);
+                    this.ckb.rg.Color = Convert.ToInt64(value);
                 }
                 id = 3649672726L;
                 if (values.ContainsKey(id)) {
@@ -310,27 +310,27 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 id = 2798229494L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cdf.rg.aha = new __IecString(((string)(value)));
+                    this.cdf.rg.FaceName = new __IecString(((string)(value)));
                 }
                 id = 942122628L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cdf.rg.ahb = Convert.ToInt16(value);
+                    this.cdf.rg.Height = Convert.ToInt16(value);
                 }
                 id = 3057670479L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cdf.rg.agl = Convert.ToInt64(value);
+                    this.cdf.rg.Style = Convert.ToInt64(value);
                 }
                 id = 4249794590L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cdf.rg.ahc = Convert.ToInt64(value);
+                    this.cdf.rg.Weight = Convert.ToInt64(value);
                 }
                 id = 3675475996L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.cdf.rg.ahd = Convert.ToInt64(value);
+                    this.cdf.rg.Color = Convert.ToInt64(value);
                 }
                 id = 1500670465L;
                 if (values.ContainsKey(id)) {
@@ -753,27 +753,27 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     value = values[id];
                     // Int16 range rule applies: values outside -32768..32767 throw
                     // OverflowException and abort the remaining amg keys.
-                    this.amg.vf = Convert.ToInt16(value);
+                    this.Position.X = Convert.ToInt16(value);
                 }
                 id = 357335551L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.amg.vg = Convert.ToInt16(value);
+                    this.Position.Y = Convert.ToInt16(value);
                 }
                 id = 2422045748L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.amg.uc = Convert.ToInt16(value);
+                    this.Position.Extra1 = Convert.ToInt16(value);
                 }
                 id = 2134141914L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.amg.ud = Convert.ToInt16(value);
+                    this.Position.Extra2 = Convert.ToInt16(value);
                 }
                 id = 3719097617L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.amg.ahw = Convert.ToInt16(value);
+                    this.Position.Extra3 = Convert.ToInt16(value);
                 }
             } catch (Exception e) {
                 // Reports only the key and raw value in process when the exception occurred,

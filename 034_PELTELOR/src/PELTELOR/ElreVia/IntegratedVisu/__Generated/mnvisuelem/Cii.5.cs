@@ -1,69 +1,69 @@
 using System;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
-	public class Cii : visuelembase.Fo,IVisualElementIECGenericAccess
+	public partial class Cii : visuelembase.PositionedVisualElement,IVisualElementIECGenericAccess
 	{
-		public virtual bool cnr(visuelembase.Bf qp, Int16 cmr, char[] cfa, Boolean rh, IGlobalContext GlobalContext)
+		public virtual bool cnr(visuelembase.RenderTarget qp, Int16 cmr, char[] cfa, Boolean rh, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __context = (__GlobalContext)GlobalContext;
 			Boolean __retVal = false;
-			cmpvisuhandler.Fe vn_local = new cmpvisuhandler.Fe(GlobalContext);
-			visuelembase.Em cio_local = new visuelembase.Em(GlobalContext);
+			cmpvisuhandler.VisuRectangle vn_local = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			visuelembase.ChildSlots cio_local = new visuelembase.ChildSlots(GlobalContext);
 			visuelembase.Am agg_local = new visuelembase.Am(GlobalContext);
-			cmpvisuhandler.V __vvar0 = new cmpvisuhandler.V(GlobalContext);
+			cmpvisuhandler.VisuPoint __vvar0 = new cmpvisuhandler.VisuPoint(GlobalContext);
 			// Nothing is drawn when cfa equals yd. The result is always false.
-			if (((cfa) != (__context.Visuelembase.E.yd)))
+			if (((cfa) != (__context.Visuelembase.Constants2.NullObject)))
 			{
 				// cjx 1 draws the box above the area, 2 below it, 3 both.
 				if (((cjn.cjx == 1) | (cjn.cjx == 3)))
 				{
 					// Box width cja is centred on cmr; integer halving drops a pixel for odd
 					// widths, so cja = 11 gives a box 10 wide.
-					vn_local.vn.vf = (Int16)((cmr - ((Int16)((cja) / ((Int16)(2))))));
-					vn_local.vn.vg = (Int16)((cis - ((Int16)(cjb))));
-					vn_local.vo.vf = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
-					vn_local.vo.vg = (Int16)(cis);
-					__context.Visuelembase.Cq(vn_local.vn, vn_local.vo, cio_local, GlobalContext);
+					vn_local.TopLeft.X = (Int16)((cmr - ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.TopLeft.Y = (Int16)((cis - ((Int16)(cjb))));
+					vn_local.BottomRight.X = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.BottomRight.Y = (Int16)(cis);
+					__context.Visuelembase.Cq(vn_local.TopLeft, vn_local.BottomRight, cio_local, GlobalContext);
 					if (((cjn.cka) != 0))
 					{
-						__vvar0.vf = (Int16)((vn_local.vn.vf + ((Int16)(((vn_local.vo.vf - vn_local.vn.vf)) / ((Int16)(2))))));
-						__vvar0.vg = (Int16)((vn_local.vn.vg + ((Int16)(((vn_local.vo.vg - vn_local.vn.vg)) / ((Int16)(2))))));
+						__vvar0.X = (Int16)((vn_local.TopLeft.X + ((Int16)(((vn_local.BottomRight.X - vn_local.TopLeft.X)) / ((Int16)(2))))));
+						__vvar0.Y = (Int16)((vn_local.TopLeft.Y + ((Int16)(((vn_local.BottomRight.Y - vn_local.TopLeft.Y)) / ((Int16)(2))))));
 						// Rotation is set to cka plus ahw before the corners are turned about the
 						// box centre, then set to cka minus ahw before the text is drawn.
-						agg_local.fj.aht = (Int16)((cjn.cka + amg.ahw));
-						agg_local.fk((Int16)(4), cio_local.ahu, __vvar0, GlobalContext);
-						agg_local.fj.aht = (Int16)((cjn.cka - amg.ahw));
+						agg_local.fj.aht = (Int16)((cjn.cka + Position.Extra3));
+						agg_local.fk((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
+						agg_local.fj.aht = (Int16)((cjn.cka - Position.Extra3));
 						// The biy flag is added only when the box is rotated.
-						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, ami, qp, GlobalContext);
+						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
 					}
 					else
 					{
-						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, ami, qp, GlobalContext);
+						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 				if (((cjn.cjx == 2) | (cjn.cjx == 3)))
 				{
-					vn_local.vn.vf = (Int16)((cmr - ((Int16)((cja) / ((Int16)(2))))));
-					vn_local.vn.vg = (Int16)((cis + ciq));
-					vn_local.vo.vf = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
-					vn_local.vo.vg = (Int16)((cis + ciq + cjb));
-					__context.Visuelembase.Cq(vn_local.vn, vn_local.vo, cio_local, GlobalContext);
+					vn_local.TopLeft.X = (Int16)((cmr - ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.TopLeft.Y = (Int16)((cis + ciq));
+					vn_local.BottomRight.X = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
+					vn_local.BottomRight.Y = (Int16)((cis + ciq + cjb));
+					__context.Visuelembase.Cq(vn_local.TopLeft, vn_local.BottomRight, cio_local, GlobalContext);
 					if (((cjn.cka) != 0))
 					{
-						__vvar0.vf = (Int16)((vn_local.vn.vf + ((Int16)(((vn_local.vo.vf - vn_local.vn.vf)) / ((Int16)(2))))));
-						__vvar0.vg = (Int16)((vn_local.vn.vg + ((Int16)(((vn_local.vo.vg - vn_local.vn.vg)) / ((Int16)(2))))));
-						agg_local.fj.aht = (Int16)((cjn.cka + amg.ahw));
-						agg_local.fk((Int16)(4), cio_local.ahu, __vvar0, GlobalContext);
-						agg_local.fj.aht = (Int16)((cjn.cka - amg.ahw));
-						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, ami, qp, GlobalContext);
+						__vvar0.X = (Int16)((vn_local.TopLeft.X + ((Int16)(((vn_local.BottomRight.X - vn_local.TopLeft.X)) / ((Int16)(2))))));
+						__vvar0.Y = (Int16)((vn_local.TopLeft.Y + ((Int16)(((vn_local.BottomRight.Y - vn_local.TopLeft.Y)) / ((Int16)(2))))));
+						agg_local.fj.aht = (Int16)((cjn.cka + Position.Extra3));
+						agg_local.fk((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
+						agg_local.fj.aht = (Int16)((cjn.cka - Position.Extra3));
+						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
 					}
 					else
 					{
-						ami.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, ami, qp, GlobalContext);
+						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -76,16 +76,16 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			visuelembase.En hv_local = new visuelembase.En(GlobalContext);
 			// The two points are seeds handed to su, which overwrites them; only their vertical
 			// distance is used.
-			cir[0].vf = 1;
-			cir[0].vg = 1;
-			cir[1].vf = 2;
-			cir[1].vg = 2;
+			cir[0].X = 1;
+			cir[0].Y = 1;
+			cir[1].X = 2;
+			cir[1].Y = 2;
 			hv_local.fl = 2;
 			hv_local.ahv = cir;
-			ami.agg.ahg.su(hv_local, GlobalContext);
+			Data.agg.ahg.su(hv_local, GlobalContext);
 			// One is taken off the distance, so points 10 and 30 apart give 19; anything below 1
 			// is raised to 1 so callers never divide by zero.
-			__retVal = (Int16)(((cir[1].vg - cir[0].vg) - 1));
+			__retVal = (Int16)(((cir[1].Y - cir[0].Y) - 1));
 			if (((__retVal) < 1))
 			{
 				__retVal = 1;
@@ -116,7 +116,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			}
 			else
 			{
-				if (((cok_local) != (__context.Visuelembase.E.yd)))
+				if (((cok_local) != (__context.Visuelembase.Constants2.NullObject)))
 				{
 					bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfd);
 					bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfe);
@@ -135,14 +135,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			return __retVal;
 		}
 		
-		public virtual Boolean cnu(Int16 byr, visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual Boolean cnu(Int16 byr, visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __context = (__GlobalContext)GlobalContext;
 			Boolean __retVal = false;
-			cmpvisuhandler.Fe vn_local = new cmpvisuhandler.Fe(GlobalContext);
-			cmpvisuhandler.Fe __vvar0 = new cmpvisuhandler.Fe(GlobalContext);
-			visuelembase.Em clm_local = new visuelembase.Em(GlobalContext);
-			visuelembase.Ea hw_local = new visuelembase.Ea(GlobalContext);
+			cmpvisuhandler.VisuRectangle vn_local = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			cmpvisuhandler.VisuRectangle __vvar0 = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			visuelembase.ChildSlots clm_local = new visuelembase.ChildSlots(GlobalContext);
+			visuelembase.FilledColorScheme hw_local = new visuelembase.FilledColorScheme(GlobalContext);
 			float clb_local = 0F;
 			Int16 cld_local = 0;
 			float clc_local = 0F;
@@ -152,16 +152,16 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__Predefined.__IecString clq_local = new __Predefined.__IecString();
 			char[] clp_local;
 			float clr_local = 0F;
-			cmpvisuhandler.V __vvar1 = new cmpvisuhandler.V(GlobalContext);
+			cmpvisuhandler.VisuPoint __vvar1 = new cmpvisuhandler.VisuPoint(GlobalContext);
 			visuelembase.En __vvar2 = new visuelembase.En(GlobalContext);
 			Int16 __vvar3 = 0;
 			Int16 __vvar4 = 0;
 			Boolean __vvar5 = false;
 			float __vvar6 = 0F;
 			float __vvar7 = 0F;
-			visuelembase.Ed cls_local = new visuelembase.Ed(GlobalContext);
+			visuelembase.ElementLook cls_local = new visuelembase.ElementLook(GlobalContext);
 			visuelembase.Hm clt_local = new visuelembase.Hm(GlobalContext);
-			cmpvisuhandler.V __vvar8 = new cmpvisuhandler.V(GlobalContext);
+			cmpvisuhandler.VisuPoint __vvar8 = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Int64 __vvar9 = 0L;
 			Int16 __vvar10 = 0;
 			Int16 __vvar11 = 0;
@@ -191,15 +191,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						if (((ckw.cky.cel[byr].cll) & (((ckw.cky.cel[byr].cld == 4) | (ckw.cky.cel[byr].cld == 5)))))
 						{
 							// Marker is a 4 by 4 square centred on the tick point.
-							clm_local.ahu[0].vf = (Int16)((cir[clo_local].vf - 2));
-							clm_local.ahu[0].vg = (Int16)((cir[clo_local].vg - 2));
-							clm_local.ahu[1].vf = (Int16)((cir[clo_local].vf + 2));
-							clm_local.ahu[1].vg = (Int16)((cir[clo_local].vg - 2));
-							clm_local.ahu[2].vf = (Int16)((cir[clo_local].vf + 2));
-							clm_local.ahu[2].vg = (Int16)((cir[clo_local].vg + 2));
-							clm_local.ahu[3].vf = (Int16)((cir[clo_local].vf - 2));
-							clm_local.ahu[3].vg = (Int16)((cir[clo_local].vg + 2));
-							ami.agg.ahg.qj(clm_local, (Int16)(2), cls_local, hw_local, true, ami, qp, GlobalContext);
+							clm_local.Items[0].X = (Int16)((cir[clo_local].X - 2));
+							clm_local.Items[0].Y = (Int16)((cir[clo_local].Y - 2));
+							clm_local.Items[1].X = (Int16)((cir[clo_local].X + 2));
+							clm_local.Items[1].Y = (Int16)((cir[clo_local].Y - 2));
+							clm_local.Items[2].X = (Int16)((cir[clo_local].X + 2));
+							clm_local.Items[2].Y = (Int16)((cir[clo_local].Y + 2));
+							clm_local.Items[3].X = (Int16)((cir[clo_local].X - 2));
+							clm_local.Items[3].Y = (Int16)((cir[clo_local].Y + 2));
+							Data.agg.ahg.qj(clm_local, (Int16)(2), cls_local, hw_local, true, Data, qp, GlobalContext);
 						}
 					}
 					if (((cdf.cdh == 1) | (cdf.cdh == 2)))
@@ -208,38 +208,38 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						// tall; cdh = 1 puts it below, starting 6 below.
 						if (((cdf.cdh) == 2))
 						{
-							clm_local.ahu[0].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[0].vg = (Int16)((cir[clo_local].vg - cjb - 4));
-							clm_local.ahu[1].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[1].vg = (Int16)((cir[clo_local].vg - cjb - 4));
-							clm_local.ahu[2].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[2].vg = (Int16)((cir[clo_local].vg - 4));
-							clm_local.ahu[3].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[3].vg = (Int16)((cir[clo_local].vg - 4));
+							clm_local.Items[0].X = (Int16)((cir[clo_local].X - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[0].Y = (Int16)((cir[clo_local].Y - cjb - 4));
+							clm_local.Items[1].X = (Int16)((cir[clo_local].X + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[1].Y = (Int16)((cir[clo_local].Y - cjb - 4));
+							clm_local.Items[2].X = (Int16)((cir[clo_local].X + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[2].Y = (Int16)((cir[clo_local].Y - 4));
+							clm_local.Items[3].X = (Int16)((cir[clo_local].X - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[3].Y = (Int16)((cir[clo_local].Y - 4));
 						}
 						else
 						{
-							clm_local.ahu[0].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[0].vg = (Int16)(((cir[clo_local].vg + 4) + 2));
-							clm_local.ahu[1].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[1].vg = (Int16)(((cir[clo_local].vg + 4) + 2));
-							clm_local.ahu[2].vf = (Int16)((cir[clo_local].vf + ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[2].vg = (Int16)((cir[clo_local].vg + cjb + 4));
-							clm_local.ahu[3].vf = (Int16)((cir[clo_local].vf - ((Int16)((cja) / ((Int16)(2))))));
-							clm_local.ahu[3].vg = (Int16)((cir[clo_local].vg + cjb + 4));
+							clm_local.Items[0].X = (Int16)((cir[clo_local].X - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[0].Y = (Int16)(((cir[clo_local].Y + 4) + 2));
+							clm_local.Items[1].X = (Int16)((cir[clo_local].X + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[1].Y = (Int16)(((cir[clo_local].Y + 4) + 2));
+							clm_local.Items[2].X = (Int16)((cir[clo_local].X + ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[2].Y = (Int16)((cir[clo_local].Y + cjb + 4));
+							clm_local.Items[3].X = (Int16)((cir[clo_local].X - ((Int16)((cja) / ((Int16)(2))))));
+							clm_local.Items[3].Y = (Int16)((cir[clo_local].Y + cjb + 4));
 						}
 						if (((__context.Visuelembase.Ct.zl) == true))
 						{
-							if (((cjn.cjp) != (__context.Visuelembase.E.yd)))
+							if (((cjn.cjp) != (__context.Visuelembase.Constants2.NullObject)))
 							{
-								if (((__vvar15) != (__context.Visuelembase.E.yd)))
+								if (((__vvar15) != (__context.Visuelembase.Constants2.NullObject)))
 								{
 									ShortWrapper __vvar17 = new ShortWrapper(((Int16)(0)));
 									BoolWrapper __vvar18 = new BoolWrapper(false);
 									// With cjp set, the value index is shifted by cjp.de so labels
 									// follow the configured start; the row passed is byr + 1, or 0
 									// when cki is false.
-									float __vvar19= __vvar15.bgp((Int16)((__vvar16 + 1)), (int)((clo_local + cjn.cjp.de)), __vvar17, __vvar18, GlobalContext);
+									float __vvar19= __vvar15.bgp((Int16)((__vvar16 + 1)), (int)((clo_local + cjn.cjp.CurrentValue)), __vvar17, __vvar18, GlobalContext);
 									__vvar13 = __vvar17.value;
 									__vvar14 = __vvar18.value;
 									clr_local = (float)__vvar19;
@@ -251,7 +251,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 							}
 							else
 							{
-								if (((__vvar15) != (__context.Visuelembase.E.yd)))
+								if (((__vvar15) != (__context.Visuelembase.Constants2.NullObject)))
 								{
 									ShortWrapper __vvar20 = new ShortWrapper(((Int16)(0)));
 									BoolWrapper __vvar21 = new BoolWrapper(false);
@@ -291,7 +291,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 							((visuelembase.Ao)cco).Printf(cck.np, GlobalContext);
 						}
 						clp_local = ((visuelembase.Ao)cco).ew;
-						ami.agg.ahg.rz(clm_local, cdf.rg, clp_local, __context.Visuelembase.Ct.zm, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, ami, qp, GlobalContext);
+						Data.agg.ahg.rz(clm_local, cdf.rg, clp_local, __context.Visuelembase.Ct.zm, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -323,24 +323,24 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			}
 			else
 			{
-				if (((cjn.cjp) != (__context.Visuelembase.E.yd)))
+				if (((cjn.cjp) != (__context.Visuelembase.Constants2.NullObject)))
 				{
-					bhc_local = cjn.cjp.de;
+					bhc_local = cjn.cjp.CurrentValue;
 				}
 				else
 				{
-					if (((cok_local) != (__context.Visuelembase.E.yd)))
+					if (((cok_local) != (__context.Visuelembase.Constants2.NullObject)))
 					{
 						bhc_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfd);
 					}
 				}
-				if (((cjn.cjq) != (__context.Visuelembase.E.yd)))
+				if (((cjn.cjq) != (__context.Visuelembase.Constants2.NullObject)))
 				{
-					bhb_local = cjn.cjq.de;
+					bhb_local = cjn.cjq.CurrentValue;
 				}
 				else
 				{
-					if (((cok_local) != (__context.Visuelembase.E.yd)))
+					if (((cok_local) != (__context.Visuelembase.Constants2.NullObject)))
 					{
 						bhb_local = __ConversionFunctions.DINT_TO_INT(cok_local.bfe);
 					}
@@ -374,52 +374,52 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			return __retVal;
 		}
 		
-		public virtual Boolean cnz(visuelembase.Bf qp, IGlobalContext GlobalContext)
+		public virtual Boolean cnz(visuelembase.RenderTarget qp, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __context = (__GlobalContext)GlobalContext;
 			Boolean __retVal = false;
 			visuelembase.En hv_local = new visuelembase.En(GlobalContext);
-			cmpvisuhandler.V[] ahu_local;
-			visuelembase.Ea agg_local;
-			visuelembase.Ed cls_local;
+			cmpvisuhandler.VisuPoint[] ahu_local;
+			visuelembase.FilledColorScheme agg_local;
+			visuelembase.ElementLook cls_local;
 			visuelembase.Hm clt_local;
-			cmpvisuhandler.V __vvar0;
-			cmpvisuhandler.Fe __vvar1;
-			visuelembase.Em __vvar2;
+			cmpvisuhandler.VisuPoint __vvar0;
+			cmpvisuhandler.VisuRectangle __vvar1;
+			visuelembase.ChildSlots __vvar2;
 			Int64 __vvar3;
 			__Predefined.__IecString __vvar4;
 			Int64 __vvar5;
 			visuelembase.Ej __vvar6;
 			ahu_local = __Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new System.Int32[]{4}, GlobalContext);
-			ahu_local[0] = new cmpvisuhandler.V(GlobalContext);
-			ahu_local[1] = new cmpvisuhandler.V(GlobalContext);
-			ahu_local[2] = new cmpvisuhandler.V(GlobalContext);
-			ahu_local[3] = new cmpvisuhandler.V(GlobalContext);
-			agg_local = new visuelembase.Ea(GlobalContext);
-			cls_local = new visuelembase.Ed(GlobalContext);
+			ahu_local[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+			ahu_local[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+			ahu_local[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
+			ahu_local[3] = new cmpvisuhandler.VisuPoint(GlobalContext);
+			agg_local = new visuelembase.FilledColorScheme(GlobalContext);
+			cls_local = new visuelembase.ElementLook(GlobalContext);
 			clt_local = new visuelembase.Hm(GlobalContext);
-			__vvar0 = new cmpvisuhandler.V(GlobalContext);
-			__vvar1 = new cmpvisuhandler.Fe(GlobalContext);
-			__vvar2 = new visuelembase.Em(GlobalContext);
+			__vvar0 = new cmpvisuhandler.VisuPoint(GlobalContext);
+			__vvar1 = new cmpvisuhandler.VisuRectangle(GlobalContext);
+			__vvar2 = new visuelembase.ChildSlots(GlobalContext);
 			__vvar3 = 0L;
 			__vvar4 = new __Predefined.__IecString();
 			__vvar5 = 0L;
 			__vvar6 = new visuelembase.Ej(GlobalContext);
-			ahu_local[0].vf = cit;
-			ahu_local[0].vg = cis;
-			ahu_local[1].vf = (Int16)((cit + cip));
-			ahu_local[1].vg = cis;
-			ahu_local[2].vf = (Int16)((cit + cip));
-			ahu_local[2].vg = (Int16)((cis + ciq));
-			ahu_local[3].vf = (Int16)((cit + cip));
-			ahu_local[3].vg = cis;
+			ahu_local[0].X = cit;
+			ahu_local[0].Y = cis;
+			ahu_local[1].X = (Int16)((cit + cip));
+			ahu_local[1].Y = cis;
+			ahu_local[2].X = (Int16)((cit + cip));
+			ahu_local[2].Y = (Int16)((cis + ciq));
+			ahu_local[3].X = (Int16)((cit + cip));
+			ahu_local[3].Y = cis;
 			hv_local.fl = 4;
 			hv_local.ahv = ahu_local;
 			// Deep copies keep the rectangle independent of the corner array.
-			__vvar1.vn = (cmpvisuhandler.V)ahu_local[0].__getDeepCopy(GlobalContext);
-			__vvar1.vo = (cmpvisuhandler.V)ahu_local[2].__getDeepCopy(GlobalContext);
+			__vvar1.TopLeft = (cmpvisuhandler.VisuPoint)ahu_local[0].__getDeepCopy(GlobalContext);
+			__vvar1.BottomRight = (cmpvisuhandler.VisuPoint)ahu_local[2].__getDeepCopy(GlobalContext);
 			// The element area runs from (cit, cis) to (cit + cip, cis + ciq).
-			__context.Visuelembase.Cq(__vvar1.vn, __vvar1.vo, __vvar2, GlobalContext);
+			__context.Visuelembase.Cq(__vvar1.TopLeft, __vvar1.BottomRight, __vvar2, GlobalContext);
 			// cjj set skips the background completely; otherwise a picture name wins over a
 			// gradient, and a plain fill is the last choice.
 			if (((cjh.cjj) != true))
@@ -428,7 +428,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					__vvar3 = __context.Visuelembase.E.xy & 4294967295L;
 					__vvar4.__MOVE(cjh.cdm);
-					ami.agg.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)), __vvar4, __vvar2, __vvar3, __vvar6, 0L, __vvar5, true, ami, qp, GlobalContext);
+					Data.agg.ahg.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)), __vvar4, __vvar2, __vvar3, __vvar6, 0L, __vvar5, true, Data, qp, GlobalContext);
 				}
 				else
 				{
@@ -437,19 +437,19 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						// A deep copy is taken so the configured gradient cep is not changed by
 						// the drawing call.
 						clt_local = (visuelembase.Hm)cjh.cep.__getDeepCopy(GlobalContext);
-						__vvar0.vf = clt_local.bek;
-						__vvar0.vg = clt_local.bel;
+						__vvar0.X = clt_local.bek;
+						__vvar0.Y = clt_local.bel;
 						agg_local.agp = clt_local.bei & 4294967295L;
 						cls_local.agw = 0L;
 						cls_local.agx = 5L;
-						ami.agg.ahg.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, ami, qp, GlobalContext);
+						Data.agg.ahg.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
 					}
 					else
 					{
 						cls_local.agw = 0L;
 						cls_local.agx = 5L;
 						agg_local.agp = cjh.cjl & 4294967295L;
-						ami.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, ami, qp, GlobalContext);
+						Data.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -462,7 +462,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				cls_local.vi = cjh.vi;
 				agg_local.agp = cjh.qv & 4294967295L;
 				agg_local.qv = cjh.qv & 4294967295L;
-				ami.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, ami, qp, GlobalContext);
+				Data.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 			}
 			return __retVal;
 		}
