@@ -287,22 +287,22 @@ bwu.afi = Convert.ToInt16(value);
 id = 3029774285L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.vf = Convert.ToInt16(value);
+bwu.bww.X = Convert.ToInt16(value);
 } 
 id = 3281100635L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.vg = Convert.ToInt16(value);
+bwu.bww.Y = Convert.ToInt16(value);
 } 
 id = 533377199L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.uc = Convert.ToInt16(value);
+bwu.bww.Extra1 = Convert.ToInt16(value);
 } 
 id = 409384666L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.ud = Convert.ToInt16(value);
+bwu.bww.Extra2 = Convert.ToInt16(value);
 } 
 id = 3721117644L;
 if(values.ContainsKey(id)) {
@@ -655,13 +655,13 @@ public void SetErrorText(string stError)
                         // drag offset cwd is added to it instead.
                         cond = this.bwc;
                         if(!cond) {
-                            this.cwe.X = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.uc) / 2))));
-                            this.cwe.Y = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.ud) / 2))));
+                            this.cwe.X = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.Extra1) / 2))));
+                            this.cwe.Y = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.Extra2) / 2))));
                         }
                         this.cwg = this.cwe.X;
                         this.cwh = this.cwe.Y;
-                        this.cwe.Extra2 = this.bwu.bww.ud;
-                        this.cwe.Extra1 = this.bwu.bww.uc;
+                        this.cwe.Extra2 = this.bwu.bww.Extra2;
+                        this.cwe.Extra1 = this.bwu.bww.Extra1;
                         // byi is the hit rectangle of the drawn handle: the centred rest position
                         // shifted by the current drag offset cwd. HandleInput tests presses
                         // against byi, so byi has to be updated on every paint.
@@ -901,8 +901,8 @@ public void SetErrorText(string stError)
                             // is measured from the centre of the resting handle.
                             this.cwd.X = ((short)((this.bwd.X - this.cwc.X)));
                             this.cwd.Y = ((short)((this.bwd.Y - this.cwc.Y)));
-                            center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
-                            center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                            center.X = ((short)((this.cwg + (this.bwu.bww.Extra1 / 2))));
+                            center.Y = ((short)((this.cwh + (this.bwu.bww.Extra2 / 2))));
                             this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
                         }
                         else {
@@ -920,12 +920,12 @@ public void SetErrorText(string stError)
                                 this.cwi = 0;
                             }
                             else {
-                                center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
-                                center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                center.X = ((short)((this.cwg + (this.bwu.bww.Extra1 / 2))));
+                                center.Y = ((short)((this.cwh + (this.bwu.bww.Extra2 / 2))));
                                 this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
-                                reference.X = ((short)(((this.cwg + (this.bwu.bww.uc / 2)) 
+                                reference.X = ((short)(((this.cwg + (this.bwu.bww.Extra1 / 2)) 
                                                 + this.cwv)));
-                                reference.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                reference.Y = ((short)((this.cwh + (this.bwu.bww.Extra2 / 2))));
                                 this.cwd = cGlobalContext.Visuelembase.Co(reference, center, this.cwi, GlobalContext);
                                 this.cwd.X = ((short)((this.cwd.X - this.Position.X - (this.Position.Extra1 / 2))));
                                 this.cwd.Y = ((short)((this.cwd.Y - this.Position.Y - (this.Position.Extra2 / 2))));
