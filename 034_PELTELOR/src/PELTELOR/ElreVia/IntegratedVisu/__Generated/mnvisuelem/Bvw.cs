@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)).eu = System.Convert.ToInt32(assValue);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)).TypeCode = System.Convert.ToInt32(assValue);
                 }
                 assID = ((object)(2114174855L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxi.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)).cs(GlobalContext), GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)).GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             // The text property group and its formatting are reduced to one value before being
             // folded in, so a changed text or language causes a redraw.
@@ -932,14 +932,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((ade.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
                         if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.Caption, GlobalContext) > 0)) {
                             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
-                                AnPropertyGroup.ev = this.bwj;
-                                AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Commands.SourceBuffer;
-                                AnPropertyGroup.ex = (__Cntxt0_1.Visuelembase.Constants2.DefaultTimeout & 4294967295);
-                                AnPropertyGroup.alb(GlobalContext);
+                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg));
+                                AnPropertyGroup.Buffer = this.bwj;
+                                AnPropertyGroup.Characters = __Cntxt0_1.Visuelembase.Commands.SourceBuffer;
+                                AnPropertyGroup.Length = (__Cntxt0_1.Visuelembase.Constants2.DefaultTimeout & 4294967295);
+                                AnPropertyGroup.Commit(GlobalContext);
                                 // The group result is copied back so later calls see the converted
                                 // text.
-                                this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
+                                this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(AnPropertyGroup.Buffer.__getDeepCopy(GlobalContext)));
                             }
                             this.Data.GlobalData.ChartMath.DrawCharText(NotVisibleArea, this.bwk.Font, this.bwj.Caption, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style | this.bwk.Size))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
@@ -1322,7 +1322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.Caption, GlobalContext) > 0)) {
                             TxtPG = this.bwj;
-                            ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), TxtPG, GlobalContext);
+                            ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)), TxtPG, GlobalContext);
                             // With agy set, the font colour comes from bxj.
                             if ((this.bxm.IsFocused == true)) {
                                 this.bwk.Font.Color = (this.bxj & 4294967295);
@@ -1377,7 +1377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             char[] result = null;
-            result = __Cntxt0_1.Visuelembase.Bm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), this.bwj.Hint, GlobalContext);
+            result = __Cntxt0_1.Visuelembase.Bm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)(this.bxg)), this.bwj.Hint, GlobalContext);
             // an error text overrides the tooltip 
             if ((this.bxp != 0)) {
                 result = __Cntxt0_1.Visuelembase.Visu_FctGetErrorTextConverted(this.bxp, GlobalContext);

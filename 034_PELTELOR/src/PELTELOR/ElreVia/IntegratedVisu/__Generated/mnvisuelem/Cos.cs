@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				bwc = (bool)false;
 				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 				{
-					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
+					((__Generated.visuelembase.ValueBase)this.cqz).SetValue(((float)0), GlobalContext);
 				}
 			}
 			eventPoint = __globalcontext.Visuelembase.GetEventPoint(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					bwc = (bool)true;
 					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
-						((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)1), GlobalContext);
+						((__Generated.visuelembase.ValueBase)this.cqz).SetValue(((float)1), GlobalContext);
 					}
 				}
 				// Position is reported while pressed, including on the event that sets the pressed
@@ -544,11 +544,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
-						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.X / (float)this.Position.Extra1 * 100.0f)), GlobalContext);
+						((__Generated.visuelembase.ValueBase)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.X / (float)this.Position.Extra1 * 100.0f)), GlobalContext);
 					}
 					if (!((object) this.cra[0].crp == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
-						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.Y / (float)this.Position.Extra2 * 100.0f)), GlobalContext);
+						((__Generated.visuelembase.ValueBase)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.Y / (float)this.Position.Extra2 * 100.0f)), GlobalContext);
 					}
 				}
 			}

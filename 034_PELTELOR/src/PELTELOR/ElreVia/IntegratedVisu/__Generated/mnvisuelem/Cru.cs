@@ -559,13 +559,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         & 4294967295));
             // Without a linked value object, crv keeps whatever the last drag or amv set.
             if ((this.csc != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
-                cs = ((__dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).cs(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
+                cs = ((__dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).GetChecksum(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
                             , ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))
                             & 4294967295));
-                if ((this.crv != ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).GetValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))) {
+                if ((this.crv != ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).GetValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))) {
                     // The linked value is rounded to an integer before it is stored, so fractions
                     // below one unit do not change the checksum.
-                    this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).GetValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))))));
+                    this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).GetValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))))))));
                 }
             }
             cs = __dummyGlobalContext.Visuelembase.VisuFctAddChecksum(cs, this.bxp, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -1049,17 +1049,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // end are written as 0 or 100.
                                 if ((tPoint.Y >= 0) 
                                             && (tPoint.Y <= this.Position.Extra2)) {
-                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.Position.Extra2)) 
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.Position.Extra2)) 
                                                     * (float)(100))))), GlobalContext);
                                 }
                                 else {
                                     if ((tPoint.Y <= 0)) {
-                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.Position.Extra2)) 
+                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.Position.Extra2)) 
                                                     * (float)(100))))), GlobalContext);
                                     }
                                     else {
                                         if ((tPoint.Y >= this.Position.Extra2)) {
-                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.Position.Extra2) / (float)(this.Position.Extra2)) 
+                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.Position.Extra2) / (float)(this.Position.Extra2)) 
                                                     * (float)(100))))), GlobalContext);
                                         }
                                     }
@@ -1101,17 +1101,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if ((this.csc != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
                                 if ((tPoint.X >= 0) 
                                             && (tPoint.X <= this.Position.Extra1)) {
-                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.Position.Extra1)) 
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.Position.Extra1)) 
                                                     * (float)(100))))), GlobalContext);
                                 }
                                 else {
                                     if ((tPoint.X <= 0)) {
-                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.Position.Extra1)) 
+                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.Position.Extra1)) 
                                                     * (float)(100))))), GlobalContext);
                                     }
                                     else {
                                         if ((tPoint.X >= this.Position.Extra1)) {
-                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.Position.Extra1) / (float)(this.Position.Extra1)) 
+                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.Position.Extra1) / (float)(this.Position.Extra1)) 
                                                     * (float)(100))))), GlobalContext);
                                         }
                                     }

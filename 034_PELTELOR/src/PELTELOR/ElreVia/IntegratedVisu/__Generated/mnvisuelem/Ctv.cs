@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).cs(GlobalContext),GlobalContext)&4294967295L;
             }
             if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).cs(GlobalContext),GlobalContext)&4294967295L;
+                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)cdz).GetChecksum(GlobalContext),GlobalContext)&4294967295L;
             }
             
             // bxp is added last and the result is not masked after this step.
@@ -585,8 +585,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // when the variable was changed from outside. Example: with 20-pixel rows, a value of
             // 3 sets cuc to -60.
             if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                if (cub != __Predefined.__ConversionFunctions.REAL_TO_INT((float)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).GetValue(GlobalContext))) {
-                    cty = __Predefined.__ConversionFunctions.REAL_TO_INT((float)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).GetValue(GlobalContext));
+                if (cub != __Predefined.__ConversionFunctions.REAL_TO_INT((float)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)cdz).GetValue(GlobalContext))) {
+                    cty = __Predefined.__ConversionFunctions.REAL_TO_INT((float)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)cdz).GetValue(GlobalContext));
                     cuc = (short)(rowHeight*cty*-1);
                     cub = cty;
                 }
@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // The snapped index is written back to the bound variable on every draw in list
                 // mode. This write is how a release selects a value.
                 if (cdz != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)cdz).SetValue((float)cty, GlobalContext);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)cdz).SetValue((float)cty, GlobalContext);
                 }
             } else {
                 // Without list mode, the selection is fixed at 0 and the default texts are shown.

@@ -301,7 +301,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).eu = System.Convert.ToInt32(val);
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).TypeCode = System.Convert.ToInt32(val);
             }
             id = 4127561890L;
             if (values.ContainsKey(id))
@@ -565,7 +565,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         }
         if (this.bxg!=____global__context.Visuelembase.Constants2.NullObject)
         {
-             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).cs(GlobalContext), GlobalContext) & (4294967295);
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).GetChecksum(GlobalContext), GlobalContext) & (4294967295);
         }
         // The error code is added last and without the 32-bit mask.
         ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, this.bxp, GlobalContext);
@@ -679,15 +679,15 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 // bxg.
                 TempString = ____global__context.Visuelembase.Commands.SourceBuffer;
                 dwTempID = ____global__context.Visuelembase.Constants2.DefaultTimeout & (4294967295);
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev = bwj;
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew = TempString;
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex = dwTempID;
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).alb(GlobalContext);
-                TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew;
-                dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
-                bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev.__getDeepCopy(GlobalContext);
-                TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew;
-                dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Buffer = bwj;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Characters = TempString;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Length = dwTempID;
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Commit(GlobalContext);
+                TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Characters;
+                dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Length;
+                bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Buffer.__getDeepCopy(GlobalContext);
+                TempString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Characters;
+                dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg).Length;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
             this.Data.GlobalData.ChartMath.DrawCharText(stFillColorInfo, cuj, bwj.Caption, ____global__context.Visuelembase.Commands.IsPaused, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -797,7 +797,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         System.Char[] GetTooltip = null;
         // The substituted tooltip is computed first. A nonzero error code then replaces it with
         // the converted error text.
-        GetTooltip = ____global__context.Visuelembase.Bm((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg, bwj.Hint, GlobalContext);
+        GetTooltip = ____global__context.Visuelembase.Bm((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable)this.bxg, bwj.Hint, GlobalContext);
         if (bxp!=0)
         {
             GetTooltip = ____global__context.Visuelembase.Visu_FctGetErrorTextConverted(bxp, GlobalContext);

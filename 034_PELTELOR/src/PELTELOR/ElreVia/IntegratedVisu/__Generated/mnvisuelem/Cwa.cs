@@ -851,21 +851,21 @@ public void SetErrorText(string stError)
                 check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(magnitude)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cww)).SetValue(((float)(magnitude)), GlobalContext);
                 }
                 check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(magnitude)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwx)).SetValue(((float)(magnitude)), GlobalContext);
                 }
                 check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
                 }
                 check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
                 }
             }
             else {
@@ -937,16 +937,16 @@ public void SetErrorText(string stError)
                         xPercent = ((float)((((float)(100) / this.cwv) * this.cwd.X)));
                         check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
                         }
                         yPercent = ((float)((((float)(100) / this.cwv) * this.cwd.Y)));
                         check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);
                         }
                         check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
                         }
                         check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
@@ -963,7 +963,7 @@ public void SetErrorText(string stError)
                             if(!check) {
                                 magnitude = 100;
                             }
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
                         }
                     }
                 }
