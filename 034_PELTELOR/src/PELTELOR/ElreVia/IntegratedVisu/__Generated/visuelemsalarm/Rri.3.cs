@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void som ( visuelembase.ChildSlots ssz , short sta , IGlobalContext GlobalContext )
         {
             __GlobalContext f = (__GlobalContext) GlobalContext;
-            visuelembase.En i = new visuelembase.En ( GlobalContext );
+            visuelembase.ArrayElement i = new visuelembase.ArrayElement ( GlobalContext );
             cmpvisuhandler.VisuPoint[] j;
             short k;
             short l;
@@ -299,8 +299,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             k = 0;
             l = 0;
             m = false;
-            i.fl = 3;
-            i.ahv = j;
+            i.Index = 3;
+            i.Items = j;
             k = (short) ( rvy ( GlobalContext ) / 3 );
             j[1].X = k;
             j[2].X = (short) ( 2 * k );
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
                 k = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.GetRegionOffset ( j , GlobalContext ) , GlobalContext );
                 f.Visuelembase.InflateRect ( k , 4 , GlobalContext );
-                spd ( GlobalContext ).tf ( k , GlobalContext );
+                spd ( GlobalContext ).Invalidate ( k , GlobalContext );
             }
         }
         /// <summary>
@@ -674,10 +674,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             i = j;
             return i;
         }
-        public virtual visuelembase.Bh spd ( IGlobalContext GlobalContext )
+        public virtual visuelembase.ElementText spd ( IGlobalContext GlobalContext )
         {
-            visuelembase.Bh f = null;
-            visuelembase.Bh i = null;
+            visuelembase.ElementText f = null;
+            visuelembase.ElementText i = null;
             i = Data.GlobalData.Canvas;
             f = i;
             return f;
@@ -763,7 +763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
             j = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.GetRegionOffset ( i , GlobalContext ) , GlobalContext );
-            spd ( GlobalContext ).tf ( j , GlobalContext );
+            spd ( GlobalContext ).Invalidate ( j , GlobalContext );
             skk ( GlobalContext );
         }
         public virtual void llt ( short ldy , bool baq , IGlobalContext GlobalContext )

@@ -639,8 +639,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.agv.PrimaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.agv.PrimaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Primary.PrimaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Primary.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -650,8 +650,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.agv.SecondaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.agv.SecondaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Primary.SecondaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Primary.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -661,8 +661,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.cv.PrimaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.cv.PrimaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Secondary.PrimaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Secondary.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -672,8 +672,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.cv.SecondaryColor = cu;
-                        else if (!(value is string)) ValueBinding.Source.cv.SecondaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) ValueBinding.Source.Secondary.SecondaryColor = cu;
+                        else if (!(value is string)) ValueBinding.Source.Secondary.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -2427,7 +2427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (includeBorder)
             {
                 // Older handler versions draw the inclusive rectangle one pixel smaller.
-                if (Data.GlobalData.ProtocolVersion < _globalcontext.Cmpvisuhandler.EventKind.ala)
+                if (Data.GlobalData.ProtocolVersion < _globalcontext.Cmpvisuhandler.EventKind.ExactSizeVersion)
                 {
                     bottomRight.X = (short)(qk.X + qk.Extra1 - 1);
                     bottomRight.Y = (short)(qk.Y + qk.Extra2 - 1);
@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             // When an input element is bound, mouse sources go straight to it and skip caret
             // handling entirely.
-            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.aks))
+            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.DialogClosed))
             {
                 handled = InputElement.DispatchMouseEvent(visuEvent, Data, this, SelectedIndex, GlobalContext);
                 return handled;
