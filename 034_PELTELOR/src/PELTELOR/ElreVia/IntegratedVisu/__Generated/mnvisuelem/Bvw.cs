@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.bxg.VarText = ((string)(assValue));
                     // Property group (String, WStringLocal) 
                     this.bxg.OwningElement = this;
-                    this.bxg.ff = false;
+                    this.bxg.IsRegistered = false;
                 }
                 assID = ((object)(2477733598L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.bxg.VarTooltip = ((string)(assValue));
                     // Property group (String, WStringLocal) 
                     this.bxg.OwningElement = this;
-                    this.bxg.ff = false;
+                    this.bxg.IsRegistered = false;
                 }
                 assID = ((object)(4168582485L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {

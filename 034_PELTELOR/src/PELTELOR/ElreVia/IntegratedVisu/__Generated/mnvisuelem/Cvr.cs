@@ -275,7 +275,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 // ff.
                 this.bxg.VarText = (string)val;
                 this.bxg.OwningElement = this;
-                this.bxg.ff = false;
+                this.bxg.IsRegistered = false;
             }
             id = 2477733598L;
             if (values.ContainsKey(id))
@@ -289,7 +289,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 val = values[id];
                 this.bxg.VarTooltip = (string)val;
                 this.bxg.OwningElement = this;
-                this.bxg.ff = false;
+                this.bxg.IsRegistered = false;
             }
             id = 4168582485L;
             if (values.ContainsKey(id))
