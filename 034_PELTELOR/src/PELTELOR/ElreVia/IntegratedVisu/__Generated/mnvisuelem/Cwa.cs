@@ -287,22 +287,22 @@ bwu.afi = Convert.ToInt16(value);
 id = 3029774285L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.vf = Convert.ToInt16(value);
+bwu.bww.X = Convert.ToInt16(value);
 } 
 id = 3281100635L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.vg = Convert.ToInt16(value);
+bwu.bww.Y = Convert.ToInt16(value);
 } 
 id = 533377199L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.uc = Convert.ToInt16(value);
+bwu.bww.Extra1 = Convert.ToInt16(value);
 } 
 id = 409384666L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.ud = Convert.ToInt16(value);
+bwu.bww.Extra2 = Convert.ToInt16(value);
 } 
 id = 3721117644L;
 if(values.ContainsKey(id)) {
@@ -655,13 +655,13 @@ public void SetErrorText(string stError)
                         // drag offset cwd is added to it instead.
                         cond = this.bwc;
                         if(!cond) {
-                            this.cwe.X = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.uc) / 2))));
-                            this.cwe.Y = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.ud) / 2))));
+                            this.cwe.X = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.Extra1) / 2))));
+                            this.cwe.Y = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.Extra2) / 2))));
                         }
                         this.cwg = this.cwe.X;
                         this.cwh = this.cwe.Y;
-                        this.cwe.Extra2 = this.bwu.bww.ud;
-                        this.cwe.Extra1 = this.bwu.bww.uc;
+                        this.cwe.Extra2 = this.bwu.bww.Extra2;
+                        this.cwe.Extra1 = this.bwu.bww.Extra1;
                         // byi is the hit rectangle of the drawn handle: the centred rest position
                         // shifted by the current drag offset cwd. HandleInput tests presses
                         // against byi, so byi has to be updated on every paint.
@@ -851,21 +851,21 @@ public void SetErrorText(string stError)
                 check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(magnitude)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cww)).SetValue(((float)(magnitude)), GlobalContext);
                 }
                 check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(magnitude)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwx)).SetValue(((float)(magnitude)), GlobalContext);
                 }
                 check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
                 }
                 check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
                     magnitude = 0;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
                 }
             }
             else {
@@ -901,8 +901,8 @@ public void SetErrorText(string stError)
                             // is measured from the centre of the resting handle.
                             this.cwd.X = ((short)((this.bwd.X - this.cwc.X)));
                             this.cwd.Y = ((short)((this.bwd.Y - this.cwc.Y)));
-                            center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
-                            center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                            center.X = ((short)((this.cwg + (this.bwu.bww.Extra1 / 2))));
+                            center.Y = ((short)((this.cwh + (this.bwu.bww.Extra2 / 2))));
                             this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
                         }
                         else {
@@ -920,12 +920,12 @@ public void SetErrorText(string stError)
                                 this.cwi = 0;
                             }
                             else {
-                                center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
-                                center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                center.X = ((short)((this.cwg + (this.bwu.bww.Extra1 / 2))));
+                                center.Y = ((short)((this.cwh + (this.bwu.bww.Extra2 / 2))));
                                 this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
-                                reference.X = ((short)(((this.cwg + (this.bwu.bww.uc / 2)) 
+                                reference.X = ((short)(((this.cwg + (this.bwu.bww.Extra1 / 2)) 
                                                 + this.cwv)));
-                                reference.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
+                                reference.Y = ((short)((this.cwh + (this.bwu.bww.Extra2 / 2))));
                                 this.cwd = cGlobalContext.Visuelembase.Co(reference, center, this.cwi, GlobalContext);
                                 this.cwd.X = ((short)((this.cwd.X - this.Position.X - (this.Position.Extra1 / 2))));
                                 this.cwd.Y = ((short)((this.cwd.Y - this.Position.Y - (this.Position.Extra2 / 2))));
@@ -937,16 +937,16 @@ public void SetErrorText(string stError)
                         xPercent = ((float)((((float)(100) / this.cwv) * this.cwd.X)));
                         check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
                         }
                         yPercent = ((float)((((float)(100) / this.cwv) * this.cwd.Y)));
                         check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);
                         }
                         check = ((object)this.cwz == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwz)).SetValue(((float)(this.cwi)), GlobalContext);
                         }
                         check = ((object)this.cwy == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
@@ -963,7 +963,7 @@ public void SetErrorText(string stError)
                             if(!check) {
                                 magnitude = 100;
                             }
-                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
+                            ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase)(this.cwy)).SetValue(((float)(magnitude)), GlobalContext);
                         }
                     }
                 }
