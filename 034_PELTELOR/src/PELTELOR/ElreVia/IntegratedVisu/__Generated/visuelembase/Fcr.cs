@@ -184,8 +184,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Registering the dialog named FileOpenSave also sets Epi.erj. Returns fhb when clw
-		/// reports ezs, otherwise fhh.
+		/// Registering the dialog named FileOpenSave also sets Epi.erj. Returns DialogLimits.Ok when clw
+		/// reports ezs, otherwise DialogLimits.Failed.
 		/// </summary>
 		public virtual short RegisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -195,11 +195,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__GC.Visuelembase.Epi.erj = true;
 			}
 			if ((this.fdc.clw(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				result = __GC.Visuelembase.Fhc.fhb;
+				result = __GC.Visuelembase.DialogLimits.Ok;
 				return result;
 			}
 			else {
-				result = __GC.Visuelembase.Fhc.fhh;
+				result = __GC.Visuelembase.DialogLimits.Failed;
 				return result;
 			}
 		}
@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool previousFlag = false;
 			previousFlag = this.dio.GlobalData.RedrawState.ForceRedraw;
 			this.dio.GlobalData.RedrawState.ForceRedraw = true;
-			for (index = 0; (index <= __GC.Visuelembase.Fhc.fhf); index = (index + 1)) {
+			for (index = 0; (index <= __GC.Visuelembase.DialogLimits.MaxDialogs); index = (index + 1)) {
 				if (this.fdj[index].bin) {
 					// Each queued region is grown by 10 pixels on every side before it is flushed.
 					// For example, (100,50)-(200,150) becomes (90,40)-(210,160).
@@ -830,7 +830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Claims the first free request slot among the first fhf slots and fills it as an open
+		/// Claims the first free request slot among the first DialogLimits.MaxDialogs slots and fills it as an open
 		/// request (fdq true). Returns the slot index, or -1 when every slot is taken. Flag 64 is
 		/// stripped from the flags here.
 		/// </summary>
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			short slot = 0;
-			for (slot = 0; (slot <= (__GC.Visuelembase.Fhc.fhf - 1)); slot = ((short)((slot + 1)))) {
+			for (slot = 0; (slot <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); slot = ((short)((slot + 1)))) {
 				if ((this.fdl[slot].bin == false)) {
 					this.fdl[slot].abv = bcx;
 					this.fdl[slot].abs = abs;
@@ -895,7 +895,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			surroundingRect.BottomRight.X = ((short)((surroundingRect.BottomRight.X - 1)));
 			surroundingRect.BottomRight.Y = ((short)((surroundingRect.BottomRight.Y - 1)));
 			if ((false == __GC.Visuelembase.Ia(surroundingRect, dri, GlobalContext))) {
-				for (slot = 0; (slot <= __GC.Visuelembase.Fhc.fhf); slot = (slot + 1)) {
+				for (slot = 0; (slot <= __GC.Visuelembase.DialogLimits.MaxDialogs); slot = (slot + 1)) {
 					if ((this.fdj[slot].bin == false)) {
 						this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(surroundingRect.__getDeepCopy(GlobalContext)));
 						this.fdj[slot].bin = true;
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 			}
-			for (slot = 0; (slot <= __GC.Visuelembase.Fhc.fhf); slot = (slot + 1)) {
+			for (slot = 0; (slot <= __GC.Visuelembase.DialogLimits.MaxDialogs); slot = (slot + 1)) {
 				if ((this.fdj[slot].bin == false)) {
 					this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dri.__getDeepCopy(GlobalContext)));
 					this.fdj[slot].bin = true;
@@ -1060,7 +1060,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					return result;
 				}
 			}
-			for (index = 0; (index <= (__GC.Visuelembase.Fhc.fhf - 1)); index = (index + 1)) {
+			for (index = 0; (index <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); index = (index + 1)) {
 				if (this.fdl[index].bin) {
 					if ((this.fdl[index].fdq 
 								&& ((object)this.fdl[index].abs == (object)qo) 
@@ -1284,13 +1284,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).Paint(nb, GlobalContext);
 					}
 					this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
-					// For a flag-4 modal dialog, the bjc element info is requested once, on the
+					// For a flag-4 modal dialog, the EditElement element info is requested once, on the
 					// first paint, guarded by dpr. On success the element at the returned index is
 					// passed to dzx. edp is then called on every paint of that dialog.
 					if (((modalEntry.dld.agl & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) != 0L)) {
 						if ((modalEntry.dld.dpr == false)) {
 							modalEntry.dld.dpr = true;
-							info.RequestedInfo = __GC.Visuelembase.InfoCodeSet.bjc;
+							info.RequestedInfo = __GC.Visuelembase.InfoCodeSet.EditElement;
 							if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(info)), GlobalContext) == __GC.Visuelembase.InfoCodeSet.AccessRead)) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_14 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
@@ -1328,14 +1328,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		/// <summary>
 		/// Queues a close request (fdq false). Only bit 64 of the flags is kept. Returns false when
-		/// no free slot exists among the first fhf.
+		/// no free slot exists among the first DialogLimits.MaxDialogs.
 		/// </summary>
 		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, ClientData2 abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			short slot = 0;
-			for (slot = 0; (slot <= (__GC.Visuelembase.Fhc.fhf - 1)); slot = ((short)((slot + 1)))) {
+			for (slot = 0; (slot <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); slot = ((short)((slot + 1)))) {
 				if ((this.fdl[slot].bin == false)) {
 					this.fdl[slot].abv = abv;
 					this.fdl[slot].abs = abs;
@@ -1457,15 +1457,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Returns fhb when clv reports ezs, otherwise fhi.
+		/// Returns DialogLimits.Ok when clv reports ezs, otherwise DialogLimits.NotFound.
 		/// </summary>
 		public virtual short UnregisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
-			result = __GC.Visuelembase.Fhc.fhi;
+			result = __GC.Visuelembase.DialogLimits.NotFound;
 			if ((this.fdc.clv(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				result = __GC.Visuelembase.Fhc.fhb;
+				result = __GC.Visuelembase.DialogLimits.Ok;
 			}
 			return result;
 		}
@@ -1701,7 +1701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Requests are only applied once a visualisation (fdh) is attached, which
 			// SetClientData provides.
 			if (((object)this.fdh != __GC.Visuelembase.Constants2.NullObject)) {
-				for (slot = 0; (slot <= (__GC.Visuelembase.Fhc.fhf - 1)); slot = ((short)((slot + 1)))) {
+				for (slot = 0; (slot <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); slot = ((short)((slot + 1)))) {
 					if ((this.fdl[slot].bin == true)) {
 						// Requests are taken in slot order, so with several pending requests the
 						// lower slot is applied first.

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (((xa.Payload.Timestamp & ((long)(4))) != ((long)(0)))) {
 						if ((xa.Payload.IsActive == false)) {
 							xa.Payload.IsActive = true;
-							lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bjc;
+							lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.EditElement;
 							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.Payload.Dialog)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.InfoCodeSet.AccessRead) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.Payload.Dialog)).GetElementArray(tmp1, GlobalContext);
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			tef = this.csd.GlobalData.RedrawState.ForceRedraw;
 			this.csd.GlobalData.RedrawState.ForceRedraw = true;
 			mk = 0;
-			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
+			while ((mk <= __global.Visuelembase.DialogLimits.MaxDialogs)) {
 				if (this.fuy[mk].bin) {
 					this.fuy[mk].rd.vn.vf = ((short)((this.fuy[mk].rd.vn.vf - ((short)(10)))));
 					this.fuy[mk].rd.vn.vg = ((short)((this.fuy[mk].rd.vn.vg - ((short)(10)))));
@@ -643,7 +643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((seo.Payload.Dialog != __global.Visuelembase.Constants2.NullObject)) {
 					if ((this.csd.InputData.Animation.Visualisation == rd)) {
 						this.fvu(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
-						__global.Visuelembase.gca(seo.Payload.Dialog, this.csd, GlobalContext);
+						__global.Visuelembase.UpdateDialogElements(seo.Payload.Dialog, this.csd, GlobalContext);
 						this.fzd(this.csd.PaintBuffer, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
 					}
 				}
@@ -704,9 +704,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			ls = ((short)(0));
-			// The slot loop stops at Gbr.gbq - 1, while fva holds 21 entries. This matches fyi,
+			// The slot loop stops at DialogLimits.MaxDialogs - 1, while fva holds 21 entries. This matches fyi,
 			// bmv and fzo, so every request loop covers the same range.
-			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				if ((this.fva[ls].IsLocked == true)) {
 					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
 						this.fva[ls].IsLocked = false;
@@ -749,11 +749,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								this.csd.GlobalData.RedrawState.FocusChanged = true;
 								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].Extent & 4294967295));
 								// Closing the modal dialog named "FileOpenSave" clears fux and
-								// runs the fgq command. fzb runs the same command while fux stays
+								// runs the CommandTags.FileDialogClose command. fzb runs the same command while fux stays
 								// set.
 								if ((this.fva[ls].IsEnabled && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
 									this.fux = false;
-									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
+									wwy = (__global.Visuelembase.CommandExecutor.Executor.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
 								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.Payload.Initializer.__getDeepCopy(GlobalContext)));
 								this.csd.InputData.Animation.IsDirty = true;
@@ -946,7 +946,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			short ls = ((short)(0));
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				if ((this.fva[ls].IsLocked == true)) {
 					if ((this.fva[ls].IsVisible == false)) {
 						if ((this.fva[ls].ClientData == abs)) {
@@ -1073,7 +1073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.csd.GlobalData.ChartMath.CloneSummary(beq, GlobalContext);
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
-				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
+				__global.Visuelembase.ResetStyles(this.csd.InputData.Styles, GlobalContext);
 				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
@@ -1112,7 +1112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		/// <summary>
 		/// Claims the first free request slot for an open request and returns its index, or -1 when
-		/// all slots up to Gbr.gbq - 1 are taken. The slot is marked as an open request (fvi true)
+		/// all slots up to DialogLimits.MaxDialogs - 1 are taken. The slot is marked as an open request (fvi true)
 		/// and stamped with the current fvc value and the client's cza value, so a later pass can
 		/// drop it if the client has changed.
 		/// </summary>
@@ -1125,7 +1125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long fql = 0;
 			bool tt = false;
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				if ((this.fva[ls].IsLocked == false)) {
 					this.fva[ls].Dialog = bcx;
 					this.fva[ls].ClientData = abs;
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
 			if ((__global.Visuelembase.Ia(at, csz, GlobalContext) == false)) {
 				mk = 0;
-				while ((mk <= __global.Visuelembase.Gbr.gbq)) {
+				while ((mk <= __global.Visuelembase.DialogLimits.MaxDialogs)) {
 					if ((this.fuy[mk].bin == false)) {
 						this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(at.__getDeepCopy(GlobalContext)));
 						this.fuy[mk].bin = true;
@@ -1207,7 +1207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			mk = 0;
-			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
+			while ((mk <= __global.Visuelembase.DialogLimits.MaxDialogs)) {
 				if ((this.fuy[mk].bin == false)) {
 					this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(csz.__getDeepCopy(GlobalContext)));
 					this.fuy[mk].bin = true;
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
+					__global.Visuelembase.ResetStyles(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 					fsn.SetWithDivisors(((float)(0)), ((float)(0)), ((float)(fom.ScaleX)), ((float)(fom.ScaleY)), ((float)(1)), ((float)(1)), GlobalContext);
@@ -1402,7 +1402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				mk = ((int)((mk + 1)));
 			}
 			mk = 0;
-			while ((mk <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((mk <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				if (this.fva[mk].IsLocked) {
 					if (this.fva[mk].IsVisible) {
 						if (((this.fva[mk].ClientData == qo) 
@@ -1536,7 +1536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
 			this.fws(GlobalContext);
 			if (this.fux) {
-				__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
+				__global.Visuelembase.CommandExecutor.Executor.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
 			}
 			if ((this.fuw != __global.Visuelembase.Constants2.NullObject)) {
 				this.fzu(GlobalContext);
@@ -1705,7 +1705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				return ux;
 			}
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				if ((this.fva[ls].IsLocked == false)) {
 					this.fva[ls].Dialog = abv;
 					this.fva[ls].ClientData = abs;
@@ -1843,13 +1843,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gch = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState yyk = null;
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState ecd = this.fva[ls];
 				bool tmp23 = this.fvx(ecd, GlobalContext);
 				if ((this.fva[ls].IsLocked && (tmp23 == false))) {
 					gch = this.fva[ls];
 					kdt = ((short)(0));
-					while ((kdt <= (__global.Visuelembase.Gbr.gbq - 1))) {
+					while ((kdt <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState rol = this.fva[kdt];
 						bool tmp24 = this.fvx(rol, GlobalContext);
 						if (((this.fva[kdt].IsLocked && (ls != kdt)) 
@@ -1873,9 +1873,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short UnregisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
-			ux = __global.Visuelembase.Gbr.gbw;
+			ux = __global.Visuelembase.DialogLimits.NotFound;
 			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				ux = __global.Visuelembase.Gbr.gbx;
+				ux = __global.Visuelembase.DialogLimits.Ok;
 			}
 			return ux;
 		}
@@ -2014,10 +2014,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__global.Visuelembase.Fes.fgt = true;
 			}
 			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				ux = __global.Visuelembase.Gbr.gbx;
+				ux = __global.Visuelembase.DialogLimits.Ok;
 				return ux;
 			}
-			ux = __global.Visuelembase.Gbr.gbv;
+			ux = __global.Visuelembase.DialogLimits.Failed;
 			return ux;
 		}
 		
@@ -2045,7 +2045,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
+			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
 				if ((this.fva[ls].IsLocked == true)) {
 					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
 						this.fva[ls].IsLocked = false;
