@@ -1232,10 +1232,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// {Handle resizing of the label area by dragging}
 			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.awi)
 			{
-				// Gh decides whether the drag applies. qjo is then reset to -1, and the new width
+				// TryGetMeasureResult decides whether the drag applies. qjo is then reset to -1, and the new width
 				// is the drag target minus the origin, both in client coordinates, along the
 				// current orientation.
-				if (gctx_0.Visuelembase.Gh((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, DisplayState.qjo, offsets, GlobalContext))
+				if (gctx_0.Visuelembase.TryGetMeasureResult((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, DisplayState.qjo, offsets, GlobalContext))
 				{
 					// {Reset the initial length} 
 					DisplayState.qjo = (short)(-1);

@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             handled = false;
             if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.awi)
             {
-                if (context.Visuelembase.Gh((VisuEvent)inputEvent, ust, resizePoint, GlobalContext))
+                if (context.Visuelembase.TryGetMeasureResult((VisuEvent)inputEvent, ust, resizePoint, GlobalContext))
                 {
                     // Once the resize point is taken, ust is reset to -1 and usu is set from the
                     // new unit width, measured in transformed coordinates, before layout runs

@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // For this Source the layout is re-measured. FormatResult is set to -1 and IsEnabled4
             // is cleared, so the measurement is not repeated until FormatResult is set again.
             if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.MeasureResult)) {
-                if (ctx.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.FormatResult, offsets, GlobalContext)) {
+                if (ctx.Visuelembase.TryGetMeasureResult(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.FormatResult, offsets, GlobalContext)) {
                     this.FormatResult = -1;
                     this.IsEnabled4 = false;
                     origin = this.Data.GlobalData.ChartMath.ResolveVisuHandle(origin, GlobalContext);
@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     this.Depth = ((short)((corner.X - origin.X)));
                     this.RefreshText(this.State.Format, GlobalContext);
                 }
-                // The footer gets the same event whenever the drop-down is visible, even when Gh
+                // The footer gets the same event whenever the drop-down is visible, even when TryGetMeasureResult
                 // returned false.
                 if (this.Style.Dropdown.IsVisible) {
                     this.Host.Footer.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), GlobalContext);

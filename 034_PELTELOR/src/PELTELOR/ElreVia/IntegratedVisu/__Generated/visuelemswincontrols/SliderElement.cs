@@ -2425,10 +2425,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)evt;
 			if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MeasureResult) {
 				if (Geometry.avh != -1) {
-					// A pending measurement handle avh is cleared only when Gh reports a result.
+					// A pending measurement handle avh is cleared only when TryGetMeasureResult reports a result.
 					// Steps are then recalculated, because label size psj feeds the label spacing
 					// in absolute mode.
-					if (context.Visuelembase.Gh(mouseEvent, Geometry.avh, textSize, GlobalContext)) {
+					if (context.Visuelembase.TryGetMeasureResult(mouseEvent, Geometry.avh, textSize, GlobalContext)) {
 						Geometry.psj.X = Data.GlobalData.ChartMath.TransformCoordinate(textSize.X, GlobalContext);
 						Geometry.psj.Y = Data.GlobalData.ChartMath.TransformHeight(textSize.Y, GlobalContext);
 						Geometry.avh = -1;
