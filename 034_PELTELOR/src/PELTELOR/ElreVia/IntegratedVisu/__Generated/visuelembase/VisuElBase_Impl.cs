@@ -84,8 +84,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool UpdateBounds = false;
 			// Each REAL value is converted to INT and narrowed into a short field. Fractions are
 			// lost here, so the bounds snap to whole pixels.
-			this.Left = __ConversionFunctions.REAL_TO_INT(position.cml);
-			this.Top = __ConversionFunctions.REAL_TO_INT(position.cge);
+			this.Left = __ConversionFunctions.REAL_TO_INT(position.X);
+			this.Top = __ConversionFunctions.REAL_TO_INT(position.Y);
 			this.Width = __ConversionFunctions.REAL_TO_INT(size.bye);
 			this.Height = __ConversionFunctions.REAL_TO_INT(size.ahb);
 			return UpdateBounds;
