@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	/// remembers a checksum of its state in ieg so Paint can skip redraws, and reports drag
 	/// movement to the element in iei.
 	/// </summary>
-	public class Idz : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hod
+	public class ScrollValueProvider : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hod
 	{
 		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 htd;
 		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iec ieb;
@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 
 
-		public Idz(IGlobalContext GlobalContext)
+		public ScrollValueProvider(IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			this.arm(false, false, GlobalContext);
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz TempItano = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollValueProvider TempItano = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollValueProvider(GlobalContext);
 			
 			TempItano.__MOVE(this, GlobalContext);
 			
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
 		{
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz _ResultObject = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz) obj;
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollValueProvider _ResultObject = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollValueProvider) obj;
 			
 			this.htd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) _ResultObject.htd;
 			this.ieb = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iec) _ResultObject.ieb;

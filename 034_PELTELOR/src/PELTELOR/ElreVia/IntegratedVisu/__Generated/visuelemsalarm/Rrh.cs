@@ -93,7 +93,7 @@ this.iex = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLaye
 this.lca = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) object_contents.lca.__getDeepCopy(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(object_contents.@set, this.@set, GlobalContext);
 this.iew = object_contents.iew;
-this.idy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Idz) object_contents.idy.__getDeepCopy(GlobalContext);
+this.idy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollValueProvider) object_contents.idy.__getDeepCopy(GlobalContext);
 this.iet = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hxw) object_contents.iet.__getDeepCopy(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(object_contents.seu, this.seu, GlobalContext);
 this.sev = object_contents.sev;

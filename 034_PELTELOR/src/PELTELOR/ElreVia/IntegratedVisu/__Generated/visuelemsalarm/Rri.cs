@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public ElementLayer2 lca;
 		public IPaintable[] set;
 		public Cqe iew;
-		public Idz idy;
+		public ScrollValueProvider idy;
 		public Hxw iet;
 		public Euy[] seu;
 		public bool sev;
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			iew = null;
 			
-			idy = new Idz(GlobalContext);
+			idy = new ScrollValueProvider(GlobalContext);
 			
 			iet = new Hxw(GlobalContext);
 			
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			lca = (ElementLayer2)source.lca.__getDeepCopy(GlobalContext);
 			__ArrayCopy.__MOVE(source.set, set, GlobalContext);
 			iew = source.iew;
-			idy = (Idz)source.idy.__getDeepCopy(GlobalContext);
+			idy = (ScrollValueProvider)source.idy.__getDeepCopy(GlobalContext);
 			iet = (Hxw)source.iet.__getDeepCopy(GlobalContext);
 			__ArrayCopy.__MOVE(source.seu, seu, GlobalContext);
 			sev = source.sev;
