@@ -2935,7 +2935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Data,
                     this,
                     ElementIndex,
-                    GlobalContext) == Global.Visuelembase.Fg.ali)));
+                    GlobalContext) == Global.Visuinputs.Fg.ali)));
                 }
                 else
                 {

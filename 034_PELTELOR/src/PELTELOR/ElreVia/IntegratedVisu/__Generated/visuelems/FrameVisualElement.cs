@@ -2739,7 +2739,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     			 	if (! (Toggle.IsFocused)) {
     			 		if (! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) {
     			 			if (! ((Object)pBeh == __globalContext.Visuelembase.Constants2.NullObject) && (LastIndex >= 0)) {
-    			 				__result = pBeh.GetElementInfo(Data, this, LastIndex, GlobalContext) != __globalContext.Visuelembase.Fg.ali;
+    			 				__result = pBeh.GetElementInfo(Data, this, LastIndex, GlobalContext) != __globalContext.Visuinputs.Fg.ali;
     					} else {
     						__result = true;
     					} // if

@@ -2570,7 +2570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				if (!((object)handler == (object)globals.Visuelembase.Constants2.NullObject) & SelectedIndex >= 0)
 				{
-					result = !(handler.GetElementInfo(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, SelectedIndex, GlobalContext) == globals.Visuelembase.Fg.ali);
+					result = !(handler.GetElementInfo(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, SelectedIndex, GlobalContext) == globals.Visuinputs.Fg.ali);
 				}
 				else
 				{

@@ -1907,7 +1907,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                         != ((object)(context.Visuelembase.Constants2.NullObject))))) {
                 if ((((object)(inputHandler)) != ((object)(context.Visuelembase.Constants2.NullObject))) 
                             & (this.ElementIndex >= 0)) {
-                    f__tmp1 = (inputHandler.GetElementInfo(this.Data, this, this.ElementIndex, GlobalContext) != context.Visuelembase.Fg.ali);
+                    f__tmp1 = (inputHandler.GetElementInfo(this.Data, this, this.ElementIndex, GlobalContext) != context.Visuinputs.Fg.ali);
                 }
                 else {
                     f__tmp1 = true;
@@ -1968,7 +1968,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     // GetElementInfo is queried before dispatching. When it reports Fg.ali, the
                     // default handler Gv runs after InputHandler and its result replaces the
                     // handler's.
-                    useDefaultHandling = (this.InputHandler.GetElementInfo(this.Data, this, this.ElementIndex, GlobalContext) == context.Visuelembase.Fg.ali);
+                    useDefaultHandling = (this.InputHandler.GetElementInfo(this.Data, this, this.ElementIndex, GlobalContext) == context.Visuinputs.Fg.ali);
                     f__tmp1 = this.InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.ElementIndex, GlobalContext);
                 }
                 // Without an InputHandler, events fall back to Gv. The same happens when

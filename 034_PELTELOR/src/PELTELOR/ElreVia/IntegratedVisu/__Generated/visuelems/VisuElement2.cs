@@ -2653,7 +2653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if (((!((refVisObjectSelector) == (__globalcontext.Visuelembase.Constants2.NullObject))) && ((this.InputIndex) >= (((int)(0))))))
                     {
-                        __result = ((refVisObjectSelector.GetElementInfo(this.Data, this, this.InputIndex, GlobalContext)) != (__globalcontext.Visuelembase.Fg.ali));
+                        __result = ((refVisObjectSelector.GetElementInfo(this.Data, this, this.InputIndex, GlobalContext)) != (__globalcontext.Visuinputs.Fg.ali));
                     }
                     else
                     {

@@ -2222,7 +2222,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             if ((!Toggle.IsEnabled & !Toggle.IsFocused & !(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject))) {
                 //we are InitRun => add the cursor even if check fails
                 if (!(LCursor == __globalcontext.Visuelembase.Constants2.NullObject) & ElementIndex >= 0) {
-                    retVal__ = !(LCursor.GetElementInfo(Data, this, ElementIndex, GlobalContext) == __globalcontext.Visuelembase.Fg.ali);
+                    retVal__ = !(LCursor.GetElementInfo(Data, this, ElementIndex, GlobalContext) == __globalcontext.Visuinputs.Fg.ali);
                 } else {
                     retVal__ = true;
                 }
@@ -2342,7 +2342,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 					{
 						if (!(ElementIndex < 0)) 
 						{
-							tempCheckPass = LCursor.GetElementInfo(Data, this, ElementIndex, GlobalContext) == __globalcontext.Visuelembase.Fg.ali;
+							tempCheckPass = LCursor.GetElementInfo(Data, this, ElementIndex, GlobalContext) == __globalcontext.Visuinputs.Fg.ali;
 							retVal__ = InputHandler.DispatchMouseEvent(((VisuEvent)ev), Data, this, ElementIndex, GlobalContext);
 						}
 					}

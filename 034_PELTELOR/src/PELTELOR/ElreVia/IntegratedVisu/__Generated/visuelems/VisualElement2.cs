@@ -2821,7 +2821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (!object.ReferenceEquals(pInput, Context.Visuelembase.Constants2.NullObject) & ElementIndex >= 0)
                 {
-                    ret = !(pInput.GetElementInfo(Data, this, ElementIndex, GlobalContext) == Context.Visuelembase.Fg.ali);
+                    ret = !(pInput.GetElementInfo(Data, this, ElementIndex, GlobalContext) == Context.Visuinputs.Fg.ali);
                 }
                 else
                 {
@@ -2974,7 +2974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if (ElementIndex >= 0)
                     {
-                        bDrawProtectedTextAnyway = pInput.GetElementInfo(Data, this, ElementIndex, GlobalContext) == Context.Visuelembase.Fg.ali;
+                        bDrawProtectedTextAnyway = pInput.GetElementInfo(Data, this, ElementIndex, GlobalContext) == Context.Visuinputs.Fg.ali;
                         ret = pInput.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, ElementIndex, GlobalContext);
                     }
                 }

@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         & ( !Toggle.IsFocused ))) {
                 if ((!((((object)(input)) == globals.Visuelembase.Constants2.NullObject)) 
                             && (this.LastIndex >= 0))) {
-                    redraw = (!((input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == globals.Visuelembase.Fg.ali)));
+                    redraw = (!((input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == globals.Visuinputs.Fg.ali)));
                 }
                 else {
                     redraw = true;

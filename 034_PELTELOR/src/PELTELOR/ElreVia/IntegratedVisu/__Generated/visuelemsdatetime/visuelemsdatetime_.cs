@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (((!(Toggle.IsEnabled) & !(Toggle.IsFocused)))) {
                 if ((!(((object)(input)) == ctx.Visuelembase.Constants2.NullObject) 
                             & (this.LastIndex >= 0))) {
-                    redraw = !(input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == ctx.Visuelembase.Fg.ali);
+                    redraw = !(input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == ctx.Visuinputs.Fg.ali);
                 }
                 else {
                     redraw = true;

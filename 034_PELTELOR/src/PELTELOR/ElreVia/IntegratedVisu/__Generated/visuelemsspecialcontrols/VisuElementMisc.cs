@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                     // present, useDefaultHandling then stays false, so no handler runs.
                     if ((this.LastIndex >= 0))
                     {
-                        useDefaultHandling = (input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == __globalContext.Visuelembase.Fg.ali);
+                        useDefaultHandling = (input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == __globalContext.Visuinputs.Fg.ali);
                         fcall_retVal = input.DispatchMouseEvent((VisuEvent)visuEvent, this.Data, this, this.LastIndex, GlobalContext);
                     }
                 }

@@ -625,7 +625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// A non-negative LastIndex redraws unless the input reports the ali state for
 					// this element.
-					result=!(input.GetElementInfo(Data,this,LastIndex,GlobalContext)==globals.Visuelembase.Fg.ali);
+					result=!(input.GetElementInfo(Data,this,LastIndex,GlobalContext)==globals.Visuinputs.Fg.ali);
 				}
 				else
 				{

@@ -2140,7 +2140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handler = InputHandler;
 			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)InputHandler != context.Visuelembase.Constants2.NullObject) {
 				if ((object)handler != context.Visuelembase.Constants2.NullObject && LastIndex >= 0) {
-					result = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == context.Visuelembase.Fg.ali);
+					result = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == context.Visuinputs.Fg.ali);
 				} else {
 					result = true;
 				}

@@ -1743,7 +1743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if ((object)handler != __GlobalContext.Visuelembase.Constants2.NullObject & LastIndex >= 0)
 					{
-						result = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == __GlobalContext.Visuelembase.Fg.ali);
+						result = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == __GlobalContext.Visuinputs.Fg.ali);
 					}
 				}
 				else

@@ -1141,7 +1141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (!(handler == pvSelf.Visuelembase.Constants2.NullObject) && LastIndex >= 0)
                 {
-                    retval = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == pvSelf.Visuelembase.Fg.ali);
+                    retval = !(handler.GetElementInfo(Data, this, LastIndex, GlobalContext) == pvSelf.Visuinputs.Fg.ali);
                 }
                 else
                 {

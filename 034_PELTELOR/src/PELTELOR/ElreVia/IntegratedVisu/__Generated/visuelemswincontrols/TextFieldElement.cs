@@ -2639,7 +2639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (!((object)inputElement == _globalcontext.Visuelembase.Constants2.NullObject) & SelectedIndex >= 0)
                 {
-                    redraw = !(inputElement.GetElementInfo(Data, this, SelectedIndex, GlobalContext) == _globalcontext.Visuelembase.Fg.ali);
+                    redraw = !(inputElement.GetElementInfo(Data, this, SelectedIndex, GlobalContext) == _globalcontext.Visuinputs.Fg.ali);
                 }
                 else
                 {

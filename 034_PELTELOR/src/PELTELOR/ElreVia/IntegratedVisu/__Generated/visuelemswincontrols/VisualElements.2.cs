@@ -652,7 +652,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       { 
         if (!(X == GlobalDeviceContext.Visuelembase.Constants2.NullObject)  && LastIndex >= 0) 
         { 
-          result = !(X.GetElementInfo(Data, this, LastIndex, GlobalContext) == GlobalDeviceContext.Visuelembase.Fg.ali);
+          result = !(X.GetElementInfo(Data, this, LastIndex, GlobalContext) == GlobalDeviceContext.Visuinputs.Fg.ali);
         } 
       }
       else 

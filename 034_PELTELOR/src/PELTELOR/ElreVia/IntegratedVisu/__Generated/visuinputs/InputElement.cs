@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         // unconditionally.
         if ((bool) ((bool) ((object) inputBase != (object) __GLOBAL.Visuelembase.Constants2.NullObject) & (bool) (LastIndex >= (int) 0)))
         {
-          ext = (bool) (inputBase.GetElementInfo(Data, Owner, LastIndex, GlobalContext) != __GLOBAL.Visuelembase.Fg.ali);
+          ext = (bool) (inputBase.GetElementInfo(Data, Owner, LastIndex, GlobalContext) != __GLOBAL.Visuinputs.Fg.ali);
         }
         else
         {

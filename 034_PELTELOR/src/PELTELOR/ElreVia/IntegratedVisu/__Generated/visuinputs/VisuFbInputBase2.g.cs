@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             bool canReceive = false;
-            canReceive = (this.GetElementInfo(clientData, element, elementId, GlobalContext) == globals.Visuelembase.Fg.ali);
+            canReceive = (this.GetElementInfo(clientData, element, elementId, GlobalContext) == globals.Visuinputs.Fg.ali);
             return canReceive;
         }
         public virtual bool IsElementEnabled(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
