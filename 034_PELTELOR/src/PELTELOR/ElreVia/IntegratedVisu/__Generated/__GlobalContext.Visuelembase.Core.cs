@@ -14,6 +14,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuController VisuController;
 
             /// <summary>
+            /// Whether the region meets the area that this cycle paints, the client's invalid region (old name kiu;
+            /// the callers draw a frame "only when the bounds overlap the area being painted", the test that
+            /// TabControlElement makes through GlobalData.Canvas.tj beside it).
+            /// </summary>
+            public bool IsRegionDirty(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 gda, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ijv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return gda.GlobalData.Canvas.tj(ijv, GlobalContext);
+            }
+
+            /// <summary>
             /// The element base library's log function (old names Gb, Log, AddLogEntry): hands the message
             /// with its log class to the visualisation instance's LogMessage, which raises it to the host.
             /// </summary>

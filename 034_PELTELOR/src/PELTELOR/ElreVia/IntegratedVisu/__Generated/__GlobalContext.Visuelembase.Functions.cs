@@ -13,6 +13,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
+			/// The range check of a client's element slot (old name ald): the index is one of the count slots
+			/// (Commands.bw, the element count that InitElementCounts sets), so that GetUpdateRects may index
+			/// the client's element data with it; otherwise the callers return at once.
+			/// </summary>
+			public bool IsUpdateRequired(int index, int count, IGlobalContext GlobalContext)
+			{
+				return index >= 0 && index < count;
+			}
+
+			/// <summary>
 			/// Uppercase liefert den string in Grossbuchstaben
 			/// </summary>
 			/// <param name="text">string convert</param>
