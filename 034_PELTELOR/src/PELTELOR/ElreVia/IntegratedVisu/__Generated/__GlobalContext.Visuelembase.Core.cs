@@ -24,6 +24,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// A colour of the style by an element's own key, else by the general key beside it, else the given
+            /// default (old name Ctf; "two keys and a literal default colour", each read as the callers read one
+            /// key through Style.GetColor, whose default may itself be a colour computed before).
+            /// </summary>
+            public long Ctf(string key, string fallbackKey, long defaultColor, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper result, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return Commands.Style.GetColor(key, Commands.Style.GetColor(fallbackKey, defaultColor, result, GlobalContext), result, GlobalContext);
+            }
+
+            /// <summary>
             /// The element base library's log function (old names Gb, Log, AddLogEntry): hands the message
             /// with its log class to the visualisation instance's LogMessage, which raises it to the host.
             /// </summary>

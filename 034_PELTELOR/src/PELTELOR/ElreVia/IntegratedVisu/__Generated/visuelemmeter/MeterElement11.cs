@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// only when bit 2 (value 2) of flags is set.
 			if(((this.ErrorCode != 0) && ((this.ErrorCode & 0x80000000) == 0)) && ((flags & 2) == 2))
 			{
-				globals.Visuelembase.ale(this.Data, this.ClipRect, this.ErrorText, GlobalContext);
+				globals.Visuelembase.DrawErrorFrame(this.Data, this.ClipRect, this.ErrorText, GlobalContext);
 			}
 			return result;
 		}

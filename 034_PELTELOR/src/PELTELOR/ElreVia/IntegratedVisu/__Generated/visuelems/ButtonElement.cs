@@ -2196,7 +2196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // code is clear, and paint flag bit 2 is set.
             if (ErrorCode!=0 & (ErrorCode & (long)(2147483648))==0 & (flags & (long)(2))==(long)(2))
             {
-                Global.Visuelembase.ale(
+                Global.Visuelembase.DrawErrorFrame(
                 (Data),Bounds,
                 ErrorText,GlobalContext);
             }

@@ -2344,7 +2344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// bit 1 (value 2) of the paint flags is set.
 			if (ErrorCode != 0 && (ErrorCode & 0x80000000L) == (long) 0 && (paintFlags & (long) 2) == (long) 2)
 			{
-				globals.Visuelembase.ale(Data,Bounds,ErrorText,GlobalContext);
+				globals.Visuelembase.DrawErrorFrame(Data,Bounds,ErrorText,GlobalContext);
 			}
 			return result;
 		}

@@ -1205,7 +1205,7 @@ this.ami.GlobalData.ChartMath.DrawCharText(textRect, this.gjq.Font, text, contex
 // switches to the error text.
 if (this.gjs != (long) 0 && (this.gjs & (long) 0x80000000) == (long) 0 && (paintFlags & (long) 2) == (long) 2)
 {
-context.Visuelembase.ale(this.ami, this.amh, this.gjt, GlobalContext);
+context.Visuelembase.DrawErrorFrame(this.ami, this.amh, this.gjt, GlobalContext);
 }
 return result;
 }

@@ -1782,7 +1782,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                         & ((this.ErrorCode & 2147483648) == 0)) 
                         & ((paintFlags & 2) == 2)) 
                         == true)) {
-                context.Visuelembase.ale(this.Data, this.Region, this.ErrorText, GlobalContext);
+                context.Visuelembase.DrawErrorFrame(this.Data, this.Region, this.ErrorText, GlobalContext);
             }
             return f__tmp1;
         }

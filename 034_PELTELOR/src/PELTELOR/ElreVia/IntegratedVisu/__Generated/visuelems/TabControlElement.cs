@@ -1957,7 +1957,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		// flag 0x000002.
 		if( ( ErrorCode != ((long) (0)) && ( ErrorCode & ((long) (0x80000000)) ) == ((long) (0)) && ( flags & ((long) (0x000002)) ) == ((long) (0x000002)) ) )
 		{
-			lg.Visuelembase.ale( Data, Bounds, ErrorText, GlobalContext );
+			lg.Visuelembase.DrawErrorFrame( Data, Bounds, ErrorText, GlobalContext );
 		}
 		return result;
 	}

@@ -1762,7 +1762,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     }
     // The error marker needs a non-zero ErrorCode with bit 31 clear, and paint flag bit 2 set.
     if (ErrorCode != 0 && (ErrorCode & 0x80000000) == 0 && (paintFlags & 2) == 2) {
-      f_Context.Visuelembase.ale(Data, Bounds, ErrorMessage, GlobalContext);
+      f_Context.Visuelembase.DrawErrorFrame(Data, Bounds, ErrorMessage, GlobalContext);
     }
     return f_Paint;
   }

@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // only on a paint pass with bit 2 set.
             if (((!(this.errorCode == 0)) && (((this.errorCode) & (2147483648L)) == (0)) && (((paintFlags) & (2)) == (2))))
             {
-                __globalcontext.Visuelembase.ale(this.Data, this.Bounds, this.errorText, GlobalContext);
+                __globalcontext.Visuelembase.DrawErrorFrame(this.Data, this.Bounds, this.errorText, GlobalContext);
             }
             return __result;
         }

@@ -1890,7 +1890,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             // pass with flag 2 set. For example, 0x80000001 is never drawn, but it still changes
             // the tooltip.
             if ((ErrorCode != 0) & (ErrorCode & 0x80000000) == 0 & (flags & 2) == 2) {
-                __globalcontext.Visuelembase.ale(Data, CurrentRect, ErrorText, GlobalContext);
+                __globalcontext.Visuelembase.DrawErrorFrame(Data, CurrentRect, ErrorText, GlobalContext);
             }
             
             return retVal__;

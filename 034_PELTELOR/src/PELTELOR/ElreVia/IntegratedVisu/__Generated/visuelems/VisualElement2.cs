@@ -2414,7 +2414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // flag bit value 2 is set.
             if (ErrorCode != 0 && (ErrorCode & 2147483648L) == 0L && ((flags) & 2L) == 2L)
             {
-                Context.Visuelembase.ale(Data, CurrentPoints, ErrorText, GlobalContext);
+                Context.Visuelembase.DrawErrorFrame(Data, CurrentPoints, ErrorText, GlobalContext);
             }
             return ret;
         }

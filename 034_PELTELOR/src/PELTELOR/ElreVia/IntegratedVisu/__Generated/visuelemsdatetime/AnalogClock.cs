@@ -2039,7 +2039,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         && ((this.errorState & 2147483648L) == 0L) 
                         && ((paintFlags & 2L) == 2L)))
             {
-                __globalcontext.Visuelembase.ale(this.Data, this.Bounds, this.errorText, GlobalContext);
+                __globalcontext.Visuelembase.DrawErrorFrame(this.Data, this.Bounds, this.errorText, GlobalContext);
             }
             return msg;
         }

@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // The error text is drawn only for a nonzero code with bit 31 clear, and only when bit
             // 2 is set in the paint flags.
             if (lastErrorCode != 0L && (lastErrorCode & 2147483648L) == 0L && (flags & 2L) == 2L) {
-                globals.Visuelembase.ale(Data, WorkingRect, lastErrorText, GlobalContext);
+                globals.Visuelembase.DrawErrorFrame(Data, WorkingRect, lastErrorText, GlobalContext);
             }
             return result;
         }

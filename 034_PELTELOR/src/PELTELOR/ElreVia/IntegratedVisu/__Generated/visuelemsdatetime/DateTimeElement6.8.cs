@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     if (0 != ((System.Int64)paintFlags & 2L))
                     {
-                        globalContext.Visuelembase.ale(this.Data, this.Bounds, this.ErrorText, GlobalContext);
+                        globalContext.Visuelembase.DrawErrorFrame(this.Data, this.Bounds, this.ErrorText, GlobalContext);
                     }
                 }
             }

@@ -989,7 +989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// {Overlay frame for tooltip, if an error occurred} 
 			if (ErrorCode != ((long)0L) && (ErrorCode & 2147483648L) == ((long)0L) && !((flags & 2L) == ((long)0L)))
 			{
-				gctx_0.Visuelembase.ale(Data, ElementBounds, ErrorText, GlobalContext);
+				gctx_0.Visuelembase.DrawErrorFrame(Data, ElementBounds, ErrorText, GlobalContext);
 			}
 			return retVal;
 		}

@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                   && ((errorCode & 2147483648L) == 0))) {
         if (((nb & 2) 
                     == 2)) {
-          l.Visuelembase.ale(Data, clipRegion, errorText, GlobalContext);
+          l.Visuelembase.DrawErrorFrame(Data, clipRegion, errorText, GlobalContext);
         }
       }
       return _3s_internal_hi;

@@ -1431,7 +1431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// The error text overlays the element only for nonzero codes with bit 31 clear, and
 			// only when paint flag 2 is set.
 			if ((ErrorCode != 0) && ((ErrorCode & 2147483648) == 0) && ((paintFlags & 2) == 2)) {
-				context.Visuelembase.ale(Data, Bounds, ErrorText, GlobalContext);
+				context.Visuelembase.DrawErrorFrame(Data, Bounds, ErrorText, GlobalContext);
 			}
 			return result;
 		}

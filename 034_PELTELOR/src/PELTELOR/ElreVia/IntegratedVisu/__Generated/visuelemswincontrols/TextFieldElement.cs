@@ -2024,7 +2024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // paint pass whose bit 2 is set.
             if (ErrorCode != 0L && (ErrorCode & 2147483648L) == 0L && (nb & 2L) == 2L)
             {
-                _globalcontext.Visuelembase.ale(Data, BoundingRect, ErrorText, GlobalContext);
+                _globalcontext.Visuelembase.DrawErrorFrame(Data, BoundingRect, ErrorText, GlobalContext);
             }
             return painted;
         }

@@ -777,7 +777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// tooltip.
 			if (((this.ErrorCode != 0 && ((this.ErrorCode & 0x80000000) == 0)) && ((paintFlags & 2) == 2)))
 			{
-				globalContext.Visuelembase.ale(Data, Extent, this.ErrorText, GlobalContext);
+				globalContext.Visuelembase.DrawErrorFrame(Data, Extent, this.ErrorText, GlobalContext);
 			}
 			return Paint;
 		}

@@ -3141,7 +3141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // when paint flag bit 2 is set.
             if ((this.errorState != 0) && ((this.errorState & 2147483648) == 0) && ((paintFlags & 2) == 2))
             {
-                Temp.Visuelembase.ale(Data, Bounds, this.errorText, GlobalContext);
+                Temp.Visuelembase.DrawErrorFrame(Data, Bounds, this.errorText, GlobalContext);
             }
             return result;
         }

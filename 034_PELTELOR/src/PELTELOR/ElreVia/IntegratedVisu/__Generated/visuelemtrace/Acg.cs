@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// element; codes with that bit set still change the checksum and the tooltip but draw
 			// nothing here.
 			if(this.cwh != 0 && (this.cwh & 2147483648) == 0)
-			{__ctxt.Visuelembase.ale(this.ami, this.amh, this.cwi, GlobalContext);
+			{__ctxt.Visuelembase.DrawErrorFrame(this.ami, this.amh, this.cwi, GlobalContext);
 			}
 		
 		

@@ -1003,7 +1003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // The error text is drawn only for a nonzero cyc with bit 0x80000000 clear.
       if (cyc != 0 && (cyc & 0x80000000) == 0)
       {
-        _.Visuelembase.ale(ami, amh, cyd, GlobalContext);
+        _.Visuelembase.DrawErrorFrame(ami, amh, cyd, GlobalContext);
       }
       return bVal;
     }

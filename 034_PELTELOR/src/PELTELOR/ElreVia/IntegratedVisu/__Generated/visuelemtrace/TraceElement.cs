@@ -1109,7 +1109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             if ((((this.ErrorCode != 0) 
                         && ((this.ErrorCode & 2147483648) == 0)) 
                         && ((paintFlags & 2) == 2))) {
-                context.Visuelembase.ale(this.Data, this.WorkingRect, this.ErrorText, GlobalContext);
+                context.Visuelembase.DrawErrorFrame(this.Data, this.WorkingRect, this.ErrorText, GlobalContext);
             }
             return result;
         }

@@ -1123,7 +1123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (((ErrorCode != 0) 
                         && (((ErrorCode & 2147483648) == 0) 
                         && ((flags & 2) == 2)))) {
-                TargetGlobalContext.Visuelembase.ale(Data, ClipRegion, ErrorText, GlobalContext);
+                TargetGlobalContext.Visuelembase.DrawErrorFrame(Data, ClipRegion, ErrorText, GlobalContext);
             }
             return _Paint;
         }

@@ -906,7 +906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if ((ErrorCode != 0))
 			{if (0 == (ErrorCode & (0x80000000))) {if ((nb & 2) == 2) {
 				{
-					f.Visuelembase.ale(ami, amh, ErrorText, GlobalContext);
+					f.Visuelembase.DrawErrorFrame(ami, amh, ErrorText, GlobalContext);
 				}
 			}}}
 			return result;

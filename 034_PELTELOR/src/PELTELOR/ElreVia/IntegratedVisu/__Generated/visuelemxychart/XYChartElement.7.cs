@@ -799,7 +799,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         // The error overlay is drawn only when the error code is nonzero, bit 31 is clear, and
         // flag bit 2 is set.
         if ( ErrorCode != 0 && ( ErrorCode & (1L << 31) ) == 0 && ( flags & 2 ) == 2 ) {
-            globals.Visuelembase.ale( Data, WorkingRect, ErrorText, GlobalContext );
+            globals.Visuelembase.DrawErrorFrame( Data, WorkingRect, ErrorText, GlobalContext );
         }
 
         return result;
