@@ -801,7 +801,7 @@ namespace PELTELOR.ElreVia
                                 if ((k < p) && (l < o))
                                 {
                                     uy.Element = this;
-                                    q = (long)(uint)(f.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
+                                    q = (long)(uint)(f.Visuelembase.SetFocusedItem(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
                                     // Row beyond the visible range: scroll so that it becomes the
                                     // last visible row, then make k relative to the new first row.
                                     if (!(k < otd.__getCountVisibleRows(GlobalContext)))
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia
                                     m = pkx(k, (short)(fzt.iqo + l), GlobalContext);
                                     n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                                     n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
-                                    f.Visuelembase.Bq(Data, uy, n, j, j, (short)(adc + 1), GlobalContext);
+                                    f.Visuelembase.SetFocusedItem(Data, uy, n, j, j, (short)(adc + 1), GlobalContext);
                                     q = (long)(uint)(f.Visuelembase.Constants.LevelZero);
                                 }
                             }
@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia
                         }
                         if ((q == f.Visuelembase.Constants.LevelZero) | (q == f.Visuelembase.Constants.LevelFive))
                         {
-                            f.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
+                            f.Visuelembase.SetFocusedItem(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
                             // A negative cell leaves n empty, so only the element rectangle is
                             // reported.
                             if ((j >= 0) & (k >= 0))
@@ -2537,7 +2537,7 @@ namespace PELTELOR.ElreVia
                                 n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             }
                             uy.Element = this;
-                            f.Visuelembase.Bq(Data, uy, n, l, l, (short)(adc + 1), GlobalContext);
+                            f.Visuelembase.SetFocusedItem(Data, uy, n, l, l, (short)(adc + 1), GlobalContext);
                             fzt.ouk = k;
                             fzt.oul = j;
                             // oum marks that the focused row differs from the previous frame's,

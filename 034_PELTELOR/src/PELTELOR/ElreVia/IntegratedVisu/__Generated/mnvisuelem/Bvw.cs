@@ -1433,7 +1433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // passed.
             if ((this.ShouldRedraw(GlobalContext) && NotVisibleTest)) {
                 uy.Element = this;
-                result = (__Cntxt0_1.Visuelembase.Bq(this.Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.SetFocusedItem(this.Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
             }
             return result;
         }

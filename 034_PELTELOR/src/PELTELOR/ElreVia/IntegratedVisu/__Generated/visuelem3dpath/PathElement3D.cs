@@ -1596,7 +1596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			}
 			if(this.ShouldRedraw(GlobalContext) & hit)
 			{
-				retVal = (g.Visuelembase.Dak(this.Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), first, second, slot, this, GlobalContext)) & 0xFFFFFFFF;
+				retVal = (g.Visuelembase.SetFocusedElement(this.Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), first, second, slot, this, GlobalContext)) & 0xFFFFFFFF;
 			}
 			return retVal;
 		}

@@ -1142,7 +1142,7 @@ else
         // result is returned unchanged.
         if (ShouldRedraw(GlobalContext) & hit)
         {
-            result = __GlobalContext.Visuelembase.Dak(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), first, id, index, this, GlobalContext) & 4294967295L;
+            result = __GlobalContext.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), first, id, index, this, GlobalContext) & 4294967295L;
         }
         return result;
     }

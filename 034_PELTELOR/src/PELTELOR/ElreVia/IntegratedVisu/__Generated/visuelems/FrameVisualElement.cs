@@ -979,7 +979,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// While a refresh is in progress the frame always handles the hit itself, whatever
 		// setIndices says.
 		if (IsRefreshing | (ShouldRedraw(GlobalContext) & setIndices)) {
-			__result = __globalContext.Visuelembase.Dak(Data, target, (( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext)), elementIndex, elementId, level, this, GlobalContext)&4294967295L;
+			__result = __globalContext.Visuelembase.SetFocusedElement(Data, target, (( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext)), elementIndex, elementId, level, this, GlobalContext)&4294967295L;
 		} // if
 		
    return __result;

@@ -735,7 +735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if ((this.ggh | (this.ShouldRedraw(GlobalContext) & bHandle)))
             {
                 uy.Element = this;
-                retVal = __globalContext.Visuelembase.Bq(this.Data, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.SetFocusedItem(this.Data, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
             }
             return retVal;
         }

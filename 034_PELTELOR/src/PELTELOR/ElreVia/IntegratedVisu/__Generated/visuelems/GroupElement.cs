@@ -2223,7 +2223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			}
 			if (ShouldRedraw(GlobalContext) & isHit)
 			{
-				result = (globals.Visuelembase.Dak(Data, hitState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext) , primarySlot, secondarySlot, level, this, GlobalContext) & 0xFFFFFFFFL);
+				result = (globals.Visuelembase.SetFocusedElement(Data, hitState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext) , primarySlot, secondarySlot, level, this, GlobalContext) & 0xFFFFFFFFL);
 			}
 			return result;
 		}

@@ -1582,7 +1582,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			result = ProcessNavigation( state, command, rect, reset, GlobalContext ) & ((long) (4294967295));
 			if( result == lg.Visuelembase.Constants.LevelZero )
 			{
-				result = lg.Visuelembase.Dak( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
+				result = lg.Visuelembase.SetFocusedElement( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
 				// ScrollPending stays set while this element owns keyboard navigation and is
 				// cleared once the inner frame accepts it.
 				ScrollPending = true;
@@ -1609,7 +1609,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				result = ProcessNavigation( state, command, rect, true, GlobalContext ) & ((long) (4294967295));
 				if( result == lg.Visuelembase.Constants.LevelZero )
 				{
-					result = lg.Visuelembase.Dak( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
+					result = lg.Visuelembase.SetFocusedElement( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
 					ScrollPending = true;
 				}
 			}

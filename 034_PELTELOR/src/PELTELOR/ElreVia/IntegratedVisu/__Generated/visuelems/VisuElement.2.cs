@@ -1676,7 +1676,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     }
     // A refresh still in progress forces a redraw, even if the event was passed to the child.
     if (IsRefreshing | (ShouldRedraw(GlobalContext) & f_refresh)) {
-      f_acz = (f_Context.Visuelembase.Dak(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), primaryId, secondaryId, depth, this, GlobalContext)) & 0x00000000FFFFFFFF;
+      f_acz = (f_Context.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), primaryId, secondaryId, depth, this, GlobalContext)) & 0x00000000FFFFFFFF;
     }
     return f_acz;
   }

@@ -312,7 +312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 					// A tableRowCount of 0 (sentinel data) rejects every hit.
 					if ((rowIndex < tableRowCount) & (lineOffset < selectedRow)) {
-						result = context.Visuelembase.Dak(Data, uy, (VisuRectangle)GetSurroundingRect(GlobalContext), ada, adb, adc, this, GlobalContext) & 0xFFFFFFFFL;
+						result = context.Visuelembase.SetFocusedElement(Data, uy, (VisuRectangle)GetSurroundingRect(GlobalContext), ada, adb, adc, this, GlobalContext) & 0xFFFFFFFFL;
 						// Scrolls so the target row becomes the last visible one, then makes
 						// rowIndex relative to the new first row.
 						if (!(rowIndex < Rows.__getCountVisibleRows(GlobalContext))) {
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						cellSlots = CreateRowBounds((short)(rowIndex), (short)(Rows.GetSelectedRow(GlobalContext) + lineOffset), (short)(0), GlobalContext);
 						rect.TopLeft = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
 						rect.BottomRight = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
-						context.Visuelembase.Bq(Data, uy, rect, (short)(column), (short)(column), (short)(adc + 1), GlobalContext);
+						context.Visuelembase.SetFocusedItem(Data, uy, rect, (short)(column), (short)(column), (short)(adc + 1), GlobalContext);
 						result = context.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 					}
 				}

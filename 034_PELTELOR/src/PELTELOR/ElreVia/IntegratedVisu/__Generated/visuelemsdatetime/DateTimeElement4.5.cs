@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 lastIndex = Data.InputData.Animation.Level;
                 // Passes index as both start and end, with the stored afv value plus one as the
                 // third count argument, so a single cell is marked per call.
-                Global.Visuelembase.Bq(Data, Data.InputData.Animation, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);
+                Global.Visuelembase.SetFocusedItem(Data, Data.InputData.Animation, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);
             }
 #endregion
 

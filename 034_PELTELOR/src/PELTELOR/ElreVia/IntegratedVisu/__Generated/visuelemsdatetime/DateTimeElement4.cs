@@ -521,8 +521,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		            cellBox = GetCellBox(0, GlobalContext);
 		            GlobalContextLocal.Visuelembase.ShapeToRectangle(cellBox, cliprect_1, GlobalContext);
 		            clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
-		            GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
-		            GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
+		            GlobalContextLocal.Visuelembase.SetFocusedItem(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
+		            GlobalContextLocal.Visuelembase.SetFocusedElement(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
 		            return value_0;
 		        } 								
 		    }			
@@ -539,8 +539,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        Calendar.Shift = y1;
 		        GlobalContextLocal.Visuelembase.ShapeToRectangle(cellBox, cliprect_1, GlobalContext);
 		        clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
-		        GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
-		        GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
+		        GlobalContextLocal.Visuelembase.SetFocusedItem(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
+		        GlobalContextLocal.Visuelembase.SetFocusedElement(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
 		    } 				
 		
 			value_0 = HandleNavigation & 4294967295;

@@ -789,7 +789,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 Data.InputData.Animation.PrimarySlots[((int)(Data.InputData.Animation.Level))] = 0;
                 rect = context.Visuelembase.RegionToRect( Geometry, GlobalContext);
                 index = (short)(Data.InputData.Animation.Level);
-                context.Visuelembase.Dak(Data,  Data.InputData.Animation, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
+                context.Visuelembase.SetFocusedElement(Data,  Data.InputData.Animation, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
             }
         }
         public override void Deactivate(IGlobalContext GlobalContext)

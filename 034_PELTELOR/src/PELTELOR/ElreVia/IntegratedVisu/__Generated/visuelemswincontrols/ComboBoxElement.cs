@@ -2062,17 +2062,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						selectionState=(short)(0);
 						this.IsVisible(GlobalContext);
 						this.State.RelativePosition=(short)(-1);
-						global.Visuelembase.Bq(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,GlobalContext);
+						global.Visuelembase.SetFocusedItem(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,GlobalContext);
 						state.Visualisation=this.Visualisation;
 						state.IsVisible=(bool)(true);
-						global.Visuelembase.Dak(this.Data,state,region,selectionState,selectionState,(short)(depth+1),this,GlobalContext);
+						global.Visuelembase.SetFocusedElement(this.Data,state,region,selectionState,selectionState,(short)(depth+1),this,GlobalContext);
 						this.MarkBoundsDirty(state,GlobalContext);
 					}
 				}
 				else
 				{
-					global.Visuelembase.Bq(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,GlobalContext);
-					global.Visuelembase.Dak(this.Data,state,region,selectionState,selectionState,(short)(depth+1),this,GlobalContext);
+					global.Visuelembase.SetFocusedItem(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,GlobalContext);
+					global.Visuelembase.SetFocusedElement(this.Data,state,region,selectionState,selectionState,(short)(depth+1),this,GlobalContext);
 				}
 				// RefreshState keeps the selection depth reached, so the next ComputeDrawResult or
 				// ComputeFallbackResult call can resume from it.
@@ -2152,7 +2152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuelembase.ChildSlots slots=new visuelembase.ChildSlots(GlobalContext);
 			cmpvisuhandler.VisuRectangle region=new cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.ResetItemIndex(slots,region,GlobalContext);
-			global.Visuelembase.Bq(this.Data,state,region,firstId,secondId,depth,GlobalContext);
+			global.Visuelembase.SetFocusedItem(this.Data,state,region,firstId,secondId,depth,GlobalContext);
 			this.RefreshState=(short)(0);
 			state.Visualisation=this.Visualisation;
 			state.Element=this;
@@ -2522,12 +2522,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					selectionState=(short)(path[depth+1]);
 					if(selectionState >= 0&selectionState <= 2)
 					{
-						result=(long)(global.Visuelembase.Dak(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,this,GlobalContext)&0xFFFFFFFF);
+						result=(long)(global.Visuelembase.SetFocusedElement(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,this,GlobalContext)&0xFFFFFFFF);
 						if(selectionState == 0)
 						{
 							global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
 							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
-							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
+							global.Visuelembase.SetFocusedItem(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
 							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
@@ -2537,7 +2537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 							rect=this.BuildItemState(topRow,GlobalContext);
 							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
-							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
+							global.Visuelembase.SetFocusedItem(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
 							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}

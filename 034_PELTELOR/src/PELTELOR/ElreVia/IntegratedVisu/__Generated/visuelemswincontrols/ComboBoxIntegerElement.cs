@@ -1657,12 +1657,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (UsesSavedClip)
 			{
 				savedZoom = Data.GlobalData.ChartMath.CloneSummary(SavedClipRegion, GlobalContext);
-				globals.Visuelembase.Dak(Data, target, itemRect, primaryId, secondaryId, level, this, GlobalContext);
+				globals.Visuelembase.SetFocusedElement(Data, target, itemRect, primaryId, secondaryId, level, this, GlobalContext);
 				Data.GlobalData.ChartMath.CloneSummary(savedZoom, GlobalContext);
 			}
 			else
 			{
-				globals.Visuelembase.Bq(Data, target, itemRect, primaryId, secondaryId, level, GlobalContext);
+				globals.Visuelembase.SetFocusedItem(Data, target, itemRect, primaryId, secondaryId, level, GlobalContext);
 			}
 			ComboState.rowCount = (short)0;
 			RefreshState = (short)0;
@@ -3220,14 +3220,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// extra partial row.
 							if (((int)index >= (int)((short) (0))) && ((int)index <= (int)(VisibleCount + ((short) (1)))))
 							{
-									result = (long)(globals.Visuelembase.Dak(Data, target, (VisuRectangle)GetSurroundingRect(GlobalContext), primaryId, secondaryId, level, this, GlobalContext) & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.SetFocusedElement(Data, target, (VisuRectangle)GetSurroundingRect(GlobalContext), primaryId, secondaryId, level, this, GlobalContext) & 0xFFFFFFFF);
 									if (index == 0)
 									{
 											
 											globals.Visuelembase.ShapeToRectangle(ItemRect, area, GlobalContext);
 											
 											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
-											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
+											globals.Visuelembase.SetFocusedItem(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = (short)index;
 											result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 									}
@@ -3240,7 +3240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													globals.Visuelembase.ShapeToRectangle(rowRect, area, GlobalContext);
 													
 													rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
-													globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
+													globals.Visuelembase.SetFocusedItem(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 													RefreshState = index;
 													LastRowIndex = index;
 													LastRowIndex = (short)(LastRowIndex - ((short) (1)));
@@ -3257,7 +3257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											globals.Visuelembase.ShapeToRectangle(rowRect, area, GlobalContext);
 											
 											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
-											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
+											globals.Visuelembase.SetFocusedItem(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = index;
 											LastRowIndex = index;
 											LastRowIndex = (short)(LastRowIndex - ((short) (1)));
@@ -3903,12 +3903,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									ZoomableElement savedZoom = new ZoomableElement(GlobalContext);
 									savedZoom = Data.GlobalData.ChartMath.CloneSummary(SavedClipRegion, GlobalContext);
 									
-									globals.Visuelembase.Dak(Data, target, rect, primaryId, secondaryId, level, this, GlobalContext);
+									globals.Visuelembase.SetFocusedElement(Data, target, rect, primaryId, secondaryId, level, this, GlobalContext);
 									Data.GlobalData.ChartMath.CloneSummary(savedZoom, GlobalContext);
 							}
 							else
 							{
-									globals.Visuelembase.Bq(Data, target, rect, primaryId, secondaryId, level, GlobalContext);
+									globals.Visuelembase.SetFocusedItem(Data, target, rect, primaryId, secondaryId, level, GlobalContext);
 							}
 							
 							RefreshState = (short)((short) (2));

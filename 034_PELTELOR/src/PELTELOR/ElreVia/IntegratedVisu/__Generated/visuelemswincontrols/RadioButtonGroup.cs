@@ -1128,56 +1128,56 @@ short index;
  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle itemRect;
  itemRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
  long result;
- result = g.Visuelembase.FocusCodes.Handled;
+ result = g.Visuelembase.Constants.LevelZero;
  short target;
  target = 0;
 
 if (ShouldRedraw(GlobalContext))
 {
-  if (g.Visuelembase.IsFocusOnElement(currentState, newState, pathLength, elementId, pathIndex, GlobalContext))
+  if (g.Visuelembase.StatesEqual(currentState, newState, pathLength, elementId, pathIndex, GlobalContext))
   {
   	// The focused item index is stored in the path slot that follows this element's own slot.
   	index = currentState.SecondarySlots[pathIndex + 1];
-  	if (command == g.Visuelembase.FocusCodes.Next)
+  	if (command == g.Visuelembase.Constants.StatusOne)
 	{
 		if (index >= 0 & index <= Children.Entries.Count)
 		{
 			// The last item has no successor, so Next hands focus on.
 			if (index == Children.Entries.Count - 1)
 			{
-				result = g.Visuelembase.FocusCodes.NotHandled;
+				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
 			}
 			else
 			{
 				index = (short)(index+1);
-				result = g.Visuelembase.FocusCodes.Moved;
+				result = g.Visuelembase.Constants.LevelFive;
 				NavigationCount = (short)(NavigationCount+1);
 				SetPositionFromIndex(index, GlobalContext);
 			}
 		}
 	}
 	else
-	if (command == g.Visuelembase.FocusCodes.Previous)
+	if (command == g.Visuelembase.Constants.StatusTwo)
 	{
 		if (index >= 0 & index <= Children.Entries.Count)
 		{
 			if (index == 0)
 			{
-				result = g.Visuelembase.FocusCodes.NotHandled;
+				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
 			}
 			else
 			{
 				index = (short)(index-1);
-				result = g.Visuelembase.FocusCodes.Moved;
+				result = g.Visuelembase.Constants.LevelFive;
 				NavigationCount = (short)(NavigationCount+1);
 				SetPositionFromIndex(index, GlobalContext);
 			}
 		}
 	}
 	else
-	if (command == g.Visuelembase.FocusCodes.Down)
+	if (command == g.Visuelembase.Constants.StatusEight)
 	{
 		if (index >= 0 & index <= Children.Entries.Count)
 		{
@@ -1186,19 +1186,19 @@ if (ShouldRedraw(GlobalContext))
 			if (target <= Children.Entries.Count & target > -1)
 			{
 				index = target;
-				result = g.Visuelembase.FocusCodes.Moved;
+				result = g.Visuelembase.Constants.LevelFive;
 				NavigationCount = (short)(NavigationCount+1);
 				SetPositionFromIndex(index, GlobalContext);
 			}
 			else
 			{
-				result = g.Visuelembase.FocusCodes.NotHandled;
+				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
 			}
 		}
 	}
 	else
-	if (command == g.Visuelembase.FocusCodes.Up)
+	if (command == g.Visuelembase.Constants.StatusSix)
 	{
 		if (index >= 0 & index <= Children.Entries.Count)
 		{
@@ -1208,19 +1208,19 @@ if (ShouldRedraw(GlobalContext))
 			if (target >= 0)
 			{
 				index = target;
-				result = g.Visuelembase.FocusCodes.Moved;
+				result = g.Visuelembase.Constants.LevelFive;
 				NavigationCount = (short)(NavigationCount+1);
 				SetPositionFromIndex(index, GlobalContext);
 			}
 			else
 			{
-				result = g.Visuelembase.FocusCodes.NotHandled;
+				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
 			}
 		}
 	}
 	else
-		if (command == g.Visuelembase.FocusCodes.Left)
+		if (command == g.Visuelembase.Constants.StatusFive)
 	{
 		if (index >= 0 & index <= Children.Entries.Count)
 		{
@@ -1230,19 +1230,19 @@ if (ShouldRedraw(GlobalContext))
 			if (target >= 0 & target <= Children.Entries.Count & target > -1)
 			{
 				index = target;
-				result = g.Visuelembase.FocusCodes.Moved;
+				result = g.Visuelembase.Constants.LevelFive;
 				NavigationCount = (short)(NavigationCount+1);
 				SetPositionFromIndex(index, GlobalContext);
 			}
 			else
 			{
-				result = g.Visuelembase.FocusCodes.NotHandled;
+				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
 			}
 		}
 	}
 	else
-		if (command == g.Visuelembase.FocusCodes.Right)
+		if (command == g.Visuelembase.Constants.StatusSeven)
 	{
 		if (index >= 0 & index <= Children.Entries.Count)
 		{
@@ -1250,13 +1250,13 @@ if (ShouldRedraw(GlobalContext))
 			if (target >= 0 & target <= Children.Entries.Count & target > -1)
 			{
 				index = target;
-				result = g.Visuelembase.FocusCodes.Moved;
+				result = g.Visuelembase.Constants.LevelFive;
 				NavigationCount = (short)(NavigationCount+1);
 				SetPositionFromIndex(index, GlobalContext);
 			}
 			else
 			{
-				result = g.Visuelembase.FocusCodes.NotHandled;
+				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
 			}
 		}
@@ -1273,11 +1273,11 @@ if (ShouldRedraw(GlobalContext))
 else
 {
  // When ShouldRedraw is false the group takes no focus and navigation passes on.
- result = g.Visuelembase.FocusCodes.NotHandled;
+ result = g.Visuelembase.Constants.LevelOne;
 }
 
 // Handled also covers the case where no command matched, so focus stays on the current item.
-if (result == g.Visuelembase.FocusCodes.Handled | result == g.Visuelembase.FocusCodes.Moved)
+if (result == g.Visuelembase.Constants.LevelZero | result == g.Visuelembase.Constants.LevelFive)
  {
   g.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), pathLength, elementId, pathIndex, this, GlobalContext);
   // Items[index] is accessed directly, so index must be within Items at this point.
@@ -1508,12 +1508,12 @@ public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.v
  long GenReturn;
  GenReturn = 0;
 
- GenReturn = g.Visuelembase.FocusCodes.NotHandled & 0xFFFFFFFF;
- if (command == g.Visuelembase.FocusCodes.Request)
+ GenReturn = g.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+ if (command == g.Visuelembase.Constants.StatusNine)
  {
   GenReturn = HandleFocusRequest(clientData, currentState, newState, path, pathLength, elementId, pathIndex, GlobalContext) & 0xFFFFFFFF;
  }
- else if (command == g.Visuelembase.FocusCodes.Release)
+ else if (command == g.Visuelembase.Constants.StatusSixteen)
  {
 
  }
@@ -1770,17 +1770,17 @@ if (ShouldRedraw(GlobalContext))
   g.Visuelembase.SetFocusedItem(Data, newState, itemRect, index, index, (short)(pathIndex + 1), GlobalContext);
  
   LastIndex2 = index;
-  GenReturn = g.Visuelembase.FocusCodes.Handled & 0xFFFFFFFF;
+  GenReturn = g.Visuelembase.Constants.LevelZero & 0xFFFFFFFF;
  }
 }
 else
 {
- GenReturn = g.Visuelembase.FocusCodes.NotHandled & 0xFFFFFFFF;
+ GenReturn = g.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 }
  }
  else
  {
-  GenReturn = g.Visuelembase.FocusCodes.NotHandled & 0xFFFFFFFF;
+  GenReturn = g.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
  }
 
 return GenReturn;

@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The new position is applied only for the two accepting statuses. Any other status is
             // returned unchanged and no cursor state is written.
             if (status == context.Visuelembase.Constants.LevelZero | status == context.Visuelembase.Constants.LevelFive) {
-                context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), scope, slot, level, GlobalContext);
+                context.Visuelembase.SetFocusedItem(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), scope, slot, level, GlobalContext);
                 if (!IsAnyEditing(GlobalContext)) {
                     // A negative column offset means the cursor moved above the visible window.
                     // The top index is moved back by that amount and the offset becomes 0, so the
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // status used for a blocked move, and the cursor and offsets keep their
                     // previous values.
                     if (!((object)element == context.Visuelembase.Constants2.NullObject)) {
-                        context.Visuelembase.Dak(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), position, position, (short)(level + 1), this, GlobalContext);
+                        context.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), position, position, (short)(level + 1), this, GlobalContext);
                         ColumnOffset = columnOffset;
                         RowOffset = rowOffset;
                         // Both flags are set so that the next call takes the fast path and
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     position = GetItemPosition(GetFirstVisibleColumn(GlobalContext), rowOffset, GlobalContext);
                     slots = NewBoundsCopy(rowOffset, GlobalContext);
                     rect = context.Visuelembase.RegionToRect(slots, GlobalContext);
-                    context.Visuelembase.Dak(Data, newState, rect, position, position, (short)(level + 1), this, GlobalContext);
+                    context.Visuelembase.SetFocusedElement(Data, newState, rect, position, position, (short)(level + 1), this, GlobalContext);
                     ColumnOffset = 0;
                     RowOffset = rowOffset;
                     Cursor.CountA = (short)(GetFirstVisibleRow(GlobalContext) + rowOffset);

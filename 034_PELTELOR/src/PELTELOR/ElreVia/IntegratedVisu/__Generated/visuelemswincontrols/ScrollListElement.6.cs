@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                     // Targets outside the item or column count leave the result at its initial 0.
                     if (column < columnCount & row < itemCount) {
-                        result = context.Visuelembase.Dak(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), depth, id, level, this, GlobalContext) & 4294967295L;
+                        result = context.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), depth, id, level, this, GlobalContext) & 4294967295L;
                         // A column past the page start scrolls horizontally just far enough to
                         // show it.
                         if (!(column < GetPageIndex(GlobalContext))) {
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             nextVisible = CountVisibleItems(loopFlag, GlobalContext);
                         }
                         element = GetElementInstance((short)(GetFirstVisibleColumn(GlobalContext) + row), column, GlobalContext);
-                        context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), target, target, (short)(level + 1), GlobalContext);
+                        context.Visuelembase.SetFocusedItem(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), target, target, (short)(level + 1), GlobalContext);
                         result = context.Visuelembase.Constants.LevelZero & 4294967295L;
                     }
                 } else {

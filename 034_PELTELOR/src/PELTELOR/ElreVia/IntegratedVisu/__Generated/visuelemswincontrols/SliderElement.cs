@@ -1278,7 +1278,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 				context.Visuelembase.Br(thumbRect, Bounds.Items[0].X, Bounds.Items[0].Y, GlobalContext);
 				rect = context.Visuelembase.RegionToRect(thumbRect, GlobalContext);
-				result = (context.Visuelembase.Dak(Data, newState, rect, clientId, elementId, depth, this, GlobalContext) & 4294967295);
+				result = (context.Visuelembase.SetFocusedElement(Data, newState, rect, clientId, elementId, depth, this, GlobalContext) & 4294967295);
 			}
 			if (changed) {
 				// Revision wraps at 2^32 to stay a valid UDINT in the checksum.

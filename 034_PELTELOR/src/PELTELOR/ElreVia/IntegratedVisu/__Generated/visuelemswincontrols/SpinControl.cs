@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// starts fresh.
 			if (hitResult == __GlobalContext.Visuelembase.Constants.LevelZero | hitResult == __GlobalContext.Visuelembase.Constants.LevelFive)
 			{
-				__GlobalContext.Visuelembase.Dak(Data, nextState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), level, index, depth, this, GlobalContext);
+				__GlobalContext.Visuelembase.SetFocusedElement(Data, nextState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), level, index, depth, this, GlobalContext);
 				if ((object)InputHandler == __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
 					ToRegion(Regions[Settings.Priority + 1], focusRegion, GlobalContext);
@@ -1547,7 +1547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					ToRegion(Regions[(int)Settings.Priority], focusRegion, GlobalContext);
 				}
-				__GlobalContext.Visuelembase.Bq(Data, nextState, __GlobalContext.Visuelembase.RegionToRect(focusRegion, GlobalContext), 0, 0, (short)(depth + 1), GlobalContext);
+				__GlobalContext.Visuelembase.SetFocusedItem(Data, nextState, __GlobalContext.Visuelembase.RegionToRect(focusRegion, GlobalContext), 0, 0, (short)(depth + 1), GlobalContext);
 				// The region just focused is kept in Index for ProcessText. Priority then holds
 				// the step that the next key press continues from.
 				Settings.Index = Settings.Priority;

@@ -1345,7 +1345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (ShouldRedraw(GlobalContext) & visible)
             {
-                retCheckSum = pvSelf.Visuelembase.Dak(Data, currentState, (VisuRectangle)GetSurroundingRect(GlobalContext), level, slotValue, slotIndex, this, GlobalContext) & (System.Int64)4294967295;
+                retCheckSum = pvSelf.Visuelembase.SetFocusedElement(Data, currentState, (VisuRectangle)GetSurroundingRect(GlobalContext), level, slotValue, slotIndex, this, GlobalContext) & (System.Int64)4294967295;
             }
             return retCheckSum;
         }
