@@ -1278,7 +1278,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 				context.Visuelembase.Br(thumbRect, Bounds.Items[0].X, Bounds.Items[0].Y, GlobalContext);
 				rect = context.Visuelembase.RegionToRect(thumbRect, GlobalContext);
-				result = (context.Visuelembase.Dak(Data, newState, rect, clientId, elementId, depth, this, GlobalContext) & 4294967295);
+				result = (context.Visuelembase.SetFocusedElement(Data, newState, rect, clientId, elementId, depth, this, GlobalContext) & 4294967295);
 			}
 			if (changed) {
 				// Revision wraps at 2^32 to stay a valid UDINT in the checksum.
@@ -1431,7 +1431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// The error text overlays the element only for nonzero codes with bit 31 clear, and
 			// only when paint flag 2 is set.
 			if ((ErrorCode != 0) && ((ErrorCode & 2147483648) == 0) && ((paintFlags & 2) == 2)) {
-				context.Visuelembase.ale(Data, Bounds, ErrorText, GlobalContext);
+				context.Visuelembase.DrawErrorFrame(Data, Bounds, ErrorText, GlobalContext);
 			}
 			return result;
 		}
