@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			ElementInfo info = new ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
-			info.RequestedInfo = __GC.Visuelembase.InfoCodeSet.bje;
+			info.RequestedInfo = __GC.Visuelembase.InfoCodeSet.DialogProperties;
 			if (((object)abv != __GC.Visuelembase.Constants2.NullObject)) {
 				info.Param1Object = bjn;
 				dialogInterface = this.GetClientInterface(abv, this.dio, GlobalContext);

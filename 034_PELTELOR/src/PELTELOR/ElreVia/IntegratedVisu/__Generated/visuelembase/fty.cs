@@ -1280,7 +1280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
-			lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.bje;
+			lt.RequestedInfo = __global.Visuelembase.InfoCodeSet.DialogProperties;
 			if ((abv != __global.Visuelembase.Constants2.NullObject)) {
 				lt.Param1Object = bjn;
 				gai = this.GetClientInterface(abv, this.csd, GlobalContext);

@@ -141,7 +141,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 		short ret = (short)0;
 		// Cs.zi is the result unless one of the two requests below is answered.
 		ret = (short)__globalcontext.Visuelembase.InfoCodeSet.AccessNone;
-		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.InfoCodeSet.bjf ) {
+		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.InfoCodeSet.ToggleState ) {
 		   if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {
 		      ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).Param1 = __ConversionFunctions.BOOL_TO_DWORD(Child.Toggle.IsFocused) & (long)4294967295;
 		      ret = (short)__globalcontext.Visuelembase.InfoCodeSet.AccessRead;

@@ -778,7 +778,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		__result = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), positionVirt, GlobalContext);
 	} // if
 	else
-	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.bjf) {
+	if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.ToggleState) {
     		((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused)&4294967295L;
     		__result = __globalContext.Visuelembase.InfoCodeSet.AccessRead;
     	} 

@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                             }
                                             else
                                             {
-                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.bjf)
+                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.ToggleState)
                                                 {
                                                     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.frp.IsFocused) & 4294967295;
                                                     retVal = __globalContext.Visuelembase.InfoCodeSet.AccessRead;

@@ -2074,7 +2074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				}
 				if (visible)
 				{
-					info.RequestedInfo = globals.Visuelembase.InfoCodeSet.bjf;
+					info.RequestedInfo = globals.Visuelembase.InfoCodeSet.ToggleState;
 					info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(false) & 0xFFFFFFFFL;
 					// A child can also request dimming through its own answer, so dimming applies
 					// if either source asks for it.
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				FillChildElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (IGlobalContext) GlobalContext);
 				result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			}
-			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.bjf)
+			else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo == globals.Visuelembase.InfoCodeSet.ToggleState)
 			{
 				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xFFFFFFFFL;
 				result = globals.Visuelembase.InfoCodeSet.AccessRead;

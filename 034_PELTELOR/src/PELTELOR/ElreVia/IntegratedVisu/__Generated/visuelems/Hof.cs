@@ -1404,7 +1404,7 @@ inputDisabled = (bool) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 }
 // For a bjf query, only the agy state is reported and the method returns at once. amn is left
 // unchanged on this path.
-if (context.Visuelembase.InfoCodeSet.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
+if (context.Visuelembase.InfoCodeSet.ToggleState == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 {
 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = (long) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.gjr.IsFocused) & 0xFFFFFFFF;
 result = (short) ((int) context.Visuelembase.InfoCodeSet.AccessRead);

@@ -2871,7 +2871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short __result = default(short);
             visuelembase.IElementInfoProvider2 refVisObjectSelector;
             refVisObjectSelector = this.InputHandler;
-            if ((__globalcontext.Visuelembase.InfoCodeSet.bjf == ((((visuelembase.ElementInfo)(info))).RequestedInfo)))
+            if ((__globalcontext.Visuelembase.InfoCodeSet.ToggleState == ((((visuelembase.ElementInfo)(info))).RequestedInfo)))
             {
                 ((visuelembase.ElementInfo)(info)).Param1 = ((__GEN1.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused)) & (4294967295L));
                 __result = __globalcontext.Visuelembase.InfoCodeSet.AccessRead;

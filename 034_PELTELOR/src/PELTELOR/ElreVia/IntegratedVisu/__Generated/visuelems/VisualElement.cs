@@ -2399,7 +2399,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             short retVal__ = 0;
             IElementInfoProvider2 tempSendingElement = InputHandler;
-            if ((__globalcontext.Visuelembase.InfoCodeSet.bjf == ((visuelembase.ElementInfo)info).RequestedInfo)) {
+            if ((__globalcontext.Visuelembase.InfoCodeSet.ToggleState == ((visuelembase.ElementInfo)info).RequestedInfo)) {
                 ((visuelembase.ElementInfo)info).Param1 = (long)(__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused)) & 0xFFFFFFFF;
                 retVal__ = __globalcontext.Visuelembase.InfoCodeSet.AccessRead;
                 return retVal__;

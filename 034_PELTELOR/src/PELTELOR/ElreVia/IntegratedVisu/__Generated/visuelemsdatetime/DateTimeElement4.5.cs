@@ -1005,7 +1005,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             result = Global.Visuelembase.InfoCodeSet.aqd;
 			// Answers only the bjf request, with Toggle.agy as Param1. All other requests get the
 			// default aqd.
-			if (Global.Visuelembase.InfoCodeSet.bjf == nd.RequestedInfo)
+			if (Global.Visuelembase.InfoCodeSet.ToggleState == nd.RequestedInfo)
 			{
                 nd.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xffffffff;
                 result = Global.Visuelembase.InfoCodeSet.AccessRead;

@@ -838,7 +838,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 
             result = globalContext.Visuelembase.InfoCodeSet.aqd;
-            if (globalContext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
+            if (globalContext.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo)
             {
                 info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused) & 0xffffffff;
                 result = globalContext.Visuelembase.InfoCodeSet.AccessRead;

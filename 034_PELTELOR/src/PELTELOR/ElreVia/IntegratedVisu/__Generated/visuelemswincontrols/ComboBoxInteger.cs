@@ -785,7 +785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			short result=0;
 			result=globals.Visuelembase.InfoCodeSet.AccessNone;
-			if(globals.Visuelembase.InfoCodeSet.bjf==info.RequestedInfo)
+			if(globals.Visuelembase.InfoCodeSet.ToggleState==info.RequestedInfo)
 			{
 				// For the bjf request, Param1 reports focus as 1 or 0 and the call reports zf; for
 				// yu it reports zf with no data; every other request yields zi.

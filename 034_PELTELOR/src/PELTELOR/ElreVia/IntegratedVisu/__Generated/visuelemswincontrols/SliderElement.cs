@@ -1913,7 +1913,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short result = 0;
 			result = context.Visuelembase.InfoCodeSet.AccessNone;
-			if (context.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo) {
+			if (context.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo) {
 				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295;
 				result = context.Visuelembase.InfoCodeSet.AccessRead;
 				return result;

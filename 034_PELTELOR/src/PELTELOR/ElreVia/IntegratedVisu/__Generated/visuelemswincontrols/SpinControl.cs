@@ -1704,7 +1704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			short result = 0;
 			result = __GlobalContext.Visuelembase.InfoCodeSet.AccessNone;
-			if (__GlobalContext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
+			if (__GlobalContext.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo)
 			{
 				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295L;
 				result = __GlobalContext.Visuelembase.InfoCodeSet.AccessRead;

@@ -925,7 +925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             System.Int16 Ret = 0;
             Ret = pvSelf.Visuelembase.InfoCodeSet.AccessNone;
-            if (pvSelf.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
+            if (pvSelf.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo)
             {
                 info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & (System.Int64)4294967295;
                 Ret = pvSelf.Visuelembase.InfoCodeSet.AccessRead;

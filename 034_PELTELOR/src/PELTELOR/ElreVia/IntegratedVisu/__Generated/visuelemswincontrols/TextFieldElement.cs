@@ -2873,7 +2873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             IElementInfoProvider2 infoProvider = InputElement;
             visuelembase.ElementInfo info = (visuelembase.ElementInfo)(object)nd;
             // The focus query is answered directly, before the shared info handler runs.
-            if (_globalcontext.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo)
+            if (_globalcontext.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo)
             {
                 info.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 4294967295L;
                 result = _globalcontext.Visuelembase.InfoCodeSet.AccessRead;

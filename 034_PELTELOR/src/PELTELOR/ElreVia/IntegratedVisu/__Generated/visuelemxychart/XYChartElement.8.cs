@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			__GlobalContext globals = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			result = globals.Visuelembase.InfoCodeSet.AccessNone;
-			if ((globals.Visuelembase.InfoCodeSet.bjf == info.RequestedInfo))
+			if ((globals.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo))
 			{
 				info.Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused) & 4294967295)             ;
 				result = globals.Visuelembase.InfoCodeSet.AccessRead;
