@@ -325,9 +325,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSnapshot.agv.PrimaryColor = value;
+				            ValueSnapshot.NormalColors.PrimaryColor = value;
 				        else if (!(val is string))
-				            ValueSnapshot.agv.PrimaryColor = System.Convert.ToInt64(val);
+				            ValueSnapshot.NormalColors.PrimaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 2812299069L;
@@ -336,9 +336,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSnapshot.agv.SecondaryColor = value;
+				            ValueSnapshot.NormalColors.SecondaryColor = value;
 				        else if (!(val is string))
-				            ValueSnapshot.agv.SecondaryColor = System.Convert.ToInt64(val);
+				            ValueSnapshot.NormalColors.SecondaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 135947015L;
@@ -347,9 +347,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSnapshot.cv.PrimaryColor = value;
+				            ValueSnapshot.AlarmColors.PrimaryColor = value;
 				        else if (!(val is string))
-				            ValueSnapshot.cv.PrimaryColor = System.Convert.ToInt64(val);
+				            ValueSnapshot.AlarmColors.PrimaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 493260384L;
@@ -358,9 +358,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        long value;
 				        if (val is string && long.TryParse((string)val, out value))
-				            ValueSnapshot.cv.SecondaryColor = value;
+				            ValueSnapshot.AlarmColors.SecondaryColor = value;
 				        else if (!(val is string))
-				            ValueSnapshot.cv.SecondaryColor = System.Convert.ToInt64(val);
+				            ValueSnapshot.AlarmColors.SecondaryColor = System.Convert.ToInt64(val);
 				    } catch {}
 				}
                 id = 1375557818L;
@@ -1640,8 +1640,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        
 		        // Colours are stored as unsigned 32-bit values. For example, -1 becomes
 		        // 0xFFFFFFFF.
-		        LastValue.SecondaryColor = ((long)(ValueSnapshot.agv.SecondaryColor) & 0xFFFFFFFF);
-		        LastValue.PrimaryColor = ((long)(ValueSnapshot.agv.PrimaryColor) & 0xFFFFFFFF);
+		        LastValue.SecondaryColor = ((long)(ValueSnapshot.NormalColors.SecondaryColor) & 0xFFFFFFFF);
+		        LastValue.PrimaryColor = ((long)(ValueSnapshot.NormalColors.PrimaryColor) & 0xFFFFFFFF);
 		
 		        RefreshState(GlobalContext);
 
@@ -1677,7 +1677,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                                             
                         if (hlp == 0) {
                             OutlinedColorScheme ON2 = LastValue;
-                            ValueSet.ApplyChange(ValueSnapshot.cv, ON2, GlobalContext);
+                            ValueSet.ApplyChange(ValueSnapshot.AlarmColors, ON2, GlobalContext);
                         }
                         
                         if (ValueSet.IsDirty) {
@@ -1688,7 +1688,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         // ValueChanged tracks whether the applied secondary colour differs from
                         // the configured base colour. DrawElement and GetSurfaceFlags use it to
                         // choose the colour source.
-                        if (!(LastValue.SecondaryColor == ValueSnapshot.agv.SecondaryColor)) {
+                        if (!(LastValue.SecondaryColor == ValueSnapshot.NormalColors.SecondaryColor)) {
                             ValueChanged = true;
                         } else {
                             ValueChanged = false;
@@ -2440,7 +2440,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 } else {
                     ClientDataChanged = false;
                 }
-                if (!(LastValue.SecondaryColor == ValueSnapshot.agv.SecondaryColor)) {
+                if (!(LastValue.SecondaryColor == ValueSnapshot.NormalColors.SecondaryColor)) {
                     ValueChanged = true;
                 } else {
                     ValueChanged = false;

@@ -315,9 +315,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.CounterValue.agv.PrimaryColor = v;
+                            this.CounterValue.NormalColors.PrimaryColor = v;
                         else if (!(value is string))
-                            this.CounterValue.agv.PrimaryColor = System.Convert.ToInt64(value);
+                            this.CounterValue.NormalColors.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -331,9 +331,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.CounterValue.agv.SecondaryColor = v;
+                            this.CounterValue.NormalColors.SecondaryColor = v;
                         else if (!(value is string))
-                            this.CounterValue.agv.SecondaryColor = System.Convert.ToInt64(value);
+                            this.CounterValue.NormalColors.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -347,9 +347,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.CounterValue.cv.PrimaryColor = v;
+                            this.CounterValue.AlarmColors.PrimaryColor = v;
                         else if (!(value is string))
-                            this.CounterValue.cv.PrimaryColor = System.Convert.ToInt64(value);
+                            this.CounterValue.AlarmColors.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -363,9 +363,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         long v;
                         if (value is string && long.TryParse((string)value, out v))
-                            this.CounterValue.cv.SecondaryColor = v;
+                            this.CounterValue.AlarmColors.SecondaryColor = v;
                         else if (!(value is string))
-                            this.CounterValue.cv.SecondaryColor = System.Convert.ToInt64(value);
+                            this.CounterValue.AlarmColors.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -1994,8 +1994,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ElementRect.Version = SliderSettings.Mode;
                 ElementRect.ValueA = (SliderSettings.Step & 4294967295L);
                 ElementRect.ValueB = (SliderSettings.Position & 4294967295L);
-                CursorPosition.SecondaryColor = (CounterValue.agv.SecondaryColor & 4294967295L);
-                CursorPosition.PrimaryColor = (CounterValue.agv.PrimaryColor & 4294967295L);
+                CursorPosition.SecondaryColor = (CounterValue.NormalColors.SecondaryColor & 4294967295L);
+                CursorPosition.PrimaryColor = (CounterValue.NormalColors.PrimaryColor & 4294967295L);
                 Angle = this.BarSettings.ahw;
                 BarOrigin.X = this.BarSettings.bek;
                 BarOrigin.Y = this.BarSettings.bel;
@@ -2039,7 +2039,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if (tempUDInt == 0L)
                         {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OutlinedColorScheme Reference2 = CursorPosition;
-                            ToggleInfo.ApplyChange(CounterValue.cv, Reference2, GlobalContext);
+                            ToggleInfo.ApplyChange(CounterValue.AlarmColors, Reference2, GlobalContext);
                         }
                         if (ToggleInfo.IsDirty)
                         {
@@ -2051,7 +2051,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         }
                         // A displayed secondary color that differs from the configured one marks
                         // the value as changed. DrawContent then uses the highlight colors.
-                        if (!(CursorPosition.SecondaryColor == CounterValue.agv.SecondaryColor))
+                        if (!(CursorPosition.SecondaryColor == CounterValue.NormalColors.SecondaryColor))
                         {
                             ValueChanged = true;
                         }
@@ -3064,7 +3064,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     this.ToggleActive = false;
                 }
-                if (!(CursorPosition.SecondaryColor == CounterValue.agv.SecondaryColor))
+                if (!(CursorPosition.SecondaryColor == CounterValue.NormalColors.SecondaryColor))
                 {
                     ValueChanged = true;
                 }

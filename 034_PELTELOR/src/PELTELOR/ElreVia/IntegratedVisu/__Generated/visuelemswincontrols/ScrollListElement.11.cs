@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						BackgroundBrush = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(HelpElement.Previous.__getDeepCopy(GlobalContext)));
 					}
 					if ((((object)(OverlayPen)) != context.Visuelembase.Constants2.NullObject)) {
-						OverlayPen.Target = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(PointerState.cv.__getDeepCopy(GlobalContext)));
+						OverlayPen.Target = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(PointerState.AlarmColors.__getDeepCopy(GlobalContext)));
 						OverlayPen.Buffer = BackgroundRect;
 						OverlayPen.Flush(GlobalContext);
 						BackgroundRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(OverlayPen.Buffer.__getDeepCopy(GlobalContext)));

@@ -205,8 +205,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) Values.agv.PrimaryColor = cu;
-                        else if (!(value is string)) Values.agv.PrimaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) Values.NormalColors.PrimaryColor = cu;
+                        else if (!(value is string)) Values.NormalColors.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -216,8 +216,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) Values.agv.SecondaryColor = cu;
-                        else if (!(value is string)) Values.agv.SecondaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) Values.NormalColors.SecondaryColor = cu;
+                        else if (!(value is string)) Values.NormalColors.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -227,8 +227,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) Values.cv.PrimaryColor = cu;
-                        else if (!(value is string)) Values.cv.PrimaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) Values.AlarmColors.PrimaryColor = cu;
+                        else if (!(value is string)) Values.AlarmColors.PrimaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -238,8 +238,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        if (value is string && long.TryParse((string)value, out cu)) Values.cv.SecondaryColor = cu;
-                        else if (!(value is string)) Values.cv.SecondaryColor = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out cu)) Values.AlarmColors.SecondaryColor = cu;
+                        else if (!(value is string)) Values.AlarmColors.SecondaryColor = System.Convert.ToInt64(value);
                     }
                     catch { }
                 }
@@ -1447,8 +1447,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long status = (long)0;
             Text.Caption = TextBinding.Caption;
             Text.Hint = TextBinding.Hint;
-            Animation.SecondaryColor = Values.agv.SecondaryColor & 4294967295L;
-            Animation.PrimaryColor = Values.agv.PrimaryColor & 4294967295L;
+            Animation.SecondaryColor = Values.NormalColors.SecondaryColor & 4294967295L;
+            Animation.PrimaryColor = Values.NormalColors.PrimaryColor & 4294967295L;
             // DisplayMode 3 takes the frame style from a configuration string. Both NONE and any
             // unknown value end up with a mode other than raised: NONE gives the flat mode 1, and
             // anything unrecognised gives the deepened mode 0.
@@ -1499,7 +1499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         if (0 == status)
                         {
                             OutlinedColorScheme animation = this.Animation;
-                            this.ValueBinding.ApplyChange(this.Values.cv, animation, GlobalContext);
+                            this.ValueBinding.ApplyChange(this.Values.AlarmColors, animation, GlobalContext);
                         }
                     }
                 }
@@ -1730,8 +1730,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             jlu = (StyleSet)jlu.__getDeepCopy(GlobalContext);
             bool result = false;
-            on.SecondaryColor = jlu.agv.SecondaryColor & 4294967295L;
-            on.PrimaryColor = jlu.agv.PrimaryColor & 4294967295L;
+            on.SecondaryColor = jlu.NormalColors.SecondaryColor & 4294967295L;
+            on.PrimaryColor = jlu.NormalColors.PrimaryColor & 4294967295L;
             return result;
         }
         public override bool SetClientData(VisuGenerated.IVisuStructClientData qo, IGlobalContext GlobalContext)
@@ -2393,7 +2393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     EmphasisMode = 0;
                 }
             }
-            colorSample.BaseValue = Values.agv.PrimaryColor & 4294967295L;
+            colorSample.BaseValue = Values.NormalColors.PrimaryColor & 4294967295L;
             colorSample.Update(GlobalContext);
             ColorTopLeft = colorSample.ResultLow & 4294967295L;
             ColorBottomRight = colorSample.ResultHigh & 4294967295L;
