@@ -295,10 +295,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = rfi;
             __context.Visufplot.ChartComponents.Ticks.Widths = rfj;
             __context.Visufplot.ChartComponents.Ticks.Scale = rhv;
-            __context.Visufplot.ChartComponents.Ticks.Text = this.rjo.rhd.rhf.GetString();
-            __context.Visufplot.ChartComponents.Ticks.FontId = __ConversionFunctions.REAL_TO_INT(this.rjo.rhd.rhg);
+            __context.Visufplot.ChartComponents.Ticks.Text = this.rjo.Title.Text.GetString();
+            __context.Visufplot.ChartComponents.Ticks.FontId = __ConversionFunctions.REAL_TO_INT(this.rjo.Title.Rotation);
             // The mask keeps the low 32 bits of the label font flags.
-            __context.Visufplot.ChartComponents.Ticks.Flags = (this.rjo.rhd.rhh & 4294967295);
+            __context.Visufplot.ChartComponents.Ticks.Flags = (this.rjo.Title.Color & 4294967295);
             this.stf.rnh(this.swn, __context.Visufplot.ChartComponents.Ticks, true, GlobalContext);
             MeasureAxisLabels = __context.Visufplot.ChartComponents.Ticks.TotalExtent;
             return MeasureAxisLabels;
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual PlotVector rmc(IGlobalContext GlobalContext) {
             PlotVector rmc = new PlotVector(GlobalContext);
-            if ((0 == this.rjo.rgp)) {
+            if ((0 == this.rjo.AxisKind)) {
                 rmc.X = 1;
                 rmc.Y = 0;
             }
@@ -477,7 +477,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual short GetAxisType(IGlobalContext GlobalContext) {
             short GetAxisType = 0;
-            GetAxisType = this.rjo.rgp;
+            GetAxisType = this.rjo.AxisKind;
             return GetAxisType;
         }
         
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             bool textFlag = false;
             IDrawContext2 drawContext2 = null;
             bool hasDrawContext2 = false;
-            if (this.rjo.rhl) {
+            if (this.rjo.IsDirty) {
                 delta = ((PlotVector)(this.GetDelta(GlobalContext)));
                 if ((1 == this.GetAxisType(GlobalContext))) {
                     offset.X = 5;
@@ -551,14 +551,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // whenever the context is not an IDrawContext2. The DrawText2 call with rhk is
                 // used only when the string is empty, rhk differs from E.yd and IDrawContext2 is
                 // available. Any other combination draws nothing.
-                if (((!this.rjo.rhj.Equals(((object)(""))) & (this.rjo.rhk == __context.Visuelembase.Constants2.NullObject)) | !hasDrawContext2)) {
-                    qqd.DrawText(this.rjo.rhj.GetString(), ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
+                if (((!this.rjo.Text.Equals(((object)(""))) & (this.rjo.TextBuffer == __context.Visuelembase.Constants2.NullObject)) | !hasDrawContext2)) {
+                    qqd.DrawText(this.rjo.Text.GetString(), ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
                 }
                 else {
-                    if ((this.rjo.rhj.Equals(((object)(""))) & !(this.rjo.rhk == __context.Visuelembase.Constants2.NullObject) 
+                    if ((this.rjo.Text.Equals(((object)(""))) & !(this.rjo.TextBuffer == __context.Visuelembase.Constants2.NullObject) 
                                 && hasDrawContext2)) {
                         textFlag = true;
-                        drawContext2.DrawText2(this.rjo.rhk, textFlag, ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
+                        drawContext2.DrawText2(this.rjo.TextBuffer, textFlag, ((IVisuStructVector)(textPos)), this.rkk, this.rkj, ((short)(0)), ((short)(0)), GlobalContext);
                     }
                 }
             }
@@ -597,23 +597,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             qsn = ((PlotAxisConfig)(((PlotAxisConfig)(qsn)).__getDeepCopy(GlobalContext)));
             Qrg penConfig = new Qrg(GlobalContext);
-            if ((this.rjo.rgp == ((PlotAxisConfig)(qsn)).rgp)) {
+            if ((this.rjo.AxisKind == ((PlotAxisConfig)(qsn)).AxisKind)) {
                 this.rjo = ((PlotAxisConfig)(((PlotAxisConfig)(qsn)).__getDeepCopy(GlobalContext)));
-                this.rkj.SetColor(this.rjo.rhi, GlobalContext);
+                this.rkj.SetColor(this.rjo.Offset, GlobalContext);
                 // The axis line pen is built from the caption colour rhi with qri 0, while the
                 // tick and grid pens take their full configs from rgq and rgv.
-                penConfig.qrh = (this.rjo.rhi & 4294967295);
+                penConfig.qrh = (this.rjo.Offset & 4294967295);
                 penConfig.qri = 0;
                 this.rke.ApplyConfig(((IVisuStructPenConfig)(penConfig)), GlobalContext);
-                this.rkf.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgq.qrf)), GlobalContext);
-                this.rkg.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgq.rgu)), GlobalContext);
-                this.rkh.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgv.qrf)), GlobalContext);
-                this.rki.ApplyConfig(((IVisuStructPenConfig)(this.rjo.rgv.rgu)), GlobalContext);
+                this.rkf.ApplyConfig(((IVisuStructPenConfig)(this.rjo.Limits.Minimum)), GlobalContext);
+                this.rkg.ApplyConfig(((IVisuStructPenConfig)(this.rjo.Limits.Maximum)), GlobalContext);
+                this.rkh.ApplyConfig(((IVisuStructPenConfig)(this.rjo.DefaultLimits.Minimum)), GlobalContext);
+                this.rki.ApplyConfig(((IVisuStructPenConfig)(this.rjo.DefaultLimits.Maximum)), GlobalContext);
                 // The font mirrors the label font settings in rhd, which MeasureAxisLabels also
                 // reads.
-                this.rjz.rkc.__MOVE(this.rjo.rhd.rhf);
-                this.rjz.rkd = this.rjo.rhd.rhg;
-                this.rjz.rhh = (this.rjo.rhd.rhh & 4294967295);
+                this.rjz.rkc.__MOVE(this.rjo.Title.Text);
+                this.rjz.rkd = this.rjo.Title.Rotation;
+                this.rjz.rhh = (this.rjo.Title.Color & 4294967295);
             }
             else {
                 __context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), __context.Cmplog.EventFlags.FlagC, GlobalContext);

@@ -287,9 +287,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = measurer;
             context.Visufplot.ChartComponents.Ticks.Widths = sizes;
             context.Visufplot.ChartComponents.Ticks.Scale = factor;
-            context.Visufplot.ChartComponents.Ticks.Text = rwf.rtu.rtw.GetString();
-            context.Visufplot.ChartComponents.Ticks.FontId = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(rwf.rtu.rtx);
-            context.Visufplot.ChartComponents.Ticks.Flags = ((uint)(rwf.rtu.rty));
+            context.Visufplot.ChartComponents.Ticks.Text = rwf.Title.Text.GetString();
+            context.Visufplot.ChartComponents.Ticks.FontId = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(rwf.Title.Rotation);
+            context.Visufplot.ChartComponents.Ticks.Flags = ((uint)(rwf.Title.Color));
             this.tft.rzy(this.tjb, context.Visufplot.ChartComponents.Ticks, true, GlobalContext);
             result = context.Visufplot.ChartComponents.Ticks.TotalExtent;
             return result;
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual PlotVector ryt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PlotVector result = new PlotVector(GlobalContext);
-            if ((0 == this.rwf.rtg)) {
+            if ((0 == this.rwf.AxisKind)) {
                 result.X = 1;
                 result.Y = 0;
             }
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         
         public virtual short GetAxisType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             short result = 0;
-            result = this.rwf.rtg;
+            result = this.rwf.AxisKind;
             return result;
         }
         
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             bool drawFlag = false;
             PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext2 drawContext2;
             bool hasDrawContext2 = false;
-            if (this.rwf.ruc) {
+            if (this.rwf.IsDirty) {
                 delta = ((PlotVector)(this.GetDelta(GlobalContext)));
                 // Type 1 axes put the description 5 units to the right of the axis end. Other
                 // types put it 50 left and 15 above the end, since the offset is subtracted.
@@ -522,12 +522,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 // constant yd, or whenever the context has no IDrawContext2. The list-based
                 // DrawText2 is used only for an empty text, a list field other than yd, and an
                 // IDrawContext2 context; any other combination draws nothing.
-                if (((!this.rwf.rua.Equals("") & (this.rwf.rub == context.Visuelembase.Constants2.NullObject)) | hasDrawContext2 == false)) {
-                    drawContext.DrawText(this.rwf.rua.GetString(), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(textPos)), this.rxb, this.rxa, ((short)(0)), ((short)(0)), GlobalContext);
+                if (((!this.rwf.Text.Equals("") & (this.rwf.TextBuffer == context.Visuelembase.Constants2.NullObject)) | hasDrawContext2 == false)) {
+                    drawContext.DrawText(this.rwf.Text.GetString(), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(textPos)), this.rxb, this.rxa, ((short)(0)), ((short)(0)), GlobalContext);
                 }
-                else if ((this.rwf.rua.Equals("") & ((this.rwf.rub == context.Visuelembase.Constants2.NullObject) == false) & hasDrawContext2)) {
+                else if ((this.rwf.Text.Equals("") & ((this.rwf.TextBuffer == context.Visuelembase.Constants2.NullObject) == false) & hasDrawContext2)) {
                     drawFlag = true;
-                    drawContext2.DrawText2(this.rwf.rub, drawFlag, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(textPos)), this.rxb, this.rxa, ((short)(0)), ((short)(0)), GlobalContext);
+                    drawContext2.DrawText2(this.rwf.TextBuffer, drawFlag, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(textPos)), this.rxb, this.rxa, ((short)(0)), ((short)(0)), GlobalContext);
                 }
             }
         }
@@ -569,23 +569,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             Rdy penConfig = new Rdy(GlobalContext);
             // The axis type is fixed at Initialize; a config of a different type is rejected and
             // logged, and every setting is left unchanged.
-            if ((this.rwf.rtg == ((PlotAxisConfig)(config)).rtg)) {
+            if ((this.rwf.AxisKind == ((PlotAxisConfig)(config)).AxisKind)) {
                 this.rwf = ((PlotAxisConfig)(((PlotAxisConfig)(config)).__getDeepCopy(GlobalContext)));
-                this.rxa.SetColor(this.rwf.rtz, GlobalContext);
-                penConfig.rdz = ((uint)(this.rwf.rtz));
+                this.rxa.SetColor(this.rwf.Offset, GlobalContext);
+                penConfig.rdz = ((uint)(this.rwf.Offset));
                 penConfig.rea = 0;
                 // The axis line pen takes only its colour from the config, with the second pen
                 // field forced to 0; the tick and grid pens take their full pen configs.
                 this.rwv.ApplyConfig(((Rdy)(penConfig)), GlobalContext);
-                this.rww.ApplyConfig(this.rwf.rth.rdx, GlobalContext);
-                this.rwx.ApplyConfig(this.rwf.rth.rtl, GlobalContext);
-                this.rwy.ApplyConfig(this.rwf.rtm.rdx, GlobalContext);
-                this.rwz.ApplyConfig(this.rwf.rtm.rtl, GlobalContext);
+                this.rww.ApplyConfig(this.rwf.Limits.Minimum, GlobalContext);
+                this.rwx.ApplyConfig(this.rwf.Limits.Maximum, GlobalContext);
+                this.rwy.ApplyConfig(this.rwf.DefaultLimits.Minimum, GlobalContext);
+                this.rwz.ApplyConfig(this.rwf.DefaultLimits.Maximum, GlobalContext);
                 // Keeps the font object in step with the label font settings, because GetFont
                 // hands out this object and not the config.
-                this.rwq.rwt.__MOVE(this.rwf.rtu.rtw);
-                this.rwq.rwu = this.rwf.rtu.rtx;
-                this.rwq.rty = ((uint)(this.rwf.rtu.rty));
+                this.rwq.rwt.__MOVE(this.rwf.Title.Text);
+                this.rwq.rwu = this.rwf.Title.Rotation;
+                this.rwq.rty = ((uint)(this.rwf.Title.Color));
             }
             else {
                 context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
