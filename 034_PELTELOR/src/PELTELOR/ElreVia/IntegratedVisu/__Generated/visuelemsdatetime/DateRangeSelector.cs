@@ -772,9 +772,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             axisPlotter.UseMilliseconds = plotModel.IsEnabled;
             timeFormatter.SetMicroseconds(plotModel.IsEnabled, GlobalContext);
             if (plotModel.IsEnabled) {
-                plotModel.PlotData.rww = globals.Visufplot.Shl.snj.snc(GlobalContext);
+                plotModel.PlotData.LabelIndices = globals.Visufplot.Shl.snj.snc(GlobalContext);
             } else {
-                plotModel.PlotData.rww = globals.Visufplot.Shl.sms.snc(GlobalContext);
+                plotModel.PlotData.LabelIndices = globals.Visufplot.Shl.sms.snc(GlobalContext);
             }
         }
         public override bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1209,7 +1209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     top.X = bottom.X;
                     // Every tick is drawn upward from the axis with the fixed length taken from
                     // rwu.rwr, a third of the axis band height (see UpdateLayoutRects).
-                    top.Y = (short)(bottom.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)plotModel.PlotData.rwu.rwr));
+                    top.Y = (short)(bottom.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)plotModel.PlotData.DefaultLimits.Padding));
                     DrawRectangle(Data.PaintBuffer, valueProvider.GetButtonStyle(GlobalContext), valueProvider.GetRightColors(GlobalContext), bottom, top, GlobalContext);
                 }
             }
@@ -1638,27 +1638,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bottomRight.X = (short)(bottomRight.X - 1 - inset * 2);
             bottomRight.Y = (short)(bottomRight.Y - inset * 2);
             globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement16, GlobalContext);
-            plotModel.PlotData.rwo = 0;
-            plotModel.PlotData.rwp.rhh.rhj = valueProvider.GetLeftColorValue(GlobalContext) & 4294967295L;
-            plotModel.PlotData.rwp.rhh.rhk = 0;
-            plotModel.PlotData.rwp.rwr = plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
-            plotModel.PlotData.rwp.rws = false;
-            plotModel.PlotData.rwu.rhh.rhj = valueProvider.GetRightColorValue(GlobalContext) & 4294967295L;
-            plotModel.PlotData.rwu.rhh.rhk = 0;
+            plotModel.PlotData.AxisKind = 0;
+            plotModel.PlotData.Limits.rhh.rhj = valueProvider.GetLeftColorValue(GlobalContext) & 4294967295L;
+            plotModel.PlotData.Limits.rhh.rhk = 0;
+            plotModel.PlotData.Limits.Padding = plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+            plotModel.PlotData.Limits.IsLogarithmic = false;
+            plotModel.PlotData.DefaultLimits.rhh.rhj = valueProvider.GetRightColorValue(GlobalContext) & 4294967295L;
+            plotModel.PlotData.DefaultLimits.rhh.rhk = 0;
             // Ticks are a third of the axis band height.
-            plotModel.PlotData.rwu.rwr = (float)(plotModel.PlotData.rwp.rwr / 3d);
-            plotModel.PlotData.rwu.rws = false;
-            plotModel.PlotData.rwv = 1f;
-            plotModel.PlotData.rwx = globals.Visufplot.Shl.snp.snt(GlobalContext);
-            plotModel.PlotData.rwy = 1f;
-            plotModel.PlotData.rwz = 1;
-            plotModel.PlotData.rxa = true;
-            plotModel.PlotData.rxb = timeFormatter;
-            plotModel.PlotData.rxc.rxe.__MOVE(textStyle.Font.FaceName);
-            plotModel.PlotData.rxc.rxf = (float)(float)textStyle.Font.Height;
-            plotModel.PlotData.rxc.rxg = textStyle.Font.Style & 4294967295L;
-            plotModel.PlotData.rxh = valueProvider.GetFrameColorValue(GlobalContext) & 4294967295L;
-            plotModel.PlotData.rxk = false;
+            plotModel.PlotData.DefaultLimits.Padding = (float)(plotModel.PlotData.Limits.Padding / 3d);
+            plotModel.PlotData.DefaultLimits.IsLogarithmic = false;
+            plotModel.PlotData.Spacing = 1f;
+            plotModel.PlotData.TickIndices = globals.Visufplot.Shl.snp.snt(GlobalContext);
+            plotModel.PlotData.Step = 1f;
+            plotModel.PlotData.Precision = 1;
+            plotModel.PlotData.IsVisible = true;
+            plotModel.PlotData.ValueFormatter = timeFormatter;
+            plotModel.PlotData.Title.Text.__MOVE(textStyle.Font.FaceName);
+            plotModel.PlotData.Title.Rotation = (float)(float)textStyle.Font.Height;
+            plotModel.PlotData.Title.Color = textStyle.Font.Style & 4294967295L;
+            plotModel.PlotData.Offset = valueProvider.GetFrameColorValue(GlobalContext) & 4294967295L;
+            plotModel.PlotData.IsDirty = false;
             // Example: height 40 gives handles 10 px tall and 5 px wide.
             plotModel.ShortValue1 = (short)((bounds.Extra2 + 1) / 4);
             plotModel.ShortValue2 = (short)(plotModel.ShortValue1 / 2);
@@ -1938,7 +1938,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             topLeft.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)start.X);
             topLeft.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)start.Y);
             bottomRight.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)end.X);
-            bottomRight.Y = (short)(topLeft.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)plotModel.PlotData.rwp.rwr));
+            bottomRight.Y = (short)(topLeft.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)plotModel.PlotData.Limits.Padding));
             DrawRectangle(Data.PaintBuffer, valueProvider.GetArrowStyle(GlobalContext), valueProvider.GetLeftColors(GlobalContext), topLeft, bottomRight, GlobalContext);
         }
         /// <summary>

@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             rxw = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotAxisConfig ) ((PlotAxisConfig) rxw).__getDeepCopy(GlobalContext));
             this.XAxis.SetConfig(((PlotAxisConfig) rxw), GlobalContext);
             // The X-axis label sizes are kept for the top offset computed in LayoutPlots.
-            this.XLabelHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig) rxw).Title.rxf);
+            this.XLabelHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig) rxw).Title.Rotation);
             this.XLabelWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig) rxw).Limits.Padding);
         }
 
