@@ -79,7 +79,7 @@ public partial class __GlobalContext
 
 					short Mpi_INT = ((System.Int16)(0));
 
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset)(slope_type).pyj.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).pyl)))));
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).pyl)))));
 return Mpi_INT;
 
 									}
@@ -206,20 +206,20 @@ return Mpi_INT;
 					// GetConfig must return a PlotAxisConfig, otherwise the cast through object
 					// throws InvalidCastException.
 					axis_config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)(pus.GetConfig(GlobalContext));
-					if ((axis_config).pze)
+					if ((axis_config).IsDirty)
 					{
-						value = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).pyw.pyz)));
+						value = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).Title.Rotation)));
 						set_default = true;
 						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper compoWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-						__globalContext.Visuelembase.qly(pxb, pxc, txt.value, set_default, 0, (axis_config).pyw.pyy.GetString(), value, ((axis_config).pyw).pza, 32767, compoWrapper, secondWrapper, GlobalContext);
+						__globalContext.Visuelembase.qly(pxb, pxc, txt.value, set_default, 0, (axis_config).Title.Text.GetString(), value, ((axis_config).Title).Color, 32767, compoWrapper, secondWrapper, GlobalContext);
 						current_compo = compoWrapper.value;
 					}
 
 
 					// Both operands are short values, so narrowing their Int32 maximum back to
 					// short cannot change it.
-					Mpi_INT = ((System.Int16)(System.Math.Max(((System.Int32)(current_compo)), ((System.Int32)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).pyw.pyz)))))))) ;
+					Mpi_INT = ((System.Int16)(System.Math.Max(((System.Int32)(current_compo)), ((System.Int32)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).Title.Rotation)))))))) ;
 					return Mpi_INT;
 									}
 									public   void rhx(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DrawRequest rhy, global::PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer pxb, short[] pxc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
