@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			ArmElement(false, false, GlobalContext);
 		}
-		public TraceData TraceData;
+		public VisuTraceComplexElement TraceData;
 		public ClientInfo ClientInfo;
 		public AxisGeometry AxisGeometry;
 		public ElementBindings ElementBindings;
@@ -59,12 +59,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public bool ShowTimeStamps;
 		public char[] ValueBuffer;
 		public TimeSettings TimeSettings;
-		public ChildElements ChildElements;
+		public ScheduleRecord ChildElements;
 		public override void __init(IGlobalContext GlobalContext)
 		{
 			base.__init( GlobalContext);
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			TraceData = new TraceData(GlobalContext);
+			TraceData = new VisuTraceComplexElement(GlobalContext);
 			ClientInfo = new ClientInfo(GlobalContext);
 			AxisGeometry = new AxisGeometry(GlobalContext);
 			ElementBindings = new ElementBindings(GlobalContext);
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			HasLiveData = false;
 			ShowTimeStamps = false;
 			TimeSettings = new TimeSettings(GlobalContext);
-			ChildElements = new ChildElements(GlobalContext);
+			ChildElements = new ScheduleRecord(GlobalContext);
 		}
 		public override object __getDeepCopy(IGlobalContext GlobalContext)
 		{
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			amg = (Rect)f.amg.__getDeepCopy( GlobalContext);
 			qwa = f.qwa;
 			amh = (SlotTable)f.amh.__getDeepCopy( GlobalContext);
-			TraceData = (TraceData)f.TraceData.__getDeepCopy( GlobalContext);
+			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
 			ElementBindings = (ElementBindings)f.ElementBindings.__getDeepCopy( GlobalContext);
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ShowTimeStamps = f.ShowTimeStamps;
 			ValueBuffer = f.ValueBuffer;
 			TimeSettings = (TimeSettings)f.TimeSettings.__getDeepCopy( GlobalContext);
-			ChildElements = (ChildElements)f.ChildElements.__getDeepCopy( GlobalContext);return;
+			ChildElements = (ScheduleRecord)f.ChildElements.__getDeepCopy( GlobalContext);return;
 		}
 		public void SetValueGeneric(String key, Object value)
 		{
@@ -283,37 +283,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    ChildElements.rzf = new __IecString((String)v);
+                    ChildElements.Title = new __IecString((String)v);
                 }
                 k = (long)2541140726;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    ChildElements.rzg = new __IecString((String)v);
+                    ChildElements.Label = new __IecString((String)v);
                 }
                 k = (long)1690078355;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    ChildElements.rzh = new __IecString((String)v);
+                    ChildElements.Hint = new __IecString((String)v);
                 }
                 k = (long)3838792408;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    ChildElements.rzi = (ITrendCurve)v;
+                    ChildElements.StartTime = (visuelemsdatetimeinterfaces.IDateTimeView)v;
                 }
                 k = (long)209788432;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    ChildElements.rzz = (IRangeSource)v;
+                    ChildElements.EndTime = (visuelemsdatetimeinterfaces.ITimeEditor)v;
                 }
                 k = (long)1350601281;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    ChildElements.sae = (ValueElement)v;
+                    ChildElements.Schedule = (ITraceData)v;
                 }
                 k = (long)1649127785;
                 if(values.ContainsKey(k))
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             long lcrc = 0;
             long lnext = 0;
             short i = 0;
-            TraceData u = new TraceData(GlobalContext);
+            VisuTraceComplexElement u = new VisuTraceComplexElement(GlobalContext);
             __IecString nbuf = null;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable2 ivx = null;
             lnext = 0;
@@ -463,11 +463,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // not run.
                 if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.Qzz.rah, GlobalContext);
-                    for (i = 0; !(i > TraceData.pwa - 1); i++)
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
+                    for (i = 0; !(i > TraceData.CountVariables - 1); i++)
                     {
-                        u.lpj = f.Visuelemtrace.Qzz.rak;
-                        if ((ivx = TraceData.qsi[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
+                        u.CallType = f.Visuelemtrace.ValueCodeTable.rak;
+                        if ((ivx = TraceData.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
                         {
                             nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                         }
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public override VisuGenerated.IStringApproxMeasurer GetStringMeasurer(IGlobalContext GlobalContext)
 		{
 			VisuGenerated.IStringApproxMeasurer result = null;
-			result = TraceData.pxb;
+			result = TraceData.StringApproxMeasurer;
 			return result;
 		}
 		public virtual bool RefreshTraceRange(short sct, short scu, IGlobalContext GlobalContext)
@@ -508,20 +508,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 f.Visuelemtrace.scv(TraceData, scu, GlobalContext);
                 return result;
             }
-            ViewRange.rvy = TraceData.rtc;
-            ViewRange.rvz = TraceData.rtd;
+            ViewRange.rvy = TraceData.LiTimestampFrom;
+            ViewRange.rvz = TraceData.LiTimestampTo;
             // With ryv 0, the data limits are made relative to TraceData.rul. Example: rul 5,000,
             // rtc 5,200 and rtd 9,000 give rvy 200 and rvz 4,000. Any other ryv keeps the values
             // as they are and clears rul.
             if (0 == TimeSettings.ryv)
             {
-                TimeOffset = TraceData.rul;
+                TimeOffset = TraceData.AbsPacketStartTime;
                 ViewRange.rvy = ViewRange.rvy - TimeOffset;
                 ViewRange.rvz = ViewRange.rvz - TimeOffset;
             }
             else
             {
-                TraceData.rul = 0;
+                TraceData.AbsPacketStartTime = 0;
             }
             if (!(PreviousViewRange.rvz == ViewRange.rvz) || !(PreviousViewRange.rvy == ViewRange.rvy))
             {
@@ -530,18 +530,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // timeline (rup 2), or when rzi is f.Visuelembase.Constants2.NullObject and no zoom is pending.
                 // Example: rvz 30,000,000 and DefaultWidth 10,000,000 give rvv 20,000,000 and rvw
                 // 30,000,000.
-                if (xnewtimeline || (f.Visuelembase.Constants2.NullObject == ChildElements.rzi && !HasPendingZoom))
+                if (xnewtimeline || (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime && !HasPendingZoom))
                 {
                     ViewRange.rvw = ViewRange.rvz;
                     ViewRange.rvv = ViewRange.rvw - DefaultWidth;
-                    if (f.Visuelembase.Constants2.NullObject != ChildElements.rzz && xnewtimeline)
+                    if (f.Visuelembase.Constants2.NullObject != ChildElements.EndTime && xnewtimeline)
                     {
                         lnewy = ViewRange.rvw - ViewRange.rvv;
                         if (2 == TimeUnitMode)
                         {
                             lnewy /= 1000;
                         }
-                        ChildElements.rzz.sab(lnewy, false, GlobalContext);
+                        ChildElements.EndTime.SetDate(lnewy, false, GlobalContext);
                     }
                     // Zeroing the previous window makes the next comparisons against
                     // PreviousViewRange see a changed window, even if the snapped values happen to
@@ -565,15 +565,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         xmzextended = true;
                     }
                 }
-                if(f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
+                if(f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
                 {
                     // IsNotifyingCurve is true only while rzi is handed the new data and window
                     // ranges. rto is called only when this pass actually moved the window.
                     IsNotifyingCurve = true;
-                    ChildElements.rzi.rzo(ViewRange.rvy, ViewRange.rvz, xnewtimeline, GlobalContext);
+                    ChildElements.StartTime.rzo(ViewRange.rvy, ViewRange.rvz, xnewtimeline, GlobalContext);
                     if (xmodifiedmz)
                     {
-                        ChildElements.rzi.rto(ViewRange.rvv, ViewRange.rvw, xmzextended, GlobalContext);
+                        ChildElements.StartTime.rto(ViewRange.rvv, ViewRange.rvw, xmzextended, GlobalContext);
                     }
                     IsNotifyingCurve = false;
                 }
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             else
             {
-                if (f.Visuelembase.Constants2.NullObject == ChildElements.rzi)
+                if (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime)
                 {
                     ApplyTraceAction(7, GlobalContext);
                 }
@@ -639,12 +639,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // precedence over rvq. The left edge uses the same precedence with bkq 2.
             if (3 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
             {
-                labelRect = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+                labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                 lright = labelRect.BottomRight.X;
             }
             else if (3 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
             {
-                labelRect = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext);
+                labelRect = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
                 lright = labelRect.BottomRight.X;
             }
             result = lright;
@@ -703,9 +703,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             short c6 = 5;
             short c7 = 6;
             short off = 7;
-			if (!(f.Visuelembase.Constants2.NullObject == TraceData.rum))
+			if (!(f.Visuelembase.Constants2.NullObject == TraceData.TraceMgrPacket))
 			{
-				otime = TraceData.rum.GetPacketFlags(GlobalContext);
+				otime = TraceData.TraceMgrPacket.GetPacketFlags(GlobalContext);
 				// flags is set only from bit 32 of the packet flags, and only when rum is not
 				// f.Visuelembase.Constants2.NullObject.
 				flags = !(0 == (otime & (short)32));
@@ -830,7 +830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
                 // PreviousViewRange.
                 TraceData.qzv = vf;
-                NotifyTraceElement(f.Visuelemtrace.Qzz.ram, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ram, GlobalContext);
                 ViewRange.rdv = vf;
             }
 		}
@@ -848,10 +848,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__IecString nbuf = null;
 			// qxu must be below qvl. Out of range, or with run equal to f.Visuelembase.Constants2.NullObject, the
 			// text stays empty and qxm is set to true.
-			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.run) && (qxu < qvl)))
+			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.ParValues) && (qxu < qvl)))
 			{
-                result.__MOVE(f.Visuelemtrace.sde((float)TraceData.run[qxu], ValueBuffer, GlobalContext));
-				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.run[qxu]), GlobalContext);
+                result.__MOVE(f.Visuelemtrace.sde((float)TraceData.ParValues[qxu], ValueBuffer, GlobalContext));
+				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.ParValues[qxu]), GlobalContext);
 			}
 			else
 			{
@@ -869,12 +869,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			lleft = amg.Left;
 			if (2 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
 			{
-				labelRect = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+				labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
 				lleft = labelRect.TopLeft.X;
 			}
 			else if (2 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
 			{
-				labelRect = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext);
+				labelRect = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
 				lleft = labelRect.TopLeft.X;
 			}
 			result = lleft;
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool result = false;
 			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
-                TraceData.lpj = lpj;
+                TraceData.CallType = lpj;
                 result = Trace.ElementCall(this, amm, TraceData, GlobalContext);
 			}
 			return result;
@@ -973,12 +973,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         ViewRange.rwb = ocur;
                         f.Visuelemtrace.scv(TraceData, 1, GlobalContext);
-                        NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                        NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                     }
                 }
                 if (TraceData.rup == 1)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                 }
                 if (TraceData.rup == 2)
                 {
@@ -989,7 +989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 }
                 if (TraceData.rup == 3)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lpx, GlobalContext);
                 }
                 if (TraceData.rup == 4)
                 {
@@ -1017,10 +1017,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     }
                     else
                     {
-                        if (f.Visuelembase.Constants2.NullObject == ChildElements.rzi)
+                        if (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime)
                         {
                             f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
-                            NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                            NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                         }
                         else
                         {
@@ -1031,7 +1031,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 {
                                     ViewRange.rwb = ocur;
                                     f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
-                                    NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                                 }
                             }
                             else
@@ -1043,11 +1043,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 }
                 if (TraceData.rup == 7)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lpx, GlobalContext);
                 }
                 if (TraceData.rup == 5)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.Qzz.rai, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                 }
                 if (TraceData.rup == 8)
                 {
@@ -1103,10 +1103,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
             {
-                NotifyTraceElement(f.Visuelemtrace.Qzz.rah, GlobalContext);
-                if (f.Visuelembase.Constants2.NullObject != ChildElements.sae)
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
+                if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
                 {
-                    ChildElements.sae.sai(TraceData.qsi, TraceData.ruo, TraceData.pwa, GlobalContext);
+                    ChildElements.Schedule.SetVariables(TraceData.TraceMgrVariables, TraceData.RelevantVariables, TraceData.CountVariables, GlobalContext);
                     UpdateTraceValues(GlobalContext);
                 }
             }
@@ -1121,9 +1121,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     UpdateTraceValues(GlobalContext);
                 }
             }
-            if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
+            if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
             {
-                ChildElements.rzi.rzk(10 < TraceData.rva, GlobalContext);
+                ChildElements.StartTime.rzk(10 < TraceData.rva, GlobalContext);
             }
             // The snapshot of ces taken here is what HasStateChanged tests for 30440 on the next
             // pass.
@@ -1158,17 +1158,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// qyz and qyo must be set before lqa is sent, and qyx before raf. qvq then refers
 				// to the same TraceManagerState object.
 				TraceData.qyz = ClientInfo;
-				TraceData.qyo = f.Visuelembase.Commands.IsRunning;
-				NotifyTraceElement(f.Visuelemtrace.Qzz.lqa, GlobalContext);
+				TraceData.IsOnline = f.Visuelembase.Commands.IsRunning;
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lqa, GlobalContext);
 				TraceData.qyx = TraceManagerState;
 				qvq = TraceData.qyx;
-				NotifyTraceElement(f.Visuelemtrace.Qzz.raf, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
 				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
 				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.rnm, TimeSettings.ryz.rzb.GetString(), TimeSettings.ryz.rzc.GetString(), GlobalContext);
 				// qzw and qzx are cut to 32 bits before ran is sent.
-				TraceData.qzw = lcx & (0xFFFFFFFF);
-				TraceData.qzx = lcy & (0xFFFFFFFF);
-                NotifyTraceElement(f.Visuelemtrace.Qzz.ran, GlobalContext);
+				TraceData.FirstColor = lcx & (0xFFFFFFFF);
+				TraceData.SecondColor = lcy & (0xFFFFFFFF);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ran, GlobalContext);
 			}
 			if (qwa && !f.Visuelembase.Commands.IsRunning)
 			{
@@ -1183,21 +1183,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				qvm.MoveCursor(qvn.vf, GlobalContext);
             }
 			qxd( GlobalContext);
-            if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
+            if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 			{
-				ChildElements.rzi.rzm(ElementSink, GlobalContext);
-				ChildElements.rzi.rzq(true, GlobalContext);
-				ChildElements.rzi.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
-				ChildElements.rzi.rzt(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
+				ChildElements.StartTime.SetSource(ElementSink, GlobalContext);
+				ChildElements.StartTime.rzq(true, GlobalContext);
+				ChildElements.StartTime.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
+				ChildElements.StartTime.SetTimeMode(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
 			}
-			if (f.Visuelembase.Constants2.NullObject != ChildElements.rzz )
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.EndTime )
 			{
-				ChildElements.rzz.sac(TimeSource, GlobalContext);
-				ChildElements.rzz.rzt(false, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
+				ChildElements.EndTime.SetSetter(TimeSource, GlobalContext);
+				ChildElements.EndTime.SetConfig(false, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
 			}
-			if (f.Visuelembase.Constants2.NullObject != ChildElements.sae)
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
 			{
-				if ((txa = ChildElements.sae as ConnectedSeries) != null)
+				if ((txa = ChildElements.Schedule as ConnectedSeries) != null)
 				{
 					txa.rqh(ValueBuffer, GlobalContext);
 				}
@@ -1234,30 +1234,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// 4 to scv and sda 7 passes 8, and any other sda does nothing.
 			if (ViewRange.rvv < ViewRange.rvw)
 			{
-				TraceData.rtc = ViewRange.rvv;
-				TraceData.rtd = ViewRange.rvw;
+				TraceData.LiTimestampFrom = ViewRange.rvv;
+				TraceData.LiTimestampTo = ViewRange.rvw;
 				f.Visuelemtrace.scv(TraceData, sda, GlobalContext);
-				NotifyTraceElement(f.Visuelemtrace.Qzz.lpx, GlobalContext);
-				if (f.Visuelembase.Constants2.NullObject != ChildElements.rzz)
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lpx, GlobalContext);
+				if (f.Visuelembase.Constants2.NullObject != ChildElements.EndTime)
 				{
 					same = false;
-					if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
+					if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 					{
-						lActX = ChildElements.rzi.rzx(GlobalContext);
-						lActEndX = ChildElements.rzi.rzy(GlobalContext);
+						lActX = ChildElements.StartTime.rzx(GlobalContext);
+						lActEndX = ChildElements.StartTime.rzy(GlobalContext);
 						// same is true when rzi already reports exactly this window. It is handed
 						// to sab together with the width. Example: 10,000,000 becomes 10,000 under
 						// TimeUnitMode 2.
 						same = lActX == ViewRange.rvv && lActEndX == ViewRange.rvw;
 					}
-					if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi && f.Visuelembase.Constants2.NullObject != ChildElements.rzz)
+					if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime && f.Visuelembase.Constants2.NullObject != ChildElements.EndTime)
 					{
 						lyrange = ViewRange.rvw - ViewRange.rvv;
 						if (2 == TimeUnitMode)
 						{
 							lyrange /= 1000;
 						}
-						ChildElements.rzz.sab(lyrange, same, GlobalContext);
+						ChildElements.EndTime.SetDate(lyrange, same, GlobalContext);
 					}
 				}
 			}
@@ -1281,16 +1281,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             bool xflag = false;
             bool xv = false;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable3 ct = null;
-            if (!(f.Visuelembase.Constants2.NullObject == TraceData.ruo))
+            if (!(f.Visuelembase.Constants2.NullObject == TraceData.RelevantVariables))
             {
                 // A variable counts as visible only when its ruo flag is set and, if it implements
                 // ITraceMgrVariable3, IsVisible also agrees. Without ruo the result is false.
-                xflag = TraceData.ruo[qxu];
+                xflag = TraceData.RelevantVariables[qxu];
             }
             xv = true;
-            if (!(f.Visuelembase.Constants2.NullObject == TraceData.qsi))
+            if (!(f.Visuelembase.Constants2.NullObject == TraceData.TraceMgrVariables))
             {
-                if ((ct = TraceData.qsi[qxu] as VisuInterfaceExtensions.Trace.ITraceMgrVariable3) != null)
+                if ((ct = TraceData.TraceMgrVariables[qxu] as VisuInterfaceExtensions.Trace.ITraceMgrVariable3) != null)
                 {
                     xv = ct.IsVisible(GlobalContext);
                 }
@@ -1303,7 +1303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			// rix must hold the cursor value before rag is sent.
 			TraceData.rix = ViewRange.rvx;
-			NotifyTraceElement( f.Visuelemtrace.Qzz.rag, GlobalContext);
+			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.rag, GlobalContext);
 			// The animation reset and the cursor text happen only while live data is on and the
 			// window ends before the data end.
 			if (HasLiveData && ViewRange.rwa)
@@ -1315,9 +1315,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				}
 				bwu.agz = BuildCursorChars(ViewRange.rvx, qwa, GlobalContext);
 			}
-			if (f.Visuelembase.Constants2.NullObject != ChildElements.sae && qwa)
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule && qwa)
 			{
-				ChildElements.sae.sag(TraceData.run, __ConversionFunctions.UINT_TO_INT(qvl), ViewRange.rwa, GlobalContext);
+				ChildElements.Schedule.SetSamples(TraceData.ParValues, __ConversionFunctions.UINT_TO_INT(qvl), ViewRange.rwa, GlobalContext);
 			}
 		}
 		public virtual void DrawTrendPolygon(IGlobalContext GlobalContext)
@@ -1343,7 +1343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // drawn.
             if (ElementBindings.rvo.bkp)
             {
-                posRect = f.Visuelembase.sdb(ChildElements.rzi.rzs(GlobalContext), GlobalContext);
+                posRect = f.Visuelembase.sdb(ChildElements.StartTime.GetScale(GlobalContext), GlobalContext);
                 mce.Flags = 6;
                 mce.Entries = verts;
                 if (ElementBindings.rvo.bkq == 1)
@@ -1355,7 +1355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[1].Y = verts[0].Y;
                     if (4 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
                     {
-                        posRect2 = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+                        posRect2 = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                         w2y = posRect2.BottomRight.Y;
                     }
                     else
@@ -1381,11 +1381,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[1].Y = verts[0].Y;
                     if (1 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
                     {
-                        posRect2 = f.Visuelembase.sdb(ChildElements.rzz.rtl(GlobalContext), GlobalContext);
+                        posRect2 = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                         w2x = posRect2.TopLeft.Y;
                         if (1 == ElementBindings.rvq.bkq)
                         {
-                            x1x = f.Visuelembase.sdb(ChildElements.sae.rtl(GlobalContext), GlobalContext).vn.vg;
+                            x1x = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext).vn.vg;
                             // The smaller of the two values is used, so both bound parts lie
                             // inside the outline.
                             w2x = Math.Min(w2x, x1x);
@@ -1421,8 +1421,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 // If the qxz notify fails, the empty 255-character buffer is returned.
-                TraceData.qyp = qxu & (0xFFFFFFFF);
-                if (NotifyTraceElement(f.Visuelemtrace.Qzz.qxz, GlobalContext))
+                TraceData.VariableIndex = qxu & (0xFFFFFFFF);
+                if (NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.qxz, GlobalContext))
                 {
                     wbuf = new __IecString(TraceData.bpt);
                     nbuf.__MOVE(wbuf);
@@ -1453,9 +1453,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short i;
             bool ok;
 			// The 4096-character buffer is created on first use and reused after that.
-			if (TraceData.qzu == null)
+			if (TraceData.Text == null)
 			{
-				TraceData.qzu = new __IecString(4096);
+				TraceData.Text = new __IecString(4096);
 			}
 			if (sdl)
 			{
@@ -1481,16 +1481,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				if (cont)
 				{
                     LongWrapper len = new LongWrapper(length);
-					this.FormatCursorText(new __IecString(9, "Cursor : "), sdk, TraceData.qzu, len, GlobalContext);
+					this.FormatCursorText(new __IecString(9, "Cursor : "), sdk, TraceData.Text, len, GlobalContext);
 					length = len.value;
 				}
 				else
 				{
-					TraceData.qzu.__MOVE(new __IecString(4096, ""));
+					TraceData.Text.__MOVE(new __IecString(4096, ""));
 				}
 				qvm.SetSelected(cont, GlobalContext);
 			}
-			result = TraceData.qzu.value;
+			result = TraceData.Text.value;
 			return result;
 		}
 		public override void ResetElement(IGlobalContext GlobalContext)
@@ -1499,7 +1499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public override void UpdatePlot( IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			if (f.Visuelembase.Constants2.NullObject != ami){f.Visufplot.rhx(qvk, TraceData.pxb, qwv(GlobalContext), ami, GlobalContext);}
+			if (f.Visuelembase.Constants2.NullObject != ami){f.Visufplot.rhx(qvk, TraceData.StringApproxMeasurer, qwv(GlobalContext), ami, GlobalContext);}
 		}
 		public virtual void SyncTraceVisibility(IGlobalContext GlobalContext)
 		{
@@ -1508,20 +1508,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             short i;
             // Separate TraceData instances carry the queries, so the element's own TraceData is
             // not overwritten.
-            TraceData param = new TraceData(GlobalContext);
-            TraceData param2 = new TraceData(GlobalContext);
+            VisuTraceComplexElement param = new VisuTraceComplexElement(GlobalContext);
+            VisuTraceComplexElement param2 = new VisuTraceComplexElement(GlobalContext);
             __IecString nbuf = null;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable2 ivx = null;
             VisuInterfaceExtensions.Trace.ITraceMgrVariable6 l2a = null;
             bool xchanged = false;
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
-                param.lpj = f.Visuelemtrace.Qzz.rah;
+                param.CallType = f.Visuelemtrace.ValueCodeTable.rah;
                 Trace.ElementCall(this, amm, param, GlobalContext);
-                for (i = 0; !(i > param.pwa - 1); i++)
+                for (i = 0; !(i > param.CountVariables - 1); i++)
                 {
-                    param2.lpj = f.Visuelemtrace.Qzz.rak;
-                    if ((ivx = param.qsi[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
+                    param2.CallType = f.Visuelemtrace.ValueCodeTable.rak;
+                    if ((ivx = param.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
                     {
                         nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                     }
@@ -1531,7 +1531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     Trace.ElementCall(this, amm, param2, GlobalContext);
                     // Only ITraceMgrVariable6 entries take the new visibility. ApplyTraceAction(7)
                     // runs once, and only if at least one of them changed.
-                    if ((l2a = param.qsi[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable6) != null)
+                    if ((l2a = param.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable6) != null)
                     {
                         if (((VisuInterfaceExtensions.Trace.ITraceMgrVariable3)l2a).IsVisible(GlobalContext) != param2.qzr)
                         {
@@ -1564,7 +1564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				q = ((ElementInfoBlock)nd).aff == 1 || ((ElementInfoBlock)nd).aff == 3;
 				// Only the element-info kind Cs.yy is handled. qzs is true unless aff is 1 or 3.
 				TraceData.qzs = !q ? true : false;
-				NotifyTraceElement(f.Visuelemtrace.Qzz.ral, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ral, GlobalContext);
 			}
 			return result;
 		}
@@ -1579,27 +1579,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// 40,000,000.
 			if (rtv)
 			{
-				if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
+				if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 				{
-					lactX = ChildElements.rzi.rzx(GlobalContext);
-					lactEndX = ChildElements.rzi.rzy(GlobalContext);
+					lactX = ChildElements.StartTime.rzx(GlobalContext);
+					lactEndX = ChildElements.StartTime.rzy(GlobalContext);
 					ViewRange.rvv = lactX;
 					ViewRange.rvw = lactEndX;
-					ChildElements.rzi.rzo(lactX, lactEndX, true, GlobalContext);
-					ChildElements.rzi.rto(lactX, lactEndX, false, GlobalContext);
+					ChildElements.StartTime.rzo(lactX, lactEndX, true, GlobalContext);
+					ChildElements.StartTime.rto(lactX, lactEndX, false, GlobalContext);
 				}
 			}
 			else
 			{
 				ViewRange.rvv = ViewRange.rvw - rtu;
-				if (f.Visuelembase.Constants2.NullObject != ChildElements.rzi)
+				if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 				{
-					ChildElements.rzi.rto(ViewRange.rvv, ViewRange.rvw, false, GlobalContext);
+					ChildElements.StartTime.rto(ViewRange.rvv, ViewRange.rvw, false, GlobalContext);
 				}
 			}
 			// DefaultWidth changes only when rzi is f.Visuelembase.Constants2.NullObject. With rtv it becomes the
 			// whole span rvz - rvy, otherwise rtu.
-			if (f.Visuelembase.Constants2.NullObject == ChildElements.rzi)
+			if (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime)
 			{
 				if (rtv)
 				{
@@ -1616,9 +1616,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
 
-            f.Visuelembase.Hw(ChildElements.rzi, amg, ElementBindings.rvo, 51, GlobalContext);
-            f.Visuelembase.Hw(ChildElements.rzz, amg, ElementBindings.rvp, 244, GlobalContext);
-            f.Visuelembase.Hw(ChildElements.sae, amg, ElementBindings.rvq, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.StartTime, amg, ElementBindings.rvo, 51, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.EndTime, amg, ElementBindings.rvp, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.Schedule, amg, ElementBindings.rvq, 244, GlobalContext);
         }
 	}
 }
