@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             long lnewy = 0;
             // When qye reads as 30435, the range is left untouched. Only scu is passed on to scv,
             // and the result stays false.
-            if (30435 == __ConversionFunctions.UDINT_TO_INT(TraceData.ces.qye))
+            if (30435 == __ConversionFunctions.UDINT_TO_INT(TraceData.Error.ErrorCode))
             {
                 f.Visuelemtrace.scv(TraceData, scu, GlobalContext);
                 return result;
@@ -598,7 +598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             f.Visuelemtrace.scv(TraceData, sct, GlobalContext);
             // True only when qye is exactly 0 after scv has run.
-            result = 0 == TraceData.ces.qye;
+            result = 0 == TraceData.Error.ErrorCode;
             return result;
         }
         public override bool RefreshIfChanged(IGlobalContext GlobalContext)
@@ -1127,7 +1127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             // The snapshot of ces taken here is what HasStateChanged tests for 30440 on the next
             // pass.
-            TraceManagerState.rwt = (TraceQuery)(TraceData.ces.__getDeepCopy(GlobalContext));
+            TraceManagerState.rwt = (VisuElementCallError)(TraceData.Error.__getDeepCopy(GlobalContext));
             return result;
 		}
         public override VisuGenerated.IVisualElementIEC GetVisualElement(IGlobalContext GlobalContext)
