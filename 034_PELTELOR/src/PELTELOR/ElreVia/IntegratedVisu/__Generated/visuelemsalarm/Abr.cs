@@ -670,15 +670,9 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcRectLocal 
 short iColCounter = 0;
 short nY = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szNum = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(10);
-<<<<<<< HEAD
 PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(80,this.gco,GlobalContext);
-if (this.ehh.fxn != GLOBAL_ARM_unique_14.Visuelembase.Constants2.NullObject)
-{if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).HasAlarms(GlobalContext))
-=======
-PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl sTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Adl(80,this.gco,GlobalContext);
 if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_14.Visuelembase.Constants2.NullObject)
 {if (((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.AlarmDataBlock).HasAlarms(GlobalContext))
->>>>>>> main
 {iColCounter = 0;
 // Row numbers are shown 0-based, as the absolute row index.
 nY = this.fys.__getFirstVisibleRow(GlobalContext);

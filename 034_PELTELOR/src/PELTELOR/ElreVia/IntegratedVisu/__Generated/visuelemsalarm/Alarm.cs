@@ -181,13 +181,8 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
    __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_5,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
-<<<<<<< HEAD
    fpd__tmp  =  VisuGlobalContext.Stringutils.CompareStrings(leftText.value,rightText.value,GlobalContext);
-   if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.Ada.gdo)
-=======
-   fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
    if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Equal)
->>>>>>> main
     {
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
     }
@@ -249,13 +244,8 @@ public override  short fpd(PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.I
    __tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gcu(VisuGlobalContext.Visuelemsalarm.AlarmTableConstants.DataType_2,gcy,GlobalContext));
 
     rightText.__MOVE(__tmp1);
-<<<<<<< HEAD
    fpd__tmp  =  VisuGlobalContext.Stringutils.CompareStrings(leftText.value,rightText.value,GlobalContext);
-   if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.Ada.gdo)
-=======
-   fpd__tmp  =  VisuGlobalContext.Stringutils.gdu(leftText.value,rightText.value,GlobalContext);
    if(fpd__tmp == VisuGlobalContext.Visuelemsalarm.AlarmSortConstants.Equal)
->>>>>>> main
     {
     fpd__tmp  =  base.fpd(gcx,gcy,GlobalContext);
     }

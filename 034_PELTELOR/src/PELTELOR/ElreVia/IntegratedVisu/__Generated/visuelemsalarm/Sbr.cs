@@ -77,13 +77,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
             // pnr returns the text order as sda, sdb or sdc. Only an equal result (sdb) falls
             // through to the base comparison.
-<<<<<<< HEAD
             result = context.Stringutils.CompareStrings(firstText.value, secondText.value, GlobalContext);
-            if (result == context.Visuelemsalarm.Scp.sdb)
-=======
-            result = context.Stringutils.pnr(firstText.value, secondText.value, GlobalContext);
             if (result == context.Visuelemsalarm.AlarmSortConstants.Equal)
->>>>>>> main
             {
                 result = base.scc(scd, sce, GlobalContext);
             }

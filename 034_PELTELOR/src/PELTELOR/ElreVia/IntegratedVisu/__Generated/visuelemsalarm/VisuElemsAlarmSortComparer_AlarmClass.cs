@@ -85,13 +85,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			// pnv compares the two class texts; only an equal result passes on to the base
 			// criteria.
-<<<<<<< HEAD
 			scg = __TemporaryFunctions.Stringutils.CompareStrings(srcu.value, srcv.value, GlobalContext);
-			if (scg == __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_EQUAL) {
-=======
-			scg = __TemporaryFunctions.Stringutils.pnv(srcu.value, srcv.value, GlobalContext);
 			if (scg == __TemporaryFunctions.Visuelemsalarm.AlarmSortConstants.Equal) {
->>>>>>> main
 				scg = base.scg(alarm1, alarm2, GlobalContext);
 			}
 			return scg;

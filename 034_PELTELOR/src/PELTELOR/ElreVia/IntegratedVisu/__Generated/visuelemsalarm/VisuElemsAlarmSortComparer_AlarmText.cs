@@ -91,13 +91,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			// pnv compares the two texts; only an equal result passes the comparison on to the
 			// base criteria.
-<<<<<<< HEAD
 			scg = __TemporaryFunctions.Stringutils.CompareStrings(text1.value, text2.value, GlobalContext);
-			if (scg == __TemporaryFunctions.Visuelemsalarm.Sct.SORT_COMPARE_EQUAL) {
-=======
-			scg = __TemporaryFunctions.Stringutils.pnv(text1.value, text2.value, GlobalContext);
 			if (scg == __TemporaryFunctions.Visuelemsalarm.AlarmSortConstants.Equal) {
->>>>>>> main
 				scg = base.scg(alarm1, alarm2, GlobalContext);
 			}
 			return scg;

@@ -215,13 +215,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			firstText.__MOVE(text);
 			text = new __IecString(this.nol(this.npk, noq, GlobalContext));
 			secondText.__MOVE(text);
-<<<<<<< HEAD
 			result = (short)(__globalContextCasted.Stringutils.CompareStrings(firstText.value, secondText.value, GlobalContext));
-			if (result == __globalContextCasted.Visuelemsalarm.Now.npi) {
-=======
-			result = (short)(__globalContextCasted.Stringutils.npp(firstText.value, secondText.value, GlobalContext));
 			if (result == __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Equal) {
->>>>>>> main
 				result = base.noo(nop, noq, GlobalContext);
 			}
 			return result;
@@ -559,13 +554,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			firstText.__MOVE(text);
 			text = new __IecString(this.nol(__globalContextCasted.Visuelemsalarm.Lzk.nit, noq, GlobalContext));
 			secondText.__MOVE(text);
-<<<<<<< HEAD
 			result = (short)(__globalContextCasted.Stringutils.CompareStrings(firstText.value, secondText.value, GlobalContext));
-			if (result == __globalContextCasted.Visuelemsalarm.Now.npi) {
-=======
-			result = (short)(__globalContextCasted.Stringutils.npp(firstText.value, secondText.value, GlobalContext));
 			if (result == __globalContextCasted.Visuelemsalarm.AlarmSortConstants.Equal) {
->>>>>>> main
 				result = base.noo(nop, noq, GlobalContext);
 			}
 			return result;

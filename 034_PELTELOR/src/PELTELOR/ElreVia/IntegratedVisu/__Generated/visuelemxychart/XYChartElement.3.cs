@@ -78,11 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				forceTextUpdate = false;  // BOOL
 				// A language change sets forceTextUpdate. This makes every axis label, sub-label
 				// and title be rebuilt below even when the configured text is the same.
-<<<<<<< HEAD
-				if (global.Stringutils.CompareChars(ChartState.Language.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
-=======
-				if (global.Stringutils.Compare(ChartState.Tooltip.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
->>>>>>> main
+				if (global.Stringutils.CompareChars(ChartState.Tooltip.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
 				{
 					ChartState.Tooltip.__MOVE(Data.Info.Language);  // STRING
 					forceTextUpdate = true;  // BOOL
@@ -478,11 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									{
 										if (global.Stringutils.umo(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 										{
-<<<<<<< HEAD
-											if (global.Stringutils.umo(ChartState.Axes[(int)(i)].Label.TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
-=======
-											if (global.Stringutils.Concat(ChartState.AxisSettings[(int)(i)].MainPoint.Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
->>>>>>> main
+											if (global.Stringutils.umo(ChartState.AxisSettings[(int)(i)].MainPoint.Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 											{
 												ChartState.AxisSettings[(int)(i)].MainPoint.Text.__MOVE(buffer);  // STRING[80]
 											}  // END_IF
@@ -610,11 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 											{
 												if (global.Stringutils.umo(separator.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 												{
-<<<<<<< HEAD
-													if (global.Stringutils.umo(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
-=======
-													if (global.Stringutils.Concat(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
->>>>>>> main
+													if (global.Stringutils.umo(ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.value, buffer.value, __ConversionFunctions.UINT_TO_INT(301), GlobalContext))  // IF
 													{
 														ChartState.AxisSettings[(int)(i)].Points[j - 1].Text.__MOVE(buffer);  // STRING[80]
 													}  // END_IF
