@@ -159,9 +159,9 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 // writes back the freshly constructed default state.
                 if (Data.GlobalData  /* Access */.ChartMath  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
                 {
-                    previousState = Data.GlobalData  /* Access */.ChartMath  /* Imp */.rw(GlobalContext);
+                    previousState = Data.GlobalData  /* Access */.ChartMath  /* Imp */.GetDrawContext(GlobalContext);
                 }
-                Data.GlobalData  /* Access */.ChartMath  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
+                Data.GlobalData  /* Access */.ChartMath  /* Imp */.CloneSummary(ugv.mcq  /* Trigger */, GlobalContext);
             }
             // Capture events are claimed as handled without any hit test or state change.
             if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
@@ -169,7 +169,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 handled = true;
                 if (stateApplied)
                 {
-                    Data.GlobalData  /* Access */.ChartMath  /* Imp */.ss(previousState, GlobalContext);
+                    Data.GlobalData  /* Access */.ChartMath  /* Imp */.CloneSummary(previousState, GlobalContext);
                     stateApplied = false;
                 }
                 return handled;
@@ -180,7 +180,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.GetEventPoint(input, GlobalContext);
-                position = Data.GlobalData  /* Access */.ChartMath  /* Imp */.sy(position, GlobalContext);
+                position = Data.GlobalData  /* Access */.ChartMath  /* Imp */.ResolveVisuHandle(position, GlobalContext);
                 if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
@@ -281,7 +281,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             }
             if (stateApplied)
             {
-                Data.GlobalData  /* Access */.ChartMath  /* Imp */.ss(previousState, GlobalContext);
+                Data.GlobalData  /* Access */.ChartMath  /* Imp */.CloneSummary(previousState, GlobalContext);
                 stateApplied = false;
             }
         }

@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 polyline.Items = this.cir;
                 // cjx 1 draws left ticks, 2 right ticks, 3 both; other values draw neither stub.
                 if (((this.ckb.cjx == 1) | (this.ckb.cjx == 3))) {
-                    this.Data.agg.ahg.qx(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);
                 }
                 // The right stub starts at the far edge cit + cip and extends outward by the same
                 // tickLength.
@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 this.cir[1].X = ((short)(((this.cip + this.cit) + tickLength)));
                 this.cir[1].Y = tickY;
                 if (((this.ckb.cjx == 2) | (this.ckb.cjx == 3))) {
-                    this.Data.agg.ahg.qx(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);
                 }
                 // A cjk of 5 suppresses the gridline across the scale width; ckb.cjk is also the
                 // line style copied into lineStyle, which points to it as the line kind with no
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.cir[0].Y = tickY;
                     this.cir[1].X = ((short)((this.cip + this.cit)));
                     this.cir[1].Y = tickY;
-                    this.Data.agg.ahg.qx(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);
                 }
                 // Labels and minor ticks are drawn only when cjb, the text row height, is
                 // positive.
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             imageInfo.Style = 0L;
             imageInfo.Weight = 0L;
             imageInfo.Color = 0L;
-            this.Data.agg.ahg.rz(this.Bounds, imageInfo, stylePropertiesPath.value, globalContext.Visuelembase.Ct.zm, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, qp, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawCharText(this.Bounds, imageInfo, stylePropertiesPath.value, globalContext.Visuelembase.Ct.zm, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, qp, GlobalContext);
             return res;
         }
         public override void alb(IGlobalContext GlobalContext) {
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 if ((__IecString.__LEN(this.cdf.cdm) > 0)) {
                     textFlags = globalContext.Visuelembase.E.xy & 4294967295L;
-                    this.Data.agg.ahg.ry(new __IecString(this.Visualisation.GetNamespace(GlobalContext)), this.cdf.cdm, area, textFlags, textInfo, 0L, textLength, true, this.Data, qp, GlobalContext);
+                    this.Data.GlobalData.ChartMath.ry(new __IecString(this.Visualisation.GetNamespace(GlobalContext)), this.cdf.cdm, area, textFlags, textInfo, 0L, textLength, true, this.Data, qp, GlobalContext);
                 }
                 acText = this.cdf.cdn.cdp;
                 rect.TopLeft.X = ((short)((this.cit + 2)));
@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 rect.BottomRight.X = ((short)(((this.cit + (2 * this.cja)) + 2)));
                 rect.BottomRight.Y = ((short)(((this.cis + this.cjb) + 2)));
                 globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
-                this.Data.agg.ahg.rz(area, this.cdf.rg, acText, false, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(4)))), true, this.Data, qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawCharText(area, this.cdf.rg, acText, false, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(4)))), true, this.Data, qp, GlobalContext);
                 if ((this.cdf.cdh == 3)) {
                     // cem is the entry count; a zero or negative value makes the loop run no
                     // passes.
@@ -229,10 +229,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 patternOffset.X = pattern.bek;
                                 patternOffset.Y = pattern.bel;
                                 fillColors.agp = pattern.bei & 4294967295L;
-                                this.Data.agg.ahg.atz(area, ((short)(0)), fillStyle, fillColors, pattern.bej, pattern.ahw, patternOffset, pattern.bem, true, true, pattern.ben, pattern.beo, pattern.bep, this.Data, qp, GlobalContext);
+                                this.Data.GlobalData.ChartMath.atz(area, ((short)(0)), fillStyle, fillColors, pattern.bej, pattern.ahw, patternOffset, pattern.bem, true, true, pattern.ben, pattern.beo, pattern.bep, this.Data, qp, GlobalContext);
                             }
                             else {
-                                this.Data.agg.ahg.qj(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);
+                                this.Data.GlobalData.ChartMath.DrawRegionEdges(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);
                             }
                             // The caption starts at the swatch's right edge, half a column in, and
                             // runs to the same right edge as the widened header.
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             rect.BottomRight.Y = ((short)(((((this.cis + 2) + (entryIdx * this.cjb)) + this.cjb) + this.cjb)));
                             acText = this.ckw.cky.cel[entryIdx].clb.cdp;
                             globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
-                            this.Data.agg.ahg.rz(area, this.cdf.rg, acText, false, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(4)))), true, this.Data, qp, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawCharText(area, this.cdf.rg, acText, false, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(4)))), true, this.Data, qp, GlobalContext);
                         }
                     }
                     // Without a title, a frame is drawn from the origin to 2 pixels past the last
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         fillStyle.agx = 0L;
                         fillColors.agp = this.cdf.rg.Color & 4294967295L;
                         fillColors.qv = this.cdf.rg.Color & 4294967295L;
-                        this.Data.agg.ahg.qj(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawRegionEdges(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);
                     }
                 }
             }

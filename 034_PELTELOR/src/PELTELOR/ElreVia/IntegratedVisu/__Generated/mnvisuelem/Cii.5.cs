@@ -38,11 +38,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						agg_local.fk((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
 						agg_local.fj.aht = (Int16)((cjn.cka - Position.Extra3));
 						// The biy flag is added only when the box is rotated.
-						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
 					}
 					else
 					{
-						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 				if (((cjn.cjx == 2) | (cjn.cjx == 3)))
@@ -59,11 +59,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						agg_local.fj.aht = (Int16)((cjn.cka + Position.Extra3));
 						agg_local.fk((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
 						agg_local.fj.aht = (Int16)((cjn.cka - Position.Extra3));
-						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
 					}
 					else
 					{
-						Data.agg.ahg.rz(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			cir[1].Y = 2;
 			hv_local.Index = 2;
 			hv_local.Items = cir;
-			Data.agg.ahg.su(hv_local, GlobalContext);
+			Data.GlobalData.ChartMath.DrawPolyline(hv_local, GlobalContext);
 			// One is taken off the distance, so points 10 and 30 apart give 19; anything below 1
 			// is raised to 1 so callers never divide by zero.
 			__retVal = (Int16)(((cir[1].Y - cir[0].Y) - 1));
@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 							clm_local.Items[2].Y = (Int16)((cir[clo_local].Y + 2));
 							clm_local.Items[3].X = (Int16)((cir[clo_local].X - 2));
 							clm_local.Items[3].Y = (Int16)((cir[clo_local].Y + 2));
-							Data.agg.ahg.qj(clm_local, (Int16)(2), cls_local, hw_local, true, Data, qp, GlobalContext);
+							Data.GlobalData.ChartMath.DrawRegionEdges(clm_local, (Int16)(2), cls_local, hw_local, true, Data, qp, GlobalContext);
 						}
 					}
 					if (((cdf.cdh == 1) | (cdf.cdh == 2)))
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 							((visuelembase.Ao)cco).Printf(cck.np, GlobalContext);
 						}
 						clp_local = ((visuelembase.Ao)cco).ew;
-						Data.agg.ahg.rz(clm_local, cdf.rg, clp_local, __context.Visuelembase.Ct.zm, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(clm_local, cdf.rg, clp_local, __context.Visuelembase.Ct.zm, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					__vvar3 = __context.Visuelembase.E.xy & 4294967295L;
 					__vvar4.__MOVE(cjh.cdm);
-					Data.agg.ahg.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)), __vvar4, __vvar2, __vvar3, __vvar6, 0L, __vvar5, true, Data, qp, GlobalContext);
+					Data.GlobalData.ChartMath.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)), __vvar4, __vvar2, __vvar3, __vvar6, 0L, __vvar5, true, Data, qp, GlobalContext);
 				}
 				else
 				{
@@ -442,14 +442,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						agg_local.agp = clt_local.bei & 4294967295L;
 						cls_local.agw = 0L;
 						cls_local.agx = 5L;
-						Data.agg.ahg.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
 					}
 					else
 					{
 						cls_local.agw = 0L;
 						cls_local.agx = 5L;
 						agg_local.agp = cjh.cjl & 4294967295L;
-						Data.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				cls_local.vi = cjh.vi;
 				agg_local.agp = cjh.qv & 4294967295L;
 				agg_local.qv = cjh.qv & 4294967295L;
-				Data.agg.ahg.qj(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
+				Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 			}
 			return __retVal;
 		}

@@ -107,13 +107,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if (this.css)
             {
                 // This branch draws the whole four-corner outline and never touches api or aph.
-                apg.rv(outline, ((short)(0)), drawstyle, setstyle, qo, qo.cb, GlobalContext);
+                apg.DrawElementFrame(outline, ((short)(0)), drawstyle, setstyle, qo, qo.PaintBuffer, GlobalContext);
             }
             else
             {
                 // The corners are transformed first, so the points copied into api below are the
                 // transformed ones.
-                outline = qo.agg.ahg.re(outline, GlobalContext);
+                outline = qo.GlobalData.ChartMath.GetRegionOffset(outline, GlobalContext);
                 drawstyle.agx = ((byte)(0u));
                 // Only the two corners on the left edge are kept, so the line runs from (vf, csx)
                 // to (vf, csy) after transforming.
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 aph.Items = api;
                 // This branch sets qv on the style, while the other branch sets agp.
                 setstyle.qv = ((uint)(ane));
-                apg.qx(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.cb, GlobalContext);
+                apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }
         }
         
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             api[1] = (cmpvisuhandler.VisuPoint)(apf.__getDeepCopy(GlobalContext));
             aph.Index = 2;
             aph.Items = api;
-            apg.qx(aph, ((short)(0)), qm, on, true, true, qo, qo.cb, GlobalContext);
+            apg.DrawPolygonEdges(aph, ((short)(0)), qm, on, true, true, qo, qo.PaintBuffer, GlobalContext);
             return result;
         }
         
@@ -171,11 +171,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             outline.Items[__context.Visuelembase.E.apt].Y = ((short)((vg + 1)));
             if (this.css)
             {
-                apg.rv(outline, ((short)(0)), drawstyle, setstyle, qo, qo.cb, GlobalContext);
+                apg.DrawElementFrame(outline, ((short)(0)), drawstyle, setstyle, qo, qo.PaintBuffer, GlobalContext);
             }
             else
             {
-                outline = qo.agg.ahg.re(outline, GlobalContext);
+                outline = qo.GlobalData.ChartMath.GetRegionOffset(outline, GlobalContext);
                 drawstyle.agx = ((byte)(0u));
                 // The two corners kept here lie on the top edge, (csz, vg) and (cta, vg), unlike
                 // csv, which uses the other corner pair.
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 aph.Index = 2;
                 aph.Items = api;
                 setstyle.qv = ((uint)(ane));
-                apg.qx(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.cb, GlobalContext);
+                apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }
         }
     }

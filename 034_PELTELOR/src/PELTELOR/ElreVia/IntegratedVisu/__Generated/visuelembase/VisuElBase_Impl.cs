@@ -175,8 +175,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool ResetOrigin(VisualElement element, IGlobalContext GlobalContext)
 		{
 			bool ResetOrigin = false;
-			element.Renderer.ExtraOffsetX = 0;
-			element.Renderer.ExtraOffsetY = 0;
+			element.Matrix.ExtraOffsetX = 0;
+			element.Matrix.ExtraOffsetY = 0;
 			return ResetOrigin;
 		}
 	}
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void PaintTo(VisualElement element, IGlobalContext GlobalContext)
 		{
 			ZoomableElement buffer = this.Buffer;
-			element.SetRendererState(buffer, GlobalContext);
+			element.CloneSummary(buffer, GlobalContext);
 		}
 		public virtual void DrawHighlighted(float x, float y, bool highlight, VisualElement element, __GenericWrapper wrapper, IGlobalContext GlobalContext)
 		{
@@ -259,22 +259,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				// The highlight origin is the target's extra offset plus the scaled point plus the
 				// border. For example, offset 10, x 4, scale 2 and border 3 give 21.
-				origin.X = (float)(element.Renderer.ExtraOffsetX + x * element.Renderer.ScaleX + border);
-				origin.Y = (float)(element.Renderer.ExtraOffsetY + y * element.Renderer.ScaleY + border);
+				origin.X = (float)(element.Matrix.ExtraOffsetX + x * element.Matrix.ScaleX + border);
+				origin.Y = (float)(element.Matrix.ExtraOffsetY + y * element.Matrix.ScaleY + border);
 			}
 			else
 			{
-				origin.X = element.Renderer.ExtraOffsetX;
-				origin.Y = element.Renderer.ExtraOffsetY;
-				border = element.Renderer.Mode;
+				origin.X = element.Matrix.ExtraOffsetX;
+				origin.Y = element.Matrix.ExtraOffsetY;
+				border = element.Matrix.Mode;
 			}
-			transform.SetAll(this.OffsetX, this.OffsetY, (float)element.Renderer.ScaleX, (float)element.Renderer.ScaleY, x, y, origin.X, origin.Y, border, GlobalContext);
+			transform.SetAll(this.OffsetX, this.OffsetY, (float)element.Matrix.ScaleX, (float)element.Matrix.ScaleY, x, y, origin.X, origin.Y, border, GlobalContext);
 			// The target's current renderer is saved before the new transform replaces it. If
 			// these two steps are swapped, the saved copy holds the new transform and PaintTo can
 			// no longer restore the old state.
-			this.Buffer = (ZoomableElement)element.Renderer.__getDeepCopy(GlobalContext);
+			this.Buffer = (ZoomableElement)element.Matrix.__getDeepCopy(GlobalContext);
 			ZoomableElement newTransform = transform;
-			element.SetRendererState(newTransform, GlobalContext);
+			element.CloneSummary(newTransform, GlobalContext);
 		}
 	}
 	public class ElementCopier

@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext);
 			bool retVal = ((bool)false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			rect = Data.GlobalData.ChartMath.re(ElementBounds, GlobalContext);
+			rect = Data.GlobalData.ChartMath.GetRegionOffset(ElementBounds, GlobalContext);
 			retVal = (bool)gctx_0.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, rect, GlobalContext);
 			return retVal;
 		}
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The look is copied so that the caller's look is not changed.
 			look = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tgt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
+			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext);
 			gctx_0.Visuelembase.InflateRect(tgt, look.Version, GlobalContext);
 			Data.GlobalData.bx.tf(tgt, GlobalContext);
 		}
@@ -873,7 +873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					caption.Color = ColorValue & 4294967295L;
 				}
 			}
-			Data.GlobalData.ChartMath.rz(rect, caption, text, active, (long)5, clip, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawCharText(rect, caption, text, active, (long)5, clip, Data, Data.PaintBuffer, GlobalContext);
 		}
 		
 		/// <summary>
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// {Paint static background of this element} 
 			if (SelectorConfig.tzj)
 			{
-				Data.GlobalData.ChartMath.qj(ElementBounds, (short)0, SelectorConfig.tqe, SelectorConfig.tqd, (bool)clip, Data, Data.PaintBuffer, GlobalContext);
+				Data.GlobalData.ChartMath.DrawRegionEdges(ElementBounds, (short)0, SelectorConfig.tqe, SelectorConfig.tqd, (bool)clip, Data, Data.PaintBuffer, GlobalContext);
 			}
 			if (Orientation == 0)
 			{
@@ -963,7 +963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				direction = 1L;
 			}
 			// {Paint time selector background} 
-			Data.GlobalData.ChartMath.rz(ElementBounds, TextStyle.Font, Label.np, (bool)on, (long)direction, clip, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawCharText(ElementBounds, TextStyle.Font, Label.np, (bool)on, (long)direction, clip, Data, Data.PaintBuffer, GlobalContext);
 			// {Paint all items} 
 			idx = 0;
 			// Draws indexes 0 through yru - 1. When yru is 0, no items are drawn.
@@ -1240,12 +1240,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// {Reset the initial length} 
 					DisplayState.qjo = (short)(-1);
 					// {transform to client display coordinates} 
-					origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(origin, GlobalContext);
+					origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.ResolveVisuHandle(origin, GlobalContext);
 					// {new coordinates} 
 					target.X = (short)offsets.X;
 					target.Y = (short)offsets.Y;
 					// {transform to client display coordinates} 
-					target = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(target, GlobalContext);
+					target = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.ResolveVisuHandle(target, GlobalContext);
 					// {set the length according to the orientation} 
 					if (Orientation == 0)
 					{
@@ -1260,7 +1260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// {Remaining cases}
 			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gctx_0.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent, GlobalContext);
-			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.sy(point, GlobalContext);
+			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 			// {check events in client area} 
 			if (gctx_0.Visuelembase.IsPointInRegion(point, ElementBounds, GlobalContext)
 			&& ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.akg)

@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
             // Data.ca.cc[acb] supplies the stored counter (agu) and the last invalidated rectangle
             // (ce) for this element slot. acb must therefore be a valid index into that array.
-            element = this.Data.ca.cc[acb];
+            element = this.Data.Info.cc[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
             // measureState.agu. The two methods keep separate stored counters.
             if ((this.CurrentSnapshot.Mode != this.PreviousSnapshot.Mode)) {
@@ -802,21 +802,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             if (changed) {
                 // rt fills clipRect and reports whether a clip applies. Only when it does is the
                 // rectangle intersected through Cd.
-                if (this.Data.agg.ChartMath.rt(clipRect, GlobalContext)) {
+                if (this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
                     hasClip = true;
                 }
-                rect = context.Visuelembase.RegionToRect(this.Data.agg.ChartMath.re(this.WorkingRect, GlobalContext), GlobalContext);
+                rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.WorkingRect, GlobalContext), GlobalContext);
                 if (hasClip) {
                     rect = context.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
-                this.Data.agg.bx.tf(rect, GlobalContext);
+                this.Data.GlobalData.bx.tf(rect, GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
                 // When the area has moved, the old rectangle is invalidated as well as the new
                 // one, so no stale pixels remain at the previous position.
                 bool same = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
                 if ((same == false)) {
-                    this.Data.agg.bx.tf(element.ce, GlobalContext);
+                    this.Data.GlobalData.bx.tf(element.ce, GlobalContext);
                 }
                 // A deep copy is stored so that later changes to rect cannot alter the remembered
                 // rectangle.
@@ -828,8 +828,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if ((this.IsDirty != false)) {
                     if ((this.hoverPoint.X != this.defaultPoint.X)) {
                         slots = this.CloneBounds(this.hoverPoint.X, GlobalContext);
-                        rect = context.Visuelembase.RegionToRect(this.Data.agg.ChartMath.re(slots, GlobalContext), GlobalContext);
-                        this.Data.agg.bx.tf(rect, GlobalContext);
+                        rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext), GlobalContext);
+                        this.Data.GlobalData.bx.tf(rect, GlobalContext);
                     }
                 }
             }
@@ -1036,8 +1036,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // A hover move resets the input bindings before the tooltip is rebuilt with the
                 // current cursor time.
                 if ((this.hoverPoint.X != this.defaultPoint.X)) {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData inputData = this.Data.agk;
-                    this.Data.agk.Bindings.Reset(inputData, GlobalContext);
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData inputData = this.Data.InputData;
+                    this.Data.InputData.Bindings.Reset(inputData, GlobalContext);
                     this.tooltip.Hint = this.BuildTraceText(this.CurrentSnapshot.StartTime, this.CursorValue, this.IsDirty, GlobalContext);
                 }
                 // When the trigger time changed since the previous snapshot, the tooltip is
