@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// qp points at cb while the event is processed and is set back to null at the end
 				// of the normal path.
-				clientData.qp = cstThisVisuHeader;
+				clientData.PaintBufferOverride = cstThisVisuHeader;
 				
 				
 				// aof goes to btr.gce only outside HandleInput. With isHandleInput set, an aof
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					clientData.GlobalData.Canvas.Invalidate(elementEvent.Area, GlobalContext);
 				}
 				
-				clientData.qp = null;
+				clientData.PaintBufferOverride = null;
 				
 				// Outside HandleInput the method always returns false, whatever resultModified
 				// holds.

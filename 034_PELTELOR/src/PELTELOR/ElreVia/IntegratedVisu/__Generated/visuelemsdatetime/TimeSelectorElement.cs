@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tgt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			tgt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)gctx_0.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext);
 			gctx_0.Visuelembase.InflateRect(tgt, look.Version, GlobalContext);
-			Data.GlobalData.bx.tf(tgt, GlobalContext);
+			Data.GlobalData.Canvas.Invalidate(tgt, GlobalContext);
 		}
 		
 		/// <summary>

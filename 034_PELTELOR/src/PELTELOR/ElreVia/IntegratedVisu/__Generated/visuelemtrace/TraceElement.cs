@@ -809,14 +809,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (hasClip) {
                     rect = context.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
-                this.Data.GlobalData.bx.tf(rect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
                 // When the area has moved, the old rectangle is invalidated as well as the new
                 // one, so no stale pixels remain at the previous position.
                 bool same = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
                 if ((same == false)) {
-                    this.Data.GlobalData.bx.tf(element.ce, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(element.ce, GlobalContext);
                 }
                 // A deep copy is stored so that later changes to rect cannot alter the remembered
                 // rectangle.
@@ -829,7 +829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     if ((this.hoverPoint.X != this.defaultPoint.X)) {
                         slots = this.CloneBounds(this.hoverPoint.X, GlobalContext);
                         rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext), GlobalContext);
-                        this.Data.GlobalData.bx.tf(rect, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                     }
                 }
             }
