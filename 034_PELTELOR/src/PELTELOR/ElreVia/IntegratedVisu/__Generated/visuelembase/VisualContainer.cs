@@ -126,10 +126,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 scaledSize.Y = __ConversionFunctions.REAL_TO_INT((float)(viewSize.Y * zoom.Scale));
                 // Left and top are clamped to at most 0, and right and bottom below to at least 0,
                 // so the clip always covers the origin.
-                left = System.Math.Min((short)0, this.Clipper.TransformX((short)(boundsSize.X - scaledSize.X - zoom.Point.X), GlobalContext));
-                top = System.Math.Min((short)0, this.Clipper.TransformY((short)(boundsSize.Y - scaledSize.Y - zoom.Point.Y), GlobalContext));
-                right = System.Math.Max((short)0, this.Clipper.TransformX((short)(-zoom.Point.X), GlobalContext));
-                bottom = System.Math.Max((short)0, this.Clipper.TransformY((short)(-zoom.Point.Y), GlobalContext));
+                left = System.Math.Min((short)0, this.Clipper.ForwardIndex((short)(boundsSize.X - scaledSize.X - zoom.Point.X), GlobalContext));
+                top = System.Math.Min((short)0, this.Clipper.ForwardCount((short)(boundsSize.Y - scaledSize.Y - zoom.Point.Y), GlobalContext));
+                right = System.Math.Max((short)0, this.Clipper.ForwardIndex((short)(-zoom.Point.X), GlobalContext));
+                bottom = System.Math.Max((short)0, this.Clipper.ForwardCount((short)(-zoom.Point.Y), GlobalContext));
                 SetClipRect(left, top, right, bottom, GlobalContext);
                 // The scale follows the axis that is tighter. Example: view 800x600 in bounds
                 // 400x600 gives 2 > 1, so scale = 400/800 = 0.5, then divided by zoom and capped
@@ -392,10 +392,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int clipTop = 0;
             int clipRight = 0;
             int clipBottom = 0;
-            clipLeft = System.Math.Min((short)0, this.Clipper.TransformX(__ConversionFunctions.DINT_TO_INT(right - left), GlobalContext));
-            clipTop = System.Math.Min((short)0, this.Clipper.TransformY(__ConversionFunctions.DINT_TO_INT(bottom - top), GlobalContext));
-            clipRight = System.Math.Max((short)0, this.Clipper.TransformX(__ConversionFunctions.DINT_TO_INT(right), GlobalContext));
-            clipBottom = System.Math.Max((short)0, this.Clipper.TransformY(__ConversionFunctions.DINT_TO_INT(bottom), GlobalContext));
+            clipLeft = System.Math.Min((short)0, this.Clipper.ForwardIndex(__ConversionFunctions.DINT_TO_INT(right - left), GlobalContext));
+            clipTop = System.Math.Min((short)0, this.Clipper.ForwardCount(__ConversionFunctions.DINT_TO_INT(bottom - top), GlobalContext));
+            clipRight = System.Math.Max((short)0, this.Clipper.ForwardIndex(__ConversionFunctions.DINT_TO_INT(right), GlobalContext));
+            clipBottom = System.Math.Max((short)0, this.Clipper.ForwardCount(__ConversionFunctions.DINT_TO_INT(bottom), GlobalContext));
             SetClipRect(clipLeft, clipTop, clipRight, clipBottom, GlobalContext);
             SetScale(1f, 1f, GlobalContext);
         }

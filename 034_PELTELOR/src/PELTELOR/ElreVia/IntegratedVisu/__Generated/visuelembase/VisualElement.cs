@@ -193,6 +193,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return Matrix.ForwardLevel(value, GlobalContext);
         }
 
+        /// <summary>The point mapped in place through the view in the mode's way (1 scale, 2 unscale, 3 position).</summary>
+        public virtual void ApplyTransformToPoint(short mode, Point2D point, IGlobalContext GlobalContext)
+        {
+            Matrix.TransformPointMode(mode, point, GlobalContext);
+        }
+
+        /// <summary>The same for a VisuPoint (integer mode of VisualElementsBase).</summary>
+        public virtual void SetInnerValue(short mode, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
+        {
+            Matrix.TransformVisuPointMode(mode, point, GlobalContext);
+        }
+
         /// <summary>Old su (HandleEvent): maps a copy of the points, as the view does; the caller's list is unchanged.</summary>
         public virtual bool DrawPolyline(PointList points, IGlobalContext GlobalContext)
         {

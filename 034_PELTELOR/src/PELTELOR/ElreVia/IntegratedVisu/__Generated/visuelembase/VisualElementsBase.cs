@@ -599,8 +599,8 @@ public class RealOffset
     // float mode uses ApplyTransformToPoint with mode 1.
     if (IsInteger)
     {
-      X = (float)(element.TransformX(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(X), GlobalContext));
-      Y = (float)(element.TransformY(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(Y), GlobalContext));
+      X = (float)(element.ForwardIndex(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(X), GlobalContext));
+      Y = (float)(element.ForwardCount(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(Y), GlobalContext));
     }
     else
     {
@@ -642,12 +642,12 @@ public class RealOffset
     bool result = false;
     Point2D point = new Point2D(GlobalContext);
 
-    // Integer mode transforms X with TransformCoordinate and Y with TransformHeight, both on
+    // Integer mode transforms X with ForwardLimit and Y with ForwardCode, both on
     // rounded values.
     if (IsInteger)
     {
-      X = (float)(element.TransformCoordinate(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(X), GlobalContext));
-      Y = (float)(element.TransformHeight(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(Y), GlobalContext));
+      X = (float)(element.ForwardLimit(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(X), GlobalContext));
+      Y = (float)(element.ForwardCode(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(Y), GlobalContext));
     }
     else
     {

@@ -1897,12 +1897,12 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					if (scrollAmount.X != 0) {
 						// The scroll change is converted to the stored coordinate space before it
 						// is subtracted, so that TempStore stays consistent with the new offset.
-						scrollAmount.X = Data.GlobalData.ChartMath.TransformX(scrollAmount.X, GlobalContext);
+						scrollAmount.X = Data.GlobalData.ChartMath.ForwardIndex(scrollAmount.X, GlobalContext);
 						now.TempStore.TopLeft.X = (short)(now.TempStore.TopLeft.X - scrollAmount.X);
 						now.TempStore.BottomRight.X = (short)(now.TempStore.BottomRight.X - scrollAmount.X);
 					} // if
 					if (scrollAmount.Y != 0) {
-						scrollAmount.Y = Data.GlobalData.ChartMath.TransformY(scrollAmount.Y, GlobalContext);
+						scrollAmount.Y = Data.GlobalData.ChartMath.ForwardCount(scrollAmount.Y, GlobalContext);
 						now.TempStore.TopLeft.Y = (short)(now.TempStore.TopLeft.Y - scrollAmount.Y);
 						now.TempStore.BottomRight.Y = (short)(now.TempStore.BottomRight.Y - scrollAmount.Y);
 					} // if

@@ -35,8 +35,8 @@ if(Cursor!=f.Visuelembase.Constants2.NullObject && !Cursor.IsActive){
 // skips the whole block.
 Cursor.IsPending=true;
 Cursor.IsActive=true;
-contentSize.X=(short)(Data.ContentRect.BottomRight.X-Data.ContentRect.TopLeft.X+1);
-contentSize.Y=(short)(Data.ContentRect.BottomRight.Y-Data.ContentRect.TopLeft.Y+1);
+contentSize.X=(short)(Data.PrimaryStore.BottomRight.X-Data.PrimaryStore.TopLeft.X+1);
+contentSize.Y=(short)(Data.PrimaryStore.BottomRight.Y-Data.PrimaryStore.TopLeft.Y+1);
 clientSize=GetClientSize(GlobalContext);
 position=ChartMath.CloneVisual(position, GlobalContext);
 boundsSize.X=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].X-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+1);

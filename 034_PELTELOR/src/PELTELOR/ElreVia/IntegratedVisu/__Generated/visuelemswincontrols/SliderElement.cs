@@ -2429,8 +2429,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// Steps are then recalculated, because label size psj feeds the label spacing
 					// in absolute mode.
 					if (context.Visuelembase.TryGetMeasureResult(mouseEvent, Geometry.avh, textSize, GlobalContext)) {
-						Geometry.psj.X = Data.GlobalData.ChartMath.TransformCoordinate(textSize.X, GlobalContext);
-						Geometry.psj.Y = Data.GlobalData.ChartMath.TransformHeight(textSize.Y, GlobalContext);
+						Geometry.psj.X = Data.GlobalData.ChartMath.ForwardLimit(textSize.X, GlobalContext);
+						Geometry.psj.Y = Data.GlobalData.ChartMath.ForwardCode(textSize.Y, GlobalContext);
 						Geometry.avh = -1;
 						this.RecalculateSteps(GlobalContext);
 					}
@@ -2562,8 +2562,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
 					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.IsPaused, GlobalContext);
-					Geometry.psj.X = Data.GlobalData.ChartMath.TransformCoordinate(textSize.X, GlobalContext);
-					Geometry.psj.Y = Data.GlobalData.ChartMath.TransformCoordinate(textSize.Y, GlobalContext);
+					Geometry.psj.X = Data.GlobalData.ChartMath.ForwardLimit(textSize.X, GlobalContext);
+					Geometry.psj.Y = Data.GlobalData.ChartMath.ForwardLimit(textSize.Y, GlobalContext);
 				}
 				if (this.IsAbsoluteMode(GlobalContext)) {
 					if (!(Geometry.psj.X == -1) && !(Geometry.psj.Y == -1)) {

@@ -2009,7 +2009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             index = 0;
                             for (; !(index > CursorState.Rotation - 2); index++)
                             {
-                                CursorState.Values[(int)index] = Data.GlobalData.ChartMath.TransformCoordinate(CursorState.Values[(int)index], GlobalContext);
+                                CursorState.Values[(int)index] = Data.GlobalData.ChartMath.ForwardLimit(CursorState.Values[(int)index], GlobalContext);
                             }
                             CursorState.Opacity = CursorState.Values[CursorState.Rotation - 2];
                         }
