@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short status = 0;
             rvo = false;
             transVk = __globalContext.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
-            transVk = Data.GlobalData.ChartMath.TransformPoint(transVk, GlobalContext);
+            transVk = Data.GlobalData.ChartMath.ResolveVisuHandle(transVk, GlobalContext);
             if ((__globalContext.Visuelemsdatetime.IsPointInRect(transVk, Position, GlobalContext) != false)) {
                 if ((Style.Dropdown.IsVisible)) {
                     lastCell = ((short)((Column - 2)));
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool rvo = false;
             ChildSlots bounds = new ChildSlots(GlobalContext);
             bounds = ((ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
-            rvo = Data.GlobalData.ChartMath.IsRectVisible(bounds, Data, GlobalContext);
+            rvo = Data.GlobalData.ChartMath.DrawRegion(bounds, Data, GlobalContext);
             return rvo;
         }
     }

@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					isselected = true;
 				}
 				ComputeBounds(Position, bounds, GlobalContext);
-				redrawarea = __globalcontext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.TransformBounds(bounds, GlobalContext), GlobalContext);
+				redrawarea = __globalcontext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
 				__globalcontext.Visuelembase.InflateRect(redrawarea, ElementInfo2.Version, GlobalContext);
 				if (isselected)
 				{
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			ChildSlots rt = new ChildSlots(GlobalContext);
 			ChildSlots check = new ChildSlots(GlobalContext);
 			ComputeBounds(Position, check, GlobalContext);
-			rt = Data.GlobalData.ChartMath.TransformBounds(check, GlobalContext);
+			rt = Data.GlobalData.ChartMath.GetRegionOffset(check, GlobalContext);
 			CONTAINSPOINT = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)(pnt)), rt, GlobalContext);
 			return CONTAINSPOINT;
 		}
@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				point = __globalcontext.Visuelembase.GetEventPoint(((VisuEvent)(vk)), GlobalContext);
 				// The point is transformed into element coordinates before the bounds test,
 				// matching ContainsPoint.
-				point = Data.GlobalData.ChartMath.TransformPoint(point, GlobalContext);
+				point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 				ComputeBounds(Position, bounds, GlobalContext);
 				// Level 1 is momentary: the value is the default while released and its inverse
 				// while held. Other levels flip the stored value on each press.

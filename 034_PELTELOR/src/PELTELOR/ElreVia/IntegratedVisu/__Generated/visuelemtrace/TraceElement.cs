@@ -802,7 +802,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             if (changed) {
                 // rt fills clipRect and reports whether a clip applies. Only when it does is the
                 // rectangle intersected through Cd.
-                if (this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+                if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
                     hasClip = true;
                 }
                 rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.WorkingRect, GlobalContext), GlobalContext);
