@@ -94,18 +94,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 return true;
             }
-            int left = region.Items[0].X, right = left, top = region.Items[0].Y, bottom = top;
-            for (int i = 1; i < region.Items.Length; i++)
-            {
-                left = System.Math.Min(left, (int)region.Items[i].X);
-                right = System.Math.Max(right, (int)region.Items[i].X);
-                top = System.Math.Min(top, (int)region.Items[i].Y);
-                bottom = System.Math.Max(bottom, (int)region.Items[i].Y);
-            }
+            VisuRectangle bounds = ((__GlobalContext)GlobalContext).Visuelembase.RegionToRect(region, GlobalContext);
             for (int i = 0; i < this.Count; i++)
             {
                 VisuRectangle r = this.Rectangles[i];
-                if (left <= r.BottomRight.X && r.TopLeft.X <= right && top <= r.BottomRight.Y && r.TopLeft.Y <= bottom)
+                if (bounds.TopLeft.X <= r.BottomRight.X && r.TopLeft.X <= bounds.BottomRight.X && bounds.TopLeft.Y <= r.BottomRight.Y && r.TopLeft.Y <= bounds.BottomRight.Y)
                 {
                     return true;
                 }
