@@ -1,0 +1,122 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuInterfaceExtensions;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// The data source of the mnvisuelem chart and wheel elements: a two-dimensional array of the
+    /// application, read cell by cell through the host's complex element call bex. Each query goes
+    /// out as an ArrayElementCallParam that names this block as its analyzer, with the cell (x, y)
+    /// and the rows bfd..bfe to monitor; the call answers the cell's type, whether the index lies
+    /// outside the array, and the value as a string, a REAL or the value itself, or the checksum
+    /// of the monitored rows. The elements set bex and bfb..bfe by their generic setters; bfb is
+    /// the column of the labels. Nothing is asked while no call is set.
+    /// </summary>
+    public class Hn : IVisuFbAnalyzeTwoDimensionalArray
+    {
+        // The call types of the queries. No file of the tree gives their values: they follow
+        // Initialize in ArrayElementCallType.
+        public const short CallGetString = ArrayElementCallType.Operation2;
+        public const short CallGetReal = ArrayElementCallType.Operation3;
+        public const short CallGetValue = ArrayElementCallType.Operation4;
+        public const short CallGetChecksum = ArrayElementCallType.Operation5;
+
+        public IComplexElementCall bex;
+        public int bfb;
+        public int bfc;
+        public int bfd;
+        public int bfe;
+        public IVisualElementIEC Element;
+        public IVisualisationIEC Visualisation;
+        public ArrayElementCallParam CallParam;
+
+        public Hn(IGlobalContext GlobalContext)
+        {
+            __init(GlobalContext);
+        }
+
+        public virtual void __init(IGlobalContext GlobalContext)
+        {
+            bex = null;
+            bfb = 0;
+            bfc = 0;
+            bfd = 0;
+            bfe = 0;
+            Element = null;
+            Visualisation = null;
+            CallParam = new ArrayElementCallParam(GlobalContext);
+        }
+
+        /// <summary>
+        /// Keeps the element and visualisation that the queries go out for, and hands the call
+        /// its first (Initialize) query.
+        /// </summary>
+        public virtual void Initialize(IVisualElementIEC element, IVisualisationIEC visualisation, IGlobalContext GlobalContext)
+        {
+            Element = element;
+            Visualisation = visualisation;
+            Query(ArrayElementCallType.Initialize, 0, 0, GlobalContext);
+        }
+
+        /// <summary>The highest row that the elements read, counted from row 0.</summary>
+        public virtual int bfw(IGlobalContext GlobalContext)
+        {
+            return bfe;
+        }
+
+        /// <summary>The checksum of the monitored rows, as the call answers it.</summary>
+        public virtual long cs(IGlobalContext GlobalContext)
+        {
+            Query(CallGetChecksum, 0, 0, GlobalContext);
+            return CallParam.DiChecksum & 4294967295L;
+        }
+
+        public virtual __IecString GetValueAsString(int x, int y, ShortWrapper type, BoolWrapper outOfBounds, IGlobalContext GlobalContext)
+        {
+            Answer(CallGetString, x, y, type, outOfBounds, GlobalContext);
+            return new __IecString(CallParam.StringValue);
+        }
+
+        public virtual object GetValue(int x, int y, ShortWrapper type, BoolWrapper outOfBounds, IGlobalContext GlobalContext)
+        {
+            Answer(CallGetValue, x, y, type, outOfBounds, GlobalContext);
+            return CallParam.ByValue;
+        }
+
+        /// <summary>The cell as a REAL.</summary>
+        public virtual float bgp(int x, int y, ShortWrapper type, BoolWrapper outOfBounds, IGlobalContext GlobalContext)
+        {
+            Answer(CallGetReal, x, y, type, outOfBounds, GlobalContext);
+            return CallParam.RealValue;
+        }
+
+        protected virtual void Answer(short callType, int x, int y, ShortWrapper type, BoolWrapper outOfBounds, IGlobalContext GlobalContext)
+        {
+            Query(callType, x, y, GlobalContext);
+            type.value = CallParam.ItemType;
+            outOfBounds.value = CallParam.IndexOutOfBounds;
+        }
+
+        /// <summary>
+        /// Sends one query: the answer fields start from their defaults, so a call that answers
+        /// nothing leaves an empty string, 0 and no value.
+        /// </summary>
+        protected virtual void Query(short callType, int x, int y, IGlobalContext GlobalContext)
+        {
+            CallParam.ResetState(false, false, GlobalContext);
+            CallParam.CallType = callType;
+            CallParam.AnalyzeArray = this;
+            CallParam.MonitoringEnabled = true;
+            CallParam.IndexFrom = bfd;
+            CallParam.IndexTo = bfe;
+            CallParam.IndexX = x;
+            CallParam.IndexY = y;
+            if (bex != null)
+            {
+                bex.ElementCall(Element, Visualisation, CallParam, GlobalContext);
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// The data source that the mnvisuelem elements create for their data keys
+    /// (CreateAnimationInstances) and then use as the Hn it is.
+    /// </summary>
+    public class Ho : Hn
+    {
+        public Ho(IGlobalContext GlobalContext) : base(GlobalContext)
+        {
+        }
+    }
+}
