@@ -2689,7 +2689,7 @@ namespace PELTELOR.ElreVia
                         bool dbl = false;
                         bool bn = false;
                         bool ddw = false;
-                        visuelembase.S csj = null;
+                        visuelembase.VisuElement2 csj = null;
                         long e;
                         if (f.Visuelembase.IsUpdateRequired(acb, f.Visuelembase.Commands.bw, GlobalContext) == false)
                         {
@@ -2706,7 +2706,7 @@ namespace PELTELOR.ElreVia
                             csj = Data.Info.Items[(int)(acb)];
                             // These checks must all hold for any partial repaint; otherwise the
                             // stored checksum is refreshed and case 0 applies.
-                            if ((fzt.ktw.ouz == bff.oqj) && (bn == fzt.ktw.ovb) && (fzt.ktw.ovc == fzt.ovc) && (fzt.ktw.ovd == fzt.ovd) && (e == csj.agu))
+                            if ((fzt.ktw.ouz == bff.oqj) && (bn == fzt.ktw.ovb) && (fzt.ktw.ovc == fzt.ovc) && (fzt.ktw.ovd == fzt.ovd) && (e == csj.Flags))
                             {
                                 dbb = (long)((uint)(otd.owu(GlobalContext).cs(GlobalContext)));
                                 dbc = (long)((uint)(otd.owt(GlobalContext).cs(GlobalContext)));
@@ -2740,7 +2740,7 @@ namespace PELTELOR.ElreVia
                                 tj = (short)0;
                                 // Storing the checksum only here means the next frame can compare
                                 // against it.
-                                csj.agu = (long)((uint)(e));
+                                csj.Flags = (long)((uint)(e));
                             }
                             if (pli(GlobalContext))
                             {

@@ -1001,7 +1001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S Offscreen = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 Offscreen = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle MoveRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle RectWithHandScroll = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1063,7 +1063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // The stored checksum is updated only after the new rectangle has been
                 // invalidated, so a failure in between leaves the old value and the area is
                 // redrawn on the next call.
-                if ((wStaticState != Offscreen.agu)) {
+                if ((wStaticState != Offscreen.Flags)) {
                     if ((this.Data.GlobalData.ChartMath.DrawElementHandle(RectWithHandScroll, GlobalContext) == true)) {
                         scrHandEvent = true;
                     }
@@ -1075,19 +1075,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         MoveRect = __Cntxt0_1.Visuelembase.IntersectRects(MoveRect, RectWithHandScroll, GlobalContext);
                     }
                     this.Data.GlobalData.Canvas.Invalidate(MoveRect, GlobalContext);
-                    Offscreen.agu = (wStaticState & 4294967295);
-                    if ((Offscreen.ce != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
+                    Offscreen.Flags = (wStaticState & 4294967295);
+                    if ((Offscreen.Bounds != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         // Area of element, which was visible at last call 
-                        rectTemp = Offscreen.ce;
+                        rectTemp = Offscreen.Bounds;
                         // If the old visible area is not covered by the new one, it is invalidated
                         // too, so that pixels the element left behind are repainted.
                         rectret = __Cntxt0_1.Visuelembase.RectsEqual(rectTemp, MoveRect, GlobalContext);
                         if ((rectret == false)) {
-                            this.Data.GlobalData.Canvas.Invalidate(Offscreen.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(Offscreen.Bounds, GlobalContext);
                         }
                         // The rectangle is copied rather than referenced, because MoveRect is a
                         // local that is reused on the next call.
-                        Offscreen.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(MoveRect.__getDeepCopy(GlobalContext)));
+                        Offscreen.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(MoveRect.__getDeepCopy(GlobalContext)));
                     }
                 }
             }

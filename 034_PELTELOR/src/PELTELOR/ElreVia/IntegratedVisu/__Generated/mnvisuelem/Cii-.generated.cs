@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool GetUpdateRects(short acb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __global = (__GlobalContext) GlobalContext;
             bool Res = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S VisuElem = null;
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 VisuElem = null;
             long ChecksumOld = default(long);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempVar_4;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempVar_5;
@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             VisuElem = Data.Info.Items[acb];
             
             // IF ChecksumOld <> VisuElem.ChecksumBase THEN
-            if((ChecksumOld != VisuElem.agu)) {
+            if((ChecksumOld != VisuElem.Flags)) {
                 
                 // Bounds.TopLeft := cii.Position;
                 ccr.TopLeft.Y = Position.Y;
@@ -57,16 +57,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 Data.GlobalData.Canvas.Invalidate(ccr, GlobalContext);
                 
                 // VisuElem.ChecksumBase := ChecksumOld;
-                VisuElem.agu = ((ChecksumOld) & (4294967295L));
+                VisuElem.Flags = ((ChecksumOld) & (4294967295L));
                 
                 // IF VisuElem.OldBounds <> NULL THEN
-                if(((object)VisuElem.ce != (object)__global.Visuelembase.Constants2.NullObject)) {
+                if(((object)VisuElem.Bounds != (object)__global.Visuelembase.Constants2.NullObject)) {
                     
                     // Redraw marking only happens when the style checksum differs from the one
                     // stored at the last pass, so a change that does not alter the checksum never
                     // triggers a redraw. The new bounds have already been queued above; this
                     // comparison decides whether the previous area also needs redrawing.
-                    tempVar_4 = VisuElem.ce;
+                    tempVar_4 = VisuElem.Bounds;
                     tempVar_5 = ccr;
                     tempVar_6 = __global.Visuelembase.RectsEqual(tempVar_4, tempVar_5, GlobalContext);
                     
@@ -76,11 +76,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // too; otherwise its old pixels would stay on screen. The stored old
                         // bounds are then replaced by a deep copy, so later writes to ccr do not
                         // alter the remembered rectangle.
-                        Data.GlobalData.Canvas.Invalidate(VisuElem.ce, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(VisuElem.Bounds, GlobalContext);
                     }
                     
                     // VisuElem.OldBounds := Bounds;
-                    VisuElem.ce = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ccr.__getDeepCopy(GlobalContext);
+                    VisuElem.Bounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ccr.__getDeepCopy(GlobalContext);
                     
                 }
                 

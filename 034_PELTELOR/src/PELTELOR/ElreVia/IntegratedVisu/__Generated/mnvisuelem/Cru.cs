@@ -945,7 +945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool GetUpdateRects = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S tmpCache = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 tmpCache = null;
             long newChecksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle uRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -959,7 +959,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // This cache slot belongs to this element. It holds the last checksum in agu and the
             // last drawn area in ce.
             tmpCache = this.Data.Info.Items[((short)(acb))];
-            if ((newChecksum != tmpCache.agu)) {
+            if ((newChecksum != tmpCache.Flags)) {
                 uRect.TopLeft.Y = this.Position.Y;
                 uRect.TopLeft.X = this.Position.X;
                 // The corners are built from position and size, then converted by sw into the
@@ -970,17 +970,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 this.Data.GlobalData.Canvas.Invalidate(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
-                tmpCache.agu = ((long)(newChecksum));
-                if ((tmpCache.ce != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
-                    tR = tmpCache.ce;
+                tmpCache.Flags = ((long)(newChecksum));
+                if ((tmpCache.Bounds != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
+                    tR = tmpCache.Bounds;
                     tempCacheRect = uRect;
                     // The old area is queued as well unless Ca reports a relation between the old
                     // and new areas. This covers the case where the element moved away from where
                     // it was last drawn.
                     if (!__dummyGlobalContext.Visuelembase.RectsEqual(tR, tempCacheRect, GlobalContext)) {
-                        this.Data.GlobalData.Canvas.Invalidate(tmpCache.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(tmpCache.Bounds, GlobalContext);
                     }
-                    tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    tmpCache.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }
             }
             return GetUpdateRects;

@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
             bool ReturnValue = false;
             
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S updateEntry = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 updateEntry = null;
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tempText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             }
             checksum = (GetUpdateCounter(GlobalContext))&4294967295L;
             updateEntry = Data.Info.Items[acb];
-            if (checksum != updateEntry.agu) {
+            if (checksum != updateEntry.Flags) {
                 //Update the element area
                 updateRect.TopLeft.Y = Position.Y;
                 updateRect.TopLeft.X = Position.X;
@@ -899,16 +899,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // points are converted by sy.
                 updateRect = Data.GlobalData.ChartMath.CloneBounds(updateRect,GlobalContext);
                 Data.GlobalData.Canvas.Invalidate(updateRect,GlobalContext);
-                updateEntry.agu = checksum&4294967295L;
-                if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                    previousRect = updateEntry.ce;
+                updateEntry.Flags = checksum&4294967295L;
+                if (updateEntry.Bounds != __GlobalContext.Visuelembase.Constants2.NullObject) {
+                    previousRect = updateEntry.Bounds;
                     newRect = updateRect;
                     isCovered = __GlobalContext.Visuelembase.RectsEqual(previousRect, newRect, GlobalContext);
                     if (!isCovered) {
-                        Data.GlobalData.Canvas.Invalidate(updateEntry.ce,GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(updateEntry.Bounds,GlobalContext);
                     }
                     // The stored area is replaced only when one was already present.
-                    updateEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+                    updateEntry.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                 }
             }
             return ReturnValue;

@@ -712,7 +712,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         bool GetUpdateRects = false;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S abUpdateRects;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 abUpdateRects;
         long nb;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sTempString =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle stUpdateRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -732,7 +732,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         abUpdateRects = this.Data.Info.Items[(System.Int32)(acb)];
         // A changed checksum invalidates the full element bounds. An unchanged checksum
         // invalidates nothing, even if the geometry moved.
-        if (nb != abUpdateRects.agu)
+        if (nb != abUpdateRects.Flags)
         {
             stUpdateRect.TopLeft.Y = Position.Y;
             stUpdateRect.TopLeft.X = Position.X;
@@ -742,22 +742,22 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             stUpdateRect.BottomRight.X = (System.Int16)(Position.X + Position.Extra1);
             stUpdateRect = this.Data.GlobalData.ChartMath.CloneBounds(stUpdateRect, GlobalContext);
             this.Data.GlobalData.Canvas.Invalidate(stUpdateRect, GlobalContext);
-            abUpdateRects.agu = nb & (4294967295);
+            abUpdateRects.Flags = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca
             // reports that the old rectangle differs from the new one, the old area is invalidated
             // too, so no stale pixels remain where the gauge was.
-            if ( abUpdateRects.ce !=____global__context.Visuelembase.Constants2.NullObject )
+            if ( abUpdateRects.Bounds !=____global__context.Visuelembase.Constants2.NullObject )
             {
-                TempOREqualVar16 = abUpdateRects.ce;
+                TempOREqualVar16 = abUpdateRects.Bounds;
                 TempOREqualVar17 = stUpdateRect;
                 TempOREqualVar18 = ____global__context.Visuelembase.RectsEqual(TempOREqualVar16, TempOREqualVar17, GlobalContext);
                 if (!(TempOREqualVar18 == true))
                 {
-                    this.Data.GlobalData.Canvas.Invalidate(abUpdateRects.ce, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(abUpdateRects.Bounds, GlobalContext);
                 }
                 // A deep copy is stored, so later changes to stUpdateRect do not alter what is
                 // kept for the next comparison.
-                abUpdateRects.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)stUpdateRect.__getDeepCopy(GlobalContext);
+                abUpdateRects.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)stUpdateRect.__getDeepCopy(GlobalContext);
             }
         }
         // The result is always false. Invalidation happens only through the tf calls.

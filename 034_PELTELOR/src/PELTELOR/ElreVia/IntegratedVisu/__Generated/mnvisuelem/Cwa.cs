@@ -741,7 +741,7 @@ public void SetErrorText(string stError)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S state = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 state = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots geometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
@@ -764,10 +764,10 @@ public void SetErrorText(string stError)
                 this.cwm = (this.cwm + (time - this.cwn));
                 this.cwn = time;
                 flags = ((System.Int64)(this.GetUpdateCounter((GlobalContext)))) & 0xFFFFFFFF;
-                state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S)(this.Data.Info.Items[((System.Int32)(acb))]));
+                state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2)(this.Data.Info.Items[((System.Int32)(acb))]));
                 // Invalidation happens only when the checksum differs from the one stored for this
                 // client slot. That comparison is what limits redraws to real state changes.
-                cond = (flags == state.agu);
+                cond = (flags == state.Flags);
                 if(!cond) {
                     this.ccr.TopLeft.Y = this.Position.Y;
                     this.ccr.TopLeft.X = this.Position.X;
@@ -779,18 +779,18 @@ public void SetErrorText(string stError)
                     // copy, which keeps later changes to ccr from altering it.
                     this.ccr = this.Data.GlobalData.ChartMath.CloneBounds(this.ccr, GlobalContext);
                     this.Data.GlobalData.Canvas.Invalidate(this.ccr, GlobalContext);
-                    state.agu = flags & 0xFFFFFFFF;
-                    cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
+                    state.Flags = flags & 0xFFFFFFFF;
+                    cond = ((object)state.Bounds == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                     if(!cond) {
-                        previousRect = state.ce;
+                        previousRect = state.Bounds;
                         currentRect = this.ccr;
                         same = cGlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                         cond = same;
                         // Unequal rectangles: the old area must also be repainted.
                         if(!cond) {
-                            this.Data.GlobalData.Canvas.Invalidate(state.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(state.Bounds, GlobalContext);
                         }
-                        state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                        state.Bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     }
                 }
             }

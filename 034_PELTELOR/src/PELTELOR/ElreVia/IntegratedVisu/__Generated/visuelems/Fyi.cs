@@ -2645,7 +2645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S gurect = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 gurect = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); // 局部变量初始化
             Boolean reduce = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -2665,7 +2665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             csum = this.cs(GlobalContext) & 4294967295;
             gurect = this.Data.Info.Items[(int) acb];
-            if (csum != gurect.agu)
+            if (csum != gurect.Flags)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
                 if (this.Data.GlobalData.ChartMath.DrawElementHandle(rect1, GlobalContext))
@@ -2719,17 +2719,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.Data.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
-                gurect.agu = csum & 4294967295;
-                if (gurect.ce != __globalContext.Visuelembase.Constants2.NullObject)
+                gurect.Flags = csum & 4294967295;
+                if (gurect.Bounds != __globalContext.Visuelembase.Constants2.NullObject)
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in1 = gurect.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in1 = gurect.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in2 = derivedRect;
                     Boolean __Intersect = __globalContext.Visuelembase.RectsEqual(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
-                        this.Data.GlobalData.Canvas.Invalidate(gurect.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(gurect.Bounds, GlobalContext);
                     }
-                    gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
+                    gurect.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
                 }
             }
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))

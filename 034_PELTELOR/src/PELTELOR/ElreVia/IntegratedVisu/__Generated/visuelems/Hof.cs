@@ -636,7 +636,7 @@ public  virtual bool GetUpdateRects (short clientId, PELTELOR.ElreVia.ConvertedI
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientEntry = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 clientEntry = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasClip = false;
@@ -658,7 +658,7 @@ checksum = this.cs(GlobalContext) & 0xFFFFFFFF;
 clientEntry = this.ami.Info.Items[(int) clientId];
 // A rectangle is recomputed and invalidated only when the element's checksum has changed since
 // this client last saw it.
-if (!((bool) (checksum == clientEntry.agu)))
+if (!((bool) (checksum == clientEntry.Flags)))
 {
 if (this.ami.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 hasClip = true; 
@@ -681,20 +681,20 @@ if (hasClip)
 updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
 }
 this.ami.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
-clientEntry.agu = checksum & 0xFFFFFFFF;
+clientEntry.Flags = checksum & 0xFFFFFFFF;
 // When the earlier rectangle is not fully inside the new one, it is invalidated as well, so that
 // pixels left over after a move or shrink get repainted. The stored rectangle is a copy, so later
 // edits to updateRect cannot change it.
-if (!((bool) ((object) clientEntry.ce == context.Visuelembase.Constants2.NullObject)))
+if (!((bool) ((object) clientEntry.Bounds == context.Visuelembase.Constants2.NullObject)))
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.Bounds;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect;
 bool contained = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
 if (!contained)
 {
-this.ami.GlobalData.Canvas.Invalidate((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
+this.ami.GlobalData.Canvas.Invalidate((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.Bounds, GlobalContext);
 }
-clientEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
+clientEntry.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
 }
 }
 }

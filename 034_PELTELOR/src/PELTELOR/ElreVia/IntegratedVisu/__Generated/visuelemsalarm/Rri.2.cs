@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S part = null;
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 part = null;
 			// Returns false without touching rect when ald rejects index for Ct.bw.
 			if (!context.Visuelembase.IsUpdateRequired(index, context.Visuelembase.Commands.bw, GlobalContext))
 			{

@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// redraw through sue, to 6, meaning nothing changed. The tests run in priority order, and
 		/// the first one that matches decides the value.
 		/// </summary>
-		public virtual bool shl(S amp, 
+		public virtual bool shl(VisuElement2 amp, 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ltm, 
 			IGlobalContext GlobalContext)
 		{
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// A partial redraw is only considered when sew has counted down and the stored
 				// state in nqw still matches. If the offset returned by cs has changed, the code
 				// falls back to a full redraw and stores the new offset in agu.
-				if((sew <= (int)(0)) & (hvc.nqw.rxn == bff.AlarmStateTransitionCounter) & (bWithoutCsAlarms == hvc.nqw.rxp) & (hvc.nqw.rxq == hvc.rxq) & (hvc.nqw.rxr == hvc.rxr) & (nNewTOfs == amp.agu))
+				if((sew <= (int)(0)) & (hvc.nqw.rxn == bff.AlarmStateTransitionCounter) & (bWithoutCsAlarms == hvc.nqw.rxp) & (hvc.nqw.rxq == hvc.rxq) & (hvc.nqw.rxr == hvc.rxr) & (nNewTOfs == amp.Flags))
 				{
 					lntck = (long)(((uint)((rvb.sbi(GlobalContext)).cs(GlobalContext))));
 					lnC = (long)(((uint)((rvb.sak(GlobalContext)).cs(GlobalContext))));
@@ -804,7 +804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				else
 				{
 					iChanged = (short)(0);
-					(amp.agu) = nNewTOfs;
+					(amp.Flags) = nNewTOfs;
 				}
 				
 				(sew)--;

@@ -568,7 +568,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		bool i = false;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
 		long k = 0;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 l = null;
 		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) Bounds.__getDeepCopy( GlobalContext );
 		i = Data.GlobalData.ChartMath.DrawRegion( j, Data, GlobalContext );
 		return i;

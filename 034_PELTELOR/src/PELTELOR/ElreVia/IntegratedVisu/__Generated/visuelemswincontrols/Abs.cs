@@ -3101,14 +3101,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// </summary>
 		public virtual void gnj(short acb, bool amu, VisuRectangle gqc,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;long 			fvk=((long)(0));
-			S 			fvl=(S)null;
+			visuelembase.VisuElement2 			fvl=(visuelembase.VisuElement2)null;
 			VisuRectangle 			fvm=new VisuRectangle(GlobalContext);
 			short 			fvn=((short)(0));
 			short 			fvo=((short)(0));
 			short 			fvp=((short)(0));
 			fvk=((long)(((long)(cs(GlobalContext)))))&4294967295;
 			fvl=ami.Info.Items[acb];
-			if((fvk)!=fvl.agu){
+			if((fvk)!=fvl.Flags){
 				
 				fvm=h.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext),GlobalContext);
 				h.Visuelembase.InflateRect(fvm,dtg.Version,GlobalContext);
@@ -3117,7 +3117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					fvm=h.Visuelembase.IntersectRects(fvm,gqc,GlobalContext);
 				}
 				ami.GlobalData.Canvas.Invalidate(fvm,GlobalContext);
-				fvl.agu=fvk&4294967295;
+				fvl.Flags=fvk&4294967295;
 				fvn=((short)(0));
 				while(!((fvn>gdi))){
 					fvo=((short)(0));

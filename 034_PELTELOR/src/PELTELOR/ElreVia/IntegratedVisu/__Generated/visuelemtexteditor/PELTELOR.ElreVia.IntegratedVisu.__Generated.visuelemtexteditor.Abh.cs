@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
-            S cache;
+            VisuElement2 cache;
             VisuRectangle rect;
             bool hasClip;
             VisuRectangle clip;
@@ -1876,7 +1876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             cache = this.Data.Info.Items[acb];
             // The whole element is repainted when the checksum changed or when focus was lost
             // since the last frame. The second case erases a leftover cursor.
-            if (checksum != cache.agu || this.gqu(GlobalContext) && this.gmf(GlobalContext))
+            if (checksum != cache.Flags || this.gqu(GlobalContext) && this.gmf(GlobalContext))
             {
                 if (this.Data.GlobalData.ChartMath.DrawElementHandle(clip, GlobalContext))
                 {
@@ -1893,7 +1893,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
                 context.Visuelembase.InflateRect(rect, this.LineWidth, GlobalContext);
                 this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
-                cache.agu = checksum & 4294967295L;
+                cache.Flags = checksum & 4294967295L;
             }
 
             // While focused, the cursor area is invalidated every frame for blinking. The old

@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		/* Initialization: */ 
-		S __VISU_pState = null; 
+		VisuElement2 __VISU_pState = null; 
 		VisuRectangle __VISU_clientUpdateRect = new VisuRectangle(GlobalContext); 
 		VisuRectangle __VISU_updateRect = new VisuRectangle(GlobalContext); 
 		System.Boolean __VISU_bAdd = false; 
@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// The client rectangle is queued for redraw only when the checksum differs from the
 			// value stored for this client index acb; storing it afterwards keeps a repeated check
 			// with the same value from adding the rectangle twice.
-			if(!(__VISU_dwChecksum == __VISU_pState.agu))
+			if(!(__VISU_dwChecksum == __VISU_pState.Flags))
 			{
 				if(this.ami.GlobalData.ChartMath.DrawElementHandle(__VISU_updateRect, GlobalContext))
 				{
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				}
 				
 				this.ami.GlobalData.Canvas.Invalidate(__VISU_clientUpdateRect, GlobalContext); 
-				__VISU_pState.agu = __VISU_dwChecksum & (unchecked((UInt32)(0xFFFFFFFF))); 
+				__VISU_pState.Flags = __VISU_dwChecksum & (unchecked((UInt32)(0xFFFFFFFF))); 
 			}
 		
 		return ret;

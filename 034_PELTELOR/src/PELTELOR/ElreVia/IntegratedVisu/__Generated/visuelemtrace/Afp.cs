@@ -1066,7 +1066,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
-      S locRec = null;
+      VisuElement2 locRec = null;
       VisuRectangle locRect = new VisuRectangle(GlobalContext);
       VisuRectangle locUpdateRegion = new VisuRectangle(GlobalContext);
       bool bClipType = false;
@@ -1076,7 +1076,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       locRec = ami.Info.Items[elementIndex];
       // The region is invalidated only when the checksum differs from the one stored for this
       // element. When a clip region exists, the invalidated area is limited to that region.
-      if (locChecksum != locRec.agu)
+      if (locChecksum != locRec.Flags)
       {
         if (ami.GlobalData.ChartMath.DrawElementHandle(locUpdateRegion, GlobalContext))
         {
@@ -1088,7 +1088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           locRect = (VisuRectangle)(_.Visuelembase.IntersectRects(locRect, locUpdateRegion, GlobalContext));
         }
         ami.GlobalData.Canvas.Invalidate(locRect, GlobalContext);
-        locRec.agu = (locChecksum) & 4294967295;
+        locRec.Flags = (locChecksum) & 4294967295;
       }
       return ret;
     }

@@ -541,7 +541,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		
 		__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result =false;
-		S state =null;
+		VisuElement2 state =null;
 		VisuRectangle updateRect =new VisuRectangle (GlobalContext);
 		Int64 checksum =0;
 		VisuRectangle clipRect =new VisuRectangle (GlobalContext);
@@ -568,9 +568,9 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		state = Data . Info . Items[ acb ];
 		// A changed checksum, or tol or tox being set, starts a layout check. tol and tox are
 		// cleared only when an area is invalidated below.
-		if ( ! ( checksum == state . agu ) | gxj . tol | gxj . tox ) 
+		if ( ! ( checksum == state . Flags ) | gxj . tol | gxj . tox ) 
 		{
-			state . agu = (Int64)( (UInt32)( checksum ) & 4294967295 );
+			state . Flags = (Int64)( (UInt32)( checksum ) & 4294967295 );
 			invalidate = true ;
 			recalculate = true ;
 			polygon = (ChildSlots)Bounds . __getDeepCopy ( GlobalContext );

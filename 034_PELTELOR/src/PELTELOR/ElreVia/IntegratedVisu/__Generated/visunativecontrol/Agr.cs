@@ -518,7 +518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			bool _GetUpdateRectsret = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientSlot = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 clientSlot = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long stateChecksum = 0;
 			if (StaticStateSet == false)
@@ -532,21 +532,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				clientSlot = Data.Info.Items[(int)((acb))];
 				// Only a changed checksum invalidates; the new rect is queued and, if the cached
 				// rect differs, the old area is queued too so stale pixels are cleared.
-				if (stateChecksum != clientSlot.agu)
+				if (stateChecksum != clientSlot.Flags)
 				{
 					updateRect = hxy(acb,GlobalContext);
 					Data.GlobalData.Canvas.Invalidate(updateRect,GlobalContext);
-					clientSlot.agu = stateChecksum & 4294967295L;
-					if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
+					clientSlot.Flags = stateChecksum & 4294967295L;
+					if (clientSlot.Bounds != glctx.Visuelembase.Constants2.NullObject)
 					{
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.Bounds;
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect;
 						bool rectsEqual = glctx.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
-							Data.GlobalData.Canvas.Invalidate(clientSlot.ce,GlobalContext);
+							Data.GlobalData.Canvas.Invalidate(clientSlot.Bounds,GlobalContext);
 						}
-						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+						clientSlot.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
 				}
 			}
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle _hxyret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientSlot = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 clientSlot = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle readRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool rectReadLoaded = false;
@@ -577,9 +577,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			// A changed rect against the cached one marks the scene dirty so amv sends the new
 			// geometry to the native renderer.
-			if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
+			if (clientSlot.Bounds != glctx.Visuelembase.Constants2.NullObject)
 			{
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.Bounds;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect;
 				bool rectsEqual = glctx.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 				if (rectsEqual == false)
