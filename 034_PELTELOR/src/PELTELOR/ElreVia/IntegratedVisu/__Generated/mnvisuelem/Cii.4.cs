@@ -18,11 +18,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             short tickLength = 0;
-            colors.agp = this.ckb.ane & 4294967295L;
-            colors.qv = this.ckb.ane & 4294967295L;
-            lineStyle.agw = 1L;
-            lineStyle.agx = this.ckb.cjk & 4294967295L;
-            lineStyle.vi = this.ckb.vi;
+            colors.SecondaryColor = this.ckb.ane & 4294967295L;
+            colors.PrimaryColor = this.ckb.ane & 4294967295L;
+            lineStyle.ValueA = 1L;
+            lineStyle.ValueB = this.ckb.cjk & 4294967295L;
+            lineStyle.Version = this.ckb.vi;
             for (i = 0; (i <= (this.cij - 1)); i++) {
                 // The step fraction depends only on ciq and cij, not on i, so every pass computes
                 // the same value; with cij equal to 1 the divisor is zero and float division
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The zm flag picks which text buffer, colour constant and formatting call
                     // produce the label: gh with cci and ces, or Printf with cch and cer, both
                     // using the format in cck.np.
-                    if (globalContext.Visuelembase.Ct.zm) {
+                    if (globalContext.Visuelembase.Commands.IsPaused) {
                         ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ew = this.cci.value;
                         ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ex = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(globalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Ceq.ces & 4294967295L;
                         ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).gh(this.cck.np, GlobalContext);
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             imageInfo.Style = 0L;
             imageInfo.Weight = 0L;
             imageInfo.Color = 0L;
-            this.Data.GlobalData.ChartMath.DrawCharText(this.Bounds, imageInfo, stylePropertiesPath.value, globalContext.Visuelembase.Ct.zm, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, qp, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawCharText(this.Bounds, imageInfo, stylePropertiesPath.value, globalContext.Visuelembase.Commands.IsPaused, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, qp, GlobalContext);
             return res;
         }
         public override void alb(IGlobalContext GlobalContext) {
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 rect.TopLeft.Y = ((short)((this.cis + 2)));
                 rect.BottomRight.X = ((short)(((this.cit + this.cja) + 2)));
                 rect.BottomRight.Y = ((short)(((this.cis + this.cjb) + 2)));
-                globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
+                globalContext.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, area, GlobalContext);
                 // In layout 3 with cdu set, the area is widened to three column widths plus
                 // padding and made tall enough for cem entry rows, so the title in cdm is centred
                 // over the whole legend.
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((this.cdf.cdu > 0)) {
                         rect.BottomRight.X = ((short)(((((this.cit + 2) + this.cja) + 2) + (2 * this.cja))));
                         rect.BottomRight.Y = ((short)((((this.cis + this.cjb) + 2) + (this.ckw.cky.cem * this.cjb))));
-                        globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
+                        globalContext.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, area, GlobalContext);
                     }
                 }
                 if ((__IecString.__LEN(this.cdf.cdm) > 0)) {
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 rect.TopLeft.Y = ((short)((this.cis + 2)));
                 rect.BottomRight.X = ((short)(((this.cit + (2 * this.cja)) + 2)));
                 rect.BottomRight.Y = ((short)(((this.cis + this.cjb) + 2)));
-                globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
+                globalContext.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, area, GlobalContext);
                 this.Data.GlobalData.ChartMath.DrawCharText(area, this.cdf.rg, acText, false, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(4)))), true, this.Data, qp, GlobalContext);
                 if ((this.cdf.cdh == 3)) {
                     // cem is the entry count; a zero or negative value makes the loop run no
@@ -216,19 +216,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             rect.TopLeft.Y = ((short)(((((this.cis + 2) + (entryIdx * this.cjb)) + this.cjb) + 2)));
                             rect.BottomRight.X = ((short)(((this.cit + 2) + (this.cja / 2))));
                             rect.BottomRight.Y = ((short)((((((this.cis + 2) + (entryIdx * this.cjb)) + this.cjb) - 4) + this.cjb)));
-                            globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
-                            fillStyle.agw = 0L;
-                            fillStyle.vi = this.ckw.cky.cel[entryIdx].rq;
-                            fillStyle.agx = this.ckw.cky.cel[entryIdx].cjk & 4294967295L;
-                            fillColors.agp = this.ckw.cky.cel[entryIdx].ane & 4294967295L;
-                            fillColors.qv = this.ckw.cky.cel[entryIdx].qv & 4294967295L;
+                            globalContext.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, area, GlobalContext);
+                            fillStyle.ValueA = 0L;
+                            fillStyle.Version = this.ckw.cky.cel[entryIdx].rq;
+                            fillStyle.ValueB = this.ckw.cky.cel[entryIdx].cjk & 4294967295L;
+                            fillColors.SecondaryColor = this.ckw.cky.cel[entryIdx].ane & 4294967295L;
+                            fillColors.PrimaryColor = this.ckw.cky.cel[entryIdx].qv & 4294967295L;
                             if (this.ckw.cky.cel[entryIdx].ceo) {
                                 // A deep copy is taken so pattern fields read below cannot change
                                 // the stored entry; its bei colour replaces the plain fill colour.
                                 pattern = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.ckw.cky.cel[entryIdx].cep.__getDeepCopy(GlobalContext)));
                                 patternOffset.X = pattern.bek;
                                 patternOffset.Y = pattern.bel;
-                                fillColors.agp = pattern.bei & 4294967295L;
+                                fillColors.SecondaryColor = pattern.bei & 4294967295L;
                                 this.Data.GlobalData.ChartMath.atz(area, ((short)(0)), fillStyle, fillColors, pattern.bej, pattern.ahw, patternOffset, pattern.bem, true, true, pattern.ben, pattern.beo, pattern.bep, this.Data, qp, GlobalContext);
                             }
                             else {
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             rect.BottomRight.X = ((short)(((((this.cit + 2) + this.cja) + 2) + (2 * this.cja))));
                             rect.BottomRight.Y = ((short)(((((this.cis + 2) + (entryIdx * this.cjb)) + this.cjb) + this.cjb)));
                             acText = this.ckw.cky.cel[entryIdx].clb.cdp;
-                            globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
+                            globalContext.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, area, GlobalContext);
                             this.Data.GlobalData.ChartMath.DrawCharText(area, this.cdf.rg, acText, false, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(4)))), true, this.Data, qp, GlobalContext);
                         }
                     }
@@ -253,12 +253,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         rect.TopLeft.Y = ((short)((this.cis + 2)));
                         rect.BottomRight.X = ((short)((rect.BottomRight.X + 2)));
                         rect.BottomRight.Y = ((short)((rect.BottomRight.Y + 2)));
-                        globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
-                        fillStyle.agw = 1L;
-                        fillStyle.vi = 1;
-                        fillStyle.agx = 0L;
-                        fillColors.agp = this.cdf.rg.Color & 4294967295L;
-                        fillColors.qv = this.cdf.rg.Color & 4294967295L;
+                        globalContext.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, area, GlobalContext);
+                        fillStyle.ValueA = 1L;
+                        fillStyle.Version = 1;
+                        fillStyle.ValueB = 0L;
+                        fillColors.SecondaryColor = this.cdf.rg.Color & 4294967295L;
+                        fillColors.PrimaryColor = this.cdf.rg.Color & 4294967295L;
                         this.Data.GlobalData.ChartMath.DrawRegionEdges(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);
                     }
                 }

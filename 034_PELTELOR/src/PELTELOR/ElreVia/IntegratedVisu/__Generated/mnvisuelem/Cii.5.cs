@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					vn_local.TopLeft.Y = (Int16)((cis - ((Int16)(cjb))));
 					vn_local.BottomRight.X = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
 					vn_local.BottomRight.Y = (Int16)(cis);
-					__context.Visuelembase.Cq(vn_local.TopLeft, vn_local.BottomRight, cio_local, GlobalContext);
+					__context.Visuelembase.SetRectangleCorners(vn_local.TopLeft, vn_local.BottomRight, cio_local, GlobalContext);
 					if (((cjn.cka) != 0))
 					{
 						__vvar0.X = (Int16)((vn_local.TopLeft.X + ((Int16)(((vn_local.BottomRight.X - vn_local.TopLeft.X)) / ((Int16)(2))))));
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					vn_local.TopLeft.Y = (Int16)((cis + ciq));
 					vn_local.BottomRight.X = (Int16)((cmr + ((Int16)((cja) / ((Int16)(2))))));
 					vn_local.BottomRight.Y = (Int16)((cis + ciq + cjb));
-					__context.Visuelembase.Cq(vn_local.TopLeft, vn_local.BottomRight, cio_local, GlobalContext);
+					__context.Visuelembase.SetRectangleCorners(vn_local.TopLeft, vn_local.BottomRight, cio_local, GlobalContext);
 					if (((cjn.cka) != 0))
 					{
 						__vvar0.X = (Int16)((vn_local.TopLeft.X + ((Int16)(((vn_local.BottomRight.X - vn_local.TopLeft.X)) / ((Int16)(2))))));
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			{
 				cjd_local = -1;
 			}
-			if (((__context.Visuelembase.Ct.zl) != true))
+			if (((__context.Visuelembase.Commands.IsRunning) != true))
 			{
 				bhb_local = 0;
 				// Without live limits the range is 0 to cjf - 2, so the count is cjf - 1; cjf = 11
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 							clm_local.Items[3].X = (Int16)((cir[clo_local].X - ((Int16)((cja) / ((Int16)(2))))));
 							clm_local.Items[3].Y = (Int16)((cir[clo_local].Y + cjb + 4));
 						}
-						if (((__context.Visuelembase.Ct.zl) == true))
+						if (((__context.Visuelembase.Commands.IsRunning) == true))
 						{
 							if (((cjn.cjp) != (__context.Visuelembase.Constants2.NullObject)))
 							{
@@ -278,7 +278,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						clr_local = (float)__vvar23.value;
 						// zm picks the gh path with cci and ces; otherwise Printf with cch and
 						// cer. The resulting text is passed on with the same zm flag.
-						if (((__context.Visuelembase.Ct.zm) == true))
+						if (((__context.Visuelembase.Commands.IsPaused) == true))
 						{
 							((visuelembase.Ao)cco).ew = cci.value;
 							((visuelembase.Ao)cco).ex = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.ces & 4294967295L;
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 							((visuelembase.Ao)cco).Printf(cck.np, GlobalContext);
 						}
 						clp_local = ((visuelembase.Ao)cco).ew;
-						Data.GlobalData.ChartMath.DrawCharText(clm_local, cdf.rg, clp_local, __context.Visuelembase.Ct.zm, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(clm_local, cdf.rg, clp_local, __context.Visuelembase.Commands.IsPaused, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}
 			}
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			{
 				cjd_local = -1;
 			}
-			if (((__context.Visuelembase.Ct.zl) != true))
+			if (((__context.Visuelembase.Commands.IsRunning) != true))
 			{
 				bhc_local = 0;
 				// Without live limits the divisions run 0 to cjf - 1 inclusive, so cjf = 11 gives
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			}
 			if (((bhb_local - bhc_local) != 0))
 			{
-				if (((__context.Visuelembase.Ct.zl) != true))
+				if (((__context.Visuelembase.Commands.IsRunning) != true))
 				{
 					__retVal = (Int16)(((bhb_local - bhc_local) + 1));
 				}
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__vvar1.TopLeft = (cmpvisuhandler.VisuPoint)ahu_local[0].__getDeepCopy(GlobalContext);
 			__vvar1.BottomRight = (cmpvisuhandler.VisuPoint)ahu_local[2].__getDeepCopy(GlobalContext);
 			// The element area runs from (cit, cis) to (cit + cip, cis + ciq).
-			__context.Visuelembase.Cq(__vvar1.TopLeft, __vvar1.BottomRight, __vvar2, GlobalContext);
+			__context.Visuelembase.SetRectangleCorners(__vvar1.TopLeft, __vvar1.BottomRight, __vvar2, GlobalContext);
 			// cjj set skips the background completely; otherwise a picture name wins over a
 			// gradient, and a plain fill is the last choice.
 			if (((cjh.cjj) != true))
@@ -439,16 +439,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						clt_local = (visuelembase.Hm)cjh.cep.__getDeepCopy(GlobalContext);
 						__vvar0.X = clt_local.bek;
 						__vvar0.Y = clt_local.bel;
-						agg_local.agp = clt_local.bei & 4294967295L;
-						cls_local.agw = 0L;
-						cls_local.agx = 5L;
+						agg_local.SecondaryColor = clt_local.bei & 4294967295L;
+						cls_local.ValueA = 0L;
+						cls_local.ValueB = 5L;
 						Data.GlobalData.ChartMath.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
 					}
 					else
 					{
-						cls_local.agw = 0L;
-						cls_local.agx = 5L;
-						agg_local.agp = cjh.cjl & 4294967295L;
+						cls_local.ValueA = 0L;
+						cls_local.ValueB = 5L;
+						agg_local.SecondaryColor = cjh.cjl & 4294967295L;
 						Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 					}
 				}
@@ -457,11 +457,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// colour qv.
 			if (((cjh.cjk) != 5))
 			{
-				cls_local.agw = 1L;
-				cls_local.agx = cjh.cjk & 4294967295L;
-				cls_local.vi = cjh.vi;
-				agg_local.agp = cjh.qv & 4294967295L;
-				agg_local.qv = cjh.qv & 4294967295L;
+				cls_local.ValueA = 1L;
+				cls_local.ValueB = cjh.cjk & 4294967295L;
+				cls_local.Version = cjh.vi;
+				agg_local.SecondaryColor = cjh.qv & 4294967295L;
+				agg_local.PrimaryColor = cjh.qv & 4294967295L;
 				Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 			}
 			return __retVal;

@@ -93,8 +93,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.ElementLook drawstyle = new visuelembase.ElementLook(GlobalContext);
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
             // ane is narrowed to uint, so bits above the low 32 are dropped.
-            setstyle.agp = ((uint)(ane));
-            drawstyle.agx = ((byte)(5u));
+            setstyle.SecondaryColor = ((uint)(ane));
+            drawstyle.ValueB = ((byte)(5u));
             outline.Items[__context.Visuelembase.E.apr].X = ((short)(vf));
             outline.Items[__context.Visuelembase.E.apr].Y = ((short)(csx));
             outline.Items[__context.Visuelembase.E.apu].X = ((short)(vf));
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // The corners are transformed first, so the points copied into api below are the
                 // transformed ones.
                 outline = qo.GlobalData.ChartMath.GetRegionOffset(outline, GlobalContext);
-                drawstyle.agx = ((byte)(0u));
+                drawstyle.ValueB = ((byte)(0u));
                 // Only the two corners on the left edge are kept, so the line runs from (vf, csx)
                 // to (vf, csy) after transforming.
                 api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 aph.Index = 2;
                 aph.Items = api;
                 // This branch sets qv on the style, while the other branch sets agp.
-                setstyle.qv = ((uint)(ane));
+                setstyle.PrimaryColor = ((uint)(ane));
                 apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }
         }
@@ -158,8 +158,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.ChildSlots outline = new visuelembase.ChildSlots(GlobalContext);
             visuelembase.ElementLook drawstyle = new visuelembase.ElementLook(GlobalContext);
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
-            setstyle.agp = ((uint)(ane));
-            drawstyle.agx = ((byte)(5u));
+            setstyle.SecondaryColor = ((uint)(ane));
+            drawstyle.ValueB = ((byte)(5u));
             outline.Items[__context.Visuelembase.E.apr].X = ((short)(csz));
             outline.Items[__context.Visuelembase.E.apr].Y = ((short)(vg));
             outline.Items[__context.Visuelembase.E.apu].X = ((short)(csz));
@@ -176,14 +176,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             else
             {
                 outline = qo.GlobalData.ChartMath.GetRegionOffset(outline, GlobalContext);
-                drawstyle.agx = ((byte)(0u));
+                drawstyle.ValueB = ((byte)(0u));
                 // The two corners kept here lie on the top edge, (csz, vg) and (cta, vg), unlike
                 // csv, which uses the other corner pair.
                 api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
                 api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.aps].__getDeepCopy(GlobalContext));
                 aph.Index = 2;
                 aph.Items = api;
-                setstyle.qv = ((uint)(ane));
+                setstyle.PrimaryColor = ((uint)(ane));
                 apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }
         }

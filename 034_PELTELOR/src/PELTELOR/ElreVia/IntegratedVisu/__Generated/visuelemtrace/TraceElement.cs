@@ -1181,7 +1181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // The calls run in a fixed order: njs, sxz and syh. errorSource is taken right
                 // after njs, and the colours are copied into CursorState before syh.
                 this.CursorState.FbConfigHelper = this.Host;
-                this.CursorState.IsOnline = context.Visuelembase.Commands.zl;
+                this.CursorState.IsOnline = context.Visuelembase.Commands.IsRunning;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njs, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);

@@ -52,11 +52,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 m = true;
             }
             if (m) {
-                k.agw = 0;
-                k.agx = 0;
-                k.vi = 1;
-                j.agp = 4294901760;
-                f.Visuelembase.Cq(i.TopLeft, i.BottomRight, l, GlobalContext);
+                k.ValueA = 0;
+                k.ValueB = 0;
+                k.Version = 1;
+                j.SecondaryColor = 4294901760;
+                f.Visuelembase.SetRectangleCorners(i.TopLeft, i.BottomRight, l, GlobalContext);
                 this.Data.GlobalData.ChartMath.qj(l, 0, k, j, true, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
         }
