@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState bwt;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv bwu;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa bxa;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex bxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bxd;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf bxe;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts bxh;
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwt = null;
             this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv(GlobalContext);
             this.bxa = null;
-            this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+            this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             this.bxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf(GlobalContext);
             this.bxg = null;
             this.bxh = __Cntxt0_1.Visuelembase.Commands.Resources;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxa = typed.bxa;
             this.bxb = typed.bxb;
             this.bxc = typed.bxc;
-            this.bxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)(typed.bxd.__getDeepCopy(GlobalContext)));
+            this.bxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(typed.bxd.__getDeepCopy(GlobalContext)));
             this.bxe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf)(typed.bxe.__getDeepCopy(GlobalContext)));
             this.bxg = typed.bxg;
             this.bxh = typed.bxh;
@@ -345,14 +345,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxd.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                    this.bxd.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
                 }
                 assID = ((object)(571893170L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxd.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                    this.bxd.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
                 }
                 assID = ((object)(3942669083L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -1121,8 +1121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwk.Font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.bxe.rg.__getDeepCopy(GlobalContext)));
             this.bwk.Style = this.bxe.ahz;
             this.bwk.Size = this.bxe.aia;
-            this.bwj.Caption = this.bxd.np;
-            this.bwj.Hint = this.bxd.agz;
+            this.bwj.Caption = this.bxd.Caption;
+            this.bwj.Hint = this.bxd.Hint;
             if ((this.StaticStateSet == false)) {
                 if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     this.bxl.Target = this.bxm;

@@ -890,8 +890,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             __GlobalContext __global = (__GlobalContext) GlobalContext;
             bool Res = false;
             // These two values are copied on every Update, regardless of amj.
-            ccj.np = cdf.cdn.cdp;
-            cck.np = ckb.cdr.cdt;
+            ccj.Caption = cdf.cdn.cdp;
+            cck.Caption = ckb.cdr.cdt;
             
             // IF NOT bStateSet THEN
             if((!StaticStateSet)) {

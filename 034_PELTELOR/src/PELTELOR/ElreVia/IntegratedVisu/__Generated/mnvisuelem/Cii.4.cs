@@ -95,22 +95,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if ((this.cjb > 0)) {
                     FloatWrapper valueWrapper = new FloatWrapper();
                     valueWrapper.value = value;
-                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).SetVariable(valueWrapper, GlobalContext);
+                    ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).SetVariable(valueWrapper, GlobalContext);
                     value = ((float)(valueWrapper.value));
                     // The zm flag picks which text buffer, colour constant and formatting call
                     // produce the label: gh with cci and ces, or Printf with cch and cer, both
                     // using the format in cck.np.
                     if (globalContext.Visuelembase.Commands.IsPaused) {
-                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ew = this.cci.value;
-                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ex = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(globalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Ceq.ces & 4294967295L;
-                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).gh(this.cck.np, GlobalContext);
+                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).PrintfText = this.cci.value;
+                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).TextFlags = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(globalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Ceq.ces & 4294967295L;
+                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).Measure(this.cck.Caption, GlobalContext);
                     }
                     else {
-                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ew = this.cch.value;
-                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ex = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(globalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Ceq.cer & 4294967295L;
-                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).Printf(this.cck.np, GlobalContext);
+                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).PrintfText = this.cch.value;
+                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).TextFlags = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(globalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Ceq.cer & 4294967295L;
+                        ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).Printf(this.cck.Caption, GlobalContext);
                     }
-                    caAxisText = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ao)(this.cco)).ew;
+                    caAxisText = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FormatVariable)(this.cco)).PrintfText;
                     this.cno(qp, tickY, caAxisText, GlobalContext);
                     // No minor ticks after the last major tick, since there is no next interval to
                     // subdivide.

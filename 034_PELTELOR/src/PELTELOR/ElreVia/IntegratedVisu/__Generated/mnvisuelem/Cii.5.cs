@@ -274,23 +274,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						}
 						FloatWrapper __vvar23 = new FloatWrapper();
 						__vvar23.value = clr_local;
-						((visuelembase.Ao)cco).SetVariable(__vvar23, GlobalContext);
+						((visuelembase.FormatVariable)cco).SetVariable(__vvar23, GlobalContext);
 						clr_local = (float)__vvar23.value;
 						// zm picks the gh path with cci and ces; otherwise Printf with cch and
 						// cer. The resulting text is passed on with the same zm flag.
 						if (((__context.Visuelembase.Commands.IsPaused) == true))
 						{
-							((visuelembase.Ao)cco).ew = cci.value;
-							((visuelembase.Ao)cco).ex = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.ces & 4294967295L;
-							((visuelembase.Ao)cco).gh(cck.np, GlobalContext);
+							((visuelembase.FormatVariable)cco).PrintfText = cci.value;
+							((visuelembase.FormatVariable)cco).TextFlags = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.ces & 4294967295L;
+							((visuelembase.FormatVariable)cco).Measure(cck.Caption, GlobalContext);
 						}
 						else
 						{
-							((visuelembase.Ao)cco).ew = cch.value;
-							((visuelembase.Ao)cco).ex = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.cer & 4294967295L;
-							((visuelembase.Ao)cco).Printf(cck.np, GlobalContext);
+							((visuelembase.FormatVariable)cco).PrintfText = cch.value;
+							((visuelembase.FormatVariable)cco).TextFlags = ((__GlobalContextMnVisuElements)__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.cer & 4294967295L;
+							((visuelembase.FormatVariable)cco).Printf(cck.Caption, GlobalContext);
 						}
-						clp_local = ((visuelembase.Ao)cco).ew;
+						clp_local = ((visuelembase.FormatVariable)cco).PrintfText;
 						Data.GlobalData.ChartMath.DrawCharText(clm_local, cdf.rg, clp_local, __context.Visuelembase.Commands.IsPaused, (((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4))), true, Data, qp, GlobalContext);
 					}
 				}

@@ -20,6 +20,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public float[] ciy;
         // Label buffers, as long as the library's Ceq.cer.
         public __IecString cch, cci;
+        // Texts whose Caption holds the label formats (set by Cii-.generated.cs), and the
+        // formatter that prints the scale values with them.
+        public ElementTexts ccj, cck;
+        public RealVariable cco;
         public __IecString[] ciz;
         public Cji cjh;
         public bool cjm, cki;
@@ -44,7 +48,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             int labelLength = ((__GlobalContextMnVisuElements)((__GlobalContext)GlobalContext).GetGlobalInstances("MnVisuElements")).Mnvisuelem.Ceq.cer;
             cch = new __IecString(labelLength);
             cci = new __IecString(labelLength);
+            ccj = new ElementTexts(GlobalContext);
+            cck = new ElementTexts(GlobalContext);
             bxm = new ElementFlags2(GlobalContext);
+            cco = new RealVariable(GlobalContext);
             // 2001 points, the highest index being cjg.
             cir = new cmpvisuhandler.VisuPoint[2001];
             for (int i = 0; i < cir.Length; i++)

@@ -24,7 +24,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         public long cvy;
         public bool ceo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex bxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bxd;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings cuj;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
@@ -67,7 +67,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         cep =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
         cep.bei = ____global__context.Visuelembase.Constants2.ColorArgbBlue & (4294967295);
         cep.bej = ____global__context.Visuelembase.Constants2.ColorWhite & (4294967295);
-        bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+        bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
         bxg = null;
         cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         bxl = null;
@@ -116,7 +116,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)other__instance.cep.__getDeepCopy(GlobalContext);
         this.bxb = other__instance.bxb;
         this.bxc = other__instance.bxc;
-        this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)other__instance.bxd.__getDeepCopy(GlobalContext);
+        this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)other__instance.bxd.__getDeepCopy(GlobalContext);
         this.bxg = other__instance.bxg;
         this.cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)other__instance.cuj.__getDeepCopy(GlobalContext);
         this.bxl = other__instance.bxl;
@@ -259,13 +259,13 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxd.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+                this.bxd.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
             }
             id = 571893170L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxd.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+                this.bxd.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
             }
             id = 2477733581L;
             if (values.ContainsKey(id))
@@ -666,8 +666,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.byk(Position, stFillColorInfo, GlobalContext);
         // The text and tooltip fields are copied from bxd on every draw, so any substitution below
         // starts from the unsubstituted source text.
-        bwj.Caption = bxd.np;
-        bwj.Hint = bxd.agz;
+        bwj.Caption = bxd.Caption;
+        bwj.Hint = bxd.Hint;
         //Text
         if (____global__context.Visuelembase.GetStringLength(bwj.Caption, GlobalContext) > 0)
         {
@@ -770,8 +770,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator Translator = null;
         // Only the source text and tooltip fields are refreshed. No translation is applied, and
         // the result is always false.
-        bwj.Caption = bxd.np;
-        bwj.Hint = bxd.agz;
+        bwj.Caption = bxd.Caption;
+        bwj.Hint = bxd.Hint;
         return ModifyText;
     }
 

@@ -31,7 +31,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv bae;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw ghz;
 public char[] gia;
 public char[] gib;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex gic;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts gic;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gid;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gie;
 public Hoi gih;
@@ -76,7 +76,7 @@ this.ahw = (short) 0;
 this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 this.bae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv(GlobalContext);
 this.ghz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw(GlobalContext);
-this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 this.gid = context.Visuelembase.Commands.Texts;
 this.gie = null;
 this.gih = null;
@@ -128,7 +128,7 @@ this.bae = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv) source.
 this.ghz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw) source.ghz.__getDeepCopy(GlobalContext);
 this.gia = source.gia;
 this.gib = source.gib;
-this.gic = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex) source.gic.__getDeepCopy(GlobalContext);
+this.gic = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) source.gic.__getDeepCopy(GlobalContext);
 this.gid = source.gid;
 this.gie = source.gie;
 this.gih = source.gih;
@@ -192,9 +192,9 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gia = __IecString.__toCharA
 Id = (long) ((long)3438453433);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gib = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)390574330);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.np = __IecString.__toCharArray((string) Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.Caption = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)571893170);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.agz = __IecString.__toCharArray((string) Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.Hint = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)2340015797);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Style = Convert.ToInt16(Obj); }
 Id = (long) ((long)2565699834);
@@ -849,7 +849,7 @@ else
 this.amj = true;
 }
 // A static element that still has text for which Hk returns true is treated as dynamic anyway.
-if (((bool) (((bool) this.amj) && ((bool) context.Visuelembase.Hk(this.gic.np, GlobalContext)))))
+if (((bool) (((bool) this.amj) && ((bool) context.Visuelembase.Hk(this.gic.Caption, GlobalContext)))))
 {
 this.amj = false;
 }
@@ -868,8 +868,8 @@ bool moveAll = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 // gjr is reset from ghm each cycle, so that state set by gin lasts for one update only.
 this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.ghm.__getDeepCopy(GlobalContext);
-this.bwu.Caption = this.gic.np;
-this.bwu.Hint = this.gic.agz;
+this.bwu.Caption = this.gic.Caption;
+this.bwu.Hint = this.gic.Hint;
 // ghl marks the geometry as stale. The base values are reloaded and the rectangle rebuilt only
 // when it is set, and any animation that runs sets it again for the next cycle.
 if (((bool) this.ghl))

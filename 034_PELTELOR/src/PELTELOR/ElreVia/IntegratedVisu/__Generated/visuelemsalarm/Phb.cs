@@ -1806,7 +1806,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.__Predefined.__IecString textId = new __Generated.__Predefined.__IecString();
 
-    __Generated.visuelembase.Eg texts = new __Generated.visuelembase.Eg(GlobalContext);
+    __Generated.visuelembase.ElementTexts texts = new __Generated.visuelembase.ElementTexts(GlobalContext);
 
     Pui dataBlock = null;
 
@@ -1876,9 +1876,9 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           if (0 < __Generated.__Predefined.__IecString.__LEN (textId))
           {
             translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) texts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, amm.GetNamespace (GlobalContext), textId.value, (char[]) null, GlobalContext);
-            if (!(texts.np == context.Visuelembase.Constants2.NullObject))
+            if (!(texts.Caption == context.Visuelembase.Constants2.NullObject))
             {
-              jxz.jyb[(int) column].kdd.kdf = texts.np;
+              jxz.jyb[(int) column].kdd.kdf = texts.Caption;
             }
           }
         }

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public short jka;
         public char[] fnx;
         public char[] fny;
-        public Ex fnz;
+        public ElementTexts fnz;
         public TextStyle foa;
         public DynamicTexts fog;
         public RecordSlot foh;
@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             jjy = false;
             jjz = false;
             jka = 40;
-            fnz = new Ex(GlobalContext);
+            fnz = new ElementTexts(GlobalContext);
             foa = context.Visuelembase.Commands.Texts;
             fog = context.Visuelembase.Commands.Resources;
             foh = null;
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             jka = source.jka;
             fnx = source.fnx;
             fny = source.fny;
-            fnz = (Ex)source.fnz.__getDeepCopy(GlobalContext);
+            fnz = (ElementTexts)source.fnz.__getDeepCopy(GlobalContext);
             foa = source.foa;
             fog = source.fog;
             foh = source.foh;
@@ -223,9 +223,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 3438453433L, ref key, ref value))
                     fny = __IecString.__toCharArray((string)value);
                 if (TryRead(values, 390574330L, ref key, ref value))
-                    fnz.np = __IecString.__toCharArray((string)value);
+                    fnz.Caption = __IecString.__toCharArray((string)value);
                 if (TryRead(values, 571893170L, ref key, ref value))
-                    fnz.agz = __IecString.__toCharArray((string)value);
+                    fnz.Hint = __IecString.__toCharArray((string)value);
                 if (TryRead(values, 2340015797L, ref key, ref value))
                     foa.Style = Convert.ToInt16(value);
                 if (TryRead(values, 2565699834L, ref key, ref value))

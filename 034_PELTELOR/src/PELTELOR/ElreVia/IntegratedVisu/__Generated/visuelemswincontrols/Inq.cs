@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   
   public char[] fqb;
   
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex fqc;
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts fqc;
   
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle fqd;
   
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    jor = false;
    // Defaults to 40, which izp returns.
    jos = ((short)(40));
-   fqc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+   fqc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
    // By default these point to shared global instances, until CreateMultipleUsageInstances
    // replaces them.
    fqd = __global.Visuelembase.Commands.Texts;
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.jos = __typed.jos;
    this.fqa = __typed.fqa;
    this.fqb = __typed.fqb;
-   this.fqc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)(__typed.fqc.__getDeepCopy(GlobalContext)));
+   this.fqc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(__typed.fqc.__getDeepCopy(GlobalContext)));
    this.fqd = __typed.fqd;
    this.fqj = __typed.fqj;
    this.fqk = __typed.fqk;
@@ -275,13 +275,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqc.np = __Generated.__Predefined.__IecString.__toCharArray(((string)(value)));
+     fqc.Caption = __Generated.__Predefined.__IecString.__toCharArray(((string)(value)));
     }
     id = 571893170L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqc.agz = __Generated.__Predefined.__IecString.__toCharArray(((string)(value)));
+     fqc.Hint = __Generated.__Predefined.__IecString.__toCharArray(((string)(value)));
     }
     id = 2340015797L;
     if (values.ContainsKey(id))

@@ -165,7 +165,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		lmb = vn.lmb;
 		mdp = (Mdq)vn.mdp.__getDeepCopy(GlobalContext);
 		gvn = (VisuHandler.VisuPoint)vn.gvn.__getDeepCopy(GlobalContext);
-		TooltipData = (Ex)vn.TooltipData.__getDeepCopy(GlobalContext);
+		TooltipData = (ElementTexts)vn.TooltipData.__getDeepCopy(GlobalContext);
 		gvv = vn.gvv;
 		ChildElement = vn.ChildElement;
 		IsHandlingInput = (BOOL)vn.IsHandlingInput;
@@ -410,13 +410,13 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				TooltipData.np = __IecString.__toCharArray((string)val);
+				TooltipData.Caption = __IecString.__toCharArray((string)val);
 			}
 			id = (IECDWORD)571893170;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				TooltipData.agz = __IecString.__toCharArray((string)val);
+				TooltipData.Hint = __IecString.__toCharArray((string)val);
 			}
 			id = (IECDWORD)3560616238;
 			if (values.ContainsKey(id))

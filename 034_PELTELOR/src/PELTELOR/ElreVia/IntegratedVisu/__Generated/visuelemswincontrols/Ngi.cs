@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mop = (Moq)__s.mop.__getDeepCopy(GlobalContext);
    mqo = (Ftp)__s.mqo.__getDeepCopy(GlobalContext);
    heh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__s.heh.__getDeepCopy(GlobalContext);
-   TooltipData = (Ex)__s.TooltipData.__getDeepCopy(GlobalContext);
+   TooltipData = (ElementTexts)__s.TooltipData.__getDeepCopy(GlobalContext);
    hep = __s.hep;
    ChildElement = __s.ChildElement;
    IsHandlingInput = __s.IsHandlingInput;
@@ -380,12 +380,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 390574330L; // MouseDown.m_sidentifier
     if (values.ContainsKey (key)) {
      value = values [key];
-     TooltipData.np = __IecString.__toCharArray((String)value);
+     TooltipData.Caption = __IecString.__toCharArray((String)value);
     }
     key = 571893170L; // MouseDown.keydown
     if (values.ContainsKey (key)) {
      value = values [key];
-     TooltipData.agz = __IecString.__toCharArray((String)value);
+     TooltipData.Hint = __IecString.__toCharArray((String)value);
     }
     
     key = 3560616238L; // MouseEvent.point.x
@@ -849,7 +849,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     ngl.lwe = (Ngr)lwe.__getDeepCopy(GlobalContext);
     ngl.jko = jko;
     ngl.hem = hem;
-    ngl.hen = (Ex)TooltipData.__getDeepCopy(GlobalContext);
+    ngl.hen = (ElementTexts)TooltipData.__getDeepCopy(GlobalContext);
     ngl.lcn = lcn;
     ngl.lcm = lcm;
     ngl.lck = lck;

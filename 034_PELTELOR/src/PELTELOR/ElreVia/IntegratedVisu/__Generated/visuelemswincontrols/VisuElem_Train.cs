@@ -197,11 +197,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // The Ct.zm flag chooses between the njv and nju values for ipn.np.
       if (context.Visuelembase.Commands.IsPaused)
       {
-        mwh.ipn.np = this.njv.value;
+        mwh.ipn.Caption = this.njv.value;
       } // End If
       else
       {
-        mwh.ipn.np = this.nju.value;
+        mwh.ipn.Caption = this.nju.value;
       } // End If
       mwh.ipl = this.njt.value;
       // This writes alignment into the style object that ipo now refers to, so any object shared
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       } // End If
       mwh.ipi = this.nlx.ipi;
       mwh.ipj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.nlx.ipj.__getDeepCopy(GlobalContext));
-      mwh.ipn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)(this.nlx.ipn.__getDeepCopy(GlobalContext));
+      mwh.ipn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(this.nlx.ipn.__getDeepCopy(GlobalContext));
       mwh.ipl = this.njt.value;
       mwh.ipo = this.nlx.ipo;
       mwh.ipt.es = __ConversionFunctions.INT_TO_DWORD(context.Visuelembase.Visu_FctGetVisuType(__ConversionFunctions.INT_TO_UINT(this.nlz), GlobalContext)) & 4294967295;
