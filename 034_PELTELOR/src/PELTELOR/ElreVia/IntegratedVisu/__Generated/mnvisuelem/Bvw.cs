@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState bwt;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv bwu;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa bxa;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex bxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bxd;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf bxe;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts bxh;
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwt = null;
             this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv(GlobalContext);
             this.bxa = null;
-            this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+            this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             this.bxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf(GlobalContext);
             this.bxg = null;
             this.bxh = __Cntxt0_1.Visuelembase.Commands.Resources;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxa = typed.bxa;
             this.bxb = typed.bxb;
             this.bxc = typed.bxc;
-            this.bxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)(typed.bxd.__getDeepCopy(GlobalContext)));
+            this.bxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(typed.bxd.__getDeepCopy(GlobalContext)));
             this.bxe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf)(typed.bxe.__getDeepCopy(GlobalContext)));
             this.bxg = typed.bxg;
             this.bxh = typed.bxh;
@@ -345,14 +345,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxd.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                    this.bxd.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
                 }
                 assID = ((object)(571893170L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxd.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
+                    this.bxd.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(assValue)));
                 }
                 assID = ((object)(3942669083L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -1001,7 +1001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool GetUpdateRects(short acb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S Offscreen = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 Offscreen = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle MoveRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle RectWithHandScroll = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1063,7 +1063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // The stored checksum is updated only after the new rectangle has been
                 // invalidated, so a failure in between leaves the old value and the area is
                 // redrawn on the next call.
-                if ((wStaticState != Offscreen.agu)) {
+                if ((wStaticState != Offscreen.Flags)) {
                     if ((this.Data.GlobalData.ChartMath.DrawElementHandle(RectWithHandScroll, GlobalContext) == true)) {
                         scrHandEvent = true;
                     }
@@ -1075,19 +1075,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         MoveRect = __Cntxt0_1.Visuelembase.IntersectRects(MoveRect, RectWithHandScroll, GlobalContext);
                     }
                     this.Data.GlobalData.Canvas.Invalidate(MoveRect, GlobalContext);
-                    Offscreen.agu = (wStaticState & 4294967295);
-                    if ((Offscreen.ce != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
+                    Offscreen.Flags = (wStaticState & 4294967295);
+                    if ((Offscreen.Bounds != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         // Area of element, which was visible at last call 
-                        rectTemp = Offscreen.ce;
+                        rectTemp = Offscreen.Bounds;
                         // If the old visible area is not covered by the new one, it is invalidated
                         // too, so that pixels the element left behind are repainted.
                         rectret = __Cntxt0_1.Visuelembase.RectsEqual(rectTemp, MoveRect, GlobalContext);
                         if ((rectret == false)) {
-                            this.Data.GlobalData.Canvas.Invalidate(Offscreen.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(Offscreen.Bounds, GlobalContext);
                         }
                         // The rectangle is copied rather than referenced, because MoveRect is a
                         // local that is reused on the next call.
-                        Offscreen.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(MoveRect.__getDeepCopy(GlobalContext)));
+                        Offscreen.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(MoveRect.__getDeepCopy(GlobalContext)));
                     }
                 }
             }
@@ -1121,8 +1121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwk.Font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.bxe.rg.__getDeepCopy(GlobalContext)));
             this.bwk.Style = this.bxe.ahz;
             this.bwk.Size = this.bxe.aia;
-            this.bwj.Caption = this.bxd.np;
-            this.bwj.Hint = this.bxd.agz;
+            this.bwj.Caption = this.bxd.Caption;
+            this.bwj.Hint = this.bxd.Hint;
             if ((this.StaticStateSet == false)) {
                 if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     this.bxl.Target = this.bxm;

@@ -24,7 +24,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         public long cvy;
         public bool ceo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex bxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bxd;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings cuj;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
@@ -67,7 +67,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         cep =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
         cep.bei = ____global__context.Visuelembase.Constants2.ColorArgbBlue & (4294967295);
         cep.bej = ____global__context.Visuelembase.Constants2.ColorWhite & (4294967295);
-        bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+        bxd =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
         bxg = null;
         cuj =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         bxl = null;
@@ -116,7 +116,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.cep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)other__instance.cep.__getDeepCopy(GlobalContext);
         this.bxb = other__instance.bxb;
         this.bxc = other__instance.bxc;
-        this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex)other__instance.bxd.__getDeepCopy(GlobalContext);
+        this.bxd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)other__instance.bxd.__getDeepCopy(GlobalContext);
         this.bxg = other__instance.bxg;
         this.cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)other__instance.cuj.__getDeepCopy(GlobalContext);
         this.bxl = other__instance.bxl;
@@ -259,13 +259,13 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxd.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+                this.bxd.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
             }
             id = 571893170L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxd.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+                this.bxd.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
             }
             id = 2477733581L;
             if (values.ContainsKey(id))
@@ -666,8 +666,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.byk(Position, stFillColorInfo, GlobalContext);
         // The text and tooltip fields are copied from bxd on every draw, so any substitution below
         // starts from the unsubstituted source text.
-        bwj.Caption = bxd.np;
-        bwj.Hint = bxd.agz;
+        bwj.Caption = bxd.Caption;
+        bwj.Hint = bxd.Hint;
         //Text
         if (____global__context.Visuelembase.GetStringLength(bwj.Caption, GlobalContext) > 0)
         {
@@ -712,7 +712,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         bool GetUpdateRects = false;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S abUpdateRects;
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 abUpdateRects;
         long nb;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sTempString =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle stUpdateRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -732,7 +732,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         abUpdateRects = this.Data.Info.Items[(System.Int32)(acb)];
         // A changed checksum invalidates the full element bounds. An unchanged checksum
         // invalidates nothing, even if the geometry moved.
-        if (nb != abUpdateRects.agu)
+        if (nb != abUpdateRects.Flags)
         {
             stUpdateRect.TopLeft.Y = Position.Y;
             stUpdateRect.TopLeft.X = Position.X;
@@ -742,22 +742,22 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             stUpdateRect.BottomRight.X = (System.Int16)(Position.X + Position.Extra1);
             stUpdateRect = this.Data.GlobalData.ChartMath.CloneBounds(stUpdateRect, GlobalContext);
             this.Data.GlobalData.Canvas.Invalidate(stUpdateRect, GlobalContext);
-            abUpdateRects.agu = nb & (4294967295);
+            abUpdateRects.Flags = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca
             // reports that the old rectangle differs from the new one, the old area is invalidated
             // too, so no stale pixels remain where the gauge was.
-            if ( abUpdateRects.ce !=____global__context.Visuelembase.Constants2.NullObject )
+            if ( abUpdateRects.Bounds !=____global__context.Visuelembase.Constants2.NullObject )
             {
-                TempOREqualVar16 = abUpdateRects.ce;
+                TempOREqualVar16 = abUpdateRects.Bounds;
                 TempOREqualVar17 = stUpdateRect;
                 TempOREqualVar18 = ____global__context.Visuelembase.RectsEqual(TempOREqualVar16, TempOREqualVar17, GlobalContext);
                 if (!(TempOREqualVar18 == true))
                 {
-                    this.Data.GlobalData.Canvas.Invalidate(abUpdateRects.ce, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(abUpdateRects.Bounds, GlobalContext);
                 }
                 // A deep copy is stored, so later changes to stUpdateRect do not alter what is
                 // kept for the next comparison.
-                abUpdateRects.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)stUpdateRect.__getDeepCopy(GlobalContext);
+                abUpdateRects.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)stUpdateRect.__getDeepCopy(GlobalContext);
             }
         }
         // The result is always false. Invalidation happens only through the tf calls.
@@ -770,8 +770,8 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator Translator = null;
         // Only the source text and tooltip fields are refreshed. No translation is applied, and
         // the result is always false.
-        bwj.Caption = bxd.np;
-        bwj.Hint = bxd.agz;
+        bwj.Caption = bxd.Caption;
+        bwj.Hint = bxd.Hint;
         return ModifyText;
     }
 

@@ -31,7 +31,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv bae;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw ghz;
 public char[] gia;
 public char[] gib;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex gic;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts gic;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gid;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gie;
 public Hoi gih;
@@ -76,7 +76,7 @@ this.ahw = (short) 0;
 this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 this.bae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv(GlobalContext);
 this.ghz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw(GlobalContext);
-this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
+this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 this.gid = context.Visuelembase.Commands.Texts;
 this.gie = null;
 this.gih = null;
@@ -128,7 +128,7 @@ this.bae = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv) source.
 this.ghz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw) source.ghz.__getDeepCopy(GlobalContext);
 this.gia = source.gia;
 this.gib = source.gib;
-this.gic = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex) source.gic.__getDeepCopy(GlobalContext);
+this.gic = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts) source.gic.__getDeepCopy(GlobalContext);
 this.gid = source.gid;
 this.gie = source.gie;
 this.gih = source.gih;
@@ -192,9 +192,9 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gia = __IecString.__toCharA
 Id = (long) ((long)3438453433);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gib = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)390574330);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.np = __IecString.__toCharArray((string) Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.Caption = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)571893170);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.agz = __IecString.__toCharArray((string) Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.Hint = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)2340015797);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Style = Convert.ToInt16(Obj); }
 Id = (long) ((long)2565699834);
@@ -636,7 +636,7 @@ public  virtual bool GetUpdateRects (short clientId, PELTELOR.ElreVia.ConvertedI
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientEntry = null;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 clientEntry = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasClip = false;
@@ -658,7 +658,7 @@ checksum = this.cs(GlobalContext) & 0xFFFFFFFF;
 clientEntry = this.ami.Info.Items[(int) clientId];
 // A rectangle is recomputed and invalidated only when the element's checksum has changed since
 // this client last saw it.
-if (!((bool) (checksum == clientEntry.agu)))
+if (!((bool) (checksum == clientEntry.Flags)))
 {
 if (this.ami.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 hasClip = true; 
@@ -681,20 +681,20 @@ if (hasClip)
 updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
 }
 this.ami.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
-clientEntry.agu = checksum & 0xFFFFFFFF;
+clientEntry.Flags = checksum & 0xFFFFFFFF;
 // When the earlier rectangle is not fully inside the new one, it is invalidated as well, so that
 // pixels left over after a move or shrink get repainted. The stored rectangle is a copy, so later
 // edits to updateRect cannot change it.
-if (!((bool) ((object) clientEntry.ce == context.Visuelembase.Constants2.NullObject)))
+if (!((bool) ((object) clientEntry.Bounds == context.Visuelembase.Constants2.NullObject)))
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.Bounds;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect;
 bool contained = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
 if (!contained)
 {
-this.ami.GlobalData.Canvas.Invalidate((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
+this.ami.GlobalData.Canvas.Invalidate((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.Bounds, GlobalContext);
 }
-clientEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
+clientEntry.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
 }
 }
 }
@@ -849,7 +849,7 @@ else
 this.amj = true;
 }
 // A static element that still has text for which Hk returns true is treated as dynamic anyway.
-if (((bool) (((bool) this.amj) && ((bool) context.Visuelembase.Hk(this.gic.np, GlobalContext)))))
+if (((bool) (((bool) this.amj) && ((bool) context.Visuelembase.Hk(this.gic.Caption, GlobalContext)))))
 {
 this.amj = false;
 }
@@ -868,8 +868,8 @@ bool moveAll = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 // gjr is reset from ghm each cycle, so that state set by gin lasts for one update only.
 this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.ghm.__getDeepCopy(GlobalContext);
-this.bwu.Caption = this.gic.np;
-this.bwu.Hint = this.gic.agz;
+this.bwu.Caption = this.gic.Caption;
+this.bwu.Hint = this.gic.Hint;
 // ghl marks the geometry as stale. The base values are reloaded and the rectangle rebuilt only
 // when it is set, and any animation that runs sets it again for the next cycle.
 if (((bool) this.ghl))
@@ -1055,7 +1055,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 if (!((bool) this.gjr.IsEnabled))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-context.Visuelembase.InflateRegion(rect, lineStyle.vi, GlobalContext);
+context.Visuelembase.InflateRegion(rect, lineStyle.Version, GlobalContext);
 if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
@@ -1149,8 +1149,8 @@ if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalConte
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
 // tests.
-lineStyle.vi = (int) this.hoq <= ((int) (short) 0) ? (short) 1 : this.hoq;
-lineStyle.agx = (long) ((int) this.hor) & 0xFFFFFFFF;
+lineStyle.Version = (int) this.hoq <= ((int) (short) 0) ? (short) 1 : this.hoq;
+lineStyle.ValueB = (long) ((int) this.hor) & 0xFFFFFFFF;
 // Line and fill get the same colour here, taken from hop.
 colors.SecondaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;
 colors.PrimaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;
