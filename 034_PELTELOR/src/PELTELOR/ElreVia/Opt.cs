@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia
                         short n = (short)0;
                         // Only reacts when the header is shown, the event is of type akg, and phy
                         // allows it (not in the pik mode).
-                        if (iza(GlobalContext) & (fck == f.Cmpvisuhandler.EventKind.akg) & phy(GlobalContext))
+                        if (iza(GlobalContext) & (fck == f.Cmpvisuhandler.EventKind.MouseDown) & phy(GlobalContext))
                         {
                             if (pfu(GlobalContext))
                             {
@@ -3654,7 +3654,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         short l = (short)0;
                         short m = (short)0;
-                        if ((fck == f.Cmpvisuhandler.EventKind.akg))
+                        if ((fck == f.Cmpvisuhandler.EventKind.MouseDown))
                         {
                             j = (short)(jfj.Y - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                             if (iza(GlobalContext))

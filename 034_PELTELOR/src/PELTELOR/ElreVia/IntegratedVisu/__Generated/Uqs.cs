@@ -174,14 +174,14 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 }
                 return handled;
             }
-            else if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akh  /* E_VisuInput_Up */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akj  /* E_VisuInput_Move */)
+            else if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.MouseDown  /* E_VisuInput_Down */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.MouseUp  /* E_VisuInput_Up */ | input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.MouseMove  /* E_VisuInput_Move */)
             {
                 // The input point is converted and then passed through the Imp transform before
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.GetEventPoint(input, GlobalContext);
                 position = Data.GlobalData  /* Access */.ChartMath  /* Imp */.ResolveVisuHandle(position, GlobalContext);
-                if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.MouseDown  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
                     // for other uuj values the previous VisuParent is used for the hit test.
@@ -242,7 +242,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                     }
                     else
                     {
-                        if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                        if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.MouseDown  /* E_VisuInput_Down */)
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
@@ -264,7 +264,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                     // A pointer down outside the calendar area closes the picker and is reported
                     // handled, so the press is not passed on; up and move events outside are left
                     // unhandled.
-                    if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
+                    if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.MouseDown  /* E_VisuInput_Down */)
                     {
                         if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                         {

@@ -445,9 +445,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 
-                if (((elementEvent.Source == context.Cmpvisuhandler.EventKind.akj) 
-                            | ((elementEvent.Source == context.Cmpvisuhandler.EventKind.akh) 
-                            | (elementEvent.Source == context.Cmpvisuhandler.EventKind.akg)))) {
+                if (((elementEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) 
+                            | ((elementEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp) 
+                            | (elementEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown)))) {
                     result = true;
                     return result;
                 }

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 cmpvisuhandler.VisuRectangle bounds = new cmpvisuhandler.VisuRectangle(GlobalContext);
                 visuelembase.StepCommand step = new visuelembase.StepCommand(GlobalContext);
                 cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
-                if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
+                if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp)) {
                     point = context.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
                 }
                 bool isTextInput = context.Visuelembase.IsSimpleKind(visuEvent, GlobalContext);
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         clientData.InputData.Timers.gat(GlobalContext);
                         // Set before the layout commit and read again after handling, where a
                         // cleared flag triggers the reset below.
-                        clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.akj) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
+                        clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
                         context.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, bounds, GlobalContext);
                         // Visual processing runs only if nothing has claimed the event and the
                         // command does not report it.
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 context.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, bounds, GlobalContext);
                             }
                         }
-                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akj | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
+                        if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
                             // Resets input state when the flag set above was cleared during
                             // handling.
                             clientData.InputData.Scale = 1;
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext context = (__GlobalContext)(GlobalContext);
                 bool result = false;
-                if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
+                if (visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp) {
                     context.Visuelembase.EventFlags.IsLocked = true;
                 }
                 result = context.Visuelembase.HandleInputEvent(visualisation, clientData, visuEvent, command, eventParameter, GlobalContext);
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool result = false;
                 visuelembase.IElementLayoutHandler handler = null;
                 bool redrawn = false;
-                if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
+                if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp)) {
                     redrawn = false;
                     if (!(ReferenceEquals(clientData.InputData.Timers.gao, context.Visuelembase.Constants2.NullObject))) {
                         if ((handler = (clientData.InputData.Timers.gao as visuelembase.IElementLayoutHandler)) != null) {

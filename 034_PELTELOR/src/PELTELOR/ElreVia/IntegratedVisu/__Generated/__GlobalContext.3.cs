@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleKeyEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akh & clientData.InputData.cuf)
+				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseUp & clientData.InputData.cuf)
 				{
 					// the createmode-flag was set for this instance of the visu element;
 					// after the first HandleInput, the missing initialization reset is done
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (notDispatched)
 					{
 						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Commands.Port).GetDialogs(GlobalContext);
-						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
+						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseDown))
 						{
 							// first try: send event for actual edited value with callback
 							resultModified = ctxt.Visuelembase.TryHandleAsEditor(meVisuparent, elementEvent, GlobalContext);
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				// When the event was dispatched, meVisuparent is still null here and is passed as
 				// such.
-				if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
+				if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseDown))
 				{
 					// second try: when event was not resolved, send callback event for edited value again
 					resultModified = ctxt.Visuelembase.CheckEditableInput(meVisuparent, GlobalContext);

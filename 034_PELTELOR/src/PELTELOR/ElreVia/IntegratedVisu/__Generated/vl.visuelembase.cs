@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle savedHandle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.MouseDown | evt.Source == GK.Cmpvisuhandler.EventKind.MouseUp)
 				{
 					point = GK.Visuelembase.GetEventPoint(evt, GlobalContext);
 				}
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				clientData.InputData.Timers.fed(GlobalContext);
-				clientData.InputData.bbv = !(evt.Source == GK.Cmpvisuhandler.EventKind.akj);
+				clientData.InputData.bbv = !(evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove);
 				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, savedHandle, GlobalContext);
 				// filter.acd runs even when processed is already true.
 				if (!processed & !filter.acd(evt, GlobalContext))
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				// Reached only when bbv is still false after processing an akj event.
-				if (evt.Source == GK.Cmpvisuhandler.EventKind.akj && !clientData.InputData.bbv)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove && !clientData.InputData.bbv)
 				{
 					clientData.InputData.Scale = 1;
 					clientData.InputData.crn = null;
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool result = default(bool);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler layoutHandler = null;
 				bool handled = default(bool);
-				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
+				if (evt.Source == GK.Cmpvisuhandler.EventKind.MouseDown | evt.Source == GK.Cmpvisuhandler.EventKind.MouseUp)
 				{
 					handled = false;
 					if (clientData.InputData.Timers.fdq != GK.Visuelembase.Constants2.NullObject)

@@ -979,11 +979,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         && ((this.bwd.X <= this.Position.Extra1) 
                         && ((this.bwd.Y >= 0) 
                         && (this.bwd.Y <= this.Position.Extra2))))) {
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akg)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.MouseDown)) {
                     this.bwc = true;
                 }
                 else {
-                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
+                    if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.MouseUp)) {
                         this.bwc = false;
                     }
                 }
@@ -991,7 +991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 // A release outside the element still clears the pressed state, so the button does
                 // not stay pressed after dragging out.
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akh)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.MouseUp)) {
                     this.bwc = false;
                 }
             }

@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			if ((this.bxm.IsEnabled || this.bxm.IsFocused)) return HandleInput_ret;
 			// A release event clears the pressed flag and resets the bound pressed variable to 0
 			// before any area check, so releasing outside the element still ends the press.
-			if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh))
+			if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.MouseUp))
 			{
 				bwc = (bool)false;
 				if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a
 				// press started outside never activates the element.
-				if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akg))
+				if ((((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.MouseDown))
 				{
 					bwc = (bool)true;
 					if (!((object) this.cqz == (object) __globalcontext.Visuelembase.Constants2.NullObject))
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				// Position is reported while pressed, including on the event that sets the pressed
 				// flag; the release event never updates it, so the last values before release stay
 				// visible.
-				if (!(((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.akh) & bwc)
+				if (!(((__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalcontext.Cmpvisuhandler.EventKind.MouseUp) & bwc)
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{

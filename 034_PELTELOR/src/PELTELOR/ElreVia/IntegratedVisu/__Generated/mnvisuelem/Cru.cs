@@ -1003,7 +1003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             // The drag flag is cleared before any position work, so the event that ends the drag
             // never writes a value.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akh) {
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.MouseUp) {
                 this.bwc = false;
             }
             // Input is skipped only when both ue and agy of bxm are set. Either flag alone still
@@ -1021,7 +1021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((((tPoint.X >= 0) 
                                 && (tPoint.X <= this.Position.Extra1)) 
                                 || (this.bwc == true))) {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.MouseDown) {
                             if (this.csb) {
                                 // This hit test uses csa, which the last amv call filled in with
                                 // the thumb's or arrow's on-screen box. Input that arrives before
@@ -1079,7 +1079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((((tPoint.Y >= 0) 
                                 && (tPoint.Y <= this.Position.Extra2)) 
                                 || (this.bwc == true))) {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.MouseDown) {
                             if (this.csb) {
                                 if (((MousePoint.X >= this.csa.X) 
                                             && (MousePoint.X <= (this.csa.X + this.csa.Extra1)) 

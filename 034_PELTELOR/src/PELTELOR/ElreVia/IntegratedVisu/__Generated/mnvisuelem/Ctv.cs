@@ -946,18 +946,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             relativePoint.Y = (short)(transformedPoint.Y-Position.Y);
             // The release event ends the drag before the hit test. A release outside the element
             // therefore still stops dragging and lets the next draw snap.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh) {
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseUp) {
                 bwc = false;
             }
             if (!bxm.IsEnabled || !bxm.IsFocused) {
                 if (relativePoint.X >= 0 & relativePoint.X <= Position.Extra1 & relativePoint.Y >= 0 & relativePoint.Y <= Position.Extra2) {
-                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg) {
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseDown) {
                         // Both drag points start at the press position, so the first move measures
                         // its delta from there.
                         cug = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         bwc = true;
-                    } else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akj) {
+                    } else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseMove) {
                         if (bwc) {
                             // cuh is advanced after each move, so each event adds only the
                             // distance moved since the last event. Example: moves from y 100 to

@@ -842,7 +842,7 @@ public void SetErrorText(string stError)
             this.bwd.Y = ((short)((position.Y - this.Position.Y)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
-            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akh);
+            check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.MouseUp);
             if(check) {
                 this.bwc = false;
                 this.cwd.X = 0;
@@ -869,7 +869,7 @@ public void SetErrorText(string stError)
                 }
             }
             else {
-                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akg);
+                check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.MouseDown);
                 if(check) {
                     // A press only starts a drag when it lands inside the handle rectangle byi
                     // from the last paint. Presses elsewhere are ignored. cwc stores the grab
@@ -882,7 +882,7 @@ public void SetErrorText(string stError)
                 }
                 else {
                     // Moves only count while a drag started by a hit on the handle is active.
-                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akj && this.bwc);
+                    check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.MouseMove && this.bwc);
                     if(check) {
                         // The travel square cwu is shifted by the grab offset relative to the
                         // element centre. The pointer is then tested against that square, which is

@@ -1111,7 +1111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				
 				// Source akg starts a drag only when Cl finds the point inside Bounds. A press
 				// outside leaves the event unhandled.
-				if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent).Source == g.Cmpvisuhandler.EventKind.akg)
+				if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent).Source == g.Cmpvisuhandler.EventKind.MouseDown)
 				{
 					position = g.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
 					position = this.Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
@@ -1127,7 +1127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 						reported = true;
 					}
 				}
-				else if((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent).Source == g.Cmpvisuhandler.EventKind.akh) & this.IsDragging)
+				else if((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent).Source == g.Cmpvisuhandler.EventKind.MouseUp) & this.IsDragging)
 				{
 					this.IsDragging = (Boolean) false;
 					handled = true;

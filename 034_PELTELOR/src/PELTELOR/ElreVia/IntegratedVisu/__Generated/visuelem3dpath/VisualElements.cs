@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __cnt = __context.Visuelembase.cqd(vars, diIndex, boundsViolation, GlobalContext);
             diValue = (int)diIndex.value;
             xValue = __cnt;
-            if (((int)bls.Source) == __context.Cmpvisuhandler.EventKind.akg)
+            if (((int)bls.Source) == __context.Cmpvisuhandler.EventKind.MouseDown)
             {
                 if (((bool)kdl))
                 {
@@ -731,7 +731,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // The non-short-circuit & and | evaluate every operand. The result is the same as
                 // the logical form because the operands have no side effects.
-                if ((bool)((bool)((bool)!((bool)kdl)) & (bool)((bool)this.kdf)) | (bool)((((int)bls.Source) == __context.Cmpvisuhandler.EventKind.akh)))
+                if ((bool)((bool)((bool)!((bool)kdl)) & (bool)((bool)this.kdf)) | (bool)((((int)bls.Source) == __context.Cmpvisuhandler.EventKind.MouseUp)))
                 {
                     this.kdg = false;
                 }

@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
 			
-			if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akg)
+			if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown)
 			{
 				if(forwardEvent)
 				{
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					State.IsDropPending=false;
 				}
 			}
-			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
+			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseUp)
 			{
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent;
 				releaseEvent=inputEvent;
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					}
 				}
 			}
-			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akj & State.HitTarget)
+			else if(inputEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseMove & State.HitTarget)
 			{
 				ResetFlags(GlobalContext);
 				State.DragActive=true;

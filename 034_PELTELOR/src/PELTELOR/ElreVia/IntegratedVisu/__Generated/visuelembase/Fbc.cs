@@ -250,12 +250,12 @@ public class Fbc
 		fbv(fbe, path, param, GlobalContext);
 		// For akg or akh, and again for akm, dwg fills a fresh criterion, which is handled here
 		// only when it has the expected follow-up type and this element's client data.
-		if (fbe.Source == __oevctx.Cmpvisuhandler.EventKind.akg | fbe.Source == __oevctx.Cmpvisuhandler.EventKind.akh) {
+		if (fbe.Source == __oevctx.Cmpvisuhandler.EventKind.MouseDown | fbe.Source == __oevctx.Cmpvisuhandler.EventKind.MouseUp) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent oEvCrit1 = oEvCrit1out;
 			ShortWrapper nUpperElemIndex = new ShortWrapper((Int16)(0));
 			ClientData2 upperElem = __oevctx.Visuelembase.dwg(oEvCrit1, nUpperElemIndex, GlobalContext);
 			piUpperElem = upperElem;
-			if (oEvCrit1out.Source == __oevctx.Cmpvisuhandler.EventKind.akj & (Object)piUpperElem == (Object)this.evh) {
+			if (oEvCrit1out.Source == __oevctx.Cmpvisuhandler.EventKind.MouseMove & (Object)piUpperElem == (Object)this.evh) {
 				fbv(oEvCrit1out, path, param, GlobalContext);
 			}
 		}
@@ -294,7 +294,7 @@ public class Fbc
 		if (eventCrit.Source == __oevctx.Cmpvisuhandler.EventKind.bpm) {
 			FEvCritDblClk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)eventCrit.__getDeepCopy(GlobalContext);
 			FEvCritDblClk.Flags = __oevctx.Visuelembase.fdx(cState, GlobalContext) & 0xffffffff;
-			FEvCritDblClk.Source = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
+			FEvCritDblClk.Source = __oevctx.Cmpvisuhandler.EventKind.MouseUp & 0xffffffff;
 			__oevctx.Visuelembase.fdk(fbd, evh, FEvCritDblClk, path, param, GlobalContext);
 		}
 		evh.GlobalData.dke.dkn(eventCrit, GlobalContext);
@@ -311,13 +311,13 @@ public class Fbc
 		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
 		// the constructor while the other fields are still filled.
 		if (touchEvent.Index == 1) {
-			EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
+			EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.MouseDown & 0xffffffff;
 		} else {
 			if (touchEvent.Index == 2) {
-				EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
+				EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.MouseMove & 0xffffffff;
 			} else {
 				if (touchEvent.Index == 3) {
-					EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
+					EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.MouseUp & 0xffffffff;
 				}
 			}
 		}

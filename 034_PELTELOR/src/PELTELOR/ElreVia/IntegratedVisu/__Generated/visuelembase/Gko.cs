@@ -743,7 +743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				followUpEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)bls.__getDeepCopy(GlobalContext);
 				followUpEvent.Flags = global.Visuelembase.gqj( invalidPoint, GlobalContext) & 4294967295;
-				followUpEvent.Source = global.Cmpvisuhandler.EventKind.akh & 4294967295;
+				followUpEvent.Source = global.Cmpvisuhandler.EventKind.MouseUp & 4294967295;
 				global.Visuelembase.gol( gkp, euo, followUpEvent, epk, gmn, GlobalContext);
 			}
 			
@@ -771,11 +771,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// After an akg or akh event, a queued akj event for this same info object is handled
 			// right away; after akm, a queued awh event.
-			if (gkq.Source == global.Cmpvisuhandler.EventKind.akg | gkq.Source == global.Cmpvisuhandler.EventKind.akh)
+			if (gkq.Source == global.Cmpvisuhandler.EventKind.MouseDown | gkq.Source == global.Cmpvisuhandler.EventKind.MouseUp)
 			{
 				if (queuedEvent.fgz(GlobalContext))
 				{
-					if (queuedEvent.vk.Source == global.Cmpvisuhandler.EventKind.akj & (object)queuedEvent.qo == (object)euo)
+					if (queuedEvent.vk.Source == global.Cmpvisuhandler.EventKind.MouseMove & (object)queuedEvent.qo == (object)euo)
 					{
 						gmg( queuedEvent.vk, epk, gmn, GlobalContext);
 					}
@@ -805,19 +805,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// its default.
 			if (gof.Index == 1)
 			{
-				result.Source = global.Cmpvisuhandler.EventKind.akg & 4294967295;
+				result.Source = global.Cmpvisuhandler.EventKind.MouseDown & 4294967295;
 			}
 			else
 			{
 				if (gof.Index == 2)
 				{
-					result.Source = global.Cmpvisuhandler.EventKind.akj & 4294967295;
+					result.Source = global.Cmpvisuhandler.EventKind.MouseMove & 4294967295;
 				}
 				else
 				{
 					if (gof.Index == 3)
 					{
-						result.Source = global.Cmpvisuhandler.EventKind.akh & 4294967295;
+						result.Source = global.Cmpvisuhandler.EventKind.MouseUp & 4294967295;
 					}
 				}
 			}

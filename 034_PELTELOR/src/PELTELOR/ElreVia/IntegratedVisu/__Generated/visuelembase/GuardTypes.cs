@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 if (canInsert)
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent __result;
-                    if (previousIndex >= 0 && (source == __global.Cmpvisuhandler.EventKind.akj || source == __global.Cmpvisuhandler.EventKind.akr))
+                    if (previousIndex >= 0 && (source == __global.Cmpvisuhandler.EventKind.MouseMove || source == __global.Cmpvisuhandler.EventKind.akr))
                     {
                         previous = Items[previousIndex];
                         // A merge happens only when the previous entry has the same client and the
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             // A repeated akj event with empty data replaces the previous entry's
                             // fields and rectangle in place, and clears its payload. Count and
                             // WriteIndex stay unchanged.
-                            if (previous.Source == __global.Cmpvisuhandler.EventKind.akj && data == __global.Visuelembase.Constants2.NullObject)
+                            if (previous.Source == __global.Cmpvisuhandler.EventKind.MouseMove && data == __global.Visuelembase.Constants2.NullObject)
                             {
                                 // The mask keeps the low 32 bits. For example, -1 is stored as
                                 // 4294967295.

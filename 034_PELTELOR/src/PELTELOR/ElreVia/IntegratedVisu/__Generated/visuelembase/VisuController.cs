@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool __retval = default(bool);
-			if (message.Source == __globalContext.Cmpvisuhandler.EventKind.akg || message.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
+			if (message.Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown || message.Source == __globalContext.Cmpvisuhandler.EventKind.MouseUp)
 			{
 				__retval = true;
 				return __retval;

@@ -477,7 +477,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// returns 0.
 				if ( ! (clientData.GlobalData.fiq) )
 				{
-					if (((paintEvent.Source == globals.Cmpvisuhandler.EventKind.akn)) | ((paintEvent.Source == globals.Cmpvisuhandler.EventKind.akh)))
+					if (((paintEvent.Source == globals.Cmpvisuhandler.EventKind.akn)) | ((paintEvent.Source == globals.Cmpvisuhandler.EventKind.MouseUp)))
 					{
 						clientData.GlobalData.fis = true;
 					}
@@ -495,11 +495,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				savedSource = paintEvent.Source & 4294967295L;
 				if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.akn )
 				{
-					paintEvent.Source = globals.Cmpvisuhandler.EventKind.akh & 4294967295L; 
+					paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseUp & 4294967295L; 
 				}
 				else
 				{
-					paintEvent.Source = globals.Cmpvisuhandler.EventKind.akg & 4294967295L; 
+					paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseDown & 4294967295L; 
 				}
 				clientData.InputData.cxn = true;
 				// Painting is skipped when the rewritten source already equals currentMode.
@@ -513,11 +513,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					paintEvent.Sequence = ((paintEvent.Sequence | globals.Visuelembase.Constants2.StepEight) & 4294967295L);
 					// For an akg source, hpm is called first with the akj source and then again
 					// with akg, so the element is painted in both modes.
-					if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.akg )
+					if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.MouseDown )
 					{
-						paintEvent.Source = globals.Cmpvisuhandler.EventKind.akj & 4294967295L; 
+						paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseMove & 4294967295L; 
 						globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
-						paintEvent.Source = globals.Cmpvisuhandler.EventKind.akg & 4294967295L; 
+						paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseDown & 4294967295L; 
 					}
 					globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 					if (clientData.InputData.EditboxInput.fte(GlobalContext))

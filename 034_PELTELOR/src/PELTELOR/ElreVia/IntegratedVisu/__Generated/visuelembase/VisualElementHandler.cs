@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			result = (eventType == __globalContext.Cmpvisuhandler.EventKind.akg || eventType == __globalContext.Cmpvisuhandler.EventKind.akh);
+			result = (eventType == __globalContext.Cmpvisuhandler.EventKind.MouseDown || eventType == __globalContext.Cmpvisuhandler.EventKind.MouseUp);
 			return result;
 		} //end of IsTouchEvent
 		public virtual bool ForwardToVisuElement(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, long eventMask, int argument, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				up_event = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent.__getDeepCopy(GlobalContext);
 				up_event.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
-				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akh;
+				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
 				__globalContext.Visuelembase.hpm(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
 			} //end of if 
 			ClientData.GlobalData.exf.exp(visuEvent, GlobalContext);
@@ -820,15 +820,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// with.
 			if (state.Index == 1)
 			{
-				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akg;
+				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseDown;
 			}
 			else if (state.Index == 2)
 			{
-				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akj;
+				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseMove;
 			}
 			else if (state.Index == 3)
 			{
-				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.akh;
+				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
 			}
 			result.IsActive = true;
 			result.Flags = (uint)__globalContext.Visuelembase.hpl(state.Origin, GlobalContext);
@@ -953,7 +953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			// Uses | and not ||, so both comparisons are evaluated. Events that match neither
 			// source fall back to the contact-kind test.
-			if (visuEvent.Source == __globalContext.Visuelembase.E.deu | visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akj)
+			if (visuEvent.Source == __globalContext.Visuelembase.E.deu | visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseMove)
 			{
 				result = true;
 			}
@@ -985,11 +985,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ExecuteTouchToMouse(command, commandParam, visuEvent, GlobalContext);
 				repeat = true;
 			}
-			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akg || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akm)
+			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akm)
 			{
 				ClientData.GlobalData.fih = ClientData.GlobalData.fig;
 			}
-			else if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akn)
+			else if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseUp || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akn)
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper positionWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
 				bool isInside = ClientData.InputData.Palette.TryLookupElement(visuEvent, positionWrapper, GlobalContext);

@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // The event kind is matched by equality against three values from
                 // Cmpvisuhandler.EventKind. Any other kind falls through and returns false without
                 // resolving a position.
-                if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akj)
+                if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseMove)
                 {
                     // The position is resolved inside each branch, so ResolveValue runs only for a
                     // recognised kind and clientData is read only then.
@@ -183,13 +183,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     // This branch and the next both call aoa and differ only in the first
                     // argument, false here and true there, so swapping the branches flips that
                     // flag.
-                    if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akg)
+                    if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown)
                     {
                         rtrn = this.ParentLink.aoa(false, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
                     }
                     else
                     {
-                        if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
+                        if (elementEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseUp)
                         {
                             rtrn = this.ParentLink.aoa(true, 0, this.ResolveValue(elementEvent, clientData, GlobalContext), clientData, GlobalContext);
                         }

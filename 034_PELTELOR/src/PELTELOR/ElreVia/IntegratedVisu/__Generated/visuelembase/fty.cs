@@ -1265,7 +1265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				qca = this.cpy(GlobalContext);
 				if (((qca != __global.Visuelembase.Constants2.NullObject) 
-							&& (vk.Source == __global.Cmpvisuhandler.EventKind.akg))) {
+							&& (vk.Source == __global.Cmpvisuhandler.EventKind.MouseDown))) {
 					this.cpz(qca, GlobalContext);
 					ux = true;
 					return ux;

@@ -65,7 +65,7 @@ public class ValueWatch
 		bool found = __ctx.Visuelembase.fjh(eventCopy, rawValueWrapper, stateWrapper, GlobalContext);
 		rawValue = rawValueWrapper.value;
 		state = found;
-		if ((visuEvent.Source == __ctx.Cmpvisuhandler.EventKind.akg))
+		if ((visuEvent.Source == __ctx.Cmpvisuhandler.EventKind.MouseDown))
 		{
 			if (enabled)
 			{
@@ -103,7 +103,7 @@ public class ValueWatch
 		{
 			// The non-short-circuit & binds tighter than |, so this reads as (!enabled & Pending)
 			// | source is akh.
-			if ((!(enabled) & Pending | (visuEvent.Source == __ctx.Cmpvisuhandler.EventKind.akh)))
+			if ((!(enabled) & Pending | (visuEvent.Source == __ctx.Cmpvisuhandler.EventKind.MouseUp)))
 			{
 				Armed = false;
 			}

@@ -1063,7 +1063,7 @@ else
                     // Outside a drag, only this event source is forwarded with its point resolved
                     // against the element bounds. Nothing here sets isDragging or
                     // selectedPointIndex.
-                    if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akg)
+                    if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseDown)
                     {
                         point = __GlobalContext.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
                         point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
@@ -1075,7 +1075,7 @@ else
                 }
                 // Without explicit parentheses, & binds tighter than |. A release ends a drag only
                 // while dragging, but leaving the area ends it in any case.
-                if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akh & isDragging | leftArea)
+                if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseUp & isDragging | leftArea)
                 {
                     // A zero timestamp marks the series as changed by this element.
                     dataSeries.Timestamp = 0L;

@@ -2608,7 +2608,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		if ((! Toggle.IsEnabled) && (! (Toggle.IsFocused))) {
     			tastNotThrough = (IsActive6) & 
     					 ((((__globalContext.Visuelembase.exs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext)) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf))));
-    			lockedVp = IsActive(GlobalContext)&!((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf) | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.akg));
+    			lockedVp = IsActive(GlobalContext)&!((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.bvf) | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown));
     			keyNotLegal = (lockedVp) | 
     						!(((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Sequence&__globalContext.Visuelembase.Constants2.StepFour) == 0));
 

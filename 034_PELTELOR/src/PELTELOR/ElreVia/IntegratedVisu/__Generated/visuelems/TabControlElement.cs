@@ -2283,7 +2283,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			FillRectangle( Position, boundsSlots, GlobalContext );
 			if( handleClicks )
 			{
-				if( ( ( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akg ) | ( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akh ) ) )
+				if( ( ( visuEvent.Source == lg.Cmpvisuhandler.EventKind.MouseDown ) | ( visuEvent.Source == lg.Cmpvisuhandler.EventKind.MouseUp ) ) )
 				{
 					if( HasOverflowPages( GlobalContext ) )
 					{
@@ -2293,7 +2293,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 							// The pressed flag is cleared on any event over the button and set
 							// again only on mouse-down while there is still room to scroll.
 							SetLeftButtonEnabled( false, GlobalContext );
-							if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akg )
+							if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.MouseDown )
 							{
 								if( GetScrollPosition( GlobalContext ) != ((short) (0)) )
 								{
@@ -2313,7 +2313,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 						if( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) )
 						{
 							SetRightButtonEnabled( false, GlobalContext );
-							if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akg )
+							if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.MouseDown )
 							{
 								if( GetScrollPosition( GlobalContext ) < ( ((int) (ChildElements.Level)) - ((int) (GetVisiblePageCount( true, GlobalContext ))) ) )
 								{
@@ -2334,7 +2334,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 					// A tab click is evaluated only on the second event source (akh), and only
 					// when a scroll button did not take the event.
-					if( ( ! result & ( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akh ) ) )
+					if( ( ! result & ( visuEvent.Source == lg.Cmpvisuhandler.EventKind.MouseUp ) ) )
 					{
 						index = ((short) (0));
 						while (!( index > ((short) (((int) (((int) (((int) (((short) (0))) + ((int) (ChildElements.Level))))) - ((int) (((short) (1)))))) - ((int) (((int) (((short) (0))) * ((int) (((short) (1))))))))) ))

@@ -423,7 +423,7 @@ short yMax = 0;
 short nVal = 0;
 // A header click is handled only with the header shown, the matching event type, and not in the
 // individual-load mode. In that mode the function still reports true, so the click is swallowed.
-if (this.fzs(GlobalContext) && cfv == GLOBAL_ARM_unique_10.Cmpvisuhandler.EventKind.akg && !this.gmn(GlobalContext))
+if (this.fzs(GlobalContext) && cfv == GLOBAL_ARM_unique_10.Cmpvisuhandler.EventKind.MouseDown && !this.gmn(GlobalContext))
 {rcColTextHeader = this.gjm(this.fys.gcm(GlobalContext),GlobalContext);
 yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerTopLeft].Y;
 yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerBottomLeft].Y;
@@ -1533,7 +1533,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szGr = new 
 // The clicked row is (y - top - header height) / fzm. It is accepted only when it is below the
 // checksum row count, which is the row count that also decides gei. The first column that contains
 // the x position selects the alarm.
-if (cfv == GLOBAL_ARM_unique_30.Cmpvisuhandler.EventKind.akg)
+if (cfv == GLOBAL_ARM_unique_30.Cmpvisuhandler.EventKind.MouseDown)
 {nVisu = (short) (eqb.Y - this.Bounds.Items[(int) GLOBAL_ARM_unique_30.Visuelembase.Constants2.CornerTopLeft].Y);
 if (this.fzs(GlobalContext))
 {nVisu -= this.fzm(GlobalContext);}

@@ -730,7 +730,7 @@ this.LastIndex = lastIndex.value;
 						// Row selection by point is tried only inside the element bounds, while
 						// scrolling, and for events from source akg. If no row is selected that
 						// way, an alarm row lookup is tried next.
-						if (Global.Visuelembase.IsPointInRegion(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
+						if (Global.Visuelembase.IsPointInRegion(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.MouseDown)
 						{
 							localPoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint,GlobalContext);
 							if (this.TrySelectRowAt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source,localPoint,GlobalContext))

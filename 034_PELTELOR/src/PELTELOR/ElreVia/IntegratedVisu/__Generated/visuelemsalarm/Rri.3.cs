@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short l = 0;
             int m = 0;
             Sgs n = null;
-            if ( gwc == f.Cmpvisuhandler.EventKind.akg )
+            if ( gwc == f.Cmpvisuhandler.EventKind.MouseDown )
             {
                 n = sjr ( GlobalContext );
                 j = (short) ( lnc.Y - Bounds.Items[f.Visuelembase.Constants2.CornerTopLeft].Y - rvv ( GlobalContext ) );
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short n = 0;
             short o = 0;
             // & evaluates smi even when liq is false or the event is not akg.
-            if ( ( liq ( GlobalContext ) & gwc == f.Cmpvisuhandler.EventKind.akg ) & smi ( GlobalContext ) )
+            if ( ( liq ( GlobalContext ) & gwc == f.Cmpvisuhandler.EventKind.MouseDown ) & smi ( GlobalContext ) )
             {
                 l = ssj ( rvb.sbj ( GlobalContext ) , GlobalContext );
                 m = l.Items[f.Visuelembase.Constants2.CornerTopLeft].Y;

@@ -2270,14 +2270,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 state.str = false;
             }
             // Move events are ignored unless something is being dragged.
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj & !(globals.Visuelemsdatetime.ykv(state.ydu.yef, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext))) {
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseMove & !(globals.Visuelemsdatetime.ykv(state.ydu.yef, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext))) {
                 return handled;
             } else {
                 position = Data.GlobalData.ChartMath.ResolveVisuHandle(globals.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext), GlobalContext);
                 hit = false;
                 // During a drag, moves and releases count as hits even outside the element, so a
                 // drag that leaves the element still ends correctly.
-                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh) & (state.ydu.yef.yeh | state.ydu.yel.yeh | state.ydu.yem.yeh)) {
+                if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseMove | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseUp) & (state.ydu.yef.yeh | state.ydu.yel.yeh | state.ydu.yem.yeh)) {
                     hit = true;
                 } else {
                     hit = globals.Visuelembase.IsPointInRegion(position, WorkingRect, GlobalContext);
@@ -2298,7 +2298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // Hits of the event source awi are processed but not reported as handled.
                     handled = !(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MeasureResult);
                     state.kca = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)position.__getDeepCopy(GlobalContext);
-                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akg) {
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseDown) {
                         if (globals.Visuelembase.jhq((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext)) {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent captureEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
                             // Takes the input capture so the release arrives here even outside the
@@ -2340,7 +2340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                         globals.Visuelembase.EndInputHandling(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
                     } else {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh) {
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseUp) {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
                             Data.InputData.Palette.blr(releaseEvent, GlobalContext);
                             if (state.ydu.ydx) {
@@ -2487,7 +2487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             ResetDragFlags(state.ydu.yem, GlobalContext);
                             globals.Visuelembase.EndInputHandling(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, GlobalContext);
                         } else {
-                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj) {
+                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseMove) {
                                 span = rangeModel.LowerBound.defaultEnd - rangeModel.LowerBound.defaultStart;
                                 middle = (short)(bounds.Y + bounds.Extra2 / 2);
                                 topLeft.Y = (short)(middle - plotModel.ShortValue1 / 2);

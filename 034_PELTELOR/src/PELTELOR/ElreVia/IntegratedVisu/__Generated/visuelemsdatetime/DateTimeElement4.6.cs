@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 globals.Visuelembase.BeginInputHandling(this.Data, GlobalContext);
                 // (* --- release variables ---- *)
                 HasHit = false;
-                if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akg)) {
+                if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.MouseDown)) {
                     // (* --- get the bounding box of platform/pc specific mouse coordinates of the event ---- *)
                     point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                     // (* --- convert into logical system ---- *)
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 else {
-                    if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akh)) {
+                    if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.MouseUp)) {
                         Calendar.LeftArrowPressed = false;
                         Calendar.RightArrowPressed = false;
                         Calendar.Focus = -1;
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                     else {
-                        if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akj)) {
+                        if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.MouseMove)) {
                             point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                             point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
                             if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {

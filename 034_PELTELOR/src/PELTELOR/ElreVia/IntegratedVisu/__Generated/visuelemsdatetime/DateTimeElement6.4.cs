@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					return result;
 				}
 
-				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akj)) { 
+				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseDown) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseUp) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseMove)) { 
 					point = __global.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									}
 								}
 							}
-						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) { 
+						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseDown) { 
 							if (Host.Footer.ywr(GlobalContext)) { 
 								IsVisible(GlobalContext);
 								if (IsReadOnly) { 
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 						}
 					} else { 
-						if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) { 
+						if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseDown) { 
 							IsVisible(GlobalContext);
 							__global.Visuelembase.EndInputHandling(true, visuEvent, Data, this, GlobalContext);
 							if (IsReadOnly) { 
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 							State.SelectedItem = (short) (Column - 1);
 							result = true;
-						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) { 
+						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseUp) { 
 							// Release outside the footer is consumed only once after a change,
 							// because the dirty flag is cleared here.
 							if (State.IsDirty) { 

@@ -47,12 +47,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						return handled;
 					}
 				}
-				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akh | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akj)
+				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.MouseDown | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.MouseUp | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.MouseMove)
 				{
 					{
 						point = PELTELOR_OPER.Visuelembase.GetEventPoint(vk, GlobalContext);
 						point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
-						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
+						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.MouseDown)
 						{
 							{
 								// On the first press, while rno is 0, the popup rectangle is
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								else
 								{
 									{
-										if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
+										if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.MouseDown)
 										{
 											{
 												if (rlk.rlv.rcu(GlobalContext)) 
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								// A press outside the popup closes it and resets the field
 								// selection, and counts as handled.
-								if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
+								if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.MouseDown)
 								{
 									{
 										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)

@@ -1263,7 +1263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 			// {check events in client area} 
 			if (gctx_0.Visuelembase.IsPointInRegion(point, ElementBounds, GlobalContext)
-			&& ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.akg)
+			&& ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.MouseDown)
 			{
 				fnd = false;
 				idx = 0;

@@ -404,13 +404,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akg)
+                        if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.MouseDown)
                         {
                             handled = uwb((VisuEvent)inputEvent, isActive, GlobalContext);
                         }
                         else
                         {
-                            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akh)
+                            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.MouseUp)
                             {
                                 if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) == 0)
                                 {

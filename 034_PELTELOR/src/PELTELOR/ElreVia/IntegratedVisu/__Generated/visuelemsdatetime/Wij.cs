@@ -15,9 +15,9 @@ if (wnd(GlobalContext)){
 if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.awh){
 handled=true;
 return handled;}
-if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
-   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
-   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
+if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.MouseDown
+   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.MouseUp
+   | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.MouseMove){
 position=__globalContext__.Visuelembase.GetEventPoint(vk, GlobalContext);
 position=Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
@@ -46,20 +46,20 @@ wmx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 wnx(vym.wku, vym.wkv, vym.wkw, GlobalContext);
 if (wli){
 woh(GlobalContext);}}}}
-else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){if (wkz.wlf.wbj(GlobalContext)){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.MouseDown){if (wkz.wlf.wbj(GlobalContext)){
 cqs(GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 }}}}
-else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.MouseDown){
 cqs(GlobalContext);
 __globalContext__.Visuelembase.EndInputHandling(true, vk, Data, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
 handled=true;}
-else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh){if (vym.lhd){
+else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.MouseUp){if (vym.lhd){
 handled=true;
 vym.lhd=false;}}}}}}
 return handled;} 

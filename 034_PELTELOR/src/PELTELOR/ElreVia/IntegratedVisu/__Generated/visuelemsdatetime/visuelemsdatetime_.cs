@@ -139,14 +139,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         return handled;
                     }
                     else {
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akg)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.MouseDown)) {
                             // The result of the hit test goes both to the caller and to kiy, so
                             // the shared handler sees whether the click landed on a segment.
                             handled = this.HitTest(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), modifier, GlobalContext);
                             ctx.Visuelembase.EndInputHandling(handled, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akh)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.MouseUp)) {
                                 // IsDirty is consumed here. Only the first such event after a
                                 // change reports handled = true.
                                 if (this.State.IsDirty) {

@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// & binds tighter than |, so this is true on any mouse-up, or when the same touch
 				// moves outside the bounds. A second finger pressing elsewhere does not release
 				// the switch.
-				CHECKTOGGLEINPUT = visuEvent.Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseUp | sameTouch & !inside;
+				CHECKTOGGLEINPUT = visuEvent.Source == __globalcontext.Cmpvisuhandler.EventKind.MouseUp | sameTouch & !inside;
 			}
 			return CHECKTOGGLEINPUT;
 		}
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					}
 					if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 					{
-						if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
+						if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.EventKind.MouseDown)
 						{
 							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 							{
@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				}
 				else
 				{
-					if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
+					if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.EventKind.MouseDown)
 					{
 						if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 						{
@@ -566,7 +566,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 							HANDLEINPUT = true;
 						}
 					}
-					if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseUp & ToggleState.isLocked)
+					if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.EventKind.MouseUp & ToggleState.isLocked)
 					{
 						HANDLEINPUT = true;
 						ToggleState.isLocked = false;
@@ -598,7 +598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			topLeft.Y = Position.Y;
 			// Older protocol versions use inclusive corners, for example X=10 and width 20 give
 			// right edge 29. Newer versions add the offsets, for example 10+20+OffsetX.
-			if (Data.GlobalData.ProtocolVersion < __globalcontext.Cmpvisuhandler.HandlerConstants.OffsetsVersion)
+			if (Data.GlobalData.ProtocolVersion < __globalcontext.Cmpvisuhandler.EventKind.ExactSizeVersion)
 			{
 				bottomRight.X = ((short)(Position.X + Position.Extra1 - 1));
 				bottomRight.Y = ((short)(Position.Y + Position.Extra2 - 1));

@@ -431,16 +431,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual short ggi(long dqr, IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;short 			Result=((short)(0));
 			short 			flu=((short)(0));
-			if(((dqr))==h.Cmpvisuhandler.EventKind.akg){
+			if(((dqr))==h.Cmpvisuhandler.EventKind.MouseDown){
 				flu=h.Visuelemswincontrols.Abv.gck;
 			}
-			else if(((dqr))==h.Cmpvisuhandler.EventKind.akh){
+			else if(((dqr))==h.Cmpvisuhandler.EventKind.MouseUp){
 				flu=h.Visuelemswincontrols.Abv.gco;
 			}
 			else if(((dqr))==h.Cmpvisuhandler.EventKind.DialogClosed){
 				flu=h.Visuelemswincontrols.Abv.gci;
 			}
-			else if(((dqr))==h.Cmpvisuhandler.EventKind.akj){
+			else if(((dqr))==h.Cmpvisuhandler.EventKind.MouseMove){
 				flu=h.Visuelemswincontrols.Abv.gcn;
 			}
 			else{
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fmu=((short)(0));
 			short 			fmv=((short)(0));
 			if(ghb(GlobalContext)){
-				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
+				if((dqr)==h.Cmpvisuhandler.EventKind.MouseDown){
 					if(gfy(GlobalContext)){
 						fms=glb(GlobalContext);
 					}
@@ -1428,12 +1428,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ChildSlots 			fzc=new ChildSlots(GlobalContext);
 			IVisualElementIEC 			fzd=((IVisualElementIEC)null);
 			IVisualElementIEC 			fze=((IVisualElementIEC)null);
-			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
+			if(((vk.Source))==h.Cmpvisuhandler.EventKind.MouseDown){
 				gdk.gdv=gbu.X;
 				gdk.gdw=gbu.Y;
 			}
 			else{
-				if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
+				if(((vk.Source))==h.Cmpvisuhandler.EventKind.MouseMove){
 					if(gdk.gdt!=h.Visuelemswincontrols.Abv.gck || ((gdk.gdv!=gbu.X) || ((gdk.gdw!=gbu.Y)))){
 						
 						gdk.gdv=0;
@@ -1445,9 +1445,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbu.X=gdk.gdv;
 				gbu.Y=gdk.gdw;
 				gke.__MOVE(ami.GlobalData.ChartMath.ResolveVisuHandle(gbu,GlobalContext),GlobalContext);
-				vk.Source=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
+				vk.Source=((h.Cmpvisuhandler.EventKind.MouseUp)&4294967295);
 			}
-			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
+			if(((vk.Source))==h.Cmpvisuhandler.EventKind.MouseMove){
 				gdk.gdx=gbu.X;
 				gdk.gdy=gbu.Y;
 			}
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				return Result;
 			}
 			else{
-				if(h.Visuelembase.IsPointInRegion(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
+				if(h.Visuelembase.IsPointInRegion(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.MouseDown)){
 					VisuEvent 			fzh=vk;
 					ami.InputData.Palette.blv(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
@@ -1597,7 +1597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fho=((short)(0));
 			short 			fhp=((short)(0));
 			if(gjb(GlobalContext)){
-				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
+				if((dqr)==h.Cmpvisuhandler.EventKind.MouseDown){
 					fhm=glr(gbe,GlobalContext);
 					fhn=(ChildSlots)fhm.amh.__getDeepCopy(GlobalContext);
 					fho=fhn.Items[h.Visuelembase.Constants2.CornerTopLeft].Y;
@@ -2096,7 +2096,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
 					fmm=ami.GlobalData.ChartMath.ResolveVisuHandle(fml,GlobalContext);
 					get=((bool)(true));
-					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
+					if(((vk.Source))==h.Cmpvisuhandler.EventKind.MouseDown){
 						
 						IntWrapper fmy=new IntWrapper();
 						fmy.value=fmw;
@@ -2118,11 +2118,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fms=ggi(vk.Source,GlobalContext);
 						// A release on the same cell that was pressed is ignored. The press
 						// already produced the callbacks.
-						if(((gdk.gdt)==h.Visuelemswincontrols.Abv.gck) && ((vk.Source)==h.Cmpvisuhandler.EventKind.akj) &&fmq==gdk.gdr &&fmr==gdk.gds){
+						if(((gdk.gdt)==h.Visuelemswincontrols.Abv.gck) && ((vk.Source)==h.Cmpvisuhandler.EventKind.MouseMove) &&fmq==gdk.gdr &&fmr==gdk.gds){
 							
 							return Result;
 						}
-						if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
+						if(((vk.Source))==h.Cmpvisuhandler.EventKind.MouseMove){
 							
 							fmx=(ClientData2)fmu.GetClientData(GlobalContext);
 							if(((fmx))!=h.Visuelembase.Constants2.NullObject){
@@ -2147,7 +2147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						else{
 							// A press followed by a release on the same cell, and not on a
 							// scrollbar, sends both the release and the click code.
-							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.Source)==h.Cmpvisuhandler.EventKind.akh){
+							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.Source)==h.Cmpvisuhandler.EventKind.MouseUp){
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.GetRegionOffset(gbc.amh,GlobalContext);
@@ -2176,7 +2176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								}
 							}
 						}
-						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
+						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.MouseDown))){
 							
 							gmb(((bool)(true)),fmq,GlobalContext);
 							gma(((bool)(true)),fmr,GlobalContext);
@@ -2193,13 +2193,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								
 								fmp=ghi(vk.Source,fml,fmm,GlobalContext);
 							}
-							if(!(fmp)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
+							if(!(fmp)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.MouseDown))){
 								
 								gmb(((bool)(true)),fmq,GlobalContext);
 								gma(((bool)(true)),fmr,GlobalContext);
 							}
 						}
-						if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
+						if(((vk.Source))==h.Cmpvisuhandler.EventKind.MouseMove){
 							
 							IntWrapper fne=new IntWrapper();
 							fne.value=fmw;
@@ -2212,7 +2212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					// clears the selection.
 					if(!(fmp)){
 						
-						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
+						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.MouseDown))){
 							
 							fmn=ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext);
 							if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){

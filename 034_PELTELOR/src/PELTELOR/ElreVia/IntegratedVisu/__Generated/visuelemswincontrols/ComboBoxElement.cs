@@ -2405,7 +2405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if(!result)
 				{
-					if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
+					if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseDown)
 					{
 						if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 						{
@@ -2669,7 +2669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
 				global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
-				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
+				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseDown)
 				{
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
@@ -2708,7 +2708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 					}
 				}
-				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akh)
+				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseUp)
 				{
 					if(this.Data.InputData.Palette.bma(this.Core.ContentElement,visuEvent,GlobalContext))
 					{

@@ -3039,7 +3039,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (!result)
 					{
-							if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg))
+							if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseDown))
 							{
 									if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.IsPointInRegion(point, ListBox2.Bounds, GlobalContext)))
 									{
@@ -4137,7 +4137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if (!Toggle.IsFocused)
 			{
 			point = globals.Visuelembase.GetEventPoint((VisuEvent)visuEvent, GlobalContext);
-					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akg))
+					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseDown))
 					{
 							point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 							
@@ -4162,7 +4162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					else if((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh))
+					else if((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseUp))
 					{
 					VisuEvent mouseEvent = (VisuEvent)visuEvent;
 					

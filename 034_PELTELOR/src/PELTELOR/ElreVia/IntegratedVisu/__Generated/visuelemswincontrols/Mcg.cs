@@ -2305,7 +2305,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			if (!bRet)
 			{
-				if (vk.Source == g.Cmpvisuhandler.EventKind.akg)
+				if (vk.Source == g.Cmpvisuhandler.EventKind.MouseDown)
 				{
 					// A click on the scroll bar is excluded from row selection.
 					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
@@ -2374,7 +2374,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					if (vk.Source == g.Cmpvisuhandler.EventKind.akh)
+					if (vk.Source == g.Cmpvisuhandler.EventKind.MouseUp)
 					{
 						// kby swallows the matching mouse-up after an open or close, so it does
 						// not reach other handlers.
@@ -2659,7 +2659,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint((VisuHandler.VisuEvent)vk, GlobalContext);
-			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
+			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.MouseDown)
 			{
 				i_offsetTopLeftRelativeVisuRoot = Data.GlobalData.ChartMath.ResolveVisuHandle(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.ShapeToRectangle(mci, i_r2, GlobalContext);
@@ -2684,7 +2684,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akh)
+				if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.MouseUp)
 				{
 					if (hll.kby)
 					{

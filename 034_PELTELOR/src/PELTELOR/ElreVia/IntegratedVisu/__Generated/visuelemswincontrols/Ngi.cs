@@ -1664,7 +1664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      return mry;
     }
     if(!mry) {
-     if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
+     if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.MouseDown) {
       point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
@@ -1703,7 +1703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        mry = true;
       }
      }
-     else  if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
+     else  if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.MouseUp) {
       ngl.HandleInput(vk,GlobalContext);
       if(nhn.kmj) {
        mry = true;
@@ -1892,7 +1892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
-    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
+    if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.MouseDown) {
      if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
       mrw(GlobalContext);
@@ -1920,7 +1920,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       HandleInput = true;
      }
     }
-    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akh) {
+    else  if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.MouseUp) {
      if(nhn.kmj) {
       HandleInput = true;
       nhn.kmj = false;

@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			position = (cmpvisuhandler.VisuPoint)position.__getDeepCopy(GlobalContext);
 			
-			if (HasSelection(GlobalContext) & eventId == GlobContext.Cmpvisuhandler.EventKind.akg)
+			if (HasSelection(GlobalContext) & eventId == GlobContext.Cmpvisuhandler.EventKind.MouseDown)
 			{
 				layout = GetLayout(GetFirstVisibleColumn(GlobalContext), GlobalContext);
 				bounds = (ChildSlots)layout.Bounds.__getDeepCopy(GlobalContext);

@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pointerPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (!this.Toggle.IsEnabled) {
 				scrollHit = false;
-				if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
+				if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove) {
 					// Pointer-Status holen
 					pointerPoint = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 					if (this.Owner.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) pointerPoint, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)) {
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (this.IsScrollable(GlobalContext)) {
 					}
 					this.IsDisabled = true;
-					if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
+					if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown) {
 						this.Data.InputData.Scale = activeFlag;
 						this.Data.InputData.bbv = true;
 					}
@@ -138,12 +138,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// A repeated event of the same source on the same cell that already holds
 						// the stored state is swallowed here, before focus or item events run
 						// again.
-						if (this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
+						if (this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
 							return handled;
 						}
 						// Focus eintrag
 						// alten Focus loeschen falls neues Element (focus durch border_width)
-						if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
+						if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove) {
 							clientData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) element.GetClientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 							if (!(clientData == ctx.Visuelembase.Constants2.NullObject)) {
 								PELTELOR.ElreVia.ConvertedIECCode.IntWrapper focusWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
@@ -159,12 +159,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (!silent) {
 								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.nkj, element, GlobalContext);
 								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nki, element, GlobalContext);
-								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.akj);
+								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove);
 							}
 						}
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
-						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
+						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseUp)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.amh, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						} else {
-							if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg || evt.Source == ctx.Cmpvisuhandler.EventKind.akh || evt.Source == ctx.Cmpvisuhandler.EventKind.DialogClosed || evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
+							if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown || evt.Source == ctx.Cmpvisuhandler.EventKind.MouseUp || evt.Source == ctx.Cmpvisuhandler.EventKind.DialogClosed || evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove) {
 								if (!silent) {
 									this.RaiseItemEvent(secondaryIndex, primaryIndex, command, element, GlobalContext);
 									handled = true;
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 						}
 						// Scrollbar zeichnen bei Overlay
-						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
+						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown) {
 							this.UpdateScrollPosition(true, primaryIndex, GlobalContext);
 							this.SetRowOffset(true, secondaryIndex, GlobalContext);
 						}
@@ -209,12 +209,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								itemFound = this.TryHitPage(evt.Source, point, appPoint, GlobalContext);
 							}
 							// Scrollbar zeichnen bei Overlay
-							if (!itemFound && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
+							if (!itemFound && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown) {
 								this.UpdateScrollPosition(true, primaryIndex, GlobalContext);
 								this.SetRowOffset(true, secondaryIndex, GlobalContext);
 							}
 						}
-						if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
+						if (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove) {
 							this.Data.InputData.Scale = activeFlag;
 							this.Data.InputData.bbv = true;
 						}
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// no client found
 					if (!itemFound) {
 						// Scrollbar zeichnen bei Underlay
-						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
+						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown) {
 							area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 							// reset drawing index
 							if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Handled events of these two sources commit pending items last, after focus and
 				// fallback handling.
-				if ((handled && (evt.Source == ctx.Cmpvisuhandler.EventKind.akg || evt.Source == ctx.Cmpvisuhandler.EventKind.akh))) {
+				if ((handled && (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseDown || evt.Source == ctx.Cmpvisuhandler.EventKind.MouseUp))) {
 					this.CommitPendingItems(GlobalContext);
 				}
 			}

@@ -327,7 +327,7 @@ short left=0;
 short right=0;
 
 // A mouse-down on a non-selectable list leaves view null, so the dereference below throws.
-if(HasScrollBar(GlobalContext) & eventType==f.Cmpvisuhandler.EventType.MouseDown){
+if(HasScrollBar(GlobalContext) & eventType==f.Cmpvisuhandler.EventKind.MouseDown){
 if(IsSelectable(GlobalContext)){
 view=GetChildView(GlobalContext);
 }
@@ -440,16 +440,16 @@ __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 short result=0;
 short command=0;
 
-if(eventType==f.Cmpvisuhandler.EventType.MouseDown){
+if(eventType==f.Cmpvisuhandler.EventKind.MouseDown){
 command=f.Visuelemswincontrols.CallCodes.CommandMouseDown;
 }
-else if(eventType==f.Cmpvisuhandler.EventType.MouseUp){
+else if(eventType==f.Cmpvisuhandler.EventKind.MouseUp){
 command=f.Visuelemswincontrols.CallCodes.CommandMouseUp;
 }
-else if(eventType==f.Cmpvisuhandler.EventType.MouseEnter){
+else if(eventType==f.Cmpvisuhandler.EventKind.MouseEnter){
 command=f.Visuelemswincontrols.CallCodes.CommandEnter;
 }
-else if(eventType==f.Cmpvisuhandler.EventType.MouseMove){
+else if(eventType==f.Cmpvisuhandler.EventKind.MouseMove){
 command=f.Visuelemswincontrols.CallCodes.CommandMove;
 }
 else {

@@ -300,13 +300,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        IVisualElementIEC content = null, endColumn = null;
 	        bool specialRelease = false;
 	        VisuEvent eventCopy = new VisuEvent(GlobalContext);
-	        if (evt.Source == context.Cmpvisuhandler.EventKind.akg)
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.MouseDown)
 	        {
 	            // The akg position is remembered so that a later akl event can be replayed at it.
 	            LastState.ValueA = point.X;
 	            LastState.ValueB = point.Y;
 	        }
-	        else if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
+	        else if (evt.Source == context.Cmpvisuhandler.EventKind.MouseMove)
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
@@ -330,10 +330,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // its akl source.
 	            eventCopy = (VisuEvent)((VisuEvent)evt.__getDeepCopy(GlobalContext));
 	            evt = eventCopy;
-	            evt.Source = context.Cmpvisuhandler.EventKind.akh & 0xFFFFFFFFL;
+	            evt.Source = context.Cmpvisuhandler.EventKind.MouseUp & 0xFFFFFFFFL;
 	        }
 	
-	        if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
+	        if (evt.Source == context.Cmpvisuhandler.EventKind.MouseMove)
 	        {
 	            LastState.ValueC = point.X;
 	            LastState.ValueD = point.Y;
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // A press inside the bounds that is neither akg nor the special release starts
 	            // capture and resets the input bindings.
-	            if ((context.Visuelembase.IsPointInRegion(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
+	            if ((context.Visuelembase.IsPointInRegion(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.MouseDown) & !specialRelease))
 	            {
 	                VisuEvent pressed = evt;
 	                Data.InputData.Timers.bme(this, pressed, GlobalContext);

@@ -2457,7 +2457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					bool captured = Data.InputData.Palette.bma(this, mouseEvent, GlobalContext);
 					if (context.Visuelembase.IsPointInRegion(pointer, area, GlobalContext) || captured) {
 						PointerPosition = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)pointer.__getDeepCopy(GlobalContext);
-						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akg) {
+						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown) {
 							this.ResetDirection(GlobalContext);
 							// psk means the press landed in the thumb hit area, that is, a drag. A
 							// read-only slider treats any press as a drag, so the value follows
@@ -2475,7 +2475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							element = this;
 							Data.InputData.Palette.blv(element, mouseEvent, GlobalContext);
 							context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
-						} else if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
+						} else if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp) {
 							// Drag state is cleared before ApplyValueChange. As a result,
 							// RefreshContent no longer derives the value from the pointer once the
 							// release has been applied.
@@ -2486,7 +2486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								this.ApplyValueChange(GlobalContext);
 								context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
 							}
-						} else if (Geometry.psk && mouseEvent.Source == context.Cmpvisuhandler.EventKind.akj) {
+						} else if (Geometry.psk && mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove) {
 							// During a drag, mouse-move events write the value that RefreshContent
 							// last derived from the pointer, so the bound variable follows the
 							// thumb live.
@@ -2496,7 +2496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// A release outside the element still ends a captured drag. psl is cleared
 						// on every event outside, so the highlighted SnapRect disappears once the
 						// pointer leaves.
-						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akh) {
+						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp) {
 							bool released = Data.InputData.Palette.blt(this, mouseEvent, GlobalContext);
 							if (released) {
 								Geometry.psk = false;

@@ -1800,7 +1800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// On a press inside a button, the new value is computed from the current value
 					// plus or minus Increment. It is written only when it is in range, so a step
 					// that would leave the range does nothing. The event still counts as handled.
-					if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg)
+					if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseDown)
 					{
 						ToRegion(Regions[1], upRegion, GlobalContext);
 						ToRegion(Regions[2], downRegion, GlobalContext);
@@ -1840,7 +1840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						__GlobalContext.Visuelembase.EndInputHandling(result, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, this, GlobalContext);
 					}
-					else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh)
+					else if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseUp)
 					{
 						ToRegion(Regions[1], upRegion, GlobalContext);
 						ToRegion(Regions[2], downRegion, GlobalContext);
@@ -1865,7 +1865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// handler without a hit test.
 					if (!result)
 					{
-						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh)
+						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseDown | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.MouseUp)
 						{
 							if (__GlobalContext.Visuelembase.IsPointInRegion(point, valueRegion, GlobalContext))
 							{

@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     point = pvSelf.Visuelembase.GetEventPoint(((VisuEvent)visuEvent), GlobalContext);
                     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                     ComputeRegion(Position, TRANS15, GlobalContext);
-                    if (((VisuEvent)visuEvent).Source == pvSelf.Cmpvisuhandler.EventKind.akh)
+                    if (((VisuEvent)visuEvent).Source == pvSelf.Cmpvisuhandler.EventKind.MouseUp)
                     {
                         if (pvSelf.Visuelembase.IsPointInRegion(point, TRANS15, GlobalContext))
                         {

@@ -2773,7 +2773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         insideElement = TryGetEventPoint(visuEvent, eventPoint, elementRect, GlobalContext);
                         caretOffset = ComputeCaretX(elementRect, GlobalContext);
-                        if (_globalcontext.Cmpvisuhandler.EventKind.akg == visuEvent.Source)
+                        if (_globalcontext.Cmpvisuhandler.EventKind.MouseDown == visuEvent.Source)
                         {
                             if (insideElement)
                             {
@@ -2783,14 +2783,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 handled = ProcessCursorInput(eventPoint, caretOffset, 1, GlobalContext);
                             }
                         }
-                        else if (_globalcontext.Cmpvisuhandler.EventKind.akj == visuEvent.Source)
+                        else if (_globalcontext.Cmpvisuhandler.EventKind.MouseMove == visuEvent.Source)
                         {
                             if (CursorState.IsEnabled)
                             {
                                 handled = ProcessCursorInput(eventPoint, caretOffset, 2, GlobalContext);
                             }
                         }
-                        else if (_globalcontext.Cmpvisuhandler.EventKind.akh == visuEvent.Source)
+                        else if (_globalcontext.Cmpvisuhandler.EventKind.MouseUp == visuEvent.Source)
                         {
                             if (CursorState.IsEnabled)
                             {

@@ -2247,11 +2247,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akg)
+                if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseDown)
                 {
                     SetFocus(false, Data.InputData.Animation, GlobalContext);
                 }
-                else if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akj)
+                else if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.MouseMove)
                 {
                     // A press below the text rows but within its width places the caret half a
                     // line above the text bottom, which is on the last row.
@@ -3234,14 +3234,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             EnsureColumnVisible(lineLength, GlobalContext);
             state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
             shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.Constants2.StepEight) == 0));
-            if (Temp.Cmpvisuhandler.EventKind.akh == inputEvent.Source && shiftPressed)
+            if (Temp.Cmpvisuhandler.EventKind.MouseUp == inputEvent.Source && shiftPressed)
             {
                 bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
                 RequestFocus(GlobalContext);
             }
             // Only a plain press sets the selection anchor qiu; a shifted event keeps the old
             // anchor, so the selection extends from it.
-            if (Temp.Cmpvisuhandler.EventKind.akg == inputEvent.Source && !shiftPressed)
+            if (Temp.Cmpvisuhandler.EventKind.MouseDown == inputEvent.Source && !shiftPressed)
             {
                 state.RangeOffset = (state.RangeLength & 4294967295);
                 state.IsInsertMode = true;

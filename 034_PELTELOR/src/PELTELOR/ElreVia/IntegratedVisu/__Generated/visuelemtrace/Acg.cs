@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					
 					// The previous position is saved before the new one is taken, so Update sees a
 					// move; points outside the client rectangle leave the cursor where it was.
-					if(((VisuEvent)((VisuEvent)(vk))).Source == __ctxt.Cmpvisuhandler.EventKind.akj)
+					if(((VisuEvent)((VisuEvent)(vk))).Source == __ctxt.Cmpvisuhandler.EventKind.MouseMove)
 					{
 						this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
 						__VISU_updateRect = __ctxt.Visuelembase.GetEventPoint((VisuEvent)((VisuEvent)(vk)), GlobalContext); 

@@ -1027,7 +1027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           
           //  Offset
-          if (((VisuEvent)inputEvent).Source == _.Cmpvisuhandler.EventKind.akj)
+          if (((VisuEvent)inputEvent).Source == _.Cmpvisuhandler.EventKind.MouseMove)
           {
             // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
             // outside the element leave hta unchanged.

@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           // For this event source the hover point is updated only while the pointer lies inside
           // the working rectangle. Otherwise the last hover point is kept.
-          if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.akj))
+          if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.MouseMove))
           {
             point = context.Visuelembase.GetEventPoint(((VisuEvent)(inputEvent)), GlobalContext);
             if (this.ContainsPoint(point, GlobalContext))
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
               this.hoverPoint = zoom.CloneVisual(point, GlobalContext);
             }
           }
-          else if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.akg))
+          else if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.MouseDown))
           {
             eventPoint = context.Visuelembase.GetEventPoint(((VisuEvent)(inputEvent)), GlobalContext);
             // The event point is converted to chart coordinates before its X value is passed on as

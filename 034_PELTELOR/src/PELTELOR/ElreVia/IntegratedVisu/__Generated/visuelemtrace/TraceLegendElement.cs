@@ -1256,7 +1256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             _HandleInput = false;
             if ((this.LegendOptions.Visible 
-                        && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == TargetGlobalContext.Cmpvisuhandler.EventKind.akh))) {
+                        && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == TargetGlobalContext.Cmpvisuhandler.EventKind.MouseUp))) {
                 position = TargetGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), GlobalContext);
                 position = Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
                 // A tap inside the legend is recognized but never consumed; the result stays

@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             __GlobalContext ocGlobalContext = (__GlobalContext) GlobalContext;
             bool ogReturn = false;
             // Events from this source are always refused, whatever their flags.
-            if (visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akh)
+            if (visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.MouseUp)
             {
                 ogReturn = false;
             }

@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             }
             canReceive = this.CanReceiveInput(clientData, element, elementId, GlobalContext);
             this.ResetMouseState(clientData, elementId, GlobalContext);
-            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg)
+            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseDown)
             {
                 if (this.ExecuteMouseDown(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 }
                 handled = !canReceive;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akh)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseUp)
             {
                 if (this.ExecuteMouseUp(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 this.ExecuteMouseDblClick(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext);
                 handled = !canReceive;
             }
-            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akj)
+            else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseMove)
             {
                 if (this.ExecuteMouseMove(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             short key = 0;
             bool notFound = false;
             bool flagSet = false;
-            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.akj)
+            if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseMove)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent firstEvent = visuEvent;
                 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstValue = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
