@@ -1031,7 +1031,7 @@ namespace visuelemswincontrols {
       // The test compares InputSource with the Visuelembase null instance, while __init assigns
       // the Visuinputs null input. Which branch runs depends on which of those two objects
       // InputSource holds.
-      if (((object) InputSource != _GlobalContext.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl).Source == _GlobalContext.Visuelembase.Constants.MouseSource)) {
+      if (((object) InputSource != _GlobalContext.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl).Source == _GlobalContext.Visuelembase.Constants2.InputSource)) {
         // Passes the event on together with this element's Client and Index, and returns the input
         // source's result unchanged.
         _Result = InputSource.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl), Client, this, Index, GlobalContext);

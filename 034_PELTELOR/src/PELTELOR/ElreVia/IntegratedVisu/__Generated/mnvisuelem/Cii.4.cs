@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                 }
                 if ((__IecString.__LEN(this.cdf.cdm) > 0)) {
-                    textFlags = globalContext.Visuelembase.E.xy & 4294967295L;
+                    textFlags = globalContext.Visuelembase.Constants2.Mask8192 & 4294967295L;
                     this.Data.GlobalData.ChartMath.ry(new __IecString(this.Visualisation.GetNamespace(GlobalContext)), this.cdf.cdm, area, textFlags, textInfo, 0L, textLength, true, this.Data, qp, GlobalContext);
                 }
                 acText = this.cdf.cdn.cdp;

@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			{
 				if (((__Predefined.__IecString.__LEN(cjh.cdm)) > 0))
 				{
-					__vvar3 = __context.Visuelembase.E.xy & 4294967295L;
+					__vvar3 = __context.Visuelembase.Constants2.Mask8192 & 4294967295L;
 					__vvar4.__MOVE(cjh.cdm);
 					Data.GlobalData.ChartMath.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)), __vvar4, __vvar2, __vvar3, __vvar6, 0L, __vvar5, true, Data, qp, GlobalContext);
 				}

@@ -95,15 +95,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // ane is narrowed to uint, so bits above the low 32 are dropped.
             setstyle.agp = ((uint)(ane));
             drawstyle.agx = ((byte)(5u));
-            outline.Items[__context.Visuelembase.E.apr].X = ((short)(vf));
-            outline.Items[__context.Visuelembase.E.apr].Y = ((short)(csx));
-            outline.Items[__context.Visuelembase.E.apu].X = ((short)(vf));
-            outline.Items[__context.Visuelembase.E.apu].Y = ((short)(csy));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].X = ((short)(vf));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].Y = ((short)(csx));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomLeft].X = ((short)(vf));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)(csy));
             // vf + 1 is computed as int and then cast to short. At vf = 32767 it wraps to -32768.
-            outline.Items[__context.Visuelembase.E.aps].X = ((short)((vf + 1)));
-            outline.Items[__context.Visuelembase.E.aps].Y = ((short)(csx));
-            outline.Items[__context.Visuelembase.E.apt].X = ((short)((vf + 1)));
-            outline.Items[__context.Visuelembase.E.apt].Y = ((short)(csy));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopRight].X = ((short)((vf + 1)));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopRight].Y = ((short)(csx));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomRight].X = ((short)((vf + 1)));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomRight].Y = ((short)(csy));
             if (this.css)
             {
                 // This branch draws the whole four-corner outline and never touches api or aph.
@@ -117,8 +117,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 drawstyle.agx = ((byte)(0u));
                 // Only the two corners on the left edge are kept, so the line runs from (vf, csx)
                 // to (vf, csy) after transforming.
-                api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-                api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apu].__getDeepCopy(GlobalContext));
+                api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
+                api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext));
                 // fl must match the number of points placed in api.
                 aph.Index = 2;
                 aph.Items = api;
@@ -160,15 +160,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
             setstyle.agp = ((uint)(ane));
             drawstyle.agx = ((byte)(5u));
-            outline.Items[__context.Visuelembase.E.apr].X = ((short)(csz));
-            outline.Items[__context.Visuelembase.E.apr].Y = ((short)(vg));
-            outline.Items[__context.Visuelembase.E.apu].X = ((short)(csz));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].X = ((short)(csz));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].Y = ((short)(vg));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomLeft].X = ((short)(csz));
             // vg + 1 wraps to -32768 when vg is 32767.
-            outline.Items[__context.Visuelembase.E.apu].Y = ((short)((vg + 1)));
-            outline.Items[__context.Visuelembase.E.aps].X = ((short)(cta));
-            outline.Items[__context.Visuelembase.E.aps].Y = ((short)(vg));
-            outline.Items[__context.Visuelembase.E.apt].X = ((short)(cta));
-            outline.Items[__context.Visuelembase.E.apt].Y = ((short)((vg + 1)));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((vg + 1)));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopRight].X = ((short)(cta));
+            outline.Items[__context.Visuelembase.Constants2.CornerTopRight].Y = ((short)(vg));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomRight].X = ((short)(cta));
+            outline.Items[__context.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((vg + 1)));
             if (this.css)
             {
                 apg.DrawElementFrame(outline, ((short)(0)), drawstyle, setstyle, qo, qo.PaintBuffer, GlobalContext);
@@ -179,8 +179,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 drawstyle.agx = ((byte)(0u));
                 // The two corners kept here lie on the top edge, (csz, vg) and (cta, vg), unlike
                 // csv, which uses the other corner pair.
-                api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-                api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.aps].__getDeepCopy(GlobalContext));
+                api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
+                api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext));
                 aph.Index = 2;
                 aph.Items = api;
                 setstyle.qv = ((uint)(ane));

@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.bwq = new __IecString("");
             this.bwr = new __IecString("");
             this.bbw = false;
-            this.bbx = __context.Visuelembase.E.apw;
+            this.bbx = __context.Visuelembase.Constants2.ColorWhite;
             this.afi = 0;
             this.bww = new visuelembase.ShapePoint(GlobalContext);
             this.bww.X = 0;

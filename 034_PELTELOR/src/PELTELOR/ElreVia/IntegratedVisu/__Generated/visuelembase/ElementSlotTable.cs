@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					index = 0;
 					
 					// An event that is already recorded is not added a second time.
-					for (; !(index > context.Visuelembase.E.det - 1); index++)
+					for (; !(index > context.Visuelembase.Constants2.ShortTen - 1); index++)
 					{
 						if (Slots[index].InUse & MatchesSlot(visuEvent, Slots[index], GlobalContext))
 						{
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					// Takes the first free slot. If all E.det slots are in use, the event is
 					// dropped without notice.
-					for (; !(index > context.Visuelembase.E.det - 1); index++)
+					for (; !(index > context.Visuelembase.Constants2.ShortTen - 1); index++)
 					{
 						if (!Slots[index].InUse)
 						{
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					// Frees only the first matching slot. An event with no recorded match changes
 					// nothing.
-					for (; !(index > context.Visuelembase.E.det - 1); index++)
+					for (; !(index > context.Visuelembase.Constants2.ShortTen - 1); index++)
 					{
 						if (Slots[index].InUse & MatchesSlot(visuEvent, Slots[index], GlobalContext))
 						{

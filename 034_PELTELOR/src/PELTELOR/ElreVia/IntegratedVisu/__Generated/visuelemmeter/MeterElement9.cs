@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool inside = false;
             // Mouse events from the source tested here go straight to ActionHandler and skip the
             // drag logic below. The check against E.yd keeps a missing handler from being called.
-            if ((object)ActionHandler != context.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == context.Visuelembase.E.dew) {
+            if ((object)ActionHandler != context.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == context.Visuelembase.Constants2.InputSource) {
                 result = ActionHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, Data, this, ClientIndex, GlobalContext);
                 return result;
             } else {

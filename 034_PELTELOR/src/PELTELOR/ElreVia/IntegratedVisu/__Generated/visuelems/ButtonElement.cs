@@ -3027,7 +3027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Other events go to InputElement when ElementIndex is 0 or more, and always to
             // DefaultInput. This happens only while Toggle.IsEnabled is false.
             if (InputElement != Global.Visuelembase.Constants2.NullObject &&
-            (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Visuelembase.E.dew ||
+            (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Visuelembase.Constants2.InputSource ||
             (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == Global.Cmpvisuhandler.EventKind.DialogClosed)))
             {
                 HandleInput= InputElement.DispatchMouseEvent(

@@ -2596,7 +2596,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 		// Events of these two sources go straight to the input owner and never reach the child
 		// screen.
-		if ((! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) &&((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew)
+		if ((! ((Object)Owner2 == __globalContext.Visuelembase.Constants2.NullObject)) &&((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.Constants2.InputSource)
 				 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Cmpvisuhandler.EventKind.DialogClosed))) {
 			__result = Owner2.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), Data, this, LastIndex, GlobalContext);
 			return __result;
@@ -2645,7 +2645,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				
 				// The layout handler receives the key before the child, and a handled key is not
 				// passed on. Events from the first source are excluded.
-				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew))) {
+				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.Constants2.InputSource))) {
 					if (! frameIsSelected) {
 						isInputEvent = LayoutHandler.HandleKey(LayoutHandle, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt), GlobalContext);
 					}; // if
@@ -2665,7 +2665,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					SetInputScope(false, inputBlocker, true, GlobalContext);
 				} // if
 				
-				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.E.dew))) {
+				if ((! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject)) && (!(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)evt).Source == __globalContext.Visuelembase.Constants2.InputSource))) {
 					if (! frameIsSelected) {
 						// The handler sees the event after the child as well, together with the
 						// child's result, and can mark it as handled.

@@ -2615,7 +2615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			handled = false;
 			// Events from these two sources go straight to the input handler and return its
 			// result, whatever the toggle state. The children never see them.
-			if (!((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Cmpvisuhandler.EventKind.DialogClosed))
+			if (!((object)InputHandler == (object)globals.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Visuelembase.Constants2.InputSource || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source == globals.Cmpvisuhandler.EventKind.DialogClosed))
 			{
 				handled = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this, SelectedIndex, GlobalContext);
 				return handled;

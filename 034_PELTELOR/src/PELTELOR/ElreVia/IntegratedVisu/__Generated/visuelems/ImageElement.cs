@@ -1955,7 +1955,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             if ((((object)(this.InputHandler)) 
                         != ((object)(context.Visuelembase.Constants2.NullObject))) 
                         && ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source 
-                        == context.Visuelembase.E.dew) 
+                        == context.Visuelembase.Constants2.InputSource) 
                         || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source 
                         == context.Cmpvisuhandler.EventKind.DialogClosed))) {
                 f__tmp1 = this.InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.ElementIndex, GlobalContext);

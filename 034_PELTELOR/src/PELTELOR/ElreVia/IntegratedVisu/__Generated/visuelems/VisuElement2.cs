@@ -2824,7 +2824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool __result = default(bool);
             visuinputs.VisuFbInputBase refVisObjectSelector;
             refVisObjectSelector = this.InputHandler;
-            if ((!((this.InputHandler) == (__globalcontext.Visuelembase.Constants2.NullObject)) && ((((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Visuelembase.E.dew)) || (((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Cmpvisuhandler.EventKind.DialogClosed)))))))
+            if ((!((this.InputHandler) == (__globalcontext.Visuelembase.Constants2.NullObject)) && ((((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Visuelembase.Constants2.InputSource)) || (((((cmpvisuhandler.VisuEvent)(visuEvent)).Source) == (__globalcontext.Cmpvisuhandler.EventKind.DialogClosed)))))))
             {
                 __result = this.InputHandler.DispatchMouseEvent(((cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.InputIndex, GlobalContext);
                 return __result;

@@ -2332,7 +2332,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             bool retVal__ = false;
             VisuFbInputBase LCursor = InputHandler;
             bool tempCheckPass = false;
-            if (((!(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject)) && ((((VisuEvent)ev).Source == __globalcontext.Visuelembase.E.dew) | (((VisuEvent)ev).Source == __globalcontext.Cmpvisuhandler.EventKind.DialogClosed))) ) {
+            if (((!(InputHandler == __globalcontext.Visuelembase.Constants2.NullObject)) && ((((VisuEvent)ev).Source == __globalcontext.Visuelembase.Constants2.InputSource) | (((VisuEvent)ev).Source == __globalcontext.Cmpvisuhandler.EventKind.DialogClosed))) ) {
                 //we always have to check the cursor as the element position might be changed dynamically
                 retVal__ = InputHandler.DispatchMouseEvent(((VisuEvent)ev), Data, this, ElementIndex, GlobalContext);
             } else {

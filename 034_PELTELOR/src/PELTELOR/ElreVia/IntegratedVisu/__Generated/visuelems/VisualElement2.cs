@@ -2963,7 +2963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool bDrawProtectedTextAnyway = false;
             // Events from the two listed sources go straight to the input handler, even while the
             // element is toggled.
-            if (!object.ReferenceEquals(InputHandler, Context.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Visuelembase.E.dew | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Cmpvisuhandler.EventKind.DialogClosed))
+            if (!object.ReferenceEquals(InputHandler, Context.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Visuelembase.Constants2.InputSource | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == Context.Cmpvisuhandler.EventKind.DialogClosed))
             {
                 ret = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, this, ElementIndex, GlobalContext);
                 return ret;

@@ -1246,7 +1246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
       System.Boolean result = false;
       // The (object) cast forces a reference comparison against NoInput, so no overloaded equality
       // operator is involved.
-      if ((object) InputHandler != __GLOBAL.Visuelembase.Constants2.NullObject && ((cmpvisuhandler.VisuEvent) vk).Source == __GLOBAL.Visuelembase.Constants.MouseEventSource)
+      if ((object) InputHandler != __GLOBAL.Visuelembase.Constants2.NullObject && ((cmpvisuhandler.VisuEvent) vk).Source == __GLOBAL.Visuelembase.Constants2.InputSource)
       {
         // The handler receives Data, this element and LastIndex, and its return value is passed
         // back unchanged as the result.

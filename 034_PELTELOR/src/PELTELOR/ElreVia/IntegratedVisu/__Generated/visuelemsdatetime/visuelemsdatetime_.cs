@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // When an InputHandler is attached, events with this Source go to it with LastIndex
             // and skip the element's own segment editing.
             if (((this.InputHandler != ctx.Visuelembase.Constants2.NullObject) 
-                        && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Visuelembase.E.dew))) {
+                        && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Visuelembase.Constants2.InputSource))) {
                 handled = InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.LastIndex, GlobalContext);
                 return handled;
             }

@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuFbInputBase input = GetInputElement(GlobalContext);
 			// Direct input events go straight to the input element and skip the toggle logic
 			// entirely.
-			if ((object)input != __globalcontext.Visuelembase.Constants2.NullObject && ((VisuEvent)(vk)).Source == __globalcontext.Visuelembase.Constants.DirectInputEvent)
+			if ((object)input != __globalcontext.Visuelembase.Constants2.NullObject && ((VisuEvent)(vk)).Source == __globalcontext.Visuelembase.Constants2.InputSource)
 			{
 				HANDLEINPUT = input.DispatchMouseEvent(((VisuEvent)(vk)), Data, this, LastIndex, GlobalContext);
 				return HANDLEINPUT;

@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool showAbove=false;
 			// When an input binding exists, events from source dew go straight to it with the
 			// owner. The drop-down logic is bypassed entirely.
-			if(this.InputBinding != global.Visuelembase.Constants2.NullObject && visuEvent.Source == global.Visuelembase.E.dew)
+			if(this.InputBinding != global.Visuelembase.Constants2.NullObject && visuEvent.Source == global.Visuelembase.Constants2.InputSource)
 			{
 				result=this.InputBinding.DispatchMouseEvent(visuEvent,this.Data,this.Owner,this.LastIndex,GlobalContext);
 				return result;

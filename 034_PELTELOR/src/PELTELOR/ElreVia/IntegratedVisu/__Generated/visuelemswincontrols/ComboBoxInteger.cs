@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			colors.PrimaryColor=(this.ArrowOffset & 0xFFFFFFFFL);
-			colors.SecondaryColor=(globals.Visuelembase.E.apw & 0xFFFFFFFFL);
+			colors.SecondaryColor=(globals.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFFL);
 			innerSlots=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)slots.__getDeepCopy(GlobalContext);
 			// Modes 9 and 10 fill the background before the inner area; mode 10 also insets that
 			// area by 2,1,1,2.

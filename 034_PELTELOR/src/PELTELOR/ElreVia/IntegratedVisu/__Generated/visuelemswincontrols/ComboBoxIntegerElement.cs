@@ -4126,7 +4126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			// An event from the E.dew source goes straight to InputBinding and nothing else
 			// handles it.
-			if (!((Object)InputBinding == globals.Visuelembase.Constants2.NullObject) && (((VisuEvent)visuEvent).Source == globals.Visuelembase.E.dew))
+			if (!((Object)InputBinding == globals.Visuelembase.Constants2.NullObject) && (((VisuEvent)visuEvent).Source == globals.Visuelembase.Constants2.InputSource))
 			{
 					result = InputBinding.DispatchMouseEvent((VisuEvent)visuEvent, Data, Owner, LastIndex, GlobalContext);
 				

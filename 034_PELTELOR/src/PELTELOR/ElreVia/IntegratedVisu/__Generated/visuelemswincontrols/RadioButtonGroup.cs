@@ -1359,7 +1359,7 @@ public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler;
  inputHandler = InputElement;
  
-if (InputElement != g.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Visuelembase.Constants.InputSource)
+if (InputElement != g.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Visuelembase.Constants2.InputSource)
 {
  ulRetVal = InputElement.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, Owner, LastIndex, GlobalContext);
  return ulRetVal;

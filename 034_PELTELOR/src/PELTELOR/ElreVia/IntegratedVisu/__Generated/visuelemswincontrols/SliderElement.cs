@@ -2437,7 +2437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				return result;
 			}
-			if ((object)InputHandler != context.Visuelembase.Constants2.NullObject && mouseEvent.Source == context.Visuelembase.E.dew) {
+			if ((object)InputHandler != context.Visuelembase.Constants2.NullObject && mouseEvent.Source == context.Visuelembase.Constants2.InputSource) {
 				result = InputHandler.DispatchMouseEvent(mouseEvent, Data, Owner, LastIndex, GlobalContext);
 				return result;
 			}

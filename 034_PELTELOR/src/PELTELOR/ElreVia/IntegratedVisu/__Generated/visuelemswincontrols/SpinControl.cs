@@ -1785,7 +1785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = false;
 			// Events from these two sources are passed to the input handler whole, before any
 			// button hit test takes place.
-			if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Visuelembase.E.dew || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.DialogClosed))
+			if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Visuelembase.Constants2.InputSource || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.DialogClosed))
 			{
 				result = InputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, Data, Owner, LastIndex, GlobalContext);
 				return result;

@@ -1044,7 +1044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots TRANS15 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             var nextelem = InputHandler;
-            if (InputHandler != pvSelf.Visuelembase.Constants2.NullObject && ((VisuEvent)visuEvent).Source == pvSelf.Visuelembase.E.dew)
+            if (InputHandler != pvSelf.Visuelembase.Constants2.NullObject && ((VisuEvent)visuEvent).Source == pvSelf.Visuelembase.Constants2.InputSource)
             {
                 retval = InputHandler.DispatchMouseEvent(((VisuEvent)visuEvent), Data, Owner, LastIndex, GlobalContext);
                 return retval;

@@ -2758,7 +2758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             // When an input element is bound, mouse sources go straight to it and skip caret
             // handling entirely.
-            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.E.dew || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.DialogClosed))
+            if ((object)InputElement != _globalcontext.Visuelembase.Constants2.NullObject && (visuEvent.Source == _globalcontext.Visuelembase.Constants2.InputSource || visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.DialogClosed))
             {
                 handled = InputElement.DispatchMouseEvent(visuEvent, Data, this, SelectedIndex, GlobalContext);
                 return handled;

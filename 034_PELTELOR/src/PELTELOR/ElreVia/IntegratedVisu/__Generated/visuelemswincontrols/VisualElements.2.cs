@@ -613,7 +613,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     // Events from these two sources go to the handler no matter what the focus or LastIndex is,
     // and they return at once.
     if (!(InputHandler == GlobalDeviceContext.Visuelembase.Constants2.NullObject) && (
-  ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Visuelembase.E.dew ||
+  ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Visuelembase.Constants2.InputSource ||
     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent)).Source == GlobalDeviceContext.Cmpvisuhandler.EventKind.DialogClosed)
       ) 
     { 

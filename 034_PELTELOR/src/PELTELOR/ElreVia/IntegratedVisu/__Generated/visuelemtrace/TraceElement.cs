@@ -654,7 +654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // Every trace call is skipped when Trace equals context.Visuelembase.E.yd.
             // CursorState.CallType is then left unchanged and the result stays false, so callers
             // that test the result treat it as a failed call.
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.CallType = callType;
                 result = this.Trace.ElementCall(this, this.Visualisation, this.CursorState, GlobalContext);
             }
@@ -887,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public virtual bool IsTraceEnabledAt(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool enabled = false;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // INT_TO_DWORD with the mask stores the index as an unsigned 32-bit value. The
                 // visibility flag is read only when the call succeeds, and otherwise the line
                 // counts as hidden.
@@ -912,7 +912,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.ResetPending = false;
             this.Bindings.UpdateTraces(GlobalContext);
             this.ShowGraph = true;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // When the load binding fires, the file name is taken from the binding, and the
                 // extension is appended before the load call so the trace call sees the final
                 // name. tej runs after the call.
@@ -1059,7 +1059,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lineText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // ValueBuffer, taken from the configuration, is passed as the format for the value
                 // text. The array is shared, not copied.
                 this.CursorState.FormatString = this.ValueBuffer;
@@ -1177,7 +1177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             base.Initialize(visualisation, GlobalContext);
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // The calls run in a fixed order: njs, sxz and syh. errorSource is taken right
                 // after njs, and the colours are copied into CursorState before syh.
                 this.CursorState.FbConfigHelper = this.Host;
@@ -1242,7 +1242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // The returned text has capacity 255 and stays empty when the call fails.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString errorLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
                 if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxt, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
@@ -1254,7 +1254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public override void OnIndexChanged(short position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.Position = position;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syg, GlobalContext);
                 // Mode is stored in the snapshot after the call. The next IsReady or
@@ -1272,7 +1272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // failure.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString variableText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
                 if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syi, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);

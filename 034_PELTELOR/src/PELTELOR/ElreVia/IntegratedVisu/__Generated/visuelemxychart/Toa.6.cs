@@ -261,8 +261,8 @@ public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Glo
  tyv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); //TYPEREFERENCE
  tyw = new Tyx(GlobalContext); //TYPEREFERENCE
  tyy = new Tyz(GlobalContext); //TYPEREFERENCE
- tzf = _noname.Visuelembase.E.apw; //TIME
- tzg = _noname.Visuelembase.E.apw; //TIME
+ tzf = _noname.Visuelembase.Constants2.ColorWhite; //TIME
+ tzg = _noname.Visuelembase.Constants2.ColorWhite; //TIME
  tzh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(); //STRING
  tzi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj(GlobalContext); //TYPEREFERENCE
  tzk = 0L; //LTIME

@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// AxisToGlobal gives a point other than the default.
 			MinValue = ((long)(0));
 			MaxValue = ((long)(0));
-			penConfig.Color = ((uint)(_context.Visuelembase.Constants.DefaultColor));
+			penConfig.Color = ((uint)(_context.Visuelembase.Constants2.ColorArgbRed));
 			// Pen width 0 is the default for all five pens. SetConfig below replaces the pens and
 			// the label colour from config.
 			penConfig.Width = (short)(0);
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			MajorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
 			MinorTickPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
 			MinorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
-			LabelBrush.SetColor(_context.Visuelembase.Constants.DefaultColor, (__GlobalContext)GlobalContext);
+			LabelBrush.SetColor(_context.Visuelembase.Constants2.ColorArgbRed, (__GlobalContext)GlobalContext);
 			TickMarkFixedDistance = ((bool)(false));
 			// Config has just been set from the same config, so the AxisKind check in SetConfig
 			// passes here.

@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState dialogState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState)null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC capturedElement = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)null;
             bool isTarget = false;
-            if (visuEvent.Source == globals.Visuelembase.E.dew)
+            if (visuEvent.Source == globals.Visuelembase.Constants2.InputSource)
             {
                 this.HandleNoOp(clientData, element, elementId, GlobalContext);
                 return handled;
