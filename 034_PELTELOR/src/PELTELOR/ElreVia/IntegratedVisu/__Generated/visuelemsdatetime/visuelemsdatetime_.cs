@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // When an InputHandler is attached, events with this Source go to it with LastIndex
             // and skip the element's own segment editing.
             if (((this.InputHandler != ctx.Visuelembase.Constants2.NullObject) 
-                        && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Visuelembase.E.dew))) {
+                        && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Visuelembase.Constants2.InputSource))) {
                 handled = InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, this.LastIndex, GlobalContext);
                 return handled;
             }
@@ -139,14 +139,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         return handled;
                     }
                     else {
-                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akg)) {
+                        if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.MouseDown)) {
                             // The result of the hit test goes both to the caller and to kiy, so
                             // the shared handler sees whether the click landed on a segment.
                             handled = this.HitTest(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), modifier, GlobalContext);
                             ctx.Visuelembase.EndInputHandling(handled, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), this.Data, this, GlobalContext);
                         }
                         else {
-                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.akh)) {
+                            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == ctx.Cmpvisuhandler.EventKind.MouseUp)) {
                                 // IsDirty is consumed here. Only the first such event after a
                                 // change reports handled = true.
                                 if (this.State.IsDirty) {

@@ -2405,7 +2405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if(!result)
 				{
-					if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
+					if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseDown)
 					{
 						if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 						{
@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool showAbove=false;
 			// When an input binding exists, events from source dew go straight to it with the
 			// owner. The drop-down logic is bypassed entirely.
-			if(this.InputBinding != global.Visuelembase.Constants2.NullObject && visuEvent.Source == global.Visuelembase.E.dew)
+			if(this.InputBinding != global.Visuelembase.Constants2.NullObject && visuEvent.Source == global.Visuelembase.Constants2.InputSource)
 			{
 				result=this.InputBinding.DispatchMouseEvent(visuEvent,this.Data,this.Owner,this.LastIndex,GlobalContext);
 				return result;
@@ -2669,7 +2669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
 				global.Visuelembase.ShapeToRectangle(this.ItemRect,rect,GlobalContext);
-				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
+				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseDown)
 				{
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
@@ -2708,7 +2708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						global.Visuelembase.EndInputHandling(result,visuEvent,this.Data,this,GlobalContext);
 					}
 				}
-				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akh)
+				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseUp)
 				{
 					if(this.Data.InputData.Palette.bma(this.Core.ContentElement,visuEvent,GlobalContext))
 					{
