@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               axisRect.TopLeft.X = this.ChartState.LeftMargin;
               axisRect.BottomRight.X = (short)(axisRect.TopLeft.X + 10);
             }
-            axisRect.BottomRight.Y = (short)(area.BottomRight.Y - this.aape);
+            axisRect.BottomRight.Y = (short)(area.BottomRight.Y - this.RowCount);
             axisRect.TopLeft.Y = area.TopLeft.Y;
             scaleRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)axisRect.__getDeepCopy(GlobalContext);
             if (this.HasUnit) {

@@ -53,10 +53,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 					}
 				}
-				// aape starts at BaseX and only grows from here. It is the reserved band that is
+				// RowCount starts at BaseX and only grows from here. It is the reserved band that is
 				// later taken off the bottom of the bounds for the tooltip area.
 				this.ColumnCount = this.BaseX;
-				this.aape = this.BaseX;
+				this.RowCount = this.BaseX;
 				axisIndex = this.ActiveAxisIndex;
 				axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.DataProvider.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
 				if (((axis.VisuSettings.TwoLineLabels && (axis.VisuSettings.NumberRotationAngle == ((float)(0))))))
@@ -70,23 +70,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// Any axis with a nonzero Position reserves 4 extra units. Text and label
 						// heights are added only when the axis range is not empty (MinLimit !=
 						// MaxLimit).
-						this.aape = ((short)(this.aape + 4));
+						this.RowCount = ((short)(this.RowCount + 4));
 						if ((axis.MinLimit != axis.MaxLimit))
 						{
 							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Highlighted) == 0L))
 							{
-								this.aape = ((short)(this.aape + this.DefaultHeight));
+								this.RowCount = ((short)(this.RowCount + this.DefaultHeight));
 							}
 							if (((axis.VisuSettings.Flags & globals.Visuelemxychart.ChartRenderFlags.Bordered) == 0L))
 							{
-								this.aape = ((short)(this.aape + this.AxisStyles[((int)(this.AxisStyleIndex))].Height));
+								this.RowCount = ((short)(this.RowCount + this.AxisStyles[((int)(this.AxisStyleIndex))].Height));
 							}
 							if ((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Width > 0))
 							{
 								// The label block is Height * (1 + Row). For example, Height = 10 and
-								// Row = 2 give 30, and aape then grows by 32 with the 2-unit gap.
+								// Row = 2 give 30, and RowCount then grows by 32 with the 2-unit gap.
 								labelHeight = ((short)((this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height + (this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Height * this.ChartState.AxisSettings[((int)(axisIndex))].MainPoint.Row))));
-								this.aape = ((short)(((this.aape + labelHeight) 
+								this.RowCount = ((short)(((this.RowCount + labelHeight) 
 												+ 2)));
 							}
 							// The axis is fetched again before its plot settings are read.
@@ -105,27 +105,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								if ((viewport.GridStep != globals.Visufplot.PlotConstants.UnsetSentinel))
 								{
 									// If the measured grid step reaches the current reservation,
-									// aape is replaced rather than added to: grid step + label
+									// RowCount is replaced rather than added to: grid step + label
 									// height + DefaultHeight + 4.
-									if ((viewport.GridStep >= this.aape))
+									if ((viewport.GridStep >= this.RowCount))
 									{
-										this.aape = ((short)(((viewport.GridStep + labelHeight) 
+										this.RowCount = ((short)(((viewport.GridStep + labelHeight) 
 														+ this.DefaultHeight)));
-										this.aape = ((short)(this.aape + 4));
+										this.RowCount = ((short)(this.RowCount + 4));
 									}
 								}
 							}
 						}
 					}
 				}
-				// A nonzero ExtraPadding replaces whatever aape was computed above. If the
+				// A nonzero ExtraPadding replaces whatever RowCount was computed above. If the
 				// rotated-label branch did not run, viewport is still the freshly constructed one,
 				// and its GridStep is used as is.
 				if ((this.ExtraPadding != 0))
 				{
-					this.aape = ((short)(((viewport.GridStep + labelHeight) 
+					this.RowCount = ((short)(((viewport.GridStep + labelHeight) 
 									+ this.DefaultHeight)));
-					this.aape = ((short)(this.aape + this.ExtraPadding));
+					this.RowCount = ((short)(this.RowCount + this.ExtraPadding));
 				}
 				this.ChartState.LeftMargin = bounds.TopLeft.X;
 				this.ChartState.TopMargin = bounds.BottomRight.X;
@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						this.ChartState.TooltipHandle.BottomRight.X = ((short)((this.ChartState.TooltipHandle.BottomRight.X + 1)));
 						this.ChartState.TooltipHandle.TopLeft.Y = bounds.TopLeft.Y;
 						// With a positioned axis the area ends just above the title. Without one
-						// it ends aape above the bottom bound.
+						// it ends RowCount above the bottom bound.
 						if ((axis.VisuSettings.Position != 0))
 						{
 							this.ChartState.TooltipHandle.BottomRight.Y = ((short)((this.ChartState.TitleHandle.TopLeft.Y - 1)));
 						}
 						else
 						{
-							this.ChartState.TooltipHandle.BottomRight.Y = ((short)((bounds.BottomRight.Y - this.aape)));
+							this.ChartState.TooltipHandle.BottomRight.Y = ((short)((bounds.BottomRight.Y - this.RowCount)));
 						}
 					}
 					else
@@ -607,63 +607,63 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			holdTicks = this.HoldTicks;
 			// Edges are ordered so the smaller coordinate comes first. If input and output
 			// disagree on ordering, the targets and span for that axis stay 0.
-			if ((this.InputSegment.TitleText.bnm.X <= this.InputSegment.SubtitleText.bnm.X))
+			if ((this.InputSegment.TitleText.Origin.X <= this.InputSegment.SubtitleText.Origin.X))
 			{
-				if ((this.OutputSegment.TitleText.bnm.X <= this.OutputSegment.SubtitleText.bnm.X))
+				if ((this.OutputSegment.TitleText.Origin.X <= this.OutputSegment.SubtitleText.Origin.X))
 				{
-					this.ChartState.MajorTickX = this.InputSegment.TitleText.bnm.X;
-					this.ChartState.MajorTickY = this.InputSegment.SubtitleText.bnm.X;
-					targetFromX = this.OutputSegment.TitleText.bnm.X;
-					targetToX = this.OutputSegment.SubtitleText.bnm.X;
-					spanX = ((short)(this.OutputSegment.SubtitleText.bnm.X - this.OutputSegment.TitleText.bnm.X));
+					this.ChartState.MajorTickX = this.InputSegment.TitleText.Origin.X;
+					this.ChartState.MajorTickY = this.InputSegment.SubtitleText.Origin.X;
+					targetFromX = this.OutputSegment.TitleText.Origin.X;
+					targetToX = this.OutputSegment.SubtitleText.Origin.X;
+					spanX = ((short)(this.OutputSegment.SubtitleText.Origin.X - this.OutputSegment.TitleText.Origin.X));
 				}
 			}
 			else
 			{
-				if ((this.InputSegment.TitleText.bnm.X >= this.InputSegment.SubtitleText.bnm.X))
+				if ((this.InputSegment.TitleText.Origin.X >= this.InputSegment.SubtitleText.Origin.X))
 				{
-					if ((this.OutputSegment.TitleText.bnm.X >= this.OutputSegment.SubtitleText.bnm.X))
+					if ((this.OutputSegment.TitleText.Origin.X >= this.OutputSegment.SubtitleText.Origin.X))
 					{
-						this.ChartState.MajorTickX = this.InputSegment.SubtitleText.bnm.X;
-						this.ChartState.MajorTickY = this.InputSegment.TitleText.bnm.X;
-						targetFromX = this.OutputSegment.SubtitleText.bnm.X;
-						targetToX = this.OutputSegment.TitleText.bnm.X;
-						spanX = ((short)((this.OutputSegment.TitleText.bnm.X - this.OutputSegment.SubtitleText.bnm.X)));
+						this.ChartState.MajorTickX = this.InputSegment.SubtitleText.Origin.X;
+						this.ChartState.MajorTickY = this.InputSegment.TitleText.Origin.X;
+						targetFromX = this.OutputSegment.SubtitleText.Origin.X;
+						targetToX = this.OutputSegment.TitleText.Origin.X;
+						spanX = ((short)((this.OutputSegment.TitleText.Origin.X - this.OutputSegment.SubtitleText.Origin.X)));
 					}
 				}
 			}
-			if ((this.InputSegment.TitleText.bnm.Y <= this.InputSegment.SubtitleText.bnm.Y))
+			if ((this.InputSegment.TitleText.Origin.Y <= this.InputSegment.SubtitleText.Origin.Y))
 			{
-				if ((this.OutputSegment.TitleText.bnm.Y <= this.OutputSegment.SubtitleText.bnm.Y))
+				if ((this.OutputSegment.TitleText.Origin.Y <= this.OutputSegment.SubtitleText.Origin.Y))
 				{
-					this.ChartState.MinorTickX = this.InputSegment.TitleText.bnm.Y;
-					this.ChartState.MinorTickY = this.InputSegment.SubtitleText.bnm.Y;
-					targetFromY = this.OutputSegment.TitleText.bnm.Y;
-					targetToY = this.OutputSegment.SubtitleText.bnm.Y;
-					spanY = ((short)((this.OutputSegment.SubtitleText.bnm.Y - this.OutputSegment.TitleText.bnm.Y)));
+					this.ChartState.MinorTickX = this.InputSegment.TitleText.Origin.Y;
+					this.ChartState.MinorTickY = this.InputSegment.SubtitleText.Origin.Y;
+					targetFromY = this.OutputSegment.TitleText.Origin.Y;
+					targetToY = this.OutputSegment.SubtitleText.Origin.Y;
+					spanY = ((short)((this.OutputSegment.SubtitleText.Origin.Y - this.OutputSegment.TitleText.Origin.Y)));
 				}
 			}
 			else
 			{
-				if ((this.InputSegment.TitleText.bnm.Y >= this.InputSegment.SubtitleText.bnm.Y))
+				if ((this.InputSegment.TitleText.Origin.Y >= this.InputSegment.SubtitleText.Origin.Y))
 				{
-					if ((this.OutputSegment.TitleText.bnm.Y >= this.OutputSegment.SubtitleText.bnm.Y))
+					if ((this.OutputSegment.TitleText.Origin.Y >= this.OutputSegment.SubtitleText.Origin.Y))
 					{
-						this.ChartState.MinorTickX = this.InputSegment.SubtitleText.bnm.Y;
-						this.ChartState.MinorTickY = this.InputSegment.TitleText.bnm.Y;
-						targetFromY = this.OutputSegment.SubtitleText.bnm.Y;
-						targetToY = this.OutputSegment.TitleText.bnm.Y;
-						spanY = ((short)((this.OutputSegment.TitleText.bnm.Y - this.OutputSegment.SubtitleText.bnm.Y)));
+						this.ChartState.MinorTickX = this.InputSegment.SubtitleText.Origin.Y;
+						this.ChartState.MinorTickY = this.InputSegment.TitleText.Origin.Y;
+						targetFromY = this.OutputSegment.SubtitleText.Origin.Y;
+						targetToY = this.OutputSegment.TitleText.Origin.Y;
+						spanY = ((short)((this.OutputSegment.TitleText.Origin.Y - this.OutputSegment.SubtitleText.Origin.Y)));
 					}
 				}
 			}
 			// Each edge flag compares the new output with the previous one kept in BottomPanel.
 			// BottomPanel must be refreshed only after these four comparisons, or every flag would
 			// compare the output with itself.
-			fromXShrinks = ((this.OutputSegment.TitleText.bnm.X - this.BottomPanel.TitleText.bnm.X) <= 0);
-			toXShrinks = ((this.OutputSegment.SubtitleText.bnm.X - this.BottomPanel.SubtitleText.bnm.X) <= 0);
-			fromYShrinks = ((this.OutputSegment.TitleText.bnm.Y - this.BottomPanel.TitleText.bnm.Y) <= 0);
-			toYShrinks = ((this.OutputSegment.SubtitleText.bnm.Y - this.BottomPanel.SubtitleText.bnm.Y) <= 0);
+			fromXShrinks = ((this.OutputSegment.TitleText.Origin.X - this.BottomPanel.TitleText.Origin.X) <= 0);
+			toXShrinks = ((this.OutputSegment.SubtitleText.Origin.X - this.BottomPanel.SubtitleText.Origin.X) <= 0);
+			fromYShrinks = ((this.OutputSegment.TitleText.Origin.Y - this.BottomPanel.TitleText.Origin.Y) <= 0);
+			toYShrinks = ((this.OutputSegment.SubtitleText.Origin.Y - this.BottomPanel.SubtitleText.Origin.Y) <= 0);
 			this.BottomPanel = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.TextPair)(this.OutputSegment.__getDeepCopy(GlobalContext)));
 			// First call, when all four targets still hold DefaultValue: direction flags are taken
 			// as they are and the hold counters start at 0.
@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Only the first Level entries are converted. The rest of Items is left as is.
 			for (; !((index > items.Level - 1)); index = ((short)((index + 1))))
 			{
-				items.Items[((int)(index))].bnm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ChartMath.sy(items.Items[((int)(index))].bnm, GlobalContext)));
+				items.Items[((int)(index))].Origin = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ChartMath.sy(items.Items[((int)(index))].Origin, GlobalContext)));
 			}
 		}
 

@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // curve 1.
                             curveNumber.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(((short)((index + ((short)(1)))))));
                             context.Visuelembase.Gd(context.Visuelemxychart.abgi.aaud, Accessor.GetMessageText(context.Visuelemxychart.MessageIds.MessageId07, false, GlobalContext), curveNumber, 
-                                      context.Visuelemxychart.abgl.ewa, GlobalContext);
+                                      context.Cmplog.EventFlags.FlagC, GlobalContext);
                         }
                         else {
                             // Only curves that pass the check are enabled. Curves that fail are

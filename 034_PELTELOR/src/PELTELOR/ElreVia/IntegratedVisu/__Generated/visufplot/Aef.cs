@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	/// Filled line graph drawing model; Draw fills the area as polygons built in the fixed buffer
 	/// gzm, then draws markers.
 	/// </summary>
-	public class Aef : Aee, Adj
+	public class Aef : LineRendererBase, Adj
 	{
 		// Class variables
 		public PlotVector[] gzm;
@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public Aef(IGlobalContext GlobalContext) : base(GlobalContext)
 		{
 			__GlobalContext _l_globalContext = ((__GlobalContext)(GlobalContext));
-			this.arm(false, false, GlobalContext);
+			this.FbInit(false, false, GlobalContext);
 		}
 		public override void __init(IGlobalContext GlobalContext)
 		{
@@ -44,19 +44,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public override void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			Aef _l_assign = ((Aef)(obj));
-			base.gzz = _l_assign.gzz;
-			base.hay = ((Adv)(_l_assign.hay.__getDeepCopy(GlobalContext)));
-			base.hbc = _l_assign.hbc;
+			base.marker = _l_assign.marker;
+			base.penObject = ((PlotPen)(_l_assign.penObject.__getDeepCopy(GlobalContext)));
+			base.pen = _l_assign.pen;
 			__Generated.__Predefined.__ArrayCopy.__MOVE(_l_assign.gzm, this.gzm, GlobalContext);
 			this.hbu = _l_assign.hbu;
 		}
-		public override bool arm(bool bgo, bool baj, IGlobalContext GlobalContext)
+		public override bool FbInit(bool bgo, bool baj, IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			bool arm = false;
 			return arm;
 		}
-		public override void alb(IGlobalContext GlobalContext)
+		public override void FbExit(IGlobalContext GlobalContext)
 		{
 		}
 		public virtual void Draw(VisuInterfaceExtensions.FPlot.IDrawContext gyg, Adk gzk, Ada gzu, IGlobalContext GlobalContext)
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// exists.
 			if ((0 == l_pointlen) == false)
 			{
-				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
+				this.pen.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
 				l_linecolor = ((uint)(gzu.gzb.Color));
 				l_data = gzu.gza;
 				l_j = ((short)(0));
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						// a gap.
 						if (l_j == this.hbu)
 						{
-							gyg.DrawPolygon(this.hbc, this.gzm, this.hbu, GlobalContext);
+							gyg.DrawPolygon(this.pen, this.gzm, this.hbu, GlobalContext);
 							l_j = ((short)(0));
 							this.gzm[l_j] = ((PlotVector)(this.gzm[this.hbu - 1].__getDeepCopy(GlobalContext)));
 							l_j = ((short)(l_j + 1));
@@ -129,10 +129,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				// point is always stored.
 				if (l_j > 0)
 				{
-					gyg.DrawPolygon(this.hbc, this.gzm, l_j, GlobalContext);
+					gyg.DrawPolygon(this.pen, this.gzm, l_j, GlobalContext);
 				}
 				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
-				this.gzz.gzw(gyg, l_point1, gzu.gzb.Color, GlobalContext);
+				this.marker.gzw(gyg, l_point1, gzu.gzb.Color, GlobalContext);
 				// Second pass uses the same thinning rule, so markers fall on the same kept points
 				// as the fill.
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					l_point2 = _l_globalContext.Visufplot.hbk(gzk, l_pointi1, GlobalContext);
 					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Poe.pof || (l_i + 1) >= l_pointlen)
 					{
-						this.gzz.gzw(gyg, l_point2, l_linecolor, GlobalContext);
+						this.marker.gzw(gyg, l_point2, l_linecolor, GlobalContext);
 						l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 					}
 				}

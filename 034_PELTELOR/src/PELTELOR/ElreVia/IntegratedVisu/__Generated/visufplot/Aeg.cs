@@ -5,13 +5,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	/// Stepped line drawing model; each segment is coloured by the band hbs reports for the sample
 	/// value (0, 1 or 2), with hbq mapping a band to a colour.
 	/// </summary>
-	public class Aeg : Aee, Adj
+	public class Aeg : LineRendererBase, Adj
 	{
 		// Class variables
 		public Aeg(IGlobalContext GlobalContext) : base(GlobalContext)
 		{
 			__GlobalContext _l_globalContext = ((__GlobalContext)(GlobalContext));
-			this.arm(false, false, GlobalContext);
+			this.FbInit(false, false, GlobalContext);
 		}
 		public override void __init(IGlobalContext GlobalContext)
 		{
@@ -28,17 +28,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public override void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			Aeg _l_assign = ((Aeg)(obj));
-			base.gzz = _l_assign.gzz;
-			base.hay = ((Adv)(_l_assign.hay.__getDeepCopy(GlobalContext)));
-			base.hbc = _l_assign.hbc;
+			base.marker = _l_assign.marker;
+			base.penObject = ((PlotPen)(_l_assign.penObject.__getDeepCopy(GlobalContext)));
+			base.pen = _l_assign.pen;
 		}
-		public override bool arm(bool bgo, bool baj, IGlobalContext GlobalContext)
+		public override bool FbInit(bool bgo, bool baj, IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			bool arm = false;
 			return arm;
 		}
-		public override void alb(IGlobalContext GlobalContext)
+		public override void FbExit(IGlobalContext GlobalContext)
 		{
 		}
 		public virtual void Draw(VisuInterfaceExtensions.FPlot.IDrawContext gyg, Adk gzk, Ada gzu, IGlobalContext GlobalContext)
@@ -79,13 +79,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			l_pointlen = ((int)(gzu.gza.GetCount(GlobalContext)));
 			if ((0 == l_pointlen) == false)
 			{
-				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
+				this.pen.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
 				l_point1 = ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext)));
 				l_tempPoint = _l_globalContext.Visufplot.hbk(gzk, l_point1, GlobalContext);
 				l_type = _l_globalContext.Visufplot.hbs(((float)(l_point1.Y)), gzu, GlobalContext);
 				l_data = gzu.gza;
-				this.hbc.SetColor(_l_globalContext.Visufplot.hbq(l_type, gzu, GlobalContext), GlobalContext);
-				this.gzz.gzw(gyg, l_tempPoint, this.hbc.GetColor(GlobalContext), GlobalContext);
+				this.pen.SetColor(_l_globalContext.Visufplot.hbq(l_type, gzu, GlobalContext), GlobalContext);
+				this.marker.gzw(gyg, l_tempPoint, this.pen.GetColor(GlobalContext), GlobalContext);
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
 				{
 					l_point2 = ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext)));
@@ -101,11 +101,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					// a vertical one.
 					l_startPointMid.X = ((float)(l_tempPoint2.X));
 					l_startPointMid.Y = ((float)(l_tempPoint.Y));
-					gyg.DrawLine(this.hbc, l_tempPoint, l_startPointMid, GlobalContext);
+					gyg.DrawLine(this.pen, l_tempPoint, l_startPointMid, GlobalContext);
 					// Same band at both ends: the vertical part is drawn in one colour.
 					if (l_type == l_endtype)
 					{
-						gyg.DrawLine(this.hbc, l_startPointMid, l_tempPoint2, GlobalContext);
+						gyg.DrawLine(this.pen, l_startPointMid, l_tempPoint2, GlobalContext);
 					}
 					else
 					{
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 							l_sidePoint.X = ((float)(l_point2.X));
 							l_sidePoint.Y = ((float)(gzu.gzg.ecc));
 							l_minPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePoint, GlobalContext);
-							gyg.DrawLine(this.hbc, l_startPointMid, l_minPoint, GlobalContext);
+							gyg.DrawLine(this.pen, l_startPointMid, l_minPoint, GlobalContext);
 							l_oldOpoint = ((PlotVector)(l_minPoint.__getDeepCopy(GlobalContext)));
 							// Going from band 0 to 2 also crosses the middle band, so the part
 							// between the two limits is drawn in band 1's colour.
@@ -128,8 +128,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 								l_sidePointMax.X = ((float)(l_point2.X));
 								l_sidePointMax.Y = ((float)(gzu.gzi.ecc));
 								l_maxPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePointMax, GlobalContext);
-								this.hbc.SetColor(_l_globalContext.Visufplot.hbq(1, gzu, GlobalContext), GlobalContext);
-								gyg.DrawLine(this.hbc, l_minPoint, l_maxPoint, GlobalContext);
+								this.pen.SetColor(_l_globalContext.Visufplot.hbq(1, gzu, GlobalContext), GlobalContext);
+								gyg.DrawLine(this.pen, l_minPoint, l_maxPoint, GlobalContext);
 								l_oldOpoint = ((PlotVector)(l_maxPoint.__getDeepCopy(GlobalContext)));
 							}
 						}
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 								l_sidePoint.X = ((float)(l_point2.X));
 								l_sidePoint.Y = ((float)(gzu.gzg.ecc));
 								l_minPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePoint, GlobalContext);
-								gyg.DrawLine(this.hbc, l_startPointMid, l_minPoint, GlobalContext);
+								gyg.DrawLine(this.pen, l_startPointMid, l_minPoint, GlobalContext);
 								l_oldOpoint = ((PlotVector)(l_minPoint.__getDeepCopy(GlobalContext)));
 							}
 							else if (2 == l_endtype)
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 								l_sidePointMax.X = ((float)(l_point2.X));
 								l_sidePointMax.Y = ((float)(gzu.gzi.ecc));
 								l_maxPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePointMax, GlobalContext);
-								gyg.DrawLine(this.hbc, l_startPointMid, l_maxPoint, GlobalContext);
+								gyg.DrawLine(this.pen, l_startPointMid, l_maxPoint, GlobalContext);
 								l_oldOpoint = ((PlotVector)(l_maxPoint.__getDeepCopy(GlobalContext)));
 							}
 						}
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 							l_sidePointMax.X = ((float)(l_point2.X));
 							l_sidePointMax.Y = ((float)(gzu.gzi.ecc));
 							l_maxPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePointMax, GlobalContext);
-							gyg.DrawLine(this.hbc, l_startPointMid, l_maxPoint, GlobalContext);
+							gyg.DrawLine(this.pen, l_startPointMid, l_maxPoint, GlobalContext);
 							l_oldOpoint = ((PlotVector)(l_maxPoint.__getDeepCopy(GlobalContext)));
 							// The reverse case, band 2 to 0, also passes through band 1 between
 							// the limits.
@@ -166,17 +166,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 								l_sidePoint.X = ((float)(l_point2.X));
 								l_sidePoint.Y = ((float)(gzu.gzg.ecc));
 								l_minPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePoint, GlobalContext);
-								this.hbc.SetColor(_l_globalContext.Visufplot.hbq(1, gzu, GlobalContext), GlobalContext);
-								gyg.DrawLine(this.hbc, l_maxPoint, l_minPoint, GlobalContext);
+								this.pen.SetColor(_l_globalContext.Visufplot.hbq(1, gzu, GlobalContext), GlobalContext);
+								gyg.DrawLine(this.pen, l_maxPoint, l_minPoint, GlobalContext);
 								l_oldOpoint = ((PlotVector)(l_minPoint.__getDeepCopy(GlobalContext)));
 							}
 						}
 						// The last piece, from the last limit crossed to the new point, takes the
 						// colour of the end band.
-						this.hbc.SetColor(_l_globalContext.Visufplot.hbq(l_endtype, gzu, GlobalContext), GlobalContext);
-						gyg.DrawLine(this.hbc, l_oldOpoint, l_tempPoint2, GlobalContext);
+						this.pen.SetColor(_l_globalContext.Visufplot.hbq(l_endtype, gzu, GlobalContext), GlobalContext);
+						gyg.DrawLine(this.pen, l_oldOpoint, l_tempPoint2, GlobalContext);
 					}
-					this.gzz.gzw(gyg, l_tempPoint2, this.hbc.GetColor(GlobalContext), GlobalContext);
+					this.marker.gzw(gyg, l_tempPoint2, this.pen.GetColor(GlobalContext), GlobalContext);
 					l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 					l_tempPoint = ((PlotVector)(l_tempPoint2.__getDeepCopy(GlobalContext)));
 					// The end band becomes the start band of the next step, so the colour carries

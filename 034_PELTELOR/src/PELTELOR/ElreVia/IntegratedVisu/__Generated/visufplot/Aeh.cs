@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	/// <summary>
 	/// Stepped histogram drawing model; each kept step is drawn as a three-point polygon.
 	/// </summary>
-	public class Aeh : Aee, Adj
+	public class Aeh : LineRendererBase, Adj
 	{
 		// Class variables
 		public PlotVector[] gzm;
@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public Aeh(IGlobalContext GlobalContext) : base(GlobalContext)
 		{
 			__GlobalContext _l_globalContext = ((__GlobalContext)(GlobalContext));
-			this.arm(false, false, GlobalContext);
+			this.FbInit(false, false, GlobalContext);
 		}
 		public override void __init(IGlobalContext GlobalContext)
 		{
@@ -38,19 +38,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public override void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			Aeh _l_assign = ((Aeh)(obj));
-			base.gzz = _l_assign.gzz;
-			base.hay = ((Adv)(_l_assign.hay.__getDeepCopy(GlobalContext)));
-			base.hbc = _l_assign.hbc;
+			base.marker = _l_assign.marker;
+			base.penObject = ((PlotPen)(_l_assign.penObject.__getDeepCopy(GlobalContext)));
+			base.pen = _l_assign.pen;
 			__Generated.__Predefined.__ArrayCopy.__MOVE(_l_assign.gzm, this.gzm, GlobalContext);
 			this.hbu = _l_assign.hbu;
 		}
-		public override bool arm(bool bgo, bool baj, IGlobalContext GlobalContext)
+		public override bool FbInit(bool bgo, bool baj, IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			bool arm = false;
 			return arm;
 		}
-		public override void alb(IGlobalContext GlobalContext)
+		public override void FbExit(IGlobalContext GlobalContext)
 		{
 		}
 		public virtual void Draw(VisuInterfaceExtensions.FPlot.IDrawContext gyg, Adk gzk, Ada gzu, IGlobalContext GlobalContext)
@@ -74,11 +74,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			l_pointlen = ((int)(gzu.gza.GetCount(GlobalContext)));
 			if ((0 == l_pointlen) == false)
 			{
-				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
+				this.pen.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
 				l_linecolor = ((uint)(gzu.gzb.Color));
 				l_data = gzu.gza;
 				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(l_data.GetDataPoint(0, GlobalContext))), GlobalContext);
-				this.gzz.gzw(gyg, l_point1, l_linecolor, GlobalContext);
+				this.marker.gzw(gyg, l_point1, l_linecolor, GlobalContext);
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
 				{
 					l_point2 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext))), GlobalContext);
@@ -94,8 +94,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						this.gzm[2] = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 						// All three buffer entries are overwritten for each step before drawing,
 						// so no stale points from an earlier step are used.
-						gyg.DrawPolygon(this.hbc, this.gzm, this.hbu, GlobalContext);
-						this.gzz.gzw(gyg, l_point2, l_linecolor, GlobalContext);
+						gyg.DrawPolygon(this.pen, this.gzm, this.hbu, GlobalContext);
+						this.marker.gzw(gyg, l_point2, l_linecolor, GlobalContext);
 						l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 					}
 				}
