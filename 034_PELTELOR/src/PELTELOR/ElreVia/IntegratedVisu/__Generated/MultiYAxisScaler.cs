@@ -61,10 +61,10 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
       return retValue;
       }
 
-  public virtual void ScaleDiagrams(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerable diagrams, AxisRange xRange, IGlobalContext GlobalContext)
+  public virtual void ScaleDiagrams(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerable diagrams, PlotInterval xRange, IGlobalContext GlobalContext)
   {
     __GlobalContext f = (__GlobalContext)GlobalContext;
-    xRange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)xRange.__getDeepCopy(GlobalContext);
+    xRange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)xRange.__getDeepCopy(GlobalContext);
     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerator diagramEnumerator = null;
     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram diagram = null;
     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerable plots = null;
@@ -127,19 +127,19 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
   public virtual void OnAfterInit(IGlobalContext GlobalContext)
   {
   }
-  public virtual void ComputeAxisRange(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings settings, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerator plotEnumerator, AxisRange xRange, bool includeAllPlots, IGlobalContext GlobalContext)
+  public virtual void ComputeAxisRange(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings settings, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerator plotEnumerator, PlotInterval xRange, bool includeAllPlots, IGlobalContext GlobalContext)
   {
     __GlobalContext f = (__GlobalContext) GlobalContext;
     // Works on the object returned by __getDeepCopy, so the instance handed to the plots is
     // separate from the caller's xRange.
-    xRange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange) xRange.__getDeepCopy(GlobalContext);
+    xRange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval) xRange.__getDeepCopy(GlobalContext);
     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot plot = null;
     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot2 plot2 = null;
     PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData plotData = null;
-    AxisRange range = new AxisRange(GlobalContext);
-    AxisRange plotRange = new AxisRange(GlobalContext);
-    AxisRange totalRange = new AxisRange(GlobalContext);
-    PlotDataHelper dataHelper = new PlotDataHelper(GlobalContext);
+    PlotInterval range = new PlotInterval(GlobalContext);
+    PlotInterval plotRange = new PlotInterval(GlobalContext);
+    PlotInterval totalRange = new PlotInterval(GlobalContext);
+    PlotVector dataHelper = new PlotVector(GlobalContext);
     PlotIterationState iterationState = new PlotIterationState(GlobalContext);
     int counter = 0;
     bool isVisible = (bool) false;
@@ -185,10 +185,10 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
           }
           if (isVisible == true & includePlot == true)
           {
-            plotRange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange) plot.ComputeMinMaxY(GlobalContext);
+            plotRange = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval) plot.ComputeMinMaxY(GlobalContext);
             // Only ranges with pqs <= pqt widen totalRange. A NaN bound also fails this test, so
             // such plots are left out.
-            if (plotRange.pqs <= plotRange.pqt)
+            if (plotRange.Start <= plotRange.End)
             {
               totalRange = f.Visufplot.ptb(totalRange, plotRange, GlobalContext);
             } // else overflow occured min > max
@@ -206,13 +206,13 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
       // add a small offset above and below min and max y values.
       if (0.0d == f.Visufplot.pth(totalRange, GlobalContext))
       {
-        if (0.0d == totalRange.pqs)
+        if (0.0d == totalRange.Start)
         {
           offset = (float) 1.0;
         }
         else
         {
-          offset = (float) Math.Abs(totalRange.pqs) * 0.5f;
+          offset = (float) Math.Abs(totalRange.Start) * 0.5f;
         }
       }
       else
@@ -223,8 +223,8 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
       }
       // Clamps to the float limits, so subtracting or adding the offset near float.MinValue or
       // float.MaxValue cannot give an infinite bound.
-      minValue = (float) Math.Max(lowerLimit, totalRange.pqs-offset);
-      maxValue = (float) Math.Min(upperLimit, totalRange.pqt + offset);
+      minValue = (float) Math.Max(lowerLimit, totalRange.Start-offset);
+      maxValue = (float) Math.Min(upperLimit, totalRange.End + offset);
       // remove slight differences between min and max by
       // capping slight extrusions.
       if (0.0d - minValue > (0.999999999999998d * upperLimit - maxValue))
@@ -240,13 +240,13 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
       // Max is never below min. If the settings hold max < min, the axis gets zero width at min.
       maxValue = (float) Math.Max(settings.GetMinVal(GlobalContext), settings.GetMaxVal(GlobalContext));
     }
-    range.pqs = (float) minValue;
-    range.pqt = (float) maxValue;
+    range.Start = (float) minValue;
+    range.End = (float) maxValue;
     axis.SetRange((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval) range, GlobalContext);
     // The computed range is written back into the settings. In mode 0 they then hold the last
     // fitted range, which a later switch to a fixed mode will start from.
-    settings.SetMinVal((float) range.pqs, GlobalContext);
-    settings.SetMaxVal((float) range.pqt, GlobalContext);
+    settings.SetMinVal((float) range.Start, GlobalContext);
+    settings.SetMaxVal((float) range.End, GlobalContext);
     axis.SetUseTickMarkFixedDistance(settings.IsTickMarkFixedSpacing(GlobalContext), GlobalContext);
   }// UpdateAxisScale
 }

@@ -53,10 +53,10 @@ public class SingleYAxisScaler : PELTELOR.ElreVia.IntegratedVisu.__Generated.vis
       PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisEnumerator axisEnumerator = null;
       PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis = null;
       PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis xAxis = null;
-      AxisRange xRange = new AxisRange(GlobalContext);
-      xRange.pqs = (float) 0.0;
+      PlotInterval xRange = new PlotInterval(GlobalContext);
+      xRange.Start = (float) 0.0;
       // The range 0..10000 stays in effect only when no axis reports type 0.
-      xRange.pqt = (float) 10000.0;
+      xRange.End = (float) 10000.0;
       axisEnumerator = axes.GetEnumerator(GlobalContext);
       axisEnumerator.Reset(GlobalContext);
       while (axisEnumerator.MoveNext(GlobalContext))
@@ -67,9 +67,9 @@ public class SingleYAxisScaler : PELTELOR.ElreVia.IntegratedVisu.__Generated.vis
       if ((short) 0 == axis.GetAxisType(GlobalContext))
       {
       xAxis = axis;
-      xRange.pqs = (float) PrimaryAxisSettings.GetMinVal(GlobalContext);
+      xRange.Start = (float) PrimaryAxisSettings.GetMinVal(GlobalContext);
       // Guards against settings where max < min. The x range then collapses to min.
-      xRange.pqt = (float) Math.Max(PrimaryAxisSettings.GetMinVal(GlobalContext), PrimaryAxisSettings.GetMaxVal(GlobalContext));
+      xRange.End = (float) Math.Max(PrimaryAxisSettings.GetMinVal(GlobalContext), PrimaryAxisSettings.GetMaxVal(GlobalContext));
       xAxis.SetRange((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval) xRange, GlobalContext);
       axis.SetUseTickMarkFixedDistance(PrimaryAxisSettings.IsTickMarkFixedSpacing(GlobalContext), GlobalContext);
       break;

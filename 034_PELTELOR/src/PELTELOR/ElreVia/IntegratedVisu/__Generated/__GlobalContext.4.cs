@@ -40,9 +40,9 @@ public partial class __GlobalContext
 									/// range. The range is deep-copied first, so the caller's
 									/// object is never changed.
 									/// </summary>
-									public   float pth(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange pti, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   float pth(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval pti, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)pti.__getDeepCopy(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)pti.__getDeepCopy(GlobalContext);
 					float Mpi_R32_CalcDistance = 0;
 
 					if (__globalContext.Visufplot.ptj(pti, GlobalContext))
@@ -51,7 +51,7 @@ public partial class __GlobalContext
 					}
 					else
 					{
-						Mpi_R32_CalcDistance = (( float) ( (pti).pqt  - (pti).pqs ));}
+						Mpi_R32_CalcDistance = (( float) ( (pti).End  - (pti).Start ));}
 
 
 										return Mpi_R32_CalcDistance;
@@ -61,12 +61,12 @@ public partial class __GlobalContext
 									/// as the upper bound, both inclusive. [0,10] and [10,20]
 									/// overlap, while [0,10] and [11,20] do not.
 									/// </summary>
-									public   bool ptk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange ptc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange ptd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool ptk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval ptc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval ptd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										ptc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)ptc.__getDeepCopy(GlobalContext);ptd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisRange)ptd.__getDeepCopy(GlobalContext);
+										ptc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)ptc.__getDeepCopy(GlobalContext);ptd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)ptd.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL_Tmp = false;
 
-					Mpi_BOOL_Tmp = ( ( (ptd).pqt >= (ptc).pqs )  & ( (ptd).pqs <= (ptc).pqt ) );
+					Mpi_BOOL_Tmp = ( ( (ptd).End >= (ptc).Start )  & ( (ptd).Start <= (ptc).End ) );
 					return Mpi_BOOL_Tmp;
 
 									}
@@ -86,12 +86,12 @@ return Mpi_INT;
 									/// <summary>
 									/// Dot product, so (1,2) and (3,4) give 11.
 									/// </summary>
-									public   float qiw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pin, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pio, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   float qiw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector pin, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector pio, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										pin = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pin.__getDeepCopy(GlobalContext);pio = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pio.__getDeepCopy(GlobalContext);
+										pin = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)pin.__getDeepCopy(GlobalContext);pio = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)pio.__getDeepCopy(GlobalContext);
 					float Mpi_REAL = 0;
 
-					Mpi_REAL = ( ( ( (pin).phm ) * ((pio).phm) )  + ( ( (pin).phn ) * ((pio).phn) ) );
+					Mpi_REAL = ( ( ( (pin).X ) * ((pio).X) )  + ( ( (pin).Y ) * ((pio).Y) ) );
 
 
 					return Mpi_REAL;
@@ -100,31 +100,31 @@ return Mpi_INT;
 									/// Division by a float never throws: qjd 0 yields infinities,
 									/// or NaN for a component that is also 0.
 									/// </summary>
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjc(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper plq, float qjd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector qjc(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector plq, float qjd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)plq.__getDeepCopy(GlobalContext);
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+										plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)plq.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 
-					Mpi_Vec2D.phm = ( ( (plq).phm ) /  qjd);
-					Mpi_Vec2D.phn = ( ( (plq).phn ) /  qjd);
+					Mpi_Vec2D.X = ( ( (plq).X ) /  qjd);
+					Mpi_Vec2D.Y = ( ( (plq).Y ) /  qjd);
 					return Mpi_Vec2D;
 									}
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qje(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper plq, float gsx, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector qje(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector plq, float gsx, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)plq.__getDeepCopy(GlobalContext);
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+										plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)plq.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 
-					Mpi_Vec2D.phm = ( ( (plq).phm ) *  gsx);
-					Mpi_Vec2D.phn = ( ( (plq).phn ) *  gsx);
+					Mpi_Vec2D.X = ( ( (plq).X ) *  gsx);
+					Mpi_Vec2D.Y = ( ( (plq).Y ) *  gsx);
 					return Mpi_Vec2D;
 									}
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjf(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pia, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector qjf(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector pia, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										pia = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pia.__getDeepCopy(GlobalContext);
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+										pia = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)pia.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 
-					Mpi_Vec2D.phm = ( - ( (pia).phm ) );
-					Mpi_Vec2D.phn = ( - ( (pia).phn ) );
+					Mpi_Vec2D.X = ( - ( (pia).X ) );
+					Mpi_Vec2D.Y = ( - ( (pia).Y ) );
 					return Mpi_Vec2D;
 									}
 									/// <summary>
@@ -146,10 +146,10 @@ return Mpi_INT;
 									/// <summary>
 									/// Same as qje with the arguments swapped.
 									/// </summary>
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjr(float gsx, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper plq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector qjr(float gsx, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector plq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)plq.__getDeepCopy(GlobalContext);
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;plq = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)plq.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 
 					Mpi_Vec2D = __globalContext.Visufplot.qje(plq, gsx, GlobalContext);
 					return Mpi_Vec2D;
@@ -158,10 +158,10 @@ return Mpi_INT;
 									/// Divides pia by the value pni returns for it; a zero value
 									/// gives infinite or NaN components, as in qjc.
 									/// </summary>
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper qjt(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper pia, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector qjt(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector pia, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pia = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)pia.__getDeepCopy(GlobalContext);
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper(GlobalContext);
+										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pia = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)pia.__getDeepCopy(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector Mpi_Vec2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 
 					float len;
 
@@ -231,16 +231,16 @@ return Mpi_INT;
 									/// at long.MinValue. Under riw's reading this range is
 									/// inverted, and rnb is the check that recognises it.
 									/// </summary>
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange riv(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval riv(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange Mpi_PhysicalValueRange = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange(GlobalContext);
+										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval Mpi_PhysicalValueRange = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval(GlobalContext);
 					long max_val;
 					long min_val;
 
 					min_val = ( (long) long.MinValue );
 					max_val = ( (long) long.MaxValue );
-					Mpi_PhysicalValueRange.ril = ( (long) max_val );
-					Mpi_PhysicalValueRange.rim = ( (long) min_val );
+					Mpi_PhysicalValueRange.Min = ( (long) max_val );
+					Mpi_PhysicalValueRange.Max = ( (long) min_val );
 					return Mpi_PhysicalValueRange;
 									}
 									/// <summary>
@@ -249,12 +249,12 @@ return Mpi_INT;
 									/// The range from riv overlaps only a range whose ril is
 									/// long.MinValue and rim is long.MaxValue.
 									/// </summary>
-									public   bool riw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange ptc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange ptd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool riw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval ptc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval ptd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										ptc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange)ptc.__getDeepCopy(GlobalContext);ptd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange)ptd.__getDeepCopy(GlobalContext);
+										ptc = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)ptc.__getDeepCopy(GlobalContext);ptd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)ptd.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL_Tmp = false;
 
-					Mpi_BOOL_Tmp = ( ( (ptd).rim >= (ptc).ril )  & ( (ptd).ril <= (ptc).rim ) );
+					Mpi_BOOL_Tmp = ( ( (ptd).Max >= (ptc).Min )  & ( (ptd).Min <= (ptc).Max ) );
 					return Mpi_BOOL_Tmp;
 
 									}
@@ -266,16 +266,16 @@ return Mpi_INT;
 									/// True only when both fields hold the values set by riv; a
 									/// range with just one of them does not count.
 									/// </summary>
-									public   bool rnb(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange pti, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool rnb(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval pti, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.TimeRange)pti.__getDeepCopy(GlobalContext);
+										pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)pti.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL_Tmp = false;
 					long max_val;
 					long min_val;
 
 					min_val = ( (long) long.MinValue );
 					max_val = ( (long) long.MaxValue );
-					Mpi_BOOL_Tmp = ( ( max_val == (pti).ril )  & ( min_val == (pti).rim ) );
+					Mpi_BOOL_Tmp = ( ( max_val == (pti).Min )  & ( min_val == (pti).Max ) );
 
 					return Mpi_BOOL_Tmp;
 									}

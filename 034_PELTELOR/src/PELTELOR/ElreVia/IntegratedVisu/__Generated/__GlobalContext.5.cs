@@ -134,11 +134,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				}
 				return result;
 			}
-			public void DrawAdditionalYAxes(VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, visuelemtrace.MultiYAxisScaler scaler, visufplot.AxisRange range, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public void DrawAdditionalYAxes(VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, visuelemtrace.MultiYAxisScaler scaler, visufplot.PlotInterval range, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				// The deep copy means ComputeAxisRange works on a private range, never the
 				// caller's.
-				range = (visufplot.AxisRange)range.__getDeepCopy(GlobalContext);
+				range = (visufplot.PlotInterval)range.__getDeepCopy(GlobalContext);
 				VisuInterfaceExtensions.FPlot.IPlotAxisEnumerator axes = null;
 				VisuInterfaceExtensions.FPlot.IPlotAxis axis = null;
 				VisuInterfaceExtensions.Trace.IAxisSettings settings = null;
@@ -174,11 +174,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				}
 				return result;
 			}
-			public visufplot.AxisRange GetCombinedTimeRange(int timeSpan, VisuInterfaceExtensions.Trace.IVisuTracePlotData[] plotData, short plotCount, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public visufplot.PlotInterval GetCombinedTimeRange(int timeSpan, VisuInterfaceExtensions.Trace.IVisuTracePlotData[] plotData, short plotCount, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
-				var result = new visufplot.AxisRange(GlobalContext);
-				var combined = new visufplot.AxisRange(GlobalContext);
-				var current = new visufplot.AxisRange(GlobalContext);
+				var result = new visufplot.PlotInterval(GlobalContext);
+				var combined = new visufplot.PlotInterval(GlobalContext);
+				var current = new visufplot.PlotInterval(GlobalContext);
 				short index = 0;
 				// Starts from pta and merges each plot's time range with ptb. With a plotCount of
 				// zero, the pta range is returned as is. plotData must hold at least plotCount
@@ -186,16 +186,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				combined = ctx.Visufplot.pta(GlobalContext);
 				index = 0;
 				while (!(index > plotCount - 1)) {
-					current = (visufplot.AxisRange)(object)plotData[index].GetTimeRange(timeSpan, GlobalContext);
+					current = (visufplot.PlotInterval)(object)plotData[index].GetTimeRange(timeSpan, GlobalContext);
 					combined = ctx.Visufplot.ptb(combined, current, GlobalContext);
 					index++;
 				}
-				result = (visufplot.AxisRange)combined.__getDeepCopy(GlobalContext);
+				result = (visufplot.PlotInterval)combined.__getDeepCopy(GlobalContext);
 				return result;
 			}
 			public void ScaleAxisRange(VisuInterfaceExtensions.Trace.IAxisSettings sourceAxis, VisuInterfaceExtensions.Trace.IAxisSettings targetAxis, long timeSpan, VisuInterfaceExtensions.Trace.IVisuTracePlotData[] plotData, short plotCount, VisuInterfaceExtensions.FPlot.IVisuFbFPlot fPlot, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
-				var range = new visufplot.AxisRange(GlobalContext);
+				var range = new visufplot.PlotInterval(GlobalContext);
 				var axisRange = 0f;
 				var start = 0f;
 				var visibleShare = 0.975f;
@@ -204,8 +204,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					// Mode 0 keeps the combined data range unless pth reports 0, in which case the
 					// axis's own min and max are used.
 					if (0f == ctx.Visufplot.pth(range, GlobalContext)) {
-						range.pqs = sourceAxis.GetMinVal(GlobalContext);
-						range.pqt = sourceAxis.GetMaxVal(GlobalContext);
+						range.Start = sourceAxis.GetMinVal(GlobalContext);
+						range.End = sourceAxis.GetMaxVal(GlobalContext);
 					}
 				} else if (sourceAxis.GetMode(GlobalContext) == 1) {
 					// Mode 1 passes -1 as the time span instead of the caller's timeSpan.
@@ -213,27 +213,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					axisRange = sourceAxis.GetRange(GlobalContext);
 					// Falls back to a fixed 0..range window when pth reports 0 for the combined
 					// data, or when the data max has not yet reached the configured range.
-					if (0f == ctx.Visufplot.pth(range, GlobalContext) | range.pqt < axisRange) {
-						range.pqs = 0;
-						range.pqt = sourceAxis.GetRange(GlobalContext);
+					if (0f == ctx.Visufplot.pth(range, GlobalContext) | range.End < axisRange) {
+						range.Start = 0;
+						range.End = sourceAxis.GetRange(GlobalContext);
 					} else {
 						// The window ends at the newest data value and spans 97.5% of the
 						// configured range. For example, a max of 1000 and a range of 200 give min
 						// 805, and SetRange below then stores 195 rather than 200.
-						start = range.pqt - axisRange * visibleShare;
-						range.pqs = start;
+						start = range.End - axisRange * visibleShare;
+						range.Start = start;
 					}
 				} else if (sourceAxis.GetMode(GlobalContext) == 2) {
-					range.pqs = sourceAxis.GetMinVal(GlobalContext);
-					range.pqt = sourceAxis.GetMaxVal(GlobalContext);
+					range.Start = sourceAxis.GetMinVal(GlobalContext);
+					range.End = sourceAxis.GetMaxVal(GlobalContext);
 				}
 				// Raises max to at least min, so the range written to the target axis is never
-				// negative. A mode other than 0, 1 or 2 writes the freshly constructed AxisRange
+				// negative. A mode other than 0, 1 or 2 writes the freshly constructed PlotInterval
 				// unchanged.
-				range.pqt = (float)(System.Math.Max(range.pqs, range.pqt));
-				targetAxis.SetMinVal(range.pqs, GlobalContext);
-				targetAxis.SetMaxVal(range.pqt, GlobalContext);
-				targetAxis.SetRange(range.pqt - range.pqs, GlobalContext);
+				range.End = (float)(System.Math.Max(range.Start, range.End));
+				targetAxis.SetMinVal(range.Start, GlobalContext);
+				targetAxis.SetMaxVal(range.End, GlobalContext);
+				targetAxis.SetRange(range.End - range.Start, GlobalContext);
 				fPlot.ScaleAxes(GlobalContext);
 			}
 			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.WarningSettings maxWarning, visufplot.WarningSettings minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {

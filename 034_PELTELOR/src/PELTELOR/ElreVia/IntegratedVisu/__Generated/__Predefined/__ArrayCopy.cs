@@ -604,20 +604,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
 				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorElementOoi)source[index].__getDeepCopy(GlobalContext);
 			}
 		}
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper[] __CREATE_39(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] __CREATE_39(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper[] __tmparray = null;
-			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper[dim[0]];
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] __tmparray = null;
+			__tmparray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[dim[0]];
 			return __tmparray;
 		}
 		/// <summary>
-		/// Deep copy of PlotDataHelper elements; each source element must be non-null.
+		/// Deep copy of PlotVector elements; each source element must be non-null.
 		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] source,PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			for(int arrayCount_0 = source.Length, index = 0; index < arrayCount_0; index++)
 			{
-				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotDataHelper)source[index].__getDeepCopy(GlobalContext);
+				target[index] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)source[index].__getDeepCopy(GlobalContext);
 			}
 		}
 		public static double[] __CREATE_40(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

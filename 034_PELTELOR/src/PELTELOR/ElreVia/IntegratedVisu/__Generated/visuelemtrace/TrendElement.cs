@@ -943,7 +943,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool result = false;
             IPlotAxis iaPtr;
             IPlotAxis3 ia3Ptr;
-            PlotDataHelper v = new PlotDataHelper(GlobalContext);
+            PlotVector v = new PlotVector(GlobalContext);
             long oldensecgap = 0;
             long oldelen = 0;
             long ocur = 0;
@@ -1087,7 +1087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if (qwa && ViewRange.rwa)
                 {
                     iaPtr = qvk.GetAxisX(GlobalContext);
-                    v.phm = qvn.vf;
+                    v.X = qvn.vf;
                     // IPlotAxis3 returns the axis value as a long. The fallback goes through
                     // float, which holds integers exactly only up to 16,777,216.
                     if ((ia3Ptr = iaPtr as IPlotAxis3) != null)
@@ -1142,7 +1142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			bool result = false;
             IPlotAxis iaPtr;
-            PlotDataHelper phl;
+            PlotVector phl;
             float drw;
             ConnectedSeries txa;
 			base.Initialize(adv, GlobalContext);
@@ -1174,11 +1174,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				qvk.quq(qvm, amg.Left, GlobalContext);
                 iaPtr = qvk.GetAxisX(GlobalContext);
-                phl = (PlotDataHelper)iaPtr.GetOrigin(GlobalContext);
+                phl = (PlotVector)iaPtr.GetOrigin(GlobalContext);
                 drw = (float)(iaPtr.GetLength(GlobalContext));
 				// The cursor starts at the axis origin plus its length. qvo.vf 0 makes the first
 				// comparison see a cursor move whenever that sum is not 0.
-				qvn.vf = __ConversionFunctions.REAL_TO_INT((float)(phl.phm + drw));
+				qvn.vf = __ConversionFunctions.REAL_TO_INT((float)(phl.X + drw));
 				qvo.vf = 0;
 				qvm.MoveCursor(qvn.vf, GlobalContext);
             }
