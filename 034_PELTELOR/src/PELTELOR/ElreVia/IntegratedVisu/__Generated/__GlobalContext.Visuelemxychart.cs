@@ -21,6 +21,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context = (__GlobalContext)GlobalContext;
                 return context.Stringutils.CompareStrings(first.value, second.value, GlobalContext);
             }
+
+            /// <summary>
+            /// Whether a REAL is a usable number (old name abiu, no other stands): the range pass skips samples
+            /// that fail it, and an axis whose min or max limit fails it is not scaled.
+            /// </summary>
+            public bool abiu(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return !float.IsNaN(value) && !float.IsInfinity(value);
+            }
         }
     }
 }

@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// RangeMax into the limits on the first pass after initialize.
 							axisData.MinRange = (float)(999999.0f);  // REAL
 							axisData.MaxRange = (float)(999999.0f);  // REAL
-							axisData.ImageName = "";  // STRING[80]
+							axisData.Description = "";  // STRING[80]
 							axisData.Tag = "";  // STRING[80]
 						}  // END_IF
 						// These label, sub-label and title resets run even when axisData is null,
@@ -538,16 +538,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// As with the chart background, the axis image is reloaded only when
 							// its path changes. Tag holds the loaded image name, or empty when the
 							// path is empty or the load fails.
-							if (global.Visuelemxychart.CompareText(new __IecString(80, axisData.ImageName), new __IecString(80, axisData.VisuSettings.ImagePath), GlobalContext) != 0)  // IF
+							if (global.Visuelemxychart.CompareText(new __IecString(80, axisData.Description), new __IecString(80, axisData.VisuSettings.ImagePath), GlobalContext) != 0)  // IF
 							{
-								axisData.ImageName = axisData.VisuSettings.ImagePath;  // STRING[80]
-								if (!(global.Stringutils.eba(__IecString.__toCharArray(axisData.ImageName), GlobalContext) > 0))
+								axisData.Description = axisData.VisuSettings.ImagePath;  // STRING[80]
+								if (!(global.Stringutils.eba(__IecString.__toCharArray(axisData.Description), GlobalContext) > 0))
 								{
 									axisData.Tag = "";  // STRING[80]
 								}
 								else
 								{
-									if (global.Visuelemxychart.LoadImage(new __IecString(80, axisData.ImageName), imageName, GlobalContext) < 0)  // IF
+									if (global.Visuelemxychart.LoadImage(new __IecString(80, axisData.Description), imageName, GlobalContext) < 0)  // IF
 									{
 										axisData.Tag = "";  // STRING[80]
 										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 						else
 						{
-							axisData.ImageName = "";  // STRING
+							axisData.Description = "";  // STRING
 							axisData.Tag = "";  // STRING
 						}  // END_IF
 						//Copy axis subscale configuration into work structure

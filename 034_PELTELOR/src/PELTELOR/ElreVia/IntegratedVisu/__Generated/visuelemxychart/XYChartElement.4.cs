@@ -231,20 +231,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      if ( !ReferenceEquals(clientState.AxisSettings,ctx.Visuelembase.Constants2.NullObject) ) {
                         if ( clientState.AxisSettings[ActiveAxisIndex].Visible ) {
                            // The shared plot settings are briefly loaded with each client's range
-                           // so kzn converts the values in that client's scale.
-                           activeAxis.CurrentPlotSettings.zvn( 0, clientState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext );
-                           activeAxis.CurrentPlotSettings.zvn( 1, clientState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext );
-                           activeAxis.CurrentPlotSettings.zwi( clientState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext );
-                           clientState.OffsetX = activeAxis.CurrentPlotSettings.kzn( offsetX, GlobalContext );
-                           clientState.DeltaX = activeAxis.CurrentPlotSettings.kzn( deltaX, GlobalContext );
+                           // so GetIndexAt converts the values in that client's scale.
+                           activeAxis.CurrentPlotSettings.SetEventHandler( 0, clientState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext );
+                           activeAxis.CurrentPlotSettings.SetEventHandler( 1, clientState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext );
+                           activeAxis.CurrentPlotSettings.SetElementHandle( clientState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext );
+                           clientState.OffsetX = activeAxis.CurrentPlotSettings.GetIndexAt( offsetX, GlobalContext );
+                           clientState.DeltaX = activeAxis.CurrentPlotSettings.GetIndexAt( deltaX, GlobalContext );
                         }
 
                         if ( clientState.AxisSettings[otherIndex].Visible ) {
-                           otherAxis.CurrentPlotSettings.zvn( 0, clientState.AxisSettings[otherIndex].AxisVisuHandler, GlobalContext );
-                           otherAxis.CurrentPlotSettings.zvn( 1, clientState.AxisSettings[otherIndex].LabelVisuHandler, GlobalContext );
-                           otherAxis.CurrentPlotSettings.zwi( clientState.AxisSettings[otherIndex].Plot, GlobalContext );
-                           clientState.OffsetY = otherAxis.CurrentPlotSettings.kzn( offsetY, GlobalContext );
-                           clientState.DeltaY = otherAxis.CurrentPlotSettings.kzn( deltaY, GlobalContext );
+                           otherAxis.CurrentPlotSettings.SetEventHandler( 0, clientState.AxisSettings[otherIndex].AxisVisuHandler, GlobalContext );
+                           otherAxis.CurrentPlotSettings.SetEventHandler( 1, clientState.AxisSettings[otherIndex].LabelVisuHandler, GlobalContext );
+                           otherAxis.CurrentPlotSettings.SetElementHandle( clientState.AxisSettings[otherIndex].Plot, GlobalContext );
+                           clientState.OffsetY = otherAxis.CurrentPlotSettings.GetIndexAt( offsetY, GlobalContext );
+                           clientState.DeltaY = otherAxis.CurrentPlotSettings.GetIndexAt( deltaY, GlobalContext );
                         }
 
                         // IsFrozen marks the client for a repaint of its plot area on its next
@@ -260,15 +260,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                // Puts this client's own range back on the shared axis objects, which the loop
                // above changed for other clients.
                if ( !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].Visible ) {
-                  activeAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext );
-                  activeAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext );
-                  activeAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext );
+                  activeAxis.CurrentPlotSettings.SetEventHandler( 0, ChartState.AxisSettings[ActiveAxisIndex].AxisVisuHandler, GlobalContext );
+                  activeAxis.CurrentPlotSettings.SetEventHandler( 1, ChartState.AxisSettings[ActiveAxisIndex].LabelVisuHandler, GlobalContext );
+                  activeAxis.CurrentPlotSettings.SetElementHandle( ChartState.AxisSettings[ActiveAxisIndex].Plot, GlobalContext );
                }
 
                if ( !ReferenceEquals(otherAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[otherIndex].Visible ) {
-                  otherAxis.CurrentPlotSettings.zvn( 0, ChartState.AxisSettings[otherIndex].AxisVisuHandler, GlobalContext );
-                  otherAxis.CurrentPlotSettings.zvn( 1, ChartState.AxisSettings[otherIndex].LabelVisuHandler, GlobalContext );
-                  otherAxis.CurrentPlotSettings.zwi( ChartState.AxisSettings[otherIndex].Plot, GlobalContext );
+                  otherAxis.CurrentPlotSettings.SetEventHandler( 0, ChartState.AxisSettings[otherIndex].AxisVisuHandler, GlobalContext );
+                  otherAxis.CurrentPlotSettings.SetEventHandler( 1, ChartState.AxisSettings[otherIndex].LabelVisuHandler, GlobalContext );
+                  otherAxis.CurrentPlotSettings.SetElementHandle( ChartState.AxisSettings[otherIndex].Plot, GlobalContext );
                }
             }
          }

@@ -166,8 +166,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// The text id and the owner reference are set together. If the cast fails,
 						// neither is assigned, because the exception is thrown before the second
 						// line.
-						this.AnimationRoot.Series.ValueSource.dy = (string)val;
-						this.AnimationRoot.Series.ValueSource.ea = this;
+						this.AnimationRoot.Series.ValueSource.VariableName = (string)val;
+						this.AnimationRoot.Series.ValueSource.Element = this;
 					}
 					catch {}
 				}
@@ -177,8 +177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Series.LabelSource.dy = (string)val;
-						this.AnimationRoot.Series.LabelSource.ea = this;
+						this.AnimationRoot.Series.LabelSource.VariableName = (string)val;
+						this.AnimationRoot.Series.LabelSource.Element = this;
 					}
 					catch {}
 				}
@@ -188,8 +188,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Series.ColorSource.dy = (string)val;
-						this.AnimationRoot.Series.ColorSource.ea = this;
+						this.AnimationRoot.Series.ColorSource.VariableName = (string)val;
+						this.AnimationRoot.Series.ColorSource.Element = this;
 					}
 					catch {}
 				}
@@ -199,8 +199,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Series.TooltipSource.dy = (string)val;
-						this.AnimationRoot.Series.TooltipSource.ea = this;
+						this.AnimationRoot.Series.TooltipSource.VariableName = (string)val;
+						this.AnimationRoot.Series.TooltipSource.Element = this;
 					}
 					catch {}
 				}
@@ -210,8 +210,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Labels.FirstLabel.dy = (string)val;
-						this.AnimationRoot.Labels.FirstLabel.ea = this;
+						this.AnimationRoot.Labels.FirstLabel.VariableName = (string)val;
+						this.AnimationRoot.Labels.FirstLabel.Element = this;
 					}
 					catch {}
 				}
@@ -221,8 +221,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Labels.SecondLabel.dy = (string)val;
-						this.AnimationRoot.Labels.SecondLabel.ea = this;
+						this.AnimationRoot.Labels.SecondLabel.VariableName = (string)val;
+						this.AnimationRoot.Labels.SecondLabel.Element = this;
 					}
 					catch {}
 				}
@@ -232,8 +232,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					try
 					{
 						val = values[key];
-						this.AnimationRoot.Labels.ThirdLabel.dy = (string)val;
-						this.AnimationRoot.Labels.ThirdLabel.ea = this;
+						this.AnimationRoot.Labels.ThirdLabel.VariableName = (string)val;
+						this.AnimationRoot.Labels.ThirdLabel.Element = this;
 					}
 					catch {}
 				}
