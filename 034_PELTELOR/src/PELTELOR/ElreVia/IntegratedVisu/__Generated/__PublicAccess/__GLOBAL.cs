@@ -114,7 +114,7 @@ public class __VisuElementFactory : IGeneratedElementObjectFactory2 {
     }
     else if(stTypeName.ToLowerInvariant().Equals("visufbelempotentiometer360")) {
       return 
-      new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Potentiometer360Element(
+      new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.PotentiometerElement(
         GlobalContext);
     }
     else if(stTypeName.ToLowerInvariant().Equals("visufbelempotentiometer")) {

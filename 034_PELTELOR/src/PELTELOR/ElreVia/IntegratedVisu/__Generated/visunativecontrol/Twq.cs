@@ -160,8 +160,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 					try {
 						objValue = (object)values[id];
 						// The method arrays are assigned by reference, not copied. Txr.__MOVE also
-						// shares txs, so every copy of this element sees the same Txt entries.
-						tzm.txq.txs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt[])objValue;
+						// shares txs, so every copy of this element sees the same MethodCallStruct entries.
+						tzm.txq.txs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct[])objValue;
 					}
 					catch {
 					}
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						tzn.txq.txs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt[])objValue;
+						tzn.txq.txs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct[])objValue;
 					}
 					catch {
 					}
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						tzo.txq.txs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt[])objValue;
+						tzo.txq.txs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct[])objValue;
 					}
 					catch {
 					}

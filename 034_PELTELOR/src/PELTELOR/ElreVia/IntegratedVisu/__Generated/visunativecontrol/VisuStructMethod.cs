@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	/// </summary>
 	public class Txr {
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt[] txs;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct[] txs;
 		
 		public short tya;
 		
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txr)(obj));
-			// txs is shared by reference. The deep copy of Txp therefore still shares its Txt
+			// txs is shared by reference. The deep copy of Txp therefore still shares its MethodCallStruct
 			// entries with the original.
 			this.txs = source.txs;
 			this.tya = source.tya;
@@ -152,19 +152,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	/// parameter. txw stays null when no interval is configured, and tyi then uses its 200 ms
 	/// default.
 	/// </summary>
-	public class Txt : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
+	public class MethodCallStruct : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString txu;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable txv;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul txw;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar txw;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx aco;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm txz;
 		
-		public Txt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public MethodCallStruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			arm(false, false, GlobalContext);
 		}
@@ -180,13 +180,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct copy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct(GlobalContext);
 			copy.__MOVE(this, GlobalContext);
 			return copy;
 		}
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txt)(obj));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct)(obj));
 			this.txu.__MOVE(source.txu);
 			// txv, txw and txz are shared with the source. Only the name string and the parameter
 			// block aco are copied.
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 					txv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)value;
 				}
 				else if (lowerKey.Equals("m_ptime")) {
-					txw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul)value;
+					txw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar)value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.parameters")) {
 					aco.txy.aco = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])value;

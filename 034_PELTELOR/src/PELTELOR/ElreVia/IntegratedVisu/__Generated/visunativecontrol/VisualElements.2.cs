@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
     /// </summary>
     public class Zalvador : PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Ssc, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess, PELTELOR.ElreVia.ConvertedIECCode.IDeeplyCloneable
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum[] sul;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp[] sul;
         public System.Boolean[] sun;
         public System.Int32 suo;
         public System.Int64[] sup;
@@ -510,15 +510,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             System.Int16 lvarI = 0;
             System.Int64 lvarInitRes = 0L;
             System.Int64 lvarStKey = lcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum lvarNB = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp lvarNB = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp(GlobalContext);
             RETVAL = base.Initialize(adv, GlobalContext);
             this.sur = this.sux.ssz.stj;
             this.sus = this.suw.ssz.stj;
             // A negative sur makes this allocation throw.
-            this.sul = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum[this.sur];
+            this.sul = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp[this.sur];
             for (int i = 0; i < this.sur; i++)
             {
-                this.sul[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum(GlobalContext);
+                this.sul[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp(GlobalContext);
             }
             // This allocates only when the slot is still unregistered and zl is set. After arn has
             // set suo to 0, a later call keeps the existing array.
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString std;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable ste;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul stf;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar stf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Stg aco;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm sti;
 
@@ -963,7 +963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 }
                 else if (loc.Equals("m_ptime"))
                 {
-                    stf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul)value;
+                    stf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar)value;
                 }
                 else if (loc.Equals("parameters.methodparameters.parameters"))
                 {
@@ -1037,52 +1037,5 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
     }
 
-    /// <summary>
-    /// One entry per call. ozg is the trigger variable bound in Initialize.
-    /// </summary>
-    public class Sum
-    {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBinding ozg;
-        public System.Int64 ozh;
-
-        public Sum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            __GlobalContext lcontext = (__GlobalContext)GlobalContext;
-            this.arm(false, false, GlobalContext);
-        }
-
-        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            __GlobalContext lcontext = (__GlobalContext)GlobalContext;
-            this.ozg = null;
-            this.ozh = 0L;
-        }
-
-
-        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            __GlobalContext lcontext = (__GlobalContext)GlobalContext;
-
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum loc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum(GlobalContext);
-            loc.__MOVE(this, GlobalContext);
-            return loc;
-        }
-
-
-        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum lvar = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum)obj;
-            this.ozg = lvar.ozg;
-            this.ozh = lvar.ozh;
-        }
-
-        public virtual System.Boolean arm(System.Boolean dkb, System.Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            this.__init(GlobalContext);
-            System.Boolean RETVAL = false;
-            return RETVAL;
-        }
-
-    }
 
 }
