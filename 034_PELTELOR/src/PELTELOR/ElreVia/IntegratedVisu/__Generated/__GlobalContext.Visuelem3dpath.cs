@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelem3dpath
         {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Visu3DPathPoint Visu3DPathPoint;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Visu3DPathRoute Visu3DPathRoute;
+
             public int Ceiling(double value, IGlobalContext GlobalContext)
             {
                 return (int)System.Math.Ceiling(value);

@@ -407,13 +407,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] __CREATE_57(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] target__tv_K;
-			target__tv_K = null;
-			target__tv_K = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[dim[0]];
-			return target__tv_K;
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RealPosition[] __CREATE_67(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RealPosition[] target__tv_U;
 			target__tv_U = null;

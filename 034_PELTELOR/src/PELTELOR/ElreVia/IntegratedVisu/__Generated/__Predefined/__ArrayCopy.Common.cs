@@ -657,5 +657,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			target__tv_a = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[dim[0]];
 			return target__tv_a;
 		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] __CREATE_57(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[] target__tv_K;
+			target__tv_K = null;
+			target__tv_K = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy[dim[0]];
+			return target__tv_K;
+		}
 	}
 }

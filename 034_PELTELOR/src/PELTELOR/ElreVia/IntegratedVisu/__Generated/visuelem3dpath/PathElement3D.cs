@@ -548,8 +548,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			Int32 step;
 			Boolean isActive;
 			Boolean nextActive;
-			// Holds 101 points. Index aco.xxj serves as a scratch slot when a piece is flushed, so
-			// aco.xxj must be at most 100. It must also be at least 1, or the buffer never reaches
+			// Holds 101 points. Index Visu3DPathPoint.xxj serves as a scratch slot when a piece is flushed, so
+			// Visu3DPathPoint.xxj must be at most 100. It must also be at least 1, or the buffer never reaches
 			// the full condition and overruns.
 			polygonPoints = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[1] { 101 }, GlobalContext);
 			for (pointIndex = 0; pointIndex < 101; pointIndex++) {
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				}
 				// The non-short-circuit | evaluates every term. Each term only reads values, so
 				// the outcome is the same as with ||.
-				if((polygon.Count == __ConversionFunctions.UINT_TO_INT(g.Visuelem3dpath.aco.xxj)) | (step == __ConversionFunctions.UDINT_TO_DINT(this.PathData.xtk.xtr)) | (isActive != nextActive) | __BitAccess.isBitSet(this.PathData.xtk.nd[(int) nodeIndex].xto, (Int32) 1))
+				if((polygon.Count == __ConversionFunctions.UINT_TO_INT(g.Visuelem3dpath.Visu3DPathPoint.xxj)) | (step == __ConversionFunctions.UDINT_TO_DINT(this.PathData.xtk.xtr)) | (isActive != nextActive) | __BitAccess.isBitSet(this.PathData.xtk.nd[(int) nodeIndex].xto, (Int32) 1))
 				{
 					if(isActive)
 					{
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					// Keeps the last point in the scratch slot. Line 519 copies it into slot 0 so
 					// the next piece starts where this one ended and the line has no gap.
-					polygon.Points[(int) g.Visuelem3dpath.aco.xxj] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) polygon.Count - 1].__getDeepCopy(GlobalContext);
+					polygon.Points[(int) g.Visuelem3dpath.Visu3DPathPoint.xxj] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) polygon.Count - 1].__getDeepCopy(GlobalContext);
 					// DrawPolygon is called with the full buffer and polygon.Count. The scratch
 					// slot lies past the end when Count is below xxj, so it is not part of the
 					// drawn piece.
@@ -628,7 +628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					else
 					{
-						polygon.Points[(int) 0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) g.Visuelem3dpath.aco.xxj].__getDeepCopy(GlobalContext);
+						polygon.Points[(int) 0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) g.Visuelem3dpath.Visu3DPathPoint.xxj].__getDeepCopy(GlobalContext);
 						polygon.Count = (Int16) 1;
 					}
 				}
@@ -849,7 +849,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			target = this.Data.PaintBuffer;
 			painter = this.Data.GlobalData.ChartMath;
 			colors.PrimaryColor = this.Options.xuy & 0xFFFFFFFF;
-			// Deep copies keep the shared axis constants in g.Visuelem3dpath.Xxr from being scaled
+			// Deep copies keep the shared axis constants in g.Visuelem3dpath.Visu3DPathRoute from being scaled
 			// in place by xrc.
 			firstStep = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) firstAxis.__getDeepCopy(GlobalContext);
 			firstStep.xrc(spacing, GlobalContext);
@@ -916,12 +916,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				if(Math.Abs(this.InputState.xul.vf) > 10)
 				{
 					// Full scale is ±32768. Example: vf = 16384 gives 16384/32768*10 = 5 along
-					// Xxr.xxs.
-					this.Model3D.xsx(g.Visuelem3dpath.Xxr.xxs, (this.InputState.xul.vf / 32768.0) * 10, GlobalContext);
+					// Visu3DPathRoute.xxs.
+					this.Model3D.xsx(g.Visuelem3dpath.Visu3DPathRoute.xxs, (this.InputState.xul.vf / 32768.0) * 10, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.vg) > 10)
 				{
-					this.Model3D.xsx(g.Visuelem3dpath.Xxr.xxt, (this.InputState.xul.vg / 32768.0) * 10, GlobalContext);
+					this.Model3D.xsx(g.Visuelem3dpath.Visu3DPathRoute.xxt, (this.InputState.xul.vg / 32768.0) * 10, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xun) > 10)
 				{
@@ -932,15 +932,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					// The rotation inputs are scaled more finely. Example: 16384 gives
 					// 16384/32768/25*5 = 0.1.
-					this.Model3D.xss(g.Visuelem3dpath.Xxr.xxs, (this.InputState.xul.xuo / 32768.0) / 25 * 5, GlobalContext);
+					this.Model3D.xss(g.Visuelem3dpath.Visu3DPathRoute.xxs, (this.InputState.xul.xuo / 32768.0) / 25 * 5, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xup) > 10)
 				{
-					this.Model3D.xss(g.Visuelem3dpath.Xxr.xxt, (this.InputState.xul.xup / 32768.0) / 25 * 5, GlobalContext);
+					this.Model3D.xss(g.Visuelem3dpath.Visu3DPathRoute.xxt, (this.InputState.xul.xup / 32768.0) / 25 * 5, GlobalContext);
 				}
 				if(Math.Abs(this.InputState.xul.xuq) > 10)
 				{
-					this.Model3D.xss(g.Visuelem3dpath.Xxr.xxu, (this.InputState.xul.xuq / 32768.0) / 25 * 5, GlobalContext);
+					this.Model3D.xss(g.Visuelem3dpath.Visu3DPathRoute.xxu, (this.InputState.xul.xuq / 32768.0) / 25 * 5, GlobalContext);
 				}
 				// If xur, xus or xut is set, the view is fitted to the combined bounds of both
 				// paths in a fixed pair of axes. xur takes precedence over xus, and xus over xut.
@@ -958,15 +958,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					if(this.InputState.xul.xur)
 					{
-						this.Model3D.xsb(g.Visuelem3dpath.Xxr.xxs, g.Visuelem3dpath.Xxr.xxt, GlobalContext);
+						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxt, GlobalContext);
 					}
 					else if(this.InputState.xul.xus)
 					{
-						this.Model3D.xsb(g.Visuelem3dpath.Xxr.xxu, g.Visuelem3dpath.Xxr.xxt, GlobalContext);
+						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxu, g.Visuelem3dpath.Visu3DPathRoute.xxt, GlobalContext);
 					}
 					else if(this.InputState.xul.xut)
 					{
-						this.Model3D.xsb(g.Visuelem3dpath.Xxr.xxs, g.Visuelem3dpath.Xxr.xxu, GlobalContext);
+						this.Model3D.xsb(g.Visuelem3dpath.Visu3DPathRoute.xxs, g.Visuelem3dpath.Visu3DPathRoute.xxu, GlobalContext);
 					}
 					extent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy) limits.xtd.__getDeepCopy(GlobalContext);
 					extent.xrb(limits.xtc, -1, GlobalContext);
@@ -1000,11 +1000,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// local variables
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme axisColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			axisColors.PrimaryColor = (UInt32) 0xFFFF2020;
-			DrawAxis(g.Visuelem3dpath.Xxr.xxs, axisColors, GlobalContext);
+			DrawAxis(g.Visuelem3dpath.Visu3DPathRoute.xxs, axisColors, GlobalContext);
 			axisColors.PrimaryColor = (UInt32) 0xFF20FF20;
-			DrawAxis(g.Visuelem3dpath.Xxr.xxt, axisColors, GlobalContext);
+			DrawAxis(g.Visuelem3dpath.Visu3DPathRoute.xxt, axisColors, GlobalContext);
 			axisColors.PrimaryColor = (UInt32) 0xFF2020FF;
-			DrawAxis(g.Visuelem3dpath.Xxr.xxu, axisColors, GlobalContext);
+			DrawAxis(g.Visuelem3dpath.Visu3DPathRoute.xxu, axisColors, GlobalContext);
 		}
 		
 		/// <summary>
@@ -1433,9 +1433,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					maxZ = (Int16) (maxZ / 2);
 				}
 				// Draws three planes: xxs/xxt, xxu/xxt and xxs/xxu.
-				DrawGridLine(g.Visuelem3dpath.Xxr.xxs, minX, maxX, g.Visuelem3dpath.Xxr.xxt, minY, maxY, spacing, GlobalContext);
-				DrawGridLine(g.Visuelem3dpath.Xxr.xxu, minZ, maxZ, g.Visuelem3dpath.Xxr.xxt, minY, maxY, spacing, GlobalContext);
-				DrawGridLine(g.Visuelem3dpath.Xxr.xxs, minX, maxX, g.Visuelem3dpath.Xxr.xxu, minZ, maxZ, spacing, GlobalContext);
+				DrawGridLine(g.Visuelem3dpath.Visu3DPathRoute.xxs, minX, maxX, g.Visuelem3dpath.Visu3DPathRoute.xxt, minY, maxY, spacing, GlobalContext);
+				DrawGridLine(g.Visuelem3dpath.Visu3DPathRoute.xxu, minZ, maxZ, g.Visuelem3dpath.Visu3DPathRoute.xxt, minY, maxY, spacing, GlobalContext);
+				DrawGridLine(g.Visuelem3dpath.Visu3DPathRoute.xxs, minX, maxX, g.Visuelem3dpath.Visu3DPathRoute.xxu, minZ, maxZ, spacing, GlobalContext);
 			}
 		}
 		
@@ -1503,11 +1503,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				polygon.Points[(int) polygon.Count].X = __ConversionFunctions.LREAL_TO_INT(projected.epy);
 				polygon.Points[(int) polygon.Count].Y = __ConversionFunctions.LREAL_TO_INT(projected.epz);
 				polygon.Count = (Int16) (polygon.Count + 1);
-				if((polygon.Count == __ConversionFunctions.UINT_TO_INT(g.Visuelem3dpath.aco.xxj)) | (step == stepCount) | __BitAccess.isBitSet(this.SecondaryPath.xug.nd[(int) nodeIndex].xto, (Int32) 1))
+				if((polygon.Count == __ConversionFunctions.UINT_TO_INT(g.Visuelem3dpath.Visu3DPathPoint.xxj)) | (step == stepCount) | __BitAccess.isBitSet(this.SecondaryPath.xug.nd[(int) nodeIndex].xto, (Int32) 1))
 				{
 					// As in DrawPathElement, the last point is kept in slot xxj and carried into
 					// slot 0 so that pieces join without a gap.
-					polygon.Points[(int) g.Visuelem3dpath.aco.xxj] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) polygon.Count - 1].__getDeepCopy(GlobalContext);
+					polygon.Points[(int) g.Visuelem3dpath.Visu3DPathPoint.xxj] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) polygon.Count - 1].__getDeepCopy(GlobalContext);
 					painter.DrawPolygonEdges(polygon, 1, look, colors, true, false, this.Data, target, GlobalContext);
 					if(__BitAccess.isBitSet(this.SecondaryPath.xug.nd[(int) nodeIndex].xto, (Int32) 1))
 					{
@@ -1515,7 +1515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					}
 					else
 					{
-						polygon.Points[(int) 0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) g.Visuelem3dpath.aco.xxj].__getDeepCopy(GlobalContext);
+						polygon.Points[(int) 0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int) g.Visuelem3dpath.Visu3DPathPoint.xxj].__getDeepCopy(GlobalContext);
 						polygon.Count = (Int16) 1;
 					}
 				}
