@@ -1,4 +1,8 @@
+#if INTEGRATED_VISU
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined
+#else
 namespace PELTELOR.ElreVia.IECCodeConverter.__Generated.__Predefined
+#endif
 {
 	/// <summary>
 	/// Helper class for bit access.

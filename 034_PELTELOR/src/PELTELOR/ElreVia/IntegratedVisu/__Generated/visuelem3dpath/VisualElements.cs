@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
     public class Anh
     {
-        public Anc jix;
+        public Path3dElementXqy jix;
         public long jiy;
         public long jiz;
         public Anh(IGlobalContext GlobalContext)
@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            this.jix = new Anc(GlobalContext);
+            this.jix = new Path3dElementXqy(GlobalContext);
             this.jiy = (long)0;
             this.jiz = (long)0;
         }
@@ -34,8 +34,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
             Anh src = (Anh)obj;
-            // jix is deep-copied, so the copy owns its own Anc.
-            this.jix = (Anc)src.jix.__getDeepCopy(GlobalContext);
+            // jix is deep-copied, so the copy owns its own Path3dElementXqy.
+            this.jix = (Path3dElementXqy)src.jix.__getDeepCopy(GlobalContext);
             this.jiy = src.jiy;
             this.jiz = src.jiz;
         }
@@ -254,48 +254,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 }
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
-    public class Anr
-    {
-        public short jjy;
-        public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue jjz;
-        public long jka;
-        public Anr(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            this.arm(false, false, GlobalContext);
-        }
-        public virtual void __init(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            this.jjy = (short)0;
-            this.jjz = null;
-            this.jka = (long)4294909984;
-        }
-        public virtual Object __getDeepCopy(IGlobalContext GlobalContext)
-        {
-            __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            Anr __tmp = new Anr(GlobalContext);
-            __tmp.__MOVE(this, GlobalContext);
-            return __tmp;
-        }
-        public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
-        {
-            Anr src = (Anr)obj;
-            this.jjy = src.jjy;
-            // jjz is shared by reference between the source and the copy.
-            this.jjz = src.jjz;
-            this.jka = src.jka;
-        }
-        public virtual bool arm(bool bug, bool baj, IGlobalContext GlobalContext)
-        {
-            this.__init(GlobalContext);
-            bool __result = false;
-            return __result;
-        }
-    }
-}
-namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
-{
     public class Ans
     {
         public const short Ant = (short)0;
@@ -353,8 +311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
     public class Anw
     {
-        public And jfx;
-        public And jla;
+        public Xsn jfx;
+        public Xsn jla;
         public double jlb;
         public double jlc;
         public Anw(IGlobalContext GlobalContext)
@@ -365,8 +323,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __context = ((__GlobalContext)GlobalContext);
-            this.jfx = new And(GlobalContext);
-            this.jla = new And(GlobalContext);
+            this.jfx = new Xsn(GlobalContext);
+            this.jla = new Xsn(GlobalContext);
             this.jlb = (double)0.0;
             this.jlc = (double)0.0;
         }
@@ -380,9 +338,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __MOVE(Object obj, IGlobalContext GlobalContext)
         {
             Anw src = (Anw)obj;
-            // Both points are deep-copied so the copy shares no And instance with the source.
-            this.jfx = (And)src.jfx.__getDeepCopy(GlobalContext);
-            this.jla = (And)src.jla.__getDeepCopy(GlobalContext);
+            // Both points are deep-copied so the copy shares no Xsn instance with the source.
+            this.jfx = (Xsn)src.jfx.__getDeepCopy(GlobalContext);
+            this.jla = (Xsn)src.jla.__getDeepCopy(GlobalContext);
             this.jlb = src.jlb;
             this.jlc = src.jlc;
         }
@@ -397,26 +355,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// length is read as the upper parameter bound. Example: jlr=(1,1), jlo=(4,5) gives
         /// direction (3,4), upper bound 5, then unit direction (0.6,0.8).
         /// </summary>
-        public virtual bool jld(And jlr, And jlo, bool jls, bool jlt, IGlobalContext GlobalContext)
+        public virtual bool jld(Xsn jlr, Xsn jlo, bool jls, bool jlt, IGlobalContext GlobalContext)
         {
             bool __result = false;
             // The start is deep-copied, so later changes to jlr do not move this line.
-            this.jfx = (And)jlr.__getDeepCopy(GlobalContext);
-            this.jla.jfz = (double)((double)((double)jlo.jfz - (double)jlr.jfz));
-            this.jla.jga = (double)((double)((double)jlo.jga - (double)jlr.jga));
+            this.jfx = (Xsn)jlr.__getDeepCopy(GlobalContext);
+            this.jla.epy = (double)((double)((double)jlo.epy - (double)jlr.epy));
+            this.jla.epz = (double)((double)((double)jlo.epz - (double)jlr.epz));
             // When a bound flag is false, the range is opened to ±1e20 so the line acts as
             // unbounded on that side.
             this.jlb = (double)(((bool)jls) ? ((double)0.0) : ((double)-1.0E20));
-            // This must run before jgg on the next line, because it needs the un-normalised length
+            // This must run before rse on the next line, because it needs the un-normalised length
             // to be the segment length.
             this.jlc = (double)(((bool)jlt) ? ((double)this.jla.Length(GlobalContext)) : ((double)1.0E+20));
-            this.jla.jgg(GlobalContext);
+            this.jla.rse(GlobalContext);
             return __result;
         }
         /// <summary>
         /// True when jgi lies strictly closer than jlu to this bounded line.
         /// </summary>
-        public virtual bool jle(And jgi, double jlu, IGlobalContext GlobalContext)
+        public virtual bool jle(Xsn jgi, double jlu, IGlobalContext GlobalContext)
         {
             bool __result = false;
             __result = ((double)this.jlq(jgi, GlobalContext) < (double)((double)jlu));
@@ -425,18 +383,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void alb(IGlobalContext GlobalContext)
         {
         }
-        public virtual bool jlh(Anw jlv, And jgi, IGlobalContext GlobalContext)
+        public virtual bool jlh(Anw jlv, Xsn jgi, IGlobalContext GlobalContext)
         {
             bool __result = false;
             double xTau = (double)0.0;
             double xDenom = (double)0.0;
-            And pN = new And(GlobalContext);
+            Xsn pN = new Xsn(GlobalContext);
             xTau = (double)0.0;
-            if ((double)System.Math.Abs((double)this.jla.jfz) > (double)System.Math.Abs((double)this.jla.jga))
+            if ((double)System.Math.Abs((double)this.jla.epy) > (double)System.Math.Abs((double)this.jla.epz))
             {
                 // Dividing by the X component is the stable choice here because this branch runs
                 // only when |X| exceeds |Y|, so the ratio Y/X stays at or below 1 in magnitude.
-                xDenom = (double)((double)((double)((double)this.jla.jga/this.jla.jfz)*jlv.jla.jfz) - (double)jlv.jla.jga);
+                xDenom = (double)((double)((double)((double)this.jla.epz/this.jla.epy)*jlv.jla.epy) - (double)jlv.jla.epz);
                 // A denominator below 1e-9 means the two directions are parallel or nearly so; the
                 // method then reports no intersection rather than dividing by a value near zero.
                 if ((double)System.Math.Abs(xDenom) < (double)1.0E-09)
@@ -446,21 +404,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                 // Tau is the parameter along the other line's direction: start offset along Y
                 // minus the slope times the start offset along X. It is then divided by the
                 // denominator to place the crossing point.
-                xTau = (double)((double)((double)jlv.jfx.jga - (double)this.jfx.jga) - (double)((double)((double)this.jla.jga/this.jla.jfz)*((double)jlv.jfx.jfz - (double)this.jfx.jfz)));
+                xTau = (double)((double)((double)jlv.jfx.epz - (double)this.jfx.epz) - (double)((double)((double)this.jla.epz/this.jla.epy)*((double)jlv.jfx.epy - (double)this.jfx.epy)));
                 xTau = (double)xTau/xDenom;
             }
             else
             {
                 // In this branch |Y| is at least |X|. If Y is zero, both components are zero, so
                 // the direction has no length and no crossing can be computed.
-                if ((double)((double)this.jla.jga) != (double)((double)0.0))
+                if ((double)((double)this.jla.epz) != (double)((double)0.0))
                 {
-                    xDenom = (double)((double)((double)((double)this.jla.jfz/this.jla.jga)*jlv.jla.jga) - (double)jlv.jla.jfz);
+                    xDenom = (double)((double)((double)((double)this.jla.epy/this.jla.epz)*jlv.jla.epz) - (double)jlv.jla.epy);
                     if ((double)System.Math.Abs(xDenom) < (double)1.0E-09)
                     {
                         return __result;
                     }
-                    xTau = (double)((double)((double)jlv.jfx.jfz - (double)this.jfx.jfz) - (double)((double)((double)this.jla.jfz/this.jla.jga)*((double)jlv.jfx.jga - (double)this.jfx.jga)));
+                    xTau = (double)((double)((double)jlv.jfx.epy - (double)this.jfx.epy) - (double)((double)((double)this.jla.epy/this.jla.epz)*((double)jlv.jfx.epz - (double)this.jfx.epz)));
                     xTau = (double)xTau/xDenom;
                 }
                 else
@@ -468,17 +426,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                     return __result;
                 }
             }
-            pN = (And)jlv.jfx.__getDeepCopy(GlobalContext);
+            pN = (Xsn)jlv.jfx.__getDeepCopy(GlobalContext);
             // The candidate point is the other line's start plus tau times its direction. It still
             // has to be checked against both segment ranges below.
-            pN.jgd(jlv.jla, xTau, GlobalContext);
+            pN.xrb(jlv.jla, xTau, GlobalContext);
             // The point counts only if it lies within 1e-10 of both segments. The
             // non-short-circuit & always evaluates both distance checks. jgi is written only on
             // success and is left unchanged otherwise.
             if ((bool)((bool)this.jle(pN, (double)1.0E-10, GlobalContext)) & (bool)((bool)jlv.jle(pN, (double)1.0E-10, GlobalContext)))
             {
-                jgi.jfz = (double)pN.jfz;
-                jgi.jga = (double)pN.jga;
+                jgi.epy = (double)pN.epy;
+                jgi.epz = (double)pN.epz;
                 __result = true;
             }
             return __result;
@@ -488,23 +446,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// the first crossing found, written into jgi. The edge order decides which crossing is
         /// reported when several exist.
         /// </summary>
-        public virtual bool jhv(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, And jgi, IGlobalContext GlobalContext)
+        public virtual bool jhv(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, Xsn jgi, IGlobalContext GlobalContext)
         {
             bool __result = false;
             double xTau = (double)0.0;
-            And vA = new And(GlobalContext);
-            And vB = new And(GlobalContext);
-            And vC = new And(GlobalContext);
-            And vD = new And(GlobalContext);
+            Xsn vA = new Xsn(GlobalContext);
+            Xsn vB = new Xsn(GlobalContext);
+            Xsn vC = new Xsn(GlobalContext);
+            Xsn vD = new Xsn(GlobalContext);
             Anw pLineAB = new Anw(GlobalContext);
-            vB.jfz = (double)og.Items[0].X;
-            vB.jga = (double)og.Items[0].Y;
-            vA.jfz = (double)og.Items[1].X;
-            vA.jga = (double)og.Items[1].Y;
-            vD.jfz = (double)og.Items[2].X;
-            vD.jga = (double)og.Items[2].Y;
-            vC.jfz = (double)og.Items[3].X;
-            vC.jga = (double)og.Items[3].Y;
+            vB.epy = (double)og.Items[0].X;
+            vB.epz = (double)og.Items[0].Y;
+            vA.epy = (double)og.Items[1].X;
+            vA.epz = (double)og.Items[1].Y;
+            vD.epy = (double)og.Items[2].X;
+            vD.epz = (double)og.Items[2].Y;
+            vC.epy = (double)og.Items[3].X;
+            vC.epz = (double)og.Items[3].Y;
             // Each edge reuses the same Anw instance. jld rebuilds it completely, so no state
             // carries over from the previous edge.
             pLineAB.jld(vA, vB, true, true, GlobalContext);
@@ -533,12 +491,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             }
             return __result;
         }
-        public virtual double jlq(And jgi, IGlobalContext GlobalContext)
+        public virtual double jlq(Xsn jgi, IGlobalContext GlobalContext)
         {
             double __result = (double)0.0;
-            And NormalVector = new And(GlobalContext);
-            And PointOnLine = new And(GlobalContext);
-            And NearestPointOnLine = new And(GlobalContext);
+            Xsn NormalVector = new Xsn(GlobalContext);
+            Xsn PointOnLine = new Xsn(GlobalContext);
+            Xsn NearestPointOnLine = new Xsn(GlobalContext);
             double rDistance = (double)0.0;
             double rFootPoi = (double)0.0;
             double rNearestLineDim = (double)0.0;
@@ -550,42 +508,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
                 return __result;
             }
             // Rotating the unit direction by 90 degrees gives the line's normal: (-y, x).
-            NormalVector.jfz = (double)((double)0.0 - (double)this.jla.jga);
-            NormalVector.jga = (double)this.jla.jfz;
-            rDistance = (double)NormalVector.jhu(this.jfx, GlobalContext);
+            NormalVector.epy = (double)((double)0.0 - (double)this.jla.epz);
+            NormalVector.epz = (double)this.jla.epy;
+            rDistance = (double)NormalVector.rtu(this.jfx, GlobalContext);
             // The signed difference of the two normal projections is the perpendicular offset of
             // jgi from the line. Its absolute value is the distance when the foot point falls
             // inside the range.
-            rFootPoi = (double)((double)rDistance - (double)NormalVector.jhu(jgi, GlobalContext));
-            PointOnLine = (And)NormalVector.__getDeepCopy(GlobalContext);
-            PointOnLine.jge(rFootPoi, GlobalContext);
-            PointOnLine.jgc(jgi, GlobalContext);
+            rFootPoi = (double)((double)rDistance - (double)NormalVector.rtu(jgi, GlobalContext));
+            PointOnLine = (Xsn)NormalVector.__getDeepCopy(GlobalContext);
+            PointOnLine.rsh(rFootPoi, GlobalContext);
+            PointOnLine.rsf(jgi, GlobalContext);
             rNearestLineDim = (double)0.0;
             // The foot point's parameter is taken from the larger direction component to avoid
             // dividing by a small value.
-            if ((double)System.Math.Abs((double)this.jla.jfz) >= (double)System.Math.Abs((double)this.jla.jga))
+            if ((double)System.Math.Abs((double)this.jla.epy) >= (double)System.Math.Abs((double)this.jla.epz))
             {
-                rNearestLineDim = (double)((double)((double)PointOnLine.jfz - (double)this.jfx.jfz)/this.jla.jfz);
+                rNearestLineDim = (double)((double)((double)PointOnLine.epy - (double)this.jfx.epy)/this.jla.epy);
             }
             else
             {
-                rNearestLineDim = (double)((double)((double)PointOnLine.jga - (double)this.jfx.jga)/this.jla.jga);
+                rNearestLineDim = (double)((double)((double)PointOnLine.epz - (double)this.jfx.epz)/this.jla.epz);
             }
             // Outside the lower bound, the nearest point is the start; beyond the upper bound it
             // is start + jlc·direction. Example: unit direction (1,0), start (0,0), jlc 5, point
             // (8,3) gives distance from (5,0), which is √(9+9)≈4.24.
             if ((double)rNearestLineDim < (double)this.jlb)
             {
-                __result = (double)this.jfx.jhw(jgi, GlobalContext);
+                __result = (double)this.jfx.rtv(jgi, GlobalContext);
             }
             else
             {
                 if ((double)rNearestLineDim > (double)this.jlc)
                 {
-                    NearestPointOnLine = (And)this.jla.__getDeepCopy(GlobalContext);
-                    NearestPointOnLine.jge(this.jlc, GlobalContext);
-                    NearestPointOnLine.jgc(this.jfx, GlobalContext);
-                    __result = (double)NearestPointOnLine.jhw(jgi, GlobalContext);
+                    NearestPointOnLine = (Xsn)this.jla.__getDeepCopy(GlobalContext);
+                    NearestPointOnLine.rsh(this.jlc, GlobalContext);
+                    NearestPointOnLine.rsf(this.jfx, GlobalContext);
+                    __result = (double)NearestPointOnLine.rtv(jgi, GlobalContext);
                 }
                 else
                 {
@@ -600,26 +558,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 {
     public class Anx
     {
-        public Anc jmu;
-        public Anc jmv;
-        public Anc jmw;
+        public Path3dElementXqy jmu;
+        public Path3dElementXqy jmv;
+        public Path3dElementXqy jmw;
         /// <summary>
         /// Sets up the three unit axis vectors (1,0,0), (0,1,0) and (0,0,1).
         /// </summary>
         public Anx(IGlobalContext GlobalContext)
         {
-            this.jmu = new Anc(GlobalContext);
-            this.jmu.jfz = (double)1.0;
-            this.jmu.jga = (double)0.0;
-            this.jmu.jgb = (double)0.0;
-            this.jmv = new Anc(GlobalContext);
-            this.jmv.jfz = (double)0.0;
-            this.jmv.jga = (double)1.0;
-            this.jmv.jgb = (double)0.0;
-            this.jmw = new Anc(GlobalContext);
-            this.jmw.jfz = (double)0.0;
-            this.jmw.jga = (double)0.0;
-            this.jmw.jgb = (double)1.0;
+            this.jmu = new Path3dElementXqy(GlobalContext);
+            this.jmu.epy = (double)1.0;
+            this.jmu.epz = (double)0.0;
+            this.jmu.xqz = (double)0.0;
+            this.jmv = new Path3dElementXqy(GlobalContext);
+            this.jmv.epy = (double)0.0;
+            this.jmv.epz = (double)1.0;
+            this.jmv.xqz = (double)0.0;
+            this.jmw = new Path3dElementXqy(GlobalContext);
+            this.jmw.epy = (double)0.0;
+            this.jmw.epz = (double)0.0;
+            this.jmw.xqz = (double)1.0;
         }
         public void __Init(IGlobalContext GlobalContext)
         {

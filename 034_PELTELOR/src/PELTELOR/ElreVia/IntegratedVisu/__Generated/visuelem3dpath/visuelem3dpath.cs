@@ -3,19 +3,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     using System;
     using PELTELOR.ElreVia.ConvertedIECCode;
     
-    public class Rue
+    public class Xtl
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj[] nd;
         
-        public long ruf;
+        public long xtp;
         
-        public long rug;
+        public long xtq;
         
-        public long ruh;
+        public long xtr;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrc rui;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xqo xts;
         
-        public Rue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xtl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -26,10 +26,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.nd = null;
-            this.ruf = 0;
-            this.rug = 0;
-            this.ruh = 0;
-            this.rui = null;
+            this.xtp = 0;
+            this.xtq = 0;
+            this.xtr = 0;
+            this.xts = null;
         }
         #endregion
         
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rue TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rue(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -46,12 +46,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rue obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rue)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl)(obj));
             this.nd = obj_cast.nd;
-            this.ruf = obj_cast.ruf;
-            this.rug = obj_cast.rug;
-            this.ruh = obj_cast.ruh;
-            this.rui = obj_cast.rui;
+            this.xtp = obj_cast.xtp;
+            this.xtq = obj_cast.xtq;
+            this.xtr = obj_cast.xtr;
+            this.xts = obj_cast.xts;
         }
         #endregion
         
@@ -64,40 +64,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         }
         #endregion
         
-        #region ================================  run  =================================
+        #region ================================  xtu  =================================
         /// <summary>
         /// Grows the box held in ruo so that it also covers the points of nd taken as a ring
-        /// buffer: ruh points starting at index rug, wrapping modulo ruf. ruo.rtw only ever rises
-        /// and ruo.rtv only ever falls, so the caller must seed them (for example rtw very low and
-        /// rtv very high) or with a previous box to merge into.
+        /// buffer: xtr points starting at index xtq, wrapping modulo xtp. ruo.xtd only ever rises
+        /// and ruo.xtc only ever falls, so the caller must seed them (for example xtd very low and
+        /// xtc very high) or with a previous box to merge into.
         /// </summary>
-        public virtual void run(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtu ruo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual void xtu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtb ruo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             int i;
             int step;
             // The start index is converted to a signed int once, before the loop; after that i is
-            // only ever advanced and wrapped, never reset from rug.
-            i = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(this.rug);
+            // only ever advanced and wrapped, never reset from xtq.
+            i = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(this.xtq);
             step = 1;
-            // Runs for step = 1 through ruh inclusive, so exactly ruh points are visited and ruh =
-            // 0 leaves ruo untouched. ruh larger than ruf revisits points, which does not change
+            // Runs for step = 1 through xtr inclusive, so exactly xtr points are visited and xtr =
+            // 0 leaves ruo untouched. xtr larger than xtp revisits points, which does not change
             // the result.
-            for (; !(step > PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(this.ruh)); step = step + 1)
+            for (; !(step > PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(this.xtr)); step = step + 1)
             {
                 // Upper corner, one axis at a time. Each axis is handled on its own, so the box
                 // corner need not be a point of the path.
-                ruo.rtw.rrn = ((double)(System.Math.Max(((double)(ruo.rtw.rrn)), ((double)(this.nd[i].rpr.rrn)))));
-                ruo.rtw.rro = ((double)(System.Math.Max(((double)(ruo.rtw.rro)), ((double)(this.nd[i].rpr.rro)))));
-                ruo.rtw.rrp = ((double)(System.Math.Max(((double)(ruo.rtw.rrp)), ((double)(this.nd[i].rpr.rrp)))));
+                ruo.xtd.epy = ((double)(System.Math.Max(((double)(ruo.xtd.epy)), ((double)(this.nd[i].xpc.epy)))));
+                ruo.xtd.epz = ((double)(System.Math.Max(((double)(ruo.xtd.epz)), ((double)(this.nd[i].xpc.epz)))));
+                ruo.xtd.xqz = ((double)(System.Math.Max(((double)(ruo.xtd.xqz)), ((double)(this.nd[i].xpc.xqz)))));
                 // Lower corner, same per-axis rule as the upper one.
-                ruo.rtv.rrn = ((double)(System.Math.Min(((double)(ruo.rtv.rrn)), ((double)(this.nd[i].rpr.rrn)))));
-                ruo.rtv.rro = ((double)(System.Math.Min(((double)(ruo.rtv.rro)), ((double)(this.nd[i].rpr.rro)))));
-                ruo.rtv.rrp = ((double)(System.Math.Min(((double)(ruo.rtv.rrp)), ((double)(this.nd[i].rpr.rrp)))));
-                // Wraps the index. Example: ruf = 8, rug = 6, ruh = 4 visits 6, 7, 0, 1. ruf = 0
+                ruo.xtc.epy = ((double)(System.Math.Min(((double)(ruo.xtc.epy)), ((double)(this.nd[i].xpc.epy)))));
+                ruo.xtc.epz = ((double)(System.Math.Min(((double)(ruo.xtc.epz)), ((double)(this.nd[i].xpc.epz)))));
+                ruo.xtc.xqz = ((double)(System.Math.Min(((double)(ruo.xtc.xqz)), ((double)(this.nd[i].xpc.xqz)))));
+                // Wraps the index. Example: xtp = 8, xtq = 6, xtr = 4 visits 6, 7, 0, 1. xtp = 0
                 // makes the modulo throw DivideByZeroException as soon as a point has been
-                // processed, so it must be positive whenever ruh is.
+                // processed, so it must be positive whenever xtr is.
                 i = ((i + 1) 
-                            % PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(this.ruf));
+                            % PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_DINT(this.xtp));
             }
         }
         #endregion
@@ -110,16 +110,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     }
     
     /// <summary>
-    /// One entry of the nd buffer in Rue: a 3D point rpr plus two counters. The copy made by __MOVE
-    /// clones rpr, so entries do not share their point.
+    /// One entry of the nd buffer in Xtl: a 3D point xpc plus two counters. The copy made by __MOVE
+    /// clones xpc, so entries do not share their point.
     /// </summary>
     public class Ruj
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm rpr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy xpc;
         
-        public long ruk;
+        public long xtn;
         
-        public long rul;
+        public long xto;
         
         public Ruj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -131,9 +131,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.rpr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm(GlobalContext);
-            this.ruk = 0;
-            this.rul = 0;
+            this.xpc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy(GlobalContext);
+            this.xtn = 0;
+            this.xto = 0;
         }
         #endregion
         
@@ -151,11 +151,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruj)(obj));
-            // rpr is deep-copied, unlike the references copied in Rue.__MOVE; changing the copy's
+            // xpc is deep-copied, unlike the references copied in Xtl.__MOVE; changing the copy's
             // point leaves the source's point unchanged.
-            this.rpr = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm)(obj_cast.rpr.__getDeepCopy(GlobalContext)));
-            this.ruk = obj_cast.ruk;
-            this.rul = obj_cast.rul;
+            this.xpc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Path3dElementXqy)(obj_cast.xpc.__getDeepCopy(GlobalContext)));
+            this.xtn = obj_cast.xtn;
+            this.xto = obj_cast.xto;
         }
         #endregion
         
@@ -170,18 +170,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     }
     
     /// <summary>
-    /// Holds a Rue reference with an integer colour-like default and a small count. __MOVE copies
-    /// ruz as a reference, so a copy still shares the same Rue.
+    /// Holds a Xtl reference with an integer colour-like default and a small count. __MOVE copies
+    /// xug as a reference, so a copy still shares the same Xtl.
     /// </summary>
-    public class Ruy
+    public class Xuf
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rue ruz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xtl xug;
         
-        public long rva;
+        public long xuh;
         
-        public short rvb;
+        public short xui;
         
-        public Ruy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xuf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -191,9 +191,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.ruz = null;
-            this.rva = ((long)(4280295679));
-            this.rvb = ((short)(2));
+            this.xug = null;
+            this.xuh = ((long)(4280295679));
+            this.xui = ((short)(2));
         }
         #endregion
         
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruy TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruy(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -210,10 +210,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruy obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Ruy)(obj));
-            this.ruz = obj_cast.ruz;
-            this.rva = obj_cast.rva;
-            this.rvb = obj_cast.rvb;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuf)(obj));
+            this.xug = obj_cast.xug;
+            this.xuh = obj_cast.xuh;
+            this.xui = obj_cast.xui;
         }
         #endregion
         
@@ -227,11 +227,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #endregion
     }
     
-    public class Rvd
+    public class Xuk
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvf rve;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xum xul;
         
-        public Rvd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xuk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.rve = null;
+            this.xul = null;
         }
         #endregion
         
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvd TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvd(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -258,8 +258,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvd obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvd)(obj));
-            this.rve = obj_cast.rve;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuk)(obj));
+            this.xul = obj_cast.xul;
         }
         #endregion
         
@@ -273,32 +273,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #endregion
     }
     
-    public class Rvf
+    public class Xum
     {
         public short vf;
         
         public short vg;
         
-        public short rvg;
+        public short xun;
         
-        public short rvh;
+        public short xuo;
         
-        public short rvi;
+        public short xup;
         
-        public short rvj;
+        public short xuq;
         
-        public bool rvk;
+        public bool xur;
         
-        public bool rvl;
+        public bool xus;
         
-        public bool rvm;
+        public bool xut;
         
-        public Rvf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
         }
-        public Rvf()
+        public Xum()
         {
         }
         
@@ -308,13 +308,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.vf = ((short)(0));
             this.vg = ((short)(0));
-            this.rvg = ((short)(0));
-            this.rvh = ((short)(0));
-            this.rvi = ((short)(0));
-            this.rvj = ((short)(0));
-            this.rvk = false;
-            this.rvl = false;
-            this.rvm = false;
+            this.xun = ((short)(0));
+            this.xuo = ((short)(0));
+            this.xup = ((short)(0));
+            this.xuq = ((short)(0));
+            this.xur = false;
+            this.xus = false;
+            this.xut = false;
         }
         #endregion
         
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvf TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvf();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xum TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xum();
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -331,16 +331,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvf obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvf)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xum obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xum)(obj));
             this.vf = obj_cast.vf;
             this.vg = obj_cast.vg;
-            this.rvg = obj_cast.rvg;
-            this.rvh = obj_cast.rvh;
-            this.rvi = obj_cast.rvi;
-            this.rvj = obj_cast.rvj;
-            this.rvk = obj_cast.rvk;
-            this.rvl = obj_cast.rvl;
-            this.rvm = obj_cast.rvm;
+            this.xun = obj_cast.xun;
+            this.xuo = obj_cast.xuo;
+            this.xup = obj_cast.xup;
+            this.xuq = obj_cast.xuq;
+            this.xur = obj_cast.xur;
+            this.xus = obj_cast.xus;
+            this.xut = obj_cast.xut;
         }
         #endregion
         
@@ -354,20 +354,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #endregion
     }
     
-    public class Rvo
+    public class Xuv
     {
-        public bool rvp;
+        public bool xuw;
         
-        public bool rvq;
+        public bool xux;
         
-        public long rvr;
+        public long xuy;
         
-        public Rvo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xuv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
         }
-        public Rvo()
+        public Xuv()
         {
         }
         
@@ -375,9 +375,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.rvp = true;
-            this.rvq = true;
-            this.rvr = ((long)(4288716960));
+            this.xuw = true;
+            this.xux = true;
+            this.xuy = ((long)(4288716960));
         }
         #endregion
         
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvo TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvo();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv();
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -394,10 +394,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvo obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rvo)(obj));
-            this.rvp = obj_cast.rvp;
-            this.rvq = obj_cast.rvq;
-            this.rvr = obj_cast.rvr;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xuv)(obj));
+            this.xuw = obj_cast.xuw;
+            this.xux = obj_cast.xux;
+            this.xuy = obj_cast.xuy;
         }
         #endregion
         
@@ -422,17 +422,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         }
     }
     
-    public class Rwa
+    public class Xvh
     {
         public short vi;
         
         public short agx;
         
-        public bool qwi;
+        public bool wyr;
         
-        public long rwb;
+        public long xvi;
         
-        public Rwa(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xvh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -444,8 +444,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             this.vi = ((short)(1));
             this.agx = ((short)(0));
-            this.qwi = false;
-            this.rwb = ((long)(4291875071));
+            this.wyr = false;
+            this.xvi = ((long)(4291875071));
         }
         #endregion
         
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwa TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwa(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvh TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvh(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -462,11 +462,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwa obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwa)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvh obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvh)(obj));
             this.vi = obj_cast.vi;
             this.agx = obj_cast.agx;
-            this.qwi = obj_cast.qwi;
-            this.rwb = obj_cast.rwb;
+            this.wyr = obj_cast.wyr;
+            this.xvi = obj_cast.xvi;
         }
         #endregion
         
@@ -481,21 +481,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     }
     
     /// <summary>
-    /// A 2D line segment in parametric form: start point rrk, direction rww (made unit length by
-    /// rwz), and the parameter range rwx..rwy. An open end is represented by 1E+20 in magnitude
+    /// A 2D line segment in parametric form: start point rrk, direction xvy (made unit length by
+    /// xwb), and the parameter range rwx..rwy. An open end is represented by 1E+20 in magnitude
     /// rather than infinity, so comparisons stay ordinary finite arithmetic.
     /// </summary>
-    public class Rwv
+    public class Xvx
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrk;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrk;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rww;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn xvy;
         
         public double rwx;
         
         public double rwy;
         
-        public Rwv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public Xvx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             arm(false, false, GlobalContext);
@@ -505,8 +505,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.rrk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            this.rww = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
+            this.rrk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            this.xvy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
             this.rwx = ((double)(0));
             this.rwy = ((double)(0));
         }
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx TmpCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx(GlobalContext);
             TmpCopy.__MOVE(this, GlobalContext);
             return TmpCopy;
         }
@@ -525,9 +525,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #region ================================  __MOVE  =================================
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv)(obj));
-            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf)(obj_cast.rrk.__getDeepCopy(GlobalContext)));
-            this.rww = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf)(obj_cast.rww.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx obj_cast = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx)(obj));
+            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(obj_cast.rrk.__getDeepCopy(GlobalContext)));
+            this.xvy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(obj_cast.xvy.__getDeepCopy(GlobalContext)));
             this.rwx = obj_cast.rwx;
             this.rwy = obj_cast.rwy;
         }
@@ -542,30 +542,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         }
         #endregion
         
-        #region ================================  rwz  =================================
+        #region ================================  xwb  =================================
         
         /// <summary>
         /// Builds the segment from rpl to rpm. rxm and rxn choose whether the start and end are
         /// bounded; a false flag turns that end into a ray extending to plus or minus 1E+20. Only
-        /// the rrn and rro components are used, so the segment lies in the plane.
+        /// the epy and epz components are used, so the segment lies in the plane.
         /// </summary>
-        public virtual bool rwz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rpl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rpm, bool rxm, bool rxn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool xwb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rpl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rpm, bool rxm, bool rxn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            bool rwz = false;
+            bool xwb = false;
             // rpl is cloned, so the caller may reuse or change rpl afterwards without moving the
             // segment.
-            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf)(rpl.__getDeepCopy(GlobalContext)));
-            this.rww.rrn = (rpm.rrn - rpl.rrn);
-            this.rww.rro = (rpm.rro - rpl.rro);
+            this.rrk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(rpl.__getDeepCopy(GlobalContext)));
+            this.xvy.epy = (rpm.epy - rpl.epy);
+            this.xvy.epz = (rpm.epz - rpl.epz);
             this.rwx = (rxm ? 0D : -1E+20D);
-            // The end parameter is the length measured before rrq is called; that order matters,
+            // The end parameter is the length measured before rse is called; that order matters,
             // because after normalising the length would be 1. Example: rpl (0,0), rpm (3,4) gives
-            // rwy = 5 and, after rrq, a direction of (0.6, 0.8).
-            this.rwy = (rxn ? ((double)(this.rww.Length(GlobalContext))) : 1E+20D);
-            // rxl expects rww to have unit length within 1e-6 and returns 0 otherwise, so this
+            // rwy = 5 and, after rse, a direction of (0.6, 0.8).
+            this.rwy = (rxn ? ((double)(this.xvy.Length(GlobalContext))) : 1E+20D);
+            // rxl expects xvy to have unit length within 1e-6 and returns 0 otherwise, so this
             // step must remain the last one. A zero-length segment cannot satisfy that.
-            this.rww.rrq(GlobalContext);
-            return rwz;
+            this.xvy.rse(GlobalContext);
+            return xwb;
         }
         #endregion
         
@@ -574,7 +574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// <summary>
         /// True when rrv is closer to this segment than rxo, using the clamped distance from rxl.
         /// </summary>
-        public virtual bool rxa(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrv, double rxo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool rxa(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, double rxo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool rxa;
             rxa = (this.rxl(rrv, GlobalContext) < rxo);
@@ -595,43 +595,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// returns true; otherwise rrv is left as it was. Parallel or nearly parallel lines
         /// (denominator below 1e-9) report no intersection.
         /// </summary>
-        public virtual bool rxd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv rxp, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool rxd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx rxp, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool rxd = false;
             double factor;
             double denominator;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
             factor = 0;
             // Divides by whichever direction component is larger in magnitude, so the slope ratio
             // stays at most 1 in magnitude and a vertical or horizontal line never divides by
             // zero.
-            if ((System.Math.Abs(this.rww.rrn) > System.Math.Abs(this.rww.rro)))
+            if ((System.Math.Abs(this.xvy.epy) > System.Math.Abs(this.xvy.epz)))
             {
-                denominator = (((this.rww.rro / this.rww.rrn) 
-                            * rxp.rww.rrn) - rxp.rww.rro);
+                denominator = (((this.xvy.epz / this.xvy.epy) 
+                            * rxp.xvy.epy) - rxp.xvy.epz);
                 if ((System.Math.Abs(denominator) < 0.000000001))
                 {
                     return rxd;
                 }
-                // factor is the parameter along rxp, and since rxp.rww is unit length it is a
+                // factor is the parameter along rxp, and since rxp.xvy is unit length it is a
                 // distance from rxp.rrk. It solves for rxp's point that lies on this line.
-                factor = ((rxp.rrk.rro - this.rrk.rro) - ((this.rww.rro / this.rww.rrn) 
-                            * (rxp.rrk.rrn - this.rrk.rrn))) / denominator;
+                factor = ((rxp.rrk.epz - this.rrk.epz) - ((this.xvy.epz / this.xvy.epy) 
+                            * (rxp.rrk.epy - this.rrk.epy))) / denominator;
             }
             else
             {
-                // This branch is only reached when |rrn| <= |rro|, so rro = 0 here means a zero
+                // This branch is only reached when |epy| <= |epz|, so epz = 0 here means a zero
                 // direction, that is, a degenerate segment.
-                if ((this.rww.rro != 0))
+                if ((this.xvy.epz != 0))
                 {
-                    denominator = (((this.rww.rrn / this.rww.rro) 
-                                * rxp.rww.rro) - rxp.rww.rrn);
+                    denominator = (((this.xvy.epy / this.xvy.epz) 
+                                * rxp.xvy.epz) - rxp.xvy.epy);
                     if ((System.Math.Abs(denominator) < 0.000000001))
                     {
                         return rxd;
                     }
-                    factor = ((rxp.rrk.rrn - this.rrk.rrn) - ((this.rww.rrn / this.rww.rro) 
-                                * (rxp.rrk.rro - this.rrk.rro))) / denominator;
+                    factor = ((rxp.rrk.epy - this.rrk.epy) - ((this.xvy.epy / this.xvy.epz) 
+                                * (rxp.rrk.epz - this.rrk.epz))) / denominator;
                 }
                 else
                 {
@@ -640,22 +640,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             }
             // The candidate point lies on both infinite lines. The checks that follow keep it only
             // if it also falls within both parameter ranges.
-            point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf)(rxp.rrk.__getDeepCopy(GlobalContext)));
-            point.rrs(rxp.rww, factor, GlobalContext);
+            point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(rxp.rrk.__getDeepCopy(GlobalContext)));
+            point.xrb(rxp.xvy, factor, GlobalContext);
             // Closeness of 1e-10 to each segment acts as the in-range test, because rxl clamps to
             // the ends. The operator is a non-short-circuit &, so both distances are always
             // computed.
             if ((this.rxa(point, 0.0000000001, GlobalContext) & rxp.rxa(point, 0.0000000001, GlobalContext)))
             {
-                rrv.rrn = point.rrn;
-                rrv.rro = point.rro;
+                rrv.epy = point.epy;
+                rrv.epz = point.epz;
                 rxd = true;
             }
             return rxd;
         }
         #endregion
         
-        #region ================================  rti  =================================
+        #region ================================  xsp  =================================
         
         /// <summary>
         /// Tests this segment against the four edges of the quad given by og.ahu[0..3] (integer
@@ -663,115 +663,115 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         /// are 1-0, 1-2, 2-3 and 0-3, so the corners are expected in order around the quad. When
         /// two edges are hit, the earliest in that order wins.
         /// </summary>
-        public virtual bool rti(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool xsp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            bool rti = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv edge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv(GlobalContext);
-            corner0.rrn = ((double)(og.Items[0].X));
-            corner0.rro = ((double)(og.Items[0].Y));
-            corner1.rrn = ((double)(og.Items[1].X));
-            corner1.rro = ((double)(og.Items[1].Y));
-            corner2.rrn = ((double)(og.Items[2].X));
-            corner2.rro = ((double)(og.Items[2].Y));
-            corner3.rrn = ((double)(og.Items[3].X));
-            corner3.rro = ((double)(og.Items[3].Y));
-            // One edge object is rebuilt for each side. rwz fully resets rrk, rww and the range,
+            bool xsp = false;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn corner2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx edge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xvx(GlobalContext);
+            corner0.epy = ((double)(og.Items[0].X));
+            corner0.epz = ((double)(og.Items[0].Y));
+            corner1.epy = ((double)(og.Items[1].X));
+            corner1.epz = ((double)(og.Items[1].Y));
+            corner2.epy = ((double)(og.Items[2].X));
+            corner2.epz = ((double)(og.Items[2].Y));
+            corner3.epy = ((double)(og.Items[3].X));
+            corner3.epz = ((double)(og.Items[3].Y));
+            // One edge object is rebuilt for each side. xwb fully resets rrk, xvy and the range,
             // so nothing carries over from the previous side.
-            edge.rwz(corner1, corner0, true, true, GlobalContext);
+            edge.xwb(corner1, corner0, true, true, GlobalContext);
             if (this.rxd(edge, rrv, GlobalContext))
             {
-                rti = true;
-                return rti;
+                xsp = true;
+                return xsp;
             }
-            edge.rwz(corner1, corner2, true, true, GlobalContext);
+            edge.xwb(corner1, corner2, true, true, GlobalContext);
             if (this.rxd(edge, rrv, GlobalContext))
             {
-                rti = true;
-                return rti;
+                xsp = true;
+                return xsp;
             }
-            edge.rwz(corner2, corner3, true, true, GlobalContext);
+            edge.xwb(corner2, corner3, true, true, GlobalContext);
             if (this.rxd(edge, rrv, GlobalContext))
             {
-                rti = true;
-                return rti;
+                xsp = true;
+                return xsp;
             }
-            edge.rwz(corner0, corner3, true, true, GlobalContext);
+            edge.xwb(corner0, corner3, true, true, GlobalContext);
             if (this.rxd(edge, rrv, GlobalContext))
             {
-                rti = true;
-                return rti;
+                xsp = true;
+                return xsp;
             }
-            return rti;
+            return xsp;
         }
         #endregion
         
         #region ================================  rxl  =================================
         
         /// <summary>
-        /// Distance from rrv to this segment, clamped at its ends. It returns 0 when rww is not
-        /// unit length, which cannot be told apart from a point lying on the segment, so rwz must
+        /// Distance from rrv to this segment, clamped at its ends. It returns 0 when xvy is not
+        /// unit length, which cannot be told apart from a point lying on the segment, so xwb must
         /// have been called first.
         /// </summary>
-        public virtual double rxl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual double rxl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn rrv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             double rxl;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf normal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn normal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn projected = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn(GlobalContext);
             double baseDistance;
             double offset;
             double position;
             rxl = 0;
-            if ((System.Math.Abs((1 - this.rww.Length(GlobalContext))) > 0.000001))
+            if ((System.Math.Abs((1 - this.xvy.Length(GlobalContext))) > 0.000001))
             {
                 return rxl;
             }
             // The left-hand normal (-y, x) of a unit direction, itself unit length, so dot
             // products with it give signed perpendicular distances.
-            normal.rrn = (0 - this.rww.rro);
-            normal.rro = this.rww.rrn;
-            baseDistance = normal.rtg(this.rrk, GlobalContext);
+            normal.epy = (0 - this.xvy.epz);
+            normal.epz = this.xvy.epy;
+            baseDistance = normal.rtu(this.rrk, GlobalContext);
             // offset is the signed perpendicular distance between rrv and the segment's line.
             // Example: line through (0,0) along (1,0), rrv (2,3): the normal is (0,1) and offset =
             // 0 - 3 = -3.
             offset = baseDistance 
-                        - normal.rtg(rrv, GlobalContext);
-            projected = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf)(normal.__getDeepCopy(GlobalContext)));
+                        - normal.rtu(rrv, GlobalContext);
+            projected = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(normal.__getDeepCopy(GlobalContext)));
             // Scales the normal by offset and adds rrv, which gives the foot of the perpendicular
             // on the line (2,0 in the example). How far along the line that foot lies is recovered
             // next.
-            projected.rrt(offset, GlobalContext);
-            projected.rrr(rrv, GlobalContext);
+            projected.rsh(offset, GlobalContext);
+            projected.rsf(rrv, GlobalContext);
             position = 0;
             // Uses the larger direction component, which is non-zero for a unit vector, so the
             // division cannot be by zero.
-            if ((System.Math.Abs(this.rww.rrn) >= System.Math.Abs(this.rww.rro)))
+            if ((System.Math.Abs(this.xvy.epy) >= System.Math.Abs(this.xvy.epz)))
             {
-                position = ((projected.rrn - this.rrk.rrn) / this.rww.rrn);
+                position = ((projected.epy - this.rrk.epy) / this.xvy.epy);
             }
             else
             {
-                position = ((projected.rro - this.rrk.rro) / this.rww.rro);
+                position = ((projected.epz - this.rrk.epz) / this.xvy.epz);
             }
             // Before the start of the segment, the distance is to the start point. With rwx =
             // -1E+20 this only happens for positions beyond that bound.
             if ((position < this.rwx))
             {
-                rxl = this.rrk.rth(rrv, GlobalContext);
+                rxl = this.rrk.rtv(rrv, GlobalContext);
             }
             else
             {
                 if ((position > this.rwy))
                 {
-                    // Past the end, the distance is to the end point rrk + rww*rwy.
-                    endPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf)(this.rww.__getDeepCopy(GlobalContext)));
-                    endPoint.rrt(this.rwy, GlobalContext);
-                    endPoint.rrr(this.rrk, GlobalContext);
-                    rxl = endPoint.rth(rrv, GlobalContext);
+                    // Past the end, the distance is to the end point rrk + xvy*rwy.
+                    endPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xsn)(this.xvy.__getDeepCopy(GlobalContext)));
+                    endPoint.rsh(this.rwy, GlobalContext);
+                    endPoint.rsf(this.rrk, GlobalContext);
+                    rxl = endPoint.rtv(rrv, GlobalContext);
                 }
                 else
                 {
@@ -785,39 +785,4 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
         #endregion
     }
     
-    /// <summary>
-    /// Three unit axis vectors, (1,0,0), (0,1,0) and (0,0,1), set once in the constructor. __Init
-    /// does not restore them.
-    /// </summary>
-    public class Ryl
-    {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm rym;
-        
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm ryn;
-        
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm ryo;
-        
-        public Ryl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            this.rym = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm(GlobalContext);
-            this.rym.rrn = ((double)(1));
-            this.rym.rro = ((double)(0));
-            this.rym.rrp = ((double)(0));
-            this.ryn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm(GlobalContext);
-            this.ryn.rrn = ((double)(0));
-            this.ryn.rro = ((double)(1));
-            this.ryn.rrp = ((double)(0));
-            this.ryo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rrm(GlobalContext);
-            this.ryo.rrn = ((double)(0));
-            this.ryo.rro = ((double)(0));
-            this.ryo.rrp = ((double)(1));
-        }
-        
-        #region ================================  __Init  =================================
-        public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-        {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ActContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-        }
-        #endregion
-    }
 }

@@ -599,7 +599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath {
 			bool retValue = false;
 			return retValue;
 		}
-		public virtual void rsg(Xsn rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void xrb(Xsn rsj, double rma, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			epy +=  rsj.epy *  rma;
 			epz +=  rsj.epz *  rma;
 		}
