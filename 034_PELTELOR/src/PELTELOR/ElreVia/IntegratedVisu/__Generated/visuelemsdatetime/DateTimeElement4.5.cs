@@ -324,11 +324,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     atRowEnd = true;
                 }
-                if (!Style.Layout.DayField.IsRepeating || Style.Layout.DayField.IsRepeating && Calendar.Entries[block].yuq == 0)
+                if (!Style.Layout.DayField.IsRepeating || Style.Layout.DayField.IsRepeating && Calendar.Entries[block].Second == 0)
                 {
                     // Offset 3 + awj + cve is the last day cell of the month when yuq is 0 or yts
                     // is off. Stepping past it also leaves the block.
-                    if (index % 46 == 3 + Calendar.Entries[block].awj + Calendar.Entries[block].cve)
+                    if (index % 46 == 3 + Calendar.Entries[block].Hour + Calendar.Entries[block].Day)
                     {
                         atLastDay = true;
                     }
@@ -376,14 +376,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             if (Style.Layout.DayField.IsRepeating)
                             {
-                                if (Calendar.Entries[block + 1].yuq != 0)
+                                if (Calendar.Entries[block + 1].Second != 0)
                                 {
                                     mapByColumn = true;
                                 }
                             }
                             if (!mapByColumn)
                             {
-                                if (Calendar.Entries[block].cve + Calendar.Entries[block].awj <= Calendar.Entries[block + 1].cve + Calendar.Entries[block + 1].awj)
+                                if (Calendar.Entries[block].Day + Calendar.Entries[block].Hour <= Calendar.Entries[block + 1].Day + Calendar.Entries[block + 1].Hour)
                                 {
                                     mapByColumn = true;
                                 }
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // Jumps to the start of the row holding the next block's last day.
                                 // For example, cve + awj = 31 gives offset 30, row 4, so the
                                 // target is 46 * (block + 1) + 4 + 28.
-                                offset = (Int16) (Calendar.Entries[block + 1].cve + Calendar.Entries[block + 1].awj - 1);
+                                offset = (Int16) (Calendar.Entries[block + 1].Day + Calendar.Entries[block + 1].Hour - 1);
                                 rowNumber = (Int16) (offset / 7);
                                 offset = (Int16) (rowNumber * 7);
                                 nextIndex = (Int16) (46 * (block + 1) + 4 + offset);
@@ -754,7 +754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 if (crossBlock)
                 {
-                    if (Style.Layout.DayField.IsRepeating && Calendar.Entries[block - ColumnCount].yuq != 0)
+                    if (Style.Layout.DayField.IsRepeating && Calendar.Entries[block - ColumnCount].Second != 0)
                     {
                         lastDay = 0;
                     }
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         // lastDay is the offset of the month above's last day. It is 0 when yts
                         // and yuq are set, so the shallowest row is chosen.
-                        lastDay = (Int16)(3 + Calendar.Entries[block - ColumnCount].awj + Calendar.Entries[block - ColumnCount].cve);
+                        lastDay = (Int16)(3 + Calendar.Entries[block - ColumnCount].Hour + Calendar.Entries[block - ColumnCount].Day);
                     }
                     position = (Int16)(index % 46);
                     if (position == 0)
@@ -830,9 +830,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    if (!Style.Layout.DayField.IsRepeating || Style.Layout.DayField.IsRepeating && Calendar.Entries[block].yup == 0)
+                    if (!Style.Layout.DayField.IsRepeating || Style.Layout.DayField.IsRepeating && Calendar.Entries[block].Minute == 0)
                     {
-                        position = (Int16)(3 + Calendar.Entries[block].awj + 1);
+                        position = (Int16)(3 + Calendar.Entries[block].Hour + 1);
                         // In the second day row, a cell with no day directly above it (before the
                         // first day) jumps over the empty first row to the header.
                         if (((index % 46 >= 11) && (index % 46 < 18)))

@@ -222,15 +222,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             if (globals.Visuelembase.IsPointInRegion(point, slots, GlobalContext)) {
                                                 if (((((row * 7) 
                                                             + column) 
-                                                            >= Calendar.Entries[index].awj) 
-                                                            & (((Calendar.Entries[index].cve + Calendar.Entries[index].awj) - 1) 
+                                                            >= Calendar.Entries[index].Hour) 
+                                                            & (((Calendar.Entries[index].Day + Calendar.Entries[index].Hour) - 1) 
                                                             >= ((row * 7) 
                                                             + column)))) {
                                                     if ((Calendar.Selected 
                                                                 != -1)) {
-                                                        Calendar.Entries[Calendar.Selected].yur = -1;
+                                                        Calendar.Entries[Calendar.Selected].Offset = -1;
                                                     }
-                                                    Calendar.Entries[index].yur = ((short)(((row * 7) 
+                                                    Calendar.Entries[index].Offset = ((short)(((row * 7) 
                                                                 + column)));
                                                     Calendar.Selected = index;
                                                     HasHit = true;
@@ -238,29 +238,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 else {
                                                     if (this.Style.Layout.DayField.IsRepeating) {
                                                         //	 scrolling
-                                                        if (((Calendar.Entries[index].yup 
+                                                        if (((Calendar.Entries[index].Minute 
                                                                     != 0) 
                                                                     & (((row * 7) 
                                                                     + column) 
-                                                                    < Calendar.Entries[index].awj))) {
+                                                                    < Calendar.Entries[index].Hour))) {
                                                             Calendar.Selected = index;
-                                                            ShiftItems(( 1 ), ((short)(((Calendar.Entries[index].yup 
+                                                            ShiftItems(( 1 ), ((short)(((Calendar.Entries[index].Minute 
                                                                         + ((row * 7) 
                                                                         + column)) 
-                                                                        - Calendar.Entries[index].awj))), GlobalContext);
+                                                                        - Calendar.Entries[index].Hour))), GlobalContext);
                                                             HasHit = true;
                                                         }
-                                                        if (((Calendar.Entries[index].yuq 
+                                                        if (((Calendar.Entries[index].Second 
                                                                     != 0) 
-                                                                    & ((Calendar.Entries[index].cve 
-                                                                    + Calendar.Entries[index].awj - 1) 
+                                                                    & ((Calendar.Entries[index].Day 
+                                                                    + Calendar.Entries[index].Hour - 1) 
                                                                     < ((row * 7) 
                                                                     + column)))) {
                                                             Calendar.Selected = index;
                                                             ShiftItems(( -1 ), ((short)((((row * 7) 
                                                                         + column) 
-                                                                        - (Calendar.Entries[index].cve 
-                                                                        + Calendar.Entries[index].awj)))), GlobalContext);
+                                                                        - (Calendar.Entries[index].Day 
+                                                                        + Calendar.Entries[index].Hour)))), GlobalContext);
                                                             HasHit = true;
                                                         }
                                                     }

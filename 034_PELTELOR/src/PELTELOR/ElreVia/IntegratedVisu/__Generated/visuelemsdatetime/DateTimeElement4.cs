@@ -353,9 +353,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    // invalid index into Entries. An entry whose yur is -1 adds nothing.
 		    if (Calendar.Selected != -1)
 		    {
-		        if (Calendar.Entries[(int)Calendar.Selected].yur != -1)
+		        if (Calendar.Entries[(int)Calendar.Selected].Offset != -1)
 		        {
-		            chkValue = GlobalContextLocal.Visuelembase.VisuFctAddChecksum( chkValue,  __Predefined.__ConversionFunctions.INT_TO_UDINT(Calendar.Entries[(int)Calendar.Selected].yur), GlobalContext) & (long)4294967295;
+		            chkValue = GlobalContextLocal.Visuelembase.VisuFctAddChecksum( chkValue,  __Predefined.__ConversionFunctions.INT_TO_UDINT(Calendar.Entries[(int)Calendar.Selected].Offset), GlobalContext) & (long)4294967295;
 		        } 				
 		    } 
 		    // TimeSource and Parent are optional. They add their own checksum only when they
@@ -659,9 +659,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        // A cell just past the first day of the month, at offset 3 + awj + 1, also counts
 		        // as a row start unless the yts layout option is set and the entry's yup is not
 		        // zero.
-		        if ((!Style.Layout.DayField.IsRepeating) | ((Style.Layout.DayField.IsRepeating) & (Calendar.Entries[(int)yHex].yup == 0)))
+		        if ((!Style.Layout.DayField.IsRepeating) | ((Style.Layout.DayField.IsRepeating) & (Calendar.Entries[(int)yHex].Minute == 0)))
 		        {
-		            if ((cellIndex % 46) == (short)3 + Calendar.Entries[(int)yHex].awj + (short)1)
+		            if ((cellIndex % 46) == (short)3 + Calendar.Entries[(int)yHex].Hour + (short)1)
 		            {
 		                isLast_1 = true;
 		            } 						
@@ -703,7 +703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		                    // block. The result is then clamped to the last day cell of that
 		                    // month, at 3 + awj + cve, so it never lands past the month's end.
 		                    GetPreviousDayIndex = (short)(46 * (yHex - (short)1) + zYNew + (short)6);
-		                    zYNew = (short)(3 + Calendar.Entries[yHex - (short)1].awj + Calendar.Entries[yHex - (short)1].cve);
+		                    zYNew = (short)(3 + Calendar.Entries[yHex - (short)1].Hour + Calendar.Entries[yHex - (short)1].Day);
 		                    if (GetPreviousDayIndex > 46 * (yHex - (short)1) + zYNew)
 		                    {
 		                        GetPreviousDayIndex = (short)(46 * (yHex - (short)1) + zYNew);					
@@ -783,12 +783,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        // With no selection, an empty default value is returned.
 		        return GetSelectedDateInfo;
 		    } 				
-		    yD.Year = Calendar.Entries[(int)aye].tlp & 65535;
-		    yD.Month = Calendar.Entries[(int)aye].tlo & 65535;
+		    yD.Year = Calendar.Entries[(int)aye].Year & 65535;
+		    yD.Month = Calendar.Entries[(int)aye].Month & 65535;
 		    // The day number is yur counted from awj, starting at 1. For example, yur 7 with awj 3
 		    // gives day 5. A result below 1 means no day is chosen, so the stored DateValue gives
 		    // the whole date instead.
-		    yDys = (short)((Calendar.Entries[(int)aye].yur - Calendar.Entries[(int)aye].awj) + 1);
+		    yDys = (short)((Calendar.Entries[(int)aye].Offset - Calendar.Entries[(int)aye].Hour) + 1);
 		    if (yDys < 1)
 		    {
 		        yD.Day = DateValue.Days & 65535;
