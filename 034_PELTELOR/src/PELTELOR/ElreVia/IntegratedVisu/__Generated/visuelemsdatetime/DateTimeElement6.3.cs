@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             surRect = GetVisibleElement(GlobalContext);
                             // The last argument tells the dialog whether the event came from the
                             // keyboard flag in visuEvent.Sequence.
-                            Handle.OpenDialogElement(surRect, Data, this, State.Element, Frame, false, Host.Footer, !(((visuEvent.Sequence & __globalContext.Visuelembase.Constants.KeyboardFlag) == 0)), GlobalContext);
+                            Handle.OpenDialogElement(surRect, Data, this, State.Element, Frame, false, Host.Footer, !(((visuEvent.Sequence & __globalContext.Visuelembase.Constants2.StepEight) == 0)), GlobalContext);
                             SetDropdownOpen(true, GlobalContext);
                             State.IsDirty = true;
                         }
