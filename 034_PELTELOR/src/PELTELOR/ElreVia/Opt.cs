@@ -4028,7 +4028,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long di = f.Visuelembase.Constants2.TwoLong | f.Visuelembase.Constants2.Mask4096;
-                        visuelembase.Ej pdp = new visuelembase.Ej(GlobalContext);
+                        visuelembase.ElementLayer pdp = new visuelembase.ElementLayer(GlobalContext);
                         visuelembase.ChildSlots gcq = new visuelembase.ChildSlots(GlobalContext);
                         short s = (short)0;
                         short t = (short)0;

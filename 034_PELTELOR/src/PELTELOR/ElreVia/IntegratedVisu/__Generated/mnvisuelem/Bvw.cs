@@ -1180,7 +1180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcURect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots NotVisibleArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget VpiCurrent = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej SurrVisElOf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer SurrVisElOf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
             long PaintMode = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ShowText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             bool bHasTextBalloon = true;

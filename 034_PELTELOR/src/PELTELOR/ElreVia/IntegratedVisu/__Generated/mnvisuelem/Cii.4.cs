@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short entryIdx = 0;
             long textFlags = 0L;
             long textLength = 0L;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
             if (((object)(this.cdf.cdn.cdp) != (object)(globalContext.Visuelembase.Constants2.NullObject))) {
                 rect.TopLeft.X = ((short)((this.cit + 2)));
                 rect.TopLeft.Y = ((short)((this.cis + 2)));

@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Int64 __vvar3;
 			__Predefined.__IecString __vvar4;
 			Int64 __vvar5;
-			visuelembase.Ej __vvar6;
+			visuelembase.ElementLayer __vvar6;
 			ahu_local = __Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new System.Int32[]{4}, GlobalContext);
 			ahu_local[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
 			ahu_local[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__vvar3 = 0L;
 			__vvar4 = new __Predefined.__IecString();
 			__vvar5 = 0L;
-			__vvar6 = new visuelembase.Ej(GlobalContext);
+			__vvar6 = new visuelembase.ElementLayer(GlobalContext);
 			ahu_local[0].X = cit;
 			ahu_local[0].Y = cis;
 			ahu_local[1].X = (Int16)((cit + cip));

@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short thumbSide = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString smallArrowString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             long txtColor = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej BrushStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer BrushStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             bool DrawLine = true;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle alignRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pStructSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));

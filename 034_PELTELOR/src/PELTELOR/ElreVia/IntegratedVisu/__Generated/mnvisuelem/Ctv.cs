@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString backgroundImage = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("WheelBackground");
             long imageFlags = 0;
             long imageParameter = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej imageInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer imageInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
             // Fallback texts are used when Ct.zl is false. The row index into this array must stay
             // within 0..9.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] defaultTexts = __Predefined.__ArrayCopyMnVisuElements.__CREATE_2(new int[] {10}, GlobalContext);

@@ -529,7 +529,7 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots drawGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer textInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int64 vidFlags = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             System.Boolean equal = true;

@@ -2124,7 +2124,7 @@ public virtual void gma(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 {
 __GlobalContext GLOBAL_ARM_unique_45 = (__GlobalContext)GlobalContext;
 long rectInnerStatus = GLOBAL_ARM_unique_45.Visuelembase.Constants2.TwoLong | GLOBAL_ARM_unique_45.Visuelembase.Constants2.Mask4096;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej outputParameter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer outputParameter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short nMiddleWidth = 0;
 short xr = 0;

@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int64 flags = __gCtx.Visuelembase.Constants2.TwoLong | __gCtx.Visuelembase.Constants2.Mask4096;
-			visuelembase.Ej inputConfig = new visuelembase.Ej(GlobalContext);
+			visuelembase.ElementLayer inputConfig = new visuelembase.ElementLayer(GlobalContext);
 			visuelembase.ChildSlots buttonRect = new visuelembase.ChildSlots(GlobalContext);
 			System.Int16 center = 0;
 			System.Int16 edge = 0;

@@ -69,15 +69,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             visuelembase.VisualElement renderer = default(visuelembase.VisualElement);
             visuelembase.ChildSlots bounds = new visuelembase.ChildSlots(GlobalContext);
             visuelembase.RenderTarget client = default(visuelembase.RenderTarget);
-            visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);
+            visuelembase.ElementLayer textFormat = new visuelembase.ElementLayer(GlobalContext);
             long textFlags = (long)0;
             __Predefined.__IecString textNamespace = default(__Predefined.__IecString);
             client = Data.PaintBuffer;
             // Converts amg into inclusive corner points before drawing.
             jfb(Position, bounds, GlobalContext);
             renderer = Data.GlobalData.ChartMath;
-            textFormat.vi = (short)1;
-            textFormat.agx = (long)0;
+            textFormat.Layer = (short)1;
+            textFormat.Offset = (long)0;
             // kco returns default here, so the caption is set only where an override supplies kco.
             // kch is used when on and kci when off.
             if (!((object)kco(GlobalContext) == __globalContext.Visuelembase.Constants2.NullObject)) {

@@ -1044,7 +1044,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		ShapePoint i_recArea = new ShapePoint(GlobalContext);
 		IECINT i_xCurrent = (IECINT)0;
 		ShapePoint i_rCaptRect = new ShapePoint(GlobalContext);
-		Ej i_localBrushBackground = new Ej(GlobalContext);
+		ElementLayer i_localBrushBackground = new ElementLayer(GlobalContext);
 		ShapePoint i_rCaptBorder = new ShapePoint(GlobalContext);
 		__IecString i_pTxt = new __IecString();
 		__IecString i_sTxtContent = new __IecString();
@@ -1600,7 +1600,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		__IecString i_sTxtDefault = new __IecString();
 		__IecString tl = new __IecString();
 		IECLONGINT l_Save = 0;
-		Ej localbrush = new Ej(GlobalContext);
+		ElementLayer localbrush = new ElementLayer(GlobalContext);
 		visuelembase.FontSettings i_recordStringFont = new visuelembase.FontSettings(GlobalContext);
 		IECLONGINT l_BackupBackgndColor = 0;
 		IECBOOL bOddRow = (IECBOOL)false;

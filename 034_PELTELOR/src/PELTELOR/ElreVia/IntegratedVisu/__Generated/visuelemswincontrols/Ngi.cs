@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    RenderTarget clip = null;
    ShapePoint buttonRect = new ShapePoint(GlobalContext);
    short spareIndex = 0;
-   Ej textProps = new Ej(GlobalContext);
+   ElementLayer textProps = new ElementLayer(GlobalContext);
    ShapePoint columnRect = new ShapePoint(GlobalContext);
    __IecString spareText1 = null;
    __IecString spareText2 = null;
@@ -996,7 +996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ElementTexts elementTexts = new ElementTexts(GlobalContext);
    Ak spareHandle = null;
    long imageFlags = __GlobVarAccess.Visuelembase.Constants2.TwoLong;
-   Ej imageTextProps = new Ej(GlobalContext);
+   ElementLayer imageTextProps = new ElementLayer(GlobalContext);
    ChildSlots imageRect = new ChildSlots(GlobalContext);
    short centerX = 0;
    short edge = 0;
@@ -1114,7 +1114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
            text = __GlobVarAccess.Visuelembase.Commands.SourceBuffer;
            imageColor = __GlobVarAccess.Visuelembase.Constants2.DefaultTimeout&  0xFFFFFFFF;
-           imageTextProps.agx = 5;
+           imageTextProps.Offset = 5;
            if(ngl.lwe.lwg[column].lyq.bbw) {
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.FourLong;
            }
@@ -1420,7 +1420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString text3;
    ElementTexts texts;
    long flags;
-   Ej textProps;
+   ElementLayer textProps;
    IVisuTextTranslator translator;
    __IecString text4;
    ChildSlots focusRect = new ChildSlots(GlobalContext);
@@ -1442,7 +1442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    text3 = new __IecString();
    texts = new ElementTexts(GlobalContext);
    flags = 0;
-   textProps = new Ej(GlobalContext);
+   textProps = new ElementLayer(GlobalContext);
    translator = null;
    text4 = new __IecString();
    focusRect = new ChildSlots(GlobalContext);

@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool output = false;
             short index;
             long flags = CSI_GlobalContext.Visuelembase.Constants2.TwoLong;
-            Ej textStyle = new Ej(GlobalContext);
+            ElementLayer textStyle = new ElementLayer(GlobalContext);
             ChildSlots textArea = new ChildSlots(GlobalContext);
             short center;
             short edge;
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // flag is added when nlu.bbw is set.
                 buffer = CSI_GlobalContext.Visuelembase.Commands.SourceBuffer;
                 bufferSize = CSI_GlobalContext.Visuelembase.Constants2.DefaultTimeout & 4294967295;
-                textStyle.agx = 5;
+                textStyle.Offset = 5;
                 if (nlu.bbw)
                 {
                     flags = (flags | CSI_GlobalContext.Visuelembase.Constants2.FourLong) & 4294967295;
