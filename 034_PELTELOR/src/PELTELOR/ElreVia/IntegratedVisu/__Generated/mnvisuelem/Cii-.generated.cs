@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             System.Int16 iSwap = default(System.Int16);
             
             // IF cii.RangeRenderData.RangeArc[byRangeIndex].TextConfig <> NULL AND cii.RangeRenderData.RangeArc[byRangeIndex].TextConfig.GetHideTextState() THEN
-            if(((object)ckw.cky.cel[byr].bxl != (object)__global.Visuelembase.Constants2.NullObject) && (ckw.cky.cel[byr].bxl.ei.ue)) {
+            if(((object)ckw.cky.cel[byr].bxl != (object)__global.Visuelembase.Constants2.NullObject) && (ckw.cky.cel[byr].bxl.Source.IsEnabled)) {
                 
                 // RETURN;
                 return Res;

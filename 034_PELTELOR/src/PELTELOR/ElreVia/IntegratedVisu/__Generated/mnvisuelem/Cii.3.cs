@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             lineStyle.ValueA = 1;
             // Returns early when the element has a bound reference that is not the shared default
             // instance and that reference's ue flag is set.
-            if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.Constants2.NullObject && ckw.cky.cel[((int)(byr))].bxl.ei.ue) return result;
+            if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.Constants2.NullObject && ckw.cky.cel[((int)(byr))].bxl.Source.IsEnabled) return result;
             // Nothing is drawn when either count is zero or negative; this also keeps the slot
             // division below away from zero.
             if (cnt(byr, GlobalContext) <= 0 | cnv(byr, GlobalContext) <= 0) return result;

@@ -149,12 +149,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.Data.GlobalData.ChartMath.DrawCharText(this.Bounds, imageInfo, stylePropertiesPath.value, globalContext.Visuelembase.Commands.IsPaused, (__ConversionFunctions.INT_TO_DWORD(((short)(0))) | __ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, qp, GlobalContext);
             return res;
         }
-        public override void alb(IGlobalContext GlobalContext) {
+        public override void Deactivate(IGlobalContext GlobalContext) {
         }
         public override bool HandleInput(IVisuStructEvent vk, IGlobalContext GlobalContext) {
             bool res = false;
             // Both branches return false, so the element never consumes an input event here.
-            if ((this.bxm.ue | this.bxm.agy)) {
+            if ((this.bxm.IsEnabled | this.bxm.IsFocused)) {
                 return res;
             }
             return res;

@@ -734,19 +734,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     value = values[id];
                     // Uses the same exact-bool unboxing as the earlier flags. A non-bool value
                     // stops the update here, after everything above has already been applied.
-                    this.bxl.ei.ue = ((bool)(value));
+                    this.bxl.Source.IsEnabled = ((bool)(value));
                 }
                 id = 2496894244L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
-                    this.bxl.ei.agy = ((bool)(value));
+                    this.bxl.Source.IsFocused = ((bool)(value));
                 }
                 id = 1992176533L;
                 if (values.ContainsKey(id)) {
                     value = values[id];
                     // Fields of bxl and amg come last, so any failure earlier in the table leaves
                     // them unchanged.
-                    this.bxl.ej = Convert.ToInt32(value);
+                    this.bxl.ChangeMask = Convert.ToInt32(value);
                 }
                 id = 1649127785L;
                 if (values.ContainsKey(id)) {

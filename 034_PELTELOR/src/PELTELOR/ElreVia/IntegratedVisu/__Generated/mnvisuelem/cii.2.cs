@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short redrawMode = 2;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
-            if (bxm.ue) {
+            if (bxm.IsEnabled) {
                 return result;
             }
             if (context.Visuelembase.Cf(timestamp, StaticStateSet, GlobalContext)) {
@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
             short channel = 0;
             if ((object)ckw.cky.cel[channelIndex].bxl != (object)context.Visuelembase.Constants2.NullObject) {
-                if (ckw.cky.cel[channelIndex].bxl.ei.ue) {
+                if (ckw.cky.cel[channelIndex].bxl.Source.IsEnabled) {
                     return result;
                 }
             }
