@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState bws;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState bwt;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv bwu;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa bxa;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CheckState bxa;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts bxd;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf bxe;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
@@ -637,7 +637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxa == null)) {
-                        this.bxa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa(GlobalContext);
+                        this.bxa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CheckState(GlobalContext);
                     }
                 }
                 assID = ((object)(2477733581L));
@@ -1137,9 +1137,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // Language texts are fetched only while bxm.ue is false.
                     _MnElement.GetLanguageText(this.bwj, this.bxh, this.Visualisation.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
                     if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                        this.bxi.en = this.bwk;
+                        this.bxi.Target = this.bwk;
                         this.bxi.Commit(GlobalContext);
-                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.bxi.en.__getDeepCopy(GlobalContext)));
+                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.bxi.Target.__getDeepCopy(GlobalContext)));
                     }
                 }
             }

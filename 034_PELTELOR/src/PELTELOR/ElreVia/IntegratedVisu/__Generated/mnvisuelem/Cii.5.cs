@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			Boolean __retVal = false;
 			cmpvisuhandler.VisuRectangle vn_local = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			visuelembase.ChildSlots cio_local = new visuelembase.ChildSlots(GlobalContext);
-			visuelembase.Am agg_local = new visuelembase.Am(GlobalContext);
+			visuelembase.ElementTransform agg_local = new visuelembase.ElementTransform(GlobalContext);
 			cmpvisuhandler.VisuPoint __vvar0 = new cmpvisuhandler.VisuPoint(GlobalContext);
 			// Nothing is drawn when cfa equals yd. The result is always false.
 			if (((cfa) != (__context.Visuelembase.Constants2.NullObject)))
@@ -34,9 +34,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						__vvar0.Y = (Int16)((vn_local.TopLeft.Y + ((Int16)(((vn_local.BottomRight.Y - vn_local.TopLeft.Y)) / ((Int16)(2))))));
 						// Rotation is set to cka plus ahw before the corners are turned about the
 						// box centre, then set to cka minus ahw before the text is drawn.
-						agg_local.fj.aht = (Int16)((cjn.cka + Position.Extra3));
-						agg_local.fk((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
-						agg_local.fj.aht = (Int16)((cjn.cka - Position.Extra3));
+						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka + Position.Extra3));
+						agg_local.TransformPoints((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
+						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka - Position.Extra3));
 						// The biy flag is added only when the box is rotated.
 						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
 					}
@@ -56,9 +56,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					{
 						__vvar0.X = (Int16)((vn_local.TopLeft.X + ((Int16)(((vn_local.BottomRight.X - vn_local.TopLeft.X)) / ((Int16)(2))))));
 						__vvar0.Y = (Int16)((vn_local.TopLeft.Y + ((Int16)(((vn_local.BottomRight.Y - vn_local.TopLeft.Y)) / ((Int16)(2))))));
-						agg_local.fj.aht = (Int16)((cjn.cka + Position.Extra3));
-						agg_local.fk((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
-						agg_local.fj.aht = (Int16)((cjn.cka - Position.Extra3));
+						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka + Position.Extra3));
+						agg_local.TransformPoints((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
+						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka - Position.Extra3));
 						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
 					}
 					else

@@ -307,7 +307,7 @@ bwu.bww.Extra2 = Convert.ToInt16(value);
 id = 3721117644L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bwu.bww.ahw = Convert.ToInt16(value);
+bwu.bww.Extra3 = Convert.ToInt16(value);
 } 
 id = 2880254039L;
 if(values.ContainsKey(id)) {

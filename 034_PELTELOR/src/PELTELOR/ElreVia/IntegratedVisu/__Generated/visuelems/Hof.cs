@@ -42,7 +42,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue gil
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement gin;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState hom;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState hon;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa hoo;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CheckState hoo;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gio;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gjq;
@@ -566,7 +566,7 @@ Id = (long) ((long)3969663700);
 if (values.ContainsKey(Id)) {
 if (null == this.hoo)
 {
-this.hoo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa(GlobalContext) ;
+this.hoo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CheckState(GlobalContext) ;
 }
 }
 } catch (Exception E){
@@ -917,9 +917,9 @@ if (!((bool) this.gjr.IsEnabled))
 {
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
-this.gik.en = this.gjq;
+this.gik.Target = this.gjq;
 this.gik.Commit(GlobalContext);
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.en.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.Target.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))

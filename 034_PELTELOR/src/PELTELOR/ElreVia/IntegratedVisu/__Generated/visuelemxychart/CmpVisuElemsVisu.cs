@@ -227,10 +227,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 t.Y = ((short)(this.Position.Y + (this.Position.Extra2 / 2)));
                 // A zero or negative ahs is replaced by 1000 before fk is called, so fk never sees
                 // such a value in that field.
-                if ((this.gie.fj.ahs <= 0)) {
-                    this.gie.fj.ahs = 1000;
+                if ((this.gie.Effect.ahs <= 0)) {
+                    this.gie.Effect.ahs = 1000;
                 }
-                this.gie.fk(4, this.Bounds.Items, t, GlobalContext);
+                this.gie.TransformPoints(4, this.Bounds.Items, t, GlobalContext);
             }
 
             // Check for moving motion and size changes

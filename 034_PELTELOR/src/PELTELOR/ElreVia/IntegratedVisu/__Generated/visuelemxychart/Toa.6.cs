@@ -77,31 +77,31 @@ public virtual void SetValuesGeneric(System.Collections.Hashtable values)
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gie.fj.ahq.vf = System.Convert.ToInt16(value); //position-annotation, INT
+   gie.Effect.ahq.vf = System.Convert.ToInt16(value); //position-annotation, INT
   }
   id = 2738717112L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gie.fj.ahq.vg = System.Convert.ToInt16(value); //position-annotation, INT
+   gie.Effect.ahq.vg = System.Convert.ToInt16(value); //position-annotation, INT
   }
   id = 2277200375L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gie.fj.ahr = System.Convert.ToInt16(value); //width-annotation, INT
+   gie.Effect.ahr = System.Convert.ToInt16(value); //width-annotation, INT
   }
   id = 1097714728L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gie.fj.ahs = System.Convert.ToInt16(value); //height-annotation, INT
+   gie.Effect.ahs = System.Convert.ToInt16(value); //height-annotation, INT
   }
   id = 2858320360L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gie.fj.aht = System.Convert.ToInt16(value); //rotation-angle-annotation, INT
+   gie.Effect.InteriorRotation = System.Convert.ToInt16(value); //rotation-angle-annotation, INT
   }
   id = 2880254039L;
   if (values.ContainsKey(id))

@@ -99,13 +99,13 @@ public override bool RefreshContent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
 	// vf 10, uc 41 gives 10 + 20 = 30; an odd width rounds the center toward the origin.
 	centerPoint.X = (short)((this.Position.X + (this.Position.Extra1 / 2)));
 	centerPoint.Y = (short)((this.Position.Y + (this.Position.Extra2 / 2)));
-	if((this.iul.fj.ahs <= 0))
+	if((this.iul.Effect.ahs <= 0))
 	{
 	// A non-positive value here is replaced with 1000 before fk runs, so fk never receives zero or
 	// a negative value in this field.
-	this.iul.fj.ahs = 1000;
+	this.iul.Effect.ahs = 1000;
 	}
-	this.iul.fk(4,this.Bounds.Items,centerPoint,GlobalContext);
+	this.iul.TransformPoints(4,this.Bounds.Items,centerPoint,GlobalContext);
 	}
 
 	if( !

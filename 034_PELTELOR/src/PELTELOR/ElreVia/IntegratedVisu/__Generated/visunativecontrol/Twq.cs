@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						this.ixk.fj.ahq.vf = Convert.ToInt16(objValue);
+						this.ixk.Effect.ahq.vf = Convert.ToInt16(objValue);
 					}
 					catch {
 					}
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						this.ixk.fj.ahq.vg = Convert.ToInt16(objValue);
+						this.ixk.Effect.ahq.vg = Convert.ToInt16(objValue);
 					}
 					catch {
 					}
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						this.ixk.fj.ahr = Convert.ToInt16(objValue);
+						this.ixk.Effect.ahr = Convert.ToInt16(objValue);
 					}
 					catch {
 					}
@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						this.ixk.fj.ahs = Convert.ToInt16(objValue);
+						this.ixk.Effect.ahs = Convert.ToInt16(objValue);
 					}
 					catch {
 					}
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				if (values.ContainsKey(id)) {
 					try {
 						objValue = (object)values[id];
-						this.ixk.fj.aht = Convert.ToInt16(objValue);
+						this.ixk.Effect.InteriorRotation = Convert.ToInt16(objValue);
 					}
 					catch {
 					}

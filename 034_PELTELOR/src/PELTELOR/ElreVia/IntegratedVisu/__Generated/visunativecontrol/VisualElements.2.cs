@@ -202,31 +202,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     // ijj and ijs must already exist when these keys are present.
                     // CreateAnimationInstances creates them, so it has to run before this method.
                     // If they are null, the assignment throws and the remaining keys are dropped.
-                    this.ijj.fj.ahq.vf = System.Convert.ToInt16(val);
+                    this.ijj.Effect.ahq.vf = System.Convert.ToInt16(val);
                 }
                 id = 2738717112L;
                 if (values.ContainsKey(id))
                 {
                     val = values[id];
-                    this.ijj.fj.ahq.vg = System.Convert.ToInt16(val);
+                    this.ijj.Effect.ahq.vg = System.Convert.ToInt16(val);
                 }
                 id = 2277200375L;
                 if (values.ContainsKey(id))
                 {
                     val = values[id];
-                    this.ijj.fj.ahr = System.Convert.ToInt16(val);
+                    this.ijj.Effect.ahr = System.Convert.ToInt16(val);
                 }
                 id = 1097714728L;
                 if (values.ContainsKey(id))
                 {
                     val = values[id];
-                    this.ijj.fj.ahs = System.Convert.ToInt16(val);
+                    this.ijj.Effect.ahs = System.Convert.ToInt16(val);
                 }
                 id = 2858320360L;
                 if (values.ContainsKey(id))
                 {
                     val = values[id];
-                    this.ijj.fj.aht = System.Convert.ToInt16(val);
+                    this.ijj.Effect.InteriorRotation = System.Convert.ToInt16(val);
                 }
                 id = 2880254039L;
                 if (values.ContainsKey(id))
