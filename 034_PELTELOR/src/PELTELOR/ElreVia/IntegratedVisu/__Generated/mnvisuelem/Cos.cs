@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					// value skips the handler but still lets the pressed and position logic run.
 					if ((this.LastIndex >= 0))
 					{
-						HandleInput_ret = (bool)inputHandler.DispatchMouseEvent(((__Generated.cmpvisuhandler.VisuEvent)vk), this.Data, this, ((long)this.LastIndex), GlobalContext);
+						HandleInput_ret = (bool)inputHandler.DispatchMouseEvent(((__Generated.cmpvisuhandler.VisuEvent)vk), this.Data, this, ((int)this.LastIndex), GlobalContext);
 					}
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a
