@@ -322,8 +322,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool performCopy = false;
-				__Generated.visuelembase.ElementBaseDrzHandler savedData = new __Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
-				__Generated.visuelembase.ElementBaseDrzHandler evVisuDebugGuardTemp = null;
+				__Generated.visuelembase.ZoomableElement savedData = new __Generated.visuelembase.ZoomableElement(GlobalContext);
+				__Generated.visuelembase.ZoomableElement evVisuDebugGuardTemp = null;
 				IVisualElementIEC meClient = null;
 				__Generated.visuelembase.IResourceProvider mhClient = null;
 				__Generated.visuelembase.DialogState2 dTemp = new __Generated.visuelembase.DialogState2(GlobalContext);
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.RenderTarget cstThisVisuHeader = null;
 				bool resultModified = false;
 				bool continueChildSend = false;
-				__Generated.visuelembase.ElementBaseDrzHandler fVisuDebugGuardTemp = new __Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+				__Generated.visuelembase.ZoomableElement fVisuDebugGuardTemp = new __Generated.visuelembase.ZoomableElement(GlobalContext);
 				__Generated.visuelembase.ElementFilter meVisuparent = null;
 				__Generated.visuelembase.Cpq rpVkVisuchild = null;
 				IVisualisationIEC miImg = null;

@@ -323,28 +323,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Takes the format text and a time source, and copies the clock fields into gas, gav and
         /// gaw. Nothing is updated when either one is missing.
         /// </summary>
-        public virtual void Initialize2(char[] gcf, Ak us, IGlobalContext GlobalContext)
+        public virtual void Initialize2(char[] gcf, DateTimeVariable us, IGlobalContext GlobalContext)
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
-            Je st_time = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Je(GlobalContext);
+            SysTimeDate st_time = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate(GlobalContext);
             enz = gcf;
             if (!(enz == __CurrentContext.Visuelembase.Constants2.NullObject) & !((object)us ==  __CurrentContext.Visuelembase.Constants2.NullObject))
             {
                 eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(enz, GlobalContext));
-                st_time = us.bnx(GlobalContext);
+                st_time = us.ConvertToDateTime(GlobalContext);
                 // Each field is masked to 16 bits, so every value stored here is between 0 and
                 // 65535.
-                gas.Year = st_time.bpb & 65535;
-                gas.Month = st_time.bpc & 65535;
-                gas.Day = st_time.bpd & 65535;
-                gas.Hour = st_time.bpe & 65535;
-                gas.Minute = st_time.bpf & 65535;
-                gas.Second = st_time.bpg & 65535;
-                gas.Milliseconds = st_time.bph & 65535;
-                gas.DayOfWeek = st_time.bpk & 65535;
-                gas.DayOfYear = st_time.bpl & 65535;
-                gav = st_time.bpi & 65535;
-                gaw = st_time.bpj & 65535;
+                gas.Year = st_time.Year & 65535;
+                gas.Month = st_time.Month & 65535;
+                gas.Day = st_time.Day & 65535;
+                gas.Hour = st_time.Hour & 65535;
+                gas.Minute = st_time.Minute & 65535;
+                gas.Second = st_time.Second & 65535;
+                gas.Milliseconds = st_time.Millisecond & 65535;
+                gas.DayOfWeek = st_time.DayOfWeek & 65535;
+                gas.DayOfYear = st_time.DayOfYear & 65535;
+                gav = st_time.Microsecond & 65535;
+                gaw = st_time.Nanosecond & 65535;
             }
         }
         

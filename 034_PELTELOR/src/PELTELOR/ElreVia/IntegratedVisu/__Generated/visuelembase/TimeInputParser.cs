@@ -118,38 +118,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         /// <summary>
         /// Merges the parsed fields into target, then, for valueType 7, bounds the merged result
-        /// field by field. Once bpd is 49 or more, bpe may not pass 17. At bpe 17, bpf may not pass
-        /// 2; at bpf 2, bpg may not pass 47; at bpg 47, bph may not pass 295. A lower field is
+        /// field by field. Once Day is 49 or more, Hour may not pass 17. At Hour 17, Minute may not pass
+        /// 2; at Minute 2, Second may not pass 47; at Second 47, Millisecond may not pass 295. A lower field is
         /// checked only when the field above sits exactly at its limit. For example, 49/17/2/48
         /// fails and 49/17/1/59 passes.
         /// </summary>
-        public virtual void ApplyLimits(short valueType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams speichern = source;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams bestimmen = target;
+        public virtual void ApplyLimits(short valueType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate speichern = source;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate bestimmen = target;
             // The bound is checked on the merged target, so fields that were not typed take part
             // with the value target already holds.
             this.CopyDefinedFields(speichern, bestimmen, GlobalContext);
-            if ((source.bpd != EmptyMarker)) {
-                target.bpd = ((int)((source.bpd & 65535L)));
+            if ((source.Day != EmptyMarker)) {
+                target.Day = ((int)((source.Day & 65535L)));
             }
             if ((valueType == 7)) {
-                if (!((target.bpd < 49))) {
-                    if ((target.bpe > 17)) {
+                if (!((target.Day < 49))) {
+                    if ((target.Hour > 17)) {
                         this.MarkInvalid(GlobalContext);
                     }
                     else {
-                        if ((target.bpe == 17)) {
-                            if ((target.bpf > 2)) {
+                        if ((target.Hour == 17)) {
+                            if ((target.Minute > 2)) {
                                 this.MarkInvalid(GlobalContext);
                             }
                             else {
-                                if ((target.bpf == 2)) {
-                                    if ((target.bpg > 47)) {
+                                if ((target.Minute == 2)) {
+                                    if ((target.Second > 47)) {
                                         this.MarkInvalid(GlobalContext);
                                     }
                                     else {
-                                        if ((target.bpg == 47)) {
-                                            if ((target.bph > 295)) {
+                                        if ((target.Second == 47)) {
+                                            if ((target.Millisecond > 295)) {
                                                 this.MarkInvalid(GlobalContext);
                                             }
                                         }
@@ -174,18 +174,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// Fields holding EmptyMarker were not parsed and leave target unchanged, so partial input
         /// edits only the fields that were typed.
         /// </summary>
-        public virtual void CopyDefinedFields(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            if ((source.bph != EmptyMarker)) {
-                target.bph = ((int)((source.bph & 65535L)));
+        public virtual void CopyDefinedFields(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            if ((source.Millisecond != EmptyMarker)) {
+                target.Millisecond = ((int)((source.Millisecond & 65535L)));
             }
-            if ((source.bpg != EmptyMarker)) {
-                target.bpg = ((int)((source.bpg & 65535L)));
+            if ((source.Second != EmptyMarker)) {
+                target.Second = ((int)((source.Second & 65535L)));
             }
-            if ((source.bpf != EmptyMarker)) {
-                target.bpf = ((int)((source.bpf & 65535L)));
+            if ((source.Minute != EmptyMarker)) {
+                target.Minute = ((int)((source.Minute & 65535L)));
             }
-            if ((source.bpe != EmptyMarker)) {
-                target.bpe = ((int)((source.bpe & 65535L)));
+            if ((source.Hour != EmptyMarker)) {
+                target.Hour = ((int)((source.Hour & 65535L)));
             }
         }
         
@@ -266,17 +266,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             return result;
         }
         
-        public virtual void ApplyDeferredLimits(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void ApplyDeferredLimits(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams speichern = source;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams bestimmen = target;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate speichern = source;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate bestimmen = target;
             this.ApplyLimits(__FBContext.Visuelembase.Dct.dfr, speichern, bestimmen, GlobalContext);
-            // Beyond what ApplyLimits merges, bpj and bpi are also copied when they were parsed.
-            if ((source.bpj != EmptyMarker)) {
-                target.bpj = ((int)((source.bpj & 65535L)));
+            // Beyond what ApplyLimits merges, Nanosecond and Microsecond are also copied when they were parsed.
+            if ((source.Nanosecond != EmptyMarker)) {
+                target.Nanosecond = ((int)((source.Nanosecond & 65535L)));
             }
-            if ((source.bpi != EmptyMarker)) {
-                target.bpi = ((int)((source.bpi & 65535L)));
+            if ((source.Microsecond != EmptyMarker)) {
+                target.Microsecond = ((int)((source.Microsecond & 65535L)));
             }
         }
         
@@ -290,14 +290,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             return result;
         }
         
-        public virtual void CopyWithLimits(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams speichern = source;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams bestimmen = target;
+        public virtual void CopyWithLimits(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate speichern = source;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate bestimmen = target;
             // Year fields are bounded by ValidateYear; the time fields after that are merged with
             // no bound.
             this.ValidateYear(speichern, bestimmen, GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams timeSource = source;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams timeTarget = target;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate timeSource = source;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate timeTarget = target;
             this.CopyDefinedFields(timeSource, timeTarget, GlobalContext);
         }
         
@@ -305,40 +305,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// current is passed to hxe together with value and valueType. parsedParams is then merged
         /// into current by the rule for valueType, and the result goes to hxg.
         /// </summary>
-        public virtual void StoreValue(short valueType, ElementValue value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams parsedParams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void StoreValue(short valueType, ElementValue value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate parsedParams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams current = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams speichern2 = current;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate current = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate speichern2 = current;
             __FBContext.Visuelembase.hxe(value, valueType, speichern2, GlobalContext);
             if ((valueType == 7)) {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source1 = parsedParams;
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target1 = current;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source1 = parsedParams;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target1 = current;
                 this.ApplyLimits(valueType, source1, target1, GlobalContext);
             }
             else {
                 // This branch is reached only when valueType is not 7, so the valueType 7 bound
                 // inside ApplyLimits does not apply here; only the copies happen.
                 if ((valueType == __FBContext.Visuelembase.Dct.dfr)) {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source2 = parsedParams;
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target2 = current;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source2 = parsedParams;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target2 = current;
                     this.ApplyDeferredLimits(source2, target2, GlobalContext);
                 }
                 else {
                     if ((valueType == 20)) {
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source3 = parsedParams;
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target3 = current;
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source3 = parsedParams;
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target3 = current;
                         this.CopyWithLimits(source3, target3, GlobalContext);
                     }
                     else {
                         if ((valueType == 19)) {
-                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source4 = parsedParams;
-                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target4 = current;
+                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source4 = parsedParams;
+                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target4 = current;
                             this.CopyDefinedFields(source4, target4, GlobalContext);
                         }
                         else {
                             if ((valueType == 18)) {
-                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source5 = parsedParams;
-                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target5 = current;
+                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source5 = parsedParams;
+                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target5 = current;
                                 this.ValidateYear(source5, target5, GlobalContext);
                             }
                             else {
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     }
                 }
             }
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams mergedParams = current;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate mergedParams = current;
             ElementValue targetValue = value;
             // A false return from hxg also fails the parse. TryParse reports success only if
             // HasError is still clear after this call.
@@ -361,36 +361,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         /// <summary>
-        /// Merges bpd, bpc and bpb, then bounds the merged result. bpb must lie from 1970 to 2106;
-        /// at 2106, bpc may be at most 2; at 2106 with bpc 2, bpd may be at most 7. For example,
+        /// Merges Day, Month and Year, then bounds the merged result. Year must lie from 1970 to 2106;
+        /// at 2106, Month may be at most 2; at 2106 with Month 2, Day may be at most 7. For example,
         /// 2106/2/7 passes, while 2106/2/8 and 2106/3/1 fail. A year that was not typed is still
         /// checked, using the value already in target.
         /// </summary>
-        public virtual void ValidateYear(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            if ((source.bpd != EmptyMarker)) {
-                target.bpd = ((int)((source.bpd & 65535L)));
+        public virtual void ValidateYear(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            if ((source.Day != EmptyMarker)) {
+                target.Day = ((int)((source.Day & 65535L)));
             }
-            if ((source.bpc != EmptyMarker)) {
-                target.bpc = ((int)((source.bpc & 65535L)));
+            if ((source.Month != EmptyMarker)) {
+                target.Month = ((int)((source.Month & 65535L)));
             }
-            if ((source.bpb != EmptyMarker)) {
-                target.bpb = ((int)((source.bpb & 65535L)));
+            if ((source.Year != EmptyMarker)) {
+                target.Year = ((int)((source.Year & 65535L)));
             }
-            if ((target.bpb < 1970)) {
+            if ((target.Year < 1970)) {
                 this.MarkInvalid(GlobalContext);
             }
             else {
-                if ((target.bpb > 2106)) {
+                if ((target.Year > 2106)) {
                     this.MarkInvalid(GlobalContext);
                 }
                 else {
-                    if ((target.bpb == 2106)) {
-                        if ((target.bpc > 2)) {
+                    if ((target.Year == 2106)) {
+                        if ((target.Month > 2)) {
                             this.MarkInvalid(GlobalContext);
                         }
                         else {
-                            if ((target.bpc == 2)) {
-                                if ((target.bpd > 7)) {
+                            if ((target.Month == 2)) {
+                                if ((target.Day > 7)) {
                                     this.MarkInvalid(GlobalContext);
                                 }
                             }
@@ -456,8 +456,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public virtual bool TryParse(char[] text, short valueType, ElementValue value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams parsed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams parsedResult = parsed;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate parsed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate parsedResult = parsed;
             if ((text == __FBContext.Visuelembase.Constants2.NullObject)) {
                 return result;
             }
@@ -490,7 +490,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 return result;
             }
             ElementValue valueArg = value;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams paramsArg = parsedResult;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate paramsArg = parsedResult;
             this.StoreValue(valueType, valueArg, paramsArg, GlobalContext);
             result = (this.HasError == false);
             return result;
@@ -650,40 +650,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// in the listed order. ValidateAllFields has already made every group agree, so the order
         /// only decides which slot is read.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams BuildValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayParams(GlobalContext);
-            result.bpb = ((int)((this.FirstDefined(12, 14, 13, 0, GlobalContext) & 65535)));
-            result.bpl = ((int)((this.FirstDefinedPair(10, 11, GlobalContext) & 65535)));
-            result.bpc = ((int)((this.FirstDefined(5, 8, 9, 4, GlobalContext) & 65535)));
-            result.bpk = ((int)((this.FirstDefined(2, 3, 1, 0, GlobalContext) & 65535)));
-            result.bpd = ((int)((this.FirstDefinedPair(6, 7, GlobalContext) & 65535)));
-            result.bpe = ((int)((this.FirstDefinedPair(15, 16, GlobalContext) & 65535)));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate BuildValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate(GlobalContext);
+            result.Year = ((int)((this.FirstDefined(12, 14, 13, 0, GlobalContext) & 65535)));
+            result.DayOfYear = ((int)((this.FirstDefinedPair(10, 11, GlobalContext) & 65535)));
+            result.Month = ((int)((this.FirstDefined(5, 8, 9, 4, GlobalContext) & 65535)));
+            result.DayOfWeek = ((int)((this.FirstDefined(2, 3, 1, 0, GlobalContext) & 65535)));
+            result.Day = ((int)((this.FirstDefinedPair(6, 7, GlobalContext) & 65535)));
+            result.Hour = ((int)((this.FirstDefinedPair(15, 16, GlobalContext) & 65535)));
             // The 24-hour field wins. The 12-hour field is used only when it is absent, and if
             // both were given they must yield the same hour.
-            if ((result.bpe == this.EmptyMarker)) {
-                result.bpe = ((int)((this.ReadHour12Field(GlobalContext) & 65535)));
+            if ((result.Hour == this.EmptyMarker)) {
+                result.Hour = ((int)((this.ReadHour12Field(GlobalContext) & 65535)));
             }
             else {
                 // ReadHour12Field can itself mark the input invalid, for example PM with hour 0.
                 if ((this.ReadHour12Field(GlobalContext) != this.EmptyMarker)) {
-                    if ((result.bpe != this.ReadHour12Field(GlobalContext))) {
+                    if ((result.Hour != this.ReadHour12Field(GlobalContext))) {
                         this.MarkInvalid(GlobalContext);
                     }
                 }
             }
-            result.bpf = ((int)((this.FirstDefinedPair(19, 20, GlobalContext) & 65535)));
-            result.bpg = ((int)((this.FirstDefinedPair(21, 22, GlobalContext) & 65535)));
-            // Slots 23 to 25 are taken as they are, so bph, bpi and bpj stay EmptyMarker when not
+            result.Minute = ((int)((this.FirstDefinedPair(19, 20, GlobalContext) & 65535)));
+            result.Second = ((int)((this.FirstDefinedPair(21, 22, GlobalContext) & 65535)));
+            // Slots 23 to 25 are taken as they are, so Millisecond, Microsecond and Nanosecond stay EmptyMarker when not
             // typed.
-            result.bph = ((int)((this.Slots[23] & 65535)));
-            result.bpi = ((int)((this.Slots[24] & 65535)));
-            result.bpj = ((int)((this.Slots[25] & 65535)));
+            result.Millisecond = ((int)((this.Slots[23] & 65535)));
+            result.Microsecond = ((int)((this.Slots[24] & 65535)));
+            result.Nanosecond = ((int)((this.Slots[25] & 65535)));
             return result;
         }
         
         /// <summary>
-        /// Codes 23 to 25 share this reader but keep separate slots, which BuildValue maps to bph,
-        /// bpi and bpj.
+        /// Codes 23 to 25 share this reader but keep separate slots, which BuildValue maps to Millisecond,
+        /// Microsecond and Nanosecond.
         /// </summary>
         public virtual int ReadMillisecondsField(short fieldType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             int result = 0;

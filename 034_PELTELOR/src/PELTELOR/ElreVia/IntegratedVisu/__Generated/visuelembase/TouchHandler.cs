@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual void iyk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform, IGlobalContext GlobalContext)
+		public virtual void iyk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement transform, IGlobalContext GlobalContext)
 		{
 			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 		}
@@ -339,10 +339,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 		
-		public virtual void iyl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform, IGlobalContext GlobalContext)
+		public virtual void iyl(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement previousTransform, IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
-			transform.dtm(-1 * this.clientData.GlobalData.ChartMath.ForwardIndex(this.origin.dxp(GlobalContext), GlobalContext), -1 * this.clientData.GlobalData.ChartMath.ForwardCount(this.origin.dxq(GlobalContext), GlobalContext), (float)this.clientData.GlobalData.ChartMath.Matrix.dsd, (float)this.clientData.GlobalData.ChartMath.Matrix.dse, 1.0f, 1.0f, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+			transform.SetWithDivisors(-1 * this.clientData.GlobalData.ChartMath.ForwardIndex(this.origin.dxp(GlobalContext), GlobalContext), -1 * this.clientData.GlobalData.ChartMath.ForwardCount(this.origin.dxq(GlobalContext), GlobalContext), (float)this.clientData.GlobalData.ChartMath.Matrix.ScaleX, (float)this.clientData.GlobalData.ChartMath.Matrix.ScaleY, 1.0f, 1.0f, GlobalContext);
 			previousTransform.__MOVE(this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext), GlobalContext);
 		}
 		
@@ -364,15 +364,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler PushClientArea(IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement PushClientArea(IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler result = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement result = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			clientRect = this.GetClientRect(GlobalContext);
 			// The transform maps the client rectangle onto the element's own width and height. The
 			// value ss returns is what callers later hand back to ss to undo it.
-			transform.dtm(clientRect.TopLeft.X, clientRect.TopLeft.Y, clientRect.BottomRight.X - clientRect.TopLeft.X, clientRect.BottomRight.Y - clientRect.TopLeft.Y, this.elementRect.vo.vf - this.elementRect.vn.vf, this.elementRect.vo.vg - this.elementRect.vn.vg, GlobalContext);
+			transform.SetWithDivisors(clientRect.TopLeft.X, clientRect.TopLeft.Y, clientRect.BottomRight.X - clientRect.TopLeft.X, clientRect.BottomRight.Y - clientRect.TopLeft.Y, this.elementRect.BottomRight.X - this.elementRect.TopLeft.X, this.elementRect.BottomRight.Y - this.elementRect.TopLeft.Y, GlobalContext);
 			result = this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 			return result;
 		}
@@ -427,14 +427,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public virtual void RestoreTransform(bool skipReset, IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler temp_0001 = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement temp_0001 = null;
 			temp_0001 = this.clientData.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			transform = temp_0001;
 			// Only the translation is put back. The dsd/dse values of the current transform are
 			// kept, and both factors are set to 1.
-			transform.dtm(this.savedTranslateX, this.savedTranslateY, (float)transform.dsd, (float)transform.dse, 1.0f, 1.0f, GlobalContext);
+			transform.SetWithDivisors(this.savedTranslateX, this.savedTranslateY, (float)transform.ScaleX, (float)transform.ScaleY, 1.0f, 1.0f, GlobalContext);
 
 			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 			this.clientData.GlobalData.ChartMath.cgb(this.savedClipState, GlobalContext);
@@ -660,7 +660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colorParams = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			bool fillFlag = false;
 			bool paintCorner = true;
 			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject) && !this.scrollState.ioa)
@@ -766,44 +766,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				this.cornerRect.TopLeft.Y = 0;
 
 				short temp_0002 = (short)0;
-				temp_0002 = (short)this.elementRect.vo.vf;
+				temp_0002 = (short)this.elementRect.BottomRight.X;
 				short temp_0003 = (short)0;
-				temp_0003 = (short)this.elementRect.vn.vf;
+				temp_0003 = (short)this.elementRect.TopLeft.X;
 
 				horizontalRect.BottomRight.X = (short)(temp_0002 - temp_0003);
 
 				short temp_0004 = (short)0;
-				temp_0004 = (short)this.elementRect.vo.vf;
+				temp_0004 = (short)this.elementRect.BottomRight.X;
 				short temp_0005 = (short)0;
-				temp_0005 = (short)this.elementRect.vn.vf;
+				temp_0005 = (short)this.elementRect.TopLeft.X;
 
 				verticalRect.BottomRight.X = (short)(temp_0004 - temp_0005);
 
 				short temp_0006 = (short)0;
-				temp_0006 = (short)this.elementRect.vo.vf;
+				temp_0006 = (short)this.elementRect.BottomRight.X;
 				short temp_0007 = (short)0;
-				temp_0007 = (short)this.elementRect.vn.vf;
+				temp_0007 = (short)this.elementRect.TopLeft.X;
 
 				this.cornerRect.BottomRight.X = (short)(temp_0006 - temp_0007);
 
 				short temp_0008 = (short)0;
-				temp_0008 = (short)this.elementRect.vo.vg;
+				temp_0008 = (short)this.elementRect.BottomRight.Y;
 				short temp_0009 = (short)0;
-				temp_0009 = (short)this.elementRect.vn.vg;
+				temp_0009 = (short)this.elementRect.TopLeft.Y;
 
 				horizontalRect.BottomRight.Y = (short)(temp_0008 - temp_0009);
 
 				short temp_0010 = (short)0;
-				temp_0010 = (short)this.elementRect.vo.vg;
+				temp_0010 = (short)this.elementRect.BottomRight.Y;
 				short temp_0011 = (short)0;
-				temp_0011 = (short)this.elementRect.vn.vg;
+				temp_0011 = (short)this.elementRect.TopLeft.Y;
 
 				verticalRect.BottomRight.Y = (short)(temp_0010 - temp_0011);
 
 				short temp_0012 = (short)0;
-				temp_0012 = (short)this.elementRect.vo.vg;
+				temp_0012 = (short)this.elementRect.BottomRight.Y;
 				short temp_0013 = (short)0;
-				temp_0013 = (short)this.elementRect.vn.vg;
+				temp_0013 = (short)this.elementRect.TopLeft.Y;
 
 				this.cornerRect.BottomRight.Y = (short)(temp_0012 - temp_0013);
 				// horizontalPosition 0 with verticalPosition 1 puts the vertical bar in a strip
@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cornerArea = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			if (!((object)this.scrollState == __global.Visuelembase.Constants2.NullObject))
 			{
 				if (!this.scrollState.ioa)
@@ -915,19 +915,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			// Works on a copy, so the caller's point is never changed here.
 			position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)position.__getDeepCopy(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement transform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			float offsetX = 0.0f;
 			float offsetY = 0.0f;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler temp_0001 = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement temp_0001 = null;
 			temp_0001 = this.clientData.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			transform = temp_0001;
 			// The current translation is saved before it is replaced so RestoreTransform can put
 			// it back. Calling RestoreTransform without a preceding ApplyTranslation restores
 			// whatever was saved last, or 0,0 after __init.
-			this.savedTranslateX = (float)transform.dsb;
-			this.savedTranslateY = (float)transform.dsc;
+			this.savedTranslateX = (float)transform.OffsetX;
+			this.savedTranslateY = (float)transform.OffsetY;
 			if (absolute)
 			{
 				// Absolute mode moves the content so that position lands on the origin, and it
@@ -939,8 +939,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// Relative mode starts from the client origin minus the scroll position passed
 				// through auv and auu, for example offsetX = 10 - auv(40).
-				offsetX = position.X - transform.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.iog.ioz(GlobalContext)), GlobalContext);
-				offsetY = position.Y - transform.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.ipa.ioz(GlobalContext)), GlobalContext);
+				offsetX = position.X - transform.ForwardIndex(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.iog.ioz(GlobalContext)), GlobalContext);
+				offsetY = position.Y - transform.ForwardCount(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.scrollState.ipa.ioz(GlobalContext)), GlobalContext);
 				if (0 <= segmentIndex && segmentIndex < this.segmentCount)
 				{
 					// On an axis the segment does not scroll, the scroll term is dropped and only
@@ -954,14 +954,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						offsetY = position.Y;
 					}
-					offsetX -= transform.auv(this.segments[(int)segmentIndex].cfb, GlobalContext);
-					offsetY -= transform.auu(this.segments[(int)segmentIndex].cfc, GlobalContext);
+					offsetX -= transform.ForwardIndex(this.segments[(int)segmentIndex].cfb, GlobalContext);
+					offsetY -= transform.ForwardCount(this.segments[(int)segmentIndex].cfc, GlobalContext);
 				}
 				clientRect = this.GetClientRect(GlobalContext);
 				// Only relative mode clips to the client rectangle.
 				this.clientData.GlobalData.ChartMath.bzi(clientRect, GlobalContext);
 			}
-			transform.dtm(offsetX, offsetY, (float)transform.dsd, (float)transform.dse, 1.0f, 1.0f, GlobalContext);
+			transform.SetWithDivisors(offsetX, offsetY, (float)transform.ScaleX, (float)transform.ScaleY, 1.0f, 1.0f, GlobalContext);
 			this.clientData.GlobalData.ChartMath.CloneSummary(transform, GlobalContext);
 			// cgb hands back the previous clip state, which is kept for RestoreTransform.
 			this.savedClipState = this.clientData.GlobalData.ChartMath.cgb(true, GlobalContext);

@@ -537,7 +537,7 @@ public class HandlerRecord
 public class LayoutRecord
 {
 	public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Element;
-	public ElementBaseDrzHandler Layout;
+	public ZoomableElement Layout;
 	public long Duration;
 	public bool IsActive;
 	public LayoutRecord(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -550,7 +550,7 @@ public class LayoutRecord
 	{
 		__GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 		Element = null;
-		Layout = new ElementBaseDrzHandler(GlobalContext);
+		Layout = new ZoomableElement(GlobalContext);
 		Duration = 0L;
 		IsActive = false;
 	}
@@ -568,7 +568,7 @@ public class LayoutRecord
 		LayoutRecord obj_t = (LayoutRecord)obj;
 		this.Element = (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)obj_t.Element;
 		// Layout is deep-copied, while Element stays shared with the source.
-		this.Layout = (ElementBaseDrzHandler)obj_t.Layout.__getDeepCopy(GlobalContext);
+		this.Layout = (ZoomableElement)obj_t.Layout.__getDeepCopy(GlobalContext);
 		this.Duration = obj_t.Duration;
 		this.IsActive = obj_t.IsActive;
 	}

@@ -20,7 +20,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// </summary>
 	bool
 	InvalidateArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement
 	GetDrawHandler(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	SetMode(short mode, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -82,8 +82,8 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// </summary>
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable
 	TransformArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler
-	ExchangeDrawHandler(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler handler, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement
+	ExchangeDrawHandler(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement handler, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Client-specific form of SetPoints. It adds the ClientData2 and a short index.
 	/// </summary>
@@ -362,7 +362,7 @@ public interface IResourceProvider
 	/// Same signature as IElementPainter.GetDrawHandler, so a class implementing both shares one
 	/// method unless one is implemented explicitly.
 	/// </summary>
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBaseDrzHandler
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement
 	GetDrawHandler(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// <summary>

@@ -994,7 +994,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString noSelection = new __IecString("No selection");
    __IecString noSelectionText = new __IecString("No selection");
    ElementTexts elementTexts = new ElementTexts(GlobalContext);
-   Ak spareHandle = null;
+   DateTimeVariable spareHandle = null;
    long imageFlags = __GlobVarAccess.Visuelembase.Constants2.TwoLong;
    Ej imageTextProps = new Ej(GlobalContext);
    ChildSlots imageRect = new ChildSlots(GlobalContext);

@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public short nlz;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Inv[] nma;
         public short nmb;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak[] nmc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] nmc;
         public short nmd;
         public Njo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         : 
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
             long checksum = 0;
             Inv[] visualelements;
-            Ak item;
+            DateTimeVariable item;
             visualelements = nme(GlobalContext);
             // Plain & evaluates both comparisons. The index must be non-negative and below nog,
             // which is 0 here, so by default no row qualifies.
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return CSI_ReturnValue;
         }
         
-        public virtual bool nnh(short nin, Ak nom, Inv mwh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool nnh(short nin, DateTimeVariable nom, Inv mwh, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CSI_ReturnValue = false;
             return CSI_ReturnValue;
@@ -572,11 +572,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Cell data comes from the list data when it is active, meaning present with mtq set;
         /// otherwise it comes from nmc.
         /// </summary>
-        public virtual Ak[] nnm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual DateTimeVariable[] nnm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
-            Ak[] CSI_ReturnValue = null;
-            Ak[] output = null;
+            DateTimeVariable[] CSI_ReturnValue = null;
+            DateTimeVariable[] output = null;
             Mtp data;
             data = nie(GlobalContext);
             if (data != CSI_GlobalContext.Visuelembase.Constants2.NullObject && data.mtq)
@@ -874,7 +874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             DualElement savedValue;
             bool preventButtonClick;
             Inv[] visualelements;
-            Ak[] cellData;
+            DateTimeVariable[] cellData;
             visualelements = nme(GlobalContext);
             cellData = nnm(GlobalContext);
             if (amk & visualelements != CSI_GlobalContext.Visuelembase.Constants2.NullObject)

@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// otherwise they come from kil. A selected row takes nkn's colour and, if set, otp as its
     /// style. Unselected rows alternate between nkp on even rows (0, 2, ...) and nkq on odd rows.
     /// </summary>
-    public override bool nnh(short nin, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak nom, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Inv mwh, IGlobalContext GlobalContext)
+    public override bool nnh(short nin, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable nom, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Inv mwh, IGlobalContext GlobalContext)
     {
       __GlobalContext context = (__GlobalContext)(GlobalContext);
       bool result = false;
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           this.nmb = Convert.ToInt16(value);
         }
         else if (keyv.Equals("m_arrvisufbanalyzetextvars")) {
-          this.nmc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak[]) value;
+          this.nmc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[]) value;
         }
         else if (keyv.Equals("m_iarrayindex")) {
           this.nmd = Convert.ToInt16(value);
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         value = this.nmb; // Type: Int16
       }
       else if (keyv.Equals("m_arrvisufbanalyzetextvars")) {
-        value = this.nmc; // Type: PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak[]
+        value = this.nmc; // Type: PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[]
       }
       else if (keyv.Equals("m_iarrayindex")) {
         value = this.nmd; // Type: Int16
