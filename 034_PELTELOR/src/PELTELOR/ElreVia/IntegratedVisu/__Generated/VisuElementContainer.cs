@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseService25 baseService25;
         public IEventSubscriber eventSubscriber;
         public IDrawingSession drawingSession;
-        public ElementCursor elementCursor;
+        public ElementOwner elementCursor;
         public BaseService26 baseService26;
         public BaseService27 baseService27;
         public BaseService28 baseService28;

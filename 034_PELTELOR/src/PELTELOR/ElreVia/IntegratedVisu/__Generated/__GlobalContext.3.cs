@@ -375,14 +375,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool Visu_HandleEventFromChild = false;
-				__Generated.visuelembase.ElementCursor rpVkVisuchild = null;
+				__Generated.visuelembase.ElementOwner rpVkVisuchild = null;
 				__Generated.visuelembase.Ctt visublas = null;
 				
-				// A parent that is not a Ctt, or that has no cpy child, yields false.
+				// A parent that is not a Ctt, or that has no active element, yields false.
 				visublas = (object) parent as __Generated.visuelembase.Ctt;
 				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
-					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
+					rpVkVisuchild = ((__Generated.visuelembase.ParentRef) visublas).GetActiveElement(GlobalContext);
 					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
 						Visu_HandleEventFromChild = visublas.bbl(elementEvent, GlobalContext);
@@ -422,17 +422,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				bool Visu_ExecuteUserActions = false;
-				__Generated.visuelembase.ElementCursor rpVkVisuchild = null;
+				__Generated.visuelembase.ElementOwner rpVkVisuchild = null;
 				__Generated.visuelembase.Ctt visublas = null;
 				
-				// A parent that is not a Ctt, or that has no cpy child, yields false.
+				// A parent that is not a Ctt, or that has no active element, yields false.
 				visublas = (object) parent as __Generated.visuelembase.Ctt;
 				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
-					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
+					rpVkVisuchild = ((__Generated.visuelembase.ParentRef) visublas).GetActiveElement(GlobalContext);
 					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
-						Visu_ExecuteUserActions = ((__Generated.visuelembase.Cpq) visublas).cpz(rpVkVisuchild, GlobalContext);
+						Visu_ExecuteUserActions = ((__Generated.visuelembase.ParentRef) visublas).HandleElementAction(rpVkVisuchild, GlobalContext);
 					}
 				}
 				return Visu_ExecuteUserActions;
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool continueChildSend = false;
 				__Generated.visuelembase.ZoomableElement fVisuDebugGuardTemp = new __Generated.visuelembase.ZoomableElement(GlobalContext);
 				__Generated.visuelembase.ElementFilter meVisuparent = null;
-				__Generated.visuelembase.Cpq rpVkVisuchild = null;
+				__Generated.visuelembase.ParentRef rpVkVisuchild = null;
 				IVisualisationIEC miImg = null;
 				short activeScreenCounter = (short) (0);
 				short idx = (short) (0);

@@ -168,16 +168,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
-			Cpq target = null;
-			Cql pending = null;
+			ParentRef target = null;
+			ElementOwner pending = null;
 			
 			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
 			// work pending; otherwise nothing is forwarded.
 			if (!(global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.Application.dxc(GlobalContext))
 			{
-				if ((target = gmk as Cpq) != null)
+				if ((target = gmk as ParentRef) != null)
 				{
-					pending = target.cpy(GlobalContext);
+					pending = target.GetActiveElement(GlobalContext);
 					
 					// If the element handles it itself (bmx true or a pending item exists) it gets
 					// bmw and the shared dwf.bmw is skipped.

@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		    lvh_dlgmgr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) ldl_context.Visuelembase.Commands.Port).GetDialogHost( GlobalContext));
 		    lvh_window = lvh_dlgmgr as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef;
 		    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogManager2) lvh_window).AddDialogToList( this, clientData, (long) 0, GlobalContext);
-		    lvh_window.cpr( (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) null, GlobalContext);
+		    lvh_window.SetActiveElement( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner) null, GlobalContext);
 		    this.ResetPaintState( clientData, GlobalContext);
 		    clientData.InputData.Animation.IsEnabled = true;
 						
@@ -489,9 +489,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		    }
 		    
 		    lvo_size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.GetSize( GlobalContext);
-		    llo_iwindow.cpr( this, GlobalContext);
+		    llo_iwindow.SetActiveElement( this, GlobalContext);
 		    this.Paint2.IsShown = true;
-		    llo_iwindow.cpt( rect, lvo_size, element, this, clientData, this.Paint2.Size, defaults, state, GlobalContext);
+		    llo_iwindow.ComputeDropRect( rect, lvo_size, element, this, clientData, this.Paint2.Size, defaults, state, GlobalContext);
 		    // Dialog managers that support a calling element also receive element. Others use the
 		    // older call. Both use the same flags.
 		    if ((llq_idialog = llp_idlgmgr as PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement) != ((PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement) null))

@@ -624,7 +624,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			if ((parent = command as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef)!= null)
 			{
-				owner = parent.cpy(GlobalContext);
+				owner = parent.GetActiveElement(GlobalContext);
 				// A blocking dialog, or any owner, closes the dialog and stops routing for this
 				// cycle.
 				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogProvider)parent).HasBlockingDialog(GlobalContext) || !(owner == __globalContext.Visuelembase.Constants2.NullObject))

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 
-   public class Mpq : PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, Cql
+   public class Mpq : PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, ElementOwner
       {
          public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] mpu;
          public short[] mpv;
@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Forwards to the mask when it is a Ctz, and returns Cv.aaz otherwise. Either way the
          /// result is masked to 32 bits, so it stays within 0..4294967295.
          /// </summary>
-         public virtual long ctu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual long GetPaintFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             long __result = ((long) 0);
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Calls cqs on the mask and then clears the open and painted flags, so Paint draws
          /// nothing until the next mqu.
          /// </summary>
-         public virtual bool cpz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool HandleAction(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             bool __result = false;
             this.mpw.cqs(GlobalContext);
@@ -195,8 +195,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// <summary>
          /// Opens the dialog. The steps are order dependent. Mask and client data (mpx) must be
          /// stored before mpx is read at the rw call and in GetSize. The dialog view moq must be
-         /// set before GetSize, which scales by it. mqc is raised before cpt so that Paint can run
-         /// during it. The dialog view is moved to the position in mqa only after cpt has filled
+         /// set before GetSize, which scales by it. mqc is raised before ComputeDropRect so that Paint can run
+         /// during it. The dialog view is moved to the position in mqa only after ComputeDropRect has filled
          /// mqa in.
          /// </summary>
          public virtual bool mqu(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrh, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement mqy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fud fxk, bool mri, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC mrj, bool mrk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -207,14 +207,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             mqy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement) mqy.__getDeepCopy(GlobalContext));
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqu_currentview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm _prj_visuelembase_Mpq_2_mqu_mask_1 = null;
             _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm;
             this.mpw = _prj_visuelembase_Mpq_2_mqu_mask_1;
             this.mpu[((int) (short) 0)] = _prj_visuelembase_Mpq_2_mqu_mask_1 as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
             _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aeg(GlobalContext);
-            _prj_visuelembase_Mpq_2_mqu_paintview_0 = _prj_visuelembase_Mpq_2_mqu_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
+            _prj_visuelembase_Mpq_2_mqu_paintview_0 = _prj_visuelembase_Mpq_2_mqu_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef;
             this.SetClientData(ana, GlobalContext);
             if (((bool) mrk))
             {
@@ -233,30 +233,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                this.mpu[((int) (short) 0)] = mrj;
             }
             _prj_visuelembase_Mpq_2_mqu_clientsize_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.GetSize(GlobalContext));
-            _prj_visuelembase_Mpq_2_mqu_paintview_0.cpr(this, GlobalContext);
+            _prj_visuelembase_Mpq_2_mqu_paintview_0.SetActiveElement(this, GlobalContext);
             this.mpy.mqc = ((bool) true);
-            // This call needs paintview to be a Cpq. The current view from aeg is cast with "as",
+            // This call needs paintview to be a ParentRef. The current view from aeg is cast with "as",
             // so any other type reaches here as null.
-            _prj_visuelembase_Mpq_2_mqu_paintview_0.cpt(rd, _prj_visuelembase_Mpq_2_mqu_clientsize_0, mrh, this, ana, this.mpy.mqa, fxk, mqy, GlobalContext);
+            _prj_visuelembase_Mpq_2_mqu_paintview_0.ComputeDropRect(rd, _prj_visuelembase_Mpq_2_mqu_clientsize_0, mrh, this, ana, this.mpy.mqa, fxk, mqy, GlobalContext);
             this.mpy.moq.SetOffset(this.mpy.mqa.X, this.mpy.mqa.Y, GlobalContext);
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx) _prj_visuelembase_Mpq_2_mqu_paintview_0).bjk(this, ana, ((bool) false), rd, null, this.fyv(fxk, GlobalContext), GlobalContext);
             return __result;
          }
          /// <summary>
          /// Closes the dialog, undoing mqu in reverse order. It calls bmv, then unregisters from
-         /// the paint view with cpr(null), then clears the open and painted flags through mrg so
+         /// the paint view with SetActiveElement(null), then clears the open and painted flags through mrg so
          /// that Paint stops drawing.
          /// </summary>
          public virtual bool mqv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqv_paintview_0 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef _prj_visuelembase_Mpq_2_mqv_paintview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqv_currentview_0 = null;
             _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aeg(GlobalContext);
-            _prj_visuelembase_Mpq_2_mqv_paintview_0 = _prj_visuelembase_Mpq_2_mqv_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
+            _prj_visuelembase_Mpq_2_mqv_paintview_0 = _prj_visuelembase_Mpq_2_mqv_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef;
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu) _prj_visuelembase_Mpq_2_mqv_paintview_0).bmv(this, ana, ((long) 0), GlobalContext);
-            _prj_visuelembase_Mpq_2_mqv_paintview_0.cpr(null, GlobalContext);
+            _prj_visuelembase_Mpq_2_mqv_paintview_0.SetActiveElement(null, GlobalContext);
             this.mrg(GlobalContext);
             return __result;
          }
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Applies moq to the view of client abs and returns the view it replaced. The caller is
          /// responsible for restoring it.
          /// </summary>
-         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement ctv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement CreateDialogState(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             __result = abs.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	
 	
-	public class Fty : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cec, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bug, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Buk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cic {
+	public class Fty : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cec, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bug, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Buk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cic {
 		
 		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] fno;
 		
@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public long fvc;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql fvd;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner fvd;
 		
 		public short fve;
 		
@@ -180,8 +180,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			while ((fzz > 0));
 		}
 		
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql cpy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql ctv = null;
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner GetActiveElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner ctv = null;
 			ctv = this.fvd;
 			return ctv;
 		}
@@ -245,9 +245,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool cpz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql cqa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool HandleElementAction(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner cqa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			cqa.cpz(GlobalContext);
+			cqa.HandleAction(GlobalContext);
 			ux = true;
 			return ux;
 		}
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC fbx = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt weo = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner xob = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			bool xom = false;
 			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fwj = tmp6.value;
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
-					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.Level))], ux.SecondarySlots[((int)(ux.Level))], ux.Level, GlobalContext) & 4294967295);
+					result = (this.fvd.GetPaintFlags(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.Level))], ux.SecondarySlots[((int)(ux.Level))], ux.Level, GlobalContext) & 4294967295);
 					if (((result == __global.Visuelembase.Constants.LevelFive) 
 								|| (result == __global.Visuelembase.Constants.LevelZero))) {
 						result = ((__global.Visuelembase.Constants.LevelZero & 4294967295));
@@ -484,8 +484,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						return result;
 					}
 				}
-				if (((xob = (seo.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
-					xof = xob.ctv(qo, GlobalContext);
+				if (((xob = (seo.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner)) != null)) {
+					xof = xob.CreateDialogState(qo, GlobalContext);
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 					qo.GlobalData.ChartMath.CloneSummary(xof, GlobalContext);
 					xom = true;
@@ -702,7 +702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner qca = null;
 			ls = ((short)(0));
 			// The slot loop stops at DialogLimits.MaxDialogs - 1, while fva holds 21 entries. This matches fyi,
 			// bmv and fzo, so every request loop covers the same range.
@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								this.csd.InputData.Timers.Reset(GlobalContext);
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
 								this.csd.InputData.Bindings.Reset(btz, GlobalContext);
-								if ((fbf.Payload.IsEnabled || ((qca = (fbf.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
+								if ((fbf.Payload.IsEnabled || ((qca = (fbf.Payload.Dialog as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner)) != null))) {
 									this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState tmp4 = this.fva[ls];
@@ -1231,7 +1231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int rph = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fsn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner qca = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qxm = vk;
 			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
 			rph = ((tmp0 & 65535));
@@ -1263,10 +1263,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					}
 					return ux;
 				}
-				qca = this.cpy(GlobalContext);
+				qca = this.GetActiveElement(GlobalContext);
 				if (((qca != __global.Visuelembase.Constants2.NullObject) 
 							&& (vk.Source == __global.Cmpvisuhandler.EventKind.akg))) {
-					this.cpz(qca, GlobalContext);
+					this.HandleElementAction(qca, GlobalContext);
 					ux = true;
 					return ux;
 				}
@@ -1446,7 +1446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// fallback to above (fua 2). fwm then sets the horizontal alignment. The result is written
 		/// to cpu, and its top-left corner to cpw.
 		/// </summary>
-		public virtual bool cpt(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool ComputeDropRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle cpu, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpv, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayDefaults ctr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement cts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fbh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1533,7 +1533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Chx qqq = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement fom2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql qca = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner qca = null;
 			this.fws(GlobalContext);
 			if (this.fux) {
 				__global.Visuelembase.CommandExecutor.Executor.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
@@ -1759,7 +1759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return ux;
 		}
 		
-		public virtual bool cpr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql cps, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool SetActiveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner cps, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
 			this.fvd = cps;
 			return ux;

@@ -1,0 +1,18 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    using PELTELOR.ElreVia.VisuGenerated;
+
+    /// <summary>
+    /// The element that a dialog host keeps as its active element (old Cql, also ElementCursor): the dialog
+    /// manager hands it on and has it act (the _3S FbDialogManager's HandleElementAction calls HandleAction
+    /// where fty.cs calls cpz on a Cql; the dialog Mpq implements it so). ctu/ctv are GetPaintFlags/CreateDialogState, the
+    /// members of VisualDialog at the places and in the forms of Mpq's ctu/ctv.
+    /// </summary>
+    public interface ElementOwner
+    {
+        bool HandleAction(IGlobalContext GlobalContext);
+        long GetPaintFlags(ClientData2 clientData, VisualElementState state1, VisualElementState state2, long flags, long mode, short[] stack, IVisualElementIEC element, short primarySlot, short secondarySlot, short level, IGlobalContext GlobalContext);
+        ZoomableElement CreateDialogState(ClientData2 clientData, IGlobalContext GlobalContext);
+    }
+}
