@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BarSettings baseElement73;
         public El baseElement74;
         public PositionedElement positionedElement;
-        public SlotTable slotTable;
+        public ChildSlots slotTable;
         public CornerSet cornerSet;
         public IntPoint intPoint;
         public Point2D point2D;
@@ -1122,7 +1122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement73 = new BarSettings(GlobalContext);
             baseElement74 = new El(GlobalContext);
             positionedElement = new PositionedElement(GlobalContext);
-            slotTable = new SlotTable(GlobalContext);
+            slotTable = new ChildSlots(GlobalContext);
             cornerSet = new CornerSet(GlobalContext);
             intPoint = new IntPoint(GlobalContext);
             point2D = new Point2D(GlobalContext);

@@ -303,7 +303,7 @@ return Mpi_INT;
 					__Result = ( (short) (( (short)System.Math.Abs(((System.Int32)(( (rd).BottomRight ).Y )) - ((System.Int32)(( (rd).TopLeft ).Y )))) + 1) );
 					return __Result;
 									}
-									public   void xia(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable og, short vi, short xhj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   void xia(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots og, short vi, short xhj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 
@@ -338,14 +338,14 @@ return Mpi_INT;
 					// those edges by 1.
 					if ( ( ( ( (((object)og ) != (__globalContext.Visuelembase.Constants2.NullObject)) )  ? 0x0001 : 0x0000 )   ) == 0x0001 )
 					{
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].Y) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].Y) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].X) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y) - dd )  - parity ) ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X = ( (short) ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X) + dd ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y = ( (short) ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y) + dd ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = ( (short) ( ( ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X) - dd )  - parity ) ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].Y = ( (short) ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].Y) + dd ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = ( (short) ( ( ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X) - dd )  - parity ) ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].Y = ( (short) ( ( ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].Y) - dd )  - parity ) ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].X = ( (short) ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].X) + dd ) );
+						(og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y = ( (short) ( ( ( ((og).Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y) - dd )  - parity ) ) );
 					}
 									}
 									/// <summary>
@@ -423,32 +423,32 @@ return Mpi_INT;
 
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow g;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams lineParams;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams fillParams;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineParams;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillParams;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
 					points = ( global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[] {2}, GlobalContext) );
 					points[0] = new cmpvisuhandler. VisuPoint(GlobalContext);
 					points[1] = new cmpvisuhandler. VisuPoint(GlobalContext);
 					g = new visuelembase. ValueRow(GlobalContext);
-					lineParams = new visuelembase. DrawStyleParams(GlobalContext);
-					fillParams = new visuelembase. ColorParams(GlobalContext);
+					lineParams = new visuelembase. ElementLook(GlobalContext);
+					fillParams = new visuelembase. FilledColorScheme(GlobalContext);
 					points[0] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bjp).__getDeepCopy(GlobalContext);
 					points[1] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iz).__getDeepCopy(GlobalContext);
 					(g).Entries = points;
 					(g).Flags = ( (short) 2 );
-					(fillParams).agp = ((System.UInt32)((((System.UInt32)(((System.UInt32)(ane)) & ((System.UInt32)(0xFFFFFFFF))))))) ;
-					(fillParams).qv = ((System.UInt32)(((System.UInt32)((fillParams).agp)) & ((System.UInt32)(0xFFFFFFFF))))  ;
-					(lineParams).vi = ((System.Int16)(vi)) ;
-					(lineParams).agw = ((System.UInt32)(0)) ;
-					(lineParams).agx = ((System.UInt32)(((System.Int16)(pmg)) & ((System.UInt32)(0xFFFFFFFF))))  ;
-					(lineParams).bed = ((System.Int32)(xii)) ;
-					(lineParams).bee = ((System.Int32)(xij)) ;
+					(fillParams).SecondaryColor = ((System.UInt32)((((System.UInt32)(((System.UInt32)(ane)) & ((System.UInt32)(0xFFFFFFFF))))))) ;
+					(fillParams).PrimaryColor = ((System.UInt32)(((System.UInt32)((fillParams).SecondaryColor)) & ((System.UInt32)(0xFFFFFFFF))))  ;
+					(lineParams).Version = ((System.Int16)(vi)) ;
+					(lineParams).ValueA = ((System.UInt32)(0)) ;
+					(lineParams).ValueB = ((System.UInt32)(((System.Int16)(pmg)) & ((System.UInt32)(0xFFFFFFFF))))  ;
+					(lineParams).LineWidth = ((System.Int32)(xii)) ;
+					(lineParams).LineStyle = ((System.Int32)(xij)) ;
 					// ane was cut to its low 32 bits and used for both agp and qv. pmg was stored
 					// as its 32-bit pattern, so -1 becomes 0xFFFFFFFF.
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), false, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(fillParams), ((System.Boolean)(xhd)), false, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 					}
 
 					return Mpi_BOOL;
@@ -478,12 +478,12 @@ return Mpi_INT;
 
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest(GlobalContext);;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext);;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);;
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
 						(__globalContext.Visuelembase).SetRectangleCorners(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
-						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext);
+						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext);
 						Mpi_BOOL = true;
 					}
 					else
@@ -500,7 +500,7 @@ return Mpi_INT;
 					bool Mpi_BOOL = false;
 
 
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable pWindowRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams fillParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams lineParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams(GlobalContext);
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pWindowRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 					short cxTriangle;
 					short cyTriangle;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
@@ -522,10 +522,10 @@ return Mpi_INT;
 					}
 					else
 					{
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X = ((System.Int16)(((rd.TopLeft).X))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y = ((System.Int16)(((rd.TopLeft).Y))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X = ((System.Int16)(( ( ((rd.TopLeft).X))   + cyTriangle ) )) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y = ((System.Int16)(( ( ((rd.TopLeft).Y))   + cxTriangle ) )) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X = ((System.Int16)(((rd.TopLeft).X))) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y = ((System.Int16)(((rd.TopLeft).Y))) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X = ((System.Int16)(( ( ((rd.TopLeft).X))   + cyTriangle ) )) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y = ((System.Int16)(( ( ((rd.TopLeft).Y))   + cxTriangle ) )) ;
 						// Here apt holds vn plus each span, which is one past vo when vo is the
 						// larger corner. For example, vn (10,20) and vo (19,29) give spans of 10
 						// and 10, so apt is (20,30). A solid fill (cbt 1) pulls apt back to
@@ -535,13 +535,13 @@ return Mpi_INT;
 						// remaining corners from apr and apt.
 						if ( ( ( ( ( ( cbt == 1 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
-							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X)   -  1 ) )) ;
-							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y)   -  1 ) )) ;
+							(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X = ((System.Int16)(( ((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X)   -  1 ) )) ;
+							(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y = ((System.Int16)(( ((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y)   -  1 ) )) ;
 						}
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y))) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).X = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X))) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).Y = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y))) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).X = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X))) ;
+						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).Y = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y))) ;
 						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
 						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
@@ -550,16 +550,16 @@ return Mpi_INT;
 							// whose xfe gives Constants.yd, returns false.
 							switch (cbt) {
 							case 1:
-								(lineParams).agw = ((System.UInt32)(0)) ;
-								(lineParams).agx = ((System.UInt32)(0)) ;
-								(fillParams).agp = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsl)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
-								(fillParams).qv = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsm)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
-								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qj((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+								(lineParams).ValueA = ((System.UInt32)(0)) ;
+								(lineParams).ValueB = ((System.UInt32)(0)) ;
+								(fillParams).SecondaryColor = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsl)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
+								(fillParams).PrimaryColor = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsm)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
+								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qj((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(fillParams), ((System.Boolean)(xhd)), (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 								break;
 							case 2:
-								(lineParams).agw = ((System.UInt32)(0)) ;
-								(lineParams).agx = ((System.UInt32)(5)) ;
-								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) ) );
+								(lineParams).ValueA = ((System.UInt32)(0)) ;
+								(lineParams).ValueB = ((System.UInt32)(5)) ;
+								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) ) );
 								break;
 							default:
 								break;

@@ -658,8 +658,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __global = (__GlobalContext)GlobalContext;
 			
 			bool result = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colorParams = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colorParams = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement previousTransform = new  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			bool fillFlag = false;
 			bool paintCorner = true;
@@ -674,8 +674,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				if (this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext) && paintCorner)
 				{
 					// Both colours of the corner come from the horizontal bar, masked to 32 bits.
-					colorParams.agp = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
-					colorParams.qv = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
+					colorParams.SecondaryColor = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
+					colorParams.PrimaryColor = this.horizontalScrollBar.iyg(GlobalContext) & 0xffffffffL;
 					this.clientData.GlobalData.ChartMath.DrawRegionEdges(__global.Visuelembase.Cgp(this.cornerRect, GlobalContext), 0, drawStyle, colorParams, fillFlag, this.clientData, this.clientData.PaintBuffer, GlobalContext);
 				}
 				this.horizontalScrollBar.Paint(paintFlags, GlobalContext);

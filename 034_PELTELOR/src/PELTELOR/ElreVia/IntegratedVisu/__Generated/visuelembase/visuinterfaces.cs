@@ -12,14 +12,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.Dko
 {
 	bool
-	DrawShape(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, short shapeType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors,
+	DrawShape(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, short shapeType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Takes no RenderTarget, unlike the drawing calls, so it cannot write draw commands through
 	/// this parameter list.
 	/// </summary>
 	bool
-	InvalidateArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	InvalidateArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement
 	GetDrawHandler(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
@@ -33,13 +33,13 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// 32767 points. Unlike DrawPolyline, there is no forceRedraw or closed flag.
 	/// </summary>
 	bool
-	DrawPolygon(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors,
+	DrawPolygon(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same inputs as DrawPolygon plus forceRedraw and closed.
 	/// </summary>
 	bool
-	DrawPolyline(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, bool forceRedraw,
+	DrawPolyline(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, bool forceRedraw,
 	bool closed, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// DrawElement and DrawElementOverlay take identical parameters. In this contract they differ
@@ -58,7 +58,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// textFlags is a long.
 	/// </summary>
 	bool
-	DrawText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	DrawText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Identical to FormatText except for the added Ekn source parameter.
@@ -68,20 +68,20 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool useList, long flags, Ekn source, long maxLength, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper result, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
+	SetDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same as DrawText plus forceRedraw.
 	/// </summary>
 	bool
-	DrawTextExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, bool forceRedraw,
+	DrawTextExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, char[] text, bool wordWrap, long textFlags, bool forceRedraw,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same parameter and return types as IVisuStateHandler.MapArea, but a different name. A class
 	/// implementing both must provide both.
 	/// </summary>
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable
-	TransformArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots
+	TransformArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement
 	ExchangeDrawHandler(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement handler, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
@@ -100,10 +100,10 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// Same as DrawShape plus forceRedraw. Callers that need the flag must use this form.
 	/// </summary>
 	bool
-	DrawShapeExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, short shapeType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, bool forceRedraw,
+	DrawShapeExtended(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, short shapeType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, bool forceRedraw,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	CopyDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
+	CopyDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	AttachElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -113,7 +113,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 public interface IAdvancedElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementPainter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.Dko
 {
 	bool
-	DrawFrame(bool firstFlag, bool secondFlag, short frameType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, bool forceRedraw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
+	DrawFrame(bool firstFlag, bool secondFlag, short frameType, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, bool forceRedraw, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, Ds settings,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
@@ -176,7 +176,7 @@ public interface ILayoutHandler
 	bool
 	IsLayoutValid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	ApplyLayout(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, short mode, short layer,
+	ApplyLayout(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, short mode, short layer,
 	long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// The path array travels with separate depth and pathLength shorts rather than relying on the
@@ -205,20 +205,20 @@ public interface IElementManager
 	long
 	HandleName(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString name, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetDrawStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetColors(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetColors(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	long
 	GetFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	long
 	HandleClient(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook
 	GetDrawStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	long
 	HandleEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	GetMode(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme
 	GetColors(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Takes the IVisualElementIEC directly, unlike the ILayoutHandler form, which also takes
@@ -303,8 +303,8 @@ public interface IVisuStateHandler
 {
 	short
 	TransformX(short x, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable
-	MapArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots
+	MapArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	TransformLength(short length, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
@@ -323,7 +323,7 @@ public interface IVisuStateHandler
 	void
 	SetPosition(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	void
-	SetArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetArea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	ScaleX(short x, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint

@@ -17,9 +17,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		
 		public short Severity;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable Header;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots Header;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable[] Elements;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots[] Elements;
 		
 		public AlarmElementBlock(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -34,13 +34,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			IsEnabled = false;
 			Priority = 0;
 			Severity = 0;
-			Header = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext:GlobalContext);
+			Header = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext:GlobalContext);
 			// The length 11 given here and the loop bound below must stay equal. A smaller loop
 			// bound leaves slots null, and a larger one runs past the array.
-			Elements = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_34(new int[] {11},GlobalContext);
+			Elements = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_38(new int[] {11},GlobalContext);
 			for(int i=0;i<11;i++)
 			{
-				Elements[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext:GlobalContext);
+				Elements[i] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext:GlobalContext);
 			}
 		}
 		
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Priority = __tmpCastObj.Priority;
 			Severity = __tmpCastObj.Severity;
 			// Header is deep-copied so the target does not share its header table with the source.
-			Header = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)__tmpCastObj.Header.__getDeepCopy(GlobalContext:GlobalContext);
+			Header = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)__tmpCastObj.Header.__getDeepCopy(GlobalContext:GlobalContext);
 			// Moves into the target's own array, which __init created with 11 slots.
 			__ArrayCopy.__MOVE(__tmpCastObj.Elements,Elements,GlobalContext);
 		}

@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			
 			Owner = __Source_int.Owner;
 			Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Rect) __Source_int.Position.@__getDeepCopy( GlobalContext);
-			Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable) __Source_int.Bounds.@__getDeepCopy( GlobalContext);
+			Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __Source_int.Bounds.@__getDeepCopy( GlobalContext);
 			bff = (Smu) __Source_int.bff.@__getDeepCopy( GlobalContext);
 			sqp = (Sqq) __Source_int.sqp.@__getDeepCopy( GlobalContext);
 			isl = (Sve) __Source_int.isl.@__getDeepCopy( GlobalContext);
@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			tbm = (Tbn) __Source_int.tbm.@__getDeepCopy( GlobalContext);
 			ltf = (Tbr) __Source_int.ltf.@__getDeepCopy( GlobalContext);
 			ltc = __Source_int.ltc;
-			lpg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable) __Source_int.lpg.@__getDeepCopy( GlobalContext);
+			lpg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __Source_int.lpg.@__getDeepCopy( GlobalContext);
 			tbv = __Source_int.tbv;
 			tbw = __Source_int.tbw;
 			tbx.@__MOVE(__Source_int.tbx);
@@ -230,14 +230,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return __Return_int;
 		}
 
-		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable CreateItemElement( 
+		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CreateItemElement( 
 			short position, 
 			short itemIndex, 
 			short offset, 
 			PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable __Return_int = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots __Return_int = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots);
 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable __Result_int = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots __Result_int = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots);
 			AlarmDataBlock __DataBlock_int;
 			
 			__DataBlock_int = tis( GlobalContext);
@@ -524,15 +524,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return __Return_int;
 		}
 
-		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable CreateItemCopy( 
+		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CreateItemCopy( 
 			short itemIndex, 
 			PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable __Return_int = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable __Result_int = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable( GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots __Return_int = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots __Result_int = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext);
 
 			// The item's slot table is deep copied, so the caller can change the result without
 			// touching the item.
-			__Result_int = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(ItemArray.@mrd[itemIndex].@ugp( GlobalContext).@__getDeepCopy( GlobalContext));
+			__Result_int = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(ItemArray.@mrd[itemIndex].@ugp( GlobalContext).@__getDeepCopy( GlobalContext));
 			__Return_int = __Result_int;
 			return __Return_int;
 		}
@@ -789,7 +789,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 
 		public override short CalculateItemLayout( 
 			short itemIndex, 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable slots, 
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots, 
 			short value1, 
 			short value2, 
 			short value3, 

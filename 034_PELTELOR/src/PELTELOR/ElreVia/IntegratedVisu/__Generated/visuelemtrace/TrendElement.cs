@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
 			amg = (Rect)f.amg.__getDeepCopy( GlobalContext);
 			qwa = f.qwa;
-			amh = (SlotTable)f.amh.__getDeepCopy( GlobalContext);
+			amh = (ChildSlots)f.amh.__getDeepCopy( GlobalContext);
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
@@ -778,10 +778,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// Always returns false. The text reaches the caller through cy and qyh.
 			return result;
 		}
-		public virtual SlotTable GetElementDataCopy(short vf, IGlobalContext GlobalContext)
+		public virtual ChildSlots GetElementDataCopy(short vf, IGlobalContext GlobalContext)
 		{
-			SlotTable result = new SlotTable(GlobalContext);
-			result = (SlotTable)(amh.__getDeepCopy(GlobalContext));
+			ChildSlots result = new ChildSlots(GlobalContext);
+			result = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
 			return result;
 		}
 		public virtual bool HasStateChanged(long eog, long agu, IGlobalContext GlobalContext)
