@@ -198,10 +198,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
       }
       vElementInfo.Prepare(false, false, GlobalContext);
-      vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.ElementInfoTypes.DialogScaling;
+      vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.InfoCodeSet.TypeReference;
       // When the dialog reports DialogScaling with Param1 >= 1, the scaled push variant is used.
       // ShowDialogWindow makes the same choice, so the push and the pop always match.
-      if (((IVisualElementIEC)pActiveDialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.ElementInfoTypes.Ok && vElementInfo.Param1 >= 1L)
+      if (((IVisualElementIEC)pActiveDialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.InfoCodeSet.AccessRead && vElementInfo.Param1 >= 1L)
       {
         Client.GlobalData.ChartMath.PushScaledDialog(vDialogRectSize, vNewPos, vScale, vKeepProportion, vForce, 0, pTarget, GlobalContext);
       }
@@ -394,7 +394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       IArrayProvider vArrayProvider = null;
       IVisualisationIEC vCurrentVisu = null;
       ElementOwner vActiveElement = null;
-      vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputNotHandled & 4294967295L;
+      vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
       // Top-down order gives the front dialog the first chance at the input. A dialog below a
       // modal one is never reached.
       for (vCounterDialog = ElementTree.Tracker.GetCount(GlobalContext) - 1; vCounterDialog >= 0; vCounterDialog--)
@@ -436,21 +436,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           if (vActiveElement != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
           {
             vReturn = vActiveElement.ProcessInput(pVisuClientData, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, pOldState.PrimarySlots[pOldState.Level], pOldState.SecondarySlots[pOldState.Level], pOldState.Level, GlobalContext) & 4294967295L;
-            if (vReturn == vInstanceGlobalContext.Visuelembase.VisuConstants.InputConsumed || vReturn == vInstanceGlobalContext.Visuelembase.VisuConstants.InputHandled)
+            if (vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelFive || vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelZero)
             {
-              vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputHandled & 4294967295L;
+              vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
               return vReturn;
             }
           }
-          vReturn = vInstanceGlobalContext.Visuelembase.HandleStackInput(pVisuClientData, vCurStackElementList, vCurStackIDList, vCurStackLength, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, vInstanceGlobalContext.Visuelembase.VisuConstants.NoIndex, vInstanceGlobalContext.Visuelembase.VisuConstants.NoIndex, 0, vActiveDialog.Payload.Dialog, true, vKeyboardFocusStackArray, vKeyboardFocusStackLength, GlobalContext) & 4294967295L;
+          vReturn = vInstanceGlobalContext.Visuelembase.HandleStackInput(pVisuClientData, vCurStackElementList, vCurStackIDList, vCurStackLength, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, vInstanceGlobalContext.Visuelembase.Constants.NoIndex, vInstanceGlobalContext.Visuelembase.Constants.NoIndex, 0, vActiveDialog.Payload.Dialog, true, vKeyboardFocusStackArray, vKeyboardFocusStackLength, GlobalContext) & 4294967295L;
           // In check mode, input that a non-modal dialog leaves unhandled becomes InputBlocked,
           // and the walk stops at this dialog.
-          if (vReturn != vInstanceGlobalContext.Visuelembase.VisuConstants.InputHandled && !vActiveDialog.Payload.IsEnabled && pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeCheck)
+          if (vReturn != vInstanceGlobalContext.Visuelembase.Constants.LevelZero && !vActiveDialog.Payload.IsEnabled && pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeCheck)
           {
             vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputBlocked & 4294967295L;
             vDone = true;
           }
-          if (vReturn == vInstanceGlobalContext.Visuelembase.VisuConstants.InputHandled)
+          if (vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelZero)
           {
             if (!pNewState.IsVisible)
             {
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           }
           // vVisuCanvasWasPushed is never set to true in this method, so this condition always
           // holds and the pop always runs.
-          if (vReturn != vInstanceGlobalContext.Visuelembase.VisuConstants.InputNotHandled || !vVisuCanvasWasPushed)
+          if (vReturn != vInstanceGlobalContext.Visuelembase.Constants.LevelOne || !vVisuCanvasWasPushed)
           {
             ShowDialogWindow(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
             if (pVisuClientData.IsPending)
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           return vReturn;
         }
       }
-      vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputNotHandled & 4294967295L;
+      vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
       return vReturn;
     }
 
@@ -1694,7 +1694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       bool ret = false;
       ElementInfo vElementInfo = new ElementInfo(GlobalContext);
       IDialogInterface vDialogInterface = null;
-      vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.ElementInfoTypes.DialogProperties;
+      vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.InfoCodeSet.DialogProperties;
       if (pActiveDialog != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
       {
         vElementInfo.Param1Object = pProperties;
@@ -2170,8 +2170,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         }
       }
       vElementInfo.Prepare(false, false, GlobalContext);
-      vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.ElementInfoTypes.DialogScaling;
-      if (((IVisualElementIEC)pActiveDialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.ElementInfoTypes.Ok && vElementInfo.Param1 >= 1L)
+      vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.InfoCodeSet.TypeReference;
+      if (((IVisualElementIEC)pActiveDialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.InfoCodeSet.AccessRead && vElementInfo.Param1 >= 1L)
       {
         Client.GlobalData.ChartMath.PopScaledDialog(vDialogRectSize, vNewPos, true, vKeepProportion, vForce, 0, pTarget, GlobalContext);
       }
@@ -2279,8 +2279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (!vActiveDialog.Payload.IsActive)
             {
               vActiveDialog.Payload.IsActive = true;
-              vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.ElementInfoTypes.EditElement;
-              if (((IVisualElementIEC)vActiveDialog.Payload.Dialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.ElementInfoTypes.Ok)
+              vElementInfo.RequestedInfo = vInstanceGlobalContext.Visuelembase.InfoCodeSet.EditElement;
+              if (((IVisualElementIEC)vActiveDialog.Payload.Dialog).ElementInfo((IVisu_StructElementInfo)vElementInfo, GlobalContext) == vInstanceGlobalContext.Visuelembase.InfoCodeSet.AccessRead)
               {
                 ShortWrapper vElementCount = new ShortWrapper((short)0);
                 vCurStackElementList = ((IVisualisationIEC)vActiveDialog.Payload.Dialog).GetElementArray(vElementCount, GlobalContext);
