@@ -130,7 +130,7 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
         RefreshClient(GlobalContext);
         if (!(this.Client == __global.Visuelembase.Constants2.NullObject))
         {
-            __global.Visuelembase.Ear.gqb.bkj(this.Current, this.Client, GlobalContext);
+            __global.Visuelembase.EventFlags.gqb.bkj(this.Current, this.Client, GlobalContext);
         }
         
         __global.Visuelembase.EventFlags.InputState.guy(GlobalContext);

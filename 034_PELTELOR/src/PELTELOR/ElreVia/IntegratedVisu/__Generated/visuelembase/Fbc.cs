@@ -55,7 +55,7 @@ public class Fbc
 		Boolean Visu_FctElementInit = new Boolean();
 		return Visu_FctElementInit;
 	}
-	public virtual void fbi(Cx path, Boolean saveContext, IGlobalContext GlobalContext)
+	public virtual void fbi(ElementCommand path, Boolean saveContext, IGlobalContext GlobalContext)
 	{
 		if (saveContext) {
 			so(GlobalContext);
@@ -82,7 +82,7 @@ public class Fbc
 		this.fbf = repaintMode;
 		this.fbg = writeTraceMarks;
 	}
-	public virtual Boolean fbj(Cx path, IGlobalContext GlobalContext)
+	public virtual Boolean fbj(ElementCommand path, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_SetClientData = new Boolean();
@@ -101,13 +101,13 @@ public class Fbc
 	public virtual void alb(IGlobalContext GlobalContext)
 	{
 	}
-	public virtual Boolean bea(Cx path, IGlobalContext GlobalContext)
+	public virtual Boolean bea(ElementCommand path, IGlobalContext GlobalContext)
 	{
 		Boolean VisuElement_Reset = new Boolean();
 		path.bea(GlobalContext);
 		return VisuElement_Reset;
 	}
-	public virtual void fbl(Cx path, IGlobalContext GlobalContext)
+	public virtual void fbl(ElementCommand path, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Iv r = null;
@@ -170,7 +170,7 @@ public class Fbc
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
-	public virtual void fbr(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, IGlobalContext GlobalContext)
+	public virtual void fbr(ElementCommand path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Dhj touchInfo = new Dhj(GlobalContext);
@@ -221,7 +221,7 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		__oevctx.Visuelembase.fcr(fbd, evh, GlobalContext);
 	}
-	public virtual Boolean fbv(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, Cx path, Int64 param, IGlobalContext GlobalContext)
+	public virtual Boolean fbv(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, ElementCommand path, Int64 param, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean result = new Boolean();
@@ -241,7 +241,7 @@ public class Fbc
 		__oevctx.Visuelembase.Dfi.dwi.dwj(GlobalContext);
 		return result;
 	}
-	public virtual Boolean fbx(Cx path, Int64 param, IGlobalContext GlobalContext)
+	public virtual Boolean fbx(ElementCommand path, Int64 param, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_FindEventCrit1 = new Boolean();
@@ -275,7 +275,7 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		__oevctx.Visuelembase.fcs(fbd, evh, option, GlobalContext);
 	}
-	public virtual void fcb(Cx path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, IGlobalContext GlobalContext)
+	public virtual void fcb(ElementCommand path, Int64 param, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent eventCrit, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent FEvCritDblClk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
@@ -343,7 +343,7 @@ public class Fbc
 		Boolean VisuElement_Paint = new Boolean();
 		Boolean bSkipBackGround = false;
 		IVisualisationIEC vElem = null;
-		Cx PiPth = null;
+		ElementCommand PiPth = null;
 		Cia piHdlTchPth = null;
 		Int16 i = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle eStruct = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -358,7 +358,7 @@ public class Fbc
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
 		this.evh.GlobalData.ChartMath.CloneSummary(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
-		PiPth = ((Dk)__oevctx.Visuelembase.Commands.Port).aeg(GlobalContext);
+		PiPth = ((IVisuManager)__oevctx.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.Flags, 4, GlobalContext)) {
 			if (p(GlobalContext)) {
@@ -595,7 +595,7 @@ public class Fbc
 				evh.GlobalData.LastUpdateTick = System.Environment.TickCount;
 				evh.GlobalData.Canvas.Reset(GlobalContext);
 				if (!bSkipBackGround) {
-					vElem = ((Dk)__oevctx.Visuelembase.Commands.Port).GetCurrentVisu(evh, GlobalContext);
+					vElem = ((IVisuManager)__oevctx.Visuelembase.Commands.Port).GetCurrentVisu(evh, GlobalContext);
 					if ((Object)fbd == (Object)vElem) {
 						// Flag bits 1 and 2 go through ezg only after a full paint, and only when
 						// this element is the current visu of the client.

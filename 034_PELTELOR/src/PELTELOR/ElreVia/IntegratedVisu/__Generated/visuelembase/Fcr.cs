@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// client's open modal and modeless lists, with the last entry topmost. fdl holds up to 21
 	/// pending open and close requests, and fdj holds up to 21 regions waiting to be repainted.
 	/// </summary>
-	public class Fcr : Cia, Cec, Bug, Iv, Iu, Cx, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, Buk, Cic
+	public class Fcr : Cia, Cec, Bug, Iv, Iu, ElementCommand, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, Buk, Cic
 	{
 		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] exv;
 		
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// When agn and cjk are both set, the area is the current visu's full size from the
 			// origin instead of the stored client area fdg.
 			if ((this.dio.HasFocus & this.dio.IsPending)) {
-				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
+				currentVisu = ((IVisuManager)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
 				areaRect.TopLeft.Y = 0;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Like bjk, but it also stores the callback cie, the calling element, bum and chz in the
+		/// Like OpenDialogCore, but it also stores the callback cie, the calling element, bum and chz in the
 		/// request slot. Returns false when no slot is free.
 		/// </summary>
 		public virtual bool cid(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC bcx, ClientData2 abs, bool bou, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bov, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC bow, Bue bum, Cif cie, object chz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -262,11 +262,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			result = this.bjk(abv, ((ClientData2)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), 0L, GlobalContext);
+			result = this.OpenDialogCore(abv, ((ClientData2)((object)abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)og)), ((Dqe)((object)abx)), 0L, GlobalContext);
 			return result;
 		}
 		
-		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, ClientData2 abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool OpenDialogCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, ClientData2 abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, Dqe abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			keepRatio = true;
 			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			if (agn) {
-				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
+				currentVisu = ((IVisuManager)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
 				areaRect.TopLeft.Y = 0;
@@ -1175,7 +1175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			paintFlag = ((wa & 65536L) != 0L);
 			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			if ((this.dio.HasFocus & this.dio.IsPending)) {
-				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
+				currentVisu = ((IVisuManager)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
 				areaRect.TopLeft.Y = 0;

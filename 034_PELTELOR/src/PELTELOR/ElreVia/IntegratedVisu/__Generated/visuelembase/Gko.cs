@@ -80,10 +80,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// gkv(gmi : Visualisation; gmj : Cx; nb : DWORD; crq : DINT) : BOOL;     //  Paint the Visualisation and its IVisualElements
 		/// </summary>
 		/// <param name="gmi">[PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC]</param>
-		/// <param name="gmj">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx]</param>
+		/// <param name="gmj">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand]</param>
 		/// <param name="nb">[DWORD]</param>
 		/// <param name="crq">[DINT]</param>
-		public virtual bool gkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gmi, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmj, long nb, int crq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool gkv(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC gmi, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand gmj, long nb, int crq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
@@ -109,8 +109,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// gkw(epk : Cx) : BOOL;
 		/// </summary>
-		/// <param name="epk">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx]</param>
-		public virtual bool gkw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		/// <param name="epk">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand]</param>
+		public virtual bool gkw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand epk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
@@ -164,8 +164,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// gky(gmk : Cx)
 		/// </summary>
-		/// <param name="gmk">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx]</param>
-		public virtual void gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		/// <param name="gmk">[PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand]</param>
+		public virtual void gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand gmk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			ParentRef target = null;
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC currentVisu = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx element = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand element = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia infoReceiver = null;
 			short frameOffset = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frameRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long extraFlags = 0;
 			short offset = 0;
 			euo.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
-			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.Port).aeg( GlobalContext);
+			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)global.Visuelembase.Commands.Port).GetDialogHost( GlobalContext);
 			
 			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
 			if (!global.Visuelembase.fje( euo.Flags, 4, GlobalContext))
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!paintSkipped)
 					{
 						euo.GlobalData.by.dup(GlobalContext);
-						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.Port).GetCurrentVisu( euo, GlobalContext);
+						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)global.Visuelembase.Commands.Port).GetCurrentVisu( euo, GlobalContext);
 						
 						// Flags 1 and 2 are cleared only when gkp is still the current
 						// visualisation, so a switch keeps them pending.
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			sm(GlobalContext);
 		}
 
-		public virtual void glr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void glr(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxt touchExtractor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxt(GlobalContext);
@@ -722,7 +722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 
-		public virtual void glv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void glv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand epk, long gmn, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent followUpEvent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
@@ -755,14 +755,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			global.Visuelembase.gnt(gkp, euo, gml, GlobalContext);
 		}
-		public virtual bool bea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool bea(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand epk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			epk.bea(GlobalContext);
 			return result;
 		}
 
-		public virtual bool glx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool glx(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
@@ -898,7 +898,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			global.Visuelembase.goc(gkp, euo, gml, GlobalContext);
 		}
 
-		public virtual void gme(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx gmu, bool cou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void gme(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand gmu, bool cou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			// cou wraps the updates in so/sm; callers that already did so pass false.
@@ -925,7 +925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 		}
 
-		public virtual bool gmg(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool gmg(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent vk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand epk, long gmn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;

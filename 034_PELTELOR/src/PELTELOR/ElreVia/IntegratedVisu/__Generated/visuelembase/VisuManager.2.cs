@@ -185,7 +185,7 @@ public virtual VisuGenerated.IInternCommandManagerBase GetInternCommandManagerBa
 	__GlobalContext __GLOBALS = (__GlobalContext)GlobalContext;
 	VisuGenerated.IInternCommandManagerBase result = null;
 
-	result = __GLOBALS.Visuelembase.Ear.eau;
+	result = __GLOBALS.Visuelembase.EventFlags.eau;
 	return result;
 }
 
@@ -421,7 +421,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 
 	// While the global flag is set nothing changes and 0 is returned; otherwise -1 means no
 	// client, an unknown client or an unknown name.
-	if ((__GLOBALS.Visuelembase.Ear.hsi == false))
+	if ((__GLOBALS.Visuelembase.EventFlags.hsi == false))
 	{
 		if ((((ClientData2)clientData) != __GLOBALS.Visuelembase.Constants2.NullObject))
 		{

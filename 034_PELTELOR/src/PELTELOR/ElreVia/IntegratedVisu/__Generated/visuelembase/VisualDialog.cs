@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		    }
 		    else
 		    {
-		        llp_idlgmgr.bjk( this, clientData, false, rect, null, this.BuildDialogFlags( defaults, extendedFlags, GlobalContext), GlobalContext);
+		        llp_idlgmgr.OpenDialogCore( this, clientData, false, rect, null, this.BuildDialogFlags( defaults, extendedFlags, GlobalContext), GlobalContext);
 		    }
 						
 			return nLocalResult;

@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // TickCount, a wrap makes the difference negative, so the check reads as not timed
             // out. Example: startTime 1000, TickCount 1600 and limit 500 give 600 > 500, which is
             // true.
-            __ret =  Environment.TickCount  - startTime > __global.Visuelembase.Ear.gaj;
+            __ret =  Environment.TickCount  - startTime > __global.Visuelembase.EventFlags.gaj;
             return __ret;
         }
         /// <summary>

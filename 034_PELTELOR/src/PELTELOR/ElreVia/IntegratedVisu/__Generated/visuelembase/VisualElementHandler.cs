@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThrottleLevel, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 						}
-						if (__globalContext.Visuelembase.Ear.grk)
+						if (__globalContext.Visuelembase.EventFlags.grk)
 						{
 							ClientData.InputData.Bindings.fks(GlobalContext);
 						}
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner owner = null;
 			// Input is routed only when gxp is nonzero and ezp is true. Both operands are
 			// evaluated because & is used.
-			if (!(!(__globalContext.Visuelembase.Ear.gxp == 0) & ClientData.GlobalData.eys.ezp(GlobalContext)))
+			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.ezp(GlobalContext)))
 			{
 				return result;
 			}
@@ -846,7 +846,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!(!(__globalContext.Visuelembase.Ear.gxp == 0) & ClientData.GlobalData.eys.ezp(GlobalContext)))
+			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.ezp(GlobalContext)))
 			{
 				return result;
 			}
@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				bool isInside = ClientData.InputData.Palette.TryLookupElement(visuEvent, positionWrapper, GlobalContext);
 				// A release (akh/akn) is swallowed when fig differs from the value saved at the
 				// last press, hsi is false, and blw reports the point as not inside.
-				if (!(ClientData.GlobalData.fig == ClientData.GlobalData.fih) & (__globalContext.Visuelembase.Ear.hsi == false) & !isInside)
+				if (!(ClientData.GlobalData.fig == ClientData.GlobalData.fih) & (__globalContext.Visuelembase.EventFlags.hsi == false) & !isInside)
 				{
 					repeat = true;
 					ClientData.InputData.cuf = false;

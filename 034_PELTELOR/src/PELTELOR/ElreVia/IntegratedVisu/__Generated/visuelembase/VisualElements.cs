@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Style = @__cGlobalContext.Visuelembase.EventFlags.Style;
 			Styler = new ElementLink(GlobalContext);
 			StyleFallback = Styler;
-			ThemeRef = @__cGlobalContext.Visuelembase.Ear.gqb;
+			ThemeRef = @__cGlobalContext.Visuelembase.EventFlags.gqb;
 			Source = null;
 			Pump = new ItemPool(GlobalContext);
 			Handle = null;

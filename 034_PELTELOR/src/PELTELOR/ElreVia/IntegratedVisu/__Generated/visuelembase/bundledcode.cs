@@ -208,12 +208,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqu_currentview_0 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand _prj_visuelembase_Mpq_2_mqu_currentview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm _prj_visuelembase_Mpq_2_mqu_mask_1 = null;
             _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm;
             this.mpw = _prj_visuelembase_Mpq_2_mqu_mask_1;
             this.mpu[((int) (short) 0)] = _prj_visuelembase_Mpq_2_mqu_mask_1 as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
-            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
             _prj_visuelembase_Mpq_2_mqu_paintview_0 = _prj_visuelembase_Mpq_2_mqu_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef;
             this.SetClientData(ana, GlobalContext);
             if (((bool) mrk))
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // so any other type reaches here as null.
             _prj_visuelembase_Mpq_2_mqu_paintview_0.ComputeDropRect(rd, _prj_visuelembase_Mpq_2_mqu_clientsize_0, mrh, this, ana, this.mpy.mqa, fxk, mqy, GlobalContext);
             this.mpy.moq.SetOffset(this.mpy.mqa.X, this.mpy.mqa.Y, GlobalContext);
-            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx) _prj_visuelembase_Mpq_2_mqu_paintview_0).bjk(this, ana, ((bool) false), rd, null, this.fyv(fxk, GlobalContext), GlobalContext);
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand) _prj_visuelembase_Mpq_2_mqu_paintview_0).OpenDialogCore(this, ana, ((bool) false), rd, null, this.fyv(fxk, GlobalContext), GlobalContext);
             return __result;
          }
          /// <summary>
@@ -252,8 +252,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef _prj_visuelembase_Mpq_2_mqv_paintview_0 = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqv_currentview_0 = null;
-            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aeg(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand _prj_visuelembase_Mpq_2_mqv_currentview_0 = null;
+            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
             _prj_visuelembase_Mpq_2_mqv_paintview_0 = _prj_visuelembase_Mpq_2_mqv_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef;
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu) _prj_visuelembase_Mpq_2_mqv_paintview_0).bmv(this, ana, ((long) 0), GlobalContext);
             _prj_visuelembase_Mpq_2_mqv_paintview_0.SetActiveElement(null, GlobalContext);

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	
 	
-	public class Fty : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cec, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bug, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Buk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cic {
+	public class Fty : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cec, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bug, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand, PELTELOR.ElreVia.VisuGenerated.IDialogManagerBase, PELTELOR.ElreVia.VisuGenerated.IDialogManagerSupportsCallingElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Buk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cic {
 		
 		public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] fno;
 		
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.HasFocus && this.csd.IsPending)) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
 				fwc.TopLeft.Y = ((short)(0));
@@ -307,11 +307,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual bool OpenDialog2(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData abs, bool abw, PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle og, PELTELOR.ElreVia.VisuGenerated.IVisuStructDialogOutputInfoList abx, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			ux = this.bjk(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
+			ux = this.OpenDialogCore(abv, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(abs)), abw, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(og)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf)(abx)), 0, GlobalContext);
 			return ux;
 		}
 		
-		public virtual bool bjk(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool OpenDialogCore(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 abs, bool abw, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Edf abx, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
 			short ls = ((short)(0));
@@ -980,7 +980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fxo = true;
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if (agn) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
 				fwc.TopLeft.Y = ((short)(0));
@@ -1608,7 +1608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
 			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.HasFocus && this.csd.IsPending)) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fxd.TopLeft.X = ((short)(0));
 				fxd.TopLeft.Y = ((short)(0));

@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (__globalContext.Stringutils.eap(this.fym.value, GlobalContext) == false)
                 {
-                    cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
+                    cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
                     if (cidVisu != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         cidRet = (short) cidVisu.aqt(this.fym, GlobalContext);
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.InfoCodeSet.AccessReadWrite;
                 return retVal;
             }
-            clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
+            clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
             if (clientData == __globalContext.Visuelembase.Constants2.NullObject)
             {
                 retVal = __globalContext.Visuelembase.InfoCodeSet.AccessWrite;
