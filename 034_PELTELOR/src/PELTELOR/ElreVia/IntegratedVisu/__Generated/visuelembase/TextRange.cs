@@ -109,12 +109,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         // Characters above 255 are clamped to 255 before they are stored as a
                         // byte.
                         result.setCharacter(((short)(((int)(j) 
-                                        - (int)(__ConversionFunctions.INT_TO_INT((Start - 3)))))), __ConversionFunctions.WORD_TO_BYTE(System.Math.Min(((int)(source.getCharacter(j))), 255)));
+                                        - (int)(__ConversionFunctions.INT_TO_INT((short)(Start - 3)))))), __ConversionFunctions.WORD_TO_BYTE(System.Math.Min(((int)(source.getCharacter(j))), 255)));
                     }
                     // After the loop, j is End + 2, so this puts the terminator right after the
                     // last copied character.
                     result.setCharacter(((short)(((int)(j) 
-                                    - (int)(__ConversionFunctions.INT_TO_INT((Start - 3)))))), 0);
+                                    - (int)(__ConversionFunctions.INT_TO_INT((short)(Start - 3)))))), 0);
                 }
                 else {
                     tooLong.value = true;

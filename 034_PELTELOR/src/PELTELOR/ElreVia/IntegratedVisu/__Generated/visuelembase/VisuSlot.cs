@@ -1,6 +1,5 @@
 using PELTELOR.ElreVia.ConvertedIECCode;
 using visuinterfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
-using Cmperrors2interfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.Cmperrors2interfaces;
 using Visuelembase = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
