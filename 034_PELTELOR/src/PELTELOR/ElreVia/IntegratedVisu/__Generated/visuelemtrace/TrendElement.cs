@@ -1558,11 +1558,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short result = 0;
 			bool q;
 			ElementInfoHolder sactrec;
-			result = base.ElementInfo((ElementInfoBlock)nd, GlobalContext);
-			if (((ElementInfoBlock)nd).afl == f.Visuelembase.InfoCodeSet.yy)
+			result = base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd, GlobalContext);
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == f.Visuelembase.InfoCodeSet.yy)
 			{
-				q = ((ElementInfoBlock)nd).aff == 1 || ((ElementInfoBlock)nd).aff == 3;
-				// Only the element-info kind Cs.yy is handled. qzs is true unless aff is 1 or 3.
+				q = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1 || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3;
+				// Only the element-info kind Cs.yy is handled. qzs is true unless Param1 is 1 or 3.
 				TraceData.qzs = !q ? true : false;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ral, GlobalContext);
 			}
