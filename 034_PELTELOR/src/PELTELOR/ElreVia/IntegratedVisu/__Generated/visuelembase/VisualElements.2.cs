@@ -364,8 +364,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       point = (Point2D)GetPoint(index, GlobalContext);
       previous = (Point2D)FindPreviousDistinctPoint(index, GlobalContext);
       next = (Point2D)FindNextDistinctPoint(index, GlobalContext);
-      toPrevious.eqh((float)((float)(point.X - previous.X)), (float)((float)(point.Y - previous.Y)), GlobalContext);
-      toNext.eqh((float)((float)(point.X - next.X)), (float)((float)(point.Y - next.Y)), GlobalContext);
+      toPrevious.Set((float)((float)(point.X - previous.X)), (float)((float)(point.Y - previous.Y)), GlobalContext);
+      toNext.Set((float)((float)(point.X - next.X)), (float)((float)(point.Y - next.Y)), GlobalContext);
       Vector2D angleFirst = toPrevious;
       Vector2D angleSecond = toNext;
       float angleResult = (float)__Local.Visuelembase.ert(angleFirst, angleSecond, GlobalContext);
@@ -373,12 +373,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // Half the line width is split into two parts by the half-angle. With width 4 and a 90°
       // corner, both parts are 2·0.707 ≈ 1.41.
       halfWidthSin = (float)(((float)(LineWidth / 2f)) * ((float)System.Math.Sin((double)(angle / 2f))));
-      bisector.eqh((float)((float)(toPrevious.eqm(GlobalContext) + toNext.eqm(GlobalContext))), (float)((float)(toPrevious.eql(GlobalContext) + toNext.eql(GlobalContext))), GlobalContext);
+      bisector.Set((float)((float)(toPrevious.GetUnitX(GlobalContext) + toNext.GetUnitX(GlobalContext))), (float)((float)(toPrevious.GetUnitY(GlobalContext) + toNext.GetUnitY(GlobalContext))), GlobalContext);
       // The bisector is only rescaled when its measured value differs from the target, which
       // avoids a no-op division.
-      if ((halfWidthSin != bisector.eqi(GlobalContext)))
+      if ((halfWidthSin != bisector.GetLength(GlobalContext)))
       {
-        bisector.eqg((float)((float)((halfWidthSin / bisector.eqi(GlobalContext)))), GlobalContext);
+        bisector.Scale((float)((float)((halfWidthSin / bisector.GetLength(GlobalContext)))), GlobalContext);
       }
       // The copy is taken before the normal is applied, so the two corners get the same bisector
       // and the normal is applied to each separately.
@@ -387,11 +387,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       Vector2D normalSource = bisector;
       Vector2D normalResult = __Local.Visuelembase.erz(normalSource, GlobalContext);
       normal = normalResult;
-      normal.eqg((float)halfWidthCos, GlobalContext);
+      normal.Scale((float)halfWidthCos, GlobalContext);
       Vector2D normalForFirst = normal;
-      bisector.eqn(normalForFirst, GlobalContext);
+      bisector.Add(normalForFirst, GlobalContext);
       Vector2D normalForSecond = normal;
-      otherBisector.eqo(normalForSecond, GlobalContext);
+      otherBisector.Subtract(normalForSecond, GlobalContext);
       Point2D firstOrigin = point;
       Vector2D firstOffset = bisector;
       Point2D firstResult = __Local.Visuelembase.esa(firstOrigin, firstOffset, GlobalContext);
@@ -478,8 +478,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           // points at another position.
           previous = (Point2D)FindPreviousDistinctPoint(index, GlobalContext);
           next = (Point2D)FindNextDistinctPoint(index, GlobalContext);
-          toPrevious.eqh((float)((float)(point.X - previous.X)), (float)((float)(point.Y - previous.Y)), GlobalContext);
-          toNext.eqh((float)((float)(point.X - next.X)), (float)((float)(point.Y - next.Y)), GlobalContext);
+          toPrevious.Set((float)((float)(point.X - previous.X)), (float)((float)(point.Y - previous.Y)), GlobalContext);
+          toNext.Set((float)((float)(point.X - next.X)), (float)((float)(point.Y - next.Y)), GlobalContext);
           Vector2D angleFirst = toPrevious;
           Vector2D angleSecond = toNext;
           float angleResult = (float)__Local.Visuelembase.ert(angleFirst, angleSecond, GlobalContext);
@@ -504,10 +504,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // Miter reach is LineWidth / (2·sin(angle/2)). With width 4 and a 60° corner, sin 30°
             // is 0.5, so the tip lies 4 units from the point along the bisector.
             miterLength = (float)(LineWidth / ((float)(2f * ((float)System.Math.Sin((double)(angle / 2f))))));
-            bisector.eqh((float)((float)(toPrevious.eqm(GlobalContext) + toNext.eqm(GlobalContext))), (float)((float)(toPrevious.eql(GlobalContext) + toNext.eql(GlobalContext))), GlobalContext);
-            if ((miterLength != bisector.eqi(GlobalContext)))
+            bisector.Set((float)((float)(toPrevious.GetUnitX(GlobalContext) + toNext.GetUnitX(GlobalContext))), (float)((float)(toPrevious.GetUnitY(GlobalContext) + toNext.GetUnitY(GlobalContext))), GlobalContext);
+            if ((miterLength != bisector.GetLength(GlobalContext)))
             {
-              bisector.eqg((float)((float)((miterLength / bisector.eqi(GlobalContext)))), GlobalContext);
+              bisector.Scale((float)((float)((miterLength / bisector.GetLength(GlobalContext)))), GlobalContext);
             }
             Point2D miterOrigin = point;
             Vector2D miterOffset = bisector;
@@ -585,15 +585,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       // The direction runs from the neighbour to the end point. Its normal, scaled to plus and
       // minus half the width, gives the two edges of the cap across the line.
-      direction.eqh((float)(((float)(point.X - neighbour.X))), (float)(((float)(point.Y - neighbour.Y))), GlobalContext);
+      direction.Set((float)(((float)(point.X - neighbour.X))), (float)(((float)(point.Y - neighbour.Y))), GlobalContext);
       Vector2D normalSource = direction;
       Vector2D normalResult = __Local.Visuelembase.erz(normalSource, GlobalContext);
       firstNormal = normalResult;
       secondNormal = (Vector2D)firstNormal.__getDeepCopy(GlobalContext);
-      firstNormal.eqg((float)((float)((LineWidth / 2f))), GlobalContext);
+      firstNormal.Scale((float)((float)((LineWidth / 2f))), GlobalContext);
       // The second normal is a copy scaled by the negated half width, so the two edges lie on
       // opposite sides of the end point.
-      secondNormal.eqg((float)((float)((-LineWidth / 2f))), GlobalContext);
+      secondNormal.Scale((float)((float)((-LineWidth / 2f))), GlobalContext);
       Point2D firstOrigin = point;
       Vector2D firstOffset = firstNormal;
       Point2D firstResult = __Local.Visuelembase.esa(firstOrigin, firstOffset, GlobalContext);
