@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseService25 baseService25;
         public IEventSubscriber eventSubscriber;
         public IDrawingSession drawingSession;
-        public ElementCursor elementCursor;
+        public ElementOwner elementCursor;
         public BaseService26 baseService26;
         public BaseService27 baseService27;
         public BaseService28 baseService28;
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseElement58 baseElement58;
         public BaseElement59 baseElement59;
         public BaseElement60 baseElement60;
-        public ElementInfoBlock elementInfoBlock;
+        public ElementInfo elementInfoBlock;
         public VisualElementState elementIndex;
         public BaseElement61 baseElement61;
         public BaseElement62 baseElement62;
@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BarSettings baseElement73;
         public El baseElement74;
         public PositionedElement positionedElement;
-        public SlotTable slotTable;
+        public ChildSlots slotTable;
         public CornerSet cornerSet;
         public IntPoint intPoint;
         public Point2D point2D;
@@ -1097,7 +1097,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement58 = new BaseElement58(GlobalContext);
             baseElement59 = new BaseElement59(GlobalContext);
             baseElement60 = new BaseElement60(GlobalContext);
-            elementInfoBlock = new ElementInfoBlock(GlobalContext);
+            elementInfoBlock = new ElementInfo(GlobalContext);
             elementIndex = new VisualElementState(GlobalContext);
             baseElement61 = new BaseElement61(GlobalContext);
             baseElement62 = new BaseElement62(GlobalContext);
@@ -1122,7 +1122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement73 = new BarSettings(GlobalContext);
             baseElement74 = new El(GlobalContext);
             positionedElement = new PositionedElement(GlobalContext);
-            slotTable = new SlotTable(GlobalContext);
+            slotTable = new ChildSlots(GlobalContext);
             cornerSet = new CornerSet(GlobalContext);
             intPoint = new IntPoint(GlobalContext);
             point2D = new Point2D(GlobalContext);

@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
 			amg = (Rect)f.amg.__getDeepCopy( GlobalContext);
 			qwa = f.qwa;
-			amh = (SlotTable)f.amh.__getDeepCopy( GlobalContext);
+			amh = (ChildSlots)f.amh.__getDeepCopy( GlobalContext);
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
@@ -778,10 +778,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// Always returns false. The text reaches the caller through cy and qyh.
 			return result;
 		}
-		public virtual SlotTable GetElementDataCopy(short vf, IGlobalContext GlobalContext)
+		public virtual ChildSlots GetElementDataCopy(short vf, IGlobalContext GlobalContext)
 		{
-			SlotTable result = new SlotTable(GlobalContext);
-			result = (SlotTable)(amh.__getDeepCopy(GlobalContext));
+			ChildSlots result = new ChildSlots(GlobalContext);
+			result = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
 			return result;
 		}
 		public virtual bool HasStateChanged(long eog, long agu, IGlobalContext GlobalContext)
@@ -1558,11 +1558,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short result = 0;
 			bool q;
 			ElementInfoHolder sactrec;
-			result = base.ElementInfo((ElementInfoBlock)nd, GlobalContext);
-			if (((ElementInfoBlock)nd).afl == f.Visuelembase.InfoCodeSet.yy)
+			result = base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd, GlobalContext);
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == f.Visuelembase.InfoCodeSet.yy)
 			{
-				q = ((ElementInfoBlock)nd).aff == 1 || ((ElementInfoBlock)nd).aff == 3;
-				// Only the element-info kind Cs.yy is handled. qzs is true unless aff is 1 or 3.
+				q = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1 || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3;
+				// Only the element-info kind Cs.yy is handled. qzs is true unless Param1 is 1 or 3.
 				TraceData.qzs = !q ? true : false;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ral, GlobalContext);
 			}
