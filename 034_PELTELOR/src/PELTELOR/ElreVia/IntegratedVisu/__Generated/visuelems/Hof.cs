@@ -784,24 +784,9 @@ polygon.Items[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpv
 // When the segment is more horizontal than vertical, the band is widened along y. Otherwise it is
 // widened along x. The sign of the offset follows the direction of the segment so that the four
 // corners stay in a consistent winding.
-if (((bool) (((short) System.Math.Abs(((int) polygon.Items[(int)(short)1].vf) - ((int) polygon.Items[(int)(short)2].vf))) > (short) System.Math.Abs(((int) polygon.Items[(int)(short)1].vg) - ((int) polygon.Items[(int)(short)2].vg)))))
+if (((bool) (((short) System.Math.Abs(((int) polygon.Items[(int)(short)1].X) - ((int) polygon.Items[(int)(short)2].X))) > (short) System.Math.Abs(((int) polygon.Items[(int)(short)1].Y) - ((int) polygon.Items[(int)(short)2].Y)))))
 {
-if (((bool) (((int) polygon.Items[(int)(short)0].vf) < ((int) polygon.Items[(int)(short)2].vf))))
-{
-offset = (short) ((int) halfWidth);
-}
-else
-{
-offset = (short) ((int) (short) (((int) (short) -1))*((int) halfWidth));
-}
-polygon.Items[(int)(short)0].vg = (short) ((int) (short) (((int) polygon.Items[(int)(short)0].vg)+((int) offset)));
-polygon.Items[(int)(short)1].vg = (short) ((int) (short) (((int) polygon.Items[(int)(short)1].vg)-((int) offset)));
-polygon.Items[(int)(short)2].vg = (short) ((int) (short) (((int) polygon.Items[(int)(short)2].vg)-((int) offset)));
-polygon.Items[(int)(short)3].vg = (short) ((int) (short) (((int) polygon.Items[(int)(short)3].vg)+((int) offset)));
-}
-else
-{
-if (((bool) (((int) polygon.Items[(int)(short)0].vg) < ((int) polygon.Items[(int)(short)2].vg))))
+if (((bool) (((int) polygon.Items[(int)(short)0].X) < ((int) polygon.Items[(int)(short)2].X))))
 {
 offset = (short) ((int) halfWidth);
 }
@@ -809,10 +794,25 @@ else
 {
 offset = (short) ((int) (short) (((int) (short) -1))*((int) halfWidth));
 }
-polygon.Items[(int)(short)0].vf = (short) ((int) (short) (((int) polygon.Items[(int)(short)0].vf)-((int) offset)));
-polygon.Items[(int)(short)1].vf = (short) ((int) (short) (((int) polygon.Items[(int)(short)1].vf)+((int) offset)));
-polygon.Items[(int)(short)2].vf = (short) ((int) (short) (((int) polygon.Items[(int)(short)2].vf)+((int) offset)));
-polygon.Items[(int)(short)3].vf = (short) ((int) (short) (((int) polygon.Items[(int)(short)3].vf)-((int) offset)));
+polygon.Items[(int)(short)0].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)0].Y)+((int) offset)));
+polygon.Items[(int)(short)1].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)1].Y)-((int) offset)));
+polygon.Items[(int)(short)2].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)2].Y)-((int) offset)));
+polygon.Items[(int)(short)3].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)3].Y)+((int) offset)));
+}
+else
+{
+if (((bool) (((int) polygon.Items[(int)(short)0].Y) < ((int) polygon.Items[(int)(short)2].Y))))
+{
+offset = (short) ((int) halfWidth);
+}
+else
+{
+offset = (short) ((int) (short) (((int) (short) -1))*((int) halfWidth));
+}
+polygon.Items[(int)(short)0].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)0].X)-((int) offset)));
+polygon.Items[(int)(short)1].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)1].X)+((int) offset)));
+polygon.Items[(int)(short)2].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)2].X)+((int) offset)));
+polygon.Items[(int)(short)3].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)3].X)-((int) offset)));
 }
 }
 else
@@ -820,14 +820,14 @@ else
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint startRef = startPoint;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint endRef = endPoint;
 this.hpb(startRef, endRef, GlobalContext);
-polygon.Items[(int)(short)0].vf = startPoint.X;
-polygon.Items[(int)(short)1].vf = startPoint.X;
-polygon.Items[(int)(short)2].vf = endPoint.X;
-polygon.Items[(int)(short)3].vf = endPoint.X;
-polygon.Items[(int)(short)0].vg = (short) ((int) (short) (((int) startPoint.Y)-((int) halfWidth)));
-polygon.Items[(int)(short)1].vg = (short) ((int) (short) (((int) startPoint.Y)+((int) halfWidth)));
-polygon.Items[(int)(short)2].vg = (short) ((int) (short) (((int) endPoint.Y)+((int) halfWidth)));
-polygon.Items[(int)(short)3].vg = (short) ((int) (short) (((int) endPoint.Y)-((int) halfWidth)));
+polygon.Items[(int)(short)0].X = startPoint.X;
+polygon.Items[(int)(short)1].X = startPoint.X;
+polygon.Items[(int)(short)2].X = endPoint.X;
+polygon.Items[(int)(short)3].X = endPoint.X;
+polygon.Items[(int)(short)0].Y = (short) ((int) (short) (((int) startPoint.Y)-((int) halfWidth)));
+polygon.Items[(int)(short)1].Y = (short) ((int) (short) (((int) startPoint.Y)+((int) halfWidth)));
+polygon.Items[(int)(short)2].Y = (short) ((int) (short) (((int) endPoint.Y)+((int) halfWidth)));
+polygon.Items[(int)(short)3].Y = (short) ((int) (short) (((int) endPoint.Y)-((int) halfWidth)));
 }
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.

@@ -345,9 +345,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.agv.PrimaryColor = parsed;
+							valueSource.NormalColors.PrimaryColor = parsed;
 						else if (!(value is string))
-							valueSource.agv.PrimaryColor = System.Convert.ToInt64(value);
+							valueSource.NormalColors.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -358,9 +358,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.agv.SecondaryColor = parsed;
+							valueSource.NormalColors.SecondaryColor = parsed;
 						else if (!(value is string))
-							valueSource.agv.SecondaryColor = System.Convert.ToInt64(value);
+							valueSource.NormalColors.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -371,9 +371,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.cv.PrimaryColor = parsed;
+							valueSource.AlarmColors.PrimaryColor = parsed;
 						else if (!(value is string))
-							valueSource.cv.PrimaryColor = System.Convert.ToInt64(value);
+							valueSource.AlarmColors.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -384,9 +384,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.cv.SecondaryColor = parsed;
+							valueSource.AlarmColors.SecondaryColor = parsed;
 						else if (!(value is string))
-							valueSource.cv.SecondaryColor = System.Convert.ToInt64(value);
+							valueSource.AlarmColors.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1671,8 +1671,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				// masking used everywhere else here.
 				size.ValueA=layout.agw&0xffffffff;
 				size.ValueB=layout.agx&0xffffffff;
-				valueState.SecondaryColor=(valueSource.agv.SecondaryColor)&0xffffffff;
-				valueState.PrimaryColor=(valueSource.agv.PrimaryColor)&0xffffffff;
+				valueState.SecondaryColor=(valueSource.NormalColors.SecondaryColor)&0xffffffff;
+				valueState.PrimaryColor=(valueSource.NormalColors.PrimaryColor)&0xffffffff;
 				RefreshGeometry(GlobalContext);
 				needsRefresh=false;
 			}
@@ -1707,7 +1707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							// runs.
 							if (changeMask==0L) {
 								OutlinedColorScheme scheme=valueState;
-								trigger.ApplyChange(valueSource.cv, scheme, GlobalContext);
+								trigger.ApplyChange(valueSource.AlarmColors, scheme, GlobalContext);
 							}
 							if (trigger.IsDirty) {
 								valueChanged=true;
@@ -1717,7 +1717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							// offsetChanged records whether the applied secondary colour differs
 							// from the configured one. DrawLine uses it to choose the derived
 							// colours.
-							if (!((valueState.SecondaryColor)==(valueSource.agv.SecondaryColor))) {
+							if (!((valueState.SecondaryColor)==(valueSource.NormalColors.SecondaryColor))) {
 								offsetChanged=true;
 							} else {
 								offsetChanged=false;
@@ -2268,7 +2268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				} else {
 					valueChanged=false;
 				}
-				if (!((valueState.SecondaryColor)==(valueSource.agv.SecondaryColor))) {
+				if (!((valueState.SecondaryColor)==(valueSource.NormalColors.SecondaryColor))) {
 					offsetChanged=true;
 				} else {
 					offsetChanged=false;
