@@ -3,11 +3,11 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 {
     /// <summary>
-    /// One entry per call. ozg is the trigger variable bound in Initialize.
+    /// One entry per call. qml is the trigger variable bound in Initialize.
     /// </summary>
     public class NativeControlUsp
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBinding ozg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBinding qml;
         public System.Int64 ozh;
 
         public NativeControlUsp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext lcontext = (__GlobalContext)GlobalContext;
-            this.ozg = null;
+            this.qml = null;
             this.ozh = 0L;
         }
 
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp lvar = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.NativeControlUsp)obj;
-            this.ozg = lvar.ozg;
+            this.qml = lvar.qml;
             this.ozh = lvar.ozh;
         }
 

@@ -534,9 +534,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			}
 			index = 0;
 			for (; ! (index > (tzi - 1)); index = (short)(index + 1)) {
-				// Binds each runtime entry to its configured call flag. A null txv is copied as
+				// Binds each runtime entry to its configured call flag. A null urd is copied as
 				// is, and tyq skips that index.
-				tzc[index].pwk = this.tzo.txq.txs[index].txv;
+				tzc[index].pwk = this.tzo.txq.txs[index].urd;
 			}
 			return result;
 		}
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		public override bool tyq(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			if ( ! ((object)tzo.txq.txs[index].txv == context.Visuelembase.Constants2.NullObject)) {
+			if ( ! ((object)tzo.txq.txs[index].urd == context.Visuelembase.Constants2.NullObject)) {
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper previousState = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 				previousState.value = tze[((2 * index) + 1)];
 				PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper currentState = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
@@ -610,7 +610,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		}
 		
 		/// <summary>
-		/// Pacing check for a timed method. Without a configured txw the interval is 200 ms. With
+		/// Pacing check for a timed method. Without a configured ure the interval is 200 ms. With
 		/// tzg present, each index is timed separately; otherwise jrs.txb serves as a single shared
 		/// stamp.
 		/// </summary>
@@ -618,8 +618,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			long interval = 200L;
-			if ( ! ((object)tzn.txq.txs[index].txw == context.Visuelembase.Constants2.NullObject)) {
-				interval = tzn.txq.txs[index].txw.GetValue(GlobalContext);
+			if ( ! ((object)tzn.txq.txs[index].ure == context.Visuelembase.Constants2.NullObject)) {
+				interval = tzn.txq.txs[index].ure.GetValue(GlobalContext);
 			}
 			if ( ! (tzg == context.Visuelembase.Constants2.NullObject)) {
 				// TickCount is an int that wraps around. The difference is taken in long, so right

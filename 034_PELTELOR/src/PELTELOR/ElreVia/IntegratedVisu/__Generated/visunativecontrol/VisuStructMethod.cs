@@ -149,20 +149,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	
 	/// <summary>
 	/// One configured method: name, call flag, optional interval, parameter block and result
-	/// parameter. txw stays null when no interval is configured, and tyi then uses its 200 ms
+	/// parameter. ure stays null when no interval is configured, and tyi then uses its 200 ms
 	/// default.
 	/// </summary>
 	public class MethodCallStruct : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString txu;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString urc;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable txv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable urd;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar txw;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar ure;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx aco;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm txz;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm urh;
 		
 		public MethodCallStruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -171,11 +171,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
-			this.txu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			this.txv = null;
-			this.txw = null;
+			this.urc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+			this.urd = null;
+			this.ure = null;
 			this.aco = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx(GlobalContext);
-			this.txz = null;
+			this.urh = null;
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -187,13 +187,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.MethodCallStruct)(obj));
-			this.txu.__MOVE(source.txu);
-			// txv, txw and txz are shared with the source. Only the name string and the parameter
+			this.urc.__MOVE(source.urc);
+			// urd, ure and urh are shared with the source. Only the name string and the parameter
 			// block aco are copied.
-			this.txv = source.txv;
-			this.txw = source.txw;
+			this.urd = source.urd;
+			this.ure = source.ure;
 			this.aco = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx)(source.aco.__getDeepCopy(GlobalContext)));
-			this.txz = source.txz;
+			this.urh = source.urh;
 		}
 		
 		/// <summary>
@@ -205,22 +205,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			try {
 				string lowerKey = key.ToLowerInvariant();
 				if (lowerKey.Equals("stmethod")) {
-					txu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+					urc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 				}
 				else if (lowerKey.Equals("m_pcall")) {
-					txv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)value;
+					urd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)value;
 				}
 				else if (lowerKey.Equals("m_ptime")) {
-					txw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar)value;
+					ure = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar)value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.parameters")) {
-					aco.txy.aco = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])value;
+					aco.urg.aco = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.iparametercount")) {
-					aco.txy.ama = Convert.ToInt16(value);
+					aco.urg.ama = Convert.ToInt16(value);
 				}
 				else if (lowerKey.Equals("resultparameter")) {
-					txz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm)value;
+					urh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm)value;
 				}
 			}
 			catch (System.Exception ex) {
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	/// </summary>
 	public class Txx {
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn txy;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn urg;
 		
 		public Txx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
-			this.txy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn(GlobalContext);
+			this.urg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn(GlobalContext);
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx)(obj));
-			this.txy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn)(source.txy.__getDeepCopy(GlobalContext)));
+			this.urg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn)(source.urg.__getDeepCopy(GlobalContext)));
 		}
 		
 		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -600,20 +600,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             // clears the trigger through this binding.
             for (; !(index > (short)((short)(this.ElementCount - (short)1)))
                 ; index++) {
-                this.Elements[index].ozg = this.ConfigPorts.Ports.Items[(int)(index)].txv;
+                this.Elements[index].qml = this.ConfigPorts.Ports.Items[(int)(index)].urd;
             }
             return result;
         }
 
         /// <summary>
-        /// Returns false for items whose config port has no bound value (txv equals the sentinel).
+        /// Returns false for items whose config port has no bound value (urd equals the sentinel).
         /// Their flags are then left untouched. index must be below both ElementCount and the
         /// length of ConfigPorts.Ports.Items.
         /// </summary>
         public override bool IsItemChanged(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             bool result = false;
-            if (this.ConfigPorts.Ports.Items[(int)(index)].txv != context.Visuelembase.Constants2.NullObject) {
+            if (this.ConfigPorts.Ports.Items[(int)(index)].urd != context.Visuelembase.Constants2.NullObject) {
                 // The flags are passed in wrappers so ResolveFlags can change them. Both are
                 // stored back afterwards, in the same slots they were read from.
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper previous = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
@@ -680,14 +680,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             if (this.IsRisingEdge(previous.value, current.value, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) {
                 result = true;
             } else {
-                current.value = this.Elements[(int)(index)].ozg.GetValue((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                current.value = this.Elements[(int)(index)].qml.GetValue((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 result = this.IsRisingEdge(previous.value, current.value, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             }
             // A true trigger is written back as false at its source, so each press is consumed
             // once. The next true value will again appear as a fresh rising edge against a stored
             // false.
             if (current.value) {
-                this.Elements[(int)(index)].ozg.SetValue((bool)(false), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                this.Elements[(int)(index)].qml.SetValue((bool)(false), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             }
             return result;
         }
@@ -703,8 +703,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             // Environment.TickCount. It is 200 ms unless the item's timeout port has a bound
             // value; in that case the port value replaces it, even if it is zero or negative.
             long timeout = (long)200L;
-            if (this.TimeoutPorts.Ports.Items[(int)(index)].txw != context.Visuelembase.Constants2.NullObject) {
-                timeout = this.TimeoutPorts.Ports.Items[(int)(index)].txw.GetValue((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            if (this.TimeoutPorts.Ports.Items[(int)(index)].ure != context.Visuelembase.Constants2.NullObject) {
+                timeout = this.TimeoutPorts.Ports.Items[(int)(index)].ure.GetValue((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             }
             // When per-item timestamps exist, each index keeps its own clock and index must be
             // below TimestampCount. Otherwise all items share State.LastTick, so the first item to

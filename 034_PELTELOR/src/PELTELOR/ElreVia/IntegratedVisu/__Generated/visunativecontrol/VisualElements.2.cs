@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 // Requires sux.ssz.stb to hold at least sur entries. The trigger variable of each
                 // entry is bound into sul so that svf can read and reset it.
-                this.sul[lvarI].ozg = this.sux.ssz.stb[lvarI].ste;
+                this.sul[lvarI].qml = this.sux.ssz.stb[lvarI].ste;
                 lvarI++;
             }
             return RETVAL;
@@ -673,12 +673,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 // For example, actual false and trigger true gives true. Actual true and trigger
                 // true gives false.
-                svk.value = this.sul[mm].ozg.GetValue(GlobalContext);
+                svk.value = this.sul[mm].qml.GetValue(GlobalContext);
                 RETVAL = this.svh(svj.value, svk.value, GlobalContext);
             }
             if (svk.value)
             {
-                this.sul[mm].ozg.SetValue(false, GlobalContext);
+                this.sul[mm].qml.SetValue(false, GlobalContext);
             }
             return RETVAL;
         }
