@@ -1,24 +1,15 @@
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.__SfcInstanceClasses;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.AlarmManagement;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.GroupAnimations;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.MetaCP;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.Recipe;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.Send2Background;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.Trends;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
-using PELTELOR.ElreVia.VisuLib;
 using System;
 using System.Collections;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
-using PELTELOR.ElreVia.ConvertedIECCode.System;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 {
     #region Class 'PushSwitchElement'
@@ -109,7 +100,7 @@ InputSource=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputB
 			AltText.__MOVE(other.AltText);
 			OffsetX = other.OffsetX;
 			OffsetY = other.OffsetY;
-			ViewState = (VisuPoint)other.ViewState.__getDeepCopy(GlobalContext);
+			ViewState = (cmpvisuhandler.VisuPoint)other.ViewState.__getDeepCopy(GlobalContext);
 			TooltipElement = (ElementTexts)other.TooltipElement.__getDeepCopy(GlobalContext);
 			ElementInfo2 = (ElementLook)other.ElementInfo2.__getDeepCopy(GlobalContext);
 			ToggleState = other.ToggleState;
@@ -117,7 +108,7 @@ InputSource=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputB
 			IsPendingLayout = other.IsPendingLayout;
 			InputList = (ToggleInputElement)other.InputList.__getDeepCopy(GlobalContext);
 			TooltipText = other.TooltipText;
-			SourceElement = (TextBuffer)other.SourceElement.__getDeepCopy(GlobalContext);
+			SourceElement = (ElementTexts)other.SourceElement.__getDeepCopy(GlobalContext);
 			DisplayStyle = (ElementReferenceHolder)other.DisplayStyle.__getDeepCopy(GlobalContext);
 			ChildElement = other.ChildElement;
 			styleName.__MOVE(other.styleName);
@@ -149,8 +140,8 @@ InputSource=other.InputSource;
 					{
 						val = values[key];
 						// Besides the value, the animation gets a reference back to this element.
-						this.Animation.dy = (string)val;
-						this.Animation.ea = this;
+						this.Animation.VariableName = (string)val;
+						this.Animation.Element = this;
 					}
 					catch
 					{}
@@ -682,7 +673,7 @@ InputSource=other.InputSource;
 			fallback.__MOVE(__GlobalContext.FalseText); 
 			// An unset style key falls back to FalseText, so the pushed image is off unless the
 			// style explicitly returns "TRUE".
-			setting = new __Predefined.__IecString(context.Visuelembase.Ct.aqf.GetString(context.Visuelemsspecialcontrols.Nad.PushSwitchUsePushedImage.GetString(), fallback.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (IGlobalContext)GlobalContext));
+			setting = new __Predefined.__IecString(context.Visuelembase.Commands.Style.GetString(context.Visuelemsspecialcontrols.Nad.PushSwitchUsePushedImage.GetString(), fallback.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (IGlobalContext)GlobalContext));
 			// The comparison is exact, so "true" or "True" do not enable the pushed image.
 			if (setting.Equals("TRUE")) 
 			{ 
