@@ -206,9 +206,9 @@ namespace visuelemtrace
 				fsf.ffj.vi = 1;
 				fsf.ffj.qm.agx = 1L;
 				fsf.ffj.qm.agw = 1L;
-				frt.agw = 1L;
-				frt.agx = 1L;
-				frt.vi = 1;
+				frt.ValueA = 1L;
+				frt.ValueB = 1L;
+				frt.Version = 1;
 				frm.ffc =  1000.0f;
 				frm.ffb =  0.0f;
 				frm.ey = (int)2;

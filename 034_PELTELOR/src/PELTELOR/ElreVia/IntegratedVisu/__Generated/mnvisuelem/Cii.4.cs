@@ -20,9 +20,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short tickLength = 0;
             colors.agp = this.ckb.ane & 4294967295L;
             colors.qv = this.ckb.ane & 4294967295L;
-            lineStyle.agw = 1L;
-            lineStyle.agx = this.ckb.cjk & 4294967295L;
-            lineStyle.vi = this.ckb.vi;
+            lineStyle.ValueA = 1L;
+            lineStyle.ValueB = this.ckb.cjk & 4294967295L;
+            lineStyle.Version = this.ckb.vi;
             for (i = 0; (i <= (this.cij - 1)); i++) {
                 // The step fraction depends only on ciq and cij, not on i, so every pass computes
                 // the same value; with cij equal to 1 the divisor is zero and float division
@@ -217,9 +217,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             rect.BottomRight.X = ((short)(((this.cit + 2) + (this.cja / 2))));
                             rect.BottomRight.Y = ((short)((((((this.cis + 2) + (entryIdx * this.cjb)) + this.cjb) - 4) + this.cjb)));
                             globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
-                            fillStyle.agw = 0L;
-                            fillStyle.vi = this.ckw.cky.cel[entryIdx].rq;
-                            fillStyle.agx = this.ckw.cky.cel[entryIdx].cjk & 4294967295L;
+                            fillStyle.ValueA = 0L;
+                            fillStyle.Version = this.ckw.cky.cel[entryIdx].rq;
+                            fillStyle.ValueB = this.ckw.cky.cel[entryIdx].cjk & 4294967295L;
                             fillColors.agp = this.ckw.cky.cel[entryIdx].ane & 4294967295L;
                             fillColors.qv = this.ckw.cky.cel[entryIdx].qv & 4294967295L;
                             if (this.ckw.cky.cel[entryIdx].ceo) {
@@ -254,9 +254,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         rect.BottomRight.X = ((short)((rect.BottomRight.X + 2)));
                         rect.BottomRight.Y = ((short)((rect.BottomRight.Y + 2)));
                         globalContext.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, area, GlobalContext);
-                        fillStyle.agw = 1L;
-                        fillStyle.vi = 1;
-                        fillStyle.agx = 0L;
+                        fillStyle.ValueA = 1L;
+                        fillStyle.Version = 1;
+                        fillStyle.ValueB = 0L;
                         fillColors.agp = this.cdf.rg.Color & 4294967295L;
                         fillColors.qv = this.cdf.rg.Color & 4294967295L;
                         this.Data.GlobalData.ChartMath.DrawRegionEdges(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);

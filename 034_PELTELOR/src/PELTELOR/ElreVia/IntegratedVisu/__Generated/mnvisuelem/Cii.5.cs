@@ -440,14 +440,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						__vvar0.X = clt_local.bek;
 						__vvar0.Y = clt_local.bel;
 						agg_local.agp = clt_local.bei & 4294967295L;
-						cls_local.agw = 0L;
-						cls_local.agx = 5L;
+						cls_local.ValueA = 0L;
+						cls_local.ValueB = 5L;
 						Data.GlobalData.ChartMath.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
 					}
 					else
 					{
-						cls_local.agw = 0L;
-						cls_local.agx = 5L;
+						cls_local.ValueA = 0L;
+						cls_local.ValueB = 5L;
 						agg_local.agp = cjh.cjl & 4294967295L;
 						Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 					}
@@ -457,9 +457,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// colour qv.
 			if (((cjh.cjk) != 5))
 			{
-				cls_local.agw = 1L;
-				cls_local.agx = cjh.cjk & 4294967295L;
-				cls_local.vi = cjh.vi;
+				cls_local.ValueA = 1L;
+				cls_local.ValueB = cjh.cjk & 4294967295L;
+				cls_local.Version = cjh.vi;
 				agg_local.agp = cjh.qv & 4294967295L;
 				agg_local.qv = cjh.qv & 4294967295L;
 				Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);

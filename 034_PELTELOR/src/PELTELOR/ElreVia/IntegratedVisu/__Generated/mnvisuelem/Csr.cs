@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
             // ane is narrowed to uint, so bits above the low 32 are dropped.
             setstyle.agp = ((uint)(ane));
-            drawstyle.agx = ((byte)(5u));
+            drawstyle.ValueB = ((byte)(5u));
             outline.Items[__context.Visuelembase.E.apr].X = ((short)(vf));
             outline.Items[__context.Visuelembase.E.apr].Y = ((short)(csx));
             outline.Items[__context.Visuelembase.E.apu].X = ((short)(vf));
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // The corners are transformed first, so the points copied into api below are the
                 // transformed ones.
                 outline = qo.GlobalData.ChartMath.GetRegionOffset(outline, GlobalContext);
-                drawstyle.agx = ((byte)(0u));
+                drawstyle.ValueB = ((byte)(0u));
                 // Only the two corners on the left edge are kept, so the line runs from (vf, csx)
                 // to (vf, csy) after transforming.
                 api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.ElementLook drawstyle = new visuelembase.ElementLook(GlobalContext);
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
             setstyle.agp = ((uint)(ane));
-            drawstyle.agx = ((byte)(5u));
+            drawstyle.ValueB = ((byte)(5u));
             outline.Items[__context.Visuelembase.E.apr].X = ((short)(csz));
             outline.Items[__context.Visuelembase.E.apr].Y = ((short)(vg));
             outline.Items[__context.Visuelembase.E.apu].X = ((short)(csz));
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             else
             {
                 outline = qo.GlobalData.ChartMath.GetRegionOffset(outline, GlobalContext);
-                drawstyle.agx = ((byte)(0u));
+                drawstyle.ValueB = ((byte)(0u));
                 // The two corners kept here lie on the top edge, (csz, vg) and (cta, vg), unlike
                 // csv, which uses the other corner pair.
                 api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.apr].__getDeepCopy(GlobalContext));

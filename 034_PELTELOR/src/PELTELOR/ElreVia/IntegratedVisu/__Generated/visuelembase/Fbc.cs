@@ -444,7 +444,7 @@ public class Fbc
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
 					// are shrunk by -6 on every side.
-					i = (Int16)(upperRect.vi + 1);
+					i = (Int16)(upperRect.Version + 1);
 					if (__oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext) < 0) {
 						i -= __oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 					}
@@ -499,9 +499,9 @@ public class Fbc
 					if (evh.IsReady & !(evh.PaintBuffer.GetBuffer(GlobalContext).SecondaryValue == lastChecksum)) {
 						BckCol.PrimaryColor = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						BckCol.SecondaryColor = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
-						frameStyle.vi = 0;
-						frameStyle.agw = 0;
-						frameStyle.agx = 0;
+						frameStyle.Version = 0;
+						frameStyle.ValueA = 0;
+						frameStyle.ValueB = 0;
 						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.PrimaryStore.__getDeepCopy(GlobalContext);
 						BoolWrapper isPerc = new BoolWrapper(false);
 						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);

@@ -2426,7 +2426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // current clip (rb).
                 if (ux.Level == adc)
                 {
-                      __globalContext.Visuelembase.InflateRegion(localAux, ade.vi, GlobalContext);
+                      __globalContext.Visuelembase.InflateRegion(localAux, ade.Version, GlobalContext);
                       __globalContext.Visuelembase.DeflateRegion(transAux, adf, adf, adf, adf, GlobalContext);
                       if (this.Data.GlobalData.ChartMath.DrawRegion(localAux, this.Data, GlobalContext))
                       {

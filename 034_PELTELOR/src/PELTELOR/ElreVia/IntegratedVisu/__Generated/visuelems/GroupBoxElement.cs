@@ -1209,11 +1209,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.EventDispatch.Look.Version = tptemp;
+                            this.EventDispatch.Current.Version = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.EventDispatch.Look.Version = System.Convert.ToInt16(val);
+                            this.EventDispatch.Current.Version = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -1229,11 +1229,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.EventDispatch.Look.ValueB = tptemp0;
+                            this.EventDispatch.Current.ValueB = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.EventDispatch.Look.ValueB = System.Convert.ToInt64(val);
+                            this.EventDispatch.Current.ValueB = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -1249,11 +1249,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && int.TryParse(((string)(val)), out tptemp1))
                         {
-                            this.EventDispatch.EventMask = tptemp1;
+                            this.EventDispatch.ChangeFlags = tptemp1;
                         }
                         else if ((val is string) == false)
                         {
-                            this.EventDispatch.EventMask = System.Convert.ToInt32(val);
+                            this.EventDispatch.ChangeFlags = System.Convert.ToInt32(val);
                         }
                     }
                     catch

@@ -917,7 +917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.EventDispatch.db.Layer = shortValue; else if (!(value is System.String)) this.EventDispatch.db.Layer = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.EventDispatch.Current.Version = shortValue; else if (!(value is System.String)) this.EventDispatch.Current.Version = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -929,7 +929,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int64.TryParse((string) value, out longValue)) this.EventDispatch.db.Offset = longValue; else if (!(value is System.String)) this.EventDispatch.db.Offset = System.Convert.ToInt64(value);
+						if (value is System.String && System.Int64.TryParse((string) value, out longValue)) this.EventDispatch.Current.ValueB = longValue; else if (!(value is System.String)) this.EventDispatch.Current.ValueB = System.Convert.ToInt64(value);
 					}
 					catch
 					{

@@ -1055,7 +1055,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 if (!((bool) this.gjr.IsEnabled))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-context.Visuelembase.InflateRegion(rect, lineStyle.vi, GlobalContext);
+context.Visuelembase.InflateRegion(rect, lineStyle.Version, GlobalContext);
 if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
@@ -1149,8 +1149,8 @@ if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalConte
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
 // tests.
-lineStyle.vi = (int) this.hoq <= ((int) (short) 0) ? (short) 1 : this.hoq;
-lineStyle.agx = (long) ((int) this.hor) & 0xFFFFFFFF;
+lineStyle.Version = (int) this.hoq <= ((int) (short) 0) ? (short) 1 : this.hoq;
+lineStyle.ValueB = (long) ((int) this.hor) & 0xFFFFFFFF;
 // Line and fill get the same colour here, taken from hop.
 colors.SecondaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;
 colors.PrimaryColor = (long) ((int) this.hop) & 0xFFFFFFFF;

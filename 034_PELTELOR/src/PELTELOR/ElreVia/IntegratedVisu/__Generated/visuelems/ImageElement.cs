@@ -864,7 +864,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.ValueSource.db.vi = ((short)(shortValue)); else if ((!(entry_value is string))) this.ValueSource.db.vi = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.ValueSource.Current.Version = ((short)(shortValue)); else if ((!(entry_value is string))) this.ValueSource.Current.Version = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -874,7 +874,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && long.TryParse(((string)(entry_value)), out longValue))) this.ValueSource.db.agx = ((long)(longValue)); else if ((!(entry_value is string))) this.ValueSource.db.agx = ((long)(System.Convert.ToInt64(entry_value)));
+                                    && long.TryParse(((string)(entry_value)), out longValue))) this.ValueSource.Current.ValueB = ((long)(longValue)); else if ((!(entry_value is string))) this.ValueSource.Current.ValueB = ((long)(System.Convert.ToInt64(entry_value)));
                     }
                     catch {
                     }

@@ -798,9 +798,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            LayerDispatcher.db.vi = (System.Int16)(tmp_Value);
+            LayerDispatcher.Current.Version = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            LayerDispatcher.db.vi = System.Convert.ToInt16(f_value);
+            LayerDispatcher.Current.Version = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -811,9 +811,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int64 tmp_Value;
           if (f_value is System.String && System.Int64.TryParse((System.String)f_value, out tmp_Value) == true)
-            LayerDispatcher.db.agx = (System.Int64)(tmp_Value);
+            LayerDispatcher.Current.ValueB = (System.Int64)(tmp_Value);
           else if (f_value is System.String == false)
-            LayerDispatcher.db.agx = System.Convert.ToInt64(f_value);
+            LayerDispatcher.Current.ValueB = System.Convert.ToInt64(f_value);
         }
         catch {
         }
