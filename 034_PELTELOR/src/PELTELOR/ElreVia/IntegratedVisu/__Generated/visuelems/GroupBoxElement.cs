@@ -396,11 +396,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.Geometry.State = tptemp;
+                            this.Geometry.Mode = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Geometry.State = System.Convert.ToInt16(val);
+                            this.Geometry.Mode = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -416,11 +416,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.Geometry.Step = tptemp;
+                            this.Geometry.Position = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Geometry.Step = System.Convert.ToInt16(val);
+                            this.Geometry.Position = System.Convert.ToInt16(val);
                         }
                     }
                     catch

@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.Geometry.Layer = shortValue; else if (!(value is System.String)) this.Geometry.Layer = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.Geometry.Mode = shortValue; else if (!(value is System.String)) this.Geometry.Mode = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.Geometry.Offset = shortValue; else if (!(value is System.String)) this.Geometry.Offset = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.Geometry.Position = shortValue; else if (!(value is System.String)) this.Geometry.Position = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -1714,10 +1714,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			TextState.Caption = CaptionInfo.Caption;
 			TextState.Hint = CaptionInfo.Hint;
-			LayoutState.Layer = Geometry.Layer;
+			LayoutState.Layer = Geometry.Mode;
 			// Masking keeps only the low 32 bits of the stored offset and color, the same width
 			// used by the paint code.
-			LayoutState.Offset = Geometry.Offset & 0xFFFFFFFFL;
+			LayoutState.Offset = Geometry.Position & 0xFFFFFFFFL;
 			LastChecksum = Colors.ColorMaskHigh & 0xFFFFFFFFL;
 			// Bounds is rebuilt from Placement here, before the animations below move it. Each
 			// cycle therefore starts from the configured position instead of adding to the last
@@ -2589,7 +2589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			globals.Visuelembase.ShapeToRectangle(Placement, area, GlobalContext);
-			globals.Visuelems.jlo(Geometry.Layer,area,Geometry.Offset,GlobalContext);
+			globals.Visuelems.jlo(Geometry.Mode,area,Geometry.Position,GlobalContext);
 			rect = globals.Visuelembase.Clm(area, Placement.Extra3, OffsetVector, PositionAnimation, ColorAnimation, GlobalContext);
 			return rect;
 		}

@@ -390,7 +390,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.ItemData.vi = ((short)(shortValue)); else if ((!(entry_value is string))) this.ItemData.vi = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.ItemData.Mode = ((short)(shortValue)); else if ((!(entry_value is string))) this.ItemData.Mode = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -400,7 +400,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.ItemData.agx = ((short)(shortValue)); else if ((!(entry_value is string))) this.ItemData.agx = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.ItemData.Position = ((short)(shortValue)); else if ((!(entry_value is string))) this.ItemData.Position = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -1379,8 +1379,8 @@ using PELTELOR.ElreVia.VisuGenerated;
             // the untransformed rectangle from Geometry, and the animations then apply again to
             // that fresh base, instead of compounding on last cycle's result.
             if (this.IsDirty) {
-                this.Location.Layer = this.ItemData.vi;
-                this.Location.Offset = (this.ItemData.agx & 4294967295);
+                this.Location.Layer = this.ItemData.Mode;
+                this.Location.Offset = (this.ItemData.Position & 4294967295);
                 // StateValue takes the low 32 bits of ColorMaskHigh. For example, -1 becomes
                 // 4294967295. When Condition exists, it overrides this further down with
                 // ColorMaskLow as its default.
@@ -1683,8 +1683,8 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ControlState f__tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ControlState(GlobalContext);
             short tmp = 0;
             f__tmp1.Handler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetCompleteSurroundingRect(GlobalContext)));
-            if ((this.ItemData.agx != 5)) {
-                tmp = ((short)(((System.Math.Max(((short)(1)), this.ItemData.vi) 
+            if ((this.ItemData.Position != 5)) {
+                tmp = ((short)(((System.Math.Max(((short)(1)), this.ItemData.Mode) 
                             + 1) 
                             / 2)));
                 f__tmp1.Right = tmp;
@@ -1927,7 +1927,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer layer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
             context.Visuelembase.ShapeToRectangle(this.Geometry, tmp, GlobalContext);
-            layer.Layer = this.ItemData.vi;
+            layer.Layer = this.ItemData.Mode;
             if ((this.ValueSource != context.Visuelembase.Constants2.NullObject)) {
                 layer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)(this.Location.__getDeepCopy(GlobalContext)));
             }
@@ -1935,7 +1935,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 context.Visuelems.jlo(layer.Layer, tmp, 5, GlobalContext);
             }
             else {
-                context.Visuelems.jlo(layer.Layer, tmp, this.ItemData.agx, GlobalContext);
+                context.Visuelems.jlo(layer.Layer, tmp, this.ItemData.Position, GlobalContext);
             }
             f__tmp1 = context.Visuelembase.Clm(tmp, this.Geometry.Extra3, this.Origin, this.FillAnimation, this.MoveAnimation, GlobalContext);
             return f__tmp1;

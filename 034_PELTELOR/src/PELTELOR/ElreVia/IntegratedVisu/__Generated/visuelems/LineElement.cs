@@ -523,9 +523,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							layout.vi = parsed;
+							layout.Mode = parsed;
 						else if (!(value is string))
-							layout.vi = System.Convert.ToInt16(value);
+							layout.Mode = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -536,9 +536,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							layout.agw = parsed;
+							layout.Step = parsed;
 						else if (!(value is string))
-							layout.agw = System.Convert.ToInt16(value);
+							layout.Step = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -549,9 +549,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							layout.agx = parsed;
+							layout.Position = parsed;
 						else if (!(value is string))
-							layout.agx = System.Convert.ToInt16(value);
+							layout.Position = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -1666,11 +1666,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			// cleared right after, so later branches that set it again force another rebuild on
 			// the next cycle.
 			if (needsRefresh) {
-				size.Version=layout.vi;
+				size.Version=layout.Mode;
 				// Only the low 32 bits of each layout and colour value are kept, matching the
 				// masking used everywhere else here.
-				size.ValueA=layout.agw&0xffffffff;
-				size.ValueB=layout.agx&0xffffffff;
+				size.ValueA=layout.Step&0xffffffff;
+				size.ValueB=layout.Position&0xffffffff;
 				valueState.SecondaryColor=(valueSource.NormalColors.SecondaryColor)&0xffffffff;
 				valueState.PrimaryColor=(valueSource.NormalColors.PrimaryColor)&0xffffffff;
 				RefreshGeometry(GlobalContext);
@@ -2127,11 +2127,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			short margin = 0;
 			ElementLook look=new ElementLook(GlobalContext);
 			g.Visuelembase.Cll(geometry, points, GlobalContext);
-			look.Version=layout.vi;
+			look.Version=layout.Mode;
 			if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 				look=(ElementLook)(size.__getDeepCopy(GlobalContext));
 			}
-			if (layout.agx==5) {
+			if (layout.Position==5) {
 				look.Version=1;
 			}
 			margin=Math.Max((short)1, look.Version);

@@ -232,9 +232,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            LayerSettings.vi = (System.Int16)(tmp_Value);
+            LayerSettings.Mode = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            LayerSettings.vi = System.Convert.ToInt16(f_value);
+            LayerSettings.Mode = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -245,9 +245,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            LayerSettings.agx = (System.Int16)(tmp_Value);
+            LayerSettings.Position = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            LayerSettings.agx = System.Convert.ToInt16(f_value);
+            LayerSettings.Position = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -1802,11 +1802,11 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     }
     Texts.Caption = StaticTexts.Caption;
     Texts.Hint = StaticTexts.Hint;
-    ActiveLayer.Layer = LayerSettings.vi;
-    LineWidth = LayerSettings.vi;
+    ActiveLayer.Layer = LayerSettings.Mode;
+    LineWidth = LayerSettings.Mode;
     // The offset is masked to 32 bits so a negative Int16 becomes its DWORD pattern. For example,
     // -1 becomes 0xFFFFFFFF.
-    ActiveLayer.Offset = (System.Int64)(LayerSettings.agx) & 0x00000000FFFFFFFF;
+    ActiveLayer.Offset = (System.Int64)(LayerSettings.Position) & 0x00000000FFFFFFFF;
     FillColor = (System.Int64)(ColorSettings.ColorMaskHigh) & 0x00000000FFFFFFFF;
     return f_Initialize;
   }
@@ -1935,7 +1935,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer f_visAttr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
     f_PaintStructure = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Position.__getDeepCopy(GlobalContext);
     f_Context.Visuelembase.ShapeToRectangle(f_PaintStructure, f_PaintData, GlobalContext);
-    f_visAttr.Layer = LayerSettings.vi;
+    f_visAttr.Layer = LayerSettings.Mode;
     // With a LayerDispatcher present, the live ActiveLayer is used in place of the designer layer.
     if ((System.Object)LayerDispatcher != f_Context.Visuelembase.Constants2.NullObject) {
       f_visAttr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)ActiveLayer.__getDeepCopy(GlobalContext);
@@ -1944,7 +1944,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       f_Context.Visuelems.jlo(f_visAttr.Layer, f_PaintData, 5, GlobalContext);
     }
     else {
-      f_Context.Visuelems.jlo(f_visAttr.Layer, f_PaintData, LayerSettings.agx, GlobalContext);
+      f_Context.Visuelems.jlo(f_visAttr.Layer, f_PaintData, LayerSettings.Position, GlobalContext);
     }
     f_GetCompleteSurroundingRect = f_Context.Visuelembase.Clm(f_PaintData, Position.Extra3, CenterPoint, Transform, Rotation, GlobalContext);
     return f_GetCompleteSurroundingRect;
@@ -1968,8 +1968,8 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     System.Boolean f_tempResult2 = false;
     Texts.Caption = StaticTexts.Caption;
     Texts.Hint = StaticTexts.Hint;
-    ActiveLayer.Layer = LayerSettings.vi;
-    ActiveLayer.Offset = (System.Int64)(LayerSettings.agx) & 0x00000000FFFFFFFF;
+    ActiveLayer.Layer = LayerSettings.Mode;
+    ActiveLayer.Offset = (System.Int64)(LayerSettings.Position) & 0x00000000FFFFFFFF;
     FillColor = (System.Int64)(ColorSettings.ColorMaskHigh) & 0x00000000FFFFFFFF;
     if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject) {
       // Extra3 is added only while the points are transformed, then removed, so the stored
