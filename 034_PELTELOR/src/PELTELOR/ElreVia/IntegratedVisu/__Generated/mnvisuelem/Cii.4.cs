@@ -18,8 +18,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             short tickLength = 0;
-            colors.agp = this.ckb.ane & 4294967295L;
-            colors.qv = this.ckb.ane & 4294967295L;
+            colors.SecondaryColor = this.ckb.ane & 4294967295L;
+            colors.PrimaryColor = this.ckb.ane & 4294967295L;
             lineStyle.ValueA = 1L;
             lineStyle.ValueB = this.ckb.cjk & 4294967295L;
             lineStyle.Version = this.ckb.vi;
@@ -220,15 +220,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             fillStyle.ValueA = 0L;
                             fillStyle.Version = this.ckw.cky.cel[entryIdx].rq;
                             fillStyle.ValueB = this.ckw.cky.cel[entryIdx].cjk & 4294967295L;
-                            fillColors.agp = this.ckw.cky.cel[entryIdx].ane & 4294967295L;
-                            fillColors.qv = this.ckw.cky.cel[entryIdx].qv & 4294967295L;
+                            fillColors.SecondaryColor = this.ckw.cky.cel[entryIdx].ane & 4294967295L;
+                            fillColors.PrimaryColor = this.ckw.cky.cel[entryIdx].qv & 4294967295L;
                             if (this.ckw.cky.cel[entryIdx].ceo) {
                                 // A deep copy is taken so pattern fields read below cannot change
                                 // the stored entry; its bei colour replaces the plain fill colour.
                                 pattern = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.ckw.cky.cel[entryIdx].cep.__getDeepCopy(GlobalContext)));
                                 patternOffset.X = pattern.bek;
                                 patternOffset.Y = pattern.bel;
-                                fillColors.agp = pattern.bei & 4294967295L;
+                                fillColors.SecondaryColor = pattern.bei & 4294967295L;
                                 this.Data.GlobalData.ChartMath.atz(area, ((short)(0)), fillStyle, fillColors, pattern.bej, pattern.ahw, patternOffset, pattern.bem, true, true, pattern.ben, pattern.beo, pattern.bep, this.Data, qp, GlobalContext);
                             }
                             else {
@@ -257,8 +257,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         fillStyle.ValueA = 1L;
                         fillStyle.Version = 1;
                         fillStyle.ValueB = 0L;
-                        fillColors.agp = this.cdf.rg.Color & 4294967295L;
-                        fillColors.qv = this.cdf.rg.Color & 4294967295L;
+                        fillColors.SecondaryColor = this.cdf.rg.Color & 4294967295L;
+                        fillColors.PrimaryColor = this.cdf.rg.Color & 4294967295L;
                         this.Data.GlobalData.ChartMath.DrawRegionEdges(area, ((short)(0)), fillStyle, fillColors, true, this.Data, qp, GlobalContext);
                     }
                 }

@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						clt_local = (visuelembase.Hm)cjh.cep.__getDeepCopy(GlobalContext);
 						__vvar0.X = clt_local.bek;
 						__vvar0.Y = clt_local.bel;
-						agg_local.agp = clt_local.bei & 4294967295L;
+						agg_local.SecondaryColor = clt_local.bei & 4294967295L;
 						cls_local.ValueA = 0L;
 						cls_local.ValueB = 5L;
 						Data.GlobalData.ChartMath.atz(__vvar2, (Int16)(0), cls_local, agg_local, clt_local.bej, clt_local.ahw, __vvar0, clt_local.bem, true, true, clt_local.ben, clt_local.beo, clt_local.bep, Data, qp, GlobalContext);
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					{
 						cls_local.ValueA = 0L;
 						cls_local.ValueB = 5L;
-						agg_local.agp = cjh.cjl & 4294967295L;
+						agg_local.SecondaryColor = cjh.cjl & 4294967295L;
 						Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 					}
 				}
@@ -460,8 +460,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				cls_local.ValueA = 1L;
 				cls_local.ValueB = cjh.cjk & 4294967295L;
 				cls_local.Version = cjh.vi;
-				agg_local.agp = cjh.qv & 4294967295L;
-				agg_local.qv = cjh.qv & 4294967295L;
+				agg_local.SecondaryColor = cjh.qv & 4294967295L;
+				agg_local.PrimaryColor = cjh.qv & 4294967295L;
 				Data.GlobalData.ChartMath.DrawRegionEdges(__vvar2, (Int16)(0), cls_local, agg_local, true, Data, qp, GlobalContext);
 			}
 			return __retVal;

@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.ElementLook drawstyle = new visuelembase.ElementLook(GlobalContext);
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
             // ane is narrowed to uint, so bits above the low 32 are dropped.
-            setstyle.agp = ((uint)(ane));
+            setstyle.SecondaryColor = ((uint)(ane));
             drawstyle.ValueB = ((byte)(5u));
             outline.Items[__context.Visuelembase.E.apr].X = ((short)(vf));
             outline.Items[__context.Visuelembase.E.apr].Y = ((short)(csx));
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 aph.Index = 2;
                 aph.Items = api;
                 // This branch sets qv on the style, while the other branch sets agp.
-                setstyle.qv = ((uint)(ane));
+                setstyle.PrimaryColor = ((uint)(ane));
                 apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }
         }
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             visuelembase.ChildSlots outline = new visuelembase.ChildSlots(GlobalContext);
             visuelembase.ElementLook drawstyle = new visuelembase.ElementLook(GlobalContext);
             visuelembase.FilledColorScheme setstyle = new visuelembase.FilledColorScheme(GlobalContext);
-            setstyle.agp = ((uint)(ane));
+            setstyle.SecondaryColor = ((uint)(ane));
             drawstyle.ValueB = ((byte)(5u));
             outline.Items[__context.Visuelembase.E.apr].X = ((short)(csz));
             outline.Items[__context.Visuelembase.E.apr].Y = ((short)(vg));
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.E.aps].__getDeepCopy(GlobalContext));
                 aph.Index = 2;
                 aph.Items = api;
-                setstyle.qv = ((uint)(ane));
+                setstyle.PrimaryColor = ((uint)(ane));
                 apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }
         }

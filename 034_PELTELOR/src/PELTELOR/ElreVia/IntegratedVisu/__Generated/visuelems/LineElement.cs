@@ -981,9 +981,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.agv.PrimaryColor = parsed;
+							trigger.Source.Primary.PrimaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.agv.PrimaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Primary.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -994,9 +994,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.agv.SecondaryColor = parsed;
+							trigger.Source.Primary.SecondaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.agv.SecondaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Primary.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1007,9 +1007,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.cv.PrimaryColor = parsed;
+							trigger.Source.Secondary.PrimaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.cv.PrimaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Secondary.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1020,9 +1020,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.cv.SecondaryColor = parsed;
+							trigger.Source.Secondary.SecondaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.cv.SecondaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Secondary.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}

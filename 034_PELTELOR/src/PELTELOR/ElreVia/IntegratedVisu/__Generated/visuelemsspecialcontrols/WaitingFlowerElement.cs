@@ -180,9 +180,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
           try {
           obj = values[__member];
           if (obj is string && long.TryParse((string)obj, out __n))
-            TargetPosition.qv = (long)__n;
+            TargetPosition.PrimaryColor = (long)__n;
           else if (!(obj is string))
-            TargetPosition.qv = System.Convert.ToInt64(obj);
+            TargetPosition.PrimaryColor = System.Convert.ToInt64(obj);
           } catch { }
         }
         __member = (long)1585622630;
@@ -191,9 +191,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
           try {
           obj = values[__member];
           if (obj is string && long.TryParse((string)obj, out __n))
-            TargetPosition.agp = (long)__n;
+            TargetPosition.SecondaryColor = (long)__n;
           else if (!(obj is string))
-            TargetPosition.agp = System.Convert.ToInt64(obj);
+            TargetPosition.SecondaryColor = System.Convert.ToInt64(obj);
           } catch { }
         }
         __member = (long)2678395525;
@@ -501,8 +501,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         // The values are masked to their low 32 bits before being passed to the drawing call.
         __loc_ff.ValueA = (CurrentGeometry.Step & 4294967295);
         __loc_ff.ValueB = (CurrentGeometry.Position & 4294967295);
-        __loc_nz.SecondaryColor = (CurrentPosition.agp & 4294967295);
-        __loc_nz.PrimaryColor = (CurrentPosition.qv & 4294967295);
+        __loc_nz.SecondaryColor = (CurrentPosition.SecondaryColor & 4294967295);
+        __loc_nz.PrimaryColor = (CurrentPosition.PrimaryColor & 4294967295);
         Data.GlobalData.ChartMath.DrawRegionEdges((ChildSlots)(Bounds), ((short)(1)), __loc_ff, __loc_nz, true, Data, __loc_cb, GlobalContext);
       }
       DrawPetals(GlobalContext);
