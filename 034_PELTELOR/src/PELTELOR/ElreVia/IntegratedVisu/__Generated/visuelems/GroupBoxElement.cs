@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Geometry = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState)(t.Geometry.__getDeepCopy(GlobalContext)));
             this.PrimaryText = t.PrimaryText;
             this.SecondaryText = t.SecondaryText;
-            CaptionInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(t.CaptionInfo.__getDeepCopy(GlobalContext)));
+            CaptionInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(t.CaptionInfo.__getDeepCopy(GlobalContext)));
             this.Metrics = t.Metrics;
             this.PositionAnimation = t.PositionAnimation;
             this.ColorAnimation = t.ColorAnimation;

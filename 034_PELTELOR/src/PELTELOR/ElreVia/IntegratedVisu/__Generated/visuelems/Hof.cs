@@ -231,17 +231,17 @@ Id = (long) ((long)1126004900);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gih.fs.vg = Convert.ToInt16(Obj); }
 Id = (long) ((long)2477733581);
 // Setting any of these three texts also links gii back to this element and clears ff.
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.VarText = (string) Obj; this.gii.OwningElement = this; this.gii.ff = false; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.VarText = (string) Obj; this.gii.OwningElement = this; this.gii.IsRegistered = false; }
 Id = (long) ((long)2477733598);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TextConversion = (string) Obj; }
 Id = (long) ((long)4168582468);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.VarTooltip = (string) Obj; this.gii.OwningElement = this; this.gii.ff = false; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.VarTooltip = (string) Obj; this.gii.OwningElement = this; this.gii.IsRegistered = false; }
 Id = (long) ((long)4168582485);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TooltipConversion = (string) Obj; }
 Id = (long) ((long)2589246937);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TypeCode = Convert.ToInt32(Obj); }
 Id = (long) ((long)2852968045);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TextListName = (string) Obj; this.gii.OwningElement = this; this.gii.ff = false; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TextListName = (string) Obj; this.gii.OwningElement = this; this.gii.IsRegistered = false; }
 Id = (long) ((long)2114174855);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.Text = new __IecString((string)Obj); }
 Id = (long) ((long)3774423699);
@@ -267,9 +267,9 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.ChangeFlags = Convert.T
 Id = (long) ((long)1999528970);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.IsActive = (bool) Obj; }
 Id = (long) ((long)2175578022);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afx = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.Source.ColorMaskHigh = Convert.ToInt64(Obj); }
 Id = (long) ((long)573394764);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afy = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.Source.ColorMaskLow = Convert.ToInt64(Obj); }
 Id = (long) ((long)2801311658);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.Flags = Convert.ToInt32(Obj); }
 Id = (long) ((long)2880254039);
@@ -924,12 +924,12 @@ this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
 {
-this.gil.eg = this.bae.afy;
-this.gil.eh = this.hop;
+this.gil.DefaultValue = this.bae.afy;
+this.gil.OutputValue = this.hop;
 this.gil.Commit(GlobalContext);
 // The result is assigned twice. The second assignment has no further effect.
-this.hop = this.gil.eh;
-this.hop = this.gil.eh;
+this.hop = this.gil.OutputValue;
+this.hop = this.gil.OutputValue;
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)))

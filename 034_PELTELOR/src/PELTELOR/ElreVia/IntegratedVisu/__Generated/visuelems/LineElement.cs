@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public ScaleState layout;
 		public char[] textBuffer;
 		public char[] altTextBuffer;
-		public TextBuffer textSource;
+		public ElementTexts textSource;
 		public TextStyle fontLayout;
 		public ElementTransform shape;
 		public TextVariableElement caption;
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			isMultiValue = false;
 			style = new BarSettings(GlobalContext);
 			layout = new ScaleState(GlobalContext);
-			textSource = new TextBuffer(GlobalContext);
+			textSource = new ElementTexts(GlobalContext);
 			fontLayout = g.Visuelembase.Commands.zj;
 			shape = null;
 			caption = null;
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			layout = (ScaleState)source.layout.__getDeepCopy(GlobalContext);
 			textBuffer = source.textBuffer;
 			altTextBuffer = source.altTextBuffer;
-			textSource = (TextBuffer)source.textSource.__getDeepCopy(GlobalContext);
+			textSource = (ElementTexts)source.textSource.__getDeepCopy(GlobalContext);
 			fontLayout = source.fontLayout;
 			shape = source.shape;
 			caption = source.caption;
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						textSource.np = __IecString.__toCharArray((string)value);
+						textSource.Caption = __IecString.__toCharArray((string)value);
 					} catch	{
 					}
 				}
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						textSource.agz = __IecString.__toCharArray((string)value);
+						textSource.Hint = __IecString.__toCharArray((string)value);
 					} catch	{
 					}
 				}
@@ -1506,7 +1506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					if (!g.Visuelembase.Commands.IsRunning |(shape==g.Visuelembase.Constants2.NullObject) & !(geometry.Extra3==0) & needsRefresh) {
 						g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
 					    }
-					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+					if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 						hasClip=true;
 					}
 					// The bounds grow by the line width plus 2 pixels, or by 2 when the width is 0
@@ -1532,7 +1532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					corners.Items[2].Y=bounds.BottomRight.Y;
 					corners.Items[3].X=bounds.TopLeft.X;
 					corners.Items[3].Y=bounds.BottomRight.Y;
-					corners=(ChildSlots)(Data.GlobalData.ChartMath.re(corners, GlobalContext));
+					corners=(ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(corners, GlobalContext));
 					updateRect=g.Visuelembase.RegionToRect(corners, GlobalContext);
 					if (size.Version>1) {
 						g.Visuelembase.Cgk(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
@@ -1618,7 +1618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			point=(VisuPoint)((VisuPoint)point).__getDeepCopy(GlobalContext);
 			bool ContainsPoint = false;
 			ChildSlots points=new ChildSlots(GlobalContext);
-			points=(ChildSlots)(Data.GlobalData.ChartMath.re(region, GlobalContext));
+			points=(ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext));
 			ContainsPoint=g.Visuelembase.Btc((VisuPoint)point, points, lineWidth, lineStyle, GlobalContext);
 			return ContainsPoint;
 		}
@@ -1646,7 +1646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				isStatic=true;
 			}
 			// & is used instead of &&, so Hk is always evaluated.
-			if (isStatic&g.Visuelembase.Hk(textSource.np, GlobalContext)) {
+			if (isStatic&g.Visuelembase.Hk(textSource.Caption, GlobalContext)) {
 				isStatic=false;
 			}
 			SetStaticState=isStatic;
@@ -1660,8 +1660,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			long changeMask = 0L;
 			// Caption and hint are copied from textSource on every update, so values set by key
 			// reach the drawn text without a refresh.
-			text.Caption=textSource.np;
-			text.Hint=textSource.agz;
+			text.Caption=textSource.Caption;
+			text.Hint=textSource.Hint;
 			// Size, colours and geometry are rebuilt only when a refresh is pending. The flag is
 			// cleared right after, so later branches that set it again force another rebuild on
 			// the next cycle.
@@ -1946,7 +1946,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					ElementTexts texts=text;
 					char[] converted=g.Visuelembase.Caa(caption, Visualisation, texts, GlobalContext);
 					displayText=converted;
-					Data.GlobalData.ChartMath.rz(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
 				}
 			}
 			return DrawLine;
@@ -2228,7 +2228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			ChildSlots bounds=new ChildSlots(GlobalContext);
 			bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 			g.Visuelembase.Bt(bounds, (short)((size.Version)*(2)), GlobalContext);
-			HitTest=(Data.GlobalData.ChartMath.rb(bounds, Data, GlobalContext));
+			HitTest=(Data.GlobalData.ChartMath.DrawRegion(bounds, Data, GlobalContext));
 			return HitTest;
 		}
 		
