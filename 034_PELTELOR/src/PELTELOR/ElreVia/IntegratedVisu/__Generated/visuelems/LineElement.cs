@@ -1498,8 +1498,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				// Checksums are compared as 32-bit unsigned values. Both the computed and the
 				// stored value are masked the same way.
 				checksum=(GetUpdateCounter(GlobalContext))&0xffffffff;
-				slot=Data.Info.cc[(int)acb];
-				if (!(checksum==slot.agu)) {
+				slot=Data.Info.Items[(int)acb];
+				if (!(checksum==slot.Flags)) {
 					// Both operators here are non-short-circuit, and & binds tighter than |. The
 					// region is rebuilt when zl is false, or when all three conditions on the
 					// right hold together.
@@ -1545,22 +1545,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					if (hasClip) {
 						updateRect=(VisuRectangle)(g.Visuelembase.Cd(updateRect, clipRect, GlobalContext));
 					}
-					Data.GlobalData.bx.tf(updateRect, GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 					// The new checksum is stored before the previous rectangle is compared. Only a
 					// checksum change can trigger this block again.
-					slot.agu=checksum&0xffffffff;
+					slot.Flags=checksum&0xffffffff;
 					// If the area moved, the old rectangle is also invalidated, so the previous
 					// drawing is erased. A copy is stored so later changes to updateRect cannot
 					// alter the slot.
-					if (!(slot.ce==g.Visuelembase.Constants2.NullObject)) {
-						VisuRectangle oldRect=slot.ce;
+					if (!(slot.Bounds==g.Visuelembase.Constants2.NullObject)) {
+						VisuRectangle oldRect=slot.Bounds;
 						VisuRectangle newRect=updateRect;
 						bool isEqual=g.Visuelembase.Ca(oldRect, newRect, GlobalContext);
 						if (!(isEqual)) {
-							g.Visuelembase.Bu(slot.ce, redrawFlags, GlobalContext);
-							Data.GlobalData.bx.tf(slot.ce, GlobalContext);
+							g.Visuelembase.Bu(slot.Bounds, redrawFlags, GlobalContext);
+							Data.GlobalData.Canvas.Invalidate(slot.Bounds, GlobalContext);
 						}
-						slot.ce=(VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+						slot.Bounds=(VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
 				}
 			}

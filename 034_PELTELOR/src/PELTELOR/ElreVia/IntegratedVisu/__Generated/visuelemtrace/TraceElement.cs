@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
             // Data.ca.cc[acb] supplies the stored counter (agu) and the last invalidated rectangle
             // (ce) for this element slot. acb must therefore be a valid index into that array.
-            element = this.Data.Info.cc[acb];
+            element = this.Data.Info.Items[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
             // measureState.agu. The two methods keep separate stored counters.
             if ((this.CurrentSnapshot.Mode != this.PreviousSnapshot.Mode)) {
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (((this.CurrentSnapshot.IsStarted != false) 
                             & ((this.ResetPending == false) 
                             & (this.SyncMode != 3)))) {
-                    changed = (counter != element.agu);
+                    changed = (counter != element.Flags);
                 }
                 else {
                     changed = true;
@@ -810,17 +810,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     rect = context.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
                 this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.Bounds;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
                 // When the area has moved, the old rectangle is invalidated as well as the new
                 // one, so no stale pixels remain at the previous position.
                 bool same = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
                 if ((same == false)) {
-                    this.Data.GlobalData.Canvas.Invalidate(element.ce, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(element.Bounds, GlobalContext);
                 }
                 // A deep copy is stored so that later changes to rect cannot alter the remembered
                 // rectangle.
-                element.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(GlobalContext)));
+                element.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(GlobalContext)));
             }
             else {
                 // When nothing else changed, only the cursor column at hoverPoint.X is
@@ -837,7 +837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // against this one.
             this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
             this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
-            element.agu = (((uint)(counter)) & 4294967295);
+            element.Flags = (((uint)(counter)) & 4294967295);
             // This has the same rule as IsReady: CallState 2 leaves SyncMode as it was.
             if ((this.CursorState.CallState != 2)) {
                 this.SyncMode = this.CursorState.CallState;
