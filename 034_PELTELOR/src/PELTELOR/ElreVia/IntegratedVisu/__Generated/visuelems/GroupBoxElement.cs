@@ -656,11 +656,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.Origin.X = tptemp;
+                            this.PositionAnimation.Effect.Movement.X = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.Origin.X = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Movement.X = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -676,11 +676,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.Origin.Y = tptemp;
+                            this.PositionAnimation.Effect.Movement.Y = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.Origin.Y = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Movement.Y = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -696,11 +696,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.ScaleX = tptemp;
+                            this.PositionAnimation.Effect.Rotation = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.ScaleX = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Rotation = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -716,11 +716,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.ScaleY = tptemp;
+                            this.PositionAnimation.Effect.Scale = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.ScaleY = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Scale = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -736,11 +736,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.Angle = tptemp;
+                            this.PositionAnimation.Effect.InteriorRotation = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.Angle = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.InteriorRotation = System.Convert.ToInt16(val);
                         }
                     }
                     catch

@@ -710,9 +710,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahq.X = parsed;
+							shape.Effect.Movement.X = parsed;
 						else if (!(value is string))
-							shape.Effect.ahq.X = System.Convert.ToInt16(value);
+							shape.Effect.Movement.X = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -723,9 +723,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahq.Y = parsed;
+							shape.Effect.Movement.Y = parsed;
 						else if (!(value is string))
-							shape.Effect.ahq.Y = System.Convert.ToInt16(value);
+							shape.Effect.Movement.Y = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -736,9 +736,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahr = parsed;
+							shape.Effect.Rotation = parsed;
 						else if (!(value is string))
-							shape.Effect.ahr = System.Convert.ToInt16(value);
+							shape.Effect.Rotation = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -749,9 +749,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahs = parsed;
+							shape.Effect.Scale = parsed;
 						else if (!(value is string))
-							shape.Effect.ahs = System.Convert.ToInt16(value);
+							shape.Effect.Scale = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -762,9 +762,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.aht = parsed;
+							shape.Effect.InteriorRotation = parsed;
 						else if (!(value is string))
-							shape.Effect.aht = System.Convert.ToInt16(value);
+							shape.Effect.InteriorRotation = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -1725,12 +1725,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							needsRefresh=true;
 						}
 						if (!(shape==g.Visuelembase.Constants2.NullObject)) {
-							shape.Effect.aht=shape.Effect.aht;
+							shape.Effect.InteriorRotation=shape.Effect.InteriorRotation;
 							// The four region points are transformed around pointValue.
 							// needsRefresh then makes the next cycle rebuild the region from
 							// geometry before the transform runs again.
 							shape.TransformPoints(4, region.Items, pointValue, GlobalContext);
-							shape.Effect.aht=shape.Effect.aht;
+							shape.Effect.InteriorRotation=shape.Effect.InteriorRotation;
 							needsRefresh=true;
 						}
 				}
