@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         val = values[rhs];
-                        this.Metrics.Font.Name = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
+                        this.Metrics.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
                     }
                     catch
                     {
@@ -576,11 +576,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.Metrics.Font.Flags = tptemp0;
+                            this.Metrics.Font.Style = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Metrics.Font.Flags = System.Convert.ToInt64(val);
+                            this.Metrics.Font.Style = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -596,11 +596,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.Metrics.Font.CharSet = tptemp0;
+                            this.Metrics.Font.Weight = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Metrics.Font.CharSet = System.Convert.ToInt64(val);
+                            this.Metrics.Font.Weight = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         val = values[rhs];
-                        this.ValueBinding.Source.Name = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
+                        this.ValueBinding.Source.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
                     }
                     catch
                     {
@@ -1014,11 +1014,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.ValueBinding.Source.Flags = tptemp0;
+                            this.ValueBinding.Source.Style = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.ValueBinding.Source.Flags = System.Convert.ToInt64(val);
+                            this.ValueBinding.Source.Style = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -1034,11 +1034,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.ValueBinding.Source.CharSet = tptemp0;
+                            this.ValueBinding.Source.Weight = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.ValueBinding.Source.CharSet = System.Convert.ToInt64(val);
+                            this.ValueBinding.Source.Weight = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -2027,7 +2027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar0, GlobalContext);
                     textExtent = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(
                                 f.Visuelembase.VisuFctMeasureStringOfflineSynchronously(this.TextState.Caption, 
-                                    textStyle.Font.Name.GetString(), textStyle.Font.Height, textStyle.Font.Flags, 
+                                    textStyle.Font.FaceName.GetString(), textStyle.Font.Height, textStyle.Font.Style, 
                                     f.Visuelembase.Settings.UseUnicode, GlobalContext))));
                     this.MeasureState.MeasuredSize.X = textExtent.X;
                     this.MeasureState.MeasuredSize.Y = textExtent.Y;
