@@ -466,8 +466,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			Point2D tl_ret=new Point2D(GlobalContext);
 			// Indexes ahv directly. byd must be within the bounds of that array.
-			tl_ret.X = ekt.Items[(Int32)byd].vf;
-			tl_ret.Y = ekt.Items[(Int32)byd].vg;
+			tl_ret.X = ekt.Items[(Int32)byd].X;
+			tl_ret.Y = ekt.Items[(Int32)byd].Y;
 			return tl_ret;
 		}
 	}

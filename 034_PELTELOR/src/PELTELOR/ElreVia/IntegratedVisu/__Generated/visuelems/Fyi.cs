@@ -1713,7 +1713,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.gfw.Initialize(this.Visualisation, GlobalContext);
                 this.fzb.gfx.Initialize(this.Visualisation, GlobalContext);
                 this.fzb.gfy.Initialize(this.Visualisation, GlobalContext);
-                if (this.Bounds.Items[1].vf != 0)
+                if (this.Bounds.Items[1].X != 0)
                 {
                     this.ggf = true;
                 }
@@ -2249,10 +2249,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // top. Each bar is a 20-wide strip along the right or bottom edge. The combined bars
             // are shortened by 20 so that they do not overlap in the corner, while the single bars
             // get the full length.
-            me.X = (short)(this.Bounds.Items[0].vf + this.gip(GlobalContext));
-            me.Y = (short)(this.Bounds.Items[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
-            me.Extra2 = (short)(this.Bounds.Items[2].vg - this.Bounds.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
-            me.Extra1 = (short)(this.Bounds.Items[1].vf - this.Bounds.Items[0].vf - 2 * this.gip(GlobalContext));
+            me.X = (short)(this.Bounds.Items[0].X + this.gip(GlobalContext));
+            me.Y = (short)(this.Bounds.Items[0].Y + this.gip(GlobalContext) + this.gme(GlobalContext));
+            me.Extra2 = (short)(this.Bounds.Items[2].Y - this.Bounds.Items[1].Y - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
+            me.Extra1 = (short)(this.Bounds.Items[1].X - this.Bounds.Items[0].X - 2 * this.gip(GlobalContext));
 
             po = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) me.__getDeepCopy ( GlobalContext );
             me.X = (short)(me.X + me.Extra1 - 20);
