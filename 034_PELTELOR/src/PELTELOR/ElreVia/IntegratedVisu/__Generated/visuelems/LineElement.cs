@@ -8,6 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
 	using PELTELOR.ElreVia.VisuGenerated;
+	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 	
 	public class LineElement : StatefulVisualElement, IVisualElementStaticIEC, IElementLayoutHandler, IPositionHandler, IShortProvider, IValueProvider, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
 		public ElementTexts text;
