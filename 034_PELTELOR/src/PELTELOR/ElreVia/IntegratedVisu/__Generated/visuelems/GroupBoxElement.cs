@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Geometry = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PlayState)(t.Geometry.__getDeepCopy(GlobalContext)));
             this.PrimaryText = t.PrimaryText;
             this.SecondaryText = t.SecondaryText;
-            CaptionInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(t.CaptionInfo.__getDeepCopy(GlobalContext)));
+            CaptionInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(t.CaptionInfo.__getDeepCopy(GlobalContext)));
             this.Metrics = t.Metrics;
             this.PositionAnimation = t.PositionAnimation;
             this.ColorAnimation = t.ColorAnimation;
@@ -396,11 +396,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.Geometry.State = tptemp;
+                            this.Geometry.Mode = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Geometry.State = System.Convert.ToInt16(val);
+                            this.Geometry.Mode = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -416,11 +416,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.Geometry.Step = tptemp;
+                            this.Geometry.Position = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Geometry.Step = System.Convert.ToInt16(val);
+                            this.Geometry.Position = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         val = values[rhs];
-                        this.Metrics.Font.Name = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
+                        this.Metrics.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
                     }
                     catch
                     {
@@ -576,11 +576,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.Metrics.Font.Flags = tptemp0;
+                            this.Metrics.Font.Style = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Metrics.Font.Flags = System.Convert.ToInt64(val);
+                            this.Metrics.Font.Style = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -596,11 +596,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.Metrics.Font.CharSet = tptemp0;
+                            this.Metrics.Font.Weight = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.Metrics.Font.CharSet = System.Convert.ToInt64(val);
+                            this.Metrics.Font.Weight = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -656,11 +656,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.Origin.X = tptemp;
+                            this.PositionAnimation.Effect.Movement.X = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.Origin.X = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Movement.X = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -676,11 +676,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.Origin.Y = tptemp;
+                            this.PositionAnimation.Effect.Movement.Y = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.Origin.Y = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Movement.Y = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -696,11 +696,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.ScaleX = tptemp;
+                            this.PositionAnimation.Effect.Rotation = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.ScaleX = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Rotation = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -716,11 +716,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.ScaleY = tptemp;
+                            this.PositionAnimation.Effect.Scale = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.ScaleY = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.Scale = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -736,11 +736,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.PositionAnimation.Effect.Angle = tptemp;
+                            this.PositionAnimation.Effect.InteriorRotation = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.PositionAnimation.Effect.Angle = System.Convert.ToInt16(val);
+                            this.PositionAnimation.Effect.InteriorRotation = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     try
                     {
                         val = values[rhs];
-                        this.ValueBinding.Source.Name = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
+                        this.ValueBinding.Source.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(val)));
                     }
                     catch
                     {
@@ -1014,11 +1014,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.ValueBinding.Source.Flags = tptemp0;
+                            this.ValueBinding.Source.Style = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.ValueBinding.Source.Flags = System.Convert.ToInt64(val);
+                            this.ValueBinding.Source.Style = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -1034,11 +1034,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.ValueBinding.Source.CharSet = tptemp0;
+                            this.ValueBinding.Source.Weight = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.ValueBinding.Source.CharSet = System.Convert.ToInt64(val);
+                            this.ValueBinding.Source.Weight = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -1209,11 +1209,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && short.TryParse(((string)(val)), out tptemp))
                         {
-                            this.EventDispatch.Look.Version = tptemp;
+                            this.EventDispatch.Current.Version = tptemp;
                         }
                         else if ((val is string) == false)
                         {
-                            this.EventDispatch.Look.Version = System.Convert.ToInt16(val);
+                            this.EventDispatch.Current.Version = System.Convert.ToInt16(val);
                         }
                     }
                     catch
@@ -1229,11 +1229,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && long.TryParse(((string)(val)), out tptemp0))
                         {
-                            this.EventDispatch.Look.ValueB = tptemp0;
+                            this.EventDispatch.Current.ValueB = tptemp0;
                         }
                         else if ((val is string) == false)
                         {
-                            this.EventDispatch.Look.ValueB = System.Convert.ToInt64(val);
+                            this.EventDispatch.Current.ValueB = System.Convert.ToInt64(val);
                         }
                     }
                     catch
@@ -1249,11 +1249,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((val is string) 
                                     && int.TryParse(((string)(val)), out tptemp1))
                         {
-                            this.EventDispatch.EventMask = tptemp1;
+                            this.EventDispatch.ChangeFlags = tptemp1;
                         }
                         else if ((val is string) == false)
                         {
-                            this.EventDispatch.EventMask = System.Convert.ToInt32(val);
+                            this.EventDispatch.ChangeFlags = System.Convert.ToInt32(val);
                         }
                     }
                     catch
@@ -2027,7 +2027,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar0, GlobalContext);
                     textExtent = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(
                                 f.Visuelembase.VisuFctMeasureStringOfflineSynchronously(this.TextState.Caption, 
-                                    textStyle.Font.Name.GetString(), textStyle.Font.Height, textStyle.Font.Flags, 
+                                    textStyle.Font.FaceName.GetString(), textStyle.Font.Height, textStyle.Font.Style, 
                                     f.Visuelembase.Settings.UseUnicode, GlobalContext))));
                     this.MeasureState.MeasuredSize.X = textExtent.X;
                     this.MeasureState.MeasuredSize.Y = textExtent.Y;

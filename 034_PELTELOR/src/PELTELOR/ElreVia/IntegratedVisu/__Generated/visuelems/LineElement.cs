@@ -8,6 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
 	using PELTELOR.ElreVia.VisuGenerated;
+	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 	
 	public class LineElement : StatefulVisualElement, IVisualElementStaticIEC, IElementLayoutHandler, IPositionHandler, IShortProvider, IValueProvider, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
 		public ElementTexts text;
@@ -40,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public ScaleState layout;
 		public char[] textBuffer;
 		public char[] altTextBuffer;
-		public TextBuffer textSource;
+		public ElementTexts textSource;
 		public TextStyle fontLayout;
 		public ElementTransform shape;
 		public TextVariableElement caption;
@@ -93,8 +94,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			isMultiValue = false;
 			style = new BarSettings(GlobalContext);
 			layout = new ScaleState(GlobalContext);
-			textSource = new TextBuffer(GlobalContext);
-			fontLayout = g.Visuelembase.Ct.zj;
+			textSource = new ElementTexts(GlobalContext);
+			fontLayout = g.Visuelembase.Commands.zj;
 			shape = null;
 			caption = null;
 			tooltip = null;
@@ -158,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			layout = (ScaleState)source.layout.__getDeepCopy(GlobalContext);
 			textBuffer = source.textBuffer;
 			altTextBuffer = source.altTextBuffer;
-			textSource = (TextBuffer)source.textSource.__getDeepCopy(GlobalContext);
+			textSource = (ElementTexts)source.textSource.__getDeepCopy(GlobalContext);
 			fontLayout = source.fontLayout;
 			shape = source.shape;
 			caption = source.caption;
@@ -345,9 +346,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.agv.PrimaryColor = parsed;
+							valueSource.NormalColors.PrimaryColor = parsed;
 						else if (!(value is string))
-							valueSource.agv.PrimaryColor = System.Convert.ToInt64(value);
+							valueSource.NormalColors.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -358,9 +359,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.agv.SecondaryColor = parsed;
+							valueSource.NormalColors.SecondaryColor = parsed;
 						else if (!(value is string))
-							valueSource.agv.SecondaryColor = System.Convert.ToInt64(value);
+							valueSource.NormalColors.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -371,9 +372,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.cv.PrimaryColor = parsed;
+							valueSource.AlarmColors.PrimaryColor = parsed;
 						else if (!(value is string))
-							valueSource.cv.PrimaryColor = System.Convert.ToInt64(value);
+							valueSource.AlarmColors.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -384,9 +385,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							valueSource.cv.SecondaryColor = parsed;
+							valueSource.AlarmColors.SecondaryColor = parsed;
 						else if (!(value is string))
-							valueSource.cv.SecondaryColor = System.Convert.ToInt64(value);
+							valueSource.AlarmColors.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -523,9 +524,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							layout.vi = parsed;
+							layout.Mode = parsed;
 						else if (!(value is string))
-							layout.vi = System.Convert.ToInt16(value);
+							layout.Mode = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -536,9 +537,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							layout.agw = parsed;
+							layout.Step = parsed;
 						else if (!(value is string))
-							layout.agw = System.Convert.ToInt16(value);
+							layout.Step = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -549,9 +550,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							layout.agx = parsed;
+							layout.Position = parsed;
 						else if (!(value is string))
-							layout.agx = System.Convert.ToInt16(value);
+							layout.Position = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -576,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						textSource.np = __IecString.__toCharArray((string)value);
+						textSource.Caption = __IecString.__toCharArray((string)value);
 					} catch	{
 					}
 				}
@@ -584,7 +585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				if (values.ContainsKey(key)) {
 					try {
 						value = values[key];
-						textSource.agz = __IecString.__toCharArray((string)value);
+						textSource.Hint = __IecString.__toCharArray((string)value);
 					} catch	{
 					}
 				}
@@ -710,9 +711,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahq.X = parsed;
+							shape.Effect.Movement.X = parsed;
 						else if (!(value is string))
-							shape.Effect.ahq.X = System.Convert.ToInt16(value);
+							shape.Effect.Movement.X = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -723,9 +724,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahq.Y = parsed;
+							shape.Effect.Movement.Y = parsed;
 						else if (!(value is string))
-							shape.Effect.ahq.Y = System.Convert.ToInt16(value);
+							shape.Effect.Movement.Y = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -736,9 +737,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahr = parsed;
+							shape.Effect.Rotation = parsed;
 						else if (!(value is string))
-							shape.Effect.ahr = System.Convert.ToInt16(value);
+							shape.Effect.Rotation = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -749,9 +750,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.ahs = parsed;
+							shape.Effect.Scale = parsed;
 						else if (!(value is string))
-							shape.Effect.ahs = System.Convert.ToInt16(value);
+							shape.Effect.Scale = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -762,9 +763,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						short parsed;
 						if (value is string && short.TryParse((string)value, out parsed))
-							shape.Effect.aht = parsed;
+							shape.Effect.InteriorRotation = parsed;
 						else if (!(value is string))
-							shape.Effect.aht = System.Convert.ToInt16(value);
+							shape.Effect.InteriorRotation = System.Convert.ToInt16(value);
 					} catch	{
 					}
 				}
@@ -981,9 +982,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.agv.PrimaryColor = parsed;
+							trigger.Source.Primary.PrimaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.agv.PrimaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Primary.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -994,9 +995,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.agv.SecondaryColor = parsed;
+							trigger.Source.Primary.SecondaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.agv.SecondaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Primary.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1007,9 +1008,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.cv.PrimaryColor = parsed;
+							trigger.Source.Secondary.PrimaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.cv.PrimaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Secondary.PrimaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1020,9 +1021,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						
 						long parsed;
 						if (value is string && long.TryParse((string)value, out parsed))
-							trigger.Source.cv.SecondaryColor = parsed;
+							trigger.Source.Secondary.SecondaryColor = parsed;
 						else if (!(value is string))
-							trigger.Source.cv.SecondaryColor = System.Convert.ToInt64(value);
+							trigger.Source.Secondary.SecondaryColor = System.Convert.ToInt64(value);
 					} catch	{
 					}
 				}
@@ -1492,21 +1493,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			VisuRectangle bounds=new VisuRectangle(GlobalContext);
 			short redrawFlags = 0;
 			if (!isStatic) {
-				if (!g.Visuelembase.ald(acb, g.Visuelembase.Ct.bw, GlobalContext)) {
+				if (!g.Visuelembase.ald(acb, g.Visuelembase.Commands.bw, GlobalContext)) {
 					return GetUpdateRects;
 				}
 				// Checksums are compared as 32-bit unsigned values. Both the computed and the
 				// stored value are masked the same way.
 				checksum=(GetUpdateCounter(GlobalContext))&0xffffffff;
-				slot=Data.Info.cc[(int)acb];
-				if (!(checksum==slot.agu)) {
+				slot=Data.Info.Items[(int)acb];
+				if (!(checksum==slot.Flags)) {
 					// Both operators here are non-short-circuit, and & binds tighter than |. The
 					// region is rebuilt when zl is false, or when all three conditions on the
 					// right hold together.
-					if (!g.Visuelembase.Ct.zl |(shape==g.Visuelembase.E.yd) & !(geometry.Extra3==0) & needsRefresh) {
+					if (!g.Visuelembase.Commands.IsRunning |(shape==g.Visuelembase.Constants2.NullObject) & !(geometry.Extra3==0) & needsRefresh) {
 						g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
 					    }
-					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
+					if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {
 						hasClip=true;
 					}
 					// The bounds grow by the line width plus 2 pixels, or by 2 when the width is 0
@@ -1519,7 +1520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					{
 						margin=2;
 					}
-					bounds=g.Visuelembase.Cg(region, GlobalContext);
+					bounds=g.Visuelembase.RegionToRect(region, GlobalContext);
 					g.Visuelembase.gnl(bounds, (short)-margin, (short)-margin, (short)-margin, (short)-margin, GlobalContext);
 					// The four corners are stored in clockwise order from the top left so that the
 					// transform can rotate them. The enclosing rectangle is then taken again from
@@ -1532,8 +1533,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					corners.Items[2].Y=bounds.BottomRight.Y;
 					corners.Items[3].X=bounds.TopLeft.X;
 					corners.Items[3].Y=bounds.BottomRight.Y;
-					corners=(ChildSlots)(Data.GlobalData.ChartMath.re(corners, GlobalContext));
-					updateRect=g.Visuelembase.Cg(corners, GlobalContext);
+					corners=(ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(corners, GlobalContext));
+					updateRect=g.Visuelembase.RegionToRect(corners, GlobalContext);
 					if (size.Version>1) {
 						g.Visuelembase.Cgk(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
 					}
@@ -1545,22 +1546,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					if (hasClip) {
 						updateRect=(VisuRectangle)(g.Visuelembase.Cd(updateRect, clipRect, GlobalContext));
 					}
-					Data.GlobalData.bx.tf(updateRect, GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 					// The new checksum is stored before the previous rectangle is compared. Only a
 					// checksum change can trigger this block again.
-					slot.agu=checksum&0xffffffff;
+					slot.Flags=checksum&0xffffffff;
 					// If the area moved, the old rectangle is also invalidated, so the previous
 					// drawing is erased. A copy is stored so later changes to updateRect cannot
 					// alter the slot.
-					if (!(slot.ce==g.Visuelembase.E.yd)) {
-						VisuRectangle oldRect=slot.ce;
+					if (!(slot.Bounds==g.Visuelembase.Constants2.NullObject)) {
+						VisuRectangle oldRect=slot.Bounds;
 						VisuRectangle newRect=updateRect;
 						bool isEqual=g.Visuelembase.Ca(oldRect, newRect, GlobalContext);
 						if (!(isEqual)) {
-							g.Visuelembase.Bu(slot.ce, redrawFlags, GlobalContext);
-							Data.GlobalData.bx.tf(slot.ce, GlobalContext);
+							g.Visuelembase.Bu(slot.Bounds, redrawFlags, GlobalContext);
+							Data.GlobalData.Canvas.Invalidate(slot.Bounds, GlobalContext);
 						}
-						slot.ce=(VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+						slot.Bounds=(VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
 				}
 			}
@@ -1575,29 +1576,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			long GetUpdateCounter =0L;
 			long dwWork = 0L;
-			if (!(shape==g.Visuelembase.E.yd)) {
+			if (!(shape==g.Visuelembase.Constants2.NullObject)) {
 				dwWork=(shape.GetChecksum(GlobalContext))&0xffffffff;
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, dwWork, GlobalContext))&0xffffffff;
 			}
-			if (!(trigger==g.Visuelembase.E.yd)) {
+			if (!(trigger==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, trigger.Checksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(dataBinding==g.Visuelembase.E.yd)) {
+			if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, dataBinding.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(inputFlags==g.Visuelembase.E.yd)) {
+			if (!(inputFlags==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, inputFlags.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(valueLabel==g.Visuelembase.E.yd)) {
+			if (!(valueLabel==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, valueLabel.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(caption==g.Visuelembase.E.yd)) {
+			if (!(caption==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, caption.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(endAnimation==g.Visuelembase.E.yd)) {
+			if (!(endAnimation==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, endAnimation.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(startAnimation==g.Visuelembase.E.yd)) {
+			if (!(startAnimation==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, startAnimation.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
 			dwWork=(g.Visuelembase.Bn(tooltip, text, GlobalContext))&0xffffffff;
@@ -1618,7 +1619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			point=(VisuPoint)((VisuPoint)point).__getDeepCopy(GlobalContext);
 			bool ContainsPoint = false;
 			ChildSlots points=new ChildSlots(GlobalContext);
-			points=(ChildSlots)(Data.GlobalData.ChartMath.re(region, GlobalContext));
+			points=(ChildSlots)(Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext));
 			ContainsPoint=g.Visuelembase.Btc((VisuPoint)point, points, lineWidth, lineStyle, GlobalContext);
 			return ContainsPoint;
 		}
@@ -1631,22 +1632,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public override bool SetStaticState(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			bool SetStaticState = false;
-			if (!(startAnimation==g.Visuelembase.E.yd) |
-			!(endAnimation==g.Visuelembase.E.yd) |
-			!(shape==g.Visuelembase.E.yd) |
-			!(trigger==g.Visuelembase.E.yd) |
-			!(dataBinding==g.Visuelembase.E.yd) |
-			!(inputFlags==g.Visuelembase.E.yd) |
-			!(caption==g.Visuelembase.E.yd) |
-			!(valueLabel==g.Visuelembase.E.yd) |
-			!(limit.Reference==g.Visuelembase.E.yd) |
-			!(tooltip==g.Visuelembase.E.yd)) {
+			if (!(startAnimation==g.Visuelembase.Constants2.NullObject) |
+			!(endAnimation==g.Visuelembase.Constants2.NullObject) |
+			!(shape==g.Visuelembase.Constants2.NullObject) |
+			!(trigger==g.Visuelembase.Constants2.NullObject) |
+			!(dataBinding==g.Visuelembase.Constants2.NullObject) |
+			!(inputFlags==g.Visuelembase.Constants2.NullObject) |
+			!(caption==g.Visuelembase.Constants2.NullObject) |
+			!(valueLabel==g.Visuelembase.Constants2.NullObject) |
+			!(limit.Reference==g.Visuelembase.Constants2.NullObject) |
+			!(tooltip==g.Visuelembase.Constants2.NullObject)) {
 				isStatic=false;
 			} else {
 				isStatic=true;
 			}
 			// & is used instead of &&, so Hk is always evaluated.
-			if (isStatic&g.Visuelembase.Hk(textSource.np, GlobalContext)) {
+			if (isStatic&g.Visuelembase.Hk(textSource.Caption, GlobalContext)) {
 				isStatic=false;
 			}
 			SetStaticState=isStatic;
@@ -1660,19 +1661,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			long changeMask = 0L;
 			// Caption and hint are copied from textSource on every update, so values set by key
 			// reach the drawn text without a refresh.
-			text.Caption=textSource.np;
-			text.Hint=textSource.agz;
+			text.Caption=textSource.Caption;
+			text.Hint=textSource.Hint;
 			// Size, colours and geometry are rebuilt only when a refresh is pending. The flag is
 			// cleared right after, so later branches that set it again force another rebuild on
 			// the next cycle.
 			if (needsRefresh) {
-				size.Version=layout.vi;
+				size.Version=layout.Mode;
 				// Only the low 32 bits of each layout and colour value are kept, matching the
 				// masking used everywhere else here.
-				size.ValueA=layout.agw&0xffffffff;
-				size.ValueB=layout.agx&0xffffffff;
-				valueState.SecondaryColor=(valueSource.agv.SecondaryColor)&0xffffffff;
-				valueState.PrimaryColor=(valueSource.agv.PrimaryColor)&0xffffffff;
+				size.ValueA=layout.Step&0xffffffff;
+				size.ValueB=layout.Position&0xffffffff;
+				valueState.SecondaryColor=(valueSource.NormalColors.SecondaryColor)&0xffffffff;
+				valueState.PrimaryColor=(valueSource.NormalColors.PrimaryColor)&0xffffffff;
 				RefreshGeometry(GlobalContext);
 				needsRefresh=false;
 			}
@@ -1686,14 +1687,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			// A static element skips all dynamic input, binding, colour and transform work. Text
 			// and angles above are still refreshed.
 			if (!isStatic) {
-				if (!(inputFlags==g.Visuelembase.E.yd)) {
+				if (!(inputFlags==g.Visuelembase.Constants2.NullObject)) {
 					ElementFlags2 flags=Toggle;
 					g.Visuelems.jkn(this, inputHandler, elementIndex, Data, inputFlags, flags, GlobalContext);
 				}
 				// The binding, colour and transform steps run only while Toggle.IsEnabled is
 				// false.
 				if (!(Toggle.IsEnabled)) {
-						if (!(dataBinding==g.Visuelembase.E.yd)) {
+						if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 							// The current size is handed to the binding as its previous value and
 							// read back as a copy after Commit. This way the element never shares
 							// that instance with the binding.
@@ -1702,12 +1703,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							size=(ElementLook)(dataBinding.Previous).__getDeepCopy(GlobalContext);
 							needsRefresh=true;
 						}
-						if (!(trigger==g.Visuelembase.E.yd)) {
+						if (!(trigger==g.Visuelembase.Constants2.NullObject)) {
 							// changeMask is a local set to 0 just above, so this branch always
 							// runs.
 							if (changeMask==0L) {
 								OutlinedColorScheme scheme=valueState;
-								trigger.ApplyChange(valueSource.cv, scheme, GlobalContext);
+								trigger.ApplyChange(valueSource.AlarmColors, scheme, GlobalContext);
 							}
 							if (trigger.IsDirty) {
 								valueChanged=true;
@@ -1717,20 +1718,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							// offsetChanged records whether the applied secondary colour differs
 							// from the configured one. DrawLine uses it to choose the derived
 							// colours.
-							if (!((valueState.SecondaryColor)==(valueSource.agv.SecondaryColor))) {
+							if (!((valueState.SecondaryColor)==(valueSource.NormalColors.SecondaryColor))) {
 								offsetChanged=true;
 							} else {
 								offsetChanged=false;
 							}
 							needsRefresh=true;
 						}
-						if (!(shape==g.Visuelembase.E.yd)) {
-							shape.Effect.aht=shape.Effect.aht;
+						if (!(shape==g.Visuelembase.Constants2.NullObject)) {
+							shape.Effect.InteriorRotation=shape.Effect.InteriorRotation;
 							// The four region points are transformed around pointValue.
 							// needsRefresh then makes the next cycle rebuild the region from
 							// geometry before the transform runs again.
 							shape.TransformPoints(4, region.Items, pointValue, GlobalContext);
-							shape.Effect.aht=shape.Effect.aht;
+							shape.Effect.InteriorRotation=shape.Effect.InteriorRotation;
 							needsRefresh=true;
 						}
 				}
@@ -1776,7 +1777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 				inflated=(ChildSlots)(bounds.__getDeepCopy(GlobalContext));
 				g.Visuelembase.Bt(bounds, look.Version, GlobalContext);
-				g.Visuelembase.Bi(inflated, inflate, inflate, inflate, inflate, GlobalContext);
+				g.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
 				if (g.Visuelembase.kiu(Data, bounds, GlobalContext)) {
 					PaintAt(inflated, colors, look, GlobalContext);
 				}
@@ -1787,7 +1788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public override IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			IVisuStructSimpleRectangle GetSurroundingRect=new VisuRectangle(GlobalContext);
-			GetSurroundingRect=g.Visuelembase.Cg(region, GlobalContext);
+			GetSurroundingRect=g.Visuelembase.RegionToRect(region, GlobalContext);
 			return GetSurroundingRect;
 		}
 		
@@ -1923,7 +1924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				}
 			}
 			// Caption text is drawn only when it is non-empty.
-			if (g.Visuelembase.Bs(text.Caption, GlobalContext)>0) {
+			if (g.Visuelembase.GetStringLength(text.Caption, GlobalContext)>0) {
 				TextStyle styleTarget=new TextStyle(GlobalContext);
 				styleTarget=(TextStyle)(textStyle);
 				g.Visuelembase.jkt(fontLayout, valueLabel, valueState.IsFilled, styleTarget, GlobalContext);
@@ -1940,13 +1941,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				}
 				// When bbh is set, the raw buffer is drawn with the visualisation namespace.
 				// Otherwise the caption is converted first.
-				if (g.Visuelembase.Ct.bbh) {
-					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Ct.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
+				if (g.Visuelembase.Commands.bbh) {
+					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
 				} else {
 					ElementTexts texts=text;
 					char[] converted=g.Visuelembase.Caa(caption, Visualisation, texts, GlobalContext);
 					displayText=converted;
-					Data.GlobalData.ChartMath.rz(bounds, textStyle.Font, displayText, g.Visuelembase.Ct.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
 				}
 			}
 			return DrawLine;
@@ -1964,7 +1965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			short originalStart = 0;
 			short originalEnd = 0;
 			short remainder = 0;
-			if (!(startAnimation==g.Visuelembase.E.yd)) {
+			if (!(startAnimation==g.Visuelembase.Constants2.NullObject)) {
 				startAngle+=__ConversionFunctions.REAL_TO_INT((float)(startAnimation.GetValue(GlobalContext)));
 				// A negative angle wraps into the circle. For -30, the remainder is 30 and the
 				// angle becomes 330. For -360, the remainder is 0 and the angle becomes 360, not
@@ -1980,7 +1981,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					startAngle%=360;
 				}
 			}
-			if (!(endAnimation==g.Visuelembase.E.yd)) {
+			if (!(endAnimation==g.Visuelembase.Constants2.NullObject)) {
 				endAngle+=__ConversionFunctions.REAL_TO_INT((float)(endAnimation.GetValue(GlobalContext)));
 				// The end angle wraps the same way as the start. For -90 the result is 270.
 				if (endAngle<0) {
@@ -2054,7 +2055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			bool Initialize = false;
 			Visualisation=visualisation;
-			if (registrationId==-1 & g.Visuelembase.Ct.zl) {
+			if (registrationId==-1 & g.Visuelembase.Commands.IsRunning) {
 				registrationId=0;
 			}
 			return Initialize;
@@ -2090,7 +2091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool ReleaseRegistration = false;
 			if (!(inCopyCode)) {
 				if (!(registrationId==-1)) {
-					g.Visuelembase.Ct.aqj.ml(registrationId, GlobalContext);
+					g.Visuelembase.Commands.Pump.ml(registrationId, GlobalContext);
 					registrationId=0;
 				}
 			}
@@ -2106,8 +2107,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			bool ShouldRedraw = false;
 			VisuFbInputBase handler=inputHandler;
-			if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(inputHandler==g.Visuelembase.E.yd)) {
-				if (!(handler==g.Visuelembase.E.yd) & (elementIndex)>=0) {
+			if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(inputHandler==g.Visuelembase.Constants2.NullObject)) {
+				if (!(handler==g.Visuelembase.Constants2.NullObject) & (elementIndex)>=0) {
 					ShouldRedraw=!((handler.GetElementInfo(Data, this, (elementIndex), GlobalContext))==g.Visuelembase.Fg.ali);
 				} else {
 					ShouldRedraw = true;
@@ -2127,15 +2128,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			short margin = 0;
 			ElementLook look=new ElementLook(GlobalContext);
 			g.Visuelembase.Cll(geometry, points, GlobalContext);
-			look.Version=layout.vi;
-			if (!(dataBinding==g.Visuelembase.E.yd)) {
+			look.Version=layout.Mode;
+			if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 				look=(ElementLook)(size.__getDeepCopy(GlobalContext));
 			}
-			if (layout.agx==5) {
+			if (layout.Position==5) {
 				look.Version=1;
 			}
 			margin=Math.Max((short)1, look.Version);
-			g.Visuelembase.Bi(points, (short)(-margin), (short)(-margin), (short)(-margin), (short)(-margin), GlobalContext);
+			g.Visuelembase.DeflateRegion(points, (short)(-margin), (short)(-margin), (short)(-margin), (short)(-margin), GlobalContext);
 			GetCompleteSurroundingRect=g.Visuelembase.Clm(points, geometry.Extra3, pointValue, shape, null, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}
@@ -2155,7 +2156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			FilledColorScheme upperColors=new FilledColorScheme(GlobalContext);
 			long limitValue = 0L;
 			ApplyDragRange=false;
-			if (!(limit.Reference==g.Visuelembase.E.yd)) {
+			if (!(limit.Reference==g.Visuelembase.Constants2.NullObject)) {
 				// A negative limit is clamped to 0. A missing or zero limit skips the two-layer
 				// draw and returns false.
 				limitValue=(__ConversionFunctions.INT_TO_UDINT(Math.Max((short)0, limit.Reference.CurrentValue)))&0xffffffff;
@@ -2195,12 +2196,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HandleInput = false;
 			VisuFbInputBase handler=inputHandler;
 			bool handled = false;
-			if (!(inputHandler==g.Visuelembase.E.yd) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.E.dew|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.Fd.aks)) {
+			if (!(inputHandler==g.Visuelembase.Constants2.NullObject) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.E.dew|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.EventKind.aks)) {
 				HandleInput=inputHandler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 				return HandleInput;
 			}
 			if (!(Toggle.IsEnabled)) {
-				if (!(inputHandler==g.Visuelembase.E.yd)) {
+				if (!(inputHandler==g.Visuelembase.Constants2.NullObject)) {
 					// The handler is asked only when the element has a valid index, which is 0 or
 					// above. A missing handler, or one reporting ali, falls through to the default
 					// handling.
@@ -2209,7 +2210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						HandleInput=handler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 					}
 				}
-				if (inputHandler==g.Visuelembase.E.yd |handled) {
+				if (inputHandler==g.Visuelembase.Constants2.NullObject |handled) {
 					// In alternate mode the default handling is skipped.
 					if (!(useAlternateMode)) {
 						HandleInput=g.Visuelembase.Gv((VisuEvent)(inputEvent), Data, (StatefulVisualElement)this, GlobalContext);
@@ -2228,7 +2229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			ChildSlots bounds=new ChildSlots(GlobalContext);
 			bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 			g.Visuelembase.Bt(bounds, (short)((size.Version)*(2)), GlobalContext);
-			HitTest=(Data.GlobalData.ChartMath.rb(bounds, Data, GlobalContext));
+			HitTest=(Data.GlobalData.ChartMath.DrawRegion(bounds, Data, GlobalContext));
 			return HitTest;
 		}
 		
@@ -2268,7 +2269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				} else {
 					valueChanged=false;
 				}
-				if (!((valueState.SecondaryColor)==(valueSource.agv.SecondaryColor))) {
+				if (!((valueState.SecondaryColor)==(valueSource.NormalColors.SecondaryColor))) {
 					offsetChanged=true;
 				} else {
 					offsetChanged=false;

@@ -272,8 +272,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           this.RowTemplate.Geometry.Y = 0;
           this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
           this.RowTemplate.Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
-          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
-          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          this.RowCursor.Effect.Movement.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          this.RowCursor.Effect.Movement.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
           // Alternating colours apply only when ForceRedraw is set. Even rows use ExtentY and odd
           // rows use ExtentX, counted from i = 1, so the first row gets ExtentX.
           if (this.ForceRedraw)
@@ -281,11 +281,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (i % 2 == 0)
             {
               // Casting to uint leaves 32 bits, so the mask keeps the value as it is.
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentY) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentY) & 4294967295);
             }
             else
             {
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentX) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentX) & 4294967295);
             }
           }
           // Text mode fills the row rectangle and draws the label directly, and the template
@@ -549,17 +549,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           this.RowTemplate.Geometry.Y = 0;
           this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
           this.RowTemplate.Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
-          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
-          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          this.RowCursor.Effect.Movement.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          this.RowCursor.Effect.Movement.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
           if (this.ForceRedraw)
           {
             if (i % 2 == 0)
             {
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentY) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentY) & 4294967295);
             }
             else
             {
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentX) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentX) & 4294967295);
             }
           }
           if (this.UseTextDraw)
@@ -608,11 +608,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // primary colour otherwise.
       if (useSecondary)
       {
-        this.RowTemplate.Colors.afx = ((uint)(secondaryColor) & 4294967295);
+        this.RowTemplate.Colors.ColorMaskHigh = ((uint)(secondaryColor) & 4294967295);
       }
       else
       {
-        this.RowTemplate.Colors.afx = ((uint)(primaryColor) & 4294967295);
+        this.RowTemplate.Colors.ColorMaskHigh = ((uint)(primaryColor) & 4294967295);
       }
       this.RowTemplate.Initialize(visualisation,GlobalContext);
       this.RowTemplate.SetEnabled(false,GlobalContext);
@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
       else
       {
-        element.Colors.afx = ((uint)((this.ListPanel.Colors.afx)) & 4294967295);
+        element.Colors.ColorMaskHigh = ((uint)((this.ListPanel.Colors.ColorMaskHigh)) & 4294967295);
       }
     }
     /// <summary>

@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         // This writes into PrimaryLink, which must be non-null.
                         // CreateAnimationInstances replaces it when any of these keys is present.
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahq.X = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahq.X = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Movement.X = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Movement.X = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahq.Y = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahq.Y = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Movement.Y = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Movement.Y = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahr = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahr = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Rotation = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Rotation = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahs = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahs = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Scale = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Scale = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.aht = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.aht = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.InteriorRotation = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.InteriorRotation = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
             // Data.ca.cc[acb] supplies the stored counter (agu) and the last invalidated rectangle
             // (ce) for this element slot. acb must therefore be a valid index into that array.
-            element = this.Data.Info.cc[acb];
+            element = this.Data.Info.Items[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
             // measureState.agu. The two methods keep separate stored counters.
             if ((this.CurrentSnapshot.Mode != this.PreviousSnapshot.Mode)) {
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (((this.CurrentSnapshot.IsStarted != false) 
                             & ((this.ResetPending == false) 
                             & (this.SyncMode != 3)))) {
-                    changed = (counter != element.agu);
+                    changed = (counter != element.Flags);
                 }
                 else {
                     changed = true;
@@ -810,17 +810,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     rect = context.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
                 this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.ce;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = element.Bounds;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = rect;
                 // When the area has moved, the old rectangle is invalidated as well as the new
                 // one, so no stale pixels remain at the previous position.
                 bool same = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
                 if ((same == false)) {
-                    this.Data.GlobalData.Canvas.Invalidate(element.ce, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(element.Bounds, GlobalContext);
                 }
                 // A deep copy is stored so that later changes to rect cannot alter the remembered
                 // rectangle.
-                element.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(GlobalContext)));
+                element.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(GlobalContext)));
             }
             else {
                 // When nothing else changed, only the cursor column at hoverPoint.X is
@@ -837,7 +837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // against this one.
             this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
             this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
-            element.agu = (((uint)(counter)) & 4294967295);
+            element.Flags = (((uint)(counter)) & 4294967295);
             // This has the same rule as IsReady: CallState 2 leaves SyncMode as it was.
             if ((this.CursorState.CallState != 2)) {
                 this.SyncMode = this.CursorState.CallState;
