@@ -201,7 +201,7 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
     range = f.Visufplot.pta(GlobalContext);
     // The else branch is used for every mode other than 0 (AxisScaleModes.ModeAuto). It is also
     // used when ptj holds for totalRange. Either way, the bounds stored in the settings apply.
-    if (0 == settings.GetMode(GlobalContext) & !(f.Visufplot.ptj(totalRange, GlobalContext)))
+    if (0 == settings.GetMode(GlobalContext) & !(f.Visufplot.IsInvalidInterval(totalRange, GlobalContext)))
     {
       // add a small offset above and below min and max y values.
       if (0.0d == f.Visufplot.pth(totalRange, GlobalContext))

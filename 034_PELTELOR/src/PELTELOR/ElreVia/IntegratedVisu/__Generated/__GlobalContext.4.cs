@@ -45,7 +45,7 @@ public partial class __GlobalContext
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)pti.__getDeepCopy(GlobalContext);
 					float Mpi_R32_CalcDistance = 0;
 
-					if (__globalContext.Visufplot.ptj(pti, GlobalContext))
+					if (__globalContext.Visufplot.IsInvalidInterval(pti, GlobalContext))
 					{
 						  Mpi_R32_CalcDistance = (( float) 0);
 					}

@@ -317,6 +317,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return range.End < range.Start ? 0f : range.End - range.Start;
             }
 
+            /// <summary>
+            /// Whether a value range holds no values, End below Start as EmptyInterval leaves it (old names ptj, rri):
+            /// SetRange then keeps the axis range, the auto scaler keeps the stored bounds, and its width (rrh) is 0.
+            /// </summary>
+            public bool IsInvalidInterval(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return range.End < range.Start;
+            }
+
+            /// <summary>The same for a LINT range (old name swt): Max below Min, as CreateEmptyTimeRange leaves it.</summary>
+            public bool IsInvalidLongInterval(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return range.Max < range.Min;
+            }
+
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
                 bool result = false;

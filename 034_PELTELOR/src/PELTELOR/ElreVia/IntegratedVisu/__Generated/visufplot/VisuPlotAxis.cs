@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// AxisToGlobal gives a point other than the default.
 			MinValue = ((long)(0));
 			MaxValue = ((long)(0));
-			penConfig.Color = ((uint)(_context.Visuelembase.Constants.DefaultColor));
+			penConfig.Color = ((uint)(_context.Visuelembase.Constants2.ColorArgbRed));
 			// Pen width 0 is the default for all five pens. SetConfig below replaces the pens and
 			// the label colour from config.
 			penConfig.Width = (short)(0);
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			MajorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
 			MinorTickPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
 			MinorTickGridPen.ApplyConfig((FPlotExtension.IVisuStructPenConfig)penConfig, (__GlobalContext)GlobalContext);
-			LabelBrush.SetColor(_context.Visuelembase.Constants.DefaultColor, (__GlobalContext)GlobalContext);
+			LabelBrush.SetColor(_context.Visuelembase.Constants2.ColorArgbRed, (__GlobalContext)GlobalContext);
 			TickMarkFixedDistance = ((bool)(false));
 			// Config has just been set from the same config, so the AxisKind check in SetConfig
 			// passes here.
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			delta = (PlotVector)GetDelta(GlobalContext);
 			// The arrowhead is 10 units long, and each wing is opened by pi/7 (about 25.7°) from
 			// the axis.
-			DrawAxisLine(drawContext, (FPlotExtension.IPen)AxisPen, (visufplot.PlotVector)start, (visufplot.PlotVector)_context.Visufplot.VectorAdd(start, delta, GlobalContext), 10.0f, (float)((double)(_context.Visufplot.MathConstants.Pi) / 7.0d), GlobalContext);
+			DrawAxisLine(drawContext, (FPlotExtension.IPen)AxisPen, (visufplot.PlotVector)start, (visufplot.PlotVector)_context.Visufplot.VectorAdd(start, delta, GlobalContext), 10.0f, (float)((double)(_context.Visufplot.Poe.dyt) / 7.0d), GlobalContext);
 		}
 		
 		public virtual void DrawDescription(FPlotExtension.IDrawContext drawContext, IGlobalContext GlobalContext)
