@@ -251,45 +251,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The zone of a value on the older plot record Ada (old name hbs; rlw on PlotConfig): 0 beyond the
-            /// limit gzg, 2 beyond gzi, 1 between them or where a limit is not enabled. The line styles split a
-            /// segment at gzg.ecc when it leaves zone 0 and at gzi.ecc when it leaves zone 2.
-            /// </summary>
-            public short hbs(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ada config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                if (config.gzg.gzh && value > config.gzg.ecc) {
-                    return 0;
-                }
-                if (config.gzi.gzh && value < config.gzi.ecc) {
-                    return 2;
-                }
-                return 1;
-            }
-
-            /// <summary>The pen colour of a zone on Ada (old name hbq; rls on PlotConfig): the limit's colour beyond it, else the pen's.</summary>
-            public long hbq(short zone, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ada config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                if (zone == 0) {
-                    return config.gzg.gzc & 4294967295L;
-                }
-                if (zone == 2) {
-                    return config.gzi.gzc & 4294967295L;
-                }
-                return config.gzb.Color & 4294967295L;
-            }
-
-            /// <summary>The colour of the zone that a value lies in, on Ada (old name hbo; poh on PlotConfig).</summary>
-            public long hbo(float value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ada config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                return hbq(hbs(value, config, GlobalContext), config, GlobalContext);
-            }
-
-            /// <summary>
-            /// A data point in screen coordinates through the older transform Adk (old name hbk): its matrix gzl
-            /// applied to the point (Adl.gzn), then its offset gzt added.
-            /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector hbk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Adk transform, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                return VectorAdd(transform.gzl.gzn(point, GlobalContext), transform.gzt, GlobalContext);
-            }
-
-            /// <summary>
             /// The empty value range that a min/max pass starts from (old name rrb): Start the largest REAL and End the
             /// smallest, so the first value sets both (PlotTraceData.AddSample tests value &lt; Start and End &lt; value),
             /// as CreateEmptyTimeRange does for LINT ranges.
