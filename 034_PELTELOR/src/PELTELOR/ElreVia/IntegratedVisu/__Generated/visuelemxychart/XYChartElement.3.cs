@@ -898,6 +898,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}  // END_IF
 			}
 	
+		/// <summary>
+		/// The Y axis index of a curve (old name uqr in the other version Toa.3.cs, the same body): -1 when there
+		/// is no data provider, the curve index is out of range or its stored axis index is not within 0..AxisCount-1.
+		/// </summary>
+		public virtual short GetCurveAxisIndex(short curveIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext global = (__GlobalContext)GlobalContext;
+			short axisIndex = -1;
+			CurveWorkingData curveData = null;
+			if (!(DataProvider == global.Visuelembase.Constants2.NullObject))
+			{
+				if ((UInt32)curveIndex <= CurveCount - 1)
+				{
+					curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(curveIndex, GlobalContext);
+					axisIndex = curveData.Category;
+					if (axisIndex < 0 | axisIndex > AxisCount - 1)
+					{
+						axisIndex = -1;
+					}
+				}
+			}
+			return axisIndex;
+		}
+	
 		#endregion // IECVisuElementSurveillance
 	}
 }
