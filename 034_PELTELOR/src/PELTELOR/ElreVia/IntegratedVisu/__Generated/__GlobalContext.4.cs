@@ -132,9 +132,9 @@ return Mpi_INT;
 									/// cos to Initialize. For qjh = π/2 these are close to 0, -1,
 									/// 1, 0, but the computed cos is not exactly 0.
 									/// </summary>
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix qjg(float qjh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 qjg(float qjh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix Mpi_Mat2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix(GlobalContext);
+										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 Mpi_Mat2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2(GlobalContext);
 					float x;
 					float y;
 
@@ -165,7 +165,7 @@ return Mpi_INT;
 
 					float len;
 
-					len = ( (float) __globalContext.Visufplot.pni(pia, GlobalContext) );
+					len = ( (float) __globalContext.Visufplot.VectorLength(pia, GlobalContext) );
 					Mpi_Vec2D = __globalContext.Visufplot.qjc(pia, len, GlobalContext);
 					return Mpi_Vec2D;
 									}
