@@ -79,7 +79,7 @@ public partial class __GlobalContext
 
 					short Mpi_INT = ((System.Int16)(0));
 
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).pyl)))));
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).Padding)))));
 return Mpi_INT;
 
 									}
@@ -212,7 +212,7 @@ return Mpi_INT;
 						set_default = true;
 						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper compoWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-						__globalContext.Visuelembase.qly(pxb, pxc, txt.value, set_default, 0, (axis_config).Title.Text.GetString(), value, ((axis_config).Title).Color, 32767, compoWrapper, secondWrapper, GlobalContext);
+						__globalContext.Visuelembase.MeasureStringApproximately(pxb, pxc, txt.value, set_default, 0, (axis_config).Title.Text.GetString(), value, ((axis_config).Title).Color, 32767, compoWrapper, secondWrapper, GlobalContext);
 						current_compo = compoWrapper.value;
 					}
 

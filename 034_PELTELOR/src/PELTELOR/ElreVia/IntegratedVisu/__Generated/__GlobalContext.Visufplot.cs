@@ -279,6 +279,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// The axis' padding, LIMITS.Padding as INT (old name rxv; qva in Qsa.cs, pzp with this body in
+            /// __GlobalContext.4.cs): PlotSheet and PlotDiagram add it to the axis' measured label width, as
+            /// FPlotBlock keeps it as the X label width.
+            /// </summary>
+            public short rxv(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig config = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)axis.GetConfig(GlobalContext);
+                return PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(config.Limits.Padding);
+            }
+
+            /// <summary>
             /// Whether a value range holds no values, End below Start as EmptyInterval leaves it (old names ptj, rri):
             /// SetRange then keeps the axis range, the auto scaler keeps the stored bounds, and its width (rrh) is 0.
             /// </summary>
