@@ -141,12 +141,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual void SetRange(IVisuStructInterval range, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         range = (Prk)((Prk)range).__getDeepCopy(GlobalContext);
-         if (((bool)(context.Visufplot.IsInvalidInterval((Prk)range, GlobalContext)))) {
+         range = (PlotInterval)((PlotInterval)range).__getDeepCopy(GlobalContext);
+         if (((bool)(context.Visufplot.IsInvalidInterval((PlotInterval)range, GlobalContext)))) {
             context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          } else {
-            this.qcd = (float)((Prk)range).prl;
-            this.qce = (float)((Prk)range).prm;
+            this.qcd = (float)((PlotInterval)range).Start;
+            this.qce = (float)((PlotInterval)range).End;
          }
       }
       
