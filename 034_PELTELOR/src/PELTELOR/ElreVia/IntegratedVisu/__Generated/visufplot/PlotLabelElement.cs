@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         // same frame setup.
                         if (this.FillMode == 4 | this.FillMode == 3)
                         {
-                            Context.Visufplot.aaqs(Frame, this.OriginX, this.OriginY, GlobalContext);
+                            Context.Visufplot.OffsetSelectionHandles(Frame, this.OriginX, this.OriginY, GlobalContext);
                             HighColor = Context.Visufplot.AdjustColorBrightness(this.FillValue, false, GlobalContext) & 0xffffffff;
                             LowColor = Context.Visufplot.AdjustColorBrightness(this.FillValue, true, GlobalContext) & 0xffffffff;
                             // GetFillCount never returns less than 1, so the 3D border loops below
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		    var GridWidth = (short) (0) ;
 
 		    _TempPos = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.Element.__getDeepCopy(GlobalContext);
-		    Context.Visufplot.aaqs( _TempPos , this.OriginX , this.OriginY , GlobalContext);
+		    Context.Visufplot.OffsetSelectionHandles( _TempPos , this.OriginX , this.OriginY , GlobalContext);
 		    
 		    if (this.FillMode == 4 | this.FillMode == 3)
 		    {
