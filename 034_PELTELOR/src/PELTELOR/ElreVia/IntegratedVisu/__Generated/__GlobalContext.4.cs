@@ -45,7 +45,7 @@ public partial class __GlobalContext
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;pti = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval)pti.__getDeepCopy(GlobalContext);
 					float Mpi_R32_CalcDistance = 0;
 
-					if (__globalContext.Visufplot.ptj(pti, GlobalContext))
+					if (__globalContext.Visufplot.IsInvalidInterval(pti, GlobalContext))
 					{
 						  Mpi_R32_CalcDistance = (( float) 0);
 					}
@@ -79,7 +79,7 @@ public partial class __GlobalContext
 
 					short Mpi_INT = ((System.Int16)(0));
 
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisOffset)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).pyl)))));
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).Padding)))));
 return Mpi_INT;
 
 									}
@@ -132,9 +132,9 @@ return Mpi_INT;
 									/// cos to Initialize. For qjh = π/2 these are close to 0, -1,
 									/// 1, 0, but the computed cos is not exactly 0.
 									/// </summary>
-									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix qjg(float qjh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 qjg(float qjh, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix Mpi_Mat2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.RotationMatrix(GlobalContext);
+										global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 Mpi_Mat2D = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2(GlobalContext);
 					float x;
 					float y;
 
@@ -165,7 +165,7 @@ return Mpi_INT;
 
 					float len;
 
-					len = ( (float) __globalContext.Visufplot.pni(pia, GlobalContext) );
+					len = ( (float) __globalContext.Visufplot.VectorLength(pia, GlobalContext) );
 					Mpi_Vec2D = __globalContext.Visufplot.qjc(pia, len, GlobalContext);
 					return Mpi_Vec2D;
 									}
@@ -212,7 +212,7 @@ return Mpi_INT;
 						set_default = true;
 						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper compoWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 						global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-						__globalContext.Visuelembase.qly(pxb, pxc, txt.value, set_default, 0, (axis_config).Title.Text.GetString(), value, ((axis_config).Title).Color, 32767, compoWrapper, secondWrapper, GlobalContext);
+						__globalContext.Visuelembase.MeasureStringApproximately(pxb, pxc, txt.value, set_default, 0, (axis_config).Title.Text.GetString(), value, ((axis_config).Title).Color, 32767, compoWrapper, secondWrapper, GlobalContext);
 						current_compo = compoWrapper.value;
 					}
 

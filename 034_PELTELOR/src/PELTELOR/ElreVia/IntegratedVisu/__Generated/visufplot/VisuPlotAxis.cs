@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			delta = (PlotVector)GetDelta(GlobalContext);
 			// The arrowhead is 10 units long, and each wing is opened by pi/7 (about 25.7°) from
 			// the axis.
-			DrawAxisLine(drawContext, (FPlotExtension.IPen)AxisPen, (visufplot.PlotVector)start, (visufplot.PlotVector)_context.Visufplot.VectorAdd(start, delta, GlobalContext), 10.0f, (float)((double)(_context.Visufplot.MathConstants.Pi) / 7.0d), GlobalContext);
+			DrawAxisLine(drawContext, (FPlotExtension.IPen)AxisPen, (visufplot.PlotVector)start, (visufplot.PlotVector)_context.Visufplot.VectorAdd(start, delta, GlobalContext), 10.0f, (float)((double)(_context.Visufplot.Poe.dyt) / 7.0d), GlobalContext);
 		}
 		
 		public virtual void DrawDescription(FPlotExtension.IDrawContext drawContext, IGlobalContext GlobalContext)
