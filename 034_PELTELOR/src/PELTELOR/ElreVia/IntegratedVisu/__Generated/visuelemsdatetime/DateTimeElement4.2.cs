@@ -251,7 +251,7 @@ tmp = dummy15.value;
             lCurrYear = (short)dtTmp.Month;
             lCurrMonth = (short)dtTmp.Year;
             // index must be a valid position in Calendar.Entries, or the array access throws.
-            this.Calendar.Entries[index].FirstWeekday = lvDays;
+            this.Calendar.Entries[index].Hour = lvDays;
             this.Calendar.Entries[index].Month = (ushort)lCurrYear;
             this.Calendar.Entries[index].Year = (ushort)lCurrMonth;
 
@@ -267,7 +267,7 @@ tmp = dummy15.value;
                 // stop at once with DayCount 0.
                 if ((i != 0) & lCurrDay == 1)
                 {
-                    this.Calendar.Entries[index].DayCount = i;
+                    this.Calendar.Entries[index].Day = i;
                     break;
                 }
             }
