@@ -32,22 +32,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // The header font comes from the HeaderFont style key, while all day cell
                     // fonts below use DefaultFont. The font color is looked up separately under
                     // its own key.
-                    Style.Element.Font = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontHeading).GetString(), lFontProps, "Element-DatePicker-Header-FontColor", 4278190080, tmp_out, GlobalContext);
+                    Style.Element.Base = (visuelembase.FontSettings)(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)lGlobalContext.Visuelembase.Commands.Style.GetFontWithColor((lGlobalContext.Visuelembase.StyleKeys.FontHeading).GetString(), lFontProps, "Element-DatePicker-Header-FontColor", 4278190080, tmp_out, GlobalContext);
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
-                Style.Element.Arrow.Color = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowColor", 4278190080, tmp_out, GlobalContext));
+                Style.Element.Position.X = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowColor", 4278190080, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
-                Style.Element.Arrow.PressedColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowPressedColor", 4278190080, tmp_out, GlobalContext));
+                Style.Element.Position.Y = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowPressedColor", 4278190080, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
-                Style.Element.Background.FillColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-BackgroundColor", 4292137160, tmp_out, GlobalContext));
+                Style.Element.Appearance.Size = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-BackgroundColor", 4292137160, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
                 {
@@ -138,12 +138,12 @@ tmp = dummy15.value;
             else
             {
                 // THEME SET => READ GIVEN THEME COLORS
-                Style.Element.Font = (visuelembase.FontSettings)this.BackupSettings.Element.Font.__getDeepCopy(GlobalContext);
+                Style.Element.Base = (visuelembase.FontSettings)this.BackupSettings.Element.Base.__getDeepCopy(GlobalContext);
                 // This branch does not touch tmp, so the lookup under KeyCode 10 below starts from
                 // 0.
-                Style.Element.Arrow.Color = (uint)BackupSettings.Element.Arrow.Color;
-                Style.Element.Arrow.PressedColor = (uint)BackupSettings.Element.Arrow.PressedColor;
-                Style.Element.Background.FillColor = (uint)BackupSettings.Element.Background.FillColor;
+                Style.Element.Position.X = (uint)BackupSettings.Element.Position.X;
+                Style.Element.Position.Y = (uint)BackupSettings.Element.Position.Y;
+                Style.Element.Appearance.Size = (uint)BackupSettings.Element.Appearance.Size;
                 Style.Layout.Hours.Base = (visuelembase.FontSettings)BackupSettings.Layout.Hours.Base.__getDeepCopy(GlobalContext);
                 Style.Layout.Hours.Counter = (uint)BackupSettings.Layout.Hours.Counter;
                 Style.Layout.Hours.Ticks = (uint)BackupSettings.Layout.Hours.Ticks;
@@ -165,14 +165,14 @@ tmp = dummy15.value;
             }
             
             // The outer frame color is set only when KeyCode is 10, whichever branch ran above.
-            // For any other KeyCode, Style.Element.Background.FrameColor keeps its earlier value.
+            // For any other KeyCode, Style.Element.Appearance.Counter keeps its earlier value.
             if (this.KeyCode == 10)
             {
                 {LongWrapper tmp_out = new LongWrapper();
                 tmp_out.value = tmp;
                 // The color comes from the MainElementColor style key rather than a fixed
                 // DatePicker key, so it follows the theme's main element color.
-                Style.Element.Background.FrameColor = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor(lGlobalContext.Visuelembase.StyleKeys.MainElementColor.GetString(), 4288256409, tmp_out, GlobalContext));
+                Style.Element.Appearance.Counter = (uint)(lGlobalContext.Visuelembase.Commands.Style.GetColor(lGlobalContext.Visuelembase.StyleKeys.MainElementColor.GetString(), 4288256409, tmp_out, GlobalContext));
                 tmp = tmp_out.value;
 }
             }

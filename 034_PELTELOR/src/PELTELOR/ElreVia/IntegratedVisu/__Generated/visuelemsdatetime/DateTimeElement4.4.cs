@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// fill keep their defaults.
 						if (kind == 4)
 						{
-							state.Base = ((__Generated.visuelembase.FontSettings)(Style.Element.Font.__getDeepCopy(GlobalContext)));
+							state.Base = ((__Generated.visuelembase.FontSettings)(Style.Element.Base.__getDeepCopy(GlobalContext)));
 						}
 						else
 						{
@@ -906,13 +906,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// in other modes in every slot.
 				if (Calendar.LeftArrowPressed & (slot == Calendar.Focus | !(Calendar.Row == (sbyte)(0))))
 				{
-					colors.SecondaryColor = Style.Element.ArrowColors.PressedColor & 4294967295L;
+					colors.SecondaryColor = Style.Element.Position.Y & 4294967295L;
 					colors.PrimaryColor = colors.SecondaryColor & 4294967295L;
 					pressed = true;
 				}
 				else
 				{
-					colors.SecondaryColor = Style.Element.ArrowColors.NormalColor & 4294967295L;
+					colors.SecondaryColor = Style.Element.Position.X & 4294967295L;
 					colors.PrimaryColor = colors.SecondaryColor & 4294967295L;
 					pressed = false;
 				}
@@ -928,13 +928,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				context.Visuelembase.Commands.Drawer.DrawByStateLevel(rect, pressed, colors, direction, Data, flag, GlobalContext);
 				if (Calendar.RightArrowPressed & (slot == Calendar.Focus | !(Calendar.Row == (sbyte)(0))))
 				{
-					colors.SecondaryColor = Style.Element.ArrowColors.PressedColor & 4294967295L;
+					colors.SecondaryColor = Style.Element.Position.Y & 4294967295L;
 					colors.PrimaryColor = colors.SecondaryColor & 4294967295L;
 					pressed = true;
 				}
 				else
 				{
-					colors.SecondaryColor = Style.Element.ArrowColors.NormalColor & 4294967295L;
+					colors.SecondaryColor = Style.Element.Position.X & 4294967295L;
 					colors.PrimaryColor = colors.SecondaryColor & 4294967295L;
 					pressed = false;
 				}

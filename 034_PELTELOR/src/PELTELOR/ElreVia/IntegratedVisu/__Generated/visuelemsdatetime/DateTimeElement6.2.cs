@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The zei, zek and zel blocks write the same member names on separate
 						// objects, and each key reaches exactly one of them. The string, short,
 						// long and bool rules are the same as for the first entries of each kind.
-						HoverStyle.Primary.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						HoverStyle.Primary.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -103,10 +103,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.Primary.Element.ahb = _Value0;
+							HoverStyle.Primary.Element.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Primary.Element.ahb = System.Convert.ToInt16(_Value);
+								HoverStyle.Primary.Element.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -121,10 +121,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// double such as 1.5 rounds to 2, null gives 0, and a ulong above
 						// Int64.MaxValue throws and is dropped.
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.Primary.Element.agl = _Value1;
+							HoverStyle.Primary.Element.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Primary.Element.agl = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Element.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -135,10 +135,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.Primary.Element.ahc = _Value1;
+							HoverStyle.Primary.Element.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Primary.Element.ahc = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Element.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -149,10 +149,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.Primary.Element.ahd = _Value1;
+							HoverStyle.Primary.Element.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Primary.Element.ahd = System.Convert.ToInt64(_Value);
+								HoverStyle.Primary.Element.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						HoverStyle.Secondary.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						HoverStyle.Secondary.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -292,10 +292,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							HoverStyle.Secondary.Element.ahb = _Value0;
+							HoverStyle.Secondary.Element.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Secondary.Element.ahb = System.Convert.ToInt16(_Value);
+								HoverStyle.Secondary.Element.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -306,10 +306,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.Secondary.Element.agl = _Value1;
+							HoverStyle.Secondary.Element.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Secondary.Element.agl = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Element.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -320,10 +320,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.Secondary.Element.ahc = _Value1;
+							HoverStyle.Secondary.Element.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Secondary.Element.ahc = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Element.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -334,10 +334,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							HoverStyle.Secondary.Element.ahd = _Value1;
+							HoverStyle.Secondary.Element.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								HoverStyle.Secondary.Element.ahd = System.Convert.ToInt64(_Value);
+								HoverStyle.Secondary.Element.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
