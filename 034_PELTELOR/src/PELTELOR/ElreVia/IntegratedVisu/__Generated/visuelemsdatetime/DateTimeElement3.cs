@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Element.Appearance.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Element.Appearance.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 3387457475L;
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Hours.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Hours.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 972496832L;
@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Hours.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Hours.IsLocked = ((System.Boolean) val);
           } catch {}
         }
         key = 4294100482L;
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Minutes.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Minutes.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 541138839L;
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Minutes.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Minutes.IsLocked = ((System.Boolean) val);
           } catch {}
         }
         key = 1026421399L;
@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Seconds.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Seconds.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 2551061916L;
@@ -624,7 +624,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Seconds.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Seconds.IsLocked = ((System.Boolean) val);
           } catch {}
         }
         key = 2848116081L;
@@ -745,7 +745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.DayField.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.DayField.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 321143812L;
@@ -772,7 +772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.DayField.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.DayField.IsLocked = ((System.Boolean) val);
           } catch {}
         }
         key = 3189801882L;
@@ -876,7 +876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 969112896L;
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsLocked = ((System.Boolean) val);
           } catch {}
         }
         key = 1719625262L;
@@ -997,7 +997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Appearance.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Appearance.IsActive = ((System.Boolean) val);
           } catch {}
         }
         key = 1219115588L;

@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 					else
 					{
-						if (Style.Layout.OtherMonthStyle.ShowOtherMonths)
+						if (Style.Layout.DayField.IsRepeating)
 						{
 							// Leading cells before day 1 are labelled from entry.Minute backwards:
 							// cell index plus (Minute - Hour). Example: Minute 31, Hour 3 labels
@@ -362,12 +362,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				// Colours are masked to 32 bits because the style values are held in wider integer
 				// fields.
-				state.Animation.SecondaryColor = Style.Layout.OtherMonthStyle.SecondaryColor & 4294967295L;
-				state.Animation.PrimaryColor = Style.Layout.OtherMonthStyle.PrimaryColor & 4294967295L;
-				state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.OtherMonthStyle.Font.__getDeepCopy(GlobalContext)));
-				state.Alignment = Style.Layout.OtherMonthStyle.Alignment;
-				state.Text.Version = Style.Layout.OtherMonthStyle.Version;
-				if (Style.Layout.OtherMonthStyle.Transparent)
+				state.Animation.SecondaryColor = Style.Layout.DayField.Ticks & 4294967295L;
+				state.Animation.PrimaryColor = Style.Layout.DayField.Counter & 4294967295L;
+				state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.DayField.Base.__getDeepCopy(GlobalContext)));
+				state.Alignment = Style.Layout.DayField.MinValue;
+				state.Text.Version = Style.Layout.DayField.Increment;
+				if (Style.Layout.DayField.IsActive)
 				{
 					// ValueA is 0 for transparent and 1 for filled; ValueB is 0 without frame and
 					// 5 with one. The same encoding is used for every style kind below.
@@ -377,7 +377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					state.Text.ValueA = 1L;
 				}
-				if (Style.Layout.OtherMonthStyle.NoFrame)
+				if (Style.Layout.DayField.IsLocked)
 				{
 					state.Text.ValueB = 0L;
 				}
@@ -390,12 +390,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				if (kind == 0)
 				{
-					state.Animation.SecondaryColor = Style.Layout.DayStyle.SecondaryColor & 4294967295L;
-					state.Animation.PrimaryColor = Style.Layout.DayStyle.PrimaryColor & 4294967295L;
-					state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.DayStyle.Font.__getDeepCopy(GlobalContext)));
-					state.Alignment = Style.Layout.DayStyle.Alignment;
-					state.Text.Version = Style.Layout.DayStyle.Version;
-					if (Style.Layout.DayStyle.Transparent)
+					state.Animation.SecondaryColor = Style.Layout.Seconds.Ticks & 4294967295L;
+					state.Animation.PrimaryColor = Style.Layout.Seconds.Counter & 4294967295L;
+					state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.Seconds.Base.__getDeepCopy(GlobalContext)));
+					state.Alignment = Style.Layout.Seconds.MinValue;
+					state.Text.Version = Style.Layout.Seconds.Increment;
+					if (Style.Layout.Seconds.IsActive)
 					{
 						state.Text.ValueA = 0L;
 					}
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						state.Text.ValueA = 1L;
 					}
-					if (Style.Layout.DayStyle.NoFrame)
+					if (Style.Layout.Seconds.IsLocked)
 					{
 						state.Text.ValueB = 0L;
 					}
@@ -416,12 +416,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					if (kind == 2)
 					{
-						state.Animation.SecondaryColor = Style.Layout.SelectedStyle.SecondaryColor & 4294967295L;
-						state.Animation.PrimaryColor = Style.Layout.SelectedStyle.PrimaryColor & 4294967295L;
-						state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.SelectedStyle.Font.__getDeepCopy(GlobalContext)));
-						state.Alignment = Style.Layout.SelectedStyle.Alignment;
-						state.Text.Version = Style.Layout.SelectedStyle.Version;
-						if (Style.Layout.SelectedStyle.Transparent)
+						state.Animation.SecondaryColor = Style.Layout.Minutes.Ticks & 4294967295L;
+						state.Animation.PrimaryColor = Style.Layout.Minutes.Counter & 4294967295L;
+						state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.Minutes.Base.__getDeepCopy(GlobalContext)));
+						state.Alignment = Style.Layout.Minutes.MinValue;
+						state.Text.Version = Style.Layout.Minutes.Increment;
+						if (Style.Layout.Minutes.IsActive)
 						{
 							state.Text.ValueA = 0L;
 						}
@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						{
 							state.Text.ValueA = 1L;
 						}
-						if (Style.Layout.SelectedStyle.NoFrame)
+						if (Style.Layout.Minutes.IsLocked)
 						{
 							state.Text.ValueB = 0L;
 						}
@@ -450,12 +450,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						{
 							if (kind == 3)
 							{
-								state.Animation.SecondaryColor = Style.Layout.HeaderStyle.SecondaryColor & 4294967295L;
-								state.Animation.PrimaryColor = Style.Layout.HeaderStyle.PrimaryColor & 4294967295L;
-								state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.HeaderStyle.Font.__getDeepCopy(GlobalContext)));
-								state.Alignment = Style.Layout.HeaderStyle.Alignment;
-								state.Text.Version = Style.Layout.HeaderStyle.Version;
-								if (Style.Layout.HeaderStyle.Transparent)
+								state.Animation.SecondaryColor = Style.Layout.SpinField.Ticks & 4294967295L;
+								state.Animation.PrimaryColor = Style.Layout.SpinField.Counter & 4294967295L;
+								state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.SpinField.Base.__getDeepCopy(GlobalContext)));
+								state.Alignment = Style.Layout.SpinField.MinValue;
+								state.Text.Version = Style.Layout.SpinField.Increment;
+								if (Style.Layout.SpinField.IsActive)
 								{
 									state.Text.ValueA = 0L;
 								}
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								{
 									state.Text.ValueA = 1L;
 								}
-								if (Style.Layout.HeaderStyle.NoFrame)
+								if (Style.Layout.SpinField.IsLocked)
 								{
 									state.Text.ValueB = 0L;
 								}
@@ -476,12 +476,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								if (kind == 5)
 								{
-									state.Animation.SecondaryColor = Style.Layout.TodayStyle.SecondaryColor & 4294967295L;
-									state.Animation.PrimaryColor = Style.Layout.TodayStyle.PrimaryColor & 4294967295L;
-									state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.TodayStyle.Font.__getDeepCopy(GlobalContext)));
-									state.Alignment = Style.Layout.TodayStyle.Alignment;
-									state.Text.Version = Style.Layout.TodayStyle.Version;
-									if (Style.Layout.TodayStyle.Transparent)
+									state.Animation.SecondaryColor = Style.Layout.Hours.Ticks & 4294967295L;
+									state.Animation.PrimaryColor = Style.Layout.Hours.Counter & 4294967295L;
+									state.Base = ((__Generated.visuelembase.FontSettings)(Style.Layout.Hours.Base.__getDeepCopy(GlobalContext)));
+									state.Alignment = Style.Layout.Hours.MinValue;
+									state.Text.Version = Style.Layout.Hours.Increment;
+									if (Style.Layout.Hours.IsActive)
 									{
 										state.Text.ValueA = 0L;
 									}
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									{
 										state.Text.ValueA = 1L;
 									}
-									if (Style.Layout.TodayStyle.NoFrame)
+									if (Style.Layout.Hours.IsLocked)
 									{
 										state.Text.ValueB = 0L;
 									}
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				else
 				{
-					if (Style.Layout.OtherMonthStyle.ShowOtherMonths)
+					if (Style.Layout.DayField.IsRepeating)
 					{
 						if (CellCount == 1)
 						{
