@@ -681,7 +681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.DayField.ShowValue = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.DayField.IsRepeating = ((System.Boolean) val);
           } catch {}
         }
         key = 3562727839L;
@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsIecString = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsWrapping = ((System.Boolean) val);
           } catch {}
         }
         key = 1511260232L;

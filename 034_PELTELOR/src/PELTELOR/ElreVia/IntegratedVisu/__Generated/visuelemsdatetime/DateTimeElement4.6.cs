@@ -19,8 +19,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             slots = ((ChildSlots)(slots.__getDeepCopy(GlobalContext)));
             bool result = false;
             bool highlighted = false;
-            global::Data.GlobalData.ChartMath.qj(slots, control.Alignment, control.Text, control.Animation, highlighted, this.Data, this.Data.PaintBuffer, GlobalContext);
-            global::Data.GlobalData.ChartMath.rz(slots, control.Base, text, wideText, ( 5 ), highlighted, this.Data, this.Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawRegionEdges(slots, control.Alignment, control.Text, control.Animation, highlighted, this.Data, this.Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, control.Base, text, wideText, ( 5 ), highlighted, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
         
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // (* --- get the bounding box of platform/pc specific mouse coordinates of the event ---- *)
                     point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                     // (* --- convert into logical system ---- *)
-                    point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
+                    point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                     // (* --- check for mouse hit ---- *)
                     if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {
                         // (* --- check for mouse hit of digits  ---- *)
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         Calendar.RightArrowPressed = false;
                         Calendar.Focus = -1;
                         point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
-                        point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
+                        point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                         if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {
                             handled = true;
                             eventRaised = (eventRaised || globals.Visuelembase.EndInputHandling((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     else {
                         if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akj)) {
                             point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
-                            point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
+                            point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                             if (globals.Visuelemsdatetime.IsPointInRect(point, this.Position, GlobalContext)) {
                                 if ((Calendar.Row == 0)) {
                                     index = 0;

@@ -318,28 +318,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // DataSource.Segments lined up with editable cells, not with all cells.
             for (cell = 0; (cell <= lastCell); cell = ((short)((cell + 1)))) {
                 if ((Cells[cell].Length == 1)) {
-                    if ((DataSource.Segments[segment].Separator == 47)) {
+                    if ((DataSource.Segments[segment].code == 47)) {
                         if ((slashWidth == -1)) {
                             slashWidth = GetMaxFieldWidth(47, GlobalContext);
                         }
                         if ((!((slashWidth == -1)))) {
                             Cells[cell].Alignment = slashWidth;
                         }
-                    } else if ((DataSource.Segments[segment].Separator == 46)) {
+                    } else if ((DataSource.Segments[segment].code == 46)) {
                         if ((dotWidth == -1)) {
                             dotWidth = GetMaxFieldWidth(46, GlobalContext);
                         }
                         if ((!((dotWidth == -1)))) {
                             Cells[cell].Alignment = dotWidth;
                         }
-                    } else if ((DataSource.Segments[segment].Separator == 42)) {
+                    } else if ((DataSource.Segments[segment].code == 42)) {
                         if ((starWidth == -1)) {
                             starWidth = GetMaxDayNameLength(42, GlobalContext);
                         }
                         if ((!((starWidth == -1)))) {
                             Cells[cell].Alignment = starWidth;
                         }
-                    } else if ((DataSource.Segments[segment].Separator == 41)) {
+                    } else if ((DataSource.Segments[segment].code == 41)) {
                         if ((parenWidth == -1)) {
                             parenWidth = GetMaxDayNameLength(41, GlobalContext);
                         }
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 State.IsEnabled = false;
                                 // segment counts only the editable cells before this one, so it
                                 // indexes the segment that belongs to the hit cell.
-                                ValidateValue(Cells[cell].Text, DataSource.Segments[segment].Separator, GlobalContext);
+                                ValidateValue(Cells[cell].Text, DataSource.Segments[segment].code, GlobalContext);
                             } else {
                                 if ((IsOwnerActive(GlobalContext) == false)) {
                                     SetActive2(true, GlobalContext);

@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
   IsActive = ((bool)false);
   SelectionMode = ((short)0);
   Caption = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString());
-  Label = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer( GlobalContext));
+  Label = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts( GlobalContext));
   TextStyle = (new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle( GlobalContext));
   SelectionList = (new SelectionListData( GlobalContext));
   ClientBinding = (new OnlineValueElement( GlobalContext));
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public bool IsActive;
 		public short SelectionMode;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Caption; // struct
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer Label; // struct
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Label; // struct
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextStyle; // struct
 		public SelectionListData SelectionList; // struct
 		public OnlineValueElement ClientBinding; // struct
@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.IsActive = typecastTemp.IsActive;
 			this.SelectionMode = typecastTemp.SelectionMode;
 			this.Caption.__MOVE(typecastTemp.Caption);
-			this.Label = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)typecastTemp.Label.__getDeepCopy(GlobalContext);
+			this.Label = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)typecastTemp.Label.__getDeepCopy(GlobalContext);
 			this.TextStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)typecastTemp.TextStyle.__getDeepCopy(GlobalContext);
 			this.SelectionList = (SelectionListData)typecastTemp.SelectionList.__getDeepCopy(GlobalContext);
 			this.ClientBinding = (OnlineValueElement)typecastTemp.ClientBinding.__getDeepCopy(GlobalContext);
@@ -289,13 +289,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						{
 						}
 					}
-					key = 677259794L; //Id-Number for Label.np
+					key = 677259794L; //Id-Number for Label.Caption
 					if (values.ContainsKey(key))
 					{
 						try
 						{
 							val = values[key];
-							Label.np = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+							Label.Caption = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 						}
 						catch
 						{
@@ -733,7 +733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						// Example: Font.Height 20 gives 20 / 2.5 = 8, so each unit is 20 - 8 = 12
 						// pixels. If Bs returns 6 for the label, the width is 5 + 12 * 6 = 77.
-						DisplayState.ovl.ypz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(5 + (TextStyle.Font.Height - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT((float)(TextStyle.Font.Height / div))) * gctx_0.Visuelembase.GetStringLength(Label.np, GlobalContext));
+						DisplayState.ovl.ypz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(5 + (TextStyle.Font.Height - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DINT((float)(TextStyle.Font.Height / div))) * gctx_0.Visuelembase.GetStringLength(Label.Caption, GlobalContext));
 					}
 					else
 					{
@@ -935,12 +935,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// counts as set and is not measured again every pass.
 				if (DisplayState.ovl.ypz <= 0)
 				{
-					labelLength = (int)gctx_0.Stringutils.esg(Label.np, GlobalContext);
+					labelLength = (int)gctx_0.Stringutils.esg(Label.Caption, GlobalContext);
 					if (0 < labelLength)
 					{
 						// The measured length goes into qjo, which HandleInput passes on when the
 						// label area is dragged.
-						DisplayState.qjo = Data.GlobalData.ChartMath.aui(TextStyle.Font, Label.np, (bool)on, Data.PaintBuffer, GlobalContext);
+						DisplayState.qjo = Data.GlobalData.ChartMath.aui(TextStyle.Font, Label.Caption, (bool)on, Data.PaintBuffer, GlobalContext);
 					}
 					else
 					{
@@ -963,7 +963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				direction = 1L;
 			}
 			// {Paint time selector background} 
-			Data.GlobalData.ChartMath.DrawCharText(ElementBounds, TextStyle.Font, Label.np, (bool)on, (long)direction, clip, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawCharText(ElementBounds, TextStyle.Font, Label.Caption, (bool)on, (long)direction, clip, Data, Data.PaintBuffer, GlobalContext);
 			// {Paint all items} 
 			idx = 0;
 			// Draws indexes 0 through yru - 1. When yru is 0, no items are drawn.
