@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = false;
 			if ( !( (object)SelectionState == globals.Visuelembase.Constants2.NullObject ) )
 			{
-				SelectionState.ListControl.nlp.Y = offset;
+				SelectionState.ListControl.Header.Y = offset;
 			}
 			return result;
 		}
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					visibleHeight -= GetLastRow(GlobalContext);
 				}
 				space = visibleHeight;
-				space -= SelectionState.ListControl.nlp.Y;
+				space -= SelectionState.ListControl.Header.Y;
 				row = Rows.__getFirstVisibleRow2(GlobalContext);
 				// Consumes row heights from the first visible row until the space runs out. The
 				// row that only partly fits records how much it overhangs in overlap and ends the

@@ -18,11 +18,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             
             corners.Items[((System.Int32)(0))] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) elementState.TempStore.TopLeft.__getDeepCopy(GlobalContext);
             corners.Items[((System.Int32)(2))] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) elementState.TempStore.BottomRight.__getDeepCopy(GlobalContext);
-            corners.Items[((System.Int32)(0))] = global::ChartMath.sy(
-                                             gin:corners.Items[((System.Int32)(0))],
+            corners.Items[((System.Int32)(0))] = Data.GlobalData.ChartMath.ResolveVisuHandle(
+                                             point:corners.Items[((System.Int32)(0))],
                                              GlobalContext:GlobalContext);
-            corners.Items[((System.Int32)(2))] = global::ChartMath.sy(
-                                              gin:corners.Items[((System.Int32)(2))],
+            corners.Items[((System.Int32)(2))] = Data.GlobalData.ChartMath.ResolveVisuHandle(
+                                              point:corners.Items[((System.Int32)(2))],
                                               GlobalContext:GlobalContext);
             // Derives the other two corners from TopLeft and BottomRight. Slot 1 is top-right and
             // slot 3 is bottom-left.
@@ -70,14 +70,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     GlobalContext:GlobalContext)
                  != false))
             {
-                global::ChartMath.qj(
-                    anx:frame,
-                    aq:((System.Int16)(0)),
-                    RefreshContent:look,
-                    aky:colors,
-                    ql:((System.Boolean)(true)),
-                    priv_m:this.Data,
-                    cb:this.Data.PaintBuffer,
+                Data.GlobalData.ChartMath.DrawRegionEdges(
+                    region:frame,
+                    lineWidth:((System.Int16)(0)),
+                    look:look,
+                    colors:colors,
+                    clip:((System.Boolean)(true)),
+                    clientData:this.Data,
+                    target:this.Data.PaintBuffer,
                     GlobalContext:GlobalContext);
                 
             }
@@ -102,8 +102,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 arrowArea.Extra1 = arrowArea.Extra2;
             }
             __CONTEXT.Visuelembase.ShapeToRectangle(
-                zmp:arrowArea,
-                zn:this.Geometry,
+                shape:arrowArea,
+                region:this.Geometry,
                 GlobalContext:GlobalContext);
             this.Bounds2 = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) arrowArea.__getDeepCopy(GlobalContext);
         }
@@ -181,8 +181,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 difference = ((System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(dayOfWeek) - global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(currentDayOfWeek))));
                 distance = global::System.Math.Abs(difference);
                 daysInMonth = this.GetDaysInMonth(
-                    zn:this.State.TimerState.Year,
-                    gde:(global::System.Int16) (this.State.TimerState.Month),
+                    year:this.State.TimerState.Year,
+                    month:(global::System.Int16) (this.State.TimerState.Month),
                     GlobalContext:GlobalContext);
                 // A shift that moves before day 1 rolls into the previous month. In January it
                 // rolls into December of the previous year, which is only allowed down to 1970.
@@ -197,8 +197,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             this.State.TimerState.Year = (global::System.Int16) ((global::System.Int32) this.State.TimerState.Year - 1 & 65535);
                             this.State.TimerState.Month = (global::System.Int16) (12 & 65535);
                             daysInMonth = this.GetDaysInMonth(
-                                zn:(global::System.Int32) ((global::System.Int32) this.State.TimerState.Year + 1),
-                                gde:(global::System.Int16) 1,
+                                year:(global::System.Int32) ((global::System.Int32) this.State.TimerState.Year + 1),
+                                month:(global::System.Int16) 1,
                                 GlobalContext:GlobalContext);
                             this.State.TimerState.Day = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)(daysInMonth - distance + global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Day))) & 65535;
                         } else {
@@ -208,8 +208,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     } else {
                         this.State.TimerState.Month = (global::System.Int16) ((global::System.Int32) this.State.TimerState.Month - 1 & 65535);
                         daysInMonth = this.GetDaysInMonth(
-                            zn:(global::System.Int32) this.State.TimerState.Year,
-                            gde:this.State.TimerState.Month,
+                            year:(global::System.Int32) this.State.TimerState.Year,
+                            month:this.State.TimerState.Month,
                             GlobalContext:GlobalContext);
                         this.State.TimerState.Day = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)(daysInMonth - distance + global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Day))) & 65535;
                     }
@@ -227,8 +227,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 this.State.TimerState.Year = (global::System.Int16) ((global::System.Int32) this.State.TimerState.Year + 1 & 65535);
                                 this.State.TimerState.Month = (global::System.Int16) (1 & 65535);
                                 daysInMonth = this.GetDaysInMonth(
-                                    zn:(global::System.Int32) ((global::System.Int32) this.State.TimerState.Year - 1),
-                                    gde:12,
+                                    year:(global::System.Int32) ((global::System.Int32) this.State.TimerState.Year - 1),
+                                    month:12,
                                     GlobalContext:GlobalContext);
                                 this.State.TimerState.Day = dayOfWeek - (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(daysInMonth) + currentDayOfWeek - this.State.TimerState.Day) & 65535;
                             } else {
@@ -238,8 +238,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         } else {
                             this.State.TimerState.Month = (global::System.Int16) ((global::System.Int32) this.State.TimerState.Month + 1 & 65535);
                             daysInMonth = this.GetDaysInMonth(
-                                zn:(global::System.Int32) this.State.TimerState.Year,
-                                gde:(global::System.Int16) ((global::System.Int32) this.State.TimerState.Month - 1),
+                                year:(global::System.Int32) this.State.TimerState.Year,
+                                month:(global::System.Int16) ((global::System.Int32) this.State.TimerState.Month - 1),
                                 GlobalContext:GlobalContext);
                             this.State.TimerState.Day = dayOfWeek - (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(daysInMonth) + currentDayOfWeek - this.State.TimerState.Day) & 65535;
                         }
@@ -280,19 +280,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if ((this.IsPinnedVisible(GlobalContext:GlobalContext)))
                 {
                     this.Render(
-                        pre:area,
-                        srz:variant,
+                        slots:area,
+                        layer:variant,
                         GlobalContext:GlobalContext);
                 } else {
                     __CONTEXT.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(
-                        gdu:area,
-                        fgv:false,
-                        afc:true,
-                        vs:pressed,
-                        ekd:true,
-                        ker:this.Data,
-                        lho:this.Parameters,
-                        yuy:false,
+                        region:area,
+                        pressed:false,
+                        vertical:true,
+                        rounded:pressed,
+                        forceDraw:true,
+                        client:this.Data,
+                        colorSet:this.Parameters,
+                        useDefaultColors:false,
                         GlobalContext:GlobalContext);
                 }
                 
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 
             }
             segment = this.CountSelectedSegments(
-                ihs:this.State.SelectedItem,
+                segment:this.State.SelectedItem,
                 GlobalContext:GlobalContext);
             // A segment index of -1 means the selected item maps to no cell. The method returns
             // false before Segments is indexed with it.
@@ -351,11 +351,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // daysInMonth) + 1. For a 31-day month, day 1 gives (1+31-2)%31+1 = 31, and
                     // day 5 gives (5+29)%31+1 = 4.
                     this.State.TimerState.Day = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Day) + (global::System.Int32)(this.GetDaysInMonth(
-                        gde:this.State.TimerState.Month,
-                        zn:this.State.TimerState.Year,
+                        month:this.State.TimerState.Month,
+                        year:this.State.TimerState.Year,
                         GlobalContext:GlobalContext)) - 2) % (global::System.Int32)(this.GetDaysInMonth(
-                        gde:this.State.TimerState.Month,
-                        zn:this.State.TimerState.Year,
+                        month:this.State.TimerState.Month,
+                        year:this.State.TimerState.Year,
                         GlobalContext:GlobalContext)) + 1)) & 65535);
                     dateChanged = (global::System.Boolean) true;
                 }
@@ -369,9 +369,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 40)))
             {
                 RETVAL = this.TrySetTime(
-                    ndy:this.State.SelectedItem,
-                    tbx:(global::System.Int16) ((global::System.Int32)(this.State.TimerState.DayOfWeek) - 1),
-                    wa:new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""),
+                    itemIndex:this.State.SelectedItem,
+                    value:(global::System.Int16) ((global::System.Int32)(this.State.TimerState.DayOfWeek) - 1),
+                    text:new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""),
                     GlobalContext:GlobalContext);
                 // When TrySetTime fails, the key is still reported as handled by returning true.
                 // This exits before the display refresh below runs.
@@ -384,9 +384,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].code == 45)))
             {
                 RETVAL = this.TrySetTime(
-                    ndy:this.State.SelectedItem,
-                    tbx:(global::System.Int16) ((global::System.Int32)(this.State.TimerState.DayOfYear) - 1),
-                    wa:new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""),
+                    itemIndex:this.State.SelectedItem,
+                    value:(global::System.Int16) ((global::System.Int32)(this.State.TimerState.DayOfYear) - 1),
+                    text:new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""),
                     GlobalContext:GlobalContext);
                 if ((!(RETVAL)))
                 {
@@ -555,13 +555,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if ((limitDay))
             {
                 if ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(this.GetDaysInMonth(
-                         zn:(global::System.Int32)(this.State.TimerState.Year),
-                         gde:(global::System.Int16)(this.State.TimerState.Month),
+                         year:(global::System.Int32)(this.State.TimerState.Year),
+                         month:(global::System.Int16)(this.State.TimerState.Month),
                          GlobalContext:GlobalContext)) < (global::System.UInt32) this.State.TimerState.Day))
                 {
                     this.State.TimerState.Day = (global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(this.GetDaysInMonth(
-                            zn:(global::System.Int32)(this.State.TimerState.Year),
-                            gde:(global::System.Int16)(this.State.TimerState.Month),
+                            year:(global::System.Int32)(this.State.TimerState.Year),
+                            month:(global::System.Int16)(this.State.TimerState.Month),
                             GlobalContext:GlobalContext)) & 65535;
                 }
                 
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 date.Month = (global::System.UInt16) this.State.TimerState.Month & 65535;
                 date.Year = (global::System.UInt16) this.State.TimerState.Year & 65535;
                 this.FillDateTimeStruct(
-                    ijh:date,
+                    values:date,
                     GlobalContext:GlobalContext);
                 this.State.TimerState.Day = (global::System.UInt16) date.Day & 65535;
                 this.State.TimerState.DayOfWeek = (global::System.UInt16) date.DayOfWeek & 65535;
@@ -585,9 +585,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             // ---------- Set visualization of general settings ----------
             this.RefreshCellTexts(
-                crt:this.State.TimerState,
-                cru:this.State.Year,
-                crv:this.State.Month,
+                dateTime:this.State.TimerState,
+                year:this.State.Year,
+                month:this.State.Month,
                 GlobalContext:GlobalContext);
             // ---------- Set visualization of settings specified ----------
             this.UpdateDisplay(
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             global::System.Boolean ret = (global::System.Boolean) false;
             this.Visualisation = (global::PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) visualisation;
             this.AttachVisualisation(
-                dfo:visualisation,
+                visualisation:visualisation,
                 GlobalContext:GlobalContext);
             return ret;
             
@@ -722,37 +722,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "Element-DateTimePicker-Arrow-ShowArrow"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.Dropdown.Level,
+                ns:(global::System.Int16) this.HoverStyle.Dropdown.Level,
                 GlobalContext:GlobalContext);
             this.Style.Value.IsActive = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(49, "Element-DateTimePicker-ElementRect-ShowBackground"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.Value.Mode,
+                ns:(global::System.Int16) this.HoverStyle.Value.Mode,
                 GlobalContext:GlobalContext);
             this.Style.Primary.IsActive = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(42, "Element-DateTimePicker-Cell-ShowBackground"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.Primary.Mode,
+                ns:(global::System.Int16) this.HoverStyle.Primary.Mode,
                 GlobalContext:GlobalContext);
             this.Style.Primary.IsLocked = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(37, "Element-DateTimePicker-Cell-ShowFrame"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.Primary.Step,
+                ns:(global::System.Int16) this.HoverStyle.Primary.Step,
                 GlobalContext:GlobalContext);
             this.Style.Secondary.IsActive = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(50, "Element-DateTimePicker-SelectedCell-ShowBackground"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.Secondary.Mode,
+                ns:(global::System.Int16) this.HoverStyle.Secondary.Mode,
                 GlobalContext:GlobalContext);
             this.Style.Secondary.IsLocked = (global::System.Boolean) __CONTEXT.Visuelemsdatetime.zcq(
                 asv:this.ElementId,
                 dd:new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(45, "Element-DateTimePicker-SelectedCell-ShowFrame"),
                 ki:(global::System.Int64) 1,
-                ns:(global::System.Boolean) this.HoverStyle.Secondary.Step,
+                ns:(global::System.Int16) this.HoverStyle.Secondary.Step,
                 GlobalContext:GlobalContext);
             this.Style.Primary.Kind = (global::System.Int16) __CONTEXT.Visuelemsdatetime.zcx(
                 asv:this.ElementId,
@@ -821,8 +821,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if (((global::System.Int32) this.Mode == 10))
             {
                 RETVAL.PrimaryColor = (global::System.UInt32) __CONTEXT.Visuelembase.AdjustBrightness(
-                    cw:color,
-                    di:50,
+                    color:color,
+                    factor:50,
                     GlobalContext:GlobalContext);
             }
             return RETVAL;
