@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public VisuPlotAxis plotAxis;
 		public TrendTimeFormatter trendTimeFormatter;
 		public TraceOnlineHelper traceOnlineHelper;
-		public TraceElement4 traceElement4;
+		public TrendElement traceElement4;
 		public TraceLegendElement traceLegendElement;
 		public TextVariableElement textVariable18;
 		public OnlineStringVariable stringVariable32;
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			plotAxis=new VisuPlotAxis(GlobalContext);
 			trendTimeFormatter=new TrendTimeFormatter(GlobalContext);
 			traceOnlineHelper=new TraceOnlineHelper(GlobalContext);
-			traceElement4=new TraceElement4(GlobalContext);
+			traceElement4=new TrendElement(GlobalContext);
 			traceLegendElement=new TraceLegendElement(GlobalContext);
 			textVariable18=new TextVariableElement(GlobalContext);
 			stringVariable32=new OnlineStringVariable(GlobalContext);

@@ -758,12 +758,12 @@ string     typeName = stTypeName.ToLowerInvariant();
 	else if (typeName.Equals("visufbelemruntimetrace"))
 	{
 		// Two trace names map to different classes: "visufbelemruntimetrace" creates TraceElement
-		// and "visufbelemtrend" creates TraceElement4.
+		// and "visufbelemtrend" creates TrendElement.
 		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement(GlobalContext);
 	}
 	else if (typeName.Equals("visufbelemtrend"))
 	{
-		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement4(GlobalContext);
+		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TrendElement(GlobalContext);
 	}
 	else if (typeName.Equals("visustructmethodcall"))
 	{

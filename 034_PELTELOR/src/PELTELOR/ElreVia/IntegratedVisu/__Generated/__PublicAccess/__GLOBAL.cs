@@ -249,7 +249,7 @@ public class __VisuElementFactory : IGeneratedElementObjectFactory2 {
     }
     else if(stTypeName.ToLowerInvariant().Equals("visufbelemtrend")) {
       return 
-      new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement4(
+      new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TrendElement(
         GlobalContext);
     }
     else if(stTypeName.ToLowerInvariant().Equals("visufbelemlegenddisplayer")) {

@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.ElementFlags = source.ElementFlags;
             this.ErrorHandle = source.ErrorHandle;
             this.LineWidth = source.LineWidth;
-            this.mul = source.mul;
+            this.FillColor = source.FillColor;
             this.BackColor = source.BackColor;
             this.IsEnabled = source.IsEnabled;
             this.IsDirty = source.IsDirty;
@@ -1185,9 +1185,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njs, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);
-                // mul and BackColor are masked to the unsigned 32-bit range before being handed to
+                // FillColor and BackColor are masked to the unsigned 32-bit range before being handed to
                 // the trace call.
-                this.CursorState.FirstColor = (((uint)(this.mul)) & 4294967295);
+                this.CursorState.FirstColor = (((uint)(this.FillColor)) & 4294967295);
                 this.CursorState.SecondColor = (((uint)(this.BackColor)) & 4294967295);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syh, GlobalContext);
             }

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public long PendingZoomWidth;
 		public bool PendingZoomFromEnd;
 		public short TimeUnitMode;
-		public TraceManagerState TraceManagerState;
+		public TraceErrorList TraceManagerState;
 		public long DefaultWidth;
 		protected long ErrorCode = 0;
 		protected string ErrorText = "???";
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			PendingZoomWidth = 0;
 			PendingZoomFromEnd = false;
 			TimeUnitMode = 0;
-			TraceManagerState = new TraceManagerState(GlobalContext);
+			TraceManagerState = new TraceErrorList(GlobalContext);
 			// DefaultWidth is the window width used when RefreshTraceRange snaps to the data end.
 			// SetTimeWindow may replace it.
 			DefaultWidth = 10000000;
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			PendingZoomWidth = f.PendingZoomWidth;
 			PendingZoomFromEnd = f.PendingZoomFromEnd;
 			TimeUnitMode = f.TimeUnitMode;
-			TraceManagerState = (TraceManagerState)f.TraceManagerState.__getDeepCopy( GlobalContext);
+			TraceManagerState = (TraceErrorList)f.TraceManagerState.__getDeepCopy( GlobalContext);
 			DefaultWidth = f.DefaultWidth;
 			ElementSink = f.ElementSink;
 			TimeSource = f.TimeSource;
@@ -430,9 +430,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				ami.GlobalData.Canvas.Invalidate(nd1, GlobalContext);
 			}
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
-			// The previous cursor and window are recorded only in rup states 8, 4, 2, 6 and 9. In
+			// The previous cursor and window are recorded only in ComplexCallState states 8, 4, 2, 6 and 9. In
 			// other states the next comparison still sees the older values.
-			if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 2 || TraceData.rup == 6 || TraceData.rup == 9)
+			if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 2 || TraceData.ComplexCallState == 6 || TraceData.ComplexCallState == 9)
 			{
 				qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(qvn.__getDeepCopy(GlobalContext));
 				PreviousViewRange.rvv = ViewRange.rvv;
@@ -458,10 +458,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             lnext = 0;
             if(f.Visuelembase.Constants2.NullObject != Trace)
             {
-                // The checksum is built only in rup 8, 4 or 9. rah refreshes pwa and qsi first.
+                // The checksum is built only in ComplexCallState 8, 4 or 9. rah refreshes pwa and qsi first.
                 // Each variable's qzr answer is then folded in as 0 or 1. With pwa 0 the loop does
                 // not run.
-                if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9)
+                if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9)
                 {
                     NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
                     for (i = 0; !(i > TraceData.CountVariables - 1); i++)
@@ -525,9 +525,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             if (!(PreviousViewRange.rvz == ViewRange.rvz) || !(PreviousViewRange.rvy == ViewRange.rvy))
             {
-                xnewtimeline = TraceData.rup == 2;
+                xnewtimeline = TraceData.ComplexCallState == 2;
                 // The window snaps to the data end and takes DefaultWidth. This happens on a new
-                // timeline (rup 2), or when rzi is f.Visuelembase.Constants2.NullObject and no zoom is pending.
+                // timeline (ComplexCallState 2), or when rzi is f.Visuelembase.Constants2.NullObject and no zoom is pending.
                 // Example: rvz 30,000,000 and DefaultWidth 10,000,000 give rvv 20,000,000 and rvw
                 // 30,000,000.
                 if (xnewtimeline || (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime && !HasPendingZoom))
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				result = true;
 			}
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
-			if (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 2 || TraceData.rup == 6 || TraceData.rup == 9)
+			if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 2 || TraceData.ComplexCallState == 6 || TraceData.ComplexCallState == 9)
 			{
 				qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(qvn.__getDeepCopy(GlobalContext));
 				PreviousViewRange.rvv = ViewRange.rvv;
@@ -792,9 +792,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			lorgmatch = !(RenderState.mzm.rvv == RenderState.mzd.rvv);
 			lorgmatch2 = !(RenderState.mzm.rvw == RenderState.mzd.rvw);
 			// True when any of these differ: the snapshot ends rvv or rvw, the cursor x (only when
-			// qwa), or rdv. It is also true when the stored rwt.qye reads as 30440, or when the
+			// qwa), or rdv. It is also true when the stored ErrorState.ErrorCode reads as 30440, or when the
 			// checksum differs from the stored one.
-			if ((lorgmatch || lorgmatch2 || (qwa && !(qvn.vf == qvo.vf)) || !(ViewRange.rdv == PreviousViewRange.rdv) || (30440 == __ConversionFunctions.UDINT_TO_INT(TraceManagerState.rwt.qye)) || !(eog == agu)))
+			if ((lorgmatch || lorgmatch2 || (qwa && !(qvn.vf == qvo.vf)) || !(ViewRange.rdv == PreviousViewRange.rdv) || (30440 == __ConversionFunctions.UDINT_TO_INT(TraceManagerState.ErrorState.ErrorCode)) || !(eog == agu)))
 			{
 				result = true;
 			}
@@ -963,9 +963,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 {
                     UpdatePlot(GlobalContext);
                 }
-                // rup is re-read before every test instead of being switched on once. A handler
+                // ComplexCallState is re-read before every test instead of being switched on once. A handler
                 // that changes it lets a later branch run in the same call.
-                if (TraceData.rup == 0)
+                if (TraceData.ComplexCallState == 0)
                 {
                     UpdateTraceSettings(GlobalContext);
                     ocur = System.Environment.TickCount;
@@ -976,26 +976,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                     }
                 }
-                if (TraceData.rup == 1)
+                if (TraceData.ComplexCallState == 1)
                 {
                     NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                 }
-                if (TraceData.rup == 2)
+                if (TraceData.ComplexCallState == 2)
                 {
                     if (this.RefreshTraceRange(2, 0, GlobalContext))
                     {
                         ApplyTraceAction( 3, GlobalContext);
                     }
                 }
-                if (TraceData.rup == 3)
+                if (TraceData.ComplexCallState == 3)
                 {
                     NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lpx, GlobalContext);
                 }
-                if (TraceData.rup == 4)
+                if (TraceData.ComplexCallState == 4)
                 {
                     RequestTraceRedraw( GlobalContext);
                 }
-                if (TraceData.rup == 9)
+                if (TraceData.ComplexCallState == 9)
                 {
                     if (HasPendingScroll || HasPendingZoom)
                     {
@@ -1041,19 +1041,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         }
                     }
                 }
-                if (TraceData.rup == 7)
+                if (TraceData.ComplexCallState == 7)
                 {
                     NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lpx, GlobalContext);
                 }
-                if (TraceData.rup == 5)
+                if (TraceData.ComplexCallState == 5)
                 {
                     NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                 }
-                if (TraceData.rup == 8)
+                if (TraceData.ComplexCallState == 8)
                 {
                     RequestTraceRedraw( GlobalContext);
                 }
-                if (TraceData.rup == 6)
+                if (TraceData.ComplexCallState == 6)
                 {
                     this.RefreshTraceRange(9, 9, GlobalContext);
                 }
@@ -1061,10 +1061,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // rwa is true when the window ends before the data end. Example: rvw 900 and rvz 1,000
             // give true. IsLiveVisible and the cursor logic below depend on it.
             ViewRange.rwa = ViewRange.rvw < ViewRange.rvz;
-            if (TraceData.rup == 9)
+            if (TraceData.ComplexCallState == 9)
             {
                 SyncTraceVisibility(GlobalContext);
-                if (TraceData.rup == 8)
+                if (TraceData.ComplexCallState == 8)
                 {
                     RequestTraceRedraw( GlobalContext);
                 }
@@ -1082,7 +1082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     qvk.qun(qvm, GlobalContext);
                 }
             }
-            if ((!(qvn.vf == qvo.vf) || !(PreviousViewRange.rvv == ViewRange.rvv) || !(PreviousViewRange.rvw == ViewRange.rvw)) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
+            if ((!(qvn.vf == qvo.vf) || !(PreviousViewRange.rvv == ViewRange.rvv) || !(PreviousViewRange.rvw == ViewRange.rvw)) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
             {
                 if (qwa && ViewRange.rwa)
                 {
@@ -1101,7 +1101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     qvm.MoveCursor(qvn.vf, GlobalContext);
                 }
             }
-            if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
+            if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
             {
                 NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
                 if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
@@ -1110,7 +1110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     UpdateTraceValues(GlobalContext);
                 }
             }
-            if (!(ViewRange.rvv == PreviousViewRange.rvv) && (TraceData.rup == 8 || TraceData.rup == 4 || TraceData.rup == 9))
+            if (!(ViewRange.rvv == PreviousViewRange.rvv) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
             {
                 UpdateTraceValues(GlobalContext);
             }
@@ -1127,7 +1127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             // The snapshot of ces taken here is what HasStateChanged tests for 30440 on the next
             // pass.
-            TraceManagerState.rwt = (VisuElementCallError)(TraceData.Error.__getDeepCopy(GlobalContext));
+            TraceManagerState.ErrorState = (VisuElementCallError)(TraceData.Error.__getDeepCopy(GlobalContext));
             return result;
 		}
         public override VisuGenerated.IVisualElementIEC GetVisualElement(IGlobalContext GlobalContext)
@@ -1155,13 +1155,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			}
 			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
-				// qyz and qyo must be set before lqa is sent, and qyx before raf. qvq then refers
+				// FbConfigHelper and IsOnline must be set before lqa is sent, and ErrorContainer before raf. qvq then refers
 				// to the same TraceManagerState object.
-				TraceData.qyz = ClientInfo;
+				TraceData.FbConfigHelper = ClientInfo;
 				TraceData.IsOnline = f.Visuelembase.Commands.IsRunning;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lqa, GlobalContext);
-				TraceData.qyx = TraceManagerState;
-				qvq = TraceData.qyx;
+				TraceData.ErrorContainer = TraceManagerState;
+				qvq = TraceData.ErrorContainer;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
 				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
 				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.rnm, TimeSettings.ryz.rzb.GetString(), TimeSettings.ryz.rzc.GetString(), GlobalContext);
