@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseElement58 baseElement58;
         public BaseElement59 baseElement59;
         public BaseElement60 baseElement60;
-        public ElementInfoBlock elementInfoBlock;
+        public ElementInfo elementInfoBlock;
         public VisualElementState elementIndex;
         public BaseElement61 baseElement61;
         public BaseElement62 baseElement62;
@@ -1097,7 +1097,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement58 = new BaseElement58(GlobalContext);
             baseElement59 = new BaseElement59(GlobalContext);
             baseElement60 = new BaseElement60(GlobalContext);
-            elementInfoBlock = new ElementInfoBlock(GlobalContext);
+            elementInfoBlock = new ElementInfo(GlobalContext);
             elementIndex = new VisualElementState(GlobalContext);
             baseElement61 = new BaseElement61(GlobalContext);
             baseElement62 = new BaseElement62(GlobalContext);

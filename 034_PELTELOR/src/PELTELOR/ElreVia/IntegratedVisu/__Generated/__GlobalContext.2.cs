@@ -273,20 +273,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
                 long infoValue=default(long);
                 
                 // Both clientData.agn and resize must be set for the size step.
                 if ((clientData.HasFocus
                             & resize)) {
-                    info.arm(false, false, GlobalContext);
-                    info.afl = context.Visuelembase.InfoCodeSet.TypeReference;
+                    info.Prepare(false, false, GlobalContext);
+                    info.RequestedInfo = context.Visuelembase.InfoCodeSet.TypeReference;
                     // infoValue is set only when ElementInfo returns States.zf; otherwise it stays
                     // 0, which selects ComputeAspectFill and rk below.
                     if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.InfoCodeSet.AccessRead)) {
                         // The mask keeps the value in 0..4294967295, so each !(infoValue < 1)
                         // below means infoValue is not 0.
-                        infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
+                        infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.Param1) & 4294967295L;
                     }
                     if (clientData.IsReady) {
                         if (!(infoValue < 1)) {
@@ -347,15 +347,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
                 long infoValue=default(long);
                 
                 if ((clientData.HasFocus
                             & resize)) {
-                    info.arm(false, false, GlobalContext);
-                    info.afl = context.Visuelembase.InfoCodeSet.TypeReference;
+                    info.Prepare(false, false, GlobalContext);
+                    info.RequestedInfo = context.Visuelembase.InfoCodeSet.TypeReference;
                     if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)visu).ElementInfo(info, GlobalContext) == context.Visuelembase.InfoCodeSet.AccessRead)) {
-                        infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.aff) & 4294967295L;
+                        infoValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DWORD(info.Param1) & 4294967295L;
                     }
                     if (clientData.IsReady) {
                         if (!(infoValue < 1)) {

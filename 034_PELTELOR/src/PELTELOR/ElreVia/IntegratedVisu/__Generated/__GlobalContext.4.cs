@@ -222,9 +222,9 @@ return Mpi_INT;
 					Mpi_INT = ((System.Int16)(System.Math.Max(((System.Int32)(current_compo)), ((System.Int32)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((axis_config).Title.Rotation)))))))) ;
 					return Mpi_INT;
 									}
-									public   void rhx(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.DrawRequest rhy, global::PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer pxb, short[] pxc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   void rhx(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.FPlotBlock rhy, global::PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer pxb, short[] pxc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ana, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
-										rhy.qum(pxb, pxc, ana, GlobalContext);
+										rhy.MeasureLabels(pxb, pxc, ana, GlobalContext);
 									}
 									/// <summary>
 									/// Builds the marker range, with ril at long.MaxValue and rim

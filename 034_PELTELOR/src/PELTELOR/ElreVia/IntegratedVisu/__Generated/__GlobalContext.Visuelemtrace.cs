@@ -30,6 +30,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 RETVAL = transparency & 4294967295L;
                 return RETVAL;
             }
+
+            /// <summary>
+            /// Sets the state of the trend's complex element call (TRENDENUMCOMPLEXELEMENTCALLSTATE:
+            /// 0 Initial .. 9 Idle); the trend sets it before each call and reads it in its cycle.
+            /// </summary>
+            public void SetComplexCallState(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceComplexElement callParam, short state, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                callParam.ComplexCallState = state;
+            }
         }
     }
 }

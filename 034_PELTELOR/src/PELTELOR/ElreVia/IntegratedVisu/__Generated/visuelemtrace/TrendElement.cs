@@ -18,13 +18,13 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
-	public class TrendElement:TrendElementBase,ITimeTarget,ITimeRange,ITimeSource,IDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess
+	public class TrendElement:TraceElement2,ITimeTarget,ITimeRange,ITimeSource,IDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess
 	{
 		public TrendElement(IGlobalContext GlobalContext)
 			:base(GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			ArmElement(false, false, GlobalContext);
+			Activate(false, false, GlobalContext);
 		}
 		public VisuTraceComplexElement TraceData;
 		public ClientInfo ClientInfo;
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public override object __getDeepCopy(IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			// The constructor already runs __init through ArmElement. __MOVE then overwrites those
+			// The constructor already runs __init through Activate. __MOVE then overwrites those
 			// fresh parts.
 			TrendElement tmp = new TrendElement(GlobalContext);
 			tmp.__MOVE(this, GlobalContext);
@@ -115,31 +115,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public override void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			TrendElement f = (TrendElement)obj;
-			qvk = (DrawRequest)f.qvk.__getDeepCopy( GlobalContext);
-			qvl = f.qvl;
+			Graph = (FPlotBlock)f.Graph.__getDeepCopy( GlobalContext);
+			LineCount = f.LineCount;
 			ipi = (visuelembase.ElementHandle)f.ipi.__getDeepCopy( GlobalContext);
-			ami = f.ami;
-			bwu = (ElementState)f.bwu.__getDeepCopy( GlobalContext);
-			amm = f.amm;
+			Data = f.Data;
+			tooltip = (ElementTexts)f.tooltip.__getDeepCopy( GlobalContext);
+			Visualisation = f.Visualisation;
 			amn = f.amn;
-			qvm = (Phe)f.qvm.__getDeepCopy( GlobalContext);
-			iae = f.iae;
-			qvn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.qvn.__getDeepCopy( GlobalContext);
-			qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.qvo.__getDeepCopy( GlobalContext);
-			qvp = f.qvp;
-			qvq = f.qvq;
-			ipx = f.ipx;
+			marker = (PlotCursor)f.marker.__getDeepCopy( GlobalContext);
+			inputHandler = f.inputHandler;
+			hoverPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.hoverPoint.__getDeepCopy( GlobalContext);
+			defaultPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.defaultPoint.__getDeepCopy( GlobalContext);
+			ShowGraph = f.ShowGraph;
+			errorSource = f.errorSource;
+			measureState = f.measureState;
 			irq = f.irq;
 			qvv = f.qvv;
 			qvw = f.qvw;
-			lcw = f.lcw;
-			lcx = f.lcx;
-			lcy = f.lcy;
+			LineWidth = f.LineWidth;
+			FillColor = f.FillColor;
+			BackColor = f.BackColor;
 			qvx = f.qvx;
 			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
-			amg = (Rect)f.amg.__getDeepCopy( GlobalContext);
-			qwa = f.qwa;
-			amh = (SlotTable)f.amh.__getDeepCopy( GlobalContext);
+			Bounds = (ShapePoint)f.Bounds.__getDeepCopy( GlobalContext);
+			IsDirty = f.IsDirty;
+			WorkingRect = (ChildSlots)f.WorkingRect.__getDeepCopy( GlobalContext);
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
@@ -179,8 +179,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				// Keys match case-insensitively, and unknown keys are ignored.
 				String m = key.ToLowerInvariant();
-				if (m.Equals("m_fplot")) qvk = (DrawRequest)(value);
-				else if (m.Equals("m_ntracevarinfos")) qvl = System.Convert.ToInt32(value);
+				if (m.Equals("m_fplot")) Graph = (FPlotBlock)(value);
+				else if (m.Equals("m_ntracevarinfos")) LineCount = System.Convert.ToInt32(value);
 			}
 			catch (System.Exception exception)
 			{
@@ -191,8 +191,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public Object GetValueGeneric(String key)
 		{
 			String key_lc = key.ToLowerInvariant();
-			if (key_lc.Equals("m_fplot")) return qvk;
-			else if (key_lc.Equals("m_ntracevarinfos")) return qvl;
+			if (key_lc.Equals("m_fplot")) return Graph;
+			else if (key_lc.Equals("m_ntracevarinfos")) return LineCount;
 			// Unknown keys return null.
 			return null;
 		}
@@ -319,37 +319,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    amg.Left = System.Convert.ToInt16(v);
+                    Bounds.X = System.Convert.ToInt16(v);
                 }
                 k = (long)357335551;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    amg.Top = System.Convert.ToInt16(v);
+                    Bounds.Y = System.Convert.ToInt16(v);
                 }
                 k = (long)2422045748;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    amg.Width = System.Convert.ToInt16(v);
+                    Bounds.Extra1 = System.Convert.ToInt16(v);
                 }
                 k = (long)2134141914;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    amg.Height = System.Convert.ToInt16(v);
+                    Bounds.Extra2 = System.Convert.ToInt16(v);
                 }
                 k = (long)3719097617;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    amg.Rotation = System.Convert.ToInt16(v);
+                    Bounds.Extra3 = System.Convert.ToInt16(v);
                 }
                 k = (long)84403240;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    qwa = (bool)v;
+                    IsDirty = (bool)v;
                 }
 			}
 			catch (System.Exception exception)
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			ErrorText = stError;
 		}
-		public override bool ArmElement(bool dff, bool baj, IGlobalContext GlobalContext)
+		public override bool Activate(bool dff, bool baj, IGlobalContext GlobalContext)
 		{
 			__init( GlobalContext);
 			bool result = false;
@@ -411,30 +411,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			RenderState.mzd = (ViewRange)(ViewRange.__getDeepCopy(GlobalContext));
 			// The checksum is kept to 32 bits. It is stored in ce.agu at the end as the reference
 			// for the next call.
-			lorg = ComputeChecksum( GlobalContext) & (0xFFFFFFFF);
-			ce = ami.ca.cc[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
+			lorg = GetUpdateCounter( GlobalContext) & (0xFFFFFFFF);
+			ce = Data.ca.cc[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
 			{
-				if (ami.GlobalData.ChartMath.rt(nd2, GlobalContext))
+				if (Data.GlobalData.ChartMath.rt(nd2, GlobalContext))
 				{
 					xRectChanged = true;
 				}
 				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
 				// change, nd2 is merged in through Cd.
-				nd1 = f.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext);
+				nd1 = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
 				nd1.BottomRight.X = (short)(nd1.BottomRight.X + 1);
 				nd1.BottomRight.Y = (short)(nd1.BottomRight.Y + 1);
 				if (xRectChanged)
 				{
 					nd1 = f.Visuelembase.IntersectRects(nd1, nd2, GlobalContext);
 				}
-				ami.GlobalData.Canvas.Invalidate(nd1, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(nd1, GlobalContext);
 			}
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
 			// The previous cursor and window are recorded only in ComplexCallState states 8, 4, 2, 6 and 9. In
 			// other states the next comparison still sees the older values.
 			if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 2 || TraceData.ComplexCallState == 6 || TraceData.ComplexCallState == 9)
 			{
-				qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(qvn.__getDeepCopy(GlobalContext));
+				defaultPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hoverPoint.__getDeepCopy(GlobalContext));
 				PreviousViewRange.rvv = ViewRange.rvv;
 				PreviousViewRange.rvw = ViewRange.rvw;
 				PreviousViewRange.rvz = ViewRange.rvz;
@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ce.agu = (lorg) & (0xFFFFFFFF);
 			return result;
 		}
-		public override long ComputeChecksum(IGlobalContext GlobalContext)
+		public override long GetUpdateCounter(IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			long result = 0;
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if(f.Visuelembase.Constants2.NullObject != Trace)
             {
                 // The checksum is built only in ComplexCallState 8, 4 or 9. rah refreshes pwa and qsi first.
-                // Each variable's qzr answer is then folded in as 0 or 1. With pwa 0 the loop does
+                // Each variable's IsVariableVisible answer is then folded in as 0 or 1. With pwa 0 the loop does
                 // not run.
                 if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9)
                 {
@@ -472,9 +472,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                             nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                         }
                         u.qyy = nbuf.GetString();
-                        u.qzr = true;
-                        Trace.ElementCall(this, amm, u, GlobalContext);
-                        lnext = __ConversionFunctions.BOOL_TO_UDINT(u.qzr) & (0xFFFFFFFF);
+                        u.IsVariableVisible = true;
+                        Trace.ElementCall(this, Visualisation, u, GlobalContext);
+                        lnext = __ConversionFunctions.BOOL_TO_UDINT(u.IsVariableVisible) & (0xFFFFFFFF);
                         lcrc = f.Visuelembase.VisuFctAddChecksum(lcrc, lnext, GlobalContext) & (0xFFFFFFFF);
                     }
                 }
@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             result = lcrc;
 			return result;
 		}
-		public override VisuGenerated.IStringApproxMeasurer GetStringMeasurer(IGlobalContext GlobalContext)
+		public override VisuGenerated.IStringApproxMeasurer GetTextMeasurer(IGlobalContext GlobalContext)
 		{
 			VisuGenerated.IStringApproxMeasurer result = null;
 			result = TraceData.StringApproxMeasurer;
@@ -501,11 +501,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool xnewtimeline = false;
 			long otick = 0;
             long lnewy = 0;
-            // When qye reads as 30435, the range is left untouched. Only scu is passed on to scv,
+            // When qye reads as 30435, the range is left untouched. Only scu is passed on to SetComplexCallState,
             // and the result stays false.
             if (30435 == __ConversionFunctions.UDINT_TO_INT(TraceData.Error.ErrorCode))
             {
-                f.Visuelemtrace.scv(TraceData, scu, GlobalContext);
+                f.Visuelemtrace.SetComplexCallState(TraceData, scu, GlobalContext);
                 return result;
             }
             ViewRange.rvy = TraceData.LiTimestampFrom;
@@ -596,35 +596,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     ApplyTraceAction(7, GlobalContext);
                 }
             }
-            f.Visuelemtrace.scv(TraceData, sct, GlobalContext);
-            // True only when qye is exactly 0 after scv has run.
+            f.Visuelemtrace.SetComplexCallState(TraceData, sct, GlobalContext);
+            // True only when qye is exactly 0 after SetComplexCallState has run.
             result = 0 == TraceData.Error.ErrorCode;
             return result;
         }
-        public override bool RefreshIfChanged(IGlobalContext GlobalContext)
+        public override bool IsReady(IGlobalContext GlobalContext)
         {
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
 			bool result = false;
 			long lorg;
-            // Same snapshot order as GetUpdateRects, but the checksum is stored in ipx.agu.
+            // Same snapshot order as GetUpdateRects, but the checksum is stored in measureState.agu.
             RenderState.mzd = (ViewRange)(ViewRange.__getDeepCopy(GlobalContext));
-            lorg = ComputeChecksum( GlobalContext) & (0xFFFFFFFF);
-			if ((this.HasStateChanged(lorg, ipx.agu, GlobalContext)))
+            lorg = GetUpdateCounter( GlobalContext) & (0xFFFFFFFF);
+			if ((this.HasStateChanged(lorg, measureState.agu, GlobalContext)))
 			{
 				result = true;
 			}
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
 			if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 2 || TraceData.ComplexCallState == 6 || TraceData.ComplexCallState == 9)
 			{
-				qvo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(qvn.__getDeepCopy(GlobalContext));
+				defaultPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hoverPoint.__getDeepCopy(GlobalContext));
 				PreviousViewRange.rvv = ViewRange.rvv;
 				PreviousViewRange.rvw = ViewRange.rvw;
 				PreviousViewRange.rvz = ViewRange.rvz;
 				PreviousViewRange.rvy = ViewRange.rvy;
 				PreviousViewRange.rwa = ViewRange.rwa;
 			}
-			ipx.agu = (lorg) & (0xFFFFFFFF);
+			measureState.agu = (lorg) & (0xFFFFFFFF);
 			return result;
 		}
 		public virtual short GetAxisEndPosition(IGlobalContext GlobalContext)
@@ -634,8 +634,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short result = 0;
             short lright;
             cmpvisuhandler.VisuRectangle labelRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
-            lright = (short)(amg.Left + amg.Width);
-            // The default right end is amg.Left + amg.Width. A bound rvp with bkq 3 takes
+            lright = (short)(Bounds.X + Bounds.Extra1);
+            // The default right end is Bounds.X + Bounds.Extra1. A bound rvp with bkq 3 takes
             // precedence over rvq. The left edge uses the same precedence with bkq 2.
             if (3 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
             {
@@ -650,7 +650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             result = lright;
 			return result;
 		}
-		public override bool IsLiveVisible(IGlobalContext GlobalContext)
+		public virtual bool IsLiveVisible(IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			result = HasLiveData & ViewRange.rwa;
@@ -710,9 +710,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// f.Visuelembase.Constants2.NullObject.
 				flags = !(0 == (otime & (short)32));
 			}
-			// amg.Width must be non-zero, because integer division throws otherwise. Example: a
+			// Bounds.Extra1 must be non-zero, because integer division throws otherwise. Example: a
 			// window of 10,000,000 over 500 pixels gives 20,000.
-			usecperpixel = (ViewRange.rvw - ViewRange.rvv) / amg.Width;
+			usecperpixel = (ViewRange.rvw - ViewRange.rvv) / Bounds.Extra1;
 			TimeAxisFormatter.SetMicroseconds(flags, GlobalContext);
 			// Each band is half open. Values below 1,000 or from utstep7 upward fall through to
 			// lact 0.
@@ -774,14 +774,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				nbuf = new __IecString(stext);
 				wbuf.__MOVE(nbuf);
 			}
-			qxq(fdm, wbuf, cy, false, TraceData.qyg, qyh, GlobalContext);
+			AppendMessage(fdm, wbuf, cy, false, TraceData.BufferSize, qyh, GlobalContext);
 			// Always returns false. The text reaches the caller through cy and qyh.
 			return result;
 		}
-		public virtual SlotTable GetElementDataCopy(short vf, IGlobalContext GlobalContext)
+		public virtual ChildSlots GetElementDataCopy(short vf, IGlobalContext GlobalContext)
 		{
-			SlotTable result = new SlotTable(GlobalContext);
-			result = (SlotTable)(amh.__getDeepCopy(GlobalContext));
+			ChildSlots result = new ChildSlots(GlobalContext);
+			result = (ChildSlots)(WorkingRect.__getDeepCopy(GlobalContext));
 			return result;
 		}
 		public virtual bool HasStateChanged(long eog, long agu, IGlobalContext GlobalContext)
@@ -792,21 +792,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			lorgmatch = !(RenderState.mzm.rvv == RenderState.mzd.rvv);
 			lorgmatch2 = !(RenderState.mzm.rvw == RenderState.mzd.rvw);
 			// True when any of these differ: the snapshot ends rvv or rvw, the cursor x (only when
-			// qwa), or rdv. It is also true when the stored ErrorState.ErrorCode reads as 30440, or when the
+			// IsDirty), or rdv. It is also true when the stored ErrorState.ErrorCode reads as 30440, or when the
 			// checksum differs from the stored one.
-			if ((lorgmatch || lorgmatch2 || (qwa && !(qvn.vf == qvo.vf)) || !(ViewRange.rdv == PreviousViewRange.rdv) || (30440 == __ConversionFunctions.UDINT_TO_INT(TraceManagerState.ErrorState.ErrorCode)) || !(eog == agu)))
+			if ((lorgmatch || lorgmatch2 || (IsDirty && !(hoverPoint.X == defaultPoint.X)) || !(ViewRange.rdv == PreviousViewRange.rdv) || (30440 == __ConversionFunctions.UDINT_TO_INT(TraceManagerState.ErrorState.ErrorCode)) || !(eog == agu)))
 			{
 				result = true;
 			}
 			return result;
 		}
-        public override VisuGenerated.IComplexElementCall GetTraceCall(IGlobalContext GlobalContext)
+        public override VisuGenerated.IComplexElementCall GetComplexCall(IGlobalContext GlobalContext)
 		{
 			VisuGenerated.IComplexElementCall result = null;
 			result = Trace;
 			return result;
 		}
-        public override __IecString GetDisplayName(IGlobalContext GlobalContext)
+        public override __IecString GetForeColorName(IGlobalContext GlobalContext)
 		{
 			__IecString result = new __IecString();
 			result.__MOVE(__GlobalContext.TrendBackgroundSecondColorElement);
@@ -815,13 +815,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual BoundsRect CreateBoundsRect(IGlobalContext GlobalContext)
 		{
 			BoundsRect result = new BoundsRect(GlobalContext);
-			result.vn.vf = amg.Left;
-			result.vn.vg = amg.Top;
-			result . vo . vf = ( short )( amg . Left + amg . Width ) ;
-			result . vo . vg = ( short )( amg . Top + amg . Height ) ;
+			result.vn.vf = Bounds.X;
+			result.vn.vg = Bounds.Y;
+			result . vo . vf = ( short )( Bounds . X + Bounds . Extra1 ) ;
+			result . vo . vg = ( short )( Bounds . Y + Bounds . Extra2 ) ;
 			return result;
 		}
-        public override void SetCursorPosition(short vf, IGlobalContext GlobalContext)
+        public override void OnIndexChanged(short vf, IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
@@ -829,7 +829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
                 // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
                 // PreviousViewRange.
-                TraceData.qzv = vf;
+                TraceData.Position = vf;
                 NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ram, GlobalContext);
                 ViewRange.rdv = vf;
             }
@@ -840,15 +840,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			base.SetClientData( (ClientData2)qo, GlobalContext);
 			return result;
 		}
-		public override __IecString GetVariableText(long qxu, bool qxv, BoolWrapper qxm, IGlobalContext GlobalContext)
+		public override __IecString GetLineText(long qxu, bool qxv, BoolWrapper qxm, IGlobalContext GlobalContext)
 		{
             __GlobalContext f = (__GlobalContext)GlobalContext;
 
 			__IecString result = new __IecString();
 			__IecString nbuf = null;
-			// qxu must be below qvl. Out of range, or with run equal to f.Visuelembase.Constants2.NullObject, the
+			// qxu must be below LineCount. Out of range, or with run equal to f.Visuelembase.Constants2.NullObject, the
 			// text stays empty and qxm is set to true.
-			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.ParValues) && (qxu < qvl)))
+			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.ParValues) && (qxu < LineCount)))
 			{
                 result.__MOVE(f.Visuelemtrace.sde((float)TraceData.ParValues[qxu], ValueBuffer, GlobalContext));
 				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.ParValues[qxu]), GlobalContext);
@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short result = 0;
 			short lleft;
             cmpvisuhandler.VisuRectangle labelRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
-			lleft = amg.Left;
+			lleft = Bounds.X;
 			if (2 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
 			{
 				labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// The plot is rebuilt before base.Paint, so base drawing uses the current plot.
-			if (f.Visuelembase.Cxl(nb, GlobalContext) && ipx.qvt)
+			if (f.Visuelembase.Cxl(nb, GlobalContext) && measureState.qvt)
 			{
 				UpdatePlot( GlobalContext);
 			}
@@ -902,11 +902,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				}
 			}
 			// Only errors with bit 0x80000000 clear are drawn, and only when bit 2 of nb is set.
-			// Errors with that bit set still count in ComputeChecksum.
+			// Errors with that bit set still count in GetUpdateCounter.
 			if ((ErrorCode != 0))
 			{if (0 == (ErrorCode & (0x80000000))) {if ((nb & 2) == 2) {
 				{
-					f.Visuelembase.DrawErrorFrame(ami, amh, ErrorText, GlobalContext);
+					f.Visuelembase.DrawErrorFrame(Data, WorkingRect, ErrorText, GlobalContext);
 				}
 			}}}
 			return result;
@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
                 TraceData.CallType = lpj;
-                result = Trace.ElementCall(this, amm, TraceData, GlobalContext);
+                result = Trace.ElementCall(this, Visualisation, TraceData, GlobalContext);
 			}
 			return result;
 		}
@@ -954,9 +954,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             base.Update( GlobalContext);
             if (xrightbound)
             {
-                qvk.mrx = (Rect)(qvy.__getDeepCopy(GlobalContext));
+                Graph.ElementBase = (ShapePoint)(qvy.__getDeepCopy(GlobalContext));
             }
-            qvp = true;
+            ShowGraph = true;
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 if (!f.Visuelembase.Commands.IsRunning)
@@ -972,7 +972,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     if (!(ocur - ViewRange.rwb < f.Visuelemtrace.TimeoutSettings.Timeout))
                     {
                         ViewRange.rwb = ocur;
-                        f.Visuelemtrace.scv(TraceData, 1, GlobalContext);
+                        f.Visuelemtrace.SetComplexCallState(TraceData, 1, GlobalContext);
                         NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                     }
                 }
@@ -1019,7 +1019,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         if (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime)
                         {
-                            f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
+                            f.Visuelemtrace.SetComplexCallState(TraceData, 5, GlobalContext);
                             NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                         }
                         else
@@ -1030,7 +1030,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 if (!(ocur - ViewRange.rwb < f.Visuelemtrace.TimeoutSettings.Timeout))
                                 {
                                     ViewRange.rwb = ocur;
-                                    f.Visuelemtrace.scv(TraceData, 5, GlobalContext);
+                                    f.Visuelemtrace.SetComplexCallState(TraceData, 5, GlobalContext);
                                     NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
                                 }
                             }
@@ -1069,25 +1069,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     RequestTraceRedraw( GlobalContext);
                 }
             }
-            if (qwa)
+            if (IsDirty)
             {
                 // The cursor is added or removed only when rwa flips relative to
                 // PreviousViewRange.rwa, not on every pass.
                 if (ViewRange.rwa && !PreviousViewRange.rwa)
                 {
-                    qvk.quq(qvm, amg.Left, GlobalContext);
+                    Graph.AddCursor(marker, Bounds.X, GlobalContext);
                 }
                 else if (!ViewRange.rwa && PreviousViewRange.rwa)
                 {
-                    qvk.qun(qvm, GlobalContext);
+                    Graph.RemoveCursor(marker, GlobalContext);
                 }
             }
-            if ((!(qvn.vf == qvo.vf) || !(PreviousViewRange.rvv == ViewRange.rvv) || !(PreviousViewRange.rvw == ViewRange.rvw)) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
+            if ((!(hoverPoint.X == defaultPoint.X) || !(PreviousViewRange.rvv == ViewRange.rvv) || !(PreviousViewRange.rvw == ViewRange.rvw)) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
             {
-                if (qwa && ViewRange.rwa)
+                if (IsDirty && ViewRange.rwa)
                 {
-                    iaPtr = qvk.GetAxisX(GlobalContext);
-                    v.phm = qvn.vf;
+                    iaPtr = Graph.GetAxisX(GlobalContext);
+                    v.phm = hoverPoint.X;
                     // IPlotAxis3 returns the axis value as a long. The fallback goes through
                     // float, which holds integers exactly only up to 16,777,216.
                     if ((ia3Ptr = iaPtr as IPlotAxis3) != null)
@@ -1098,7 +1098,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         ViewRange.rvx = __ConversionFunctions.REAL_TO_LINT((float)iaPtr.GlobalToAxis(v, GlobalContext));
                     }
-                    qvm.MoveCursor(qvn.vf, GlobalContext);
+                    marker.MoveCursor(hoverPoint.X, GlobalContext);
                 }
             }
             if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
@@ -1114,9 +1114,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
                 UpdateTraceValues(GlobalContext);
             }
-            if (qwa)
+            if (IsDirty)
             {
-                if (!(qvn.vf == qvo.vf))
+                if (!(hoverPoint.X == defaultPoint.X))
                 {
                     UpdateTraceValues(GlobalContext);
                 }
@@ -1147,7 +1147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             ConnectedSeries txa;
 			base.Initialize(adv, GlobalContext);
 			AxisGeometry.Initialize( GlobalContext);
-			// -1 marks an index not yet assigned. ReleaseResources releases the index only when it
+			// -1 marks an index not yet assigned. UnregisterClientData releases the index only when it
 			// is not -1.
 			if (-1 == ClientDataIndex)
 			{
@@ -1155,32 +1155,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			}
 			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
-				// FbConfigHelper and IsOnline must be set before lqa is sent, and ErrorContainer before raf. qvq then refers
+				// FbConfigHelper and IsOnline must be set before lqa is sent, and ErrorContainer before raf. errorSource then refers
 				// to the same TraceManagerState object.
 				TraceData.FbConfigHelper = ClientInfo;
 				TraceData.IsOnline = f.Visuelembase.Commands.IsRunning;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lqa, GlobalContext);
 				TraceData.ErrorContainer = TraceManagerState;
-				qvq = TraceData.ErrorContainer;
+				errorSource = TraceData.ErrorContainer;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
 				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
 				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.rnm, TimeSettings.ryz.rzb.GetString(), TimeSettings.ryz.rzc.GetString(), GlobalContext);
 				// qzw and qzx are cut to 32 bits before ran is sent.
-				TraceData.FirstColor = lcx & (0xFFFFFFFF);
-				TraceData.SecondColor = lcy & (0xFFFFFFFF);
+				TraceData.FirstColor = FillColor & (0xFFFFFFFF);
+				TraceData.SecondColor = BackColor & (0xFFFFFFFF);
                 NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ran, GlobalContext);
 			}
-			if (qwa && !f.Visuelembase.Commands.IsRunning)
+			if (IsDirty && !f.Visuelembase.Commands.IsRunning)
 			{
-				qvk.quq(qvm, amg.Left, GlobalContext);
-                iaPtr = qvk.GetAxisX(GlobalContext);
+				Graph.AddCursor(marker, Bounds.X, GlobalContext);
+                iaPtr = Graph.GetAxisX(GlobalContext);
                 phl = (PlotDataHelper)iaPtr.GetOrigin(GlobalContext);
                 drw = (float)(iaPtr.GetLength(GlobalContext));
-				// The cursor starts at the axis origin plus its length. qvo.vf 0 makes the first
+				// The cursor starts at the axis origin plus its length. defaultPoint.X 0 makes the first
 				// comparison see a cursor move whenever that sum is not 0.
-				qvn.vf = __ConversionFunctions.REAL_TO_INT((float)(phl.phm + drw));
-				qvo.vf = 0;
-				qvm.MoveCursor(qvn.vf, GlobalContext);
+				hoverPoint.X = __ConversionFunctions.REAL_TO_INT((float)(phl.phm + drw));
+				defaultPoint.X = 0;
+				marker.MoveCursor(hoverPoint.X, GlobalContext);
             }
 			qxd( GlobalContext);
             if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
@@ -1214,9 +1214,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
-			f.Visuelemtrace.scv( TraceData, 9, GlobalContext);
+			f.Visuelemtrace.SetComplexCallState( TraceData, 9, GlobalContext);
 		}
-		public override __IecString GetDescription(IGlobalContext GlobalContext)
+		public override __IecString GetBackColorName(IGlobalContext GlobalContext)
 		{
 			__IecString result = new __IecString();
 			result.__MOVE(__GlobalContext.TrendBackgroundFirstColorElement);
@@ -1231,12 +1231,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool same;
             long lyrange;
 			// TraceData is updated only for a non-empty window (rvv < rvw). Otherwise sda 3 passes
-			// 4 to scv and sda 7 passes 8, and any other sda does nothing.
+			// 4 to SetComplexCallState and sda 7 passes 8, and any other sda does nothing.
 			if (ViewRange.rvv < ViewRange.rvw)
 			{
 				TraceData.LiTimestampFrom = ViewRange.rvv;
 				TraceData.LiTimestampTo = ViewRange.rvw;
-				f.Visuelemtrace.scv(TraceData, sda, GlobalContext);
+				f.Visuelemtrace.SetComplexCallState(TraceData, sda, GlobalContext);
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lpx, GlobalContext);
 				if (f.Visuelembase.Constants2.NullObject != ChildElements.EndTime)
 				{
@@ -1265,15 +1265,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				if (3 == sda)
 				{
-					f.Visuelemtrace.scv(TraceData, 4, GlobalContext);
+					f.Visuelemtrace.SetComplexCallState(TraceData, 4, GlobalContext);
 				}
 				else if (7 == sda)
 				{
-					f.Visuelemtrace.scv(TraceData, 8, GlobalContext);
+					f.Visuelemtrace.SetComplexCallState(TraceData, 8, GlobalContext);
 				}
 			}
 		}
-		public override bool IsTraceVariableVisible(short qxu, IGlobalContext GlobalContext)
+		public override bool ShouldDrawLine(short qxu, IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
@@ -1308,16 +1308,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// window ends before the data end.
 			if (HasLiveData && ViewRange.rwa)
 			{
-				if (f.Visuelembase.Constants2.NullObject != ami)
+				if (f.Visuelembase.Constants2.NullObject != Data)
 				{
-					AnimationState jg = ami.InputData;
-					ami.InputData.aey.Reset( jg, GlobalContext);
+					AnimationState jg = Data.InputData;
+					Data.InputData.aey.Reset( jg, GlobalContext);
 				}
-				bwu.agz = BuildCursorChars(ViewRange.rvx, qwa, GlobalContext);
+				tooltip.Hint = BuildCursorChars(ViewRange.rvx, IsDirty, GlobalContext);
 			}
-			if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule && qwa)
+			if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule && IsDirty)
 			{
-				ChildElements.Schedule.SetSamples(TraceData.ParValues, __ConversionFunctions.UINT_TO_INT(qvl), ViewRange.rwa, GlobalContext);
+				ChildElements.Schedule.SetSamples(TraceData.ParValues, __ConversionFunctions.UINT_TO_INT(LineCount), ViewRange.rwa, GlobalContext);
 			}
 		}
 		public virtual void DrawTrendPolygon(IGlobalContext GlobalContext)
@@ -1339,7 +1339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             cmpvisuhandler.VisuRectangle posRect;
             cmpvisuhandler.VisuRectangle posRect2;
             // A six-point outline is drawn around the parts when rvo is bound. rvo.bkq 1 or 4
-            // selects which edge the outline starts from. Without rvo the plain amh rectangle is
+            // selects which edge the outline starts from. Without rvo the plain WorkingRect rectangle is
             // drawn.
             if (ElementBindings.rvo.bkp)
             {
@@ -1349,7 +1349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if (ElementBindings.rvo.bkq == 1)
                 {
                     verts[0].X = posRect.TopLeft.X;
-                    verts[0].Y = amg.Top;
+                    verts[0].Y = Bounds.Y;
                     w1x = this.GetLeftBorderPosition(GlobalContext);
                     verts[1].X = w1x;
                     verts[1].Y = verts[0].Y;
@@ -1360,7 +1360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     }
                     else
                     {
-                        w2y = (short)(amg.Top + amg.Height);
+                        w2y = (short)(Bounds.Y + Bounds.Extra2);
                     }
                     verts[2].X = w1x;
                     verts[2].Y = w2y;
@@ -1368,14 +1368,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[3].X = x1x;
                     verts[3].Y = w2y;
                     verts[4].X = x1x;
-                    verts[4].Y = amg.Top;
+                    verts[4].Y = Bounds.Y;
                     verts[5].X = posRect.BottomRight.X;
-                    verts[5].Y = amg.Top;
+                    verts[5].Y = Bounds.Y;
                 }
                 else if (ElementBindings.rvo.bkq == 4)
                 {
                     verts[0].X = posRect.TopLeft.X;
-                    verts[0].Y = (short)(amg.Top + amg.Height);
+                    verts[0].Y = (short)(Bounds.Y + Bounds.Extra2);
                     w1x = this.GetLeftBorderPosition(GlobalContext);
                     verts[1].X = w1x;
                     verts[1].Y = verts[0].Y;
@@ -1393,7 +1393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     }
                     else
                     {
-                        w2x = amg.Top;
+                        w2x = Bounds.Y;
                     }
                     verts[2].X = w1x;
                     verts[2].Y = w2x;
@@ -1405,14 +1405,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[5].X = posRect.BottomRight.X;
                     verts[5].Y = verts[0].Y;
                 }
-                ami.GlobalData.ChartMath.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
             }
             else
             {
-                ami.GlobalData.ChartMath.rv(amh, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.rv(WorkingRect, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
             }
         }
-        public override __IecString GetTraceText(long qxu, IGlobalContext GlobalContext)
+        public override __IecString GetErrorLine(long qxu, IGlobalContext GlobalContext)
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             __IecString nbuf = new __IecString(255);
@@ -1424,13 +1424,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 TraceData.VariableIndex = qxu & (0xFFFFFFFF);
                 if (NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.qxz, GlobalContext))
                 {
-                    wbuf = new __IecString(TraceData.bpt);
+                    wbuf = new __IecString(TraceData.ValueChars);
                     nbuf.__MOVE(wbuf);
                 }
             }
             return nbuf;
         }
-		public override bool ReleaseResources(bool baj, IGlobalContext GlobalContext)
+		public override bool UnregisterClientData(bool baj, IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			bool result = false;
@@ -1461,15 +1461,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				cont = false;
 				i = 0;
-				// The scan stops at the first visible variable whose GetVariableText reported
+				// The scan stops at the first visible variable whose GetLineText reported
 				// false through qxm.
-				while (!cont && (i < __ConversionFunctions.UINT_TO_INT(qvl)))
+				while (!cont && (i < __ConversionFunctions.UINT_TO_INT(LineCount)))
 				{
 
-                    if (this.IsTraceVariableVisible(i, GlobalContext))
+                    if (this.ShouldDrawLine(i, GlobalContext))
                     {
                         BoolWrapper boolVar601 = new BoolWrapper(false);
-                        this.GetVariableText(__ConversionFunctions.INT_TO_DWORD(i), false, boolVar601, GlobalContext);
+                        this.GetLineText(__ConversionFunctions.INT_TO_DWORD(i), false, boolVar601, GlobalContext);
                         ok = boolVar601.value;
                         cont = !ok;
                     }
@@ -1488,18 +1488,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				{
 					TraceData.Text.__MOVE(new __IecString(4096, ""));
 				}
-				qvm.SetSelected(cont, GlobalContext);
+				marker.SetSelected(cont, GlobalContext);
 			}
 			result = TraceData.Text.value;
 			return result;
 		}
-		public override void ResetElement(IGlobalContext GlobalContext)
+		public virtual void ResetElement(IGlobalContext GlobalContext)
 		{
         }
-		public override void UpdatePlot( IGlobalContext GlobalContext)
+		public virtual void UpdatePlot( IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			if (f.Visuelembase.Constants2.NullObject != ami){f.Visufplot.rhx(qvk, TraceData.StringApproxMeasurer, qwv(GlobalContext), ami, GlobalContext);}
+			if (f.Visuelembase.Constants2.NullObject != Data){f.Visufplot.rhx(Graph, TraceData.StringApproxMeasurer, GetMeasureChars(GlobalContext), Data, GlobalContext);}
 		}
 		public virtual void SyncTraceVisibility(IGlobalContext GlobalContext)
 		{
@@ -1517,7 +1517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
                 param.CallType = f.Visuelemtrace.ValueCodeTable.rah;
-                Trace.ElementCall(this, amm, param, GlobalContext);
+                Trace.ElementCall(this, Visualisation, param, GlobalContext);
                 for (i = 0; !(i > param.CountVariables - 1); i++)
                 {
                     param2.CallType = f.Visuelemtrace.ValueCodeTable.rak;
@@ -1526,18 +1526,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                     }
                     param2.qyy = nbuf.GetString();
-                    // qzr is set to true before every query, so each reply starts from true.
-                    param2.qzr = true;
-                    Trace.ElementCall(this, amm, param2, GlobalContext);
+                    // IsVariableVisible is set to true before every query, so each reply starts from true.
+                    param2.IsVariableVisible = true;
+                    Trace.ElementCall(this, Visualisation, param2, GlobalContext);
                     // Only ITraceMgrVariable6 entries take the new visibility. ApplyTraceAction(7)
                     // runs once, and only if at least one of them changed.
                     if ((l2a = param.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable6) != null)
                     {
-                        if (((VisuInterfaceExtensions.Trace.ITraceMgrVariable3)l2a).IsVisible(GlobalContext) != param2.qzr)
+                        if (((VisuInterfaceExtensions.Trace.ITraceMgrVariable3)l2a).IsVisible(GlobalContext) != param2.IsVariableVisible)
                         {
                             xchanged = true;
                         }
-                        l2a.SetVisibility(param2.qzr, GlobalContext);
+                        l2a.SetVisibility(param2.IsVariableVisible, GlobalContext);
                     }
                 }
                 if (xchanged)
@@ -1546,7 +1546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 }
             }
         }
-		public override short GetDefaultIndex(IGlobalContext GlobalContext)
+		public override short GetRegisterCount(IGlobalContext GlobalContext)
 		{
 			short result = 0;
 			result = 0;
@@ -1558,12 +1558,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short result = 0;
 			bool q;
 			ElementInfoHolder sactrec;
-			result = base.ElementInfo((ElementInfoBlock)nd, GlobalContext);
-			if (((ElementInfoBlock)nd).afl == f.Visuelembase.InfoCodeSet.yy)
+			result = base.ElementInfo((ElementInfo)nd, GlobalContext);
+			if (((ElementInfo)nd).RequestedInfo == f.Visuelembase.InfoCodeSet.yy)
 			{
-				q = ((ElementInfoBlock)nd).aff == 1 || ((ElementInfoBlock)nd).aff == 3;
-				// Only the element-info kind Cs.yy is handled. qzs is true unless aff is 1 or 3.
-				TraceData.qzs = !q ? true : false;
+				q = ((ElementInfo)nd).Param1 == 1 || ((ElementInfo)nd).Param1 == 3;
+				// Only the element-info kind Cs.yy is handled. IsHidden is true unless Param1 is 1 or 3.
+				TraceData.IsHidden = !q ? true : false;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ral, GlobalContext);
 			}
 			return result;
@@ -1616,9 +1616,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
 
-            f.Visuelembase.Hw(ChildElements.StartTime, amg, ElementBindings.rvo, 51, GlobalContext);
-            f.Visuelembase.Hw(ChildElements.EndTime, amg, ElementBindings.rvp, 244, GlobalContext);
-            f.Visuelembase.Hw(ChildElements.Schedule, amg, ElementBindings.rvq, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.StartTime, Bounds, ElementBindings.rvo, 51, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.EndTime, Bounds, ElementBindings.rvp, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.Schedule, Bounds, ElementBindings.rvq, 244, GlobalContext);
         }
 	}
 }
