@@ -162,18 +162,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					}
 				}
 			}
-			public bool HasYAxis(VisuInterfaceExtensions.FPlot.IPlot plot, ConvertedIECCode.IGlobalContext GlobalContext) {
-				var ctx = (__GlobalContext)GlobalContext;
-				var result = false;
-				VisuInterfaceExtensions.FPlot.IPlot3 plot3 = null;
-				VisuInterfaceExtensions.Trace.IAdditionalYAxis yAxis = null;
-				// A plot that does not implement IPlot3 counts as having no Y axis.
-				if ((plot3 = plot as VisuInterfaceExtensions.FPlot.IPlot3) != null) {
-					yAxis = plot3.GetYAxis(GlobalContext);
-					result = !(yAxis == ctx.Visuelembase.Constants2.NullObject);
-				}
-				return result;
-			}
 			public visufplot.AxisRange GetCombinedTimeRange(int timeSpan, VisuInterfaceExtensions.Trace.IVisuTracePlotData[] plotData, short plotCount, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				var result = new visufplot.AxisRange(GlobalContext);

@@ -220,18 +220,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 =
                 diagramEnumerator
                 .GetCurrent((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-                // When rsr holds for a diagram, rsu is given this scaler and the range before the
+                // When HasAdditionalYAxes holds for a diagram, PlotAdditionalYAxes is given this scaler and the range before the
                 // diagram's own Y axis is scaled below. The main Y-axis scaling then still runs
                 // for that diagram.
                 if(
                     __GlobalContext
                     .Visuelemtrace
-                    .rsr(diagram,GlobalContext)
+                    .HasAdditionalYAxes(diagram,GlobalContext)
                 )
                 {
                     __GlobalContext
                         .Visuelemtrace
-                        .rsu(diagram,this,totalRange,GlobalContext);
+                        .PlotAdditionalYAxes(diagram,this,totalRange,GlobalContext);
                 }
                 plots
                 =
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 plots
                 .GetEnumerator((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 // Every diagram's main Y axis uses the same YAxisSettings. includeAllPlots is
-                // false, so plots for which rtl holds are left out of the data range.
+                // false, so plots for which HasYAxis holds are left out of the data range.
                 ComputeAxisRange(
                     diagram
                     .GetAxisY((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         !
                         __GlobalContext
                         .Visuelemtrace
-                        .rtl(plot,GlobalContext);
+                        .HasYAxis(plot,GlobalContext);
                     }
                     if(
                         visible
