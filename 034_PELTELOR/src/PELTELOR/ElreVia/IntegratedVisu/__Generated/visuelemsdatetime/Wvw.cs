@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// In zl mode the unit width comes from wxz instead of being derived from the element
 			// width. A zero there would give every segment zero width.
-			if (f_IecContext.Visuelembase.Commands.zl&&(wxz == 0))
+			if (f_IecContext.Visuelembase.Commands.IsRunning&&(wxz == 0))
 			{
 				return;
 			}
@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// Outside zl mode the width left after the spin area is split evenly by units. For
 			// example, width 200, spin 20 and units 3, 1 and 2 (sum 6) give 180/6 = 30 pixels per
 			// unit.
-			if (!f_IecContext.Visuelembase.Commands.zl)
+			if (!f_IecContext.Visuelembase.Commands.IsRunning)
 			{
 				index = 0;
 				while (!(index>lastIndex))
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						wyy = true;
 						wza = tokenIndex;
-						if (f_IecContext.Visuelembase.Commands.zl)
+						if (f_IecContext.Visuelembase.Commands.IsRunning)
 						{
 							if (cachedWidth47 == -((short) 1))
 							{
@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						{
 							wyy = true;
 							wyz = tokenIndex;
-							if (f_IecContext.Visuelembase.Commands.zl)
+							if (f_IecContext.Visuelembase.Commands.IsRunning)
 							{
 								if (cachedWidth46 == -((short) 1))
 								{
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								wyy = true;
 								wzc = tokenIndex;
-								if (f_IecContext.Visuelembase.Commands.zl)
+								if (f_IecContext.Visuelembase.Commands.IsRunning)
 								{
 									if (cachedWidth42 == -((short) 1))
 									{
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								{
 									wyy = true;
 									wzb = tokenIndex;
-									if (f_IecContext.Visuelembase.Commands.zl)
+									if (f_IecContext.Visuelembase.Commands.IsRunning)
 									{
 										if (cachedWidth41 == -((short) 1))
 										{
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// mapped to a display code below, this block does not run again.
 			if ((!(kpa==f_IecContext.Visuelembase.Constants2.NullObject))&(wwi==(int) 29))
 			{
-				if (f_IecContext.Visuelembase.Commands.zl)
+				if (f_IecContext.Visuelembase.Commands.IsRunning)
 				{
 					elementType = kpa.bvz(GlobalContext);
 				}
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// the end keeps it from running again.
 			if (((!(Position.Extra1==0))|(!(Position.Extra2==0)))&wyc)
 			{
-				if (f_IecContext.Visuelembase.Commands.zl)
+				if (f_IecContext.Visuelembase.Commands.IsRunning)
 				{
 					if ((!(kpa==f_IecContext.Visuelembase.Constants2.NullObject)))
 					{
@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The xdb bit makes this initial value read run once per element. The XOR only ever
 			// sets the bit, because the guard requires it to be clear, and the mask keeps wye
 			// within 8 bits.
-			if (f_IecContext.Visuelembase.Commands.zl&((wlq.wye&f_IecContext.Visuelemsdatetime.Xcy.xdb)==0))
+			if (f_IecContext.Visuelembase.Commands.IsRunning&((wlq.wye&f_IecContext.Visuelemsdatetime.Xcy.xdb)==0))
 			{
 				wlq.wye = (short)((wlq.wye ^ f_IecContext.Visuelemsdatetime.Xcy.xdb)&((short) 255));
 				if (!(kpa==f_IecContext.Visuelembase.Constants2.NullObject)&wyb)
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				wlq.wyh = subValue2&((int) 65535);
 				xaf(wlq.wyf, wlq.wyg, wlq.wyh, GlobalContext);
 			}
-			if (f_IecContext.Visuelembase.Commands.zl)
+			if (f_IecContext.Visuelembase.Commands.IsRunning)
 			{
 				if (pfa(GlobalContext))
 				{
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					cqs(GlobalContext);
 				}
 			}
-			if (wyy&f_IecContext.Visuelembase.Commands.zl)
+			if (wyy&f_IecContext.Visuelembase.Commands.IsRunning)
 			{
 				if ((wlq.wye&f_IecContext.Visuelemsdatetime.Xcy.xcx)==0)
 				{

@@ -240,10 +240,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         val = values[key];
                         // The binding object must already exist, as created by
                         // CreateAnimationInstances. Otherwise the assignment throws, is swallowed,
-                        // and the name is lost. OwningElement ties the binding back to this
+                        // and the name is lost. Element ties the binding back to this
                         // element.
                         this.Bindings.PrimaryValue.VariableName = ((string)(val));
-                        this.Bindings.PrimaryValue.OwningElement = this;
+                        this.Bindings.PrimaryValue.Element = this;
                     }
                     catch {
                     }
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         this.Bindings.SecondaryValue.VariableName = ((string)(val));
-                        this.Bindings.SecondaryValue.OwningElement = this;
+                        this.Bindings.SecondaryValue.Element = this;
                     }
                     catch {
                     }
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         this.Bindings.TertiaryValue.VariableName = ((string)(val));
-                        this.Bindings.TertiaryValue.OwningElement = this;
+                        this.Bindings.TertiaryValue.Element = this;
                     }
                     catch {
                     }
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.ValueBinding.tdv.VariableName = ((string)(val));
-                        this.Bindings.ValueBinding.tdv.OwningElement = this;
+                        this.Bindings.ValueBinding.ValueElement.VariableName = ((string)(val));
+                        this.Bindings.ValueBinding.ValueElement.Element = this;
                     }
                     catch {
                     }
@@ -291,8 +291,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.ValueBinding.tdw.VariableName = ((string)(val));
-                        this.Bindings.ValueBinding.tdw.OwningElement = this;
+                        this.Bindings.ValueBinding.TextElement.VariableName = ((string)(val));
+                        this.Bindings.ValueBinding.TextElement.OwningElement = this;
                     }
                     catch {
                     }
@@ -301,8 +301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.CallBinding.teh.VariableName = ((string)(val));
-                        this.Bindings.CallBinding.teh.OwningElement = this;
+                        this.Bindings.CallBinding.Source.VariableName = ((string)(val));
+                        this.Bindings.CallBinding.Source.Element = this;
                     }
                     catch {
                     }
@@ -311,8 +311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.CallBinding.tei.VariableName = ((string)(val));
-                        this.Bindings.CallBinding.tei.OwningElement = this;
+                        this.Bindings.CallBinding.SecondarySource.VariableName = ((string)(val));
+                        this.Bindings.CallBinding.SecondarySource.OwningElement = this;
                     }
                     catch {
                     }
@@ -533,43 +533,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
                 key = 2132035699L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.ValueBinding.ValueElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 1973644771L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.ValueBinding.ValueElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 163910951L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.TextElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3352000381L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.TextElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3168076862L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.TextElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 2217859334L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.teh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.CallBinding.Source = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 2391211158L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.teh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.CallBinding.Source = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 1301606187L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.SecondarySource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 37839048L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.SecondarySource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 2036274059L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.SecondarySource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3560616238L;
                 if (values.ContainsKey(key)) {
@@ -651,10 +651,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public virtual bool ExecuteTraceCall(short callType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            // Every trace call is skipped when Trace equals context.Visuelembase.E.yd.
+            // Every trace call is skipped when Trace equals context.Visuelembase.Constants2.NullObject.
             // CursorState.CallType is then left unchanged and the result stays false, so callers
             // that test the result treat it as a failed call.
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.CallType = callType;
                 result = this.Trace.ElementCall(this, this.Visualisation, this.CursorState, GlobalContext);
             }
@@ -880,14 +880,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetForeColorName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            colorName.__MOVE(__GlobalContext.TraceBackgroundSecondColorKey);
+            colorName.__MOVE(__GlobalContext.TraceBackgroundSecondColorElement);
             return colorName;
         }
 
         public virtual bool IsTraceEnabledAt(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool enabled = false;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // INT_TO_DWORD with the mask stores the index as an unsigned 32-bit value. The
                 // visibility flag is read only when the call succeeds, and otherwise the line
                 // counts as hidden.
@@ -912,15 +912,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.ResetPending = false;
             this.Bindings.UpdateTraces(GlobalContext);
             this.ShowGraph = true;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // When the load binding fires, the file name is taken from the binding, and the
                 // extension is appended before the load call so the trace call sees the final
-                // name. tej runs after the call.
-                if (this.Bindings.CallBinding.tek(GlobalContext)) {
-                    this.CursorState.FileName = this.Bindings.CallBinding.qpi(GlobalContext).GetString();
+                // name. WriteBool runs after the call.
+                if (this.Bindings.CallBinding.ReadBool(GlobalContext)) {
+                    this.CursorState.FileName = this.Bindings.CallBinding.ReadString(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
                     this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxy, GlobalContext);
-                    this.Bindings.CallBinding.tej(GlobalContext);
+                    this.Bindings.CallBinding.WriteBool(GlobalContext);
                     this.ResetPending = true;
                     this.CursorState.CallState = 8;
                 }
@@ -966,8 +966,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxw, GlobalContext);
                     this.CursorState.CallState = 6;
                 }
-                if (this.Bindings.ValueBinding.tdz(GlobalContext)) {
-                    this.CursorState.FileName = this.Bindings.ValueBinding.qpi(GlobalContext).GetString();
+                if (this.Bindings.ValueBinding.ReadValue(GlobalContext)) {
+                    this.CursorState.FileName = this.Bindings.ValueBinding.ReadText(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
                     this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxx, GlobalContext);
                     this.CursorState.CallState = 7;
@@ -1051,7 +1051,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetBackColorName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            colorName.__MOVE(__GlobalContext.TraceBackgroundFirstColorKey);
+            colorName.__MOVE(__GlobalContext.TraceBackgroundFirstColorElement);
             return colorName;
         }
 
@@ -1059,7 +1059,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lineText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // ValueBuffer, taken from the configuration, is passed as the format for the value
                 // text. The array is shared, not copied.
                 this.CursorState.FormatString = this.ValueBuffer;
@@ -1100,8 +1100,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             if (this.Bindings.ReadTertiary(GlobalContext)) {
                 this.Bindings.WriteTertiary(GlobalContext);
             }
-            if (this.Bindings.ValueBinding.tdz(GlobalContext)) {
-                this.Bindings.ValueBinding.tdx(GlobalContext);
+            if (this.Bindings.ValueBinding.ReadValue(GlobalContext)) {
+                this.Bindings.ValueBinding.WriteValue(GlobalContext);
             }
             // The error overlay is drawn only when ErrorCode is nonzero, its top bit (2147483648)
             // is clear, and bit 1 of paintFlags is set. For example, ErrorCode 5 with paintFlags 2
@@ -1177,11 +1177,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             base.Initialize(visualisation, GlobalContext);
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // The calls run in a fixed order: njs, sxz and syh. errorSource is taken right
                 // after njs, and the colours are copied into CursorState before syh.
                 this.CursorState.FbConfigHelper = this.Host;
-                this.CursorState.IsOnline = context.Visuelembase.Commands.zl;
+                this.CursorState.IsOnline = context.Visuelembase.Commands.IsRunning;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njs, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);
@@ -1242,7 +1242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // The returned text has capacity 255 and stays empty when the call fails.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString errorLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
                 if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxt, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
@@ -1254,7 +1254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public override void OnIndexChanged(short position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.Position = position;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syg, GlobalContext);
                 // Mode is stored in the snapshot after the call. The next IsReady or
@@ -1272,7 +1272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // failure.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString variableText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
-            if ((this.Trace != context.Visuelembase.E.yd)) {
+            if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
                 if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syi, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
