@@ -104,6 +104,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visufplot.ColorPalette = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ColorPalette(this);
 			this.Cmptracemgr.TraceLevels = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.TraceLevels(this);
 			this.Cmptracemgr.TraceCategories = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.TraceCategories(this);
+			this.Cmptracemgr.Aib = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.Aib(this);
+			this.Cmptracemgr.Aic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.Aic(this);
 			this.Visuelemtrace.TimeoutSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TimeoutSettings(this);
 			this.Visuelemtrace.SizeSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SizeSettings(this);
 			this.Visuelemsalarm.AlarmStateCodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmStateCodes(this);
@@ -594,6 +596,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Cmplog.EventFlags.__Init(this);
 			this.Cmptracemgr.TraceLevels.__Init(this);
 			this.Cmptracemgr.TraceCategories.__Init(this);
+			this.Cmptracemgr.Aib.__Init(this);
+			this.Cmptracemgr.Aic.__Init(this);
 			this.Cmpvisuhandler.EventKind.__Init(this);
 			this.Stringutils.ObjectContainer.__Init(this);
 			this.Stringutils.FormatCodeRange.__Init(this);

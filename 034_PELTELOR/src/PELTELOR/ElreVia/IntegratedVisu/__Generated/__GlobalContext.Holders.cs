@@ -105,6 +105,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.TraceLevels TraceLevels;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.TraceCategories TraceCategories;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.Aib Aib;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmptracemgr.Aic Aic;
         }
         public partial class __Visuelemsalarm
         {

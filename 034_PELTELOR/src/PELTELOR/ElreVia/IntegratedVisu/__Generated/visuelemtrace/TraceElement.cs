@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             short lastIndex = 0;
             // The (uint) cast plus the mask keeps the checksum in 0..4294967295. A base counter of
             // -1, for example, becomes 4294967295, so it compares equally with the masked values
-            // stored in measureState.agu and element.agu.
+            // stored in measureState.Timestamp and element.agu.
             checksum = (((uint)(base.GetUpdateCounter(GlobalContext))) & 4294967295);
             // The loop covers indices 0..LineCount-1. Each line's visibility flag is folded into
             // the checksum, so showing or hiding one trace variable changes the counter and forces
@@ -700,12 +700,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             bool changed = false;
             if ((changed == false)) {
                 // The trace state alone can mark the trace as changed. Otherwise, with a trigger
-                // in state tgu, the trace is changed when the pixel Counter is equal in both
+                // in state Aic.ipz, the trace is changed when the pixel Counter is equal in both
                 // snapshots.
-                changed = (this.CursorState.TraceState == context.Cmptracemgr.Tgk.tgp);
+                changed = (this.CursorState.TraceState == context.Cmptracemgr.Aib.ipv);
             }
             if ((changed == false)) {
-                if ((this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu)) {
+                if ((this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz)) {
                     changed = (this.CurrentSnapshot.Counter == this.PreviousSnapshot.Counter);
                 }
             }
@@ -734,7 +734,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                             & (this.SyncMode != 3)))) {
                     // A hover move only counts while IsDirty is set. A hover position that differs
                     // from defaultPoint is enough even when the counter is equal.
-                    changed = ((counter != this.measureState.agu) 
+                    changed = ((counter != this.measureState.Timestamp) 
                                 | ((this.IsDirty != false) 
                                 & (this.hoverPoint.X != this.defaultPoint.X)));
                 }
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // every comparison see no change.
             this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
             this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
-            this.measureState.agu = (((uint)(counter)) & 4294967295);
+            this.measureState.Timestamp = (((uint)(counter)) & 4294967295);
             // A CallState of 2 is not copied into SyncMode. The last non-2 state therefore
             // persists, and while it is 3 every call reports a change.
             if ((this.CursorState.CallState != 2)) {
@@ -785,7 +785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // (ce) for this element slot. acb must therefore be a valid index into that array.
             element = this.Data.Info.cc[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
-            // measureState.agu. The two methods keep separate stored counters.
+            // measureState.Timestamp. The two methods keep separate stored counters.
             if ((this.CurrentSnapshot.Mode != this.PreviousSnapshot.Mode)) {
                 changed = true;
             }
@@ -939,7 +939,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 this.CurrentSnapshot.StartTime = (((uint)(this.CursorState.Timestamp)) & 4294967295);
                 // The trigger state must be sampled right after the njp call, before the syc call
                 // below overwrites CursorState.
-                triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu);
+                triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syc, GlobalContext);
                 // EndTime comes from MinTimestamp and Duration from MaxTimestamp. Both are masked
                 // to the unsigned 32-bit range.
@@ -1210,10 +1210,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public virtual bool HasTraceChanged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool changed = false;
-            // This reports a change when the trace state equals tgp, when the trigger state equals
-            // tgu, or when neither snapshot's IsRepeated is set.
-            changed = ((this.CursorState.TraceState == context.Cmptracemgr.Tgk.tgp) 
-                        | (this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu));
+            // This reports a change when the trace state equals Aib.ipv, when the trigger state equals
+            // Aic.ipz, or when neither snapshot's IsRepeated is set.
+            changed = ((this.CursorState.TraceState == context.Cmptracemgr.Aib.ipv) 
+                        | (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz));
             if ((changed == false)) {
                 changed = ((this.CurrentSnapshot.IsRepeated == false) 
                             & (this.PreviousSnapshot.IsRepeated == false));

@@ -607,10 +607,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			bool result = false;
 			long lorg;
-            // Same snapshot order as GetUpdateRects, but the checksum is stored in measureState.agu.
+            // Same snapshot order as GetUpdateRects, but the checksum is stored in measureState.Timestamp.
             RenderState.mzd = (ViewRange)(ViewRange.__getDeepCopy(GlobalContext));
             lorg = GetUpdateCounter( GlobalContext) & (0xFFFFFFFF);
-			if ((this.HasStateChanged(lorg, measureState.agu, GlobalContext)))
+			if ((this.HasStateChanged(lorg, measureState.Timestamp, GlobalContext)))
 			{
 				result = true;
 			}
@@ -624,7 +624,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				PreviousViewRange.rvy = ViewRange.rvy;
 				PreviousViewRange.rwa = ViewRange.rwa;
 			}
-			measureState.agu = (lorg) & (0xFFFFFFFF);
+			measureState.Timestamp = (lorg) & (0xFFFFFFFF);
 			return result;
 		}
 		public virtual short GetAxisEndPosition(IGlobalContext GlobalContext)
