@@ -562,21 +562,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // eyl.hpw is both the input and the output of this call. The cursor value goes in, and the
         // trigger timestamp comes back into hsu.
         eyl.hpw = (htc) & 4294967295;
-        hus(_.Visuelemtrace.Afu.eyv, GlobalContext);
+        hus(_.Visuelemtrace.ValueCodeTable.ValueOne, GlobalContext);
         hsu = (eyl.hpw) & 4294967295;
         if (htj.htr(GlobalContext))
         {
-          hus(_.Visuelemtrace.Afu.hqg, GlobalContext);
+          hus(_.Visuelemtrace.ValueCodeTable.ValueTwo, GlobalContext);
           htj.hts(GlobalContext);
         }
         if (htj.htt(GlobalContext))
         {
-          hus(_.Visuelemtrace.Afu.hqk, GlobalContext);
+          hus(_.Visuelemtrace.ValueCodeTable.ValueSix, GlobalContext);
           htj.htu(GlobalContext);
         }
         if (htj.htq(GlobalContext))
         {
-          hus(_.Visuelemtrace.Afu.hql, GlobalContext);
+          hus(_.Visuelemtrace.ValueCodeTable.ValueSeven, GlobalContext);
           htj.htp(GlobalContext);
         }
         if (htj.htn.gwy(GlobalContext))
@@ -585,14 +585,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           // it.
           eyl.hqe = htj.htn.gcp(GlobalContext).GetString();
           huy(GlobalContext);
-          hus(_.Visuelemtrace.Afu.hqm, GlobalContext);
+          hus(_.Visuelemtrace.ValueCodeTable.ValueEight, GlobalContext);
           htj.htn.gwx(GlobalContext);
         }
         if (htj.hto.gxg(GlobalContext))
         {
           eyl.hqe = htj.hto.gcp(GlobalContext).GetString();
           huy(GlobalContext);
-          hus(_.Visuelemtrace.Afu.hqn, GlobalContext);
+          hus(_.Visuelemtrace.ValueCodeTable.ValueNine, GlobalContext);
           htj.hto.gxf(GlobalContext);
         }
       }
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if (htg != _.Visuelembase.Constants2.NullObject)
       {
         eyl.hpv = (varIndex) & 4294967295;
-        if (hus(_.Visuelemtrace.Afu.hqi, GlobalContext))
+        if (hus(_.Visuelemtrace.ValueCodeTable.ValueFour, GlobalContext))
         {
           locStrValue = new __IecString(eyl.dbq);
           retval.__MOVE(locStrValue);
@@ -861,7 +861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         eyl.hqf = hqo;
         eyl.hpu = _.Visuelembase.Commands.IsRunning;
-        hus(_.Visuelemtrace.Afu.eyx, GlobalContext);
+        hus(_.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
         hte = eyl.hqd;
       }
       cvs.Hint = null;
@@ -943,7 +943,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         eyl.hpv = (varIndex) & 4294967295;
         eyl.hpx = isTrigger;
 
-        if (hus(_.Visuelemtrace.Afu.hqj, GlobalContext))
+        if (hus(_.Visuelemtrace.ValueCodeTable.ValueFive, GlobalContext))
         {
           locStrValue = new __IecString(eyl.dbq);
           retval.__MOVE(locStrValue);

@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (this.Bindings.CallBinding.ReadBool(GlobalContext)) {
                     this.CursorState.FileName = this.Bindings.CallBinding.ReadString(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxy, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueNine, GlobalContext);
                     this.Bindings.CallBinding.WriteBool(GlobalContext);
                     this.ResetPending = true;
                     this.CursorState.CallState = 8;
@@ -932,12 +932,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if ((this.CurrentSnapshot.IsCompleted == false)) {
                     this.CursorValue = 0;
                 }
-                // The cursor time goes in through CursorState.Timestamp. After the njp call, the
+                // The cursor time goes in through CursorState.Timestamp. After the ValueOne call, the
                 // same field is read back as the start time.
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njp, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueOne, GlobalContext);
                 this.CurrentSnapshot.StartTime = (((uint)(this.CursorState.Timestamp)) & 4294967295);
-                // The trigger state must be sampled right after the njp call, before the syc call
+                // The trigger state must be sampled right after the ValueOne call, before the syc call
                 // below overwrites CursorState.
                 triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syc, GlobalContext);
@@ -955,21 +955,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // distinct CallState. When several fire in one cycle, the last one (7 before 6
                 // before 5 before 9) wins.
                 if (this.Bindings.ReadPrimary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxr, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueTwo, GlobalContext);
                     this.CursorState.CallState = 9;
                 }
                 if (this.Bindings.ReadSecondary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxv, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueSix, GlobalContext);
                     this.CursorState.CallState = 5;
                 }
                 if (this.Bindings.ReadTertiary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxw, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueSeven, GlobalContext);
                     this.CursorState.CallState = 6;
                 }
                 if (this.Bindings.ValueBinding.ReadValue(GlobalContext)) {
                     this.CursorState.FileName = this.Bindings.ValueBinding.ReadText(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxx, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueEight, GlobalContext);
                     this.CursorState.CallState = 7;
                 }
             }
@@ -1074,7 +1074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
                 }
                 // On a failed call, or with no trace call, an empty string is returned.
-                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxu, GlobalContext)) {
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueFive, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     lineText.__MOVE(value);
                 }
@@ -1143,12 +1143,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
             }
             if (showCursor) {
-                // Setting CallState to 2 and calling njp with the cursor time refreshes
+                // Setting CallState to 2 and calling ValueOne with the cursor time refreshes
                 // CursorState for the cursor line. It also overwrites the Timestamp left there by
                 // Update.
                 this.CursorState.CallState = 2;
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njp, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueOne, GlobalContext);
                 append = true;
                 if (append) {
                     if (hasTrigger) {
@@ -1178,11 +1178,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             bool result = false;
             base.Initialize(visualisation, GlobalContext);
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
-                // The calls run in a fixed order: njs, sxz and syh. errorSource is taken right
-                // after njs, and the colours are copied into CursorState before syh.
+                // The calls run in a fixed order: ValueZero, sxz and syh. errorSource is taken right
+                // after ValueZero, and the colours are copied into CursorState before syh.
                 this.CursorState.FbConfigHelper = this.Host;
                 this.CursorState.IsOnline = context.Visuelembase.Commands.IsRunning;
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njs, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);
                 // FillColor and BackColor are masked to the unsigned 32-bit range before being handed to
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxt, GlobalContext)) {
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueFour, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     errorLine.__MOVE(value);
                 }

@@ -1155,11 +1155,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			}
 			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
-				// FbConfigHelper and IsOnline must be set before lqa is sent, and ErrorContainer before raf. errorSource then refers
+				// FbConfigHelper and IsOnline must be set before ValueZero is sent, and ErrorContainer before raf. errorSource then refers
 				// to the same TraceManagerState object.
 				TraceData.FbConfigHelper = ClientInfo;
 				TraceData.IsOnline = f.Visuelembase.Commands.IsRunning;
-				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.lqa, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
 				TraceData.ErrorContainer = TraceManagerState;
 				errorSource = TraceData.ErrorContainer;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
@@ -1420,9 +1420,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
-                // If the qxz notify fails, the empty 255-character buffer is returned.
+                // If the ValueFour notify fails, the empty 255-character buffer is returned.
                 TraceData.VariableIndex = qxu & (0xFFFFFFFF);
-                if (NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.qxz, GlobalContext))
+                if (NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueFour, GlobalContext))
                 {
                     wbuf = new __IecString(TraceData.ValueChars);
                     nbuf.__MOVE(wbuf);

@@ -35,9 +35,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __init(IGlobalContext GlobalContext) 
 		{
 			__GlobalContext __globCtx = (__GlobalContext)GlobalContext;
-			// The default call type is read from the shared Afu table, so the global context's
+			// The default call type is read from the shared ValueCodeTable, so the global context's
 			// Visuelemtrace part must already exist before any Afq is constructed.
-			eym = __globCtx.Visuelemtrace.Afu.hqh;
+			eym = __globCtx.Visuelemtrace.ValueCodeTable.ValueThree;
 			hpu = (bool)(false);
 			hpv = (long)(0);
 			hpw = (long)(0);
