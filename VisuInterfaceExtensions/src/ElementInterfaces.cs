@@ -460,6 +460,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
         int GetMinColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         int GetMaxColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
+    public interface ITraceMgrVariable2
+    {
+        string GetVariableName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariable3
     {
         bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -476,6 +480,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     {
         short GetLineStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short GetLineWidth(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface ITraceMgrVariable6
+    {
+        void SetVisibility(bool visible, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface ITraceMgrVariable7 { }
     public interface ITraceMgrVariable8 { }
