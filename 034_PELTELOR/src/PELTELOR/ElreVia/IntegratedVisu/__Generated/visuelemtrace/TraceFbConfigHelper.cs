@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // caller always receives that returned configuration, and a null from it would be
             // passed through.
             PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPlotConfig result = new PlotConfig(GlobalContext);
-            result = oGlobalContext.Visuelemtrace.szw(traceVariable, GlobalContext);
+            result = oGlobalContext.Visuelemtrace.CreatePlotConfig(traceVariable, GlobalContext);
             return result;
         }
         /// <summary>
