@@ -272,8 +272,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           this.RowTemplate.Geometry.Y = 0;
           this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
           this.RowTemplate.Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
-          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
-          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          this.RowCursor.Effect.Movement.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          this.RowCursor.Effect.Movement.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
           // Alternating colours apply only when ForceRedraw is set. Even rows use ExtentY and odd
           // rows use ExtentX, counted from i = 1, so the first row gets ExtentX.
           if (this.ForceRedraw)
@@ -549,8 +549,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           this.RowTemplate.Geometry.Y = 0;
           this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
           this.RowTemplate.Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
-          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
-          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          this.RowCursor.Effect.Movement.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          this.RowCursor.Effect.Movement.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
           if (this.ForceRedraw)
           {
             if (i % 2 == 0)

@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         // This writes into PrimaryLink, which must be non-null.
                         // CreateAnimationInstances replaces it when any of these keys is present.
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahq.X = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahq.X = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Movement.X = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Movement.X = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahq.Y = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahq.Y = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Movement.Y = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Movement.Y = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahr = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahr = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Rotation = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Rotation = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.ahs = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.ahs = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.Scale = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.Scale = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         if (((val is string) 
-                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.aht = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.aht = System.Convert.ToInt16(val);
+                                    && short.TryParse(((string)(val)), out parsed))) this.PrimaryLink.Effect.InteriorRotation = parsed; else if ((val is string) == false) this.PrimaryLink.Effect.InteriorRotation = System.Convert.ToInt16(val);
                     }
                     catch {
                     }
