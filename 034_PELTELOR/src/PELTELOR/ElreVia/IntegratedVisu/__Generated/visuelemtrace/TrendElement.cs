@@ -18,7 +18,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
-	public class TrendElement:TraceElement2,ITimeTarget,ITimeRange,ITimeSource,IDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess
+	public class TrendElement:TraceElement2,ITimeRangeSetter,ITimeAxisEditor,IDateTimeSetter,IVisuDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess
 	{
 		public TrendElement(IGlobalContext GlobalContext)
 			:base(GlobalContext)
@@ -48,8 +48,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public long DefaultWidth;
 		protected long ErrorCode = 0;
 		protected string ErrorText = "???";
-		public ITimeTarget ElementSink;
-		public ITimeSource TimeSource;
+		public ITimeRangeSetter ElementSink;
+		public IDateTimeSetter TimeSource;
 		public short TimeFormatFlags;
 		public __IecString TitleText;
 		public __IecString UnitText;
@@ -568,12 +568,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if(f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
                 {
                     // IsNotifyingCurve is true only while rzi is handed the new data and window
-                    // ranges. rto is called only when this pass actually moved the window.
+                    // ranges. SetViewRange is called only when this pass actually moved the window.
                     IsNotifyingCurve = true;
-                    ChildElements.StartTime.rzo(ViewRange.rvy, ViewRange.rvz, xnewtimeline, GlobalContext);
+                    ChildElements.StartTime.SetRangeLimits(ViewRange.rvy, ViewRange.rvz, xnewtimeline, GlobalContext);
                     if (xmodifiedmz)
                     {
-                        ChildElements.StartTime.rto(ViewRange.rvv, ViewRange.rvw, xmzextended, GlobalContext);
+                        ChildElements.StartTime.SetViewRange(ViewRange.rvv, ViewRange.rvw, xmzextended, GlobalContext);
                     }
                     IsNotifyingCurve = false;
                 }
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			result = HasLiveData & ViewRange.rwa;
 			return result;
 		}
-		public virtual void ScheduleScroll(long rtp, long rtq, IGlobalContext GlobalContext)
+		public virtual void SetRange(long rtp, long rtq, IGlobalContext GlobalContext)
 		{
 			HasPendingScroll = true;
 			PendingScrollStart = rtp;
@@ -812,13 +812,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			result.__MOVE(__GlobalContext.TrendBackgroundSecondColorElement);
 			return result;
 		}
-		public virtual BoundsRect CreateBoundsRect(IGlobalContext GlobalContext)
+		public virtual PointRange GetDataSource(IGlobalContext GlobalContext)
 		{
-			BoundsRect result = new BoundsRect(GlobalContext);
-			result.vn.vf = Bounds.X;
-			result.vn.vg = Bounds.Y;
-			result . vo . vf = ( short )( Bounds . X + Bounds . Extra1 ) ;
-			result . vo . vg = ( short )( Bounds . Y + Bounds . Extra2 ) ;
+			PointRange result = new PointRange(GlobalContext);
+			result.StartPoint.X = Bounds.X;
+			result.StartPoint.Y = Bounds.Y;
+			result . EndPoint . X = ( short )( Bounds . X + Bounds . Extra1 ) ;
+			result . EndPoint . Y = ( short )( Bounds . Y + Bounds . Extra2 ) ;
 			return result;
 		}
         public override void OnIndexChanged(short vf, IGlobalContext GlobalContext)
@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			result = lleft;
 			return result;
 		}
-		public virtual void SetTimeUnitMode(short rtx, IGlobalContext GlobalContext)
+		public virtual void SetStep(short rtx, IGlobalContext GlobalContext)
 		{
 			TimeUnitMode = rtx;
 		}
@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			}
 			return result;
 		}
-		public virtual void RequestZoom(long rtu, bool rtv, IGlobalContext GlobalContext)
+		public virtual void SetValue(long rtu, bool rtv, IGlobalContext GlobalContext)
 		{
 			HasPendingZoom = true;
 			PendingZoomWidth = rtu;
@@ -943,7 +943,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool result = false;
             IPlotAxis iaPtr;
             IPlotAxis3 ia3Ptr;
-            PlotDataHelper v = new PlotDataHelper(GlobalContext);
+            PlotVector v = new PlotVector(GlobalContext);
             long oldensecgap = 0;
             long oldelen = 0;
             long ocur = 0;
@@ -1087,7 +1087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if (IsDirty && ViewRange.rwa)
                 {
                     iaPtr = Graph.GetAxisX(GlobalContext);
-                    v.phm = hoverPoint.X;
+                    v.X = hoverPoint.X;
                     // IPlotAxis3 returns the axis value as a long. The fallback goes through
                     // float, which holds integers exactly only up to 16,777,216.
                     if ((ia3Ptr = iaPtr as IPlotAxis3) != null)
@@ -1142,7 +1142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 			bool result = false;
             IPlotAxis iaPtr;
-            PlotDataHelper phl;
+            PlotVector phl;
             float drw;
             ConnectedSeries txa;
 			base.Initialize(adv, GlobalContext);
@@ -1174,11 +1174,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				Graph.AddCursor(marker, Bounds.X, GlobalContext);
                 iaPtr = Graph.GetAxisX(GlobalContext);
-                phl = (PlotDataHelper)iaPtr.GetOrigin(GlobalContext);
+                phl = (PlotVector)iaPtr.GetOrigin(GlobalContext);
                 drw = (float)(iaPtr.GetLength(GlobalContext));
 				// The cursor starts at the axis origin plus its length. defaultPoint.X 0 makes the first
 				// comparison see a cursor move whenever that sum is not 0.
-				hoverPoint.X = __ConversionFunctions.REAL_TO_INT((float)(phl.phm + drw));
+				hoverPoint.X = __ConversionFunctions.REAL_TO_INT((float)(phl.X + drw));
 				defaultPoint.X = 0;
 				marker.MoveCursor(hoverPoint.X, GlobalContext);
             }
@@ -1243,8 +1243,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					same = false;
 					if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 					{
-						lActX = ChildElements.StartTime.rzx(GlobalContext);
-						lActEndX = ChildElements.StartTime.rzy(GlobalContext);
+						lActX = ChildElements.StartTime.GetTimestamp(GlobalContext);
+						lActEndX = ChildElements.StartTime.GetOffset(GlobalContext);
 						// same is true when rzi already reports exactly this window. It is handed
 						// to sab together with the width. Example: 10,000,000 becomes 10,000 under
 						// TimeUnitMode 2.
@@ -1581,12 +1581,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 				{
-					lactX = ChildElements.StartTime.rzx(GlobalContext);
-					lactEndX = ChildElements.StartTime.rzy(GlobalContext);
+					lactX = ChildElements.StartTime.GetTimestamp(GlobalContext);
+					lactEndX = ChildElements.StartTime.GetOffset(GlobalContext);
 					ViewRange.rvv = lactX;
 					ViewRange.rvw = lactEndX;
-					ChildElements.StartTime.rzo(lactX, lactEndX, true, GlobalContext);
-					ChildElements.StartTime.rto(lactX, lactEndX, false, GlobalContext);
+					ChildElements.StartTime.SetRangeLimits(lactX, lactEndX, true, GlobalContext);
+					ChildElements.StartTime.SetViewRange(lactX, lactEndX, false, GlobalContext);
 				}
 			}
 			else
@@ -1594,7 +1594,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				ViewRange.rvv = ViewRange.rvw - rtu;
 				if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 				{
-					ChildElements.StartTime.rto(ViewRange.rvv, ViewRange.rvw, false, GlobalContext);
+					ChildElements.StartTime.SetViewRange(ViewRange.rvv, ViewRange.rvw, false, GlobalContext);
 				}
 			}
 			// DefaultWidth changes only when rzi is f.Visuelembase.Constants2.NullObject. With rtv it becomes the
