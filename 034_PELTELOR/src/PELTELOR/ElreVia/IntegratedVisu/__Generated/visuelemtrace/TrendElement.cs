@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public bool HasLiveData;
 		public bool ShowTimeStamps;
 		public char[] ValueBuffer;
-		public TimeSettings TimeSettings;
+		public TraceOptions TimeSettings;
 		public ScheduleRecord ChildElements;
 		public override void __init(IGlobalContext GlobalContext)
 		{
@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			Trace = null;
 			HasLiveData = false;
 			ShowTimeStamps = false;
-			TimeSettings = new TimeSettings(GlobalContext);
+			TimeSettings = new TraceOptions(GlobalContext);
 			ChildElements = new ScheduleRecord(GlobalContext);
 		}
 		public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			HasLiveData = f.HasLiveData;
 			ShowTimeStamps = f.ShowTimeStamps;
 			ValueBuffer = f.ValueBuffer;
-			TimeSettings = (TimeSettings)f.TimeSettings.__getDeepCopy( GlobalContext);
+			TimeSettings = (TraceOptions)f.TimeSettings.__getDeepCopy( GlobalContext);
 			ChildElements = (ScheduleRecord)f.ChildElements.__getDeepCopy( GlobalContext);return;
 		}
 		public void SetValueGeneric(String key, Object value)
@@ -253,31 +253,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    TimeSettings.ryv = System.Convert.ToInt16(v);
+                    TimeSettings.mode = System.Convert.ToInt16(v);
                 }
                 k = (long)381367344;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    TimeSettings.rnl = (bool)v;
+                    TimeSettings.enabled = (bool)v;
                 }
                 k = (long)1973930811;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    TimeSettings.rnm = (bool)v;
+                    TimeSettings.active = (bool)v;
                 }
                 k = (long)758368661;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    TimeSettings.ryz.rzb = new __IecString((String)v);
+                    TimeSettings.texts.text1 = new __IecString((String)v);
                 }
                 k = (long)2423372160;
                 if(values.ContainsKey(k))
                 {
                     v = values[k];
-                    TimeSettings.ryz.rzc = new __IecString((String)v);
+                    TimeSettings.texts.text2 = new __IecString((String)v);
                 }
                 k = (long)2059293862;
                 if(values.ContainsKey(k))
@@ -510,10 +510,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             ViewRange.rvy = TraceData.LiTimestampFrom;
             ViewRange.rvz = TraceData.LiTimestampTo;
-            // With ryv 0, the data limits are made relative to TraceData.rul. Example: rul 5,000,
-            // rtc 5,200 and rtd 9,000 give rvy 200 and rvz 4,000. Any other ryv keeps the values
+            // With TimeSettings.mode 0, the data limits are made relative to TraceData.rul. Example: rul 5,000,
+            // rtc 5,200 and rtd 9,000 give rvy 200 and rvz 4,000. Any other mode keeps the values
             // as they are and clears rul.
-            if (0 == TimeSettings.ryv)
+            if (0 == TimeSettings.mode)
             {
                 TimeOffset = TraceData.AbsPacketStartTime;
                 ViewRange.rvy = ViewRange.rvy - TimeOffset;
@@ -1163,8 +1163,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				TraceData.ErrorContainer = TraceManagerState;
 				errorSource = TraceData.ErrorContainer;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
-				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
-				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.rnm, TimeSettings.ryz.rzb.GetString(), TimeSettings.ryz.rzc.GetString(), GlobalContext);
+				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
+				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.active, TimeSettings.texts.text1.GetString(), TimeSettings.texts.text2.GetString(), GlobalContext);
 				// qzw and qzx are cut to 32 bits before ran is sent.
 				TraceData.FirstColor = FillColor & (0xFFFFFFFF);
 				TraceData.SecondColor = BackColor & (0xFFFFFFFF);
@@ -1187,7 +1187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				ChildElements.StartTime.SetSource(ElementSink, GlobalContext);
 				ChildElements.StartTime.rzq(true, GlobalContext);
-				ChildElements.StartTime.SetAbsoluteTimestamps(1 == TimeSettings.ryv, GlobalContext);
+				ChildElements.StartTime.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
 				ChildElements.StartTime.SetTimeMode(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
 			}
 			if (f.Visuelembase.Constants2.NullObject != ChildElements.EndTime )
