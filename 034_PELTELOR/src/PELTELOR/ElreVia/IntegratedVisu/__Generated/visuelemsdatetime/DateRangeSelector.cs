@@ -1682,13 +1682,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // bottom and bkq 4 at the top. Otherwise the whole element frame is drawn in the
             // overlay style.
             if (plotModel.IsVisible) {
-                if (plotModel.Layout.bkp) {
+                if (plotModel.Layout.isEnabled) {
                     start.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
                     end.X = rangeModel.LowerBound.element1.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
-                    if (plotModel.Layout.bkq == 1) {
+                    if (plotModel.Layout.order == 1) {
                         start.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
                         end.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
-                    } else if (plotModel.Layout.bkq == 4) {
+                    } else if (plotModel.Layout.order == 4) {
                         start.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
                         end.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
                     } else {
@@ -2153,7 +2153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gripColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             bool noClip = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-            if (plotModel.IsVisible & plotModel.Layout.bkp) {
+            if (plotModel.IsVisible & plotModel.Layout.isEnabled) {
                 look = plotModel.Dock;
                 colors = plotModel.Anchor;
             } else {

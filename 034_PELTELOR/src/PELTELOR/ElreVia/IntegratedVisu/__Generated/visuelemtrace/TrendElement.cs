@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public VisuTraceComplexElement TraceData;
 		public ClientInfo ClientInfo;
 		public AxisGeometry AxisGeometry;
-		public ElementBindings ElementBindings;
+		public TraceChannelSet ElementBindings;
 		public Rnd TimeAxisFormatter;
 		public RenderState RenderState;
 		public int ClientDataIndex;
@@ -67,7 +67,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			TraceData = new VisuTraceComplexElement(GlobalContext);
 			ClientInfo = new ClientInfo(GlobalContext);
 			AxisGeometry = new AxisGeometry(GlobalContext);
-			ElementBindings = new ElementBindings(GlobalContext);
+			ElementBindings = new TraceChannelSet(GlobalContext);
 			TimeAxisFormatter = new Rnd(GlobalContext);
 			RenderState = new RenderState(GlobalContext);
 			ClientDataIndex = -1;
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
-			ElementBindings = (ElementBindings)f.ElementBindings.__getDeepCopy( GlobalContext);
+			ElementBindings = (TraceChannelSet)f.ElementBindings.__getDeepCopy( GlobalContext);
 			TimeAxisFormatter = (Rnd)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
 			RenderState = f.RenderState;
 			ClientDataIndex = f.ClientDataIndex;
@@ -635,14 +635,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             short lright;
             cmpvisuhandler.VisuRectangle labelRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
             lright = (short)(Bounds.X + Bounds.Extra1);
-            // The default right end is Bounds.X + Bounds.Extra1. A bound rvp with bkq 3 takes
-            // precedence over rvq. The left edge uses the same precedence with bkq 2.
-            if (3 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
+            // The default right end is Bounds.X + Bounds.Extra1. A bound SecondChannel with order 3 takes
+            // precedence over ThirdChannel. The left edge uses the same precedence with order 2.
+            if (3 == ElementBindings.SecondChannel.order && ElementBindings.SecondChannel.isEnabled)
             {
                 labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                 lright = labelRect.BottomRight.X;
             }
-            else if (3 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
+            else if (3 == ElementBindings.ThirdChannel.order && ElementBindings.ThirdChannel.isEnabled)
             {
                 labelRect = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
                 lright = labelRect.BottomRight.X;
@@ -867,12 +867,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			short lleft;
             cmpvisuhandler.VisuRectangle labelRect = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			lleft = Bounds.X;
-			if (2 == ElementBindings.rvp.bkq && ElementBindings.rvp.bkp)
+			if (2 == ElementBindings.SecondChannel.order && ElementBindings.SecondChannel.isEnabled)
 			{
 				labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
 				lleft = labelRect.TopLeft.X;
 			}
-			else if (2 == ElementBindings.rvq.bkq && ElementBindings.rvq.bkp)
+			else if (2 == ElementBindings.ThirdChannel.order && ElementBindings.ThirdChannel.isEnabled)
 			{
 				labelRect = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
 				lleft = labelRect.TopLeft.X;
@@ -1338,22 +1338,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             short w2x;
             cmpvisuhandler.VisuRectangle posRect;
             cmpvisuhandler.VisuRectangle posRect2;
-            // A six-point outline is drawn around the parts when rvo is bound. rvo.bkq 1 or 4
-            // selects which edge the outline starts from. Without rvo the plain WorkingRect rectangle is
+            // A six-point outline is drawn around the parts when FirstChannel is bound. FirstChannel.order 1 or 4
+            // selects which edge the outline starts from. Without FirstChannel the plain WorkingRect rectangle is
             // drawn.
-            if (ElementBindings.rvo.bkp)
+            if (ElementBindings.FirstChannel.isEnabled)
             {
                 posRect = f.Visuelembase.sdb(ChildElements.StartTime.GetScale(GlobalContext), GlobalContext);
                 mce.Flags = 6;
                 mce.Entries = verts;
-                if (ElementBindings.rvo.bkq == 1)
+                if (ElementBindings.FirstChannel.order == 1)
                 {
                     verts[0].X = posRect.TopLeft.X;
                     verts[0].Y = Bounds.Y;
                     w1x = this.GetLeftBorderPosition(GlobalContext);
                     verts[1].X = w1x;
                     verts[1].Y = verts[0].Y;
-                    if (4 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
+                    if (4 == ElementBindings.SecondChannel.order && ElementBindings.FirstChannel.isEnabled)
                     {
                         posRect2 = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                         w2y = posRect2.BottomRight.Y;
@@ -1372,18 +1372,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[5].X = posRect.BottomRight.X;
                     verts[5].Y = Bounds.Y;
                 }
-                else if (ElementBindings.rvo.bkq == 4)
+                else if (ElementBindings.FirstChannel.order == 4)
                 {
                     verts[0].X = posRect.TopLeft.X;
                     verts[0].Y = (short)(Bounds.Y + Bounds.Extra2);
                     w1x = this.GetLeftBorderPosition(GlobalContext);
                     verts[1].X = w1x;
                     verts[1].Y = verts[0].Y;
-                    if (1 == ElementBindings.rvp.bkq && ElementBindings.rvo.bkp)
+                    if (1 == ElementBindings.SecondChannel.order && ElementBindings.FirstChannel.isEnabled)
                     {
                         posRect2 = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                         w2x = posRect2.TopLeft.Y;
-                        if (1 == ElementBindings.rvq.bkq)
+                        if (1 == ElementBindings.ThirdChannel.order)
                         {
                             x1x = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext).vn.vg;
                             // The smaller of the two values is used, so both bound parts lie
@@ -1616,9 +1616,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 
 
-            f.Visuelembase.Hw(ChildElements.StartTime, Bounds, ElementBindings.rvo, 51, GlobalContext);
-            f.Visuelembase.Hw(ChildElements.EndTime, Bounds, ElementBindings.rvp, 244, GlobalContext);
-            f.Visuelembase.Hw(ChildElements.Schedule, Bounds, ElementBindings.rvq, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.StartTime, Bounds, ElementBindings.FirstChannel, 51, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.EndTime, Bounds, ElementBindings.SecondChannel, 244, GlobalContext);
+            f.Visuelembase.Hw(ChildElements.Schedule, Bounds, ElementBindings.ThirdChannel, 244, GlobalContext);
         }
 	}
 }
