@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		}
 		public VisuTraceComplexElement TraceData;
 		public ClientInfo ClientInfo;
-		public AxisGeometry AxisGeometry;
+		public TraceColorSettings AxisGeometry;
 		public TraceChannelSet ElementBindings;
 		public Rnd TimeAxisFormatter;
 		public RenderState RenderState;
@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			TraceData = new VisuTraceComplexElement(GlobalContext);
 			ClientInfo = new ClientInfo(GlobalContext);
-			AxisGeometry = new AxisGeometry(GlobalContext);
+			AxisGeometry = new TraceColorSettings(GlobalContext);
 			ElementBindings = new TraceChannelSet(GlobalContext);
 			TimeAxisFormatter = new Rnd(GlobalContext);
 			RenderState = new RenderState(GlobalContext);
@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			WorkingRect = (ChildSlots)f.WorkingRect.__getDeepCopy( GlobalContext);
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
-			AxisGeometry = (AxisGeometry)f.AxisGeometry.__getDeepCopy( GlobalContext);
+			AxisGeometry = (TraceColorSettings)f.AxisGeometry.__getDeepCopy( GlobalContext);
 			ElementBindings = (TraceChannelSet)f.ElementBindings.__getDeepCopy( GlobalContext);
 			TimeAxisFormatter = (Rnd)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
 			RenderState = f.RenderState;
@@ -1188,12 +1188,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				ChildElements.StartTime.SetSource(ElementSink, GlobalContext);
 				ChildElements.StartTime.rzq(true, GlobalContext);
 				ChildElements.StartTime.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
-				ChildElements.StartTime.SetTimeMode(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
+				ChildElements.StartTime.SetTimeMode(ShowTimeStamps, f.Visuelembase.sdh(AxisGeometry.GetColors(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.GetLineStyle(GlobalContext), GlobalContext), GlobalContext);
 			}
 			if (f.Visuelembase.Constants2.NullObject != ChildElements.EndTime )
 			{
 				ChildElements.EndTime.SetSetter(TimeSource, GlobalContext);
-				ChildElements.EndTime.SetConfig(false, f.Visuelembase.sdh(AxisGeometry.rvk(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.rvl(GlobalContext), GlobalContext), GlobalContext);
+				ChildElements.EndTime.SetConfig(false, f.Visuelembase.sdh(AxisGeometry.GetColors(GlobalContext), GlobalContext), f.Visuelembase.sdi(AxisGeometry.GetLineStyle(GlobalContext), GlobalContext), GlobalContext);
 			}
 			if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
 			{
@@ -1405,11 +1405,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[5].X = posRect.BottomRight.X;
                     verts[5].Y = verts[0].Y;
                 }
-                Data.GlobalData.ChartMath.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawPolygon(mce, 1, AxisGeometry.GetLineStyle(GlobalContext), AxisGeometry.GetColors(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
             }
             else
             {
-                Data.GlobalData.ChartMath.rv(WorkingRect, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.rv(WorkingRect, 0, AxisGeometry.GetLineStyle(GlobalContext), AxisGeometry.GetColors(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
             }
         }
         public override __IecString GetErrorLine(long qxu, IGlobalContext GlobalContext)
