@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public ClientInfo ClientInfo;
 		public TraceColorSettings AxisGeometry;
 		public TraceChannelSet ElementBindings;
-		public Rnd TimeAxisFormatter;
+		public TrendTimeFormatter TimeAxisFormatter;
 		public RenderState RenderState;
 		public int ClientDataIndex;
 		public ViewRange ViewRange;
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ClientInfo = new ClientInfo(GlobalContext);
 			AxisGeometry = new TraceColorSettings(GlobalContext);
 			ElementBindings = new TraceChannelSet(GlobalContext);
-			TimeAxisFormatter = new Rnd(GlobalContext);
+			TimeAxisFormatter = new TrendTimeFormatter(GlobalContext);
 			RenderState = new RenderState(GlobalContext);
 			ClientDataIndex = -1;
 			ViewRange = new ViewRange(GlobalContext);
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (TraceColorSettings)f.AxisGeometry.__getDeepCopy( GlobalContext);
 			ElementBindings = (TraceChannelSet)f.ElementBindings.__getDeepCopy( GlobalContext);
-			TimeAxisFormatter = (Rnd)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
+			TimeAxisFormatter = (TrendTimeFormatter)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
 			RenderState = f.RenderState;
 			ClientDataIndex = f.ClientDataIndex;
 			ViewRange = (ViewRange)f.ViewRange.__getDeepCopy( GlobalContext);
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				i--;
 			}
 			// The last argument is true only at 1,000 or less per pixel with flags set.
-			TimeAxisFormatter.rrx(xnew[(int)full7], xnew[(int)c2], xnew[(int)c3], xnew[(int)c4], xnew[(int)c5], xnew[(int)c6], xnew[(int)c7], (usecperpixel <= oldtimeinusec && flags), GlobalContext);
+			TimeAxisFormatter.SetTickMask(xnew[(int)full7], xnew[(int)c2], xnew[(int)c3], xnew[(int)c4], xnew[(int)c5], xnew[(int)c6], xnew[(int)c7], (usecperpixel <= oldtimeinusec && flags), GlobalContext);
             BoolWrapper boolVar597 = new BoolWrapper(false);
             char[] charArr2 = TimeAxisFormatter.TValueToStr2(rix, 1, 0, boolVar597, GlobalContext);
             boolVar594 = boolVar597.value;
