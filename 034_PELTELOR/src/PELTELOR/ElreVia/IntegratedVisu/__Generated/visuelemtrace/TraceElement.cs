@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.ElementFlags = source.ElementFlags;
             this.ErrorHandle = source.ErrorHandle;
             this.LineWidth = source.LineWidth;
-            this.mul = source.mul;
+            this.FillColor = source.FillColor;
             this.BackColor = source.BackColor;
             this.IsEnabled = source.IsEnabled;
             this.IsDirty = source.IsDirty;
@@ -240,10 +240,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         val = values[key];
                         // The binding object must already exist, as created by
                         // CreateAnimationInstances. Otherwise the assignment throws, is swallowed,
-                        // and the name is lost. OwningElement ties the binding back to this
+                        // and the name is lost. Element ties the binding back to this
                         // element.
                         this.Bindings.PrimaryValue.VariableName = ((string)(val));
-                        this.Bindings.PrimaryValue.OwningElement = this;
+                        this.Bindings.PrimaryValue.Element = this;
                     }
                     catch {
                     }
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         this.Bindings.SecondaryValue.VariableName = ((string)(val));
-                        this.Bindings.SecondaryValue.OwningElement = this;
+                        this.Bindings.SecondaryValue.Element = this;
                     }
                     catch {
                     }
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     try {
                         val = values[key];
                         this.Bindings.TertiaryValue.VariableName = ((string)(val));
-                        this.Bindings.TertiaryValue.OwningElement = this;
+                        this.Bindings.TertiaryValue.Element = this;
                     }
                     catch {
                     }
@@ -281,8 +281,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.ValueBinding.tdv.VariableName = ((string)(val));
-                        this.Bindings.ValueBinding.tdv.OwningElement = this;
+                        this.Bindings.ValueBinding.ValueElement.VariableName = ((string)(val));
+                        this.Bindings.ValueBinding.ValueElement.Element = this;
                     }
                     catch {
                     }
@@ -291,8 +291,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.ValueBinding.tdw.VariableName = ((string)(val));
-                        this.Bindings.ValueBinding.tdw.OwningElement = this;
+                        this.Bindings.ValueBinding.TextElement.VariableName = ((string)(val));
+                        this.Bindings.ValueBinding.TextElement.OwningElement = this;
                     }
                     catch {
                     }
@@ -301,8 +301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.CallBinding.teh.VariableName = ((string)(val));
-                        this.Bindings.CallBinding.teh.OwningElement = this;
+                        this.Bindings.CallBinding.Source.VariableName = ((string)(val));
+                        this.Bindings.CallBinding.Source.Element = this;
                     }
                     catch {
                     }
@@ -311,8 +311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if (values.ContainsKey(key)) {
                     try {
                         val = values[key];
-                        this.Bindings.CallBinding.tei.VariableName = ((string)(val));
-                        this.Bindings.CallBinding.tei.OwningElement = this;
+                        this.Bindings.CallBinding.SecondarySource.VariableName = ((string)(val));
+                        this.Bindings.CallBinding.SecondarySource.OwningElement = this;
                     }
                     catch {
                     }
@@ -533,43 +533,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
                 key = 2132035699L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.ValueBinding.ValueElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 1973644771L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.ValueBinding.ValueElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 163910951L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.TextElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3352000381L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.TextElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3168076862L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.ValueBinding.tdw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.ValueBinding.TextElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 2217859334L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.teh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.CallBinding.Source = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 2391211158L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.teh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
+                    this.Bindings.CallBinding.Source = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                 }
                 key = 1301606187L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.SecondarySource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 37839048L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.SecondarySource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 2036274059L;
                 if (values.ContainsKey(key)) {
-                    this.Bindings.CallBinding.tei = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
+                    this.Bindings.CallBinding.SecondarySource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                 }
                 key = 3560616238L;
                 if (values.ContainsKey(key)) {
@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public virtual bool ExecuteTraceCall(short callType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            // Every trace call is skipped when Trace equals context.Visuelembase.E.yd.
+            // Every trace call is skipped when Trace equals context.Visuelembase.Constants2.NullObject.
             // CursorState.CallType is then left unchanged and the result stays false, so callers
             // that test the result treat it as a failed call.
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             short lastIndex = 0;
             // The (uint) cast plus the mask keeps the checksum in 0..4294967295. A base counter of
             // -1, for example, becomes 4294967295, so it compares equally with the masked values
-            // stored in measureState.agu and element.agu.
+            // stored in measureState.Timestamp and element.agu.
             checksum = (((uint)(base.GetUpdateCounter(GlobalContext))) & 4294967295);
             // The loop covers indices 0..LineCount-1. Each line's visibility flag is folded into
             // the checksum, so showing or hiding one trace variable changes the counter and forces
@@ -700,12 +700,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             bool changed = false;
             if ((changed == false)) {
                 // The trace state alone can mark the trace as changed. Otherwise, with a trigger
-                // in state tgu, the trace is changed when the pixel Counter is equal in both
+                // in state Aic.ipz, the trace is changed when the pixel Counter is equal in both
                 // snapshots.
-                changed = (this.CursorState.TraceState == context.Cmptracemgr.Tgk.tgp);
+                changed = (this.CursorState.TraceState == context.Cmptracemgr.Aib.ipv);
             }
             if ((changed == false)) {
-                if ((this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu)) {
+                if ((this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz)) {
                     changed = (this.CurrentSnapshot.Counter == this.PreviousSnapshot.Counter);
                 }
             }
@@ -734,7 +734,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                             & (this.SyncMode != 3)))) {
                     // A hover move only counts while IsDirty is set. A hover position that differs
                     // from defaultPoint is enough even when the counter is equal.
-                    changed = ((counter != this.measureState.agu) 
+                    changed = ((counter != this.measureState.Timestamp) 
                                 | ((this.IsDirty != false) 
                                 & (this.hoverPoint.X != this.defaultPoint.X)));
                 }
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // every comparison see no change.
             this.PreviousSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleState)(this.CurrentSnapshot.__getDeepCopy(GlobalContext)));
             this.defaultPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hoverPoint.__getDeepCopy(GlobalContext)));
-            this.measureState.agu = (((uint)(counter)) & 4294967295);
+            this.measureState.Timestamp = (((uint)(counter)) & 4294967295);
             // A CallState of 2 is not copied into SyncMode. The last non-2 state therefore
             // persists, and while it is 3 every call reports a change.
             if ((this.CursorState.CallState != 2)) {
@@ -785,7 +785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // (ce) for this element slot. acb must therefore be a valid index into that array.
             element = this.Data.Info.Items[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
-            // measureState.agu. The two methods keep separate stored counters.
+            // measureState.Timestamp. The two methods keep separate stored counters.
             if ((this.CurrentSnapshot.Mode != this.PreviousSnapshot.Mode)) {
                 changed = true;
             }
@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetForeColorName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            colorName.__MOVE(__GlobalContext.TraceBackgroundSecondColorKey);
+            colorName.__MOVE(__GlobalContext.TraceBackgroundSecondColorElement);
             return colorName;
         }
 
@@ -915,12 +915,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 // When the load binding fires, the file name is taken from the binding, and the
                 // extension is appended before the load call so the trace call sees the final
-                // name. tej runs after the call.
-                if (this.Bindings.CallBinding.tek(GlobalContext)) {
-                    this.CursorState.FileName = this.Bindings.CallBinding.qpi(GlobalContext).GetString();
+                // name. WriteBool runs after the call.
+                if (this.Bindings.CallBinding.ReadBool(GlobalContext)) {
+                    this.CursorState.FileName = this.Bindings.CallBinding.ReadString(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxy, GlobalContext);
-                    this.Bindings.CallBinding.tej(GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueNine, GlobalContext);
+                    this.Bindings.CallBinding.WriteBool(GlobalContext);
                     this.ResetPending = true;
                     this.CursorState.CallState = 8;
                 }
@@ -932,14 +932,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if ((this.CurrentSnapshot.IsCompleted == false)) {
                     this.CursorValue = 0;
                 }
-                // The cursor time goes in through CursorState.Timestamp. After the njp call, the
+                // The cursor time goes in through CursorState.Timestamp. After the ValueOne call, the
                 // same field is read back as the start time.
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njp, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueOne, GlobalContext);
                 this.CurrentSnapshot.StartTime = (((uint)(this.CursorState.Timestamp)) & 4294967295);
-                // The trigger state must be sampled right after the njp call, before the syc call
+                // The trigger state must be sampled right after the ValueOne call, before the syc call
                 // below overwrites CursorState.
-                triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu);
+                triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syc, GlobalContext);
                 // EndTime comes from MinTimestamp and Duration from MaxTimestamp. Both are masked
                 // to the unsigned 32-bit range.
@@ -950,26 +950,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // report a change.
                 this.CurrentSnapshot.IsRepeated = (this.CurrentSnapshot.EndTime != this.PreviousSnapshot.EndTime | this.CurrentSnapshot.Duration != this.PreviousSnapshot.Duration);
                 this.Graph.ElementBase = context.Visuelembase.Cpi(this.WorkingRect, GlobalContext);
-                context.Visufplot.thf(this.Graph, this.CursorState.StringApproxMeasurer, this.GetMeasureChars(GlobalContext), this.Data, GlobalContext);
+                context.Visufplot.rhx(this.Graph, this.CursorState.StringApproxMeasurer, this.GetMeasureChars(GlobalContext), this.Data, GlobalContext);
                 // Each request binding that reads true issues its own trace call and records a
                 // distinct CallState. When several fire in one cycle, the last one (7 before 6
                 // before 5 before 9) wins.
                 if (this.Bindings.ReadPrimary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxr, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueTwo, GlobalContext);
                     this.CursorState.CallState = 9;
                 }
                 if (this.Bindings.ReadSecondary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxv, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueSix, GlobalContext);
                     this.CursorState.CallState = 5;
                 }
                 if (this.Bindings.ReadTertiary(GlobalContext)) {
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxw, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueSeven, GlobalContext);
                     this.CursorState.CallState = 6;
                 }
-                if (this.Bindings.ValueBinding.tdz(GlobalContext)) {
-                    this.CursorState.FileName = this.Bindings.ValueBinding.qpi(GlobalContext).GetString();
+                if (this.Bindings.ValueBinding.ReadValue(GlobalContext)) {
+                    this.CursorState.FileName = this.Bindings.ValueBinding.ReadText(GlobalContext).GetString();
                     this.AppendTraceExtension(GlobalContext);
-                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxx, GlobalContext);
+                    this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueEight, GlobalContext);
                     this.CursorState.CallState = 7;
                 }
             }
@@ -1051,7 +1051,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
         public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetBackColorName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString colorName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            colorName.__MOVE(__GlobalContext.TraceBackgroundFirstColorKey);
+            colorName.__MOVE(__GlobalContext.TraceBackgroundFirstColorElement);
             return colorName;
         }
 
@@ -1074,7 +1074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                     this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
                 }
                 // On a failed call, or with no trace call, an empty string is returned.
-                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxu, GlobalContext)) {
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueFive, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     lineText.__MOVE(value);
                 }
@@ -1100,8 +1100,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             if (this.Bindings.ReadTertiary(GlobalContext)) {
                 this.Bindings.WriteTertiary(GlobalContext);
             }
-            if (this.Bindings.ValueBinding.tdz(GlobalContext)) {
-                this.Bindings.ValueBinding.tdx(GlobalContext);
+            if (this.Bindings.ValueBinding.ReadValue(GlobalContext)) {
+                this.Bindings.ValueBinding.WriteValue(GlobalContext);
             }
             // The error overlay is drawn only when ErrorCode is nonzero, its top bit (2147483648)
             // is clear, and bit 1 of paintFlags is set. For example, ErrorCode 5 with paintFlags 2
@@ -1143,19 +1143,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
             }
             if (showCursor) {
-                // Setting CallState to 2 and calling njp with the cursor time refreshes
+                // Setting CallState to 2 and calling ValueOne with the cursor time refreshes
                 // CursorState for the cursor line. It also overwrites the Timestamp left there by
                 // Update.
                 this.CursorState.CallState = 2;
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njp, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueOne, GlobalContext);
                 append = true;
                 if (append) {
                     if (hasTrigger) {
-                        // szo appends "\r\n" at position, bounded by BufferSize, and returns the
+                        // CopyIntoBuffer appends "\r\n" at position (up to the buffer's end) and returns the
                         // new position. For example, a trigger line ending at 25 moves the
                         // position to 27.
-                        position = (((uint)(context.Visuelembase.szo(this.CursorState.Text, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "\r\n"), position, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(this.CursorState.BufferSize), GlobalContext))) & 4294967295);
+                        position = (((uint)(context.Visuelembase.CopyIntoBuffer(this.CursorState.Text, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "\r\n"), position, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(this.CursorState.BufferSize), GlobalContext))) & 4294967295);
                     }
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cursorPosition = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(position);
                     this.WriteTraceText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(9, "Cursor : "), cursorTime, this.CursorState.Text, false, cursorPosition, GlobalContext);
@@ -1178,16 +1178,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             bool result = false;
             base.Initialize(visualisation, GlobalContext);
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
-                // The calls run in a fixed order: njs, sxz and syh. errorSource is taken right
-                // after njs, and the colours are copied into CursorState before syh.
+                // The calls run in a fixed order: ValueZero, sxz and syh. errorSource is taken right
+                // after ValueZero, and the colours are copied into CursorState before syh.
                 this.CursorState.FbConfigHelper = this.Host;
                 this.CursorState.IsOnline = context.Visuelembase.Commands.IsRunning;
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.njs, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);
-                // mul and BackColor are masked to the unsigned 32-bit range before being handed to
+                // FillColor and BackColor are masked to the unsigned 32-bit range before being handed to
                 // the trace call.
-                this.CursorState.FirstColor = (((uint)(this.mul)) & 4294967295);
+                this.CursorState.FirstColor = (((uint)(this.FillColor)) & 4294967295);
                 this.CursorState.SecondColor = (((uint)(this.BackColor)) & 4294967295);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syh, GlobalContext);
             }
@@ -1210,10 +1210,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public virtual bool HasTraceChanged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool changed = false;
-            // This reports a change when the trace state equals tgp, when the trigger state equals
-            // tgu, or when neither snapshot's IsRepeated is set.
-            changed = ((this.CursorState.TraceState == context.Cmptracemgr.Tgk.tgp) 
-                        | (this.CursorState.TriggerState == context.Cmptracemgr.Tgq.tgu));
+            // This reports a change when the trace state equals Aib.ipv, when the trigger state equals
+            // Aic.ipz, or when neither snapshot's IsRepeated is set.
+            changed = ((this.CursorState.TraceState == context.Cmptracemgr.Aib.ipv) 
+                        | (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz));
             if ((changed == false)) {
                 changed = ((this.CurrentSnapshot.IsRepeated == false) 
                             & (this.PreviousSnapshot.IsRepeated == false));
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxt, GlobalContext)) {
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueFour, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     errorLine.__MOVE(value);
                 }
