@@ -575,8 +575,8 @@ namespace __Generated.visuelemsalarm
             this.ColumnScrollBar.bac = this.HorizontalPageSizeBinding;
             this.RowScrollBar.kfm( true, GlobalContext );
             this.ColumnScrollBar.kfm( true, GlobalContext );
-            this.RowScrollBar.bae.afx = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
-            this.ColumnScrollBar.bae.afx = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
+            this.RowScrollBar.bae.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
+            this.ColumnScrollBar.bae.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
             return __RESULT;
         }//Initialize//
         /// <summary>

@@ -183,7 +183,7 @@ public class ScrollBarElement : IActivatable
     // The link value is 4 passed through the INT_TO_DWORD conversion and masked to 32 bits.
     ScrollLink.dg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)&0xFFFFFFFF)&0xFFFFFFFF;
     Slider.kfm(true ,GlobalContext);
-    Slider.bae.afx = (__ctxt.Visuelembase.Commands.Style.GetColor(__ctxt.Visuelembase.StyleKeys.ElementControlColor.GetString() ,4292137160L ,(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null ,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)&0xFFFFFFFF)&0xFFFFFFFF;
+    Slider.bae.ColorMaskHigh = (__ctxt.Visuelembase.Commands.Style.GetColor(__ctxt.Visuelembase.StyleKeys.ElementControlColor.GetString() ,4292137160L ,(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null ,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)&0xFFFFFFFF)&0xFFFFFFFF;
     Slider.baa = 0.0f;
     Slider.bab = 10.0f;
     Slider.Initialize(visualisation ,GlobalContext);

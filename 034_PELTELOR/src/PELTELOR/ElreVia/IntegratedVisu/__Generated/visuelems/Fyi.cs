@@ -1986,10 +1986,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             colorIn = colorWrapper.value;
             color = colorRet & 4294967295;
 
-            fzb.fzd.bae.afx = color & 4294967295;
-            fzb.gfw.bae.afx = color & 4294967295;
-            fzb.gfx.bae.afx = color & 4294967295;
-            fzb.gfy.bae.afx = color & 4294967295;
+            fzb.fzd.bae.ColorMaskHigh = color & 4294967295;
+            fzb.gfw.bae.ColorMaskHigh = color & 4294967295;
+            fzb.gfx.bae.ColorMaskHigh = color & 4294967295;
+            fzb.gfy.bae.ColorMaskHigh = color & 4294967295;
 
             fzb.fzd.baa = 0.0f;
             fzb.fzd.bab = 10.0f;

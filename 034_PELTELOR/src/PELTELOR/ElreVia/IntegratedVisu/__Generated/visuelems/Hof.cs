@@ -178,7 +178,7 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.ghw.X = Convert.ToInt16(Obj
 Id = (long) ((long)1473355128);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.ghw.Y = Convert.ToInt16(Obj); }
 Id = (long) ((long)2341735680);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.bae.afx = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.bae.ColorMaskHigh = Convert.ToInt64(Obj); }
 Id = (long) ((long)438423234);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.bae.afy = Convert.ToInt64(Obj); }
 Id = (long) ((long)3107618019);
@@ -267,7 +267,7 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.ChangeFlags = Convert.T
 Id = (long) ((long)1999528970);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.IsActive = (bool) Obj; }
 Id = (long) ((long)2175578022);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afx = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.ColorMaskHigh = Convert.ToInt64(Obj); }
 Id = (long) ((long)573394764);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afy = Convert.ToInt64(Obj); }
 Id = (long) ((long)2801311658);
@@ -877,7 +877,7 @@ if (((bool) this.ghl))
 this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gid.__getDeepCopy(GlobalContext);
 // The colour and line style are widened to DWORD and masked to 32 bits. This keeps a negative INT
 // from turning into a large negative long.
-this.hop = (long) ((int) this.bae.afx) & 0xFFFFFFFF;
+this.hop = (long) ((int) this.bae.ColorMaskHigh) & 0xFFFFFFFF;
 this.hos = (bool) this.ghz.agb;
 this.hoq = (short) ((int) this.ghz.afz);
 this.hor = (long) ((int) this.ghz.aga) & 0xFFFFFFFF;

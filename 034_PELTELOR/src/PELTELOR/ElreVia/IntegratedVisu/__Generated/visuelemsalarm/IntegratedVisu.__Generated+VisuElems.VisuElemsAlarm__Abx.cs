@@ -255,8 +255,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             egu.ebt = ehe;
             scrollBarColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)gar.gbj(GlobalContext).__getDeepCopy(GlobalContext);
 			// default custom colors of scroll bars
-            dyu.cih.afx = scrollBarColors.tw & 0xFFFFFFFFL;
-            egu.cih.afx = scrollBarColors.tw & 0xFFFFFFFFL;
+            dyu.cih.ColorMaskHigh = scrollBarColors.tw & 0xFFFFFFFFL;
+            egu.cih.ColorMaskHigh = scrollBarColors.tw & 0xFFFFFFFFL;
             return __result;
         }
 

@@ -459,8 +459,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			flf=((long)(0));
 			dth.SecondaryColor=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gem=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
-			gbc.bae.afx=gem&4294967295;
-			gbd.bae.afx=gem&4294967295;
+			gbc.bae.ColorMaskHigh=gem&4294967295;
+			gbd.bae.ColorMaskHigh=gem&4294967295;
 			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.Constants2.ColorArgbSilver,null,GlobalContext)&4294967295;
 			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.Constants2.ColorArgbGray,null,GlobalContext)&4294967295;
 			flc.lg=geo;

@@ -2707,7 +2707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			rect.Extra1 = (short)((short)(TextIndent - ((short) (1))));
 			rect.Extra2 = (short)((short)(DropDownRect.Extra2 - ItemRect.Extra2 - ((short) (3))));
 			ListBox2.Position = (ShapePoint)(rect.__getDeepCopy(GlobalContext));
-			ListBox2.bae.afx = ((long) (FrameColor & 0xFFFFFFFF));
+			ListBox2.bae.ColorMaskHigh = ((long) (FrameColor & 0xFFFFFFFF));
 			return result;
 		}
 

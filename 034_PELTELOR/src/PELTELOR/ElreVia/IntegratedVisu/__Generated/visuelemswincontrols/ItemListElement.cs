@@ -281,11 +281,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (i % 2 == 0)
             {
               // Casting to uint leaves 32 bits, so the mask keeps the value as it is.
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentY) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentY) & 4294967295);
             }
             else
             {
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentX) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentX) & 4294967295);
             }
           }
           // Text mode fills the row rectangle and draws the label directly, and the template
@@ -555,11 +555,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             if (i % 2 == 0)
             {
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentY) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentY) & 4294967295);
             }
             else
             {
-              this.RowTemplate.Colors.afx = ((uint)(this.ExtentX) & 4294967295);
+              this.RowTemplate.Colors.ColorMaskHigh = ((uint)(this.ExtentX) & 4294967295);
             }
           }
           if (this.UseTextDraw)
@@ -608,11 +608,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // primary colour otherwise.
       if (useSecondary)
       {
-        this.RowTemplate.Colors.afx = ((uint)(secondaryColor) & 4294967295);
+        this.RowTemplate.Colors.ColorMaskHigh = ((uint)(secondaryColor) & 4294967295);
       }
       else
       {
-        this.RowTemplate.Colors.afx = ((uint)(primaryColor) & 4294967295);
+        this.RowTemplate.Colors.ColorMaskHigh = ((uint)(primaryColor) & 4294967295);
       }
       this.RowTemplate.Initialize(visualisation,GlobalContext);
       this.RowTemplate.SetEnabled(false,GlobalContext);
@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
       else
       {
-        element.Colors.afx = ((uint)((this.ListPanel.Colors.afx)) & 4294967295);
+        element.Colors.ColorMaskHigh = ((uint)((this.ListPanel.Colors.ColorMaskHigh)) & 4294967295);
       }
     }
     /// <summary>

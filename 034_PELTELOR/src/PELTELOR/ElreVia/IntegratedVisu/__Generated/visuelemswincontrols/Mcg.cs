@@ -1867,7 +1867,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			}
 		}
 		mgf.amg = (ShapePoint)mlb.__getDeepCopy(GlobalContext);
-		mgf.bae.afx = (IECDWORD)((IECLONGINT)how & 4294967295L);
+		mgf.bae.ColorMaskHigh = (IECDWORD)((IECLONGINT)how & 4294967295L);
 		return bRet;
 	}
 	public virtual IECBOOL hvb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

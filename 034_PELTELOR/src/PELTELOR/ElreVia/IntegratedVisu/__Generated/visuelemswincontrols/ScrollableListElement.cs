@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			this.Visualisation = visualisation;
 			// Only the low 32 bits are kept. For example, 0x1_0000_00FF becomes 0xFF.
-			this.ListPanel.Colors.afx = (uint)(colorValue & 4294967295);
+			this.ListPanel.Colors.ColorMaskHigh = (uint)(colorValue & 4294967295);
 			// ListPanel is configured before its geometry is set. Its geometry comes from
 			// OriginalRect and StepSize, so SetOriginalRect and TrySetTabIndex must run before
 			// Initialize, or Update must run afterwards.

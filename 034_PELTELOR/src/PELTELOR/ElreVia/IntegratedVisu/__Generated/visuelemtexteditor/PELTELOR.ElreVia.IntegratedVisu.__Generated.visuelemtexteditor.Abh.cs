@@ -2005,8 +2005,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
 
             this.evm.Initialize(GlobalContext);
-            this.esu.bae.afx = this.evm.gem(GlobalContext) & 4294967295L;
-            this.exy.bae.afx = this.evm.gem(GlobalContext) & 4294967295L;
+            this.esu.bae.ColorMaskHigh = this.evm.gem(GlobalContext) & 4294967295L;
+            this.exy.bae.ColorMaskHigh = this.evm.gem(GlobalContext) & 4294967295L;
             context.Visuelembase.Commands.ClientManager.AddClientManagerListener(this.glf, GlobalContext);
             this.gkd.Initialize(10, GlobalContext);
             return result;

@@ -1465,8 +1465,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 bottomRight.X = (short)(Position.X + Position.Extra1);
                 bottomRight.Y = (short)(Position.Y + Position.Extra2);
                 Temp.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
-                verticalScrollBar.bae.afx = this.editorState.GetBackColor(GlobalContext) & 4294967295;
-                horizontalScrollBar.bae.afx = this.editorState.GetBackColor(GlobalContext) & 4294967295;
+                verticalScrollBar.bae.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
+                horizontalScrollBar.bae.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
                 verticalScrollBar.kfm(true, GlobalContext);
                 horizontalScrollBar.kfm(true, GlobalContext);
                 // Orientation flags: the vertical bar gets 1, the horizontal bar gets 0.
