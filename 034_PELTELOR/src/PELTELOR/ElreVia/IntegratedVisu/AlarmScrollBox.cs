@@ -311,7 +311,7 @@ namespace __Generated.visuelemsalarm
                     }
                 }
                 this.TableStateValue.Layout.nln = newoffset;
-                this.ColumnScrollBar.bab = newoffset;
+                this.ColumnScrollBar.MaxValue = newoffset;
                 if( IsVisible( GlobalContext ) ) {
                     // The first argument is the total width in pixels, the second the visible
                     // width. Both pass through DINT_TO_UDINT, so a negative value does not reach
@@ -560,23 +560,23 @@ namespace __Generated.visuelemsalarm
             this.Visualisation = visualisation;
             this.RowScrollBar.Initialize( visualisation, GlobalContext );
             this.ColumnScrollBar.Initialize( visualisation, GlobalContext );
-            this.RowScrollBar.bad.bbs = 1;
-            this.RowScrollBar.bad.bbu = 0;
-            this.ColumnScrollBar.bad.bbs = 0;
-            this.ColumnScrollBar.bad.bbt = 0;
-            this.RowScrollBar.azx = this.FirstRowBinding;
-            this.ColumnScrollBar.azx = this.FirstColumnBinding;
+            this.RowScrollBar.Counters.Row = 1;
+            this.RowScrollBar.Counters.Layer = 0;
+            this.ColumnScrollBar.Counters.Row = 0;
+            this.ColumnScrollBar.Counters.Column = 0;
+            this.RowScrollBar.ValueVariable = this.FirstRowBinding;
+            this.ColumnScrollBar.ValueVariable = this.FirstColumnBinding;
             this.FirstRowBinding.RawValue = __ConversionFunctions.INT_TO_DWORD( 4 ) & 4294967295;
             this.FirstColumnBinding.RawValue = __ConversionFunctions.INT_TO_DWORD( 1 ) & 4294967295;
             this.RowCountBinding.SetForced( true, GlobalContext );
             this.HorizontalPageSizeBinding.SetVariable( "m_ihorizontalscrollbarpagesize", this, GlobalContext );
             this.HorizontalPageSizeBinding.SetForced( true, GlobalContext );
             this.HorizontalPageSizeBinding.RawValue = __ConversionFunctions.INT_TO_DWORD( 1 ) & 4294967295;
-            this.ColumnScrollBar.bac = this.HorizontalPageSizeBinding;
+            this.ColumnScrollBar.ScaleVariable = this.HorizontalPageSizeBinding;
             this.RowScrollBar.kfm( true, GlobalContext );
             this.ColumnScrollBar.kfm( true, GlobalContext );
-            this.RowScrollBar.bae.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
-            this.ColumnScrollBar.bae.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
+            this.RowScrollBar.Masks.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
+            this.ColumnScrollBar.Masks.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
             return __RESULT;
         }//Initialize//
         /// <summary>
@@ -668,7 +668,7 @@ namespace __Generated.visuelemsalarm
                 } else {
                     this.FirstColumnBinding.SetVariable( "m_ifirstvisiblecolumn", this.TableStateValue, GlobalContext );
                 } // if
-                this.ColumnScrollBar.bab = this.TableStateValue.Layout.nln;
+                this.ColumnScrollBar.MaxValue = this.TableStateValue.Layout.nln;
                 this.RowScrollBar.beu( true, GlobalContext );
                 this.RowScrollBar.ban( true, GlobalContext );
                 this.RowScrollBar.Update( GlobalContext );
@@ -756,7 +756,7 @@ namespace __Generated.visuelemsalarm
         {
             offset.value = itemCount.value - __ConversionFunctions.INT_TO_DINT( visibleCount.value );
             if( IsVisible( GlobalContext ) ) {
-                this.RowScrollBar.bab = System.Math.Max( 0, offset.value );
+                this.RowScrollBar.MaxValue = System.Math.Max( 0, offset.value );
             }
             if( __getFirstVisibleRow2( GlobalContext ) > offset.value ) {
                 __setFirstVisibleRow2( offset.value, GlobalContext );
@@ -848,24 +848,24 @@ namespace __Generated.visuelemsalarm
             } // if
             if( IsVisible( GlobalContext ) ) {
                 if( this.RowScrollBarVisible ) {
-                    this.RowScrollBar.amg.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.Rows.GetAlarmCount( GlobalContext ) - 1);
-                    this.RowScrollBar.amg.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].Y + 1);
-                    this.RowScrollBar.amg.ud = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y - 3);
+                    this.RowScrollBar.Position.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.Rows.GetAlarmCount( GlobalContext ) - 1);
+                    this.RowScrollBar.Position.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].Y + 1);
+                    this.RowScrollBar.Position.ud = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y - 3);
                     if( this.ColumnScrollBarVisible ) {
-                        this.RowScrollBar.amg.ud = (short) (this.RowScrollBar.amg.ud - this.Rows.GetAlarmCount( GlobalContext ));
+                        this.RowScrollBar.Position.ud = (short) (this.RowScrollBar.Position.ud - this.Rows.GetAlarmCount( GlobalContext ));
                     } // if
-                    this.RowScrollBar.amg.uc = this.Rows.GetAlarmCount( GlobalContext );
+                    this.RowScrollBar.Position.uc = this.Rows.GetAlarmCount( GlobalContext );
                     // Initialize runs again after the geometry changes, so the bar picks up its
                     // new size.
                     this.RowScrollBar.Initialize( this.Visualisation, GlobalContext );
                 } // if
                 if( this.ColumnScrollBarVisible ) {
-                    this.ColumnScrollBar.amg.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X + 1);
-                    this.ColumnScrollBar.amg.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.Rows.GetAlarmCount( GlobalContext ) - 1);
-                    this.ColumnScrollBar.amg.ud = this.Rows.GetAlarmCount( GlobalContext );
-                    this.ColumnScrollBar.amg.uc = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X - 3);
+                    this.ColumnScrollBar.Position.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+                    this.ColumnScrollBar.Position.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.Rows.GetAlarmCount( GlobalContext ) - 1);
+                    this.ColumnScrollBar.Position.ud = this.Rows.GetAlarmCount( GlobalContext );
+                    this.ColumnScrollBar.Position.uc = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X - 3);
                     if( this.RowScrollBarVisible ) {
-                        this.ColumnScrollBar.amg.uc = (short) (this.ColumnScrollBar.amg.uc - this.Rows.GetAlarmCount( GlobalContext ));
+                        this.ColumnScrollBar.Position.uc = (short) (this.ColumnScrollBar.Position.uc - this.Rows.GetAlarmCount( GlobalContext ));
                     } // if
                     this.ColumnScrollBar.Initialize( this.Visualisation, GlobalContext );
                 } // if
@@ -894,7 +894,7 @@ namespace __Generated.visuelemsalarm
             ncount = almdb.GetDataCount( GlobalContext );
             ubound = ncount - 1;
             if( IsVisible( GlobalContext ) ) {
-                this.RowScrollBar.bab = ubound;
+                this.RowScrollBar.MaxValue = ubound;
             }
             if( __getFirstVisibleRow2( GlobalContext ) > ubound ) {
                 __setFirstVisibleRow2( ubound, GlobalContext );
@@ -913,13 +913,13 @@ namespace __Generated.visuelemsalarm
                 if( !this.RowScrollBar.dka.ue ) {
                     // rect is overwritten for each test, so the caller's rectangle does not
                     // survive the call.
-                    rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.RowScrollBar.amh, GlobalContext ), GlobalContext );
+                    rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.RowScrollBar.Bounds, GlobalContext ), GlobalContext );
                     if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.RowScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
                 }
                 if( !this.ColumnScrollBar.dka.ue ) {
-                    rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.ColumnScrollBar.amh, GlobalContext ), GlobalContext );
+                    rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.ColumnScrollBar.Bounds, GlobalContext ), GlobalContext );
                     if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.ColumnScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
@@ -990,7 +990,7 @@ namespace __Generated.visuelemsalarm
                     ntopoffset = 1;
                 } // if
                 if( IsVisible( GlobalContext ) ) {
-                    this.RowScrollBar.bab = System.Math.Max( 0, ntopoffset );
+                    this.RowScrollBar.MaxValue = System.Math.Max( 0, ntopoffset );
                 }
                 if( __getFirstVisibleRow2( GlobalContext ) > ntopoffset ) {
                     __setFirstVisibleRow2( ntopoffset, GlobalContext );
@@ -999,7 +999,7 @@ namespace __Generated.visuelemsalarm
             if( IsVisible( GlobalContext ) ) {
                 this.RowCountBinding.SetVariable( "m_icountvisiblerows", this, GlobalContext );
                 this.RowCountBinding.RawValue = __ConversionFunctions.INT_TO_DWORD( 1 ) & 4294967295;
-                this.RowScrollBar.bac = this.RowCountBinding;
+                this.RowScrollBar.ScaleVariable = this.RowCountBinding;
                 // When the items exactly fill the page and scrolling is still possible, the range
                 // is extended by the offset so that the thumb does not fill the whole track.
                 if( itemCount == __ConversionFunctions.INT_TO_DINT( horzpagesize ) & ntopoffset > 0 ) {

@@ -21,14 +21,14 @@ namespace visuelemswincontrols {
     protected string ErrorText = "???";
     
     /// <summary>
-    /// The constructor runs Reset, which calls __init. That runs the base initialization and sets
+    /// The constructor runs Activate, which calls __init. That runs the base initialization and sets
     /// InputSource to the null input before any configured values are applied.
     /// </summary>
     public WinControlElement2(IGlobalContext GlobalContext) : base(GlobalContext) {
       // The cast throws InvalidCastException unless the context is a __GlobalContext. The same
       // holds in every method here that casts it.
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
-      Reset(false, false, GlobalContext);
+      Activate(false, false, GlobalContext);
     }
     
     public override void __init(IGlobalContext GlobalContext) {
@@ -51,16 +51,16 @@ namespace visuelemswincontrols {
     
     /// <summary>
     /// Copies every field from obj. Fields of helper types are duplicated through __getDeepCopy.
-    /// All other fields, including Client, Parent, the variable helpers and InputSource, are
+    /// All other fields, including Data, Parent, the variable helpers and InputSource, are
     /// assigned directly, so the copy refers to the same objects for those that are reference
     /// types. obj must be a WinControlElement2, or the cast throws.
     /// </summary>
     public override void __MOVE(object obj, IGlobalContext GlobalContext) {
       WinControlElement2 _obj = (WinControlElement2)obj;
-      this.Client = _obj.Client;
-      this.ElementId = _obj.ElementId;
-      this.ElementName = _obj.ElementName;
-      this.Flags = (ElementFlags2)_obj.Flags.__getDeepCopy(GlobalContext);
+      this.Data = _obj.Data;
+      this.Visualisation = _obj.Visualisation;
+      this.Owner = _obj.Owner;
+      this.Toggle = (ElementFlags2)_obj.Toggle.__getDeepCopy(GlobalContext);
       this.PreviousFlags = (ElementFlags2)_obj.PreviousFlags.__getDeepCopy(GlobalContext);
       this.Parent = _obj.Parent;
       this.ColorScheme = (FilledColorScheme)_obj.ColorScheme.__getDeepCopy(GlobalContext);
@@ -113,7 +113,7 @@ namespace visuelemswincontrols {
       this.MaxValue = _obj.MaxValue;
       this.ScaleVariable = _obj.ScaleVariable;
       this.Inverted = _obj.Inverted;
-      this.Shape = (ShapePoint)_obj.Shape.__getDeepCopy(GlobalContext);
+      this.Position = (ShapePoint)_obj.Position.__getDeepCopy(GlobalContext);
       this.Counters = (ElementCounters)_obj.Counters.__getDeepCopy(GlobalContext);
       this.Masks = (ColorMasks)_obj.Masks.__getDeepCopy(GlobalContext);
       this.Text = _obj.Text;
@@ -125,7 +125,7 @@ namespace visuelemswincontrols {
       this.ColorSlot = _obj.ColorSlot;
       this.Highlight = _obj.Highlight;
       this.StateElement = _obj.StateElement;
-      this.Children = (ChildSlots)_obj.Children.__getDeepCopy(GlobalContext);
+      this.Bounds = (ChildSlots)_obj.Bounds.__getDeepCopy(GlobalContext);
       this.DefaultTextFormat = (TextStyle)_obj.DefaultTextFormat.__getDeepCopy(GlobalContext);
       this.Captions = (ElementTexts)_obj.Captions.__getDeepCopy(GlobalContext);
       this.IsInitialized = _obj.IsInitialized;
@@ -230,13 +230,13 @@ namespace visuelemswincontrols {
             // A string that does not fit a short leaves the field unchanged. For example, "40000"
             // fails TryParse because a short only holds -32768 to 32767.
             if (tmp is string) {
-              if (short.TryParse((string)tmp, out _visu_temp)) Shape.X = _visu_temp;
+              if (short.TryParse((string)tmp, out _visu_temp)) Position.X = _visu_temp;
             } else {
               // Non-string values go through Convert, which throws on overflow. For example, the
               // int 40000 throws OverflowException, the inner catch swallows it, and X keeps its
               // old value. A fractional double such as 2.5 is rounded to the nearest even number,
               // giving 2.
-              Shape.X = System.Convert.ToInt16(tmp);
+              Position.X = System.Convert.ToInt16(tmp);
             }
           } catch { }
         }
@@ -246,9 +246,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (short.TryParse((string)tmp, out _visu_temp)) Shape.Y = _visu_temp;
+              if (short.TryParse((string)tmp, out _visu_temp)) Position.Y = _visu_temp;
             } else {
-              Shape.Y = System.Convert.ToInt16(tmp);
+              Position.Y = System.Convert.ToInt16(tmp);
             }
           } catch { }
         }
@@ -258,9 +258,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (short.TryParse((string)tmp, out _visu_temp)) Shape.Extra1 = _visu_temp;
+              if (short.TryParse((string)tmp, out _visu_temp)) Position.Extra1 = _visu_temp;
             } else {
-              Shape.Extra1 = System.Convert.ToInt16(tmp);
+              Position.Extra1 = System.Convert.ToInt16(tmp);
             }
           } catch { }
         }
@@ -270,9 +270,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (short.TryParse((string)tmp, out _visu_temp)) Shape.Extra2 = _visu_temp;
+              if (short.TryParse((string)tmp, out _visu_temp)) Position.Extra2 = _visu_temp;
             } else {
-              Shape.Extra2 = System.Convert.ToInt16(tmp);
+              Position.Extra2 = System.Convert.ToInt16(tmp);
             }
           } catch { }
         }
@@ -282,9 +282,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (short.TryParse((string)tmp, out _visu_temp)) Shape.Extra3 = _visu_temp;
+              if (short.TryParse((string)tmp, out _visu_temp)) Position.Extra3 = _visu_temp;
             } else {
-              Shape.Extra3 = System.Convert.ToInt16(tmp);
+              Position.Extra3 = System.Convert.ToInt16(tmp);
             }
           } catch { }
         }
@@ -1004,7 +1004,7 @@ namespace visuelemswincontrols {
     /// <summary>
     /// Always re-runs __init and always returns false. init and bVisible are ignored.
     /// </summary>
-    public override bool Reset(bool init, bool bVisible, IGlobalContext GlobalContext) {
+    public override bool Activate(bool init, bool bVisible, IGlobalContext GlobalContext) {
       __init(GlobalContext);
       bool _Result = false;
       return _Result;
@@ -1032,9 +1032,9 @@ namespace visuelemswincontrols {
       // the Visuinputs null input. Which branch runs depends on which of those two objects
       // InputSource holds.
       if (((object) InputSource != _GlobalContext.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl).Source == _GlobalContext.Visuelembase.Constants.MouseSource)) {
-        // Passes the event on together with this element's Client and Index, and returns the input
+        // Passes the event on together with this element's Data and Index, and returns the input
         // source's result unchanged.
-        _Result = InputSource.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl), Client, this, Index, GlobalContext);
+        _Result = InputSource.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl), Data, this, Index, GlobalContext);
         return _Result;
       } else {
         _Result = base.HandleInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl), GlobalContext);
@@ -1069,7 +1069,7 @@ namespace visuelemswincontrols {
     /// </summary>
     public override bool PreparePaint(IGlobalContext GlobalContext) {
       bool _Result = false;
-      Client.GlobalData.ChartMath.Prepare(Client, Client.PaintBuffer, GlobalContext);
+      Data.GlobalData.ChartMath.Prepare(Data, Data.PaintBuffer, GlobalContext);
       return _Result;
     }
     
@@ -1082,14 +1082,14 @@ namespace visuelemswincontrols {
     /// </summary>
     public override void UpdateValues(IGlobalContext GlobalContext) {
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
-      _GlobalContext.Visuelembase.PrepareClient(Client, GlobalContext);
+      _GlobalContext.Visuelembase.PrepareClient(Data, GlobalContext);
       base.UpdateState(GlobalContext);
       // The write is skipped when ValueVariable is the null instance, which is the case when no
       // value key created a real helper.
       if ((object) ValueVariable != _GlobalContext.Visuelembase.Constants2.NullObject) {
         // The position is narrowed to float before writing, so large or very precise values can
         // lose digits. The 0 is passed as the third argument unchanged.
-        ValueVariable.WriteValue((float) Motion.Position, Client, 0, GlobalContext);
+        ValueVariable.WriteValue((float) Motion.Position, Data, 0, GlobalContext);
       }
     }
     
@@ -1112,10 +1112,10 @@ namespace visuelemswincontrols {
     public override long Paint(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState parentState, long offsetX, long offsetY, short[] clip, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC parent, short layer, short options, short flags, IGlobalContext GlobalContext) {
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
       long _Result = 0;
-      // The layer goes onto the element's own Client, not the client argument, and it is set
+      // The layer goes onto the element's own Data, not the client argument, and it is set
       // before PrepareClient and the base paint so both see the current layer.
-      Client.InputData.Paint.Layer = layer;
-      _GlobalContext.Visuelembase.PrepareClient(Client, GlobalContext);
+      Data.InputData.Paint.Layer = layer;
+      _GlobalContext.Visuelembase.PrepareClient(Data, GlobalContext);
       // The mask keeps the return value in the range 0 to 4294967295, so a caller can treat it as
       // an unsigned 32-bit value held in a long.
       _Result = base.Paint(client, state, parentState, offsetX, offsetY, clip, parent, layer, options, flags, GlobalContext) & 4294967295L;

@@ -64,7 +64,7 @@ public class ScrollBarElement : IActivatable
   {
     this.__init(GlobalContext);
     bool __result = false;
-    Slider.arm(retain ,persistent ,GlobalContext);
+    Slider.Activate(retain ,persistent ,GlobalContext);
     ScrollLink.Reset(retain ,persistent ,GlobalContext);
     return __result;
   }
@@ -79,7 +79,7 @@ public class ScrollBarElement : IActivatable
     __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
     long __result = 0;
     long __functemp0 = 0;
-    __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,Slider.cs(GlobalContext) ,GlobalContext)&0xFFFFFFFF;
+    __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,Slider.GetUpdateCounter(GlobalContext) ,GlobalContext)&0xFFFFFFFF;
     __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Slider.dka.ue) ,GlobalContext)&0xFFFFFFFF;
     __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,ScrollLink.GetChecksum(GlobalContext) ,GlobalContext)&0xFFFFFFFF;
     __result = __functemp0;
@@ -96,7 +96,7 @@ public class ScrollBarElement : IActivatable
   public virtual bool ApplyState(bool persistent ,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     bool __result = false;
-    Slider.arn(persistent ,GlobalContext);
+    Slider.ProcessFlag(persistent ,GlobalContext);
     return __result;
   }
 
@@ -123,7 +123,7 @@ public class ScrollBarElement : IActivatable
   {
     long __result = 0;
     long __functemp1 = 0;
-    __functemp1 = (Slider.kff.tw&0xFFFFFFFF)&0xFFFFFFFF;
+    __functemp1 = (Slider.Times.tw&0xFFFFFFFF)&0xFFFFFFFF;
     __result = __functemp1;
     return __result;
   }
@@ -139,7 +139,7 @@ public class ScrollBarElement : IActivatable
     ShapePoint rect = new ShapePoint(GlobalContext);
     ControlState state = new ControlState(GlobalContext);
     Slider.SetVisible(scroll.GetEnabled(GlobalContext) ,GlobalContext);
-    Slider.bab = (float)scroll.GetMaxValue(GlobalContext);
+    Slider.MaxValue = (float)scroll.GetMaxValue(GlobalContext);
     rectExtent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scroll.GetStyleCopy(GlobalContext).__getDeepCopy(GlobalContext);
     rect.X = rectExtent.TopLeft.X;
     rect.Y = rectExtent.TopLeft.Y;
@@ -147,7 +147,7 @@ public class ScrollBarElement : IActivatable
     // (110,70) they are 100 and 50.
     rect.Extra1 = (short)(rectExtent.BottomRight.X-rectExtent.TopLeft.X);
     rect.Extra2 = (short)(rectExtent.BottomRight.Y-rectExtent.TopLeft.Y);
-    Slider.amg = (ShapePoint)rect.__getDeepCopy(GlobalContext);
+    Slider.Position = (ShapePoint)rect.__getDeepCopy(GlobalContext);
     Slider.khi(GlobalContext);
   }
 
@@ -175,17 +175,17 @@ public class ScrollBarElement : IActivatable
   public virtual void Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation ,short elementId ,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
-    Slider.kfd = true;
-    Slider.bad.bbs = elementId;
-    Slider.bad.bbt = (short)0;
-    Slider.bad.bbu = (short)0;
-    Slider.azx = ScrollLink;
+    Slider.Inverted = true;
+    Slider.Counters.Row = elementId;
+    Slider.Counters.Column = (short)0;
+    Slider.Counters.Layer = (short)0;
+    Slider.ValueVariable = ScrollLink;
     // The link value is 4 passed through the INT_TO_DWORD conversion and masked to 32 bits.
     ScrollLink.dg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)&0xFFFFFFFF)&0xFFFFFFFF;
     Slider.kfm(true ,GlobalContext);
-    Slider.bae.ColorMaskHigh = (__ctxt.Visuelembase.Commands.Style.GetColor(__ctxt.Visuelembase.StyleKeys.ElementControlColor.GetString() ,4292137160L ,(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null ,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)&0xFFFFFFFF)&0xFFFFFFFF;
-    Slider.baa = 0.0f;
-    Slider.bab = 10.0f;
+    Slider.Masks.ColorMaskHigh = (__ctxt.Visuelembase.Commands.Style.GetColor(__ctxt.Visuelembase.StyleKeys.ElementControlColor.GetString() ,4292137160L ,(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null ,(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)&0xFFFFFFFF)&0xFFFFFFFF;
+    Slider.MinValue = 0.0f;
+    Slider.MaxValue = 10.0f;
     Slider.Initialize(visualisation ,GlobalContext);
     Slider.SetVisible(false ,GlobalContext);
     Slider.beu(true ,GlobalContext);
@@ -204,7 +204,7 @@ public class ScrollBarElement : IActivatable
   {
     bool __result = false;
     float range = 0.0f;
-    range = (float)System.Math.Max(0.0, (double)(float)(Slider.bab-Slider.baa));
+    range = (float)System.Math.Max(0.0, (double)(float)(Slider.MaxValue-Slider.MinValue));
     Slider.kfz((float)(position-range) ,GlobalContext);
     return __result;
   }

@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             }
                             // The scroll bar value is truncated to a whole number before the step
                             // is added, so any fraction is dropped on each shift.
-                            scrollBar.bab = (float)((__ConversionFunctions.REAL_TO_DINT(((float)(scrollBar.bab))) 
+                            scrollBar.MaxValue = (float)((__ConversionFunctions.REAL_TO_DINT(((float)(scrollBar.MaxValue))) 
                                         + scrollStep));
                         }
                         BoolWrapper visible = new BoolWrapper(false);

@@ -463,10 +463,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// its stored bounds stay as they are.
 			if (HasChildUpdate || IsSorting)
 			{
-				ContentElement.BaseState.Y = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopRight].Y + 1 - iSelectListWidth);
-				ContentElement.BaseState.Extra2 = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerBottomRight].Y - Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopLeft].Y - 3 + iSelectListWidth);
-				ContentElement.BaseState.X = (short)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex + 1);
-				ContentElement.BaseState.Extra1 = (short)(LastSelectedIndex - 1);
+				ContentElement.Position.Y = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopRight].Y + 1 - iSelectListWidth);
+				ContentElement.Position.Extra2 = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerBottomRight].Y - Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopLeft].Y - 3 + iSelectListWidth);
+				ContentElement.Position.X = (short)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex + 1);
+				ContentElement.Position.Extra1 = (short)(LastSelectedIndex - 1);
 				ContentElement.SetModified(true, GlobalContext);
 				ContentElement.Initialize(Visualisation, GlobalContext);
 			}

@@ -1570,7 +1570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 
 				ListBox2.kfm(true, GlobalContext);
-				ListBox2.azx = FirstRowVariable;
+				ListBox2.ValueVariable = FirstRowVariable;
 				// Both list variables are forced and start at 1 before ListBox2 is initialised.
 				// FirstRowVariable is bound to the client data later, in SetClientData.
 				FirstRowVariable.SetForced(true, GlobalContext);
@@ -1579,13 +1579,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				PageSizeVariable.SetVariable("m_ipagesize", this, GlobalContext);
 				PageSizeVariable.SetForced(true, GlobalContext);
 				PageSizeVariable.RawValue = ((long) (__ConversionFunctions.INT_TO_DWORD((System.Int16)((System.Int16) (1)))));
-				ListBox2.bac = PageSizeVariable;
+				ListBox2.ScaleVariable = PageSizeVariable;
 				// ItemRect is rebuilt from Position here, so earlier writes to ItemRect.Extra2 in
 				// this method are overwritten.
 				ItemRect = (ShapePoint)(Position.__getDeepCopy(GlobalContext));
 				TextIndent = Layout.defaultValue;
-				ListBox2.bad.bbs = ((short) (1));
-				ListBox2.bad.bbu = ((short) (0));
+				ListBox2.Counters.Row = ((short) (1));
+				ListBox2.Counters.Layer = ((short) (0));
 				ListBox2.Initialize(Visualisation, GlobalContext);
 				StaticStateSet = false;
 				IsEnabled7 = false;
@@ -1777,7 +1777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (IsListBoxActive(GlobalContext))
 					{
 							firstRow = (float)(__ConversionFunctions.LINT_TO_INT(currentValue));
-							ListBox2.azx.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
+							ListBox2.ValueVariable.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
 					}
 					ItemData.isEnabled = true;
 			}
@@ -2635,7 +2635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					lastRow = GetLastVisibleRow(GlobalContext);
 					viewHeight = (short)((short)(Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y));
 					rowHeight = Data.GlobalData.ChartMath.ForwardCount((System.Int16)ScrollIndex, GlobalContext);
-					firstValue = __ConversionFunctions.REAL_TO_INT((float)(ListBox2.baa));
+					firstValue = __ConversionFunctions.REAL_TO_INT((float)(ListBox2.MinValue));
 					if (globals.Visuelembase.Commands.IsEnabled)
 					{
 							spaceAbove = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.Gain)) * GetVisibleCount(GlobalContext) * rowHeight + viewHeight - Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext));
@@ -2707,7 +2707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			rect.Extra1 = (short)((short)(TextIndent - ((short) (1))));
 			rect.Extra2 = (short)((short)(DropDownRect.Extra2 - ItemRect.Extra2 - ((short) (3))));
 			ListBox2.Position = (ShapePoint)(rect.__getDeepCopy(GlobalContext));
-			ListBox2.bae.ColorMaskHigh = ((long) (FrameColor & 0xFFFFFFFF));
+			ListBox2.Masks.ColorMaskHigh = ((long) (FrameColor & 0xFFFFFFFF));
 			return result;
 		}
 
@@ -3361,8 +3361,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											if (IsListBoxActive(GlobalContext))
 											{
-													firstRow = (float)(ListBox2.azx.GetValue(GlobalContext) + (double)1);
-													ListBox2.azx.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
+													firstRow = (float)(ListBox2.ValueVariable.GetValue(GlobalContext) + (double)1);
+													ListBox2.ValueVariable.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
 											}
 									}
 							}
@@ -3382,8 +3382,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									if ((ComboState.rowCount == 1) & IsListBoxActive(GlobalContext))
 									{
-											firstRow = (float)(ListBox2.azx.GetValue(GlobalContext) - (double)1);
-											ListBox2.azx.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
+											firstRow = (float)(ListBox2.ValueVariable.GetValue(GlobalContext) - (double)1);
+											ListBox2.ValueVariable.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
 									}
 									else
 									{
@@ -3760,7 +3760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									// Last row reached when first row + pla ≥ MaxIndex + 1.
 									// Example with first row 91 and pla 10 against MaxIndex 100.
-									if (ItemData.isVisible & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
+									if (ItemData.isVisible & ((long)(ListBox2.ValueVariable.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
 									{
 											if (key == globals.Visuelembase.Constants.StatusEight)
 											{
@@ -3776,7 +3776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 									else
 									{
-											if (((!ItemData.isVisible & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
+											if (((!ItemData.isVisible & ListBox2.ValueVariable.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
 											{
 													if (key == globals.Visuelembase.Constants.StatusSix)
 													{
@@ -3792,7 +3792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											}
 											else
 											{
-													if (((ItemData.isVisible & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
+													if (((ItemData.isVisible & ListBox2.ValueVariable.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
 													{
 															if (key == globals.Visuelembase.Constants.StatusSix)
 															{
@@ -3808,7 +3808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													}
 													else
 													{
-															if (!ItemData.isVisible & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
+															if (!ItemData.isVisible & ((long)(ListBox2.ValueVariable.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
 															{
 																	if (key == globals.Visuelembase.Constants.StatusEight)
 																	{
@@ -4026,7 +4026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											if (IsListBoxActive(GlobalContext))
 											{
-													ListBox2.azx.WriteValue((float)(ListBox2.azx.GetValue(GlobalContext) - (double)1), Data, (int)0, GlobalContext);
+													ListBox2.ValueVariable.WriteValue((float)(ListBox2.ValueVariable.GetValue(GlobalContext) - (double)1), Data, (int)0, GlobalContext);
 											}
 									}
 									result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
@@ -4058,7 +4058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											if (IsListBoxActive(GlobalContext))
 											{
-													ListBox2.azx.WriteValue((float)(ListBox2.azx.GetValue(GlobalContext) + (double)1), Data, (int)0, GlobalContext);
+													ListBox2.ValueVariable.WriteValue((float)(ListBox2.ValueVariable.GetValue(GlobalContext) + (double)1), Data, (int)0, GlobalContext);
 											}
 									}
 									result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
@@ -4533,27 +4533,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if (SourceMode == 1)
 					{
-						ListBox2.baa = (float)MinIndex;
+						ListBox2.MinValue = (float)MinIndex;
 						// Highest first row = items - page + MinIndex. Example with MinIndex 0,
 						// 101 items and 10 rows: 91, which matches lastFirstRow in ClampSelection.
-						ListBox2.bab = (float)(VisibleItemCount - VisibleCount + MinIndex);
+						ListBox2.MaxValue = (float)(VisibleItemCount - VisibleCount + MinIndex);
 					}
 					else if(SourceMode == 2)
 					{
-						ListBox2.baa = (float)MinIndex;
-						ListBox2.bab = (float)(VisibleItemCount - VisibleCount + MinIndex);
+						ListBox2.MinValue = (float)MinIndex;
+						ListBox2.MaxValue = (float)(VisibleItemCount - VisibleCount + MinIndex);
 					}
 					else if(SourceMode == 3)
 					{
-						ListBox2.baa = (float)MinIndex;
-						ListBox2.bab = (float)(VisibleItemCount - VisibleCount + MinIndex);
+						ListBox2.MinValue = (float)MinIndex;
+						ListBox2.MaxValue = (float)(VisibleItemCount - VisibleCount + MinIndex);
 					}
 					else if(SourceMode == 4)
 					{
 						if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
 						{
-							ListBox2.baa = __ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext));
-							ListBox2.bab = (float)(MaxIndex + 1 - VisibleCount);
+							ListBox2.MinValue = __ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext));
+							ListBox2.MaxValue = (float)(MaxIndex + 1 - VisibleCount);
 						}
 						else
 						{
@@ -4561,13 +4561,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// array. Otherwise the scroll bar falls back to 0-based limits.
 							if (!(ValueArray == globals.Visuelembase.Constants2.NullObject) & MaxIndex < ValueCount & ValueCount > ((short) (0)))
 							{
-								ListBox2.baa = __ConversionFunctions.LINT_TO_INT(ValueArray[0]);
-								ListBox2.bab = (float)(__ConversionFunctions.LINT_TO_INT(ValueArray[(int)MaxIndex]) + 1 - VisibleCount);
+								ListBox2.MinValue = __ConversionFunctions.LINT_TO_INT(ValueArray[0]);
+								ListBox2.MaxValue = (float)(__ConversionFunctions.LINT_TO_INT(ValueArray[(int)MaxIndex]) + 1 - VisibleCount);
 							}
 							else
 							{
-								ListBox2.baa = (float)0;
-								ListBox2.bab = (float)(VisibleItemCount - VisibleCount + MinIndex);
+								ListBox2.MinValue = (float)0;
+								ListBox2.MaxValue = (float)(VisibleItemCount - VisibleCount + MinIndex);
 							}
 						}
 					}
@@ -4577,8 +4577,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					ListBox2.baa = (float)MinIndex;
-					ListBox2.bab = MaxIndex + 1 - VisibleCount;
+					ListBox2.MinValue = (float)MinIndex;
+					ListBox2.MaxValue = MaxIndex + 1 - VisibleCount;
 				}
 				// The scroll list is laid out again when the open direction (ItemData.pfg) differs
 				// from the one used last time (IsExpanded).

@@ -887,16 +887,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (HasChildUpdate | IsSorting)
 			{
-				ContentElement.amg.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].Y + 1 - borderAdjust);
-				ContentElement.amg.Extra2 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y - 3 + borderAdjust);
-				ContentElement.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex - 1);
-				ContentElement.amg.Extra1 = (short)(LastSelectedIndex - sizeInset);
+				ContentElement.Position.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].Y + 1 - borderAdjust);
+				ContentElement.Position.Extra2 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y - 3 + borderAdjust);
+				ContentElement.Position.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex - 1);
+				ContentElement.Position.Extra1 = (short)(LastSelectedIndex - sizeInset);
 				
 				if (HasScrollbar)
 				{
 					// When both scrollbars are shown, the vertical one is shortened so it stops
 					// above the horizontal one.
-					ContentElement.amg.Extra2 = (short)(ContentElement.amg.Extra2 - LastSelectedIndex);
+					ContentElement.Position.Extra2 = (short)(ContentElement.Position.Extra2 - LastSelectedIndex);
 				}
 				
 				ContentElement.kfm(true, GlobalContext);
@@ -907,17 +907,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (BorderStyle == 8)
 				{
-					EndColumn.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X + 2 - borderAdjust);
-					EndColumn.amg.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X - 3 + borderAdjust);
+					EndColumn.Position.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X + 2 - borderAdjust);
+					EndColumn.Position.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X - 3 + borderAdjust);
 				}
 				else
 				{
-					EndColumn.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X + 1);
-					EndColumn.amg.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X - 2);
+					EndColumn.Position.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+					EndColumn.Position.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X - 2);
 				}
 				
-				EndColumn.amg.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - LastSelectedIndex - 1);
-				EndColumn.amg.Extra2 = (short)(LastSelectedIndex - sizeInset);
+				EndColumn.Position.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - LastSelectedIndex - 1);
+				EndColumn.Position.Extra2 = (short)(LastSelectedIndex - sizeInset);
 				
 				if (HasChildUpdate)
 				{
@@ -925,11 +925,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						// The horizontal bar is likewise shortened by the vertical bar's width,
 						// one more for border style 8.
-						EndColumn.amg.Extra1 = (short)(EndColumn.amg.Extra1 - LastSelectedIndex - 1);
+						EndColumn.Position.Extra1 = (short)(EndColumn.Position.Extra1 - LastSelectedIndex - 1);
 					}
 					else
 					{
-						EndColumn.amg.Extra1 = (short)(EndColumn.amg.Extra1 - LastSelectedIndex);
+						EndColumn.Position.Extra1 = (short)(EndColumn.Position.Extra1 - LastSelectedIndex);
 					}
 				}
 				

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			BorderLeft.SetVariable("m_iverticalpagesize", this, GlobalContext);
 			BorderLeft.RawValue = ((long)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(1))) & 4294967295L)));
 			BorderLeft.SetForced(true, GlobalContext);
-			ContentElement.bac = BorderLeft;
+			ContentElement.ScaleVariable = BorderLeft;
 		}
 		public virtual bool CheckCellHit(short row, short column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = default(bool);

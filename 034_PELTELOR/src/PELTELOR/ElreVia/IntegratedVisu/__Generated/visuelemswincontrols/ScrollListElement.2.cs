@@ -56,14 +56,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             EndColumn.Initialize(visualisation, GlobalContext);
             // The content part and the end column are set up before their borders are attached.
             // The borders are forced on with a raw width of 4.
-            ContentElement.bad.bbs = 1;
-            ContentElement.bad.bbu = 0;
-            EndColumn.bad.bbs = 0;
-            EndColumn.bad.bbt = 0;
+            ContentElement.Counters.Row = 1;
+            ContentElement.Counters.Layer = 0;
+            EndColumn.Counters.Row = 0;
+            EndColumn.Counters.Column = 0;
             BorderTop.SetForced(true, GlobalContext);
-            ContentElement.azx = BorderTop;
+            ContentElement.ValueVariable = BorderTop;
             BorderBottom.SetForced(true, GlobalContext);
-            EndColumn.azx = BorderBottom;
+            EndColumn.ValueVariable = BorderBottom;
             BorderTop.RawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4) & 4294967295L;
             BorderBottom.RawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4) & 4294967295L;
             if (IsSelectable(GlobalContext)) {

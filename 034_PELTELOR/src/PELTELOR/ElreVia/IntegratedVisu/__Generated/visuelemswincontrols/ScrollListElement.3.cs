@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				point = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 				// Test auf Scrollbar pint
 				if (!this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.amh, GlobalContext);
+					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.Bounds, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent scrollEvent = evt;
 					bool canFocus = this.CanFocus(scrollEvent, GlobalContext);
 					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || canFocus) {
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Test auf Slider pint
 				if (!this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.amh, GlobalContext);
+					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.Bounds, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent sliderEvent = evt;
 					bool hasMessage = this.ProcessMessage(sliderEvent, GlobalContext);
 					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || hasMessage) {
@@ -166,13 +166,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// areas are re-tested so a release over them does not fire item events.
 						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.amh, GlobalContext);
+								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.Bounds, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
 							if (!scrollHit & !this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
-								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.amh, GlobalContext);
+								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.Bounds, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}

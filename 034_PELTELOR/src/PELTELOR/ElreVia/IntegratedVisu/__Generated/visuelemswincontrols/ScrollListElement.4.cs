@@ -305,10 +305,10 @@ ContentElement.SetClientData(Data, GlobalContext);
 // Border style 8 places the content one pixel lower than other styles do, and UpdatePageRegions
 // likewise drops the extra border pixel for it.
 if(BorderStyle==8){
-ContentElement.Geometry.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y+2);
+ContentElement.Position.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y+2);
 }
 else {
-ContentElement.Geometry.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y+1);
+ContentElement.Position.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y+1);
 }
 ContentElement.UpdateLayout(GlobalContext);
 }

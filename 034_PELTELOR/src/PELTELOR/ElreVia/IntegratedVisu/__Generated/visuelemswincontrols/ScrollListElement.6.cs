@@ -125,8 +125,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     } else {
                         BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
-                    ContentElement.bae.ColorMaskHigh = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    EndColumn.bae.ColorMaskHigh = ContentElement.bae.ColorMaskHigh & 4294967295L;
+                    ContentElement.Masks.ColorMaskHigh = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    EndColumn.Masks.ColorMaskHigh = ContentElement.Masks.ColorMaskHigh & 4294967295L;
                     BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListFirstColor.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListSecondColor.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayGridColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
@@ -142,8 +142,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     } else {
                         BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
-                    ContentElement.bae.ColorMaskHigh = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    EndColumn.bae.ColorMaskHigh = ContentElement.bae.ColorMaskHigh & 4294967295L;
+                    ContentElement.Masks.ColorMaskHigh = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    EndColumn.Masks.ColorMaskHigh = ContentElement.Masks.ColorMaskHigh & 4294967295L;
                     BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsFirstColorAlt.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsSecondColorAlt.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableGridColorAlt.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
@@ -157,8 +157,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 }
             } else {
                 BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                ContentElement.bae.ColorMaskHigh = BackColor & 4294967295L;
-                EndColumn.bae.ColorMaskHigh = BackColor & 4294967295L;
+                ContentElement.Masks.ColorMaskHigh = BackColor & 4294967295L;
+                EndColumn.Masks.ColorMaskHigh = BackColor & 4294967295L;
             }
             BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), context.Visuelembase.Constants2.ColorArgbSilver, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
             EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), context.Visuelembase.Constants2.ColorArgbGray, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
@@ -220,11 +220,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (HasScrollbar && Cursor.ExtentA == 0) {
                     ogb(GlobalContext);
                 }
-                EndColumn.bab = (float)(float)Cursor.ExtentA;
+                EndColumn.MaxValue = (float)(float)Cursor.ExtentA;
                 if (HasChildUpdate && Cursor.ExtentB == 0) {
                     UpdateItemCounts(GlobalContext);
                 }
-                ContentElement.bab = (float)(float)Cursor.ExtentB;
+                ContentElement.MaxValue = (float)(float)Cursor.ExtentB;
                 // The page sizes are applied before the children are invalidated and updated, so
                 // the redraw uses the new sizes.
                 ApplyPageSize(GlobalContext);

@@ -564,10 +564,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Border style 8 puts the content two pixels below the top, and other styles put it
             // one pixel below.
             if ((BorderStyle == 8)) {
-                ContentElement.BaseState.Y = ((short)((top + 2)));
+                ContentElement.Position.Y = ((short)((top + 2)));
             }
             else {
-                ContentElement.BaseState.Y = ((short)((top + 1)));
+                ContentElement.Position.Y = ((short)((top + 1)));
             }
         }
         

@@ -44,26 +44,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.Visualisation = _obj.Visualisation;
             this.Owner = _obj.Owner;
             this.Toggle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(_obj.Toggle.__getDeepCopy(GlobalContext)));
-            this.kbj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(_obj.kbj.__getDeepCopy(GlobalContext)));
+            this.PreviousFlags = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(_obj.PreviousFlags.__getDeepCopy(GlobalContext)));
             this.IsStatic = _obj.IsStatic;
-            this.kbk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(_obj.kbk.__getDeepCopy(GlobalContext)));
-            this.ElementIndex = _obj.ElementIndex;
-            this.kbl = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DragHandler)(_obj.kbl.__getDeepCopy(GlobalContext)));
+            this.ColorScheme = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(_obj.ColorScheme.__getDeepCopy(GlobalContext)));
+            this.Index = _obj.Index;
+            this.Dragging = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DragHandler)(_obj.Dragging.__getDeepCopy(GlobalContext)));
             this.kby = _obj.kby;
             this.kdr = _obj.kdr;
-            this.kbv = ((float)(_obj.kbv));
-            this.kds = ((float)(_obj.kds));
+            this.MotionStart = ((float)(_obj.MotionStart));
+            this.MotionEnd = ((float)(_obj.MotionEnd));
             this.kdt = _obj.kdt;
             this.kdu = _obj.kdu;
             this.kdv = _obj.kdv;
-            this.kdw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdw.__getDeepCopy(GlobalContext)));
-            this.kdx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdx.__getDeepCopy(GlobalContext)));
-            this.kdy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdy.__getDeepCopy(GlobalContext)));
-            this.kdz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kdz.__getDeepCopy(GlobalContext)));
-            this.kea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kea.__getDeepCopy(GlobalContext)));
+            this.Slots1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots1.__getDeepCopy(GlobalContext)));
+            this.Slots2 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots2.__getDeepCopy(GlobalContext)));
+            this.Slots3 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots3.__getDeepCopy(GlobalContext)));
+            this.Slots4 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots4.__getDeepCopy(GlobalContext)));
+            this.Slots5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots5.__getDeepCopy(GlobalContext)));
             this.keb = _obj.keb;
             this.kec = _obj.kec;
-            this.ked = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.ked.__getDeepCopy(GlobalContext)));
+            this.Slots6 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots6.__getDeepCopy(GlobalContext)));
             this.kee = _obj.kee;
             this.kef = _obj.kef;
             this.keg = _obj.keg;
@@ -77,41 +77,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.keo = _obj.keo;
             this.kep = _obj.kep;
             this.keq = _obj.keq;
-            this.ker = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRecord2)(_obj.ker.__getDeepCopy(GlobalContext)));
+            this.Record = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRecord2)(_obj.Record.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(_obj.kes, this.kes, GlobalContext);
             this.ket = _obj.ket;
             this.keu = _obj.keu;
-            this.kev = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.kev.__getDeepCopy(GlobalContext)));
+            this.Slots7 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Slots7.__getDeepCopy(GlobalContext)));
             this.kew = _obj.kew;
             this.kex = _obj.kex;
             this.kez = _obj.kez;
             this.kfa = _obj.kfa;
-            this.kfb = _obj.kfb;
-            this.azx = _obj.azx;
-            this.azy = _obj.azy;
-            this.azz = _obj.azz;
-            this.baa = ((float)(_obj.baa));
-            this.bab = ((float)(_obj.bab));
-            this.bac = _obj.bac;
-            this.kfd = _obj.kfd;
-            this.GeometryData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(_obj.GeometryData.__getDeepCopy(GlobalContext)));
-            this.bad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCounters)(_obj.bad.__getDeepCopy(GlobalContext)));
-            this.ValueSnapshot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks)(_obj.ValueSnapshot.__getDeepCopy(GlobalContext)));
-            this.Label = _obj.Label;
-            this.HintText = _obj.HintText;
-            this.TextData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(_obj.TextData.__getDeepCopy(GlobalContext)));
-            this.BoundsInfo = _obj.BoundsInfo;
-            this.EventHandler = _obj.EventHandler;
-            this.ResourceText = _obj.ResourceText;
-            this.RangeInfo = _obj.RangeInfo;
-            this.ValueSet = _obj.ValueSet;
-            this.ChoiceState = _obj.ChoiceState;
-            this.CurrentRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.CurrentRect.__getDeepCopy(GlobalContext)));
-            this.jim = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(_obj.jim.__getDeepCopy(GlobalContext)));
-            this.ElementState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(_obj.ElementState.__getDeepCopy(GlobalContext)));
+            this.Visible = _obj.Visible;
+            this.ValueVariable = _obj.ValueVariable;
+            this.MinVariable = _obj.MinVariable;
+            this.MaxVariable = _obj.MaxVariable;
+            this.MinValue = ((float)(_obj.MinValue));
+            this.MaxValue = ((float)(_obj.MaxValue));
+            this.ScaleVariable = _obj.ScaleVariable;
+            this.Inverted = _obj.Inverted;
+            this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(_obj.Position.__getDeepCopy(GlobalContext)));
+            this.Counters = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCounters)(_obj.Counters.__getDeepCopy(GlobalContext)));
+            this.Masks = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks)(_obj.Masks.__getDeepCopy(GlobalContext)));
+            this.Text = _obj.Text;
+            this.Tooltip = _obj.Tooltip;
+            this.Texts = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(_obj.Texts.__getDeepCopy(GlobalContext)));
+            this.TextFormat = _obj.TextFormat;
+            this.TextVariable = _obj.TextVariable;
+            this.DynamicText = _obj.DynamicText;
+            this.ColorSlot = _obj.ColorSlot;
+            this.Highlight = _obj.Highlight;
+            this.StateElement = _obj.StateElement;
+            this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(_obj.Bounds.__getDeepCopy(GlobalContext)));
+            this.DefaultTextFormat = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(_obj.DefaultTextFormat.__getDeepCopy(GlobalContext)));
+            this.Captions = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(_obj.Captions.__getDeepCopy(GlobalContext)));
             this.kfe = _obj.kfe;
-            this.kff = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)(_obj.kff.__getDeepCopy(GlobalContext)));
-            this.PlacementInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(_obj.PlacementInfo.__getDeepCopy(GlobalContext)));
+            this.Times = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)(_obj.Times.__getDeepCopy(GlobalContext)));
+            this.Look = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(_obj.Look.__getDeepCopy(GlobalContext)));
             this.dg = _obj.dg;
             this.ControlType = _obj.ControlType;
             this.LineColor = _obj.LineColor;
@@ -147,11 +147,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // other ControlType value, only the base painting happens. The result returned to the
             // caller comes from base.Paint alone, so drawing the line never changes it.
             if ((this.ControlType == 8)) {
-                // The line runs at the element's GeometryData.Y. It starts at the X of the
-                // CurrentRect slot selected by apr and ends at the X of the slot selected by aps.
-                // Both indexes are cast to int, and each must fall inside CurrentRect.Items, or
+                // The line runs at the element's Position.Y. It starts at the X of the
+                // Bounds slot selected by apr and ends at the X of the slot selected by aps.
+                // Both indexes are cast to int, and each must fall inside Bounds.Items, or
                 // indexing the array throws.
-                lineShape.DrawHorizontalLine(this.Data.GlobalData.ChartMath, this.Data, this.GeometryData.Y, this.CurrentRect.Items[((int)(__Context.Visuelembase.Constants2.CornerTopLeft))].X, this.CurrentRect.Items[((int)(__Context.Visuelembase.Constants2.CornerTopRight))].X, this.LineColor, GlobalContext);
+                lineShape.DrawHorizontalLine(this.Data.GlobalData.ChartMath, this.Data, this.Position.Y, this.Bounds.Items[((int)(__Context.Visuelembase.Constants2.CornerTopLeft))].X, this.Bounds.Items[((int)(__Context.Visuelembase.Constants2.CornerTopRight))].X, this.LineColor, GlobalContext);
             }
             return _Result;
         }

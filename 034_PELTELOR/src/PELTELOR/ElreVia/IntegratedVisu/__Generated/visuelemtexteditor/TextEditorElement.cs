@@ -1465,21 +1465,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 bottomRight.X = (short)(Position.X + Position.Extra1);
                 bottomRight.Y = (short)(Position.Y + Position.Extra2);
                 Temp.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
-                verticalScrollBar.bae.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
-                horizontalScrollBar.bae.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
+                verticalScrollBar.Masks.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
+                horizontalScrollBar.Masks.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
                 verticalScrollBar.kfm(true, GlobalContext);
                 horizontalScrollBar.kfm(true, GlobalContext);
                 // Orientation flags: the vertical bar gets 1, the horizontal bar gets 0.
-                verticalScrollBar.bad.bbs = (1);
-                verticalScrollBar.bad.bbu = (0);
+                verticalScrollBar.Counters.Row = (1);
+                verticalScrollBar.Counters.Layer = (0);
                 verticalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - this.scrollBarWidth - 2);
                 verticalScrollBar.Position.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].Y + 2);
                 verticalScrollBar.Position.Extra2 = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y - 4);
                 verticalScrollBar.Position.Extra2 = (short)(verticalScrollBar.Position.Extra2 - this.scrollBarWidth);
                 verticalScrollBar.Position.Extra1 = scrollBarWidth;
                 verticalScrollBar.Initialize(Visualisation, GlobalContext);
-                horizontalScrollBar.bad.bbs = (0);
-                horizontalScrollBar.bad.bbt = (0);
+                horizontalScrollBar.Counters.Row = (0);
+                horizontalScrollBar.Counters.Column = (0);
                 horizontalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X + 2);
                 horizontalScrollBar.Position.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - this.scrollBarWidth - 2);
                 horizontalScrollBar.Position.Extra2 = scrollBarWidth;
@@ -1750,9 +1750,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // qjx is the highest first visible column. Example: maxLineLength 200 and 40 visible
             // columns give 160, which is also the horizontal bar's maximum.
             state.ScrollRows = (short)(maxLineLength - state.ScrollColumns);
-            horizontalScrollBar.azx = this.horizontalScrollValue;
-            horizontalScrollBar.baa = 0.0f;
-            horizontalScrollBar.bab = (float)state.ScrollRows;
+            horizontalScrollBar.ValueVariable = this.horizontalScrollValue;
+            horizontalScrollBar.MinValue = 0.0f;
+            horizontalScrollBar.MaxValue = (float)state.ScrollRows;
             this.horizontalScrollValue.RawValue = __ConversionFunctions.INT_TO_DWORD(1) & 4294967295;
             horizontalScrollValue.SetForced(true, GlobalContext);
         }
@@ -3563,9 +3563,9 @@ linesRead;
             {
                 state.BufferHandle = ((lineCount - __ConversionFunctions.INT_TO_UDINT(state.TabWidth)) & 4294967295);
             }
-            verticalScrollBar.azx = this.verticalScrollValue;
-            verticalScrollBar.baa = 0.0f;
-            verticalScrollBar.bab = (float)state.BufferHandle;
+            verticalScrollBar.ValueVariable = this.verticalScrollValue;
+            verticalScrollBar.MinValue = 0.0f;
+            verticalScrollBar.MaxValue = (float)state.BufferHandle;
             this.verticalScrollValue.RawValue = __ConversionFunctions.INT_TO_DWORD(4) & 4294967295;
             verticalScrollValue.SetForced(true, GlobalContext);
             verticalScrollBar.Update(GlobalContext);
