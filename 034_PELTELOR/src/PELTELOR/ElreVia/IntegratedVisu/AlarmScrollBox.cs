@@ -910,7 +910,7 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
             if( IsVisible( GlobalContext ) ) {
-                if( !this.RowScrollBar.dka.ue ) {
+                if( !this.RowScrollBar.Toggle.IsEnabled ) {
                     // rect is overwritten for each test, so the caller's rectangle does not
                     // survive the call.
                     rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.RowScrollBar.Bounds, GlobalContext ), GlobalContext );
@@ -918,7 +918,7 @@ namespace __Generated.visuelemsalarm
                         __RESULT = this.RowScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
                 }
-                if( !this.ColumnScrollBar.dka.ue ) {
+                if( !this.ColumnScrollBar.Toggle.IsEnabled ) {
                     rect.__MOVE( clientData.GlobalData.ChartMath.GetRegionOffset( this.ColumnScrollBar.Bounds, GlobalContext ), GlobalContext );
                     if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.ColumnScrollBar.HandleInput( visuEvent, GlobalContext );

@@ -10,8 +10,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	public class StyleSet  { // Begin of type StyleSet
   
   
-		public ColorValue Colors;  
-  		public FilledColorScheme FillScheme;  
+		public ColorValue NormalColors;  
+  		public FilledColorScheme AlarmColors;  
   
 		public StyleSet(IGlobalContext GlobalContext) {
 __GlobalContext __parentContext=(__GlobalContext)GlobalContext;
@@ -27,8 +27,8 @@ __GlobalContext __parentContext=(__GlobalContext)GlobalContext;
 
 			// Replaces the objects each time, so references taken before a reset no longer reach
 			// this set.
-			this.Colors=new ColorValue(GlobalContext);			
-this.FillScheme=new FilledColorScheme(GlobalContext);			
+			this.NormalColors=new ColorValue(GlobalContext);			
+this.AlarmColors=new FilledColorScheme(GlobalContext);			
 
 } 
   
@@ -50,10 +50,10 @@ __GlobalContext __parentContext=(__GlobalContext)GlobalContext;
 
 var __typedObject= (StyleSet)obj;
 			 
- 			// Members are deep-copied, so the copy and the source never share Colors or
- 			// FillScheme; a null member in the source throws.
- 			this.Colors=(ColorValue)__typedObject.Colors.__getDeepCopy(GlobalContext); 
-			this.FillScheme=(FilledColorScheme)__typedObject.FillScheme.__getDeepCopy(GlobalContext); 
+ 			// Members are deep-copied, so the copy and the source never share NormalColors or
+ 			// AlarmColors; a null member in the source throws.
+ 			this.NormalColors=(ColorValue)__typedObject.NormalColors.__getDeepCopy(GlobalContext); 
+			this.AlarmColors=(FilledColorScheme)__typedObject.AlarmColors.__getDeepCopy(GlobalContext); 
 
 } 
   

@@ -80,7 +80,7 @@ public class ScrollBarElement : IActivatable
     long __result = 0;
     long __functemp0 = 0;
     __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,Slider.GetUpdateCounter(GlobalContext) ,GlobalContext)&0xFFFFFFFF;
-    __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Slider.dka.ue) ,GlobalContext)&0xFFFFFFFF;
+    __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Slider.Toggle.IsEnabled) ,GlobalContext)&0xFFFFFFFF;
     __functemp0 = __ctxt.Visuelembase.VisuFctAddChecksum(__functemp0 ,ScrollLink.GetChecksum(GlobalContext) ,GlobalContext)&0xFFFFFFFF;
     __result = __functemp0;
     return __result;

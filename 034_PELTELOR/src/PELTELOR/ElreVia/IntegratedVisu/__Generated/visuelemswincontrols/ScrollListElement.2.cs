@@ -130,10 +130,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if (!((object)ClickBinding == context.Visuelembase.Constants2.NullObject)) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, ClickBinding.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!ContentElement.Toggle.ue) {
+            if (!ContentElement.Toggle.IsEnabled) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, ContentElement.GetUpdateCounter(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if (!EndColumn.Toggle.ue) {
+            if (!EndColumn.Toggle.IsEnabled) {
                 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, EndColumn.GetUpdateCounter(GlobalContext), GlobalContext) & 4294967295L;
             }
             checksum = context.Visuelembase.VisuFctAddChecksum(checksum, ComputeChecksum2(GlobalContext), GlobalContext) & 4294967295L;

@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				point = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 				// Test auf Scrollbar pint
-				if (!this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
+				if (!this.ContentElement.Toggle.IsEnabled & this.IsEvenRow(GlobalContext)) {
 					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.Bounds, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent scrollEvent = evt;
 					bool canFocus = this.CanFocus(scrollEvent, GlobalContext);
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 				}
 				// Test auf Slider pint
-				if (!this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
+				if (!this.EndColumn.Toggle.IsEnabled & this.IsEvenRow(GlobalContext)) {
 					area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.Bounds, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent sliderEvent = evt;
 					bool hasMessage = this.ProcessMessage(sliderEvent, GlobalContext);
@@ -165,13 +165,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
 						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
-							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
+							if (!scrollHit & !this.ContentElement.Toggle.IsEnabled & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.Bounds, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
-							if (!scrollHit & !this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
+							if (!scrollHit & !this.EndColumn.Toggle.IsEnabled & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.EndColumn.Bounds, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;

@@ -271,7 +271,7 @@ EndColumn.SetScrollRange(INT_TO_UDINT((short)(total+remainder)), INT_TO_UDINT(av
 BorderRight.SetVariable("m_ihorizontalpagesize", this, GlobalContext);
 BorderRight.RawValue=INT_TO_DWORD(1)&0xffffffff;
 BorderRight.SetForced(true, GlobalContext);
-EndColumn.ValueSource=BorderRight;
+EndColumn.ScaleVariable=BorderRight;
 
 }
 

@@ -433,16 +433,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if(this.ForceRedraw) {
                 // Masking with 4294967295 keeps only the low 32 bits of the colour, for example
                 // 0x1FF00FF00 becomes 0xFF00FF00.
-                element.ValueSnapshot.Fill.PrimaryColor = ExtentZ & 4294967295;
+                element.ValueSnapshot.NormalColors.PrimaryColor = ExtentZ & 4294967295;
             } else {
-                element.ValueSnapshot.Fill.PrimaryColor = this.ElementLayout.PrimaryColor & 4294967295;
+                element.ValueSnapshot.NormalColors.PrimaryColor = this.ElementLayout.PrimaryColor & 4294967295;
             }
 
             // The normal handler style is set first, so a selected row can replace it below.
             element.BoundsInfo = this.Handler;
             element.LayoutMetrics.LineWidth = 1;
             if(this.IsChildSelectable(row, GlobalContext)) {
-                element.ValueSnapshot.Fill.SecondaryColor = this.Selection.SelectionColor & 4294967295;
+                element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
 
                 if(this.Selection.UseSelectionLineWidth) {
                     element.LayoutMetrics.LineWidth = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
@@ -457,12 +457,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // ...) use ExtentX and odd rows use ExtentY.
                 if(this.ForceRedraw) {
                     if((row % 2) == 0) {
-                        element.ValueSnapshot.Fill.SecondaryColor = this.ExtentX & 4294967295;
+                        element.ValueSnapshot.NormalColors.SecondaryColor = this.ExtentX & 4294967295;
                     } else {
-                        element.ValueSnapshot.Fill.SecondaryColor = this.ExtentY & 4294967295;
+                        element.ValueSnapshot.NormalColors.SecondaryColor = this.ExtentY & 4294967295;
                     }
                 } else {
-                    element.ValueSnapshot.Fill.SecondaryColor = this.ElementLayout.SecondaryColor & 4294967295;
+                    element.ValueSnapshot.NormalColors.SecondaryColor = this.ElementLayout.SecondaryColor & 4294967295;
                 }
             }
 
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             element.LayoutMetrics = (ScaleState)this.TemplateElement.LayoutMetrics.__getDeepCopy(GlobalContext);
             if(this.IsChildSelectable(row, GlobalContext)) {
-                element.ValueSnapshot.Fill.SecondaryColor = this.Selection.SelectionColor & 4294967295;
+                element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
                 if(this.Selection.UseSelectionLineWidth) {
                     element.LayoutMetrics.LineWidth = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
                 } else {

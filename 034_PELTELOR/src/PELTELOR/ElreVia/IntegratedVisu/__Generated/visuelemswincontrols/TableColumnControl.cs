@@ -462,17 +462,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // alternates between ExtentX and ExtentY by row. Otherwise both fills come from
             // ElementLayout.
             if ((this.ForceRedraw == true)) {
-                cell.ValueSnapshot.Fill.PrimaryColor = (this.ExtentZ & 4294967295);
+                cell.ValueSnapshot.NormalColors.PrimaryColor = (this.ExtentZ & 4294967295);
             }
             else {
-                cell.ValueSnapshot.Fill.PrimaryColor = (this.ElementLayout.PrimaryColor & 4294967295);
+                cell.ValueSnapshot.NormalColors.PrimaryColor = (this.ElementLayout.PrimaryColor & 4294967295);
             }
             // The frame mode is reset to 1 first. Only a selected cell with ShowSelectionFrame
             // changes it, so a cell that was selected earlier loses its frame once it is no longer
             // selected.
             cell.LayoutMetrics.Mode = 1;
             if ((this.IsChildSelectable(rowIndex, GlobalContext) == true)) {
-                cell.ValueSnapshot.Fill.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
+                cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
                 if ((this.Selection.ShowSelectionFrame == true)) {
                     cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.TableDefaults.SelectionFrameMode;
                 }
@@ -483,14 +483,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // negative odd rowIndex gives a remainder of -1 in C#, so it also takes the
                     // ExtentY branch.
                     if (((rowIndex % 2) == 0)) {
-                        cell.ValueSnapshot.Fill.SecondaryColor = (this.ExtentX & 4294967295);
+                        cell.ValueSnapshot.NormalColors.SecondaryColor = (this.ExtentX & 4294967295);
                     }
                     else {
-                        cell.ValueSnapshot.Fill.SecondaryColor = (this.ExtentY & 4294967295);
+                        cell.ValueSnapshot.NormalColors.SecondaryColor = (this.ExtentY & 4294967295);
                     }
                 }
                 else {
-                    cell.ValueSnapshot.Fill.SecondaryColor = (this.ElementLayout.SecondaryColor & 4294967295);
+                    cell.ValueSnapshot.NormalColors.SecondaryColor = (this.ElementLayout.SecondaryColor & 4294967295);
                 }
             }
             // A global runtime switch chooses between the suffix and prefix format text for every
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Only selected cells get the selection fill. Unselected cells keep the template's
             // secondary colour from the copy above, with no alternating rows on this path.
             if ((Selected == true)) {
-                cell.ValueSnapshot.Fill.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
+                cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
                 if ((this.Selection.ShowSelectionFrame == true)) {
                     cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.TableDefaults.SelectionFrameMode;
                 }
