@@ -1016,7 +1016,7 @@ namespace visuelemswincontrols {
     /// <summary>
     /// Always returns false; bVisible is ignored.
     /// </summary>
-    public override bool Validate(bool bVisible, IGlobalContext GlobalContext) {
+    public override bool ProcessFlag(bool bVisible, IGlobalContext GlobalContext) {
       bool _Result = false;
       return _Result;
     }
