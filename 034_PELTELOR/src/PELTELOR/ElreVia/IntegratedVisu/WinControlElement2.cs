@@ -443,9 +443,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (long.TryParse((string)tmp, out _visu_temp)) TextFormat.Font.Flags = _visu_temp;
+              if (long.TryParse((string)tmp, out _visu_temp)) TextFormat.Font.Style = _visu_temp;
             } else {
-              TextFormat.Font.Flags = System.Convert.ToInt64(tmp);
+              TextFormat.Font.Style = System.Convert.ToInt64(tmp);
             }
           } catch { }
         }
@@ -455,9 +455,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (long.TryParse((string)tmp, out _visu_temp)) TextFormat.Font.Color = _visu_temp;
+              if (long.TryParse((string)tmp, out _visu_temp)) TextFormat.Font.Weight = _visu_temp;
             } else {
-              TextFormat.Font.Color = System.Convert.ToInt64(tmp);
+              TextFormat.Font.Weight = System.Convert.ToInt64(tmp);
             }
           } catch { }
         }
@@ -467,9 +467,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (long.TryParse((string)tmp, out _visu_temp)) TextFormat.Font.Charset = _visu_temp;
+              if (long.TryParse((string)tmp, out _visu_temp)) TextFormat.Font.Color = _visu_temp;
             } else {
-              TextFormat.Font.Charset = System.Convert.ToInt64(tmp);
+              TextFormat.Font.Color = System.Convert.ToInt64(tmp);
             }
           } catch { }
         }
@@ -604,9 +604,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (long.TryParse((string)tmp, out _visu_temp)) ColorSlot.Source.Flags = _visu_temp;
+              if (long.TryParse((string)tmp, out _visu_temp)) ColorSlot.Source.Style = _visu_temp;
             } else {
-              ColorSlot.Source.Flags = System.Convert.ToInt64(tmp);
+              ColorSlot.Source.Style = System.Convert.ToInt64(tmp);
             }
           } catch { }
         }
@@ -616,9 +616,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (long.TryParse((string)tmp, out _visu_temp)) ColorSlot.Source.Color = _visu_temp;
+              if (long.TryParse((string)tmp, out _visu_temp)) ColorSlot.Source.Weight = _visu_temp;
             } else {
-              ColorSlot.Source.Color = System.Convert.ToInt64(tmp);
+              ColorSlot.Source.Weight = System.Convert.ToInt64(tmp);
             }
           } catch { }
         }
@@ -628,9 +628,9 @@ namespace visuelemswincontrols {
           try {
             tmp = values[key];
             if (tmp is string) {
-              if (long.TryParse((string)tmp, out _visu_temp)) ColorSlot.Source.Charset = _visu_temp;
+              if (long.TryParse((string)tmp, out _visu_temp)) ColorSlot.Source.Color = _visu_temp;
             } else {
-              ColorSlot.Source.Charset = System.Convert.ToInt64(tmp);
+              ColorSlot.Source.Color = System.Convert.ToInt64(tmp);
             }
           } catch { }
         }

@@ -476,8 +476,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) Geometry.Font.CharSet = i;
-                        else if(!(val is string)) Geometry.Font.CharSet = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) Geometry.Font.Weight = i;
+                        else if(!(val is string)) Geometry.Font.Weight = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
@@ -611,8 +611,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) ItemElement.Source.CharSet = i;
-                        else if(!(val is string)) ItemElement.Source.CharSet = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) ItemElement.Source.Weight = i;
+                        else if(!(val is string)) ItemElement.Source.Weight = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
