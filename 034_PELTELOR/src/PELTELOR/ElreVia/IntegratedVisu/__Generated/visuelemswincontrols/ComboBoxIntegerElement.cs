@@ -1362,7 +1362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// for oob, pkl, pkm and pkn below.
 				if (Layout.defaultValue == ((short) (-1)))
 				{
-					Layout.defaultValue = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ScrollBarSize.GetString(), (System.Int32)((System.Int32) (20)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+					Layout.defaultValue = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ScrollBarSize.GetString(), (System.Int32)((System.Int32) (20)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 				}
 				useStyleSettings = true;
 				if (IsHandlingInput)
@@ -1383,19 +1383,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						globals.Visuelembase.jkw(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 						useStyleSettings = false;
 					}
-					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
-					IsReversed = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
+					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
+					IsReversed = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
 				}
 				if (useStyleSettings)
 				{
-					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont)pay, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					ListBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					TextBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					ListBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont)pay, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					ListBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					TextBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					ListBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					tooltipText = Tooltip;
 					Tooltip.__MOVE(__GlobalContext.LeftAlignment);
-					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHorizontalAlignment.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ComboBoxIntegerHorizontalAlignment.GetString(), tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					// The horizontal alignment code is LEFT 0, RIGHT 2, anything else 1. It is
 					// ORed with the vertical code (TOP 0, BOTTOM 8, else 4) when text is drawn.
 					if (stGetValueText.Equals((Object)"LEFT"))
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					Tooltip.__MOVE(__GlobalContext.VerticalCenter);
-					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerVerticalAlignment.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ComboBoxIntegerVerticalAlignment.GetString(), tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					if (stGetValueText.Equals((Object)"TOP"))
 					{
 						TextBox.Size = ((short) (0));
@@ -1436,21 +1436,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ArrowBox = (TextStyle)(TextBox.__getDeepCopy(GlobalContext));
 				if (DisplayMode == 8)
 				{
-					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)ArrowBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)ArrowBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				}
-				ItemOffset.SecondaryColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+				ItemOffset.SecondaryColor = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				ItemOffset.PrimaryColor = ((long) (ItemOffset.SecondaryColor & 0xFFFFFFFF));
-				FrameColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlColor.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+				FrameColor = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlColor.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				if (DisplayMode == 8)
 				{
-					AnchorX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerBoxColor.GetString(), (System.Int64)((System.Int64) (0xFF505050)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					AnchorX = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerBoxColor.GetString(), (System.Int64)((System.Int64) (0xFF505050)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					
 					DrawState.StartTicks = ((long) (AnchorX & 0xFFFFFFFF));
-					RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFBEBEBE)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFBEBEBE)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				}
 				else
 				{
@@ -1458,12 +1458,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						
 						DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
-						DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFF4D4D4D)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFF4D4D4D)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					}
 					else
 					{
@@ -1471,15 +1471,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							
 							DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
-							DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFFB3B3B3)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							OffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (System.Int64)((System.Int64) (0xFF787878)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							AltOffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							AltOffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (System.Int64)((System.Int64) (0xFF0079FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFFB3B3B3)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							OffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (System.Int64)((System.Int64) (0xFF787878)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							AltOffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							AltOffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (System.Int64)((System.Int64) (0xFF0079FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 						}
 						else
 						{
@@ -1487,8 +1487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
 							DrawState.CurrentTicks = ((long) (globals.Visuelembase.AdjustBrightness((System.Int64)FrameColor, (System.Int16)((System.Int16) (158)), GlobalContext) & 0xFFFFFFFF));
 							DrawState.DurationTicks = ((long) (globals.Visuelembase.AdjustBrightness((System.Int64)FrameColor, (System.Int16)((System.Int16) (98)), GlobalContext) & 0xFFFFFFFF));
-							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFFE0E0E0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFD4D0C8)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFFE0E0E0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFD4D0C8)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 							OffsetX = ((long) (0xFF000000));
 						}
 					}
@@ -1501,7 +1501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+					VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 				}
 				if (Selection.useFixedSize)
 				{
@@ -1524,17 +1524,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// Theme sizes get +1 added. Example: the default of 30 gives ScrollIndex 31. A
 					// value written into Layout gets the same +1.
-					ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
-					ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
-					ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
-					ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
-					ItemRect.Extra2 = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+					ItemRect.Extra2 = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 				}
 				else
 				{
 					if (Layout.lowerLimit == -1)
 					{
-						ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+						ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 					}
 					else
 					{
@@ -1542,7 +1542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (Layout.lowerWarning == -1)
 					{
-						ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+						ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 					}
 					else
 					{
@@ -1550,7 +1550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (Layout.upperLimit == -1)
 					{
-						ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+						ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 					}
 					else
 					{
@@ -1558,7 +1558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (Layout.upperWarning == -1)
 					{
-						ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+						ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 					}
 					else
 					{
@@ -1567,7 +1567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 
 				Tooltip.__MOVE(__GlobalContext.TrueText);
-				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 
 				ListBox2.kfm(true, GlobalContext);
 				ListBox2.ValueVariable = FirstRowVariable;
@@ -4364,7 +4364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+				VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 			}
 			if (IsHandlingInput)
 			{
