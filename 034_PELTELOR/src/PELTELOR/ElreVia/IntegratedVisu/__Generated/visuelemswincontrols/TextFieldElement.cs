@@ -2107,7 +2107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             return drawn;
         }
-        public virtual bool DrawFrameDeepened(ChildSlots qk, VisualElement apg, ClientData2 qo, IGlobalContext GlobalContext)
+        public virtual bool DrawFrameDeepened(ChildSlots qk, visuelembase.VisualElement apg, ClientData2 qo, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             qk = (ChildSlots)qk.__getDeepCopy(GlobalContext);
@@ -2708,7 +2708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             return rendered;
         }
-        public virtual bool DrawFrameRaised(ChildSlots qk, VisualElement apg, ClientData2 qo, IGlobalContext GlobalContext)
+        public virtual bool DrawFrameRaised(ChildSlots qk, visuelembase.VisualElement apg, ClientData2 qo, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             qk = (ChildSlots)qk.__getDeepCopy(GlobalContext);
