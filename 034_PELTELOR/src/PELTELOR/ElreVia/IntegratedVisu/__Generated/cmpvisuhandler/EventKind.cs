@@ -6,6 +6,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
     /// The event kinds of the visualisation handler library, one instance per global context
     /// (<c>__GlobalContext.Cmpvisuhandler.EventKind</c>). akf is the kind of no event: a new
     /// VisuEvent starts with it, and the event queue drops events of that kind.
+    /// No line gives the values after akn: they are this build's own, the host's (which feeds the events) to follow. The
+    /// old names run in declaration order (as Idq's constants do), so MouseDown/MouseUp/MouseMove (old akg/akh/akj) and
+    /// ako/akq/akr take the places of the powers of two that akm = 128 and akn = 256 belong to; the versions akz and
+    /// ExactSizeVersion (old ala) are ordered as they are declared; awh stands apart, above them all.
     /// </summary>
     public class EventKind
     {
@@ -17,6 +21,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         /// </summary>
         public long akm;
         public long akn;
+        public long MouseDown;
+        public long MouseUp;
+        public long MouseMove;
+        /// <summary>The edit box, file dialog and client size results that the client sends back (HandleInput's branches).</summary>
+        public long ako;
+        public long akq;
+        public long akr;
+        /// <summary>E_VisuInput_Capture (Uqs.cs names it on its line): the capture event.</summary>
+        public long awh;
+        /// <summary>
+        /// Protocol versions compared with GlobalData.ProtocolVersion: below ExactSizeVersion a bottom-right corner is
+        /// inclusive; the trace and date range elements run their base Update with the version akz.
+        /// </summary>
+        public long akz;
+        public long ExactSizeVersion;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -28,6 +47,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.akf = 0;
             this.akm = 128;
             this.akn = 256;
+            this.MouseDown = 2;
+            this.MouseUp = 4;
+            this.MouseMove = 16;
+            this.ako = 512;
+            this.akq = 2048;
+            this.akr = 4096;
+            this.awh = 1048576;
+            this.akz = 1;
+            this.ExactSizeVersion = 2;
         }
     }
 }

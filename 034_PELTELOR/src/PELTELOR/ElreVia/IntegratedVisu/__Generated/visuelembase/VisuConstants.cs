@@ -260,6 +260,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public short CornerBottomLeft;
         
+        /// <summary>
+        /// The event source whose events go straight to an element's input handler (old E.dew). No line gives its
+        /// value: it is this build's own, apart from every kind in cmpvisuhandler.EventKind and the Code5xx kinds.
+        /// </summary>
+        public long InputSource;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.BitOne = 1;
             this.BitTwo = 2;
@@ -377,6 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.CornerTopRight = 1;
             this.CornerBottomRight = 2;
             this.CornerBottomLeft = 3;
+            this.InputSource = 4194304;
         }
         
         /// <summary>

@@ -2735,7 +2735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // skipped.
             if ((((object)(this.InputHandler) != f.Visuelembase.Defaults.Null) 
                         && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source 
-                        == f.Visuelembase.Defaults.InputSource)))
+                        == f.Visuelembase.Constants2.InputSource)))
             {
                 result = this.InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)), this.Data, this, this.SelectedIndex, GlobalContext);
                 return result;

@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HandleInput = false;
 			VisuFbInputBase handler=inputHandler;
 			bool handled = false;
-			if (!(inputHandler==g.Visuelembase.E.yd) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.E.dew|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.Fd.aks)) {
+			if (!(inputHandler==g.Visuelembase.E.yd) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.Constants2.InputSource|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.Fd.aks)) {
 				HandleInput=inputHandler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 				return HandleInput;
 			}
