@@ -4061,7 +4061,7 @@ namespace PELTELOR.ElreVia
                                     else
                                     {
                                     }
-                                    di = (long)((uint)(di | f.Visuelembase.E.bbd)) & (long)0xffffffff;
+                                    di = (long)((uint)(di | f.Visuelembase.Constants2.bbd)) & (long)0xffffffff;
                                     if (bff.opz.oqg)
                                     {
                                         di = (long)((uint)(di | f.Visuelembase.Constants2.FourLong)) & (long)0xffffffff;

@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
     /// The event kinds of the visualisation handler library, one instance per global context
     /// (<c>__GlobalContext.Cmpvisuhandler.EventKind</c>). akf is the kind of no event: a new
     /// VisuEvent starts with it, and the event queue drops events of that kind.
-    /// No line gives the values after akn: they are this build's own, the host's (which feeds the events) to follow. The
-    /// old names run in declaration order (as Idq's constants do), so MouseDown/MouseUp/MouseMove (old akg/akh/akj) and
+    /// No line gives the values but akf/akm/akn: the others are this build's own, the host's (which feeds the events) to follow. The
+    /// old names run in declaration order (as Idq's constants do), so MouseDown/MouseUp/MouseMove (old akg/akh/akj), aki, akl and
     /// ako/akq/akr take the places of the powers of two that akm = 128 and akn = 256 belong to; the versions akz and
     /// ExactSizeVersion (old ala) are ordered as they are declared; awh stands apart, above them all.
     /// </summary>
@@ -24,6 +24,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long MouseDown;
         public long MouseUp;
         public long MouseMove;
+        /// <summary>The double click (aki, the input base runs ExecuteMouseDblClick) and the pointer ownership event (akl, its Flags
+        /// say which change; the scroll list replays it as a MouseUp at the last MouseDown point).</summary>
+        public long aki;
+        public long akl;
         /// <summary>The edit box, file dialog and client size results that the client sends back (HandleInput's branches).</summary>
         public long ako;
         public long akq;
@@ -50,6 +54,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.MouseDown = 2;
             this.MouseUp = 4;
             this.MouseMove = 16;
+            this.aki = 8;
+            this.akl = 64;
             this.ako = 512;
             this.akq = 2048;
             this.akr = 4096;

@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						agg_local.TransformPoints((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
 						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka - Position.Extra3));
 						// The biy flag is added only when the box is rotated.
-						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.Constants2.biy), true, Data, qp, GlobalContext);
 					}
 					else
 					{
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka + Position.Extra3));
 						agg_local.TransformPoints((Int16)(4), cio_local.Items, __vvar0, GlobalContext);
 						agg_local.Effect.InteriorRotation = (Int16)((cjn.cka - Position.Extra3));
-						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.E.biy), true, Data, qp, GlobalContext);
+						Data.GlobalData.ChartMath.DrawCharText(cio_local, cjn.rg, cfa, rh, (((((UInt32)(1)) | __ConversionFunctions.INT_TO_DWORD((Int16)(4)))) | __context.Visuelembase.Constants2.biy), true, Data, qp, GlobalContext);
 					}
 					else
 					{

@@ -669,17 +669,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // afi selects the text alignment flag: 0, 1 and 2 each take a different flag from
                 // E. Any other value leaves txtColor at 0 apart from the bbw flag below.
                 if ((this.afi == 0)) {
-                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.Mask4096 | __dummyGlobalContext.Visuelembase.E.bba) 
-                                    | __dummyGlobalContext.Visuelembase.E.bbd))));
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.Mask4096 | __dummyGlobalContext.Visuelembase.Constants2.bba) 
+                                    | __dummyGlobalContext.Visuelembase.Constants2.bbd))));
                 }
                 if ((this.afi == 1)) {
-                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.Mask8192 | __dummyGlobalContext.Visuelembase.E.bba) 
-                                    | __dummyGlobalContext.Visuelembase.E.bbd))));
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.Mask8192 | __dummyGlobalContext.Visuelembase.Constants2.bba) 
+                                    | __dummyGlobalContext.Visuelembase.Constants2.bbd))));
                 }
                 if ((this.afi == 2)) {
                     txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.NoneLong | __dummyGlobalContext.Visuelembase.Constants2.TwoLong) 
-                        | __dummyGlobalContext.Visuelembase.E.bba)
-                                    | __dummyGlobalContext.Visuelembase.E.bbd)));
+                        | __dummyGlobalContext.Visuelembase.Constants2.bba)
+                                    | __dummyGlobalContext.Visuelembase.Constants2.bbd)));
                 }
                 if (this.bbw) {
                     txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.Constants2.FourLong)));

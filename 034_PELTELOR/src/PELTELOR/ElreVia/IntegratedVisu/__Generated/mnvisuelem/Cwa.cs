@@ -605,7 +605,7 @@ public void SetErrorText(string stError)
                     if(cond) {
                         vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                     }
-                    vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
+                    vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.Constants2.bbd | cGlobalContext.Visuelembase.Constants2.bba)))) & 0xFFFFFFFF;
                     handler = this.Data.GlobalData.ChartMath;
                     cond = (handler.DrawRegion(elementGeometry, this.Data, (GlobalContext)));
                     if(cond) {
@@ -690,7 +690,7 @@ public void SetErrorText(string stError)
                             if(cond) {
                                 vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                             }
-                            vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
+                            vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.Constants2.bbd | cGlobalContext.Visuelembase.Constants2.bba)))) & 0xFFFFFFFF;
                             this.cwo = this.byi.X;
                             this.cwp = this.byi.Y;
                             this.cwr = this.byi.Extra1;

@@ -266,6 +266,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// </summary>
         public long InputSource;
         
+        /// <summary>
+        /// Another event source, tested beside MouseMove for a refresh (old E.deu); this build's own value, as InputSource's.
+        /// </summary>
+        public long deu;
+        
+        /// <summary>
+        /// The protocol version from which the alarm table drops its scroll offset (old E.che). No line gives it or
+        /// orders it against EventKind's versions: it is this build's own, above ExactSizeVersion.
+        /// </summary>
+        public long che;
+        
+        /// <summary>
+        /// The text alignment flags that the host's painter reads (old E.baz..bbe): left, horizontal centre, right,
+        /// top, vertical centre, bottom. The elements map their alignment 1/2 to bba/bbb and 4/8 to bbd/bbe, and
+        /// other callers hand the configured alignment to the same flags unchanged, so they are the values of
+        /// VISUENUMHORIZONTALALIGNMENT/VISUENUMVERTICALALIGNMENT (__EnumValueLookup): left and top are 0.
+        /// </summary>
+        public long baz;
+        
+        public long bba;
+        
+        public long bbb;
+        
+        public long bbc;
+        
+        public long bbd;
+        
+        public long bbe;
+        
+        /// <summary>
+        /// The text flag of rotated text (old E.biy, added when the text box is turned). No line gives its value:
+        /// it is this build's own, the bit above Mask8192.
+        /// </summary>
+        public long biy;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.BitOne = 1;
             this.BitTwo = 2;
@@ -384,6 +419,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.CornerBottomRight = 2;
             this.CornerBottomLeft = 3;
             this.InputSource = 4194304;
+            this.deu = 2097152;
+            this.che = 3;
+            this.baz = 0;
+            this.bba = 1;
+            this.bbb = 2;
+            this.bbc = 0;
+            this.bbd = 4;
+            this.bbe = 8;
+            this.biy = 16384;
         }
         
         /// <summary>

@@ -953,7 +953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			// Uses | and not ||, so both comparisons are evaluated. Events that match neither
 			// source fall back to the contact-kind test.
-			if (visuEvent.Source == __globalContext.Visuelembase.E.deu | visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseMove)
+			if (visuEvent.Source == __globalContext.Visuelembase.Constants2.deu | visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseMove)
 			{
 				result = true;
 			}

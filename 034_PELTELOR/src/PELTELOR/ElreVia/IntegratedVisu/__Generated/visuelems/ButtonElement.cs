@@ -2591,37 +2591,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // than 0, 4 or 8) add no vertical or horizontal alignment bit.
                 if (TextFormat.Row==0)
                 {
-                    textFlags= (long)((textFlags | Global.Visuelembase.E.baz)) & (long)(4294967295);
+                    textFlags= (long)((textFlags | Global.Visuelembase.Constants2.baz)) & (long)(4294967295);
                 }
                 else
                 {
                     if (TextFormat.Row==1)
                     {
-                        textFlags= (long)((textFlags | Global.Visuelembase.E.bba)) & (long)(4294967295);
+                        textFlags= (long)((textFlags | Global.Visuelembase.Constants2.bba)) & (long)(4294967295);
                     }
                     else
                     {
                         if (TextFormat.Row==2)
                         {
-                            textFlags= (long)((textFlags | Global.Visuelembase.E.bbb)) & (long)(4294967295);
+                            textFlags= (long)((textFlags | Global.Visuelembase.Constants2.bbb)) & (long)(4294967295);
                         }
                     }
                 }
                 if (TextFormat.Column==0)
                 {
-                    textFlags= (long)((textFlags | Global.Visuelembase.E.bbc)) & (long)(4294967295);
+                    textFlags= (long)((textFlags | Global.Visuelembase.Constants2.bbc)) & (long)(4294967295);
                 }
                 else
                 {
                     if (TextFormat.Column==4)
                     {
-                        textFlags= (long)((textFlags | Global.Visuelembase.E.bbd)) & (long)(4294967295);
+                        textFlags= (long)((textFlags | Global.Visuelembase.Constants2.bbd)) & (long)(4294967295);
                     }
                     else
                     {
                         if (TextFormat.Column==8)
                         {
-                            textFlags= (long)((textFlags | Global.Visuelembase.E.bbe)) & (long)(4294967295);
+                            textFlags= (long)((textFlags | Global.Visuelembase.Constants2.bbe)) & (long)(4294967295);
                         }
                     }
                 }

@@ -1187,14 +1187,14 @@ if ((long) context.Visuelembase.GetStringLength(this.bwu.Caption, GlobalContext)
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Commands.IsDirty)
 {
-this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.Caption, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.Caption, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.Constants2.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
 }
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.GlobalData.ChartMath.DrawCharText(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.DrawCharText(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.Constants2.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }

@@ -1650,19 +1650,19 @@ using PELTELOR.ElreVia.VisuGenerated;
                 }
             }
             if ((this.HorizontalAlignment == 1)) {
-                f__tmp1 = ((f__tmp1 | context.Visuelembase.E.bba) & 4294967295);
+                f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.bba) & 4294967295);
             }
             else {
                 if ((this.HorizontalAlignment == 2)) {
-                    f__tmp1 = ((f__tmp1 | context.Visuelembase.E.bbb) & 4294967295);
+                    f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.bbb) & 4294967295);
                 }
             }
             if ((this.VerticalAlignment == 4)) {
-                f__tmp1 = ((f__tmp1 | context.Visuelembase.E.bbd) & 4294967295);
+                f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.bbd) & 4294967295);
             }
             else {
                 if ((this.VerticalAlignment == 8)) {
-                    f__tmp1 = ((f__tmp1 | context.Visuelembase.E.bbe) & 4294967295);
+                    f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.bbe) & 4294967295);
                 }
             }
             return f__tmp1;
@@ -1760,7 +1760,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                             }
                             if (context.Visuelembase.Commands.IsDirty) {
                                 this.Data.GlobalData.ChartMath.bcm(textRegion, textStyle.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.Caption, this.ElementText.Caption, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
-                                                | context.Visuelembase.E.biy) 
+                                                | context.Visuelembase.Constants2.biy) 
                                                 | textStyle.Alignment), this.Data, renderTarget, GlobalContext);
                             }
                             else {
@@ -1768,7 +1768,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 char[] tmp2 = context.Visuelembase.Caa(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
                                 captionText = tmp2;
                                 this.Data.GlobalData.ChartMath.DrawCharText(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
-                                                | context.Visuelembase.E.biy) 
+                                                | context.Visuelembase.Constants2.biy) 
                                                 | textStyle.Alignment), true, this.Data, renderTarget, GlobalContext);
                             }
                         }

@@ -1941,12 +1941,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				// When bbh is set, the raw buffer is drawn with the visualisation namespace.
 				// Otherwise the caption is converted first.
 				if (g.Visuelembase.Ct.bbh) {
-					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Ct.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Ct.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
 				} else {
 					ElementTexts texts=text;
 					char[] converted=g.Visuelembase.Caa(caption, Visualisation, texts, GlobalContext);
 					displayText=converted;
-					Data.GlobalData.ChartMath.rz(bounds, textStyle.Font, displayText, g.Visuelembase.Ct.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.rz(bounds, textStyle.Font, displayText, g.Visuelembase.Ct.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
 				}
 			}
 			return DrawLine;

@@ -1911,7 +1911,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       f_Context.Visuelembase.Cn(Bounds, Position.Extra3, CenterPoint, GlobalContext);
     }
     Data.GlobalData.ChartMath.DrawElementFrame(Bounds, 0, look, colorScheme, Data, paintBuffer, GlobalContext);
-    Data.GlobalData.ChartMath.DrawText2(Bounds, f_TempVisAttr.Font, f_text.value, false, f_TempVisAttr.Style | f_TempVisAttr.Size | f_Context.Visuelembase.E.biy | f_TempVisAttr.Alignment, Data, paintBuffer, true, GlobalContext);
+    Data.GlobalData.ChartMath.DrawText2(Bounds, f_TempVisAttr.Font, f_text.value, false, f_TempVisAttr.Style | f_TempVisAttr.Size | f_Context.Visuelembase.Constants2.biy | f_TempVisAttr.Alignment, Data, paintBuffer, true, GlobalContext);
     if (f_Context.Visuelembase.GetStringLength(Texts.Caption, GlobalContext) > 0) {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
       f_Attrib2 = f_Attrib;

@@ -2398,14 +2398,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // id, and drawing the already formatted caption text.
                 if (__globalcontext.Visuelembase.Commands.IsDirty)
                 {
-                    this.Data.GlobalData.ChartMath.bcm(tmpBaseRect, tmpFont.Font, new __GEN1.__IecString(this.Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), this.TextListId, this.TextState.Caption, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, this.Data, refF, GlobalContext);
+                    this.Data.GlobalData.ChartMath.bcm(tmpBaseRect, tmpFont.Font, new __GEN1.__IecString(this.Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), this.TextListId, this.TextState.Caption, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.Constants2.biy | tmpFont.Alignment, this.Data, refF, GlobalContext);
                 }
                 else
                 {
                     visuelembase.ElementTexts __funcparam0 = this.TextState;
                     char[] __result0 = __globalcontext.Visuelembase.Caa(this.TextVariable, this.Visualisation, __funcparam0, GlobalContext);
                     text=__result0;
-                    this.Data.GlobalData.ChartMath.DrawCharText(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawCharText(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.Constants2.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
                 }
             }
             return __result;

@@ -2627,14 +2627,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 if (Context.Visuelembase.Commands.IsDirty)
                 {
-                    Data.GlobalData.ChartMath.bcm(tmp, currI18n2.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), TextValue, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, Data, mobjSWLink, GlobalContext);
+                    Data.GlobalData.ChartMath.bcm(tmp, currI18n2.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), TextValue, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.Constants2.biy | currI18n2.Alignment, Data, mobjSWLink, GlobalContext);
                 }
                 else
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Reference5 = TextState;
                     var Ref6 = Context.Visuelembase.Caa(TooltipElement, Visualisation, Reference5, GlobalContext);
                     locstr = Ref6;
-                    Data.GlobalData.ChartMath.DrawCharText(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.Constants2.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
                 }
             }
             return ret;

@@ -976,7 +976,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         // Cell columns are counted until their width exceeds the area width, and one is
         // subtracted.
         qcp ((short) (jpn (pkm.ppr(GlobalContext), areaSize.X, GlobalContext) - 1), GlobalContext);
-        if (!(ami.GlobalData.ProtocolVersion < context.Visuelembase.E.che))
+        if (!(ami.GlobalData.ProtocolVersion < context.Visuelembase.Constants2.che))
         {
           scrollOffset.X = 0;
           scrollOffset.Y = 0;

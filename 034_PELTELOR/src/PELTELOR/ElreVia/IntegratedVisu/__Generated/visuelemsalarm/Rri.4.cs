@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X - rvy(GlobalContext)));
 							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].X = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X;
 						}
-						flags = (flags | __gCtx.Visuelembase.E.bbd) & 0xFFFFFFFF;
+						flags = (flags | __gCtx.Visuelembase.Constants2.bbd) & 0xFFFFFFFF;
 						if (bff.DisplayOptions.Transparent)
 						{
 							flags = (flags | __gCtx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         }
                         // The 32-bit masks keep the style flags within the UDINT range after they
                         // are combined.
-                        dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.E.bbd ) & 4294967295L;
+                        dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.Constants2.bbd ) & 4294967295L;
                         if(CallData.DisplayOptions.Transparent == true)
                         {
                             dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.Constants2.FourLong ) & 4294967295L;

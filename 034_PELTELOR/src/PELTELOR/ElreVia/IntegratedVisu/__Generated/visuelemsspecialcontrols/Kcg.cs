@@ -149,14 +149,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
                 __functionValue = (long)(__globalContext.Visuelembase.Constants2.Mask4096 & (long)4294967295L);
             }
             if ((kcv.bby == 1)) {
-                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bba) & (long)4294967295L);
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.Constants2.bba) & (long)4294967295L);
             } else if ((kcv.bby == 2)) {
-                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bbb) & (long)4294967295L);
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.Constants2.bbb) & (long)4294967295L);
             }
             if ((kcv.bbz == 4)) {
-                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bbd) & (long)4294967295L);
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.Constants2.bbd) & (long)4294967295L);
             } else if ((kcv.bbz == 8)) {
-                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bbe) & (long)4294967295L);
+                __functionValue = (long)((__functionValue | __globalContext.Visuelembase.Constants2.bbe) & (long)4294967295L);
             }
             return __functionValue;
         }

@@ -222,19 +222,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			}
 			if (properties.offset == 1)
 			{
-				flags = (flags | __FileScope.Visuelembase.E.bba) & 4294967295L;
+				flags = (flags | __FileScope.Visuelembase.Constants2.bba) & 4294967295L;
 			}
 			else if (properties.offset == 2)
 			{
-				flags = (flags | __FileScope.Visuelembase.E.bbb) & 4294967295L;
+				flags = (flags | __FileScope.Visuelembase.Constants2.bbb) & 4294967295L;
 			}
 			if (properties.length == 4)
 			{
-				flags = (flags | __FileScope.Visuelembase.E.bbd) & 4294967295L;
+				flags = (flags | __FileScope.Visuelembase.Constants2.bbd) & 4294967295L;
 			}
 			else if (properties.length == 8)
 			{
-				flags = (flags | __FileScope.Visuelembase.E.bbe) & 4294967295L;
+				flags = (flags | __FileScope.Visuelembase.Constants2.bbe) & 4294967295L;
 			}
 			return flags;
 		} //ComputeFlags;

@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 center.X = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X + (size / 2))));
                 center.Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (size / 2))));
                 _GlobalContext.Visuelembase.Cn(bounds, 90, center, GlobalContext);
-                rotationFlag = (_GlobalContext.Visuelembase.E.biy & 4294967295L);
+                rotationFlag = (_GlobalContext.Visuelembase.Constants2.biy & 4294967295L);
                 verticalAlign = ((short)(8));
             }
             // Alignment values and the rotation flag are combined with a bitwise OR into one flags

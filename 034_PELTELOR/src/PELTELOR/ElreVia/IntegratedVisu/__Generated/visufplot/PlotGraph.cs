@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         }
                         points.OffsetPoints(offsetX, offsetY, GlobalContext);
                         region = points.ToScaledPoints(GlobalContext);
-                        textFlags = (long)(textFlags | (long)f.Visuelembase.E.biy) & (long)4294967295;
+                        textFlags = (long)(textFlags | (long)f.Visuelembase.Constants2.biy) & (long)4294967295;
                         // The four rotated corners give this label's extent. They also widen the
                         // shared bounds fields that DrawPlot reset before the pass.
                         minX = (short)32767;
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     }
                     else if ((int)CaptionAlignment == 2)
                     {
-                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.NoneLong | (long)f.Visuelembase.Constants2.TwoLong | (long)f.Visuelembase.E.baz | (long)f.Visuelembase.E.bbc) & (long)4294967295;
+                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.NoneLong | (long)f.Visuelembase.Constants2.TwoLong | (long)f.Visuelembase.Constants2.baz | (long)f.Visuelembase.Constants2.bbc) & (long)4294967295;
                     }
                     // A CaptionNumber of -1 means no caption id is passed.
                     if ((int)CaptionNumber != -1)

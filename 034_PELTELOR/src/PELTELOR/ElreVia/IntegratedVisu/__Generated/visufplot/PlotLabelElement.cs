@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         }
                         else if (this.Alignment == 2)
                         {
-                            TextFlags = (TextFlags | Context.Visuelembase.Constants2.NoneLong | Context.Visuelembase.Constants2.TwoLong | Context.Visuelembase.E.baz | Context.Visuelembase.E.bbc) & 0xffffffff;
+                            TextFlags = (TextFlags | Context.Visuelembase.Constants2.NoneLong | Context.Visuelembase.Constants2.TwoLong | Context.Visuelembase.Constants2.baz | Context.Visuelembase.Constants2.bbc) & 0xffffffff;
                         }
 
                         // A SecondaryIndex of -1 means no text colour override; any other value

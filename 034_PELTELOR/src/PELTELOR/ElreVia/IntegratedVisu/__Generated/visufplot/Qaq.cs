@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				center.X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X+height/2));
 				center.Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y+height/2));
 				globals.Visuelembase.Cn(textRect,90,center,GlobalContext);
-				rotationFlag = globals.Visuelembase.E.biy&4294967295L;
+				rotationFlag = globals.Visuelembase.Constants2.biy&4294967295L;
 				verticalFlags = 8;
 			}
 			qax.DrawCharText(textRect,fontInfo,text,wide,horizontalFlags|verticalFlags|rotationFlag,true,qay,qaz,GlobalContext);

@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           }
           else if ((this.lnh == 2)) {
             titleFlags = ((long)((((((titleFlags | globals.Visuelembase.Constants2.NoneLong) | globals.Visuelembase.Constants2.TwoLong) 
-                          | globals.Visuelembase.E.baz) | globals.Visuelembase.E.bbc) & 4294967295)));
+                          | globals.Visuelembase.Constants2.baz) | globals.Visuelembase.Constants2.bbc) & 4294967295)));
           }
           else {
           }

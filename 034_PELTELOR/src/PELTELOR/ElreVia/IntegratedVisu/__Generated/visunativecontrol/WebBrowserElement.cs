@@ -817,7 +817,7 @@ public override bool Activate(
 			
 			// compute area to repaint in window coordinates:
 			uiFlags = globalContext.Visuelembase.Constants2.Mask4096 & 0xFFFFFFFF;
-			uiFlags = (uiFlags |globalContext.Visuelembase.E.bba |globalContext.Visuelembase.E.bbd)& 0xFFFFFFFF;
+			uiFlags = (uiFlags |globalContext.Visuelembase.Constants2.bba |globalContext.Visuelembase.Constants2.bbd)& 0xFFFFFFFF;
 			
 			// This asks the host to draw the native window of class "BrowserControl" over the
 			// computed area. The window text passed is cWindow.
