@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             if ((this.SelectedIndex >= ((int)(0))))
                             {
                                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source 
-                                            == f.Cmpvisuhandler.EventTypes.MouseDown))
+                                            == f.Cmpvisuhandler.EventKind.MouseDown))
                                 {
                                     result = handler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)), this.Data, this, this.SelectedIndex, GlobalContext);
                                 }

@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int scrollRow = 0;
 			IAlarmTableData tableData = null;
 			int visibleRows = 0;
-			if ( eventType == globals.Cmpvisuhandler.EventKind.akg )
+			if ( eventType == globals.Cmpvisuhandler.EventKind.MouseDown )
 			{
 				tableData = GetTableData(GlobalContext);
 				// The Y position is made relative to the element top, less the header height
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short bottom = 0;
 			short state = 0;
 			// Sort handling applies only to a click event on a visible, filtered header.
-			if ( ( IsFiltered(GlobalContext) & ( eventType == globals.Cmpvisuhandler.EventKind.akg ) )
+			if ( ( IsFiltered(GlobalContext) & ( eventType == globals.Cmpvisuhandler.EventKind.MouseDown ) )
 				& IsNotHidden(GlobalContext) )
 			{
 				rowRect = CreateRowElement(Rows.GetSelectedRow(GlobalContext), GlobalContext);
