@@ -2735,7 +2735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // skipped.
             if ((((object)(this.InputHandler) != f.Visuelembase.Defaults.Null) 
                         && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source 
-                        == f.Visuelembase.Defaults.InputSource)))
+                        == f.Visuelembase.Constants2.InputSource)))
             {
                 result = this.InputHandler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)), this.Data, this, this.SelectedIndex, GlobalContext);
                 return result;
@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             if ((this.SelectedIndex >= ((int)(0))))
                             {
                                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source 
-                                            == f.Cmpvisuhandler.EventTypes.MouseDown))
+                                            == f.Cmpvisuhandler.EventKind.MouseDown))
                                 {
                                     result = handler.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)), this.Data, this, this.SelectedIndex, GlobalContext);
                                 }

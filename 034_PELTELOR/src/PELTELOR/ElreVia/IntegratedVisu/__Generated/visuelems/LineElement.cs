@@ -1942,12 +1942,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				// When bbh is set, the raw buffer is drawn with the visualisation namespace.
 				// Otherwise the caption is converted first.
 				if (g.Visuelembase.Commands.bbh) {
-					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
 				} else {
 					ElementTexts texts=text;
 					char[] converted=g.Visuelembase.Caa(caption, Visualisation, texts, GlobalContext);
 					displayText=converted;
-					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.E.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
 				}
 			}
 			return DrawLine;
@@ -2196,7 +2196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HandleInput = false;
 			VisuFbInputBase handler=inputHandler;
 			bool handled = false;
-			if (!(inputHandler==g.Visuelembase.Constants2.NullObject) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.E.dew|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.EventKind.aks)) {
+			if (!(inputHandler==g.Visuelembase.Constants2.NullObject) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.Constants2.InputSource|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.EventKind.aks)) {
 				HandleInput=inputHandler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 				return HandleInput;
 			}
