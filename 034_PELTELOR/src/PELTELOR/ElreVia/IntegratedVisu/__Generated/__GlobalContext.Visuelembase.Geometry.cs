@@ -1,6 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PointList = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList;
 	using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
 	using ShapePoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint;
 	using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
@@ -244,6 +245,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				result.X = unchecked((short) ((packed >> 16) & 65535L));
 				result.Y = unchecked((short) (packed & 65535L));
 				return result;
+			}
+
+			/// <summary>
+			/// Copies the points of source into target by value, with its count (WaitingCube copies each face
+			/// into a face list, and that into its scratch list, before it draws it): target keeps points of its
+			/// own, so what is done to them leaves the source's points as they are. Its array is reused while
+			/// it holds the count.
+			/// </summary>
+			public void CopyPointList(PointList source, PointList target, IGlobalContext GlobalContext)
+			{
+				if (target.Points == null || target.Points.Length < source.Count)
+				{
+					target.Points = new VisuPoint[source.Count];
+				}
+				for (int index = 0; index < source.Count; index++)
+				{
+					if (target.Points[index] == null)
+					{
+						target.Points[index] = new VisuPoint(GlobalContext);
+					}
+					target.Points[index].X = source.Points[index].X;
+					target.Points[index].Y = source.Points[index].Y;
+				}
+				target.Count = source.Count;
 			}
 		}
 	}

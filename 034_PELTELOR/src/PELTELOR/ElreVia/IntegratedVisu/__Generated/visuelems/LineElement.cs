@@ -1492,7 +1492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			VisuRectangle bounds=new VisuRectangle(GlobalContext);
 			short redrawFlags = 0;
 			if (!isStatic) {
-				if (!g.Visuelembase.ald(acb, g.Visuelembase.Ct.bw, GlobalContext)) {
+				if (!g.Visuelembase.IsUpdateRequired(acb, g.Visuelembase.Ct.bw, GlobalContext)) {
 					return GetUpdateRects;
 				}
 				// Checksums are compared as 32-bit unsigned values. Both the computed and the
@@ -1519,8 +1519,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					{
 						margin=2;
 					}
-					bounds=g.Visuelembase.Cg(region, GlobalContext);
-					g.Visuelembase.gnl(bounds, (short)-margin, (short)-margin, (short)-margin, (short)-margin, GlobalContext);
+					bounds=g.Visuelembase.RegionToRect(region, GlobalContext);
+					g.Visuelembase.DeflateRect(bounds, (short)-margin, (short)-margin, (short)-margin, (short)-margin, GlobalContext);
 					// The four corners are stored in clockwise order from the top left so that the
 					// transform can rotate them. The enclosing rectangle is then taken again from
 					// the transformed points.
@@ -1533,7 +1533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					corners.Items[3].X=bounds.TopLeft.X;
 					corners.Items[3].Y=bounds.BottomRight.Y;
 					corners=(ChildSlots)(Data.GlobalData.ChartMath.re(corners, GlobalContext));
-					updateRect=g.Visuelembase.Cg(corners, GlobalContext);
+					updateRect=g.Visuelembase.RegionToRect(corners, GlobalContext);
 					if (size.Version>1) {
 						g.Visuelembase.Cgk(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
 					}
@@ -1543,7 +1543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// Clipping to the current clip rectangle happens after the layout handler has
 					// adjusted the area, so the clip limits the final result.
 					if (hasClip) {
-						updateRect=(VisuRectangle)(g.Visuelembase.Cd(updateRect, clipRect, GlobalContext));
+						updateRect=(VisuRectangle)(g.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext));
 					}
 					Data.GlobalData.bx.tf(updateRect, GlobalContext);
 					// The new checksum is stored before the previous rectangle is compared. Only a
@@ -1555,9 +1555,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					if (!(slot.ce==g.Visuelembase.E.yd)) {
 						VisuRectangle oldRect=slot.ce;
 						VisuRectangle newRect=updateRect;
-						bool isEqual=g.Visuelembase.Ca(oldRect, newRect, GlobalContext);
+						bool isEqual=g.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
 						if (!(isEqual)) {
-							g.Visuelembase.Bu(slot.ce, redrawFlags, GlobalContext);
+							g.Visuelembase.InflateRect(slot.ce, redrawFlags, GlobalContext);
 							Data.GlobalData.bx.tf(slot.ce, GlobalContext);
 						}
 						slot.ce=(VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
@@ -1775,9 +1775,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			if (!(Toggle.IsEnabled)) {
 				bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 				inflated=(ChildSlots)(bounds.__getDeepCopy(GlobalContext));
-				g.Visuelembase.Bt(bounds, look.Version, GlobalContext);
-				g.Visuelembase.Bi(inflated, inflate, inflate, inflate, inflate, GlobalContext);
-				if (g.Visuelembase.kiu(Data, bounds, GlobalContext)) {
+				g.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
+				g.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
+				if (g.Visuelembase.IsRegionDirty(Data, bounds, GlobalContext)) {
 					PaintAt(inflated, colors, look, GlobalContext);
 				}
 			}
@@ -1787,7 +1787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public override IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			IVisuStructSimpleRectangle GetSurroundingRect=new VisuRectangle(GlobalContext);
-			GetSurroundingRect=g.Visuelembase.Cg(region, GlobalContext);
+			GetSurroundingRect=g.Visuelembase.RegionToRect(region, GlobalContext);
 			return GetSurroundingRect;
 		}
 		
@@ -1833,14 +1833,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			// Error text is drawn only when the code is non-zero, its top bit 0x80000000 is clear,
 			// and paint flag 0x2 is set.
 			if (!((errorCode==0L)) && !(((errorCode&0x80000000L)!=0L)) && ((paintFlags&0x2L)==0x2L)) {
-				g.Visuelembase.ale(Data, region, errorText, GlobalContext);
+				g.Visuelembase.DrawErrorFrame(Data, region, errorText, GlobalContext);
 			}
 			return Paint;
 		}
 		
 		public virtual void RefreshGeometry(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
-			g.Visuelembase.Hj(geometry, region, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(geometry, region, GlobalContext);
 			g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
 		}
 		
@@ -1898,7 +1898,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			target=Data.PaintBuffer;
 			bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 			// Bounds are adjusted by the current line width before drawing.
-			g.Visuelembase.Bt(bounds, size.Version, GlobalContext);
+			g.Visuelembase.InflateRegion(bounds, size.Version, GlobalContext);
 			if (useAlternateMode) {
 				Data.GlobalData.ChartMath.auq(bounds, startAngle, endAngle, (short)0, size, valueState, true, false, Data, target, GlobalContext);
 			} else {
@@ -1909,7 +1909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// from the secondary colour. Otherwise the configured style colours are used.
 					if (valueChanged|offsetChanged) {
 						colors=(FilledColorScheme)(valueState).__getDeepCopy(GlobalContext);
-						fillColor=(g.Visuelembase.Fq(colors.SecondaryColor, (short)220, GlobalContext))&0xffffffff;
+						fillColor=(g.Visuelembase.AdjustBrightness(colors.SecondaryColor, (short)220, GlobalContext))&0xffffffff;
 						frameColor=fillColor&0xffffffff;
 					} else {
 						colors.SecondaryColor=(style.bei)&0xffffffff;
@@ -1923,7 +1923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				}
 			}
 			// Caption text is drawn only when it is non-empty.
-			if (g.Visuelembase.Bs(text.Caption, GlobalContext)>0) {
+			if (g.Visuelembase.GetStringLength(text.Caption, GlobalContext)>0) {
 				TextStyle styleTarget=new TextStyle(GlobalContext);
 				styleTarget=(TextStyle)(textStyle);
 				g.Visuelembase.jkt(fontLayout, valueLabel, valueState.IsFilled, styleTarget, GlobalContext);
@@ -2126,7 +2126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			ChildSlots points=new ChildSlots(GlobalContext);
 			short margin = 0;
 			ElementLook look=new ElementLook(GlobalContext);
-			g.Visuelembase.Cll(geometry, points, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(geometry, points, GlobalContext);
 			look.Version=layout.vi;
 			if (!(dataBinding==g.Visuelembase.E.yd)) {
 				look=(ElementLook)(size.__getDeepCopy(GlobalContext));
@@ -2135,7 +2135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				look.Version=1;
 			}
 			margin=Math.Max((short)1, look.Version);
-			g.Visuelembase.Bi(points, (short)(-margin), (short)(-margin), (short)(-margin), (short)(-margin), GlobalContext);
+			g.Visuelembase.DeflateRegion(points, (short)(-margin), (short)(-margin), (short)(-margin), (short)(-margin), GlobalContext);
 			GetCompleteSurroundingRect=g.Visuelembase.Clm(points, geometry.Extra3, pointValue, shape, null, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}
@@ -2227,7 +2227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HitTest = false;
 			ChildSlots bounds=new ChildSlots(GlobalContext);
 			bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
-			g.Visuelembase.Bt(bounds, (short)((size.Version)*(2)), GlobalContext);
+			g.Visuelembase.InflateRegion(bounds, (short)((size.Version)*(2)), GlobalContext);
 			HitTest=(Data.GlobalData.ChartMath.rb(bounds, Data, GlobalContext));
 			return HitTest;
 		}

@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 if (this.iqj == 9)
                 {
-                    this.kai.lh = __glob.Visuelembase.Fq(this.kai.tw,225, GlobalContext) & 4294967295 ;
+                    this.kai.lh = __glob.Visuelembase.AdjustBrightness(this.kai.tw,225, GlobalContext) & 4294967295 ;
                 }
                 else
                 {

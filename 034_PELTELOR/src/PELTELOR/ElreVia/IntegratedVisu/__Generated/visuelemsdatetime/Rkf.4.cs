@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (((!(0 == this.fpo) 
                         && (0 == (this.fpo & 2147483648L))) 
                         && (2 == (nb & 2)))) {
-                lc_GlobalContext.Visuelembase.ale(this.Data, this.Bounds, this.fpp, GlobalContext);
+                lc_GlobalContext.Visuelembase.DrawErrorFrame(this.Data, this.Bounds, this.fpp, GlobalContext);
             }
             return lOutput;
         }

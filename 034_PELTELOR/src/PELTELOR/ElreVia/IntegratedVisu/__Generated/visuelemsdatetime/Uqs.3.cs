@@ -292,7 +292,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			i.Extra2 = ( short ) ( Position.Extra2 + 1 );
 			i.Extra1 = i.Extra2;
 		}
-		GF.Visuelembase.Hj( i, utr, GlobalContext );
+		GF.Visuelembase.ShapeToRectangle( i, utr, GlobalContext );
 	}
 	
 	
@@ -538,7 +538,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
-		GF.Visuelembase.Cll( Position, j, GlobalContext );
+		GF.Visuelembase.ShapeToRectangle( Position, j, GlobalContext );
 		if ( kkh == 10 )
 		{
 			GF.Visuelembase.DeflateRegion( j, 0, 0, 0, -1, GlobalContext );
@@ -665,7 +665,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		{
 			if ( kkh == 9 )
 			{
-				mme.lh = GF.Visuelembase.Fq( mme.tw, 225, GlobalContext ) & 4294967295L;
+				mme.lh = GF.Visuelembase.AdjustBrightness( mme.tw, 225, GlobalContext ) & 4294967295L;
 			}
 			else
 			{

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // set.
             if (((this.gxs != 0) && ((this.gxs & 2147483648) == 0)) && ((2 & nb) == 2))
             {
-                g.Visuelembase.ale(this.Data, this.Bounds, this.gxt, GlobalContext);
+                g.Visuelembase.DrawErrorFrame(this.Data, this.Bounds, this.gxt, GlobalContext);
             }
             return ret;
         }

@@ -555,7 +555,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     partRect.Extra1 = (Int16)(Position.X + Position.Extra1 - buttonWidth - partRect.X);
                 }
-                context.Visuelembase.Hj(partRect, url[(Int16)index], GlobalContext);
+                context.Visuelembase.ShapeToRectangle(partRect, url[(Int16)index], GlobalContext);
                 // Neighbouring parts overlap by one unit so they share a border line.
                 partRect.X = (Int16)(partRect.X + partRect.Extra1 - 1);
                 index = (Int16)(index + 1);
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Style 10 uses the fill colour changed by 50 through Fq for the second colour.
             if (kkh == (Int16)10)
             {
-                colors.PrimaryColor = context.Visuelembase.Fq(color, 50, GlobalContext) & 0xFFFFFFFFL;
+                colors.PrimaryColor = context.Visuelembase.AdjustBrightness(color, 50, GlobalContext) & 0xFFFFFFFFL;
             }
             return colors;
         } // uxv

@@ -432,7 +432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				size.Extra2 = (short)(Position.Extra2 + 1);
 				size.Extra1 = size.Extra2;
 			}//END_IF
-			__globalcontext.Visuelembase.Hj(size,rlw,GlobalContext);
+			__globalcontext.Visuelembase.ShapeToRectangle(size,rlw,GlobalContext);
 		}
 
 		public virtual void aqv(

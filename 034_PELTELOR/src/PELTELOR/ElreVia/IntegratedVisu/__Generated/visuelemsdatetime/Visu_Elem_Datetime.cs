@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     rect.Extra1 = ((short)(((this.Position.X + this.Position.Extra1) 
                                     - (buttonHeight + rect.X))));
                 }
-                _Global.Visuelembase.Hj(rect, this.rku[((int)(index))], GlobalContext);
+                _Global.Visuelembase.ShapeToRectangle(rect, this.rku[((int)(index))], GlobalContext);
                 // Each next part starts one unit before the previous one ends, so neighbours share
                 // their border line.
                 rect.X = ((short)(((rect.X + rect.Extra1) 
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 RETVAL0.PrimaryColor = (this.rki.hwe.hwg & 4294967295);
             }
             if ((this.iqj == 10)) {
-                RETVAL0.PrimaryColor = (_Global.Visuelembase.Fq(color, 50, GlobalContext) & 4294967295);
+                RETVAL0.PrimaryColor = (_Global.Visuelembase.AdjustBrightness(color, 50, GlobalContext) & 4294967295);
             }
             return RETVAL0;
         }

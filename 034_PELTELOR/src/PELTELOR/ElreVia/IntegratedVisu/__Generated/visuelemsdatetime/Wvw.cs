@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					segmentRect.Extra1 = (short)(Position.X+Position.Extra1-spinWidth-segmentRect.X);
 				}
-				f_IecContext.Visuelembase.Hj(segmentRect, wwr[index], GlobalContext);
+				f_IecContext.Visuelembase.ShapeToRectangle(segmentRect, wwr[index], GlobalContext);
 				// The next segment starts one pixel left of this one's right edge, so neighbouring
 				// segments share a border column instead of doubling it.
 				segmentRect.X = (short)(segmentRect.X+segmentRect.Extra1-((short) 1));

@@ -2813,7 +2813,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             base.Paint(nb, GlobalContext);
             if (this.cyc != 0L && (this.cyc & 2147483648L) == 0L)
             {
-                context.Visuelembase.ale(this.Data, this.Bounds, this.cyd, GlobalContext);
+                context.Visuelembase.DrawErrorFrame(this.Data, this.Bounds, this.cyd, GlobalContext);
             }
 
             return result;

@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if (((this.gjs != 0) 
                         && ((this.gjs & 2147483648L) == 0))) {
                 if (((nb & 2) == 2)) {
-                    _globalContext.Visuelembase.ale(Data, Bounds, gjt, GlobalContext);
+                    _globalContext.Visuelembase.DrawErrorFrame(Data, Bounds, gjt, GlobalContext);
                 }
             }
             return Result;

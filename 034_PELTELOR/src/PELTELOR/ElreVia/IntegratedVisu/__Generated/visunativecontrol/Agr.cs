@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// Only errors with the top bit of cyc clear are shown.
 			if ((cyc != 0L) && ((cyc & 2147483648L) == 0))		// Print error information if function block internal error
 			{
-				glctx.Visuelembase.ale(Data,Bounds,cyd,GlobalContext);
+				glctx.Visuelembase.DrawErrorFrame(Data,Bounds,cyd,GlobalContext);
 			}
 			return _Paintret;
 		} // Paint
