@@ -403,17 +403,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// Clears the mask bits and every bit above the low eight, so the result is always
-            /// 0..255. Example: value 499 with mask 1 gives 498, then 242 after masking with 255.
-            /// Always returns false.
-            /// </summary>
-            public   bool ClearWrapperBits(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper value, short mask, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-                bool result=default(bool);
-                value.value = ((short)(((short)(((short)(value.value & ~mask)) 
-                            & 255))));
-                return result;
-            }
-            /// <summary>
             /// Always requests resizing; the result of ApplyLayout is discarded.
             /// </summary>
             public   bool RequestLayout(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){

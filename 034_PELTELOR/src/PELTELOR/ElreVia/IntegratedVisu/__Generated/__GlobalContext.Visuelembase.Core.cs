@@ -62,6 +62,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// The same with a fourth text (old name Ge: "Frame: ", the frame's name, ", " and a message, a number;
+            /// "Logmessage: ", the message and two empty texts).
+            /// </summary>
+            public void Ge(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail2, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                Gd(source, message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(detail, detail2), logClass, GlobalContext);
+            }
+
+            /// <summary>
             /// The host functions that the element base library calls (the converter's external functions):
             /// each hands its arguments to the visualisation instance's method of the same name, which
             /// forwards them to the host's IRequiredExternalMethods.

@@ -24,6 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// Uppercase liefert den string in Grossbuchstaben
+			/// (the callers' old name nhs: the boolean bindings compare a variable's value text with "TRUE" after it)
 			/// </summary>
 			/// <param name="text">string convert</param>
 			/// <returns>converted string</returns>
@@ -69,6 +70,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The length of a UTF-8 sequence by its lead byte (the callers' old name Dhk: the text field
+			/// steps through its UTF-8 text by it and counts a four-byte sequence as two characters).
 			/// Classifies by lead byte only: below 128 is one byte, below 224 two, below 240 three,
 			/// anything else four. Continuation bytes (128 to 191) are not told apart and count as
 			/// 2.
@@ -125,6 +128,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Clears the mask bits and every bit above the low eight, so the result is always
+			/// 0..255. Example: value 499 with mask 1 gives 498, then 242 after masking with 255.
+			/// Always returns false. Moved from __GlobalContext.2.cs; the callers' old name hpi (they clear a
+			/// flag that gwr found set, and Visu_FctSetByteFlag sets it again where the change is undone).
+			/// </summary>
+			public   bool ClearWrapperBits(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper value, short mask, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+				bool result=default(bool);
+				value.value = ((short)(((short)(((short)(value.value & ~mask)) 
+							& 255))));
+				return result;
+			}
+
+			/// <summary>
+			/// The callers' old names szo, hof and hvu: each generation of the trace element appends its
+			/// tooltip's header, names, " : ", values and line breaks through it, chaining the end it returns.
 			/// Copies source into target from start until either array ends, so longer text is cut
 			/// off without notice. It then returns the index of the first NUL in target, searched
 			/// from 0, not from start. If no NUL is found, it returns the last written index + 1.

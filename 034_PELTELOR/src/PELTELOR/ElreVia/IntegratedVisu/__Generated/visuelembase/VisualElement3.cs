@@ -228,13 +228,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// with Cv.dfd whether or not the bit was set.
 			if ((changedFlags & globals.Visuelembase.Constants.dfd) != 0 )
 			{
-				// Order is passed through a wrapper because hpi changes it by reference; the value
+				// Order is passed through a wrapper because ClearWrapperBits changes it by reference; the value
 				// is written back and IsLocked is set so ClearFlagByte can undo it later.
 				if (globals.Visuelembase.gwr(state.Order, 1, GlobalContext))
 				{
 					ShortWrapper orderWrapper = new ShortWrapper();
 					orderWrapper.value = state.Order;
-					globals.Visuelembase.hpi(orderWrapper, 1, GlobalContext);
+					globals.Visuelembase.ClearWrapperBits(orderWrapper, 1, GlobalContext);
 					state.Order = orderWrapper.value;
 					state.IsLocked = true;
 				}

@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.Canvas.Reset(GlobalContext);
 						PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper postProcessFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
 						postProcessFlagWrapper.value = ClientData.Flags;
-						__globalContext.Visuelembase.hpi(postProcessFlagWrapper, 32, GlobalContext);
+						__globalContext.Visuelembase.ClearWrapperBits(postProcessFlagWrapper, 32, GlobalContext);
 						ClientData.Flags = postProcessFlagWrapper.value;
 						ClientData.GlobalData.by.ewy(GlobalContext);
 						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ClientData, GlobalContext);
@@ -495,11 +495,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
 							firstFlagWrapper.value = ClientData.Flags;
-							__globalContext.Visuelembase.hpi(firstFlagWrapper, 1, GlobalContext);
+							__globalContext.Visuelembase.ClearWrapperBits(firstFlagWrapper, 1, GlobalContext);
 							ClientData.Flags = firstFlagWrapper.value;
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
 							secondFlagWrapper.value = ClientData.Flags;
-							__globalContext.Visuelembase.hpi(secondFlagWrapper, 2, GlobalContext);
+							__globalContext.Visuelembase.ClearWrapperBits(secondFlagWrapper, 2, GlobalContext);
 							ClientData.Flags = secondFlagWrapper.value;
 						}
 					}
@@ -876,7 +876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
 				flagWrapper.value = ClientData.Flags;
-				__globalContext.Visuelembase.hpi(flagWrapper, 8, GlobalContext);
+				__globalContext.Visuelembase.ClearWrapperBits(flagWrapper, 8, GlobalContext);
 				ClientData.Flags = flagWrapper.value;
 				new_event_bitmask = 0;
 				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag1);

@@ -145,9 +145,9 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasThirdName && ThirdVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(ThirdVariable.GetValueAsString(GlobalContext));
-			// The value text is passed through nhs before the comparison. Only the exact text
+			// The value text is passed through ToUpperCase before the comparison. Only the exact text
 			// "TRUE" counts as true; anything else counts as false and re-arms the edge.
-			text.__MOVE(__ctx.Visuelembase.nhs(text, GlobalContext));
+			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");
 			if ((isTrue && !(ThirdPrevious)))
 			{
@@ -183,7 +183,7 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasSecondName && SecondVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(SecondVariable.GetValueAsString(GlobalContext));
-			text.__MOVE(__ctx.Visuelembase.nhs(text, GlobalContext));
+			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");
 			if ((isTrue && !(SecondPrevious)))
 			{
@@ -213,7 +213,7 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasFifthName && FifthVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(FifthVariable.GetValueAsString(GlobalContext));
-			text.__MOVE(__ctx.Visuelembase.nhs(text, GlobalContext));
+			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");
 			if ((isTrue && !(FifthPrevious)))
 			{
@@ -243,7 +243,7 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasFirstName && FirstVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(FirstVariable.GetValueAsString(GlobalContext));
-			text.__MOVE(__ctx.Visuelembase.nhs(text, GlobalContext));
+			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");
 			if ((isTrue && !(FirstPrevious)))
 			{
@@ -327,7 +327,7 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasSixthName && SixthVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(SixthVariable.GetValueAsString(GlobalContext));
-			text.__MOVE(__ctx.Visuelembase.nhs(text, GlobalContext));
+			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");
 			if ((isTrue && !(SixthPrevious)))
 			{
@@ -347,7 +347,7 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasFourthName && FourthVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(FourthVariable.GetValueAsString(GlobalContext));
-			text.__MOVE(__ctx.Visuelembase.nhs(text, GlobalContext));
+			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");
 			if ((isTrue && !(FourthPrevious)))
 			{

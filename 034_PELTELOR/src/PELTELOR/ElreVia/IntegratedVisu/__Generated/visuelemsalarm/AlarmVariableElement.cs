@@ -107,9 +107,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.HasVariable5 && this.Variable5.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable5.GetValueAsString(GlobalContext));
-                // The text is passed through nhs before the exact "TRUE" comparison, so it is the
-                // result of nhs that has to match.
-                __text.__MOVE(__Gf.Visuelembase.nhs(__text, GlobalContext));
+                // The text is passed through ToUpperCase before the exact "TRUE" comparison, so it is the
+                // result of ToUpperCase that has to match.
+                __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                 __vs = __text.Equals((object)"TRUE");
             }
             return __vs;
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.HasVariable2 && this.Variable2.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable2.GetValueAsString(GlobalContext));
-                __text.__MOVE(__Gf.Visuelembase.nhs(__text, GlobalContext));
+                __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                 __vs = __text.Equals((object)"TRUE");
             }
             return __vs;
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.HasVariable3 && this.Variable3.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable3.GetValueAsString(GlobalContext));
-                __text.__MOVE(__Gf.Visuelembase.nhs(__text, GlobalContext));
+                __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                 __vs = __text.Equals((object)"TRUE");
             }
             return __vs;
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.HasVariable1 && this.Variable1.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable1.GetValueAsString(GlobalContext));
-                __text.__MOVE(__Gf.Visuelembase.nhs(__text, GlobalContext));
+                __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                 __vs = __text.Equals((object)"TRUE");
             }
             return __vs;
@@ -169,12 +169,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.HasVariable4 && this.Variable4.IsGood(GlobalContext) && this.AlarmStorageVariable.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable4.GetValueAsString(GlobalContext));
-                __text.__MOVE(__Gf.Visuelembase.nhs(__text, GlobalContext));
+                __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                 // Both must read "TRUE": Variable4 first, then the alarm storage flag.
                 if (__text.Equals((object)"TRUE"))
                 {
                     __text.__MOVE(this.AlarmStorageVariable.GetValueAsString(GlobalContext));
-                    __text.__MOVE(__Gf.Visuelembase.nhs(__text, GlobalContext));
+                    __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                     __vs = __text.Equals((object)"TRUE");
                 }
             }

@@ -153,9 +153,9 @@ public  class OnlineVariableElement : BaseVisualElement {
     this.EnsureRegistered( GlobalContext);
     if (this.HasSecondaryVariable && this.SecondaryVariable.IsGood((IGlobalContext)GlobalContext)) {
       text.__MOVE(this.SecondaryVariable.GetValueAsString((IGlobalContext)GlobalContext));
-      // The string from the variable goes through nhs before the comparison, and only an exact
+      // The string from the variable goes through ToUpperCase before the comparison, and only an exact
       // "TRUE" afterwards counts as true.
-      text.__MOVE(__gtemp.Visuelembase.nhs(text, GlobalContext));
+      text.__MOVE(__gtemp.Visuelembase.ToUpperCase(text, GlobalContext));
       result = (text.Equals((object)"TRUE"));
     }
     return result;

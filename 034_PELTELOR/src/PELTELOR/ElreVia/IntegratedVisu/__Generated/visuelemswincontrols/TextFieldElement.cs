@@ -2204,7 +2204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // count as two characters, which matches how they are measured elsewhere.
                     while (charCount < index)
                     {
-                        charLen = _globalcontext.Visuelembase.Dhk((short)textString.getCharacter(bytePos), GlobalContext);
+                        charLen = _globalcontext.Visuelembase.GetUtf8SequenceLength((short)textString.getCharacter(bytePos), GlobalContext);
                         if (charLen < 4)
                         {
                             charCount++;
@@ -2215,7 +2215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         }
                         bytePos += charLen;
                     }
-                    endPos = (short)(bytePos + _globalcontext.Visuelembase.Dhk((short)textString.getCharacter(bytePos), GlobalContext) + 1);
+                    endPos = (short)(bytePos + _globalcontext.Visuelembase.GetUtf8SequenceLength((short)textString.getCharacter(bytePos), GlobalContext) + 1);
                 }
                 else
                 {
@@ -2268,7 +2268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
                         currentChar = (short)textString.getCharacter(CursorState.Position.Left - 1);
-                        step = _globalcontext.Visuelembase.Dhk(currentChar, GlobalContext);
+                        step = _globalcontext.Visuelembase.GetUtf8SequenceLength(currentChar, GlobalContext);
                     }
                     CursorState.Position.Left = (short)(CursorState.Position.Left + step);
                     if (shiftPressed)
@@ -2955,7 +2955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     charCount = 0;
                     while (charCount < segment)
                     {
-                        charLen = _globalcontext.Visuelembase.Dhk((short)textString.getCharacter(bytePos), GlobalContext);
+                        charLen = _globalcontext.Visuelembase.GetUtf8SequenceLength((short)textString.getCharacter(bytePos), GlobalContext);
                         if (charLen < 4)
                         {
                             charCount++;
@@ -2976,7 +2976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 else if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
                 {
-                    charIndex = (short)(segment + _globalcontext.Visuelembase.Dhk((short)textString.getCharacter(bytePos), GlobalContext) + 1);
+                    charIndex = (short)(segment + _globalcontext.Visuelembase.GetUtf8SequenceLength((short)textString.getCharacter(bytePos), GlobalContext) + 1);
                 }
                 else
                 {

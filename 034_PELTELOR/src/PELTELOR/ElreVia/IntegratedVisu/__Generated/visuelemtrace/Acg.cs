@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			// The line break goes before the cursor block because the trigger block already ends
 			// with one; the tooltip shows a blank line between the two.
-			textLength = __ctxt.Visuelembase.hof(textBuffer, new __IecString(2, "\r\n"), textLength, 512, GlobalContext) & (unchecked((UInt32)(0xFFFFFFFF)));  
+			textLength = __ctxt.Visuelembase.CopyIntoBuffer(textBuffer, new __IecString(2, "\r\n"), textLength, 512, GlobalContext) & (unchecked((UInt32)(0xFFFFFFFF)));  
 			dataIndex = this.hll.hlw(hma, GlobalContext) & (unchecked((UInt32)(0xFFFFFFFF)));  
 			LongWrapper __VAR_TEMP2 = new LongWrapper(textLength);
 			this.hob(new __IecString(9, "Cursor : "), hma, dataIndex, textBuffer, __VAR_TEMP2, GlobalContext); 
@@ -670,11 +670,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		__IecString varName = null; 
 		__IecString varValue = null; 
 		__IecString valueBuffer = new __IecString(); 
-			hnr.value = __ctxt.Visuelembase.hof(cy, bwb, hnr.value, 512, GlobalContext);  
+			hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, bwb, hnr.value, 512, GlobalContext);  
 			// The timestamp is taken as a DWORD time in milliseconds, so it is shown as a TIME
 			// literal.
-			hnr.value = __ctxt.Visuelembase.hof(cy, __ConversionFunctions.TIME_TO_STRING(__ConversionFunctions.DWORD_TO_TIME(hma)), hnr.value, 512, GlobalContext);  
-			hnr.value = __ctxt.Visuelembase.hof(cy, new __IecString(2, "\r\n"), hnr.value, 512, GlobalContext);  
+			hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, __ConversionFunctions.TIME_TO_STRING(__ConversionFunctions.DWORD_TO_TIME(hma)), hnr.value, 512, GlobalContext);  
+			hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, new __IecString(2, "\r\n"), hnr.value, 512, GlobalContext);  
 			varIndex = 0; 
 			// The loop runs while varIndex is at most hlk - 1, so an hlk of 0 or below appends no
 			// variable lines.
@@ -686,10 +686,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// line break is added for them.
 				if(!(varName == __ctxt.Visuelembase.Constants2.NullObject))
 				{
-					hnr.value = __ctxt.Visuelembase.hof(cy, varName, hnr.value, 512, GlobalContext);  
-					hnr.value = __ctxt.Visuelembase.hof(cy, new __IecString(3, " : "), hnr.value, 512, GlobalContext);  
-					hnr.value = __ctxt.Visuelembase.hof(cy, varValue, hnr.value, 512, GlobalContext);  
-					hnr.value = __ctxt.Visuelembase.hof(cy, new __IecString(2, "\r\n"), hnr.value, 512, GlobalContext); 
+					hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, varName, hnr.value, 512, GlobalContext);  
+					hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, new __IecString(3, " : "), hnr.value, 512, GlobalContext);  
+					hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, varValue, hnr.value, 512, GlobalContext);  
+					hnr.value = __ctxt.Visuelembase.CopyIntoBuffer(cy, new __IecString(2, "\r\n"), hnr.value, 512, GlobalContext); 
 				}
 				
 			}

@@ -688,9 +688,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __IecString locStrValue = new __IecString();
       __IecString locCurTemp = new __IecString();
     
-      textLength.value = (long)_.Visuelembase.hvu(text, label, textLength.value, 512, GlobalContext);
-      textLength.value = (long)_.Visuelembase.hvu(text, __ConversionFunctions.TIME_TO_STRING(__ConversionFunctions.DWORD_TO_TIME(timestamp)), textLength.value, 512, GlobalContext);
-      textLength.value = (long)_.Visuelembase.hvu(text, new __IecString(2, "\r\n"), textLength.value, 512, GlobalContext);
+      textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, label, textLength.value, 512, GlobalContext);
+      textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, __ConversionFunctions.TIME_TO_STRING(__ConversionFunctions.DWORD_TO_TIME(timestamp)), textLength.value, 512, GlobalContext);
+      textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, new __IecString(2, "\r\n"), textLength.value, 512, GlobalContext);
       locTempTimeInMs = 0;
       for (; locTempTimeInMs <= (hss - 1); locTempTimeInMs++)
       {
@@ -698,10 +698,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         locCurTemp = hvn(locTempTimeInMs, isTrigger, GlobalContext);
         if (!locStrValue.Equals(""))
         {
-          textLength.value = (long)_.Visuelembase.hvu(text, locStrValue, textLength.value, 512, GlobalContext);
-          textLength.value = (long)_.Visuelembase.hvu(text, new __IecString(3, " : "), textLength.value, 512, GlobalContext);
-          textLength.value = (long)_.Visuelembase.hvu(text, locCurTemp, textLength.value, 512, GlobalContext);
-          textLength.value = (long)_.Visuelembase.hvu(text, new __IecString(2, "\r\n"), textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, locStrValue, textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, new __IecString(3, " : "), textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, locCurTemp, textLength.value, 512, GlobalContext);
+          textLength.value = (long)_.Visuelembase.CopyIntoBuffer(text, new __IecString(2, "\r\n"), textLength.value, 512, GlobalContext);
         }
       }
       return ret;
@@ -778,7 +778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if (showCursor)
       {
         // Adds a blank line between the trigger block and the cursor block.
-        locTmp = (long)_.Visuelembase.hvu(locToopTip, new __IecString(2, "\r\n"), locTmp, 512, GlobalContext) & 4294967295;
+        locTmp = (long)_.Visuelembase.CopyIntoBuffer(locToopTip, new __IecString(2, "\r\n"), locTmp, 512, GlobalContext) & 4294967295;
         LongWrapper __locTmp0 = new LongWrapper(locTmp);
         huv(new __IecString(9, "Cursor : "), cursorTimestamp, locToopTip, false, __locTmp0, GlobalContext);
         locTmp = __locTmp0.value;

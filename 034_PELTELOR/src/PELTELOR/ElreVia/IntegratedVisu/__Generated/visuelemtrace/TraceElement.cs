@@ -1152,10 +1152,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 append = true;
                 if (append) {
                     if (hasTrigger) {
-                        // szo appends "\r\n" at position, bounded by BufferSize, and returns the
+                        // CopyIntoBuffer appends "\r\n" at position, bounded by BufferSize, and returns the
                         // new position. For example, a trigger line ending at 25 moves the
                         // position to 27.
-                        position = (((uint)(context.Visuelembase.szo(this.CursorState.Text, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "\r\n"), position, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(this.CursorState.BufferSize), GlobalContext))) & 4294967295);
+                        position = (((uint)(context.Visuelembase.CopyIntoBuffer(this.CursorState.Text, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "\r\n"), position, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(this.CursorState.BufferSize), GlobalContext))) & 4294967295);
                     }
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cursorPosition = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(position);
                     this.WriteTraceText(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(9, "Cursor : "), cursorTime, this.CursorState.Text, false, cursorPosition, GlobalContext);

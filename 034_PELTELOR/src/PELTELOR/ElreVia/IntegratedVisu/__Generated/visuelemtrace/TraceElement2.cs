@@ -611,9 +611,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // Header, sub-header and a line break are always appended first, before any budget check.
       // The running length is passed in and returned through the wrapper, so the caller can chain
       // several calls into one buffer.
-      length.value = context.Visuelembase.szo(buffer, header, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
-      length.value = context.Visuelembase.szo(buffer, subHeader, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
-      length.value = context.Visuelembase.szo(buffer, new __IecString(2, "\r\n"), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+      length.value = context.Visuelembase.CopyIntoBuffer(buffer, header, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+      length.value = context.Visuelembase.CopyIntoBuffer(buffer, subHeader, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+      length.value = context.Visuelembase.CopyIntoBuffer(buffer, new __IecString(2, "\r\n"), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
       hasSpace = true;
       // The loop runs until every traced line has been visited or the buffer has run out of space.
       // The index is increased at the end of the body so that skipped lines still advance it.
@@ -639,14 +639,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // is tried.
             if ((((__ConversionFunctions.DWORD_TO_DINT(length.value) + nameLength) + valueLength) + 7) < bufferSize)
             {
-              length.value = context.Visuelembase.szo(buffer, lineName, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
-              length.value = context.Visuelembase.szo(buffer, new __IecString(3, " : "), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
-              length.value = context.Visuelembase.szo(buffer, lineValue, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
-              length.value = context.Visuelembase.szo(buffer, new __IecString(2, "\r\n"), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+              length.value = context.Visuelembase.CopyIntoBuffer(buffer, lineName, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+              length.value = context.Visuelembase.CopyIntoBuffer(buffer, new __IecString(3, " : "), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+              length.value = context.Visuelembase.CopyIntoBuffer(buffer, lineValue, length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+              length.value = context.Visuelembase.CopyIntoBuffer(buffer, new __IecString(2, "\r\n"), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
             }
             else if (((__ConversionFunctions.DWORD_TO_DINT(length.value) + 5) < bufferSize))
             {
-              length.value = context.Visuelembase.szo(buffer, new __IecString(5, "...\r\n"), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
+              length.value = context.Visuelembase.CopyIntoBuffer(buffer, new __IecString(5, "...\r\n"), length.value, __ConversionFunctions.INT_TO_DWORD(bufferSize), GlobalContext);
               hasSpace = false;
             }
             else

@@ -1,0 +1,51 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+
+	/// <summary>
+	/// The flag tests of the element base library, which no piece held; written from their callers.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// Whether the mask bit is set in value (old name gwr: the callers test one bit of a client's or a
+			/// state's flags, then clear it with ClearWrapperBits or set it with Visu_FctSetByteFlag; IsFlagTwoSet
+			/// returns it for bit 2).
+			/// </summary>
+			public bool gwr(long value, long mask, IGlobalContext GlobalContext)
+			{
+				return (value & mask) != 0;
+			}
+
+			/// <summary>
+			/// Whether a paint pass paints the dynamic elements: its flags hold VISUENUMPAINTFLAGS.Dynamic (2)
+			/// (old name Dn; the frames paint their placeholder where Dn equals !static or Do equals static).
+			/// </summary>
+			public bool Dn(long paintFlags, IGlobalContext GlobalContext)
+			{
+				return (paintFlags & 2L) != 0;
+			}
+
+			/// <summary>
+			/// Whether a paint pass paints the static elements: its flags hold VISUENUMPAINTFLAGS.Static (1) (old name Do).
+			/// </summary>
+			public bool Do(long paintFlags, IGlobalContext GlobalContext)
+			{
+				return (paintFlags & 1L) != 0;
+			}
+
+			/// <summary>
+			/// Whether an element paints in this pass by its static state (old name Cf): the test that the frames
+			/// make inline before they paint (Dn against !isStatic, Do against isStatic), so a static element
+			/// paints in the static pass and a dynamic one in the dynamic pass; a pass that names neither
+			/// (background, measuring) or both paints either.
+			/// </summary>
+			public bool Cf(long paintFlags, bool isStatic, IGlobalContext GlobalContext)
+			{
+				return Dn(paintFlags, GlobalContext) == !isStatic | Do(paintFlags, GlobalContext) == isStatic;
+			}
+		}
+	}
+}
