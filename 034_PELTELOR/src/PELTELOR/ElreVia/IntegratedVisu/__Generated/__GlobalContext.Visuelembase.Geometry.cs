@@ -72,6 +72,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The region of the smallest rectangle that holds the list's points (old name Bx: the polygon element
+			/// takes its current region from its screen polygon, and turns the one of its base polygon by its
+			/// rotation, as the other elements take theirs from their shape). An empty list gives the point 0, 0.
+			/// </summary>
+			public ChildSlots Bx(PointList points, IGlobalContext GlobalContext)
+			{
+				ChildSlots region = new ChildSlots(GlobalContext);
+				VisuPoint topLeft = new VisuPoint(GlobalContext);
+				VisuPoint bottomRight = new VisuPoint(GlobalContext);
+				for (int index = 0; index < points.Count; index++)
+				{
+					VisuPoint point = points.Points[index];
+					if (index == 0 || point.X < topLeft.X) topLeft.X = point.X;
+					if (index == 0 || point.Y < topLeft.Y) topLeft.Y = point.Y;
+					if (index == 0 || point.X > bottomRight.X) bottomRight.X = point.X;
+					if (index == 0 || point.Y > bottomRight.Y) bottomRight.Y = point.Y;
+				}
+				SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
+				return region;
+			}
+
+			/// <summary>
 			/// True when the point lies inside the region, edges included (old name Cl). The region is the element's
 			/// four corners after its transform (the callers hit-test "where it is drawn"), so a turned element is a
 			/// tilted quadrangle: the point is inside when it lies on the same side of all four edges, taken in corner order.

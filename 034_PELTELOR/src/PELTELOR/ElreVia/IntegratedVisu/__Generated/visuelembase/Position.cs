@@ -601,13 +601,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		
 		/// <summary>
-		/// Cb reads from source into the Source member. Flags and Entries are then copied from that
+		/// CopyPointList reads from source into the Source member. Flags and Entries are then copied from that
 		/// member into target. Always returns false.
 		/// </summary>
 		public  virtual bool Copy(ValueRow source,ValueRow target,IGlobalContext GlobalContext){
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool Copy = false;
-			global.Visuelembase.Cb( source , Source ,GlobalContext);
+			global.Visuelembase.CopyPointList( source , Source ,GlobalContext);
 			target.Flags = Source.Flags;
 			target.Entries = Source.Entries;
 			return Copy;

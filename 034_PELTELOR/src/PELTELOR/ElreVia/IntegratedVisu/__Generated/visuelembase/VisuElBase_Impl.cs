@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			__globalContext.Visuelembase.Cb(source, this.Source, GlobalContext);
+			__globalContext.Visuelembase.CopyPointList(source, this.Source, GlobalContext);
 			target.Count = this.Source.Count;
 			target.Points = this.Source.Points;
 			return result;

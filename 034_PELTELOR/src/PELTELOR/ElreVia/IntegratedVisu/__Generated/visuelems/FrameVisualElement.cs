@@ -1927,7 +1927,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		nameInfo.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString) info.Param1Object);
 		
 		// An empty name gives an error code, and nothing is registered.
-		if (! (__globalContext.Visuelembase.kye(nameInfo.value, GlobalContext)>0)) {
+		if (! (__globalContext.Visuelembase.GetStringLength(nameInfo.value, GlobalContext)>0)) {
 			__result = __globalContext.Visuelembase.InfoCodeSet.AccessReadWrite;
 			return __result;
 		} // if

@@ -2378,7 +2378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // bits so it can be compared with the stored TextChecksum. If the caption changes,
                 // the cached size is dropped and a new measurement is requested.
                 tempMixinterpolation = f.Visuelembase.ComputeChecksum(this.TextState.Caption, 
-                            (f.Visuelembase.CharCount(this.TextState.Caption, GlobalContext) * f.Visuelembase.Settings.CharSize), 
+                            (f.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) * f.Visuelembase.Settings.CharSize), 
                             GlobalContext) & 4294967295L;
                 if ((tempMixinterpolation != this.MeasureState.TextChecksum))
                 {

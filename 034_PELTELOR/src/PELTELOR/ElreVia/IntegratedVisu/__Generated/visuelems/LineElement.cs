@@ -1503,7 +1503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// Both operators here are non-short-circuit, and & binds tighter than |. The
 					// region is rebuilt when zl is false, or when all three conditions on the
 					// right hold together.
-					if (!g.Visuelembase.Ct.zl |(shape==g.Visuelembase.E.yd) & !(geometry.Extra3==0) & needsRefresh) {
+					if (!g.Visuelembase.Ct.zl |(shape==g.Visuelembase.Constants2.NullObject) & !(geometry.Extra3==0) & needsRefresh) {
 						g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
 					    }
 					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
@@ -1552,7 +1552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// If the area moved, the old rectangle is also invalidated, so the previous
 					// drawing is erased. A copy is stored so later changes to updateRect cannot
 					// alter the slot.
-					if (!(slot.ce==g.Visuelembase.E.yd)) {
+					if (!(slot.ce==g.Visuelembase.Constants2.NullObject)) {
 						VisuRectangle oldRect=slot.ce;
 						VisuRectangle newRect=updateRect;
 						bool isEqual=g.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
@@ -1575,29 +1575,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			long GetUpdateCounter =0L;
 			long dwWork = 0L;
-			if (!(shape==g.Visuelembase.E.yd)) {
+			if (!(shape==g.Visuelembase.Constants2.NullObject)) {
 				dwWork=(shape.GetChecksum(GlobalContext))&0xffffffff;
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, dwWork, GlobalContext))&0xffffffff;
 			}
-			if (!(trigger==g.Visuelembase.E.yd)) {
+			if (!(trigger==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, trigger.Checksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(dataBinding==g.Visuelembase.E.yd)) {
+			if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, dataBinding.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(inputFlags==g.Visuelembase.E.yd)) {
+			if (!(inputFlags==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, inputFlags.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(valueLabel==g.Visuelembase.E.yd)) {
+			if (!(valueLabel==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, valueLabel.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(caption==g.Visuelembase.E.yd)) {
+			if (!(caption==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, caption.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(endAnimation==g.Visuelembase.E.yd)) {
+			if (!(endAnimation==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, endAnimation.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
-			if (!(startAnimation==g.Visuelembase.E.yd)) {
+			if (!(startAnimation==g.Visuelembase.Constants2.NullObject)) {
 				GetUpdateCounter=(g.Visuelembase.VisuFctAddChecksum(GetUpdateCounter, startAnimation.GetChecksum(GlobalContext), GlobalContext))&0xffffffff;
 			}
 			dwWork=(g.Visuelembase.Bn(tooltip, text, GlobalContext))&0xffffffff;
@@ -1631,16 +1631,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public override bool SetStaticState(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			bool SetStaticState = false;
-			if (!(startAnimation==g.Visuelembase.E.yd) |
-			!(endAnimation==g.Visuelembase.E.yd) |
-			!(shape==g.Visuelembase.E.yd) |
-			!(trigger==g.Visuelembase.E.yd) |
-			!(dataBinding==g.Visuelembase.E.yd) |
-			!(inputFlags==g.Visuelembase.E.yd) |
-			!(caption==g.Visuelembase.E.yd) |
-			!(valueLabel==g.Visuelembase.E.yd) |
-			!(limit.Reference==g.Visuelembase.E.yd) |
-			!(tooltip==g.Visuelembase.E.yd)) {
+			if (!(startAnimation==g.Visuelembase.Constants2.NullObject) |
+			!(endAnimation==g.Visuelembase.Constants2.NullObject) |
+			!(shape==g.Visuelembase.Constants2.NullObject) |
+			!(trigger==g.Visuelembase.Constants2.NullObject) |
+			!(dataBinding==g.Visuelembase.Constants2.NullObject) |
+			!(inputFlags==g.Visuelembase.Constants2.NullObject) |
+			!(caption==g.Visuelembase.Constants2.NullObject) |
+			!(valueLabel==g.Visuelembase.Constants2.NullObject) |
+			!(limit.Reference==g.Visuelembase.Constants2.NullObject) |
+			!(tooltip==g.Visuelembase.Constants2.NullObject)) {
 				isStatic=false;
 			} else {
 				isStatic=true;
@@ -1686,14 +1686,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			// A static element skips all dynamic input, binding, colour and transform work. Text
 			// and angles above are still refreshed.
 			if (!isStatic) {
-				if (!(inputFlags==g.Visuelembase.E.yd)) {
+				if (!(inputFlags==g.Visuelembase.Constants2.NullObject)) {
 					ElementFlags2 flags=Toggle;
 					g.Visuelems.jkn(this, inputHandler, elementIndex, Data, inputFlags, flags, GlobalContext);
 				}
 				// The binding, colour and transform steps run only while Toggle.IsEnabled is
 				// false.
 				if (!(Toggle.IsEnabled)) {
-						if (!(dataBinding==g.Visuelembase.E.yd)) {
+						if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 							// The current size is handed to the binding as its previous value and
 							// read back as a copy after Commit. This way the element never shares
 							// that instance with the binding.
@@ -1702,7 +1702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							size=(ElementLook)(dataBinding.Previous).__getDeepCopy(GlobalContext);
 							needsRefresh=true;
 						}
-						if (!(trigger==g.Visuelembase.E.yd)) {
+						if (!(trigger==g.Visuelembase.Constants2.NullObject)) {
 							// changeMask is a local set to 0 just above, so this branch always
 							// runs.
 							if (changeMask==0L) {
@@ -1724,7 +1724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 							}
 							needsRefresh=true;
 						}
-						if (!(shape==g.Visuelembase.E.yd)) {
+						if (!(shape==g.Visuelembase.Constants2.NullObject)) {
 							shape.Effect.aht=shape.Effect.aht;
 							// The four region points are transformed around pointValue.
 							// needsRefresh then makes the next cycle rebuild the region from
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			short originalStart = 0;
 			short originalEnd = 0;
 			short remainder = 0;
-			if (!(startAnimation==g.Visuelembase.E.yd)) {
+			if (!(startAnimation==g.Visuelembase.Constants2.NullObject)) {
 				startAngle+=__ConversionFunctions.REAL_TO_INT((float)(startAnimation.GetValue(GlobalContext)));
 				// A negative angle wraps into the circle. For -30, the remainder is 30 and the
 				// angle becomes 330. For -360, the remainder is 0 and the angle becomes 360, not
@@ -1980,7 +1980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					startAngle%=360;
 				}
 			}
-			if (!(endAnimation==g.Visuelembase.E.yd)) {
+			if (!(endAnimation==g.Visuelembase.Constants2.NullObject)) {
 				endAngle+=__ConversionFunctions.REAL_TO_INT((float)(endAnimation.GetValue(GlobalContext)));
 				// The end angle wraps the same way as the start. For -90 the result is 270.
 				if (endAngle<0) {
@@ -2106,8 +2106,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			bool ShouldRedraw = false;
 			VisuFbInputBase handler=inputHandler;
-			if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(inputHandler==g.Visuelembase.E.yd)) {
-				if (!(handler==g.Visuelembase.E.yd) & (elementIndex)>=0) {
+			if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(inputHandler==g.Visuelembase.Constants2.NullObject)) {
+				if (!(handler==g.Visuelembase.Constants2.NullObject) & (elementIndex)>=0) {
 					ShouldRedraw=!((handler.GetElementInfo(Data, this, (elementIndex), GlobalContext))==g.Visuelembase.Fg.ali);
 				} else {
 					ShouldRedraw = true;
@@ -2128,7 +2128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			ElementLook look=new ElementLook(GlobalContext);
 			g.Visuelembase.ShapeToRectangle(geometry, points, GlobalContext);
 			look.Version=layout.vi;
-			if (!(dataBinding==g.Visuelembase.E.yd)) {
+			if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 				look=(ElementLook)(size.__getDeepCopy(GlobalContext));
 			}
 			if (layout.agx==5) {
@@ -2155,7 +2155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			FilledColorScheme upperColors=new FilledColorScheme(GlobalContext);
 			long limitValue = 0L;
 			ApplyDragRange=false;
-			if (!(limit.Reference==g.Visuelembase.E.yd)) {
+			if (!(limit.Reference==g.Visuelembase.Constants2.NullObject)) {
 				// A negative limit is clamped to 0. A missing or zero limit skips the two-layer
 				// draw and returns false.
 				limitValue=(__ConversionFunctions.INT_TO_UDINT(Math.Max((short)0, limit.Reference.CurrentValue)))&0xffffffff;
@@ -2195,12 +2195,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HandleInput = false;
 			VisuFbInputBase handler=inputHandler;
 			bool handled = false;
-			if (!(inputHandler==g.Visuelembase.E.yd) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.E.dew|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.Fd.aks)) {
+			if (!(inputHandler==g.Visuelembase.Constants2.NullObject) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.E.dew|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.Fd.aks)) {
 				HandleInput=inputHandler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 				return HandleInput;
 			}
 			if (!(Toggle.IsEnabled)) {
-				if (!(inputHandler==g.Visuelembase.E.yd)) {
+				if (!(inputHandler==g.Visuelembase.Constants2.NullObject)) {
 					// The handler is asked only when the element has a valid index, which is 0 or
 					// above. A missing handler, or one reporting ali, falls through to the default
 					// handling.
@@ -2209,7 +2209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						HandleInput=handler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 					}
 				}
-				if (inputHandler==g.Visuelembase.E.yd |handled) {
+				if (inputHandler==g.Visuelembase.Constants2.NullObject |handled) {
 					// In alternate mode the default handling is skipped.
 					if (!(useAlternateMode)) {
 						HandleInput=g.Visuelembase.Gv((VisuEvent)(inputEvent), Data, (StatefulVisualElement)this, GlobalContext);

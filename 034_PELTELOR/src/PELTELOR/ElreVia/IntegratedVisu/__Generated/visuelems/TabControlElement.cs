@@ -1996,7 +1996,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			return result;
 		}
-		if( lg.Visuelembase.kye( Pages.Items[index].ImageId.value, GlobalContext ) > ((short) (0)) )
+		if( lg.Visuelembase.GetStringLength( Pages.Items[index].ImageId.value, GlobalContext ) > ((short) (0)) )
 		{
 			result = Pages.Items[index].ImageId;
 		}

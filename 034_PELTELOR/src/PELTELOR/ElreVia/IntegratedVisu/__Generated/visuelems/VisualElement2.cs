@@ -1826,7 +1826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 sw = Data.Info.Items[(int)clientIndex];
                 if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
                 {
-                    Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
+                    Context.Visuelembase.CopyPointList(ScreenPolygon, this.ScratchPoints, GlobalContext);
                     Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
                 }
                 // An unchanged checksum means nothing visible changed for this client, so no
@@ -1923,7 +1923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool ret = false;
             if (ScreenPolygon.Points != Context.Visuelembase.Constants2.NullObject)
             {
-                Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
+                Context.Visuelembase.CopyPointList(ScreenPolygon, this.ScratchPoints, GlobalContext);
                 Data.GlobalData.ChartMath.DrawPolyline(this.ScratchPoints, GlobalContext);
                 ret = Context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, this.ScratchPoints, GlobalContext);
             }
@@ -2246,7 +2246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle currI18n = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             if (!Toggle.IsEnabled)
             {
-                Context.Visuelembase.Cb(ScreenPolygon, this.ScratchPoints, GlobalContext);
+                Context.Visuelembase.CopyPointList(ScreenPolygon, this.ScratchPoints, GlobalContext);
                 vis = Data.GlobalData.ChartMath.DrawPolygonFill(ScratchPoints, Data, look.Version, GlobalContext);
                 if (vis)
                 {
@@ -2372,7 +2372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void UpdateLabelPoints(IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            Context.Visuelembase.Cb(ScreenPolygon, this.LastRect, GlobalContext);
+            Context.Visuelembase.CopyPointList(ScreenPolygon, this.LastRect, GlobalContext);
         }
 
 
@@ -2460,12 +2460,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.PolygonAnimation.State = tmp;
                     PolygonAnimation.Update(GlobalContext);
                     tmp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList)this.PolygonAnimation.State.__getDeepCopy(GlobalContext);
-                    Context.Visuelembase.Cb(tmp, ScreenPolygon, GlobalContext);
+                    Context.Visuelembase.CopyPointList(tmp, ScreenPolygon, GlobalContext);
                     force = true;
                 }
                 else
                 {
-                    Context.Visuelembase.Cb(BaseRect, ScreenPolygon, GlobalContext);
+                    Context.Visuelembase.CopyPointList(BaseRect, ScreenPolygon, GlobalContext);
                     force = true;
                     NeedsRefresh = false;
                 }
@@ -2706,7 +2706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Rotation += rotation;
             if (!HasSavedRect)
             {
-                Context.Visuelembase.Cb(BaseRect, OriginalRect, GlobalContext);
+                Context.Visuelembase.CopyPointList(BaseRect, OriginalRect, GlobalContext);
                 HasSavedRect = true;
             }
             i = (short)0;
@@ -3011,7 +3011,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             else
             {
-                Context.Visuelembase.Cb(ScreenPolygon, ScratchPoints, GlobalContext);
+                Context.Visuelembase.CopyPointList(ScreenPolygon, ScratchPoints, GlobalContext);
             }
             ret = Data.GlobalData.ChartMath.DrawPolygonFill(ScratchPoints, Data, ElementRect.Version, GlobalContext);
             return ret;

@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             else {
                 // The text fields are hashed with a length of 81 characters. Changing the order of
                 // the steps below changes the checksum.
-                checksum = (___GlobalContext.Visuelembase.jjs(__IecString.__toCharArray(options.FontName), 81, GlobalContext) & 4294967295);
+                checksum = (___GlobalContext.Visuelembase.ComputeChecksum(__IecString.__toCharArray(options.FontName), 81, GlobalContext) & 4294967295);
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.INT_TO_UDINT(options.FontHeight), checksum, GlobalContext) & 4294967295);
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(options.FontFlags), checksum, GlobalContext) & 4294967295);
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(options.FontColor), checksum, GlobalContext) & 4294967295);
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(options.BackgroundColor), checksum, GlobalContext) & 4294967295);
                 // The image id is hashed on its own, and that hash is then folded into the running
                 // checksum.
-                imageChecksum = (___GlobalContext.Visuelembase.jjs(__IecString.__toCharArray(options.ImageId), 81, GlobalContext) & 4294967295);
+                imageChecksum = (___GlobalContext.Visuelembase.ComputeChecksum(__IecString.__toCharArray(options.ImageId), 81, GlobalContext) & 4294967295);
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(imageChecksum, checksum, GlobalContext) & 4294967295);
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.BOOL_TO_UDINT(options.Transparent), checksum, GlobalContext) & 4294967295);
                 checksum = (___GlobalContext.Visuelembase.VisuFctAddChecksum(__ConversionFunctions.DWORD_TO_UDINT(options.TransparentColor), checksum, GlobalContext) & 4294967295);

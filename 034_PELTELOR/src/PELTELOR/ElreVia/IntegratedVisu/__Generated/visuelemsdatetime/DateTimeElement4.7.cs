@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// r is a 32-bit measure of the first month caption; a change means the font or scale
 			// changed and the captions must be measured again.
-			r = f.Visuelembase.jjs(o, (f.Visuelembase.GetStringLength(o, GlobalContext) * f.Visuelembase.Commands.ErrorCode), GlobalContext) & 4294967295;
+			r = f.Visuelembase.ComputeChecksum(o, (f.Visuelembase.GetStringLength(o, GlobalContext) * f.Visuelembase.Commands.ErrorCode), GlobalContext) & 4294967295;
 			if ((r != this.Calendar.StartTicks))
 			{
 				// A first measurement (StartTicks still zero) does not clear IsHeld; later changes

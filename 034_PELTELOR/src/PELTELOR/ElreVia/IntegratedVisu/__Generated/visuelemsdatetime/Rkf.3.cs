@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     cellText.__MOVE(this.rkt[cellIndex].rny.npv(sampleTime, 0, 0, this.rks, GlobalContext));
                     // The byte count is Bs times Ct.zn. The text hashed here is the formatted
                     // sample, not any stored cell rnt.
-                    partChecksum = __glob.Visuelembase.fqe(textBuffer,__glob.Visuelembase.GetStringLength(textBuffer, GlobalContext) * __glob.Visuelembase.Commands.ErrorCode, GlobalContext) & 4294967295L;
+                    partChecksum = __glob.Visuelembase.ComputeChecksum(textBuffer,__glob.Visuelembase.GetStringLength(textBuffer, GlobalContext) * __glob.Visuelembase.Commands.ErrorCode, GlobalContext) & 4294967295L;
                     checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
                 }
             }
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         textLength = __glob.Stringutils.esg(this.rkt[loopIndex].rnt.value, GlobalContext);
                         // Hashes textLength*2 bytes, two per character counted by cwm, so 6
                         // characters give 12 bytes.
-                        partChecksum = __glob.Visuelembase.fqe(textBuffer, textLength * 2, GlobalContext) & 4294967295L;
+                        partChecksum = __glob.Visuelembase.ComputeChecksum(textBuffer, textLength * 2, GlobalContext) & 4294967295L;
                         checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
                     }
                 }

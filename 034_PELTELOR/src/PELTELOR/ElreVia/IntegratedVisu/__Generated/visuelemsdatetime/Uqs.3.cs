@@ -149,8 +149,8 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString S1 = urm.usc( l, 0, 0, urj, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_SINT( n ), R1, GlobalContext );
 				k.__MOVE( S1 );
 				// The character count from Bs is multiplied by Ct.zn to give the length passed to
-				// gyw.
-				m = GF.Visuelembase.gyw( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.ErrorCode, GlobalContext ) & 4294967295L;
+				// ComputeChecksum.
+				m = GF.Visuelembase.ComputeChecksum( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.ErrorCode, GlobalContext ) & 4294967295L;
 				i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 			}
 		}
@@ -174,7 +174,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					j = urk[o].uuo.value;
 					q = GF.Stringutils.esg( urk[o].uuo.value, GlobalContext );
 					// q characters are hashed as q * 2 bytes, two bytes per .NET char.
-					m = GF.Visuelembase.gyw( j, q * 2, GlobalContext ) & 4294967295L;
+					m = GF.Visuelembase.ComputeChecksum( j, q * 2, GlobalContext ) & 4294967295L;
 					i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 				}
 			}

@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public virtual bool ExecuteTraceCall(short callType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            // Every trace call is skipped when Trace equals context.Visuelembase.E.yd.
+            // Every trace call is skipped when Trace equals context.Visuelembase.Constants2.NullObject.
             // CursorState.CallType is then left unchanged and the result stays false, so callers
             // that test the result treat it as a failed call.
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
