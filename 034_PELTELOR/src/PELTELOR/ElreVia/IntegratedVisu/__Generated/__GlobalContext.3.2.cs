@@ -301,17 +301,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 return result;
             }
-            public cmpvisuhandler.VisuPoint GetRectangleCenter(cmpvisuhandler.VisuRectangle rectangle, IGlobalContext GlobalContext)
-            {
-                // Inputs are deep-copied, so the caller's structures are never modified.
-                rectangle = (cmpvisuhandler.VisuRectangle)rectangle.__getDeepCopy(GlobalContext);
-                cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
-                // The sum is computed in int, so two large shorts do not overflow before the
-                // halving. Integer division truncates, so 10 and 15 give 12.
-                center.X = (short)((rectangle.TopLeft.X + rectangle.BottomRight.X) / 2);
-                center.Y = (short)((rectangle.TopLeft.Y + rectangle.BottomRight.Y) / 2);
-                return center;
-            }
             /// <summary>
             /// Tests whether two rectangles share extent across the direction of movement.
             /// StatusFive and StatusSeven compare Y ranges, and StatusSix and StatusEight compare X

@@ -1,6 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
+	using Point2D = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D;
 	using PointList = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList;
 	using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
 	using ShapePoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint;
@@ -234,6 +235,81 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				result.X = (short) System.Math.Round(center.X + cosine * dx - sine * dy, System.MidpointRounding.AwayFromZero);
 				result.Y = (short) System.Math.Round(center.Y + sine * dx + cosine * dy, System.MidpointRounding.AwayFromZero);
 				return result;
+			}
+
+			/// <summary>
+			/// The REAL point turned by angle degrees around center, with Co's formula unrounded (old name Cay: the
+			/// analog clock turns its Point2D ticks by it where it turns its VisuPoint ticks by Co).
+			/// </summary>
+			public Point2D Cay(Point2D point, VisuPoint center, int angle, IGlobalContext GlobalContext)
+			{
+				double radians = DegreesToRadians(angle, GlobalContext);
+				double cosine = System.Math.Cos(radians), sine = System.Math.Sin(radians);
+				double dx = point.X - center.X, dy = point.Y - center.Y;
+				Point2D result = new Point2D(GlobalContext);
+				result.X = (float) (center.X + cosine * dx - sine * dy);
+				result.Y = (float) (center.Y + sine * dx + cosine * dy);
+				return result;
+			}
+
+			/// <summary>
+			/// The point scaled around origin by scale in thousandths (old name Cp: ElementTransform scales each point
+			/// by its state's Scale unless that equals VariableNames.ScaleFactor, 1000, the unscaled size), rounded
+			/// as Co rounds.
+			/// </summary>
+			public VisuPoint Cp(VisuPoint point, VisuPoint origin, int scale, IGlobalContext GlobalContext)
+			{
+				double factor = scale / (double) ((__GlobalContext) GlobalContext).Visuelembase.VariableNames.ScaleFactor;
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) System.Math.Round(origin.X + (point.X - origin.X) * factor, System.MidpointRounding.AwayFromZero);
+				result.Y = (short) System.Math.Round(origin.Y + (point.Y - origin.Y) * factor, System.MidpointRounding.AwayFromZero);
+				return result;
+			}
+
+			/// <summary>
+			/// The difference of two points, first less second (old name jgg: ElementTransform moves a shape by the
+			/// difference between its turned and its own center, the counterpart of AddPoints).
+			/// </summary>
+			public VisuPoint jgg(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
+			{
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) (first.X - second.X);
+				result.Y = (short) (first.Y - second.Y);
+				return result;
+			}
+
+			/// <summary>
+			/// The smallest rectangle that holds the first count points (old name Dar: ElementTransform takes the
+			/// center of its points' rectangle through GetRectangleCenter).
+			/// </summary>
+			public VisuRectangle Dar(VisuPoint[] points, short count, IGlobalContext GlobalContext)
+			{
+				VisuRectangle result = new VisuRectangle(GlobalContext);
+				for (int index = 0; index < count; index++)
+				{
+					VisuPoint point = points[index];
+					if (index == 0 || point.X < result.TopLeft.X) result.TopLeft.X = point.X;
+					if (index == 0 || point.Y < result.TopLeft.Y) result.TopLeft.Y = point.Y;
+					if (index == 0 || point.X > result.BottomRight.X) result.BottomRight.X = point.X;
+					if (index == 0 || point.Y > result.BottomRight.Y) result.BottomRight.Y = point.Y;
+				}
+				return result;
+			}
+
+			/// <summary>
+			/// The center of a rectangle (moved from __GlobalContext.3.2.cs; the callers' old name ijl: the visualisation
+			/// sends an event to the center of the stored rectangle, ElementTransform turns a shape about its center).
+			/// </summary>
+			public cmpvisuhandler.VisuPoint GetRectangleCenter(cmpvisuhandler.VisuRectangle rectangle, IGlobalContext GlobalContext)
+			{
+				// Inputs are deep-copied, so the caller's structures are never modified.
+				rectangle = (cmpvisuhandler.VisuRectangle)rectangle.__getDeepCopy(GlobalContext);
+				cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
+				// The sum is computed in int, so two large shorts do not overflow before the
+				// halving. Integer division truncates, so 10 and 15 give 12.
+				center.X = (short)((rectangle.TopLeft.X + rectangle.BottomRight.X) / 2);
+				center.Y = (short)((rectangle.TopLeft.Y + rectangle.BottomRight.Y) / 2);
+				return center;
 			}
 
 			/// <summary>

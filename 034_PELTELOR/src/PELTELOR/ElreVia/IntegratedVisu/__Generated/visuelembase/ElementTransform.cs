@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   if( (((int)Effect.Rotation) != 0)) { 
   // The center is rotated about origin and each point is shifted by the difference, so the shape
   // moves as a whole without turning.
-  center = context.Visuelembase.ijl(context.Visuelembase.Dar(points, count, GlobalContext), GlobalContext);
+  center = context.Visuelembase.GetRectangleCenter(context.Visuelembase.Dar(points, count, GlobalContext), GlobalContext);
   offset = context.Visuelembase.Co(center, origin, Effect.Rotation, GlobalContext);
   offset = context.Visuelembase.jgg(offset, center, GlobalContext);
   index = (short)0; 

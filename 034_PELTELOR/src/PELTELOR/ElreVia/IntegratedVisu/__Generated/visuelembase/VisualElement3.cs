@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				{
 					visualisation = ((IVisuManager)globals.Visuelembase.Commands.Port).GetCurrentVisu(clientData, GlobalContext);
 					rect = ((VisuRectangle)(clientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext)));
-					point = globals.Visuelembase.ijl(rect, GlobalContext);
+					point = globals.Visuelembase.GetRectangleCenter(rect, GlobalContext);
 					VisuEvent eventRef = paintEvent;
 					globals.Visuelembase.iju(point, eventRef, GlobalContext);
 					paintEvent.Sequence = ((paintEvent.Sequence | globals.Visuelembase.Constants2.StepEight) & 4294967295L);

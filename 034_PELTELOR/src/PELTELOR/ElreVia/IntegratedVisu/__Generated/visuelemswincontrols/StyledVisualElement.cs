@@ -768,7 +768,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 nNewChecksum = AnimationInstance.GetChecksum(GlobalContext) & (System.Int64)4294967295;
             }
-            nNewChecksum = pvSelf.Visuelembase.Cwa(nNewChecksum, IsHighlighted, GlobalContext) & (System.Int64)4294967295;
+            nNewChecksum = pvSelf.Visuelembase.ComputeCrc(nNewChecksum, IsHighlighted, GlobalContext) & (System.Int64)4294967295;
             nNewChecksum = pvSelf.Visuelembase.VisuFctAddChecksum(nNewChecksum, ErrorCode, GlobalContext);
             return nNewChecksum;
         }
