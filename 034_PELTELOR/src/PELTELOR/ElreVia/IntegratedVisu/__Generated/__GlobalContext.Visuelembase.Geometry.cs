@@ -1,6 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	using PELTELOR.ElreVia.ConvertedIECCode;
+	using Point2D = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D;
+	using PointList = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList;
 	using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
 	using ShapePoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint;
 	using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
@@ -68,6 +70,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (corner.Y > result.BottomRight.Y) result.BottomRight.Y = corner.Y;
 				}
 				return result;
+			}
+
+			/// <summary>
+			/// The region of the smallest rectangle that holds the list's points (old name Bx: the polygon element
+			/// takes its current region from its screen polygon, and turns the one of its base polygon by its
+			/// rotation, as the other elements take theirs from their shape). An empty list gives the point 0, 0.
+			/// </summary>
+			public ChildSlots Bx(PointList points, IGlobalContext GlobalContext)
+			{
+				ChildSlots region = new ChildSlots(GlobalContext);
+				VisuPoint topLeft = new VisuPoint(GlobalContext);
+				VisuPoint bottomRight = new VisuPoint(GlobalContext);
+				for (int index = 0; index < points.Count; index++)
+				{
+					VisuPoint point = points.Points[index];
+					if (index == 0 || point.X < topLeft.X) topLeft.X = point.X;
+					if (index == 0 || point.Y < topLeft.Y) topLeft.Y = point.Y;
+					if (index == 0 || point.X > bottomRight.X) bottomRight.X = point.X;
+					if (index == 0 || point.Y > bottomRight.Y) bottomRight.Y = point.Y;
+				}
+				SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
+				return region;
 			}
 
 			/// <summary>
@@ -214,6 +238,81 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The REAL point turned by angle degrees around center, with Co's formula unrounded (old name Cay: the
+			/// analog clock turns its Point2D ticks by it where it turns its VisuPoint ticks by Co).
+			/// </summary>
+			public Point2D Cay(Point2D point, VisuPoint center, int angle, IGlobalContext GlobalContext)
+			{
+				double radians = DegreesToRadians(angle, GlobalContext);
+				double cosine = System.Math.Cos(radians), sine = System.Math.Sin(radians);
+				double dx = point.X - center.X, dy = point.Y - center.Y;
+				Point2D result = new Point2D(GlobalContext);
+				result.X = (float) (center.X + cosine * dx - sine * dy);
+				result.Y = (float) (center.Y + sine * dx + cosine * dy);
+				return result;
+			}
+
+			/// <summary>
+			/// The point scaled around origin by scale in thousandths (old name Cp: ElementTransform scales each point
+			/// by its state's Scale unless that equals VariableNames.ScaleFactor, 1000, the unscaled size), rounded
+			/// as Co rounds.
+			/// </summary>
+			public VisuPoint Cp(VisuPoint point, VisuPoint origin, int scale, IGlobalContext GlobalContext)
+			{
+				double factor = scale / (double) ((__GlobalContext) GlobalContext).Visuelembase.VariableNames.ScaleFactor;
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) System.Math.Round(origin.X + (point.X - origin.X) * factor, System.MidpointRounding.AwayFromZero);
+				result.Y = (short) System.Math.Round(origin.Y + (point.Y - origin.Y) * factor, System.MidpointRounding.AwayFromZero);
+				return result;
+			}
+
+			/// <summary>
+			/// The difference of two points, first less second (old name jgg: ElementTransform moves a shape by the
+			/// difference between its turned and its own center, the counterpart of AddPoints).
+			/// </summary>
+			public VisuPoint jgg(VisuPoint first, VisuPoint second, IGlobalContext GlobalContext)
+			{
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) (first.X - second.X);
+				result.Y = (short) (first.Y - second.Y);
+				return result;
+			}
+
+			/// <summary>
+			/// The smallest rectangle that holds the first count points (old name Dar: ElementTransform takes the
+			/// center of its points' rectangle through GetRectangleCenter).
+			/// </summary>
+			public VisuRectangle Dar(VisuPoint[] points, short count, IGlobalContext GlobalContext)
+			{
+				VisuRectangle result = new VisuRectangle(GlobalContext);
+				for (int index = 0; index < count; index++)
+				{
+					VisuPoint point = points[index];
+					if (index == 0 || point.X < result.TopLeft.X) result.TopLeft.X = point.X;
+					if (index == 0 || point.Y < result.TopLeft.Y) result.TopLeft.Y = point.Y;
+					if (index == 0 || point.X > result.BottomRight.X) result.BottomRight.X = point.X;
+					if (index == 0 || point.Y > result.BottomRight.Y) result.BottomRight.Y = point.Y;
+				}
+				return result;
+			}
+
+			/// <summary>
+			/// The center of a rectangle (moved from __GlobalContext.3.2.cs; the callers' old name ijl: the visualisation
+			/// sends an event to the center of the stored rectangle, ElementTransform turns a shape about its center).
+			/// </summary>
+			public cmpvisuhandler.VisuPoint GetRectangleCenter(cmpvisuhandler.VisuRectangle rectangle, IGlobalContext GlobalContext)
+			{
+				// Inputs are deep-copied, so the caller's structures are never modified.
+				rectangle = (cmpvisuhandler.VisuRectangle)rectangle.__getDeepCopy(GlobalContext);
+				cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
+				// The sum is computed in int, so two large shorts do not overflow before the
+				// halving. Integer division truncates, so 10 and 15 give 12.
+				center.X = (short)((rectangle.TopLeft.X + rectangle.BottomRight.X) / 2);
+				center.Y = (short)((rectangle.TopLeft.Y + rectangle.BottomRight.Y) / 2);
+				return center;
+			}
+
+			/// <summary>
 			/// Turns the region's four corners by angle degrees around origin (old name Cn: an image or element
 			/// turned by its Extra3 angle), each as Co turns a point.
 			/// </summary>
@@ -244,6 +343,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				result.X = unchecked((short) ((packed >> 16) & 65535L));
 				result.Y = unchecked((short) (packed & 65535L));
 				return result;
+			}
+
+			/// <summary>
+			/// Copies the points of source into target by value, with its count (WaitingCube copies each face
+			/// into a face list, and that into its scratch list, before it draws it): target keeps points of its
+			/// own, so what is done to them leaves the source's points as they are. Its array is reused while
+			/// it holds the count.
+			/// </summary>
+			public void CopyPointList(PointList source, PointList target, IGlobalContext GlobalContext)
+			{
+				if (target.Points == null || target.Points.Length < source.Count)
+				{
+					target.Points = new VisuPoint[source.Count];
+				}
+				for (int index = 0; index < source.Count; index++)
+				{
+					if (target.Points[index] == null)
+					{
+						target.Points[index] = new VisuPoint(GlobalContext);
+					}
+					target.Points[index].X = source.Points[index].X;
+					target.Points[index].Y = source.Points[index].Y;
+				}
+				target.Count = source.Count;
 			}
 		}
 	}

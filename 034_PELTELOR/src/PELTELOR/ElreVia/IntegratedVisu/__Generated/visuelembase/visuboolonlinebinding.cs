@@ -145,7 +145,7 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 		if ((HasThirdName && ThirdVariable.IsGood(GlobalContext)))
 		{
 			text.__MOVE(ThirdVariable.GetValueAsString(GlobalContext));
-			// The value text is passed through nhs before the comparison. Only the exact text
+			// The value text is passed through ToUpperCase before the comparison. Only the exact text
 			// "TRUE" counts as true; anything else counts as false and re-arms the edge.
 			text.__MOVE(__ctx.Visuelembase.ToUpperCase(text, GlobalContext));
 			isTrue = text.Equals((object)"TRUE");

@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			VisuRectangle bounds=new VisuRectangle(GlobalContext);
 			short redrawFlags = 0;
 			if (!isStatic) {
-				if (!g.Visuelembase.ald(acb, g.Visuelembase.Commands.bw, GlobalContext)) {
+				if (!g.Visuelembase.IsUpdateRequired(acb, g.Visuelembase.Commands.bw, GlobalContext)) {
 					return GetUpdateRects;
 				}
 				// Checksums are compared as 32-bit unsigned values. Both the computed and the
@@ -1521,7 +1521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						margin=2;
 					}
 					bounds=g.Visuelembase.RegionToRect(region, GlobalContext);
-					g.Visuelembase.gnl(bounds, (short)-margin, (short)-margin, (short)-margin, (short)-margin, GlobalContext);
+					g.Visuelembase.DeflateRect(bounds, (short)-margin, (short)-margin, (short)-margin, (short)-margin, GlobalContext);
 					// The four corners are stored in clockwise order from the top left so that the
 					// transform can rotate them. The enclosing rectangle is then taken again from
 					// the transformed points.
@@ -1544,7 +1544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// Clipping to the current clip rectangle happens after the layout handler has
 					// adjusted the area, so the clip limits the final result.
 					if (hasClip) {
-						updateRect=(VisuRectangle)(g.Visuelembase.Cd(updateRect, clipRect, GlobalContext));
+						updateRect=(VisuRectangle)(g.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext));
 					}
 					Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 					// The new checksum is stored before the previous rectangle is compared. Only a
@@ -1556,9 +1556,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					if (!(slot.Bounds==g.Visuelembase.Constants2.NullObject)) {
 						VisuRectangle oldRect=slot.Bounds;
 						VisuRectangle newRect=updateRect;
-						bool isEqual=g.Visuelembase.Ca(oldRect, newRect, GlobalContext);
+						bool isEqual=g.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
 						if (!(isEqual)) {
-							g.Visuelembase.Bu(slot.Bounds, redrawFlags, GlobalContext);
+							g.Visuelembase.InflateRect(slot.Bounds, redrawFlags, GlobalContext);
 							Data.GlobalData.Canvas.Invalidate(slot.Bounds, GlobalContext);
 						}
 						slot.Bounds=(VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
@@ -1776,9 +1776,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			if (!(Toggle.IsEnabled)) {
 				bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 				inflated=(ChildSlots)(bounds.__getDeepCopy(GlobalContext));
-				g.Visuelembase.Bt(bounds, look.Version, GlobalContext);
+				g.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
 				g.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
-				if (g.Visuelembase.kiu(Data, bounds, GlobalContext)) {
+				if (g.Visuelembase.IsRegionDirty(Data, bounds, GlobalContext)) {
 					PaintAt(inflated, colors, look, GlobalContext);
 				}
 			}
@@ -1834,14 +1834,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			// Error text is drawn only when the code is non-zero, its top bit 0x80000000 is clear,
 			// and paint flag 0x2 is set.
 			if (!((errorCode==0L)) && !(((errorCode&0x80000000L)!=0L)) && ((paintFlags&0x2L)==0x2L)) {
-				g.Visuelembase.ale(Data, region, errorText, GlobalContext);
+				g.Visuelembase.DrawErrorFrame(Data, region, errorText, GlobalContext);
 			}
 			return Paint;
 		}
 		
 		public virtual void RefreshGeometry(IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
-			g.Visuelembase.Hj(geometry, region, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(geometry, region, GlobalContext);
 			g.Visuelembase.Cn(region, geometry.Extra3, pointValue, GlobalContext);
 		}
 		
@@ -1899,7 +1899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			target=Data.PaintBuffer;
 			bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
 			// Bounds are adjusted by the current line width before drawing.
-			g.Visuelembase.Bt(bounds, size.Version, GlobalContext);
+			g.Visuelembase.InflateRegion(bounds, size.Version, GlobalContext);
 			if (useAlternateMode) {
 				Data.GlobalData.ChartMath.auq(bounds, startAngle, endAngle, (short)0, size, valueState, true, false, Data, target, GlobalContext);
 			} else {
@@ -1910,7 +1910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// from the secondary colour. Otherwise the configured style colours are used.
 					if (valueChanged|offsetChanged) {
 						colors=(FilledColorScheme)(valueState).__getDeepCopy(GlobalContext);
-						fillColor=(g.Visuelembase.Fq(colors.SecondaryColor, (short)220, GlobalContext))&0xffffffff;
+						fillColor=(g.Visuelembase.AdjustBrightness(colors.SecondaryColor, (short)220, GlobalContext))&0xffffffff;
 						frameColor=fillColor&0xffffffff;
 					} else {
 						colors.SecondaryColor=(style.bei)&0xffffffff;
@@ -2127,7 +2127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			ChildSlots points=new ChildSlots(GlobalContext);
 			short margin = 0;
 			ElementLook look=new ElementLook(GlobalContext);
-			g.Visuelembase.Cll(geometry, points, GlobalContext);
+			g.Visuelembase.ShapeToRectangle(geometry, points, GlobalContext);
 			look.Version=layout.Mode;
 			if (!(dataBinding==g.Visuelembase.Constants2.NullObject)) {
 				look=(ElementLook)(size.__getDeepCopy(GlobalContext));
@@ -2228,7 +2228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HitTest = false;
 			ChildSlots bounds=new ChildSlots(GlobalContext);
 			bounds=(ChildSlots)(region.__getDeepCopy(GlobalContext));
-			g.Visuelembase.Bt(bounds, (short)((size.Version)*(2)), GlobalContext);
+			g.Visuelembase.InflateRegion(bounds, (short)((size.Version)*(2)), GlobalContext);
 			HitTest=(Data.GlobalData.ChartMath.DrawRegion(bounds, Data, GlobalContext));
 			return HitTest;
 		}

@@ -107,8 +107,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if (this.HasVariable5 && this.Variable5.IsGood(GlobalContext))
             {
                 __text.__MOVE(this.Variable5.GetValueAsString(GlobalContext));
-                // The text is passed through nhs before the exact "TRUE" comparison, so it is the
-                // result of nhs that has to match.
+                // The text is passed through ToUpperCase before the exact "TRUE" comparison, so it is the
+                // result of ToUpperCase that has to match.
                 __text.__MOVE(__Gf.Visuelembase.ToUpperCase(__text, GlobalContext));
                 __vs = __text.Equals((object)"TRUE");
             }

@@ -149,8 +149,8 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString S1 = urm.usc( l, 0, 0, urj, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_SINT( n ), R1, GlobalContext );
 				k.__MOVE( S1 );
 				// The character count from Bs is multiplied by Ct.zn to give the length passed to
-				// gyw.
-				m = GF.Visuelembase.gyw( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.ErrorCode, GlobalContext ) & 4294967295L;
+				// ComputeChecksum.
+				m = GF.Visuelembase.ComputeChecksum( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.ErrorCode, GlobalContext ) & 4294967295L;
 				i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 			}
 		}
@@ -174,7 +174,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					j = urk[o].uuo.value;
 					q = GF.Stringutils.esg( urk[o].uuo.value, GlobalContext );
 					// q characters are hashed as q * 2 bytes, two bytes per .NET char.
-					m = GF.Visuelembase.gyw( j, q * 2, GlobalContext ) & 4294967295L;
+					m = GF.Visuelembase.ComputeChecksum( j, q * 2, GlobalContext ) & 4294967295L;
 					i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 				}
 			}
@@ -292,7 +292,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			i.Extra2 = ( short ) ( Position.Extra2 + 1 );
 			i.Extra1 = i.Extra2;
 		}
-		GF.Visuelembase.Hj( i, utr, GlobalContext );
+		GF.Visuelembase.ShapeToRectangle( i, utr, GlobalContext );
 	}
 	
 	
@@ -538,7 +538,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
-		GF.Visuelembase.Cll( Position, j, GlobalContext );
+		GF.Visuelembase.ShapeToRectangle( Position, j, GlobalContext );
 		if ( kkh == 10 )
 		{
 			GF.Visuelembase.DeflateRegion( j, 0, 0, 0, -1, GlobalContext );
@@ -665,7 +665,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		{
 			if ( kkh == 9 )
 			{
-				mme.lh = GF.Visuelembase.Fq( mme.tw, 225, GlobalContext ) & 4294967295L;
+				mme.lh = GF.Visuelembase.AdjustBrightness( mme.tw, 225, GlobalContext ) & 4294967295L;
 			}
 			else
 			{
