@@ -6,6 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// Holds the shared numeric, mask, colour and code constants as instance fields, all assigned
     /// once in the constructor. They are plain public fields, so any holder can overwrite them and
     /// every reader sees the change.
+    /// InputSource, deu, che and biy are this build's own values, as no line gives them (see each).
     /// </summary>
     public class VisuConstants {
         
