@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // IsVisible2 is cleared here, so this block runs at most once per element. It is
             // skipped while either dimension is 0. The footer gets its own deep copy of Range, so
             // later changes to Range do not reach it.
-            if ((IsVisible2 & (!((Position.Height == 0)) & !((Position.Width == 0))))) {
+            if ((IsVisible2 & (!((Position.Extra2 == 0)) & !((Position.Extra1 == 0))))) {
                 IsVisible2 = false;
                 Host.Kind = InitPhase;
                 Host.Footer.Range = ((DateTimeVisu)(Range.__getDeepCopy(GlobalContext)));
@@ -632,8 +632,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // With InitPhase 0, the frame is limited to the calendar size, one
                             // pixel narrower than the calendar itself.
                             if ((InitPhase == 0)) {
-                                Frame.MaxHeight = Host.Footer.Position.Height;
-                                Frame.MaxWidth = ((short)((Host.Footer.Position.Width - 1)));
+                                Frame.MaxHeight = Host.Footer.Position.Extra2;
+                                Frame.MaxWidth = ((short)((Host.Footer.Position.Extra1 - 1)));
                             }
                             surRect = GetVisibleElement(GlobalContext);
                             // The last argument tells the dialog whether the event came from the

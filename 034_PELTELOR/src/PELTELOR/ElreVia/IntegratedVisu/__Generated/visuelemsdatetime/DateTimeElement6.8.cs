@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     // The right edge is pulled in by the height, leaving a square area at the
                     // right end. Example: left 10, MaxWidth 100, MaxHeight 20 gives right edge 90.
-                    bounds.Items[1].X = (System.Int16)(bounds.Items[0].X + this.Position.MaxWidth - this.Position.MaxHeight);
+                    bounds.Items[1].X = (System.Int16)(bounds.Items[0].X + this.Position.Extra1 - this.Position.Extra2);
                     bounds.Items[2].X = bounds.Items[1].X;
                 }
                 entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.Primary.__getDeepCopy(GlobalContext);
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The footer is made one pixel wider than the rectangle from CreateRect, with its
             // origin reset to 0,0.
-            this.Host.Footer.Position.MaxWidth = (System.Int16)(this.Host.Footer.Position.MaxWidth + 1);
+            this.Host.Footer.Position.Extra1 = (System.Int16)(this.Host.Footer.Position.Extra1 + 1);
             return;
         }
 
