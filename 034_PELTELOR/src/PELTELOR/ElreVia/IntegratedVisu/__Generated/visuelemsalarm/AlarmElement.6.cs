@@ -741,7 +741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							{
 								ShortWrapper widthHolder = new ShortWrapper((short)0);
 								ShortWrapper lengthHolder = new ShortWrapper((short)0);
-								char[] measured = CallData.StringApproxMeasurer.MeasureStringApproximately(GetCharWidths(GlobalContext), CallData.PstData, globals.Visuelemsalarm.Vlo.vlq,
+								char[] measured = CallData.StringApproxMeasurer.MeasureStringApproximately(GetCharWidths(GlobalContext), CallData.PstData, globals.Visuelemsalarm.AlarmSortConstants.DefaultTimeout,
 									font.FaceName.GetString(), font.Height, font.Style, SelectionState.Sound.vff[(int) slot], widthHolder, lengthHolder, GlobalContext);
 								result = measured;
 							}
