@@ -365,21 +365,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // Ctf takes two keys and a literal default colour. Only Variant 8 fills
                 // DigitColorValue, BackColorValue, BorderColorValue and ShadowColorValue; under
                 // any other Variant they keep their earlier values, which are 0 after __init.
-                long tmpVar2 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorButtonColor.GetString(), __GlobalContext.Visuelembase.Izd.izi.GetString(), 4290690750, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar2 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorButtonColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4290690750, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar3)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar3.value;
                 this.DigitColorValue = ((long)((((tmpVar2) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar5 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar5.value = status;
-                long tmpVar4 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobColor.GetString(), __GlobalContext.Visuelembase.Izd.izl.GetString(), 4288059030, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar5)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar4 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4288059030, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar5)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar5.value;
                 this.BackColorValue = ((long)((((tmpVar4) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar7 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar7.value = status;
-                long tmpVar6 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobMarkerColor.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar7)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar6 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorKnobMarkerColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar7)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar7.value;
                 this.BorderColorValue = ((long)((((tmpVar6) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar13 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar13.value = status;
-                long tmpVar12 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.Izd.izj.GetString(), 4283453520, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar13)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar12 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColor.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar13)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar13.value;
                 this.TopColors.PrimaryColor = ((long)((((tmpVar12) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // This call uses the same Izd key and default colour as the BorderColorValue
                 // lookup above, but a different first key, so BottomColors can differ from the
                 // border colour.
-                long tmpVar14 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar15)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar14 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4293322470, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar15)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar15.value;
                 this.BottomColors.PrimaryColor = ((long)((((tmpVar14) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -490,7 +490,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         )));
                     PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar25 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                     tmpVar25.value = status;
-                    long tmpVar24 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar25)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    long tmpVar24 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar25)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     status = tmpVar25.value;
                     this.BottomColors.PrimaryColor = ((long)((((tmpVar24) | ((long)(0x00000000))
                         ) & ((long)(0xFFFFFFFF))
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar35 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar35.value = status;
-                        long tmpVar34 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.Izd.izk.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar35)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar34 = __GlobalContext.Visuelembase.Ctf(__GlobalContext.Visuelembase.StyleKeys.ElementDateRangeSelectorScrollbarBackgroundColorHighlighted.GetString(), __GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar35)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar35.value;
                         this.BottomColors.PrimaryColor = ((long)((((tmpVar34) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
