@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Items go to the cursor while it is active, otherwise to the saved state. The array
             // is stored as the reference, not as a copy.
             if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
-                Cursor.IndexC = items;
+                Cursor.Values = items;
             } else {
                 LastState.Data = items;
             }

@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// LastState buffer is used.
 			if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.FlagC)
 			{
-				j=Cursor.IndexC;
+				j=Cursor.Values;
 			}
 			else
 			{
