@@ -1137,9 +1137,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // Language texts are fetched only while bxm.ue is false.
                     _MnElement.GetLanguageText(this.bwj, this.bxh, this.Visualisation.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
                     if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                        this.bxi.en = this.bwk;
+                        this.bxi.Target = this.bwk;
                         this.bxi.Commit(GlobalContext);
-                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.bxi.en.__getDeepCopy(GlobalContext)));
+                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.bxi.Target.__getDeepCopy(GlobalContext)));
                     }
                 }
             }

@@ -917,9 +917,9 @@ if (!((bool) this.gjr.IsEnabled))
 {
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
-this.gik.en = this.gjq;
+this.gik.Target = this.gjq;
 this.gik.Commit(GlobalContext);
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.en.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.Target.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
