@@ -1483,7 +1483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public override bool GetUpdateRects(short acb, IGlobalContext GlobalContext) {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			bool GetUpdateRects = false;
-			VisuElement2 slot=null;
+			visuelembase.VisuElement2 slot=null;
 			VisuRectangle updateRect=new VisuRectangle(GlobalContext);
 			VisuRectangle clipRect=new VisuRectangle(GlobalContext);
 			bool hasClip = false;
