@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (global.Visuelemxychart.LoadImage(Caption, Footer, GlobalContext) < 0)  // IF
 							{
-								global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+								global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 								Footer.__MOVE(__GlobalContext.EmptyText);  // STRING[1]
 							}  // END_IF
 						}  // END_IF
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 								if (fontResult == -1)  // IF
 								{
-									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 								}  // END_IF
 							}  // END_IF
 						}  // END_IF
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (global.Visuelemxychart.LoadImage(new __IecString(80, axisData.Description), imageName, GlobalContext) < 0)  // IF
 									{
 										axisData.Tag = "";  // STRING[80]
-										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 									}
 									else
 									{
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
 										if (fontResult == -1)  // IF
 										{
-											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessage(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Visuelemxychart.Severities.Warning, GlobalContext);
+											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 										}  // END_IF
 									}  // END_IF
 								}  // END_IF
@@ -730,7 +730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultMarker) & 4294967295L;  // UDINT
 						}  // END_IF
 						curveData.MaxY = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-						if (curveData.VisuData.FillType == 0)  // IF
+						if (curveData.VisuData.FillingType == 0)  // IF
 						{
 							// Fill type 0 gives the default marker colour with the transparent
 							// byte. For other types, the fill colour, or the line colour if none
@@ -739,18 +739,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 						else
 						{
-							if (!(curveData.VisuData.FillColor == global.Visufplot.ColorPalette.NoColor))  // IF
+							if (!(curveData.VisuData.ColorFill == global.Visufplot.ColorPalette.NoColor))  // IF
 							{
-								dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.FillColor) & 16777215L & 4294967295L;  // UDINT
+								dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.ColorFill) & 16777215L & 4294967295L;  // UDINT
 							}
 							else
 							{
 								dw = curveData.MinX & 16777215L & 4294967295L;  // UDINT
 							}  // END_IF
-							dw = (dw | ExpandByteToDword(curveData.VisuData.FillTransparency, GlobalContext)) & 4294967295L;  // UDINT
+							dw = (dw | ExpandByteToDword(curveData.VisuData.FillTransparent, GlobalContext)) & 4294967295L;  // UDINT
 						}  // END_IF
 						curveData.OffsetX = (dw) & 4294967295L;  // UDINT
-						if (curveData.VisuData.FillType == 2)  // IF
+						if (curveData.VisuData.FillingType == 2)  // IF
 						{
 							FillPlotDescriptor(curveData.Gradient, curveData.VisuData.FillGradient, GlobalContext);
 						}  // END_IF
