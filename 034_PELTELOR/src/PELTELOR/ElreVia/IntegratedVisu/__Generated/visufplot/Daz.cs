@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          drawContext.FillPolygon(pen.GetBrush(GlobalContext), (IVisuStructVector[])points, 3, GlobalContext);
       }
       
-      public virtual void qfe(Qkc visitor, IGlobalContext GlobalContext) {
+      public virtual void qfe(IPlotGraphics visitor, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          float range = 0f;
          AxisLimits majorTicks = null;
@@ -341,16 +341,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // by its own qkd/qkh pair, before the normal pass.
             tickCollector = visitor as Qfc;
             if (tickCollector != null) {
-               visitor.qkd(GlobalContext);
+               visitor.BeginDraw(GlobalContext);
                tickValue = (float)firstTick;
                for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                   tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
                   tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
                   tickCollector.qfd(tickPos, GlobalContext);
                }
-               visitor.qkh(GlobalContext);
+               visitor.EndDraw(GlobalContext);
             }
-            visitor.qkd(GlobalContext);
+            visitor.BeginDraw(GlobalContext);
             if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject)))) {
                // Minor ticks before the first major tick are stepped backwards from it, which is
                // why the step passed is negated. Example: min 3, first 4, minor 0.5 give floor(2)
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                temp = (float)((((float)firstTick - (float)qcd) / (float)minorDistance));
                temp = (float)System.Math.Floor((double)temp);
                minorCount = (int)(__ConversionFunctions.REAL_TO_DINT((float)temp));
-               visitor.qke((float)firstTick, (float)(0.0f - (float)minorDistance), (int)minorCount, scale, tickDirection, GlobalContext);
+               visitor.DrawLine((float)firstTick, (float)(0.0f - (float)minorDistance), (int)minorCount, scale, tickDirection, GlobalContext);
             }
             // After this loop tickValue holds the last major tick, and the trailing minor ticks
             // below start from it. If the loop never ran, it stays at firstTick.
@@ -367,21 +367,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
                tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.VectorMultiply((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
                if (((bool)(majorTicks.IsLogarithmic))) {
-                  visitor.qkj(tickPos, GlobalContext);
+                  visitor.DrawFrame(tickPos, GlobalContext);
                }
-               visitor.qki(tickPos, context.Visufplot.VectorAdd(tickPos, context.Visufplot.VectorMultiply((float)majorTicks.Padding, tickDirection, GlobalContext), GlobalContext), GlobalContext);
+               visitor.FillRectangle(tickPos, context.Visufplot.VectorAdd(tickPos, context.Visufplot.VectorMultiply((float)majorTicks.Padding, tickDirection, GlobalContext), GlobalContext), GlobalContext);
                // Between two major ticks there are subdivisions - 1 minor ticks. None are drawn
                // after the last major tick, because the trailing block handles that stretch only
                // up to max.
                if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject))) && (int)(index + 1) != (int)(tickCount)) {
-                  visitor.qke((float)tickValue, (float)minorDistance, (int)(__ConversionFunctions.UDINT_TO_INT(subdivisions - 1L)), scale, tickDirection, GlobalContext);
+                  visitor.DrawLine((float)tickValue, (float)minorDistance, (int)(__ConversionFunctions.UDINT_TO_INT(subdivisions - 1L)), scale, tickDirection, GlobalContext);
                }
                if (((bool)(((PlotAxisConfig)qca).IsVisible))) {
                   BoolWrapper flagOut = new BoolWrapper(false);
                   char[] text = ((PlotAxisConfig)qca).ValueFormatter.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
                   labelFlag = (bool)(flagOut.value);
                   label = (char[])(text);
-                  visitor.qkg((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
+                  visitor.DrawText((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
                }
             }
             if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject)))) {
@@ -390,9 +390,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                temp = (float)((((float)qce - (float)tickValue) / (float)minorDistance));
                temp = (float)System.Math.Floor((double)temp);
                trailingCount = (int)(__ConversionFunctions.REAL_TO_DINT((float)temp));
-               visitor.qke((float)tickValue, (float)minorDistance, (int)trailingCount, scale, tickDirection, GlobalContext);
+               visitor.DrawLine((float)tickValue, (float)minorDistance, (int)trailingCount, scale, tickDirection, GlobalContext);
             }
-            visitor.qkh(GlobalContext);
+            visitor.EndDraw(GlobalContext);
          }
       }
       
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          context.Visufplot.ChartComponents.Ticks.SimpleMeasurer = (IStringApproxMeasurer)(measurer);
          context.Visufplot.ChartComponents.Ticks.Widths = (short[])(labelSizes);
          context.Visufplot.ChartComponents.Ticks.Scale = (float)spacing;
-         context.Visufplot.ChartComponents.Ticks.Text = (__IecString)(((PlotAxisConfig)qca).Title.Text.GetString());
+         context.Visufplot.ChartComponents.Ticks.Text = (((PlotAxisConfig)qca).Title.Text.GetString());
          context.Visufplot.ChartComponents.Ticks.FontId = (short)(__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig)qca).Title.Rotation));
          context.Visufplot.ChartComponents.Ticks.Flags = (long)(((PlotAxisConfig)qca).Title.Color & 4294967295L);
          qfe(context.Visufplot.ChartComponents.Ticks, GlobalContext);
@@ -673,7 +673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // IDrawContext2. When both pzv and pzw are set on an IDrawContext2 context, nothing is
             // drawn.
             if ((!(((PlotAxisConfig)qca).Text.Equals("") == true) && (((PlotAxisConfig)qca).TextBuffer == context.Visuelembase.Constants2.NullObject)) || hasDrawContext2 == false) {
-               drawContext.DrawText((__IecString)(((PlotAxisConfig)qca).Text.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
+               drawContext.DrawText((((PlotAxisConfig)qca).Text.GetString()), (IVisuStructVector)(textPos), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
             } else {
                if (((((PlotAxisConfig)qca).Text.Equals("") == true) && (((PlotAxisConfig)qca).TextBuffer != context.Visuelembase.Constants2.NullObject) && ((bool)(hasDrawContext2)))) {
                   vertical = true;
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          float height, segmentLength;
          int maxColors;
          int[] dimensions = {20};
-         colors = __Generated.__Predefined.__ArrayCopy.__CREATE_11(dimensions, GlobalContext);
+         colors = __Generated.__Predefined.__ArrayCopy.__CREATE_13(dimensions, GlobalContext);
          // Count starts at 1, so count - 1 is the number of colours collected. When variables
          // exist but none is visible, no segment is drawn.
          count = 1;
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             wrapper.value = factorValue;
             // Every factor applied is recorded in qcy, and qcz later derives divisors and the
             // subdivision count from that record and pzk.
-            this.qcy.dar(wrapper, GlobalContext);
+            this.qcy.AddValue(wrapper, GlobalContext);
             factorValue = (long)wrapper.value;
             factor *= factorEnumerator.GetCurrent(GlobalContext);
             steps = range / (baseDistance * factor);
@@ -864,7 +864,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          __Generated.stringutils.CharBufferString lineText = new __Generated.stringutils.CharBufferString(0, 16L, GlobalContext);
          char[] buffer;
          int[] dimensions = {4};
-         buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_25(dimensions, GlobalContext);
+         buffer = __Generated.__Predefined.__ArrayCopy.__CREATE_29(dimensions, GlobalContext);
          if ((object)(drawContext4) != context.Visuelembase.Constants2.NullObject && drawContext4.IsTextRotationSupported(GlobalContext)) {
             drawContext4.DrawText4(((PlotAxisConfig)qca).TextBuffer, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, (short)1, true, GlobalContext);
          } else {
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (((int)(0) < (int)(lineCount))) {
                lineText.SetBuffer((char[])buffer, 4, (long)stringType, GlobalContext);
                for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
-                  text.CopyRangeTo(1, (int)(line), (__Generated.stringutils.CharBufferString)(lineText), GlobalContext);
+                  text.CopyRangeTo(1, (short)(line), (__Generated.stringutils.CharBufferString)(lineText), GlobalContext);
                   drawContext2.DrawText2(lineText.chars, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
                   position.Y = (float)((float)((float)position.Y) + (float)((float)((PlotAxisConfig)qca).Title.Rotation));
                }
