@@ -154,7 +154,7 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
     // narrows real data.
     upperLimit = (float) float.MaxValue;
     lowerLimit = (float) float.MinValue;
-    totalRange = f.Visufplot.pta(GlobalContext);
+    totalRange = f.Visufplot.EmptyInterval(GlobalContext);
     plotEnumerator.Reset(GlobalContext);
     while (plotEnumerator.MoveNext(GlobalContext))
     {
@@ -190,7 +190,7 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
             // such plots are left out.
             if (plotRange.Start <= plotRange.End)
             {
-              totalRange = f.Visufplot.ptb(totalRange, plotRange, GlobalContext);
+              totalRange = f.Visufplot.rrc(totalRange, plotRange, GlobalContext);
             } // else overflow occured min > max
           }
           break;
@@ -198,13 +198,13 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
           break;
       }// case
     }// for
-    range = f.Visufplot.pta(GlobalContext);
+    range = f.Visufplot.EmptyInterval(GlobalContext);
     // The else branch is used for every mode other than 0 (AxisScaleModes.ModeAuto). It is also
     // used when ptj holds for totalRange. Either way, the bounds stored in the settings apply.
     if (0 == settings.GetMode(GlobalContext) & !(f.Visufplot.IsInvalidInterval(totalRange, GlobalContext)))
     {
       // add a small offset above and below min and max y values.
-      if (0.0d == f.Visufplot.pth(totalRange, GlobalContext))
+      if (0.0d == f.Visufplot.rrh(totalRange, GlobalContext))
       {
         if (0.0d == totalRange.Start)
         {
@@ -219,7 +219,7 @@ public class MultiYAxisScaler : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.I
       {
         // Margin is 5 % of pth. For example, pth of 20 gives an offset of 1, so pqs 10 and pqt 30
         // become 9 and 31.
-        offset = (float) (f.Visufplot.pth(totalRange, GlobalContext) * 0.05f);
+        offset = (float) (f.Visufplot.rrh(totalRange, GlobalContext) * 0.05f);
       }
       // Clamps to the float limits, so subtracting or adding the offset near float.MinValue or
       // float.MaxValue cannot give an infinite bound.

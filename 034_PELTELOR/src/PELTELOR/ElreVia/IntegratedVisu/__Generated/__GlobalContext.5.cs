@@ -183,11 +183,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// Starts from pta and merges each plot's time range with ptb. With a plotCount of
 				// zero, the pta range is returned as is. plotData must hold at least plotCount
 				// entries.
-				combined = ctx.Visufplot.pta(GlobalContext);
+				combined = ctx.Visufplot.EmptyInterval(GlobalContext);
 				index = 0;
 				while (!(index > plotCount - 1)) {
 					current = (visufplot.PlotInterval)(object)plotData[index].GetTimeRange(timeSpan, GlobalContext);
-					combined = ctx.Visufplot.ptb(combined, current, GlobalContext);
+					combined = ctx.Visufplot.rrc(combined, current, GlobalContext);
 					index++;
 				}
 				result = (visufplot.PlotInterval)combined.__getDeepCopy(GlobalContext);
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					range = ctx.Visuelemtrace.GetCombinedTimeRange(__Predefined.__ConversionFunctions.UDINT_TO_DINT(timeSpan), plotData, plotCount, GlobalContext);
 					// Mode 0 keeps the combined data range unless pth reports 0, in which case the
 					// axis's own min and max are used.
-					if (0f == ctx.Visufplot.pth(range, GlobalContext)) {
+					if (0f == ctx.Visufplot.rrh(range, GlobalContext)) {
 						range.Start = sourceAxis.GetMinVal(GlobalContext);
 						range.End = sourceAxis.GetMaxVal(GlobalContext);
 					}
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					axisRange = sourceAxis.GetRange(GlobalContext);
 					// Falls back to a fixed 0..range window when pth reports 0 for the combined
 					// data, or when the data max has not yet reached the configured range.
-					if (0f == ctx.Visufplot.pth(range, GlobalContext) | range.End < axisRange) {
+					if (0f == ctx.Visufplot.rrh(range, GlobalContext) | range.End < axisRange) {
 						range.Start = 0;
 						range.End = sourceAxis.GetRange(GlobalContext);
 					} else {
