@@ -236,18 +236,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				targetAxis.SetRange(range.End - range.Start, GlobalContext);
 				fPlot.ScaleAxes(GlobalContext);
 			}
-			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.WarningSettings maxWarning, visufplot.WarningSettings minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.PlotBound maxWarning, visufplot.PlotBound minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				// Either warning argument may be the yd constant, and that one is left untouched.
 				if (!(maxWarning == ctx.Visuelembase.Constants2.NullObject)) {
-					maxWarning.pju = variable.IsActivateMaxWarning(GlobalContext);
-					maxWarning.iqx = variable.GetMaxWarningArea(GlobalContext);
-					maxWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(GlobalContext)) & 4294967295L;
+					maxWarning.Valid = variable.IsActivateMaxWarning(GlobalContext);
+					maxWarning.Value = variable.GetMaxWarningArea(GlobalContext);
+					maxWarning.Stamp = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(GlobalContext)) & 4294967295L;
 				}
 				if (!(minWarning == ctx.Visuelembase.Constants2.NullObject)) {
-					minWarning.pju = variable.IsActivateMinWarning(GlobalContext);
-					minWarning.iqx = variable.GetMinWarningArea(GlobalContext);
-					minWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(GlobalContext)) & 4294967295L;
+					minWarning.Valid = variable.IsActivateMinWarning(GlobalContext);
+					minWarning.Value = variable.GetMinWarningArea(GlobalContext);
+					minWarning.Stamp = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(GlobalContext)) & 4294967295L;
 				}
 			}
 			public long ToAlphaBits(short transparency, ConvertedIECCode.IGlobalContext GlobalContext) {
