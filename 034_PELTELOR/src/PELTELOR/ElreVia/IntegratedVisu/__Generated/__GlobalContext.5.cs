@@ -171,11 +171,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// Starts from pta and merges each plot's time range with ptb. With a plotCount of
 				// zero, the pta range is returned as is. plotData must hold at least plotCount
 				// entries.
-				combined = ctx.Visufplot.pta(GlobalContext);
+				combined = ctx.Visufplot.EmptyInterval(GlobalContext);
 				index = 0;
 				while (!(index > plotCount - 1)) {
 					current = (visufplot.PlotInterval)(object)plotData[index].GetTimeRange(timeSpan, GlobalContext);
-					combined = ctx.Visufplot.ptb(combined, current, GlobalContext);
+					combined = ctx.Visufplot.rrc(combined, current, GlobalContext);
 					index++;
 				}
 				result = (visufplot.PlotInterval)combined.__getDeepCopy(GlobalContext);
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					range = ctx.Visuelemtrace.GetCombinedTimeRange(__Predefined.__ConversionFunctions.UDINT_TO_DINT(timeSpan), plotData, plotCount, GlobalContext);
 					// Mode 0 keeps the combined data range unless pth reports 0, in which case the
 					// axis's own min and max are used.
-					if (0f == ctx.Visufplot.pth(range, GlobalContext)) {
+					if (0f == ctx.Visufplot.rrh(range, GlobalContext)) {
 						range.Start = sourceAxis.GetMinVal(GlobalContext);
 						range.End = sourceAxis.GetMaxVal(GlobalContext);
 					}
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					axisRange = sourceAxis.GetRange(GlobalContext);
 					// Falls back to a fixed 0..range window when pth reports 0 for the combined
 					// data, or when the data max has not yet reached the configured range.
-					if (0f == ctx.Visufplot.pth(range, GlobalContext) | range.End < axisRange) {
+					if (0f == ctx.Visufplot.rrh(range, GlobalContext) | range.End < axisRange) {
 						range.Start = 0;
 						range.End = sourceAxis.GetRange(GlobalContext);
 					} else {
@@ -224,18 +224,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				targetAxis.SetRange(range.End - range.Start, GlobalContext);
 				fPlot.ScaleAxes(GlobalContext);
 			}
-			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.WarningSettings maxWarning, visufplot.WarningSettings minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.PlotBound maxWarning, visufplot.PlotBound minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				// Either warning argument may be the yd constant, and that one is left untouched.
 				if (!(maxWarning == ctx.Visuelembase.Constants2.NullObject)) {
-					maxWarning.pju = variable.IsActivateMaxWarning(GlobalContext);
-					maxWarning.iqx = variable.GetMaxWarningArea(GlobalContext);
-					maxWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(GlobalContext)) & 4294967295L;
+					maxWarning.Valid = variable.IsActivateMaxWarning(GlobalContext);
+					maxWarning.Value = variable.GetMaxWarningArea(GlobalContext);
+					maxWarning.Stamp = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(GlobalContext)) & 4294967295L;
 				}
 				if (!(minWarning == ctx.Visuelembase.Constants2.NullObject)) {
-					minWarning.pju = variable.IsActivateMinWarning(GlobalContext);
-					minWarning.iqx = variable.GetMinWarningArea(GlobalContext);
-					minWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(GlobalContext)) & 4294967295L;
+					minWarning.Valid = variable.IsActivateMinWarning(GlobalContext);
+					minWarning.Value = variable.GetMinWarningArea(GlobalContext);
+					minWarning.Stamp = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(GlobalContext)) & 4294967295L;
 				}
 			}
 			public long ToAlphaBits(short transparency, ConvertedIECCode.IGlobalContext GlobalContext) {
