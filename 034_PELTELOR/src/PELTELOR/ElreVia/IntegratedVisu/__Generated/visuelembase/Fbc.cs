@@ -448,7 +448,7 @@ public class Fbc
 					if (__oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext) < 0) {
 						i -= __oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 					}
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.afs.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);

@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							frameOffset -= global.Visuelembase.Commands.ItemHolder.GetPriority( GlobalContext);
 						}
 						
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.afs.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
 						// Negative inset values enlarge the rectangle before it is added to bx;
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);

@@ -318,21 +318,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.dmq.__getDeepCopy(GlobalContext);
-						// The dmq and afs rectangles are handled and reset to null_rect only when
-						// ewi rejects them. The aft rectangle is always handled and is not reset.
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.InputStore.__getDeepCopy(GlobalContext);
+						// The InputStore and OutputStore rectangles are handled and reset to null_rect only when
+						// ewi rejects them. The TempStore rectangle is always handled and is not reset.
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
-							ClientData.InputData.Animation.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
+							ClientData.InputData.Animation.InputStore = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.afs.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
-							ClientData.InputData.Animation.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
+							ClientData.InputData.Animation.OutputStore = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
 						__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
