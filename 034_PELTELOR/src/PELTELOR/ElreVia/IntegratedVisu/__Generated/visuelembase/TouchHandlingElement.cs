@@ -173,13 +173,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         // visibility has changed.
         if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (! CheckBoundsChanged(GlobalContext)) {
-                if ((showHorizontal == View.PrimaryScroll.kap(GlobalContext)) && 
-                      (showVertical == View.SecondaryScroll.kap(GlobalContext))) {
+                if ((showHorizontal == View.PrimaryScroll.GetVisible(GlobalContext)) && 
+                      (showVertical == View.SecondaryScroll.GetVisible(GlobalContext))) {
                     return ;
                 }
             }
-            View.PrimaryScroll.kay(showHorizontal, GlobalContext);
-            View.SecondaryScroll.kay(showVertical, GlobalContext);
+            View.PrimaryScroll.SetVisible(showHorizontal, GlobalContext);
+            View.SecondaryScroll.SetVisible(showVertical, GlobalContext);
             // StartX and StartY pick the layout mode only while that bar is shown. A hidden bar
             // always counts as mode 0.
             if (showHorizontal) {
@@ -271,8 +271,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     }
                 }
             }
-            View.PrimaryScroll.kar(horizontalRect, GlobalContext);
-            View.SecondaryScroll.kar(verticalRect, GlobalContext);
+            View.PrimaryScroll.SetStyle(horizontalRect, GlobalContext);
+            View.SecondaryScroll.SetStyle(verticalRect, GlobalContext);
         }
     }
     public virtual bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              int position, bool updateSlider, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         short VAR_OUTPUT = (short)0;
-        View.SecondaryScroll.kax(position, GlobalContext);
+        View.SecondaryScroll.SetCurrentValue(position, GlobalContext);
         if (updateSlider) {
             VerticalBar.Slider.ban(true, GlobalContext);
         }
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         bool blocked = false;
         // The position is applied only while the horizontal bar reports that it is not scrollable.
         if (!(HorizontalBar.IsScrollable(GlobalContext) || blocked)) {
-            View.PrimaryScroll.kax(position, GlobalContext);
+            View.PrimaryScroll.SetCurrentValue(position, GlobalContext);
         }
         return VAR_OUTPUT;
     }
@@ -622,8 +622,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // horizontal bar and then the vertical bar get a chance, and each is consulted
                 // only if nothing before it handled the event.
                 if ((LocalContext.Visuelembase.exs(evt, GlobalContext) & 
-                       View.PrimaryScroll.kap(GlobalContext)) & 
-                      View.SecondaryScroll.kap(GlobalContext)) {
+                       View.PrimaryScroll.GetVisible(GlobalContext)) & 
+                      View.SecondaryScroll.GetVisible(GlobalContext)) {
                     clientRect = 
                       Client.GlobalData.ChartMath.CloneBounds(
                         ScratchRect,
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         bool blocked = false;
         // The position is applied only while the vertical bar reports that it is not scrollable.
         if (!(VerticalBar.IsScrollable(GlobalContext) || blocked)) {
-            View.SecondaryScroll.kax(position, GlobalContext);
+            View.SecondaryScroll.SetCurrentValue(position, GlobalContext);
         }
         return VAR_OUTPUT;
     }
@@ -808,7 +808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              int position, bool updateSlider, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         short VAR_OUTPUT = (short)0;
-        View.PrimaryScroll.kax(position, GlobalContext);
+        View.PrimaryScroll.SetCurrentValue(position, GlobalContext);
         if (updateSlider) {
             HorizontalBar.Slider.ban(true, GlobalContext);
         }
@@ -824,11 +824,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         __GlobalContext LocalContext = (__GlobalContext) GlobalContext;
         if (!(View == LocalContext.Visuelembase.Constants2.NullObject)) {
             if (View.IsDirty) {}
-            View.PrimaryScroll.kaq(
+            View.PrimaryScroll.SetMaxValue(
               System.Math.Max(0, offsetX),
               GlobalContext
             );
-            View.SecondaryScroll.kaq(
+            View.SecondaryScroll.SetMaxValue(
               System.Math.Max(0, offsetY),
               GlobalContext
             );
@@ -1058,8 +1058,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 saved = 
                     BuildDrawContext(GlobalContext);
                 // The corner between the bars is filled only while both bars are visible.
-                if (((View.PrimaryScroll.kap(GlobalContext) && 
-                        View.SecondaryScroll.kap(GlobalContext)) && 
+                if (((View.PrimaryScroll.GetVisible(GlobalContext) && 
+                        View.SecondaryScroll.GetVisible(GlobalContext)) && 
                        showCorner)) {
                     colors.SecondaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
                     colors.PrimaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
@@ -1077,26 +1077,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 }
                 if (paintHorizontal) {
                     HorizontalBar.SetPaintEnabled(
-                      View.PrimaryScroll.kap(GlobalContext),
+                      View.PrimaryScroll.GetVisible(GlobalContext),
                       GlobalContext
                     );
                     HorizontalBar.Paint(flags, GlobalContext);
                 }
                 // This runs even when paintHorizontal is false, so the visibility value is passed
                 // on regardless of painting.
-                View.PrimaryScroll.kau(
-                  View.PrimaryScroll.kap(GlobalContext),
+                View.PrimaryScroll.ApplyState(
+                  View.PrimaryScroll.GetVisible(GlobalContext),
                   GlobalContext
                 );
                 if (paintVertical) {
                     VerticalBar.SetPaintEnabled(
-                      View.SecondaryScroll.kap(GlobalContext),
+                      View.SecondaryScroll.GetVisible(GlobalContext),
                       GlobalContext
                     );
                     VerticalBar.Paint(flags, GlobalContext);
                 }
-                View.SecondaryScroll.kau(
-                  View.SecondaryScroll.kap(GlobalContext),
+                View.SecondaryScroll.ApplyState(
+                  View.SecondaryScroll.GetVisible(GlobalContext),
                   GlobalContext
                 );
                 Client.GlobalData.ChartMath.CloneSummary(saved, GlobalContext);
@@ -1377,12 +1377,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         // Both scroll axes are re-armed and set to position 0 before View is marked enabled.
         // SetClientData only calls this while View is disabled.
-        View.PrimaryScroll.arm(false, false, GlobalContext);
-        View.PrimaryScroll.kaq((byte) 0, GlobalContext);
-        View.PrimaryScroll.kax((byte) 0, GlobalContext);
-        View.SecondaryScroll.arm(false, false, GlobalContext);
-        View.SecondaryScroll.kaq((byte) 0, GlobalContext);
-        View.SecondaryScroll.kax((byte) 0, GlobalContext);
+        View.PrimaryScroll.Reset(false, false, GlobalContext);
+        View.PrimaryScroll.SetMaxValue((byte) 0, GlobalContext);
+        View.PrimaryScroll.SetCurrentValue((byte) 0, GlobalContext);
+        View.SecondaryScroll.Reset(false, false, GlobalContext);
+        View.SecondaryScroll.SetMaxValue((byte) 0, GlobalContext);
+        View.SecondaryScroll.SetCurrentValue((byte) 0, GlobalContext);
         View.Enabled = true;
     }
     public virtual void SetMode(
