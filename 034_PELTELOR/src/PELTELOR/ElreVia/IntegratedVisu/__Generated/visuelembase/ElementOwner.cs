@@ -5,13 +5,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The element that a dialog host keeps as its active element (old Cql, also ElementCursor): the dialog
-    /// manager hands it on and has it act (the _3S FbDialogManager's HandleElementAction calls HandleAction
-    /// where fty.cs calls cpz on a Cql; the dialog Mpq implements it so). ctu/ctv are GetPaintFlags/CreateDialogState, the
-    /// members of VisualDialog at the places and in the forms of Mpq's ctu/ctv.
+    /// manager hands it on and has it refresh (fty.cs calls cpz on a Cql where the _3S FbDialogManager calls HandleAction;
+    /// the dialog Mpq implements cpz where VisualDialog, its other version, has UpdateClientData, the same refresh of the
+    /// child and reset of the paint state). ctu/ctv are GetPaintFlags/CreateDialogState, the members of VisualDialog at the
+    /// places and in the forms of Mpq's ctu/ctv.
     /// </summary>
     public interface ElementOwner
     {
-        bool HandleAction(IGlobalContext GlobalContext);
+        bool UpdateClientData(IGlobalContext GlobalContext);
         long GetPaintFlags(ClientData2 clientData, VisualElementState state1, VisualElementState state2, long flags, long mode, short[] stack, IVisualElementIEC element, short primarySlot, short secondarySlot, short level, IGlobalContext GlobalContext);
         ZoomableElement CreateDialogState(ClientData2 clientData, IGlobalContext GlobalContext);
     }

@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public virtual bool HandleElementAction(ElementOwner pSetChild, IGlobalContext GlobalContext)
     {
       bool ret = false;
-      pSetChild.HandleAction(GlobalContext);
+      pSetChild.UpdateClientData(GlobalContext);
       ret = true;
       return ret;
     }
@@ -1718,7 +1718,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       else
       {
-        pSetChild.HandleAction(GlobalContext);
+        pSetChild.UpdateClientData(GlobalContext);
       }
       ret = true;
       return ret;

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
          public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] mpu;
          public short[] mpv;
-         public Cqm mpw;
+         public IVisibilityHandler mpw;
          public ClientData2 mpx;
          public Mpz mpy;
          public int mqe;
@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.mpu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_35(new int[]{((int) (short) 1)}, GlobalContext);
             this.mpv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(new int[]{((int) (short) 1)}, GlobalContext);
             this.mpv[((int) (short) 0)] = ((short) 0);
-            this.mpw = ((Cqm) null);
+            this.mpw = ((IVisibilityHandler) null);
             this.mpx = ((ClientData2) null);
             this.mpy = new Mpz(GlobalContext);
             this.mqe = ((int) (-1));
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             _prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0 = this.mpx.GlobalData.ChartMath.CloneSummary(this.mpy.moq, GlobalContext);
-            this.mpw.cqp(acb, GlobalContext);
+            this.mpw.IsFlagSet(acb, GlobalContext);
             this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetUpdateRects_oldView_0, GlobalContext);
             return __result;
          }
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Keeps the mask in mpw for painting and input. It also places the mask in the single
          /// slot that GetElementArray reports, or null when mqo is not an IVisualElementIEC.
          /// </summary>
-         public virtual bool mqn(Cqm mqo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool mqn(IVisibilityHandler mqo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             bool __result = false;
             this.mpw = mqo;
@@ -180,10 +180,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Calls cqs on the mask and then clears the open and painted flags, so Paint draws
          /// nothing until the next mqu.
          /// </summary>
-         public virtual bool HandleAction(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual bool UpdateClientData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             bool __result = false;
-            this.mpw.cqs(GlobalContext);
+            this.mpw.IsVisible(GlobalContext);
             this.mrg(GlobalContext);
             return __result;
          }
@@ -209,8 +209,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint _prj_visuelembase_Mpq_2_mqu_clientsize_0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef _prj_visuelembase_Mpq_2_mqu_paintview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand _prj_visuelembase_Mpq_2_mqu_currentview_0 = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm _prj_visuelembase_Mpq_2_mqu_mask_1 = null;
-            _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisibilityHandler _prj_visuelembase_Mpq_2_mqu_mask_1 = null;
+            _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisibilityHandler;
             this.mpw = _prj_visuelembase_Mpq_2_mqu_mask_1;
             this.mpu[((int) (short) 0)] = _prj_visuelembase_Mpq_2_mqu_mask_1 as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
             _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-               __result = this.mpw.cqn(nb, GlobalContext);
+               __result = this.mpw.IsMaskSet(nb, GlobalContext);
             }
             this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_Paint_Doz_0, GlobalContext);
             return __result;
@@ -394,7 +394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle __result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            __result = this.mpw.cqq(GlobalContext);
+            __result = this.mpw.GetVisibleElement(GlobalContext);
             return __result;
          }
          public virtual short mqx(short bid, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // ss installs the given view and returns the one it replaced. Keeping that return
             // value is what allows the restore two lines down.
             _prj_visuelembase_Mpq_2_GetSize_oldview_0 = this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_tmpView_0, GlobalContext);
-            __result = this.mpx.GlobalData.ChartMath.TransformSize(this.mpw.cqr(GlobalContext), GlobalContext);
+            __result = this.mpx.GlobalData.ChartMath.TransformSize(this.mpw.GetVisuHandle(GlobalContext), GlobalContext);
             this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_GetSize_oldview_0, GlobalContext);
             return __result;
          }
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-               __result = this.mpw.cqo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk), GlobalContext);
+               __result = this.mpw.IsRefVisible(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk), GlobalContext);
             }
             this.mpx.GlobalData.ChartMath.CloneSummary(_prj_visuelembase_Mpq_2_HandleInput_Doz_0, GlobalContext);
             return __result;

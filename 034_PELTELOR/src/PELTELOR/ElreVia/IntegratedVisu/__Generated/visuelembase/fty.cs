@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual bool HandleElementAction(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner cqa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool ux = false;
-			cqa.HandleAction(GlobalContext);
+			cqa.UpdateClientData(GlobalContext);
 			ux = true;
 			return ux;
 		}

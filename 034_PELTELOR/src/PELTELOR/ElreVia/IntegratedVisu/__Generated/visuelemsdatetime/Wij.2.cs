@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	
 	#region __editor tags
 
-	public partial class Wij : PositionedVisualElement, Cqm, IElementLayoutHandler, Bue, Hyt, Hpg, Cxb, IVisualElementIECGenericAccess
+	public partial class Wij : PositionedVisualElement, IVisibilityHandler, IElementLayoutHandler, Bue, Hyt, Hpg, Cxb, IVisualElementIECGenericAccess
 	{
 	    
 		#region __public instance methods
