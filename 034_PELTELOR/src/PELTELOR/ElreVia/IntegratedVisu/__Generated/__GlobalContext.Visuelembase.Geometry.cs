@@ -73,6 +73,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The region of a rectangle, its four corners (old name Cgp, the counterpart of RegionToRect: the callers
+			/// hit-test a rectangle as a region through IsPointInRegion, or shrink it by DeflateRegion to draw it).
+			/// </summary>
+			public ChildSlots Cgp(VisuRectangle rect, IGlobalContext GlobalContext)
+			{
+				ChildSlots region = new ChildSlots(GlobalContext);
+				SetRectangleCorners(rect.TopLeft, rect.BottomRight, region, GlobalContext);
+				return region;
+			}
+
+			/// <summary>
 			/// The region of the smallest rectangle that holds the list's points (old name Bx: the polygon element
 			/// takes its current region from its screen polygon, and turns the one of its base polygon by its
 			/// rotation, as the other elements take theirs from their shape). An empty list gives the point 0, 0.

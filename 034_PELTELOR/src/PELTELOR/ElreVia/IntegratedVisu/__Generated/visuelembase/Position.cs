@@ -264,7 +264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public  virtual void LoadFromIndex(long index,IGlobalContext GlobalContext){
 			__GlobalContext __global=(__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			pt = __global.Visuelembase.eep(index,GlobalContext);
+			pt = __global.Visuelembase.ext(index,GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint l__Pt = pt;
 			SetFromIntPoint( l__Pt ,GlobalContext);
 		}

@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (__global.Visuelembase.eeo(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
 					{
 						cornerArea = this.clientData.GlobalData.ChartMath.CloneBounds(this.cornerRect, GlobalContext);
-						result = __global.Visuelembase.Cj(__global.Visuelembase.eep(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);
+						result = __global.Visuelembase.Cj(__global.Visuelembase.ext(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);
 					}
 					if (!result)
 					{
