@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.ConvertedIECCode;
 
 	/// <summary>
-	/// The flag tests of the element base library, which no piece held; written from their callers.
+	/// The flag and state tests of the element base library, which no piece held; written from their callers.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -45,6 +45,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool Cf(long paintFlags, bool isStatic, IGlobalContext GlobalContext)
 			{
 				return Dn(paintFlags, GlobalContext) == !isStatic | Do(paintFlags, GlobalContext) == isStatic;
+			}
+
+			/// <summary>
+			/// Whether the state's path holds the element (primary, secondary) at level and agrees with the other
+			/// state's path on every outer level (old name Bp; the focus and hover tests of the elements, which
+			/// redraw where it is false and ShouldRedraw holds): the test that ComboBoxInteger makes inline before it
+			/// redraws on a hover or press, its dirty flag aside.
+			/// </summary>
+			public bool StatesEqual(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState other, int primary, int secondary, int level, IGlobalContext GlobalContext)
+			{
+				bool equal = state.PrimarySlots[level] == primary & state.SecondarySlots[level] == secondary;
+				for (int outer = 0; outer < level; outer++)
+				{
+					equal &= state.PrimarySlots[outer] == other.PrimarySlots[outer] & state.SecondarySlots[outer] == other.SecondarySlots[outer];
+				}
+				return equal;
 			}
 		}
 	}

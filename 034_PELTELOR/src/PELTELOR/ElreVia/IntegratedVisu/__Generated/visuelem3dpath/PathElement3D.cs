@@ -1320,7 +1320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			base.ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo) (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, GlobalContext);
 			indexWrapper = new IntWrapper(this.LastIndex);
 			position = this.Position;
-			status = g.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, this.Toggle.IsEnabled, this.Toggle.IsFocused, null, this, (IntWrapper) indexWrapper, position, GlobalContext);
+			status = g.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, this.Toggle.IsEnabled, this.Toggle.IsFocused, null, this, (IntWrapper) indexWrapper, position, GlobalContext);
 			this.LastIndex = indexWrapper.value;
 			result = status;
 			return result;

@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #pragma warning restore 219
       #endregion
       #region Implementation
-      result = __globalContext.Visuelembase.Dlh((ElementInfo)info, !IsEnabled, false, null, this, lastIndex, position, GlobalContext);
+      result = __globalContext.Visuelembase.HandleElementInfo((ElementInfo)info, !IsEnabled, false, null, this, lastIndex, position, GlobalContext);
       LastIndex = lastIndex.value;
       if (((ElementInfo)info).RequestedInfo == __globalContext.Visuelembase.InfoCodeSet.zd) {
         this.AttachVisualisation(Visualisation, GlobalContext);

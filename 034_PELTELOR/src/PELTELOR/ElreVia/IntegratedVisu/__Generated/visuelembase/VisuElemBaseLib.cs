@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // written back afterwards.
         IntWrapper infoIndex = new IntWrapper(InfoIndex);
         ShapePoint elementBounds = Bounds;
-        short infoResult = __Global.Visuelembase.Dlh((ElementInfo)(object)pInfo, !IsPaintEnabled, false, null, this, infoIndex, elementBounds, GlobalContext);
+        short infoResult = __Global.Visuelembase.HandleElementInfo((ElementInfo)(object)pInfo, !IsPaintEnabled, false, null, this, infoIndex, elementBounds, GlobalContext);
         InfoIndex = infoIndex.value;
         retVal = infoResult;
         // Attach handling runs only when the request is the one named by Cs.zd.

@@ -2022,7 +2022,7 @@ else
         base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info), GlobalContext);
         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex) ;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Position;
-        __retVal =   ((__GlobalContext.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info), Toggle.IsEnabled, Toggle.IsFocused, null, this, lastIndex, position, GlobalContext)));
+        __retVal =   ((__GlobalContext.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info), Toggle.IsEnabled, Toggle.IsFocused, null, this, lastIndex, position, GlobalContext)));
         LastIndex = lastIndex.value;
         return __retVal;
     }

@@ -2114,7 +2114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			short result = 0;
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.InfoIndex);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = this.Bounds;
-			short infoResult = globals.Visuelembase.Dlh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) (info)), false, false, null, this, indexWrapper, bounds, GlobalContext);
+			short infoResult = globals.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) (info)), false, false, null, this, indexWrapper, bounds, GlobalContext);
 			this.InfoIndex = indexWrapper.value;
 			result = infoResult;
 			return result;

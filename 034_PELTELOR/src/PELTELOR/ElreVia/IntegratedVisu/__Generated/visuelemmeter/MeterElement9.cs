@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper index = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ClientIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rect = OriginalRect;
-            short status = context.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, false, Toggle.IsFocused, null, this, index, rect, GlobalContext);
+            short status = context.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, false, Toggle.IsFocused, null, this, index, rect, GlobalContext);
             ClientIndex = index.value;
             result = status;
             return result;

@@ -3106,7 +3106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexOut = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ElementIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = Geometry;
-            short result = Global.Visuelembase.Dlh((
+            short result = Global.Visuelembase.HandleElementInfo((
             (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)),
             Toggle.IsEnabled,
             Toggle.IsFocused,

@@ -760,7 +760,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint positionVirt=Position;
 		
-		__result = __globalContext.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info,
+		__result = __globalContext.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info,
 										     Toggle.IsEnabled,
 										     Toggle.IsFocused,
 										     vepExt,

@@ -2744,7 +2744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				}
 				IntWrapper selectedIndexWrapper = new IntWrapper(SelectedIndex);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint placement = Placement;
-				System.Int16 providerResult = globals.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, Toggle.IsEnabled, Toggle.IsFocused, provider, this, selectedIndexWrapper, placement, GlobalContext);
+				System.Int16 providerResult = globals.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, Toggle.IsEnabled, Toggle.IsFocused, provider, this, selectedIndexWrapper, placement, GlobalContext);
 				// The selected index is passed by wrapper and written back, so the helper's change
 				// takes effect for this element.
 				SelectedIndex = selectedIndexWrapper.value;

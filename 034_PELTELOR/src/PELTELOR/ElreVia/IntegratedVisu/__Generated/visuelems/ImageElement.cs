@@ -2007,7 +2007,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 infoProvider = this.InputHandler;
             IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.ElementIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = this.Geometry;
-            short tmp = context.Visuelembase.Dlh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(elementInfo)), this.Toggle.IsEnabled, this.Toggle.IsFocused, infoProvider, this, indexWrapper, geometry, GlobalContext);
+            short tmp = context.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(elementInfo)), this.Toggle.IsEnabled, this.Toggle.IsFocused, infoProvider, this, indexWrapper, geometry, GlobalContext);
             this.ElementIndex = indexWrapper.value;
             f__tmp1 = tmp;
             return f__tmp1;

@@ -2247,7 +2247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			}
 			IntWrapper indexWrapper=new IntWrapper(elementIndex);
 			ShapePoint position=geometry;
-			short result=g.Visuelembase.Dlh((visuelembase.ElementInfo)(info), Toggle.IsEnabled, Toggle.IsFocused, provider, this, indexWrapper, position, GlobalContext);
+			short result=g.Visuelembase.HandleElementInfo((visuelembase.ElementInfo)(info), Toggle.IsEnabled, Toggle.IsFocused, provider, this, indexWrapper, position, GlobalContext);
 			elementIndex=indexWrapper.value;
 			ElementInfo=result;
 			return ElementInfo;

@@ -2879,7 +2879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __temp25=new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(InputIndex);
             visuelembase.ShapePoint __temp26=Shape;
-            short __temp27=__globalcontext.Visuelembase.Dlh(((visuelembase.ElementInfo)(info)), this.Toggle.IsEnabled, this.Toggle.IsFocused, refVisObjectSelector, this, __temp25, __temp26, GlobalContext);
+            short __temp27=__globalcontext.Visuelembase.HandleElementInfo(((visuelembase.ElementInfo)(info)), this.Toggle.IsEnabled, this.Toggle.IsFocused, refVisObjectSelector, this, __temp25, __temp26, GlobalContext);
             this.InputIndex=__temp25.value;
             __result=__temp27;
             return __result;

@@ -2406,7 +2406,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             }
             IntWrapper RefIndex = new IntWrapper(ElementIndex);
             ShapePoint tempArg_ = GeometryData;
-            short ON = __globalcontext.Visuelembase.Dlh(((visuelembase.ElementInfo)info), Toggle.IsEnabled, Toggle.IsFocused, tempSendingElement, this, RefIndex, tempArg_, GlobalContext);
+            short ON = __globalcontext.Visuelembase.HandleElementInfo(((visuelembase.ElementInfo)info), Toggle.IsEnabled, Toggle.IsFocused, tempSendingElement, this, RefIndex, tempArg_, GlobalContext);
             
             ElementIndex = RefIndex.value;
             retVal__ = ON;

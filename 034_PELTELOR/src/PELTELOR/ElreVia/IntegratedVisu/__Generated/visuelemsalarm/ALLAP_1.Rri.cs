@@ -964,7 +964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         | (status == globals.Visuelembase.Constants.LevelFive)))
             {
                 // The whole element area goes to Bq first, then the focused cell below.
-                globals.Visuelembase.Bq(Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);
+                globals.Visuelembase.SetFocusedItem(Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);
                 // With a negative row or column, focusRect stays as constructed and elementId
                 // keeps the value read earlier.
                 if (((row >= 0) 
@@ -978,7 +978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
                 // Set before the second Bq call so that uy refers to this element there.
                 uy.Element = this;
-                globals.Visuelembase.Bq(Data, uy, focusRect, elementId, elementId, ((short)((adc + 1))), GlobalContext);
+                globals.Visuelembase.SetFocusedItem(Data, uy, focusRect, elementId, elementId, ((short)((adc + 1))), GlobalContext);
                 hvc.rwy = column;
                 hvc.rwz = row;
                 // True when the absolute focused row differs from the stored row plus rvb.sbb.

@@ -190,7 +190,7 @@ if (this.ehh.AlarmDataBlock != GLOBAL_ARM_unique_5.Visuelembase.Constants2.NullO
 // index is below the column count fzn.
 if (numRows < lastVisibleRow && iMaxRow < __GDrowHeight)
 {uy.Element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
-__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
+__RESULT = GLOBAL_ARM_unique_5.Visuelembase.SetFocusedItem(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
 // When the clicked row lies beyond the visible window, the first visible row eio is moved so that
 // the row becomes the last visible one. The row index is then made relative to it. For example,
 // with row 12 and 5 visible rows, eio = 8 and numRows = 4.
@@ -212,7 +212,7 @@ rect = this.gfi(numRows,(short) (this.dzj.egv + iMaxRow),GlobalContext);
 // region.
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
-GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
+GLOBAL_ARM_unique_5.Visuelembase.SetFocusedItem(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 __RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelZero & 0xffffffff;}
 
 }
@@ -1036,13 +1036,13 @@ else
 // The stored selection (gac, gad) is committed only when the event was handled. After an edge hit
 // (aaz) the previous selection stays unchanged.
 if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelZero || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive))
-{GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+{GLOBAL_ARM_unique_17.Visuelembase.SetFocusedItem(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
 nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 uy.Element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
-GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
+GLOBAL_ARM_unique_17.Visuelembase.SetFocusedItem(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 this.dzj.gac = erl;
 this.dzj.gad = ehl;}
 

@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean paramMatches = new System.Boolean();
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = this.Position;
-			System.Int16 infoResult = Global.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info,
+			System.Int16 infoResult = Global.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info,
 flags.IsEnabled,
 flags.IsFocused,
 null,

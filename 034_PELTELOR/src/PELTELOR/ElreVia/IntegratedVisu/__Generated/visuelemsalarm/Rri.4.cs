@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						if ((row < rowCount) && (column < columnCount))
 						{
 							uy.Element = this;
-							retVal = __gCtx.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
+							retVal = __gCtx.Visuelembase.SetFocusedItem(Data, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
 							// Scrolls so the clicked row becomes the last visible one. For
 							// example, row 12 with 10 visible rows sets the first visible row to
 							// 3, and row becomes 9 relative to it.
@@ -518,7 +518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							cellRect = suc(row, (System.Int16) (rvb.sbj(GlobalContext) + column), 0, GlobalContext);
 							cellBounds.TopLeft = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							cellBounds.BottomRight = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
-							__gCtx.Visuelembase.Bq(Data, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
+							__gCtx.Visuelembase.SetFocusedItem(Data, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
 							// This overwrites the reply from the first Bq call. If the row or
 							// column is out of range, retVal stays 0.
 							retVal = __gCtx.Visuelembase.Constants.LevelZero & 0xFFFFFFFF;

@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             int index = -1;
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(index);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = Bounds;
-            short status = globals.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, false, false, null, this, indexWrapper, bounds, GlobalContext);
+            short status = globals.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, false, false, null, this, indexWrapper, bounds, GlobalContext);
             index = indexWrapper.value;
             result = status;
             return result;

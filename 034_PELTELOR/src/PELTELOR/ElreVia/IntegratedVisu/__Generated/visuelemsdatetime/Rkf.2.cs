@@ -900,7 +900,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			for(atvs=0; atvs<=256-1; atvs++) {
 				asr[atvs] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			}
-			iqj = __globalcontext.Visuelembase.Gi(GlobalContext);
+			iqj = __globalcontext.Visuelembase.GetVisuMode(GlobalContext);
 			rds(GlobalContext);
 			rdo(GlobalContext);
 			// Client-specific registration is tried only while rbd is -1 and Ct.zl is set. rbd is

@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool handled = false;
             if (this.ShouldRedraw(GlobalContext))
             {
-                if (__glob.Visuelembase.Bp(ux,uy,ada,adb,adc, GlobalContext))
+                if (__glob.Visuelembase.StatesEqual(ux,uy,ada,adb,adc, GlobalContext))
                 {
                     handled = false;
                     // While both baq and Rrf.rrg are set, an event whose ux.afq is rlk.rlv is
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Bp failed, so the element takes focus and is framed by its surrounding rect
                     // at level adc. The inner frame goes to the first cell with rnu == 1, at level
                     // adc+1.
-                    __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
+                    __glob.Visuelembase.SetFocusedItem(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                     uy.Element = this;
                     cellIndex = 0;
                     for (; !(cellIndex > rkv - 1); cellIndex++)
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                     }
                     focusRect = __glob.Visuelembase.RegionToRect(this.rku[cellIndex], GlobalContext);
-                    __glob.Visuelembase.Bq(this.Data,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
+                    __glob.Visuelembase.SetFocusedItem(this.Data,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
                     result = __glob.Visuelembase.Constants.LevelZero & 4294967295L;
                     return result;
                 }
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // is indexed in range. The arrow slot uses rlw instead of rku.
             if (status == __glob.Visuelembase.Constants.LevelZero  | status == __glob.Visuelembase.Constants.LevelFive )
             {
-                __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
+                __glob.Visuelembase.SetFocusedItem(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                 uy.Element = this;
                 if (!arrowSelected)
                 {
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     focusRect = __glob.Visuelembase.RegionToRect(this.rlw, GlobalContext);
                 }
-                __glob.Visuelembase.Bq(this.Data,uy,focusRect,1,1,(short)(adc + 1), GlobalContext);
+                __glob.Visuelembase.SetFocusedItem(this.Data,uy,focusRect,1,1,(short)(adc + 1), GlobalContext);
             }
             result = status & 4294967295L;
             return result;

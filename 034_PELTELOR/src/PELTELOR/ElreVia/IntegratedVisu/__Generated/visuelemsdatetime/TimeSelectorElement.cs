@@ -1339,7 +1339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			int index = ((int)(-1));
 			IntWrapper indexWrapper = new IntWrapper(index);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = ElementRect;
-	        retVal = gctx_0.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, false, false, null, this, indexWrapper, shape, GlobalContext);
+	        retVal = gctx_0.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, false, false, null, this, indexWrapper, shape, GlobalContext);
  			index = indexWrapper.value;
 			return retVal;
 		}

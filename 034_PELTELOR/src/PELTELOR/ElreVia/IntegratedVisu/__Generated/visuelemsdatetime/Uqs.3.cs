@@ -32,7 +32,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		}
 		
 		// kkh must be set before ukq runs, because ukq chooses colours by kkh.
-		kkh = GF.Visuelembase.Gi( GlobalContext );
+		kkh = GF.Visuelembase.GetVisuMode( GlobalContext );
 		uku( GlobalContext );
 		ukq( GlobalContext );
 		if ( uhu == -1 & GF.Visuelembase.Commands.IsRunning )
@@ -314,7 +314,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		bool q = false;
 		if ( ShouldRedraw( GlobalContext ) )
 		{
-			if ( GF.Visuelembase.Bp( ux, uy, ada, adb, adc, GlobalContext ) )
+			if ( GF.Visuelembase.StatesEqual( ux, uy, ada, adb, adc, GlobalContext ) )
 			{
 				q = false;
 				// When the pop-up part is open (uyd set) and input is directed at utf.utq, the
@@ -492,7 +492,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			{
 				// When Bp fails, focus goes to the first visible field. The whole element is
 				// registered at depth adc and the field at adc+1, and the result is always aay.
-				GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
+				GF.Visuelembase.SetFocusedItem( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 				uy.Element = this;
 				p = 0;
 				for( ; !( p > uss- 1 ); p ++ )
@@ -503,7 +503,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					}
 				}
 				k = GF.Visuelembase.RegionToRect( url[p], GlobalContext );
-				GF.Visuelembase.Bq( Data, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
+				GF.Visuelembase.SetFocusedItem( Data, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
 				i = GF.Visuelembase.Constants.LevelZero & 4294967295L;
 				return i;
 			}
@@ -516,7 +516,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// then the focused field, or utr when o is set, at adc+1.
 		if ( m == GF.Visuelembase.Constants.LevelZero | m == GF.Visuelembase.Constants.LevelFive )
 		{
-			GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
+			GF.Visuelembase.SetFocusedItem( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 			uy.Element = this;
 			if (  !( o ) )
 			{
@@ -526,7 +526,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			{
 				k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
 			}
-			GF.Visuelembase.Bq( Data, uy, k, 1, 1, ( short ) ( adc + 1 ), GlobalContext );
+			GF.Visuelembase.SetFocusedItem( Data, uy, k, 1, 1, ( short ) ( adc + 1 ), GlobalContext );
 		}
 		i = m & 4294967295L;
 		return i;
@@ -796,7 +796,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			Data.InputData.Animation.Element = this;
 			k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
 			j = Data.InputData.Animation.Level;
-			GF.Visuelembase.Bq( Data, Data.InputData.Animation, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
+			GF.Visuelembase.SetFocusedItem( Data, Data.InputData.Animation, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				Data.InputData.Animation.Element = this;
 				frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
 				focusIndex = Data.InputData.Animation.Level;
-				__globalcontext.Visuelembase.Bq(Data,Data.InputData.Animation,frame,0,0,(short)(focusIndex + 1),GlobalContext);
+				__globalcontext.Visuelembase.SetFocusedItem(Data,Data.InputData.Animation,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
 

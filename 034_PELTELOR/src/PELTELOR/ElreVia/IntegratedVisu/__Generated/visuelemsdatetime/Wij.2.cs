@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.Data.InputData.Animation.Element = this;
 				bounds = __globalContext.Visuelembase.RegionToRect(this.wlg,GlobalContext);
 				focusIndex = this.Data.InputData.Animation.Level;
-				__globalContext.Visuelembase.Bq(
+				__globalContext.Visuelembase.SetFocusedItem(
 					this.Data,	
 					this.Data.InputData.Animation,
 					bounds,

@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				IntWrapper lastIndex = new IntWrapper(LastIndex);
 				ShapePoint position = Position;
-				short status = __globalcontext.Visuelembase.ComputeInputStatus(info, Toggle.IsEnabled, Toggle.IsFocused, input, this, lastIndex, position, GlobalContext);
+				short status = __globalcontext.Visuelembase.HandleElementInfo(info, Toggle.IsEnabled, Toggle.IsFocused, input, this, lastIndex, position, GlobalContext);
 				LastIndex = lastIndex.value;
 				GETELEMENTSTATUS = status;
 			}

@@ -776,7 +776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 					if(fqa < fqf && fqb<fqe){
 						uy.Element=this;
-						Result=((long)(((long)(h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext)))))&4294967295;
+						Result=((long)(((long)(h.Visuelembase.SetFocusedItem(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext)))))&4294967295;
 						if(!(fqa<gft)){
 							
 							gdu=((short)((fqa-gft+1)));
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							fqg=gid(GlobalContext);
 						}
 						fqd=gmw(((short)(((gbe+fqb)))),fqa,GlobalContext);
-						h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
+						h.Visuelembase.SetFocusedItem(ami,uy,((VisuRectangle)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
 						Result=h.Visuelembase.Constants.LevelZero&4294967295;
 					}
 				}
@@ -2491,12 +2491,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// Only consumed keys (aay or abd) move focus. If no element exists at the target cell,
 			// the key is reported as not consumed.
 			if((fqs==h.Visuelembase.Constants.LevelZero)||(fqs==h.Visuelembase.Constants.LevelFive)){
-				h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
+				h.Visuelembase.SetFocusedItem(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
 				fqn=gkc(fqm,fql,GlobalContext);
 				fqp=gmw(((short)(((gbe+fqm)))),fql,GlobalContext);
 				if(((fqp))!=h.Visuelembase.Constants2.NullObject){
 					uy.Element=this;
-					h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqp.GetSurroundingRect(GlobalContext))),fqn,fqn,((short)(adc+1)),GlobalContext);
+					h.Visuelembase.SetFocusedItem(ami,uy,((VisuRectangle)(fqp.GetSurroundingRect(GlobalContext))),fqn,fqn,((short)(adc+1)),GlobalContext);
 					gde=((short)(fqm));
 					gdf=((short)(fql));
 					gcx=((short)((gdu+fql)));

@@ -1510,7 +1510,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				i_iIndex = (IECINT)mae;
 				g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
-				g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+				g.Visuelembase.SetFocusedItem(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.Element = this;
 				return rslt;
 			}
@@ -1539,9 +1539,9 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 			}
-			g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+			g.Visuelembase.SetFocusedItem(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 			uy.Element = this;
-			g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+			g.Visuelembase.SetFocusedItem(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 			mae = (IECINT)i_iIndex;
 		}
 		else
@@ -2438,12 +2438,12 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
 				{
 					uy.Element = this;
-					rslt = (IECDWORD)(g.Visuelembase.Bq(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
+					rslt = (IECDWORD)(g.Visuelembase.SetFocusedItem(Data, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
 						g.Visuelembase.ShapeToRectangle(mci, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
-						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						g.Visuelembase.SetFocusedItem(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 					}
@@ -2454,7 +2454,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 							g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 							i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
-							g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+							g.Visuelembase.SetFocusedItem(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
 							mhg = (IECINT)i_iIndex;
 							mhg = (IECINT)(mhg - 1);
@@ -2469,7 +2469,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 						g.Visuelembase.ShapeToRectangle(i_Surround, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
-						g.Visuelembase.Bq(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						g.Visuelembase.SetFocusedItem(Data, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						mhg = (IECINT)i_iIndex;
 						mhg = (IECINT)(mhg - 1);

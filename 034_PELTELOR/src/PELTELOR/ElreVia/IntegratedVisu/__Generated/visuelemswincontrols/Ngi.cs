@@ -1382,9 +1382,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
      nhj = row;
     }
-    __GlobVarAccess.Visuelembase.Bq(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+    __GlobVarAccess.Visuelembase.SetFocusedItem(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
     uy.Element = this;
-    __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+    __GlobVarAccess.Visuelembase.SetFocusedItem(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
     mlc = focusState;
    }
    else  {
@@ -1759,11 +1759,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusState = ach[adc+1];
      if(focusState>=0 &  focusState<=2) {
       uy.Element = this;
-      adq = __GlobVarAccess.Visuelembase.Bq(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
+      adq = __GlobVarAccess.Visuelembase.SetFocusedItem(Data,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
        __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
-       __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       __GlobVarAccess.Visuelembase.SetFocusedItem(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
       }
@@ -1772,7 +1772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        selected = ngl.lmk(GlobalContext);
        rect = nij(selected,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
-       __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       __GlobVarAccess.Visuelembase.SetFocusedItem(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
       }
@@ -1782,7 +1782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       selected = ngl.lmk(GlobalContext);
       rect = nij(selected,GlobalContext);
       focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
-      __GlobVarAccess.Visuelembase.Bq(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+      __GlobVarAccess.Visuelembase.SetFocusedItem(Data,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
       mlc = focusState;
       adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
      }

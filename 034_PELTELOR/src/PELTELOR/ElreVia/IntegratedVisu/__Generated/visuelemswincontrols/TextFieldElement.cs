@@ -2881,7 +2881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             IntWrapper selectedIndex = new IntWrapper(SelectedIndex);
             ShapePoint geometry = Geometry;
-            short infoResult = _globalcontext.Visuelembase.Dlh(info, Toggle.IsEnabled, Toggle.IsFocused, infoProvider, this, selectedIndex, geometry, GlobalContext);
+            short infoResult = _globalcontext.Visuelembase.HandleElementInfo(info, Toggle.IsEnabled, Toggle.IsFocused, infoProvider, this, selectedIndex, geometry, GlobalContext);
             SelectedIndex = selectedIndex.value;
             result = infoResult;
             if (_globalcontext.Visuelembase.InfoCodeSet.yy == info.RequestedInfo)

@@ -978,7 +978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// later calls start from it.
 			IntWrapper infoIndex = new IntWrapper(this.InfoIndex);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = this.Bounds;
-			short result = globalContext.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, Toggle.IsEnabled, Toggle.IsFocused, null, this, infoIndex, bounds, GlobalContext);
+			short result = globalContext.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, Toggle.IsEnabled, Toggle.IsFocused, null, this, infoIndex, bounds, GlobalContext);
 			this.InfoIndex = infoIndex.value;
 			ElementInfo = result;
 			return ElementInfo;

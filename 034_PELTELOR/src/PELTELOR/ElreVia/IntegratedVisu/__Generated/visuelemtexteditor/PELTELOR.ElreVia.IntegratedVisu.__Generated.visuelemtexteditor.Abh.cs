@@ -1733,7 +1733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     uy.IsLocked = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
-                    result = context.Visuelembase.Bq(this.Data, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
+                    result = context.Visuelembase.SetFocusedItem(this.Data, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
                 }
             }
 

@@ -1673,7 +1673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ShapePoint position;
             position = Position;
             short infoResult;
-            infoResult = Temp.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, flags.IsEnabled, flags.IsFocused, null, this, lastIndex, position, GlobalContext);
+            infoResult = Temp.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info, flags.IsEnabled, flags.IsFocused, null, this, lastIndex, position, GlobalContext);
             LastIndex = lastIndex.value;
             result = infoResult;
             // Index request: stores the requested index and answers with its own code.

@@ -590,7 +590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       ShapePoint bounds = this.Bounds;
       // The info index is passed by reference and written back, so the call can assign or move the
       // element's slot.
-      short status = context.Visuelembase.Dlh(((visuelembase.ElementInfo)(info)), this.Toggle.IsEnabled, this.Toggle.IsFocused, null, this, index, bounds, GlobalContext);
+      short status = context.Visuelembase.HandleElementInfo(((visuelembase.ElementInfo)(info)), this.Toggle.IsEnabled, this.Toggle.IsFocused, null, this, index, bounds, GlobalContext);
       this.InfoIndex = index.value;
       result = status;
       return result;

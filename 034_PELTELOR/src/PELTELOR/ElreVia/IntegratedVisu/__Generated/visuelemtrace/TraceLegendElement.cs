@@ -1416,7 +1416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             int oldSwitchCase = -1;
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper switchCase = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(oldSwitchCase);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint realRect = this.Bounds;
-            short _tempconv = TargetGlobalContext.Visuelembase.Dlh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)), false, false, null, this, switchCase, realRect, GlobalContext);
+            short _tempconv = TargetGlobalContext.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)), false, false, null, this, switchCase, realRect, GlobalContext);
             oldSwitchCase = switchCase.value;
             _ElementInfo = _tempconv;
             return _ElementInfo;

@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
       ShapePoint position = Position;
       // Both flags are passed inverted: the call receives "disabled" and "not pressed", not the
       // raw IsEnabled and Pressed values.
-      short result = __GLOBAL.Visuelembase.Dlh((ElementInfo) (object) info, !(bool) IsEnabled, !(bool) Pressed, provider, this, indexWrapper, position, GlobalContext);
+      short result = __GLOBAL.Visuelembase.HandleElementInfo((ElementInfo) (object) info, !(bool) IsEnabled, !(bool) Pressed, provider, this, indexWrapper, position, GlobalContext);
       LastIndex = (int) indexWrapper.value;
       ext = (short) result;
       // When the request is Cs.zd the visualisation is attached again after Dlh has run, so Dlh

@@ -930,7 +930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // copied back after the call.
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper lastIndexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = Position;
-            short result = LocalContext.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info),
+            short result = LocalContext.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info),
                         Toggle.IsEnabled, Toggle.IsFocused, null, this, lastIndexWrapper, position, GlobalContext);
             LastIndex = lastIndexWrapper.value;
             returnValue_02 = result;
