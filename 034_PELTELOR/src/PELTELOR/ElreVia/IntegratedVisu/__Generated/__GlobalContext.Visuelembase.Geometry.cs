@@ -191,6 +191,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// True when the rectangles share a point, edges included, so that IntersectRects of them is not empty
+			/// (RadioButtonGroup skips an item whose bounds miss the clip rectangle).
+			/// </summary>
+			public bool RectsIntersect(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
+			{
+				return first.TopLeft.X <= second.BottomRight.X && second.TopLeft.X <= first.BottomRight.X
+					&& first.TopLeft.Y <= second.BottomRight.Y && second.TopLeft.Y <= first.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// The smallest rectangle that holds both (old name CombineRects: the callers gather the area to redraw,
+			/// a radio button group its update rectangle with the focus handle's before it invalidates it).
+			/// </summary>
+			public VisuRectangle UnionRect(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
+			{
+				VisuRectangle result = new VisuRectangle(GlobalContext);
+				result.TopLeft.X = first.TopLeft.X < second.TopLeft.X ? first.TopLeft.X : second.TopLeft.X;
+				result.TopLeft.Y = first.TopLeft.Y < second.TopLeft.Y ? first.TopLeft.Y : second.TopLeft.Y;
+				result.BottomRight.X = first.BottomRight.X > second.BottomRight.X ? first.BottomRight.X : second.BottomRight.X;
+				result.BottomRight.Y = first.BottomRight.Y > second.BottomRight.Y ? first.BottomRight.Y : second.BottomRight.Y;
+				return result;
+			}
+
+			/// <summary>
 			/// The sum of two points (old name Bsx: a bottom-right corner is the origin plus the size, as where
 			/// other callers call AddPoints; a point is moved by an offset).
 			/// </summary>

@@ -3328,7 +3328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bounds.BottomRight.Y = (short)(bounds.BottomRight.Y + 1);
             // The previous bounds are overwritten only when the area changed. Otherwise they keep
             // the region still to be erased.
-            if (!(globalContext.Visuelembase.Fr(bounds, original, GlobalContext))) {
+            if (!(globalContext.Visuelembase.RectsEqual(bounds, original, GlobalContext))) {
                 previousBounds.TopLeft.X = original.TopLeft.X;
                 previousBounds.TopLeft.Y = original.TopLeft.Y;
                 previousBounds.BottomRight.X = original.BottomRight.X;

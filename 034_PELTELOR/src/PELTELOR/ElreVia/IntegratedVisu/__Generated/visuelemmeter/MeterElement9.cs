@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     // Adds 1 so that the right and bottom edges are inside the box.
                     RangeRectA.BottomRight.X = (short)(corners.Items[2].X + 1);
                     RangeRectA.BottomRight.Y = (short)(corners.Items[2].Y + 1);
-                    if (!context.Visuelembase.Fr(RangeRectA, previous, GlobalContext)) {
+                    if (!context.Visuelembase.RectsEqual(RangeRectA, previous, GlobalContext)) {
                         RangeRectC = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)previous.__getDeepCopy(GlobalContext);
                     }
                 } else {

@@ -1909,13 +1909,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // Narrows the rectangle by 1 px on the left before the corner arcs, so the arcs line
             // up with the left edge drawn above.
-            f.Visuelembase.AdjustRect(rect, 1, 0, -1, 0, GlobalContext);
+            f.Visuelembase.DeflateRegion(rect, 1, 0, -1, 0, GlobalContext);
             tmcrFrame[0].X = rect.Items[((int)(0))].X;
             tmcrFrame[0].Y = ((short)(((rect.Items[((int)(3))].Y - 1) 
                         - px)));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
             tmcrFrame[1].Y = ((short)(((tmcrFrame[0].Y + 1) + px)));
-            f.Visuelembase.RectFromPoints(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
             Data.GlobalData.ChartMath.DrawArc(recta, 90, 90, 0, look, colors, true, true, Data, target, GlobalContext);
             tmcrFrame[0].X = ((short)(((rect.Items[((int)(0))].X + px) - 1)));
             tmcrFrame[0].Y = ((short)(rect.Items[((int)(2))].Y));
@@ -1927,7 +1927,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)(((tmcrFrame[1].Y - 1) - px)));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
             tmcrFrame[1].Y = ((short)(((tmcrFrame[0].Y + 1) + px)));
-            f.Visuelembase.RectFromPoints(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
             Data.GlobalData.ChartMath.DrawArc(recta, 0, 90, 0, look, colors, true, true, Data, target, GlobalContext);
             return result;
         }
@@ -1969,7 +1969,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Y = rect.Items[((int)(0))].Y;
             area.Extra1 = ((short)((rect.Items[((int)(2))].X - rect.Items[((int)(0))].X)));
             area.Extra2 = ((short)((this.ContentRect.Extra2 + border)));
-            f.Visuelembase.ShapeToRect(area, areaRect, GlobalContext);
+            f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
             if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
             {
                 result = true;
@@ -1979,7 +1979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Y = ((short)((rect.Items[((int)(3))].Y - border)));
             area.Extra1 = ((short)((rect.Items[((int)(2))].X - rect.Items[((int)(0))].X)));
             area.Extra2 = border;
-            f.Visuelembase.ShapeToRect(area, areaRect, GlobalContext);
+            f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
             if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
             {
                 result = true;
@@ -1989,7 +1989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Y = rect.Items[((int)(0))].Y;
             area.Extra1 = border;
             area.Extra2 = ((short)((rect.Items[((int)(2))].Y - rect.Items[((int)(0))].Y)));
-            f.Visuelembase.ShapeToRect(area, areaRect, GlobalContext);
+            f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
             if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
             {
                 result = true;
@@ -1999,7 +1999,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Y = rect.Items[((int)(0))].Y;
             area.Extra1 = border;
             area.Extra2 = ((short)((rect.Items[((int)(2))].Y - rect.Items[((int)(0))].Y)));
-            f.Visuelembase.ShapeToRect(area, areaRect, GlobalContext);
+            f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
             if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
             {
                 result = true;
@@ -2111,7 +2111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             colors = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(colors.__getDeepCopy(GlobalContext)));
             bool result = false;
             short tmpEdgeType = ((short)(0));
-            tmpEdgeType = f.Visuelembase.GetFrameStyle(GlobalContext);
+            tmpEdgeType = f.Visuelembase.GetVisuMode(GlobalContext);
             if ((tmpEdgeType == 0))
             {
                 DrawGroupFrame(target, GlobalContext);
@@ -2174,7 +2174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)((rect.Items[0].Y + (ContentRect.Extra2 / 2))));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
             tmcrFrame[1].Y = ((short)(((tmcrFrame[0].Y + 1) + px)));
-            f.Visuelembase.RectFromPoints(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
             Data.GlobalData.ChartMath.DrawArc(recta, 180, 90, 0, look, colors, true, true, Data, target, GlobalContext);
             // left edge
             tmcrFrame[0].X = rect.Items[0].X;
@@ -2189,7 +2189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)((tmcrFrame[1].Y - 2)));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
             tmcrFrame[1].Y = ((short)(((tmcrFrame[0].Y + 1) + px)));
-            f.Visuelembase.RectFromPoints(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
             Data.GlobalData.ChartMath.DrawArc(recta, 90, 90, 0, look, colors, true, true, Data, target, GlobalContext);
             // bottom edge
             tmcrFrame[0].X = ((short)(((rect.Items[0].X + px) - 1)));
@@ -2202,7 +2202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)(((tmcrFrame[1].Y - 1) - px)));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
             tmcrFrame[1].Y = ((short)(((tmcrFrame[0].Y + 1) + px)));
-            f.Visuelembase.RectFromPoints(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
             Data.GlobalData.ChartMath.DrawArc(recta, 0, 90, 0, look, colors, true, true, Data, target, GlobalContext);
             // right edge
             tmcrFrame[0].X = rect.Items[2].X;
@@ -2215,7 +2215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)(((tmcrFrame[0].Y + 1) - px)));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
             tmcrFrame[1].Y = ((short)(((tmcrFrame[0].Y + 1) + px)));
-            f.Visuelembase.RectFromPoints(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(tmcrFrame[0], tmcrFrame[1], recta, GlobalContext);
             Data.GlobalData.ChartMath.DrawArc(recta, 270, 90, 0, look, colors, true, true, Data, target, GlobalContext);
             // caption line to the right of the text
             tmcrFrame[0].X = System.Math.Min(((short)((((rect.Items[0].X + 9) + 1) + ContentRect.Extra1))), 
@@ -2666,7 +2666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
              __GlobalContext f = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
-            f.Visuelembase.AdjustRect(result, 0, 0, -1, -1, GlobalContext);
+            f.Visuelembase.DeflateRegion(result, 0, 0, -1, -1, GlobalContext);
             return result;
         }
         
@@ -2694,24 +2694,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short tmpEdgeType = ((short)(0));
-            f.Visuelembase.RectFromShape(Placement, area, GlobalContext);
-            tmpEdgeType = f.Visuelembase.GetFrameStyle(GlobalContext);
+            f.Visuelembase.ShapeToRectangle(Placement, area, GlobalContext);
+            tmpEdgeType = f.Visuelembase.GetVisuMode(GlobalContext);
             if ((tmpEdgeType == 0))
             {
-                f.Visuelembase.AdjustRect(area, 0, 0, -1, -1, GlobalContext);
+                f.Visuelembase.DeflateRegion(area, 0, 0, -1, -1, GlobalContext);
             }
             else if ((((tmpEdgeType == 8) 
                         || ((tmpEdgeType == 9) 
                         || (tmpEdgeType == 10))) 
                         == true))
             {
-                f.Visuelembase.AdjustRect(area, 0, 0, -2, -2, GlobalContext);
+                f.Visuelembase.DeflateRegion(area, 0, 0, -2, -2, GlobalContext);
             }
             else
             {
-                f.Visuelembase.AdjustRect(area, 0, 0, -2, -1, GlobalContext);
+                f.Visuelembase.DeflateRegion(area, 0, 0, -2, -1, GlobalContext);
             }
-            result = f.Visuelembase.ToSimpleRectangle(area, GlobalContext);
+            result = f.Visuelembase.RegionToRect(area, GlobalContext);
             return result;
         }
         

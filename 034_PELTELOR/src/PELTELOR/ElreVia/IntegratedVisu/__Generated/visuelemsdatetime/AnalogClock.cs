@@ -2690,7 +2690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             handRect.BottomRight.Y = ((short)((handRect.BottomRight.Y + 1)));
             // oldRect changes only when the box really moved. It therefore always holds the last
             // box that differs from the current one.
-            if ((!(__globalcontext.Visuelembase.Fr(handRect, previousRect, GlobalContext))))
+            if ((!(__globalcontext.Visuelembase.RectsEqual(handRect, previousRect, GlobalContext))))
             {
                 oldRect.__MOVE(previousRect, GlobalContext);
             }

@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				__globalcontext.Visuelembase.InflateRect(redrawarea, ElementInfo2.Version, GlobalContext);
 				if (isselected)
 				{
-					redrawarea = __globalcontext.Visuelembase.CombineRects(redrawarea, rect, GlobalContext);
+					redrawarea = __globalcontext.Visuelembase.UnionRect(redrawarea, rect, GlobalContext);
 				}
 				Data.GlobalData.UpdateArea.AddArea(redrawarea, GlobalContext);
 				cursel.Flags = checksum & 4294967295L;
