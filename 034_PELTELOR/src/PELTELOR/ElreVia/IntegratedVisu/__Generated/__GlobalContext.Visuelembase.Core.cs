@@ -105,6 +105,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctBufferPrintf_LRealConverted(format, value);
             }
 
+            public PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.VisuFctMeasureStringOfflineSynchronously(text, fontName, fontSize, fontFlags, option, GlobalContext);
+            }
+
             public long VisuFctSysTimeRtcConvertUtcToDate(long utcTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate date, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.VisuFctSysTimeRtcConvertUtcToDate(utcTime, date);

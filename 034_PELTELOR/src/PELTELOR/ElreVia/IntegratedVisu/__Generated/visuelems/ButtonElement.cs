@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             style= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((
             baseStyle).__getDeepCopy(GlobalContext));
-            Global.Visuelembase.jkw(Layout,ValueSource,
+            Global.Visuelembase.ResolveTextStyle(Layout,ValueSource,
             style,
             GlobalContext);
             

@@ -2286,7 +2286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Data.GlobalData.ChartMath.ToScreenRect(tmpVar0, GlobalContext);
             // The first pass must run first, because the second pass overwrites part of it.
             DrawConnectorPart(target, recta, look, colors, GlobalContext);
-            tempMixinterpolation = f.Visuelembase.ShadeColor
+            tempMixinterpolation = f.Visuelembase.AdjustBrightness
                 (LastChecksum, ((short)(64)), GlobalContext) & 4294967295L;
             colors.SecondaryColor = tempMixinterpolation & 4294967295L;
             colors.PrimaryColor = tempMixinterpolation & 4294967295L;
@@ -2551,7 +2551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tpc.Count = ((short)(8));
             tpc.Points = tmcrFrame;
             Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
-            tempMixinterpolation = f.Visuelembase.ShadeColor(this.LastChecksum, 64, GlobalContext) & 
+            tempMixinterpolation = f.Visuelembase.AdjustBrightness(this.LastChecksum, 64, GlobalContext) & 
                         4294967295L;
             colors.SecondaryColor = tempMixinterpolation & 4294967295L;
             colors.PrimaryColor = tempMixinterpolation & 4294967295L;

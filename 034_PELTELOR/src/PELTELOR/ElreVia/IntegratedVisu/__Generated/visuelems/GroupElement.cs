@@ -1872,7 +1872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// styleRef is the same object as style, so the helper's result lands in style, which
 			// is what the call below uses.
 			styleRef = style;
-			globals.Visuelembase.jkw(Metrics, ValueBinding, styleRef, GlobalContext);
+			globals.Visuelembase.ResolveTextStyle(Metrics, ValueBinding, styleRef, GlobalContext);
 			// Style, size and alignment are combined with bitwise OR into one flags value for the
 			// text call.
 			Data.GlobalData.ChartMath.DrawCharText(bounds, style.Font, text, globals.Visuelembase.Commands.IsPaused, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
@@ -2410,7 +2410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle styleRef = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			styleRef = style;
 			// style is filled through styleRef, which refers to the same object.
-			globals.Visuelembase.jkw(Metrics, ValueBinding, styleRef, GlobalContext);
+			globals.Visuelembase.ResolveTextStyle(Metrics, ValueBinding, styleRef, GlobalContext);
 			((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font).__MOVE(style.Font, GlobalContext);
 			// Text flags are style OR size, kept to 32 bits. Alignment is not included here,
 			// unlike in DrawText, and paintFlags is left unchanged.

@@ -1578,7 +1578,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle styleTarget = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             styleTarget = textStyle;
-            context.Visuelembase.jkw(this.TextLayout, this.Binding, styleTarget, GlobalContext);
+            context.Visuelembase.ResolveTextStyle(this.TextLayout, this.Binding, styleTarget, GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = this.Region;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 tmp1 = this.Toggle;
             bool tmp2 = context.Visuelembase.Cth(state, colorScheme, look, firstValue, secondValue, flags, 0, 0, this.ElementText, textStyle, this.Tooltip, this.Data, tmp, tmp1, GlobalContext);
@@ -1744,7 +1744,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                             // tmp and textStyle are the same object, so jkw fills textStyle
                             // itself.
                             tmp = textStyle;
-                            context.Visuelembase.jkw(this.TextLayout, this.Binding, tmp, GlobalContext);
+                            context.Visuelembase.ResolveTextStyle(this.TextLayout, this.Binding, tmp, GlobalContext);
                             // The caption uses a deep copy of Region, so the margin adjustment in
                             // jle does not move the image region.
                             textRegion = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Region.__getDeepCopy(GlobalContext)));
@@ -1828,7 +1828,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle styleTarget = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             styleTarget = textStyle;
-            context.Visuelembase.jkw(this.TextLayout, this.Binding, styleTarget, GlobalContext);
+            context.Visuelembase.ResolveTextStyle(this.TextLayout, this.Binding, styleTarget, GlobalContext);
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(font)).__MOVE(textStyle.Font, GlobalContext);
             textFlags.value = ((textStyle.Style | textStyle.Size) 
                         & 4294967295);

@@ -1744,7 +1744,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         if (f_Context.Visuelembase.GetStringLength(Texts.Caption, GlobalContext) > 0) {
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
           f_Attrib = f_TempVisAttr;
-          f_Context.Visuelembase.jkw(TextAttributes, DynamicFont, f_Attrib, GlobalContext);
+          f_Context.Visuelembase.ResolveTextStyle(TextAttributes, DynamicFont, f_Attrib, GlobalContext);
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts f_texts = Texts;
           System.Char[] tmp_GetText = f_Context.Visuelembase.Caa(TextVariable, Visualisation, f_texts, GlobalContext);
           f_text = tmp_GetText;
@@ -1780,7 +1780,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_TempVisAttr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attribute = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     f_Attribute = f_TempVisAttr;
-    f_Context.Visuelembase.jkw(TextAttributes, DynamicFont, f_Attribute, GlobalContext);
+    f_Context.Visuelembase.ResolveTextStyle(TextAttributes, DynamicFont, f_Attribute, GlobalContext);
     ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(System.Object)font).__MOVE(f_TempVisAttr.Font, GlobalContext);
     textFlags.value = (f_TempVisAttr.Style | f_TempVisAttr.Size) & 0x00000000FFFFFFFF;
     return f_GetTextProperties;
@@ -1915,7 +1915,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if (f_Context.Visuelembase.GetStringLength(Texts.Caption, GlobalContext) > 0) {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
       f_Attrib2 = f_Attrib;
-      f_Context.Visuelembase.jkw(TextAttributes, DynamicFont, f_Attrib2, GlobalContext);
+      f_Context.Visuelembase.ResolveTextStyle(TextAttributes, DynamicFont, f_Attrib2, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts f_texts = Texts;
       System.Char[] tmp_GetText = f_Context.Visuelembase.Caa(TextVariable, Visualisation, f_texts, GlobalContext);
       f_demoText = tmp_GetText;

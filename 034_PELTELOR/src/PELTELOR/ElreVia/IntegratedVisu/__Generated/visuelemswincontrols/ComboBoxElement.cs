@@ -2789,9 +2789,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(this.Data3.Width == 1)
 				{
 					visuelembase.TextStyle textStyle=this.TextBox;
-					global.Visuelembase.jkw(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
+					global.Visuelembase.ResolveTextStyle(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
 					visuelembase.TextStyle listStyle=this.ListBox;
-					global.Visuelembase.jkw(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
+					global.Visuelembase.ResolveTextStyle(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
 					this.ArrowBox=(visuelembase.TextStyle)(this.TextBox.__getDeepCopy(GlobalContext));
 					this.Core.IsSameState(this.TextBox,GlobalContext);
 				}
@@ -3033,9 +3033,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(this.Data3.Width == 1)
 				{
 					visuelembase.TextStyle textStyle=this.TextBox;
-					global.Visuelembase.jkw(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
+					global.Visuelembase.ResolveTextStyle(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
 					visuelembase.TextStyle listStyle=this.ListBox;
-					global.Visuelembase.jkw(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
+					global.Visuelembase.ResolveTextStyle(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
 				}
 				else
 				{

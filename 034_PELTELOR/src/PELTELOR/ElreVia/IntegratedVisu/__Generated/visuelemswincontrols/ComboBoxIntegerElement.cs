@@ -1375,12 +1375,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						
 						textStyle = TextBox;
 						
-						globals.Visuelembase.jkw(Bindings.HeaderStyle, Bindings.HeaderSlot, textStyle, GlobalContext);
+						globals.Visuelembase.ResolveTextStyle(Bindings.HeaderStyle, Bindings.HeaderSlot, textStyle, GlobalContext);
 						TextStyle listStyle = new TextStyle(GlobalContext);
 						
 						listStyle = ListBox;
 						
-						globals.Visuelembase.jkw(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
+						globals.Visuelembase.ResolveTextStyle(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 						useStyleSettings = false;
 					}
 					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
@@ -4374,12 +4374,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					
 					textStyle = TextBox;
 					
-					globals.Visuelembase.jkw(Bindings.HeaderStyle, Bindings.HeaderSlot, textStyle, GlobalContext);
+					globals.Visuelembase.ResolveTextStyle(Bindings.HeaderStyle, Bindings.HeaderSlot, textStyle, GlobalContext);
 					TextStyle listStyle = new TextStyle(GlobalContext);
 					
 					listStyle = ListBox;
 					
-					globals.Visuelembase.jkw(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
+					globals.Visuelembase.ResolveTextStyle(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 					ArrowBox = (TextStyle)(TextBox.__getDeepCopy(GlobalContext));
 				}
 			}

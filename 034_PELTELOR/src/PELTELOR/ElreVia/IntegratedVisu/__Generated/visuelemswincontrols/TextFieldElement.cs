@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short center = 0;
             TextStyle textStyle = new TextStyle(GlobalContext);
             caretX = jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X;
-            _globalcontext.Visuelembase.jkw(LayoutBinding, BoundsBinding, textStyle, GlobalContext);
+            _globalcontext.Visuelembase.ResolveTextStyle(LayoutBinding, BoundsBinding, textStyle, GlobalContext);
             // Opacity is the measured text width. Style 1 centres the caret start and style 2
             // right-aligns it with a 4-pixel margin.
             if (0 < CursorState.Opacity)
