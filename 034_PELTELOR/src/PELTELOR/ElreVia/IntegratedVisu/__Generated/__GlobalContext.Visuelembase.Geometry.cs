@@ -73,6 +73,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The region of a rectangle, its four corners (old name Cgp, the counterpart of RegionToRect: the callers
+			/// hit-test a rectangle as a region through IsPointInRegion, or shrink it by DeflateRegion to draw it).
+			/// </summary>
+			public ChildSlots Cgp(VisuRectangle rect, IGlobalContext GlobalContext)
+			{
+				ChildSlots region = new ChildSlots(GlobalContext);
+				SetRectangleCorners(rect.TopLeft, rect.BottomRight, region, GlobalContext);
+				return region;
+			}
+
+			/// <summary>
 			/// The region of the smallest rectangle that holds the list's points (old name Bx: the polygon element
 			/// takes its current region from its screen polygon, and turns the one of its base polygon by its
 			/// rotation, as the other elements take theirs from their shape). An empty list gives the point 0, 0.
@@ -177,6 +188,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{
 				return first.TopLeft.X == second.TopLeft.X && first.TopLeft.Y == second.TopLeft.Y
 					&& first.BottomRight.X == second.BottomRight.X && first.BottomRight.Y == second.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// True when the rectangles share a point, edges included, so that IntersectRects of them is not empty
+			/// (RadioButtonGroup skips an item whose bounds miss the clip rectangle).
+			/// </summary>
+			public bool RectsIntersect(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
+			{
+				return first.TopLeft.X <= second.BottomRight.X && second.TopLeft.X <= first.BottomRight.X
+					&& first.TopLeft.Y <= second.BottomRight.Y && second.TopLeft.Y <= first.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// The smallest rectangle that holds both (old name CombineRects: the callers gather the area to redraw,
+			/// a radio button group its update rectangle with the focus handle's before it invalidates it).
+			/// </summary>
+			public VisuRectangle UnionRect(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
+			{
+				VisuRectangle result = new VisuRectangle(GlobalContext);
+				result.TopLeft.X = first.TopLeft.X < second.TopLeft.X ? first.TopLeft.X : second.TopLeft.X;
+				result.TopLeft.Y = first.TopLeft.Y < second.TopLeft.Y ? first.TopLeft.Y : second.TopLeft.Y;
+				result.BottomRight.X = first.BottomRight.X > second.BottomRight.X ? first.BottomRight.X : second.BottomRight.X;
+				result.BottomRight.Y = first.BottomRight.Y > second.BottomRight.Y ? first.BottomRight.Y : second.BottomRight.Y;
+				return result;
 			}
 
 			/// <summary>

@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IntWrapper indexWrapper = new IntWrapper(ClientIndex);
             visuelembase.ShapePoint rect = OriginalRect;
             // Dlh may change the client index, so it is read back from the wrapper.
-            short infoResult = globalContext.Visuelembase.Dlh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), false, false, null, this, indexWrapper, rect, GlobalContext);
+            short infoResult = globalContext.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), false, false, null, this, indexWrapper, rect, GlobalContext);
             ClientIndex = indexWrapper.value;
             __ElementInfo_result = infoResult;
             return __ElementInfo_result;
@@ -3328,7 +3328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bounds.BottomRight.Y = (short)(bounds.BottomRight.Y + 1);
             // The previous bounds are overwritten only when the area changed. Otherwise they keep
             // the region still to be erased.
-            if (!(globalContext.Visuelembase.Fr(bounds, original, GlobalContext))) {
+            if (!(globalContext.Visuelembase.RectsEqual(bounds, original, GlobalContext))) {
                 previousBounds.TopLeft.X = original.TopLeft.X;
                 previousBounds.TopLeft.Y = original.TopLeft.Y;
                 previousBounds.BottomRight.X = original.BottomRight.X;

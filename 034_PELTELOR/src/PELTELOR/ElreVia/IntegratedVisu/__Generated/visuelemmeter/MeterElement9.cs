@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     // Adds 1 so that the right and bottom edges are inside the box.
                     RangeRectA.BottomRight.X = (short)(corners.Items[2].X + 1);
                     RangeRectA.BottomRight.Y = (short)(corners.Items[2].Y + 1);
-                    if (!context.Visuelembase.Fr(RangeRectA, previous, GlobalContext)) {
+                    if (!context.Visuelembase.RectsEqual(RangeRectA, previous, GlobalContext)) {
                         RangeRectC = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)previous.__getDeepCopy(GlobalContext);
                     }
                 } else {
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper index = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ClientIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rect = OriginalRect;
-            short status = context.Visuelembase.Dlh((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, false, Toggle.IsFocused, null, this, index, rect, GlobalContext);
+            short status = context.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, false, Toggle.IsFocused, null, this, index, rect, GlobalContext);
             ClientIndex = index.value;
             result = status;
             return result;

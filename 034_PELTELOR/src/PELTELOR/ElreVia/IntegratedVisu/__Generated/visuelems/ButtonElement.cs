@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             style= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((
             baseStyle).__getDeepCopy(GlobalContext));
-            Global.Visuelembase.jkw(Layout,ValueSource,
+            Global.Visuelembase.ResolveTextStyle(Layout,ValueSource,
             style,
             GlobalContext);
             
@@ -3106,7 +3106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexOut = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ElementIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = Geometry;
-            short result = Global.Visuelembase.Dlh((
+            short result = Global.Visuelembase.HandleElementInfo((
             (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)),
             Toggle.IsEnabled,
             Toggle.IsFocused,

@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				__globalcontext.Visuelembase.InflateRect(redrawarea, ElementInfo2.Version, GlobalContext);
 				if (isselected)
 				{
-					redrawarea = __globalcontext.Visuelembase.CombineRects(redrawarea, rect, GlobalContext);
+					redrawarea = __globalcontext.Visuelembase.UnionRect(redrawarea, rect, GlobalContext);
 				}
 				Data.GlobalData.UpdateArea.AddArea(redrawarea, GlobalContext);
 				cursel.Flags = checksum & 4294967295L;
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				IntWrapper lastIndex = new IntWrapper(LastIndex);
 				ShapePoint position = Position;
-				short status = __globalcontext.Visuelembase.ComputeInputStatus(info, Toggle.IsEnabled, Toggle.IsFocused, input, this, lastIndex, position, GlobalContext);
+				short status = __globalcontext.Visuelembase.HandleElementInfo(info, Toggle.IsEnabled, Toggle.IsFocused, input, this, lastIndex, position, GlobalContext);
 				LastIndex = lastIndex.value;
 				GETELEMENTSTATUS = status;
 			}

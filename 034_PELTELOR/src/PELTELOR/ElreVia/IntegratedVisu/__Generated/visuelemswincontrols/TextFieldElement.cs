@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short center = 0;
             TextStyle textStyle = new TextStyle(GlobalContext);
             caretX = jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X;
-            _globalcontext.Visuelembase.jkw(LayoutBinding, BoundsBinding, textStyle, GlobalContext);
+            _globalcontext.Visuelembase.ResolveTextStyle(LayoutBinding, BoundsBinding, textStyle, GlobalContext);
             // Opacity is the measured text width. Style 1 centres the caret start and style 2
             // right-aligns it with a 4-pixel margin.
             if (0 < CursorState.Opacity)
@@ -2881,7 +2881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             IntWrapper selectedIndex = new IntWrapper(SelectedIndex);
             ShapePoint geometry = Geometry;
-            short infoResult = _globalcontext.Visuelembase.Dlh(info, Toggle.IsEnabled, Toggle.IsFocused, infoProvider, this, selectedIndex, geometry, GlobalContext);
+            short infoResult = _globalcontext.Visuelembase.HandleElementInfo(info, Toggle.IsEnabled, Toggle.IsFocused, infoProvider, this, selectedIndex, geometry, GlobalContext);
             SelectedIndex = selectedIndex.value;
             result = infoResult;
             if (_globalcontext.Visuelembase.InfoCodeSet.yy == info.RequestedInfo)
