@@ -1301,8 +1301,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void UpdateTraceValues(IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			// rix must hold the cursor value before rag is sent.
-			TraceData.rix = ViewRange.rvx;
+			// LiTimestamp must hold the cursor value before rag is sent.
+			TraceData.LiTimestamp = ViewRange.rvx;
 			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.rag, GlobalContext);
 			// The animation reset and the cursor text happen only while live data is on and the
 			// window ends before the data end.

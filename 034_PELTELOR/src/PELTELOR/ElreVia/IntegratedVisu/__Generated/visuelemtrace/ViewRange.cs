@@ -3,7 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	/// <summary>
 	/// The trend's time window, as TrendElement reads it: rvv/rvw the shown window (start, end),
 	/// rvx the cursor time, rvy/rvz the data range (start, end), all LINT times; rwa true while the
-	/// window ends before the data end; rwb the tick of the last notification. The trend keeps a
+	/// window ends before the data end; rwb the tick of the last notification; rdv the
+	/// position that OnIndexChanged last handed to the trace. The trend keeps a
 	/// current and a previous one and snapshots them with __getDeepCopy.
 	/// </summary>
 	public class ViewRange
@@ -15,6 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public long rvz;
 		public bool rwa;
 		public long rwb;
+		public short rdv;
 		public ViewRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
@@ -28,6 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			rvz = 0;
 			rwa = false;
 			rwb = 0;
+			rdv = 0;
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -45,6 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			rvz = source.rvz;
 			rwa = source.rwa;
 			rwb = source.rwb;
+			rdv = source.rdv;
 		}
 	}
 }
