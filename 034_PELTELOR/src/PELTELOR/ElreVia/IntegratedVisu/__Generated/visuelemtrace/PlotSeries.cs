@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			int last = 0;
 			int count = 0;
 			int i = 0;
-			minMax = ((PlotInterval)(__glob.Visufplot.GetEmptyInterval(GlobalContext)));
+			minMax = ((PlotInterval)(__glob.Visufplot.EmptyInterval(GlobalContext)));
 			count = GetCount(GlobalContext);
 			if ((0 != count)) {
 				point = ((PlotVector)(GetDataPoint(0,GlobalContext)));
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					point = ((PlotVector)(GetDataPoint(i,GlobalContext)));
 					sampleRange.Start = ((float)(point.Y));
 					sampleRange.End = ((float)(point.Y));
-					minMax = ((PlotInterval)(__glob.Visufplot.Merge(minMax,sampleRange,GlobalContext)));
+					minMax = ((PlotInterval)(__glob.Visufplot.rrc(minMax,sampleRange,GlobalContext)));
 					i = (i + 1) ;
 				}
 			}
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			StartIndex = 0;
 			EndIndex = 0;
 			IsOutOfRange = false;
-			VisibleRange = ((PlotInterval)(__glob.Visufplot.GetEmptyInterval(GlobalContext)));
+			VisibleRange = ((PlotInterval)(__glob.Visufplot.EmptyInterval(GlobalContext)));
 			Timeline.Resize(capacity,GlobalContext);
 		}
 		
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			int lastIndex = 0;
 			lastIndex = Timeline.GetLastIndex(GlobalContext);
 			if (((0 == lastIndex) | (0 == sampleCount))) {
-				result = ((PlotInterval)(__glob.Visufplot.GetEmptyInterval(GlobalContext)));
+				result = ((PlotInterval)(__glob.Visufplot.EmptyInterval(GlobalContext)));
 			} else {
 				if ((-1 == sampleCount)) {
 					firstIndex = 0;
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			VisibleRange = ((PlotInterval)(((PlotInterval)(range)).__getDeepCopy(GlobalContext)));
 			lastIndex = Timeline.GetLastIndex(GlobalContext);
 			// Without samples, or with a zero-width view, the range is left empty.
-			if (((lastIndex < 0) | (0 == __glob.Visufplot.GetWidth(VisibleRange,GlobalContext)))) {
+			if (((lastIndex < 0) | (0 == __glob.Visufplot.rrh(VisibleRange,GlobalContext)))) {
 				StartIndex = 0;
 				EndIndex = 0;
 			} else {
