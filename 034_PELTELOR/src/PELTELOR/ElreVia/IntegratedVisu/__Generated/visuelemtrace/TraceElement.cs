@@ -1088,9 +1088,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             result = base.Paint(paintFlags, GlobalContext);
             this.Bindings.SetClientData(this.Data, GlobalContext);
             // A primary request is written back only when the error code in CursorState differs
-            // from hju. The other requests are written back unconditionally.
+            // from ErrorCode10. The other requests are written back unconditionally.
             if (this.Bindings.ReadPrimary(GlobalContext)) {
-                if ((context.Cmperrors2interfaces.CompileErrorCodes.hju != this.CursorState.Error.swj)) {
+                if ((context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode10 != this.CursorState.Error.ErrorCode)) {
                     this.Bindings.WritePrimary(GlobalContext);
                 }
             }
