@@ -389,6 +389,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
         bool IsTickMarkFixedSpacing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IAxisSettings3 { }
+    public interface IAxisSettings4
+    {
+        long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetMaxVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IErrorChecker
     {
         bool IsErrorToVisualize(long errorCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
