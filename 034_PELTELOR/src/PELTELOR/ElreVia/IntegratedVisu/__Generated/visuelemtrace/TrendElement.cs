@@ -1144,7 +1144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             IPlotAxis iaPtr;
             PlotVector phl;
             float drw;
-            ConnectedSeries txa;
+            ITraceTextData txa;
 			base.Initialize(adv, GlobalContext);
 			AxisGeometry.Initialize( GlobalContext);
 			// -1 marks an index not yet assigned. UnregisterClientData releases the index only when it
@@ -1197,9 +1197,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			}
 			if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
 			{
-				if ((txa = ChildElements.Schedule as ConnectedSeries) != null)
+				if ((txa = ChildElements.Schedule as ITraceTextData) != null)
 				{
-					txa.rqh(ValueBuffer, GlobalContext);
+					txa.SetText(ValueBuffer, GlobalContext);
 				}
 			}
 			return result;
@@ -1310,7 +1310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{
 				if (f.Visuelembase.Constants2.NullObject != Data)
 				{
-					AnimationState jg = Data.InputData;
+					VisuInputData jg = Data.InputData;
 					Data.InputData.aey.Reset( jg, GlobalContext);
 				}
 				tooltip.Hint = BuildCursorChars(ViewRange.rvx, IsDirty, GlobalContext);
