@@ -781,9 +781,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
             bool changed = false;
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
-            // Data.ca.cc[acb] supplies the stored counter (agu) and the last invalidated rectangle
+            // Data.Info.Items[acb] supplies the stored counter (agu) and the last invalidated rectangle
             // (ce) for this element slot. acb must therefore be a valid index into that array.
-            element = this.Data.Info.cc[acb];
+            element = this.Data.Info.Items[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
             // measureState.Timestamp. The two methods keep separate stored counters.
             if ((this.CurrentSnapshot.Mode != this.PreviousSnapshot.Mode)) {

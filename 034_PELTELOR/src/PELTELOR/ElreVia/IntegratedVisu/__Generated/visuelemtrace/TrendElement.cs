@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			cmpvisuhandler.VisuRectangle nd2 = new cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool xRectChanged = false;
 			long lorg;
-			ElementData ce;
+			VisuElement2 ce;
 			// The order matters here. mzd must hold the current window before HasStateChanged
 			// compares it with mzm. mzm takes the copy only afterwards, so the next call compares
 			// against this one.
@@ -412,15 +412,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// The checksum is kept to 32 bits. It is stored in ce.agu at the end as the reference
 			// for the next call.
 			lorg = GetUpdateCounter( GlobalContext) & (0xFFFFFFFF);
-			ce = Data.ca.cc[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
+			ce = Data.Info.Items[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
 			{
-				if (Data.GlobalData.ChartMath.rt(nd2, GlobalContext))
+				if (Data.GlobalData.ChartMath.DrawElementHandle(nd2, GlobalContext))
 				{
 					xRectChanged = true;
 				}
 				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
 				// change, nd2 is merged in through Cd.
-				nd1 = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
+				nd1 = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(WorkingRect, GlobalContext), GlobalContext);
 				nd1.BottomRight.X = (short)(nd1.BottomRight.X + 1);
 				nd1.BottomRight.Y = (short)(nd1.BottomRight.Y + 1);
 				if (xRectChanged)
@@ -1409,7 +1409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             else
             {
-                Data.GlobalData.ChartMath.rv(WorkingRect, 0, AxisGeometry.GetLineStyle(GlobalContext), AxisGeometry.GetColors(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawElementFrame(WorkingRect, 0, AxisGeometry.GetLineStyle(GlobalContext), AxisGeometry.GetColors(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
             }
         }
         public override __IecString GetErrorLine(long qxu, IGlobalContext GlobalContext)
