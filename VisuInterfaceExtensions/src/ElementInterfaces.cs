@@ -453,7 +453,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     {
         IRealVector2Dim CreateIRealVector2Dim(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface ITraceMgrPacket { }
+    public interface ITraceMgrPacket
+    {
+        long GetPacketFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariable
     {
         short GetGraphType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
