@@ -389,6 +389,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
         bool IsTickMarkFixedSpacing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IAxisSettings3 { }
+    public interface IAxisSettings4
+    {
+        long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetMaxVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IErrorChecker
     {
         bool IsErrorToVisualize(long errorCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -448,7 +453,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     {
         IRealVector2Dim CreateIRealVector2Dim(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface ITraceMgrPacket { }
+    public interface ITraceMgrPacket
+    {
+        long GetPacketFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariable
     {
         short GetGraphType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
             bool changed = false;
             counter = (((uint)(this.GetUpdateCounter(GlobalContext))) & 4294967295);
-            // Data.ca.cc[acb] supplies the stored counter (agu) and the last invalidated rectangle
+            // Data.Info.Items[acb] supplies the stored counter (agu) and the last invalidated rectangle
             // (ce) for this element slot. acb must therefore be a valid index into that array.
             element = this.Data.Info.Items[acb];
             // This change test mirrors IsReady, but it compares against element.agu instead of
@@ -1088,9 +1088,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             result = base.Paint(paintFlags, GlobalContext);
             this.Bindings.SetClientData(this.Data, GlobalContext);
             // A primary request is written back only when the error code in CursorState differs
-            // from hju. The other requests are written back unconditionally.
+            // from ErrorCode10. The other requests are written back unconditionally.
             if (this.Bindings.ReadPrimary(GlobalContext)) {
-                if ((context.Cmperrors2interfaces.CompileErrorCodes.hju != this.CursorState.Error.swj)) {
+                if ((context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode10 != this.CursorState.Error.ErrorCode)) {
                     this.Bindings.WritePrimary(GlobalContext);
                 }
             }
