@@ -71,19 +71,6 @@ public partial class __GlobalContext
 
 									}
 									/// <summary>
-									/// Returns pyl from the config's offset, converted from REAL to
-									/// INT; GetConfig must return a PlotAxisConfig, as in qsp.
-									/// </summary>
-									public   short pzp(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pus, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-									{
-
-					short Mpi_INT = ((System.Int16)(0));
-
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).Padding)))));
-return Mpi_INT;
-
-									}
-									/// <summary>
 									/// Dot product, so (1,2) and (3,4) give 11.
 									/// </summary>
 									public   float qiw(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector pin, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector pio, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

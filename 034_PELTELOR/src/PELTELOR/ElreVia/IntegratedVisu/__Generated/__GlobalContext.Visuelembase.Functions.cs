@@ -120,14 +120,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// <summary>
 			/// The checksum of a text by which the elements see that it changed (old names jjs, fqe and gyw: each
 			/// generation of the date/time and alarm elements hashes its texts on the same lines, with a length of
-			/// the character count times the character size, or a STRING's 81): the text's characters up to that
-			/// length, or to the end of the buffer, folded one by one into a CRC-32 as VisuFctAddChecksum folds a value.
+			/// the character count times the character size, or a STRING's 81): the text's characters up to its
+			/// terminator (the length, counted in bytes, bounds it too), folded one by one into a CRC-32 as
+			/// VisuFctAddChecksum folds a value.
 			/// </summary>
 			public long ComputeChecksum(char[] text, long length, IGlobalContext GlobalContext)
 			{
 				visuelembase.Crc32State crcState = new visuelembase.Crc32State(GlobalContext);
 				long checksum = 0L;
-				for (int index = 0; index < length && index < text.Length; index++)
+				for (int index = 0; index < length && index < text.Length && text[index] != '\0'; index++)
 				{
 					checksum = crcState.UpdateCrc(checksum, text[index], GlobalContext) & 0x00000000ffffffff;
 				}

@@ -278,15 +278,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return range.End < range.Start ? 0f : range.End - range.Start;
             }
 
-            /// <summary>
-            /// The axis' padding, LIMITS.Padding as INT (old name rxv; qva in Qsa.cs, pzp with this body in
-            /// __GlobalContext.4.cs): PlotSheet and PlotDiagram add it to the axis' measured label width, as
-            /// FPlotBlock keeps it as the X label width.
-            /// </summary>
-            public short rxv(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis axis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig config = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)axis.GetConfig(GlobalContext);
-                return PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(config.Limits.Padding);
-            }
+									/// <summary>
+									/// Returns the config's Limits.Padding, converted from REAL to
+									/// INT; GetConfig must return a PlotAxisConfig, as in qsp.
+									/// </summary>
+									public   short pzp(global::PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis pus, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									{
+
+					short Mpi_INT = ((System.Int16)(0));
+
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig slope_type = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits config = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits(GlobalContext);slope_type = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(object)pus.GetConfig(GlobalContext));config = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits)(slope_type).Limits.__getDeepCopy(GlobalContext);Mpi_INT = ((System.Int16)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((System.Single)((config).Padding)))));
+return Mpi_INT;
+
+									}
 
             /// <summary>
             /// Whether a value range holds no values, End below Start as EmptyInterval leaves it (old names ptj, rri):

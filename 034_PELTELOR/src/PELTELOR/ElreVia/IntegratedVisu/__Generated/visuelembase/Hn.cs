@@ -16,12 +16,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// </summary>
     public class Hn : IVisuFbAnalyzeTwoDimensionalArray
     {
-        // The call types of the queries. No file of the tree gives their values: they follow
-        // Initialize in ArrayElementCallType.
-        public const short CallGetString = ArrayElementCallType.Operation2;
-        public const short CallGetReal = ArrayElementCallType.Operation3;
-        public const short CallGetValue = ArrayElementCallType.Operation4;
-        public const short CallGetChecksum = ArrayElementCallType.Operation5;
+        // The call types of the queries, as VISUENUMARRAYCOMPLEXELEMENTCALLTYPE numbers them
+        // (GET_VALUE_AS_STRING 4, GET_VALUE_AS_REAL 5, GET_VALUE 6, GET_CHECKSUM 10).
+        public const short CallGetString = ArrayElementCallType.Operation4;
+        public const short CallGetReal = ArrayElementCallType.Operation5;
+        public const short CallGetValue = ArrayElementCallType.Operation6;
+        public const short CallGetChecksum = ArrayElementCallType.Operation10;
 
         public IComplexElementCall bex;
         public int bfb;

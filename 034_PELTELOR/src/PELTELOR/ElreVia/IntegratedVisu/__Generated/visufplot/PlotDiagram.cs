@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                     // Label width plus the rxv value for this axis and Rlo.rlq
                                     // gives the full space the axis takes up.
                                     labelWidth = ((System.Int16)((labelWidth 
-                                                    + (_GlobalContext.Visufplot.rxv(axis, GlobalContext) 
+                                                    + (_GlobalContext.Visufplot.pzp(axis, GlobalContext) 
                                                     + _GlobalContext.Visufplot.Poe.pog))));
                                     previousWidth = labelWidth;
                                     MeasureAdditionalYAxesLabels = ((System.Int16)((MeasureAdditionalYAxesLabels 

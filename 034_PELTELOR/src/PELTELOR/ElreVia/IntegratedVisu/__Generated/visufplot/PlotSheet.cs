@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         rtvalue = axis2.MeasureAxisLabels(measurer, text, fontSize, GlobalContext);
                         // The axis width plus the value from rxv becomes the offset handed to each
                         // diagram for its extra Y axes.
-                        axisOffset = ((short)((rtvalue + __gCtx.Visufplot.rxv(axis, GlobalContext))));
+                        axisOffset = ((short)((rtvalue + __gCtx.Visufplot.pzp(axis, GlobalContext))));
                         break;
                     }
                 }
