@@ -54,6 +54,18 @@ namespace ElreVia.Tests.IntegratedVisu
         }
 
         [Fact]
+        public void TextChecksumEndsAtTheTerminatorWhateverTheBufferHoldsAfterIt()
+        {
+            __GlobalContext context = Context();
+            char[] first = "OK\0xyz".ToCharArray();
+            char[] second = "OK\0abc".ToCharArray();
+            // The callers pass the length in bytes: two characters of two bytes.
+            long checksum = context.Visuelembase.ComputeChecksum(first, 4, context);
+            Assert.Equal(checksum, context.Visuelembase.ComputeChecksum(second, 4, context));
+            Assert.NotEqual(checksum, context.Visuelembase.ComputeChecksum("OK!".ToCharArray(), 4, context));
+        }
+
+        [Fact]
         public void RegionsKeepTheirEdgesAndAreDeflatedTopLeftBottomRight()
         {
             __GlobalContext context = Context();
