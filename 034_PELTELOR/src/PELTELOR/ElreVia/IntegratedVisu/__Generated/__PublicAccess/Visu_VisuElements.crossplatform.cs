@@ -523,10 +523,10 @@ public object[] CreateArray(string stTypeName, int iLength, PELTELOR.ElreVia.Con
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbRadioButtonEntry".ToLowerInvariant())))
 	{
-		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.RadioButtonEntryFb[iLength];
+		newArray = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mau[iLength];
 		for (int iCreatePtrClass = 0; iCreatePtrClass < iLength; iCreatePtrClass++)
 		{
-			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.RadioButtonEntryFb(GlobalContext);;
+			newArray[iCreatePtrClass] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mau(GlobalContext);;
 		}
 	}
 	else if ((stTypeName.ToLowerInvariant().Equals("VisuFbTableColumnSimpleComboBoxArray".ToLowerInvariant())))
@@ -745,7 +745,7 @@ string     typeName = stTypeName.ToLowerInvariant();
 	}
 	else if (typeName.Equals("visufbradiobuttonentry"))
 	{
-		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.RadioButtonEntryFb(GlobalContext);
+		newInstance = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mau(GlobalContext);
 	}
 	else if (typeName.Equals("visufbtablecolumnsimplecomboboxarray"))
 	{

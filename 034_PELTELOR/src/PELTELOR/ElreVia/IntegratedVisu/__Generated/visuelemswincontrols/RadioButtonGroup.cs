@@ -41,7 +41,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
         public short ItemWidthValue;
         public PlaceholderElement MultiUsageSettings;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement EventAction;
-        public VisuChildrenContainer Children;
+        public Mar Children;
         public bool IsMultiUsage;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputElement;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle TextFormat;
@@ -103,7 +103,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             ItemWidthValue = (short)-1; 
             MultiUsageSettings =  new PlaceholderElement(GlobalContext);             
             EventAction = null; 
-            Children =  new VisuChildrenContainer(GlobalContext);             
+            Children =  new Mar(GlobalContext);             
             IsMultiUsage = (bool)false; 
             InputElement = g.Visuinputs.InputDefaults.None; 
             TextFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext); 
@@ -166,7 +166,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             ItemWidthValue = i.ItemWidthValue; 
             MultiUsageSettings = (PlaceholderElement)i.MultiUsageSettings.__getDeepCopy(GlobalContext); 
             EventAction = i.EventAction; 
-            Children = (VisuChildrenContainer)i.Children.__getDeepCopy(GlobalContext); 
+            Children = (Mar)i.Children.__getDeepCopy(GlobalContext); 
             IsMultiUsage = i.IsMultiUsage; 
             InputElement = i.InputElement; 
             TextFormat = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)i.TextFormat.__getDeepCopy(GlobalContext); 
@@ -463,9 +463,9 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                     try
                     {
                         value = values[id]; 
-                        // The cast fails unless the value is exactly a RadioButtonEntryFb array,
+                        // The cast fails unless the value is exactly a Mau array,
                         // and then Items keeps its previous value.
-                        Children.Entries.Items = (RadioButtonEntryFb[])value; 
+                        Children.mas.jci = (Mau[])value; 
                     }
                     catch
                     {
@@ -480,7 +480,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                         short parsedShort;
                         // Count must not exceed the length of Items. Layout, painting and hit
                         // testing index Items from 0 to Count-1 without checking the array length.
-                        if (value is string && short.TryParse((string)value, out parsedShort)) Children.Entries.Count = parsedShort; else if (!(value is string)) Children.Entries.Count = Convert.ToInt16(value); 
+                        if (value is string && short.TryParse((string)value, out parsedShort)) Children.mas.jcj = parsedShort; else if (!(value is string)) Children.mas.jcj = Convert.ToInt16(value); 
                     }
                     catch
                     {
@@ -903,7 +903,7 @@ public override char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalConte
  __GlobalContext g = (__GlobalContext)GlobalContext; 
  char[] tooltip = null; 
 
-tooltip = Children.Entries.Items[FocusedIndex].GetTooltip(GlobalContext);
+tooltip = Children.mas.jci[FocusedIndex].GetTooltip(GlobalContext);
 if (ErrorState != 0)
 {
 tooltip = g.Visuelembase.Visu_FctGetErrorTextConverted(ErrorState, GlobalContext);
@@ -1018,15 +1018,15 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
 
  painter = Data.GlobalData.ChartMath;
  
- if (Children.Entries.Count > 0)
+ if (Children.mas.jcj > 0)
  {
   layer.Layer = (short)1;
   layer.Offset = 0;
 
   ItemIndex = 0;
-  for (; !(ItemIndex > Children.Entries.Count - 1); ItemIndex++)
+  for (; !(ItemIndex > Children.mas.jcj - 1); ItemIndex++)
   {
-   itemRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Children.Entries.Items[(int)ItemIndex].Frame.__getDeepCopy(GlobalContext);
+   itemRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Children.mas.jci[(int)ItemIndex].gyn.__getDeepCopy(GlobalContext);
    // Making the width equal to the height keeps the image square, sized to the item height. The
    // label is drawn separately to its right.
    itemRect.Extra1 = itemRect.Extra2;
@@ -1075,7 +1075,7 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
    textRange = 4286578943L;
    painter.DrawTextWithRange(g.Visuelembase.Config.EmptyText, StyleKey, region, textFlags, layer, 0, textRange, true, Data, target, GlobalContext);
 
-   if (g.Visuelembase.TextLength(Children.Entries.Items[(int)ItemIndex].GetText(GlobalContext), GlobalContext) > 0)
+   if (g.Visuelembase.TextLength(Children.mas.jci[(int)ItemIndex].GetText(GlobalContext), GlobalContext) > 0)
    {
     // The label starts at least 5 pixels after the image. With left alignment a larger configured
     // horizontal margin is used as the indent instead, and it is then not applied a second time as
@@ -1091,17 +1091,17 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
      textIndent = (short)Math.Max(marginX, textIndent);
      marginX = 0;
     }
-    textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Children.Entries.Items[(int)ItemIndex].Frame.__getDeepCopy(GlobalContext);
+    textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)Children.mas.jci[(int)ItemIndex].gyn.__getDeepCopy(GlobalContext);
     // Example: a frame at X 10 with width 100 and height 24, and an indent of 5, gives text
     // starting at X 39 that is 71 pixels wide.
     textRect.Extra1 = (short)(textRect.Extra1 - textRect.Extra2 - textIndent);
-    textRect.X = (short)(Children.Entries.Items[(int)ItemIndex].Frame.X + Children.Entries.Items[(int)ItemIndex].Frame.Extra2 + textIndent);
+    textRect.X = (short)(Children.mas.jci[(int)ItemIndex].gyn.X + Children.mas.jci[(int)ItemIndex].gyn.Extra2 + textIndent);
     ToBoundingBox(textRect, region, GlobalContext);
     if (marginX > 0 | marginY > 0)
     {
      g.Visuelembase.ApplyTextMargins(region, TextFormat, marginX, marginY, 0, null, GlobalContext);
     }
-    painter.DrawCharText(region, TextFormat.Font, Children.Entries.Items[(int)ItemIndex].GetText(GlobalContext), g.Visuelembase.Commands.IsPaused, TextFormat.Style | TextFormat.Size | TextFormat.Alignment, true, Data, target, GlobalContext);
+    painter.DrawCharText(region, TextFormat.Font, Children.mas.jci[(int)ItemIndex].GetText(GlobalContext), g.Visuelembase.Commands.IsPaused, TextFormat.Style | TextFormat.Size | TextFormat.Alignment, true, Data, target, GlobalContext);
    }
   }
  }
@@ -1140,10 +1140,10 @@ if (ShouldRedraw(GlobalContext))
   	index = currentState.SecondarySlots[pathIndex + 1];
   	if (command == g.Visuelembase.Constants.StatusOne)
 	{
-		if (index >= 0 & index <= Children.Entries.Count)
+		if (index >= 0 & index <= Children.mas.jcj)
 		{
 			// The last item has no successor, so Next hands focus on.
-			if (index == Children.Entries.Count - 1)
+			if (index == Children.mas.jcj - 1)
 			{
 				result = g.Visuelembase.Constants.LevelOne;
 				NavigationCount = (short)(NavigationCount+1);
@@ -1160,7 +1160,7 @@ if (ShouldRedraw(GlobalContext))
 	else
 	if (command == g.Visuelembase.Constants.StatusTwo)
 	{
-		if (index >= 0 & index <= Children.Entries.Count)
+		if (index >= 0 & index <= Children.mas.jcj)
 		{
 			if (index == 0)
 			{
@@ -1179,11 +1179,11 @@ if (ShouldRedraw(GlobalContext))
 	else
 	if (command == g.Visuelembase.Constants.StatusEight)
 	{
-		if (index >= 0 & index <= Children.Entries.Count)
+		if (index >= 0 & index <= Children.mas.jcj)
 		{
 			// GetIndexBelow returns -1 when there is no item below.
 			target = GetIndexBelow(index, GlobalContext);
-			if (target <= Children.Entries.Count & target > -1)
+			if (target <= Children.mas.jcj & target > -1)
 			{
 				index = target;
 				result = g.Visuelembase.Constants.LevelFive;
@@ -1200,7 +1200,7 @@ if (ShouldRedraw(GlobalContext))
 	else
 	if (command == g.Visuelembase.Constants.StatusSix)
 	{
-		if (index >= 0 & index <= Children.Entries.Count)
+		if (index >= 0 & index <= Children.mas.jcj)
 		{
 			// GetIndexAbove can return a negative index. Any negative result is treated as being
 			// at the top edge.
@@ -1222,12 +1222,12 @@ if (ShouldRedraw(GlobalContext))
 	else
 		if (command == g.Visuelembase.Constants.StatusFive)
 	{
-		if (index >= 0 & index <= Children.Entries.Count)
+		if (index >= 0 & index <= Children.mas.jcj)
 		{
 			// GetPreviousIndex and GetNextIndex decide from the Row and Column fields, not from
 			// the index, so those fields must still match the current item.
 			target = GetPreviousIndex(index, GlobalContext);
-			if (target >= 0 & target <= Children.Entries.Count & target > -1)
+			if (target >= 0 & target <= Children.mas.jcj & target > -1)
 			{
 				index = target;
 				result = g.Visuelembase.Constants.LevelFive;
@@ -1244,10 +1244,10 @@ if (ShouldRedraw(GlobalContext))
 	else
 		if (command == g.Visuelembase.Constants.StatusSeven)
 	{
-		if (index >= 0 & index <= Children.Entries.Count)
+		if (index >= 0 & index <= Children.mas.jcj)
 		{
 			target = GetNextIndex(index, GlobalContext);
-			if (target >= 0 & target <= Children.Entries.Count & target > -1)
+			if (target >= 0 & target <= Children.mas.jcj & target > -1)
 			{
 				index = target;
 				result = g.Visuelembase.Constants.LevelFive;
@@ -1281,7 +1281,7 @@ if (result == g.Visuelembase.Constants.LevelZero | result == g.Visuelembase.Cons
  {
   g.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), pathLength, elementId, pathIndex, this, GlobalContext);
   // Items[index] is accessed directly, so index must be within Items at this point.
-  ToBoundingBox(Children.Entries.Items[index].Frame, region, GlobalContext);
+  ToBoundingBox(Children.mas.jci[index].gyn, region, GlobalContext);
   itemRect = g.Visuelembase.RegionToRect(region, GlobalContext);
   g.Visuelembase.SetFocusedItem(Data, newState, itemRect, index, index, (short)(pathIndex + 1), GlobalContext);
   LastIndex2 = index;
@@ -1316,9 +1316,9 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameRegion;
 if (!Toggle.IsEnabled)
  {
   index = state.SecondarySlots[pathIndex + 1];
-  if (index >= 0 & index <= Children.Entries.Count)
+  if (index >= 0 & index <= Children.mas.jcj)
   {
-  ToBoundingBox(Children.Entries.Items[(int)index].Frame, region, GlobalContext);
+  ToBoundingBox(Children.mas.jci[(int)index].gyn, region, GlobalContext);
  frameRegion = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)region.__getDeepCopy(GlobalContext);
  // The region used for the dirty test is enlarged by the look's version, while the drawn frame is
  // shrunk by inflate on every side.
@@ -1380,16 +1380,16 @@ if (!Toggle.IsEnabled)
 
  if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Cmpvisuhandler.EventKind.MouseDown)
  {
-	if (Children.Entries.Count > 0)
+	if (Children.mas.jcj > 0)
 	{
   	if (Animation != g.Visuelembase.Constants2.NullObject)
 	{
 		if (!IsMultiUsage)
 		{
 			ItemIndex = 0;
-  			for (; !(ItemIndex > Children.Entries.Count - 1); ItemIndex++)
+  			for (; !(ItemIndex > Children.mas.jcj - 1); ItemIndex++)
   			{
-   				ToBoundingBox(Children.Entries.Items[(int)ItemIndex].Frame, region, GlobalContext);
+   				ToBoundingBox(Children.mas.jci[(int)ItemIndex].gyn, region, GlobalContext);
    
 				if (g.Visuelembase.IsPointInRegion(point, region, GlobalContext))
 				{
@@ -1422,18 +1422,18 @@ if (!Toggle.IsEnabled)
  
  if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Cmpvisuhandler.EventKind.MouseUp)
  {
- 	if (Children.Entries.Count > 0)
+ 	if (Children.mas.jcj > 0)
  	{ 
 	if (Animation != g.Visuelembase.Constants2.NullObject)
 	{
 	 ItemIndex = 0;
-	 for (; !(ItemIndex > Children.Entries.Count - 1); ItemIndex++)
+	 for (; !(ItemIndex > Children.mas.jcj - 1); ItemIndex++)
 	 {
 	  // A release counts only after a press inside the group or when the event's sequence flag is
 	  // set. Otherwise releases that started elsewhere are ignored.
 	  if (HasSelection | !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Sequence & g.Visuelembase.Constants.SequenceFlag) == 0))
 	  {
-	   ToBoundingBox(Children.Entries.Items[(int)ItemIndex].Frame, region, GlobalContext);
+	   ToBoundingBox(Children.mas.jci[(int)ItemIndex].gyn, region, GlobalContext);
 
 	   if (g.Visuelembase.IsPointInRegion(point, region, GlobalContext))
 	   {
@@ -1461,9 +1461,9 @@ if (InputElement != g.Visuelembase.Constants2.NullObject)
  if (LastIndex >= 0)
  {
   ItemIndex = 0;
-  for (; !(ItemIndex > Children.Entries.Count - 1); ItemIndex++)
+  for (; !(ItemIndex > Children.mas.jcj - 1); ItemIndex++)
   {
-      ToBoundingBox(Children.Entries.Items[(int)ItemIndex].Frame, region, GlobalContext);
+      ToBoundingBox(Children.mas.jci[(int)ItemIndex].gyn, region, GlobalContext);
    
 	  if (g.Visuelembase.IsPointInRegion(point, region, GlobalContext))
 	  {
@@ -1589,7 +1589,7 @@ return GenReturn;
 /// </summary>
 public virtual void MoveSelectionRight(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
- if (Selection.SelectedIndex < Children.Entries.Count - 1)
+ if (Selection.SelectedIndex < Children.mas.jcj - 1)
  {
   if (Direction == 0)
   {
@@ -1600,7 +1600,7 @@ public virtual void MoveSelectionRight(PELTELOR.ElreVia.ConvertedIECCode.IGlobal
   }
   else
   {
-   if (Selection.SelectedIndex + LineCount < Children.Entries.Count)
+   if (Selection.SelectedIndex + LineCount < Children.mas.jcj)
    {
     Selection.SelectedIndex = (short)(Selection.SelectedIndex + LineCount);
    }
@@ -1638,11 +1638,11 @@ public virtual void MoveSelectionLeft(PELTELOR.ElreVia.ConvertedIECCode.IGlobalC
 /// </summary>
 public virtual void MoveSelectionDown(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
- if (Selection.SelectedIndex < Children.Entries.Count - 1)
+ if (Selection.SelectedIndex < Children.mas.jcj - 1)
  {
   if (Direction == 0)
   {
-   if (Selection.SelectedIndex + ColumnCount < Children.Entries.Count)
+   if (Selection.SelectedIndex + ColumnCount < Children.mas.jcj)
    {
     Selection.SelectedIndex = (short)(Selection.SelectedIndex + ColumnCount);
    }
@@ -1761,11 +1761,11 @@ short index;
 if (ShouldRedraw(GlobalContext))
 {
  index = path[pathIndex + 1];
- if (index >= 0 & index <= Children.Entries.Count)
+ if (index >= 0 & index <= Children.mas.jcj)
  {
   GenReturn = g.Visuelembase.SetFocusedElement(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), pathLength, elementId, pathIndex, this, GlobalContext) & 0xFFFFFFFF;
  
-  ToBoundingBox(Children.Entries.Items[(int)index].Frame, region, GlobalContext);
+  ToBoundingBox(Children.mas.jci[(int)index].gyn, region, GlobalContext);
   itemRect = g.Visuelembase.RegionToRect(region, GlobalContext);
   g.Visuelembase.SetFocusedItem(Data, newState, itemRect, index, index, (short)(pathIndex + 1), GlobalContext);
  
@@ -1885,7 +1885,7 @@ public virtual short GetIndexBelow(short index, PELTELOR.ElreVia.ConvertedIECCod
  GenReturn = 0;
  if (Direction == 0)
  {
-  if (index + ColumnCount < Children.Entries.Count)
+  if (index + ColumnCount < Children.mas.jcj)
   {
    GenReturn = (short)(index + ColumnCount);
   }
@@ -1919,9 +1919,9 @@ public virtual void RedrawItemAt(short itemIndex, PELTELOR.ElreVia.IntegratedVis
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region;
 region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 
-if (0 <= itemIndex & itemIndex < Children.Entries.Count)
+if (0 <= itemIndex & itemIndex < Children.mas.jcj)
 {
-  ToBoundingBox(Children.Entries.Items[(int)itemIndex].Frame, region, GlobalContext);
+  ToBoundingBox(Children.mas.jci[(int)itemIndex].gyn, region, GlobalContext);
 
   Data.GlobalData.ChartMath.DrawRegionEdges(region, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 }
@@ -1987,9 +1987,9 @@ if (EventAction != g.Visuelembase.Constants2.NullObject)
 if (!Toggle.IsEnabled)
 {
  index = 0;
-  for (; !(index > Children.Entries.Count - 1); index++)
+  for (; !(index > Children.mas.jcj - 1); index++)
   {
-  	Children.Entries.Items[index].Refresh(Visualisation, GlobalContext);
+  	Children.mas.jci[index].maz(Visualisation, GlobalContext);
   }
 }
  IsEnabled = !Toggle.IsEnabled;
@@ -2142,7 +2142,7 @@ GenReturn = false;
    }
   }
 
-  if (Children.Entries.Count > 0)
+  if (Children.mas.jcj > 0)
   {
    // ColumnCount is limited to 1..Count. Example: 3 items with ColumnCount 5 become 3 columns.
    if (ColumnCount < 1)
@@ -2151,27 +2151,27 @@ GenReturn = false;
    }
    else
    {
-    if (ColumnCount > Children.Entries.Count)
+    if (ColumnCount > Children.mas.jcj)
     {
-     ColumnCount = Children.Entries.Count;
+     ColumnCount = Children.mas.jcj;
     }
    }
 
    // CellSize is the column width. LineCount is the number of rows, rounded up. Example: width
    // 200, 5 items and 2 columns give CellSize 100 and LineCount 3.
    CellSize = (short)(Position.Extra1 / ColumnCount);
-   LineCount = (short)(Children.Entries.Count / ColumnCount);
-   if (Children.Entries.Count % ColumnCount != 0)
+   LineCount = (short)(Children.mas.jcj / ColumnCount);
+   if (Children.mas.jcj % ColumnCount != 0)
    {
     LineCount++;
    }
 
    // Item 0 sits at the element origin, moved down by its own TopOffset. Every other frame is
    // placed relative to the item before it.
-   Children.Entries.Items[0].Frame.Y = (short)(Position.Y + Children.Entries.Items[0].TopOffset);
-   Children.Entries.Items[0].Frame.X = Position.X;
-   Children.Entries.Items[0].Frame.Extra2 = ItemWidth;
-   Children.Entries.Items[0].Frame.Extra1 = CellSize;
+   Children.mas.jci[0].gyn.Y = (short)(Position.Y + Children.mas.jci[0].may);
+   Children.mas.jci[0].gyn.X = Position.X;
+   Children.mas.jci[0].gyn.Extra2 = ItemWidth;
+   Children.mas.jci[0].gyn.Extra1 = CellSize;
    
    lastRowCount = 1;
    lastColumnCount = 1;
@@ -2189,17 +2189,17 @@ GenReturn = false;
      col = 1;
      for (; !(col > ColumnCount - 1); col++)
      {
-      Children.Entries.Items[(int)((ItemIndex - 1) * ColumnCount + col)].Frame.Y = Children.Entries.Items[(int)((ItemIndex - 1) * ColumnCount + col - 1)].Frame.Y;
-      Children.Entries.Items[(int)((ItemIndex - 1) * ColumnCount + col)].Frame.X = (short)(Children.Entries.Items[(int)((ItemIndex - 1) * ColumnCount + col - 1)].Frame.X + CellSize);
-      Children.Entries.Items[(int)((ItemIndex - 1) * ColumnCount + col)].Frame.Extra2 = ItemWidth;
-      Children.Entries.Items[(int)((ItemIndex - 1) * ColumnCount + col)].Frame.Extra1 = CellSize;
+      Children.mas.jci[(int)((ItemIndex - 1) * ColumnCount + col)].gyn.Y = Children.mas.jci[(int)((ItemIndex - 1) * ColumnCount + col - 1)].gyn.Y;
+      Children.mas.jci[(int)((ItemIndex - 1) * ColumnCount + col)].gyn.X = (short)(Children.mas.jci[(int)((ItemIndex - 1) * ColumnCount + col - 1)].gyn.X + CellSize);
+      Children.mas.jci[(int)((ItemIndex - 1) * ColumnCount + col)].gyn.Extra2 = ItemWidth;
+      Children.mas.jci[(int)((ItemIndex - 1) * ColumnCount + col)].gyn.Extra1 = CellSize;
       if (LineCount == ItemIndex)
       {
        lastRowCount = (short)(lastRowCount + 1);
       }
       // On the last row, placement stops once the leftover items (Count % ColumnCount) are placed,
       // so no index past the end is used.
-      if (lastRowCount == Children.Entries.Count % ColumnCount & LineCount == ItemIndex)
+      if (lastRowCount == Children.mas.jcj % ColumnCount & LineCount == ItemIndex)
       {
        break;
       }
@@ -2207,13 +2207,13 @@ GenReturn = false;
 
      if (!(ItemIndex == LineCount))
      {
-      Children.Entries.Items[(int)(ItemIndex * ColumnCount)].Frame.Y = (short)(Children.Entries.Items[(int)(ItemIndex * ColumnCount - 1)].Frame.Y + ItemWidth + Children.Entries.Items[(int)(ItemIndex * ColumnCount)].TopOffset);
-      Children.Entries.Items[(int)(ItemIndex * ColumnCount)].Frame.X = (short)(Children.Entries.Items[(int)(ItemIndex * ColumnCount - 1)].Frame.X - (ColumnCount - 1) * CellSize);
-      Children.Entries.Items[(int)(ItemIndex * ColumnCount)].Frame.Extra2 = ItemWidth;
-      Children.Entries.Items[(int)(ItemIndex * ColumnCount)].Frame.Extra1 = CellSize;
+      Children.mas.jci[(int)(ItemIndex * ColumnCount)].gyn.Y = (short)(Children.mas.jci[(int)(ItemIndex * ColumnCount - 1)].gyn.Y + ItemWidth + Children.mas.jci[(int)(ItemIndex * ColumnCount)].may);
+      Children.mas.jci[(int)(ItemIndex * ColumnCount)].gyn.X = (short)(Children.mas.jci[(int)(ItemIndex * ColumnCount - 1)].gyn.X - (ColumnCount - 1) * CellSize);
+      Children.mas.jci[(int)(ItemIndex * ColumnCount)].gyn.Extra2 = ItemWidth;
+      Children.mas.jci[(int)(ItemIndex * ColumnCount)].gyn.Extra1 = CellSize;
       // When the last row holds exactly one item, that item is the row start placed here, and the
       // loop ends.
-      if (LineCount - 1 == ItemIndex & Children.Entries.Count % ColumnCount == 1)
+      if (LineCount - 1 == ItemIndex & Children.mas.jcj % ColumnCount == 1)
       {
        break;
       }
@@ -2234,17 +2234,17 @@ GenReturn = false;
       for (; !(row > LineCount - 1); row++)
       {
        nextIndex = (short)(nextIndex + 1);
-       Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row)].Frame.Y = (short)(Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row - 1)].Frame.Y + ItemWidth + Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row)].TopOffset);
-       Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row)].Frame.X = Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row - 1)].Frame.X;
-       Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row)].Frame.Extra2 = ItemWidth;
-       Children.Entries.Items[(int)((ItemIndex - 1) * LineCount + row)].Frame.Extra1 = CellSize;
+       Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row)].gyn.Y = (short)(Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row - 1)].gyn.Y + ItemWidth + Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row)].may);
+       Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row)].gyn.X = Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row - 1)].gyn.X;
+       Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row)].gyn.Extra2 = ItemWidth;
+       Children.mas.jci[(int)((ItemIndex - 1) * LineCount + row)].gyn.Extra1 = CellSize;
        if (ItemIndex == ColumnCount)
        {
         lastColumnCount = (short)(lastColumnCount + 1);
        }
        // In the last column, placement stops once the leftover items (Count % LineCount) are
        // placed.
-       if (lastColumnCount == Children.Entries.Count % LineCount & ItemIndex == ColumnCount)
+       if (lastColumnCount == Children.mas.jcj % LineCount & ItemIndex == ColumnCount)
        {
         break;
        }
@@ -2252,18 +2252,18 @@ GenReturn = false;
      }
      if (!(ItemIndex == ColumnCount))
      {
-      Children.Entries.Items[(int)nextIndex].Frame.Y = (short)(Position.Y + Children.Entries.Items[(int)nextIndex].TopOffset);
-      Children.Entries.Items[(int)nextIndex].Frame.X = (short)(Children.Entries.Items[nextIndex - 1].Frame.X + CellSize);
-      Children.Entries.Items[(int)nextIndex].Frame.Extra2 = ItemWidth;
-      Children.Entries.Items[(int)nextIndex].Frame.Extra1 = CellSize;
+      Children.mas.jci[(int)nextIndex].gyn.Y = (short)(Position.Y + Children.mas.jci[(int)nextIndex].may);
+      Children.mas.jci[(int)nextIndex].gyn.X = (short)(Children.mas.jci[nextIndex - 1].gyn.X + CellSize);
+      Children.mas.jci[(int)nextIndex].gyn.Extra2 = ItemWidth;
+      Children.mas.jci[(int)nextIndex].gyn.Extra1 = CellSize;
       nextIndex = (short)(nextIndex + 1);
-      if (ItemIndex == ColumnCount - 1 & Children.Entries.Count % LineCount == 1)
+      if (ItemIndex == ColumnCount - 1 & Children.mas.jcj % LineCount == 1)
       {
        break;
       }
       // When the remaining items are only enough to start each remaining column, columnsDone skips
       // the inner fill loop for the columns that follow.
-      if (Children.Entries.Count - nextIndex == ColumnCount - ItemIndex - 1)
+      if (Children.mas.jcj - nextIndex == ColumnCount - ItemIndex - 1)
       {
        columnsDone = true;
       }
