@@ -77,10 +77,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // Border styles 8, 9 and 10 use the element's own colours, and styles 9 and 10
                     // also turn on the last flag. Any other style uses fixed colour values.
                     if (BorderStyle == 8) {
-                        InitializeElement(index, visualisation, BackColor, BorderColor, TextColor, nil, true, false, GlobalContext);
+                        InitializeElement(index, visualisation, BackColor, BorderColor, TextColor, AccentColor, true, false, GlobalContext);
                     } else {
                         if (BorderStyle == 9 | BorderStyle == 10) {
-                            InitializeElement(index, visualisation, BackColor, BorderColor, TextColor, nil, true, true, GlobalContext);
+                            InitializeElement(index, visualisation, BackColor, BorderColor, TextColor, AccentColor, true, true, GlobalContext);
                         } else {
                             InitializeElement(index, visualisation, BackColor, 4278190080U, 4294967295L, 4294967295L, false, false, GlobalContext);
                         }

@@ -457,10 +457,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// style draws with fixed colour constants.
 			if (this.BorderStyle == 8) {
 				// Fill
-				this.CanDrawOn(visu, this.BackColor, this.BorderColor, this.TextColor, this.nil, true, false, GlobalContext);
+				this.CanDrawOn(visu, this.BackColor, this.BorderColor, this.TextColor, this.AccentColor, true, false, GlobalContext);
 			} else {
 				if (this.BorderStyle == 9 || this.BorderStyle == 10) {
-					this.CanDrawOn(visu, this.BackColor, this.BorderColor, this.TextColor, this.nil, true, true, GlobalContext);
+					this.CanDrawOn(visu, this.BackColor, this.BorderColor, this.TextColor, this.AccentColor, true, true, GlobalContext);
 				} else {
 					this.CanDrawOn(visu, this.BackColor, 4278190080u, 4294967295u, 4294967295u, false, false, GlobalContext);
 					// Default

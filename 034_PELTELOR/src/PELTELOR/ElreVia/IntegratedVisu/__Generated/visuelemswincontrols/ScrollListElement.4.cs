@@ -38,7 +38,7 @@ Cursor.IsActive=true;
 contentSize.X=(short)(Data.PrimaryStore.BottomRight.X-Data.PrimaryStore.TopLeft.X+1);
 contentSize.Y=(short)(Data.PrimaryStore.BottomRight.Y-Data.PrimaryStore.TopLeft.Y+1);
 clientSize=GetClientSize(GlobalContext);
-position=ChartMath.CloneVisual(position, GlobalContext);
+position=Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 boundsSize.X=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].X-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+1);
 boundsSize.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+1);
 // The margin is a fraction of the bounds size, rounded to INT. Example: factor 0.1 on a width of
@@ -184,7 +184,7 @@ public virtual cmpvisuhandler.VisuPoint MapRectangle( cmpvisuhandler.VisuPoint p
 point=(cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 cmpvisuhandler.VisuPoint result = new cmpvisuhandler.VisuPoint(GlobalContext);
 
-result=ChartMath.CloneVisual(point, GlobalContext);
+result=Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 return result;
 
 }
@@ -547,21 +547,21 @@ border=1;
 if(BorderStyle==8){
 border=0;
 }
-region=ChartMath.TransformRegion(Cursor.Slots, GlobalContext);
-clip=ChartMath.TransformRegion(ClipRect, GlobalContext);
+region=Data.GlobalData.ChartMath.GetRegionOffset(Cursor.Slots, GlobalContext);
+clip=Data.GlobalData.ChartMath.GetRegionOffset(ClipRect, GlobalContext);
 // The offset is how far the clip origin lies from the page region origin, after both are
 // transformed.
 offsetX=(short)(clip.Items[0].X-region.Items[0].X);
 offsetY=(short)(clip.Items[0].Y-region.Items[0].Y);
-Cursor.CellLayouts[0].size.X=(short)(ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
-Cursor.CellLayouts[0].size.Y=(short)(ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
+Cursor.CellLayouts[0].size.X=(short)(Data.GlobalData.ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
+Cursor.CellLayouts[0].size.Y=(short)(Data.GlobalData.ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
 Cursor.CellLayouts[0].Position.X=offsetX;
 Cursor.CellLayouts[0].Position.Y=offsetY;
 Cursor.CellLayouts[0].FlagA=false;
 Cursor.CellLayouts[0].FlagB=false;
 
 if(HasSelection(GlobalContext)){
-Cursor.CellLayouts[1].size.X=(short)(ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
+Cursor.CellLayouts[1].size.X=(short)(Data.GlobalData.ChartMath.ForwardIndex(pageSize.X, GlobalContext)-frame.X+border);
 Cursor.CellLayouts[1].size.Y=(short)(itemBounds.Y-frame.Y+border);
 Cursor.CellLayouts[1].Position.X=offsetX;
 Cursor.CellLayouts[1].Position.Y=0;
@@ -571,7 +571,7 @@ Cursor.CellLayouts[1].FlagB=true;
 
 if(HasScrollBar(GlobalContext)){
 Cursor.CellLayouts[2].size.X=(short)(itemBounds.X-frame.X+border);
-Cursor.CellLayouts[2].size.Y=(short)(ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
+Cursor.CellLayouts[2].size.Y=(short)(Data.GlobalData.ChartMath.ForwardCount(pageSize.Y, GlobalContext)-frame.Y+border);
 Cursor.CellLayouts[2].Position.X=0;
 Cursor.CellLayouts[2].Position.Y=offsetY;
 Cursor.CellLayouts[2].FlagA=true;
@@ -603,7 +603,7 @@ entry.Rectangle.TopLeft.X=left;
 if(IsDirty2(GlobalContext)){
 f.Visuelembase.AdjustRectangle(entry.Rectangle, f.Visuelemswincontrols.CallCodes.FrameStyle, GlobalContext);
 }
-entry.Rectangle=ChartMath.TransformRect(entry.Rectangle, GlobalContext);
+entry.Rectangle=Data.GlobalData.ChartMath.CloneBounds(entry.Rectangle, GlobalContext);
 entry.Flags=GetCombinedFlags(page, GlobalContext)&0xffffffff;
 RefreshRow(entry, page, GlobalContext);
 

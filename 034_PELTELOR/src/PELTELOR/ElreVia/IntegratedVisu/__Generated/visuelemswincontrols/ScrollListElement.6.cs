@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     EndColumn.Masks.ColorMaskHigh = ContentElement.Masks.ColorMaskHigh & 4294967295L;
                     BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListFirstColor.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListSecondColor.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayGridColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    AccentColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayGridColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // The primary background follows the secondary colour by default. Only styles
                     // 9 and 10 override it with their own key.
                     BackgroundRect.PrimaryColor = BackgroundRect.SecondaryColor & 4294967295L;
@@ -146,11 +146,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     EndColumn.Masks.ColorMaskHigh = ContentElement.Masks.ColorMaskHigh & 4294967295L;
                     BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsFirstColorAlt.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsSecondColorAlt.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableGridColorAlt.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    AccentColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableGridColorAlt.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // In this branch the highlight colour is also given to the content element and
                     // used as the primary background.
-                    ContentElement.nil = nil & 4294967295L;
-                    BackgroundRect.PrimaryColor = nil & 4294967295L;
+                    ContentElement.nil = AccentColor & 4294967295L;
+                    BackgroundRect.PrimaryColor = AccentColor & 4294967295L;
                 }
                 if (BorderStyle == 8) {
                     ElementData.Font.Color = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;

@@ -1421,11 +1421,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long offset;
             offset = scrollBarState.ComputeOffset(__ConversionFunctions.DINT_TO_UDINT(state.FirstVisibleRow), firstRowWrapper, GlobalContext);
             firstRow = firstRowWrapper.value;
-            state.qdz = (offset & 4294967295);
+            state.Elapsed = (offset & 4294967295);
             state.FirstVisibleRow = __ConversionFunctions.UDINT_TO_DINT(firstRow);
             LongWrapper linesRead;
             linesRead = new LongWrapper(0);
-            this.ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
+            this.ReadLines(state.Elapsed, state.TabWidth, linesRead, GlobalContext);
         }
 
         public virtual short GetLineLength(short row, bool trimmed, IGlobalContext GlobalContext)
@@ -1596,8 +1596,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long swap;
             caretOffset = (state.RangeLength & 4294967295);
             previousCaret = (state.Selection.RangeLength & 4294967295);
-            offset = (state.qdz & 4294967295);
-            previousOffset = (state.Selection.qdz & 4294967295);
+            offset = (state.Elapsed & 4294967295);
+            previousOffset = (state.Selection.Elapsed & 4294967295);
             if (isSelecting)
             {
                 if (!(0 == moveDirection))
@@ -2070,7 +2070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             state.Selection.Row = state.FirstVisibleRow;
             state.Selection.FirstColumn = GetFirstVisibleColumn(GlobalContext);
-            state.Selection.qdz = (state.qdz & 4294967295);
+            state.Selection.Elapsed = (state.Elapsed & 4294967295);
             state.Selection.RangeLength = (state.RangeLength & 4294967295);
             state.Selection.Flags = (EditFlags)state.Flags.__getDeepCopy(GlobalContext);
             state.Selection.StartRow = state.SelectionStartRow;
@@ -2682,7 +2682,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long offset;
             long lineLength;
             lineLength = (__ConversionFunctions.INT_TO_UDINT((short)(maxLineLength * textMatcher.GetStateCode(GlobalContext))) & 4294967295);
-            offset = (state.qdz & 4294967295);
+            offset = (state.Elapsed & 4294967295);
             if (offset < lineLength)
             {
                 offset = (0);
@@ -2861,7 +2861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     this.OnScrolled(GlobalContext);
                     LongWrapper linesRead;
                     linesRead = new LongWrapper(0);
-                    this.ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
+                    this.ReadLines(state.Elapsed, state.TabWidth, linesRead, GlobalContext);
                     state.IsRunning = false;
                 }
                 handle = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
@@ -2927,10 +2927,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                             scrollBarState.SetCount(state.FirstVisibleRow, offsetWrapper, countWrapper, GlobalContext);
                             firstOffset = offsetWrapper.value;
                             lineCount = countWrapper.value;
-                            state.qdz = (AdvanceLines(firstOffset, lineCount, GlobalContext) & 4294967295);
+                            state.Elapsed = (AdvanceLines(firstOffset, lineCount, GlobalContext) & 4294967295);
                             LongWrapper linesRead;
                             linesRead = new LongWrapper(0);
-                            this.ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
+                            this.ReadLines(state.Elapsed, state.TabWidth, linesRead, GlobalContext);
                         }
                         else
                         {
@@ -3078,7 +3078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long wordEnd;
             short savedColumn;
             caretOffset = (GetCaretOffset(true, GlobalContext) & 4294967295);
-            relative = (caretOffset - state.qdz) & 4294967295;
+            relative = (caretOffset - state.Elapsed) & 4294967295;
             relative = (relative - textMatcher.ComputeLength(textBuffer, GlobalContext)) & 4294967295;
             savedColumn = (state.SelectionStartColumn);
             wordStart = (relative & 4294967295);
@@ -3113,8 +3113,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             if (wordStart < wordEnd)
             {
-                state.RangeStart = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordStart + state.qdz) & 4294967295);
-                state.RangeEnd = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordEnd + state.qdz) & 4294967295);
+                state.RangeStart = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordStart + state.Elapsed) & 4294967295);
+                state.RangeEnd = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordEnd + state.Elapsed) & 4294967295);
                 state.RangeLength = ((state.RangeStart) * (__ConversionFunctions.INT_TO_UDINT(textMatcher.GetStateCode(GlobalContext))) & 4294967295);
             }
             else
@@ -3449,11 +3449,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public virtual void ScrollDownLines(int count, IGlobalContext GlobalContext)
         {
-            state.qdz = AdvanceLines(state.qdz, count, GlobalContext) & 4294967295;
+            state.Elapsed = AdvanceLines(state.Elapsed, count, GlobalContext) & 4294967295;
             LongWrapper
 linesRead;
             linesRead = new LongWrapper(0);
-            ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
+            ReadLines(state.Elapsed, state.TabWidth, linesRead, GlobalContext);
         }
 
         /// <summary>
