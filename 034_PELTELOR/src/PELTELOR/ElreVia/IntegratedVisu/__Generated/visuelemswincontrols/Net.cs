@@ -34,7 +34,7 @@ __Index = new int[]
 2001};
 // jti is sized to match jtf, 2001 entries, so index i in one table pairs with index i in the
 // other; both sizes must change together.
-__THIS0.jti = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_31(__Index, GlobalContext);
+__THIS0.jti = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_12(__Index, GlobalContext);
 }
 }
 }
