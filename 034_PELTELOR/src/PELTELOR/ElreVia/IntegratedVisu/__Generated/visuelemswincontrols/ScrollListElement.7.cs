@@ -255,14 +255,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             contentChecksum = (ContentElement.GetUpdateCounter(GlobalContext) & 0xffffffff);
             // The result is true if the scroll child, the content child, the selected column or
             // the selected row changed since the last call.
-            changed = ((((scrollChecksum != LastState.ScrollChecksum) 
+            changed = ((((scrollChecksum != LastState.DataA) 
                         || ((Cursor.SelectedColumn != LastState.Column) 
-                        || (contentChecksum != LastState.ContentChecksum))) 
+                        || (contentChecksum != LastState.DataB))) 
                         || (Cursor.SelectedRow != LastState.Row)));
             // LastState is overwritten on every call, so a change is reported once. A second call
             // with no new change returns false.
-            LastState.ScrollChecksum = (scrollChecksum & 0xffffffff);
-            LastState.ContentChecksum = (contentChecksum & 0xffffffff);
+            LastState.DataA = (scrollChecksum & 0xffffffff);
+            LastState.DataB = (contentChecksum & 0xffffffff);
             LastState.Column = Cursor.SelectedColumn;
             LastState.Row = Cursor.SelectedRow;
             return changed;
