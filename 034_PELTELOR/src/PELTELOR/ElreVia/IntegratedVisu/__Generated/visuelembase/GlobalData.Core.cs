@@ -14,17 +14,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public VisualElement ChartMath;
         /// <summary>The client's open dialogs (old dpi/eca): their tracker, the focus timestamp and the active one.</summary>
         public ElementList2 DialogElements;
+        /// <summary>
+        /// The client's draw batch (the _3S copy's dfr): marked dirty when the shown visualisation changes or the
+        /// status bits are sent, and while dirty the input routing draws the frame through it (RenderFrame).
+        /// </summary>
+        public VisualContainer eys;
 
         partial void __initCore(IGlobalContext GlobalContext)
         {
             ChartMath = new VisualElement(GlobalContext);
             DialogElements = new ElementList2(GlobalContext);
+            eys = new VisualContainer(GlobalContext);
         }
 
         partial void __MOVECore(GlobalData source, IGlobalContext GlobalContext)
         {
             ChartMath = (VisualElement)source.ChartMath.__getDeepCopy(GlobalContext);
             DialogElements = (ElementList2)source.DialogElements.__getDeepCopy(GlobalContext);
+            eys = (VisualContainer)source.eys.__getDeepCopy(GlobalContext);
         }
     }
 }

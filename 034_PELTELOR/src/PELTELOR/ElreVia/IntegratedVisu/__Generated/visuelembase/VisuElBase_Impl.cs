@@ -472,7 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			clientData.GlobalData.bcb = null;
 			if (hadTarget)
 			{
-				clientData.GlobalData.eys.bkg(GlobalContext);
+				clientData.GlobalData.eys.MarkDirty(GlobalContext);
 			}
 		}
 		public virtual void SetLink(ITimeNotifier notifier, IGlobalContext GlobalContext)

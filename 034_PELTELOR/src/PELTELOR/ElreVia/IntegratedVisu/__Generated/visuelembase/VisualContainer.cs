@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             IVisualElementIEC[] elements = null;
             short count = 0;
             ElementOwner owner = null;
-            Attach(clientData.PaintBuffer, clientData.GlobalData.RootElement, GlobalContext);
+            Attach(clientData.PaintBuffer, clientData.GlobalData.ChartMath, GlobalContext);
             if (!((object)visualisation == __globalCtx.Visuelembase.Constants2.NullObject))
             {
                 if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants2.NullObject))

@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
-						ClientData.GlobalData.eys.bkg(GlobalContext);
+						ClientData.GlobalData.eys.MarkDirty(GlobalContext);
 					}
 					ClientData.GlobalData.RootVisu = Visualisation;
 					if (!(IsPrimary == ClientData.IsChanged))
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								ApplyFlagsIfNeeded(GlobalContext);
 								if (LayoutForkTriggered)
 								{
-									ClientData.GlobalData.eys.bkg(GlobalContext);
+									ClientData.GlobalData.eys.MarkDirty(GlobalContext);
 								}
 							}
 							ForwardToVisuElement(Visualisation, null, 65536, 0, GlobalContext);
@@ -616,9 +616,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ParentRef parent = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogHost dialog_host = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner owner = null;
-			// Input is routed only when gxp is nonzero and ezp is true. Both operands are
+			// Input is routed only when gxp is nonzero and IsDirty is true. Both operands are
 			// evaluated because & is used.
-			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.ezp(GlobalContext)))
+			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.IsDirty(GlobalContext)))
 			{
 				return result;
 			}
@@ -634,7 +634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			dialog_host = command as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogHost;
-			ClientData.GlobalData.eys.bmw(ClientData, Visualisation, dialog_host, GlobalContext);
+			ClientData.GlobalData.eys.RenderFrame(ClientData, Visualisation, dialog_host, GlobalContext);
 			return result;
 		} //end of RouteInputEvent
 		public virtual bool HasPendingTouch(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -846,11 +846,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.ezp(GlobalContext)))
+			if (!(!(__globalContext.Visuelembase.EventFlags.gxp == 0) & ClientData.GlobalData.eys.IsDirty(GlobalContext)))
 			{
 				return result;
 			}
-			ClientData.GlobalData.eys.bmw(ClientData, Visualisation, null, GlobalContext);
+			ClientData.GlobalData.eys.RenderFrame(ClientData, Visualisation, null, GlobalContext);
 			return result;
 		} //end of ClearInput
 		public virtual bool IsFlagTwoSet(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					ClientData.PaintBuffer.dif(GlobalContext);
 				}
-				ClientData.GlobalData.eys.bkg(GlobalContext);
+				ClientData.GlobalData.eys.MarkDirty(GlobalContext);
 			}
 		} //end of UpdateStatusBits
 		public virtual void Prepare(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

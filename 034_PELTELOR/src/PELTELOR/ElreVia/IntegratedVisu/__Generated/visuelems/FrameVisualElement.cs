@@ -1197,7 +1197,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					flagsVirt.value = Data.Flags;
 					__globalContext.Visuelembase.Visu_FctSetByteFlag(flagsVirt, 2, GlobalContext);
 					Data.Flags = flagsVirt.value;
-					Data.GlobalData.eys.bkg(GlobalContext);
+					Data.GlobalData.eys.MarkDirty(GlobalContext);
 
 					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
 						__globalContext.Visuelems.Kvc.kvb.kxc(true, GlobalContext);
