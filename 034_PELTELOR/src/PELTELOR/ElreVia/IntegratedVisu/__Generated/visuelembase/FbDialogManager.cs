@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       int ret = 0;
       short ix = 0;
-      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; ix++)
+      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; ix++)
       {
         if (DialogEntries[ix].IsLocked && DialogEntries[ix].ClientData == pVisuClientData && ix != pFBIndex)
         {
@@ -768,7 +768,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       vStoreDebugState = Client.GlobalData.RedrawState.ForceRedraw;
       Client.GlobalData.RedrawState.ForceRedraw = true;
       UpdateWindowRect(GlobalContext);
-      for (vCounterActiveDialog = 0; vCounterActiveDialog <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs; vCounterActiveDialog++)
+      for (vCounterActiveDialog = 0; vCounterActiveDialog <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients; vCounterActiveDialog++)
       {
         if (OverlayRects[vCounterActiveDialog].IsActive)
         {
@@ -993,7 +993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       ListEntry vActiveDialogInList = null;
       ElementOwner vElementOwner = null;
       RestorableDialog vRestorable = null;
-      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; ix++)
+      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; ix++)
       {
         if (DialogEntries[ix].IsLocked)
         {
@@ -1387,7 +1387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool ret = false;
       short vCounter = 0;
-      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vCounter++)
+      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vCounter++)
       {
         if (DialogEntries[vCounter].IsLocked && !DialogEntries[vCounter].IsVisible)
         {
@@ -1588,7 +1588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool ret = false;
       int vCounter = 0;
-      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vCounter++)
+      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vCounter++)
       {
         if (DialogEntries[vCounter].IsLocked && !DialogEntries[vCounter].IsVisible)
         {
@@ -1628,7 +1628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       vSurroundingRect.BottomRight.Y = (short)(vSurroundingRect.BottomRight.Y - 1);
       if (!vInstanceGlobalContext.Visuelembase.ContainsRect(vSurroundingRect, pNewRect, GlobalContext))
       {
-        for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs; vCounter++)
+        for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients; vCounter++)
         {
           if (!OverlayRects[vCounter].IsActive)
           {
@@ -1638,7 +1638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           }
         }
       }
-      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs; vCounter++)
+      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients; vCounter++)
       {
         if (!OverlayRects[vCounter].IsActive)
         {
@@ -1919,7 +1919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           return ret;
         }
       }
-      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vCounter++)
+      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vCounter++)
       {
         if (DialogEntries[vCounter].IsLocked)
         {
@@ -2338,7 +2338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       // Close requests share the 21-entry DialogEntries pool with open requests. MaxDialogs bounds
       // the search.
-      for (vFoundIndex = 0; vFoundIndex <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vFoundIndex++)
+      for (vFoundIndex = 0; vFoundIndex <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vFoundIndex++)
       {
         if (!DialogEntries[vFoundIndex].IsLocked)
         {
@@ -2482,13 +2482,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       short vInnerCounter = 0;
       DialogVisualState vFirstEntry = null;
       DialogVisualState vSecondEntry = null;
-      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vCounter++)
+      for (vCounter = 0; vCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vCounter++)
       {
         bool vFirstPendingClose = IsPendingClose(DialogEntries[vCounter], GlobalContext);
         if (DialogEntries[vCounter].IsLocked && !vFirstPendingClose)
         {
           vFirstEntry = DialogEntries[vCounter];
-          for (vInnerCounter = 0; vInnerCounter <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vInnerCounter++)
+          for (vInnerCounter = 0; vInnerCounter <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vInnerCounter++)
           {
             bool vSecondPendingClose = IsPendingClose(DialogEntries[vInnerCounter], GlobalContext);
             if (DialogEntries[vInnerCounter].IsLocked && vCounter != vInnerCounter && !vSecondPendingClose)
@@ -2521,10 +2521,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       short ret = 0;
-      ret = vInstanceGlobalContext.Visuelembase.DialogLimits.NotFound;
+      ret = vInstanceGlobalContext.Visuelembase.VisuResultCodes.NotFound;
       if (dialogList.Remove(pActiveDialog, GlobalContext) == vInstanceGlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
-        ret = vInstanceGlobalContext.Visuelembase.DialogLimits.Ok;
+        ret = vInstanceGlobalContext.Visuelembase.VisuResultCodes.Success;
       }
       return ret;
     }
@@ -2664,7 +2664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // to choose the edit-box placement, so a dialog opened through this path never gets that
       // placement.
       pInitialPositionFlags = pInitialPositionFlags & ~__ConversionFunctions.INT_TO_DWORD(2) & 4294967295L;
-      for (vFoundIndex = 0; vFoundIndex <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; vFoundIndex++)
+      for (vFoundIndex = 0; vFoundIndex <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; vFoundIndex++)
       {
         if (!DialogEntries[vFoundIndex].IsLocked)
         {
@@ -2766,10 +2766,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       if (dialogList.Add(pActiveDialog, GlobalContext) == vInstanceGlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
-        ret = vInstanceGlobalContext.Visuelembase.DialogLimits.Ok;
+        ret = vInstanceGlobalContext.Visuelembase.VisuResultCodes.Success;
         return ret;
       }
-      ret = vInstanceGlobalContext.Visuelembase.DialogLimits.Failed;
+      ret = vInstanceGlobalContext.Visuelembase.VisuResultCodes.Failed;
       return ret;
     }
 
@@ -2837,7 +2837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       ListEntry vNewEntry = new ListEntry(GlobalContext);
       IDialogInterface vDialogInterface = null;
       RestorableDialog vRestorable = null;
-      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.DialogLimits.MaxDialogs - 1; ix++)
+      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.VisuResultCodes.MaxClients - 1; ix++)
       {
         if (DialogEntries[ix].IsLocked)
         {

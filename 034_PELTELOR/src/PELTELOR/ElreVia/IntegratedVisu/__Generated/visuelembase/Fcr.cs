@@ -184,8 +184,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Registering the dialog named FileOpenSave also sets Epi.erj. Returns DialogLimits.Ok when clw
-		/// reports ezs, otherwise DialogLimits.Failed.
+		/// Registering the dialog named FileOpenSave also sets Epi.erj. Returns VisuResultCodes.Success when clw
+		/// reports ezs, otherwise VisuResultCodes.Failed.
 		/// </summary>
 		public virtual short RegisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -195,11 +195,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__GC.Visuelembase.Epi.erj = true;
 			}
 			if ((this.fdc.clw(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				result = __GC.Visuelembase.DialogLimits.Ok;
+				result = __GC.Visuelembase.VisuResultCodes.Success;
 				return result;
 			}
 			else {
-				result = __GC.Visuelembase.DialogLimits.Failed;
+				result = __GC.Visuelembase.VisuResultCodes.Failed;
 				return result;
 			}
 		}
@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool previousFlag = false;
 			previousFlag = this.dio.GlobalData.RedrawState.ForceRedraw;
 			this.dio.GlobalData.RedrawState.ForceRedraw = true;
-			for (index = 0; (index <= __GC.Visuelembase.DialogLimits.MaxDialogs); index = (index + 1)) {
+			for (index = 0; (index <= __GC.Visuelembase.VisuResultCodes.MaxClients); index = (index + 1)) {
 				if (this.fdj[index].bin) {
 					// Each queued region is grown by 10 pixels on every side before it is flushed.
 					// For example, (100,50)-(200,150) becomes (90,40)-(210,160).
@@ -830,7 +830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Claims the first free request slot among the first DialogLimits.MaxDialogs slots and fills it as an open
+		/// Claims the first free request slot among the first VisuResultCodes.MaxClients slots and fills it as an open
 		/// request (fdq true). Returns the slot index, or -1 when every slot is taken. Flag 64 is
 		/// stripped from the flags here.
 		/// </summary>
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			short slot = 0;
-			for (slot = 0; (slot <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); slot = ((short)((slot + 1)))) {
+			for (slot = 0; (slot <= (__GC.Visuelembase.VisuResultCodes.MaxClients - 1)); slot = ((short)((slot + 1)))) {
 				if ((this.fdl[slot].bin == false)) {
 					this.fdl[slot].abv = bcx;
 					this.fdl[slot].abs = abs;
@@ -895,7 +895,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			surroundingRect.BottomRight.X = ((short)((surroundingRect.BottomRight.X - 1)));
 			surroundingRect.BottomRight.Y = ((short)((surroundingRect.BottomRight.Y - 1)));
 			if ((false == __GC.Visuelembase.Ia(surroundingRect, dri, GlobalContext))) {
-				for (slot = 0; (slot <= __GC.Visuelembase.DialogLimits.MaxDialogs); slot = (slot + 1)) {
+				for (slot = 0; (slot <= __GC.Visuelembase.VisuResultCodes.MaxClients); slot = (slot + 1)) {
 					if ((this.fdj[slot].bin == false)) {
 						this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(surroundingRect.__getDeepCopy(GlobalContext)));
 						this.fdj[slot].bin = true;
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 			}
-			for (slot = 0; (slot <= __GC.Visuelembase.DialogLimits.MaxDialogs); slot = (slot + 1)) {
+			for (slot = 0; (slot <= __GC.Visuelembase.VisuResultCodes.MaxClients); slot = (slot + 1)) {
 				if ((this.fdj[slot].bin == false)) {
 					this.fdj[slot].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dri.__getDeepCopy(GlobalContext)));
 					this.fdj[slot].bin = true;
@@ -1060,7 +1060,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					return result;
 				}
 			}
-			for (index = 0; (index <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); index = (index + 1)) {
+			for (index = 0; (index <= (__GC.Visuelembase.VisuResultCodes.MaxClients - 1)); index = (index + 1)) {
 				if (this.fdl[index].bin) {
 					if ((this.fdl[index].fdq 
 								&& ((object)this.fdl[index].abs == (object)qo) 
@@ -1328,14 +1328,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		/// <summary>
 		/// Queues a close request (fdq false). Only bit 64 of the flags is kept. Returns false when
-		/// no free slot exists among the first DialogLimits.MaxDialogs.
+		/// no free slot exists among the first VisuResultCodes.MaxClients.
 		/// </summary>
 		public virtual bool bmv(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, ClientData2 abs, long bjl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
 			short slot = 0;
-			for (slot = 0; (slot <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); slot = ((short)((slot + 1)))) {
+			for (slot = 0; (slot <= (__GC.Visuelembase.VisuResultCodes.MaxClients - 1)); slot = ((short)((slot + 1)))) {
 				if ((this.fdl[slot].bin == false)) {
 					this.fdl[slot].abv = abv;
 					this.fdl[slot].abs = abs;
@@ -1457,15 +1457,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Returns DialogLimits.Ok when clv reports ezs, otherwise DialogLimits.NotFound.
+		/// Returns VisuResultCodes.Success when clv reports ezs, otherwise VisuResultCodes.NotFound.
 		/// </summary>
 		public virtual short UnregisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
-			result = __GC.Visuelembase.DialogLimits.NotFound;
+			result = __GC.Visuelembase.VisuResultCodes.NotFound;
 			if ((this.fdc.clv(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				result = __GC.Visuelembase.DialogLimits.Ok;
+				result = __GC.Visuelembase.VisuResultCodes.Success;
 			}
 			return result;
 		}
@@ -1701,7 +1701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Requests are only applied once a visualisation (fdh) is attached, which
 			// SetClientData provides.
 			if (((object)this.fdh != __GC.Visuelembase.Constants2.NullObject)) {
-				for (slot = 0; (slot <= (__GC.Visuelembase.DialogLimits.MaxDialogs - 1)); slot = ((short)((slot + 1)))) {
+				for (slot = 0; (slot <= (__GC.Visuelembase.VisuResultCodes.MaxClients - 1)); slot = ((short)((slot + 1)))) {
 					if ((this.fdl[slot].bin == true)) {
 						// Requests are taken in slot order, so with several pending requests the
 						// lower slot is applied first.

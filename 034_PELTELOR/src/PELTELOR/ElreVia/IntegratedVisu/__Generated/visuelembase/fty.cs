@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			tef = this.csd.GlobalData.RedrawState.ForceRedraw;
 			this.csd.GlobalData.RedrawState.ForceRedraw = true;
 			mk = 0;
-			while ((mk <= __global.Visuelembase.DialogLimits.MaxDialogs)) {
+			while ((mk <= __global.Visuelembase.VisuResultCodes.MaxClients)) {
 				if (this.fuy[mk].bin) {
 					this.fuy[mk].rd.vn.vf = ((short)((this.fuy[mk].rd.vn.vf - ((short)(10)))));
 					this.fuy[mk].rd.vn.vg = ((short)((this.fuy[mk].rd.vn.vg - ((short)(10)))));
@@ -704,9 +704,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry fbf = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner qca = null;
 			ls = ((short)(0));
-			// The slot loop stops at DialogLimits.MaxDialogs - 1, while fva holds 21 entries. This matches fyi,
+			// The slot loop stops at VisuResultCodes.MaxClients - 1, while fva holds 21 entries. This matches fyi,
 			// bmv and fzo, so every request loop covers the same range.
-			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((ls <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				if ((this.fva[ls].IsLocked == true)) {
 					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
 						this.fva[ls].IsLocked = false;
@@ -946,7 +946,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool ux = false;
 			short ls = ((short)(0));
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((ls <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				if ((this.fva[ls].IsLocked == true)) {
 					if ((this.fva[ls].IsVisible == false)) {
 						if ((this.fva[ls].ClientData == abs)) {
@@ -1112,7 +1112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		/// <summary>
 		/// Claims the first free request slot for an open request and returns its index, or -1 when
-		/// all slots up to DialogLimits.MaxDialogs - 1 are taken. The slot is marked as an open request (fvi true)
+		/// all slots up to VisuResultCodes.MaxClients - 1 are taken. The slot is marked as an open request (fvi true)
 		/// and stamped with the current fvc value and the client's cza value, so a later pass can
 		/// drop it if the client has changed.
 		/// </summary>
@@ -1125,7 +1125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long fql = 0;
 			bool tt = false;
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((ls <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				if ((this.fva[ls].IsLocked == false)) {
 					this.fva[ls].Dialog = bcx;
 					this.fva[ls].ClientData = abs;
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
 			if ((__global.Visuelembase.Ia(at, csz, GlobalContext) == false)) {
 				mk = 0;
-				while ((mk <= __global.Visuelembase.DialogLimits.MaxDialogs)) {
+				while ((mk <= __global.Visuelembase.VisuResultCodes.MaxClients)) {
 					if ((this.fuy[mk].bin == false)) {
 						this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(at.__getDeepCopy(GlobalContext)));
 						this.fuy[mk].bin = true;
@@ -1207,7 +1207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			mk = 0;
-			while ((mk <= __global.Visuelembase.DialogLimits.MaxDialogs)) {
+			while ((mk <= __global.Visuelembase.VisuResultCodes.MaxClients)) {
 				if ((this.fuy[mk].bin == false)) {
 					this.fuy[mk].rd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(csz.__getDeepCopy(GlobalContext)));
 					this.fuy[mk].bin = true;
@@ -1402,7 +1402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				mk = ((int)((mk + 1)));
 			}
 			mk = 0;
-			while ((mk <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((mk <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				if (this.fva[mk].IsLocked) {
 					if (this.fva[mk].IsVisible) {
 						if (((this.fva[mk].ClientData == qo) 
@@ -1705,7 +1705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				return ux;
 			}
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((ls <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				if ((this.fva[ls].IsLocked == false)) {
 					this.fva[ls].Dialog = abv;
 					this.fva[ls].ClientData = abs;
@@ -1843,13 +1843,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState gch = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState yyk = null;
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((ls <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState ecd = this.fva[ls];
 				bool tmp23 = this.fvx(ecd, GlobalContext);
 				if ((this.fva[ls].IsLocked && (tmp23 == false))) {
 					gch = this.fva[ls];
 					kdt = ((short)(0));
-					while ((kdt <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+					while ((kdt <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState rol = this.fva[kdt];
 						bool tmp24 = this.fvx(rol, GlobalContext);
 						if (((this.fva[kdt].IsLocked && (ls != kdt)) 
@@ -1873,9 +1873,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short UnregisterDialog(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
-			ux = __global.Visuelembase.DialogLimits.NotFound;
+			ux = __global.Visuelembase.VisuResultCodes.NotFound;
 			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				ux = __global.Visuelembase.DialogLimits.Ok;
+				ux = __global.Visuelembase.VisuResultCodes.Success;
 			}
 			return ux;
 		}
@@ -2014,10 +2014,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__global.Visuelembase.Fes.fgt = true;
 			}
 			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
-				ux = __global.Visuelembase.DialogLimits.Ok;
+				ux = __global.Visuelembase.VisuResultCodes.Success;
 				return ux;
 			}
-			ux = __global.Visuelembase.DialogLimits.Failed;
+			ux = __global.Visuelembase.VisuResultCodes.Failed;
 			return ux;
 		}
 		
@@ -2045,7 +2045,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hd bcv = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry seo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry(GlobalContext);
 			ls = ((short)(0));
-			while ((ls <= (__global.Visuelembase.DialogLimits.MaxDialogs - 1))) {
+			while ((ls <= (__global.Visuelembase.VisuResultCodes.MaxClients - 1))) {
 				if ((this.fva[ls].IsLocked == true)) {
 					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].ClientData, this.fva[ls].Sequence, GlobalContext) == false)) {
 						this.fva[ls].IsLocked = false;
