@@ -1,0 +1,10 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// An interface of the element base library (VisuAccess.cs registers one; the converted program holds one).
+    /// It stood nowhere; no caller reads a member through it.
+    /// </summary>
+    public interface IBoundsCalculator
+    {
+    }
+}
