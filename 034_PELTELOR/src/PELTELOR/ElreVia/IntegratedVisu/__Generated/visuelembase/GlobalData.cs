@@ -44,6 +44,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public bool dwe;
         /// <summary>The client's invalid region (old bx), reset each cycle.</summary>
         public ElementText Canvas;
+        /// <summary>
+        /// The client's history of shown views (a RingBuffer of view indices): NextMainVisu/LastMainVisu step it, a view
+        /// chosen by name is pushed when it differs from the current one.
+        /// </summary>
+        public RingBuffer by;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -76,6 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dkr = false;
             dwe = false;
             Canvas = new ElementText(GlobalContext);
+            by = new RingBuffer(GlobalContext);
             __initCore(GlobalContext);
         }
 
@@ -116,6 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dkr = source.dkr;
             dwe = source.dwe;
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
+            by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
             __MOVECore(source, GlobalContext);
         }
 

@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.GlobalData.Canvas.Initialize(
 				nSize, new VisuRectangle[nSize], GlobalContext);
 
-			_theClient.GlobalData.by.drh(0, GlobalContext);
+			_theClient.GlobalData.by.Push(0, GlobalContext);
 			// This must be set before any paint or input code reads the client, because activation
 			// is taken as already done.
 			_theClient.GlobalData.ahn = (byte)1;		// Activation is already set

@@ -118,7 +118,7 @@ public virtual Int16 NextMainVisu(VisuGenerated.IVisuStructClientData clientData
 {
 	Int16 result = 0;
 
-	((ClientData2)clientData).GlobalData.by.iy(GlobalContext);
+	((ClientData2)clientData).GlobalData.by.MoveNext(GlobalContext);
 	this.RefreshNames(((ClientData2)clientData), GlobalContext);
 	return result;
 }
@@ -270,7 +270,7 @@ public virtual void RefreshNames(ClientData2 clientData, IGlobalContext GlobalCo
 
 	// An out-of-range index falls back to the first view, so names are only left unchanged when
 	// that lookup returns nothing.
-	currentVisu = this.GetVisualisationOrDefault(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
+	currentVisu = this.GetVisualisationOrDefault(clientData, clientData.GlobalData.by.GetCurrent(GlobalContext), GlobalContext);
 	if ((currentVisu != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
 		clientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
@@ -310,7 +310,7 @@ public virtual Int16 LastMainVisu(VisuGenerated.IVisuStructClientData clientData
 {
 	Int16 result = 0;
 
-	((ClientData2)clientData).GlobalData.by.ewx(GlobalContext);
+	((ClientData2)clientData).GlobalData.by.MoveBack(GlobalContext);
 	this.RefreshNames(((ClientData2)clientData), GlobalContext);
 	return result;
 }
@@ -432,10 +432,10 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 				{
 					// Switching only happens when the view differs, so choosing the current view
 					// again leaves the client and its counter alone.
-					if ((((Int64)index) != ((Int64)((ClientData2)clientData).GlobalData.by.cpe(GlobalContext))))
+					if ((((Int64)index) != ((Int64)((ClientData2)clientData).GlobalData.by.GetCurrent(GlobalContext))))
 					{
 						__GLOBALS.Visuelembase.ino(((ClientData2)clientData), null, GlobalContext);
-						((ClientData2)clientData).GlobalData.by.drh(index, GlobalContext);
+						((ClientData2)clientData).GlobalData.by.Push(index, GlobalContext);
 						this.RefreshNames(((ClientData2)clientData), GlobalContext);
 						((ClientData2)clientData).GlobalData.by.exb(GlobalContext);
 						((ClientData2)clientData).GlobalData.fig = (SByte)(((ClientData2)clientData).GlobalData.fig + 1);

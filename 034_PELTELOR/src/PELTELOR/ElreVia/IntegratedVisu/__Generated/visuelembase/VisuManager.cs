@@ -119,7 +119,7 @@ return RESULT;
     public virtual short NextMainVisu(IVisuStructClientData clientData, IGlobalContext GlobalContext) 
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
-      short RESULT = 0;      ((ClientData2)clientData).GlobalData.by.iy(GlobalContext);
+      short RESULT = 0;      ((ClientData2)clientData).GlobalData.by.MoveNext(GlobalContext);
       UpdateClientVisu((ClientData2)clientData, GlobalContext);
 return RESULT;
 }
@@ -251,7 +251,7 @@ return RESULT;
       IVisualisationIEC currentVisu = null;
   IVisualisationIEC mainVisu = null;
 
-      mainVisu = GetVisuByIndex(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
+      mainVisu = GetVisuByIndex(clientData, clientData.GlobalData.by.GetCurrent(GlobalContext), GlobalContext);
       if (mainVisu != p.Visuelembase.Constants2.NullObject)
       {
         clientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
@@ -439,7 +439,7 @@ return RESULT;
       visuIndex = FindVisuIndex(new __IecString(visuName), GlobalContext);
       if (visuIndex != -1)
       {
-        if (visuIndex != ((ClientData2)clientData).GlobalData.by.cpe(GlobalContext))
+        if (visuIndex != ((ClientData2)clientData).GlobalData.by.GetCurrent(GlobalContext))
         {
           ((ClientData2)clientData).GlobalData.by.dcs(visuIndex, GlobalContext);
           // UpdateClientVisu reads the index back through cpe, so it runs after dcs. Choosing the
