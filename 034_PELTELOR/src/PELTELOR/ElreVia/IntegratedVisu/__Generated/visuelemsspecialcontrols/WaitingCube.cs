@@ -505,28 +505,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// ever receives the shared scratch list and the face geometry itself is never
 				// touched by drawing.
 				f.Visuelembase.CopyPointList(this.CubeFace1, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace2, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.HighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace3, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace4, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace5, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightHighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace6, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftHighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace7, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace8, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 			}
 			// Phase 1 highlights top face 4 together with face 8 on the left side; faces 5 and 6
 			// fall back to RightFaceColor.
@@ -534,28 +534,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace1, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace2, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace3, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.HighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace4, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace5, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace6, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace7, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftHighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace8, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 			}
 			// Phase 2 highlights top face 1 and no side face, so all four side faces take their
 			// plain colours.
@@ -563,56 +563,56 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.HighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace1, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace2, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace3, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace4, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace5, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace6, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace7, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace8, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 			}
 			// Phase 3 highlights top face 2 together with face 5 on the right side.
 			if (l12_vnSlotIndex % 4L == 3L)
 			{
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace1, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.HighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace2, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace3, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.TopFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace4, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightHighlightColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace5, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.RightFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace6, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace7, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 				l12_vstPlcVisuHashset.SecondaryColor = l12_fbPlcVisuHashSet.LeftFaceColor & 0xFFFFFFFFL;
 				f.Visuelembase.CopyPointList(this.CubeFace8, this.ScratchElement, GlobalContext);
-				Data.GlobalData.ChartMath.DrawPolygon(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
+				Data.GlobalData.ChartMath.DrawPolygonEdges(ScratchElement, (short)0, l12_vAPlcVisuHashGet, l12_vstPlcVisuHashset, true, false, Data, l12_vClientDataAccess, GlobalContext);
 			}
 			#region RETURN
 			return l12_eax;
