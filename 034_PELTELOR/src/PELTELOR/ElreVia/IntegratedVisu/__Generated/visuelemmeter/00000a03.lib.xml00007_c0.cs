@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				point.X = ((short)(x));
 				absX = ((short)(System.Math.Abs(x)));
 				
-				if ((absX <= _context.Visuelemmeter.Lxe.lxh)) {
+				if ((absX <= _context.Visuelemmeter.MeterThresholds.RefreshMs)) {
 					point.Y = ((short)(((short)((sign * Table[System.Convert.ToInt32(System.Math.Abs(x))])))));
 				} else {
 					point.Y = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.MeterDefaults.MaxValue)));
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 		
 		/// <summary>
-		/// Sets the radius and fills Table[0..min(Radius2, lxh)] with rounded circle heights. For
+		/// Sets the radius and fills Table[0..min(Radius2, MeterThresholds.RefreshMs)] with rounded circle heights. For
 		/// radius 5, entries 0..5 are 5, 5, 5, 4, 3, 0.
 		/// </summary>
 		public virtual bool BuildTable(short radius, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -287,9 +287,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			short limit = ((short)(0));
 			
 			Radius2 = ((short)(System.Math.Abs(radius)));
-			// Capping the fill at lxh matches the lxh check in SetTablePoint, so only filled
+			// Capping the fill at RefreshMs matches the RefreshMs check in SetTablePoint, so only filled
 			// entries are read there.
-			limit = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.Lxe.lxh)));
+			limit = ((short)(System.Math.Min(Radius2, _context.Visuelemmeter.MeterThresholds.RefreshMs)));
 			i = ((short)(0));
 			for(;;) {
 				if ((i > limit)) {

@@ -124,8 +124,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.XAxis = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			this.YAxis = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			this.ScaleAxis = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-			this.FormatText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globals.Visuelemmeter.Lxe.lxf);
-			this.AltFormatText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globals.Visuelemmeter.Lxe.lxf);
+			this.FormatText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globals.Visuelemmeter.MeterThresholds.LowLimit);
+			this.AltFormatText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globals.Visuelemmeter.MeterThresholds.LowLimit);
 			this.LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 			this.ValueText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
 			this.TickCount = 0;
@@ -1639,13 +1639,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					if(globals.Visuelembase.Commands.IsPaused)
 					{
 						this.Formatter.PrintfText = this.AltFormatText.value;
-						this.Formatter.TextFlags = (globals.Visuelemmeter.Lxe.lxg & 0xFFFFFFFF);
+						this.Formatter.TextFlags = (globals.Visuelemmeter.MeterThresholds.HighLimit & 0xFFFFFFFF);
 						this.Formatter.Measure(this.ValueText.Caption, GlobalContext);
 					}
 					else
 					{
 						this.Formatter.PrintfText = this.FormatText.value;
-						this.Formatter.TextFlags = (globals.Visuelemmeter.Lxe.lxf & 0xFFFFFFFF);
+						this.Formatter.TextFlags = (globals.Visuelemmeter.MeterThresholds.LowLimit & 0xFFFFFFFF);
 						this.Formatter.Printf(this.ValueText.Caption, GlobalContext);
 					}
 					text = this.Formatter.PrintfText;

@@ -97,8 +97,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.NeedleColor = (long)(0);
             this.NeedleShadowColor = (long)(0);
             this.LineWidth = (short)(0);
-            this.ValueFormat = new __IecString(f.Visuelemmeter.Lxe.lxf);
-            this.ValueFormatAlt = new __IecString(f.Visuelemmeter.Lxe.lxf);
+            this.ValueFormat = new __IecString(f.Visuelemmeter.MeterThresholds.LowLimit);
+            this.ValueFormatAlt = new __IecString(f.Visuelemmeter.MeterThresholds.LowLimit);
             this.MinLabel = new ElementTexts(GlobalContext);
             this.MaxLabel = new ElementTexts(GlobalContext);
             this.CurrentValue = (float)(0.0);
@@ -833,19 +833,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else if((this.MeterConfig.Alignment == (short)(0)))
                 {
-                    majorStart.value = __ConversionFunctions.DINT_TO_INT((int)(this.ScaleStartX + f.Visuelemmeter.Mcs.mcw * (this.ScaleEndX - this.ScaleStartX)));
+                    majorStart.value = __ConversionFunctions.DINT_TO_INT((int)(this.ScaleStartX + f.Visuelemmeter.MeterFactors.Damping * (this.ScaleEndX - this.ScaleStartX)));
                     minorStart.value = majorStart.value;
-                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndX - this.ScaleStartX) * f.Visuelemmeter.Mcs.mcu));
-                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.Mcs.mcv));
+                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndX - this.ScaleStartX) * f.Visuelemmeter.MeterFactors.Ratio));
+                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.MeterFactors.Smoothing));
                     barStart.value = this.ScaleStartX;
                     barEnd.value = (short)((majorStart.value + (short)(1)));
                 }
                 else if((this.MeterConfig.Alignment == (short)(1)))
                 {
                     majorStart.value = this.ScaleStartX;
-                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndX - this.ScaleStartX) * f.Visuelemmeter.Mcs.mcu));
-                    minorStart.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (1d - f.Visuelemmeter.Mcs.mcv) * (majorEnd.value - majorStart.value) / 2d));
-                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorEnd.value - (1d - f.Visuelemmeter.Mcs.mcv) * (majorEnd.value - majorStart.value) / 2d));
+                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndX - this.ScaleStartX) * f.Visuelemmeter.MeterFactors.Ratio));
+                    minorStart.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (1d - f.Visuelemmeter.MeterFactors.Smoothing) * (majorEnd.value - majorStart.value) / 2d));
+                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorEnd.value - (1d - f.Visuelemmeter.MeterFactors.Smoothing) * (majorEnd.value - majorStart.value) / 2d));
                     barStart.value = majorStart.value;
                     barEnd.value = (short)(majorEnd.value + (short)(1));
                 }
@@ -853,10 +853,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     majorStart.value = this.ScaleStartX;
                     minorStart.value = majorStart.value;
-                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndX - this.ScaleStartX) * f.Visuelemmeter.Mcs.mcu));
-                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(minorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.Mcs.mcv));
+                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndX - this.ScaleStartX) * f.Visuelemmeter.MeterFactors.Ratio));
+                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(minorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.MeterFactors.Smoothing));
                     barStart.value = majorStart.value;
-                    barEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + f.Visuelemmeter.Mcs.mcw * (this.ScaleEndX - this.ScaleStartX) + 1d));
+                    barEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + f.Visuelemmeter.MeterFactors.Damping * (this.ScaleEndX - this.ScaleStartX) + 1d));
                 }
             }
             if((this.MeterConfig.Alignment == (short)(3)))
@@ -1320,19 +1320,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else if((this.MeterConfig.Alignment == (short)(0)))
                 {
-                    majorStart.value = __ConversionFunctions.DINT_TO_INT((int)(this.ScaleStartY + f.Visuelemmeter.Mcs.mcw * (this.ScaleEndY - this.ScaleStartY)));
+                    majorStart.value = __ConversionFunctions.DINT_TO_INT((int)(this.ScaleStartY + f.Visuelemmeter.MeterFactors.Damping * (this.ScaleEndY - this.ScaleStartY)));
                     minorStart.value = majorStart.value;
-                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndY - this.ScaleStartY) * f.Visuelemmeter.Mcs.mcu));
-                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.Mcs.mcv));
+                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndY - this.ScaleStartY) * f.Visuelemmeter.MeterFactors.Ratio));
+                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.MeterFactors.Smoothing));
                     barStart.value = this.ScaleStartY;
                     barEnd.value = (short)((majorStart.value + (short)(1)));
                 }
                 else if((this.MeterConfig.Alignment == (short)(1)))
                 {
                     majorStart.value = this.ScaleStartY;
-                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndY - this.ScaleStartY) * f.Visuelemmeter.Mcs.mcu));
-                    minorStart.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (1d - f.Visuelemmeter.Mcs.mcv) * (majorEnd.value - majorStart.value) / 2d));
-                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorEnd.value - (1d - f.Visuelemmeter.Mcs.mcv) * (majorEnd.value - majorStart.value) / 2d));
+                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndY - this.ScaleStartY) * f.Visuelemmeter.MeterFactors.Ratio));
+                    minorStart.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (1d - f.Visuelemmeter.MeterFactors.Smoothing) * (majorEnd.value - majorStart.value) / 2d));
+                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorEnd.value - (1d - f.Visuelemmeter.MeterFactors.Smoothing) * (majorEnd.value - majorStart.value) / 2d));
                     barStart.value = majorStart.value;
                     barEnd.value = (short)(majorEnd.value + (short)(1));
                 }
@@ -1340,10 +1340,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     majorStart.value = this.ScaleStartY;
                     minorStart.value = majorStart.value;
-                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndY - this.ScaleStartY) * f.Visuelemmeter.Mcs.mcu));
-                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(minorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.Mcs.mcv));
+                    majorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + (this.ScaleEndY - this.ScaleStartY) * f.Visuelemmeter.MeterFactors.Ratio));
+                    minorEnd.value = __ConversionFunctions.DINT_TO_INT((int)(minorStart.value + (majorEnd.value - majorStart.value) * f.Visuelemmeter.MeterFactors.Smoothing));
                     barStart.value = majorStart.value;
-                    barEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + f.Visuelemmeter.Mcs.mcw * (this.ScaleEndY - this.ScaleStartY) + 1d));
+                    barEnd.value = __ConversionFunctions.DINT_TO_INT((int)(majorStart.value + f.Visuelemmeter.MeterFactors.Damping * (this.ScaleEndY - this.ScaleStartY) + 1d));
                 }
             }
             if((this.MeterConfig.Alignment == (short)(3)))
@@ -2311,13 +2311,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     if(f.Visuelembase.Commands.IsPaused)
                     {
                         this.TextRenderer.PrintfText = this.ValueFormatAlt.value;
-                        this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxg & 4294967295L;
+                        this.TextRenderer.TextFlags = f.Visuelemmeter.MeterThresholds.HighLimit & 4294967295L;
                         this.TextRenderer.Measure(this.MaxLabel.Caption, GlobalContext);
                     }
                     else 
                     {
                         this.TextRenderer.PrintfText = this.ValueFormat.value;
-                        this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxf & 4294967295L;
+                        this.TextRenderer.TextFlags = f.Visuelemmeter.MeterThresholds.LowLimit & 4294967295L;
                         this.TextRenderer.Printf(this.MaxLabel.Caption, GlobalContext);
                     }
                     labelText = this.TextRenderer.PrintfText;
@@ -2659,13 +2659,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         if(f.Visuelembase.Commands.IsPaused)
                         {
                             this.TextRenderer.PrintfText = this.ValueFormatAlt.value;
-                            this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxg & 4294967295L;
+                            this.TextRenderer.TextFlags = f.Visuelemmeter.MeterThresholds.HighLimit & 4294967295L;
                             this.TextRenderer.Measure(this.MaxLabel.Caption, GlobalContext);
                         }
                         else 
                         {
                             this.TextRenderer.PrintfText = this.ValueFormat.value;
-                            this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxf & 4294967295L;
+                            this.TextRenderer.TextFlags = f.Visuelemmeter.MeterThresholds.LowLimit & 4294967295L;
                             this.TextRenderer.Printf(this.MaxLabel.Caption, GlobalContext);
                         }
                         labelText = this.TextRenderer.PrintfText;

@@ -102,8 +102,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             MinorTickDimension = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             MainArcLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             SecondaryArcLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-            MinLabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globalContext.Visuelemmeter.Lxe.lxf);
-            MaxLabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globalContext.Visuelemmeter.Lxe.lxf);
+            MinLabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globalContext.Visuelemmeter.MeterThresholds.LowLimit);
+            MaxLabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(globalContext.Visuelemmeter.MeterThresholds.LowLimit);
             ScaleLabelOne = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             ScaleLabelTwo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             CenterValue = 0F;
@@ -1083,14 +1083,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // (outer-inner)/mct. Otherwise they hang inward from the outer radius by the same
             // length.
             if (Range.Divisions == 1) {
-                outerLength = __Predefined.__ConversionFunctions.DINT_TO_INT((int) ((OuterRadius - InnerRadius) / globalContext.Visuelemmeter.Mcs.mct + InnerRadius));
+                outerLength = __Predefined.__ConversionFunctions.DINT_TO_INT((int) ((OuterRadius - InnerRadius) / globalContext.Visuelemmeter.MeterFactors.Gain + InnerRadius));
                 innerLength = InnerRadius;
                 if (Range.StartValue == 1 | Range.StartValue == 2) {
                     outerLength += thickness;
                     innerLength += thickness;
                 }
             } else {
-                innerLength = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (OuterRadius - (OuterRadius - InnerRadius) / globalContext.Visuelemmeter.Mcs.mct));
+                innerLength = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (OuterRadius - (OuterRadius - InnerRadius) / globalContext.Visuelemmeter.MeterFactors.Gain));
                 outerLength = OuterRadius;
                 if (Range.StartValue == 1 | Range.StartValue == 2) {
                     outerLength -= thickness;
@@ -1948,7 +1948,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if ((relayout)) {
                 ApplyLayout(visualisation, BaseRect, GlobalContext);
             }
-            centerSize = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (GetTickSize(GlobalContext) * globalContext.Visuelemmeter.Mcs.iyz));
+            centerSize = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (GetTickSize(GlobalContext) * globalContext.Visuelemmeter.MeterFactors.Tolerance));
             topLeft.X = BaseRect.X;
             topLeft.Y = BaseRect.Y;
             bottomRight.X = (short)(BaseRect.X + BaseRect.Extra1);
@@ -2040,7 +2040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             innerLength = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (outerLength * 0.75));
             size = GetTickSize(GlobalContext);
             startValue = (float)(InnerRadius + size / 180f);
-            endValue = (float)((OuterRadius - InnerRadius) / globalContext.Visuelemmeter.Mcs.mct + InnerRadius * 1.03f);
+            endValue = (float)((OuterRadius - InnerRadius) / globalContext.Visuelemmeter.MeterFactors.Gain + InnerRadius * 1.03f);
             angle = (float) ToRadians(CurrentAngle, GlobalContext);
             // With ranges shown and the needle visible, the hub is shortened by 2 pixels.
             if (RangeCount > 0 & !(IsNeedleHidden(GlobalContext))) {
@@ -2202,7 +2202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // The caption box is centred horizontally under the hub, spanning 4 label widths
                 // by 1 label height. It sits below the hub by the hub half-size, half a label
                 // height and the mid-percent offset.
-                centerY = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) + __Predefined.__ConversionFunctions.DINT_TO_INT((int) (size * globalContext.Visuelemmeter.Mcs.iyz)) + __Predefined.__ConversionFunctions.DINT_TO_INT(Layout.Height / 2) + offset);
+                centerY = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) + __Predefined.__ConversionFunctions.DINT_TO_INT((int) (size * globalContext.Visuelemmeter.MeterFactors.Tolerance)) + __Predefined.__ConversionFunctions.DINT_TO_INT(Layout.Height / 2) + offset);
                 area.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = (short)(centerX - spanX);
                 area.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y = (short)(centerY - spanY);
                 area.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X = (short)(centerX + spanX);
@@ -3212,11 +3212,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     // otherwise printf-formatted with the MinLabelText pattern.
                     if (globalContext.Visuelembase.Commands.IsPaused) {
                         TextBuilderInstance.PrintfText = MaxLabelText.value;
-                        TextBuilderInstance.TextFlags = globalContext.Visuelemmeter.Lxe.lxg & 0xFFFFFFFF;
+                        TextBuilderInstance.TextFlags = globalContext.Visuelemmeter.MeterThresholds.HighLimit & 0xFFFFFFFF;
                         TextBuilderInstance.Measure(ScaleLabelTwo.Caption, GlobalContext);
                     } else {
                         TextBuilderInstance.PrintfText = MinLabelText.value;
-                        TextBuilderInstance.TextFlags = globalContext.Visuelemmeter.Lxe.lxf & 0xFFFFFFFF;
+                        TextBuilderInstance.TextFlags = globalContext.Visuelemmeter.MeterThresholds.LowLimit & 0xFFFFFFFF;
                         TextBuilderInstance.Printf(ScaleLabelTwo.Caption, GlobalContext);
                     }
                     labelText = TextBuilderInstance.PrintfText;

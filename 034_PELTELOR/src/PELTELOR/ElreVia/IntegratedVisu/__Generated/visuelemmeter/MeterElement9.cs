@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // it stays inside the scale ring. scaledTickSize is computed but not passed on.
             needleRadius = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(InnerRadius * 0.97));
             tickSize = GetTickSize(GlobalContext);
-            scaledTickSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(tickSize * context.Visuelemmeter.Mcs.iyz));
+            scaledTickSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((int)(tickSize * context.Visuelemmeter.MeterFactors.Tolerance));
             angleRadians = (float)ToRadians(CurrentAngle, GlobalContext);
             // Style 6 draws the square pointer and style 7 the needle. Any other style draws no
             // pointer at all.
