@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             ValueBinding = null;
             State = new MeterSettings3(GlobalContext);
             Child = null;
-            ActionHandler = context.Visuinputs.Jmz.jnb;
+            ActionHandler = context.Visuinputs.ToggleInputDefinition.ToggleElement;
         }
         public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             MeterElement9 copy = new MeterElement9(GlobalContext);

@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     
     
     
-            DefaultInput=Global.Visuinputs.Jmz.jnb;
+            DefaultInput=Global.Visuinputs.ToggleInputDefinition.ToggleElement;
     
             NeedsRefresh=true;
     
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Label=null;
     
     
-            InputElement=Global.Visuinputs.Jmz.jnb;
+            InputElement=Global.Visuinputs.ToggleInputDefinition.ToggleElement;
     
     
             Bounds= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);

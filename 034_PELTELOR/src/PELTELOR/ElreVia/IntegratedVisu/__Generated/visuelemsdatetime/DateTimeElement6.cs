@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.Animation = null;
 			// Every element initialised with the same context gets this same input handler object
 			// from the context, not a private one.
-			this.InputHandler = f.Visuinputs.Jmz.jnb;
+			this.InputHandler = f.Visuinputs.ToggleInputDefinition.ToggleElement;
 		}
 		
 		/// <summary>

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			IsEnabled6 = false;
 			Direction = 0;
 			IsActive = false;
-			InputHandler = iecContextGlobalContext.Visuinputs.Jmz.jnb;
+			InputHandler = iecContextGlobalContext.Visuinputs.ToggleInputDefinition.ToggleElement;
 		}
 
 		/// <summary>

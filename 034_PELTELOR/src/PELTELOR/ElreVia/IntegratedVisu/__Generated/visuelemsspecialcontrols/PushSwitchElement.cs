@@ -62,7 +62,7 @@ Level=(short)(0);
 IsEnabled5=(bool)(false);
 // The default input binding comes from the global context; SetValuesGeneric can replace it under
 // either of two ids.
-InputSource=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)context.Visuinputs.Jmz.jnb;
+InputSource=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)context.Visuinputs.ToggleInputDefinition.ToggleElement;
 		} 
 		
 		public override object __getDeepCopy(IGlobalContext GlobalContext) 

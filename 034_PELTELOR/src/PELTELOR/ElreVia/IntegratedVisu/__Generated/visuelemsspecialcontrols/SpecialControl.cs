@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			this.mode = (short) 0;
 			this.enabled = false;
 			this.caption = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(@" ");
-			this.inputSource = __globctx.Visuinputs.Jmz.jnb;
+			this.inputSource = __globctx.Visuinputs.ToggleInputDefinition.ToggleElement;
 		}
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             DefaultToggle = (bool)false; 
             // The default input handler is taken from the global context, so every instance starts
             // out sharing that same handler object.
-            InputElement = GlobalCtxt.Visuinputs.Jmz.jnb;
+            InputElement = GlobalCtxt.Visuinputs.ToggleInputDefinition.ToggleElement;
         }
         /// <summary>
         /// The copy is built through the constructor, so it is fully initialised before __MOVE

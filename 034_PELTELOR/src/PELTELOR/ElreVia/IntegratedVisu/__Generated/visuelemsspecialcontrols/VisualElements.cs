@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				IsActive = false;
 				// Every new button starts bound to the shared input from the global context, so
 				// GetInputElement never returns null unless a table entry assigns null.
-				InputSource = __f_GlobalContext.Visuinputs.Jmz.jnb;
+				InputSource = __f_GlobalContext.Visuinputs.ToggleInputDefinition.ToggleElement;
 			}
 	
 			public override object __getDeepCopy(IGlobalContext GlobalContext)

@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			IsHandlingInput=false;
 			// The input binding is shared through the global context rather than created per
 			// element.
-			InputBinding=globals.Visuinputs.Jmz.jnb;
+			InputBinding=globals.Visuinputs.ToggleInputDefinition.ToggleElement;
 			TextBox=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 		}
 		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

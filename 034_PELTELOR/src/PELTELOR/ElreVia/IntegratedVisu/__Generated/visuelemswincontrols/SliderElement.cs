@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			this.RangeSettingsValue = new Lfm(GlobalContext);
 			this.SliderConfigValue = new SliderConfig(GlobalContext);
 			this.ConnectorBinding = null;
-			this.InputHandler = context.Visuinputs.Jmz.jnb;
+			this.InputHandler = context.Visuinputs.ToggleInputDefinition.ToggleElement;
 		}
 		/// <summary>
 		/// The copy is built through the constructor and then overwritten with __MOVE. Nested value

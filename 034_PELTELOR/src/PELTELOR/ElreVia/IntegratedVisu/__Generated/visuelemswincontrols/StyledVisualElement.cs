@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // and RefreshContent skip it.
             AnimationInstance = null;
             IsMultiUse = false;
-            InputHandler = pvSelf.Visuinputs.Jmz.jnb;
+            InputHandler = pvSelf.Visuinputs.ToggleInputDefinition.ToggleElement;
             TextLayout = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             StyleKey = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
         }

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.LineCount = 0;
       this.tooltip = new ElementTexts(GlobalContext);
       this.marker = new PlotCursor(GlobalContext);
-      this.inputHandler = context.Visuinputs.Jmz.jnb;
+      this.inputHandler = context.Visuinputs.ToggleInputDefinition.ToggleElement;
       this.hoverPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
       this.defaultPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
       this.ShowGraph = false;

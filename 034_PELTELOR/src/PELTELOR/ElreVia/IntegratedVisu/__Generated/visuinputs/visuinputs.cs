@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 
 			Owner = null;
 			ClientId = -1;
-			DefaultText = __glob.Visuinputs.Jmz.jna;
+			DefaultText = __glob.Visuinputs.ToggleInputDefinition.InputName;
 			ClientData = null;
 			Sticky = false;
 			WrittenValue = false;
