@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			toNext.SetXY((float)(point.X - next.X), (float)(point.Y - next.Y), GlobalContext);
 			Vector2D angleFirst = toPrevious;
 			Vector2D angleSecond = toNext;
-			float angleResult = ____2_context.Visuelems.ert(angleFirst, angleSecond, GlobalContext);
+			float angleResult = ____2_context.Visuelems.VectorAngle(angleFirst, angleSecond, GlobalContext);
 			angle = (float)angleResult;
 			// Half the thickness times sin(angle / 2). With thickness 10 and angle pi/2 this is 5
 			// * 0.7071 = 3.54.
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// also 3.54, so the two corners lie at equal distances along and across the bisector.
 			normalLength = (float)(Thickness / 2.0f * (float)System.Math.Cos(angle / 2.0f));
 			Vector2D normalSource = bisector;
-			Vector2D normalResult = ____2_context.Visuelems.erz(normalSource, GlobalContext);
+			Vector2D normalResult = ____2_context.Visuelems.VectorNormal(normalSource, GlobalContext);
 			normal = normalResult;
 			normal.Scale((float)normalLength, GlobalContext);
 			Vector2D addend = normal;
@@ -127,11 +127,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			opposite.Subtract(subtrahend, GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D firstBase = point;
 			Vector2D firstOffset = bisector;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D firstResult = ____2_context.Visuelems.esa(firstBase, firstOffset, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D firstResult = ____2_context.Visuelems.MovePoint(firstBase, firstOffset, GlobalContext);
 			firstCorner = firstResult;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D secondBase = point;
 			Vector2D secondOffset = opposite;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D secondResult = ____2_context.Visuelems.esa(secondBase, secondOffset, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D secondResult = ____2_context.Visuelems.MovePoint(secondBase, secondOffset, GlobalContext);
 			secondCorner = secondResult;
 			// The box only ever grows here. The Min/Max fields must already be seeded, which
 			// GetBoundingRect does from point 0.
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 						toNext.SetXY((float)(point.X - next.X), (float)(point.Y - next.Y), GlobalContext);
 						Vector2D angleFirst = toPrevious;
 						Vector2D angleSecond = toNext;
-						float angleResult = ____3_context.Visuelems.ert(angleFirst, angleSecond, GlobalContext);
+						float angleResult = ____3_context.Visuelems.VectorAngle(angleFirst, angleSecond, GlobalContext);
 						angle = (float)angleResult;
 						// An angle within 0.001 of pi means the line runs straight on. No corner
 						// sticks out there, so the method returns without growing the box.
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 							}
 							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D cornerBase = point;
 							Vector2D cornerOffset = bisector;
-							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D cornerResult = ____3_context.Visuelems.esa(cornerBase, cornerOffset, GlobalContext);
+							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D cornerResult = ____3_context.Visuelems.MovePoint(cornerBase, cornerOffset, GlobalContext);
 							corner = cornerResult;
 							// Only the single miter tip on the bisector side is added. The point
 							// itself is already inside the box from the seed or from earlier
@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// sideways extent.
 			direction.SetXY((float)(point.X - neighbour.X), (float)(point.Y - neighbour.Y), GlobalContext);
 			Vector2D normalSource = direction;
-			Vector2D normalResult = ____2_context.Visuelems.erz(normalSource, GlobalContext);
+			Vector2D normalResult = ____2_context.Visuelems.VectorNormal(normalSource, GlobalContext);
 			firstOffset = normalResult;
 			// Copied before scaling so the two offsets are scaled independently, by +Thickness/2
 			// and -Thickness/2. Thickness 6 gives offsets of 3 and -3 along the normal.
@@ -320,11 +320,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			secondOffset.Scale((float)(-Thickness / 2.0f), GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D firstBase = point;
 			Vector2D firstShift = firstOffset;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D firstResult = ____2_context.Visuelems.esa(firstBase, firstShift, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D firstResult = ____2_context.Visuelems.MovePoint(firstBase, firstShift, GlobalContext);
 			firstCorner = firstResult;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D secondBase = point;
 			Vector2D secondShift = secondOffset;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D secondResult = ____2_context.Visuelems.esa(secondBase, secondShift, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D secondResult = ____2_context.Visuelems.MovePoint(secondBase, secondShift, GlobalContext);
 			secondCorner = secondResult;
 			// The box grows to hold both cap corners. The line does not extend past the endpoint
 			// along its own direction here.
