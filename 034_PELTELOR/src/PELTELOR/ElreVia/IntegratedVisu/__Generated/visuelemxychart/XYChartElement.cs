@@ -478,9 +478,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.SecondaryLink.fr.X = tmpInt16;
+							this.SecondaryLink.StartHandle.X = tmpInt16;
 						else if (!(val is string))
-							this.SecondaryLink.fr.X = System.Convert.ToInt16(val);
+							this.SecondaryLink.StartHandle.X = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -492,9 +492,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.SecondaryLink.fr.Y = tmpInt16;
+							this.SecondaryLink.StartHandle.Y = tmpInt16;
 						else if (!(val is string))
-							this.SecondaryLink.fr.Y = System.Convert.ToInt16(val);
+							this.SecondaryLink.StartHandle.Y = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -506,9 +506,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.SecondaryLink.fs.X = tmpInt16;
+							this.SecondaryLink.EndHandle.X = tmpInt16;
 						else if (!(val is string))
-							this.SecondaryLink.fs.X = System.Convert.ToInt16(val);
+							this.SecondaryLink.EndHandle.X = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -520,9 +520,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.SecondaryLink.fs.Y = tmpInt16;
+							this.SecondaryLink.EndHandle.Y = tmpInt16;
 						else if (!(val is string))
-							this.SecondaryLink.fs.Y = System.Convert.ToInt16(val);
+							this.SecondaryLink.EndHandle.Y = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
