@@ -76,6 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemsspecialcontrols
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols.SpecialControlDefaults SpecialControlDefaults;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols.SwitchImageSettings SwitchImageSettings;
         }
         public partial class __Visuelemswincontrols
         {

@@ -673,7 +673,7 @@ InputSource=other.InputSource;
 			fallback.__MOVE(__GlobalContext.FalseText); 
 			// An unset style key falls back to FalseText, so the pushed image is off unless the
 			// style explicitly returns "TRUE".
-			setting = new __Predefined.__IecString(context.Visuelembase.Commands.Style.GetString(context.Visuelemsspecialcontrols.Nad.PushSwitchUsePushedImage.GetString(), fallback.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (IGlobalContext)GlobalContext));
+			setting = new __Predefined.__IecString(context.Visuelembase.Commands.Style.GetString(context.Visuelemsspecialcontrols.SwitchImageSettings.PushSwitchUsePushedImage.GetString(), fallback.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (IGlobalContext)GlobalContext));
 			// The comparison is exact, so "true" or "True" do not enable the pushed image.
 			if (setting.Equals("TRUE")) 
 			{ 

@@ -1101,7 +1101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				defaultText.__MOVE(__GlobalContext.FalseText);
 				// Looks up a setting by key, passing FalseText as the fallback, so a missing entry
 				// reads as false and the pushed style is skipped.
-				setting = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__f_GlobalContext.Visuelembase.Commands.Style.GetString(__f_GlobalContext.Visuelemsspecialcontrols.Nad.nac.GetString(), defaultText.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, GlobalContext));
+				setting = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__f_GlobalContext.Visuelembase.Commands.Style.GetString(__f_GlobalContext.Visuelemsspecialcontrols.SwitchImageSettings.PowerSwitchUsePushedImage.GetString(), defaultText.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, GlobalContext));
 				// The pushed style name is only built when the looked-up setting equals "TRUE"
 				// exactly; any other text, including the default taken from FalseText when the key
 				// is absent, leaves AltText unchanged from before this call.
