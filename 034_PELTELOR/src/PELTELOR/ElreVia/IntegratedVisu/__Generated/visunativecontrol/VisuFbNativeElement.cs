@@ -757,7 +757,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 }
                 if (!((object)secondary.Ports.Items[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    secondary.Ports.Items[((int)(i))].urd.alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].urd.TryBindElement(this, (LocalContext));
                 }
                 for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
                 {

@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             this.ResetPending = source.ResetPending;
             this.ContentChanged = source.ContentChanged;
             this.TextChanged = source.TextChanged;
-            this.Text.__MOVE((object)source.Text);
+            this.Text.__MOVE(source.Text);
             this.ResourceId = source.ResourceId;
             this.DefaultData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)source.DefaultData.__getDeepCopy((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             this.State = source.State;
@@ -115,8 +115,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             this.TimestampHandle = source.TimestampHandle;
             this.ElementCount = source.ElementCount;
             this.TimestampCount = source.TimestampCount;
-            this.ClassName.__MOVE((object)source.ClassName);
-            this.Text2.__MOVE((object)source.Text2);
+            this.ClassName.__MOVE(source.ClassName);
+            this.Text2.__MOVE(source.Text2);
             // The container is copied, but PortArray.__MOVE keeps the same Items array. Copy and
             // source still bind the same port values.
             this.ValuePorts = (PortContainer)source.ValuePorts.__getDeepCopy((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -482,11 +482,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             bool result = false;
             if (!inCopyCode) {
                 if (this.FlagHandle != (int)-1) {
-                    context.Visuelembase.Commands.Pump.Release((long)this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release(this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.FlagHandle = (int)0;
                 }
                 if (this.TimestampHandle != (int)-1) {
-                    context.Visuelembase.Commands.Pump.Release((long)this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release(this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.TimestampHandle = (int)0;
                 }
                 if (this.Elements != context.Visuelembase.Constants2.NullObject) {
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         /// </summary>
         public override PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetTextValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            result.__MOVE((object)this.Text2);
+            result.__MOVE(this.Text2);
             return result;
         }
 
@@ -635,8 +635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public override void OnHandlerRendered(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectangle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle style = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            style.Font.FaceName.__MOVE((object)__GlobalContext.FontArial);
-            style.Font.Height = 12L;
+            style.Font.FaceName.__MOVE(__GlobalContext.FontArial);
+            style.Font.Height = 12;
             text.__MOVE(this.GetTextValue(GlobalContext));
             element.DrawText(this.Bounds, style.Font, text.value, false, 5L, this.Data, target, GlobalContext);
             return ;
