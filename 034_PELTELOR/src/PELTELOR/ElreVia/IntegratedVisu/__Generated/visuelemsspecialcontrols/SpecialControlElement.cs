@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 						{
 							// Releasing writes the default back before unlocking, so the value
 							// never stays held after a release.
-							GetCurrentFrame(GlobalContext).SetValue(GetDefaultToggle(GlobalContext), Data, 0, GlobalContext);
+							GetCurrentFrame(GlobalContext).ApplyValue(GetDefaultToggle(GlobalContext), Data, 0, GlobalContext);
 						}
 						ToggleState.isLocked = false;
 					}
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 						{
 							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 							{
-								GetCurrentFrame(GlobalContext).SetValue(!GetDefaultToggle(GlobalContext), Data, 0, GlobalContext);
+								GetCurrentFrame(GlobalContext).ApplyValue(!GetDefaultToggle(GlobalContext), Data, 0, GlobalContext);
 							}
 							ToggleState.isLocked = true;
 							HANDLEINPUT = true;
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 							{
 								// The value is flipped once per mouse-down inside the bounds.
 								// Mouse-up only ends the lock and does not flip it again.
-								GetCurrentFrame(GlobalContext).SetValue(!GetCurrentFrame(GlobalContext).GetValue(GlobalContext), Data, 0, GlobalContext);
+								GetCurrentFrame(GlobalContext).ApplyValue(!GetCurrentFrame(GlobalContext).GetValue(GlobalContext), Data, 0, GlobalContext);
 							}
 							ToggleState.isLocked = true;
 							HANDLEINPUT = true;
