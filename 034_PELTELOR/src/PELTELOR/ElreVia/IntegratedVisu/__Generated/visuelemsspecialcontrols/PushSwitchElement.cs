@@ -62,7 +62,7 @@ Level=(short)(0);
 IsEnabled5=(bool)(false);
 // The default input binding comes from the global context; SetValuesGeneric can replace it under
 // either of two ids.
-InputSource=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)context.Visuinputs.Jmz.jnb;
+InputSource=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)context.Visuinputs.ToggleInputDefinition.ToggleElement;
 		} 
 		
 		public override object __getDeepCopy(IGlobalContext GlobalContext) 
@@ -673,7 +673,7 @@ InputSource=other.InputSource;
 			fallback.__MOVE(__GlobalContext.FalseText); 
 			// An unset style key falls back to FalseText, so the pushed image is off unless the
 			// style explicitly returns "TRUE".
-			setting = new __Predefined.__IecString(context.Visuelembase.Commands.Style.GetString(context.Visuelemsspecialcontrols.Nad.PushSwitchUsePushedImage.GetString(), fallback.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (IGlobalContext)GlobalContext));
+			setting = new __Predefined.__IecString(context.Visuelembase.Commands.Style.GetString(context.Visuelemsspecialcontrols.SwitchImageSettings.PushSwitchUsePushedImage.GetString(), fallback.GetString(), (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (IGlobalContext)GlobalContext));
 			// The comparison is exact, so "true" or "True" do not enable the pushed image.
 			if (setting.Equals("TRUE")) 
 			{ 
