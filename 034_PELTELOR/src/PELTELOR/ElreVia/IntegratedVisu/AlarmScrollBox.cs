@@ -279,7 +279,7 @@ namespace __Generated.visuelemsalarm
                 // of 50.
                 newoffset = System.Math.Max( 0, sumbefore - ixtotal );
                 if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                    this.TableStateValue.Layout.nln = newoffset;
+                    this.TableStateValue.Layout.Offset = newoffset;
                 } // if
             } else {
                 if( this.RowScrollBarVisible ) {
@@ -310,7 +310,7 @@ namespace __Generated.visuelemsalarm
                         ix--;
                     }
                 }
-                this.TableStateValue.Layout.nln = newoffset;
+                this.TableStateValue.Layout.Offset = newoffset;
                 this.ColumnScrollBar.MaxValue = newoffset;
                 if( IsVisible( GlobalContext ) ) {
                     // The first argument is the total width in pixels, the second the visible
@@ -337,7 +337,7 @@ namespace __Generated.visuelemsalarm
             return __RESULT;
         }//GetScrollExtent//
         /// <summary>
-        /// Writes to ListControl.vfr when ListControl.vfm is set and to RowState.qig otherwise.
+        /// Writes to ListControl.HoverIndex when ListControl.IsDragging is set and to RowState.qig otherwise.
         /// GetRowOffsetIndex reads from the same pair, so these two methods must stay in step.
         /// </summary>
         public virtual bool SetRowOffset(int offset, IGlobalContext GlobalContext)
@@ -345,8 +345,8 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
-                    this.TableStateValue.ListControl.vfr = offset;
+                if( this.TableStateValue.ListControl.IsDragging ) {
+                    this.TableStateValue.ListControl.HoverIndex = offset;
                 } else {
                     this.TableStateValue.RowState.qig = offset;
                 }
@@ -363,7 +363,7 @@ namespace __Generated.visuelemsalarm
             short __temp_0 = 0;
             short return_0 = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
+                if( this.TableStateValue.ListControl.IsDragging ) {
                     __temp_0 = this.TableStateValue.ListControl.nlu;
                 } else {
                     __temp_0 = this.TableStateValue.ScrollStep;
@@ -448,10 +448,10 @@ namespace __Generated.visuelemsalarm
             int ubound = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 ubound = this.Rows.GetVisibleRows( GlobalContext );
-                this.TableStateValue.Layout.vds = System.Math.Max( 0, ubound - pageHeight );
-                if( this.TableStateValue.Layout.ScrollY > this.TableStateValue.Layout.vds ) {
+                this.TableStateValue.Layout.Limit = System.Math.Max( 0, ubound - pageHeight );
+                if( this.TableStateValue.Layout.ScrollY > this.TableStateValue.Layout.Limit ) {
                     if( !this.Rows.IsEditable( GlobalContext ) ) {
-                        this.TableStateValue.Layout.ScrollY = this.TableStateValue.Layout.vds;
+                        this.TableStateValue.Layout.ScrollY = this.TableStateValue.Layout.Limit;
                     } // if
                 } // if
             } // if
@@ -524,8 +524,8 @@ namespace __Generated.visuelemsalarm
             int __temp_0 = 0;
             int return_0 = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
-                    __temp_0 = this.TableStateValue.ListControl.vfr;
+                if( this.TableStateValue.ListControl.IsDragging ) {
+                    __temp_0 = this.TableStateValue.ListControl.HoverIndex;
                 } else {
                     __temp_0 = this.TableStateValue.RowState.qig;
                 }
@@ -668,7 +668,7 @@ namespace __Generated.visuelemsalarm
                 } else {
                     this.FirstColumnBinding.SetVariable( "m_ifirstvisiblecolumn", this.TableStateValue, GlobalContext );
                 } // if
-                this.ColumnScrollBar.MaxValue = this.TableStateValue.Layout.nln;
+                this.ColumnScrollBar.MaxValue = this.TableStateValue.Layout.Offset;
                 this.RowScrollBar.beu( true, GlobalContext );
                 this.RowScrollBar.ban( true, GlobalContext );
                 this.RowScrollBar.Update( GlobalContext );
@@ -685,7 +685,7 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
+                if( this.TableStateValue.ListControl.IsDragging ) {
                 } else {
                     this.TableStateValue.PageSize = offset;
                 } // if
@@ -710,7 +710,7 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
+                if( this.TableStateValue.ListControl.IsDragging ) {
                     this.TableStateValue.ListControl.nlu = row;
                 } else {
                     this.TableStateValue.FirstVisibleColumn = row;
@@ -737,7 +737,7 @@ namespace __Generated.visuelemsalarm
             int __temp_0 = 0;
             int return_0 = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
+                if( this.TableStateValue.ListControl.IsDragging ) {
                     __temp_0 = this.Rows.GetAlarmState( GlobalContext );
                 } else {
                     __temp_0 = this.TableStateValue.PageSize;
@@ -799,8 +799,8 @@ namespace __Generated.visuelemsalarm
             int __temp_0 = 0;
             int return_0 = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
-                    __temp_0 = this.TableStateValue.ListControl.vfo;
+                if( this.TableStateValue.ListControl.IsDragging ) {
+                    __temp_0 = this.TableStateValue.ListControl.ResizeDelta;
                 } else {
                     __temp_0 = this.TableStateValue.RowCount;
                 }
@@ -1019,8 +1019,8 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             bool __RESULT = false;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
-                if( this.TableStateValue.ListControl.vfm ) {
-                    this.TableStateValue.ListControl.vfo = row;
+                if( this.TableStateValue.ListControl.IsDragging ) {
+                    this.TableStateValue.ListControl.ResizeDelta = row;
                 } else {
                     this.TableStateValue.FirstVisibleRow = row;
                     this.TableStateValue.RowCount = row;

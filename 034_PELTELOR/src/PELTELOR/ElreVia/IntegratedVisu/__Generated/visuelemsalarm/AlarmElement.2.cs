@@ -131,8 +131,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             HandleScrollInput(GlobalContext);
             // Entered and left are edge flags. They compare the current state with the state
             // stored on the previous pass, so each one is true for a single pass only.
-            entered = (SelectionState.ListControl.veb & (!SelectionState.RowState.veb));
-            left = ((!SelectionState.ListControl.veb) & SelectionState.RowState.veb);
+            entered = (SelectionState.ListControl.IsHovered & (!SelectionState.RowState.IsHighlighted));
+            left = ((!SelectionState.ListControl.IsHovered) & SelectionState.RowState.IsHighlighted);
             positionChanged = (!(SelectionState.RowState.nlm == SelectionState.Layout.ScrollY));
             offsetChanged = (!(SelectionState.RowState.nll == SelectionState.Layout.ScrollX));
             // The filter is switched on only around the visible-row sync on the pass that leaves,
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 CanApplyFilter(false, GlobalContext);
             }
             OnLeave(GlobalContext);
-            if ((!SelectionState.ListControl.vfm)) {
+            if ((!SelectionState.ListControl.IsDragging)) {
                 SyncFirstVisibleRow(GlobalContext);
             }
             // The rows are laid out once; the flag stops this from repeating on later passes.
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             Rows.Update(GlobalContext);
             // A zero value here resets the stored position and the list control coordinate
             // together.
-            if ((SelectionState.Layout.vds == 0)) {
+            if ((SelectionState.Layout.Limit == 0)) {
                 SelectionState.Layout.ScrollY = 0;
                 SelectionState.ListControl.Header.Y = 0;
             }
@@ -209,8 +209,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                                 // The alarms are flushed only when the scroller's row count
                                 // differs from the stored count, which avoids a flush on every
                                 // pass.
-                                if ((SelectionState.ListControl.vfw != scroller.GetRowCount(GlobalContext))) {
-                                    SelectionState.ListControl.vfw = scroller.GetRowCount(GlobalContext);
+                                if ((SelectionState.ListControl.Tag != scroller.GetRowCount(GlobalContext))) {
+                                    SelectionState.ListControl.Tag = scroller.GetRowCount(GlobalContext);
                                     FlushAlarms(GlobalContext);
                                 }
                             }
@@ -243,7 +243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     if (counterChanged) {
                         SelectionState.FilterState.Operator = ((short)((SelectionState.FilterState.Operator + 1)));
                         if (((!IsAcknowledgeable(GlobalContext)) 
-                                    & (!SelectionState.ListControl.veb))) {
+                                    & (!SelectionState.ListControl.IsHovered))) {
                             SetFirstVisibleRow(0, GlobalContext);
                             if (IsPagingEnabled(GlobalContext)) {
                                 SelectionState.Layout.ScrollY = 0;
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 // offset. The row that holds the stored offset is then shown. The list-control
                 // flag is held true only while the selection is applied.
                 if (left) {
-                    SelectionState.ListControl.vfm = true;
+                    SelectionState.ListControl.IsDragging = true;
                     RefreshCheckedRows(GlobalContext);
                     IntWrapper firstRowResult = new IntWrapper(0);
                     IntWrapper columnOffsetResult = new IntWrapper(0);
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     ShortWrapper rowEnd = new ShortWrapper(((short)(0)));
                     FindRowAtOffset(offset, rowStart, rowEnd, GlobalContext);
                     targetRow = rowEnd.value;
-                    SelectionState.ListControl.vfm = false;
+                    SelectionState.ListControl.IsDragging = false;
                     TryAcknowledge(__ConversionFunctions.DINT_TO_INT(((int)((-columnOffset)))), GlobalContext);
                     Rows.__setFirstVisibleRow2(__ConversionFunctions.DINT_TO_INT(((int)(firstRow))), GlobalContext);
                     Rows.SetFirstRowSelection(__ConversionFunctions.DINT_TO_INT(((int)(selectionRow))), GlobalContext);
@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     CallData.Index = SelectionState.RetryCount;
                     // The call is skipped while the list control is active in history mode, unless
                     // input state 2 forces it.
-                    if (((!(SelectionState.ListControl.veb 
+                    if (((!(SelectionState.ListControl.IsHovered 
                             & CallData.HistoryMode)) 
                             | (inputState == 2))) {
                         CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.njp));
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     }
                     // The row id is copied back from the call only while the list control is not
                     // active, so a selection in progress is not overwritten.
-                    if ((!SelectionState.ListControl.veb)) {
+                    if ((!SelectionState.ListControl.IsHovered)) {
                         SelectionState.FilterState.IsInverted = CallData.RowIdValid;
                         SelectionState.FilterState.Id = CallData.RowId;
                     }

@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// Space left below the visible part, from the two layout values minus the cut part
 				// of the selected row. If this is smaller than neededHeight, the view must scroll
 				// up by the difference.
-				remainingHeight = this.SelectionState.Layout.vds - this.SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(cutHeight);
+				remainingHeight = this.SelectionState.Layout.Limit - this.SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(cutHeight);
 				if (remainingHeight < __Predefined.__ConversionFunctions.INT_TO_DINT(neededHeight))
 				{
 					// How far the view must move. Example: neededHeight 20 and remainingHeight 8
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// with the new first visible row. Rows consumed by a partial offset are not
 					// counted here.
 					this.SelectionState.Layout.ScrollY = this.SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(removedHeight);
-					this.SelectionState.Layout.vds = this.SelectionState.Layout.vds - __Predefined.__ConversionFunctions.INT_TO_DINT(removedHeight);
+					this.SelectionState.Layout.Limit = this.SelectionState.Layout.Limit - __Predefined.__ConversionFunctions.INT_TO_DINT(removedHeight);
 				}
 			}
 			this.FlushAlarms(GlobalContext);
@@ -193,9 +193,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
 				// Any difference here, or a ModeCode above zero, forces kind 0. The element's
 				// update counter is then stored so the next call can compare against it.
-				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.ven & this.SelectionState.RowState.IsLatched == this.SelectionState.IsLatched & this.SelectionState.RowState.IsActive == this.SelectionState.IsActive & updateCounter == element.Flags)
+				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.IsPending & this.SelectionState.RowState.IsLocked == this.SelectionState.IsLatched & this.SelectionState.RowState.IsOpen == this.SelectionState.IsActive & updateCounter == element.Flags)
 				{
-					if (this.SelectionState.ListControl.vfm)
+					if (this.SelectionState.ListControl.IsDragging)
 					{
 						changeKind = 0;
 					}
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									else
 									{
-										if (this.SelectionState.SortOrder != this.SelectionState.RowState.SortOrder | this.SelectionState.IsSorted != this.SelectionState.RowState.IsSorted)
+										if (this.SelectionState.SortOrder != this.SelectionState.RowState.SortOrder | this.SelectionState.IsSorted != this.SelectionState.RowState.IsDirty)
 										{
 											changeKind = 3;
 										}
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 count = new System.Int16();
 			// In list-control mode the stored count is used instead of the count measured by the
 			// rows.
-			if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.vfm)
+			if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.IsDragging)
 			{
 				count = this.SelectionState.ListControl.vfp;
 			}

@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short rowCount = 0;
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				rowCount = SelectionState.ListControl.nlw;
 			}
 			else {
@@ -379,15 +379,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// In list mode, bit 16 is set only for base.Paint and is cleared right after. bzv and
 			// bzw bracket that call, so the caller's flags stay unchanged. vfn is cleared once
 			// painting is done.
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				GetBaseElement(GlobalContext).bzv(GlobalContext);
 				paintFlags = (paintFlags | 16L) & 4294967295L;
 			}
 			base.Paint(paintFlags, GlobalContext);
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				paintFlags = paintFlags & -17L & 4294967295L;
 				GetBaseElement(GlobalContext).bzw(GlobalContext);
-				SelectionState.ListControl.vfn = false;
+				SelectionState.ListControl.IsResizing = false;
 			}
 			return result;
 		}
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			rowBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			bool result = false;
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				SelectionState.ListControl.Scrollbar = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			}
 			else {
@@ -476,7 +476,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			int result = 0;
 			int height = 0;
-			if (SelectionState.ListControl.vfm) {
+			if (SelectionState.ListControl.IsDragging) {
 				height = SelectionState.FilterState.MaxValue;
 			}
 			else {

@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			// The sequence advances one phase per call only while the element is editable and the
 			// row flag is set. Otherwise it falls back to idle.
-			if (IsEditable(GlobalContext) && SelectionState.RowState.ven) {
+			if (IsEditable(GlobalContext) && SelectionState.RowState.IsPending) {
 				if (InputPhase == phaseStart) {
 					action = actionBegin;
 					InputPhase = phaseStep2;
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			if (InputPhase == phaseIdle) {
 				if (IsEditable(GlobalContext)) {
-					if (SelectionState.RowState.ven) {
+					if (SelectionState.RowState.IsPending) {
 						result = (short)(1);
 					}
 					else {
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 				}
 				else {
-					if (SelectionState.RowState.ven) {
+					if (SelectionState.RowState.IsPending) {
 						action = actionRestore;
 					}
 					else {

@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = false;
 			// The scroll position is stored in one of two fields, selected by the list-control
 			// flag. The return value is always false.
-			if ( SelectionState.ListControl.vfm )
+			if ( SelectionState.ListControl.IsDragging )
 			{
 				SelectionState.FilterState.vew = position;
 			}
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The short-circuit && keeps ListControl from being read when SelectionState is
 			// absent; in that case the offset sets the visible row count instead.
 			if ( ( (object)SelectionState != globals.Visuelembase.Constants2.NullObject )
-				&& SelectionState.ListControl.vfm )
+				&& SelectionState.ListControl.IsDragging )
 			{
 				SelectionState.ListControl.vfp = offset;
 			}
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				// Content height below the current position. If it is less than the view height,
 				// the view is scrolled back so the view stays filled.
-				contentHeight = SelectionState.Layout.vds - SelectionState.Layout.nlm - __Predefined.__ConversionFunctions.INT_TO_DINT(overlap);
+				contentHeight = SelectionState.Layout.Limit - SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(overlap);
 				if ( contentHeight < __Predefined.__ConversionFunctions.INT_TO_DINT(visibleHeight) )
 				{
 					remaining = __Predefined.__ConversionFunctions.DINT_TO_INT(__Predefined.__ConversionFunctions.INT_TO_DINT(visibleHeight) - contentHeight);
@@ -358,8 +358,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					Rows.__setFirstVisibleRow2(row, GlobalContext);
 					// Both layout bounds move by the same scrolled amount, so their difference is
 					// kept.
-					SelectionState.Layout.nlm = SelectionState.Layout.nlm - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
-					SelectionState.Layout.vds = SelectionState.Layout.vds - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
+					SelectionState.Layout.ScrollY = SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
+					SelectionState.Layout.Limit = SelectionState.Layout.Limit - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
 				}
 			}
 			FlushAlarms(GlobalContext);

@@ -1080,7 +1080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             VisuRectangle rect = new VisuRectangle(GlobalContext);
             VisuPoint shift = new VisuPoint(GlobalContext);
             
-            if (SelectionState.ListControl.vfm) {
+            if (SelectionState.ListControl.IsDragging) {
                 
                 area = ((ChildSlots)(CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext)));
                 
@@ -1098,7 +1098,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // After Bu, a positive top-left is shifted back to 0 on each axis independently, and
             // the bottom-right moves by the same amount so the size is kept. A negative top-left
             // is left as it is.
-            if (SelectionState.ListControl.vfm) {
+            if (SelectionState.ListControl.IsDragging) {
                 
                 if ((rect.TopLeft.X > 0)) {
                     

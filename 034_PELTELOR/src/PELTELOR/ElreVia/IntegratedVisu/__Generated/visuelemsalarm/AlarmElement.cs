@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots source = default(ChildSlots);
 			{
 				source = new ChildSlots(GlobalContext);
-				if((SelectionState != globals.Visuelembase.Constants2.NullObject) && SelectionState.ListControl.vfm)
+				if((SelectionState != globals.Visuelembase.Constants2.NullObject) && SelectionState.ListControl.IsDragging)
 				{
 					source = (ChildSlots)SelectionState.ListControl.Scrollbar.__getDeepCopy(GlobalContext);
 				}
@@ -657,7 +657,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 										offset.value = rowHeight - difference;
 										// When vfq is set, the offset is negated, so it counts
 										// toward the row's start rather than from it.
-										if(SelectionState.ListControl.vfq)
+										if(SelectionState.ListControl.HasTooltip)
 										{
 											offset.value = difference - rowHeight;
 										}
@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						offset.value = position % GetFirstVisibleRow(GlobalContext);
 						// This is the same sign flip as in the variable-height branch, so both
 						// branches report offsets in the same direction.
-						if(SelectionState.ListControl.vfq)
+						if(SelectionState.ListControl.HasTooltip)
 						{
 							offset.value = -offset.value;
 						}

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.Bounds.Level = (short) ((int) left + (int) this.Width2);
 			// This reads ClientData.ListControl, so ClientData must be set before layout or the
 			// call throws.
-			if((bool) ((int) this.Bounds.Level > (int) maxRight & !(bool) this.ClientData.ListControl.vfm))
+			if((bool) ((int) this.Bounds.Level > (int) maxRight & !(bool) this.ClientData.ListControl.IsDragging))
 			{
 				clipped.value = (bool) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TRUE;
 				if(!(bool) _GC.Visuelembase.Commands.IsRunning)
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) offsetX);
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X - (int) offsetX);
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) offsetX);
-			if((bool) this.ClientData.ListControl.vfm)
+			if((bool) this.ClientData.ListControl.IsDragging)
 			{
 				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.Mode)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 			}
@@ -324,11 +324,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					shift = (short) this.ClientData.ListControl.Header.X;
 				}
 				top = (short) (top + (short) this.ClientData.ListControl.Header.Y);
-				if((bool) this.ClientData.ListControl.vfm)
+				if((bool) this.ClientData.ListControl.IsDragging)
 				{
 					// In this mode the top is absolute: it comes from vfs plus the offset, and the
 					// header and scroll values are ignored.
-					top = (short) ((int) this.ClientData.ListControl.vfs + (int) offset);
+					top = (short) ((int) this.ClientData.ListControl.HoverColumn + (int) offset);
 				}
 				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X - (int) shift);
 				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) shift);
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					return_value = (ChildSlots) this.CellElement;
 				}
 			}
-			if((bool) this.ClientData.ListControl.vfm)
+			if((bool) this.ClientData.ListControl.IsDragging)
 			{
 				// Alignments 0 and 1 shift left by Layout.vdt, 2 does not shift, and 3 moves the
 				// left edge to originX. Any other value leaves the shift already computed for

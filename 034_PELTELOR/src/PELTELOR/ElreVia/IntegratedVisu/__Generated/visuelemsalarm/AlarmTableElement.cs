@@ -1210,7 +1210,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint helpVec2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( this.Rows.IsColumnScrollBarVisible(GlobalContext) | this.Rows.IsRowScrollBarVisible(GlobalContext) ) { 
 			
-			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && ! this.SelectionState.ListControl.vfm ) {
+			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && ! this.SelectionState.ListControl.IsDragging ) {
 				this.HitTest(position, helpVec1, helpVec2, GlobalContext);
 				this.SetSelectionBounds(helpVec1, helpVec2, GlobalContext);
 				this.ComputeItemFrames(helpVec2, GlobalContext);
@@ -1322,7 +1322,7 @@ public void SetErrorText(string stError)
 		if ( this.IsPagingEnabled(GlobalContext) ) {
 			alarmTable = GetTableData(GlobalContext);
 			if ( alarmTable != globals.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).HasAlarms((ConvertedIECCode.IGlobalContext) GlobalContext) ) {
-				this.SelectionState.ListControl.vfs = startY;
+				this.SelectionState.ListControl.HoverColumn = startY;
 				alarmCount = offset;
 				row.value = startRow;
 				// Stops at row 0 even if the offset is still above minOffset.
@@ -1330,7 +1330,7 @@ public void SetErrorText(string stError)
 					row.value = row.value - 1;
 					heightOfRow = GetRowRange(0, row.value, GlobalContext);
 					alarmCount = alarmCount - heightOfRow;
-					this.SelectionState.ListControl.vfs = (short) (this.SelectionState.ListControl.vfs - heightOfRow);
+					this.SelectionState.ListControl.HoverColumn = (short) (this.SelectionState.ListControl.HoverColumn - heightOfRow);
 				}
 			}
 		}
@@ -1345,7 +1345,7 @@ public void SetErrorText(string stError)
 		bool result = false;
 		bool value = false;
 		value = this.ConfigSettings.IsVisible;
-		if ( this.SelectionState.ListControl.vfm & ! value ) {
+		if ( this.SelectionState.ListControl.IsDragging & ! value ) {
 			value = true;
 		}
 		
@@ -1463,9 +1463,9 @@ public void SetErrorText(string stError)
 		
 		virtualTotalBounds = this.CreateRowBounds( 0, this.Rows.GetSelectedRow(GlobalContext), 0, GlobalContext);
 		
-		this.SelectionState.ListControl.vfn = true;
+		this.SelectionState.ListControl.IsResizing = true;
 		
-		this.SelectionState.ListControl.vfm = true;
+		this.SelectionState.ListControl.IsDragging = true;
 		
 		// The corners are inclusive, so size is the difference plus one. TopLeft.X 10 and
 		// BottomRight.X 109 give a width of 100.
@@ -1507,15 +1507,15 @@ public void SetErrorText(string stError)
 		
 		// End of the window, capped at nln horizontally and at vds vertically. Example: point.X
 		// 150, left 100, margin 20, nll 0 and nln 500 give min(500, 70) = 70.
-		newVirtualX = System.Math.Min(this.SelectionState.Layout.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollX)));
+		newVirtualX = System.Math.Min(this.SelectionState.Layout.Offset, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollX)));
 		
-		newVirtualY = System.Math.Min(this.SelectionState.Layout.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY)));
+		newVirtualY = System.Math.Min(this.SelectionState.Layout.Limit, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.ScrollY)));
 		
 		// Full size minus what lies before the window and after its end. Example: total 600,
 		// virtualX 0, nln 500 and newVirtualX 300 give 600 - 200 = 400.
-		frameSize.X = (short) (virtualFrame.X - __ConversionFunctions.DINT_TO_INT(virtualX + (this.SelectionState.Layout.nln - newVirtualX)));
+		frameSize.X = (short) (virtualFrame.X - __ConversionFunctions.DINT_TO_INT(virtualX + (this.SelectionState.Layout.Offset - newVirtualX)));
 		
-		frameSize.Y = (short) (virtualFrame.Y - __ConversionFunctions.DINT_TO_INT(virtualY + (this.SelectionState.Layout.vds - newVirtualY)));
+		frameSize.Y = (short) (virtualFrame.Y - __ConversionFunctions.DINT_TO_INT(virtualY + (this.SelectionState.Layout.Limit - newVirtualY)));
 		
 		// The side strip and the header are part of the frame, so their sizes are added on top.
 		if ( this.IsSelectable(GlobalContext) ) {
@@ -1530,7 +1530,7 @@ public void SetErrorText(string stError)
 			addX = GetColumnCount(GlobalContext);
 		}
 		
-		this.SelectionState.ListControl.vfq = true;
+		this.SelectionState.ListControl.HasTooltip = true;
 		
 		this.OnRowsChanged( virtualX, virtualY, GlobalContext);
 		
@@ -1543,7 +1543,7 @@ public void SetErrorText(string stError)
 			this.Rows.__setFirstVisibleRow2( newFirstRow, GlobalContext);
 		}
 		
-		this.SelectionState.ListControl.vfq = false;
+		this.SelectionState.ListControl.HasTooltip = false;
 		
 		// Counts the rows that fit into the table height plus the newly uncovered height, starting
 		// at the old first row.
@@ -1590,15 +1590,15 @@ public void SetErrorText(string stError)
 		public override void OnOwnerChanged(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
+		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.IsDragging ) {
 			this.PrepareDraw( target, GlobalContext);
 			
 			target.byh(this.SelectionState.ListControl.Cells[index].Index, GlobalContext);
 			
 			Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
-			if ( this.SelectionState.ListControl.vfn ) {
-				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].Index, this.SelectionState.ListControl.Cells[index].FlagA, this.SelectionState.ListControl.Cells[index].FlagB, this.SelectionState.ListControl.Cells[index].Position.X, this.SelectionState.ListControl.Cells[index].Position.Y, GlobalContext);
+			if ( this.SelectionState.ListControl.IsResizing ) {
+				target.byi(this.SelectionState.ListControl.Handle, index, this.SelectionState.ListControl.Cells[index].Index, this.SelectionState.ListControl.Cells[index].FlagA, this.SelectionState.ListControl.Cells[index].FlagB, this.SelectionState.ListControl.Cells[index].Position.X, this.SelectionState.ListControl.Cells[index].Position.Y, GlobalContext);
 			}
 		}
 		
@@ -1974,7 +1974,7 @@ public void SetErrorText(string stError)
 		int selected = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintBuffer = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle itemRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-		if ( (this.SelectionState != globals.Visuelembase.Constants2.NullObject) && this.SelectionState.ListControl.vfm ) {
+		if ( (this.SelectionState != globals.Visuelembase.Constants2.NullObject) && this.SelectionState.ListControl.IsDragging ) {
 			paintBuffer = this.Data.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
@@ -1984,7 +1984,7 @@ public void SetErrorText(string stError)
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
 			this.GetBaseElement(GlobalContext).Invalidate(itemRect, GlobalContext);
-			this.SelectionState.ListControl.vfm = false;
+			this.SelectionState.ListControl.IsDragging = false;
 			this.CanApplyFilter( false, GlobalContext);
 			result = true;
 		}
@@ -2134,7 +2134,7 @@ public void SetErrorText(string stError)
 			
 			// Only when a row is selected (GetFirstRow of at least 0), the row offset index
 			// differs from the first visible row, and vfm is not set.
-			if ( 0 <= this.GetFirstRow(GlobalContext) & ! ( this.Rows.GetRowOffsetIndex(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext) ) & ! this.SelectionState.ListControl.vfm ) {
+			if ( 0 <= this.GetFirstRow(GlobalContext) & ! ( this.Rows.GetRowOffsetIndex(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext) ) & ! this.SelectionState.ListControl.IsDragging ) {
 				// A bound alternate numeric value overrides the position taken from the row offset
 				// index plus GetFirstRow.
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
@@ -2251,7 +2251,7 @@ public void SetErrorText(string stError)
 		// twf -1 means no draw result; TryHandleEvent later passes twf to hpz.
 		if ( (globals.Visuelembase.kus(this, GlobalContext) || ! this.CanHandleInput(GlobalContext)) ) {
 			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject ) {
-				this.SelectionState.ListControl.twf = -1;
+				this.SelectionState.ListControl.Handle = -1;
 			}
 			
 			return result;
@@ -2269,8 +2269,8 @@ public void SetErrorText(string stError)
 					
 					itemRect.BottomRight.X = (short) (itemRect.BottomRight.X + 1);
 					
-					this.SelectionState.ListControl.twf = renderer.ComputeDrawResult( 1L, itemRect, false, GlobalContext);
-					if ( this.SelectionState.ListControl.twf == -1 ) {
+					this.SelectionState.ListControl.Handle = renderer.ComputeDrawResult( 1L, itemRect, false, GlobalContext);
+					if ( this.SelectionState.ListControl.Handle == -1 ) {
 						return result;
 					}
 					
@@ -2292,8 +2292,8 @@ public void SetErrorText(string stError)
 					// With vdr, vfm is forced true only while GetTotalSize measures, and restored
 					// afterwards.
 					if ( this.SelectionState.Layout.IsEnabled ) { 
-						oldVirtualLoop = this.SelectionState.ListControl.vfm;
-						this.SelectionState.ListControl.vfm = true;
+						oldVirtualLoop = this.SelectionState.ListControl.IsDragging;
+						this.SelectionState.ListControl.IsDragging = true;
 					}
 					
 					this.CanApplyFilter( true, GlobalContext);
@@ -2303,7 +2303,7 @@ public void SetErrorText(string stError)
 					this.CanApplyFilter( false, GlobalContext);
 					
 					if ( this.SelectionState.Layout.IsEnabled ) { 
-						this.SelectionState.ListControl.vfm = oldVirtualLoop;
+						this.SelectionState.ListControl.IsDragging = oldVirtualLoop;
 					}
 					
 					// Content size is the total minus both insets and the margin: 600 - 2 - 2 - 1
@@ -2318,7 +2318,7 @@ public void SetErrorText(string stError)
 					
 					// Slots are drawn under the same conditions ComputeItemFrames used to fill
 					// them.
-					if ( this.SelectionState.ListControl.vfm ) {
+					if ( this.SelectionState.ListControl.IsDragging ) {
 						this.DrawItemRow( renderer, 0, GlobalContext);
 						
 						if ( this.IsFiltered(GlobalContext) ) {
@@ -2479,7 +2479,7 @@ public void SetErrorText(string stError)
 		short result = 0;
 		short value = 0;
 		value = this.ConfigSettings.DefaultWidth;
-		if ( this.SelectionState.ListControl.vfm & ! this.ConfigSettings.IsVisible ) {
+		if ( this.SelectionState.ListControl.IsDragging & ! this.ConfigSettings.IsVisible ) {
 			value = 0;
 		}
 		
@@ -2498,7 +2498,7 @@ public void SetErrorText(string stError)
 		public virtual void PrepareDraw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.vfm ) {
+		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.IsDragging ) {
 			Data.GlobalData.ChartMath.CloneSummary( this.SelectionState.ListControl.Tooltip, GlobalContext);
 		}
 		
@@ -2964,7 +2964,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement newInvalidateBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 		short boundRight = 0;
 		short boundBottom = 0;
-		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
+		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.IsDragging ) {
 			this.SelectionState.ListControl.Tooltip = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 			
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
@@ -3015,9 +3015,9 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldVirtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint movement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( this.IsPagingEnabled(GlobalContext) ) {
-			if ( globals.Visuelembase.hpz(this.SelectionState.ListControl.twf, visuEvent, GlobalContext) ) {
+			if ( globals.Visuelembase.hpz(this.SelectionState.ListControl.Handle, visuEvent, GlobalContext) ) {
 				if ( this.TryHandleClick(visuEvent, GlobalContext) ) {
-					this.SelectionState.ListControl.veb = false;
+					this.SelectionState.ListControl.IsHovered = false;
 				}
 				
 				result = true;
@@ -3033,12 +3033,12 @@ public void SetErrorText(string stError)
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
 				if ( globals.Visuelembase.Cj(movement, oldVirtualFrame, GlobalContext) & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf ) {
-					this.SelectionState.ListControl.veb = true;
+					this.SelectionState.ListControl.IsHovered = true;
 					
 					result = this.TryCopyElement(movement, GlobalContext);
 				}
-				else if ( this.SelectionState.ListControl.vfm & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg ) {
-					this.SelectionState.ListControl.veb = false;
+				else if ( this.SelectionState.ListControl.IsDragging & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg ) {
+					this.SelectionState.ListControl.IsHovered = false;
 					
 					this.ResetSelection(GlobalContext);
 				}
@@ -3108,7 +3108,7 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint virtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
+		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.IsDragging ) {
 			this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			target.byg(this.SelectionState.ListControl.Cells[index].Index, GlobalContext);
@@ -3339,7 +3339,7 @@ public void SetErrorText(string stError)
 			// numeric variable, if it differs from qix.vdm. Next is vdx past the first row, when
 			// vdy is set. Last is GetFirstRow, when there is no alternate numeric binding and it
 			// differs from qix.vdk.
-			if ( ! this.SelectionState.ListControl.veb ) {
+			if ( ! this.SelectionState.ListControl.IsHovered ) {
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
 					this.SelectionState.FocusedRow = this.AlarmTableState.GetDintValue(GlobalContext);
 					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.FocusedRow ) ) {
@@ -3427,7 +3427,7 @@ public void SetErrorText(string stError)
 			}
 			
 			// The vertical offset is the row just past the window, capped at the last row.
-			if ( this.MessageBinding.HasIntValue(GlobalContext) && ! this.SelectionState.ListControl.vfm ) {
+			if ( this.MessageBinding.HasIntValue(GlobalContext) && ! this.SelectionState.ListControl.IsDragging ) {
 				this.Rows.SetVerticalOffset(System.Math.Min(maxRow - 1, this.Rows.__getFirstVisibleRow2(GlobalContext) + __ConversionFunctions.INT_TO_DINT(lastColumn)), 
 				             GlobalContext);
 			}
@@ -3456,7 +3456,7 @@ public void SetErrorText(string stError)
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
-				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.vdg );
+				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.IsDirty );
 			}
 			
 			globals.Visuelemsalarm.xiv(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);

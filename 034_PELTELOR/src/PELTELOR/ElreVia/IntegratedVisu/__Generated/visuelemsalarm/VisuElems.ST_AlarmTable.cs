@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         }
         
         /// <summary>
-        /// The value goes to nlw when ListControl.vfm is set, and to Zoom otherwise; nothing is
+        /// The value goes to nlw when ListControl.IsDragging is set, and to Zoom otherwise; nothing is
         /// written when SelectionState equals E.yd.
         /// </summary>
         public virtual bool SetRowValue(short nValue, IGlobalContext GlobalContext)
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool TC_AlarmTable = false;
             if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
-                if(SelectionState.ListControl.vfm)
+                if(SelectionState.ListControl.IsDragging)
                 {
                     SelectionState.ListControl.nlw = nValue;
                 }
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.IsLatched ), GlobalContext)) & 4294967295L;
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.IsActive ), GlobalContext)) & 4294967295L;
                 TC_AlarmTable = (stGlobalContext.Visuelembase.VisuFctAddChecksum(TC_AlarmTable, __ConversionFunctions.BOOL_TO_UDINT( SelectionState.Layout.IsEnabled ), GlobalContext)) & 4294967295L;
-                // Layout.nlm is added only while Layout.vdr is set, so changes to nlm alone cause
+                // Layout.ScrollY is added only while Layout.vdr is set, so changes to nlm alone cause
                 // no redraw when vdr is off.
                 if(SelectionState.Layout.IsEnabled)
                 {

@@ -793,14 +793,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Rows.SetRowOffset(Rows.__getFirstVisibleRow2(GlobalContext),GlobalContext);
 			SelectionState.RowState.nll = SelectionState.Layout.ScrollX;
 			SelectionState.RowState.nlm = SelectionState.Layout.ScrollY;
-			SelectionState.RowState.veb = SelectionState.ListControl.veb;
+			SelectionState.RowState.IsHighlighted = SelectionState.ListControl.IsHovered;
 			SelectionState.RowState.vdf = SelectionState.SortOrder;
-			SelectionState.RowState.vdg = SelectionState.IsSorted;
+			SelectionState.RowState.IsDirty = SelectionState.IsSorted;
 			SelectionState.RowState.vdk = GetFirstRow(GlobalContext);
 			if (!(alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				HasAlarms = alarmdt.HasAlarms(GlobalContext);
-				SelectionState.RowState.veq = alarmdt.GetDataCount(GlobalContext);
+				SelectionState.RowState.Version = alarmdt.GetDataCount(GlobalContext);
 			}
 			if ((SelectionState.IsEditing == false))
 			{
@@ -813,9 +813,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.vdx = SelectionState.Padding;
 			SelectionState.RowState.vdw = SelectionState.TextAlign;
 			SelectionState.RowState.vel = CallData.AlarmStateTransitionCounter;
-			SelectionState.RowState.ven = IsEditable(GlobalContext);
-			SelectionState.RowState.veo = SelectionState.IsLatched;
-			SelectionState.RowState.vep = SelectionState.IsActive;
+			SelectionState.RowState.IsPending = IsEditable(GlobalContext);
+			SelectionState.RowState.IsLocked = SelectionState.IsLatched;
+			SelectionState.RowState.IsOpen = SelectionState.IsActive;
 			Behavior.Payload.ErrorCode = ((long)(CallData.CallError.ErrorCode) & (long)(0xFFFFFFFF));
 			// IsVisible is cleared after every save.
 			SelectionState.IsVisible = false;
