@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			points[0].Y = (short)(points[0].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 			points[1].Y = (short)(points[1].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 			points[2].Y = (short)(points[2].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
-			ChartMath.qx(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawPolygonEdges(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.PaintBuffer, GlobalContext);
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots area = new ChildSlots(GlobalContext);
 			area = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			instanceGlobalContext.Visuelembase.InflateRegion(area, LineWidth, GlobalContext);
-			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
+			inside = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext);
 			isVisible.value = true;
 			needsLayout.value = true;
 			needsRedraw.value = true;
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			area = (ChildSlots)area.__getDeepCopy(GlobalContext);
 			bool inside = false;
 			instanceGlobalContext.Visuelembase.InflateRegion(area, 1, GlobalContext);
-			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
+			inside = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext);
 			return inside;
 		}
 
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots scrollBarBounds = new ChildSlots(GlobalContext);
 			VisuRectangle rectangle = new VisuRectangle(GlobalContext);
 			scrollBarBounds = (ChildSlots)Rows.GetRowScrollBar(GlobalContext).Bounds.__getDeepCopy(GlobalContext);
-			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
+			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(scrollBarBounds, GlobalContext), GlobalContext);
 			instanceGlobalContext.Visuelembase.InflateRect(rectangle, 1, GlobalContext);
 			GetBaseElement(GlobalContext).Invalidate(rectangle, GlobalContext);
 		}
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 										font.Color = ComputeOffset(column, font.Color, GlobalContext) & 4294967295L;
 									}
 									if (TryPaintRow(cellBounds, paintFlags, GlobalContext)) {
-										ChartMath.qj(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
+										Data.GlobalData.ChartMath.DrawRegionEdges(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										if (GetFirstRow(GlobalContext) == rowOffset & IsEditing(GlobalContext)) {
 											// The focus frame is the cell inset by one pixel at
 											// the top and bottom. It is drawn over the cell
@@ -760,11 +760,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y + 1);
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y - 1);
-											ChartMath.qj(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
+											Data.GlobalData.ChartMath.DrawRegionEdges(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										}
 										text = GetDisplayText(rowOffset, column, textBuffer, font, GlobalContext);
 										if (!((object)text == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
-											ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.PaintBuffer, true, GlobalContext);
+											Data.GlobalData.ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.PaintBuffer, true, GlobalContext);
 										}
 										RefreshBounds(column, cellBounds, GlobalContext);
 									}

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									| (ActiveIndex == 10) )
 								{
 									colorScheme = BorderProvider.MakeBlinkElement(timeValues.StartTicks, row, !( (object)CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
-									ChartMath.qj(rowRect, 0, look, colorScheme, selected, Data, Data.PaintBuffer, GlobalContext);
+									Data.GlobalData.ChartMath.DrawRegionEdges(rowRect, 0, look, colorScheme, selected, Data, Data.PaintBuffer, GlobalContext);
 								}
 								else
 								{
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// digits are still in it.
 								numberText.__MOVE(__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								numberBuffer.FromString(numberText.GetString(), GlobalContext);
-								ChartMath.rz(	rowRect,
+								Data.GlobalData.ChartMath.DrawCharText(	rowRect,
 												DefaultState.Font,
 												numberBuffer.chars,
 												AlarmClassId == 17L,
@@ -232,11 +232,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// Both the origin and the column width are passed through the same transform,
 					// so the stored value is the transformed width (end minus start), not a raw
 					// position.
-					ChartMath.azu(point, GlobalContext);
+					Data.GlobalData.ChartMath.OnVisualChanged(point, GlobalContext);
 					startX = point.X;
 					point.X = GetColumnWidth(column, GlobalContext);
-					ChartMath.azu(point, GlobalContext);
-					SelectionState.Sound.vff[(int) slot] = (short)(point.X - startX);
+					Data.GlobalData.ChartMath.OnVisualChanged(point, GlobalContext);
+					SelectionState.Sound.BlinkPattern[(int) slot] = (short)(point.X - startX);
 				}
 			}
 		}
@@ -736,13 +736,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// column width was stored for this slot by UpdateRowHeights, and
 							// IsAcknowledged holds.
 							if ( !( (object)CallData.StringApproxMeasurer == globals.Visuelembase.Constants2.NullObject )
-								& ( SelectionState.Sound.vff[(int) slot] > 0)
+								& ( SelectionState.Sound.BlinkPattern[(int) slot] > 0)
 								& IsAcknowledged(GlobalContext) )
 							{
 								ShortWrapper widthHolder = new ShortWrapper((short)0);
 								ShortWrapper lengthHolder = new ShortWrapper((short)0);
 								char[] measured = CallData.StringApproxMeasurer.MeasureStringApproximately(GetCharWidths(GlobalContext), CallData.PstData, globals.Visuelemsalarm.AlarmSortConstants.DefaultTimeout,
-									font.FaceName.GetString(), font.Height, font.Style, SelectionState.Sound.vff[(int) slot], widthHolder, lengthHolder, GlobalContext);
+									font.FaceName.GetString(), font.Height, font.Style, SelectionState.Sound.BlinkPattern[(int) slot], widthHolder, lengthHolder, GlobalContext);
 								result = measured;
 							}
 						}

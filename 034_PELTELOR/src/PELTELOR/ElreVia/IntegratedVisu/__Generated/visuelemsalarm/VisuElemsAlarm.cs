@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											if (IsRowVisible(visuCol, GlobalContext))
 											{
 												visuElmt = CreateRowBounds(currentIndex, visuCol, (short)0, GlobalContext);
-												ReturnStruct = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(visuElmt, GlobalContext), GlobalContext);
+												ReturnStruct = OwnGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(visuElmt, GlobalContext), GlobalContext);
 												GetBaseElement(GlobalContext).Invalidate(ReturnStruct, GlobalContext);
 											}
 										}
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X - GetAlarmCount(GlobalContext));
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X;
 							}
-							pnt = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(extraValueEm, GlobalContext), GlobalContext);
+							pnt = OwnGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(extraValueEm, GlobalContext), GlobalContext);
 							GetBaseElement(GlobalContext).Invalidate(pnt, GlobalContext);
 						}
 						extracounter = (short)((extracounter + (short) (1)));
@@ -772,7 +772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				column = (short)((columnOffset + Rows.GetSelectedRow(GlobalContext)));
 				slots = CreateRowBounds(__Predefined.__ConversionFunctions.DINT_TO_INT(row), column, (short)(0), GlobalContext);
-				Result = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(slots, GlobalContext), GlobalContext);
+				Result = OwnGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext), GlobalContext);
 				OwnGlobalContext.Visuelembase.InflateRect(Result, (short)( 4), GlobalContext);
 				GetBaseElement(GlobalContext).Invalidate(Result, GlobalContext);
 			}
