@@ -848,24 +848,24 @@ namespace __Generated.visuelemsalarm
             } // if
             if( IsVisible( GlobalContext ) ) {
                 if( this.RowScrollBarVisible ) {
-                    this.RowScrollBar.Position.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.Rows.GetAlarmCount( GlobalContext ) - 1);
-                    this.RowScrollBar.Position.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].Y + 1);
-                    this.RowScrollBar.Position.ud = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y - 3);
+                    this.RowScrollBar.Position.X = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.Rows.GetAlarmCount( GlobalContext ) - 1);
+                    this.RowScrollBar.Position.Y = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].Y + 1);
+                    this.RowScrollBar.Position.Extra2 = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y - 3);
                     if( this.ColumnScrollBarVisible ) {
-                        this.RowScrollBar.Position.ud = (short) (this.RowScrollBar.Position.ud - this.Rows.GetAlarmCount( GlobalContext ));
+                        this.RowScrollBar.Position.Extra2 = (short) (this.RowScrollBar.Position.Extra2 - this.Rows.GetAlarmCount( GlobalContext ));
                     } // if
-                    this.RowScrollBar.Position.uc = this.Rows.GetAlarmCount( GlobalContext );
+                    this.RowScrollBar.Position.Extra1 = this.Rows.GetAlarmCount( GlobalContext );
                     // Initialize runs again after the geometry changes, so the bar picks up its
                     // new size.
                     this.RowScrollBar.Initialize( this.Visualisation, GlobalContext );
                 } // if
                 if( this.ColumnScrollBarVisible ) {
-                    this.ColumnScrollBar.Position.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X + 1);
-                    this.ColumnScrollBar.Position.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.Rows.GetAlarmCount( GlobalContext ) - 1);
-                    this.ColumnScrollBar.Position.ud = this.Rows.GetAlarmCount( GlobalContext );
-                    this.ColumnScrollBar.Position.uc = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X - 3);
+                    this.ColumnScrollBar.Position.X = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+                    this.ColumnScrollBar.Position.Y = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.Rows.GetAlarmCount( GlobalContext ) - 1);
+                    this.ColumnScrollBar.Position.Extra2 = this.Rows.GetAlarmCount( GlobalContext );
+                    this.ColumnScrollBar.Position.Extra1 = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X - 3);
                     if( this.RowScrollBarVisible ) {
-                        this.ColumnScrollBar.Position.uc = (short) (this.ColumnScrollBar.Position.uc - this.Rows.GetAlarmCount( GlobalContext ));
+                        this.ColumnScrollBar.Position.Extra1 = (short) (this.ColumnScrollBar.Position.Extra1 - this.Rows.GetAlarmCount( GlobalContext ));
                     } // if
                     this.ColumnScrollBar.Initialize( this.Visualisation, GlobalContext );
                 } // if
