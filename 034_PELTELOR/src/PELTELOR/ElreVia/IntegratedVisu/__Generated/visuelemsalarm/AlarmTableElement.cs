@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.Data  = source.Data;
 			this.Visualisation  = source.Visualisation;
 			this.Owner  = source.Owner;
-			this.dka  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.dka.__getDeepCopy(GlobalContext);
+			this.Toggle  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.Toggle.__getDeepCopy(GlobalContext);
 			this.StaticStateSet = source.StaticStateSet;
 			this.IsEnabled = source.IsEnabled;
 			this.LineWidth = source.LineWidth;
@@ -125,12 +125,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.TimerState  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText) source.TimerState.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.CacheEntries, this.CacheEntries, GlobalContext);
 			this.FirstDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.FirstDescriptor.__getDeepCopy(GlobalContext);
-			this.not  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.not.__getDeepCopy(GlobalContext);
+			this.SecondDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.SecondDescriptor.__getDeepCopy(GlobalContext);
 			this.ThirdDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.ThirdDescriptor.__getDeepCopy(GlobalContext);
 			this.FourthDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.FourthDescriptor.__getDeepCopy(GlobalContext);
 			this.FifthDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.FifthDescriptor.__getDeepCopy(GlobalContext);
 			this.BottomLink  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.BottomLink.__getDeepCopy(GlobalContext);
-			this.now  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.now.__getDeepCopy(GlobalContext);
+			this.SeventhDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.SeventhDescriptor.__getDeepCopy(GlobalContext);
 			this.EighthDescriptor  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source.EighthDescriptor.__getDeepCopy(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.DescriptorSlots, this.DescriptorSlots, GlobalContext);
 			this.Handler = source.Handler;
@@ -1024,7 +1024,7 @@ public void SetErrorText(string stError)
 		public override bool IsRowVisible(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		bool result = false;
-		result = this.ItemCollection.Columns[(int) index].dkd(GlobalContext);
+		result = this.ItemCollection.Columns[(int) index].GetCellVisibility(GlobalContext);
 		return result;
 		}
 		
@@ -1607,7 +1607,7 @@ public void SetErrorText(string stError)
 		public override bool IsRowSelected(short index, bool selected, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		bool result = false;
-		this.ItemCollection.Columns[(int) index].opv = selected;
+		this.ItemCollection.Columns[(int) index].IsSelected = selected;
 		return result;
 		}
 		
@@ -1813,7 +1813,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData alarmTable = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData);
 		alarmTable = GetTableData(GlobalContext);
-		result = ItemCollection.Columns[index].xbh(part, ConfigSettings.MinWidth, true, alarmTable, Rows.__getFirstVisibleRow2(GlobalContext), BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X, mode, GlobalContext);
+		result = ItemCollection.Columns[index].GetRowElement(part, ConfigSettings.MinWidth, true, alarmTable, Rows.__getFirstVisibleRow2(GlobalContext), BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X, mode, GlobalContext);
 		return result;
 		}
 		
@@ -1919,7 +1919,7 @@ public void SetErrorText(string stError)
 		public override short GetFirstRow(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		short result = 0;
-		result = this.ItemCollection.Columns[(int) index].osy;
+		result = this.ItemCollection.Columns[(int) index].TextAlignment2;
 		return result;
 		}
 		
@@ -2043,7 +2043,7 @@ public void SetErrorText(string stError)
 		public override char[] GetEmptyText(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		char[] result = null;
-		result = this.ItemCollection.Columns[(int) index].HeaderControl.osx;
+		result = this.ItemCollection.Columns[(int) index].HeaderControl.TitleText;
 		return result;
 		}
 		
@@ -2092,7 +2092,7 @@ public void SetErrorText(string stError)
 		public override bool CanSelectRow(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		bool result = false;
-		result = this.ItemCollection.Columns[(int) index].opv;
+		result = this.ItemCollection.Columns[(int) index].IsSelected;
 		return result;
 		}
 		
@@ -2190,13 +2190,13 @@ public void SetErrorText(string stError)
 			hashTableIndex = this.Rows.GetSelectedRow(GlobalContext);
 			for (; ! ( hashTableIndex > RowCount - 1 ); hashTableIndex ++ ) {
 				if ( this.IsRowVisible(hashTableIndex, GlobalContext) ) {
-					mltextIdDef.__MOVE(this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.lml);
+					mltextIdDef.__MOVE(this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.TitleTextId);
 					
 					if ( 0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(mltextIdDef) ) {
 						visuTextTranslator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) visuStructElementTexts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, this.Visualisation.GetNamespace((ConvertedIECCode.IGlobalContext) GlobalContext), mltextIdDef.value, (char[]) null, (ConvertedIECCode.IGlobalContext) GlobalContext);
 						
 						if ( ! ( visuStructElementTexts.Caption == globals.Visuelembase.Constants2.NullObject ) ) {
-							this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.osx = visuStructElementTexts.Caption;
+							this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.TitleText = visuStructElementTexts.Caption;
 						}
 						
 					}
@@ -2347,7 +2347,7 @@ public void SetErrorText(string stError)
 		public override bool IsRowVisible(short index, short x, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		bool result = false;
-		result = this.ItemCollection.Columns[(int) index].nsv(x, GlobalContext);
+		result = this.ItemCollection.Columns[(int) index].IsWithinBounds(x, GlobalContext);
 		return result;
 		}
 		
@@ -2384,7 +2384,7 @@ public void SetErrorText(string stError)
 		public override short GetRowHeight(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds, short width, short height, short offset, ConvertedIECCode.BoolWrapper handled, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		short result = 0;
-		result = this.ItemCollection.Columns[(int) index].nsz( this.IsFiltered(GlobalContext), bounds, width, height, offset, handled, GlobalContext);
+		result = this.ItemCollection.Columns[(int) index].LayoutRows( this.IsFiltered(GlobalContext), bounds, width, height, offset, handled, GlobalContext);
 		return result;
 		}
 		
@@ -2665,7 +2665,7 @@ public void SetErrorText(string stError)
 		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CreateRowElement(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.ItemCollection.Columns[(int) index].xbb(GlobalContext).__getDeepCopy(GlobalContext);
+		result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.ItemCollection.Columns[(int) index].CreateScrolledElement(GlobalContext).__getDeepCopy(GlobalContext);
 		return result;
 		}
 		
@@ -2747,7 +2747,7 @@ public void SetErrorText(string stError)
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots GetItemRectCopy(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.ItemCollection.Columns[(int) index].xbb(GlobalContext).__getDeepCopy(GlobalContext);
+		result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.ItemCollection.Columns[(int) index].CreateScrolledElement(GlobalContext).__getDeepCopy(GlobalContext);
 		return result;
 		}
 		
@@ -3157,7 +3157,7 @@ public void SetErrorText(string stError)
 		public override short GetRowState(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		short result = 0;
-		result = this.ItemCollection.Columns[(int) index].vjw;
+		result = this.ItemCollection.Columns[(int) index].DataType2;
 		return result;
 		}
 		
@@ -3278,13 +3278,13 @@ public void SetErrorText(string stError)
 		
 		public override void SetRowActive(short index, bool active, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ItemCollection.Columns[(int) index].dke( active, GlobalContext);
+		this.ItemCollection.Columns[(int) index].SetCellVisibility( active, GlobalContext);
 		}
 		
 		public override short GetColumnWidth(short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		short result = 0;
-		result = this.ItemCollection.Columns[(int) index].bye;
+		result = this.ItemCollection.Columns[(int) index].Width2;
 		return result;
 		}
 		

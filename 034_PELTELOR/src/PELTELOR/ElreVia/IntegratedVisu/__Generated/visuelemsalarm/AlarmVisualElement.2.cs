@@ -101,12 +101,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       this.TimerState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText)source.TimerState.__getDeepCopy(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.CacheEntries, this.CacheEntries, GlobalContext);
       this.FirstDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.FirstDescriptor.__getDeepCopy(GlobalContext);
-      this.@not = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.@not.__getDeepCopy(GlobalContext);
+      this.SecondDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.SecondDescriptor.__getDeepCopy(GlobalContext);
       this.ThirdDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.ThirdDescriptor.__getDeepCopy(GlobalContext);
       this.FourthDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.FourthDescriptor.__getDeepCopy(GlobalContext);
       this.FifthDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.FifthDescriptor.__getDeepCopy(GlobalContext);
       this.BottomLink = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.BottomLink.__getDeepCopy(GlobalContext);
-      this.now = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.now.__getDeepCopy(GlobalContext);
+      this.SeventhDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.SeventhDescriptor.__getDeepCopy(GlobalContext);
       this.EighthDescriptor = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2)source.EighthDescriptor.__getDeepCopy(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.DescriptorSlots, this.DescriptorSlots, GlobalContext);
       this.Handler = source.Handler;
