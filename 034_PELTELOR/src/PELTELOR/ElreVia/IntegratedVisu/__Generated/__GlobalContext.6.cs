@@ -191,10 +191,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     tStruct.Mode = 2;
                     tStruct.RendererIndex = 4;
                 }
-                tStruct.PenConfig.rhj = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetGraphColor(l)) & 4294967295L;
-                tStruct.PenConfig.rhk = 0;
+                tStruct.PenConfig.Color = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetGraphColor(l)) & 4294967295L;
+                tStruct.PenConfig.Width = 0;
                 if (((intf_obj_2 = (variable as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable5)) != null)) {
-                    tStruct.PenConfig.rhk = intf_obj_2.GetLineStyle(l);
+                    tStruct.PenConfig.Width = intf_obj_2.GetLineStyle(l);
                     // Only the low byte of the line width is kept, so 300 becomes 44.
                     tStruct.Scale = (short)(intf_obj_2.GetLineWidth(l) & 255);
                 }
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // When the filling color equals the ahd.tad value, the curve's line color (without
                 // its alpha byte) is used as the filling color instead.
                 if (tStruct.Timestamp == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(l.Visufplot.ColorPalette.NoColor)) {
-                    tStruct.Timestamp = tStruct.PenConfig.rhj & 16777215L & 4294967295L;
+                    tStruct.Timestamp = tStruct.PenConfig.Color & 16777215L & 4294967295L;
                 }
                 // The alpha is ORed in last, after the color may have been replaced, so the
                 // filling color always carries the chosen transparency. It is the default ahd.tba
@@ -229,14 +229,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits CreateAxisLimits(long minimumColor, float padding, bool logarithmic, long maximumColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits res = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.AxisLimits(GlobalContext);
-                res.Minimum.rhj = minimumColor & 4294967295L;
-                res.Minimum.rhk = 0;
+                res.Minimum.Color = minimumColor & 4294967295L;
+                res.Minimum.Width = 0;
                 res.Padding = (float)padding;
                 res.IsLogarithmic = logarithmic;
-                res.Maximum.rhj = maximumColor & 4294967295L;
-                // rhk is 0 for the minimum and 1 for the maximum, marking which end each entry
+                res.Maximum.Color = maximumColor & 4294967295L;
+                // Width is 0 for the minimum and 1 for the maximum, marking which end each entry
                 // describes.
-                res.Maximum.rhk = 1;
+                res.Maximum.Width = 1;
                 return res;
             }
         }

@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        formatSettings.Text.tzt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+                        formatSettings.Text.Caption = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
                     } catch {
                     }
                 }
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        formatSettings.Text.tzu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+                        formatSettings.Text.Label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
                     } catch {
                     }
                 }
@@ -1639,12 +1639,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bottomRight.Y = (short)(bottomRight.Y - inset * 2);
             globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement16, GlobalContext);
             plotModel.PlotData.AxisKind = 0;
-            plotModel.PlotData.Limits.rhh.rhj = valueProvider.GetLeftColorValue(GlobalContext) & 4294967295L;
-            plotModel.PlotData.Limits.rhh.rhk = 0;
+            plotModel.PlotData.Limits.Minimum.Color = valueProvider.GetLeftColorValue(GlobalContext) & 4294967295L;
+            plotModel.PlotData.Limits.Minimum.Width = 0;
             plotModel.PlotData.Limits.Padding = plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             plotModel.PlotData.Limits.IsLogarithmic = false;
-            plotModel.PlotData.DefaultLimits.rhh.rhj = valueProvider.GetRightColorValue(GlobalContext) & 4294967295L;
-            plotModel.PlotData.DefaultLimits.rhh.rhk = 0;
+            plotModel.PlotData.DefaultLimits.Minimum.Color = valueProvider.GetRightColorValue(GlobalContext) & 4294967295L;
+            plotModel.PlotData.DefaultLimits.Minimum.Width = 0;
             // Ticks are a third of the axis band height.
             plotModel.PlotData.DefaultLimits.Padding = (float)(plotModel.PlotData.Limits.Padding / 3d);
             plotModel.PlotData.DefaultLimits.IsLogarithmic = false;
@@ -2214,8 +2214,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString timeText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString dateText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            dateText.__MOVE(globals.Visuelembase.ukw(formatSettings.Text.tzt, GlobalContext));
-            timeText.__MOVE(globals.Visuelembase.ukw(formatSettings.Text.tzu, GlobalContext));
+            dateText.__MOVE(globals.Visuelembase.ukw(formatSettings.Text.Caption, GlobalContext));
+            timeText.__MOVE(globals.Visuelembase.ukw(formatSettings.Text.Label, GlobalContext));
             if (initial) {
                 timeFormatter.SetDateTimeFormattingOptions(formatSettings.IsActive, formatSettings.IsLocked, dateText.GetString(), timeText.GetString(), GlobalContext);
             } else {
