@@ -34,6 +34,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// True while a range selector handle is dragged: it moved (yeh) or is grabbed (yei), the two flags
+            /// that DateRangeSelector.ResetDragFlags clears and that it tests inline for the window handle.
+            /// </summary>
+            public bool ykv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DragState drag, IGlobalContext GlobalContext)
+            {
+                return drag.yeh | drag.yei;
+            }
+
+            /// <summary>
             /// Writes the bounding rectangle of a four-corner region into shape as X, Y, width and height (old name
             /// zdm), the form in which IsPointInRect takes it.
             /// </summary>
