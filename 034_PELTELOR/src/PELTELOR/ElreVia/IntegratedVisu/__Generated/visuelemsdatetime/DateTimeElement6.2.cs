@@ -1788,10 +1788,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							// Frame and Position both have members named uc and ud, but they are
 							// separate objects with separate keys; a value meant for one never
 							// reaches the other.
-							Frame.ffh = _Value0;
+							Frame.Scale = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Frame.ffh = System.Convert.ToInt16(_Value);
+								Frame.Scale = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1802,10 +1802,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Frame.ffk = _Value0;
+							Frame.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Frame.ffk = System.Convert.ToInt16(_Value);
+								Frame.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
