@@ -1379,7 +1379,7 @@ public void SetErrorText(string stError)
 				flag = false;
 			}
 			else {
-				metaObject = alarmTable2.vqi(alarmNumberVisible, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
+				metaObject = alarmTable2.GetAlarmAt(alarmNumberVisible, Rows.__getFirstVisibleRow2(GlobalContext), GlobalContext);
 				
 				if ( metaObject == globals.Visuelembase.Constants2.NullObject ) {
 					flag = false;
@@ -3241,7 +3241,7 @@ public void SetErrorText(string stError)
 			count = alarmTable2.GetRowCount(GlobalContext);
 			row = 0;
 			for (; ! ( row > count - 1 ); row ++ ) {
-				alarmMeta = alarmTable2.vqi(row, 0, GlobalContext);
+				alarmMeta = alarmTable2.GetAlarmAt(row, 0, GlobalContext);
 				
 				if (alarmMeta is PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinterfaces.IAlarmInstance) { 
 					locAlarmMeta = alarmMeta as PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinterfaces.IAlarmInstance;
