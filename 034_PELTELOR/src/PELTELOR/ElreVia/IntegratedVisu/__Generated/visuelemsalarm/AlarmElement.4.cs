@@ -85,7 +85,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			points[0].Y = (short)(points[0].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 			points[1].Y = (short)(points[1].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 			points[2].Y = (short)(points[2].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
-			ChartMath.qx(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.PaintBuffer, GlobalContext);
+			Data.GlobalData.ChartMath.DrawPolygonEdges(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.PaintBuffer, GlobalContext);
 		}
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short rowCount = 0;
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				rowCount = SelectionState.ListControl.nlw;
 			}
 			else {
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots area = new ChildSlots(GlobalContext);
 			area = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			instanceGlobalContext.Visuelembase.InflateRegion(area, LineWidth, GlobalContext);
-			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
+			inside = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext);
 			isVisible.value = true;
 			needsLayout.value = true;
 			needsRedraw.value = true;
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			area = (ChildSlots)area.__getDeepCopy(GlobalContext);
 			bool inside = false;
 			instanceGlobalContext.Visuelembase.InflateRegion(area, 1, GlobalContext);
-			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
+			inside = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext);
 			return inside;
 		}
 
@@ -379,15 +379,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// In list mode, bit 16 is set only for base.Paint and is cleared right after. bzv and
 			// bzw bracket that call, so the caller's flags stay unchanged. vfn is cleared once
 			// painting is done.
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				GetBaseElement(GlobalContext).bzv(GlobalContext);
 				paintFlags = (paintFlags | 16L) & 4294967295L;
 			}
 			base.Paint(paintFlags, GlobalContext);
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				paintFlags = paintFlags & -17L & 4294967295L;
 				GetBaseElement(GlobalContext).bzw(GlobalContext);
-				SelectionState.ListControl.vfn = false;
+				SelectionState.ListControl.IsResizing = false;
 			}
 			return result;
 		}
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			rowBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			bool result = false;
-			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
+			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
 				SelectionState.ListControl.Scrollbar = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			}
 			else {
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots scrollBarBounds = new ChildSlots(GlobalContext);
 			VisuRectangle rectangle = new VisuRectangle(GlobalContext);
 			scrollBarBounds = (ChildSlots)Rows.GetRowScrollBar(GlobalContext).Bounds.__getDeepCopy(GlobalContext);
-			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
+			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(scrollBarBounds, GlobalContext), GlobalContext);
 			instanceGlobalContext.Visuelembase.InflateRect(rectangle, 1, GlobalContext);
 			GetBaseElement(GlobalContext).Invalidate(rectangle, GlobalContext);
 		}
@@ -476,7 +476,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			int result = 0;
 			int height = 0;
-			if (SelectionState.ListControl.vfm) {
+			if (SelectionState.ListControl.IsDragging) {
 				height = SelectionState.FilterState.MaxValue;
 			}
 			else {
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 										font.Color = ComputeOffset(column, font.Color, GlobalContext) & 4294967295L;
 									}
 									if (TryPaintRow(cellBounds, paintFlags, GlobalContext)) {
-										ChartMath.qj(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
+										Data.GlobalData.ChartMath.DrawRegionEdges(cellBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										if (GetFirstRow(GlobalContext) == rowOffset & IsEditing(GlobalContext)) {
 											// The focus frame is the cell inset by one pixel at
 											// the top and bottom. It is drawn over the cell
@@ -760,11 +760,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y + 1);
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
 											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y - 1);
-											ChartMath.qj(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
+											Data.GlobalData.ChartMath.DrawRegionEdges(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										}
 										text = GetDisplayText(rowOffset, column, textBuffer, font, GlobalContext);
 										if (!((object)text == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
-											ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.PaintBuffer, true, GlobalContext);
+											Data.GlobalData.ChartMath.dfz(cellBounds, font, text, textBuffer.__getStringType(GlobalContext) == 17L, GetFirstRow(column, GlobalContext) | 4, filled, Data, Data.PaintBuffer, true, GlobalContext);
 										}
 										RefreshBounds(column, cellBounds, GlobalContext);
 									}

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									| (ActiveIndex == 10) )
 								{
 									colorScheme = BorderProvider.MakeBlinkElement(timeValues.StartTicks, row, !( (object)CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
-									ChartMath.qj(rowRect, 0, look, colorScheme, selected, Data, Data.PaintBuffer, GlobalContext);
+									Data.GlobalData.ChartMath.DrawRegionEdges(rowRect, 0, look, colorScheme, selected, Data, Data.PaintBuffer, GlobalContext);
 								}
 								else
 								{
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// digits are still in it.
 								numberText.__MOVE(__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								numberBuffer.FromString(numberText.GetString(), GlobalContext);
-								ChartMath.rz(	rowRect,
+								Data.GlobalData.ChartMath.DrawCharText(	rowRect,
 												DefaultState.Font,
 												numberBuffer.chars,
 												AlarmClassId == 17L,
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = false;
 			// The scroll position is stored in one of two fields, selected by the list-control
 			// flag. The return value is always false.
-			if ( SelectionState.ListControl.vfm )
+			if ( SelectionState.ListControl.IsDragging )
 			{
 				SelectionState.FilterState.vew = position;
 			}
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The short-circuit && keeps ListControl from being read when SelectionState is
 			// absent; in that case the offset sets the visible row count instead.
 			if ( ( (object)SelectionState != globals.Visuelembase.Constants2.NullObject )
-				&& SelectionState.ListControl.vfm )
+				&& SelectionState.ListControl.IsDragging )
 			{
 				SelectionState.ListControl.vfp = offset;
 			}
@@ -232,11 +232,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// Both the origin and the column width are passed through the same transform,
 					// so the stored value is the transformed width (end minus start), not a raw
 					// position.
-					ChartMath.azu(point, GlobalContext);
+					Data.GlobalData.ChartMath.OnVisualChanged(point, GlobalContext);
 					startX = point.X;
 					point.X = GetColumnWidth(column, GlobalContext);
-					ChartMath.azu(point, GlobalContext);
-					SelectionState.Sound.vff[(int) slot] = (short)(point.X - startX);
+					Data.GlobalData.ChartMath.OnVisualChanged(point, GlobalContext);
+					SelectionState.Sound.BlinkPattern[(int) slot] = (short)(point.X - startX);
 				}
 			}
 		}
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				// Content height below the current position. If it is less than the view height,
 				// the view is scrolled back so the view stays filled.
-				contentHeight = SelectionState.Layout.vds - SelectionState.Layout.nlm - __Predefined.__ConversionFunctions.INT_TO_DINT(overlap);
+				contentHeight = SelectionState.Layout.Limit - SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(overlap);
 				if ( contentHeight < __Predefined.__ConversionFunctions.INT_TO_DINT(visibleHeight) )
 				{
 					remaining = __Predefined.__ConversionFunctions.DINT_TO_INT(__Predefined.__ConversionFunctions.INT_TO_DINT(visibleHeight) - contentHeight);
@@ -358,8 +358,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					Rows.__setFirstVisibleRow2(row, GlobalContext);
 					// Both layout bounds move by the same scrolled amount, so their difference is
 					// kept.
-					SelectionState.Layout.nlm = SelectionState.Layout.nlm - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
-					SelectionState.Layout.vds = SelectionState.Layout.vds - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
+					SelectionState.Layout.ScrollY = SelectionState.Layout.ScrollY - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
+					SelectionState.Layout.Limit = SelectionState.Layout.Limit - __Predefined.__ConversionFunctions.INT_TO_DINT(scrolled);
 				}
 			}
 			FlushAlarms(GlobalContext);
@@ -736,13 +736,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// column width was stored for this slot by UpdateRowHeights, and
 							// IsAcknowledged holds.
 							if ( !( (object)CallData.StringApproxMeasurer == globals.Visuelembase.Constants2.NullObject )
-								& ( SelectionState.Sound.vff[(int) slot] > 0)
+								& ( SelectionState.Sound.BlinkPattern[(int) slot] > 0)
 								& IsAcknowledged(GlobalContext) )
 							{
 								ShortWrapper widthHolder = new ShortWrapper((short)0);
 								ShortWrapper lengthHolder = new ShortWrapper((short)0);
 								char[] measured = CallData.StringApproxMeasurer.MeasureStringApproximately(GetCharWidths(GlobalContext), CallData.PstData, globals.Visuelemsalarm.AlarmSortConstants.DefaultTimeout,
-									font.FaceName.GetString(), font.Height, font.Style, SelectionState.Sound.vff[(int) slot], widthHolder, lengthHolder, GlobalContext);
+									font.FaceName.GetString(), font.Height, font.Style, SelectionState.Sound.BlinkPattern[(int) slot], widthHolder, lengthHolder, GlobalContext);
 								result = measured;
 							}
 						}

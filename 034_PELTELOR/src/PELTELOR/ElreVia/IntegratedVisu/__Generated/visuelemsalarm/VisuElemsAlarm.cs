@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											if (IsRowVisible(visuCol, GlobalContext))
 											{
 												visuElmt = CreateRowBounds(currentIndex, visuCol, (short)0, GlobalContext);
-												ReturnStruct = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(visuElmt, GlobalContext), GlobalContext);
+												ReturnStruct = OwnGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(visuElmt, GlobalContext), GlobalContext);
 												GetBaseElement(GlobalContext).Invalidate(ReturnStruct, GlobalContext);
 											}
 										}
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X - GetAlarmCount(GlobalContext));
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X;
 							}
-							pnt = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(extraValueEm, GlobalContext), GlobalContext);
+							pnt = OwnGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(extraValueEm, GlobalContext), GlobalContext);
 							GetBaseElement(GlobalContext).Invalidate(pnt, GlobalContext);
 						}
 						extracounter = (short)((extracounter + (short) (1)));
@@ -772,7 +772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				column = (short)((columnOffset + Rows.GetSelectedRow(GlobalContext)));
 				slots = CreateRowBounds(__Predefined.__ConversionFunctions.DINT_TO_INT(row), column, (short)(0), GlobalContext);
-				Result = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(slots, GlobalContext), GlobalContext);
+				Result = OwnGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(slots, GlobalContext), GlobalContext);
 				OwnGlobalContext.Visuelembase.InflateRect(Result, (short)( 4), GlobalContext);
 				GetBaseElement(GlobalContext).Invalidate(Result, GlobalContext);
 			}
@@ -793,14 +793,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Rows.SetRowOffset(Rows.__getFirstVisibleRow2(GlobalContext),GlobalContext);
 			SelectionState.RowState.nll = SelectionState.Layout.ScrollX;
 			SelectionState.RowState.nlm = SelectionState.Layout.ScrollY;
-			SelectionState.RowState.veb = SelectionState.ListControl.veb;
+			SelectionState.RowState.IsHighlighted = SelectionState.ListControl.IsHovered;
 			SelectionState.RowState.vdf = SelectionState.SortOrder;
-			SelectionState.RowState.vdg = SelectionState.IsSorted;
+			SelectionState.RowState.IsDirty = SelectionState.IsSorted;
 			SelectionState.RowState.vdk = GetFirstRow(GlobalContext);
 			if (!(alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				HasAlarms = alarmdt.HasAlarms(GlobalContext);
-				SelectionState.RowState.veq = alarmdt.GetDataCount(GlobalContext);
+				SelectionState.RowState.Version = alarmdt.GetDataCount(GlobalContext);
 			}
 			if ((SelectionState.IsEditing == false))
 			{
@@ -813,9 +813,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			SelectionState.RowState.vdx = SelectionState.Padding;
 			SelectionState.RowState.vdw = SelectionState.TextAlign;
 			SelectionState.RowState.vel = CallData.AlarmStateTransitionCounter;
-			SelectionState.RowState.ven = IsEditable(GlobalContext);
-			SelectionState.RowState.veo = SelectionState.IsLatched;
-			SelectionState.RowState.vep = SelectionState.IsActive;
+			SelectionState.RowState.IsPending = IsEditable(GlobalContext);
+			SelectionState.RowState.IsLocked = SelectionState.IsLatched;
+			SelectionState.RowState.IsOpen = SelectionState.IsActive;
 			Behavior.Payload.ErrorCode = ((long)(CallData.CallError.ErrorCode) & (long)(0xFFFFFFFF));
 			// IsVisible is cleared after every save.
 			SelectionState.IsVisible = false;
