@@ -1545,8 +1545,8 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       // From the threshold upward, the scroll offset is added to the far corner only, so scrolling
       // grows the area instead of moving it.
       if ((System.Object)ScrollState != f_Context.Visuelembase.Constants2.NullObject) {
-        f_homeTo.X = (System.Int16)(f_homeTo.X + ScrollState.dkp);
-        f_homeTo.Y = (System.Int16)(f_homeTo.Y + ScrollState.dkq);
+        f_homeTo.X = (System.Int16)(f_homeTo.X + ScrollState.Low);
+        f_homeTo.Y = (System.Int16)(f_homeTo.Y + ScrollState.High);
       }
     }
     f_Context.Visuelembase.SetRectangleCorners(f_Origin, f_homeTo, Bounds, GlobalContext);
@@ -1879,9 +1879,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
   public virtual void SetPosition2(System.Int16 x, System.Int16 y, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
     __GlobalContext f_Context = (__GlobalContext)GlobalContext;
     if ((System.Object)ScrollState != f_Context.Visuelembase.Constants2.NullObject) {
-      if ((ScrollState.dkp != x) | (ScrollState.dkq != y)) {
-        ScrollState.dkp = x;
-        ScrollState.dkq = y;
+      if ((ScrollState.Low != x) | (ScrollState.High != y)) {
+        ScrollState.Low = x;
+        ScrollState.High = y;
         RecalculatePosition(GlobalContext);
         Update(GlobalContext);
       }
