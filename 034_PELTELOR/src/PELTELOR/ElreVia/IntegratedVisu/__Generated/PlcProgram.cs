@@ -594,7 +594,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public FontSettings fontSettings;
 		public ElementLayer elementLayer;
 		public Ek helperBlock8;
-		public BarSettings barSettings;
+		public Hm barSettings;
 		public El helperBlock9;
 		public SizedElementState sizedElementState;
 		public ChildSlots childSlots;
@@ -1172,7 +1172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			fontSettings=new FontSettings(GlobalContext);
 			elementLayer=new ElementLayer(GlobalContext);
 			helperBlock8=new Ek(GlobalContext);
-			barSettings=new BarSettings(GlobalContext);
+			barSettings=new Hm(GlobalContext);
 			helperBlock9=new El(GlobalContext);
 			sizedElementState=new SizedElementState(GlobalContext);
 			childSlots=new ChildSlots(GlobalContext);

@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint AnchorPoint;
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks Colors;
         public  bool UseDynamicValues;
-        public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings DynamicValues;
+        public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm DynamicValues;
         public  short RenderMode;
     
         public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EditboxState TextFormat;
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Colors.ColorMaskLow= (long) (4292137160);
             UseDynamicValues=false;
     
-            DynamicValues= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings(GlobalContext);
+            DynamicValues= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
     
             RenderMode=(short)(1);
     
@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             AnchorPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)src.AnchorPoint.__getDeepCopy(GlobalContext);
             Colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorMasks)src.Colors.__getDeepCopy(GlobalContext);
             UseDynamicValues = src.UseDynamicValues;
-            DynamicValues = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings)src.DynamicValues.__getDeepCopy(GlobalContext);
+            DynamicValues = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)src.DynamicValues.__getDeepCopy(GlobalContext);
             RenderMode = src.RenderMode;
             TextFormat = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EditboxState)src.TextFormat.__getDeepCopy(GlobalContext);
             CaptionText = src.CaptionText;

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		public VisuPoint pointValue;
 		public StyleSet valueSource;
 		public bool isMultiValue;
-		public BarSettings style;
+		public Hm style;
 		public ScaleState layout;
 		public char[] textBuffer;
 		public char[] altTextBuffer;
@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			pointValue = new VisuPoint(GlobalContext);
 			valueSource = new StyleSet(GlobalContext);
 			isMultiValue = false;
-			style = new BarSettings(GlobalContext);
+			style = new Hm(GlobalContext);
 			layout = new ScaleState(GlobalContext);
 			textSource = new ElementTexts(GlobalContext);
 			fontLayout = g.Visuelembase.Commands.zj;
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			pointValue = (VisuPoint)source.pointValue.__getDeepCopy(GlobalContext);
 			valueSource = (StyleSet)source.valueSource.__getDeepCopy(GlobalContext);
 			isMultiValue = source.isMultiValue;
-			style = (BarSettings)source.style.__getDeepCopy(GlobalContext);
+			style = (Hm)source.style.__getDeepCopy(GlobalContext);
 			layout = (ScaleState)source.layout.__getDeepCopy(GlobalContext);
 			textBuffer = source.textBuffer;
 			altTextBuffer = source.altTextBuffer;

@@ -36,7 +36,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         public cmpvisuhandler.VisuPoint AnchorPoint;
         public StyleSet ValueSnapshot;
         public bool UsesDynamicValues;
-        public BarSettings DynamicData;
+        public Hm DynamicData;
         public ScaleState LayoutMetrics;
         public char [] Label;
         public char [] HintText;
@@ -100,7 +100,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             AnchorPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ValueSnapshot = new StyleSet(GlobalContext);
             UsesDynamicValues = false;
-            DynamicData = new BarSettings(GlobalContext);
+            DynamicData = new Hm(GlobalContext);
             LayoutMetrics = new ScaleState(GlobalContext);
             TextData = new visuelembase.ElementTexts(GlobalContext);
             BoundsInfo = __globalcontext.Visuelembase.Commands.Texts;
@@ -171,7 +171,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 			AnchorPoint = (cmpvisuhandler.VisuPoint) source.AnchorPoint.__getDeepCopy(GlobalContext);
 			ValueSnapshot = (StyleSet) source.ValueSnapshot.__getDeepCopy(GlobalContext);
 			UsesDynamicValues = source.UsesDynamicValues;
-			DynamicData = (BarSettings) source.DynamicData.__getDeepCopy(GlobalContext);
+			DynamicData = (Hm) source.DynamicData.__getDeepCopy(GlobalContext);
 			LayoutMetrics = (ScaleState) source.LayoutMetrics.__getDeepCopy(GlobalContext);
 			Label = source.Label;
 			HintText = source.HintText;

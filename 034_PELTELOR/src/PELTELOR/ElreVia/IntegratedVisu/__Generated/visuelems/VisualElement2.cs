@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint RotationCenter;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet CounterValue;
         public bool HasRange;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings BarSettings;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm BarSettings;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState SliderSettings;
         public char[] TextValue;
         public char[] TextValueAlt;
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             RotationCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             CounterValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet(GlobalContext);
             HasRange = false;
-            BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings(GlobalContext);
+            BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
             SliderSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState(GlobalContext);
             LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
             LayoutInfo = Context.Visuelembase.Commands.Texts;
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.RotationCenter = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__Instance.RotationCenter.__getDeepCopy(GlobalContext);
             this.CounterValue = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleSet)__Instance.CounterValue.__getDeepCopy(GlobalContext);
             this.HasRange = __Instance.HasRange;
-            this.BarSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings)__Instance.BarSettings.__getDeepCopy(GlobalContext);
+            this.BarSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)__Instance.BarSettings.__getDeepCopy(GlobalContext);
             this.SliderSettings = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState)__Instance.SliderSettings.__getDeepCopy(GlobalContext);
             this.TextValue = __Instance.TextValue;
             this.TextValueAlt = __Instance.TextValueAlt;
