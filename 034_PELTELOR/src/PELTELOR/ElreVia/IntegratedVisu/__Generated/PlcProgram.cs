@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public RawValue rawValue;
 		public visuelembase.OnlineVariableElement baseOnlineVariableElement;
 		public CheckState checkState;
-		public EventDispatcher eventDispatcher;
+		public ChangeTrackedRecord eventDispatcher;
 		public ShortPairState shortPairState;
 		public ChangeTrackedRecord changeTrackedRecord;
 		public ValueBase valueBase;
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			rawValue=new RawValue(GlobalContext);
 			baseOnlineVariableElement=new visuelembase.OnlineVariableElement(GlobalContext);
 			checkState=new CheckState(GlobalContext);
-			eventDispatcher=new EventDispatcher(GlobalContext);
+			eventDispatcher=new ChangeTrackedRecord(GlobalContext);
 			shortPairState=new ShortPairState(GlobalContext);
 			changeTrackedRecord=new ChangeTrackedRecord(GlobalContext);
 			valueBase=new ValueBase(GlobalContext);

@@ -1709,17 +1709,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 rhs = 1271844420L;
                 if (values.ContainsKey(rhs))
                 {
-                    EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+                    EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
                 }
                 rhs = 4110469609L;
                 if (values.ContainsKey(rhs))
                 {
-                    EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+                    EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
                 }
                 rhs = 3812933378L;
                 if (values.ContainsKey(rhs))
                 {
-                    EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+                    EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
                 }
                 rhs = 2880254039L;
                 if (values.ContainsKey(rhs))
