@@ -338,13 +338,13 @@ return temp;
 				__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			bool Acquire = default(bool);
 				Acquire = false;
-				if (globalContext.Visuelems.Jvc.IsBound)
+				if (globalContext.Visuelems.ElementBinding.IsBound)
 				{
 					Acquire = true;
 				}
 				else
 				{
-					globalContext.Visuelems.Jvc.IsBound = true;
+					globalContext.Visuelems.ElementBinding.IsBound = true;
 				SetActive(true, GlobalContext);
 				}
 				return Acquire;
@@ -676,10 +676,10 @@ return temp;
 			{
 				__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			bool Unbind = default(bool);
-				if (globalContext.Visuelems.Jvc.IsBound && GetActive(GlobalContext))
+				if (globalContext.Visuelems.ElementBinding.IsBound && GetActive(GlobalContext))
 				{
 					SetActive(false, GlobalContext);
-					globalContext.Visuelems.Jvc.IsBound = false;
+					globalContext.Visuelems.ElementBinding.IsBound = false;
 				}
 				return Unbind;
 			}
