@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public RawValue rawValue;
 		public visuelembase.OnlineVariableElement baseOnlineVariableElement;
 		public CheckState checkState;
-		public EventDispatcher eventDispatcher;
+		public ChangeTrackedRecord eventDispatcher;
 		public ShortPairState shortPairState;
 		public ChangeTrackedRecord changeTrackedRecord;
 		public ValueBase valueBase;
@@ -594,7 +594,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public FontSettings fontSettings;
 		public ElementLayer elementLayer;
 		public Ek helperBlock8;
-		public BarSettings barSettings;
+		public Hm barSettings;
 		public El helperBlock9;
 		public SizedElementState sizedElementState;
 		public ChildSlots childSlots;
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			rawValue=new RawValue(GlobalContext);
 			baseOnlineVariableElement=new visuelembase.OnlineVariableElement(GlobalContext);
 			checkState=new CheckState(GlobalContext);
-			eventDispatcher=new EventDispatcher(GlobalContext);
+			eventDispatcher=new ChangeTrackedRecord(GlobalContext);
 			shortPairState=new ShortPairState(GlobalContext);
 			changeTrackedRecord=new ChangeTrackedRecord(GlobalContext);
 			valueBase=new ValueBase(GlobalContext);
@@ -1172,7 +1172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			fontSettings=new FontSettings(GlobalContext);
 			elementLayer=new ElementLayer(GlobalContext);
 			helperBlock8=new Ek(GlobalContext);
-			barSettings=new BarSettings(GlobalContext);
+			barSettings=new Hm(GlobalContext);
 			helperBlock9=new El(GlobalContext);
 			sizedElementState=new SizedElementState(GlobalContext);
 			childSlots=new ChildSlots(GlobalContext);
