@@ -1,0 +1,33 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+	/// <summary>
+	/// The text and input functions of the element base library that no piece held; each written from its callers.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// The text properties that an element paints with (old name jkw): its own properties, changed by its
+			/// font binding where it has one. The callers pass an empty TextStyle and paint with it after the call
+			/// (ImageElement: "jkw fills textStyle"); the binding is a RecordSlot, which changes its Target on Commit,
+			/// and the elements hand their state through such a binding as a copy and read it back
+			/// (SliderElement, TextFieldElement, XYChartElement with ElementFlags2), so the element's own
+			/// properties stay as they are.
+			/// </summary>
+			public void ResolveTextStyle(TextStyle properties, RecordSlot binding, TextStyle target, IGlobalContext GlobalContext)
+			{
+				target.__MOVE(properties, GlobalContext);
+				if ((object) binding != Constants2.NullObject)
+				{
+					binding.Target = (TextStyle) target.__getDeepCopy(GlobalContext);
+					binding.Commit(GlobalContext);
+					target.__MOVE(binding.Target, GlobalContext);
+				}
+			}
+		}
+	}
+}
