@@ -1,0 +1,49 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+	/// <summary>
+	/// The element base library's functions on the elements' texts, style and focus path that no piece held,
+	/// each written from its callers; they wait on the core holders (__GlobalContext.Visuelembase.Core.cs).
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// The visual mode of the style (GroupBoxElement's old name GetFrameStyle): 0 draws the classic frames,
+			/// 8, 9 and 10 the styled ones whose colours ButtonElement reads from the style. It is the style's own
+			/// "Style" entry (StyleKeys.Style, the one key that no line reads), an integer as GetDINT reads one,
+			/// 0 where the style has none, as GroupElement deflates its hit area only for a mode other than 0.
+			/// </summary>
+			public short GetVisuMode(IGlobalContext GlobalContext)
+			{
+				return (short) Commands.Style.GetDINT(StyleKeys.Style.GetString(), 0, null, GlobalContext);
+			}
+
+			/// <summary>
+			/// An element's caption as it is painted (old name Caa), where the host does not translate it (the
+			/// callers' other branch hands the host bcm with the visualisation's namespace instead): without a text
+			/// variable the caption itself; else the variable's text list entry, translated in the visualisation
+			/// (TextVariableElement.Render inserts it into the caption), then formatted with its value on Commit, as
+			/// TextFieldElement and VisualElement2 hand their texts through the variable inline (Buffer, the
+			/// SourceBuffer and the default length, Commit). It works on a copy, as the callers keep their texts
+			/// and paint the returned caption, cycle after cycle.
+			/// </summary>
+			public char[] Caa(TextVariableElement textVariable, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, ElementTexts texts, IGlobalContext GlobalContext)
+			{
+				if ((object) textVariable == Constants2.NullObject)
+				{
+					return texts.Caption;
+				}
+				textVariable.Buffer = (ElementTexts) texts.__getDeepCopy(GlobalContext);
+				textVariable.Characters = Commands.SourceBuffer;
+				textVariable.Length = Constants2.DefaultTimeout & 4294967295L;
+				textVariable.Render(visualisation, texts.Caption, textVariable.Characters, textVariable.Length, textVariable.Buffer, GlobalContext);
+				textVariable.Commit(GlobalContext);
+				return textVariable.Buffer.Caption;
+			}
+		}
+	}
+}
