@@ -44,6 +44,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				textVariable.Commit(GlobalContext);
 				return textVariable.Buffer.Caption;
 			}
+
+			/// <summary>
+			/// Records a hit of the focus search in the state that the search hands back: the element's slots at its
+			/// level (the path that StatesEqual compares, and that the frames write for their own level before they
+			/// descend), its rectangle in client coordinates (FindNearestElement scores the candidates by
+			/// TempStore, the frames and TabControlElement map it back with ResolveVisuHandle, and ComboBoxIntegerElement
+			/// sets its saved view around the call), and reports LevelZero, the hit on which the searches stop. The
+			/// slot arrays hold MaxIndex + 1 levels, as FillDefaultRange fills them; a deeper level is not recorded.
+			/// </summary>
+			public long SetFocusedItem(ClientData2 clientData, VisualElementState state, cmpvisuhandler.VisuRectangle rect, short primary, short secondary, short level, IGlobalContext GlobalContext)
+			{
+				if (level > Constants.MaxIndex)
+				{
+					return Constants.LevelOne & 4294967295L;
+				}
+				state.PrimarySlots[level] = primary;
+				state.SecondarySlots[level] = secondary;
+				state.TempStore = clientData.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
+				return Constants.LevelZero & 4294967295L;
+			}
+
+			/// <summary>
+			/// The same for an element, which the state records as the focused one (Fyi sets uy.Element = this and
+			/// calls SetFocusedItem where the others call SetFocusedElement with this; TabControlElement sets
+			/// targetState.Element = this before it).
+			/// </summary>
+			public long SetFocusedElement(ClientData2 clientData, VisualElementState state, cmpvisuhandler.VisuRectangle rect, short primary, short secondary, short level, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				state.Element = element;
+				return SetFocusedItem(clientData, state, rect, primary, secondary, level, GlobalContext);
+			}
 		}
 	}
 }
