@@ -11,6 +11,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public partial class __Visuelembase
 		{
 			/// <summary>
+			/// Whether the paint pass is the one that initialises the measured strings, VISUENUMPAINTFLAGS.InitMeasureString
+			/// (4): VisualElement2.Paint returns at once for flags &amp; 4 where TabControlElement, GroupElement
+			/// and ComboBoxElement return when Cxl holds, and TraceElement2 requests its measurement of the texts only
+			/// when it holds. The parameter keeps the name that DateTimeElement6 passes it by.
+			/// </summary>
+			public bool Cxl(long vnx, IGlobalContext GlobalContext)
+			{
+				return (vnx & 4L) != 0;
+			}
+
+			/// <summary>
 			/// The text properties that an element paints with (old name jkw): its own properties, changed by its
 			/// font binding where it has one. The callers pass an empty TextStyle and paint with it after the call
 			/// (ImageElement: "jkw fills textStyle"); the binding is a RecordSlot, which changes its Target on Commit,
