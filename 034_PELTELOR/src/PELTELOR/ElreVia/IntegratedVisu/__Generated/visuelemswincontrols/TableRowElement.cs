@@ -54,23 +54,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             TableRowElement typedObj = (TableRowElement)obj;
-            Mode = typedObj.Mode;
-            Flags = typedObj.Flags;
-            Width = typedObj.Width;
-            Height = typedObj.Height;
-            IsEnabled = typedObj.IsEnabled;
+            isInitialized = typedObj.isInitialized;
+            isVisible = typedObj.isVisible;
+            isEnabled = typedObj.isEnabled;
+            hasFocus = typedObj.hasFocus;
+            needsRedraw = typedObj.needsRedraw;
             // Nested parts are deep copied, so the copy's zoom, status and bounds are independent
             // of the source.
-            Zoom = (ZoomableElement)typedObj.Zoom.__getDeepCopy(GlobalContext);
-            Status = (ElementStatus)typedObj.Status.__getDeepCopy(GlobalContext);
-            IsVisible = typedObj.IsVisible;
-            IsActive = typedObj.IsActive;
-            Bounds = (VisuRectangle)typedObj.Bounds.__getDeepCopy(GlobalContext);
+            zoomElement = (ZoomableElement)typedObj.zoomElement.__getDeepCopy(GlobalContext);
+            status = (ElementStatus)typedObj.status.__getDeepCopy(GlobalContext);
+            lastTimestamp = typedObj.lastTimestamp;
+            currentTimestamp = typedObj.currentTimestamp;
+            bounds = (VisuRectangle)typedObj.bounds.__getDeepCopy(GlobalContext);
 
-            // Points and Values are copied element by element into this object's existing arrays,
+            // columnIds and rowIds are copied element by element into this object's existing arrays,
             // not re-referenced.
-            __ArrayCopy.__MOVE(typedObj.Points, this.Points, GlobalContext);
-            __ArrayCopy.__MOVE(typedObj.Values, this.Values, GlobalContext);
+            __ArrayCopy.__MOVE(typedObj.columnIds, this.columnIds, GlobalContext);
+            __ArrayCopy.__MOVE(typedObj.rowIds, this.rowIds, GlobalContext);
             IsSelected = typedObj.IsSelected;
             RelativePosition = typedObj.RelativePosition;
             TextChanged = typedObj.TextChanged;
