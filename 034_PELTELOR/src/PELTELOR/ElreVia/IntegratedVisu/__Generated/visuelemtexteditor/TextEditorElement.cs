@@ -3601,23 +3601,23 @@ linesRead;
             bindings.EventBinding.SetClientData(Data, GlobalContext);
             if (state.qkg)
             {
-                bindings.NumericBinding.nta((short)(GetFirstVisibleColumn(GlobalContext) + GetCaretColumn(GlobalContext)), GlobalContext);
-                bindings.NumericBinding.qpx(state.SelectionStartRow + state.FirstVisibleRow, GlobalContext);
+                bindings.NumericBinding.SetInt((short)(GetFirstVisibleColumn(GlobalContext) + GetCaretColumn(GlobalContext)), GlobalContext);
+                bindings.NumericBinding.SetReal(state.SelectionStartRow + state.FirstVisibleRow, GlobalContext);
             }
             offset = (GetCaretOffset(false, GlobalContext) & 4294967295);
-            bindings.NumericBinding.nsz(offset, GlobalContext);
+            bindings.NumericBinding.SetLong(offset, GlobalContext);
             offset = (textMatcher.GetOffset(state.RangeStart, GlobalContext) & 4294967295);
-            bindings.EventBinding.qqn(offset, GlobalContext);
+            bindings.EventBinding.SetTimestamp(offset, GlobalContext);
             offset = (textMatcher.GetOffset(state.RangeEnd, GlobalContext) & 4294967295);
-            bindings.EventBinding.qqr(offset, GlobalContext);
+            bindings.EventBinding.SetStamp(offset, GlobalContext);
             line = (FindLine(state.RangeStart, true, GlobalContext));
             column = (GetColumnInLine(state.RangeStart, line, GlobalContext));
-            bindings.EventBinding.qqq(line + state.FirstVisibleRow, GlobalContext);
-            bindings.EventBinding.qqm(column, GlobalContext);
+            bindings.EventBinding.SetCount(line + state.FirstVisibleRow, GlobalContext);
+            bindings.EventBinding.SetOffset(column, GlobalContext);
             line = (FindLine(state.RangeEnd, false, GlobalContext));
             column = (GetColumnInLine(state.RangeEnd, line, GlobalContext));
-            bindings.EventBinding.qql(line + state.FirstVisibleRow, GlobalContext);
-            bindings.EventBinding.qqs(column, GlobalContext);
+            bindings.EventBinding.SetIndex(line + state.FirstVisibleRow, GlobalContext);
+            bindings.EventBinding.SetMode(column, GlobalContext);
             if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.PrimaryFlag))
             {
                 if (!IsDisabled(GlobalContext))
