@@ -926,7 +926,7 @@ public virtual void ApplyTextFormat(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCon
  IecString styleName;
  styleName = null;
 
-TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
+TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
 // styleName refers to the same object as StyleName. The moves below therefore change the name that
 // is passed to the provider, so each lookup uses the centring value just moved in.
 styleName = StyleName;
@@ -1060,11 +1060,11 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
    {
     if (Animation.GetValue(GlobalContext) == ItemIndex)
     {
-     StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", g.Visuelembase.StyleKeys.CheckedImage));
+     StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", g.Visuelembase.StyleKeys.RadioButtonChecked));
     }
     else
     {
-     StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", g.Visuelembase.StyleKeys.UncheckedImage));
+     StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", g.Visuelembase.StyleKeys.RadioButtonUnchecked));
     }
    }
 
@@ -2055,7 +2055,7 @@ GenReturn = false;
  {
   Visualisation = visualisation;
   // Every item starts with the unchecked image until a variable value selects one.
-  StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", g.Visuelembase.StyleKeys.UncheckedImage));
+  StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", g.Visuelembase.StyleKeys.RadioButtonUnchecked));
   applyStyle = true;
   if (IsMultiUsage)
   {
@@ -2068,7 +2068,7 @@ GenReturn = false;
   
   if (applyStyle)
   {
-   TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
+   TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Commands.Style.GetFont(g.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
    styleName = StyleName;
    StyleName.__MOVE(__GlobalContext.HorizontalCenter);
    styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Commands.Style.GetString(g.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), styleName.GetString(), null, GlobalContext));
@@ -2118,7 +2118,7 @@ GenReturn = false;
     defaultValue = 30;
     // 30 is used as the default when the style provider has no item height. Padding below defaults
     // to 2 in the same way.
-    ItemWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.ItemHeightKey.GetString(), defaultValue, null, GlobalContext));
+    ItemWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.RadioButtonRowheight.GetString(), defaultValue, null, GlobalContext));
    }
    else
    {
@@ -2134,7 +2134,7 @@ GenReturn = false;
    if (PaddingValue == -1)
    {
     defaultValue = 2;
-    Padding = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.PaddingKey.GetString(), defaultValue, null, GlobalContext));
+    Padding = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(g.Visuelembase.Commands.Style.GetUDINT(g.Visuelembase.StyleKeys.RadioButtonFramesize.GetString(), defaultValue, null, GlobalContext));
    }
    else
    {
