@@ -440,12 +440,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             // The normal handler style is set first, so a selected row can replace it below.
             element.BoundsInfo = this.Handler;
-            element.LayoutMetrics.LineWidth = 1;
+            element.LayoutMetrics.Mode = 1;
             if(this.IsChildSelectable(row, GlobalContext)) {
                 element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
 
                 if(this.Selection.UseSelectionLineWidth) {
-                    element.LayoutMetrics.LineWidth = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
+                    element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
                 }
 
                 if(!(SelectedTextStyle == __inst.Visuelembase.Constants2.NullObject)) {
@@ -467,9 +467,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
 
             if(__inst.Visuelembase.Settings.UseSuffix) {
-                element.TextData.Text = SuffixFormat.value;
+                element.TextData.Caption = SuffixFormat.value;
             } else {
-                element.TextData.Text = PrefixFormat.value;
+                element.TextData.Caption = PrefixFormat.value;
             }
 
             element.Label = EmptyText.value;
@@ -508,9 +508,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if(this.IsChildSelectable(row, GlobalContext)) {
                 element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
                 if(this.Selection.UseSelectionLineWidth) {
-                    element.LayoutMetrics.LineWidth = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
+                    element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
                 } else {
-                    element.LayoutMetrics.LineWidth = this.TemplateElement.LayoutMetrics.LineWidth;
+                    element.LayoutMetrics.Mode = this.TemplateElement.LayoutMetrics.Mode;
                 }
             }
 
