@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					{
 						global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent pressEvent;
 						pressEvent=inputEvent;
-						clientData.InputData.Palette.blv(element, pressEvent ,GlobalContext);
+						clientData.InputData.Palette.RegisterInputEvent(element, pressEvent ,GlobalContext);
 					}
 				}
 				// IsPressed is set before ResetFlags, and HitTarget is computed only after the
@@ -211,9 +211,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			{
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent;
 				releaseEvent=inputEvent;
-				// blt is always called on release, even when forwardEvent is false. The state is
-				// cleared only when forwardEvent is set and blt returns true.
-				bool released=clientData.InputData.Palette.blt(element, releaseEvent ,GlobalContext);
+				// ReleaseSlotForElement is always called on release, even when forwardEvent is false. The state is
+				// cleared only when forwardEvent is set and ReleaseSlotForElement returns true.
+				bool released=clientData.InputData.Palette.ReleaseSlotForElement(element, releaseEvent ,GlobalContext);
 				if((forwardEvent && released))
 				{
 					State.IsPressed=false;

@@ -2303,7 +2303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent captureEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
                             // Takes the input capture so the release arrives here even outside the
                             // element.
-                            Data.InputData.Palette.blv(self, captureEvent, GlobalContext);
+                            Data.InputData.Palette.RegisterInputEvent(self, captureEvent, GlobalContext);
                         }
                         if (!TryMoveSelection(state.kca, state.ydu.yeo, state.ydu.yel, margin, GlobalContext)) {
                             if (!TryMoveSelection(state.kca, state.ydu.yep, state.ydu.yem, margin, GlobalContext)) {

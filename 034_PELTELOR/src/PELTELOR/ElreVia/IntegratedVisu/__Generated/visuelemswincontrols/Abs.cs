@@ -1460,7 +1460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			else{
 				if(h.Visuelembase.IsPointInRegion(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.MouseDown)){
 					VisuEvent 			fzh=vk;
-					ami.InputData.Palette.blv(this,fzh,GlobalContext);
+					ami.InputData.Palette.RegisterInputEvent(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
 					ami.InputData.Timers.bme(this,fzi,GlobalContext);
 					gdc=((bool)(true));

@@ -2710,11 +2710,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else if(visuEvent.Source == global.Cmpvisuhandler.EventKind.MouseUp)
 				{
-					if(this.Data.InputData.Palette.bma(this.Core.ContentElement,visuEvent,GlobalContext))
+					if(this.Data.InputData.Palette.IsElementBound(this.Core.ContentElement,visuEvent,GlobalContext))
 					{
 						result=this.Core.ContentElement.HandleInput(visuEvent,GlobalContext);
 					}
-					else if(this.Data.InputData.Palette.bma(this.Core.EndColumn,visuEvent,GlobalContext))
+					else if(this.Data.InputData.Palette.IsElementBound(this.Core.EndColumn,visuEvent,GlobalContext))
 					{
 						result=this.Core.EndColumn.HandleInput(visuEvent,GlobalContext);
 					}

@@ -4166,7 +4166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 					VisuEvent mouseEvent = (VisuEvent)visuEvent;
 					
-					bool accepted = Data.InputData.Palette.bma(ListBox2, mouseEvent, GlobalContext);
+					bool accepted = Data.InputData.Palette.IsElementBound(ListBox2, mouseEvent, GlobalContext);
 					if (accepted)
 					{
 							result = ListBox2.HandleInput((VisuEvent)visuEvent, GlobalContext);

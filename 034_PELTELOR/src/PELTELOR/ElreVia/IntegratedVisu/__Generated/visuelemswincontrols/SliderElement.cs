@@ -2454,7 +2454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					pointer.Y = (short)(pointer.Y - Position.Y);
 					// Capture lets drag and release events outside the element still reach the
 					// slider after a press inside it.
-					bool captured = Data.InputData.Palette.bma(this, mouseEvent, GlobalContext);
+					bool captured = Data.InputData.Palette.IsElementBound(this, mouseEvent, GlobalContext);
 					if (context.Visuelembase.IsPointInRegion(pointer, area, GlobalContext) || captured) {
 						PointerPosition = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)pointer.__getDeepCopy(GlobalContext);
 						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown) {
@@ -2473,13 +2473,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								}
 							}
 							element = this;
-							Data.InputData.Palette.blv(element, mouseEvent, GlobalContext);
+							Data.InputData.Palette.RegisterInputEvent(element, mouseEvent, GlobalContext);
 							context.Visuelembase.EndInputHandling(true, mouseEvent, Data, this, GlobalContext);
 						} else if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp) {
 							// Drag state is cleared before ApplyValueChange. As a result,
 							// RefreshContent no longer derives the value from the pointer once the
 							// release has been applied.
-							bool released = Data.InputData.Palette.blt(this, mouseEvent, GlobalContext);
+							bool released = Data.InputData.Palette.ReleaseSlotForElement(this, mouseEvent, GlobalContext);
 							if (released) {
 								Geometry.psk = false;
 								Geometry.psl = false;
@@ -2497,7 +2497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// on every event outside, so the highlighted SnapRect disappears once the
 						// pointer leaves.
 						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp) {
-							bool released = Data.InputData.Palette.blt(this, mouseEvent, GlobalContext);
+							bool released = Data.InputData.Palette.ReleaseSlotForElement(this, mouseEvent, GlobalContext);
 							if (released) {
 								Geometry.psk = false;
 							}

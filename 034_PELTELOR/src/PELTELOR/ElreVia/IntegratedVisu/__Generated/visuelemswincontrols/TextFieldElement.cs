@@ -2777,7 +2777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         {
                             if (insideElement)
                             {
-                                Data.InputData.Palette.blv(Owner, visuEvent, GlobalContext);
+                                Data.InputData.Palette.RegisterInputEvent(Owner, visuEvent, GlobalContext);
                                 CursorState.IsEnabled = true;
                                 CursorState.OffsetX = eventPoint.X;
                                 handled = ProcessCursorInput(eventPoint, caretOffset, 1, GlobalContext);

@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 if (globals.Visuelembase.jhq(visuEvent, GlobalContext))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent captureEvent = visuEvent;
-                    clientData.InputData.Palette.blv(element, captureEvent, GlobalContext);
+                    clientData.InputData.Palette.RegisterInputEvent(element, captureEvent, GlobalContext);
                 }
                 if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                 {
