@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Caption.__MOVE(context.Caption);
 			DrawState = (visuelembase.TimeValues)context.DrawState.__getDeepCopy(GlobalContext);
 			LinkState = (visuelembase.ElementFlags2)context.LinkState.__getDeepCopy(GlobalContext);
-			pay = (visuelembase.FontSettings)context.pay.__getDeepCopy(GlobalContext);
+			CaptionFont = (visuelembase.FontSettings)context.CaptionFont.__getDeepCopy(GlobalContext);
 			Tooltip.__MOVE(context.Tooltip);
 			DisplayMode = context.DisplayMode;
 			ItemOffset = (visuelembase.FilledColorScheme)context.ItemOffset.__getDeepCopy(GlobalContext);
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			DropDownArrow = (visuelembase.DisplayDefaults)context.DropDownArrow.__getDeepCopy(GlobalContext);
 			ArrowSpacing = context.ArrowSpacing;
 			ListBox = (visuelembase.TextStyle)context.ListBox.__getDeepCopy(GlobalContext);
-			pin = context.pin;
+			IsContentHidden = context.IsContentHidden;
 			IsReversed = context.IsReversed;
 			TooltipData = (visuelembase.ElementTexts)context.TooltipData.__getDeepCopy(GlobalContext);
 			ChildElement = context.ChildElement;
@@ -3039,7 +3039,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.FontStandard.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.FontStandard.GetString(),(IVisuStructFont)this.CaptionFont,(LongWrapper)null,GlobalContext);
 					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArrayFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
 					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArraySelectionFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
 					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
@@ -3106,7 +3106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						this.VisibleCount=(short)(this.VisibleRowCount);
 					}
-					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.IsContentHidden=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
 					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
 				}
 				this.ItemRect=(visuelembase.ShapePoint)(this.Position.__getDeepCopy(GlobalContext));

@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Caption.__MOVE(_from.Caption);
 			DrawState = (TimeValues)(_from.DrawState.__getDeepCopy(GlobalContext));
 			LinkState = (ElementFlags2)(_from.LinkState.__getDeepCopy(GlobalContext));
-			pay = (FontSettings)(_from.pay.__getDeepCopy(GlobalContext));
+			CaptionFont = (FontSettings)(_from.CaptionFont.__getDeepCopy(GlobalContext));
 			Tooltip.__MOVE(_from.Tooltip);
 			DisplayMode = _from.DisplayMode;
 			ItemOffset = (FilledColorScheme)(_from.ItemOffset.__getDeepCopy(GlobalContext));
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			DropDownArrow = (DisplayDefaults)(_from.DropDownArrow.__getDeepCopy(GlobalContext));
 			ArrowSpacing = _from.ArrowSpacing;
 			ListBox = (TextStyle)(_from.ListBox.__getDeepCopy(GlobalContext));
-			pin = _from.pin;
+			IsContentHidden = _from.IsContentHidden;
 			IsReversed = _from.IsReversed;
 			TooltipData = (visuelembase.ElementTexts)(_from.TooltipData.__getDeepCopy(GlobalContext));
 			ChildElement = _from.ChildElement;
@@ -1383,12 +1383,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						globals.Visuelembase.ResolveTextStyle(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 						useStyleSettings = false;
 					}
-					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
+					IsContentHidden = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
 					IsReversed = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
 				}
 				if (useStyleSettings)
 				{
-					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont)pay, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont)CaptionFont, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					ListBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					TextBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
