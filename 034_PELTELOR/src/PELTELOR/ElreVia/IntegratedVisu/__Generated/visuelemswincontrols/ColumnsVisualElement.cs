@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.BackColor = ((ColumnsVisualElement)obj).BackColor;
 			this.BorderColor = ((ColumnsVisualElement)obj).BorderColor;
 			this.TextColor = ((ColumnsVisualElement)obj).TextColor;
-			this.FillColor = ((ColumnsVisualElement)obj).FillColor;
+			this.AccentColor = ((ColumnsVisualElement)obj).AccentColor;
 			this.ElementData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((ColumnsVisualElement)obj).ElementData.__getDeepCopy(GlobalContext);
 			this.BorderStyle = ((ColumnsVisualElement)obj).BorderStyle;
 			this.BorderWidth = ((ColumnsVisualElement)obj).BorderWidth;

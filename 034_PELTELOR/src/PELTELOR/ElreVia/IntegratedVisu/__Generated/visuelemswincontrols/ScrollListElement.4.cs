@@ -173,8 +173,8 @@ state=GetItemAt(itemIndex, GlobalContext).GetState(GlobalContext);
 if(state!=f.Visuelembase.Constants2.NullObject && state.Items!=f.Visuelembase.Constants2.NullObject){
 CallArgs.ItemIndex=itemIndex;
 CallArgs.CallType=f.Visuelemswincontrols.CallCodes.ItemCall;
-CallArgs.Items=state.Items;
-CallArgs.Index=state.Index;
+CallArgs.Cells=state.Items;
+CallArgs.CellCount=state.Index;
 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
 GetItemAt(itemIndex, GlobalContext).ReleaseState(GlobalContext);
 }
@@ -421,7 +421,7 @@ ApplyPageStyle(renderer, (short)3, GlobalContext);
 }
 
 CallArgs.CallType=f.Visuelemswincontrols.CallCodes.RenderCall;
-CallArgs.Renderer=renderer;
+CallArgs.RenderHandler=renderer;
 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
 }
 }

@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.BackColor = source.BackColor;
             this.BorderColor = source.BorderColor;
             this.TextColor = source.TextColor;
-            this.FillColor = source.FillColor;
+            this.AccentColor = source.AccentColor;
             this.ElementData = (TextStyle)source.ElementData.__getDeepCopy(GlobalContext);
             this.BorderStyle = source.BorderStyle;
             this.BorderWidth = source.BorderWidth;
