@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			candidate = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCollectionProvider)entryWrapper.value;
 			if (hasEntry)
 			{
-				queued_event = candidate.hbw(GlobalContext);
+				queued_event = candidate.GetElements(GlobalContext);
 				// A queued event from the awi source ends dispatch and stays in the store, because
 				// hdh below is never reached.
 				if (queued_event.Source == __globalContext.Cmpvisuhandler.EventKind.MeasureResult)
@@ -741,7 +741,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// below.
 					while (hasLeaveEntry)
 					{
-						up_event = candidate.hbw(GlobalContext);
+						up_event = candidate.GetElements(GlobalContext);
 						// Once a queued event counts as the pointer leaving, a later event of this
 						// source with nonzero flags stops the drain and stays queued for a later
 						// cycle.
@@ -777,7 +777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					candidate = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCollectionProvider)touchWrapper.value;
 					if (hasTouchEntry)
 					{
-						up_event = candidate.hbw(GlobalContext);
+						up_event = candidate.GetElements(GlobalContext);
 						if (NeedsRefresh(up_event, GlobalContext))
 						{
 							ProcessEvent(up_event, command, commandParam, GlobalContext);
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// stops the loop and stays queued.
 				while (hasQueueEntry)
 				{
-					up_event = candidate.hbw(GlobalContext);
+					up_event = candidate.GetElements(GlobalContext);
 					if (!NeedsRefresh(up_event, GlobalContext))
 					{
 						break;

@@ -254,27 +254,6 @@ public interface IVisualisationSelector : PELTELOR.ElreVia.VisuGenerated.IVisuMa
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFilter
 	GetDialogs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
-public interface IElementVisitor
-{
-	/// <summary>
-	/// Each setter takes a link of a different interface type, so one visitor can hold one link of
-	/// each kind.
-	/// </summary>
-	bool
-	SetOwner(Cbv owner, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	bool
-	SetContainer(Bun container, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	bool
-	SetFirstLink(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IValueUpdater link, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	bool
-	SetChildLink(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementRefresher link, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	bool
-	SetSibling(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IMoveHandler link, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	bool
-	SetParentLink(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IEventSubscriber link, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	bool
-	SetSecondLink(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IRangeChecker link, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-}
 /// <summary>
 /// IVisuEventHandler already extends IVisuStateHandler, so listing IVisuStateHandler again adds no
 /// members. Each inherited member is implemented once.
@@ -515,16 +494,6 @@ public interface IFrameController : PELTELOR.ElreVia.VisuGenerated.IFrameManager
 	RemoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString elementName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short
 	GetElementCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-}
-/// interface of the visu element collection
-
-public interface IElementCollectionProvider : PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections.Fvd
-{
-	/// <summary>
-	/// Returns an Fvj. The interface itself extends Fvd.
-	/// </summary>
-	Fvj
-	GetCollection(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface ITickListener
 {
