@@ -15,6 +15,8 @@ namespace PELTELOR.ElreVia.ConvertedIECCode
     /// <summary>A converted block whose variables the host reads and writes by name.</summary>
     public interface IVariableOwner
     {
+        double GetValueAsDouble(string stVariable, IGlobalContext GlobalContext);
+        void WriteValueAsDouble(string stVariable, double value, IGlobalContext GlobalContext);
     }
 
     /// <summary>A converted block that uses a variable of the host.</summary>

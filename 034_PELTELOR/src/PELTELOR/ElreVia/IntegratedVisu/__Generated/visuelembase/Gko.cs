@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							euo.GlobalData.ChartMath.sc( global.Visuelembase.Cyv.dbu, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
 						}
 						
-						if (global.Visuelembase.CommandExecutor.fcb)
+						if (global.Visuelembase.EventFlags.fcb)
 						{
 							euo.InputData.Bindings.efe(GlobalContext);
 						}
@@ -947,7 +947,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = vk;
 				glv( epk, gmn, mouseEvent, GlobalContext);
 			}
-			global.Visuelembase.CommandExecutor.fhc.fhg(GlobalContext);
+			global.Visuelembase.EventFlags.fhc.fhg(GlobalContext);
 			return result;
 		}
 	}

@@ -2,9 +2,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// An interface of the element base library (CommandManager names it as a base; VisuContext.ParentContext and the converted program hold one).
-    /// It stood nowhere; no caller reads a member through it.
+    /// It stood nowhere. The callers run ExecuteByTag through VisuContext.ParentContext (old eau, the dialog managers'
+    /// CommandExecutor.Executor), which the registry sets to its CommandManager, and the visu manager hands it to the host.
     /// </summary>
-    public interface ICommandManager
+    public interface ICommandManager : PELTELOR.ElreVia.VisuGenerated.IInternCommandManagerBase
     {
+        long ExecuteByTag(short tag, PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters parameters, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -185,7 +185,7 @@ public virtual VisuGenerated.IInternCommandManagerBase GetInternCommandManagerBa
 	__GlobalContext __GLOBALS = (__GlobalContext)GlobalContext;
 	VisuGenerated.IInternCommandManagerBase result = null;
 
-	result = __GLOBALS.Visuelembase.EventFlags.eau;
+	result = __GLOBALS.Visuelembase.EventFlags.ParentContext;
 	return result;
 }
 

@@ -110,7 +110,7 @@ public virtual void Initialize(IGlobalContext GlobalContext)
 	// register all clients to all visus.
 	this.TableBuilder.SetElements(this.Elements, (Int16)(__GLOBALS.Visuelembase.VisuConstants2.CommandM + 1), GlobalContext);
 	// Published after the table is set, so readers of this global only see a built table.
-	__GLOBALS.Visuelembase.EventFlags.eau = this.TableBuilder;
+	__GLOBALS.Visuelembase.EventFlags.ParentContext = this.TableBuilder;
 }
 
 

@@ -560,7 +560,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 		// The command is forwarded to the shared manager under tag gzq. It counts as successful
 		// only when the manager returns exactly gyu; out-of-range tags, empty entries and other
 		// results all give false.
-		result = (System.Boolean)((context.Visuelembase.EventFlags.eau.ExecuteByTag(context.Visuelembase.VisuConstants2.CommandI, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.VisuConstants2.OriginX));
+		result = (System.Boolean)((context.Visuelembase.EventFlags.ParentContext.ExecuteByTag(context.Visuelembase.VisuConstants2.CommandI, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.VisuConstants2.OriginX));
 		return result;
 		}
 	}
@@ -731,7 +731,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.Boolean result = (System.Boolean)(false);
 		// This is the same forwarding as in TaggedGroup but under tag gzr, so the two groups reach
 		// different entries of the shared manager.
-		result = (System.Boolean)((context.Visuelembase.EventFlags.eau.ExecuteByTag(context.Visuelembase.VisuConstants2.CommandJ, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.VisuConstants2.OriginX));
+		result = (System.Boolean)((context.Visuelembase.EventFlags.ParentContext.ExecuteByTag(context.Visuelembase.VisuConstants2.CommandJ, (IVisu_InternCommandParameters)parameters, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == context.Visuelembase.VisuConstants2.OriginX));
 		return result;
 		}
 	}
