@@ -12,6 +12,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuContext EventFlags;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventHub EventHub;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuController VisuController;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuRegistry VisuRegistry;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement ZoomElement;
 
             /// <summary>
             /// Whether the region meets the area that this cycle paints, the client's invalid region (old name kiu;

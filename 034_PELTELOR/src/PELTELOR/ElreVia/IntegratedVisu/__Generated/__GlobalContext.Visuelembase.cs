@@ -91,6 +91,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public short BaseKind1, BaseKind2, BaseKind3, BaseKind4, BaseKind5, BaseKind6, BaseKind7;
             public short BaseMode1, BaseMode2, BaseMode3, BaseMode4, BaseMode5, BaseMode6, BaseMode7, BaseMode8;
             public bool SharedFlag1, SharedFlag2, BackgroundFlag;
+            /// <summary>The limit and the state values 0..5 (default 4) that the constructor sets beside the kinds and modes.</summary>
+            public short BaseLimit, BaseState0, BaseState1, BaseState2, BaseState3, BaseState4, BaseState5, BaseDefaultState;
+
+            /// <summary>The ModeValues that the constructor creates (moved in from the _3S visual_ele.cs, where alone it stood).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ModeValues ModeValues;
 
             /// <summary>
             /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the font
