@@ -175,6 +175,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
     {
         IVisuOnlineVariable RegisterVariable(IVisualElementIEC pVisElement, string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
+    /// <summary>An online manager that also registers a variable with a conversion (the text and edit box elements ask for it when a conversion is set).</summary>
+    public interface IVisuOnlineManager2 : IVisuOnlineManager
+    {
+        IVisuOnlineVariable RegisterVariableAndConversion(IVisualElementIEC pVisElement, string stVariable, string stConversion, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
 
     /// <summary>A registered variable: its last value read and the state of that read.</summary>
     public interface IVisuOnlineVariable
