@@ -97,6 +97,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// Whether two REAL ranges share a value, both ends inclusive, as TimeRangesOverlap for LINT
+            /// ranges (old name hez): a trace's view against its recorded span; an empty range from
+            /// EmptyInterval overlaps nothing.
+            /// </summary>
+            public bool Intersects(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return second.End >= first.Start & second.Start <= first.End;
+            }
+
+            /// <summary>
             /// The plot's vector difference first - second (old names rkf, pmv, hbd; the arrow of
             /// VisuPlotAxis calls it on the line where Daz calls pmv).
             /// </summary>

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	using System.Runtime.CompilerServices;
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
-	using Ado = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado;
+	using PlotInterval = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval;
 	
 	/// <summary>
 	/// Scales the X axis from hfc and each diagram's Y axis from hfd, either automatically or from
@@ -69,10 +69,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerable	plots = null;
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerator	plotEnumerator = null;
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlot	plot = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado	xRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado	yRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado	plotRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado	dataRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval	xRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval	yRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval	plotRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval	dataRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotInterval(GlobalContext);
 			float	margin = (float)0;
 			float	minY = (float)0;
 			float	maxY = (float)0;
@@ -81,8 +81,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			float	minLimit = (float)0;
 			
 			// Set range for X-Axis
-			xRange.had = (float)(0.0f);
-			xRange.hae = (float)(10000.0f);
+			xRange.Start = (float)(0.0f);
+			xRange.End = (float)(10000.0f);
 			maxLimit = (float)(float.MaxValue);
 			minLimit = (float)(-maxLimit);
 			axisEnumerator = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisEnumerator)hft.GetEnumerator(GlobalContext);
@@ -93,9 +93,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				if(((0 == axis.GetAxisType(GlobalContext)) != false))
 				{ 
 					xAxis = axis;
-					xRange.had = (float)(hfc.GetMinVal(GlobalContext));
+					xRange.Start = (float)(hfc.GetMinVal(GlobalContext));
 					// Max keeps the interval non-inverted when the settings give min > max.
-					xRange.hae = (float)(System.Math.Max((float)(hfc.GetMinVal(GlobalContext)), (float)(hfc.GetMaxVal(GlobalContext))));
+					xRange.End = (float)(System.Math.Max((float)(hfc.GetMinVal(GlobalContext)), (float)(hfc.GetMaxVal(GlobalContext))));
 					xAxis.SetRange((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval)(xRange), GlobalContext);
 					axis.SetUseTickMarkFixedDistance(hfc.IsTickMarkFixedSpacing(GlobalContext), GlobalContext);
 					break;
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			{ 
 				diagram = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram)diagramEnumerator.GetCurrent(GlobalContext);
 				// Each diagram starts from the hek range, so Y scaling is per diagram.
-				dataRange = (Ado)(__globalContext.Visufplot.hek(GlobalContext));
+				dataRange = (PlotInterval)(__globalContext.Visufplot.EmptyInterval(GlobalContext));
 				plots = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerable)diagram.GetPlots(GlobalContext);
 				plotEnumerator = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerator)plots.GetEnumerator(GlobalContext);
 				plotEnumerator.Reset(GlobalContext);
@@ -122,44 +122,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					// works for each Y-Axis; so only range of elements which are plotted via this Y-Axis are relevant
 					if(((0 == hfd.GetMode(GlobalContext)) != false))
 					{ 
-						plotRange = (Ado)((Ado)(plot.ComputeMinMaxY(GlobalContext)));
+						plotRange = (PlotInterval)((PlotInterval)(plot.ComputeMinMaxY(GlobalContext)));
 						// Plots with an inverted range, such as no visible samples, add nothing.
-						if(((plotRange.had <= plotRange.hae) != false))
+						if(((plotRange.Start <= plotRange.End) != false))
 						{ 
-							dataRange = (Ado)(__globalContext.Visufplot.hel(dataRange, plotRange, GlobalContext));
+							dataRange = (PlotInterval)(__globalContext.Visufplot.rrc(dataRange, plotRange, GlobalContext));
 						}
 						
 					}
 					
 				}
 				
-				yRange = (Ado)(__globalContext.Visufplot.hek(GlobalContext));
+				yRange = (PlotInterval)(__globalContext.Visufplot.EmptyInterval(GlobalContext));
 				// Mode 0 with data scales automatically; any other case uses the fixed settings.
-				if((((0 == hfd.GetMode(GlobalContext)) && (__globalContext.Visufplot.hey(dataRange, GlobalContext) == false)) != false))
+				if((((0 == hfd.GetMode(GlobalContext)) && (__globalContext.Visufplot.IsInvalidInterval(dataRange, GlobalContext) == false)) != false))
 				{ 
-					if((0f == __globalContext.Visufplot.hew(dataRange, GlobalContext)))
+					if((0f == __globalContext.Visufplot.rrh(dataRange, GlobalContext)))
 					{ 
 						// A zero-width range still needs a span: a value of 0 gets a margin of 1
 						// ([-1,1]), 10 gets 5 ([5,15]).
-						if((0f == dataRange.had))
+						if((0f == dataRange.Start))
 						{ 
 							margin = (float)(1.0f);
 						}
 						else
 						{ 
-							margin = (float)(System.Math.Abs(dataRange.had) * 0.5);
+							margin = (float)(System.Math.Abs(dataRange.Start) * 0.5);
 						}
 						
 					}
 					else
 					{ 
 						// Otherwise pad by 5% of the width: [0,100] becomes [-5,105].
-						margin = (float)(__globalContext.Visufplot.hew(dataRange, GlobalContext) * 0.05);
+						margin = (float)(__globalContext.Visufplot.rrh(dataRange, GlobalContext) * 0.05);
 					}
 					
 					// Clamp to the float range so the margin cannot overflow to infinity.
-					minY = (float)(System.Math.Max((float)minLimit, (float)(dataRange.had - margin)));
-					maxY = (float)(System.Math.Min((float)maxLimit, (float)(dataRange.hae + margin)));
+					minY = (float)(System.Math.Max((float)minLimit, (float)(dataRange.Start - margin)));
+					maxY = (float)(System.Math.Min((float)maxLimit, (float)(dataRange.End + margin)));
 					// If the span would reach about float.MaxValue, recenter it to just under
 					// maxLimit wide so max-min stays finite.
 					if((0.0F - minY > 0.999999999999998 * maxLimit - maxY))
@@ -178,14 +178,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					maxY = (float)(System.Math.Max((double)(hfd.GetMinVal(GlobalContext)), (double)(hfd.GetMaxVal(GlobalContext))));
 				}
 				
-				yRange.had = (float)(minY);
-				yRange.hae = (float)(maxY);
+				yRange.Start = (float)(minY);
+				yRange.End = (float)(maxY);
 				yAxis = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)diagram.GetAxisY(GlobalContext);
 				yAxis.SetRange((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval)(yRange), GlobalContext);
 				// The computed range is written back to the Y settings, so in automatic mode they
 				// hold the last auto range.
-				hfd.SetMinVal((float)(yRange.had), GlobalContext);
-				hfd.SetMaxVal((float)(yRange.hae), GlobalContext);
+				hfd.SetMinVal((float)(yRange.Start), GlobalContext);
+				hfd.SetMaxVal((float)(yRange.End), GlobalContext);
 				yAxis.SetUseTickMarkFixedDistance(hfd.IsTickMarkFixedSpacing(GlobalContext), GlobalContext);
 			}
 		}

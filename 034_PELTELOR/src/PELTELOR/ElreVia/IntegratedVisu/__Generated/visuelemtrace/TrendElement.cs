@@ -639,12 +639,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // precedence over ThirdChannel. The left edge uses the same precedence with order 2.
             if (3 == ElementBindings.SecondChannel.order && ElementBindings.SecondChannel.isEnabled)
             {
-                labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
+                labelRect = f.Visuelembase.ToVisuRectangle(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                 lright = labelRect.BottomRight.X;
             }
             else if (3 == ElementBindings.ThirdChannel.order && ElementBindings.ThirdChannel.isEnabled)
             {
-                labelRect = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
+                labelRect = f.Visuelembase.ToVisuRectangle(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
                 lright = labelRect.BottomRight.X;
             }
             result = lright;
@@ -869,12 +869,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			lleft = Bounds.X;
 			if (2 == ElementBindings.SecondChannel.order && ElementBindings.SecondChannel.isEnabled)
 			{
-				labelRect = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
+				labelRect = f.Visuelembase.ToVisuRectangle(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
 				lleft = labelRect.TopLeft.X;
 			}
 			else if (2 == ElementBindings.ThirdChannel.order && ElementBindings.ThirdChannel.isEnabled)
 			{
-				labelRect = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
+				labelRect = f.Visuelembase.ToVisuRectangle(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext);
 				lleft = labelRect.TopLeft.X;
 			}
 			result = lleft;
@@ -1343,7 +1343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // drawn.
             if (ElementBindings.FirstChannel.isEnabled)
             {
-                posRect = f.Visuelembase.sdb(ChildElements.StartTime.GetScale(GlobalContext), GlobalContext);
+                posRect = f.Visuelembase.ToVisuRectangle(ChildElements.StartTime.GetScale(GlobalContext), GlobalContext);
                 mce.Flags = 6;
                 mce.Entries = verts;
                 if (ElementBindings.FirstChannel.order == 1)
@@ -1355,7 +1355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[1].Y = verts[0].Y;
                     if (4 == ElementBindings.SecondChannel.order && ElementBindings.FirstChannel.isEnabled)
                     {
-                        posRect2 = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
+                        posRect2 = f.Visuelembase.ToVisuRectangle(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                         w2y = posRect2.BottomRight.Y;
                     }
                     else
@@ -1381,11 +1381,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[1].Y = verts[0].Y;
                     if (1 == ElementBindings.SecondChannel.order && ElementBindings.FirstChannel.isEnabled)
                     {
-                        posRect2 = f.Visuelembase.sdb(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
+                        posRect2 = f.Visuelembase.ToVisuRectangle(ChildElements.EndTime.GetDataSource(GlobalContext), GlobalContext);
                         w2x = posRect2.TopLeft.Y;
                         if (1 == ElementBindings.ThirdChannel.order)
                         {
-                            x1x = f.Visuelembase.sdb(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext).vn.vg;
+                            x1x = f.Visuelembase.ToVisuRectangle(ChildElements.Schedule.GetDataSource(GlobalContext), GlobalContext).TopLeft.Y;
                             // The smaller of the two values is used, so both bound parts lie
                             // inside the outline.
                             w2x = Math.Min(w2x, x1x);
