@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ctx = new ElementTexts(GlobalContext); 
 			amm = null; 
 			deu = new ArrayElement(GlobalContext); 
-			hmc = new Aei(GlobalContext); 
+			hmc = new PlotSeries(GlobalContext); 
 			amn = -1; 
 			hnb = 0; 
 			hnc = 0; 
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.ctx = ((ElementTexts)(source.ctx.__getDeepCopy(GlobalContext))); 
 			this.amm = source.amm; 
 			this.deu = ((ArrayElement)(source.deu.__getDeepCopy(GlobalContext))); 
-			this.hmc = ((Aei)(source.hmc.__getDeepCopy(GlobalContext))); 
+			this.hmc = ((PlotSeries)(source.hmc.__getDeepCopy(GlobalContext))); 
 			this.amn = source.amn; 
 			this.hnb = source.hnb; 
 			this.hnc = source.hnc; 
@@ -814,7 +814,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public ElementTexts ctx;
 		public VisuGenerated.IVisualisationIEC amm;
 		public ArrayElement deu;
-		public Aei hmc;
+		public PlotSeries hmc;
 		public System.Int32 amn;
 		public System.Int64 hnb;
 		public System.Int64 hnc;

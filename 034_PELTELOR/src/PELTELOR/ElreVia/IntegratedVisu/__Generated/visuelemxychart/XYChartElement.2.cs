@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									// points.
 									if (!axis.VisuSettings.NumberReplace.Equals(""))
 									{
-										valueElement.SetPoints(ChartState.AxisSettings[i].Curves, __GC.Visuelemxychart.ChartSizeLimits.abhe, GlobalContext);
+										valueElement.SetPoints(ChartState.AxisSettings[i].Curves, __GC.Visuelemxychart.ChartSizeLimits.MaxSize, GlobalContext);
 									}
 									else
 									{

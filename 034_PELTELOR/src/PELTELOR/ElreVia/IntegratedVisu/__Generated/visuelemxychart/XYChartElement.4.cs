@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                   values = segment.Values;
                   if ( !ReferenceEquals(values,ctx.Visuelembase.Constants2.NullObject) ) {
                      lineStyle = NormalizeMode( curve.VisuData.rkj, GlobalContext );
-                     lineWidth = curve.VisuData.vi;
+                     lineWidth = curve.VisuData.LineWidth;
                      color = curve.MinX&4294967295;
                      if ( curve.VisuData.aahb==0 ) {
                         if ( curve.VisuData.Rhn==0 ) {
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                            // The bar half-width is half the line width but at least 2. For
                            // example, a width of 3 gives 1, which is raised to 2, so the bar spans
                            // 4 pixels plus the centre.
-                           lineWidth = (short)(curve.VisuData.vi/2);
+                           lineWidth = (short)(curve.VisuData.LineWidth/2);
                            if ( lineWidth<(short)2 ) {
                               lineWidth = (short)2;
                            }

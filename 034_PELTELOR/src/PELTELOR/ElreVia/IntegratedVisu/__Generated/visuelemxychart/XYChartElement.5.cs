@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// a Y pixel. A Y outside the range from the plot top to the active
 							// area top is marked -1, which hides the label.
 							if (!isActiveAxis) {
-								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].dx,GlobalContext);
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].Value,GlobalContext);
 								if ((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y < (int)this.ChartState.TooltipHandle.TopLeft.Y | (int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y > (int)activeArea.TopLeft.Y) {
 									this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.Y = (short)-1;
 								}
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							} else {
 								// The active axis is the horizontal scale: dx maps to an X pixel,
 								// and labels start 2 pixels below the plot top.
-								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].dx,GlobalContext);
+								this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)plot.GetIndexAt((float)workingData.VisuSettings.Levels[(int)level - 1].Value,GlobalContext);
 								if ((int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X < (int)this.ChartState.TooltipHandle.TopLeft.X | (int)this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X > (int)this.ChartState.TooltipHandle.BottomRight.X) {
 									this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].MinPoint.X = (short)-1;
 								}

@@ -770,7 +770,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                             axis = ( visuelemxychart.XyChartAxisWorkingData ) DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
                             if ( ! ( axis == globals.Visuelembase.Constants2.NullObject ) ) {
                                 font = AxisStyles[AxisStyleIndex];
-                                for (levelIndex = 1; levelIndex <= globals.Visuelemxychart.ChartSizeLimits.abhe; levelIndex++) {
+                                for (levelIndex = 1; levelIndex <= globals.Visuelemxychart.ChartSizeLimits.MaxSize; levelIndex++) {
                                     if ( ChartState.AxisSettings[axisIndex].Curves[levelIndex - 1].Index == -1 ) {
                                         measureResult = MeasureLabelText( ChartState.AxisSettings[axisIndex].Labels[levelIndex - 1], ChartState.AxisSettings[axisIndex].Curves[levelIndex - 1], font, GlobalContext );
                                         // This check is the reverse of the ones above: the level
