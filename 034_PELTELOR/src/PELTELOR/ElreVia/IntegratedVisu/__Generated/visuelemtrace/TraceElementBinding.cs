@@ -278,15 +278,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             	// call is repeated on the next update.
             	if (!this.HasLeftLimit)
             	{
-            		this.HasLeftLimit = oGlobalContext.Visuelemtrace.tea(this.PrimaryValue, GlobalContext);
+            		this.HasLeftLimit = oGlobalContext.Visuelemtrace.LoadSource(this.PrimaryValue, GlobalContext);
             	}
             	if (!this.HasRightLimit)
             	{
-            		this.HasRightLimit = oGlobalContext.Visuelemtrace.tea(this.SecondaryValue, GlobalContext);
+            		this.HasRightLimit = oGlobalContext.Visuelemtrace.LoadSource(this.SecondaryValue, GlobalContext);
             	}
             	if (!this.HasStepLimit)
             	{
-            		this.HasStepLimit = oGlobalContext.Visuelemtrace.tea(this.TertiaryValue, GlobalContext);
+            		this.HasStepLimit = oGlobalContext.Visuelemtrace.LoadSource(this.TertiaryValue, GlobalContext);
             	}
             	// The child bindings are updated only after this element's own three checks, in
             	// the order value binding, then call binding.

@@ -141,11 +141,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             	// and only ResetState clears them.
             	if (!this.HasValueSet)
             	{
-            		this.HasValueSet = oGlobalContext.Visuelemtrace.tea(this.ValueElement, GlobalContext);
+            		this.HasValueSet = oGlobalContext.Visuelemtrace.LoadSource(this.ValueElement, GlobalContext);
             	}
             	if (!this.HasStateSet)
             	{
-            		this.HasStateSet = oGlobalContext.Visuelemtrace.tec(this.TextElement, GlobalContext);
+            		this.HasStateSet = oGlobalContext.Visuelemtrace.LoadSecondarySource(this.TextElement, GlobalContext);
             	}
             }
         }
