@@ -712,7 +712,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 
 			System.Boolean retVal = false;
-			retVal = elements.Columns[column].IsReadOnly;
+			retVal = elements.Columns[column].UseTemplate;
 			return retVal;
 		}
 
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override System.Int16 GetPageSize(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Int16 retVal = 0;
-			retVal = elements.Columns[column].PageSize;
+			retVal = elements.Columns[column].TextAlignment;
 			return retVal;
 		}
 
@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC retVal = null;
 			if (0 <= item & item < elements.Columns[column].GetChildCount(GlobalContext))
 			{
-				retVal = elements.Columns[column].GetChildElement(item, GlobalContext);
+				retVal = elements.Columns[column].GetCell(item, GlobalContext);
 			}
 			return retVal;
 		}
