@@ -1607,7 +1607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									else
 									{
 										remainingWidth-=columnWidth;
-										cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].osy);
+										cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].TextAlignment);
 										cell.Extra1=(short)(columnWidth);
 										// The last column is cut so it ends at the box edge. For
 										// example, 40 px left and a 60 px column give a width of
@@ -1702,7 +1702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							else
 							{
 								remainingWidth-=columnWidth;
-								cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].osy);
+								cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].TextAlignment);
 								cell.Extra1=(short)(columnWidth);
 								if(remainingWidth < 0)
 								{
@@ -2953,7 +2953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if(!(this.Core.elements.Columns[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
-							this.Core.elements.Columns[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.Columns[(int)column].pzi,GlobalContext);
+							this.Core.elements.Columns[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.Columns[(int)column].ChangesVariable,GlobalContext);
 							this.ColumnsPending=false;
 						}
 					}
