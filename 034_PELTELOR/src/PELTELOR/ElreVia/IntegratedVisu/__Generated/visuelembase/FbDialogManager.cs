@@ -1091,7 +1091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // the area the dialog covered.
                 vNewRect = BuildElementRect(vActiveDialogInList.Payload.Dialog, vDialogRect, vFlags, Client.IsPending && Client.HasFocus, GlobalContext);
                 InsertDialogRect(vActiveDialogInList.Payload.Dialog, vDialogRect, vNewRect, vActiveDialogInList.Payload.Timestamp, GlobalContext);
-                Client.GlobalData.DialogChangeCounter = (sbyte)(Client.GlobalData.DialogChangeCounter + 1);
+                Client.GlobalData.fig = (sbyte)(Client.GlobalData.fig + 1);
                 // vDest is still the index of the match here, because the break below stops the
                 // search. Removing the entry shifts the tracker entries above it down by one.
                 ElementTree.Tracker.RemoveAt(vDest, GlobalContext);
@@ -2708,7 +2708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           ret = vFoundIndex;
           // DialogChangeCounter is an sbyte, so the increment wraps past 127. Readers can use it
           // only to detect a change, not as a count.
-          pVisuClientData.GlobalData.DialogChangeCounter = (sbyte)(pVisuClientData.GlobalData.DialogChangeCounter + 1);
+          pVisuClientData.GlobalData.fig = (sbyte)(pVisuClientData.GlobalData.fig + 1);
           return ret;
         }
       }

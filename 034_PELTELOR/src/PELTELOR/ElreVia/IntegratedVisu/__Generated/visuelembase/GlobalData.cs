@@ -32,6 +32,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public short exd;
         public short exe;
         public bool eyq;
+        /// <summary>
+        /// The count of changes of what the client shows (raised on a new view, a frame's screen switch, a dialog opened or
+        /// closed: the moved-in dialog manager's DialogChangeCounter); fih keeps it at a press, and a release after a change is swallowed.
+        /// </summary>
         public sbyte fig;
         public sbyte fih;
         public bool fiq;
