@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		} //end of RefreshFrame
 		/// <summary>
 		/// StepCommand may rewrite the event. Its result is read back into touchEvent before the
-		/// contacts in Data.faq are walked.
+		/// contacts in Data.Anchor2 are walked.
 		/// </summary>
 		public virtual void ExecuteTouchToMouse(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, long commandParam, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent touchEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -576,10 +576,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (creator.HasAngle)
 			{
 				i = 0;
-				// Walks indices 0 through bmz-1. When bmz is 0 or less, neither loop runs.
-				while (!(i > creator.Data.faq.bmz - 1))
+				// Walks indices 0 through Level-1. When Level is 0 or less, neither loop runs.
+				while (!(i > creator.Data.Anchor2.Level - 1))
 				{
-					if (!(creator.Data.faq.fap[i].Index == 1))
+					if (!(creator.Data.Anchor2.Items[i].Index == 1))
 					{
 						IsLeftMouseClick = false;
 					}
@@ -592,14 +592,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					ClientData.InputData.Timers.bmg(GlobalContext);
 				}
 				i = 0;
-				while (!(i > creator.Data.faq.bmz - 1))
+				while (!(i > creator.Data.Anchor2.Level - 1))
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.LongWrapper timestampWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0L);
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstCoordinateWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper secondCoordinateWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 					// The timestamp and coordinate wrappers start at zero for each contact and are
 					// not read back here.
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent new_event = BuildEvent(creator.Data.faq.fap[i], timestampWrapper, firstCoordinateWrapper, secondCoordinateWrapper, GlobalContext);
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent new_event = BuildEvent(creator.Data.Anchor2.Items[i], timestampWrapper, firstCoordinateWrapper, secondCoordinateWrapper, GlobalContext);
 					SendEventToVisu(command, commandParam, new_event, GlobalContext);
 					i = (short)(i + 1);
 				}
@@ -1029,9 +1029,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// Returns false at the first contact whose Index is not 2. It also returns false
 				// when StepCommand reports no HasAngle. An empty contact list with HasAngle
 				// returns true.
-				while (!(i > creator.Data.faq.bmz - 1))
+				while (!(i > creator.Data.Anchor2.Level - 1))
 				{
-					if (!(creator.Data.faq.fap[i].Index == 2))
+					if (!(creator.Data.Anchor2.Items[i].Index == 2))
 					{
 						return result;
 					}
