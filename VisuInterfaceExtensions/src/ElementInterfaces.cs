@@ -493,8 +493,19 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     {
         void SetVisibility(bool visible, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface ITraceMgrVariable7 { }
-    public interface ITraceMgrVariable8 { }
+    /// <summary>A trace variable's curve: its type and its area filling (type, colour, alpha), as the trace's plot configuration reads them.</summary>
+    public interface ITraceMgrVariable7
+    {
+        short GetCurveType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetCurveFillingType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetCurveFillingColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetCurveFillingAlpha(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>A trace variable's gradient filling (read for filling type 2).</summary>
+    public interface ITraceMgrVariable8
+    {
+        IVisuStructTraceGradientColor GetCurveFillingGradient2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuFbConfigurationHelper { }
     public interface IVisuFbConfigurationHelper2 { }
     public interface IVisuFbOnlineHelper { }
