@@ -30,6 +30,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 return !float.IsNaN(value) && !float.IsInfinity(value);
             }
+
+            /// <summary>
+            /// The same for an LREAL (old name abhi, no other stands): the axis layout stops when its
+            /// computed min or max fails it, and the pixel-to-value pass keeps its old range then.
+            /// </summary>
+            public bool abhi(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return !double.IsNaN(value) && !double.IsInfinity(value);
+            }
         }
     }
 }

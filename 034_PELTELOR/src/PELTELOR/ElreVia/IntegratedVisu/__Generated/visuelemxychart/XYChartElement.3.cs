@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (global.Visuelemxychart.LoadImage(Caption, Footer, GlobalContext) < 0)  // IF
 							{
-								global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+								global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 								Footer.__MOVE(__GlobalContext.EmptyText);  // STRING[1]
 							}  // END_IF
 						}  // END_IF
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 								if (fontResult == -1)  // IF
 								{
-									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+									global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 								}  // END_IF
 							}  // END_IF
 						}  // END_IF
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (global.Visuelemxychart.LoadImage(new __IecString(80, axisData.Description), imageName, GlobalContext) < 0)  // IF
 									{
 										axisData.Tag = "";  // STRING[80]
-										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+										global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 									}
 									else
 									{
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
 										if (fontResult == -1)  // IF
 										{
-											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+											global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 										}  // END_IF
 									}  // END_IF
 								}  // END_IF

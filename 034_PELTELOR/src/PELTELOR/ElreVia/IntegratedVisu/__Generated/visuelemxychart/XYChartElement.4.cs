@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       if ( value>maxValue ) {
          if ( !aata ) {
             aata = true;
-            ctx.Visuelembase.ReportError( aaud, Accessor.GetMessageText( ctx.Visuelemxychart.MessageIds.MessageId26, false, GlobalContext ), ctx.Cmplog.EventFlags.FlagB, GlobalContext );
+            ctx.Visuelembase.ReportError( LogPrefix, Accessor.GetMessageText( ctx.Visuelemxychart.MessageIds.MessageId26, false, GlobalContext ), ctx.Cmplog.EventFlags.FlagB, GlobalContext );
          }
 
          result = maxValue;

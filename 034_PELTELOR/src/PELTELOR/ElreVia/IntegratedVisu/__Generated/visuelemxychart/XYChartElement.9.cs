@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // The message uses one-based curve numbers: index 0 is reported as
                             // curve 1.
                             curveNumber.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(((short)((index + ((short)(1)))))));
-                            context.Visuelembase.Gd(context.Visuelemxychart.abgi.aaud, Accessor.GetMessageText(context.Visuelemxychart.MessageIds.MessageId07, false, GlobalContext), curveNumber, 
+                            context.Visuelembase.Gd(context.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(context.Visuelemxychart.MessageIds.MessageId07, false, GlobalContext), curveNumber, 
                                       context.Cmplog.EventFlags.FlagC, GlobalContext);
                         }
                         else {

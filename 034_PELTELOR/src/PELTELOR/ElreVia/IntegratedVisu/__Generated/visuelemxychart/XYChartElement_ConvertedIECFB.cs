@@ -166,7 +166,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 		ListenerHandle = 0;
 		if (ListenerHandle == -1)
 		{
-			__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId02,true,GlobalContext),__gctx.Cmplog.EventFlags.FlagC,GlobalContext);
+			__gctx.Visuelembase.ReportError(LogPrefix,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId02,true,GlobalContext),__gctx.Cmplog.EventFlags.FlagC,GlobalContext);
 		}
 	}
 	// Hover state is set up only once and only when ItemMultiplier is positive. The computed size
@@ -180,7 +180,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 			HoverIndex = 0;
 			if (HoverIndex == -1)
 			{
-				__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId03,true,GlobalContext),__gctx.Cmplog.EventFlags.FlagC,GlobalContext);
+				__gctx.Visuelembase.ReportError(LogPrefix,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId03,true,GlobalContext),__gctx.Cmplog.EventFlags.FlagC,GlobalContext);
 			}
 		}
 	}
@@ -559,7 +559,7 @@ public virtual void ClientCreated(IVisuStructClientData clientData,IGlobalContex
 	// i goes past the last slot only when no free slot was found, and then a message is raised.
 	if (i > ClientSlotCount - 1)
 	{
-		__gctx.Visuelembase.ReportError(aaud,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId13,false,GlobalContext),__gctx.Cmplog.EventFlags.FlagB,GlobalContext);
+		__gctx.Visuelembase.ReportError(LogPrefix,Accessor.GetMessageText(__gctx.Visuelemxychart.MessageIds.MessageId13,false,GlobalContext),__gctx.Cmplog.EventFlags.FlagB,GlobalContext);
 	}
 }
 

@@ -581,7 +581,7 @@ using System.Drawing;
                             }
                         }
                     }
-                    __applContext.Visuelembase.Gd(__applContext.Visuelemxychart.abgi.aaud, this.Accessor.GetMessageText(messageId, false, GlobalContext), info, __applContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                    __applContext.Visuelembase.Gd(__applContext.Visuelemxychart.ChartDiagnosticInfo.Prefix, this.Accessor.GetMessageText(messageId, false, GlobalContext), info, __applContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             result = handled;
@@ -765,7 +765,7 @@ using System.Drawing;
             // ClientSlotCount, and an error message is reported.
             if ((slot > (this.ClientSlotCount - 1)))
             {
-                __applContext.Visuelembase.ReportError(this.aaud, this.Accessor.GetMessageText(__applContext.Visuelemxychart.MessageIds.MessageId13, false, GlobalContext), __applContext.Cmplog.EventFlags.FlagB, GlobalContext);
+                __applContext.Visuelembase.ReportError(this.LogPrefix, this.Accessor.GetMessageText(__applContext.Visuelemxychart.MessageIds.MessageId13, false, GlobalContext), __applContext.Cmplog.EventFlags.FlagB, GlobalContext);
             }
         }
         
