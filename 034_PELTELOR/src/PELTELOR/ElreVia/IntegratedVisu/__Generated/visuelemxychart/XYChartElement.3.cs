@@ -78,9 +78,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				forceTextUpdate = false;  // BOOL
 				// A language change sets forceTextUpdate. This makes every axis label, sub-label
 				// and title be rebuilt below even when the configured text is the same.
-				if (global.Stringutils.CompareChars(ChartState.Tooltip.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
+				if (global.Stringutils.CompareChars(ChartState.Tooltip.value, Data.GlobalData.ahj.value, GlobalContext) != 0)  // IF
 				{
-					ChartState.Tooltip.__MOVE(Data.Info.Language);  // STRING
+					ChartState.Tooltip.__MOVE(Data.GlobalData.ahj);  // STRING
 					forceTextUpdate = true;  // BOOL
 				}  // END_IF
 				// Only the 24 RGB bits of the configured colour are kept, so alpha comes only from
