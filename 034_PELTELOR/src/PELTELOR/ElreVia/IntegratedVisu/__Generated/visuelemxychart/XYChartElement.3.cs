@@ -881,18 +881,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// A title mode of 0 hides the title and sets its font size to 0. Any other
 					// mode shows the title, and it uses the ZAxisLabel font size only when
 					// ZAxisLabel is set.
-					if (TitleMode != 0)  // IF
+					if (SlotCount != 0)  // IF
 					{
 						style.ShowTitle = (bool)(true);  // BOOL
 						if (!((object)ZAxisLabel == global.Visuelembase.Constants2.NullObject))  // IF
 						{
-							style.TitleFontSize = (short)(ZAxisLabel.Info.FontSize);  // INT
+							style.MarkerKind = (short)(ZAxisLabel.GlobalData.ahn);  // INT
 						}  // END_IF
 					}
 					else
 					{
 						style.ShowTitle = (bool)(false);  // BOOL
-						style.TitleFontSize = (short)(0);  // INT
+						style.MarkerKind = (short)(0);  // INT
 					}  // END_IF
 					style.ShowMarkers = (bool)(IsLocked);  // BOOL
 				}  // END_IF

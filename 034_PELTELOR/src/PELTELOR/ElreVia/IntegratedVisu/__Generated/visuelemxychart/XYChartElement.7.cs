@@ -664,7 +664,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 return result;
             }
 
-            if (! ( aare == 0 ) & curveIndex == SelectedCurveIndex) {
+            if (! ( SlotCount == 0 ) & curveIndex == SelectedCurveIndex) {
                 return result;
             }
 
