@@ -78,9 +78,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				forceTextUpdate = false;  // BOOL
 				// A language change sets forceTextUpdate. This makes every axis label, sub-label
 				// and title be rebuilt below even when the configured text is the same.
-				if (global.Stringutils.CompareChars(ChartState.Tooltip.value, __IecString.__toCharArray(Data.Info.Language), GlobalContext) != 0)  // IF
+				if (global.Stringutils.CompareChars(ChartState.Tooltip.value, Data.GlobalData.ahj.value, GlobalContext) != 0)  // IF
 				{
-					ChartState.Tooltip.__MOVE(Data.Info.Language);  // STRING
+					ChartState.Tooltip.__MOVE(Data.GlobalData.ahj);  // STRING
 					forceTextUpdate = true;  // BOOL
 				}  // END_IF
 				// Only the 24 RGB bits of the configured colour are kept, so alpha comes only from
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (global.Visuelemxychart.LoadImage(Caption, Footer, GlobalContext) < 0)  // IF
 							{
-								global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+								global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 								Footer.__MOVE(__GlobalContext.EmptyText);  // STRING[1]
 							}  // END_IF
 						}  // END_IF
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								ChartState.AxisSettings[(int)(i)].MainPoint.Width = (short)(0);  // INT
 								if (fontResult == -1)  // IF
 								{
-									global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+									global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 								}  // END_IF
 							}  // END_IF
 						}  // END_IF
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (global.Visuelemxychart.LoadImage(new __IecString(80, axisData.Description), imageName, GlobalContext) < 0)  // IF
 									{
 										axisData.Tag = "";  // STRING[80]
-										global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+										global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId17, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 									}
 									else
 									{
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										ChartState.AxisSettings[(int)(i)].Points[j - 1].Width = (short)(0);  // INT
 										if (fontResult == -1)  // IF
 										{
-											global.Visuelembase.ReportError(global.Visuelemxychart.Components.XyChart, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
+											global.Visuelembase.ReportError(global.Visuelemxychart.ChartDiagnosticInfo.Prefix, Accessor.GetMessageText(global.Visuelemxychart.MessageIds.MessageId18, true, GlobalContext), global.Cmplog.EventFlags.FlagC, GlobalContext);
 										}  // END_IF
 									}  // END_IF
 								}  // END_IF
@@ -881,18 +881,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// A title mode of 0 hides the title and sets its font size to 0. Any other
 					// mode shows the title, and it uses the ZAxisLabel font size only when
 					// ZAxisLabel is set.
-					if (TitleMode != 0)  // IF
+					if (SlotCount != 0)  // IF
 					{
 						style.ShowTitle = (bool)(true);  // BOOL
 						if (!((object)ZAxisLabel == global.Visuelembase.Constants2.NullObject))  // IF
 						{
-							style.TitleFontSize = (short)(ZAxisLabel.Info.FontSize);  // INT
+							style.MarkerKind = (short)(ZAxisLabel.GlobalData.ahn);  // INT
 						}  // END_IF
 					}
 					else
 					{
 						style.ShowTitle = (bool)(false);  // BOOL
-						style.TitleFontSize = (short)(0);  // INT
+						style.MarkerKind = (short)(0);  // INT
 					}  // END_IF
 					style.ShowMarkers = (bool)(IsLocked);  // BOOL
 				}  // END_IF
