@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		
 		/// <summary>
 		/// Sets X to x, and Y to the table height signed by negative. If x is outside
-		/// -Radius2..Radius2, or |x| is above lxh, the coordinates get the value mdw instead.
+		/// -Radius2..Radius2, or |x| is above MeterThresholds.RefreshMs, the coordinates get the value MeterDefaults.MaxValue instead.
 		/// </summary>
 		public virtual void SetTablePoint(short x, bool negative, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

@@ -1080,7 +1080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // Inset used for square-style ticks. Example: border width 6 gives 6/3+2 = 4 pixels.
             thickness = (short)(Range.BorderWidth / 3 + 2);
             // With Divisions 1 the minor ticks start at the inner radius and extend outward by
-            // (outer-inner)/mct. Otherwise they hang inward from the outer radius by the same
+            // (outer-inner)/MeterFactors.Gain. Otherwise they hang inward from the outer radius by the same
             // length.
             if (Range.Divisions == 1) {
                 outerLength = __Predefined.__ConversionFunctions.DINT_TO_INT((int) ((OuterRadius - InnerRadius) / globalContext.Visuelemmeter.MeterFactors.Gain + InnerRadius));

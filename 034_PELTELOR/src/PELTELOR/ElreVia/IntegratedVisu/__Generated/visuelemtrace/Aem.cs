@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			while((diagramEnumerator.MoveNext(GlobalContext) != false))
 			{ 
 				diagram = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram)diagramEnumerator.GetCurrent(GlobalContext);
-				// Each diagram starts from the hek range, so Y scaling is per diagram.
+				// Each diagram starts from the EmptyInterval range, so Y scaling is per diagram.
 				dataRange = (PlotInterval)(__globalContext.Visufplot.EmptyInterval(GlobalContext));
 				plots = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerable)diagram.GetPlots(GlobalContext);
 				plotEnumerator = (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotEnumerator)plots.GetEnumerator(GlobalContext);
