@@ -1,18 +1,18 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.alarmmanager
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 {
 	public class Amz
 	{
 	    public short jfd;
-	    public _3S.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jns;
+	    public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jns;
 	    public bool jnt;
 	    public bool jnu;
 	    public bool jnv;
 	    public bool jnw;
-	    public _3S.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jnx;
-	    public _3S.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jny;
+	    public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jnx;
+	    public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jny;
 	
 	public Amz(IGlobalContext GlobalContext) 
 	        {
