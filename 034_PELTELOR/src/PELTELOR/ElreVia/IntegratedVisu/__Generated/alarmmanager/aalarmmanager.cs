@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			joy.FromString("ss", GlobalContext)/* Time Seconds                       */;
 			joz.FromString("ms", GlobalContext)/* Time Milliseconds                  */;
 			jpa.FromString("tt", GlobalContext)/* Time AM/PM Indicator ("AM" or "PM") */;
-			jno(g.Alarmmanager.Ams.jnd, GlobalContext);
+			jno(g.Alarmmanager.Messages.TimeFormat, GlobalContext);
 			return Result;
         }
 
