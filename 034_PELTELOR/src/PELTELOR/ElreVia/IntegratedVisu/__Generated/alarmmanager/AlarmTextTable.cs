@@ -120,19 +120,19 @@ __GlobalContext _globalContext = (__GlobalContext)GlobalContext;
   ZoneColumnB = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(14, 17L, GlobalContext);
   ZoneColumnC = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(12, 17L, GlobalContext);
   // Each of the four column arrays is created with 13 entries.
-  SeverityColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_48(
+  SeverityColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_55(
     new int[] {13},
 
   GlobalContext);
-  StateColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_48(
+  StateColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_55(
     new int[] {13},
 
   GlobalContext);
-  TimeColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_48(
+  TimeColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_55(
     new int[] {13},
 
   GlobalContext);
-  TextColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_48(
+  TextColumns = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_55(
     new int[] {13},
 
   GlobalContext);

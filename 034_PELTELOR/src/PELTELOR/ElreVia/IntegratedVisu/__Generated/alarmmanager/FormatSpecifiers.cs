@@ -42,11 +42,11 @@ public partial class FormatSpecifiers {
   AltWideStringFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(8, 17L, GlobalContext);
   // Five entries, one per format index. Every index read through Tvx must stay within 0..4, or the
   // assignments below throw IndexOutOfRangeException.
-  IntFormats = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_48(
+  IntFormats = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_55(
     new int[] {5},
 
   GlobalContext);
-  AltFormats = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_48(
+  AltFormats = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_55(
     new int[] {5},
 
   GlobalContext);

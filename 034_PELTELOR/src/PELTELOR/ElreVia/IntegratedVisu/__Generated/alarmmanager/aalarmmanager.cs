@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			specs[0] = new Amz(GlobalContext);specs[1] = new Amz(GlobalContext);specs[2] = new Amz(GlobalContext);specs[3] = new Amz(GlobalContext);specs[4] = new Amz(GlobalContext);specs[5] = new Amz(GlobalContext);
 			short column = (short)(0);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString formatString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, 16, GlobalContext);
-			char[] buffer = __ArrayCopy.__CREATE_20(new[]{50}, GlobalContext);
+			char[] buffer = __ArrayCopy.__CREATE_29(new[]{50}, GlobalContext);
 			SbyteWrapper specCount = new SbyteWrapper((sbyte)(0));
 			short status = (short)(0);
 			/* * 
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			}
 			/* * 
 			 * Create a format string */
-			formatString.cmd(buffer, __ConversionFunctions.INT_TO_UINT(jnn), 16, GlobalContext);
+			formatString.SetBuffer(buffer, __ConversionFunctions.INT_TO_UINT(jnn), 16, GlobalContext);
 			formatString.FromString(ihq.GetString(), GlobalContext);
 			specCount = new SbyteWrapper((sbyte)(0));
 			// The specifier count is 1 + jks - jkr, so codes 60 to 65 give 6. At most jpb (6)
@@ -312,7 +312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
         public Ang(IGlobalContext GlobalContext) { __GlobalContext g = (__GlobalContext)GlobalContext; arm(false, false, GlobalContext); }
         public virtual void __init (IGlobalContext GlobalContext)
         {
-            __GlobalContext g = (__GlobalContext)GlobalContext; jph = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(4, 16, GlobalContext); jpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(6, 16, GlobalContext); jpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(6, 17, GlobalContext); jpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(8, 17, GlobalContext); jpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(12, 17, GlobalContext); jpn = __ArrayCopy.__CREATE_34(new[]{3}, GlobalContext); jpo = __ArrayCopy.__CREATE_34(new[]{3}, GlobalContext);
+            __GlobalContext g = (__GlobalContext)GlobalContext; jph = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(4, 16, GlobalContext); jpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(6, 16, GlobalContext); jpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(6, 17, GlobalContext); jpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(8, 17, GlobalContext); jpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(12, 17, GlobalContext); jpn = __ArrayCopy.__CREATE_55(new[]{3}, GlobalContext); jpo = __ArrayCopy.__CREATE_55(new[]{3}, GlobalContext);
         }
 
         public virtual bool arm (bool biy, bool baj, IGlobalContext GlobalContext)
