@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                     if(HasPendingAck( GlobalContext ) && IsSelectionEnabled( GlobalContext ))
                     {
-                        Rows.PaintScrollBars(nb | udiScrollBarMask,                         Data,                         Handler,                         now,                         BottomLink,                         FifthDescriptor,                         bScrollDownBy1,                         bScrollUpBy1, GlobalContext);
+                        Rows.PaintScrollBars(nb | udiScrollBarMask,                         Data,                         Handler,                         SeventhDescriptor,                         BottomLink,                         FifthDescriptor,                         bScrollDownBy1,                         bScrollUpBy1, GlobalContext);
                     }
                     // Error code 30440 from the last call shows the disk error text across the
                     // element.

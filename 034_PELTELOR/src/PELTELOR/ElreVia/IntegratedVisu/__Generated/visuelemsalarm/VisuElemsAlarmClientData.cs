@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int[] dimensions = new int[1];
 			dimensions[0] = 1;
 			// Values starts as an array whose single dimension is 1, not empty.
-			this.Values = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_9(dimensions, GlobalContext);
+			this.Values = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_13(dimensions, GlobalContext);
 			this.Data = new Rsm(GlobalContext);
 		}
 		
