@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 				__di_size[0] = 20;
 				// Both arrays are created with 20 elements, but __init only writes -1 into indices
 				// 0 to 9.
-				Items = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1<short>(__di_size, GlobalContext);
+				Items = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(__di_size, GlobalContext);
 			} //Items;
 			// Indices 10 to 19 keep whatever __CREATE_1 puts there; only the first ten are set to
 			// -1.
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			{
 				int[] __di_size = new int[1];
 				__di_size[0] = 20;
-				ItemStates = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1<short>(__di_size, GlobalContext);
+				ItemStates = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(__di_size, GlobalContext);
 			} //ItemStates;
 			ItemStates[0] = -1;
 			ItemStates[1] = -1;
@@ -134,8 +134,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 			Format.__MOVE(__local.Format);
 			// The target array is the one created in __init, so both arrays must already exist and
 			// hold 20 elements each before this runs.
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE<short>(__local.Items, Items, GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE<short>(__local.ItemStates, ItemStates, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__local.Items, Items, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__local.ItemStates, ItemStates, GlobalContext);
 		} //__MOVE;
 		/// <summary>
 		/// initRetains and inCopyCode are ignored. This always reinitialises every field and always
