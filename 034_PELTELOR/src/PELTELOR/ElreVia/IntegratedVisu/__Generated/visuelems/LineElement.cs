@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			style = new Hm(GlobalContext);
 			layout = new ScaleState(GlobalContext);
 			textSource = new ElementTexts(GlobalContext);
-			fontLayout = g.Visuelembase.Commands.zj;
+			fontLayout = g.Visuelembase.Commands.Texts;
 			shape = null;
 			caption = null;
 			tooltip = null;
@@ -1941,13 +1941,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				}
 				// When bbh is set, the raw buffer is drawn with the visualisation namespace.
 				// Otherwise the caption is converted first.
-				if (g.Visuelembase.Commands.bbh) {
-					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
+				if (g.Visuelembase.Commands.IsDirty) {
+					Data.GlobalData.ChartMath.bcm(bounds, textStyle.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), textBuffer, text.Caption, g.Visuelembase.Commands.IsPaused, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), Data, target, GlobalContext);
 				} else {
 					ElementTexts texts=text;
 					char[] converted=g.Visuelembase.Caa(caption, Visualisation, texts, GlobalContext);
 					displayText=converted;
-					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.zm, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawCharText(bounds, textStyle.Font, displayText, g.Visuelembase.Commands.IsPaused, unchecked(unchecked(unchecked((textStyle.Style)|(textStyle.Size))|(g.Visuelembase.Constants2.biy))|(textStyle.Alignment)), true, Data, target, GlobalContext);
 				}
 			}
 			return DrawLine;
@@ -2091,7 +2091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool ReleaseRegistration = false;
 			if (!(inCopyCode)) {
 				if (!(registrationId==-1)) {
-					g.Visuelembase.Commands.Pump.ml(registrationId, GlobalContext);
+					g.Visuelembase.Commands.Pump.Release(registrationId, GlobalContext);
 					registrationId=0;
 				}
 			}
@@ -2196,7 +2196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			bool HandleInput = false;
 			VisuFbInputBase handler=inputHandler;
 			bool handled = false;
-			if (!(inputHandler==g.Visuelembase.Constants2.NullObject) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.Constants2.InputSource|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.EventKind.aks)) {
+			if (!(inputHandler==g.Visuelembase.Constants2.NullObject) & (((VisuEvent)(inputEvent)).Source==g.Visuelembase.Constants2.InputSource|((VisuEvent)(inputEvent)).Source==g.Cmpvisuhandler.EventKind.DialogClosed)) {
 				HandleInput=inputHandler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 				return HandleInput;
 			}

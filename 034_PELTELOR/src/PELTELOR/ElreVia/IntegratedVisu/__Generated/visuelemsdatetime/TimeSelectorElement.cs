@@ -1151,7 +1151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				if (!(ClientDataId == ((int)(-1))))
 				{
-					gctx_0.Visuelembase.Commands.Pump.ml(ClientDataId, GlobalContext);
+					gctx_0.Visuelembase.Commands.Pump.Release(ClientDataId, GlobalContext);
 					ClientDataId = (int)0;
 				}
 			}
