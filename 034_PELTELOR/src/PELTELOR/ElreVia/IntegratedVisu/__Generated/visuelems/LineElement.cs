@@ -1539,7 +1539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 						g.Visuelembase.Cgk(updateRect, (short)1, (float)g.Visuelembase.gnk(Data, GlobalContext), GlobalContext);
 					}
 					ShortWrapper flagsWrapper=new ShortWrapper((short)0);
-					g.Visuelembase.Deq(updateRect, Data.InputData.afe, (short)0, (IElementLayoutHandler)this, flagsWrapper, GlobalContext);
+					g.Visuelembase.Deq(updateRect, Data.InputData.Animation, (short)0, (IElementLayoutHandler)this, flagsWrapper, GlobalContext);
 					redrawFlags=flagsWrapper.value;
 					// Clipping to the current clip rectangle happens after the layout handler has
 					// adjusted the area, so the clip limits the final result.

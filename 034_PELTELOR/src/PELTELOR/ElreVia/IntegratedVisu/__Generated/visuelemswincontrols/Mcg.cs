@@ -2358,7 +2358,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 								mhg = (IECINT)(-1);
 								g.Visuelembase.ShapeToRectangle(mci, rcTemp, GlobalContext);
 								Data.GlobalData.ChartMath.EnumerateElements(rcTemp, GlobalContext);
-								Data.InputData.afe.TempStore = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
+								Data.InputData.Animation.TempStore = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
 							}
 							else

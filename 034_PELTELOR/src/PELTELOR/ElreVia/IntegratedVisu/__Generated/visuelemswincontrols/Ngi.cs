@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          __GlobVarAccess.Visuelembase.ShapeToRectangle(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          Data.GlobalData.ChartMath.EnumerateElements(VAR_tmp_78,GlobalContext);
-         Data.InputData.afe.TempStore = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
+         Data.InputData.Animation.TempStore = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {
