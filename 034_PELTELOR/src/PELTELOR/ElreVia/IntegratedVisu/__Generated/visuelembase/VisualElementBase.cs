@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.Active = true;
             // The source point is deep-copied so that later changes to the timer's point do not
             // move the stored tooltip position.
-            this.Source = ((cmpvisuhandler.VisuPoint)(inputData.Timers.gak.__getDeepCopy(GlobalContext)));
+            this.Source = ((cmpvisuhandler.VisuPoint)(inputData.Timers.Handler.__getDeepCopy(GlobalContext)));
             text = inputData.Timers.GetTooltip(GlobalContext);
             this.CurrentElement = ((IVisualElementIEC)(element.value));
             target.nn(this.Source, text, flags, GlobalContext);

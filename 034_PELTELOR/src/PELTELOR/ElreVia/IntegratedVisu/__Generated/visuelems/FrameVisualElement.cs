@@ -1264,7 +1264,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					Data.GlobalData.Canvas.Invalidate(recVirt, GlobalContext);
 					// The repaint counter is raised only when there are several screens and the
 					// stored point lies inside the frame.
-					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.Cj(Data.InputData.Timers.gak, recVirt, GlobalContext))) {
+					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.Cj(Data.InputData.Timers.Handler, recVirt, GlobalContext))) {
 						Data.GlobalData.fig++;
 					} // if
 					RefreshRootRegionFlags(false, GlobalContext);
@@ -2639,8 +2639,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			if (! isInputEvent) {
 				if ((visibleComponent) && (__result)) {
-					Data.InputData.Palette.euz(GlobalContext);
-					Data.InputData.Timers.euz(GlobalContext);
+					Data.InputData.Palette.IncrementNesting(GlobalContext);
+					Data.InputData.Timers.IncrementNesting(GlobalContext);
 				} // if
 				
 				// The layout handler receives the key before the child, and a handled key is not
@@ -2676,8 +2676,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 
 				if ((visibleComponent) && (__result)) {
-					Data.InputData.Palette.euu(GlobalContext);
-					Data.InputData.Timers.euu(GlobalContext);
+					Data.InputData.Palette.DecrementNesting(GlobalContext);
+					Data.InputData.Timers.DecrementNesting(GlobalContext);
 				} // if
 				
 			} // if
