@@ -2422,7 +2422,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 					if ((dja = (Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IShortPairHandler) != null) {
 						aR = __globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
-						dja.dhx((short)(aR.BottomRight.X - aR.TopLeft.X), (short)(aR.BottomRight.Y - aR.TopLeft.Y), GlobalContext);
+						dja.SetPosition((short)(aR.BottomRight.X - aR.TopLeft.X), (short)(aR.BottomRight.Y - aR.TopLeft.Y), GlobalContext);
 					} // if
 					sizeVirt = ( (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetSize((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					if (IsElementVisible(ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], GlobalContext)) {
