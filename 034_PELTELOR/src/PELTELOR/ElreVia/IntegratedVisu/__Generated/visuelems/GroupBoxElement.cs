@@ -1880,11 +1880,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[1].Y = tmcrFrame[0].Y;
             tpc.Count = ((short)(2));
             tpc.Points = tmcrFrame;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             tmcrFrame[0].X = tmcrFrame[1].X;
             tmcrFrame[0].Y = tmcrFrame[1].Y;
             tmcrFrame[1].Y = ((short)(rect.Items[((int)(3))].Y));
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             tmcrFrame[0].X = ((short)(((rect.Items[((int)(2))].X - 1) 
                         - 0)));
             tmcrFrame[0].Y = ((short)(((rect.Items[((int)(0))].Y 
@@ -1894,7 +1894,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         - 0)));
             tmcrFrame[1].Y = ((short)(((rect.Items[((int)(3))].Y - 1) 
                         - 0)));
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // The line to the right of the caption starts after the caption gap, but never beyond
             // right − 5. A caption wider than the box therefore cannot push the start past the
             // end.
@@ -1906,7 +1906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[1].X = ((short)(((rect.Items[((int)(2))].X - 1) 
                         - 0)));
             tmcrFrame[1].Y = tmcrFrame[0].Y;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // Narrows the rectangle by 1 px on the left before the corner arcs, so the arcs line
             // up with the left edge drawn above.
             f.Visuelembase.DeflateRegion(rect, 1, 0, -1, 0, GlobalContext);
@@ -1922,7 +1922,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[1].X = ((short)(((rect.Items[((int)(2))].X + 1) 
                         - px)));
             tmcrFrame[1].Y = ((short)(rect.Items[((int)(2))].Y));
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             tmcrFrame[0].X = ((short)(((tmcrFrame[1].X - 1) - 1)));
             tmcrFrame[0].Y = ((short)(((tmcrFrame[1].Y - 1) - px)));
             tmcrFrame[1].X = ((short)(((tmcrFrame[0].X + 1) + px)));
@@ -2168,7 +2168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[1].Y = tmcrFrame[0].Y;
             tpc.Count = ((short)(2));
             tpc.Points = tmcrFrame;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // upper left corner
             tmcrFrame[0].X = rect.Items[0].X;
             tmcrFrame[0].Y = ((short)((rect.Items[0].Y + (ContentRect.Extra2 / 2))));
@@ -2183,7 +2183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)(((tmcrFrame[0].Y + px) - 1)));
             tmcrFrame[1].X = tmcrFrame[0].X;
             tmcrFrame[1].Y = ((short)(((rect.Items[3].Y + 1) - px)));
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // lower left corner
             tmcrFrame[0].X = tmcrFrame[1].X;
             tmcrFrame[0].Y = ((short)((tmcrFrame[1].Y - 2)));
@@ -2196,7 +2196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = rect.Items[2].Y;
             tmcrFrame[1].X = ((short)(((rect.Items[2].X + 1) - px)));
             tmcrFrame[1].Y = rect.Items[2].Y;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // lower right corner
             tmcrFrame[0].X = ((short)((tmcrFrame[1].X - 2)));
             tmcrFrame[0].Y = ((short)(((tmcrFrame[1].Y - 1) - px)));
@@ -2209,7 +2209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)((((rect.Items[0].Y + (ContentRect.Extra2 / 2)) - 1) + px)));
             tmcrFrame[1].X = rect.Items[2].X;
             tmcrFrame[1].Y = ((short)(((rect.Items[3].Y + 1) - px)));
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             // upper right corner
             tmcrFrame[0].X = ((short)(((tmcrFrame[0].X - 1) - px)));
             tmcrFrame[0].Y = ((short)(((tmcrFrame[0].Y + 1) - px)));
@@ -2223,7 +2223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[0].Y = ((short)((rect.Items[0].Y + (ContentRect.Extra2 / 2))));
             tmcrFrame[1].X = ((short)(((rect.Items[2].X + 1) - px)));
             tmcrFrame[1].Y = tmcrFrame[0].Y;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             return result;
         }
         
@@ -2550,7 +2550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[7].Y = tmcrFrame[6].Y;
             tpc.Count = ((short)(8));
             tpc.Points = tmcrFrame;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             tempMixinterpolation = f.Visuelembase.AdjustBrightness(this.LastChecksum, 64, GlobalContext) & 
                         4294967295L;
             colors.SecondaryColor = tempMixinterpolation & 4294967295L;
@@ -2579,7 +2579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Count drops to 6 but Points still refers to the same 8-entry array. Entries 6 and 7
             // are simply not drawn.
             tpc.Count = ((short)(6));
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             return result;
         }
         
@@ -2652,7 +2652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             tmcrFrame[5].Y = tmcrFrame[4].Y;
             tpc.Count = ((short)(6));
             tpc.Points = tmcrFrame;
-            Data.GlobalData.ChartMath.DrawPolyline(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
+            Data.GlobalData.ChartMath.DrawPolygonEdges(tpc, 1, look, colors, true, true, Data, target, GlobalContext);
             return result;
         }
         
