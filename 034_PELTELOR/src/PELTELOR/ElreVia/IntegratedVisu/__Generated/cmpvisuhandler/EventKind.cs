@@ -32,6 +32,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long ako;
         public long akq;
         public long akr;
+        /// <summary>The close of a dialog (old aks: Fcr marks the close event with it, and the inputs hand it to the element's input
+        /// with the dialog in Flags). No line gives its value: this build's own, the power of two after akr in the old names' run.</summary>
+        public long DialogClosed;
         /// <summary>E_VisuInput_Capture (Uqs.cs names it on its line): the capture event.</summary>
         public long awh;
         /// <summary>
@@ -59,6 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.ako = 512;
             this.akq = 2048;
             this.akr = 4096;
+            this.DialogClosed = 8192;
             this.awh = 1048576;
             this.akz = 1;
             this.ExactSizeVersion = 2;

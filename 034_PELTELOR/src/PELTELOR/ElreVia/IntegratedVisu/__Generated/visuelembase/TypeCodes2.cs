@@ -43,6 +43,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public short AccessNone;
 		public short DefaultPrecision;
 		public long MaxSize;
+		/// <summary>
+		/// The element-info request codes that the elements compare RequestedInfo with (zb the element number, Param1, that
+		/// the frames hand their children; za the pointer's look over an element; zd, ToggleState the input-disabled flag, ...)
+		/// and aqd, the result of an element that leaves a request to HandleElementInfo. No line gives their values: they are
+		/// this build's own, distinct from each other, from TypeReference (22, the dialog scaling request) and aqd from the
+		/// results AccessRead..AccessNone, numbered in the order that their old names run (yu..ze, anz..bjf, cwe..dlz).
+		/// </summary>
+		public short yu;
+		public short yv;
+		public short yw;
+		public short yx;
+		public short yy;
+		public short za;
+		public short zb;
+		public short zd;
+		public short ze;
+		public short anz;
+		public short bbf;
+		public short EditElement;
+		public short bjd;
+		public short DialogProperties;
+		public short ToggleState;
+		public short cwe;
+		public short dez;
+		public short dly;
+		public short dlz;
+		public short aqd;
 
 		public TypeCodes2(IGlobalContext GlobalContext) {
 			TypeNone = (short) 0;
@@ -84,6 +111,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			DefaultPrecision = (short) 10;
 			// Stored as long because 65536 is one past the largest short value.
 			MaxSize = (long) 65536;
+			yu = (short) 1;
+			yv = (short) 2;
+			yw = (short) 3;
+			yx = (short) 4;
+			yy = (short) 5;
+			za = (short) 7;
+			zb = (short) 8;
+			zd = (short) 10;
+			ze = (short) 11;
+			anz = (short) 12;
+			bbf = (short) 13;
+			EditElement = (short) 14;
+			bjd = (short) 15;
+			DialogProperties = (short) 16;
+			ToggleState = (short) 17;
+			cwe = (short) 23;
+			dez = (short) 24;
+			dly = (short) 25;
+			dlz = (short) 26;
+			aqd = (short) 4;
 		}
 		public void __Init(IGlobalContext GlobalContext) {
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
