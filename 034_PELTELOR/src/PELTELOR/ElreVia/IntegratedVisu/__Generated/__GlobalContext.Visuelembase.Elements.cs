@@ -75,6 +75,132 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				state.Element = element;
 				return SetFocusedItem(clientData, state, rect, primary, secondary, level, GlobalContext);
 			}
+
+			/// <summary>
+			/// The client, event and element of the last input handling reported handled (BeginInputHandling,
+			/// EndInputHandling); Gv consumes the event reported.
+			/// </summary>
+			public ClientData2 InputClient;
+			public cmpvisuhandler.VisuEvent InputEvent;
+			public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC InputElement;
+			public bool InputReported;
+
+			/// <summary>
+			/// Opens an element's handling of an event for a client (old name mth): MeterElement9, SliderElement,
+			/// SpinControl, StyledVisualElement, RadioButtonGroup and DateTimeElement4.6 call it before they look at the
+			/// event and report their result with EndInputHandling; nothing is reported yet for the client.
+			/// </summary>
+			public void BeginInputHandling(ClientData2 clientData, IGlobalContext GlobalContext)
+			{
+				InputClient = clientData;
+				InputEvent = null;
+				InputElement = null;
+				InputReported = false;
+			}
+
+			/// <summary>
+			/// Reports the result of an element's handling of an event (old name kiy), with or without the bracket's
+			/// opening: a handled event is kept as the one reported, with its client and the element. The callers report
+			/// at most once (CamDisplayerElement and PathElement3D hand "handled &amp; !notified", DateTimeElement4.6 ORs the
+			/// returned flag into the one that it hands next), so the result is whether it reported.
+			/// </summary>
+			public bool EndInputHandling(bool handled, cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				if (handled)
+				{
+					InputClient = clientData;
+					InputEvent = visuEvent;
+					InputElement = element;
+					InputReported = true;
+				}
+				return handled;
+			}
+
+			/// <summary>
+			/// The elements' default input handling (old name Gv), for an element without an input, or whose input defers to
+			/// it (GetElementInfo reports Fg.ali: ImageElement, VisuElementMisc). An event that the element's own handling
+			/// reported for this client is consumed: SliderElement returns Gv's result after it reported its press and
+			/// release. Else a pointer move over the element registers it in the client's pointer register (InputData.Timers,
+			/// whose CurrentElement's tooltip the client shows), as VisuFbInputBase2.DispatchMouseEvent registers an element
+			/// with an input, and is consumed where the element has a tooltip, as its ProcessMouseAction consumes the move.
+			/// </summary>
+			public bool Gv(cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				if (InputReported && (object) InputClient == (object) clientData && (object) InputEvent == (object) visuEvent)
+				{
+					InputReported = false;
+					return true;
+				}
+				if ((object) element == Constants2.NullObject || (object) clientData == Constants2.NullObject || visuEvent.Source != context.Cmpvisuhandler.EventKind.MouseMove)
+				{
+					return false;
+				}
+				if (!element.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) GetEventPoint(visuEvent, GlobalContext), GlobalContext))
+				{
+					return false;
+				}
+				clientData.InputData.Timers.AttachElement(element, visuEvent, GlobalContext);
+				return GetStringLength(element.GetTooltip(GlobalContext), GlobalContext) > 0;
+			}
+
+			/// <summary>
+			/// An element's answer to the info requests that its ElementInfo leaves to the library (old names Dlh and
+			/// ComputeInputStatus; the older library's Bl took a flag in place of the input and the element), as the frames
+			/// (FrameVisualElement, Fyi) answer them inline: zb hands the element its number, which the callers keep through
+			/// the index wrapper; za asks for the pointer's look over it: 0 where it takes input (visible, input enabled, an
+			/// input that does not defer, Fyi's flag), else 1, as XYChartElement answers za; zd goes to Gf with the
+			/// element's position; ToggleState reads the input-disabled flag into Param1. Any other request is AccessNone.
+			/// </summary>
+			public short HandleElementInfo(ElementInfo info, bool invisible, bool inputDisabled, IElementInfoProvider2 input, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IntWrapper inputIndex, ShapePoint position, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				short result = InfoCodeSet.AccessNone;
+				bool inputManaged = false;
+				if (info.RequestedInfo == InfoCodeSet.zb)
+				{
+					inputIndex.value = __Predefined.__ConversionFunctions.DWORD_TO_DINT(info.Param1);
+					result = InfoCodeSet.AccessRead;
+				}
+				else if (info.RequestedInfo == InfoCodeSet.za)
+				{
+					if ((object) input != Constants2.NullObject && inputIndex.value >= 0)
+					{
+						inputManaged = context.Visuinputs.Fg.ali == input.GetElementInfo((ClientData2) element.GetClientData(GlobalContext), element, inputIndex.value, GlobalContext);
+					}
+					result = (short) (!invisible && !inputDisabled && (object) input != Constants2.NullObject && !inputManaged ? 0 : 1);
+				}
+				else if (info.RequestedInfo == InfoCodeSet.zd)
+				{
+					result = Gf(info, position, GlobalContext);
+				}
+				else if (info.RequestedInfo == InfoCodeSet.ToggleState)
+				{
+					info.Param1 = __Predefined.__ConversionFunctions.BOOL_TO_DWORD(inputDisabled) & 4294967295L;
+					result = InfoCodeSet.AccessRead;
+				}
+				return result;
+			}
+
+			/// <summary>
+			/// An element's error over it: the elements call it on a paint pass with flag 2 for an error code other than 0
+			/// without bit 31, with the client, the element's rectangle and the text that SetErrorText set. It outlines the
+			/// rectangle and writes the text centred in it through the client's renderer, as the elements draw their frames
+			/// and captions (DrawRegionEdges, DrawCharText into the PaintBuffer). No line gives the overlay's colour: red,
+			/// this build's own, with no fill, so that the element stays seen under it.
+			/// </summary>
+			public bool DrawErrorFrame(ClientData2 clientData, ChildSlots region, string errorText, IGlobalContext GlobalContext)
+			{
+				ElementLook look = new ElementLook(GlobalContext);
+				FilledColorScheme colors = new FilledColorScheme(GlobalContext);
+				FontSettings font = new FontSettings(GlobalContext);
+				colors.PrimaryColor = 0xFFFF0000L;
+				colors.SecondaryColor = 0L;
+				font.Color = 0xFFFF0000L;
+				bool drawn = clientData.GlobalData.ChartMath.DrawRegionEdges(region, 1, look, colors, true, clientData, clientData.PaintBuffer, GlobalContext);
+				drawn &= clientData.GlobalData.ChartMath.DrawCharText(region, font, __Predefined.__IecString.__toCharArray(errorText), Commands.IsPaused, Constants2.bba | Constants2.bbd, true, clientData, clientData.PaintBuffer, GlobalContext);
+				return drawn;
+			}
 		}
 	}
 }

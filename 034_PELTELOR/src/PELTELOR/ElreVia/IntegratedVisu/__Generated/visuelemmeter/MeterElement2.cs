@@ -664,7 +664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             IntWrapper indexRef = new IntWrapper(this.ElementIndex);
             ShapePoint bounds = this.ElementBounds;
-            short result = f.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, (bool)(false), (bool)(false), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)null, this, indexRef, bounds, GlobalContext);
+            short result = f.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(object)info, (bool)(false), (bool)(false), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2)null, this, indexRef, bounds, GlobalContext);
             this.ElementIndex=indexRef.value;
             ret = result;
             return ret;

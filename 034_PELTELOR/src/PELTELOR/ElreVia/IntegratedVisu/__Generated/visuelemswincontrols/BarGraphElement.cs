@@ -1103,7 +1103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(infoIndex);
       // Passes bounds itself, not a copy, so Dlh works on the live shape.
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = bounds;
-      short result = l.Visuelembase.HandleElementInfo(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), false, false, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(null)), this, indexWrapper, shape, GlobalContext);
+      short result = l.Visuelembase.HandleElementInfo(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), false, false, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2)(null)), this, indexWrapper, shape, GlobalContext);
       infoIndex = indexWrapper.value;
       _3s_returnvalue = result;
       return _3s_returnvalue;
