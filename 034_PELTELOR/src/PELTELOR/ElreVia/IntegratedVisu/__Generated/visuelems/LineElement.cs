@@ -2241,9 +2241,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			__GlobalContext g = (__GlobalContext)GlobalContext;
 			short ElementInfo =0;
 			IElementInfoProvider2 provider=inputHandler;
-			if (g.Visuelembase.Cs.bjf==((visuelembase.ElementInfo)(info)).RequestedInfo) {
+			if (g.Visuelembase.InfoCodeSet.ToggleState==((visuelembase.ElementInfo)(info)).RequestedInfo) {
 				((visuelembase.ElementInfo)(info)).Param1=__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused)&0xffffffff;
-				ElementInfo=g.Visuelembase.Cs.zf;
+				ElementInfo=g.Visuelembase.InfoCodeSet.AccessRead;
 				return ElementInfo;
 			}
 			IntWrapper indexWrapper=new IntWrapper(elementIndex);

@@ -214,16 +214,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             VisuRectangle surroundingRect = new VisuRectangle(GlobalContext);
             Boolean hasClipRegion = false;
             Dna savedClipRegion = new Dna(GlobalContext);
-            result = context.Visuelembase.Cs.aqd;
-            if (context.Visuelembase.Cs.bjf == request.RequestedInfo)
+            result = context.Visuelembase.InfoCodeSet.aqd;
+            if (context.Visuelembase.InfoCodeSet.ToggleState == request.RequestedInfo)
             {
                 request.Param1 = __ConversionFunctions.BOOL_TO_DWORD(gxr.IsFocused) & 0xFFFFFFFFL;
-                result = context.Visuelembase.Cs.zf;
+                result = context.Visuelembase.InfoCodeSet.AccessRead;
                 return result;
             }
             else
             {
-                if (request.RequestedInfo == context.Visuelembase.Cs.yy | request.RequestedInfo == context.Visuelembase.Cs.bbf)
+                if (request.RequestedInfo == context.Visuelembase.InfoCodeSet.yy | request.RequestedInfo == context.Visuelembase.InfoCodeSet.bbf)
                 {
                     // Only request value 2 clears the uyd flag; any other value leaves the result
                     // at aqd.
@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 }
                             }
                         }
-                        result = context.Visuelembase.Cs.zf;
+                        result = context.Visuelembase.InfoCodeSet.AccessRead;
                     }
                 }
                 return result;

@@ -68,12 +68,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo query, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             short RETVAL0 = 0;
-            RETVAL0 = _Global.Visuelembase.Cs.aqd;
+            RETVAL0 = _Global.Visuelembase.InfoCodeSet.aqd;
             // Only a query whose afl equals bjf is answered: fpn.agy goes into aff as 0 or 1 and
             // the result is zf. Any other query gets aqd and leaves aff untouched.
-            if ((_Global.Visuelembase.Cs.bjf == query.RequestedInfo)) {
+            if ((_Global.Visuelembase.InfoCodeSet.ToggleState == query.RequestedInfo)) {
                 query.Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.fpn.IsFocused) & 4294967295);
-                RETVAL0 = _Global.Visuelembase.Cs.zf;
+                RETVAL0 = _Global.Visuelembase.InfoCodeSet.AccessRead;
                 return RETVAL0;
             }
             return RETVAL0;

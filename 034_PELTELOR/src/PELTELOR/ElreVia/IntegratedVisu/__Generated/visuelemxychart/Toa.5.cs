@@ -602,14 +602,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             short Result = default(short);
-            Result = ((short)(_globalContext.Visuelembase.Cs.zi));
-            if ((_globalContext.Visuelembase.Cs.bjf == nd.RequestedInfo)) {
+            Result = ((short)(_globalContext.Visuelembase.InfoCodeSet.AccessNone));
+            if ((_globalContext.Visuelembase.InfoCodeSet.ToggleState == nd.RequestedInfo)) {
                 nd.Param1 = ((long)(((long)((__ConversionFunctions.BOOL_TO_DWORD(gjr.agy) & 4294967295L)))));
-                Result = ((short)(_globalContext.Visuelembase.Cs.zf));
+                Result = ((short)(_globalContext.Visuelembase.InfoCodeSet.AccessRead));
                 return Result;
             }
             else {
-                if ((_globalContext.Visuelembase.Cs.za == nd.RequestedInfo)) {
+                if ((_globalContext.Visuelembase.InfoCodeSet.za == nd.RequestedInfo)) {
                     if (((gjr.ue != true) 
                                 && (gjr.agy != true))) {
                         Result = ((short)(0));
