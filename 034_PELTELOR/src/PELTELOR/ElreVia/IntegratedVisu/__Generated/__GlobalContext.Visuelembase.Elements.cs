@@ -146,17 +146,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// An element's answer to the info requests that its ElementInfo leaves to the library (old names Dlh and
-			/// ComputeInputStatus; the older library's Bl took a flag in place of the input and the element), as the frames
-			/// (FrameVisualElement, Fyi) answer them inline: zb hands the element its number, which the callers keep through
-			/// the index wrapper; za asks for the pointer's look over it: 0 where it takes input (visible, input enabled, an
-			/// input that does not defer, Fyi's flag), else 1, as XYChartElement answers za; zd goes to Gf with the
-			/// element's position; ToggleState reads the input-disabled flag into Param1. Any other request is AccessNone.
+			/// ComputeInputStatus): Bl's answer, where the element takes input if it has an input that does not defer to
+			/// the default handling (GetElementInfo for the element's client and number is not Fg.ali), as Fyi, Hof and Bvw
+			/// work out the flag that they hand Bl.
 			/// </summary>
 			public short HandleElementInfo(ElementInfo info, bool invisible, bool inputDisabled, IElementInfoProvider2 input, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IntWrapper inputIndex, ShapePoint position, IGlobalContext GlobalContext)
 			{
 				__GlobalContext context = (__GlobalContext) GlobalContext;
-				short result = InfoCodeSet.AccessNone;
 				bool inputManaged = false;
+				if ((object) input != Constants2.NullObject && inputIndex.value >= 0)
+				{
+					inputManaged = context.Visuinputs.Fg.ali == input.GetElementInfo((ClientData2) element.GetClientData(GlobalContext), element, inputIndex.value, GlobalContext);
+				}
+				return Bl(info, invisible, inputDisabled, (object) input != Constants2.NullObject && !inputManaged, inputIndex, position, GlobalContext);
+			}
+
+			/// <summary>
+			/// The element-info requests that the library answers for an element (the older library's form, called by Bvw,
+			/// Cwa and Acg), as the frames answer them inline (FrameVisualElement, Fyi): zb hands the element its number,
+			/// which the callers keep through the index wrapper; za asks for the pointer's look over it: 0 where it takes
+			/// input (visible, input enabled, with an input), else 1, as XYChartElement answers za; zd goes to Gf with the
+			/// element's position; ToggleState reads the input-disabled flag into Param1. Any other request is AccessNone.
+			/// </summary>
+			public short Bl(ElementInfo info, bool invisible, bool inputDisabled, bool hasInput, IntWrapper inputIndex, ShapePoint position, IGlobalContext GlobalContext)
+			{
+				short result = InfoCodeSet.AccessNone;
 				if (info.RequestedInfo == InfoCodeSet.zb)
 				{
 					inputIndex.value = __Predefined.__ConversionFunctions.DWORD_TO_DINT(info.Param1);
@@ -164,11 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				else if (info.RequestedInfo == InfoCodeSet.za)
 				{
-					if ((object) input != Constants2.NullObject && inputIndex.value >= 0)
-					{
-						inputManaged = context.Visuinputs.Fg.ali == input.GetElementInfo((ClientData2) element.GetClientData(GlobalContext), element, inputIndex.value, GlobalContext);
-					}
-					result = (short) (!invisible && !inputDisabled && (object) input != Constants2.NullObject && !inputManaged ? 0 : 1);
+					result = (short) (!invisible && !inputDisabled && hasInput ? 0 : 1);
 				}
 				else if (info.RequestedInfo == InfoCodeSet.zd)
 				{
