@@ -222,6 +222,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     	/// VAR_GLOBAL CONSTANT member: ValueTwenty
     	/// </summary>
         public Int16 ValueTwenty;
+        /// <summary>
+        /// The trend's call code after a data range request (TrendElement, call states 3 and 7); no line
+        /// gives it a value, so this build's own, apart from ValueZero..ValueTwenty.
+        /// </summary>
+        public Int16 lpx = 21;
 
 
 

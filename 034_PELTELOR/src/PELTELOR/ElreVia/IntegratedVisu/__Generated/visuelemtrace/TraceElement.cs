@@ -892,7 +892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // visibility flag is read only when the call succeeds, and otherwise the line
                 // counts as hidden.
                 this.CursorState.VariableIndex = (((uint)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(index))) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sye, GlobalContext)) {
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueFifteen, GlobalContext)) {
                     enabled = this.CursorState.IsVariableVisible;
                 }
             }
@@ -940,7 +940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // The trigger state must be sampled right after the ValueOne call, before the syc call
                 // below overwrites CursorState.
                 triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz);
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syc, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                 // EndTime comes from MinTimestamp and Duration from MaxTimestamp. Both are masked
                 // to the unsigned 32-bit range.
                 this.CurrentSnapshot.EndTime = (((uint)(this.CursorState.MinTimestamp)) & 4294967295);
@@ -1184,12 +1184,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 this.CursorState.IsOnline = context.Visuelembase.Commands.IsRunning;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
                 this.errorSource = this.CursorState.ErrorContainer;
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.sxz, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueTen, GlobalContext);
                 // FillColor and BackColor are masked to the unsigned 32-bit range before being handed to
                 // the trace call.
                 this.CursorState.FirstColor = (((uint)(this.FillColor)) & 4294967295);
                 this.CursorState.SecondColor = (((uint)(this.BackColor)) & 4294967295);
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syh, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueEighteen, GlobalContext);
             }
             // EnsureErrorHandle runs even when there is no trace call.
             base.EnsureErrorHandle(GlobalContext);
@@ -1256,7 +1256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.Position = position;
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syg, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueSeventeen, GlobalContext);
                 // Mode is stored in the snapshot after the call. The next IsReady or
                 // GetUpdateRects sees the difference and repaints.
                 this.CurrentSnapshot.Mode = position;
@@ -1274,7 +1274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString value = null;
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
                 this.CursorState.VariableIndex = (((uint)(index)) & 4294967295);
-                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syi, GlobalContext)) {
+                if (this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueNineteen, GlobalContext)) {
                     value = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.CursorState.ValueChars);
                     variableText.__MOVE(value);
                 }
@@ -1297,7 +1297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // hides the element, and 3 shows it.
                 this.CursorState.IsHidden = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 1) 
                             & (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1 != 3));
-                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.syf, GlobalContext);
+                this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueSixteen, GlobalContext);
             }
             return ElementInfo;
         }

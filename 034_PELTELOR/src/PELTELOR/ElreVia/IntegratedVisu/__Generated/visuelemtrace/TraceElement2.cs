@@ -233,16 +233,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if ((context.Visuelembase.gwr(this.Data.Flags, 2, GlobalContext) || context.Visuelembase.gwr(this.Data.Flags, 32, GlobalContext)))
       {
         this.measureState.IsArmed = false;
-        this.measureState.str = false;
+        this.measureState.IsEnabled = false;
       }
       if ((context.Visuelembase.Cxl(paintFlags, GlobalContext) && (measurer != context.Visuelembase.Constants2.NullObject)))
       {
         // A measurement is requested only once. str marks it as pending until HandleInput finishes
         // it and sets IsArmed.
-        if ((!this.measureState.IsArmed && !this.measureState.str))
+        if ((!this.measureState.IsArmed && !this.measureState.IsEnabled))
         {
           context.Visuelembase.szf(measurer, false, this.GetMeasureChars(GlobalContext), this.Data, GlobalContext);
-          this.measureState.str = true;
+          this.measureState.IsEnabled = true;
         }
       }
       if ((!this.Toggle.IsEnabled & context.Visuelembase.Cf(paintFlags, false, GlobalContext)))
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (measurer.FinishMeasureRepresentativeCharacters(this.GetMeasureChars(GlobalContext), ((VisuEvent)(inputEvent)), GlobalContext))
             {
               this.measureState.IsArmed = true;
-              this.measureState.str = false;
+              this.measureState.IsEnabled = false;
             }
           }
         }

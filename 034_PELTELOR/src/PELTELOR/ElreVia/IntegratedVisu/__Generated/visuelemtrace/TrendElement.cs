@@ -463,10 +463,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // not run.
                 if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTwelve, GlobalContext);
                     for (i = 0; !(i > TraceData.CountVariables - 1); i++)
                     {
-                        u.CallType = f.Visuelemtrace.ValueCodeTable.rak;
+                        u.CallType = f.Visuelemtrace.ValueCodeTable.ValueFifteen;
                         if ((ivx = TraceData.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
                         {
                             nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
@@ -830,7 +830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
                 // PreviousViewRange.
                 TraceData.Position = vf;
-                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ram, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueSeventeen, GlobalContext);
                 ViewRange.rdv = vf;
             }
 		}
@@ -973,12 +973,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         ViewRange.rwb = ocur;
                         f.Visuelemtrace.SetComplexCallState(TraceData, 1, GlobalContext);
-                        NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                        NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                     }
                 }
                 if (TraceData.ComplexCallState == 1)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                 }
                 if (TraceData.ComplexCallState == 2)
                 {
@@ -1020,7 +1020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         if (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime)
                         {
                             f.Visuelemtrace.SetComplexCallState(TraceData, 5, GlobalContext);
-                            NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                            NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                         }
                         else
                         {
@@ -1031,7 +1031,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 {
                                     ViewRange.rwb = ocur;
                                     f.Visuelemtrace.SetComplexCallState(TraceData, 5, GlobalContext);
-                                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                                 }
                             }
                             else
@@ -1047,7 +1047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 }
                 if (TraceData.ComplexCallState == 5)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                 }
                 if (TraceData.ComplexCallState == 8)
                 {
@@ -1103,7 +1103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
             {
-                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTwelve, GlobalContext);
                 if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
                 {
                     ChildElements.Schedule.SetVariables(TraceData.TraceMgrVariables, TraceData.RelevantVariables, TraceData.CountVariables, GlobalContext);
@@ -1162,13 +1162,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
 				TraceData.ErrorContainer = TraceManagerState;
 				errorSource = TraceData.ErrorContainer;
-				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTen, GlobalContext);
 				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
 				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.active, TimeSettings.texts.text1.GetString(), TimeSettings.texts.text2.GetString(), GlobalContext);
 				// qzw and qzx are cut to 32 bits before ran is sent.
 				TraceData.FirstColor = FillColor & (0xFFFFFFFF);
 				TraceData.SecondColor = BackColor & (0xFFFFFFFF);
-                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ran, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueEighteen, GlobalContext);
 			}
 			if (IsDirty && !f.Visuelembase.Commands.IsRunning)
 			{
@@ -1303,7 +1303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			// LiTimestamp must hold the cursor value before rag is sent.
 			TraceData.LiTimestamp = ViewRange.rvx;
-			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.rag, GlobalContext);
+			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.ValueEleven, GlobalContext);
 			// The animation reset and the cursor text happen only while live data is on and the
 			// window ends before the data end.
 			if (HasLiveData && ViewRange.rwa)
@@ -1516,11 +1516,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             bool xchanged = false;
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
-                param.CallType = f.Visuelemtrace.ValueCodeTable.rah;
+                param.CallType = f.Visuelemtrace.ValueCodeTable.ValueTwelve;
                 Trace.ElementCall(this, Visualisation, param, GlobalContext);
                 for (i = 0; !(i > param.CountVariables - 1); i++)
                 {
-                    param2.CallType = f.Visuelemtrace.ValueCodeTable.rak;
+                    param2.CallType = f.Visuelemtrace.ValueCodeTable.ValueFifteen;
                     if ((ivx = param.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
                     {
                         nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
@@ -1564,7 +1564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				q = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1 || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3;
 				// Only the element-info kind Cs.yy is handled. IsHidden is true unless Param1 is 1 or 3.
 				TraceData.IsHidden = !q ? true : false;
-				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ral, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueSixteen, GlobalContext);
 			}
 			return result;
 		}
