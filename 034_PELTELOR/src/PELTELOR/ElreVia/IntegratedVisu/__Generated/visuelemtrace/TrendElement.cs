@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			Activate(false, false, GlobalContext);
 		}
 		public VisuTraceComplexElement TraceData;
-		public ClientInfo ClientInfo;
+		public TraceConfigHelper ClientInfo;
 		public TraceColorSettings AxisGeometry;
 		public TraceChannelSet ElementBindings;
 		public TrendTimeFormatter TimeAxisFormatter;
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			base.__init( GlobalContext);
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			TraceData = new VisuTraceComplexElement(GlobalContext);
-			ClientInfo = new ClientInfo(GlobalContext);
+			ClientInfo = new TraceConfigHelper(GlobalContext);
 			AxisGeometry = new TraceColorSettings(GlobalContext);
 			ElementBindings = new TraceChannelSet(GlobalContext);
 			TimeAxisFormatter = new TrendTimeFormatter(GlobalContext);
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			Data = f.Data;
 			tooltip = (ElementTexts)f.tooltip.__getDeepCopy( GlobalContext);
 			Visualisation = f.Visualisation;
-			amn = f.amn;
+			InfoIndex = f.InfoIndex;
 			marker = (PlotCursor)f.marker.__getDeepCopy( GlobalContext);
 			inputHandler = f.inputHandler;
 			hoverPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.hoverPoint.__getDeepCopy( GlobalContext);
@@ -129,19 +129,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ShowGraph = f.ShowGraph;
 			errorSource = f.errorSource;
 			measureState = f.measureState;
-			irq = f.irq;
-			qvv = f.qvv;
-			qvw = f.qvw;
+			ClientDataHandle2 = f.ClientDataHandle2;
+			ElementFlags = f.ElementFlags;
+			ErrorHandle = f.ErrorHandle;
 			LineWidth = f.LineWidth;
 			FillColor = f.FillColor;
 			BackColor = f.BackColor;
-			qvx = f.qvx;
+			IsEnabled = f.IsEnabled;
 			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
 			Bounds = (ShapePoint)f.Bounds.__getDeepCopy( GlobalContext);
 			IsDirty = f.IsDirty;
 			WorkingRect = (ChildSlots)f.WorkingRect.__getDeepCopy( GlobalContext);
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
-			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
+			ClientInfo = (TraceConfigHelper)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (TraceColorSettings)f.AxisGeometry.__getDeepCopy( GlobalContext);
 			ElementBindings = (TraceChannelSet)f.ElementBindings.__getDeepCopy( GlobalContext);
 			TimeAxisFormatter = (TrendTimeFormatter)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
@@ -948,9 +948,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             long oldelen = 0;
             long ocur = 0;
             bool xrightbound = false;
-            // qvx is read before base.Update runs, so the decision uses its value from before that
+            // IsEnabled is read before base.Update runs, so the decision uses its value from before that
             // call.
-            xrightbound = qvx;
+            xrightbound = IsEnabled;
             base.Update( GlobalContext);
             if (xrightbound)
             {

@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
-    public class FPlotBlock : Run, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot4, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot3, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot2, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot {
+    public class FPlotBlock : IVisuFPlotElement, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot4, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot3, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot2, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot {
 
         public long [] XValues;
         public long [] YValues;
@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.XSeries.Length = ((short ) 2);
             this.YSeries.Values = this.YValues;
             this.YSeries.Length = ((short ) 2);
-            LOC_xopt.AxisKind = DINT_To_ViAxesAxisType.ViAxesAxisHorizontal;
+            LOC_xopt.AxisKind = Orientations.Horizontal;
             LOC_xopt.Spacing = 1.0F;
             LOC_xopt.LabelIndices = this.XSeriesView;
             LOC_xopt.TickIndices = this.YSeriesView;
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // The size is zeroed before the axes are set up. LayoutPlots sets the real positions
             // and lengths later.
             this.XAxisLinear.Initialize(LOC_xopt, LOC_size, 1.0F, this.DisplayDriver, GlobalContext);
-            LOC_xopt.AxisKind = DINT_To_ViAxesAxisType.ViAxesAxisVertical;
+            LOC_xopt.AxisKind = Orientations.Vertical;
             // The Y axis reuses the X axis config with only the orientation changed.
             this.YAxisLinear.Initialize(LOC_xopt, LOC_size, 1.0F, this.DisplayDriver, GlobalContext);
             LOC_diagramconfig.BackgroundColor = (LOC_globals.Visuelembase.Constants2.ColorWhite & 0xFFFFFFFF);
@@ -312,7 +312,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.PlotCollection.AddAxis(this.XAxis, GlobalContext);
             this.PlotCollection.AddAxis(this.YAxis, GlobalContext);
             LOC_pen.Color = (LOC_globals.Visuelembase.Constants2.ColorArgbRed & 0xFFFFFFFF);
-            LOC_pen.Width = Visuparameter4.solid;
+            LOC_pen.Width = LineStyles.Solid;
             // The cursor pen is configured here. Paint gives it to every cursor.
             this.Pen.ApplyConfig(LOC_pen, GlobalContext);
             this.MultiChannel = false;
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             IPlotFlagProvider  LOC_defaultx/*VAR*/ = null;
             this.XAxis = rgw;
             this.LabelScale = sta;
-            LOC_xopt.AxisKind = DINT_To_ViAxesAxisType.ViAxesAxisHorizontal;
+            LOC_xopt.AxisKind = Orientations.Horizontal;
             LOC_xopt.Spacing = 1.0F;
             LOC_xopt.LabelIndices = this.XSeriesView;
             LOC_xopt.TickIndices = this.YSeriesView;
