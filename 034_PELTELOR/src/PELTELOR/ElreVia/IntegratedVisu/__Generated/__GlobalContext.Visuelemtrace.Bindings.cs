@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
-        /// The trace library's functions on the variable bindings (BoolVariable, OnlineVariableBinding), apart
-        /// from __GlobalContext.Visuelemtrace.cs until the bindings compile.
+        /// The trace library's functions that wait on left-out parts (the variable bindings BoolVariable and
+        /// OnlineVariableBinding, Stringutils.Printf), apart from __GlobalContext.Visuelemtrace.cs until those compile.
         /// </summary>
         public partial class __Visuelemtrace
         {
@@ -33,6 +33,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if (ReferenceEquals(source, context.Visuelembase.Constants2.NullObject))
                     return true;
                 return source.IsGood(GlobalContext);
+            }
+
+            /// <summary>
+            /// A trace value as text, printed with the element's format text (setter key 1134531926, the legend's
+            /// FormatText, the trend's ValueBuffer, which it hands to the legend) by the host's Printf, as
+            /// AxisLabelFormatter prints an axis value (a REAL, argument type 14). TraceLegendElement appends it
+            /// to the variable's name, TrendElement.GetLineText returns it; without a format text the value is
+            /// written as REAL_TO_STRING writes it.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString umy(float value, char[] format, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext context = (__GlobalContext)GlobalContext;
+                if (format == null || format.Length == 0 || format[0] == '\0')
+                    return PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_STRING(value);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString formatBuffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, 17L, GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString outputBuffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, 17L, GlobalContext);
+                char[] text = new char[256];
+                formatBuffer.SetBuffer(format, format.Length, 17L, GlobalContext);
+                outputBuffer.SetBuffer(text, text.Length, 17L, GlobalContext);
+                context.Stringutils.Printf(outputBuffer, formatBuffer, value, 14L, GlobalContext);
+                return new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(outputBuffer.GetChars(GlobalContext));
             }
         }
     }
