@@ -476,7 +476,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     {
         bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface ITraceMgrVariable4 { }
+    /// <summary>A trace variable's additional Y axis, to which the diagram attaches its plot.</summary>
+    public interface ITraceMgrVariable4
+    {
+        IAdditionalYAxis GetYAxis(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariableEnumerable { }
     public interface ITraceMgrVariableEnumerator
     {

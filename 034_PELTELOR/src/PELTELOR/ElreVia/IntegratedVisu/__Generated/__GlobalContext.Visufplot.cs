@@ -185,6 +185,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)vector.__getDeepCopy(GlobalContext);
             }
 
+            /// <summary>
+            /// The vector divided by a scalar (old names shd, qjv): PlotDiagram places its error text at the min corner
+            /// plus shd(size, 2), the middle of the diagram; Daz and the `_3S` PlotAxis take the screen vector of one value
+            /// unit as shd(delta, range) and put each tick at Position plus (value - min) times it. On the arrow-head
+            /// line the two copies call it too, where VisuPlotAxis calls VectorLimitLength.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector shd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float divisor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = vector.X / divisor;
+                result.Y = vector.Y / divisor;
+                return result;
+            }
+
             /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
             public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
