@@ -126,6 +126,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // min, max and range.
                 fplot.ScaleAxes(l);
             }
+            /// <summary>
+            /// Scales the trend's time axis to the window from start to end (old name ntb in the `_3S` copy), as
+            /// ScaleAxis does for fixed bounds (mode 2): the axis settings take the window's bounds and width,
+            /// the end held at least at the start, before the plot rescales. TraceOnlineHelper and the `_3S`
+            /// Nsv hand the host's call on to it.
+            /// </summary>
+            public void UpdateTrendPlotScales(long start, long end, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAxisSettings axisSettings, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuFbFPlot plot, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                long last = System.Math.Max(start, end);
+                axisSettings.SetMinVal((float)start, GlobalContext);
+                axisSettings.SetMaxVal((float)last, GlobalContext);
+                axisSettings.SetRange((float)(last - start), GlobalContext);
+                plot.ScaleAxes(GlobalContext);
+            }
             public void ApplyWarningBounds(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound maxBound, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound minBound, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext l = (__GlobalContext)(GlobalContext);

@@ -471,7 +471,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         {
                             nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                         }
-                        u.qyy = nbuf.GetString();
+                        u.FileName = nbuf.GetString();
                         u.IsVariableVisible = true;
                         Trace.ElementCall(this, Visualisation, u, GlobalContext);
                         lnext = __ConversionFunctions.BOOL_TO_UDINT(u.IsVariableVisible) & (0xFFFFFFFF);
@@ -1525,7 +1525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                     }
-                    param2.qyy = nbuf.GetString();
+                    param2.FileName = nbuf.GetString();
                     // IsVariableVisible is set to true before every query, so each reply starts from true.
                     param2.IsVariableVisible = true;
                     Trace.ElementCall(this, Visualisation, param2, GlobalContext);
