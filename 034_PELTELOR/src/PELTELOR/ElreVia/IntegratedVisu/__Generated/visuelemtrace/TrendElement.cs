@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			Activate(false, false, GlobalContext);
 		}
 		public VisuTraceComplexElement TraceData;
-		public ClientInfo ClientInfo;
+		public TraceConfigHelper ClientInfo;
 		public TraceColorSettings AxisGeometry;
 		public TraceChannelSet ElementBindings;
 		public TrendTimeFormatter TimeAxisFormatter;
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			base.__init( GlobalContext);
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			TraceData = new VisuTraceComplexElement(GlobalContext);
-			ClientInfo = new ClientInfo(GlobalContext);
+			ClientInfo = new TraceConfigHelper(GlobalContext);
 			AxisGeometry = new TraceColorSettings(GlobalContext);
 			ElementBindings = new TraceChannelSet(GlobalContext);
 			TimeAxisFormatter = new TrendTimeFormatter(GlobalContext);
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			Data = f.Data;
 			tooltip = (ElementTexts)f.tooltip.__getDeepCopy( GlobalContext);
 			Visualisation = f.Visualisation;
-			amn = f.amn;
+			InfoIndex = f.InfoIndex;
 			marker = (PlotCursor)f.marker.__getDeepCopy( GlobalContext);
 			inputHandler = f.inputHandler;
 			hoverPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)f.hoverPoint.__getDeepCopy( GlobalContext);
@@ -129,19 +129,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			ShowGraph = f.ShowGraph;
 			errorSource = f.errorSource;
 			measureState = f.measureState;
-			irq = f.irq;
-			qvv = f.qvv;
-			qvw = f.qvw;
+			ClientDataHandle2 = f.ClientDataHandle2;
+			ElementFlags = f.ElementFlags;
+			ErrorHandle = f.ErrorHandle;
 			LineWidth = f.LineWidth;
 			FillColor = f.FillColor;
 			BackColor = f.BackColor;
-			qvx = f.qvx;
+			IsEnabled = f.IsEnabled;
 			qvy = (Rect)f.qvy.__getDeepCopy( GlobalContext);
 			Bounds = (ShapePoint)f.Bounds.__getDeepCopy( GlobalContext);
 			IsDirty = f.IsDirty;
 			WorkingRect = (ChildSlots)f.WorkingRect.__getDeepCopy( GlobalContext);
 			TraceData = (VisuTraceComplexElement)f.TraceData.__getDeepCopy( GlobalContext);
-			ClientInfo = (ClientInfo)f.ClientInfo.__getDeepCopy( GlobalContext);
+			ClientInfo = (TraceConfigHelper)f.ClientInfo.__getDeepCopy( GlobalContext);
 			AxisGeometry = (TraceColorSettings)f.AxisGeometry.__getDeepCopy( GlobalContext);
 			ElementBindings = (TraceChannelSet)f.ElementBindings.__getDeepCopy( GlobalContext);
 			TimeAxisFormatter = (TrendTimeFormatter)f.TimeAxisFormatter.__getDeepCopy( GlobalContext);
@@ -463,15 +463,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // not run.
                 if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTwelve, GlobalContext);
                     for (i = 0; !(i > TraceData.CountVariables - 1); i++)
                     {
-                        u.CallType = f.Visuelemtrace.ValueCodeTable.rak;
+                        u.CallType = f.Visuelemtrace.ValueCodeTable.ValueFifteen;
                         if ((ivx = TraceData.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
                         {
                             nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                         }
-                        u.qyy = nbuf.GetString();
+                        u.FileName = nbuf.GetString();
                         u.IsVariableVisible = true;
                         Trace.ElementCall(this, Visualisation, u, GlobalContext);
                         lnext = __ConversionFunctions.BOOL_TO_UDINT(u.IsVariableVisible) & (0xFFFFFFFF);
@@ -830,7 +830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
                 // PreviousViewRange.
                 TraceData.Position = vf;
-                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ram, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueSeventeen, GlobalContext);
                 ViewRange.rdv = vf;
             }
 		}
@@ -850,7 +850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// text stays empty and qxm is set to true.
 			if ((!(f.Visuelembase.Constants2.NullObject == TraceData.ParValues) && (qxu < LineCount)))
 			{
-                result.__MOVE(f.Visuelemtrace.sde((float)TraceData.ParValues[qxu], ValueBuffer, GlobalContext));
+                result.__MOVE(f.Visuelemtrace.umy((float)TraceData.ParValues[qxu], ValueBuffer, GlobalContext));
 				qxm.value = f.Visufplot.PlotElements.Legend.IsNullValue((float)(TraceData.ParValues[qxu]), GlobalContext);
 			}
 			else
@@ -948,9 +948,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             long oldelen = 0;
             long ocur = 0;
             bool xrightbound = false;
-            // qvx is read before base.Update runs, so the decision uses its value from before that
+            // IsEnabled is read before base.Update runs, so the decision uses its value from before that
             // call.
-            xrightbound = qvx;
+            xrightbound = IsEnabled;
             base.Update( GlobalContext);
             if (xrightbound)
             {
@@ -973,12 +973,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     {
                         ViewRange.rwb = ocur;
                         f.Visuelemtrace.SetComplexCallState(TraceData, 1, GlobalContext);
-                        NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                        NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                     }
                 }
                 if (TraceData.ComplexCallState == 1)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                 }
                 if (TraceData.ComplexCallState == 2)
                 {
@@ -1020,7 +1020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                         if (f.Visuelembase.Constants2.NullObject == ChildElements.StartTime)
                         {
                             f.Visuelemtrace.SetComplexCallState(TraceData, 5, GlobalContext);
-                            NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                            NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                         }
                         else
                         {
@@ -1031,7 +1031,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 {
                                     ViewRange.rwb = ocur;
                                     f.Visuelemtrace.SetComplexCallState(TraceData, 5, GlobalContext);
-                                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                                 }
                             }
                             else
@@ -1047,7 +1047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 }
                 if (TraceData.ComplexCallState == 5)
                 {
-                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rai, GlobalContext);
+                    NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
                 }
                 if (TraceData.ComplexCallState == 8)
                 {
@@ -1103,7 +1103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             }
             if (!(ViewRange.rvw == PreviousViewRange.rvw) && (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9))
             {
-                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.rah, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTwelve, GlobalContext);
                 if (f.Visuelembase.Constants2.NullObject != ChildElements.Schedule)
                 {
                     ChildElements.Schedule.SetVariables(TraceData.TraceMgrVariables, TraceData.RelevantVariables, TraceData.CountVariables, GlobalContext);
@@ -1162,13 +1162,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);
 				TraceData.ErrorContainer = TraceManagerState;
 				errorSource = TraceData.ErrorContainer;
-				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.raf, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTen, GlobalContext);
 				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
 				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.active, TimeSettings.texts.text1.GetString(), TimeSettings.texts.text2.GetString(), GlobalContext);
 				// qzw and qzx are cut to 32 bits before ran is sent.
 				TraceData.FirstColor = FillColor & (0xFFFFFFFF);
 				TraceData.SecondColor = BackColor & (0xFFFFFFFF);
-                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ran, GlobalContext);
+                NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueEighteen, GlobalContext);
 			}
 			if (IsDirty && !f.Visuelembase.Commands.IsRunning)
 			{
@@ -1182,7 +1182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				defaultPoint.X = 0;
 				marker.MoveCursor(hoverPoint.X, GlobalContext);
             }
-			qxd( GlobalContext);
+			EnsureErrorHandle( GlobalContext);
             if (f.Visuelembase.Constants2.NullObject != ChildElements.StartTime)
 			{
 				ChildElements.StartTime.SetSource(ElementSink, GlobalContext);
@@ -1303,7 +1303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			// LiTimestamp must hold the cursor value before rag is sent.
 			TraceData.LiTimestamp = ViewRange.rvx;
-			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.rag, GlobalContext);
+			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.ValueEleven, GlobalContext);
 			// The animation reset and the cursor text happen only while live data is on and the
 			// window ends before the data end.
 			if (HasLiveData && ViewRange.rwa)
@@ -1331,7 +1331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             verts[3] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             verts[4] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             verts[5] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            ValueRow mce = new ValueRow(GlobalContext);
+            PointList mce = new PointList(GlobalContext);
             short w1x;
             short w2y;
             short x1x;
@@ -1344,8 +1344,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (ElementBindings.FirstChannel.isEnabled)
             {
                 posRect = f.Visuelembase.ToVisuRectangle(ChildElements.StartTime.GetScale(GlobalContext), GlobalContext);
-                mce.Flags = 6;
-                mce.Entries = verts;
+                mce.Count = 6;
+                mce.Points = verts;
                 if (ElementBindings.FirstChannel.order == 1)
                 {
                     verts[0].X = posRect.TopLeft.X;
@@ -1516,16 +1516,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             bool xchanged = false;
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
-                param.CallType = f.Visuelemtrace.ValueCodeTable.rah;
+                param.CallType = f.Visuelemtrace.ValueCodeTable.ValueTwelve;
                 Trace.ElementCall(this, Visualisation, param, GlobalContext);
                 for (i = 0; !(i > param.CountVariables - 1); i++)
                 {
-                    param2.CallType = f.Visuelemtrace.ValueCodeTable.rak;
+                    param2.CallType = f.Visuelemtrace.ValueCodeTable.ValueFifteen;
                     if ((ivx = param.TraceMgrVariables[i] as VisuInterfaceExtensions.Trace.ITraceMgrVariable2) != null)
                     {
                         nbuf = new __IecString(255, ivx.GetVariableName(GlobalContext));
                     }
-                    param2.qyy = nbuf.GetString();
+                    param2.FileName = nbuf.GetString();
                     // IsVariableVisible is set to true before every query, so each reply starts from true.
                     param2.IsVariableVisible = true;
                     Trace.ElementCall(this, Visualisation, param2, GlobalContext);
@@ -1564,7 +1564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				q = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1 || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3;
 				// Only the element-info kind Cs.yy is handled. IsHidden is true unless Param1 is 1 or 3.
 				TraceData.IsHidden = !q ? true : false;
-				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ral, GlobalContext);
+				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueSixteen, GlobalContext);
 			}
 			return result;
 		}
