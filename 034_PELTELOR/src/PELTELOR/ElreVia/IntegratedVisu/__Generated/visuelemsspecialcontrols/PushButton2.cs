@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.Mode = (short)0;
             this.IsActive = false;
             // Input starts as the shared default input object, not a private instance.
-            this.Input = gc.Visuinputs.InputDefaults.DefaultInput;
+            this.Input = gc.Visuinputs.ToggleInputDefinition.ToggleElement;
         }
 
         public override object __getDeepCopy(IGlobalContext GlobalContext)

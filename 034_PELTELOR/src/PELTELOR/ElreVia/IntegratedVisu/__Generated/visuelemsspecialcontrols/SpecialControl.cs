@@ -376,13 +376,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__lokVisuElemCreate.Layer = 1;
 			__lokVisuElemCreate.Offset = 0L;
 			// The toggle state is refreshed from the child only while StaticStateSet is false. At
-			// level 1 with ToggleState.myb set, the commit is skipped, but IsEnabled is still
+			// level 1 with ToggleState.isLocked set, the commit is skipped, but IsEnabled is still
 			// recomputed from the existing Toggle.
 			if (! this.StaticStateSet)
 			{
 				if (!((object)this.ChildElement == __globctx.Visuelembase.Constants2.NullObject) && !((object)this.ToggleState == __globctx.Visuelembase.Constants2.NullObject))
 				{
-					if (!((this.GetLevel(GlobalContext) == (short) 1) && (bool)this.ToggleState.myb))
+					if (!((this.GetLevel(GlobalContext) == (short) 1) && (bool)this.ToggleState.isLocked))
 					{
 						this.ChildElement.Target = this.Toggle;
 						this.ChildElement.Commit(GlobalContext);
@@ -417,9 +417,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				}
 			}
 			__lokVariant = this.ApplyFlags(this.GetBaseFlags(GlobalContext),GlobalContext) & 0xFFFFFFFF;
-			__lokname = __globctx.Visuelemsspecialcontrols.Mcy.mdb;
+			__lokname = __globctx.Visuelemsspecialcontrols.SpecialControlDefaults.EmptyName;
 			// Outside read-only mode the visualisation namespace is used as the name. In read-only
-			// mode Mcy.mdb is used.
+			// mode SpecialControlDefaults.EmptyName is used.
 			if (! (this.IsReadOnlyMode(GlobalContext)))
 			{
 				__lokname = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext));

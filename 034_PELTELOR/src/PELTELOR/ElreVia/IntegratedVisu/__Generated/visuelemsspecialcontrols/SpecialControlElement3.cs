@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             global::System.Int64 result = (long)0;
             global::System.Int64 value = (long)0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols.ElementProperties properties = Properties;
-            global::System.UInt32 flags = ComputeFlags(properties, GlobalContext);
+            global::System.UInt32 flags = (global::System.UInt32)ComputeFlags(properties, GlobalContext);
             value = (long)((ulong)flags & (ulong)(long)0xFFFFFFFF);
             result = (long)((ulong)value & (ulong)(long)0xFFFFFFFF);
             return result;

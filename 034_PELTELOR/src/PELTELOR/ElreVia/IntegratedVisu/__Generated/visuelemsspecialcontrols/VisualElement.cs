@@ -48,8 +48,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			properties = new ElementProperties(GlobalContext);
 			priority = 0;
 			enabledFlag = false;
-			// Until a binding is configured, the element uses the shared "None" input default.
-			inputBinding = __global.Visuinputs.InputDefaults.None;
+			// Until a binding is configured, the element uses the shared toggle input (ToggleInputDefinition.ToggleElement).
+			inputBinding = __global.Visuinputs.ToggleInputDefinition.ToggleElement;
 		}
 		
 		public override object __getDeepCopy(IGlobalContext GlobalContext)

@@ -105,7 +105,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             EventAction = null; 
             Children =  new Mar(GlobalContext);             
             IsMultiUsage = (bool)false; 
-            InputElement = g.Visuinputs.InputDefaults.None; 
+            InputElement = g.Visuinputs.ToggleInputDefinition.ToggleElement; 
             TextFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext); 
             StyleKey = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(); 
         }
