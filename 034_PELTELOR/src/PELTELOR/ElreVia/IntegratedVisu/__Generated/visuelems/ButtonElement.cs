@@ -2343,8 +2343,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             env= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((
             env_in).__getDeepCopy(GlobalContext));
             Global.Visuelembase.jkt(Layout,ValueSource,IsLatched,env,GlobalContext);
-            ((
-            (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(font)).__MOVE((env.Font),GlobalContext));
+            (
+            (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(font)).__MOVE((env.Font),GlobalContext);
             // Style and size bits are combined into one mask for the caller, and the result is
             // masked to 32 bits.
             style.value= (env.Style | env.Size) & (long)(4294967295);

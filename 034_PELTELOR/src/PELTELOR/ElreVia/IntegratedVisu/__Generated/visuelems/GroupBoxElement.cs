@@ -2310,11 +2310,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (f.Visuelembase.Settings.UseUnicode)
                 {
-                    charCount = f.Stringutils.WStringLength(text, GlobalContext);
+                    charCount = f.Stringutils.esg(text, GlobalContext);
                 }
                 else
                 {
-                    charCount = f.Stringutils.StringLength(text, GlobalContext);
+                    charCount = f.Stringutils.eba(text, GlobalContext);
                 }
                 // Estimated width per character is Height − Height/2.4. For Height 12 that is 12 −
                 // 5 = 7 px, so 10 characters give 70. charCount follows the wide-char or
@@ -2472,11 +2472,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool result = false;
             base.Initialize(visu, GlobalContext);
             this.BackColor = f.Visuelembase.Settings.StyleProvider.GetColor
-                (f.Visuelembase.StyleKeys.BackColorKey.GetString(), ((long)(4288059030L)), 
+                (f.Visuelembase.StyleKeys.ElementGroupBoxFrameColor.GetString(), ((long)(4288059030L)), 
                         ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L;
             this.TextSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT
-                (f.Visuelembase.Settings.StyleProvider.GetDINT(f.Visuelembase.StyleKeys.TextSizeKey.GetString(), 
+                (f.Visuelembase.Settings.StyleProvider.GetDINT(f.Visuelembase.StyleKeys.GroupBoxTextFrameBorder.GetString(), 
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(this.TextSize), 
                         ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             // The test for -1 makes sure an existing handle from an earlier Initialize is not
@@ -2744,7 +2744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Text-measure results arrive as input events. This branch stores the result and then
             // passes the event on to the children, because they may have outstanding requests of
             // their own.
-            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source == f.Cmpvisuhandler.EventTypes.MeasureResult))
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source == f.Cmpvisuhandler.EventKind.MeasureResult))
             {
                 // A result is accepted only for a live handle (not -1) and while a request is
                 // outstanding (IsMeasured). TryGetMeasureResult matches the event against that

@@ -1656,11 +1656,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			info.Param1 = (long) 0;
 			if (Toggle.IsFocused)
 			{
-				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(info.Param1, (int) 1, (long) 1);
+				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(info.Param1, (int) 1, 1);
 			}
 			if (Toggle.IsEnabled)
 			{
-				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(info.Param1, (int) 0, (long) 1);
+				info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(info.Param1, (int) 0, 1);
 			}
 			result = globals.Visuelembase.InfoCodeSet.AccessRead;
 			return result;

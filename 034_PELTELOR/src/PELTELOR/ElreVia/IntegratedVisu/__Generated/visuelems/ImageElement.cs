@@ -1551,7 +1551,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         
         /// <summary>
         /// Returns an empty string when either argument equals E.yd. It also returns EmptyText when
-        /// ioc on text and visuNamespace yields 1. Otherwise it returns visuNamespace.
+        /// FindIgnoreCase on text and visuNamespace yields 1. Otherwise it returns visuNamespace.
         /// </summary>
         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString BuildDisplayName(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString visuNamespace, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -1559,7 +1559,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             if (((visuNamespace != context.Visuelembase.Constants2.NullObject) 
                         & (text != context.Visuelembase.Constants2.NullObject))) {
                 f__tmp1.__MOVE(visuNamespace);
-                if ((context.Stringutils.ioc(text, visuNamespace, 0, GlobalContext) == 1)) {
+                if ((context.Stringutils.FindIgnoreCase(text, visuNamespace, 0, GlobalContext) == 1)) {
                     f__tmp1.__MOVE(__GlobalContext.EmptyText);
                 }
             }

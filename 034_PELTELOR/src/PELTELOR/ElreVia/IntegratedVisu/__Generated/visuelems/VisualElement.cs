@@ -1471,7 +1471,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }
                     
                     ShortWrapper __lw_var_precision = new ShortWrapper(precision);
-                    __globalcontext.Visuelembase.Deq(RectElement, (short)(Data.InputData.Animation), PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
+                    __globalcontext.Visuelembase.Deq(RectElement, Data.InputData.Animation, PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
                     precision = __lw_var_precision.value;
 
                     VisuRectangle ON = RectElement;
@@ -2021,12 +2021,12 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     __globalcontext.Visuelembase.ApplyTextMargins(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
                 }
                 if (__globalcontext.Visuelembase.Commands.IsDirty) {
-                    Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.Constants2.biy | DispValue.Alignment, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, __globalcontext.Visuelembase.Commands.IsPaused, DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.Constants2.biy | DispValue.Alignment, Data, cb, GlobalContext);
                 } else {
                     ElementTexts ON2 = ElementState;
                     char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
-                    Data.GlobalData.ChartMath.DrawCharText(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.Constants2.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(wR, DispValue.Font, s, __globalcontext.Visuelembase.Commands.IsPaused, DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.Constants2.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }
             }
             return retVal__;

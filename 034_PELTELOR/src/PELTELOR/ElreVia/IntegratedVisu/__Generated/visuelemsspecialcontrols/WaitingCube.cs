@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.standard.OnDelayTimer AnimationTimer;
 		public long TimerPeriod;
 		public int RegistrationId;
-		public FrameCounterState FrameState;
+		public SpecialControlState FrameState;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ActiveAnimation;
 		protected long ErrorCode = 0L;
 		protected string ErrorText = "???";
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			this.TimerPeriod = 1000L;
 			// -1 marks "no client slot"; frame counting and the checksum both test for it.
 			this.RegistrationId = -1;
-			FrameState = new FrameCounterState(GlobalContext);
+			FrameState = new SpecialControlState(GlobalContext);
 			this.ActiveAnimation = null;
 		}
 		
@@ -442,9 +442,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// The frame counter is part of the checksum, so each animation step changes the
 				// update counter and causes a repaint; if no slot is held, only the animation and
 				// error state count.
-				result = f.Visuelembase.VisuFctAddChecksum(result, FrameState.Counter, GlobalContext) & 0xFFFFFFFFL;
+				result = f.Visuelembase.VisuFctAddChecksum(result, FrameState.LongValue, GlobalContext) & 0xFFFFFFFFL;
 			}
-			if (!((object)ActiveAnimation == f.Visuelembase.Constants.NullInstance))
+			if (!((object)ActiveAnimation == f.Visuelembase.Constants2.NullObject))
 			{
 				result = f.Visuelembase.VisuFctAddChecksum(result, ActiveAnimation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
@@ -492,9 +492,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				// Masking keeps the counter in the unsigned 32-bit range, so the modulo below is
 				// never taken on a negative value.
-				l12_vnSlotIndex = FrameState.Counter & 0xFFFFFFFFL;
+				l12_vnSlotIndex = FrameState.LongValue & 0xFFFFFFFFL;
 			}
-			// The 4-phase cycle is driven by FrameState.Counter modulo 4; when RegistrationId is
+			// The 4-phase cycle is driven by FrameState.LongValue modulo 4; when RegistrationId is
 			// -1 the slot index stays 0, so the cube is drawn frozen in phase 0. Each phase gives
 			// HighlightColor to one top face and the matching side highlight to one side face, so
 			// the order of faces must stay in step with AttachVisualisation.
@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			f.Visuelembase.CopyPointList(CubeFaces[7], CubeFace8, GlobalContext);
 			// When an animation exists, the state flags pass through it and are written back as a
 			// fresh deep copy, so Toggle never shares an instance with ActiveAnimation.Target.
-			if (!((object)ActiveAnimation == f.Visuelembase.Constants.NullInstance))
+			if (!((object)ActiveAnimation == f.Visuelembase.Constants2.NullObject))
 			{
 				ActiveAnimation.Target = Toggle;
 				ActiveAnimation.Commit(GlobalContext);
@@ -681,7 +681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// counter past 0xFFFFFFFF to 0 while keeping the modulo 4 cycle unbroken.
 				if (IsEnabled & !(RegistrationId == (-1)))
 				{
-					FrameState.Counter = FrameState.Counter + 1L & 0xFFFFFFFFL;
+					FrameState.LongValue = FrameState.LongValue + 1L & 0xFFFFFFFFL;
 				}
 			}
 			#region RETURN
