@@ -1034,9 +1034,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            ClientData.ahe = (System.Int16)(tmp_Value);
+            ClientData.StartIndex = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            ClientData.ahe = System.Convert.ToInt16(f_value);
+            ClientData.StartIndex = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -1047,9 +1047,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            ClientData.ahf = (System.Int16)(tmp_Value);
+            ClientData.EndIndex = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            ClientData.ahf = System.Convert.ToInt16(f_value);
+            ClientData.EndIndex = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -1059,7 +1059,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         try {
           f_value = values[f_key];
           if (f_value is System.Boolean)
-            ClientData.ddm = (Boolean)f_value;
+            ClientData.IsHidden = (Boolean)f_value;
         }
         catch {
         }
@@ -1069,7 +1069,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         try {
           f_value = values[f_key];
           if (f_value is System.Boolean)
-            ClientData.ddn = (Boolean)f_value;
+            ClientData.IsLocked = (Boolean)f_value;
         }
         catch {
         }

@@ -2487,7 +2487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 // A nonzero parameter means the sub-transforms apply on top of the rotated base
                 // shape. Otherwise, the transform copy or the current points are used.
-                if (!(ActiveData.Parameters.cdh == 0f))
+                if (!(ActiveData.Parameters.scaleZ == 0f))
                 {
                     tempPoly = Context.Visuelembase.Bx(BaseRect, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;

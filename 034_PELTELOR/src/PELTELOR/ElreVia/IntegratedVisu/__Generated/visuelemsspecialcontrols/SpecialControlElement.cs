@@ -114,12 +114,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// For example, 0x100000005 becomes 5, so the comparison below matches the value stored
 			// in cursel.Checksum.
 			checksum = GetUpdateCounter(GlobalContext) & 4294967295L;
-			cursel = Data.Info.Elements[((int)(Element))];
+			cursel = Data.Info.Items[((int)(Element))];
 			// The element is only redrawn when its combined checksum has changed since the last
 			// pass. An unchanged element adds no update area.
 			if (checksum != cursel.Flags)
 			{
-				if (Data.GlobalData.ChartMath.TryGetExtraRect(rect, GlobalContext))
+				if (Data.GlobalData.ChartMath.DrawElementHandle(rect, GlobalContext))
 				{
 					isselected = true;
 				}
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				{
 					redrawarea = __globalcontext.Visuelembase.UnionRect(redrawarea, rect, GlobalContext);
 				}
-				Data.GlobalData.UpdateArea.AddArea(redrawarea, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(redrawarea, GlobalContext);
 				cursel.Flags = checksum & 4294967295L;
 				// The old rectangle is also invalidated when the element moved or resized, so
 				// stale pixels at the previous place are repainted. LastRect is only refreshed
@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					bool f = __globalcontext.Visuelembase.RectsEqual(tmpRect1, tmpRect2, GlobalContext);
 					if (!f)
 					{
-						Data.GlobalData.UpdateArea.AddArea(cursel.Bounds, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(cursel.Bounds, GlobalContext);
 					}
 					// A copy is stored so later changes to redrawarea cannot alter the remembered
 					// rectangle.
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool ISINVISUALISATION = false;
 			bool online = false;
-			online = (object)Data != __globalcontext.Visuelembase.Constants2.NullObject && Data.GlobalData.IsOnline;
+			online = (object)Data != __globalcontext.Visuelembase.Constants2.NullObject && Data.GlobalData.dwe;
 			ISINVISUALISATION = online;
 			return ISINVISUALISATION;
 		}
