@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>The controllers' shared binding flag (the callers' old name Jvc), which the constructor creates.</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementBinding ElementBinding;
 
+            /// <summary>The library's data-source registries and handler, which the constructor creates as <c>new visuelems.ElementDataSources</c>.</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementDataSources ElementDataSources;
+
             /// <summary>
             /// Grows an element's region by its frame line, as the surrounding rectangle needs (old name jlo,
             /// no other stands): the callers pass the line width, the region and the line style. A visible line
