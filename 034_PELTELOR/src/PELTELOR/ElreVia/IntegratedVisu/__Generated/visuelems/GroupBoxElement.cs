@@ -1970,7 +1970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = ((short)((rect.Items[((int)(2))].X - rect.Items[((int)(0))].X)));
             area.Extra2 = ((short)((this.ContentRect.Extra2 + border)));
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -1980,7 +1980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = ((short)((rect.Items[((int)(2))].X - rect.Items[((int)(0))].X)));
             area.Extra2 = border;
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -1990,7 +1990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = border;
             area.Extra2 = ((short)((rect.Items[((int)(2))].Y - rect.Items[((int)(0))].Y)));
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -2000,7 +2000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = border;
             area.Extra2 = ((short)((rect.Items[((int)(2))].Y - rect.Items[((int)(0))].Y)));
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -2074,7 +2074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar0 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar0, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar0, GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle tmpVar1 = textStyle;
             f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar1, GlobalContext);
             // This must come before the rectangle is built. It can fill in a zero Extra1 or
@@ -2283,7 +2283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             look.Version = ((short)(1));
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar0 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar0, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar0, GlobalContext);
             // The first pass must run first, because the second pass overwrites part of it.
             DrawConnectorPart(target, recta, look, colors, GlobalContext);
             tempMixinterpolation = f.Visuelembase.AdjustBrightness
@@ -2358,7 +2358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement tempOwner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             float zoomFactor = ((float)(0f));
             checkText = true;
-            tempOwner = Data.GlobalData.ChartMath.GetZoomOwner(GlobalContext);
+            tempOwner = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             zoomFactor = ((float)(tempOwner.GetScaleY(GlobalContext)));
             // A zoom change re-arms measurement, because the caption's pixel size depends on the
             // scale. LastZoom starts at 0, so the first paint only records the factor and does not
@@ -2520,7 +2520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             look.Version = ((short)(1));
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar1 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar1, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar1, GlobalContext);
             tmcrFrame[0].X = (short)(((recta.Items[0].X + 9) 
                             - 0));
             tmcrFrame[0].Y = (short)(((recta.Items[0].Y + 
@@ -2632,7 +2632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             look.Version = ((short)(2));
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar1 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar1, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar1, GlobalContext);
             tmcrFrame[0].X = (short)(((recta.Items[0].X + 9) 
                             - 0));
             tmcrFrame[0].Y = (short)(((recta.Items[0].Y + 

@@ -1901,10 +1901,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			// Bounds are adjusted by the current line width before drawing.
 			g.Visuelembase.InflateRegion(bounds, size.Version, GlobalContext);
 			if (useAlternateMode) {
-				Data.GlobalData.ChartMath.auq(bounds, startAngle, endAngle, (short)0, size, valueState, true, false, Data, target, GlobalContext);
+				Data.GlobalData.ChartMath.DrawArc(bounds, startAngle, endAngle, (short)0, size, valueState, true, false, Data, target, GlobalContext);
 			} else {
 				if (!(isMultiValue)) {
-					Data.GlobalData.ChartMath.auq(bounds, startAngle, endAngle, (short)1, size, valueState, true, false, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.DrawArc(bounds, startAngle, endAngle, (short)1, size, valueState, true, false, Data, target, GlobalContext);
 				} else {
 					// When the value or colour changed, fill and frame share one colour derived
 					// from the secondary colour. Otherwise the configured style colours are used.
@@ -2071,9 +2071,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			look=(ElementLook)look.__getDeepCopy(GlobalContext);
 			bool PaintAt = false;
 			if (useAlternateMode) {
-				Data.GlobalData.ChartMath.auq(points, startAngle, endAngle, (short)0, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
+				Data.GlobalData.ChartMath.DrawArc(points, startAngle, endAngle, (short)0, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
 			} else {
-				Data.GlobalData.ChartMath.auq(points, startAngle, endAngle, (short)1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
+				Data.GlobalData.ChartMath.DrawArc(points, startAngle, endAngle, (short)1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
 			}
 			return PaintAt;
 		}

@@ -360,7 +360,7 @@ DWORD_TO_INT(LayoutState.Offset);
 		    __global.Visuelembase.ResolveTextStyle(
 			    Metrics,ValueBinding,l
 			    ,__GLOBAL);
-		    Data.GlobalData.ChartMath.DrawTextBox(k,l.Font
+		    Data.GlobalData.ChartMath.DrawCharText(k,l.Font
 			    ,text,__global.Visuelembase.Shared.DefaultFormat
 			    ,l.Style | l.Size 
 			    | l.Alignment,true
