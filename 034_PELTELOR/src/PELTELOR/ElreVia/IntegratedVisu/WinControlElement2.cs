@@ -34,8 +34,8 @@ namespace visuelemswincontrols {
     public override void __init(IGlobalContext GlobalContext) {
       base.__init(GlobalContext);
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
-      // InputSource starts as the null input constant. SetValuesGeneric can replace it later.
-      InputSource = _GlobalContext.Visuinputs.Constants.NullInput;
+      // InputSource starts as the shared toggle input. SetValuesGeneric can replace it later.
+      InputSource = _GlobalContext.Visuinputs.ToggleInputDefinition.ToggleElement;
     }
     
     /// <summary>

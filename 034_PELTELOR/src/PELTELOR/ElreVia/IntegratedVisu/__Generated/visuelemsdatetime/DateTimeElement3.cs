@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
       base.__init(GlobalContext);
       __GlobalContext __GLOBAL = (__GlobalContext) GlobalContext;
       Format = new RangeBounds(GlobalContext);
-      InputHandler = __GLOBAL.Visuinputs.Instances.DefaultTouchInput;
+      InputHandler = __GLOBAL.Visuinputs.ToggleInputDefinition.ToggleElement;
     }
     
     /// <summary>

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			hnf = new Ht(GlobalContext); 
 			hng = null; 
 			hnh = new __IecString(512); 
-			cvh = __ctxt.Visuinputs.Pw.czj; 
+			cvh = __ctxt.Visuinputs.ToggleInputDefinition.ToggleElement; 
 			hnj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 			hnk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 			hnl = 0; 
