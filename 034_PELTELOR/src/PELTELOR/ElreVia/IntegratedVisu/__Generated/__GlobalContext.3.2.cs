@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                             // Resets input state when the flag set above was cleared during
                             // handling.
                             clientData.InputData.Scale = 1;
-                            clientData.InputData.crn = null;
+                            clientData.InputData.HoverElement = null;
                         }
                         if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
                             clientData.InputData.Timers.bmg(GlobalContext);

@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (evt.Source == GK.Cmpvisuhandler.EventKind.MouseMove && !clientData.InputData.bbv)
 				{
 					clientData.InputData.Scale = 1;
-					clientData.InputData.crn = null;
+					clientData.InputData.HoverElement = null;
 				}
 				
 				return handled;

@@ -1646,7 +1646,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           // handles the event at depth+1.
           newState.PrimarySlots[depth] = primaryId;
           newState.SecondarySlots[depth] = secondaryId;
-          Data.InputData.bxw.eul = primaryId;
+          Data.InputData.Styles.PendingIndex = primaryId;
           // The input scope is opened before and closed after the child dispatch, using the same
           // state object both times.
           SetInputScope(true, f_acttabelem, false, GlobalContext);

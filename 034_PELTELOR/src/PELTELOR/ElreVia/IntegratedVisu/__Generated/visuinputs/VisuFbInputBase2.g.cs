@@ -297,7 +297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         key = this.GetElementKey(element, elementId, GlobalContext);
                         info.Param2 = key;
                         clientData.InputData.Scale = element.ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-                        clientData.InputData.crn = element;
+                        clientData.InputData.HoverElement = element;
                         if (clientData.InputData.Scale == 0)
                         {
                             clientData.InputData.Scale = key;
