@@ -1970,7 +1970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = ((short)((rect.Items[((int)(2))].X - rect.Items[((int)(0))].X)));
             area.Extra2 = ((short)((this.ContentRect.Extra2 + border)));
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -1980,7 +1980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = ((short)((rect.Items[((int)(2))].X - rect.Items[((int)(0))].X)));
             area.Extra2 = border;
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -1990,7 +1990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = border;
             area.Extra2 = ((short)((rect.Items[((int)(2))].Y - rect.Items[((int)(0))].Y)));
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -2000,7 +2000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             area.Extra1 = border;
             area.Extra2 = ((short)((rect.Items[((int)(2))].Y - rect.Items[((int)(0))].Y)));
             f.Visuelembase.ShapeToRectangle(area, areaRect, GlobalContext);
-            if (clientData.GlobalData.ChartMath.IsRectDirty(areaRect, clientData, GlobalContext))
+            if (clientData.GlobalData.ChartMath.DrawRegion(areaRect, clientData, GlobalContext))
             {
                 result = true;
             }
@@ -2074,7 +2074,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar0 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar0, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar0, GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle tmpVar1 = textStyle;
             f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar1, GlobalContext);
             // This must come before the rectangle is built. It can fill in a zero Extra1 or
@@ -2283,7 +2283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             look.Version = ((short)(1));
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar0 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar0, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar0, GlobalContext);
             // The first pass must run first, because the second pass overwrites part of it.
             DrawConnectorPart(target, recta, look, colors, GlobalContext);
             tempMixinterpolation = f.Visuelembase.AdjustBrightness
@@ -2310,11 +2310,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (f.Visuelembase.Settings.UseUnicode)
                 {
-                    charCount = f.Stringutils.WStringLength(text, GlobalContext);
+                    charCount = f.Stringutils.esg(text, GlobalContext);
                 }
                 else
                 {
-                    charCount = f.Stringutils.StringLength(text, GlobalContext);
+                    charCount = f.Stringutils.eba(text, GlobalContext);
                 }
                 // Estimated width per character is Height − Height/2.4. For Height 12 that is 12 −
                 // 5 = 7 px, so 10 characters give 70. charCount follows the wide-char or
@@ -2358,7 +2358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement tempOwner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             float zoomFactor = ((float)(0f));
             checkText = true;
-            tempOwner = Data.GlobalData.ChartMath.GetZoomOwner(GlobalContext);
+            tempOwner = Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             zoomFactor = ((float)(tempOwner.GetScaleY(GlobalContext)));
             // A zoom change re-arms measurement, because the caption's pixel size depends on the
             // scale. LastZoom starts at 0, so the first paint only records the factor and does not
@@ -2472,11 +2472,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bool result = false;
             base.Initialize(visu, GlobalContext);
             this.BackColor = f.Visuelembase.Settings.StyleProvider.GetColor
-                (f.Visuelembase.StyleKeys.BackColorKey.GetString(), ((long)(4288059030L)), 
+                (f.Visuelembase.StyleKeys.ElementGroupBoxFrameColor.GetString(), ((long)(4288059030L)), 
                         ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L;
             this.TextSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT
-                (f.Visuelembase.Settings.StyleProvider.GetDINT(f.Visuelembase.StyleKeys.TextSizeKey.GetString(), 
+                (f.Visuelembase.Settings.StyleProvider.GetDINT(f.Visuelembase.StyleKeys.GroupBoxTextFrameBorder.GetString(), 
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(this.TextSize), 
                         ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             // The test for -1 makes sure an existing handle from an earlier Initialize is not
@@ -2520,7 +2520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             look.Version = ((short)(1));
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar1 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar1, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar1, GlobalContext);
             tmcrFrame[0].X = (short)(((recta.Items[0].X + 9) 
                             - 0));
             tmcrFrame[0].Y = (short)(((recta.Items[0].Y + 
@@ -2632,7 +2632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             look.Version = ((short)(2));
             recta = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpVar1 = recta;
-            Data.GlobalData.ChartMath.ToScreenRect(tmpVar1, GlobalContext);
+            Data.GlobalData.ChartMath.EnumerateElements(tmpVar1, GlobalContext);
             tmcrFrame[0].X = (short)(((recta.Items[0].X + 9) 
                             - 0));
             tmcrFrame[0].Y = (short)(((recta.Items[0].Y + 
@@ -2744,7 +2744,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Text-measure results arrive as input events. This branch stores the result and then
             // passes the event on to the children, because they may have outstanding requests of
             // their own.
-            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source == f.Cmpvisuhandler.EventTypes.MeasureResult))
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source == f.Cmpvisuhandler.EventKind.MeasureResult))
             {
                 // A result is accepted only for a live handle (not -1) and while a request is
                 // outstanding (IsMeasured). TryGetMeasureResult matches the event against that
