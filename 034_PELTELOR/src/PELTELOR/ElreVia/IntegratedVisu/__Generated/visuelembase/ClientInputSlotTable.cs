@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short i = 0;
             i = 0;
             // The bound is inclusive: with E.bms = 5 this clears slots 0 to 5.
-            for (; !(i > context.Visuelembase.E.bms); i++)
+            for (; !(i > context.Visuelembase.Constants2.ShortFive); i++)
             {
                 Slots[i].InUse = false;
             }
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             order = orderWrapper.value;
             hasOrder = found;
             j = 0;
-            for (; !(j > context.Visuelembase.E.bms); j++)
+            for (; !(j > context.Visuelembase.Constants2.ShortFive); j++)
             {
                 if (Slots[j].InUse)
                 {
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short result = 0;
             short j = 0;
             j = 0;
-            for (; !(j > context.Visuelembase.E.bms); j++)
+            for (; !(j > context.Visuelembase.Constants2.ShortFive); j++)
             {
                 if (!Slots[j].InUse)
                 {
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool result = false;
             short j = 0;
             j = 0;
-            for (; !(j > context.Visuelembase.E.bms); j++)
+            for (; !(j > context.Visuelembase.Constants2.ShortFive); j++)
             {
                 if (Slots[j].InUse)
                 {

@@ -489,12 +489,12 @@ this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(di
             if ((!((object)(this.ActiveDialog) == (object)(context.Visuelembase.Constants2.NullObject)))) {
                 info.Param1 = ((long)(__ConversionFunctions.SINT_TO_DWORD(-1)) & ((long)(4294967295)));
 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
-                if ((state == context.Visuelembase.E.biz)) {
+                if ((state == context.Visuelembase.Constants2.biz)) {
                     info.Param1 = 1;
                     ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                 }
                 else {
-                    if ((state == context.Visuelembase.E.bja)) {
+                    if ((state == context.Visuelembase.Constants2.bja)) {
                         info.Param1 = 2;
                         ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                     }

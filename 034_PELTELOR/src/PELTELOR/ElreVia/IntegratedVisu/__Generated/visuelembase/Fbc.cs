@@ -326,9 +326,9 @@ public class Fbc
 		EvCrit.Sequence = touchEvent.Id & 0xffffffff;
 		// The touch id goes into the upper 16 bits with bmq in the lower ones, and bmr is added
 		// when bnl is set; the result is masked to 32 bits.
-		EvCrit.Sequence = (EvCrit.Sequence << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
+		EvCrit.Sequence = (EvCrit.Sequence << 16 | __oevctx.Visuelembase.Constants2.bmq) & 0xffffffff;
 		if (touchEvent.IsActive) {
-			EvCrit.Sequence = (EvCrit.Sequence | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
+			EvCrit.Sequence = (EvCrit.Sequence | __oevctx.Visuelembase.Constants2.bmr) & 0xffffffff;
 		}
 		return EvCrit;
 	}

@@ -827,11 +827,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			result.Sequence = gof.Id & 4294967295;
 			// The id is moved to the upper 16 bits with bmq in the lower part; e.g. id 3 gives
 			// 0x30000 | bmq, masked to 32 bits.
-			result.Sequence = (result.Sequence << 16 | global.Visuelembase.E.bmq) & 4294967295;
+			result.Sequence = (result.Sequence << 16 | global.Visuelembase.Constants2.bmq) & 4294967295;
 			
 			if (gof.IsActive)
 			{
-				result.Sequence = (result.Sequence | global.Visuelembase.E.bmr) & 4294967295;
+				result.Sequence = (result.Sequence | global.Visuelembase.Constants2.bmr) & 4294967295;
 			}
 			
 			return result;

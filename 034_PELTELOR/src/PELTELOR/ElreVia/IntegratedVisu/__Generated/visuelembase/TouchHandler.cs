@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			result = -1;
 			// Segments are appended in order and never removed here. Once segmentCount reaches
 			// E.cbo, every further call returns -1 and nothing is stored.
-			if (this.segmentCount < __global.Visuelembase.E.cbo)
+			if (this.segmentCount < __global.Visuelembase.Constants2.ShortFiveAlt)
 			{
 				this.segments[(int)this.segmentCount].iyu = null;
 				// bym and byn hold the inverse of the scroll flags. True marks an axis that
@@ -1067,7 +1067,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.scrollState.ioa = __global.Visuelembase.jcq(this.clientData, GlobalContext);
 			index = 0;
 			// Every iob entry below E.cbo gets byd -1. The counter is masked to 255.
-			while (!(index > __global.Visuelembase.E.cbo - 1))
+			while (!(index > __global.Visuelembase.Constants2.ShortFiveAlt - 1))
 			{
 				this.scrollState.iob[(int)index].byd = -1;
 				index = (short)((short)(index + 1) & 255);

@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         // Segments has five slots. SegmentCount only grows, and a full table returns -1 without
         // writing anything.
         if (SegmentCount < 
-              LocalContext.Visuelembase.E.cbo) {
+              LocalContext.Visuelembase.Constants2.ShortFiveAlt) {
             Segments[SegmentCount].Target = null;
             // IgnoreX and IgnoreY are the negations of the scroll flags. PositionElement reads
             // them to keep a segment fixed on that axis.
@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         // assumes cbo stays within that range.
         slot = (byte) 0;
         for (; slot <= 
-                 LocalContext.Visuelembase.E.cbo - 1; 
+                 LocalContext.Visuelembase.Constants2.ShortFiveAlt - 1; 
               slot = 
                 ((short) (
                    (int) ((short) (slot + (byte) 1)) & 

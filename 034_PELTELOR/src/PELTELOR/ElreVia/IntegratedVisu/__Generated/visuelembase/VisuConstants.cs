@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// Holds the shared numeric, mask, colour and code constants as instance fields, all assigned
     /// once in the constructor. They are plain public fields, so any holder can overwrite them and
     /// every reader sees the change.
-    /// InputSource, deu, che and biy are this build's own values, as no line gives them (see each).
+    /// InputSource, deu, che, biy and the later old E members are this build's own values, as no line gives them (see each).
     /// </summary>
     public class VisuConstants {
         
@@ -302,6 +302,65 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// </summary>
         public long biy;
         
+        /// <summary>
+        /// The text flags that no line gives a value to (old E.avn..avq, btf, cbl, cbm, clv); this build's own, single bits
+        /// above the alignment flags, VISUENUMTEXTFLAG's LINEBREAK/ELLIPSIS, the captions' Mask4096/Mask8192 and biy.
+        /// avn: the tab captions' flag (TabControlElement, an int as dfz takes it). avo: more text follows on the line
+        /// (the text editor and the text field set it on every segment but the last); avp: the text goes on where the
+        /// previous one ended (every segment but the first); avq/cbm: the caret and the selection block drawn at that
+        /// place (aud, RenderTextBlock); cbl: the selected segment; btf: the base flag of the plot captions and of an
+        /// image whose animation step changed; clv: the slider's scale labels.
+        /// </summary>
+        public int avn;
+        
+        public long avo;
+        
+        public long avp;
+        
+        public long avq;
+        
+        public long btf;
+        
+        public long cbl;
+        
+        public long cbm;
+        
+        public long clv;
+        
+        /// <summary>
+        /// The opaque flag of an element's surface (old E.cea, VisualElement.GetSurfaceFlags); this build's own value.
+        /// </summary>
+        public long cea;
+        
+        /// <summary>
+        /// The edit box's dialog states that send only the first or only the second notification (old E.biz/bja;
+        /// ShortOne2 sends both, -1 none); this build's own values.
+        /// </summary>
+        public short biz;
+        
+        public short bja;
+        
+        /// <summary>
+        /// The low-word bits of a touch event's Sequence (old E.bmq: every touch contact; bmr: the active contact), under
+        /// the contact id in the high word; this build's own values, above the modifier bits 1..8 that callers test.
+        /// </summary>
+        public long bmq;
+        
+        public long bmr;
+        
+        /// <summary>
+        /// The native control's messages to the client (old E.btl: reset, btm: redraw or removal, btn: text changed,
+        /// handed to IVariableBinder.WriteValuePair) and bto, the id under which the painter hands out its binder
+        /// (GetObjectValue); this build's own values.
+        /// </summary>
+        public long btl;
+        
+        public long btm;
+        
+        public long btn;
+        
+        public long bto;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.BitOne = 1;
             this.BitTwo = 2;
@@ -429,6 +488,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.bbd = 4;
             this.bbe = 8;
             this.biy = 16384;
+            this.avn = 32768;
+            this.avo = 65536;
+            this.avp = 131072;
+            this.avq = 262144;
+            this.btf = 1048576;
+            this.cbl = 8388608;
+            this.cbm = 16777216;
+            this.clv = 33554432;
+            this.cea = 1;
+            this.biz = 2;
+            this.bja = 3;
+            this.bmq = 16384;
+            this.bmr = 32768;
+            this.btl = 1;
+            this.btm = 2;
+            this.btn = 3;
+            this.bto = 4;
         }
         
         /// <summary>

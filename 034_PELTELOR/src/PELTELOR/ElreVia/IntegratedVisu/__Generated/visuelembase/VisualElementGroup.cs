@@ -176,7 +176,7 @@ public virtual void DetachFlagged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalConte
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Int16 index = 0;
-for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
+for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.Constants2.ShortFive); index++){
 if (Slots[index].InUse) {
 DetachSlot(index,GlobalContext);
 }
@@ -186,7 +186,7 @@ public virtual void ClearFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext 
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Int16 index = (System.Int16)0;
-for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
+for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.Constants2.ShortFive); index++){
 ElementFlags[index] = false;
 }
 }
@@ -239,7 +239,7 @@ if (Object.ReferenceEquals(CurrentElement,element)) {
 value = true;
 return value;
 }
-for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
+for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.Constants2.ShortFive); index++){
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
 if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.Constants2.NullObject))) {
@@ -394,7 +394,7 @@ System.Int16 index = 0;
 // matching slots the last one wins.
 value = CurrentElement.GetTooltip(GlobalContext);
 if (Object.ReferenceEquals(value,__InternalContext.Visuelembase.Constants2.NullObject)) {
-for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
+for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.Constants2.ShortFive); index++){
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
 if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.Constants2.NullObject))) {
@@ -416,7 +416,7 @@ System.Int16 index = 0;
 // Nested element takes precedence over the primary one; with no focus the result stays at its
 // default.
 if (! (Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.Constants2.NullObject))) {
-for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
+for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.Constants2.ShortFive); index++){
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
 if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.Constants2.NullObject))) {

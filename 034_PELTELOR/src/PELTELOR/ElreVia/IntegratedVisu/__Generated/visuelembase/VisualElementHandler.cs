@@ -835,10 +835,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			result.Sequence = (uint)state.Id;
 			// Sequence packs the state Id into the upper 16 bits and ORs in bmq. bmr is added for
 			// active contacts. Example: Id 3 gives 3<<16 = 196608, ORed with bmq.
-			result.Sequence = (uint)(result.Sequence << 16 | __globalContext.Visuelembase.E.bmq);
+			result.Sequence = (uint)(result.Sequence << 16 | __globalContext.Visuelembase.Constants2.bmq);
 			if (state.IsActive)
 			{
-				result.Sequence = (uint)(result.Sequence | __globalContext.Visuelembase.E.bmr);
+				result.Sequence = (uint)(result.Sequence | __globalContext.Visuelembase.Constants2.bmr);
 			}
 			return result;
 		} //end of BuildEvent

@@ -1645,7 +1645,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 this.AnimationValue = this.ValueAnimation.SavedValue;
                 this.AnimationValue = this.ValueAnimation.SavedValue;
                 if ((this.AnimationValue != this.PreviousState.StepIndex)) {
-                    f__tmp1 = ((f__tmp1 | context.Visuelembase.E.btf) & 4294967295);
+                    f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.btf) & 4294967295);
                     this.PreviousState.StepIndex = this.AnimationValue;
                 }
             }

@@ -1215,7 +1215,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			lg.Visuelembase.DeflateRegion( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
-			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.IsPaused, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
+			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.IsPaused, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.Constants2.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
 		}
 		return result;
 	}

@@ -2114,10 +2114,10 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         dwSafeStyle__ = ((FilledColorScheme)(LastValue.__getDeepCopy(GlobalContext)));
                     }
                     if (dwSafeStyle__.SecondaryColor >= 0xFF000000 & dwSafeStyle__.PrimaryColor >= 0xFF000000) {
-                        retVal__ = (retVal__ | __globalcontext.Visuelembase.E.cea) & 0xFFFFFFFF;
+                        retVal__ = (retVal__ | __globalcontext.Visuelembase.Constants2.cea) & 0xFFFFFFFF;
                     }
                 } else {
-                    retVal__ = (retVal__ | __globalcontext.Visuelembase.E.cea) & 0xFFFFFFFF;
+                    retVal__ = (retVal__ | __globalcontext.Visuelembase.Constants2.cea) & 0xFFFFFFFF;
                 }
             }
             return retVal__;

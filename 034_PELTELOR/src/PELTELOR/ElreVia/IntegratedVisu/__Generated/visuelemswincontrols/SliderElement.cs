@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (side == 0) {
 				lineStart = Geometry.psn;
 				lineEnd = Geometry.psm;
-				alignment = (6 | context.Visuelembase.E.clv) & 4294967295;
+				alignment = (6 | context.Visuelembase.Constants2.clv) & 4294967295;
 				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 2;
 				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(Geometry.psm - 2);
 				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = 2;
@@ -931,7 +931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			} else {
 				lineStart = Geometry.pso;
 				lineEnd = Geometry.psp;
-				alignment = (4 | context.Visuelembase.E.clv) & 4294967295;
+				alignment = (4 | context.Visuelembase.Constants2.clv) & 4294967295;
 				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(Geometry.psp + 2);
 				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(Position.Extra1 - 2);
 				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(Geometry.psp + 2);
@@ -1473,11 +1473,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (side == 0) {
 				lineStart = Geometry.psn;
 				lineEnd = Geometry.psm;
-				alignment = (9 | context.Visuelembase.E.clv) & 4294967295;
+				alignment = (9 | context.Visuelembase.Constants2.clv) & 4294967295;
 			} else {
 				lineStart = Geometry.pso;
 				lineEnd = Geometry.psp;
-				alignment = (1 | context.Visuelembase.E.clv) & 4294967295;
+				alignment = (1 | context.Visuelembase.Constants2.clv) & 4294967295;
 			}
 			if (side == 0) {
 				// The side 0 label strip runs from y = 2 to psm - 2. The side 1 strip runs from

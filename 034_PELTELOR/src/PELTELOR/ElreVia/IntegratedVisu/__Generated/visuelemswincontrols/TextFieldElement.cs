@@ -1635,19 +1635,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long oldTextColor = (long)0;
             paintBuffer = this.Data.PaintBuffer;
             painter = this.Data.GlobalData.ChartMath;
-            painter.DrawCharText(jja, jim.Font, beforeSelection.value, true, bzb | _globalcontext.Visuelembase.E.avo, true, this.Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, jim.Font, beforeSelection.value, true, bzb | _globalcontext.Visuelembase.Constants2.avo, true, this.Data, paintBuffer, GlobalContext);
             DrawHighlight(selectionFlags, 16, jja, GlobalContext);
             colors.SecondaryColor = this.BackgroundColor & 4294967295L;
             colors.PrimaryColor = this.BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), this.Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb | _globalcontext.Visuelembase.E.avp, this.Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), this.Spacing, 1, 0, _globalcontext.Visuelembase.Constants2.cbm, look, colors, selection.value, true, jja, jim.Font, bzb | _globalcontext.Visuelembase.Constants2.avp, this.Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = this.ForegroundColor & 4294967295L;
-            painter.DrawCharText(jja, jim.Font, selection.value, true, bzb | _globalcontext.Visuelembase.E.avp | _globalcontext.Visuelembase.E.avo | _globalcontext.Visuelembase.E.cbl, true, this.Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, jim.Font, selection.value, true, bzb | _globalcontext.Visuelembase.Constants2.avp | _globalcontext.Visuelembase.Constants2.avo | _globalcontext.Visuelembase.Constants2.cbl, true, this.Data, paintBuffer, GlobalContext);
             DrawHighlight(selectionFlags, 32, jja, GlobalContext);
             if (!afterSelection.Equals((object)""))
             {
                 jim.Font.Color = oldTextColor & 4294967295L;
-                painter.DrawCharText(jja, jim.Font, afterSelection.value, true, bzb | _globalcontext.Visuelembase.E.avp | _globalcontext.Visuelembase.E.avo, true, this.Data, paintBuffer, GlobalContext);
+                painter.DrawCharText(jja, jim.Font, afterSelection.value, true, bzb | _globalcontext.Visuelembase.Constants2.avp | _globalcontext.Visuelembase.Constants2.avo, true, this.Data, paintBuffer, GlobalContext);
             }
         }
         public virtual bool HasSelection(IGlobalContext GlobalContext)
@@ -2042,10 +2042,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             painter = Data.GlobalData.ChartMath;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, bxz, _globalcontext.Visuelembase.Commands.IsPaused, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.Constants2.cbm, look, colors, bxz, _globalcontext.Visuelembase.Commands.IsPaused, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = ForegroundColor & 4294967295L;
-            painter.DrawCharText(jja, jim.Font, bxz, _globalcontext.Visuelembase.Commands.IsPaused, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, jim.Font, bxz, _globalcontext.Visuelembase.Commands.IsPaused, bzb | _globalcontext.Visuelembase.Constants2.avo, true, Data, paintBuffer, GlobalContext);
             jim.Font.Color = oldTextColor & 4294967295L;
             DrawHighlight(selectionFlags, 32, jja, GlobalContext);
             DrawSelectionBox(selectionFlags, 16, jja, GlobalContext);
@@ -2066,13 +2066,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             painter = Data.GlobalData.ChartMath;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), Spacing, 1, 0, _globalcontext.Visuelembase.Constants2.cbm, look, colors, selection.value, true, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = ForegroundColor & 4294967295L;
-            painter.DrawCharText(jja, jim.Font, selection.value, true, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, jim.Font, selection.value, true, bzb | _globalcontext.Visuelembase.Constants2.avo, true, Data, paintBuffer, GlobalContext);
             DrawHighlight(selectionFlags, 32, jja, GlobalContext);
             jim.Font.Color = oldTextColor & 4294967295L;
-            painter.DrawCharText(jja, jim.Font, afterSelection.value, true, bzb | _globalcontext.Visuelembase.E.avp | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, jim.Font, afterSelection.value, true, bzb | _globalcontext.Visuelembase.Constants2.avp | _globalcontext.Visuelembase.Constants2.avo, true, Data, paintBuffer, GlobalContext);
             DrawSelectionBox(selectionFlags, 16, jja, GlobalContext);
         }
         public virtual bool DrawHighlight(short selectionFlags, short mask, ChildSlots jja, IGlobalContext GlobalContext)
@@ -2103,7 +2103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     look.ValueA = 1L;
                     look.ValueB = 5L;
                 }
-                painter.RenderPolyBounds(Spacing, (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.avq, look, colors, Data, paintBuffer, GlobalContext);
+                painter.RenderPolyBounds(Spacing, (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.Constants2.avq, look, colors, Data, paintBuffer, GlobalContext);
             }
             return drawn;
         }
@@ -2555,11 +2555,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             paintBuffer = Data.PaintBuffer;
             painter = Data.GlobalData.ChartMath;
             _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
-            painter.DrawCharText(jja, textStyle.Font, beforeCursor.value, true, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, textStyle.Font, beforeCursor.value, true, bzb | _globalcontext.Visuelembase.Constants2.avo, true, Data, paintBuffer, GlobalContext);
             DrawHighlight(8, 8, jja, GlobalContext);
             if (!afterCursor.Equals((object)""))
             {
-                painter.DrawCharText(jja, textStyle.Font, afterCursor.value, true, bzb | _globalcontext.Visuelembase.E.avp | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
+                painter.DrawCharText(jja, textStyle.Font, afterCursor.value, true, bzb | _globalcontext.Visuelembase.Constants2.avp | _globalcontext.Visuelembase.Constants2.avo, true, Data, paintBuffer, GlobalContext);
             }
         }
         public virtual short GetSegmentWidth(short segment, IGlobalContext GlobalContext)

@@ -1173,17 +1173,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // before the second draw.
                 savedChar = this.ggy.gic(gpg, this.eth.giz, GlobalContext) & 65535;
                 this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(this.eth.giz), GlobalContext);
-                this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
                 this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(this.eth.giz), GlobalContext);
                 this.gpr(GlobalContext);
                 // The right part starts at the cursor column and is drawn with the second text
                 // flag so it continues after the left part.
                 gpg = this.gup(gpg, this.eth.giz, GlobalContext);
-                this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
 
             if (drawCursorBox)
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill = new FilledColorScheme(GlobalContext);
             fill.SecondaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
             fill.PrimaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
-            this.Data.GlobalData.ChartMath.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.Constants2.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
         /// <summary>
@@ -2204,7 +2204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.giw.Color = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             marker = 0;
             // A cursor bar is drawn at a part boundary when the cursor sits there. marker 2 then
@@ -2220,7 +2220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedChar = this.ggy.gic(gpg, (short)(gpp - gpo), GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp | context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avp | context.Visuelembase.Constants2.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && gpp == this.eth.giz)
@@ -2232,7 +2232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, (short)(gpp - gpo), GlobalContext);
             this.giw.Color = gpl & 4294967295L;
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                this.Data.GlobalData.ChartMath.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].X - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].X), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].Y), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].X - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].X), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].Y), gqs, 0, 0, context.Visuelembase.Constants2.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2912,7 +2912,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedChar = this.ggy.gic(gpg, gpp, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && fdg == this.eth.giy)
@@ -2924,7 +2924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpp, GlobalContext);
             this.giw.Color = gpl & 4294967295L;
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -3201,7 +3201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.giw.Color = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && fdg == this.eth.giy)
@@ -3213,7 +3213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, true, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpo, GlobalContext);
             this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
-            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.Constants2.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
         public virtual char[] gup(char[] gpg, short gvx, IGlobalContext GlobalContext)

@@ -1130,15 +1130,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // Swapping these calls would draw the rest of the line with a cut-off buffer.
                 savedIndex = this.textMatcher.FindIndex(text, state.SelectionStartColumn, GlobalContext) & 65535;
                 this.textMatcher.WriteSegment(text, (0), __ConversionFunctions.INT_TO_UDINT(state.SelectionStartColumn), GlobalContext);
-                this.Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avo, Data, Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avo, Data, Data.PaintBuffer, GlobalContext);
                 this.textMatcher.InsertSegment(text, savedIndex, __ConversionFunctions.INT_TO_UDINT(state.SelectionStartColumn), GlobalContext);
                 this.DrawCaret(GlobalContext);
                 text = this.SkipChars(text, state.SelectionStartColumn, GlobalContext);
-                this.Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avp, Data, Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avp, Data, Data.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avo, Data, Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avo, Data, Data.PaintBuffer, GlobalContext);
             }
             if (caretAtStart)
             {
@@ -2057,7 +2057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                Data.GlobalData.ChartMath.aud((short)(area.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X), (short)(area.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y), caretOffset, (0), (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.aud((short)(area.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X), (short)(area.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y), caretOffset, (0), (0), Temp.Visuelembase.Constants2.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2094,7 +2094,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             colors.PrimaryColor = (Temp.Visuelembase.Constants2.ColorArgbRed & 4294967295);
             // Caret is caretWidth wide and one line height tall, drawn at the current text
             // position.
-            Data.GlobalData.ChartMath.aud(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.CharHeight), (0), caretPadding, (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.aud(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.CharHeight), (0), caretPadding, (0), Temp.Visuelembase.Constants2.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
         }
 
         public virtual IVisualElementIEC[] GetChildElements(ShortWrapper Count, IGlobalContext GlobalContext)
@@ -2794,7 +2794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             font.Color = (textColor & 4294967295);
             savedIndex = textMatcher.FindIndex(text, selectionStart, GlobalContext) & 65535;
             textMatcher.WriteSegment(text, (0), __ConversionFunctions.INT_TO_UDINT(selectionStart), GlobalContext);
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avo, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avo, Data, Data.PaintBuffer, GlobalContext);
             textMatcher.InsertSegment(text, savedIndex, __ConversionFunctions.INT_TO_UDINT(selectionStart), GlobalContext);
             caretOffset = (0);
             if (IsCaretVisible(GlobalContext) & (selectionStart == state.SelectionStartColumn))
@@ -2807,7 +2807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedIndex = textMatcher.FindIndex(text, (short)(selectionEnd - selectionStart), GlobalContext) & 65535;
             textMatcher.WriteSegment(text, (0), __ConversionFunctions.INT_TO_UDINT((short)(selectionEnd - selectionStart)), GlobalContext);
             font.Color = editorState.GetSelectionColor(GlobalContext) & 4294967295;
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avp | Temp.Visuelembase.E.avo, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avp | Temp.Visuelembase.Constants2.avo, Data, Data.PaintBuffer, GlobalContext);
             textMatcher.InsertSegment(text, savedIndex, __ConversionFunctions.INT_TO_UDINT((short)(selectionEnd - selectionStart)), GlobalContext);
             caretOffset = (0);
             if (IsCaretVisible(GlobalContext) & (selectionEnd == state.SelectionStartColumn))
@@ -2818,7 +2818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.DrawBackground(area, false, false, caretOffset, GlobalContext);
             text = SkipChars(text, (short)(selectionEnd - selectionStart), GlobalContext);
             font.Color = (textColor & 4294967295);
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avp, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avp, Data, Data.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -3328,7 +3328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedIndex = textMatcher.FindIndex(text, selectionEnd, GlobalContext) & 65535;
             textMatcher.WriteSegment(text, (0), __ConversionFunctions.INT_TO_UDINT(selectionEnd), GlobalContext);
             font.Color = editorState.GetSelectionColor(GlobalContext) & 4294967295;
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avo, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avo, Data, Data.PaintBuffer, GlobalContext);
             textMatcher.InsertSegment(text, savedIndex, __ConversionFunctions.INT_TO_UDINT(selectionEnd), GlobalContext);
             caretOffset = (0);
             if (IsCaretVisible(GlobalContext) & (row == state.SelectionStartRow))
@@ -3339,7 +3339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.DrawBackground(area, false, false, caretOffset, GlobalContext);
             text = this.SkipChars(text, selectionEnd, GlobalContext);
             font.Color = (textColor & 4294967295);
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avp, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avp, Data, Data.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -3640,7 +3640,7 @@ linesRead;
             font.Color = (textColor & 4294967295);
             savedIndex = textMatcher.FindIndex(text, selectionStart, GlobalContext) & 65535;
             textMatcher.WriteSegment(text, (0), __ConversionFunctions.INT_TO_UDINT(selectionStart), GlobalContext);
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avo, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avo, Data, Data.PaintBuffer, GlobalContext);
             textMatcher.InsertSegment(text, savedIndex, __ConversionFunctions.INT_TO_UDINT(selectionStart), GlobalContext);
             caretOffset = (0);
             if (IsCaretVisible(GlobalContext) & (row == state.SelectionStartRow))
@@ -3651,7 +3651,7 @@ linesRead;
             this.DrawBackground(area, true, false, caretOffset, GlobalContext);
             text = SkipChars(text, selectionStart, GlobalContext);
             font.Color = (editorState.GetSelectionColor(GlobalContext) & 4294967295);
-            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.E.avp, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawText(area, font, text, clip, Temp.Visuelembase.Constants2.avp, Data, Data.PaintBuffer, GlobalContext);
         }
 
         public virtual char[] SkipChars(char[] text, short count, IGlobalContext GlobalContext)

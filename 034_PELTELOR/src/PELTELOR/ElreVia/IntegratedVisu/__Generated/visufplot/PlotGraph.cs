@@ -1147,7 +1147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // each add their own flags; any other value adds none.
                 if (!Caption.Equals((object)""))
                 {
-                    captionFlags = (long)(long)((long)f.Visuelembase.E.btf & 4294967295L);
+                    captionFlags = (long)(long)((long)f.Visuelembase.Constants2.btf & 4294967295L);
                     if ((int)CaptionAlignment == 0)
                     {
                         captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.Mask8192) & (long)4294967295;

@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     // built afresh each paint.
                     if (!this.Text.Equals(""))
                     {
-                        TextFlags = Context.Visuelembase.E.btf & 0xffffffff;
+                        TextFlags = Context.Visuelembase.Constants2.btf & 0xffffffff;
 
                         if (this.Alignment == 0)
                         {

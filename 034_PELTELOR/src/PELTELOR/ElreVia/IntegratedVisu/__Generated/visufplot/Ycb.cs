@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       if ((yfr == false)) {
         this.yei(xvc, this.qje, this.yce.GetColor(GlobalContext), this.pvb, xvd, GlobalContext);
         if ((this.xvn.Equals(((object)(""))) == false)) {
-          titleFlags = ((long)((globals.Visuelembase.E.btf & 4294967295)));
+          titleFlags = ((long)((globals.Visuelembase.Constants2.btf & 4294967295)));
           // lnh chooses the title alignment: 0, 1 or 2. Other values keep only the base flag btf.
           if ((this.lnh == 0)) {
             titleFlags = ((long)(((titleFlags | globals.Visuelembase.Constants2.Mask8192) & 4294967295)));

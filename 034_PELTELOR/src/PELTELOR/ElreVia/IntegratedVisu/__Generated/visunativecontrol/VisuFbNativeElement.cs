@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
             // The resource starts at the handler's default id; Initialize swaps in the id the
             // resource registry returns.
-            ResourceId = LocalContext.Visuelembase.E.bti;
+            ResourceId = LocalContext.Visuelembase.Constants2.MaxUnsigned;
             DefaultData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(LocalContext);
             State = new UpdateTimer(LocalContext);
             // -1 means that no client-specific data slot is registered.
@@ -343,13 +343,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // binder; otherwise only the frame is drawn locally.
                 if (LocalContext.Visuelembase.Commands.IsRunning)
                 {
-                    binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
+                    binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.Constants2.bto, (LocalContext))));
                     canWrite = true;
                     if (!((object)binder == LocalContext.Visuelembase.Constants2.NullObject))
                     {
                         if (TextChanged)
                         {
-                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btn, paintBuffer, (LocalContext));
+                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.Constants2.btn, paintBuffer, (LocalContext));
                         }
                         if (canWrite)
                         {
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
                         if (ResetPending)
                         {
-                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btl, paintBuffer, (LocalContext));
+                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.Constants2.btl, paintBuffer, (LocalContext));
                             ResetPending = false;
                         }
                         // Item indices on the client run on through the three containers. With 3
@@ -558,14 +558,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             renderer = Data.GlobalData.ChartMath;
             if (LocalContext.Visuelembase.Commands.IsRunning)
             {
-                binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
+                binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.Constants2.bto, (LocalContext))));
             }
             // The non-short-circuit "&" evaluates RedrawPending even when the binder is the null
             // marker. The redraw message is sent even when the element is disabled or nothing was
             // painted, so a deactivation reaches the client.
             if (!((object)binder == LocalContext.Visuelembase.Constants2.NullObject) & RedrawPending)
             {
-                binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btm, paintBuffer, (LocalContext));
+                binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.Constants2.btm, paintBuffer, (LocalContext));
                 RedrawPending = false;
             }
             return returnValue_02;
