@@ -2691,7 +2691,7 @@ namespace PELTELOR.ElreVia
                         bool ddw = false;
                         visuelembase.VisuElement2 csj = null;
                         long e;
-                        if (f.Visuelembase.IsUpdateRequired(acb, f.Visuelembase.Commands.bw, GlobalContext) == false)
+                        if (f.Visuelembase.IsUpdateRequired(acb, f.Visuelembase.Commands.Counter, GlobalContext) == false)
                         {
                             return __vo;
                         }

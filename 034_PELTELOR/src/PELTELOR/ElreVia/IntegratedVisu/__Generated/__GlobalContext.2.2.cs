@@ -82,6 +82,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			this.Visuelembase.ScrollbarStyleKeys = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollbarStyleKeys(this);
 			this.Visuelembase.ModeValues = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ModeValues(this);
 			this.Visuinputs.ToggleInputDefinition = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.ToggleInputDefinition(this);
+			this.Visuinputs.Fg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuInputsFgHandler(this);
+			this.Visuelembase.Gji = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gji(this);
 			this.Visuelems.ElementBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementBinding(this);
 			this.Visuelems.ElementDataSources = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ElementDataSources(this);
 			this.Visuelemmeter.MeterThresholds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterThresholds(this);

@@ -542,7 +542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					// eeo gates both NotifyInputEvent here and the fec call on bni below, so an
 					// event passes through fea and, if still unhandled, through fec.
-					if (ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
+					if (ctxt.Visuelembase.exs(elementEvent, GlobalContext))
 					{
 						ctxt.Visuelembase.NotifyInputEvent(elementEvent, clientData, GlobalContext);
 					}
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							resultModified = element.HandleInput(elementEvent, GlobalContext);
 						}
 						
-						if (!resultModified & ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
+						if (!resultModified & ctxt.Visuelembase.exs(elementEvent, GlobalContext))
 						{
 							__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
 							clientData.InputData.Timers.fec(returnEvent, GlobalContext);

@@ -56,6 +56,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         }
         public partial class __Visuinputs
         {
+            /// <summary>The element info values (the _3S constructor's Fg, written as VisuInputsFgHandler).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuInputsFgHandler Fg;
         }
         public partial class __Visuelems
         {

@@ -46,6 +46,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// An element's tooltip as it is shown (old name Bm, called where the elements hand back their tooltip,
+			/// GetTooltip): the hint, formatted with the value of the text variable's tooltip variable where it has one
+			/// (TextVariableElement.GetTooltipVariable, which no other line calls), as Commit formats the caption
+			/// with the value variable; without such a variable the hint itself.
+			/// </summary>
+			public char[] Bm(DateTimeVariable variable, char[] hint, IGlobalContext GlobalContext)
+			{
+				TextVariableElement textVariable = variable as TextVariableElement;
+				if (textVariable == null)
+				{
+					return hint;
+				}
+				PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable tooltipVariable = textVariable.GetTooltipVariable(GlobalContext);
+				if ((object) tooltipVariable == Constants2.NullObject)
+				{
+					return hint;
+				}
+				return Visu_FctPrintfForVisuStringConverted(hint, tooltipVariable, GlobalContext);
+			}
+
+			/// <summary>
 			/// Records a hit of the focus search in the state that the search hands back: the element's slots at its
 			/// level (the path that StatesEqual compares, and that the frames write for their own level before they
 			/// descend), its rectangle in client coordinates (FindNearestElement scores the candidates by

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		{
 			/// <summary>
 			/// The range check of a client's element slot (old name ald): the index is one of the count slots
-			/// (Commands.bw, the element count that InitElementCounts sets), so that GetUpdateRects may index
+			/// (Commands.Counter, old bw, the element count that the _3S InitElementCounts sets), so that GetUpdateRects may index
 			/// the client's element data with it; otherwise the callers return at once.
 			/// </summary>
 			public bool IsUpdateRequired(int index, int count, IGlobalContext GlobalContext)

@@ -97,6 +97,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <summary>The ModeValues that the constructor creates (moved in from the _3S visual_ele.cs, where alone it stood).</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ModeValues ModeValues;
 
+            /// <summary>The step position that visuelems.ElementController publishes (old holder name Gji, declared nowhere).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gji Gji;
+
             /// <summary>
             /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the font
             /// comparison of the XY chart's axes (visuelemxychart/Toa.cs) tests, colour and style as 32-bit

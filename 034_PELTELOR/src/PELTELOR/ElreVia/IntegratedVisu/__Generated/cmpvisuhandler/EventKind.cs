@@ -40,6 +40,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         /// </summary>
         public long akz;
         public long ExactSizeVersion;
+        /// <summary>
+        /// The drag kinds (old bve, bvf, bvg): bvf a press that starts a drag (the frames treat it as MouseDown, the tables
+        /// start a copy on it inside their frame), bve a move while pressed (the text field extends its selection),
+        /// bvg its release (the tables end the copy). No line gives their values: this build's own, in declaration order
+        /// above awh and the sources InputSource/deu (2^21, 2^22).
+        /// </summary>
+        public long bve;
+        public long bvf;
+        public long bvg;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -62,6 +71,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.awh = 1048576;
             this.akz = 1;
             this.ExactSizeVersion = 2;
+            this.bve = 16777216;
+            this.bvf = 33554432;
+            this.bvg = 67108864;
         }
     }
 }

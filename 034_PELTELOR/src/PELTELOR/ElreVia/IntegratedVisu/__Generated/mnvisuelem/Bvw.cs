@@ -1013,7 +1013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // When amj is true the element has no dynamic parts and never requests a redraw here.
             if ((this.StaticStateSet == false)) {
                 // Elements not drawn into buffer acb return early with no update area.
-                if ((__Cntxt0_1.Visuelembase.IsUpdateRequired(((int)(acb)), __Cntxt0_1.Visuelembase.Commands.bw, GlobalContext) == false)) {
+                if ((__Cntxt0_1.Visuelembase.IsUpdateRequired(((int)(acb)), __Cntxt0_1.Visuelembase.Commands.Counter, GlobalContext) == false)) {
                     return result;
                 }
                 if ((((this.bws != __Cntxt0_1.Visuelembase.Constants2.NullObject) 

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             
             // Nothing is recomputed or marked for redraw when this check on the handle fails. Res
             // is never set to true on any path, so callers always receive false.
-            if(!(__global.Visuelembase.IsUpdateRequired(acb, __global.Visuelembase.Commands.bw, GlobalContext))) {
+            if(!(__global.Visuelembase.IsUpdateRequired(acb, __global.Visuelembase.Commands.Counter, GlobalContext))) {
                 // RETURN;
                 return Res;
             }

@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tR;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempCacheRect;
             // Stops before touching the cache when ald rejects the slot index.
-            if(!__dummyGlobalContext.Visuelembase.IsUpdateRequired(((short)(acb)), __dummyGlobalContext.Visuelembase.Commands.bw, GlobalContext)) {
+            if(!__dummyGlobalContext.Visuelembase.IsUpdateRequired(((short)(acb)), __dummyGlobalContext.Visuelembase.Commands.Counter, GlobalContext)) {
                 return GetUpdateRects;
             }
             newChecksum = ((this.GetUpdateCounter(GlobalContext) & 4294967295));

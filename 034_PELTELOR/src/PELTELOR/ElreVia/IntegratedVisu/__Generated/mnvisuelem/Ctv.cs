@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool isCovered = (bool)false;
             
             // Clients that do not pass this check get no update rectangles.
-            if (__GlobalContext.Visuelembase.IsUpdateRequired(acb, __GlobalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
+            if (__GlobalContext.Visuelembase.IsUpdateRequired(acb, __GlobalContext.Visuelembase.Commands.Counter, GlobalContext) == false) {
                 return ReturnValue;
             }
             checksum = (GetUpdateCounter(GlobalContext))&4294967295L;

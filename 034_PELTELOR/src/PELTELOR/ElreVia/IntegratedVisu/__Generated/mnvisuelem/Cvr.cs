@@ -721,7 +721,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         bool TempOREqualVar18;
         
         // Screens that ald rejects report nothing and keep their stored checksum unchanged.
-        if (!____global__context.Visuelembase.IsUpdateRequired((System.Int32)(acb), ____global__context.Visuelembase.Commands.bw, GlobalContext))
+        if (!____global__context.Visuelembase.IsUpdateRequired((System.Int32)(acb), ____global__context.Visuelembase.Commands.Counter, GlobalContext))
         {
             GetUpdateRects = false;
             return GetUpdateRects;

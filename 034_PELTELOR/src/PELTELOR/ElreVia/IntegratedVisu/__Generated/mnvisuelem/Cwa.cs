@@ -753,7 +753,7 @@ public void SetErrorText(string stError)
             System.Boolean same;
             System.Boolean cond = this.StaticStateSet;
             if(!cond) {
-                cond = (cGlobalContext.Visuelembase.IsUpdateRequired(acb, cGlobalContext.Visuelembase.Commands.bw, (GlobalContext)));
+                cond = (cGlobalContext.Visuelembase.IsUpdateRequired(acb, cGlobalContext.Visuelembase.Commands.Counter, (GlobalContext)));
                 if(!cond) {
                     return result;
                 }

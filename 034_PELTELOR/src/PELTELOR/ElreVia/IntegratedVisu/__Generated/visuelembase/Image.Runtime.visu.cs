@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             this.Source = clientData;
-            this.ThresholdMs = (int)(__globalCtx.Visuelembase.Runtime.Settings.GetDintValue(__globalCtx.Visuelembase.UpdateRateSetting.Key.GetString(), __globalCtx.Visuelembase.UpdateRateSetting.DefaultValue, GlobalContext));
+            this.ThresholdMs = (int)(__globalCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globalCtx.Visuelembase.UpdateRateSetting.Key.GetString(), __globalCtx.Visuelembase.UpdateRateSetting.DefaultValue, GlobalContext));
             // Above 100 ms it takes 10 ms off, for example 200 becomes 190; at 100 or below it
             // keeps nine tenths with integer division, for example 50 becomes 45 and 100 becomes
             // 90.

@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
       #region Implementation
       if (!(StaticStateSet)) {
-        if (!__globalContext.Visuelembase.IsUpdateRequired(clientId, __globalContext.Visuelembase.Commands.bw, GlobalContext)) {
+        if (!__globalContext.Visuelembase.IsUpdateRequired(clientId, __globalContext.Visuelembase.Commands.Counter, GlobalContext)) {
           return GetUpdateRects;
           
         }

@@ -887,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					previousTransform = this.PushClientArea(GlobalContext);
 					// A touch on the corner square counts as handled and reaches neither bar.
 					// Otherwise the horizontal bar gets the first chance, then the vertical one.
-					if (__global.Visuelembase.eeo(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
+					if (__global.Visuelembase.exs(elementEvent, GlobalContext) && this.scrollState.iog.ior(GlobalContext) && this.scrollState.ipa.ior(GlobalContext))
 					{
 						cornerArea = this.clientData.GlobalData.ChartMath.CloneBounds(this.cornerRect, GlobalContext);
 						result = __global.Visuelembase.Cj(__global.Visuelembase.ext(elementEvent.Flags, GlobalContext), cornerArea, GlobalContext);

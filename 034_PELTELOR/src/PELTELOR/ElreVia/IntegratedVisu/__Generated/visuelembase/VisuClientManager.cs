@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Create the client
 			_theClient = new ClientData2(GlobalContext);
 
-			int nBPP = GlobalContext.Visuelembase.Commands.bw;
+			int nBPP = GlobalContext.Visuelembase.Commands.Counter;
 
 			// The rectangle pool grows with the theme value bw but is capped at 50. For example,
 			// bw = 8 gives 17 and bw = 30 gives 50. When bw is 0, the pool has one entry.

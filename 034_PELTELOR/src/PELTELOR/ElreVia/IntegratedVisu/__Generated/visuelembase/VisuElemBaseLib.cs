@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             // When the owner index fails this check the method returns at once, leaving the stored
             // counter and rectangle untouched.
-            if (!__Global.Visuelembase.IsUpdateRequired(OwnerIndex, __Global.Visuelembase.Commands.bw, GlobalContext))
+            if (!__Global.Visuelembase.IsUpdateRequired(OwnerIndex, __Global.Visuelembase.Commands.Counter, GlobalContext))
             {
                 return retVal;
             }

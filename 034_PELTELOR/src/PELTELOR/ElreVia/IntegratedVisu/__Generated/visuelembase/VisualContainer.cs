@@ -336,12 +336,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             Attach(clientData.PaintBuffer, clientData.GlobalData.ChartMath, GlobalContext);
             if (!((object)visualisation == __globalCtx.Visuelembase.Constants2.NullObject))
             {
-                if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants2.NullObject))
+                if (!((object)__globalCtx.Visuelembase.Commands.Source == __globalCtx.Visuelembase.Constants2.NullObject))
                 {
                     // Phase flags mark the hook before drawing (256), normal drawing (512) and the
                     // hook after drawing (1024); each submitted area carries the current phase.
                     this.PhaseFlags = (long)(256L);
-                    __globalCtx.Visuelembase.Runtime.PaintHook.OnPaint(visualisation, clientData, false, this, GlobalContext);
+                    __globalCtx.Visuelembase.Commands.Source.Connect(visualisation, clientData, false, this, GlobalContext);
                 }
                 this.PhaseFlags = (long)(512L);
                 PrepareFrame(clientData, visualisation, GlobalContext);
@@ -362,10 +362,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 {
                     dialogHost.NotifyAllElements(GlobalContext);
                 }
-                if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants2.NullObject))
+                if (!((object)__globalCtx.Visuelembase.Commands.Source == __globalCtx.Visuelembase.Constants2.NullObject))
                 {
                     this.PhaseFlags = (long)(1024L);
-                    __globalCtx.Visuelembase.Runtime.PaintHook.OnPaint(visualisation, clientData, true, this, GlobalContext);
+                    __globalCtx.Visuelembase.Commands.Source.Connect(visualisation, clientData, true, this, GlobalContext);
                 }
             }
             // Set back to the normal phase before detaching, so the next frame starts the same

@@ -26,6 +26,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public char[] TargetBuffer;
 		public char[] StackBuffer;
 		public short CurrentIndex;
+		/// <summary>
+		/// The element data slot counts (old bw, cpp, cpo, zu, as the _3S InitElementCounts sets them): Counter all
+		/// slots (the bound of IsUpdateRequired, the client's Info.Items), Phase the slots before the extra ones (the
+		/// combo box's popup slot, Info.crq), Mode the extra slots, Flags the first dialog slot (GetUpdateRects' start).
+		/// </summary>
 		public int Counter;
 		public int Phase;
 		public int Mode;
@@ -70,6 +75,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public bool IsActive;
 		public int BufferSize;
 		public bool IsFocused;
+		/// <summary>
+		/// Whether the narrow strings hold UTF-8 byte sequences (old dhn: the text field then steps over a multi-byte
+		/// sequence as one character). No line gives it a value; this build's own: false, as its STRINGs hold one
+		/// character per char.
+		/// </summary>
+		public bool dhn;
 
 		public VisuState(IGlobalContext GlobalContext) {
 		}

@@ -602,7 +602,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         //! initialize
         if (!StaticStateSet)
         {
-            if (!(__GlobalContext.Visuelembase.IsUpdateRequired( screenIndex, __GlobalContext.Visuelembase.Commands.bw, GlobalContext)))
+            if (!(__GlobalContext.Visuelembase.IsUpdateRequired( screenIndex, __GlobalContext.Visuelembase.Commands.Counter, GlobalContext)))
             {
                 return __retVal;
             }

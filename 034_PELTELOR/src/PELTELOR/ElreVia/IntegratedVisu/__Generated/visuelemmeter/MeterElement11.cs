@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 state = null;
 			long checksum = 0;
 			long dataChecksum = 0;
-			if(!globals.Visuelembase.IsUpdateRequired(clientId, globals.Visuelembase.Commands.bw, GlobalContext))
+			if(!globals.Visuelembase.IsUpdateRequired(clientId, globals.Visuelembase.Commands.Counter, GlobalContext))
 			{
 				return false;
 			}

@@ -1764,7 +1764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short oldWidth = (short)(0);
             short newWidth = (short)(0);
             VisuRectangle invalidRect = new VisuRectangle(GlobalContext);
-            if(!f.Visuelembase.IsUpdateRequired(clientIndex, f.Visuelembase.Commands.bw, GlobalContext))
+            if(!f.Visuelembase.IsUpdateRequired(clientIndex, f.Visuelembase.Commands.Counter, GlobalContext))
             {
                 return ret;
             }

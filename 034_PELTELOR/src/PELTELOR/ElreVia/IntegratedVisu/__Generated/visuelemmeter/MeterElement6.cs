@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             long checksum = 0;
             cmpvisuhandler.VisuRectangle rect = new cmpvisuhandler.VisuRectangle(GlobalContext);
             cmpvisuhandler.VisuRectangle updated = new cmpvisuhandler.VisuRectangle(GlobalContext);
-            if (!(globalContext.Visuelembase.IsUpdateRequired(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext))) {
+            if (!(globalContext.Visuelembase.IsUpdateRequired(clientId, globalContext.Visuelembase.Commands.Counter, GlobalContext))) {
                 return __GetUpdateRects_result;
             }
             if (!(ClientDataIndex == -1)) {

@@ -1950,7 +1950,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // If ald rejects the index, no rectangles are reported and renderScene.agu stays as it
             // was.
             if (!(Global.Visuelembase.IsUpdateRequired(index,
-            Global.Visuelembase.Commands.bw,GlobalContext)))
+            Global.Visuelembase.Commands.Counter,GlobalContext)))
             {
                 GetUpdateRects=false;
                 return GetUpdateRects;

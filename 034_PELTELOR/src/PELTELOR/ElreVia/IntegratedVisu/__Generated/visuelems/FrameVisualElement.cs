@@ -1100,7 +1100,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			// The depth check guards the recursion into child screens at line 1173. Returning
 			// early stops the descent without an error.
-			if (__globalContext.Visuelembase.IsUpdateRequired(depth, __globalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
+			if (__globalContext.Visuelembase.IsUpdateRequired(depth, __globalContext.Visuelembase.Commands.Counter, GlobalContext) == false) {
 
 				return __result; // break off recursion descent
 				

@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint translation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 
-            if (!__globalContext.Visuelembase.IsUpdateRequired(acb, __globalContext.Visuelembase.Commands.bw, GlobalContext))
+            if (!__globalContext.Visuelembase.IsUpdateRequired(acb, __globalContext.Visuelembase.Commands.Counter, GlobalContext))
             {
                 return retVal;
             }

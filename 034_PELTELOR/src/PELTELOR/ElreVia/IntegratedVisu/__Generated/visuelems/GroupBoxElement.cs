@@ -2019,7 +2019,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint textExtent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             base.Update(GlobalContext);
-            if ((f.Visuelembase.Settings.IsClientMode == false))
+            if ((f.Visuelembase.Commands.IsRunning == false))
             {
                 if (((object)(this.TextState.Caption) != f.Visuelembase.Defaults.Null))
                 {
@@ -2028,7 +2028,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     textExtent = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)(
                                 f.Visuelembase.VisuFctMeasureStringOfflineSynchronously(this.TextState.Caption, 
                                     textStyle.Font.FaceName.GetString(), textStyle.Font.Height, textStyle.Font.Style, 
-                                    f.Visuelembase.Settings.UseUnicode, GlobalContext))));
+                                    f.Visuelembase.Commands.IsPaused, GlobalContext))));
                     this.MeasureState.MeasuredSize.X = textExtent.X;
                     this.MeasureState.MeasuredSize.Y = textExtent.Y;
                 }
@@ -2091,7 +2091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             recta.Items[3].Y = recta.Items[2].Y;
             // Size and alignment are combined into one flags value with a bitwise OR, so their bit
             // ranges must not overlap.
-            Data.GlobalData.ChartMath.DrawTextInRect(recta, textStyle.Font, text, f.Visuelembase.Settings.UseUnicode, 
+            Data.GlobalData.ChartMath.DrawTextInRect(recta, textStyle.Font, text, f.Visuelembase.Commands.IsPaused, 
                         (textStyle.Size | textStyle.Alignment), true, true, Data, target, GlobalContext);
             return result;
         }
@@ -2308,7 +2308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             int charCount = 0;
             if ((ContentRect.Extra1 == ((short)(0))))
             {
-                if (f.Visuelembase.Settings.UseUnicode)
+                if (f.Visuelembase.Commands.IsPaused)
                 {
                     charCount = f.Stringutils.WStringLength(text, GlobalContext);
                 }
@@ -2378,7 +2378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // bits so it can be compared with the stored TextChecksum. If the caption changes,
                 // the cached size is dropped and a new measurement is requested.
                 tempMixinterpolation = f.Visuelembase.ComputeChecksum(this.TextState.Caption, 
-                            (f.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) * f.Visuelembase.Settings.CharSize), 
+                            (f.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) * f.Visuelembase.Commands.ErrorCode), 
                             GlobalContext) & 4294967295L;
                 if ((tempMixinterpolation != this.MeasureState.TextChecksum))
                 {
@@ -2408,7 +2408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle tmpVar0 = textStyle;
                         f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar0, GlobalContext);
                         this.MeasureState.MeasureHandle = Data.GlobalData.ChartMath.RequestMeasureText(textStyle.Font, TextState.Caption, 
-                                f.Visuelembase.Settings.UseUnicode, paintBuffer, 
+                                f.Visuelembase.Commands.IsPaused, paintBuffer, 
                                 GlobalContext);
                         // IsMeasured now means "request outstanding". HandleInput accepts a
                         // MeasureResult event only while this is true, and clears it when the
@@ -2471,18 +2471,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
              __GlobalContext f = (__GlobalContext) GlobalContext;
             bool result = false;
             base.Initialize(visu, GlobalContext);
-            this.BackColor = f.Visuelembase.Settings.StyleProvider.GetColor
+            this.BackColor = f.Visuelembase.Commands.Style.GetColor
                 (f.Visuelembase.StyleKeys.BackColorKey.GetString(), ((long)(4288059030L)), 
                         ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L;
             this.TextSize = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT
-                (f.Visuelembase.Settings.StyleProvider.GetDINT(f.Visuelembase.StyleKeys.TextSizeKey.GetString(), 
+                (f.Visuelembase.Commands.Style.GetDINT(f.Visuelembase.StyleKeys.TextSizeKey.GetString(), 
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(this.TextSize), 
                         ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             // The test for -1 makes sure an existing handle from an earlier Initialize is not
             // overwritten.
             if (((this.ClientDataHandle == -1) 
-                        && (f.Visuelembase.Settings.IsClientMode == true)))
+                        && (f.Visuelembase.Commands.IsRunning == true)))
             {
                 this.ClientDataHandle = ((int)(0));
             }
@@ -2595,7 +2595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if ((this.ClientDataHandle != -1))
                 {
-                    f.Visuelembase.Settings.ClientDataRegistry.Unregister(this.ClientDataHandle, GlobalContext);
+                    f.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
                     this.ClientDataHandle = ((int)(0));
                 }
             }

@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16 subResult = (short) 0;
 			// Returns without reporting anything when the index is rejected, so that Data.Info.cc
 			// is never read with an index it may not hold.
-			if (!globals.Visuelembase.IsUpdateRequired(index, globals.Visuelembase.Commands.bw, GlobalContext))
+			if (!globals.Visuelembase.IsUpdateRequired(index, globals.Visuelembase.Commands.Counter, GlobalContext))
 			{
 				return result;
 			}

@@ -646,7 +646,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PEL
 bool computeRect = false;
 if (!this.amj)
 {
-if (!context.Visuelembase.IsUpdateRequired(clientId, context.Visuelembase.Commands.bw, GlobalContext))
+if (!context.Visuelembase.IsUpdateRequired(clientId, context.Visuelembase.Commands.Counter, GlobalContext))
 {
 return result;
 }

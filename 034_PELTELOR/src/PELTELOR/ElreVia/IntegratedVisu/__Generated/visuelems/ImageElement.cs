@@ -1495,7 +1495,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short Error_4Byte = 0;
-            if ((context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
+            if ((context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.Counter, GlobalContext) == false)) {
                 return f__tmp1;
             }
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);

@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			VisuRectangle bounds=new VisuRectangle(GlobalContext);
 			short redrawFlags = 0;
 			if (!isStatic) {
-				if (!g.Visuelembase.IsUpdateRequired(acb, g.Visuelembase.Commands.bw, GlobalContext)) {
+				if (!g.Visuelembase.IsUpdateRequired(acb, g.Visuelembase.Commands.Counter, GlobalContext)) {
 					return GetUpdateRects;
 				}
 				// Checksums are compared as 32-bit unsigned values. Both the computed and the

@@ -1032,7 +1032,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		VisuRectangle clipRect = new VisuRectangle(GlobalContext);
 		long checksum = ((long) (0));
 		// No update is done unless ald accepts the index against bw.
-		if( !lg.Visuelembase.IsUpdateRequired( index, lg.Visuelembase.Commands.bw, GlobalContext ) )
+		if( !lg.Visuelembase.IsUpdateRequired( index, lg.Visuelembase.Commands.Counter, GlobalContext ) )
 		{
 			return result;
 		}

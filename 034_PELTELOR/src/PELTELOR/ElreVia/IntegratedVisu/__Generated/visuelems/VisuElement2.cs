@@ -1754,7 +1754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             cmpvisuhandler.VisuRectangle xrcAddedMeasure =  new cmpvisuhandler.VisuRectangle(GlobalContext);
             if ((!this.IsStatic))
             {
-                if ((!__globalcontext.Visuelembase.IsUpdateRequired(clientIndex, __globalcontext.Visuelembase.Commands.bw, GlobalContext)))
+                if ((!__globalcontext.Visuelembase.IsUpdateRequired(clientIndex, __globalcontext.Visuelembase.Commands.Counter, GlobalContext)))
                 {
                     return __result;
                 }

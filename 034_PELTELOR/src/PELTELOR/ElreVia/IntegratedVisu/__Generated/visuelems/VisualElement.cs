@@ -1446,7 +1446,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short precision = 0;
             
             if (!IsStatic) {
-                if (!__globalcontext.Visuelembase.IsUpdateRequired((short)(index), __globalcontext.Visuelembase.Commands.bw, GlobalContext)) {
+                if (!__globalcontext.Visuelembase.IsUpdateRequired((short)(index), __globalcontext.Visuelembase.Commands.Counter, GlobalContext)) {
                     return retVal__;
                 }
                 

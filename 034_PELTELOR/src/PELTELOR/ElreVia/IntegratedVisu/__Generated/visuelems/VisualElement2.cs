@@ -1819,7 +1819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short i = (short)0;
             if (!IsStatic)
             {
-                if (!Context.Visuelembase.IsUpdateRequired(clientIndex, Context.Visuelembase.Commands.bw, GlobalContext)) return ret;
+                if (!Context.Visuelembase.IsUpdateRequired(clientIndex, Context.Visuelembase.Commands.Counter, GlobalContext)) return ret;
                 // The update counter is kept to 32 bits so that it compares equal to the 32-bit
                 // value stored in sw.agu.
                 dwFlags = (GetUpdateCounter(GlobalContext) & 4294967295L);

@@ -2451,7 +2451,7 @@ long crc = 0;
 short change = 0;
 bool memoryWriteDone = false;
 bool bIndLoadMode = false;
-if (!GLOBAL_ARM_unique_50.Visuelembase.IsUpdateRequired(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.bw,GlobalContext))
+if (!GLOBAL_ARM_unique_50.Visuelembase.IsUpdateRequired(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.Counter,GlobalContext))
 {return __RESULT;}
 
 if (this.Data.GlobalData.ChartMath.DrawElementHandle(newRect,GlobalContext))

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ( GlobalContext );
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
 			// Returns false at once when the client check fails, and no refresh runs.
-			if (!Global.Visuelembase.IsUpdateRequired(clientIndex,Global.Visuelembase.Commands.bw,GlobalContext))
+			if (!Global.Visuelembase.IsUpdateRequired(clientIndex,Global.Visuelembase.Commands.Counter,GlobalContext))
 			{
 				return result;
 			}

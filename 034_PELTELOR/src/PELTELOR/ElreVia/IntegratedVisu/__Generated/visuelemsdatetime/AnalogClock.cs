@@ -1071,7 +1071,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             long counter;
             counter = 0L;
             // Clients that fail this check get no update rectangles at all.
-            if ((!(__globalcontext.Visuelembase.IsUpdateRequired(clientIndex, __globalcontext.Visuelembase.Commands.bw, GlobalContext))))
+            if ((!(__globalcontext.Visuelembase.IsUpdateRequired(clientIndex, __globalcontext.Visuelembase.Commands.Counter, GlobalContext))))
             {
                 return msg;
             }

@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool hasClip = false;
             Int64 counter = 0;
             // Returns early when the client check fails.
-            if (!__GlobalContext.Visuelembase.IsUpdateRequired(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
+            if (!__GlobalContext.Visuelembase.IsUpdateRequired(clientId, __GlobalContext.Visuelembase.Commands.Counter, GlobalContext))
             {
                 return result;
             }

@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			DisplayYear = 2105;
 			if (!((object)TimeSource == context.Visuelembase.Constants2.NullObject))
 			{
-				if (context.Visuelembase.Runtime.IsOnline)
+				if (context.Visuelembase.Commands.IsRunning)
 				{
 					valueType = TimeSource.ResolveType(GlobalContext);
 				}
@@ -868,7 +868,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			long result = 0L;
 			short valueType = 0;
-			if (context.Visuelembase.Runtime.IsOnline)
+			if (context.Visuelembase.Commands.IsRunning)
 			{
 				valueType = TimeSource.ResolveType(GlobalContext);
 			}

@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // strTmp refers to segmentText.value, taken before the __MOVE call. The
                     // checksum covers the string length multiplied by the configured character
                     // size, in bytes.
-                    checksum = __globalContext.Visuelembase.ComputeChecksum(strTmp, (__globalContext.Visuelembase.GetStringLength(strTmp, GlobalContext) * __globalContext.Visuelembase.Settings.CharSize), GlobalContext) & 4294967295L;
+                    checksum = __globalContext.Visuelembase.ComputeChecksum(strTmp, (__globalContext.Visuelembase.GetStringLength(strTmp, GlobalContext) * __globalContext.Visuelembase.Commands.ErrorCode), GlobalContext) & 4294967295L;
                     retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, checksum, GlobalContext) & 4294967295L;
                 }
             }
@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             __IecString tleVis = new __IecString("0");
             char[] visString;
             visString = tleVis.value;
-            FormatResult = Data.GlobalData.ChartMath.MeasureText(Style.TextStyle.Font, visString, __globalContext.Visuelembase.Settings.DefaultTextLength, Data.PaintBuffer, GlobalContext);
+            FormatResult = Data.GlobalData.ChartMath.MeasureText(Style.TextStyle.Font, visString, __globalContext.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
         }
 
         /// <summary>

@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool hasTransform = false;
 			ZoomableElement savedTransform = new ZoomableElement(GlobalContext);
 
-			if (__global.Visuelembase.IsUpdateRequired(cause, __global.Visuelembase.Commands.bw, GlobalContext)) { 
+			if (__global.Visuelembase.IsUpdateRequired(cause, __global.Visuelembase.Commands.Counter, GlobalContext)) { 
 				counter = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 				if (counter != State.Value) { 
 					if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) { 

@@ -136,7 +136,7 @@ long changeCounter=0L;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calendarRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 bool hasCalendarClip=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi savedClip=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi(GlobalContext);
-if (!__globalContext__.Visuelembase.IsUpdateRequired(acb, __globalContext__.Visuelembase.Commands.bw, GlobalContext)){
+if (!__globalContext__.Visuelembase.IsUpdateRequired(acb, __globalContext__.Visuelembase.Commands.Counter, GlobalContext)){
 return result;}
 changeCounter=GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){

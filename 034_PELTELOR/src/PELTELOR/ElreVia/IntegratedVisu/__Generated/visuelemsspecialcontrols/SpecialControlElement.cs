@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuRectangle rect = new VisuRectangle(GlobalContext);
 			bool isselected = false;
 			long checksum = 0;
-			if (!__globalcontext.Visuelembase.IsUpdateRequired(Element, __globalcontext.Visuelembase.Commands.bw, GlobalContext))
+			if (!__globalcontext.Visuelembase.IsUpdateRequired(Element, __globalcontext.Visuelembase.Commands.Counter, GlobalContext))
 			{
 				return __GETUPDATERECTS;
 			}

@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             Int64 counter = 0;
             // Indices rejected by ald return false straight away, before element is read from
             // this.Data.ca.cc[index].
-            if ((__globalContext.Visuelembase.IsUpdateRequired(index, __globalContext.Visuelembase.Commands.bw, GlobalContext) == false))
+            if ((__globalContext.Visuelembase.IsUpdateRequired(index, __globalContext.Visuelembase.Commands.Counter, GlobalContext) == false))
             {
                 return fcall_retVal;
             }

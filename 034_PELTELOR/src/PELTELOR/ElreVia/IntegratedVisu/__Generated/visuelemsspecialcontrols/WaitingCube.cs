@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				if (!(RegistrationId == (-1)))
 				{
-					f.Visuelembase.Runtime.ClientDataRegistry.Unregister(RegistrationId, GlobalContext);
+					f.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
 					// After release the id becomes 0, not -1, so the counter and frame checks
 					// still treat the element as registered.
 					RegistrationId = 0;
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			bool l12_eax = false;
 			long l12_vnSlotIndex = 0L;
 			// ACTION IMPLEMENTATION
-			l12_eax = (!Toggle.IsEnabled | !f.Visuelembase.Runtime.ClientDataEnabled);
+			l12_eax = (!Toggle.IsEnabled | !f.Visuelembase.Commands.IsRunning);
 			#region RETURN
 			return l12_eax;
 			#endregion
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			this.Visualisation = visualisation;
 			// A slot is claimed only once, while RegistrationId is still -1 and client data is on.
 			// It is set straight to 0, so the error branch below can never run as written.
-			if (RegistrationId == (-1) & f.Visuelembase.Runtime.ClientDataEnabled)
+			if (RegistrationId == (-1) & f.Visuelembase.Commands.IsRunning)
 			{
 				RegistrationId = 0;
 				// slot registration failed

@@ -1219,7 +1219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fvr=((long)(0));
 			long 			fvs=((long)(0));
 			if(!amj){
-				if(!h.Visuelembase.IsUpdateRequired(acb,h.Visuelembase.Commands.bw,GlobalContext)){
+				if(!h.Visuelembase.IsUpdateRequired(acb,h.Visuelembase.Commands.Counter,GlobalContext)){
 					return Result;
 				}
 				if(ami.GlobalData.ChartMath.DrawElementHandle(fvp,GlobalContext)){

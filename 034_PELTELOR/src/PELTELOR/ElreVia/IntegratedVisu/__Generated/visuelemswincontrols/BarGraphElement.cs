@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool hasClip = false;
       long counter = 0;
       // Returns without any work when ald rejects this slot index.
-      if ((l.Visuelembase.IsUpdateRequired(acb, l.Visuelembase.Commands.bw, GlobalContext) == false)) {
+      if ((l.Visuelembase.IsUpdateRequired(acb, l.Visuelembase.Commands.Counter, GlobalContext) == false)) {
         return _3s_internal_hi;
       }
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);

@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long checksum=0L;
 			// The index is checked first because Data.Info.cc is indexed with it on the next
 			// lines; a failing check returns false with nothing marked for redraw.
-			if(!globals.Visuelembase.IsUpdateRequired(index,globals.Visuelembase.Commands.bw,GlobalContext))
+			if(!globals.Visuelembase.IsUpdateRequired(index,globals.Visuelembase.Commands.Counter,GlobalContext))
 			{
 				return result;
 			}

@@ -1466,7 +1466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ngl.loe(ngk,GlobalContext);
      ngk = false;
     }
-    Data.ca.crq = __GlobVarAccess.Visuelembase.Commands.cpp;
+    Data.ca.crq = __GlobVarAccess.Visuelembase.Commands.Phase;
     ngl.Paint(nb,GlobalContext);
     if(moc) {
      focusState = mlc;

@@ -31,9 +31,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext __inst = (__GlobalContext)GlobalContext;
             Width = 0;
             // Both styles start as the shared default style instance, not as copies of it.
-            HeaderStyle = __inst.Visuelembase.Settings.DefaultTextStyle;
+            HeaderStyle = __inst.Visuelembase.Commands.Texts;
             HeaderSlot = null;
-            RowStyle = __inst.Visuelembase.Settings.DefaultTextStyle;
+            RowStyle = __inst.Visuelembase.Commands.Texts;
             RowSlot = null;
         }
 

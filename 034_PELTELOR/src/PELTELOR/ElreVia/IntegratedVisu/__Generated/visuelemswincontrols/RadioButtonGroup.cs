@@ -758,7 +758,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             long checksum;
             checksum = 0;
             
-            if (g.Visuelembase.IsUpdateRequired(clientIndex, g.Visuelembase.Commands.bw, GlobalContext)) 
+            if (g.Visuelembase.IsUpdateRequired(clientIndex, g.Visuelembase.Commands.Counter, GlobalContext)) 
             {
                 // The checksum is masked to 32 bits so that it compares equal to the stored value,
                 // which is kept in the same unsigned range.

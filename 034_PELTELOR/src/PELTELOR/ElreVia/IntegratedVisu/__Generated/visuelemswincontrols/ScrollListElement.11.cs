@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool isClipped = default(bool);
 			if ((HasUnboundBindings == false)) {
 				// The call returns early, with false, when this update kind needs no redraw.
-				if ((context.Visuelembase.IsUpdateRequired(updateKind, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
+				if ((context.Visuelembase.IsUpdateRequired(updateKind, context.Visuelembase.Commands.Counter, GlobalContext) == false)) {
 					return result;
 				}
 				if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) {

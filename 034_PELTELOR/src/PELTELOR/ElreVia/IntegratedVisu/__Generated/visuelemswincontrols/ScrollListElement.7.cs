@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // -1 marks the scroll-bar width as unset. The value is read from the settings, default
             // 20, only once and then kept.
             if ((LastSelectedIndex == -1)) {
-                LastSelectedIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Settings.Config.GetDINT(globals.Visuelembase.SettingKeys.ScrollBarWidth.GetString(), 20, null, GlobalContext));
+                LastSelectedIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT(globals.Visuelembase.StyleKeys.ScrollBarSize.GetString(), 20, null, GlobalContext));
             }
             topLeft.X = BaseState.X;
             topLeft.Y = BaseState.Y;
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         | ((2 * LastSelectedIndex) > BaseState.Extra1)));
             // The handler is told about the layout change only when the NotifyLayout setting is on
             // and the list has elements.
-            if ((globals.Visuelembase.Settings.NotifyLayout & HasElements(GlobalContext))) {
+            if ((globals.Visuelembase.Commands.IsRunning & HasElements(GlobalContext))) {
                 CallArgs.Row = ((short)((BaseRow + GetItemSpacing(0, GlobalContext) - 1)));
                 CallArgs.CallType = globals.Visuelemswincontrols.TableCallTypes.LayoutChanged;
                 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);

@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long counter = 0;
 			long checksum = 0;
 			bool changed = false;
-			if (!context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
+			if (!context.Visuelembase.IsUpdateRequired(clientIndex, context.Visuelembase.Commands.Counter, GlobalContext)) {
 				return result;
 			}
 			changed = false;

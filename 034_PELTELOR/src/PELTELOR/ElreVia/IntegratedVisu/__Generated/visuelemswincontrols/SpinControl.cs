@@ -1092,7 +1092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handleRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long counter = 0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			if (!__GlobalContext.Visuelembase.IsUpdateRequired(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
+			if (!__GlobalContext.Visuelembase.IsUpdateRequired(clientId, __GlobalContext.Visuelembase.Commands.Counter, GlobalContext))
 			{
 				return result;
 			}

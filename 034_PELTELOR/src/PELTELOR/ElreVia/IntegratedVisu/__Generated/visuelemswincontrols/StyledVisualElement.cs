@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS8 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             System.Boolean UpdateAdditionalRect = false;
             System.Int64 NewChecksum = 0;
-            if (!pvSelf.Visuelembase.IsUpdateRequired(clientId, pvSelf.Visuelembase.Commands.bw, GlobalContext))
+            if (!pvSelf.Visuelembase.IsUpdateRequired(clientId, pvSelf.Visuelembase.Commands.Counter, GlobalContext))
             {
                 return Update;
             }

@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
             }
 
-            if(__inst.Visuelembase.Settings.UseSuffix) {
+            if(__inst.Visuelembase.Commands.IsPaused) {
                 element.TextData.Caption = SuffixFormat.value;
             } else {
                 element.TextData.Caption = PrefixFormat.value;

@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // A global runtime switch chooses between the suffix and prefix format text for every
             // cell.
-            if ((__fromglobalcontext.Visuelembase.Runtime.UseSuffixFormat == true)) {
+            if ((__fromglobalcontext.Visuelembase.Commands.IsPaused == true)) {
                 cell.TextData.Caption = this.SuffixFormat.value;
             }
             else {

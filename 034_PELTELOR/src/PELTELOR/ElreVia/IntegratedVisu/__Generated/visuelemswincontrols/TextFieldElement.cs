@@ -1118,7 +1118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             long loAdapt = 0L;
             if (!this.IsPendingRefresh)
             {
-                if (!_globalcontext.Visuelembase.IsUpdateRequired(acb, _globalcontext.Visuelembase.Commands.bw, GlobalContext))
+                if (!_globalcontext.Visuelembase.IsUpdateRequired(acb, _globalcontext.Visuelembase.Commands.Counter, GlobalContext))
                 {
                     return getupdaterects;
                 }

@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long updateCounter = (long)(0);
 			if (!(IsStatic))
 			{
-				if (!(globalContext.Visuelembase.IsUpdateRequired(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext)))
+				if (!(globalContext.Visuelembase.IsUpdateRequired(clientId, globalContext.Visuelembase.Commands.Counter, GlobalContext)))
 				{
 					return GetUpdateRects;
 				}

@@ -1865,7 +1865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             hasClip = false;
             clip = new VisuRectangle(GlobalContext);
             checksum = 0L;
-            if (!context.Visuelembase.IsUpdateRequired(acb, context.Visuelembase.Commands.bw, GlobalContext))
+            if (!context.Visuelembase.IsUpdateRequired(acb, context.Visuelembase.Commands.Counter, GlobalContext))
             {
                 return result;
             }

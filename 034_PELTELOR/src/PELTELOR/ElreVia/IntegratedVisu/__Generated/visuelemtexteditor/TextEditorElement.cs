@@ -1909,7 +1909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             VisuRectangle clipRect;
             clipRect = new VisuRectangle(GlobalContext);
             long checksum;
-            if (!Temp.Visuelembase.IsUpdateRequired(clientIndex, Temp.Visuelembase.Commands.bw, GlobalContext))
+            if (!Temp.Visuelembase.IsUpdateRequired(clientIndex, Temp.Visuelembase.Commands.Counter, GlobalContext))
             {
                 // The client index is not valid for this element, so nothing is updated.
                 return result;

@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handleRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            if ((!(TargetGlobalContext.Visuelembase.IsUpdateRequired(clientIndex, TargetGlobalContext.Visuelembase.Commands.bw, GlobalContext)))) {
+            if ((!(TargetGlobalContext.Visuelembase.IsUpdateRequired(clientIndex, TargetGlobalContext.Visuelembase.Commands.Counter, GlobalContext)))) {
                 return there_is_no_animation_class_hierachly_out_of_structured_text;
             }
             // The change counter is masked to 32 bits so it compares equal with the stored agu

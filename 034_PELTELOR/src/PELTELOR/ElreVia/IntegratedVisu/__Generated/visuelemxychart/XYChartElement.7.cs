@@ -206,7 +206,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         bool hasPrevious = false;
         bool changed = false;
         short rectIndex = 0;
-        if ( ! globals.Visuelembase.IsUpdateRequired( clientId, globals.Visuelembase.Commands.bw, GlobalContext ) ) {
+        if ( ! globals.Visuelembase.IsUpdateRequired( clientId, globals.Visuelembase.Commands.Counter, GlobalContext ) ) {
             return result;
         }
         else if ( ChartState == globals.Visuelembase.Constants2.NullObject ) {

@@ -523,7 +523,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			long stateChecksum = 0;
 			if (StaticStateSet == false)
 			{
-				if (glctx.Visuelembase.IsUpdateRequired(acb,glctx.Visuelembase.Commands.bw,GlobalContext) == false)
+				if (glctx.Visuelembase.IsUpdateRequired(acb,glctx.Visuelembase.Commands.Counter,GlobalContext) == false)
 				{
 					return _GetUpdateRectsret;
 				}

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             RectsUpdated = false;
             // Static elements, and indices the handler rejects, skip all rectangle work, but the
             // method still returns true.
-            if (!StaticStateSet && LocalContext.Visuelembase.IsUpdateRequired(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.bw, GlobalContext))
+            if (!StaticStateSet && LocalContext.Visuelembase.IsUpdateRequired(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.Counter, GlobalContext))
             {
                 // The rectangle is recomputed only when this checksum differs from the one stored
                 // on the element at the last update; equal checksums leave RectsUpdated false.
