@@ -20,6 +20,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             this.Mnvisuelem.Ceq.__Init(GlobalContext);
         }
 
+        /// <summary>
+        /// The wheel's default texts for the values 0..9 (__lit15..__lit24, Ctv), shown in its slots while the
+        /// visualisation is not running; no line gives them: this build's own, the digits of the values that
+        /// the wheel counts 0..9 as its rows.
+        /// </summary>
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit15 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "0");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit16 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "1");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit17 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "2");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit18 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "3");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit19 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "4");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit20 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "5");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit21 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "6");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit22 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "7");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit23 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "8");
+        public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __lit24 = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "9");
+
         /// <summary>The mnvisuelem library's globals that the constructor creates.</summary>
         public partial class __Mnvisuelem
         {

@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gfg;
 			public visuelembase.BoolVariable gfh;
 			public Ack aco;
-			public visuelembase.Fm gfj;
+			public visuelembase.OnlineVariableElement2 gfj;
 
 			public Acj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 				__GlobalContext __GC = (__GlobalContext) GlobalContext;
@@ -142,13 +142,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					} else if(__key.Equals("parameters.methodparameters.parameters")) {
 						// This writes into the existing aco.gfi, so aco and gfi must be non-null.
 						// Both are created by __init.
-						aco.gfi.aco = (visuelembase.Fm[]) value;
+						aco.gfi.Elements = (visuelembase.OnlineVariableElement2[]) value;
 					} else if(__key.Equals("parameters.methodparameters.iparametercount")) {
 						// Convert.ToInt16 rejects values outside -32768..32767, and the assignment
 						// is skipped.
-						aco.gfi.ama = Convert.ToInt16(value);
+						aco.gfi.ElementCount = Convert.ToInt16(value);
 					} else if(__key.Equals("resultparameter")) {
-						gfj = (visuelembase.Fm) value;
+						gfj = (visuelembase.OnlineVariableElement2) value;
 					}
 				} catch(Exception e) {
 					Console.WriteLine("Invalid assignment: key = " + key + ", value = " + value);
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 		/// Wraps the parameter block addressed by the "parameters.methodparameters.*" keys.
 		/// </summary>
 		public class Ack {
-			public visuelembase.Fn gfi;
+			public visuelembase.ElementList3 gfi;
 
 			public Ack(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 				__GlobalContext __GC = (__GlobalContext) GlobalContext;
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 
 			public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 				__GlobalContext __GC = (__GlobalContext) GlobalContext;
-				gfi = new visuelembase.Fn(GlobalContext);
+				gfi = new visuelembase.ElementList3(GlobalContext);
 			}
 
 			public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 			public virtual void __MOVE(object obj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 				Ack __ObjA = (Ack) obj;
 				// Deep copy, so parameter edits on one Acj never reach its copies.
-				gfi = (visuelembase.Fn) __ObjA.gfi.__getDeepCopy(GlobalContext);
+				gfi = (visuelembase.ElementList3) __ObjA.gfi.__getDeepCopy(GlobalContext);
 			}
 
 			public virtual bool arm(bool azi,bool azj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

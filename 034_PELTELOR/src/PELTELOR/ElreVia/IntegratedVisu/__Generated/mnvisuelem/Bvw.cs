@@ -1269,7 +1269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         this.Data.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.Data, VpiCurrent, GlobalContext);
                         // text of the inset item 
-                        ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                        ShowText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                         if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
                             ShowText.__MOVE(this.bwu.bwp);
                         }

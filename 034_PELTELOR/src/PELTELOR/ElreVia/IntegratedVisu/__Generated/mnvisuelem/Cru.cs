@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // checks win: bwr while bxm.agy is set beats bwq during a drag, which beats bwp. An
             // empty variant falls back to the one before it.
             if ((__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
-                smallArrowString.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                smallArrowString.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                 if ((__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
                     smallArrowString.__MOVE(this.bwu.bwp);
                 }

@@ -667,13 +667,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // A rowOffset of -5 or less means the wheel is pulled far past the top. Every slot
                 // then gets the filler text.
                 if (rowOffset <= -5) {
-                    text.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                    text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                 } else if (rowOffset <= -2) {
                     // For rowOffset -2 to -4, slots 0..3 are filler. Every later slot reads value
                     // index 0 rather than an index derived from the slot.
                     if ((rowIndex == 0 || rowIndex == 1 || rowIndex == 2 || rowIndex == 3)) {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[0]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[0]));
@@ -699,15 +699,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(text));
                         }
                     } else {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     }
                 } else if (rowOffset <= -1) {
                     // For rowOffset -1, slots 0..2 lie above the first value and get the filler
                     // text. Slot 3 shows value 0.
                     if ((rowIndex == 0 || rowIndex == 1 || rowIndex == 2)) {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex-3]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-3]));
@@ -730,15 +730,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(text));
                         }
                     } else {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     }
                 } else if (rowOffset <= 0) {
                     // For rowOffset 0, slots 0 and 1 are blank and slot 2 shows value 0, which is
                     // the selected position.
                     if ((rowIndex == 0 || rowIndex == 1)) {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex-2]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-2]));
@@ -761,14 +761,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(text));
                         }
                     } else {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     }
                 } else if (rowOffset <= 1) {
                     // For rowOffset 1, only slot 0 lies above the first value.
                     if ((rowIndex == 0)) {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex-1]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-1]));
@@ -791,8 +791,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(text));
                         }
                     } else {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     }
                 } else {
                     // For rowOffset 2 and above, every slot maps to rowIndex + rowOffset - 2. In
@@ -819,8 +819,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(text));
                         }
                     } else {
-                        text.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                        wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
+                        wideText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                     }
                 }
                 

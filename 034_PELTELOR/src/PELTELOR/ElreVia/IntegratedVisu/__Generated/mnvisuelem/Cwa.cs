@@ -619,7 +619,7 @@ public void SetErrorText(string stError)
                             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit25);
                         }
                         this.Data.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.Data, paintContext, GlobalContext);
-                        text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                        text.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                         // Handle text is chosen in order of priority: the normal text, then the
                         // pressed text when dragging (bwc), then the text from bxm.agy. A later
                         // condition overwrites an earlier choice.

@@ -450,11 +450,11 @@ public interface IDrawingSession : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool
 	DrawById(long id, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
-	/// The format parameter is of type Fn and the value a ValueElement2. Both sit between the text
+	/// The format parameter is an ElementList3 (old Fn) and the value a ValueElement2. Both sit between the text
 	/// and the RenderTarget.
 	/// </summary>
 	bool
-	DrawValue(long id, long subId, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, Fn format, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2 value,
+	DrawValue(long id, long subId, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, ElementList3 format, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueElement2 value,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Unlike IElementManager.SetFlags, this addresses a target by id and writes into a

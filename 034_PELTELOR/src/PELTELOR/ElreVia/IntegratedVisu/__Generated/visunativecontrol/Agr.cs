@@ -641,12 +641,12 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			{
 				if (hxg.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.Constants2.NullObject)
 				{
-					hxg.hxh.hxi[(int)((I))].hxn.alv(this,GlobalContext);
+					hxg.hxh.hxi[(int)((I))].hxn.AttachElement(this,GlobalContext);
 				}
 				Iix = (short)(0);
-				while (! (Iix > (short)(hxg.hxh.hxi[(int)((I))].aco.hxm.ama - 1)))
+				while (! (Iix > (short)(hxg.hxh.hxi[(int)((I))].aco.hxm.ElementCount - 1)))
 				{
-					hxg.hxh.hxi[(int)((I))].aco.hxm.aco[(int)((Iix))].alv(this,GlobalContext);
+					hxg.hxh.hxi[(int)((I))].aco.hxm.Elements[(int)((Iix))].AttachElement(this,GlobalContext);
 					++Iix;
 				}
 				++I;
@@ -656,12 +656,12 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			{
 				if (hxo.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.Constants2.NullObject)
 				{
-					hxo.hxh.hxi[(int)((I))].hxn.alv(this,GlobalContext);
+					hxo.hxh.hxi[(int)((I))].hxn.AttachElement(this,GlobalContext);
 				}
 				Iix = (short)(0);
-				while (! (Iix > (short)(hxo.hxh.hxi[(int)((I))].aco.hxm.ama - 1)))
+				while (! (Iix > (short)(hxo.hxh.hxi[(int)((I))].aco.hxm.ElementCount - 1)))
 				{
-					hxo.hxh.hxi[(int)((I))].aco.hxm.aco[(int)((Iix))].alv(this,GlobalContext);
+					hxo.hxh.hxi[(int)((I))].aco.hxm.Elements[(int)((Iix))].AttachElement(this,GlobalContext);
 					++Iix;
 				}
 				++I;
@@ -671,16 +671,16 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			{
 				if (hxp.hxh.hxi[(int)((I))].hxn != glctx.Visuelembase.Constants2.NullObject)
 				{
-					hxp.hxh.hxi[(int)((I))].hxn.alv(this,GlobalContext);
+					hxp.hxh.hxi[(int)((I))].hxn.AttachElement(this,GlobalContext);
 				}
 				if (hxp.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.Constants2.NullObject)
 				{
 					hxp.hxh.hxi[(int)((I))].hxl.TryBindElement(this,GlobalContext);
 				}
 				Iix = (short)(0);
-				while (! (Iix > (short)(hxp.hxh.hxi[(int)((I))].aco.hxm.ama - 1)))
+				while (! (Iix > (short)(hxp.hxh.hxi[(int)((I))].aco.hxm.ElementCount - 1)))
 				{
-					hxp.hxh.hxi[(int)((I))].aco.hxm.aco[(int)((Iix))].alv(this,GlobalContext);
+					hxp.hxh.hxi[(int)((I))].aco.hxm.Elements[(int)((Iix))].AttachElement(this,GlobalContext);
 					++Iix;
 				}
 				++I;

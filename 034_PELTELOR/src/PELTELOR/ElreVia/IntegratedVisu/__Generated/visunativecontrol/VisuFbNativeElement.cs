@@ -729,11 +729,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (!((object)primary.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    primary.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
                 {
-                    primary.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             last = ((short)((leading.Ports.Count - 1)));
@@ -741,11 +741,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (!((object)leading.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    leading.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
                 {
-                    leading.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             last = ((short)((secondary.Ports.Count - 1)));
@@ -753,15 +753,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (!((object)secondary.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    secondary.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
                 if (!((object)secondary.Ports.Items[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     secondary.Ports.Items[((int)(i))].urd.TryBindElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
                 {
-                    secondary.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             return returnValue_02;
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // position.
                 if (index < primaryCount)
                 {
-                    primary.Ports.Items[((int)(index))].urh.bvl(value, (Data), 0, (LocalContext));
+                    primary.Ports.Items[((int)(index))].urh.AssignValue(value, (Data), 0, (LocalContext));
                 }
                 else
                 {
@@ -961,7 +961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         offset = index - primaryCount;
                         if ((offset >= 0) & (offset < leadingCount))
                         {
-                            leading.Ports.Items[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
+                            leading.Ports.Items[((int)(offset))].urh.AssignValue(value, (Data), 0, (LocalContext));
                         }
                     }
                     else
@@ -971,7 +971,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                             offset = index - firstTwoCount;
                             if ((offset >= 0) & (offset < secondaryCount))
                             {
-                                secondary.Ports.Items[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
+                                secondary.Ports.Items[((int)(offset))].urh.AssignValue(value, (Data), 0, (LocalContext));
                             }
                         }
                     }

@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx aco;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm urh;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2 urh;
 		
 		public MethodCallStruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -214,13 +214,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 					ure = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar)value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.parameters")) {
-					aco.urg.aco = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])value;
+					aco.urg.Elements = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2[])value;
 				}
 				else if (lowerKey.Equals("parameters.methodparameters.iparametercount")) {
-					aco.urg.ama = Convert.ToInt16(value);
+					aco.urg.ElementCount = Convert.ToInt16(value);
 				}
 				else if (lowerKey.Equals("resultparameter")) {
-					urh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm)value;
+					urh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2)value;
 				}
 			}
 			catch (System.Exception ex) {
@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 	/// </summary>
 	public class Txx {
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn urg;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3 urg;
 		
 		public Txx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
-			this.urg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn(GlobalContext);
+			this.urg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3(GlobalContext);
 		}
 		
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx source = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txx)(obj));
-			this.urg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn)(source.urg.__getDeepCopy(GlobalContext)));
+			this.urg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3)(source.urg.__getDeepCopy(GlobalContext)));
 		}
 		
 		public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

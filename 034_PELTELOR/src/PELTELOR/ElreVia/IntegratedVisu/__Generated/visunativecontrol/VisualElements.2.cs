@@ -905,7 +905,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable ste;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.AnalyzeTimeVar stf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Stg aco;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm sti;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2 sti;
 
         public Stc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -967,15 +967,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 }
                 else if (loc.Equals("parameters.methodparameters.parameters"))
                 {
-                    aco.sth.aco = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])value;
+                    aco.sth.Elements = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2[])value;
                 }
                 else if (loc.Equals("parameters.methodparameters.iparametercount"))
                 {
-                    aco.sth.ama = System.Convert.ToInt16(value);
+                    aco.sth.ElementCount = System.Convert.ToInt16(value);
                 }
                 else if (loc.Equals("resultparameter"))
                 {
-                    sti = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm)value;
+                    sti = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2)value;
                 }
 
             }
@@ -997,7 +997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
     public class Stg
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn sth;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3 sth;
 
         public Stg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext lcontext = (__GlobalContext)GlobalContext;
-            this.sth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn(GlobalContext);
+            this.sth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3(GlobalContext);
         }
 
 
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Stg lvar = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Stg)obj;
-            this.sth = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn)lvar.sth.__getDeepCopy(GlobalContext);
+            this.sth = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3)lvar.sth.__getDeepCopy(GlobalContext);
         }
 
         public virtual System.Boolean arm(System.Boolean dkb, System.Boolean baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

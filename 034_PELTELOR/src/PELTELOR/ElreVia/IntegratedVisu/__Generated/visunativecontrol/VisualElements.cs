@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		
 		public Agv aco;
 		
-		public Fm hxn;
+		public OnlineVariableElement2 hxn;
 		
 		public Agu(IGlobalContext GlobalContext)
 		{
@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
 		/// <summary>
 		/// Only aco is deep-copied; hxl and hxn are shared references, so the copy and the source
-		/// point to the same Fj and Fm objects afterwards. hxk receives the source text through its
+		/// point to the same Fj and OnlineVariableElement2 objects afterwards. hxk receives the source text through its
 		/// own __MOVE instead of sharing the __IecString object.
 		/// </summary>
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
@@ -207,18 +207,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					// The nested keys write straight into aco.hxm, the object this Agu owns; a
 					// later __MOVE replaces aco with a deep copy, so values set here do not reach
 					// copies made before the call.
-					aco.hxm.aco = (Fm[])value;
+					aco.hxm.Elements = (OnlineVariableElement2[])value;
 				}
 				else if(key_lower.Equals("parameters.methodparameters.iparametercount"))
 				{
 					// Convert.ToInt16 throws OverflowException for values outside -32768..32767,
 					// for example 40000; that case lands in the catch block and the count stays as
 					// it was.
-					aco.hxm.ama = Convert.ToInt16(value);
+					aco.hxm.ElementCount = Convert.ToInt16(value);
 				}
 				else if(key_lower.Equals("resultparameter"))
 				{
-					hxn = (Fm)value;
+					hxn = (OnlineVariableElement2)value;
 				}
 			}
 			catch(Exception e)
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 	
 	public class Agv 
 	{
-		public Fn hxm;
+		public ElementList3 hxm;
 		
 		public Agv(IGlobalContext GlobalContext)
 		{
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext _globalContext = ((__GlobalContext)GlobalContext);
-			hxm = new Fn(GlobalContext);
+			hxm = new ElementList3(GlobalContext);
 		}
 			
 		
@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			Agv assignfrom = (Agv)obj;
 			// The Fn is copied through its own __getDeepCopy, so the copy's method parameters can
 			// be changed without affecting the source.
-			hxm = (Fn)assignfrom.hxm.__getDeepCopy(GlobalContext);
+			hxm = (ElementList3)assignfrom.hxm.__getDeepCopy(GlobalContext);
 		}
 		
 		

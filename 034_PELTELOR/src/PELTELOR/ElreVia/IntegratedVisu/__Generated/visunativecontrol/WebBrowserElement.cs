@@ -598,11 +598,11 @@ public override bool Activate(
 					// 0 = URL
 					this.ActionItems[0].urc.__MOVE(__GlobalContext.WebbrowserNavigateCommand);
 					this.ActionItems[0].urd = DataBinding.ChildA;
-					this.ActionItems[0].aco.urg.aco = ElementStates;
+					this.ActionItems[0].aco.urg.Elements = ElementStates;
 					// Only the navigate command carries an argument: the one address variable in
 					// ElementStates. The back and forward commands carry none, so their count is
 					// 0.
-					this.ActionItems[0].aco.urg.ama = 1;
+					this.ActionItems[0].aco.urg.ElementCount = 1;
 
 					ClientPorts[0].qml = DataBinding.ChildA;
 					if (DataBinding.ValueSource != null)
@@ -628,12 +628,12 @@ public override bool Activate(
 					// 1 = go back
 					this.ActionItems[1].urc.__MOVE(__GlobalContext.WebbrowserGoBackCommand);
 					this.ActionItems[1].urd = DataBinding.ChildB;
-					this.ActionItems[1].aco.urg.ama = 0;
+					this.ActionItems[1].aco.urg.ElementCount = 0;
 					
 					// 2 = go forward
 					this.ActionItems[2].urc.__MOVE(__GlobalContext.WebbrowserGoForwardCommand);
 					this.ActionItems[2].urd = DataBinding.ChildC;
-					this.ActionItems[2].aco.urg.ama = 0;
+					this.ActionItems[2].aco.urg.ElementCount = 0;
 			}
 			
 			retVal = base.RefreshContent(GlobalContext);

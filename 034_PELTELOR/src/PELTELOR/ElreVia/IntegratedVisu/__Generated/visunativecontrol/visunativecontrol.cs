@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fuw;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable fux;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Abl aco;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm fuz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2 fuz;
         public Abk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             arm(false, false, GlobalContext);
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                         // set, and the constructor guarantees both through __init.
                         if (lowerKey.Equals("parameters.methodparameters.parameters")) {
                             // Stores the caller's array as it is, without copying it.
-                            aco.fuy.aco = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm[])(value));
+                            aco.fuy.Elements = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2[])(value));
                         }
                         else {
                             if (lowerKey.Equals("parameters.methodparameters.iparametercount")) {
@@ -166,11 +166,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                                 // value is out of the Int16 range, for example 40000, the
                                 // exception is caught below, logged, and the field keeps its old
                                 // value.
-                                aco.fuy.ama = Convert.ToInt16(value);
+                                aco.fuy.ElementCount = Convert.ToInt16(value);
                             }
                             else {
                                 if (lowerKey.Equals("resultparameter")) {
-                                    fuz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm)(value));
+                                    fuz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableElement2)(value));
                                 }
                             }
                         }
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
     }
 
     public class Abl {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn fuy;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3 fuy;
         public Abl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             arm(false, false, GlobalContext);
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             // fuy is always created, so SetValueGeneric and __MOVE can dereference it.
-            fuy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn(GlobalContext);
+            fuy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3(GlobalContext);
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Abl __tmp_class__ = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Abl)obj;
             // fuy is replaced with a deep copy, so the copy and the source do not share one Fn.
-            fuy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fn)(__tmp_class__.fuy.__getDeepCopy(GlobalContext)));
+            fuy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList3)(__tmp_class__.fuy.__getDeepCopy(GlobalContext)));
         }
         
         public virtual bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
