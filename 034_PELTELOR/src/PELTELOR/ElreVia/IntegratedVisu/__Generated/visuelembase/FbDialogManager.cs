@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           // and the walk stops at this dialog.
           if (vReturn != vInstanceGlobalContext.Visuelembase.Constants.LevelZero && !vActiveDialog.Payload.IsEnabled && pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeCheck)
           {
-            vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputBlocked & 4294967295L;
+            vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelFour & 4294967295L;
             vDone = true;
           }
           if (vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelZero)
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
           if (!vDone)
           {
-            vReturn = vInstanceGlobalContext.Visuelembase.VisuConstants.InputBlocked & 4294967295L;
+            vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelFour & 4294967295L;
           }
           return vReturn;
         }
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool ret = false;
       short ix = 0;
-      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.VisuConstants.MaxStackDepth * 2 - 1; ix++)
+      for (ix = 0; ix <= vInstanceGlobalContext.Visuelembase.Constants.MaxIndex * 2 - 1; ix++)
       {
         if (pIndexTable[ix] != -1)
         {
@@ -1448,7 +1448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool ret = false;
-      if (vInstanceGlobalContext.Visuelembase.Theme.RecordingEnabled)
+      if (vInstanceGlobalContext.Visuelembase.Commands.IsRecording)
       {
         ret = true;
       }
