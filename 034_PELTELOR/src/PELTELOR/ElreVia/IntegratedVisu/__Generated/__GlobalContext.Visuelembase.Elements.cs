@@ -67,6 +67,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Whether touch input keeps the scroll bars (old name Daq): the setting General.MultitouchWithScrollbars,
+			/// which VisuController reads once at its first run into EventFlags.gxq, the one flag that no other line
+			/// reads. The callers keep their scroll bars, list box and scroll margins where it holds, and fall back
+			/// to the client's touch scrolling (kpr, Cgl, Cdz) where it does not.
+			/// </summary>
+			public bool Daq(IGlobalContext GlobalContext)
+			{
+				return EventFlags.gxq;
+			}
+
+			/// <summary>
+			/// An element's step of the focus search (old name Ctn, the ComputeHitMask of the elements without children
+			/// of their own), the leaf form of the frames' and TabControlElement's lines: a request (StatusNine) hits the
+			/// element where the path names it at this level and ends there; a release (StatusSixteen) where it comes
+			/// from the element itself; a move where the element is not the one focused on this path (StatesEqual) and
+			/// takes its input itself (ShouldRedraw, as the frames test it). A hit is recorded with SetFocusedElement
+			/// on the element's surrounding rectangle; otherwise LevelOne, the search goes on.
+			/// </summary>
+			public long Ctn(ClientData2 clientData, VisualElementState currentState, VisualElementState candidateState, long direction, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC sourceElement, short elementIndex, short elementId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
+			{
+				bool hit;
+				if (direction == Constants.StatusNine)
+				{
+					hit = path[level] == elementId && (level >= Constants.MaxIndex || path[level + 1] == Constants.NoIndex);
+				}
+				else if (direction == Constants.StatusSixteen)
+				{
+					hit = (object) sourceElement == (object) element;
+				}
+				else
+				{
+					IElementLayoutHandler handler = element as IElementLayoutHandler;
+					hit = !StatesEqual(currentState, candidateState, elementIndex, elementId, level, GlobalContext) && handler != null && handler.ShouldRedraw(GlobalContext);
+				}
+				if (!hit)
+				{
+					return Constants.LevelOne & 4294967295L;
+				}
+				return SetFocusedElement(clientData, candidateState, (cmpvisuhandler.VisuRectangle) element.GetSurroundingRect(GlobalContext), elementIndex, elementId, level, element, GlobalContext) & 4294967295L;
+			}
+
+			/// <summary>
 			/// Records a hit of the focus search in the state that the search hands back: the element's slots at its
 			/// level (the path that StatesEqual compares, and that the frames write for their own level before they
 			/// descend), its rectangle in client coordinates (FindNearestElement scores the candidates by
