@@ -2109,7 +2109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 			VisuFbInputBase handler=inputHandler;
 			if (!(Toggle.IsEnabled) & !(Toggle.IsFocused) & !(inputHandler==g.Visuelembase.Constants2.NullObject)) {
 				if (!(handler==g.Visuelembase.Constants2.NullObject) & (elementIndex)>=0) {
-					ShouldRedraw=!((handler.GetElementInfo(Data, this, (elementIndex), GlobalContext))==g.Visuelembase.Fg.ali);
+					ShouldRedraw=!((handler.GetElementInfo(Data, this, (elementIndex), GlobalContext))==g.Visuinputs.Fg.ali);
 				} else {
 					ShouldRedraw = true;
 				}
@@ -2206,7 +2206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 					// above. A missing handler, or one reporting ali, falls through to the default
 					// handling.
 					if (!((elementIndex)<0)) {
-						handled=(handler.GetElementInfo(Data, this, elementIndex, GlobalContext))==g.Visuelembase.Fg.ali;
+						handled=(handler.GetElementInfo(Data, this, elementIndex, GlobalContext))==g.Visuinputs.Fg.ali;
 						HandleInput=handler.DispatchMouseEvent((VisuEvent)(inputEvent), Data, this, elementIndex, GlobalContext);
 					}
 				}
