@@ -46,6 +46,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// An element's caption as it is painted from its own texts (old name Bo): Caa's lines without the text
+			/// list step, which needs the visualisation: without a variable the caption itself (wincontrols'
+			/// VisualElements hands null), else formatted with the variable's value on Commit, on a copy.
+			/// </summary>
+			public char[] Bo(DateTimeVariable variable, ElementTexts texts, IGlobalContext GlobalContext)
+			{
+				if ((object) variable == Constants2.NullObject)
+				{
+					return texts.Caption;
+				}
+				variable.Buffer = (ElementTexts) texts.__getDeepCopy(GlobalContext);
+				variable.Characters = Commands.SourceBuffer;
+				variable.Length = Constants2.DefaultTimeout & 4294967295L;
+				variable.Commit(GlobalContext);
+				return variable.Buffer.Caption;
+			}
+
+			/// <summary>
 			/// An element's tooltip as it is shown (old name Bm, called where the elements hand back their tooltip,
 			/// GetTooltip): the hint, formatted with the value of the text variable's tooltip variable where it has one
 			/// (TextVariableElement.GetTooltipVariable, which no other line calls), as Commit formats the caption

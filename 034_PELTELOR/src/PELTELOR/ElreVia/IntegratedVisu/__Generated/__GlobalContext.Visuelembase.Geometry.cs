@@ -124,6 +124,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// True when the point lies inside the ellipse that the region's four corners bound, edges included (old name Gw):
+			/// the simple element tests its shapes 0 and 1 (rectangle, rounded rectangle) with IsPointInRegion and its
+			/// shape 2 with Gw; the meter's round face and the round knob of Cwa are tested the same way. The corners may
+			/// be turned: the point is taken in the axes of the region's edges, from its centre.
+			/// </summary>
+			public bool Gw(VisuPoint point, ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuConstants constants = ((__GlobalContext) GlobalContext).Visuelembase.Constants2;
+				VisuPoint topLeft = region.Items[constants.CornerTopLeft];
+				VisuPoint topRight = region.Items[constants.CornerTopRight];
+				VisuPoint bottomRight = region.Items[constants.CornerBottomRight];
+				VisuPoint bottomLeft = region.Items[constants.CornerBottomLeft];
+				double halfWidthX = (topRight.X - topLeft.X) / 2.0, halfWidthY = (topRight.Y - topLeft.Y) / 2.0;
+				double halfHeightX = (bottomLeft.X - topLeft.X) / 2.0, halfHeightY = (bottomLeft.Y - topLeft.Y) / 2.0;
+				double determinant = halfWidthX * halfHeightY - halfWidthY * halfHeightX;
+				if (determinant == 0.0)
+				{
+					return false;
+				}
+				double dx = point.X - (topLeft.X + bottomRight.X) / 2.0, dy = point.Y - (topLeft.Y + bottomRight.Y) / 2.0;
+				double across = (dx * halfHeightY - dy * halfHeightX) / determinant;
+				double down = (halfWidthX * dy - halfWidthY * dx) / determinant;
+				return across * across + down * down <= 1.0;
+			}
+
+			/// <summary>
 			/// Moves the region's edges inwards by top, left, bottom and right (old name Bi); negative values
 			/// move them outwards. The callers pass the vertical inset first (delta.TopLeft.Y, delta.TopLeft.X,
 			/// delta.BottomRight.Y, delta.BottomRight.X; a scroll extent widens the bottom, then the right).
