@@ -2021,7 +2021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             base.Update(GlobalContext);
             if ((f.Visuelembase.Commands.IsRunning == false))
             {
-                if (((object)(this.TextState.Caption) != f.Visuelembase.Defaults.Null))
+                if (((object)(this.TextState.Caption) != f.Visuelembase.Constants2.NullObject))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle tmpVar0 = textStyle;
                     f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar0, GlobalContext);
@@ -2733,7 +2733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // When an input handler is set and the event comes from the configured input source,
             // the event goes straight to the handler. Measurement results and child forwarding are
             // skipped.
-            if ((((object)(this.InputHandler) != f.Visuelembase.Defaults.Null) 
+            if ((((object)(this.InputHandler) != f.Visuelembase.Constants2.NullObject) 
                         && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(evt)).Source 
                         == f.Visuelembase.Constants2.InputSource)))
             {
@@ -2749,7 +2749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // A result is accepted only for a live handle (not -1) and while a request is
                 // outstanding (IsMeasured). TryGetMeasureResult matches the event against that
                 // handle, so a result meant for another element is ignored.
-                if (((((object)(this.MeasureState) != f.Visuelembase.Defaults.Null) 
+                if (((((object)(this.MeasureState) != f.Visuelembase.Constants2.NullObject) 
                             && forward) 
                             && (this.MeasureState.MeasureHandle != ((int)(-1)))))
                 {
@@ -2793,7 +2793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if ((f.Visuelembase.IsInputLocked(this, GlobalContext) == false))
                     {
-                        if (((object)(this.InputHandler) != f.Visuelembase.Defaults.Null))
+                        if (((object)(this.InputHandler) != f.Visuelembase.Constants2.NullObject))
                         {
                             // A negative SelectedIndex means there is no selection, so mouse-down
                             // is not passed to the handler in that case.
