@@ -1013,7 +1013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // When amj is true the element has no dynamic parts and never requests a redraw here.
             if ((this.StaticStateSet == false)) {
                 // Elements not drawn into buffer acb return early with no update area.
-                if ((__Cntxt0_1.Visuelembase.IsUpdateRequired(((int)(acb)), __Cntxt0_1.Visuelembase.Commands.bw, GlobalContext) == false)) {
+                if ((__Cntxt0_1.Visuelembase.IsUpdateRequired(((int)(acb)), __Cntxt0_1.Visuelembase.Commands.Counter, GlobalContext) == false)) {
                     return result;
                 }
                 if ((((this.bws != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
@@ -1269,7 +1269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         this.Data.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.Data, VpiCurrent, GlobalContext);
                         // text of the inset item 
-                        ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
+                        ShowText.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.EmptyText);
                         if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
                             ShowText.__MOVE(this.bwu.bwp);
                         }

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
             // The resource starts at the handler's default id; Initialize swaps in the id the
             // resource registry returns.
-            ResourceId = LocalContext.Visuelembase.E.bti;
+            ResourceId = LocalContext.Visuelembase.Constants2.MaxUnsigned;
             DefaultData = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(LocalContext);
             State = new UpdateTimer(LocalContext);
             // -1 means that no client-specific data slot is registered.
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             RectsUpdated = false;
             // Static elements, and indices the handler rejects, skip all rectangle work, but the
             // method still returns true.
-            if (!StaticStateSet && LocalContext.Visuelembase.IsUpdateRequired(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.bw, GlobalContext))
+            if (!StaticStateSet && LocalContext.Visuelembase.IsUpdateRequired(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.Counter, GlobalContext))
             {
                 // The rectangle is recomputed only when this checksum differs from the one stored
                 // on the element at the last update; equal checksums leave RectsUpdated false.
@@ -343,13 +343,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // binder; otherwise only the frame is drawn locally.
                 if (LocalContext.Visuelembase.Commands.IsRunning)
                 {
-                    binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
+                    binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.Constants2.bto, (LocalContext))));
                     canWrite = true;
                     if (!((object)binder == LocalContext.Visuelembase.Constants2.NullObject))
                     {
                         if (TextChanged)
                         {
-                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btn, paintBuffer, (LocalContext));
+                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.Constants2.btn, paintBuffer, (LocalContext));
                         }
                         if (canWrite)
                         {
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
                         if (ResetPending)
                         {
-                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btl, paintBuffer, (LocalContext));
+                            binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.Constants2.btl, paintBuffer, (LocalContext));
                             ResetPending = false;
                         }
                         // Item indices on the client run on through the three containers. With 3
@@ -558,14 +558,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             renderer = Data.GlobalData.ChartMath;
             if (LocalContext.Visuelembase.Commands.IsRunning)
             {
-                binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
+                binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.Constants2.bto, (LocalContext))));
             }
             // The non-short-circuit "&" evaluates RedrawPending even when the binder is the null
             // marker. The redraw message is sent even when the element is disabled or nothing was
             // painted, so a deactivation reaches the client.
             if (!((object)binder == LocalContext.Visuelembase.Constants2.NullObject) & RedrawPending)
             {
-                binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.E.btm, paintBuffer, (LocalContext));
+                binder.WriteValuePair(ResourceId, LocalContext.Visuelembase.Constants2.btm, paintBuffer, (LocalContext));
                 RedrawPending = false;
             }
             return returnValue_02;
@@ -729,11 +729,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (!((object)primary.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    primary.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (primary.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
                 {
-                    primary.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    primary.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             last = ((short)((leading.Ports.Count - 1)));
@@ -741,11 +741,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (!((object)leading.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    leading.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (leading.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
                 {
-                    leading.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    leading.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             last = ((short)((secondary.Ports.Count - 1)));
@@ -753,15 +753,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (!((object)secondary.Ports.Items[((int)(i))].urh == LocalContext.Visuelembase.Constants2.NullObject))
                 {
-                    secondary.Ports.Items[((int)(i))].urh.alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].urh.AttachElement(this, (LocalContext));
                 }
                 if (!((object)secondary.Ports.Items[((int)(i))].urd == LocalContext.Visuelembase.Constants2.NullObject))
                 {
                     secondary.Ports.Items[((int)(i))].urd.TryBindElement(this, (LocalContext));
                 }
-                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ama - 1); j++)
+                for (j = 0; j <= (secondary.Ports.Items[((int)(i))].aco.urg.ElementCount - 1); j++)
                 {
-                    secondary.Ports.Items[((int)(i))].aco.urg.aco[((int)(j))].alv(this, (LocalContext));
+                    secondary.Ports.Items[((int)(i))].aco.urg.Elements[((int)(j))].AttachElement(this, (LocalContext));
                 }
             }
             return returnValue_02;
@@ -952,7 +952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // position.
                 if (index < primaryCount)
                 {
-                    primary.Ports.Items[((int)(index))].urh.bvl(value, (Data), 0, (LocalContext));
+                    primary.Ports.Items[((int)(index))].urh.AssignValue(value, (Data), 0, (LocalContext));
                 }
                 else
                 {
@@ -961,7 +961,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         offset = index - primaryCount;
                         if ((offset >= 0) & (offset < leadingCount))
                         {
-                            leading.Ports.Items[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
+                            leading.Ports.Items[((int)(offset))].urh.AssignValue(value, (Data), 0, (LocalContext));
                         }
                     }
                     else
@@ -971,7 +971,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                             offset = index - firstTwoCount;
                             if ((offset >= 0) & (offset < secondaryCount))
                             {
-                                secondary.Ports.Items[((int)(offset))].urh.bvl(value, (Data), 0, (LocalContext));
+                                secondary.Ports.Items[((int)(offset))].urh.AssignValue(value, (Data), 0, (LocalContext));
                             }
                         }
                     }
