@@ -62,6 +62,8 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable
     public interface IAlarmMetaObjectStubSupportsMultiline
     {
         void __setRowSpan(short rowSpan, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>The row span that the table stored with __setRowSpan (Visuelemsalarm.wvm reads it back).</summary>
+        short __getRowSpan(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
     public interface IAlarmReader3 { }
     public interface IAlarmScrollingHelper

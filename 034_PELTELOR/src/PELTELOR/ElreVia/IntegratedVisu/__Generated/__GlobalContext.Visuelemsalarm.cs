@@ -17,6 +17,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants AlarmTableConstants;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sxq Sxq;
+
+            /// <summary>
+            /// The number of text lines of the alarm in the table's row (row counted from the first visible row
+            /// first), as a USINT (old name, as the callers call it; no line gives its body). The table stores each
+            /// alarm's span on the alarm with __setRowSpan (VisuElemsAlarm.UpdateRowSpans, from
+            /// CalculateRequiredHeight); this reads it back. An alarm that keeps no span, or no alarm, takes one
+            /// line: the callers multiply the row height by it (VisuElemsAlarm, AlarmTableColumn.GetRowElement) and
+            /// count a row of more than one line as multi-line (AlarmElement.CalculateVisibleHeight).
+            /// </summary>
+            public byte wvm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData table, int row, int first, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStubSupportsMultiline alarm =
+                    table.GetAlarmMetaObjectStub((short)row, (short)first, GlobalContext) as PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStubSupportsMultiline;
+                short span = alarm == null ? (short)1 : alarm.__getRowSpan(GlobalContext);
+                return (byte)(span < 1 ? 1 : span);
+            }
         }
     }
 }

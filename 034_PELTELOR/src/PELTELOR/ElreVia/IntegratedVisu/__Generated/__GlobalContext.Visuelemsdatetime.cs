@@ -43,6 +43,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
+            /// The time stamp of a calendar date and time in nanoseconds since 1970-01-01, the unit in which the
+            /// pickers keep it (Calendar.Elapsed, read back through ToDateTimeValue/ConvertToDateTime, and the
+            /// controller's value that GetScaledValue scales to it). The year is held in 1970..maxYear, the last year
+            /// that the bound variable's type holds (2105, or 2553 for the long date: UpdateMaxYear, GetCurrentValue),
+            /// and the day in its month. No line gives its body (old name, as the callers call it); written from its
+            /// callers: DateTimeElement4.6.cs (the arrows and cells after AddDays), DateTimeElement6.8.cs
+            /// (FillDateTimeStruct splits the result back into its fields) and visuelemsdatetime_.cs (the value
+            /// written to the controller when it differs from GetScaledValue).
+            /// </summary>
+            public long zdw(PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues date, int maxYear, IGlobalContext GlobalContext)
+            {
+                int year = System.Math.Max(1970, System.Math.Min(date.Year, maxYear));
+                int month = System.Math.Max(1, System.Math.Min(date.Month, 12));
+                int day = System.Math.Max(1, System.Math.Min(date.Day, System.DateTime.DaysInMonth(year, month)));
+                System.DateTime value = new System.DateTime(year, month, day).AddHours(date.Hour).AddMinutes(date.Minute)
+                    .AddSeconds(date.Second).AddMilliseconds(date.Milliseconds);
+                return (value - new System.DateTime(1970, 1, 1)).Ticks * 100L;
+            }
+
+            /// <summary>
             /// Writes the bounding rectangle of a four-corner region into shape as X, Y, width and height (old name
             /// zdm), the form in which IsPointInRect takes it.
             /// </summary>

@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
   using PELTELOR.ElreVia.ConvertedIECCode;
 
-  public class AlarmVisualElement : AlarmElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+  public class AlarmVisualElement : AlarmElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecBase
   {
     public PELTELOR.ElreVia.VisuGenerated.IComplexElementCall ComplexElementCall;
     public AlarmState2 AlarmState;

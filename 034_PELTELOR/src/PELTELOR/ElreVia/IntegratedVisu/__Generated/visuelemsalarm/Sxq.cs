@@ -8,11 +8,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	/// data type is 7 and the cells' run 102..110 (TryMapPriority's literals on TryGetRowIndex's lines, the
 	/// cells indexed by code - 102); the priority, group and name comparers request their texts with the
 	/// codes of the column slots they are put in (8, 9, 11), as the header's comparer does with 7.
+	/// The calls that the other generation Abr makes on the same lines give njs, uzj..uzm and uzz: its first
+	/// call when the visualisation is set (een, CallType_0), the display options of one alarm (fyh, CallType_2,
+	/// with DataType_1), then the update's three calls (fyi, fyj, fyk: CallType_3..5; fyh..fyl are the old
+	/// names of CallType_2..10 in AlarmTableConstants' order, een/eeo named before them).
+	/// No line gives the other call types (nju, sxz, uzo..uzx): they are this build's own values, distinct,
+	/// counted on from uzm by the old names' order; the host's element call (this build's stand-in) only
+	/// tells them apart.
 	/// </summary>
 	public class Sxq
 	{
 		public short njp;
+		public short njs;
+		public short nju;
+		public short sxz;
+		public short uzj;
+		public short uzk;
+		public short uzl;
+		public short uzm;
+		public short uzo;
+		public short uzp;
+		public short uzq;
+		public short uzr;
+		public short uzu;
+		public short uzx;
 		public short uzy;
+		public short uzz;
 		public short vaa;
 		public short vab;
 		public short vac;
@@ -22,7 +43,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public Sxq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			njp = 1;
+			njs = 0;
+			uzj = 2;
+			uzk = 3;
+			uzl = 4;
+			uzm = 5;
+			uzo = 7;
+			uzp = 8;
+			uzq = 9;
+			uzr = 10;
+			uzu = 13;
+			uzx = 16;
+			nju = 17;
+			sxz = 18;
 			uzy = 0;
+			uzz = 1;
 			vaa = 7;
 			vab = 8;
 			vac = 9;
