@@ -637,7 +637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					result = globals.Alarmmanager.wuu(stateByte, AlarmClassId, GlobalContext);
 					// When no state text is configured for the class, a generated default for the
 					// state byte is used.
-					isEmpty = globals.Stringutils.etw(result, GlobalContext) <= 0;
+					isEmpty = globals.Stringutils.eba(result, GlobalContext) <= 0;
 					if ( isEmpty )
 					{
 						stateText.__MOVE(globals.Alarmmanager.wuv(stateByte, GlobalContext));

@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 Host.Footer.Level = Level;
                 Host.Footer.Initialize(visualisation, GlobalContext);
                 Host.Footer.AttachVisualisation(visualisation, GlobalContext);
-                Host.Footer.SetHeader(Host.Header, GlobalContext);
+                Host.Footer.SetLayout(Host.Header, GlobalContext);
                 __globalContext.Visuelembase.Shared.Calendar.Initialize(GlobalContext);
                 SplitText(Caption, GlobalContext);
                 ComputeBounds(GlobalContext);

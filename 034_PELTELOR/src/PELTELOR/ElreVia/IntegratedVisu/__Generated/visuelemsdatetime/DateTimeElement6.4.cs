@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			// The client handle is released and then set to 0, not -1, so a later SetClientData
 			// finds it not equal to -1 and goes into its initialisation check again.
-			Host.Footer.arn(active, GlobalContext);
+			Host.Footer.ReleaseSlots(active, GlobalContext);
 			if (ClientHandle != -1) { 
 				__global.Visuelembase.Commands.Pump.Release(ClientHandle, GlobalContext);
 				ClientHandle = 0;
@@ -292,10 +292,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// For these styles a picked date is taken over only when its year is
 						// nonzero and it differs from the stored day, month or year.
 						if (State.Style == 18 || State.Style == __global.Visuelembase.VariableNames.ScalarCodeThirtyThree || State.Style == 20 || State.Style == __global.Visuelembase.VariableNames.ScalarCodeThirtyFour) { 
-							SystemTimeDateValues selected = Host.Footer.yxk(GlobalContext);
+							SystemTimeDateValues selected = Host.Footer.GetSelectedDateInfo(GlobalContext);
 							if (selected.Year != 0) { 
 								if (selected.Year != State.TimerState.Year || selected.Month != State.TimerState.Month || selected.Day != State.TimerState.Day) { 
-									if (Host.Footer.ywr(GlobalContext)) { 
+									if (Host.Footer.IsActiveFlag(GlobalContext)) { 
 										IsVisible(GlobalContext);
 										// The selection moves to the last column after a pick or a
 										// close.
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								}
 							}
 						} else if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.MouseDown) { 
-							if (Host.Footer.ywr(GlobalContext)) { 
+							if (Host.Footer.IsActiveFlag(GlobalContext)) { 
 								IsVisible(GlobalContext);
 								if (IsReadOnly) { 
 									RequestFocusRedraw(GlobalContext);

@@ -748,7 +748,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 				}
 			}
-			this.Host.Footer.zal(this.CurrentValue, GlobalContext);
+			this.Host.Footer.SetMaxYear(this.CurrentValue, GlobalContext);
 			value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.CurrentValue);
 			return value;
 		}

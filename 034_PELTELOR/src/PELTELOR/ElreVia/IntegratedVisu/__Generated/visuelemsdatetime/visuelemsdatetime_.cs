@@ -705,7 +705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         this.Host.Footer.yyu(GlobalContext);
                     }
                     this.Host.Footer.Update(GlobalContext);
-                    if (this.Host.Footer.ywz(GlobalContext)) {
+                    if (this.Host.Footer.ConsumeDataChanged(GlobalContext)) {
                         this.IsVisible(GlobalContext);
                     }
                 }
