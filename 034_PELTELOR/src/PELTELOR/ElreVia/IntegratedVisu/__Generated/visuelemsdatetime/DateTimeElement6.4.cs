@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				Style.Dropdown.EndTime = HoverStyle.Dropdown.EndTime & 0xFFFFFFFF;
 			}
 			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), 0, value_conv, GlobalContext);
-			IsOptionEnabled = (__Predefined.__ConversionFunctions.DINT_TO_INT(optionValue) != 0);
+			Pinned = (__Predefined.__ConversionFunctions.DINT_TO_INT(optionValue) != 0);
 			// Mode 10 reads AccentColor here, before the block below reuses it as DurationTicks;
 			// moving this check below that block would store the previous accent value.
 			if (Mode == 10) { 

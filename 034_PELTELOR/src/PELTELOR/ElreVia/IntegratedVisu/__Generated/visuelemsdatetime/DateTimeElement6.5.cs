@@ -704,11 +704,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 this.State.IsReadOnly = (global::System.Boolean) true;
                 this.CopyStateArrays(GlobalContext:GlobalContext);
                 this.Animator.Execute(
-                    ijh:dateCopy,
-                    duk:extra1,
-                    dul:extra2,
-                    ebe:this.Data,
-                    xup:0,
+                    timeValues:dateCopy,
+                    microsecond:extra1,
+                    nanosecond:extra2,
+                    clientData:this.Data,
+                    typeId:0,
                     GlobalContext:GlobalContext);
             }
         }

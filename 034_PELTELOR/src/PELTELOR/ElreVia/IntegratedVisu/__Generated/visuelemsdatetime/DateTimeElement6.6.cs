@@ -381,10 +381,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             arrow.Points = points;
             Data.GlobalData.ChartMath.DrawPolyline(arrow, GlobalContext);
             // When the dropdown is open, the inner area is filled first so the arrow is drawn on
-            // top of it. The fill colour depends on pin.
+            // top of it. The fill colour depends on Pinned.
             if (IsDropdownOpen(GlobalContext))
             {
-                if ((pin == true))
+                if ((Pinned == true))
                 {
                     colors.SecondaryColor = (long)(Style.Primary.Timestamp) & 0xFFFFFFFF;
                     colors.PrimaryColor = (long)(Style.Primary.Timestamp) & 0xFFFFFFFF;
@@ -405,9 +405,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 context.Visuelembase.ShapeToRectangle( innerBounds,  clipSlots, GlobalContext);
                 Data.GlobalData.ChartMath.DrawRegionEdges( clipSlots, 0,  look,  colors,  filled, Data, Data.PaintBuffer, GlobalContext);
             }
-            // The arrow colour swaps to the colour used as the fill when pin is off, keeping it
+            // The arrow colour swaps to the colour used as the fill when Pinned is off, keeping it
             // distinct from the pinned fill.
-            if ((IsDropdownOpen(GlobalContext) && (pin == true)))
+            if ((IsDropdownOpen(GlobalContext) && (Pinned == true)))
             {
                 colors.SecondaryColor = (long)(Style.Dropdown.EndTime) & 0xFFFFFFFF;
                 colors.PrimaryColor = (long)(Style.Dropdown.EndTime) & 0xFFFFFFFF;

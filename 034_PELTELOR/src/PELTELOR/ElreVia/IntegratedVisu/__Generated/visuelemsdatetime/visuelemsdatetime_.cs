@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool IsPinnedVisible(IGlobalContext GlobalContext) {
             bool visible = default(bool);
             // True only when pinned and Mode is 0, 8, 9 or 10.
-            visible = (this.IsPinned 
+            visible = (this.Pinned 
                         && (!(((this.Mode != 0) 
                             && (this.Mode != 9)) 
                             && (this.Mode != 8)) 
