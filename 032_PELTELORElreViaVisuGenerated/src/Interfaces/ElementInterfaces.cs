@@ -147,7 +147,16 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long[] GetUsedLINTTextids(string textList);
     }
-    public interface IStringApproxMeasurer { }
+    /// <summary>
+    /// The host's text measurer that the alarm table hands its cell texts to (AlarmElement, through its call
+    /// parameter's StringApproxMeasurer, and __GlobalContext's MeasureStringApproximately/MeasureRepresentativeCharacters).
+    /// </summary>
+    public interface IStringApproxMeasurer
+    {
+        char[] MeasureStringApproximately(short[] characterWidths, char[] text, short fontSize, string fontName, short fontHeight, long fontStyle, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper width, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper height, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void MeasureRepresentativeCharacters(short[] characterWidths, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FinishMeasureRepresentativeCharacters(short[] characterWidths, IVisuStructEvent inputEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IStringApproxMeasurer2 { }
     public interface ISysTimeDate4 { }
     public interface IVisu_EditboxInput2 { }
