@@ -63,9 +63,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
             return Result;
         }
 
-        public virtual __IecString jpf (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Ph dgc, IGlobalContext GlobalContext)
+        public virtual __IecString jpf (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues dgc, IGlobalContext GlobalContext)
         {
-			dgc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Ph)dgc.__getDeepCopy(GlobalContext);
+			dgc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)dgc.__getDeepCopy(GlobalContext);
 			__IecString Result = new __IecString();
 			sbyte colIndex = (sbyte)(0);
 			Akm prevCol = new Akm(GlobalContext);
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 				if (col.jfd == (short)60)
 				{
 					/* Hour */
-					number = (int)(dgc.des & 0xffff);
+					number = (int)(dgc.Hour & 0xffff);
 					if (number < 10)
 					{
 						/* add 0 instead of lost left 0 */
@@ -137,8 +137,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 				else if (col.jfd == (short)61)
 				{
 					/* Hour 12 */
-					number = (int)(dgc.des % (int)12 & 0xffff);
-					hour24 = (int)(dgc.des % (int)24 & 0xffff);
+					number = (int)(dgc.Hour % (int)12 & 0xffff);
+					hour24 = (int)(dgc.Hour % (int)24 & 0xffff);
 					if (hour24 == 12)
 					{
 						/* noon is shown as 12 */
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 				else if (col.jfd == (short)62)
 				{
 					/* minute */
-					number = (int)(dgc.det & 0xffff);
+					number = (int)(dgc.Minute & 0xffff);
 					if (number < 10)
 					{
 						/* add 0 instead of lost left 0 */
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 				else if (col.jfd == (short)63)
 				{
 					/* Second */
-					number = (int)(dgc.deu & 0xffff);
+					number = (int)(dgc.Second & 0xffff);
 					if (number < 10)
 					{
 						/* add 0 instead of lost left 0 */
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 				else if (col.jfd == (short)64)
 				{
 					/* Millisecond */
-					number = (int)(dgc.dev & 0xffff);
+					number = (int)(dgc.Milliseconds & 0xffff);
 					// Milliseconds take three digits. For example, 7 becomes "007" and 345 becomes
 					// "345". The hundreds digit is written here, the tens digit after the
 					// remainder, and the units digit in the shared step.
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 				else if (col.jfd == (short)65)
 				{
 					/* AM PM Indicator */
-					if (dgc.des < 12)
+					if (dgc.Hour < 12)
 					{
 						Result.setCharacter(destPos, charA);
 					}

@@ -1003,11 +1003,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)range.__getDeepCopy(GlobalContext);
 			layout = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)layout.__getDeepCopy(GlobalContext);
 			SelectorConfig.tzj = active;
-			SelectorConfig.tqd.qv = range.LowValue & 4294967295L;
-			SelectorConfig.tqd.agp = range.HighValue & 4294967295L;
-			SelectorConfig.tqe.vi = layout.KindCode;
-			SelectorConfig.tqe.agw = layout.OffsetX & 4294967295L;
-			SelectorConfig.tqe.agx = layout.SizeX & 4294967295L;
+			SelectorConfig.tqd.PrimaryColor = range.LowValue & 4294967295L;
+			SelectorConfig.tqd.SecondaryColor = range.HighValue & 4294967295L;
+			SelectorConfig.tqe.Version = layout.KindCode;
+			SelectorConfig.tqe.ValueA = layout.OffsetX & 4294967295L;
+			SelectorConfig.tqe.ValueB = layout.SizeX & 4294967295L;
 		}
 		
 		/// <summary>

@@ -1,0 +1,191 @@
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
+{
+	// The time selector's records (TimeSelectorElement, moved in from _3S, names them; no file of either tree
+	// declares them). Their members are those that TimeSelectorElement reads and writes, under the names and in
+	// the types it uses; ovl is the state of this cycle and ovu that of the last paint, compared field by field.
+
+	/// <summary>A selected value (yqc, written to the bound variable) and its "none" flag (ovq).</summary>
+	public class SelectionValue
+	{
+		public long yqc;
+		public bool ovq;
+		public SelectionValue(IGlobalContext GlobalContext) { __init(GlobalContext); }
+		public virtual void __init(IGlobalContext GlobalContext) { yqc = 0L; ovq = false; }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			SelectionValue result = new SelectionValue(GlobalContext);
+			result.__MOVE(this, GlobalContext);
+			return result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			SelectionValue src = (SelectionValue)obj;
+			yqc = src.yqc;
+			ovq = src.ovq;
+		}
+	}
+
+	/// <summary>What the selector painted: the text offset (ypz, 0 until measured) and the value shown (yqa).</summary>
+	public class SelectionSnapshot
+	{
+		public short ypz;
+		public SelectionValue yqa;
+		public SelectionSnapshot(IGlobalContext GlobalContext) { __init(GlobalContext); }
+		public virtual void __init(IGlobalContext GlobalContext) { ypz = 0; yqa = new SelectionValue(GlobalContext); }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			SelectionSnapshot result = new SelectionSnapshot(GlobalContext);
+			result.__MOVE(this, GlobalContext);
+			return result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			SelectionSnapshot src = (SelectionSnapshot)obj;
+			ypz = src.ypz;
+			yqa = (SelectionValue)src.yqa.__getDeepCopy(GlobalContext);
+		}
+	}
+
+	/// <summary>The painted state now (ovl) and at the last paint (ovu), and the pending text measurement (qjo; the element sets -1 once it is read).</summary>
+	public class DisplayStateData
+	{
+		public SelectionSnapshot ovl;
+		public SelectionSnapshot ovu;
+		public short qjo;
+		public DisplayStateData(IGlobalContext GlobalContext) { __init(GlobalContext); }
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			ovl = new SelectionSnapshot(GlobalContext);
+			ovu = new SelectionSnapshot(GlobalContext);
+			qjo = 0;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			DisplayStateData result = new DisplayStateData(GlobalContext);
+			result.__MOVE(this, GlobalContext);
+			return result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			DisplayStateData src = (DisplayStateData)obj;
+			ovl = (SelectionSnapshot)src.ovl.__getDeepCopy(GlobalContext);
+			ovu = (SelectionSnapshot)src.ovu.__getDeepCopy(GlobalContext);
+			qjo = src.qjo;
+		}
+	}
+
+	/// <summary>The value as selected now (ovl) and as last exchanged with the variable (ovu).</summary>
+	public class ValueSelectionData
+	{
+		public SelectionValue ovl;
+		public SelectionValue ovu;
+		public ValueSelectionData(IGlobalContext GlobalContext) { __init(GlobalContext); }
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			ovl = new SelectionValue(GlobalContext);
+			ovu = new SelectionValue(GlobalContext);
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			ValueSelectionData result = new ValueSelectionData(GlobalContext);
+			result.__MOVE(this, GlobalContext);
+			return result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			ValueSelectionData src = (ValueSelectionData)obj;
+			ovl = (SelectionValue)src.ovl.__getDeepCopy(GlobalContext);
+			ovu = (SelectionValue)src.ovu.__getDeepCopy(GlobalContext);
+		}
+	}
+
+	/// <summary>
+	/// The selector's frame: drawn when tzj is set, with the colours tqd and the look tqe that SetConfig copies
+	/// in as DateRangeSelector.SetTimeMode copies the same LongRange and LayoutRecord into its FilledColorScheme
+	/// and ElementLook; yrf is an item's extent, tjf the flag that the label texts take over.
+	/// </summary>
+	public class SelectorConfigData
+	{
+		public bool tjf;
+		public FilledColorScheme tqd;
+		public ElementLook tqe;
+		public bool tzj;
+		public short yrf;
+		public SelectorConfigData(IGlobalContext GlobalContext) { __init(GlobalContext); }
+		public virtual void __init(IGlobalContext GlobalContext)
+		{
+			tjf = false;
+			tqd = new FilledColorScheme(GlobalContext);
+			tqe = new ElementLook(GlobalContext);
+			tzj = false;
+			yrf = 0;
+		}
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			SelectorConfigData result = new SelectorConfigData(GlobalContext);
+			result.__MOVE(this, GlobalContext);
+			return result;
+		}
+		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
+		{
+			SelectorConfigData src = (SelectorConfigData)obj;
+			tjf = src.tjf;
+			tqd = (FilledColorScheme)src.tqd.__getDeepCopy(GlobalContext);
+			tqe = (ElementLook)src.tqe.__getDeepCopy(GlobalContext);
+			tzj = src.tzj;
+			yrf = src.yrf;
+		}
+	}
+
+	/// <summary>One selectable time (VisuStructTime, which __PublicObjectFactory creates for the host): its value yqc.</summary>
+	public class TimeStruct
+	{
+		public long yqc;
+		public TimeStruct(IGlobalContext GlobalContext) { yqc = 0L; }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			TimeStruct result = new TimeStruct(GlobalContext);
+			result.yqc = yqc;
+			return result;
+		}
+	}
+
+	/// <summary>The selectable times (yrs, set by the host under key 1219111895) and their count (yru).</summary>
+	public class TimeStructList
+	{
+		public TimeStruct[] yrs;
+		public short yru;
+		public TimeStructList(IGlobalContext GlobalContext) { yrs = null; yru = 0; }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			TimeStructList result = new TimeStructList(GlobalContext);
+			result.yru = yru;
+			if (yrs != null)
+			{
+				result.yrs = new TimeStruct[yrs.Length];
+				for (int i = 0; i < yrs.Length; i++)
+				{
+					result.yrs[i] = yrs[i] == null ? null : (TimeStruct)yrs[i].__getDeepCopy(GlobalContext);
+				}
+			}
+			return result;
+		}
+	}
+
+	/// <summary>The list of selectable times (yro) and whether the "none" item is shown after them (yrq).</summary>
+	public class SelectionListData
+	{
+		public bool yrq;
+		public TimeStructList yro;
+		public SelectionListData(IGlobalContext GlobalContext) { yrq = false; yro = new TimeStructList(GlobalContext); }
+		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
+		{
+			SelectionListData result = new SelectionListData(GlobalContext);
+			result.yrq = yrq;
+			result.yro = (TimeStructList)yro.__getDeepCopy(GlobalContext);
+			return result;
+		}
+	}
+}
