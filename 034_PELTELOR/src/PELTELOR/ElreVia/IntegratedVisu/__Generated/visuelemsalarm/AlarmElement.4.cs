@@ -369,11 +369,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// Character widths are measured once, on the first paint that has flag 4 and a
-			// measurer. Setting Sound.str blocks repeated measuring. Sound.stq also blocks it.
+			// measurer. Setting Sound.IsToggled blocks repeated measuring. Sound.IsBlinking also blocks it.
 			if (!(0L == (paintFlags & 4L)) & !((object)CallData.StringApproxMeasurer == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
-				if (!SelectionState.Sound.stq & !SelectionState.Sound.str) {
+				if (!SelectionState.Sound.IsBlinking & !SelectionState.Sound.IsToggled) {
 					CallData.StringApproxMeasurer.MeasureRepresentativeCharacters(GetCharWidths(GlobalContext), (IVisuStructClientData)Data, GlobalContext);
-					SelectionState.Sound.str = true;
+					SelectionState.Sound.IsToggled = true;
 				}
 			}
 			// In list mode, bit 16 is set only for base.Paint and is cleared right after. bzv and

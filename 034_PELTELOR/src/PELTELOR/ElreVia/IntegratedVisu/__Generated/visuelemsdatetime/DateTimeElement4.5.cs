@@ -228,14 +228,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             #endregion
 
 			#region Method GenPaint
-			// Bit 4 of nb triggers the one-time character measuring. Calendar.str latches it so
+			// Bit 4 of nb triggers the one-time character measuring. Calendar.IsModified latches it so
 			// the measuring runs only once until it is reset elsewhere.
 			if (0L != (nb & 4L))
 			{
-	            if (!Calendar.IsDirty && !Calendar.str)
+	            if (!Calendar.IsDirty && !Calendar.IsModified)
 	            {
 					Measurer.MeasureRepresentativeCharacters(GetDayValues(GlobalContext), Data, GlobalContext);
-	                Calendar.str = true;
+	                Calendar.IsModified = true;
 	            }
 			}
 #endregion

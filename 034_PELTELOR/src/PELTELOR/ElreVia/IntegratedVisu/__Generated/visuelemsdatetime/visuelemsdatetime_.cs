@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 if (this.Style.Dropdown.IsVisible) {
-                    if ((this.Host.Footer.yub.stq & (this.Host.Footer.yub.yuw == false))) {
+                    if ((this.Host.Footer.Calendar.IsDirty & (this.Host.Footer.Calendar.IsHeld == false))) {
                         this.Host.Footer.RefreshContent(GlobalContext);
                     }
                 }
