@@ -33,6 +33,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short span = alarm == null ? (short)1 : alarm.__getRowSpan(GlobalContext);
                 return (byte)(span < 1 ? 1 : span);
             }
+
+            /// <summary>
+            /// The number of rows that the scroll box shows: the rows that fit its page, but no more than there are
+            /// items (old name, as AlarmScrollBox.UpdateScrollState calls it with the page size that it divided out of
+            /// its height and the item count; no line gives its body).
+            /// </summary>
+            public short vjf(short pageSize, int itemCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return (short)System.Math.Min((int)pageSize, itemCount);
+            }
         }
     }
 }

@@ -136,11 +136,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// flag. The return value is always false.
 			if ( SelectionState.ListControl.IsDragging )
 			{
-				SelectionState.FilterState.vew = position;
+				SelectionState.FilterState.MaxValue = position;
 			}
 			else
 			{
-				SelectionState.FilterState.vev = position;
+				SelectionState.FilterState.MinValue = position;
 			}
 			return result;
 		}

@@ -2180,7 +2180,7 @@ public void SetErrorText(string stError)
 			
 			this.MessageBinding.SetIntOutput( lastRow, GlobalContext);
 			
-			this.MessageBinding.nrv( ccl, GlobalContext);
+			this.MessageBinding.SetShortOutput( ccl, GlobalContext);
 			
 			visuTextTranslator = this.Visualisation.GetTranslator((ConvertedIECCode.IGlobalContext) GlobalContext);
 			

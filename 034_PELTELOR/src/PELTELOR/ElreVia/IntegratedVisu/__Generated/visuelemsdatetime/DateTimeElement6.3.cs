@@ -183,8 +183,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if ((IsVisible2 & (!((Position.Extra2 == 0)) & !((Position.Extra1 == 0))))) {
                 IsVisible2 = false;
                 Host.Kind = InitPhase;
-                Host.Footer.Range = ((DateTimeVisu)(Range.__getDeepCopy(GlobalContext)));
-                Host.Footer.Level = Level;
+                Host.Footer.BackupSettings = ((DateTimeVisu)(Range.__getDeepCopy(GlobalContext)));
+                Host.Footer.ChildIndex = Level;
                 Host.Footer.Initialize(visualisation, GlobalContext);
                 Host.Footer.AttachVisualisation(visualisation, GlobalContext);
                 Host.Footer.SetLayout(Host.Header, GlobalContext);
