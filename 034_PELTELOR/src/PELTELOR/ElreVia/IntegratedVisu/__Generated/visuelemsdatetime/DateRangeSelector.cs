@@ -1102,12 +1102,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (syncedSelector.HasEndChanged(GlobalContext) || forceUpdate) {
                 // Both the old (ovu) and the new (ovl) window rectangles are invalidated, so the
                 // place the window moved away from is repainted too.
-                RefreshElementRect(state.ovu.yey, valueProvider.CreateBlankStyle(GlobalContext), true, GlobalContext);
-                RefreshElementRect(state.ovl.yey, valueProvider.CreateBlankStyle(GlobalContext), true, GlobalContext);
+                RefreshElementRect(state.ovu.element1, valueProvider.CreateBlankStyle(GlobalContext), true, GlobalContext);
+                RefreshElementRect(state.ovl.element1, valueProvider.CreateBlankStyle(GlobalContext), true, GlobalContext);
             }
             if (syncedSelector.HasTimeChanged(GlobalContext) || forceUpdate) {
-                RefreshElementRect(state.ovl.yez, valueProvider.CloneHourStyle(GlobalContext), true, GlobalContext);
-                RefreshElementRect(state.ovl.yfa, valueProvider.CloneHourStyle(GlobalContext), true, GlobalContext);
+                RefreshElementRect(state.ovl.element2, valueProvider.CloneHourStyle(GlobalContext), true, GlobalContext);
+                RefreshElementRect(state.ovl.element3, valueProvider.CloneHourStyle(GlobalContext), true, GlobalContext);
             }
             if (syncedSelector.HasDisplayChanged(GlobalContext) || forceUpdate) {
                 RefreshElementRect(plotModel.RightElement, valueProvider.CloneMinuteStyle(GlobalContext), true, GlobalContext);

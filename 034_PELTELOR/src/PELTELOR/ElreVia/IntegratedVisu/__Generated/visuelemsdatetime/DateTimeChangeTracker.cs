@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.thu != Current.ovl.thu || Current.ovu.thv != Current.ovl.thv);
+				__expr0 = (Current.ovu.rangeStart != Current.ovl.rangeStart || Current.ovu.rangeEnd != Current.ovl.rangeEnd);
 			}
 			__result = __expr0;
 			return __result;
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.yev != Current.ovl.yev && (Current.ovu.yev == Current.ovu.thv || Current.ovl.yev == Current.ovl.thv));
+				__expr0 = (Current.ovu.secondValue != Current.ovl.secondValue && (Current.ovu.secondValue == Current.ovu.rangeEnd || Current.ovl.secondValue == Current.ovl.rangeEnd));
 			}
 			__result = __expr0;
 			return __result;
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.yeu != Current.ovl.yeu);
+				__expr0 = (Current.ovu.firstValue != Current.ovl.firstValue);
 			}
 			__result = __expr0;
 			return __result;
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.yeu != Current.ovl.yeu && (Current.ovu.yeu == Current.ovu.thu || Current.ovl.yeu == Current.ovl.thu));
+				__expr0 = (Current.ovu.firstValue != Current.ovl.firstValue && (Current.ovu.firstValue == Current.ovu.rangeStart || Current.ovl.firstValue == Current.ovl.rangeStart));
 			}
 			__result = __expr0;
 			return __result;
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.yeu != Current.ovl.yeu || Current.ovu.yev != Current.ovl.yev);
+				__expr0 = (Current.ovu.firstValue != Current.ovl.firstValue || Current.ovu.secondValue != Current.ovl.secondValue);
 			}
 			if (! __expr0)
 			{
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.thu != Current.ovl.thu || Current.ovu.thv != Current.ovl.thv);
+				__expr0 = (Current.ovu.rangeStart != Current.ovl.rangeStart || Current.ovu.rangeEnd != Current.ovl.rangeEnd);
 			}
 			__result = __expr0;
 			return __result;
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.yev != Current.ovl.yev);
+				__expr0 = (Current.ovu.secondValue != Current.ovl.secondValue);
 			}
 			__result = __expr0;
 			return __result;
@@ -290,10 +290,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
 			bool __result = false;
 			bool __expr0 = false;
-			__expr0 = (Current.ovu.thu != Current.ovl.thu || Current.ovu.thv != Current.ovl.thv);
+			__expr0 = (Current.ovu.rangeStart != Current.ovl.rangeStart || Current.ovu.rangeEnd != Current.ovl.rangeEnd);
 			if (! __expr0)
 			{
-				__expr0 = (Current.ovu.yeu != Current.ovl.yeu || Current.ovu.yev != Current.ovl.yev);
+				__expr0 = (Current.ovu.firstValue != Current.ovl.firstValue || Current.ovu.secondValue != Current.ovl.secondValue);
 			}
 			if (! __expr0)
 			{

@@ -27,22 +27,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		}
 	}
 
-	/// <summary>What the selector painted: the text offset (ypz, 0 until measured) and the value shown (yqa).</summary>
-	public class SelectionSnapshot
+	/// <summary>
+	/// What the selector painted: the text offset (ypz, 0 until measured) and the value shown (yqa). The moved-in file
+	/// called it SelectionSnapshot, the name that DateRangeSelector (of this tree) gives its own flags record.
+	/// </summary>
+	public class TimeSelectorSnapshot
 	{
 		public short ypz;
 		public SelectionValue yqa;
-		public SelectionSnapshot(IGlobalContext GlobalContext) { __init(GlobalContext); }
+		public TimeSelectorSnapshot(IGlobalContext GlobalContext) { __init(GlobalContext); }
 		public virtual void __init(IGlobalContext GlobalContext) { ypz = 0; yqa = new SelectionValue(GlobalContext); }
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 		{
-			SelectionSnapshot result = new SelectionSnapshot(GlobalContext);
+			TimeSelectorSnapshot result = new TimeSelectorSnapshot(GlobalContext);
 			result.__MOVE(this, GlobalContext);
 			return result;
 		}
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
-			SelectionSnapshot src = (SelectionSnapshot)obj;
+			TimeSelectorSnapshot src = (TimeSelectorSnapshot)obj;
 			ypz = src.ypz;
 			yqa = (SelectionValue)src.yqa.__getDeepCopy(GlobalContext);
 		}
@@ -51,14 +54,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	/// <summary>The painted state now (ovl) and at the last paint (ovu), and the pending text measurement (qjo; the element sets -1 once it is read).</summary>
 	public class DisplayStateData
 	{
-		public SelectionSnapshot ovl;
-		public SelectionSnapshot ovu;
+		public TimeSelectorSnapshot ovl;
+		public TimeSelectorSnapshot ovu;
 		public short qjo;
 		public DisplayStateData(IGlobalContext GlobalContext) { __init(GlobalContext); }
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
-			ovl = new SelectionSnapshot(GlobalContext);
-			ovu = new SelectionSnapshot(GlobalContext);
+			ovl = new TimeSelectorSnapshot(GlobalContext);
+			ovu = new TimeSelectorSnapshot(GlobalContext);
 			qjo = 0;
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -70,8 +73,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			DisplayStateData src = (DisplayStateData)obj;
-			ovl = (SelectionSnapshot)src.ovl.__getDeepCopy(GlobalContext);
-			ovu = (SelectionSnapshot)src.ovu.__getDeepCopy(GlobalContext);
+			ovl = (TimeSelectorSnapshot)src.ovl.__getDeepCopy(GlobalContext);
+			ovu = (TimeSelectorSnapshot)src.ovu.__getDeepCopy(GlobalContext);
 			qjo = src.qjo;
 		}
 	}

@@ -642,7 +642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The snapshots must be taken after the comparisons above. Copying them earlier would
 			// hide every change and nothing would be repainted.
 			ValueSelection.ovu = (SelectionValue)ValueSelection.ovl.__getDeepCopy(GlobalContext);
-			DisplayState.ovu = (SelectionSnapshot)DisplayState.ovl.__getDeepCopy(GlobalContext);
+			DisplayState.ovu = (TimeSelectorSnapshot)DisplayState.ovl.__getDeepCopy(GlobalContext);
 			return retVal;
 		}
 		
@@ -817,7 +817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// "none" field.
 			retVal = Convert.ToBoolean(!(DisplayState.ovl.yqa.yqc == DisplayState.ovu.yqa.yqc) || SelectionList.yrq && !(DisplayState.ovl.yqa.ovq == DisplayState.ovu.yqa.ovq) || !(DisplayState.ovl.ypz == DisplayState.ovu.ypz));
 			ValueSelection.ovu = (SelectionValue)ValueSelection.ovl.__getDeepCopy(GlobalContext);
-			DisplayState.ovu = (SelectionSnapshot)DisplayState.ovl.__getDeepCopy(GlobalContext);
+			DisplayState.ovu = (TimeSelectorSnapshot)DisplayState.ovl.__getDeepCopy(GlobalContext);
 			return retVal;
 		}
 		
