@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool IsPinnedVisible(IGlobalContext GlobalContext) {
             bool visible = default(bool);
             // True only when pinned and Mode is 0, 8, 9 or 10.
-            visible = (this.IsPinned 
+            visible = (this.Pinned 
                         && (!(((this.Mode != 0) 
                             && (this.Mode != 9)) 
                             && (this.Mode != 8)) 
@@ -705,12 +705,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         this.Host.Footer.yyu(GlobalContext);
                     }
                     this.Host.Footer.Update(GlobalContext);
-                    if (this.Host.Footer.ywz(GlobalContext)) {
+                    if (this.Host.Footer.ConsumeDataChanged(GlobalContext)) {
                         this.IsVisible(GlobalContext);
                     }
                 }
                 if (this.Style.Dropdown.IsVisible) {
-                    if ((this.Host.Footer.yub.stq & (this.Host.Footer.yub.yuw == false))) {
+                    if ((this.Host.Footer.Calendar.IsDirty & (this.Host.Footer.Calendar.IsHeld == false))) {
                         this.Host.Footer.RefreshContent(GlobalContext);
                     }
                 }
