@@ -1581,7 +1581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						value=(short)(__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.ValueSource.GetValue(GlobalContext))));
 						row=(short)(value);
 						// Njq.nkm marks "no row". Nothing is drawn for it.
-						if(!(value == global.Visuelemswincontrols.VisuConstants.nkm))
+						if(!(value == global.Visuelemswincontrols.VisuConstants.UnsetValueA))
 						{
 							row=(short)(this.AdjustForOffset(row,GlobalContext));
 							// remainingWidth starts as the box width minus the arrow area taken
@@ -2423,7 +2423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 								// Njq.nkm is the "no row" result of GetTopOffset. Only a real row
 								// is written back and closes the list.
-								if(!(topRow == global.Visuelemswincontrols.VisuConstants.nkm))
+								if(!(topRow == global.Visuelemswincontrols.VisuConstants.UnsetValueA))
 								{
 									this.CopyItemArrays(GlobalContext);
 									// The value is written to the controller only when Core

@@ -504,7 +504,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							found = true;
 							Cursor.CountB = index;
 							UpdateScrollPosition(true, index, GlobalContext);
-							SetRowOffset(false, GlobContext.Visuelemswincontrols.VisuConstants.nkm, GlobalContext);
+							SetRowOffset(false, GlobContext.Visuelemswincontrols.VisuConstants.UnsetValueA, GlobalContext);
 						}
 						else
 						{

@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// A dirty element first gets its cell rectangle painted with the fill before the
 			// rectangle is adjusted and the item is drawn.
 			if (IsDirty2(GlobalContext)) {
-				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.VisuConstants.nko, GlobalContext);
+				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.VisuConstants.Option3, GlobalContext);
 			}
 			item.Rectangle = Data.GlobalData.ChartMath.CloneBounds(item.Rectangle, GlobalContext);
 			DrawItem(item, rowIndex, column, GlobalContext);
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
 			short count = ((short)(0));
 			DragSource = sink;
-			CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nkb;
+			CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType10;
 			CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 			count = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
 			// The item count comes back from the element call through CallArgs; one is added
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				CallArgs.SelectedRow = column;
 				CallArgs.Column = rowIndex;
 				CallArgs.SelectedText = text;
-				CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njx;
+				CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType6;
 				CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((object)(CallArgs)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
 				// The text is taken from CallArgs after the call, so it may be a different array
 				// from the buffer that was passed in.

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The call handler may change the item count, so GetItemCount2 is read again
             // afterwards rather than relying on ColumnCount.
             if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njs;
+                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType1;
                 CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 if (GetItemCount2(GlobalContext) > 0) {
                     DefaultSelection = GetItemSpacing(0, GlobalContext);

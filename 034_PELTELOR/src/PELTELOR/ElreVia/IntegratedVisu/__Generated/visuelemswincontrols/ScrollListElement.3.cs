@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// A repeated event of the same source on the same cell that already holds
 						// the stored state is swallowed here, before focus or item events run
 						// again.
-						if (this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
+						if (this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.Method3 && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
 							return handled;
 						}
 						// Focus eintrag
@@ -157,14 +157,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// would report the new cell before the old one is left.
 						if (this.LastState.Method != secondaryIndex || this.LastState.SecondValue != primaryIndex) {
 							if (!silent) {
-								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.nkj, element, GlobalContext);
-								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nki, element, GlobalContext);
+								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.Method5, element, GlobalContext);
+								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.Method4, element, GlobalContext);
 								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.MouseMove);
 							}
 						}
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
-						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseUp)) {
+						if ((this.LastState.Index == ctx.Visuelemswincontrols.VisuConstants.Method3 && evt.Source == ctx.Cmpvisuhandler.EventKind.MouseUp)) {
 							if (!scrollHit & !this.ContentElement.Toggle.IsEnabled & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.ContentElement.Bounds, GlobalContext);
 								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
@@ -179,8 +179,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							if (!scrollHit) {
 								if (!silent) {
-									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nkl, element, GlobalContext);
-									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.nkg, element, GlobalContext);
+									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.Method7, element, GlobalContext);
+									this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.VisuConstants.Method2, element, GlobalContext);
 									handled = true;
 								}
 							}
@@ -226,20 +226,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 							// reset drawing index
 							if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
-								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.VisuConstants.nkn, GlobalContext);
-								this.SetRowOffset(false, ctx.Visuelemswincontrols.VisuConstants.nkm, GlobalContext);
+								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.VisuConstants.UnsetValueB, GlobalContext);
+								this.SetRowOffset(false, ctx.Visuelemswincontrols.VisuConstants.UnsetValueA, GlobalContext);
 							}
 						}
 						if (!silent) {
 							// The leave event uses the stored indices, since element holds no
 							// found item here.
-							this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.nkj, element, GlobalContext);
+							this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.VisuConstants.Method5, element, GlobalContext);
 						}
 						// No item under the pointer: the stored indices are reset to the no-item
 						// values so the next hit always counts as a change.
-						this.LastState.SecondValue = ctx.Visuelemswincontrols.VisuConstants.nkn;
-						this.LastState.Method = ctx.Visuelemswincontrols.VisuConstants.nkm;
-						this.LastState.Index = ctx.Visuelemswincontrols.VisuConstants.nke;
+						this.LastState.SecondValue = ctx.Visuelemswincontrols.VisuConstants.UnsetValueB;
+						this.LastState.Method = ctx.Visuelemswincontrols.VisuConstants.UnsetValueA;
+						this.LastState.Index = ctx.Visuelemswincontrols.VisuConstants.Method0;
 					}
 					if (this.IsScrollable(GlobalContext)) {
 					}

@@ -344,7 +344,7 @@ if(SetAnchorCopy(row, hitPoint, GlobalContext)){
 found=true;
 Cursor.SelectedRow=row;
 SetRowOffset(true, row, GlobalContext);
-UpdateScrollPosition(false, f.Visuelemswincontrols.CallCodes.CommandSelect, GlobalContext);
+UpdateScrollPosition(false, f.Visuelemswincontrols.VisuConstants.UnsetValueB, GlobalContext);
 }
 else {
 row=(short)(row+1);
@@ -441,19 +441,19 @@ short result=0;
 short command=0;
 
 if(eventType==f.Cmpvisuhandler.EventKind.MouseDown){
-command=f.Visuelemswincontrols.CallCodes.CommandMouseDown;
+command=f.Visuelemswincontrols.VisuConstants.Method3;
 }
 else if(eventType==f.Cmpvisuhandler.EventKind.MouseUp){
-command=f.Visuelemswincontrols.CallCodes.CommandMouseUp;
+command=f.Visuelemswincontrols.VisuConstants.Method7;
 }
-else if(eventType==f.Cmpvisuhandler.EventKind.MouseEnter){
-command=f.Visuelemswincontrols.CallCodes.CommandEnter;
+else if(eventType==f.Cmpvisuhandler.EventKind.DialogClosed){
+command=f.Visuelemswincontrols.VisuConstants.Method1;
 }
 else if(eventType==f.Cmpvisuhandler.EventKind.MouseMove){
-command=f.Visuelemswincontrols.CallCodes.CommandMove;
+command=f.Visuelemswincontrols.VisuConstants.Method6;
 }
 else {
-command=f.Visuelemswincontrols.CallCodes.CommandNone;
+command=f.Visuelemswincontrols.VisuConstants.Method0;
 }
 result=command;
 return result;
@@ -601,7 +601,7 @@ entry.Rectangle=CreateDrawContext(GetSelectedIndex(GlobalContext), page, GlobalC
 entry.Rectangle.TopLeft.X=left;
 
 if(IsDirty2(GlobalContext)){
-f.Visuelembase.AdjustRectangle(entry.Rectangle, f.Visuelemswincontrols.CallCodes.FrameStyle, GlobalContext);
+f.Visuelembase.InflateRect(entry.Rectangle, f.Visuelemswincontrols.VisuConstants.Option3, GlobalContext);
 }
 entry.Rectangle=Data.GlobalData.ChartMath.CloneBounds(entry.Rectangle, GlobalContext);
 entry.Flags=GetCombinedFlags(page, GlobalContext)&0xffffffff;

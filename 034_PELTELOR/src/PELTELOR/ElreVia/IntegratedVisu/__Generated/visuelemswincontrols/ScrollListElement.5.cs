@@ -45,12 +45,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       // Flags are masked to 32 bits to keep the double word semantics of the row flags.
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.VisuConstants.Option4, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.VisuConstants.Option4, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       //Marker Element charact
@@ -59,14 +59,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       t.Rectangle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.ContentElement.GetSurroundingRect(GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
       //Draw rectangle for control
-      this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.nkq, GlobalContext);
+      this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.Style0, GlobalContext);
       //Draw selection marker
       if (this.IsSelectable(GlobalContext))
       {
         t.Rectangle = this.CreateCanvas(GlobalContext);
       }
 
-      this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.nkr, GlobalContext);
+      this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.Style1, GlobalContext);
       //Draw item seperators
       if (this.HasHeader)
       {
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           t.Rectangle.BottomRight.X = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].X;
           t.Rectangle.BottomRight.Y = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].Y;
           t.Rectangle = this.Data.GlobalData.ChartMath.CloneBounds(t.Rectangle, GlobalContext);
-          this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.nks, GlobalContext);
+          this.DrawElement(t, temp.Visuelemswincontrols.VisuConstants.Style2, GlobalContext);
         }
       }
     }
@@ -384,8 +384,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         this.ScrollBy(x, GlobalContext);
         this.AdvanceByItems(y, GlobalContext);
         this.InitializeTemp(GlobalContext);
-        this.LastState.Method = temp.Visuelemswincontrols.VisuConstants.nkm;
-        this.LastState.SecondValue = temp.Visuelemswincontrols.VisuConstants.nkn;
+        this.LastState.Method = temp.Visuelemswincontrols.VisuConstants.UnsetValueA;
+        this.LastState.SecondValue = temp.Visuelemswincontrols.VisuConstants.UnsetValueB;
       }
     }
 
@@ -808,9 +808,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               // An invalid nonzero cursor beyond nme-1 is reset and the page output is cleared.
               if (!this.Cursor.FlagB & !(this.Cursor.CountA== 0) & this.Cursor.CountA>this.Cursor.nme-1)
               {
-                this.Cursor.CountA = temp.Visuelemswincontrols.VisuConstants.nkm;
+                this.Cursor.CountA = temp.Visuelemswincontrols.VisuConstants.UnsetValueA;
                 this.IsPageEnabled(false, GlobalContext);
-                this.AcceptPageOutput(temp.Visuelemswincontrols.VisuConstants.nkm, GlobalContext);
+                this.AcceptPageOutput(temp.Visuelemswincontrols.VisuConstants.UnsetValueA, GlobalContext);
               }
             }
           }

@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if (!(LastState.nlj == GetFirstVisibleRow(GlobalContext))) {
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
                     CallArgs.StartRow = GetFirstVisibleRow(GlobalContext);
-                    CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njv;
+                    CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType4;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
                 if (GetItemCount2(GlobalContext) > 0 & HasElements(GlobalContext)) {
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                 }
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nju;
+                    CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType3;
                     if (!(LastState.nlj < 0)) {
                         CallArgs.StartRow = oldFrom;
                         CallArgs.EndRow = oldTo;

@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // and the list has elements.
             if ((globals.Visuelembase.Settings.NotifyLayout & HasElements(GlobalContext))) {
                 CallArgs.Row = ((short)((BaseRow + GetItemSpacing(0, GlobalContext) - 1)));
-                CallArgs.CallType = globals.Visuelemswincontrols.TableCallTypes.LayoutChanged;
+                CallArgs.CallType = globals.Visuelemswincontrols.VisuConstants.CallType5;
                 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
             }
         }
@@ -586,16 +586,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // A cell click is raised only when there is a handler, a real column and a real row,
             // and the toggle is off.
             if ((!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants2.NullObject)) 
-                        && (!(column == globals.Visuelemswincontrols.TableCallTypes.NoColumn) 
-                        && (!(row == globals.Visuelemswincontrols.TableCallTypes.NoRow) 
-                        && (Toggle.IsOn == false))))) {
+                        && (!(column == globals.Visuelemswincontrols.VisuConstants.UnsetValueB) 
+                        && (!(row == globals.Visuelemswincontrols.VisuConstants.UnsetValueA) 
+                        && (Toggle.IsFocused == false))))) {
                 // A click on a hovered cell that is selectable is swallowed. Any other cell passes
                 // through.
                 if (IsHovered(column, row, GlobalContext)) {
                     raise = !(IsSelectable(column, row, GlobalContext));
                 }
                 if (raise) {
-                    CallArgs.CallType = globals.Visuelemswincontrols.TableCallTypes.CellClicked;
+                    CallArgs.CallType = globals.Visuelemswincontrols.VisuConstants.CallType2;
                     CallArgs.Column = column;
                     CallArgs.Row = row;
                     CallArgs.Flags = flags;

@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			i.Flags=(System.Convert.ToInt64(GetCellFlags((System.Int16)(njd+GetFirstItemIndex(GlobalContext)),GlobalContext))) & 4294967295;
 			if (IsDirty2(GlobalContext))
 			{
-				f.Visuelembase.InflateRect(i.Rectangle, f.Visuelemswincontrols.VisuConstants.nko, GlobalContext);
+				f.Visuelembase.InflateRect(i.Rectangle, f.Visuelemswincontrols.VisuConstants.Option3, GlobalContext);
 			}
 			StoreItem(i,njd,GlobalContext);
 		}

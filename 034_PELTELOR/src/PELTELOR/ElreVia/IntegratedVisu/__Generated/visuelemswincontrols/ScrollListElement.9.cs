@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            {
 	                SelectionState.IsSet = true;
 	                SelectionState.Accessors = accessors;
-	                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.nkb;
+	                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType10;
 	                // The handler call sets CallArgs.ibg, which is read back as the item count.
 	                CallHandler.ElementCall((IVisualElementIEC)this, Visualisation, CallArgs, GlobalContext);
 	                count = __ConversionFunctions.DWORD_TO_INT(CallArgs.Result);
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
-	            if (!((LastState.Index == context.Visuelemswincontrols.VisuConstants.nkh) & (LastState.ValueA == point.X) & (LastState.ValueB == point.Y)))
+	            if (!((LastState.Index == context.Visuelemswincontrols.VisuConstants.Method3) & (LastState.ValueA == point.X) & (LastState.ValueB == point.Y)))
 	            {
 	                LastState.ValueA = 0;
 	                LastState.ValueB = 0;
@@ -660,14 +660,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    }
 	    
 	    
-	    public virtual VisuRectangle GetItemBounds(short index, IGlobalContext GlobalContext)
-	    {
-	        VisuRectangle result = new VisuRectangle(GlobalContext);
-	        result = (VisuRectangle)((VisuRectangle)GetItemAt(index, GlobalContext).ntm(GlobalContext));
-	        return result;
-	    }
-	    
-	    
 	    public virtual bool ItemContainsPoint(short index, short column, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 	    {
 	        // The point is copied first, so the caller's point is never changed by ContainsPoint.
@@ -728,12 +720,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext);
 	            // The mask keeps only the low 32 bits of the flags.
 	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.Option4, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
 	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.Option4, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	        }
@@ -843,15 +835,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    public virtual bool SetActive(bool active, IGlobalContext GlobalContext)
 	    {
 	        bool result = false;
-	        return result;
-	    }
-	    
-	    
-	    public virtual bool HasHeader(IGlobalContext GlobalContext)
-	    {
-	        bool result = false;
-	        bool hasHeader = false;
-	        result = hasHeader;
 	        return result;
 	    }
 	    

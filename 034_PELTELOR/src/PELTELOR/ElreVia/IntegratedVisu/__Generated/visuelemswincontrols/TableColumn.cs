@@ -445,7 +445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
 
                 if(this.Selection.UseSelectionLineWidth) {
-                    element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
+                    element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 }
 
                 if(!(SelectedTextStyle == __inst.Visuelembase.Constants2.NullObject)) {
@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if(this.IsChildSelectable(row, GlobalContext)) {
                 element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
                 if(this.Selection.UseSelectionLineWidth) {
-                    element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.GridDefaults.SelectedLineWidth;
+                    element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 } else {
                     element.LayoutMetrics.Mode = this.TemplateElement.LayoutMetrics.Mode;
                 }

@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((this.IsChildSelectable(rowIndex, GlobalContext) == true)) {
                 cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
                 if ((this.Selection.ShowSelectionFrame == true)) {
-                    cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.TableDefaults.SelectionFrameMode;
+                    cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 }
             }
             else {
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((Selected == true)) {
                 cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
                 if ((this.Selection.ShowSelectionFrame == true)) {
-                    cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.TableDefaults.SelectionFrameMode;
+                    cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 }
                 else {
                     // A selected cell without a selection frame takes the template's frame mode

@@ -2924,7 +2924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             CallArgs.CallType = ctx.Visuelemswincontrols.TableCallKinds.CellCall;
                             CallArgs.Column = column;
                             CallArgs.Row = row;
-                            CallArgs.Reason = ctx.Visuelemswincontrols.TableCallKinds.DialogClosed;
+                            CallArgs.Method = ctx.Visuelemswincontrols.TableCallKinds.DialogClosed;
                             // CallHandler is used without a null check; a matching cell implies
                             // the handler has been set.
                             CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);

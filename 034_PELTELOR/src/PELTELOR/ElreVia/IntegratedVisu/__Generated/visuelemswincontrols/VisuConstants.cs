@@ -93,6 +93,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         
         public short SizeI;
         
+        /// <summary>
+        /// The frame line width of a selected table cell (the columns write it into the cell's
+        /// LayoutMetrics.Mode, the frame width, where the other cells get 1). No line gives its
+        /// value: this build's own, one pixel wider than the normal frame.
+        /// </summary>
+        public short SelectedLineWidth;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // EmptyText is built from the empty string once, at construction time, and is never
             // reset afterwards, because __Init assigns nothing.
@@ -141,6 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.SizeH = 4;
             this.Factor = 3F;
             this.SizeI = 20;
+            this.SelectedLineWidth = 2;
         }
         
         public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -1216,7 +1216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             lastRow = __ConversionFunctions.UDINT_TO_DINT(state.BufferHandle);
             if (resetError)
             {
-                this.bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+                this.bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.NoError, Data, GlobalContext);
             }
             if (key == 36)
             {
@@ -2118,34 +2118,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short lineLength;
             int lastRow;
             // Clears any earlier error first, so a valid call leaves no error set.
-            bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+            bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.NoError, Data, GlobalContext);
             lastRow = __ConversionFunctions.UDINT_TO_DINT(state.BufferHandle);
             // The last reachable line is lastRow + qjr - 1, because lastRow is the highest first
             // visible row.
             if (!(line < lastRow + state.TabWidth))
             {
                 line = (lastRow + state.TabWidth) - 1;
-                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rdy, Data, GlobalContext);
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.LineAfterEnd, Data, GlobalContext);
             }
             else
             {
                 if ((0) > line)
                 {
                     line = 0;
-                    bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rdx, Data, GlobalContext);
+                    bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.LineBelowStart, Data, GlobalContext);
                 }
             }
             if (!(column < maxLineLength))
             {
                 column = (short)(maxLineLength - 1);
-                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rea, Data, GlobalContext);
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.ColumnAfterEnd, Data, GlobalContext);
             }
             else
             {
                 if ((0) > column)
                 {
                     column = (0);
-                    bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rdz, Data, GlobalContext);
+                    bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.ColumnBelowStart, Data, GlobalContext);
                 }
             }
             if (!(maxLineLength > state.SelectionStartColumn))
@@ -3236,7 +3236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.Constants2.StepEight) == 0));
             if (Temp.Cmpvisuhandler.EventKind.MouseUp == inputEvent.Source && shiftPressed)
             {
-                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.NoError, Data, GlobalContext);
                 RequestFocus(GlobalContext);
             }
             // Only a plain press sets the selection anchor qiu; a shifted event keeps the old
@@ -3245,7 +3245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 state.RangeOffset = (state.RangeLength & 4294967295);
                 state.IsInsertMode = true;
-                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.TextEditorDefaults.NoError, Data, GlobalContext);
                 RequestFocus(GlobalContext);
             }
             // The selection is kept ordered start <= end whichever side the caret is on.

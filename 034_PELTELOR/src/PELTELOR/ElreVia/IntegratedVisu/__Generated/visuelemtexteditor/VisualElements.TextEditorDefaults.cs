@@ -20,6 +20,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public short MaxLineNumberDigits;
 
+        /// <summary>
+        /// The codes that the editor writes into its error binding (GoTo, the key and mouse
+        /// handlers): none (an earlier error cleared), the line below 0 or past the last line, the
+        /// column below 0 or past the line length. No line gives their values: this build's own, 0
+        /// for none as the binding starts, the others in the order of the old holder's fields.
+        /// </summary>
+        public short NoError;
+
+        public short LineBelowStart;
+
+        public short LineAfterEnd;
+
+        public short ColumnBelowStart;
+
+        public short ColumnAfterEnd;
+
         public TextEditorDefaults(IGlobalContext GlobalContext)
         {
             // These are character codes: 10 is line feed, 13 is carriage return and 32 is space.
@@ -30,6 +46,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // 16777215 is 0xFFFFFF, with all 24 colour bits set.
             ActiveLineBackground = 16777215;
             MaxLineNumberDigits = 4;
+            NoError = 0;
+            LineBelowStart = 1;
+            LineAfterEnd = 2;
+            ColumnBelowStart = 3;
+            ColumnAfterEnd = 4;
         }
 
         /// <summary>
