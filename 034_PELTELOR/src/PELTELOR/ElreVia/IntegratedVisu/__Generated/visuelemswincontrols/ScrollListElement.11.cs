@@ -109,8 +109,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					LastState.ValueF = Cursor.CountA;
 					LastState.FlagA = Cursor.FlagA;
 					LastState.FlagB = Cursor.FlagB;
-					LastState.nms = ColumnOffset;
-					LastState.nmt = RowOffset;
+					LastState.ColumnOffset = ColumnOffset;
+					LastState.RowOffset = RowOffset;
 				}
 			}
 			return result;

@@ -318,8 +318,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         }
                     }
                 } else {
-                    rowOffset = LastState.nmt;
-                    columnOffset = LastState.nms;
+                    rowOffset = LastState.RowOffset;
+                    columnOffset = LastState.ColumnOffset;
                     // When no new navigation applies, the last stored cursor is restored and
                     // clamped. A row outside 0 .. Cursor.nme-1 resets to 0.
                     if (rowOffset < 0 | Cursor.nme <= rowOffset) {

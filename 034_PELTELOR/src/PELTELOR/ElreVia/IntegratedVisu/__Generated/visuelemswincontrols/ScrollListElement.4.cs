@@ -30,11 +30,11 @@ cmpvisuhandler.VisuPoint boundsSize = new cmpvisuhandler.VisuPoint(GlobalContext
 cmpvisuhandler.VisuPoint margin = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 if(HasScrollbar | IsSorting | HasChildUpdate){
-if(Cursor!=f.Visuelembase.Constants2.NullObject && !Cursor.IsActive){
+if(Cursor!=f.Visuelembase.Constants2.NullObject && !Cursor.FlagC){
 // IsActive is set before any layout work and is tested above, so a nested call during this layout
 // skips the whole block.
-Cursor.IsPending=true;
-Cursor.IsActive=true;
+Cursor.FlagD=true;
+Cursor.FlagC=true;
 contentSize.X=(short)(Data.PrimaryStore.BottomRight.X-Data.PrimaryStore.TopLeft.X+1);
 contentSize.Y=(short)(Data.PrimaryStore.BottomRight.Y-Data.PrimaryStore.TopLeft.Y+1);
 clientSize=GetClientSize(GlobalContext);
@@ -58,17 +58,17 @@ frame=f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 // Scroll is clamped at 0: it is only the part of the cursor scroll beyond what fits between the
 // position and the frame's far edge, plus the margin. Example: ScrollX 120, frame right 300,
 // position 250, margin 20 gives 120-50-20=50.
-scrollX=Math.Max((short)0, (short)(DINT_TO_INT(Cursor.ScrollX)-(frame.BottomRight.X-position.X)-margin.X));
-scrollY=Math.Max((short)0, (short)(DINT_TO_INT(Cursor.ScrollY)-(frame.BottomRight.Y-position.Y)-margin.Y));
+scrollX=Math.Max((short)0, (short)(DINT_TO_INT(Cursor.HorizontalScrollValue)-(frame.BottomRight.X-position.X)-margin.X));
+scrollY=Math.Max((short)0, (short)(DINT_TO_INT(Cursor.VerticalScrollValue)-(frame.BottomRight.Y-position.Y)-margin.Y));
 // Visible extent runs from the frame's left edge to the position, widened by margin and scroll,
 // and never exceeds the content width.
-visibleWidth=Math.Min(Cursor.ContentWidth, position.X-frame.TopLeft.X+margin.X+DINT_TO_INT(Cursor.ScrollX));
-visibleHeight=Math.Min(Cursor.ContentHeight, position.Y-frame.TopLeft.Y+margin.Y+DINT_TO_INT(Cursor.ScrollY));
+visibleWidth=Math.Min(Cursor.ExtentA, position.X-frame.TopLeft.X+margin.X+DINT_TO_INT(Cursor.HorizontalScrollValue));
+visibleHeight=Math.Min(Cursor.ExtentB, position.Y-frame.TopLeft.Y+margin.Y+DINT_TO_INT(Cursor.VerticalScrollValue));
 
 // Page size is the client size minus the clamped scroll and the part of the content that stays
 // hidden; the sum is narrowed to short, so large values wrap.
-pageSize.X=(short)(clientSize.X-DINT_TO_INT(scrollX+(Cursor.ContentWidth-visibleWidth)));
-pageSize.Y=(short)(clientSize.Y-DINT_TO_INT(scrollY+(Cursor.ContentHeight-visibleHeight)));
+pageSize.X=(short)(clientSize.X-DINT_TO_INT(scrollX+(Cursor.ExtentA-visibleWidth)));
+pageSize.Y=(short)(clientSize.Y-DINT_TO_INT(scrollY+(Cursor.ExtentB-visibleHeight)));
 
 if(HasScrollBar(GlobalContext)){
 pageSize.X=(short)(pageSize.X+GetScrollOffset(GlobalContext));
@@ -87,22 +87,22 @@ SetItemIndex((short)(CountFittingItems(GetFirstItem(GlobalContext), pageSize.X, 
 // When layout is abandoned, both flags are reset, so the next call can start over from the guard
 // at the top.
 if(!HasChildren(GetPageIndex(GlobalContext), GlobalContext) || !IsHovered(GetPageIndex(GlobalContext), GlobalContext)){
-Cursor.IsPending=false;
-Cursor.IsActive=false;
+Cursor.FlagD=false;
+Cursor.FlagC=false;
 result=false;
 return result;
 }
 
 // Origin moves back by the element's top-left corner and forward by the scroll that was not taken
 // up by the clamped scroll.
-Cursor.Origin.X=(short)(-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+DINT_TO_INT(Cursor.ScrollX-scrollX)+GetLeadingOffset(GlobalContext));
-Cursor.Origin.Y=(short)(-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(Cursor.ScrollY-scrollY)+GetPageOriginY(GlobalContext));
+Cursor.PointB.X=(short)(-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+DINT_TO_INT(Cursor.HorizontalScrollValue-scrollX)+GetLeadingOffset(GlobalContext));
+Cursor.PointB.Y=(short)(-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(Cursor.VerticalScrollValue-scrollY)+GetPageOriginY(GlobalContext));
 
 // The region starts at the clip rectangle's first corner, shifted by the same leftover scroll, so
 // the region and Origin stay in step.
 regionOrigin=(cmpvisuhandler.VisuPoint)ClipRect.Items[0].__getDeepCopy(GlobalContext);
-regionOrigin.X=(short)(regionOrigin.X-DINT_TO_INT(Cursor.ScrollX-scrollX));
-regionOrigin.Y=(short)(regionOrigin.Y-DINT_TO_INT(Cursor.ScrollY-scrollY));
+regionOrigin.X=(short)(regionOrigin.X-DINT_TO_INT(Cursor.HorizontalScrollValue-scrollX));
+regionOrigin.Y=(short)(regionOrigin.Y-DINT_TO_INT(Cursor.VerticalScrollValue-scrollY));
 
 Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X=regionOrigin.X;
 Cursor.Slots.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y=regionOrigin.Y;
@@ -135,7 +135,7 @@ __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 bool result=false;
 
 if(Cursor!=f.Visuelembase.Constants2.NullObject){
-Cursor.PageOrigin.X=originX;
+Cursor.PointA.X=originX;
 }
 return result;
 
@@ -342,7 +342,7 @@ rowCount=GetVisibleRowCount(GlobalContext);
 while(!found & row<rowCount){
 if(SetAnchorCopy(row, hitPoint, GlobalContext)){
 found=true;
-Cursor.SelectedRow=row;
+Cursor.IndexA=row;
 SetRowOffset(true, row, GlobalContext);
 UpdateScrollPosition(false, f.Visuelemswincontrols.VisuConstants.UnsetValueB, GlobalContext);
 }
@@ -405,7 +405,7 @@ LayoutInto(renderer, GlobalContext);
 
 // Segment order is body, header, side column, then the fixed corner. It is only drawn while the
 // cursor is active, and each segment is drawn only when its feature exists.
-if(Cursor.IsActive){
+if(Cursor.FlagC){
 ApplyPageStyle(renderer, (short)0, GlobalContext);
 
 if(HasSelection(GlobalContext)){
@@ -466,7 +466,7 @@ short result=0;
 short originY=0;
 
 if(Cursor!=f.Visuelembase.Constants2.NullObject){
-originY=Cursor.PageOrigin.Y;
+originY=Cursor.PointA.Y;
 }
 result=originY;
 return result;

@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short newTo = 0;
             short oldFrom = 0;
             short oldTo = 0;
-            if (!(LastState.nlj == GetFirstVisibleRow(GlobalContext))) {
+            if (!(LastState.FirstValue == GetFirstVisibleRow(GlobalContext))) {
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
                     CallArgs.StartRow = GetFirstVisibleRow(GlobalContext);
                     CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType4;
@@ -297,17 +297,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     span = GetPreferredHeight(0, GlobalContext);
                 }
                 newLast = (short)(GetFirstVisibleRow(GlobalContext) + span - 1);
-                oldLast = (short)(LastState.nlj + span - 1);
+                oldLast = (short)(LastState.FirstValue + span - 1);
                 // A negative previous start means nothing was reported yet, so only the new range
                 // is sent and no range is released.
-                if (LastState.nlj < 0) {
+                if (LastState.FirstValue < 0) {
                     newFrom = GetFirstVisibleRow(GlobalContext);
                     newTo = newLast;
                 } else {
                     // The old and new ranges do not overlap, so the whole old range is released
                     // and the whole new range is added.
-                    if (oldLast < GetFirstVisibleRow(GlobalContext) | newLast < LastState.nlj) {
-                        oldFrom = LastState.nlj;
+                    if (oldLast < GetFirstVisibleRow(GlobalContext) | newLast < LastState.FirstValue) {
+                        oldFrom = LastState.FirstValue;
                         oldTo = oldLast;
                         newFrom = GetFirstVisibleRow(GlobalContext);
                         newTo = newLast;
@@ -315,8 +315,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // Scrolling forward releases the rows before the new start and adds the
                         // rows after the old end. Example: old 0..9 and new 3..12 release 0..2 and
                         // add 10..12.
-                        if (LastState.nlj < GetFirstVisibleRow(GlobalContext)) {
-                            oldFrom = LastState.nlj;
+                        if (LastState.FirstValue < GetFirstVisibleRow(GlobalContext)) {
+                            oldFrom = LastState.FirstValue;
                             oldTo = (short)(GetFirstVisibleRow(GlobalContext) - 1);
                             newFrom = (short)(oldLast + 1);
                             newTo = newLast;
@@ -326,13 +326,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             oldFrom = (short)(newLast + 1);
                             oldTo = oldLast;
                             newFrom = GetFirstVisibleRow(GlobalContext);
-                            newTo = (short)(LastState.nlj - 1);
+                            newTo = (short)(LastState.FirstValue - 1);
                         }
                     }
                 }
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
                     CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType3;
-                    if (!(LastState.nlj < 0)) {
+                    if (!(LastState.FirstValue < 0)) {
                         CallArgs.StartRow = oldFrom;
                         CallArgs.EndRow = oldTo;
                         CallArgs.Unregister = true;
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // The start is recorded even when nothing changed or there is no handler, so the next
             // call compares against the current position.
-            LastState.nlj = GetFirstVisibleRow(GlobalContext);
+            LastState.FirstValue = GetFirstVisibleRow(GlobalContext);
             return result;
         }
         public virtual short GetSelectedIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -44,10 +44,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // While the cursor is in edit mode, the new index is parked in PendingIndex and
             // SelectedIndex stays unchanged. Without the null check, a list with no cursor would
-            // fault on Cursor.EditMode.
+            // fault on Cursor.FlagC.
             if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject)) 
-                        && Cursor.EditMode)) {
-                Cursor.PendingIndex = index;
+                        && Cursor.FlagC)) {
+                Cursor.OffsetD = index;
             }
             else {
                 SelectedIndex = index;
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         - scrollOffset))));
             // Counting starts at the cursor's first row, so rows scrolled out above do not count.
             // FirstRow is a DINT and is narrowed to INT here.
-            row = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.FirstRow);
+            row = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.HorizontalScrollValue);
             while ((row <= (GetItemCount2(GlobalContext) - 1))) {
                 offset = ((short)((offset + GetItemHeight(row, GlobalContext))));
                 if ((offset >= limit)) {
@@ -256,15 +256,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The result is true if the scroll child, the content child, the selected column or
             // the selected row changed since the last call.
             changed = ((((scrollChecksum != LastState.DataA) 
-                        || ((Cursor.SelectedColumn != LastState.Column) 
+                        || ((Cursor.IndexB != LastState.ValueI) 
                         || (contentChecksum != LastState.DataB))) 
-                        || (Cursor.SelectedRow != LastState.Row)));
+                        || (Cursor.IndexA != LastState.ValueJ)));
             // LastState is overwritten on every call, so a change is reported once. A second call
             // with no new change returns false.
             LastState.DataA = (scrollChecksum & 0xffffffff);
             LastState.DataB = (contentChecksum & 0xffffffff);
-            LastState.Column = Cursor.SelectedColumn;
-            LastState.Row = Cursor.SelectedRow;
+            LastState.ValueI = Cursor.IndexB;
+            LastState.ValueJ = Cursor.IndexA;
             return changed;
         }
         
@@ -287,10 +287,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((GetElementSpacing(GlobalContext) != 0)) {
                 // Each step is masked to 32 bits, so the running value stays inside UDINT range
                 // between additions.
-                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(Cursor.ColumnOffset), GlobalContext) & 0xffffffff);
-                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(Cursor.RowOffset), GlobalContext) & 0xffffffff);
-                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Cursor.ShowHeader), GlobalContext) & 0xffffffff);
-                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Cursor.ShowRowHeader), GlobalContext) & 0xffffffff);
+                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(Cursor.CountA), GlobalContext) & 0xffffffff);
+                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(Cursor.CountB), GlobalContext) & 0xffffffff);
+                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Cursor.FlagA), GlobalContext) & 0xffffffff);
+                checksum = (globals.Visuelembase.VisuFctAddChecksum(checksum, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(Cursor.FlagB), GlobalContext) & 0xffffffff);
             }
             return checksum;
         }
@@ -351,14 +351,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Committing only acts while in edit mode. Outside it, or with no cursor, the call
             // returns false and touches nothing.
             if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject)) 
-                        && Cursor.EditMode)) {
+                        && Cursor.FlagC)) {
                 buffer = Data.PaintBuffer;
                 slot = 0;
                 // Exactly four slots, 0 to 3, are released from the paint buffer and the timer
                 // here. HasDirtyItems loops to SlotCount instead, so the two counts have to agree.
                 while ((slot <= 3)) {
-                    buffer.ReleaseBuffer(Cursor.Slots[((int)(slot))].Handle, GlobalContext);
-                    Data.Timer.RemoveBuffer(Cursor.Slots[((int)(slot))].Handle, GlobalContext);
+                    buffer.ReleaseBuffer(Cursor.CellLayouts[((int)(slot))].Index, GlobalContext);
+                    Data.Timer.RemoveBuffer(Cursor.CellLayouts[((int)(slot))].Index, GlobalContext);
                     slot = ((short)((slot + 1)));
                 }
                 // The area is invalidated before the state is reset, so the region the edit
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 OnReset2(GlobalContext);
                 // EditMode is cleared last. That way HasPendingEdit and OnReset2 still run while
                 // edit mode is set.
-                Cursor.EditMode = false;
+                Cursor.FlagC = false;
             }
             return result;
         }
@@ -431,16 +431,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // With no cursor, the value is ignored. In edit mode, it is held in PendingRow instead
             // of changing the selection.
             if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
-                if (Cursor.EditMode) {
-                    Cursor.PendingRow = value;
+                if (Cursor.FlagC) {
+                    Cursor.OffsetA = value;
                 }
                 else {
-                    Cursor.SelectedRow = value;
+                    Cursor.IndexA = value;
                     // Focus follows the selection unless the list is both navigable and allows
                     // cell editing, in which case focus is left to move on its own.
                     if (((CanNavigate(GlobalContext) == false) 
                                 || (CanEditCell(GlobalContext) == false))) {
-                        Cursor.FocusedRow = value;
+                        Cursor.VerticalScrollValue = value;
                     }
                 }
             }
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // A toggle-state query is answered directly with the toggle's on/off value. Every
             // other query goes to the shared handler.
             if ((globals.Visuelembase.InfoCodeSet.ToggleState == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)) {
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsOn) & 0xffffffff);
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xffffffff);
                 result = globals.Visuelembase.InfoCodeSet.AccessRead;
                 return result;
             }
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // back afterwards.
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper parentIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ParentIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint state = BaseState;
-            short code = globals.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)), Toggle.Id, Toggle.IsOn, provider, this, parentIndex, state, GlobalContext);
+            short code = globals.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)), Toggle.IsEnabled, Toggle.IsFocused, provider, this, parentIndex, state, GlobalContext);
             ParentIndex = parentIndex.value;
             result = code;
             return result;
@@ -598,12 +598,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     CallArgs.CallType = globals.Visuelemswincontrols.VisuConstants.CallType2;
                     CallArgs.Column = column;
                     CallArgs.Row = row;
-                    CallArgs.Flags = flags;
+                    CallArgs.Method = flags;
                     CallArgs.Element = element;
                     if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                         // The selected row is recorded before the call, so the handler can read it
                         // as CurrentValue2.
-                        CurrentValue2 = Cursor.SelectedRow;
+                        CurrentValue2 = Cursor.IndexA;
                     }
                     CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
                 }
@@ -623,9 +623,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // This method reads Cursor without a null check, so callers must ensure a cursor
             // exists.
-            if (Cursor.EditMode) {
+            if (Cursor.FlagC) {
                 // A pending full redraw returns true at once, without looking at the slots.
-                if (Cursor.NeedsFullRedraw) {
+                if (Cursor.FlagD) {
                     result = true;
                     return result;
                 }
@@ -633,10 +633,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 while ((slot <= (globals.Visuelembase.Constants.SlotCount - 1))) {
                     // Every region corner is built from size.X alone, so each slot is tested as a
                     // square of that size starting at 0.
-                    region.Items[1].X = Cursor.Slots[((int)(slot))].size.X;
-                    region.Items[2].X = Cursor.Slots[((int)(slot))].size.X;
-                    region.Items[2].Y = Cursor.Slots[((int)(slot))].size.X;
-                    region.Items[3].Y = Cursor.Slots[((int)(slot))].size.X;
+                    region.Items[1].X = Cursor.CellLayouts[((int)(slot))].size.X;
+                    region.Items[2].X = Cursor.CellLayouts[((int)(slot))].size.X;
+                    region.Items[2].Y = Cursor.CellLayouts[((int)(slot))].size.X;
+                    region.Items[3].Y = Cursor.CellLayouts[((int)(slot))].size.X;
                     if (Data.GlobalData.ChartMath.DrawRegion(region, Data, GlobalContext)) {
                         result = true;
                         return result;
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             bool result = false;
             if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
-                Cursor.LabelPosition.Y = top;
+                Cursor.PointA.Y = top;
             }
             return result;
         }

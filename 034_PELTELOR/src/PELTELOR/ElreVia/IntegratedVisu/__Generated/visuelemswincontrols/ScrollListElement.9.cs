@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    {
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        bool result = false;
-	        LastState.noa(reset, GlobalContext);
+	        LastState.Reinit(reset, GlobalContext);
 	        EditingIndex = -1;
 	        if (!((ClientDataHandle == -1)))
 	        {
@@ -715,14 +715,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        // When the offsets changed, the previous cell and then the current cell are cleared
 	        // with nkp and redrawn.
-	        if ((!((LastState.nms == ColumnOffset)) || !((LastState.nmt == RowOffset))))
+	        if ((!((LastState.ColumnOffset == ColumnOffset)) || !((LastState.RowOffset == RowOffset))))
 	        {
-	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext);
+	            cell.Rectangle = CreateDrawContext((short)(LastState.ColumnOffset + LastState.ValueG), LastState.RowOffset, GlobalContext);
 	            // The mask keeps only the low 32 bits of the flags.
-	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
+	            cell.Flags = GetRowFlags((short)(LastState.ColumnOffset + LastState.ValueG), LastState.RowOffset, GlobalContext) & 0xFFFFFFFFL;
 	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.Option4, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.CloneBounds(cell.Rectangle, GlobalContext);
-	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
+	            DrawItem(cell, (short)(LastState.ColumnOffset + GetFirstVisibleColumn(GlobalContext)), LastState.RowOffset, GlobalContext);
 	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
 	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.VisuConstants.Option4, GlobalContext);

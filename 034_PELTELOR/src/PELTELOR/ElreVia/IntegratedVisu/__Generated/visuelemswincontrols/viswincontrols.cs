@@ -693,6 +693,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         
         public short ValueK;
         
+        /// <summary>
+        /// The list's column and row offsets when its cells were last drawn (the list compares
+        /// them with its current offsets and redraws the old and new focus cells).
+        /// </summary>
+        public short ColumnOffset;
+        
+        public short RowOffset;
+        
         public TableCellState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             this.ResetState(false, false, GlobalContext);
@@ -724,6 +732,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.FlagC = false;
             this.FlagD = false;
             this.ValueK = 0;
+            this.ColumnOffset = 0;
+            this.RowOffset = 0;
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -759,6 +769,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.FlagC = _obj.FlagC;
             this.FlagD = _obj.FlagD;
             this.ValueK = _obj.ValueK;
+            this.ColumnOffset = _obj.ColumnOffset;
+            this.RowOffset = _obj.RowOffset;
         }
         
         public virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
