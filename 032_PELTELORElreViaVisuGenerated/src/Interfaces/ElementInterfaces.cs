@@ -14,12 +14,25 @@ namespace PELTELOR.ElreVia.VisuGenerated
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IClientManager2 { }
-    public interface IClientManager3 { }
-    public interface IClientManager4 { }
-    public interface IClientManager5 { }
+    /// <summary>The client manager's listeners and per-element client memory, as the text editor,
+    /// text field and XY chart call them through this cast.</summary>
+    public interface IClientManager2 : IClientManager
+    {
+        bool AddClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void RemoveClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FreeMemoryForClient(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FreeMemoryForVisualElement(IVisualElementIEC visualElement, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IClientManager3 : IClientManager2 { }
+    public interface IClientManager4 : IClientManager3 { }
+    /// <summary>Typed client memory of an element (the text field's cursor buffer), as its callers call it through this cast.</summary>
+    public interface IClientManager5 : IClientManager4
+    {
+        bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        object AllocateMemory2(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, long typeCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     /// <summary>What VisuClientManager implements; its callers cast it to IClientManager for the iteration.</summary>
-    public interface IClientManager6 : IClientManager { }
+    public interface IClientManager6 : IClientManager5 { }
     public interface IClientManagerListener { }
     /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>
     public interface IComplexElementCall

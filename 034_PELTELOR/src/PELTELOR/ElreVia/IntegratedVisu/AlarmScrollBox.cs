@@ -316,7 +316,7 @@ namespace __Generated.visuelemsalarm
                     // The first argument is the total width in pixels, the second the visible
                     // width. Both pass through DINT_TO_UDINT, so a negative value does not reach
                     // the bar as a negative number.
-                    this.ColumnScrollBar.bag( __ConversionFunctions.DINT_TO_UDINT( sumbefore + newfirstrowpixel ), __ConversionFunctions.DINT_TO_UDINT( ixtotal ), GlobalContext );
+                    this.ColumnScrollBar.SetScrollRange( __ConversionFunctions.DINT_TO_UDINT( sumbefore + newfirstrowpixel ), __ConversionFunctions.DINT_TO_UDINT( ixtotal ), GlobalContext );
                     this.ColumnScrollBar.Update( GlobalContext );
                 }
             } // if
@@ -703,7 +703,7 @@ namespace __Generated.visuelemsalarm
                 return;
             }
             count = almdb.GetDataCount( GlobalContext );
-            this.RowScrollBar.bag( __ConversionFunctions.DINT_TO_UDINT( count ), __ConversionFunctions.INT_TO_UDINT( this.ScrollPageStep ), GlobalContext );
+            this.RowScrollBar.SetScrollRange( __ConversionFunctions.DINT_TO_UDINT( count ), __ConversionFunctions.INT_TO_UDINT( this.ScrollPageStep ), GlobalContext );
         }//UpdateAlarmScrollRange//
         public virtual bool SetFirstRowSelection(short row, IGlobalContext GlobalContext)
         {
@@ -1007,7 +1007,7 @@ namespace __Generated.visuelemsalarm
                 } else {
                     newtopval = itemCount;
                 }
-                this.RowScrollBar.bag( __ConversionFunctions.DINT_TO_UDINT( newtopval ), __ConversionFunctions.INT_TO_UDINT( horzpagesize ), GlobalContext );
+                this.RowScrollBar.SetScrollRange( __ConversionFunctions.DINT_TO_UDINT( newtopval ), __ConversionFunctions.INT_TO_UDINT( horzpagesize ), GlobalContext );
             } // if
         }//UpdateScrollState//
         /// <summary>

@@ -2654,7 +2654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisuGenerated.IVisuStructSimpleRectangle surroundingRect = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             _globalcontext.Visuelembase.ShapeToRectangle(Geometry, elementRect, GlobalContext);
-            _globalcontext.Visuelemswincontrols.jlo(NumericFields.Mode, elementRect, NumericFields.Position, GlobalContext);
+            _globalcontext.Visuelems.jlo(NumericFields.Mode, elementRect, NumericFields.Position, GlobalContext);
             surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;
         }

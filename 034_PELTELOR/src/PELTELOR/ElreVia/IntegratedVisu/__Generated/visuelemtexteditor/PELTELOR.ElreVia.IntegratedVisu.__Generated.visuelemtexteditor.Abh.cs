@@ -2442,7 +2442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.esu.baa = 0f;
             this.esu.bab = (float)this.gey;
             this.eye.dg = __ConversionFunctions.INT_TO_DWORD(4) & 4294967295L;
-            this.esu.bag(ggj, __ConversionFunctions.INT_TO_UDINT(this.gex), GlobalContext);
+            this.esu.SetScrollRange(ggj, __ConversionFunctions.INT_TO_UDINT(this.gex), GlobalContext);
             this.esu.Update(GlobalContext);
         }
 
