@@ -196,6 +196,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
     }
     
+    /// <summary>
+    /// Lays the bar out again from its position: Bounds takes the corners of Position (X, Y, Extra1
+    /// wide, Extra2 high), as the list's and the text editor's own layout lines do. The owners call it
+    /// after they move the bar: the combo box when its list opens the other way, the list for its
+    /// content bar, ScrollBarElement.UpdateFromScroll for its slider (the callers' old name khi).
+    /// </summary>
+    public virtual void UpdateLayout(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      topLeft.X = this.Position.X;
+      topLeft.Y = this.Position.Y;
+      bottomRight.X = (short)(this.Position.X + this.Position.Extra1);
+      bottomRight.Y = (short)(this.Position.Y + this.Position.Extra2);
+      __globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.Bounds, GlobalContext);
+    }
+    
     public virtual bool SetVisible(bool visible, IGlobalContext GlobalContext)
     {
       #region Local variables

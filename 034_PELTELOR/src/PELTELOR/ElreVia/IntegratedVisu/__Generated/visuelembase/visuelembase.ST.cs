@@ -148,7 +148,7 @@ public class ScrollBarElement : IActivatable
     rect.Extra1 = (short)(rectExtent.BottomRight.X-rectExtent.TopLeft.X);
     rect.Extra2 = (short)(rectExtent.BottomRight.Y-rectExtent.TopLeft.Y);
     Slider.Position = (ShapePoint)rect.__getDeepCopy(GlobalContext);
-    Slider.khi(GlobalContext);
+    Slider.UpdateLayout(GlobalContext);
   }
 
   public virtual bool HandleInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent ,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -225,7 +225,7 @@ public class ScrollBarElement : IActivatable
     this.ClientData = clientData;
     Slider.SetClientData(clientData ,GlobalContext);
     ScrollLink.SetVariable("_curscrollvalue" ,scroll ,GlobalContext);
-    Slider.jgq = owner;
+    Slider.StateElement = owner;
     this.UpdateFromScroll(scroll ,GlobalContext);
   }
 

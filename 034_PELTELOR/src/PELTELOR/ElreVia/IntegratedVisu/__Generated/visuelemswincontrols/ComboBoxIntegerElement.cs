@@ -1978,7 +1978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if ((!(IsExpanded)) & ItemData.isVisible | IsExpanded & !ItemData.isVisible)
 							{
 									ListBox2.Position.Y = (short)((short) (1));
-									ListBox2.khi(GlobalContext);
+									ListBox2.UpdateLayout(GlobalContext);
 									IsExpanded = ItemData.isVisible;
 							}
 					}
@@ -2101,7 +2101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					ItemData.isVisible = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.zoomElement, GlobalContext);
 					ListBox2.Position.Y = (short)((short) (1));
-					ListBox2.khi(GlobalContext);
+					ListBox2.UpdateLayout(GlobalContext);
 					IsExpanded = ItemData.isVisible;
 					ComboState.scrollPosition = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
 					ItemData.zoomElement = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
@@ -4585,10 +4585,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (!IsExpanded & ItemData.isVisible | IsExpanded & !ItemData.isVisible)
 				{
 					ListBox2.Position.Y = (short)((short) (1));
-					ListBox2.khi(GlobalContext);
+					ListBox2.UpdateLayout(GlobalContext);
 					IsExpanded = ItemData.isVisible;
 				}
-				ListBox2.jgq = ChildElement;
+				ListBox2.StateElement = ChildElement;
 				PreviousVisibleCount = VisibleCount;
 				ListBox2.Update(GlobalContext);
 			}
