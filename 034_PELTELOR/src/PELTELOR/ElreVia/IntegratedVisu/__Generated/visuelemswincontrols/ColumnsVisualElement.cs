@@ -1346,7 +1346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (eventCode == k.Visuelembase.Constants.VkUp | eventCode == k.Visuelembase.Constants.VkLeft)
 						{
 							//VK_UP, VK_LEFT
-							if (iItemToHighlight == 0 & GetScrollTop(GlobalContext) == 0)
+							if (iItemToHighlight == 0 & GetFirstVisibleRow(GlobalContext) == 0)
 							{
 								if (eventCode == k.Visuelembase.Constants.VkUp)
 								{
@@ -1355,12 +1355,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							else
 							{
-								if (iItemToHighlight == 0 & GetScrollTop(GlobalContext) > 0)
+								if (iItemToHighlight == 0 & GetFirstVisibleRow(GlobalContext) > 0)
 								{
 									// Scrolls up one row and keeps the highlight on row 0. Repeat
 									// makes the caller handle the key again against the new scroll
 									// position.
-									SetItemHeight((System.Int16)(GetScrollTop(GlobalContext) - 1), GlobalContext);
+									SetItemHeight((System.Int16)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
 									visuKeyHandlerResult = k.Visuelembase.Constants.Repeat & 0xFFFFFFFF;
 									// repities key handling
 								}
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (eventCode == k.Visuelembase.Constants.VkDown || eventCode == k.Visuelembase.Constants.VkRight)
 							{
 								//VK_DOWN, VK_RIGHT
-								if (GetScrollTop(GlobalContext) + iItemToHighlight == iMul)
+								if (GetFirstVisibleRow(GlobalContext) + iItemToHighlight == iMul)
 								{
 									// As with VkUp, only VkDown is consumed at the bottom; VkRight
 									// falls through to the redraw.
@@ -1395,7 +1395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										// Highlight is on the last visible row (VisibleRowCount -
 										// 1), so the list scrolls instead of moving the highlight
 										// off the visible area.
-										SetItemHeight((System.Int16)(GetScrollTop(GlobalContext) + 1), GlobalContext);
+										SetItemHeight((System.Int16)(GetFirstVisibleRow(GlobalContext) + 1), GlobalContext);
 										visuKeyHandlerResult = k.Visuelembase.Constants.Repeat & 0xFFFFFFFF;
 										// repities key handling
 									}

@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             if (HasElements(GlobalContext)) {
                 count = GetItemCount2(GlobalContext);
-                item = GetFirstVisibleItem(GlobalContext);
+                item = GetFirstVisibleColumn(GlobalContext);
                 // The loop stops once the used height goes past the available space, so at most
                 // one partly visible item is counted after the last full one.
                 while (((usedHeight <= available) 
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short item = 0;
             short count = 0;
             count = GetItemCount2(GlobalContext);
-            item = GetFirstVisibleItem(GlobalContext);
+            item = GetFirstVisibleColumn(GlobalContext);
             // The loop starts at the first visible item. Pass 1 runs the page check, pass 0
             // renders, and any other pass value does nothing.
             while ((item < count)) {
@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The position is row × item count + item + first visible item. For example, row 2, 10
             // items, item 3 and first visible 5 give 28.
             result = ((short)(((row * count) 
-                        + (item + GetFirstVisibleItem(GlobalContext)))));
+                        + (item + GetFirstVisibleColumn(GlobalContext)))));
             return result;
         }
         

@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// loop through each of the non empty items, see if the
 			// mouse click comes in and which column it occurs in
 			i=false;
-			nvb.value=(System.Int16)GetFirstItemIndex(GlobalContext);
+			nvb.value=(System.Int16)GetFirstVisibleColumn(GlobalContext);
 			nvc.value=(System.Int16)0;
 			j=GetItemCount2(GlobalContext);
 			if (l) {
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					
 					while (!i & nvc.value<k)
 					{
-						if (IsPointInCell((System.Int16)nvb.value, (System.Int16)nvc.value, njf, GlobalContext))
+						if (ItemContainsPoint((System.Int16)nvb.value, (System.Int16)nvc.value, njf, GlobalContext))
 						{
 							i=true;
 							nve.value=GetElementInstance((System.Int16)nvb.value, (System.Int16)nvc.value, GlobalContext);
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// While any cell is being edited the reported column is reset to the first item index,
 			// whatever was hit.
 			if (IsAnyEditing(GlobalContext)) {
-				nvb.value = (System.Int16)GetFirstItemIndex(GlobalContext);
+				nvb.value = (System.Int16)GetFirstVisibleColumn(GlobalContext);
 			}
 			
 			f=i;
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Splits a flat index into column and row. The remainder gives the column, relative to
 			// the first visible item, and the quotient gives the row. A zero item count would
 			// divide by zero here.
-			nun.value=(System.Int16)(adb%f-GetFirstItemIndex(GlobalContext));
+			nun.value=(System.Int16)(adb%f-GetFirstVisibleColumn(GlobalContext));
 			nje.value=(System.Int16)(adb/f);
 		}
 		public virtual bool CanStartDrag(System.Int16 nun, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme on, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -264,8 +264,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext f=(__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 i=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7(GlobalContext);
-			i.Rectangle=(GetItemFrame((System.Int16)(njd+GetFirstItemIndex(GlobalContext)),GlobalContext));
-			i.Flags=(System.Convert.ToInt64(GetCellFlags((System.Int16)(njd+GetFirstItemIndex(GlobalContext)),GlobalContext))) & 4294967295;
+			i.Rectangle=(GetItemFrame((System.Int16)(njd+GetFirstVisibleColumn(GlobalContext)),GlobalContext));
+			i.Flags=(System.Convert.ToInt64(GetCellFlags((System.Int16)(njd+GetFirstVisibleColumn(GlobalContext)),GlobalContext))) & 4294967295;
 			if (IsDirty2(GlobalContext))
 			{
 				f.Visuelembase.InflateRect(i.Rectangle, f.Visuelemswincontrols.VisuConstants.Option3, GlobalContext);
@@ -688,7 +688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// needed, then redoes the full layout.
 			if (!((Int64)Cursor.DataB==(Int64)j))
 			{
-				if (!UpdateScrollBarVisibility(GlobalContext)&GetFirstItemIndex(GlobalContext)>0)
+				if (!UpdateScrollBarVisibility(GlobalContext)&GetFirstVisibleColumn(GlobalContext)>0)
 				{
 					SetTopIndex(0,GlobalContext);
 				}

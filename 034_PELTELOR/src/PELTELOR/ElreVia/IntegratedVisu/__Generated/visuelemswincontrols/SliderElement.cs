@@ -1002,11 +1002,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// for both labels and caption text.
 						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.HighLimit & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 						} else {
 							ValueFormatter.PrintfText = FormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.LowLimit & 4294967295);
 							ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 						}
 						text = ValueFormatter.PrintfText;
@@ -1418,11 +1418,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				if (context.Visuelembase.Commands.IsPaused) {
 					ValueFormatter.PrintfText = AltFormatString.value;
-					ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
+					ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.HighLimit & 4294967295);
 					ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 				} else {
 					ValueFormatter.PrintfText = FormatString.value;
-					ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
+					ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.LowLimit & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
 				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
@@ -1545,11 +1545,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.HighLimit & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 						} else {
 							ValueFormatter.PrintfText = FormatString.value;
-							ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
+							ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.LowLimit & 4294967295);
 							ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 						}
 						text = ValueFormatter.PrintfText;
@@ -1945,8 +1945,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		/// Label space in absolute mode is the measured text extent across the band plus a fixed
 		/// margin: 14 px for styles 8 and 10, 18 px otherwise.
 		/// </summary>
-		public virtual short GetLabelSize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets labelSize, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			labelSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Offsets)labelSize.__getDeepCopy(GlobalContext);
+		public virtual short GetLabelSize(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint labelSize, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			labelSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSize.__getDeepCopy(GlobalContext);
 			short result = 0;
 			if (SliderConfigValue.bbs == 0) {
 				if (SliderStyle == 8 || SliderStyle == 10) {
@@ -2554,11 +2554,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 					if (context.Visuelembase.Commands.IsPaused) {
 						ValueFormatter.PrintfText = AltFormatString.value;
-						ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxg & 4294967295);
+						ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.HighLimit & 4294967295);
 						ValueFormatter.Measure(LabelText.Caption, GlobalContext);
 					} else {
 						ValueFormatter.PrintfText = FormatString.value;
-						ValueFormatter.TextFlags = (context.Visuelemswincontrols.VisuConstants.lxf & 4294967295);
+						ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.LowLimit & 4294967295);
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
 					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.IsPaused, GlobalContext);
