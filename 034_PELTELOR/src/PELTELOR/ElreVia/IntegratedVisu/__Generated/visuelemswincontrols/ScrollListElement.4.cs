@@ -172,7 +172,7 @@ WinControlState state = null;
 state=GetItemAt(itemIndex, GlobalContext).GetState(GlobalContext);
 if(state!=f.Visuelembase.Constants2.NullObject && state.Items!=f.Visuelembase.Constants2.NullObject){
 CallArgs.ItemIndex=itemIndex;
-CallArgs.CallType=f.Visuelemswincontrols.CallCodes.ItemCall;
+CallArgs.CallType=f.Visuelemswincontrols.VisuConstants.ItemCall;
 CallArgs.Cells=state.Items;
 CallArgs.CellCount=state.Index;
 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
@@ -420,7 +420,7 @@ ApplyPageStyle(renderer, (short)3, GlobalContext);
 }
 }
 
-CallArgs.CallType=f.Visuelemswincontrols.CallCodes.RenderCall;
+CallArgs.CallType=f.Visuelemswincontrols.VisuConstants.RenderCall;
 CallArgs.RenderHandler=renderer;
 CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);
 }

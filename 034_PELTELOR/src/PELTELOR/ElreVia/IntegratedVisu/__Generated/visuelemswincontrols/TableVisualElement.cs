@@ -2921,10 +2921,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         }
                         if (found)
                         {
-                            CallArgs.CallType = ctx.Visuelemswincontrols.TableCallKinds.CellCall;
+                            CallArgs.CallType = ctx.Visuelemswincontrols.VisuConstants.CellCall;
                             CallArgs.Column = column;
                             CallArgs.Row = row;
-                            CallArgs.Method = ctx.Visuelemswincontrols.TableCallKinds.DialogClosed;
+                            CallArgs.Method = ctx.Visuelemswincontrols.VisuConstants.DialogClosedMethod;
                             // CallHandler is used without a null check; a matching cell implies
                             // the handler has been set.
                             CallHandler.ElementCall(this, Visualisation, CallArgs, GlobalContext);

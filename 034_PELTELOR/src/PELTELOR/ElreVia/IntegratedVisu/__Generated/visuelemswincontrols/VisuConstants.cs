@@ -100,6 +100,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// </summary>
         public short SelectedLineWidth;
         
+        /// <summary>
+        /// The list's call types for an item's cell state (ItemCall), for its render handler
+        /// (RenderCall) and for a cell whose dialog closed (CellCall), and the method that the last
+        /// one sends (DialogClosedMethod). The callers hand them to the element's call handler only.
+        /// No line gives their values: this build's own, past CallType12 and Method7.
+        /// </summary>
+        public short ItemCall;
+        
+        public short RenderCall;
+        
+        public short CellCall;
+        
+        public short DialogClosedMethod;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // EmptyText is built from the empty string once, at construction time, and is never
             // reset afterwards, because __Init assigns nothing.
@@ -149,6 +163,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.Factor = 3F;
             this.SizeI = 20;
             this.SelectedLineWidth = 2;
+            this.ItemCall = 13;
+            this.RenderCall = 14;
+            this.CellCall = 15;
+            this.DialogClosedMethod = 8;
         }
         
         public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
