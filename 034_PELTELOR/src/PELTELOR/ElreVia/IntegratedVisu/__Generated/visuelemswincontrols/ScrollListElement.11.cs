@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			point.X = x;
 			point.Y = y;
-			GetItemAt(row, GlobalContext).elx(point, GlobalContext);
+			GetItemAt(row, GlobalContext).TryFocus(point, GlobalContext);
 			return result;
 		}
 		public virtual short GetSelectedIndex2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

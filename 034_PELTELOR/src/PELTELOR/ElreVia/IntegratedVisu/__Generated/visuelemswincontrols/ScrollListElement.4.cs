@@ -169,7 +169,7 @@ public virtual void DispatchElementCall( short itemIndex, short column, IGlobalC
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 WinControlState state = null;
 
-state=GetItemAt(itemIndex, GlobalContext).GetState(GlobalContext);
+state=GetItemAt(itemIndex, GlobalContext).GetBounds(GlobalContext);
 if(state!=f.Visuelembase.Constants2.NullObject && state.Items!=f.Visuelembase.Constants2.NullObject){
 CallArgs.ItemIndex=itemIndex;
 CallArgs.CallType=f.Visuelemswincontrols.VisuConstants.ItemCall;
