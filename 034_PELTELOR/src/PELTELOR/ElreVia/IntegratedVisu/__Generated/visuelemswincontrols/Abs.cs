@@ -1454,7 +1454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fzc=(ChildSlots)ami.GlobalData.ChartMath.GetRegionOffset(amh,GlobalContext);
 			fzd=gbc;
 			fze=gbd;
-			if(ami.InputData.Palette.blx(fzd,GlobalContext) || ami.InputData.Palette.blx(fze,GlobalContext)){
+			if(ami.InputData.Palette.TryBindElementOnly(fzd,GlobalContext) || ami.InputData.Palette.TryBindElementOnly(fze,GlobalContext)){
 				return Result;
 			}
 			else{

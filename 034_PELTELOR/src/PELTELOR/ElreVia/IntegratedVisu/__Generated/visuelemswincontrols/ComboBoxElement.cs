@@ -2393,12 +2393,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				endColumn=this.Core.EndColumn;
 				// The content and end-column elements get first claim on the event when they own
 				// the input capture (blx). They return before any row selection is attempted.
-				if(this.Data.InputData.Palette.blx(content,GlobalContext))
+				if(this.Data.InputData.Palette.TryBindElementOnly(content,GlobalContext))
 				{
 					result=this.Core.ContentElement.HandleInput(visuEvent,GlobalContext);
 					return result;
 				}
-				if(this.Data.InputData.Palette.blx(endColumn,GlobalContext))
+				if(this.Data.InputData.Palette.TryBindElementOnly(endColumn,GlobalContext))
 				{
 					result=this.Core.EndColumn.HandleInput(visuEvent,GlobalContext);
 					return result;
@@ -2413,7 +2413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// Core may have passed the capture to a child during HandleInput. In
 							// that case the row pick below is skipped and kiy is told the event
 							// was not consumed here.
-							if(this.Data.InputData.Palette.blx(content,GlobalContext)|this.Data.InputData.Palette.blx(endColumn,GlobalContext))
+							if(this.Data.InputData.Palette.TryBindElementOnly(content,GlobalContext)|this.Data.InputData.Palette.TryBindElementOnly(endColumn,GlobalContext))
 							{
 								focusMoved=true;
 							}

@@ -3014,7 +3014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						listElement = ListBox2;
 						
-						if (Data.InputData.Palette.blx(listElement, GlobalContext))
+						if (Data.InputData.Palette.TryBindElementOnly(listElement, GlobalContext))
 						{
 							result = ListBox2.HandleInput(visuEvent, GlobalContext);
 							return result;

@@ -2281,7 +2281,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			if (mkf(GlobalContext))
 			{
 				q_visuelem = mgf;
-				if (Data.InputData.bnh.blx(q_visuelem, GlobalContext))
+				if (Data.InputData.bnh.TryBindElementOnly(q_visuelem, GlobalContext))
 				{
 					bRet = (IECBOOL)mgf.HandleInput(vk, GlobalContext);
 					return bRet;

@@ -1655,11 +1655,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     point=__GlobVarAccess.Visuelembase.GetEventPoint(vk,GlobalContext);
     firstChild = ngl.kup;
     secondChild = ngl.kut;
-    if(Data.InputData.bnh.blx(firstChild,GlobalContext)) {
+    if(Data.InputData.bnh.TryBindElementOnly(firstChild,GlobalContext)) {
      mry = ngl.kup.HandleInput(vk,GlobalContext);
      return mry;
     }
-    if(Data.InputData.bnh.blx(secondChild,GlobalContext)) {
+    if(Data.InputData.bnh.TryBindElementOnly(secondChild,GlobalContext)) {
      mry = ngl.kut.HandleInput(vk,GlobalContext);
      return mry;
     }
@@ -1668,7 +1668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       point = Data.GlobalData.ChartMath.ResolveVisuHandle(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
-       if(Data.InputData.bnh.blx(firstChild,GlobalContext) |Data.InputData.bnh.blx(secondChild,GlobalContext)) {
+       if(Data.InputData.bnh.TryBindElementOnly(firstChild,GlobalContext) |Data.InputData.bnh.TryBindElementOnly(secondChild,GlobalContext)) {
         childActive = true;
        }
        nhg = ngl.lmn(GlobalContext);

@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        endColumn = EndColumn;
 	        // Both blx checks always run, because | does not short-circuit. If either child
 	        // reports true, the event is forwarded and nothing else is handled here.
-	        if ((Data.InputData.Palette.blx(content, GlobalContext) | Data.InputData.Palette.blx(endColumn, GlobalContext)))
+	        if ((Data.InputData.Palette.TryBindElementOnly(content, GlobalContext) | Data.InputData.Palette.TryBindElementOnly(endColumn, GlobalContext)))
 	        {
 	            VisuEvent forwarded = evt;
 	            Data.InputData.Timers.blr(forwarded, GlobalContext);
