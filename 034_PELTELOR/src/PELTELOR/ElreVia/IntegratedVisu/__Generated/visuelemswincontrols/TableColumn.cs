@@ -409,9 +409,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // does not affect the result.
             if(!(Selection == __inst.Visuelembase.Constants2.NullObject)) {
                 // The non-short-circuit & evaluates both selection calls every time.
-                rowMatches = (row == this.Selection.GetSelectedRow(GlobalContext)) & this.Selection.IsRowSelected(GlobalContext);
-                columnMatches = (ColumnIndex == this.Selection.GetSelectedColumn(GlobalContext)) & this.Selection.IsColumnSelected(GlobalContext);
-                if(this.Selection.SelectionMode == 2) {
+                rowMatches = (row == this.Selection.GetIndex(GlobalContext)) & this.Selection.IsActive(GlobalContext);
+                columnMatches = (ColumnIndex == this.Selection.GetShortValue(GlobalContext)) & this.Selection.IsChecked(GlobalContext);
+                if(this.Selection.Priority == 2) {
                     rowSelected = rowMatches;
                 }
             }
@@ -442,9 +442,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             element.BoundsInfo = this.Handler;
             element.LayoutMetrics.Mode = 1;
             if(this.IsChildSelectable(row, GlobalContext)) {
-                element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
+                element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.ForeColor & 4294967295;
 
-                if(this.Selection.UseSelectionLineWidth) {
+                if(this.Selection.IsEnabled) {
                     element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 }
 
@@ -506,8 +506,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
             element.LayoutMetrics = (ScaleState)this.TemplateElement.LayoutMetrics.__getDeepCopy(GlobalContext);
             if(this.IsChildSelectable(row, GlobalContext)) {
-                element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.SelectionColor & 4294967295;
-                if(this.Selection.UseSelectionLineWidth) {
+                element.ValueSnapshot.NormalColors.SecondaryColor = this.Selection.ForeColor & 4294967295;
+                if(this.Selection.IsEnabled) {
                     element.LayoutMetrics.Mode = __inst.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 } else {
                     element.LayoutMetrics.Mode = this.TemplateElement.LayoutMetrics.Mode;

@@ -422,25 +422,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         == false)) {
                 // This is a row match: the row is the selected row and row selection is active.
                 // The non-short-circuit & always evaluates both calls.
-                UseClickedMode = ((rowIndex == this.Selection.GetSelectedRow(GlobalContext)) 
-                            & this.Selection.IsRowSelectionActive(GlobalContext));
+                UseClickedMode = ((rowIndex == this.Selection.GetIndex(GlobalContext)) 
+                            & this.Selection.IsActive(GlobalContext));
                 // This is a column match: this column's ColumnIndex is the selected column and
                 // column selection is active.
-                UseDoubleClickMode = ((this.ColumnIndex == this.Selection.GetSelectedColumn(GlobalContext)) 
-                            & this.Selection.IsColumnSelectionActive(GlobalContext));
+                UseDoubleClickMode = ((this.ColumnIndex == this.Selection.GetShortValue(GlobalContext)) 
+                            & this.Selection.IsChecked(GlobalContext));
                 // SelectionMode 1 needs both row and column to match (a single cell). Mode 2 uses
                 // the row only and mode 3 the column only. Mode 4 accepts either. Any other mode
                 // value leaves the cell unselected.
-                if ((this.Selection.SelectionMode == 1)) {
+                if ((this.Selection.Priority == 1)) {
                     SelectedIndex = (UseClickedMode & UseDoubleClickMode);
                 }
-                else if ((this.Selection.SelectionMode == 3)) {
+                else if ((this.Selection.Priority == 3)) {
                     SelectedIndex = UseDoubleClickMode;
                 }
-                else if ((this.Selection.SelectionMode == 2)) {
+                else if ((this.Selection.Priority == 2)) {
                     SelectedIndex = UseClickedMode;
                 }
-                else if ((this.Selection.SelectionMode == 4)) {
+                else if ((this.Selection.Priority == 4)) {
                     SelectedIndex = (UseClickedMode | UseDoubleClickMode);
                 }
             }
@@ -472,8 +472,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // selected.
             cell.LayoutMetrics.Mode = 1;
             if ((this.IsChildSelectable(rowIndex, GlobalContext) == true)) {
-                cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
-                if ((this.Selection.ShowSelectionFrame == true)) {
+                cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.ForeColor & 4294967295);
+                if ((this.Selection.IsEnabled == true)) {
                     cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 }
             }
@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // the selection font colour leaves Handler unchanged.
                 this.CurrentLayout = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.Handler.__getDeepCopy(GlobalContext)));
                 cell.BoundsInfo = this.CurrentLayout;
-                cell.BoundsInfo.Font.Color = (this.Selection.SelectionFontColor & 4294967295);
+                cell.BoundsInfo.Font.Color = (this.Selection.BackColor & 4294967295);
             }
             else {
                 // The unselected branch assigns Handler itself. The colour write below therefore
@@ -554,8 +554,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // Only selected cells get the selection fill. Unselected cells keep the template's
             // secondary colour from the copy above, with no alternating rows on this path.
             if ((Selected == true)) {
-                cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.SelectionFillColor & 4294967295);
-                if ((this.Selection.ShowSelectionFrame == true)) {
+                cell.ValueSnapshot.NormalColors.SecondaryColor = (this.Selection.ForeColor & 4294967295);
+                if ((this.Selection.IsEnabled == true)) {
                     cell.LayoutMetrics.Mode = __fromglobalcontext.Visuelemswincontrols.VisuConstants.SelectedLineWidth;
                 }
                 else {
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // colour does not leak into the template.
                 this.CurrentLayout = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.TemplateElement.BoundsInfo.__getDeepCopy(GlobalContext)));
                 cell.BoundsInfo = this.CurrentLayout;
-                cell.BoundsInfo.Font.Color = (this.Selection.SelectionFontColor & 4294967295);
+                cell.BoundsInfo.Font.Color = (this.Selection.BackColor & 4294967295);
             }
             else {
                 // An unselected cell shares the template's BoundsInfo object. The colour write
