@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									// A gap in the column sequence closes the open run and draws
 									// it before starting a new one.
-									ofm(run, row, GlobalContext);
+									RefreshRow(run, row, GlobalContext);
 									run = (ElementBase7)cell.__getDeepCopy(GlobalContext);
 									runEnd = column;
 								}
@@ -224,12 +224,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// previous row index) and then draws its own last open run.
 					if (previousRowChanged)
 					{
-						ofm(rowRun, (short)(row - 1), GlobalContext);
+						RefreshRow(rowRun, (short)(row - 1), GlobalContext);
 					}
 					
 					if (0 <= runEnd)
 					{
-						ofm(run, row, GlobalContext);
+						RefreshRow(run, row, GlobalContext);
 					}
 				}
 				
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// hence row - 1.
 			if (previousRowChanged)
 			{
-				ofm(rowRun, (short)(row - 1), GlobalContext);
+				RefreshRow(rowRun, (short)(row - 1), GlobalContext);
 			}
 		}
 

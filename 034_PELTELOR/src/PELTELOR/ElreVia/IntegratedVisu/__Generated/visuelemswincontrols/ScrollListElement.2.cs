@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((object)CallHandler == context.Visuelembase.Constants2.NullObject & DefaultIndex == 0) {
                 DefaultIndex = ColumnCount;
             }
-            ogv(DefaultIndex, GlobalContext);
+            SetColumnCount(DefaultIndex, GlobalContext);
             // Colour and DWORD values are masked to 32 bits throughout, because they are held in a
             // long and must stay within the unsigned 32-bit range.
             Indicator.SecondaryColor = BackColor & 4294967295L;
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                 }
                 if (IsSelectable(GlobalContext)) {
-                    ogs(true, GlobalContext);
+                    SetBorder(true, GlobalContext);
                 }
                 if (context.Visuelembase.Commands.IsRunning) {
                     LastState.Initialize(GlobalContext);

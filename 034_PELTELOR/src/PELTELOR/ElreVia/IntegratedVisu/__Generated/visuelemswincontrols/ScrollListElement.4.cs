@@ -130,6 +130,26 @@ return result;
 
 }
 
+// The list's hooks that only the table fills (the other version's gho, gib and the first of the
+// six polls beside CanPage); the list itself has no border, columns or poll binding to set.
+public virtual bool PollFirstEdge(IGlobalContext GlobalContext){
+bool result=false;
+return result;
+
+}
+
+public virtual bool SetBorder(bool border, IGlobalContext GlobalContext){
+bool result=false;
+return result;
+
+}
+
+public virtual bool SetColumnCount(short count, IGlobalContext GlobalContext){
+bool result=false;
+return result;
+
+}
+
 public virtual bool SetPageOrigin( short originX, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 bool result=false;

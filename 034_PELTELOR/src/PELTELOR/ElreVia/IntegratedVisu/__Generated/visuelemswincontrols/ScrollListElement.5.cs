@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       //Only stored in visible elements
       if (this.IsSelectable(GlobalContext))
       {
-        this.ogs(false, GlobalContext);
+        this.SetBorder(false, GlobalContext);
         this.CanScrollBack(this.ColumnCount2, GlobalContext);
         this.SetItemSpacing(rowCount.value, GlobalContext);
         if (!this.HasElements(GlobalContext))
@@ -976,7 +976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool offsetcalc = false;
       if (temp.Visuelembase.Commands.IsRunning)
       {
-        if (this.ogt(GlobalContext))
+        if (this.PollFirstEdge(GlobalContext))
         {
           this.SetItemHeight((short) 0, GlobalContext);
           this.OnFocus(GlobalContext);
