@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				relativePoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 				this.CurrentRegion = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 				if (!silent) {
-					this.ofw(evt, point, relativePoint, GlobalContext);
+					this.HandleMouseEvent(evt, point, relativePoint, GlobalContext);
 				}
 				area = this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext);
 				// Item handling runs only when the point lies in the bounds, there are elements,

@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // The vertical range is only computed when it is still 0, so an existing range is
                 // not overwritten on rebinding.
                 if (HasScrollbar && Cursor.ExtentA == 0) {
-                    ogb(GlobalContext);
+                    UpdateScrollRange(GlobalContext);
                 }
                 EndColumn.MaxValue = (float)(float)Cursor.ExtentA;
                 if (HasChildUpdate && Cursor.ExtentB == 0) {
