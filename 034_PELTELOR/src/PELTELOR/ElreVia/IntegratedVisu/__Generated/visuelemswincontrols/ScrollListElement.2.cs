@@ -26,14 +26,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((object)CallHandler == context.Visuelembase.Constants2.NullObject & DefaultIndex == 0) {
                 DefaultIndex = ColumnCount;
             }
-            ogv(DefaultIndex, GlobalContext);
+            SetColumnCount(DefaultIndex, GlobalContext);
             // Colour and DWORD values are masked to 32 bits throughout, because they are held in a
             // long and must stay within the unsigned 32-bit range.
             Indicator.SecondaryColor = BackColor & 4294967295L;
             // The call handler may change the item count, so GetItemCount2 is read again
             // afterwards rather than relying on ColumnCount.
             if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.njs;
+                CallArgs.CallType = context.Visuelemswincontrols.VisuConstants.CallType1;
                 CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 if (GetItemCount2(GlobalContext) > 0) {
                     DefaultSelection = GetItemSpacing(0, GlobalContext);
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                 }
                 if (IsSelectable(GlobalContext)) {
-                    ogs(true, GlobalContext);
+                    SetBorder(true, GlobalContext);
                 }
                 if (context.Visuelembase.Commands.IsRunning) {
                     LastState.Initialize(GlobalContext);
@@ -318,8 +318,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         }
                     }
                 } else {
-                    rowOffset = LastState.nmt;
-                    columnOffset = LastState.nms;
+                    rowOffset = LastState.RowOffset;
+                    columnOffset = LastState.ColumnOffset;
                     // When no new navigation applies, the last stored cursor is restored and
                     // clamped. A row outside 0 .. Cursor.nme-1 resets to 0.
                     if (rowOffset < 0 | Cursor.nme <= rowOffset) {
