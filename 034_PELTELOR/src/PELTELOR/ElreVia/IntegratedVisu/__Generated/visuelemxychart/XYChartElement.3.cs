@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					FillPlotDescriptor(Grid, AxisConfig.BackgroundGradient, GlobalContext);
 				}  // END_IF
 				changed = false;  // BOOL
-				if (ChartState.Resized)  // IF
+				if (ChartState.ShowAxisLabels)  // IF
 				{
 					i = 0;  // INT
 					// The loop runs from 0 to AxisCount inclusive, so AxisCount + 1 axes are
@@ -157,28 +157,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// as in screen coordinates.
 							if (i == ActiveAxisIndex)  // IF
 							{
-								if (ChartState.PlotLeft < ChartState.PlotRight)  // IF
+								if (ChartState.PaddingLeft < ChartState.PaddingRight)  // IF
 								{
-									rangeMin = (float)(GetAxisValue(i, ChartState.PlotLeft, GlobalContext));  // REAL
-									rangeMax = (float)(GetAxisValue(i, ChartState.PlotRight, GlobalContext));  // REAL
+									rangeMin = (float)(GetAxisValue(i, ChartState.PaddingLeft, GlobalContext));  // REAL
+									rangeMax = (float)(GetAxisValue(i, ChartState.PaddingRight, GlobalContext));  // REAL
 								}
 								else
 								{
-									rangeMin = (float)(GetAxisValue(i, ChartState.PlotRight, GlobalContext));  // REAL
-									rangeMax = (float)(GetAxisValue(i, ChartState.PlotLeft, GlobalContext));  // REAL
+									rangeMin = (float)(GetAxisValue(i, ChartState.PaddingRight, GlobalContext));  // REAL
+									rangeMax = (float)(GetAxisValue(i, ChartState.PaddingLeft, GlobalContext));  // REAL
 								}  // END_IF
 							}
 							else
 							{
-								if (ChartState.PlotTop < ChartState.PlotBottom)  // IF
+								if (ChartState.PaddingTop < ChartState.PaddingBottom)  // IF
 								{
-									rangeMin = (float)(GetAxisValue(i, ChartState.PlotBottom, GlobalContext));  // REAL
-									rangeMax = (float)(GetAxisValue(i, ChartState.PlotTop, GlobalContext));  // REAL
+									rangeMin = (float)(GetAxisValue(i, ChartState.PaddingBottom, GlobalContext));  // REAL
+									rangeMax = (float)(GetAxisValue(i, ChartState.PaddingTop, GlobalContext));  // REAL
 								}
 								else
 								{
-									rangeMin = (float)(GetAxisValue(i, ChartState.PlotTop, GlobalContext));  // REAL
-									rangeMax = (float)(GetAxisValue(i, ChartState.PlotBottom, GlobalContext));  // REAL
+									rangeMin = (float)(GetAxisValue(i, ChartState.PaddingTop, GlobalContext));  // REAL
+									rangeMax = (float)(GetAxisValue(i, ChartState.PaddingBottom, GlobalContext));  // REAL
 								}  // END_IF
 							}  // END_IF
 							// The range is written both to the settings interface and to the
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					ClearDirtyFlags(GlobalContext);
 				}  // END_IF
 				changed = false;  // BOOL
-				if (ChartState.ZoomPending)  // IF
+				if (ChartState.IsAnimated)  // IF
 				{
 					// When no AllowZoom variable is bound, zoom is allowed by default.
 					if ((object)AnimationRoot.Options.AllowZoom == global.Visuelembase.Constants2.NullObject)  // IF
@@ -234,20 +234,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								{
 									// A zero start or end target means there is no zoom in that
 									// direction, so the axis is skipped.
-									if (!(ChartState.ZoomTargetStartX == 0) & !(ChartState.ZoomTargetEndX == 0))  // IF
+									if (!(ChartState.LabelOffsetX == 0) & !(ChartState.LabelOffsetY == 0))  // IF
 									{
 										plot = GetPlotByIndex(i, GlobalContext);
 										if (!(plot == (IVisuElement)global.Visuelembase.Constants2.NullObject))  // IF
 										{
 											// The zoom start and end values are captured once from
-											// the plot and then reused until ZoomInitialized is
+											// the plot and then reused until IsReversed is
 											// reset elsewhere. Later zoom steps therefore work
 											// from the first captured values.
-											if (!ChartState.AxisSettings[(int)(i)].ZoomInitialized)  // IF
+											if (!ChartState.AxisSettings[(int)(i)].IsReversed)  // IF
 											{
-												ChartState.AxisSettings[(int)(i)].ZoomStartValue = (float)(plot.GetValue(ChartState.ZoomStartX, GlobalContext));  // REAL
-												ChartState.AxisSettings[(int)(i)].ZoomEndValue = (float)(plot.GetValue(ChartState.ZoomEndX, GlobalContext));  // REAL
-												ChartState.AxisSettings[(int)(i)].ZoomInitialized = true;  // BOOL
+												ChartState.AxisSettings[(int)(i)].MinValue = (float)(plot.GetValue(ChartState.MajorTickX, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].MaxValue = (float)(plot.GetValue(ChartState.MajorTickY, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].IsReversed = true;  // BOOL
 											}  // END_IF
 											// The wrappers carry rangeMin and rangeMax into
 											// TryCalculateIntersection and back out. On entry they
@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 											minValue.value  = rangeMin;  // REAL
 											FloatWrapper maxValue = new FloatWrapper();
 											maxValue.value  = rangeMax;  // REAL
-											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.AxisSettings[(int)(i)].ZoomStartValue), (float)(ChartState.AxisSettings[(int)(i)].ZoomEndValue), ChartState.ZoomTargetStartX, ChartState.ZoomTargetEndX, minValue, maxValue, GlobalContext);  // BOOL
+											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.AxisSettings[(int)(i)].MinValue), (float)(ChartState.AxisSettings[(int)(i)].MaxValue), ChartState.LabelOffsetX, ChartState.LabelOffsetY, minValue, maxValue, GlobalContext);  // BOOL
 											rangeMin = (float)minValue.value;
 											rangeMax = (float)maxValue.value;
 											apply = intersected;  // BOOL
@@ -266,22 +266,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								}
 								else
 								{
-									if (!(ChartState.ZoomTargetStartY == 0) & !(ChartState.ZoomTargetEndY == 0))  // IF
+									if (!(ChartState.GridStepX == 0) & !(ChartState.GridStepY == 0))  // IF
 									{
 										plot = GetPlotByIndex(i, GlobalContext);
 										if (!(plot == (IVisuElement)global.Visuelembase.Constants2.NullObject))  // IF
 										{
-											if (!ChartState.AxisSettings[(int)(i)].ZoomInitialized)  // IF
+											if (!ChartState.AxisSettings[(int)(i)].IsReversed)  // IF
 											{
-												ChartState.AxisSettings[(int)(i)].ZoomStartValue = (float)(plot.GetValue(ChartState.ZoomStartY, GlobalContext));  // REAL
-												ChartState.AxisSettings[(int)(i)].ZoomEndValue = (float)(plot.GetValue(ChartState.ZoomEndY, GlobalContext));  // REAL
-												ChartState.AxisSettings[(int)(i)].ZoomInitialized = true;  // BOOL
+												ChartState.AxisSettings[(int)(i)].MinValue = (float)(plot.GetValue(ChartState.MinorTickX, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].MaxValue = (float)(plot.GetValue(ChartState.MinorTickY, GlobalContext));  // REAL
+												ChartState.AxisSettings[(int)(i)].IsReversed = true;  // BOOL
 											}  // END_IF
 											FloatWrapper minValue = new FloatWrapper();
 											minValue.value  = rangeMin;  // REAL
 											FloatWrapper maxValue = new FloatWrapper();
 											maxValue.value  = rangeMax;  // REAL
-											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.AxisSettings[(int)(i)].ZoomStartValue), (float)(ChartState.AxisSettings[(int)(i)].ZoomEndValue), ChartState.ZoomTargetStartY, ChartState.ZoomTargetEndY, minValue, maxValue, GlobalContext);  // BOOL
+											bool intersected = TryCalculateIntersection(i, plot, (float)(ChartState.AxisSettings[(int)(i)].MinValue), (float)(ChartState.AxisSettings[(int)(i)].MaxValue), ChartState.GridStepX, ChartState.GridStepY, minValue, maxValue, GlobalContext);  // BOOL
 											rangeMin = (float)minValue.value;
 											rangeMax = (float)maxValue.value;
 											apply = intersected;  // BOOL
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_IF
 					// The pending flag is cleared even when zoom is not allowed, so a refused zoom
 					// request is dropped rather than retried.
-					ChartState.ZoomPending = false;  // BOOL
+					ChartState.IsAnimated = false;  // BOOL
 					if (changed)  // IF
 					{
 						if ((object)style != global.Visuelembase.Constants2.NullObject)  // IF
@@ -315,7 +315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_IF
 				}  // END_IF
 				changed = false;  // BOOL
-				if (ChartState.PanPending)  // IF
+				if (ChartState.IsHidden)  // IF
 				{
 					i = 0;  // INT
 					while (!(i > AxisCount))  // WHILE
@@ -326,13 +326,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (i == ActiveAxisIndex)  // IF
 							{
-								rangeMax = (float)(GetAxisValue(i, ChartState.PanEndX, GlobalContext));  // REAL
-								rangeMin = (float)(GetAxisValue(i, ChartState.PanStartX, GlobalContext));  // REAL
+								rangeMax = (float)(GetAxisValue(i, ChartState.ClipRight, GlobalContext));  // REAL
+								rangeMin = (float)(GetAxisValue(i, ChartState.ClipLeft, GlobalContext));  // REAL
 							}
 							else
 							{
-								rangeMax = (float)(GetAxisValue(i, ChartState.PanEndY, GlobalContext));  // REAL
-								rangeMin = (float)(GetAxisValue(i, ChartState.PanStartY, GlobalContext));  // REAL
+								rangeMax = (float)(GetAxisValue(i, ChartState.ClipBottom, GlobalContext));  // REAL
+								rangeMin = (float)(GetAxisValue(i, ChartState.ClipTop, GlobalContext));  // REAL
 							}  // END_IF
 							// The pan distance is measured in axis units, as the difference
 							// between the mapped end and start positions. That distance is
@@ -360,7 +360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						EnablePan = true;  // BOOL
 					}  // END_IF
 					// The pan request is cleared only after every axis has been updated.
-					ChartState.PanPending = false;  // BOOL
+					ChartState.IsHidden = false;  // BOOL
 				}  // END_IF
 				i = 0;  // INT
 				while (!(i > AxisCount))  // WHILE
