@@ -591,7 +591,12 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
         IXYChartVisuStructLevelLine GetLineLevelStruct(short index, short level, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IXYChartFont GetLineLevelFont(short index, short level, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface IXYChartDataProvider2 { }
+    /// <summary>The data provider's access to an axis's own provider (XYChartElement's Initialize2 stores it in the axis's working data).</summary>
+    public interface IXYChartDataProvider2
+    {
+        IXYChartDataProviderAxis GetDataProviderAxis(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IXYChartDataProviderAxis { }
     public interface IXYChartDataProviderCurve
     {
         IXYChartGenericVariable GetVariableItf(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
@@ -616,7 +621,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
     {
         int GetValueDINT(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface IXYChartStringApproxMeasure { }
+    /// <summary>The string measure that the XY chart hands a label's text and font when no measuring client is at hand (its MeasureText).</summary>
+    public interface IXYChartStringApproxMeasure
+    {
+        char[] XYChartMeasureStringApproximately(short[] pFont, char[] pString, bool bMeasureFont, short nStringLen, string sStringWinCodePage, short wFontWidth, long dwFontFlags, short nFontPitch, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper pnXStringLen, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper pnYStringLen, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper pnNextCharacterOffset, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IXYChartStructAxisClientSpecific { }
     public interface IXYChartStructCurveClientSpecific { }
     public interface IXYChartStructElementCallParam { }

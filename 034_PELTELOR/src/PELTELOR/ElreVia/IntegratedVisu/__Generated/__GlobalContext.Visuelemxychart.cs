@@ -39,6 +39,66 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 return !double.IsNaN(value) && !double.IsInfinity(value);
             }
+
+            /// <summary>
+            /// The image name of an image id (old name uwi in Toa.cs): the id is copied into imageName, 0; -1 when it
+            /// holds a character that a STRING cannot carry (XYChartElement.3 then reports MessageId17, "UNICODE
+            /// characters into 'image name ID'", and clears the stored name).
+            /// </summary>
+            public short LoadImage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString imageId, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString imageName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                string id = imageId.GetString();
+                foreach (char c in id)
+                {
+                    if (c > 255) return -1;
+                }
+                imageName.__MOVE(id);
+                return 0;
+            }
+
+            /// <summary>
+            /// Splits a label's text reference "textlist.textid" at its last '.' into the text list and the text id
+            /// (old name uwn in Toa.cs; XYChartElement.3 prefixes the namespace with a '.'): 0; -1 when it holds a
+            /// character that a STRING cannot carry (the caller reports MessageId18, "UNICODE characters into 'label
+            /// text ID'"); -2 when it names no list or no id (the caller clears the label's text silently).
+            /// </summary>
+            public short SplitFontName(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textList, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                string reference = text.GetString();
+                foreach (char c in reference)
+                {
+                    if (c > 255) return -1;
+                }
+                int dot = reference.LastIndexOf('.');
+                if (dot <= 0 || dot == reference.Length - 1) return -2;
+                textList.__MOVE(reference.Substring(0, dot));
+                textId.__MOVE(reference.Substring(dot + 1));
+                return 0;
+            }
+
+            /// <summary>
+            /// Copies a label's text into the chart's text buffer for measuring and counts its line breaks (old name
+            /// uuv in the _3S copy): a CR before an LF is dropped, the index after each LF is kept in lineStarts (as
+            /// many as it holds), and the result is the number of LFs, which MeasureText stores in the label's Row and
+            /// XYChartElement.5/.6/.8 read as the lines beyond the first (height times 1 + Row).
+            /// </summary>
+            public short abie(char[] text, char[] buffer, short[] lineStarts, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                short breaks = 0;
+                int length = 0;
+                for (int i = 0; i < text.Length && text[i] != '\0' && length < buffer.Length - 1; i++)
+                {
+                    if (text[i] == '\r' && i + 1 < text.Length && text[i + 1] == '\n') continue;
+                    buffer[length++] = text[i];
+                    if (text[i] == '\n')
+                    {
+                        if (breaks < lineStarts.Length) lineStarts[breaks] = (short)length;
+                        breaks++;
+                    }
+                }
+                buffer[length] = '\0';
+                return breaks;
+            }
         }
     }
 }
