@@ -92,9 +92,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             this.BackgroundType = 1;
-            this.BackgroundColor = f.Visufplot.ColorPalette.tax;
+            this.BackgroundColor = f.Visufplot.ColorPalette.DefaultAxisBackground;
             this.BackgroundTransparent = f.Visufplot.ColorPalette.OpaqueAlpha;
-            this.SecondBackgroundColor = f.Visufplot.ColorPalette.tax;
+            this.SecondBackgroundColor = f.Visufplot.ColorPalette.DefaultAxisBackground;
             this.BackgroundGradient = new XyChartGradientSettings(GlobalContext);
             this.ImagePath = "";
             this.ImageStyle = 1;

@@ -86,13 +86,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lineHeightWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lineCountWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
 							// The measurement is made with a fixed limit of 10000, and the results
-							// are then converted by bzj and cgf before being stored.
+							// are then converted by ForwardLimit and ForwardCode before being stored.
 							StringMeasure.XYChartMeasureStringApproximately((short[])null, (char[])text, true, (short)0, font.FaceName.GetString(), font.Height, font.Style, (short)10000, (PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper)widthWrapper, (PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper)lineHeightWrapper, (PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper)lineCountWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 							length = widthWrapper.value;
 							lineHeight = lineHeightWrapper.value;
 							lineCount = lineCountWrapper.value;
-							label.Width = Data.GlobalData.ChartMath.bzj((short)length, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
-							lineHeight = Data.GlobalData.ChartMath.cgf((short)lineHeight, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+							label.Width = Data.GlobalData.ChartMath.ForwardLimit((short)length, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+							lineHeight = Data.GlobalData.ChartMath.ForwardCode((short)lineHeight, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 							// Height covers every line, so two lines of 12 give a height of 24.
 							label.Height = (short)(lineHeight * lineCount);
 							status = -3;

@@ -398,14 +398,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}  // END_WHILE
 						ChartState.AxisSettings[(int)(i)].Title.__MOVE(new __IecString(80, ""));  // STRING[80]
 						j = (short)(1);  // INT
-						while (!(j > global.Visuelemxychart.ChartSizeLimits.MaxTitleParts))  // WHILE
+						while (!(j > global.Visuelemxychart.ChartSizeLimits.MaxSize))  // WHILE
 						{
-							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Text.__MOVE(new __IecString(40, ""));  // STRING[40]
-							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
-							ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].Curves[j - 1].Title.__MOVE(new __IecString(40, ""));  // STRING[40]
+							ChartState.AxisSettings[(int)(i)].Curves[j - 1].Index = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].Curves[j - 1].Level = (short)(0);  // INT
 							// A line start of -1 marks the title layout as not computed. The same
 							// marker is set again when the title text changes.
-							ChartState.AxisSettings[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
+							ChartState.AxisSettings[(int)(i)].Labels[j - 1].Style = (short)(-1);  // INT
 							j = (short)(j + 1);  // INT
 						}  // END_WHILE
 					}  // END_IF
@@ -658,14 +658,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							ChartState.AxisSettings[(int)(i)].Title.__MOVE(axisData.VisuSettings.NumberReplace);  // STRING[80]
 							j = (short)(1);  // INT
-							while (!(j > global.Visuelemxychart.ChartSizeLimits.MaxTitleParts))  // WHILE
+							while (!(j > global.Visuelemxychart.ChartSizeLimits.MaxSize))  // WHILE
 							{
-								ChartState.AxisSettings[(int)(i)].TitleLines[j - 1].Start = (short)(-1);  // INT
-								ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].FontState = (short)(0);  // INT
-								ChartState.AxisSettings[(int)(i)].TitleParts[j - 1].Width = (short)(0);  // INT
+								ChartState.AxisSettings[(int)(i)].Labels[j - 1].Style = (short)(-1);  // INT
+								ChartState.AxisSettings[(int)(i)].Curves[j - 1].Level = (short)(0);  // INT
+								ChartState.AxisSettings[(int)(i)].Curves[j - 1].Index = (short)(0);  // INT
 								j = (short)(j + 1);  // INT
 							}  // END_WHILE
-							ChartState.AxisSettings[(int)(i)].TitleLineCount = (short)(0);  // INT
+							ChartState.AxisSettings[(int)(i)].Index = (short)(0);  // INT
 						}  // END_IF
 					}  // END_IF
 					i = (short)(i + 1);  // INT

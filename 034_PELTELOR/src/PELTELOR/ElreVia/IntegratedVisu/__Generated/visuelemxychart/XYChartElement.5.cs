@@ -240,10 +240,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// swapped below.
 								if (((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 270)) {
 									rotated = true;
-									lineHeight = (short)Data.GlobalData.ChartMath.auv(lineHeight,GlobalContext);
-									charWidth = (short)Data.GlobalData.ChartMath.auu(charWidth,GlobalContext);
-									lineHeight = (short)Data.GlobalData.ChartMath.cgf(lineHeight,GlobalContext);
-									charWidth = (short)Data.GlobalData.ChartMath.bzj(charWidth,GlobalContext);
+									lineHeight = (short)Data.GlobalData.ChartMath.ForwardIndex(lineHeight,GlobalContext);
+									charWidth = (short)Data.GlobalData.ChartMath.ForwardCount(charWidth,GlobalContext);
+									lineHeight = (short)Data.GlobalData.ChartMath.ForwardCode(lineHeight,GlobalContext);
+									charWidth = (short)Data.GlobalData.ChartMath.ForwardLimit(charWidth,GlobalContext);
 								}
 							}
 							// Label length is charWidth * (1 + Row). Example: charWidth 7 and Row

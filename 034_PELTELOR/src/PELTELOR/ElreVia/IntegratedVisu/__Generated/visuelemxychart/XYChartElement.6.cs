@@ -287,10 +287,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               // spacing is labelHeight/4 clamped to 2..4. For an upright label it is clamped to
               // 1..2. For example, a height of 12 gives 3 when rotated and 2 when upright.
               if (labelRotated) {
-                labelWidth = Data.GlobalData.ChartMath.auv(labelWidth, GlobalContext);
-                labelHeight = Data.GlobalData.ChartMath.auu(labelHeight, GlobalContext);
-                labelWidth = Data.GlobalData.ChartMath.cgf(labelWidth, GlobalContext);
-                labelHeight = Data.GlobalData.ChartMath.bzj(labelHeight, GlobalContext);
+                labelWidth = Data.GlobalData.ChartMath.ForwardIndex(labelWidth, GlobalContext);
+                labelHeight = Data.GlobalData.ChartMath.ForwardCount(labelHeight, GlobalContext);
+                labelWidth = Data.GlobalData.ChartMath.ForwardCode(labelWidth, GlobalContext);
+                labelHeight = Data.GlobalData.ChartMath.ForwardLimit(labelHeight, GlobalContext);
                 extent = (short)(labelHeight / 4);
                 if (extent < 2) {
                   extent = (short)2;

@@ -394,8 +394,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (!this.Toggle.IsEnabled)
 			{
-				size.X = Data.GlobalData.ChartMath.auv(((short)((this.ChartState.TooltipHandle.BottomRight.X - this.ChartState.TooltipHandle.TopLeft.X))), GlobalContext);
-				size.Y = Data.GlobalData.ChartMath.auu(((short)((this.ChartState.TooltipHandle.BottomRight.Y - this.ChartState.TooltipHandle.TopLeft.Y))), GlobalContext);
+				size.X = Data.GlobalData.ChartMath.ForwardIndex(((short)((this.ChartState.TooltipHandle.BottomRight.X - this.ChartState.TooltipHandle.TopLeft.X))), GlobalContext);
+				size.Y = Data.GlobalData.ChartMath.ForwardCount(((short)((this.ChartState.TooltipHandle.BottomRight.Y - this.ChartState.TooltipHandle.TopLeft.Y))), GlobalContext);
 				if (((size.X != this.ChartState.ZoomRange.X) 
 							|| (size.Y != this.ChartState.ZoomRange.Y)))
 				{
@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Only the first Level entries are converted. The rest of Items is left as is.
 			for (; !((index > items.Level - 1)); index = ((short)((index + 1))))
 			{
-				items.Items[((int)(index))].Origin = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.sy(items.Items[((int)(index))].Origin, GlobalContext)));
+				items.Items[((int)(index))].Origin = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.ResolveVisuHandle(items.Items[((int)(index))].Origin, GlobalContext)));
 			}
 		}
 

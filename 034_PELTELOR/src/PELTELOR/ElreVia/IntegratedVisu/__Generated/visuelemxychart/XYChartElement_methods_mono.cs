@@ -246,7 +246,7 @@ using System.Drawing;
                 points[3].Y = points[2].Y;
                 // The colour part and the expanded byte are ORed together, and the result is
                 // masked to 32 bits so the value stays in DWORD range.
-                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcl) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
+                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.DefaultForeground) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
                 __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
                 // The short casts wrap silently. A padding at the short limit would wrap instead
@@ -259,7 +259,7 @@ using System.Drawing;
                 points[1].Y = points[0].Y;
                 points[3].X = points[0].X;
                 points[3].Y = points[2].Y;
-                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcm) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
+                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.DefaultMarker) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
                 __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
             }

@@ -57,9 +57,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Default colors and transparency are read from the shared context at reset time.
 			// Changing those context values afterwards does not update objects that have already
 			// been reset.
-			Color = context.Visufplot.ColorPalette.mcl;
+			Color = context.Visufplot.ColorPalette.DefaultForeground;
 			BackgroundType = 1;
-			BackgroundColor = context.Visufplot.ColorPalette.tax;
+			BackgroundColor = context.Visufplot.ColorPalette.DefaultAxisBackground;
 			BackgroundTransparency = context.Visufplot.ColorPalette.OpaqueAlpha;
 			BackgroundGradient = new XyChartGradientSettings(GlobalContext);
 			Flags = 0;

@@ -34,9 +34,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			Color1 = context.Visufplot.ColorPalette.mcl;
+			Color1 = context.Visufplot.ColorPalette.DefaultForeground;
 			TransparencyColor1 = context.Visufplot.ColorPalette.OpaqueAlpha;
-			Color2 = context.Visufplot.ColorPalette.mcm;
+			Color2 = context.Visufplot.ColorPalette.DefaultMarker;
 			TransparencyColor2 = context.Visufplot.ColorPalette.OpaqueAlpha;
 			Angle = 0;
 			CenterX = 0;

@@ -81,6 +81,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
     public short Alpha0;
 
+    /// <summary>
+    /// The XY chart's default colours (the other versions' ihr, ihs, jet and tvx on the same lines): its axes'
+    /// and labels' colour, the marker and second cursor colour, the chart's and the axes' background. No line
+    /// gives them a value: these are this build's own (black, red, white, light gray).
+    /// </summary>
+    public int DefaultForeground;
+
+    public int DefaultMarker;
+
+    public int DefaultBackground;
+
+    public int DefaultAxisBackground;
+
     public ColorPalette(IGlobalContext GlobalContext)
     {
       // -1 is the value used for "no colour".
@@ -120,6 +133,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       this.Alpha50 = 128;
       this.Alpha25 = 64;
       this.Alpha0 = 0;
+      this.DefaultForeground = 0;
+      this.DefaultMarker = 255;
+      this.DefaultBackground = 16777215;
+      this.DefaultAxisBackground = 15790320;
     }
     
     public void __Init(IGlobalContext GlobalContext)
