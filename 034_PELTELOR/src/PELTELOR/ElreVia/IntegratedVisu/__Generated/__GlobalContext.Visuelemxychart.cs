@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Xdh Xdh;
 
+            /// <summary>The complex element call's error codes (the callers' old holder name abgc).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ElementCallErrors ElementCallErrors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ElementCallErrors();
+
             /// <summary>
             /// Compares two texts of the chart (labels, image paths, axis and curve names): 0 when
             /// they are equal, else the order that CompareStrings gives.

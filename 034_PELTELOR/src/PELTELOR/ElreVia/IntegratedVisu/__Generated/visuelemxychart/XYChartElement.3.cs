@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// byte. Every cycle then replaces this value with the configured background,
 					// unless DataProvider is null and the method returns here.
 					MinTime = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultBackground) | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-					CurrentTitleStyle = AxisConfig.TitleStyle;  // INT
+					SlotIndex = AxisConfig.TitleStyle;  // INT
 					Rotation = AxisConfig.MarkerSize;  // INT
 				}  // END_IF
 				// The initialize block above runs even when DataProvider is null. The style lookup

@@ -392,19 +392,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if (visible) {
 							// The level font is used unless its face name is empty; then the font
 							// of the current axis style is used instead.
-							font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].rg.__getDeepCopy(GlobalContext);
+							font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Font.__getDeepCopy(GlobalContext);
 							if (font.FaceName.Equals((object)"")) {
 								font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.AxisStyles[(int)this.AxisStyleIndex].__getDeepCopy(GlobalContext);
 							}
 							// Text flags 1 | 4, which gives 5.
 							flags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)) & 4294967295L;
-							// The cached text id oyd is passed in and read back after Deactivate,
+							// The label text Glyphs is passed in and read back after Deactivate,
 							// so ChartState keeps whatever value the text helper leaves in it.
-							workingData.SeriesHolders[(int)level - 1].Series.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd;
+							workingData.SeriesHolders[(int)level - 1].Series.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs;
 							workingData.SeriesHolders[(int)level - 1].Series.qoo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
 							workingData.SeriesHolders[(int)level - 1].Series.zzz = (long)flags;
 							workingData.SeriesHolders[(int)level - 1].Series.Deactivate(GlobalContext);
-							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd = workingData.SeriesHolders[(int)level - 1].Series.aagp;
+							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs = workingData.SeriesHolders[(int)level - 1].Series.aagp;
 							labelText = workingData.SeriesHolders[(int)level - 1].SeriesRef;
 							if (!(labelText == globals.Visuelembase.Constants2.NullObject)) {
 								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].Timestamp, GlobalContext);

@@ -613,10 +613,10 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 globals.Visufplot.DrawLine( paintContext, corners[1], corners[3], color, 1, 0, forceRedraw, GlobalContext );
             }
             else if ( curve.VisuData.PointStyle == 3 ) {
-                globals.Visufplot.abkh( paintContext, point, ( short ) ( 2 + lineWidth ), color, lineWidth, 0, forceRedraw, GlobalContext );
+                globals.Visufplot.DrawSquareMarker( paintContext, point, ( short ) ( 2 + lineWidth ), color, lineWidth, 0, forceRedraw, GlobalContext );
             }
             else if ( curve.VisuData.PointStyle == 4 ) {
-                globals.Visufplot.abkh( paintContext, point, ( short ) ( 4 + lineWidth ), color, lineWidth, 0, forceRedraw, GlobalContext );
+                globals.Visufplot.DrawSquareMarker( paintContext, point, ( short ) ( 4 + lineWidth ), color, lineWidth, 0, forceRedraw, GlobalContext );
             }
 
             index += 2;

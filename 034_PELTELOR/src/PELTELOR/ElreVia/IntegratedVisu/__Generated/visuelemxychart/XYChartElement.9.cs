@@ -104,11 +104,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // here first.
             chartStyle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartStyle)(DataProvider.GetPntData(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             if ((ChartState != context.Visuelembase.Constants2.NullObject)) {
-                // Bounds follow the element only when they differ from WorkingRect. abkk decides
+                // Bounds follow the element only when they differ from WorkingRect. IsRectPointsEmpty decides
                 // whether the stored bounds are just overwritten, for example when there are none
                 // yet; otherwise the move is treated as a shift.
-                if (!context.Visufplot.abkj(ChartState.CurrentBounds, WorkingRect, GlobalContext)) {
-                    if (context.Visufplot.abkk(ChartState.CurrentBounds, GlobalContext)) {
+                if (!context.Visufplot.AreRectPointsEqual(ChartState.CurrentBounds, WorkingRect, GlobalContext)) {
+                    if (context.Visufplot.IsRectPointsEmpty(ChartState.CurrentBounds, GlobalContext)) {
                         ChartState.CurrentBounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(WorkingRect.__getDeepCopy(GlobalContext)));
                     }
                     else {
@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // Layout is reset from DefaultLayout on every pass, so changes made to Layout between
             // passes do not last.
             Layout = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ColorValue)(DefaultLayout.__getDeepCopy(GlobalContext)));
-            RenderState.aapo = ((short)(0));
+            RenderState.Mode = ((short)(0));
             plotArea.X = WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].X;
             plotArea.Y = WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y;
             // The width and height are inclusive, hence + 1. Example: corners at X 10 and X 59

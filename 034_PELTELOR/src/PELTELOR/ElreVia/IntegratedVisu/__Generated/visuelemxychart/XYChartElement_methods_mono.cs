@@ -557,7 +557,7 @@ using System.Drawing;
                     // error code not matched below.
                     messageId = __applContext.Visuelemxychart.MessageIds.MessageId01;
                     info.__MOVE(__GlobalContext.SpaceText);
-                    if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abge))
+                    if ((this.CallData.Error == __applContext.Visuelemxychart.ElementCallErrors.InvalidCallType))
                     {
                         // For this error the call type number becomes the detail text. For the
                         // next error the curve number becomes the detail text.
@@ -566,14 +566,14 @@ using System.Drawing;
                     }
                     else
                     {
-                        if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abgf))
+                        if ((this.CallData.Error == __applContext.Visuelemxychart.ElementCallErrors.InvalidCurve))
                         {
                             messageId = __applContext.Visuelemxychart.MessageIds.MessageId20;
                             info.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.CallData.Curve));
                         }
                         else
                         {
-                            if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abgh))
+                            if ((this.CallData.Error == __applContext.Visuelemxychart.ElementCallErrors.InvalidCurveData))
                             {
                                 // This error uses the same message as the curve error but keeps
                                 // the space as detail text.
