@@ -22,7 +22,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
     public bool isVisible;
     public short tickWidth;
     public short tickHeight;
-    public Xml dataSeries;
+    public CamCurve dataSeries;
     public ElementGroup bindings;
     public ElementRef refreshSignal;
     public DisplayOptions cursor;
@@ -87,7 +87,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
     // from these two values.
     tickWidth=((short)(85));
     tickHeight=((short)(25));
-    dataSeries=(Xml)null;
+    dataSeries=(CamCurve)null;
     bindings=new  ElementGroup(GlobalContext);
     refreshSignal=new  ElementRef(GlobalContext);
     cursor=new  DisplayOptions(GlobalContext);
@@ -141,7 +141,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             isVisible=((bool)(source.isVisible)); //COPY
             tickWidth=((short)(source.tickWidth)); //COPY
             tickHeight=((short)(source.tickHeight)); //COPY
-            dataSeries=((Xml)(source.dataSeries)); //COPY
+            dataSeries=((CamCurve)(source.dataSeries)); //COPY
             bindings=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.ElementGroup)(source.bindings.__getDeepCopy(GlobalContext))); //CLONE
             refreshSignal=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.ElementRef)(source.refreshSignal.__getDeepCopy(GlobalContext))); //CLONE
             cursor=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.DisplayOptions)(source.cursor.__getDeepCopy(GlobalContext))); //CLONE
@@ -165,7 +165,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
                 try
                 {
                     val = values[key];
-                    dataSeries = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.Xml)(val));
+                    dataSeries = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.CamCurve)(val));
                 }
                 catch { }
             }

@@ -160,9 +160,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		public override float GetMarkerValue(IGlobalContext GlobalContext)
 		{
 			float result = 0.0f;
-			// The marker value is State.luy.dgt converted to float. This assumes luy is set; no
+			// The marker value is State.NeedleAnimation.Reading converted to float. This assumes luy is set; no
 			// sentinel check is made here.
-			result = (float)State.NeedleAnimation.dgt;
+			result = (float)State.NeedleAnimation.Reading;
 			return result;
 		}
 		
@@ -191,9 +191,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// HasValidChild reads only ClientDataIndex and AlarmState, so it does not touch Child.
 			if (! ((object) Child == context.Visuelembase.Constants2.NullObject) & HasValidChild(GlobalContext))
 			{
-				// AlarmState.lui is set from Toggle before the commit, so it holds the enable flag
+				// AlarmState.Enabled is set from Toggle before the commit, so it holds the enable flag
 				// as it was ahead of any change Child makes.
-				AlarmState.lui = Toggle.IsEnabled;
+				AlarmState.Enabled = Toggle.IsEnabled;
 				// Order matters here. Toggle is handed to Child, Child commits, and then Toggle is
 				// replaced by a deep copy of Child.Target. This way the enable flag comes back
 				// through the linked element, and afterwards this element does not share

@@ -644,7 +644,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // AlarmState is set only when client data has been assigned, meaning the index is
                 // not -1.
                 if (!(ClientDataIndex == -1)) {
-                    AlarmState.lug = true;
+                    AlarmState.IsActive = true;
                 }
             }
             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper index = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ClientIndex);
