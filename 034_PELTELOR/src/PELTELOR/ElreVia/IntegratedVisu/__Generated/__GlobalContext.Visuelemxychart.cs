@@ -3,6 +3,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     public partial class __GlobalContext
     {
         /// <summary>
+        /// The separator between a namespace and a name (XYChartElement.6 puts it between the visualisation's
+        /// namespace and an axis's number format, as XYChartElement.3 puts its "." between the namespace and a label).
+        /// </summary>
+        public static readonly PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DotText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(".");
+
+        /// <summary>
         /// The XY chart library's globals. A holder field is named after its class, as those that the
         /// constructor creates are; the callers read these under the classes' old names.
         /// </summary>

@@ -28,11 +28,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       // The stored curve checksum is the default, so the expensive curve checksum is computed only
       // when the cheap checksum is unchanged. If the cheap checksum moved, a refresh follows
       // anyway.
-      curveChecksum = aast&4294967295;
+      curveChecksum = LastTicks&4294967295;
       // Masking with 4294967295 keeps each checksum in the unsigned 32-bit range, so comparisons
-      // against the stored aass and aast match what was written back.
+      // against the stored StartTicks and LastTicks match what was written back.
       checksum = ComputeChecksum( GlobalContext )&4294967295;
-      if ( aass==checksum ) {
+      if ( StartTicks==checksum ) {
          curveChecksum = ComputeCurveChecksum( GlobalContext )&4294967295;
       }
 
@@ -40,9 +40,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       changed = false;
       // Both checksums are written back together, so the next cycle compares against the same
       // baseline for each.
-      if ( !(aass==checksum)|!(aast==curveChecksum) ) {
-         aass = checksum&4294967295;
-         aast = curveChecksum&4294967295;
+      if ( !(StartTicks==checksum)|!(LastTicks==curveChecksum) ) {
+         StartTicks = checksum&4294967295;
+         LastTicks = curveChecksum&4294967295;
          changed = true;
       }
 

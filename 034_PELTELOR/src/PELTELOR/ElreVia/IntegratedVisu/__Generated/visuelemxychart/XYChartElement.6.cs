@@ -723,7 +723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
           }
           else {
-            this.ChartState.zqa = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scaleRect.__getDeepCopy(GlobalContext);
+            this.ChartState.TitleHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scaleRect.__getDeepCopy(GlobalContext);
           }
           // An axis at Position 0 gives back all the space it recorded and hides its plot element,
           // so it occupies no room.

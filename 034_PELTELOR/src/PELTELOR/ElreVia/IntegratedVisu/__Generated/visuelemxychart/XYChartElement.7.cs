@@ -7,7 +7,6 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using Ee = PELTELOR.ElreVia.VisuGenerated.ClientSidePlcInterface;
 
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     #endregion
