@@ -6,7 +6,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
 	/// <summary>
 	/// The methods of the element that stand only in the _3S copy (XYChartElement.cs, XYChartElement.2.cs there),
-	/// moved in as the partial rest of the built class: the callers in .4, .7, .9 and _ConvertedIECFB call them.
+	/// moved in as the partial rest of the class: the callers in .4, .7, .9 and _ConvertedIECFB call them, ProcessText and
+	/// ShouldRedraw are its IElementLayoutHandler's, and HandleInput (with NotifyChanged, IsWithinBounds and
+	/// SnapshotAxisRanges) is its input handling, which no other piece holds.
 	/// </summary>
 	public partial class XYChartElement
 	{
@@ -1082,5 +1084,760 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			return result;
 		}
 
+
+		/// <summary>
+		/// Runs one input event through the chart in fixed stages: label measurement, gesture
+		/// mapping, pointer handling, the queued layout action, and finally the generic fallback.
+		/// It returns true when the chart or the fallback handled the event.
+		/// </summary>
+		public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext ctx = (__GlobalContext)GlobalContext;
+			
+			bool handled = (bool)(false);
+			bool success = (bool)(false);
+			bool consumed = (bool)(false);
+			ChartLabel label = (ChartLabel)(null);
+			ChartLabel2 axisLabel = (ChartLabel2)(null);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel plotLabel = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel)(null);
+			short index = (short)(0);
+			short subIndex = (short)(0);
+			short previous = (short)(0);
+			short span = (short)(0);
+			short maxSpan = (short)(0);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tooltipArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots axisArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
+			short action = (short)(0);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext));
+			long eventType = (long)(0);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(InputsAlias);
+			XyChartAxisWorkingData axis = (XyChartAxisWorkingData)(null);
+			CurveWorkingData curve = (CurveWorkingData)(null);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OperationData operation = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OperationData)(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OperationData(GlobalContext));
+			TextPair range = (TextPair)(new TextPair(GlobalContext));
+			short direction = (short)(0);
+			ChartStyle style = (ChartStyle)(null);
+			short actionNone = (short)(0);
+			short actionUpdate = (short)(1);
+			short actionAlign = (short)(2);
+			short gestureDown = (short)(1);
+			short gestureMove = (short)(2);
+			short gestureUp = (short)(3);
+			short gestureZoom = (short)(4);
+			short gesturePan = (short)(5);
+			short gestureReset = (short)(6);
+			
+			// The base element sees the event before any chart state changes.
+			base.HandleInput((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent), GlobalContext);
+			style = (ChartStyle)DataProvider.GetPntData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			handled = false;
+			action = actionNone;
+			// Every stage checks ChartState against ctx.Visuelembase.Constants2.NullObject, because none of them
+			// may touch ChartState unless that check passes.
+			if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
+			{
+				// Axis labels queued by ShowGrid are measured only on this event source. ShowGrid
+				// is cleared after one pass, even if no axis was found.
+				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bve && ChartState.ShowGrid)
+				{
+					{
+						index = (short)(0);
+						for (;;)
+						{
+							// The comparison is "> AxisCount", so the index runs from 0 through
+							// AxisCount inclusive. That is AxisCount + 1 slots.
+							if (index > AxisCount) break;
+							{
+								axis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(index, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+								if ((object)axis != ctx.Visuelembase.Constants2.NullObject)
+								{
+									{
+										subIndex = (short)(1);
+										for (;;)
+										{
+											if (subIndex > ctx.Visuelemxychart.ChartSizeLimits.MaxSize) break;
+											{
+												// A Length of -1 marks a label with no pending
+												// measurement request.
+												if (ChartState.AxisSettings[index].Labels[subIndex - 1].Length != -1)
+												{
+													axisLabel = (ChartLabel2)(ChartState.AxisSettings[index].Labels[subIndex - 1]);
+													plotLabel = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel)(ChartState.AxisSettings[index].Curves[subIndex - 1]);
+													// The value passed is Style + 1, and the results are
+													// later read at SeriesValues[Style] and
+													// SeriesValues[Style - 1].
+													success = (bool)(ctx.Visuelembase.Cao(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, axisLabel.Length, ChartState.SeriesValues, (short)(axisLabel.Style + 1), GlobalContext));
+													// Length is reset before success is checked, so a
+													// failed measurement is not retried on the next
+													// event.
+													axisLabel.Length = (short)(-1);
+													if (success)
+													{
+														// Level comes from SeriesValues[Style] and Index
+														// from SeriesValues[Style - 1]. Both are then passed
+														// through ChartMath before use.
+														plotLabel.Level = (short)(ChartState.SeriesValues[axisLabel.Style]);
+														plotLabel.Index = (short)(ChartState.SeriesValues[axisLabel.Style - 1]);
+														plotLabel.Level = (short)(Data.GlobalData.ChartMath.ForwardCode(plotLabel.Level, GlobalContext));
+														plotLabel.Index = (short)(Data.GlobalData.ChartMath.ForwardLimit(plotLabel.Index, GlobalContext));
+													}
+												}
+											}
+											subIndex = (short)((int)(subIndex) + 1);
+										}
+									}
+								}
+							}
+							index = (short)((int)(index) + 1);
+						}
+					}
+					ChartState.ShowGrid = (bool)(false);
+					ChartState.NeedsRedraw = (bool)(true);
+				}
+				// A pending main-label measurement is also handled only on this event source.
+				// ChangeCount is then set to -1 and IsDirty is cleared whether or not it
+				// succeeded.
+				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bve && ChartState.IsDirty)
+				{
+					success = (bool)(ctx.Visuelembase.Cao(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, ChartState.ChangeCount, ChartState.SeriesValues, ChartState.SeriesLength, GlobalContext));
+					ChartState.ChangeCount = (short)(-1);
+					ChartState.IsDirty = (bool)(false);
+					if ((object)ChartState.Label != ctx.Visuelembase.Constants2.NullObject)
+					{
+						label = (ChartLabel)(ChartState.Label);
+						if (success)
+						{
+							label.Height = (short)(ChartState.SeriesValues[label.Column]);
+							// With Row <= 0 there are no marker breaks, so the width is the single
+							// cumulative value at Column - 1.
+							if (label.Row <= 0)
+							{
+								label.Width = (short)(ChartState.SeriesValues[label.Column - 1]);
+							}
+							else
+							{
+								// previous = -1 means no break has been seen yet, so the first
+								// segment is measured from zero instead of as a difference.
+								previous = (short)((int)(-1));
+								{
+									index = (short)(0);
+									// Width is the widest segment between consecutive marker
+									// positions, where each MarkerValues entry is a 1-based
+									// position in SeriesValues. Example: SeriesValues =
+									// 5,12,20,31,40,52, MarkerValues = 3,5, Row = 2, Column = 6.
+									// The segments are S[2] = 20, then S[4] - S[2] = 20, and the
+									// tail S[5] - S[4] = 12, so Width = 20.
+									for (;;)
+									{
+										if (index > label.Row - 1) break;
+										{
+											subIndex = (short)(ChartState.MarkerValues[index]);
+											subIndex = (short)((int)(subIndex) - 1);
+											// A marker at position 1 or below is clamped to index
+											// 0, and that segment is the raw first value.
+											if (subIndex <= 0)
+											{
+												subIndex = (short)(0);
+												span = (short)((int)(ChartState.SeriesValues[subIndex]));
+											}
+											else
+											{
+												if (previous == -1)
+												{
+													span = (short)((int)(ChartState.SeriesValues[subIndex]));
+												}
+												else
+												{
+													span = (short)((int)(ChartState.SeriesValues[subIndex]) - (int)(ChartState.SeriesValues[previous]));
+												}
+											}
+											previous = (short)((int)(subIndex));
+											maxSpan = (short)(System.Math.Max(maxSpan, span));
+										}
+										index = (short)((int)(index) + 1);
+									}
+								}
+								// The tail segment runs from the last marker to Column - 1.
+								// previous is never -1 here because the loop ran at least once.
+								span = (short)((int)(ChartState.SeriesValues[label.Column - 1]) - (int)(ChartState.SeriesValues[previous]));
+								label.Width = (short)(System.Math.Max(maxSpan, span));
+							}
+						}
+						else
+						{
+							// After a failed measurement the label size is zeroed. It still goes
+							// through ChartMath and still triggers a redraw.
+							label.Width = (short)(0);
+							label.Height = (short)(0);
+						}
+						label.Width = (short)(Data.GlobalData.ChartMath.ForwardLimit(label.Width, GlobalContext));
+						label.Height = (short)(Data.GlobalData.ChartMath.ForwardCode(label.Height, GlobalContext));
+						ChartState.NeedsRedraw = (bool)(true);
+					}
+				}
+			}
+			// ake acts as "no pointer event yet". The next stage replaces it with the raw event
+			// source if the gesture stage did not set a pointer type.
+			eventType = (long)(ctx.Cmpvisuhandler.EventKind.ake & 4294967295L);
+			action = actionNone;
+			if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
+			{
+				// Both gesture handling and pointer handling are skipped while either Toggle flag
+				// is set.
+				if (!Toggle.IsEnabled & !Toggle.IsFocused)
+				{
+					if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bno | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bnp)
+					{
+						operation.Anchor1.Level = (short)(0);
+						if (operation.Anchor1.Level > 0)
+						{
+							if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bno)
+							{
+								if (operation.Anchor1.Items[0].Index != 3)
+								{
+									HighlightMode = (short)(operation.Anchor1.Level);
+									if (HighlightMode == 1)
+									{
+										action = (short)(gestureDown);
+									}
+									else
+									{
+										action = (short)(gestureZoom);
+									}
+								}
+								else
+								{
+									if (HighlightMode == 1)
+									{
+										action = (short)(gestureUp);
+									}
+									else
+									{
+										action = (short)(gestureReset);
+									}
+									HighlightMode = (short)(0);
+								}
+							}
+							else
+							{
+								if (operation.Anchor1.Level == HighlightMode)
+								{
+									if (HighlightMode == 1)
+									{
+										action = (short)(gestureMove);
+									}
+									else
+									{
+										action = (short)(gesturePan);
+									}
+								}
+								else
+								{
+									if (HighlightMode == 1)
+									{
+										action = (short)(gestureUp);
+									}
+									else
+									{
+										action = (short)(gestureReset);
+									}
+								}
+							}
+						}
+						// Each gesture is turned into a synthesized pointer down, move or up
+						// event, or into a zoom, pan or reset of the chart range.
+						if (action != actionNone)
+						{
+							ScaleBuffer(operation.Anchor1, GlobalContext);
+							if (action == gestureDown)
+							{
+								eventType = (long)(ctx.Cmpvisuhandler.EventKind.MouseDown & 4294967295L);
+								// Pointer gestures take a deep copy of the first anchor's origin,
+								// so later changes to operation do not move the stored position.
+								position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)operation.Anchor1.Items[0].Origin.__getDeepCopy(GlobalContext);
+							}
+							else if (action == gestureMove)
+							{
+								eventType = (long)(ctx.Cmpvisuhandler.EventKind.MouseMove & 4294967295L);
+								position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)operation.Anchor1.Items[0].Origin.__getDeepCopy(GlobalContext);
+							}
+							else if (action == gestureUp)
+							{
+								eventType = (long)(ctx.Cmpvisuhandler.EventKind.MouseUp & 4294967295L);
+								position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)operation.Anchor1.Items[0].Origin.__getDeepCopy(GlobalContext);
+							}
+							else if (action == gestureZoom)
+							{
+								ChartState.AutoScale = (bool)(false);
+								if (IsWithinBounds(operation.Anchor1, GlobalContext))
+								{
+									range.TitleText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4)operation.Anchor1.Items[0].__getDeepCopy(GlobalContext);
+									range.SubtitleText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4)operation.Anchor1.Items[1].__getDeepCopy(GlobalContext);
+									// HighlightMode 2 applies the two anchors as a new range. Any
+									// other mode cancels the gesture and resets the chart state.
+									if (HighlightMode == 2)
+									{
+										InitializeRange(range, GlobalContext);
+									}
+									else
+									{
+										HighlightMode = (short)(0);
+										ResetChartState(GlobalContext);
+									}
+								}
+							}
+							else if (action == gesturePan)
+							{
+								if (IsWithinBounds(operation.Anchor1, GlobalContext))
+								{
+									if (HighlightMode == 2)
+									{
+										range.TitleText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4)operation.Anchor1.Items[0].__getDeepCopy(GlobalContext);
+										range.SubtitleText = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4)operation.Anchor1.Items[1].__getDeepCopy(GlobalContext);
+										SetPendingState(range, GlobalContext);
+									}
+									else
+									{
+										HighlightMode = (short)(0);
+										ResetChartState(GlobalContext);
+									}
+								}
+							}
+							else if (action == gestureReset)
+							{
+								ChartState.AutoScale = (bool)(false);
+								ResetChartState(GlobalContext);
+							}
+							if (ChartState.AllowZoom)
+							{
+								ChartState.AllowZoom = (bool)(false);
+								// Direction 2 is treated the same as 1. Any nonzero direction
+								// starts the animation.
+								direction = (short)(ComputeDirection(GlobalContext));
+								if (direction == 2)
+								{
+									direction = (short)(1);
+								}
+								if (direction != 0)
+								{
+									ChartState.IsAnimated = (bool)(true);
+								}
+							}
+						}
+					}
+				}
+			}
+			action = actionNone;
+			if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
+			{
+				if (!Toggle.IsEnabled & !Toggle.IsFocused)
+				{
+					// Raw pointer events are used only when the gesture stage produced nothing.
+					// Their position is mapped and then scaled by ChartMath.
+					if (eventType == ctx.Cmpvisuhandler.EventKind.ake)
+					{
+						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseDown || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseUp || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseMove)
+						{
+							eventType = (long)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source & 4294967295L);
+							position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ctx.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, GlobalContext));
+							position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext));
+						}
+					}
+					// All pointer handling below applies only to down, up and move. Any other
+					// event type leaves consumed and handled false.
+					if (eventType == ctx.Cmpvisuhandler.EventKind.MouseDown | eventType == ctx.Cmpvisuhandler.EventKind.MouseUp | eventType == ctx.Cmpvisuhandler.EventKind.MouseMove)
+					{
+						consumed = (bool)(false);
+						// The tooltip handle rectangle is the hit area for the plot. Points
+						// outside it fall through to the axis hit test.
+						ctx.Visuelembase.SetRectangleCorners(ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(tooltipArea), GlobalContext);
+						if (ctx.Visuelembase.IsPointInRegion(position, tooltipArea, GlobalContext))
+						{
+							// While SlotCount is nonzero and ZAxisLabel refers to this client's Data,
+							// every pointer event inside the plot only moves the main cursor.
+							if (SlotCount != 0 & (object)ZAxisLabel == (object)Data)
+							{
+								ChartState.OffsetX = (short)(position.X);
+								ChartState.OffsetY = (short)(position.Y);
+								CheckReady(eventType, GlobalContext);
+								UpdateAxisLayout(GlobalContext);
+								handled = (bool)(true);
+								consumed = (bool)(true);
+							}
+							else
+							{
+								if (eventType == ctx.Cmpvisuhandler.EventKind.MouseDown)
+								{
+									NotifyChanged(GlobalContext);
+									SetActiveClient((bool)(true), GlobalContext);
+									ChartState.AutoScale = (bool)(true);
+									handled = (bool)(true);
+									if (ChartState.ShowLegend)
+									{
+										// On a down event, Rotation 1 starts a rubber-band
+										// selection in the Padding fields. Rotation 2 starts one
+										// in the Clip fields. Otherwise, the cursor is placed.
+										if (Rotation == 1)
+										{
+											ChartState.IsCustom = (bool)(true);
+											ChartState.PaddingLeft = (short)(position.X);
+											ChartState.PaddingTop = (short)(position.Y);
+											// Right and bottom start equal to left and top, so the
+											// selection begins as a zero-size box at the press
+											// point.
+											ChartState.PaddingRight = (short)(ChartState.PaddingLeft);
+											ChartState.PaddingBottom = (short)(ChartState.PaddingTop);
+											action = (short)(actionAlign);
+											ShiftHistory(GlobalContext);
+											IsInitialized = (bool)(true);
+										}
+										else
+										{
+											if (Rotation == 2)
+											{
+												ChartState.IsLogScale = (bool)(true);
+												ChartState.ClipLeft = (short)(position.X);
+												ChartState.ClipTop = (short)(position.Y);
+												ChartState.ClipRight = (short)(ChartState.ClipLeft);
+												ChartState.ClipBottom = (short)(ChartState.ClipTop);
+												// The axis ranges are snapshotted while EnableZoom
+												// is still false, so the label ranges are also
+												// captured. Setting EnableZoom afterwards protects
+												// them from later snapshots.
+												SnapshotAxisRanges(GlobalContext);
+												EnableZoom = (bool)(true);
+											}
+											else
+											{
+												if (AxisConfig.CursorEnabled != 0)
+												{
+													// CursorEnabled 1, or CursorMode 0, drives the main
+													// cursor through the Offset fields. Otherwise the
+													// second cursor is driven through the Delta fields.
+													if (AxisConfig.CursorMode == 0 | AxisConfig.CursorEnabled == 1)
+													{
+														ChartState.OffsetX = (short)(position.X);
+														ChartState.OffsetY = (short)(position.Y);
+													}
+													else
+													{
+														ChartState.DeltaX = (short)(position.X);
+														ChartState.DeltaY = (short)(position.Y);
+													}
+													action = (short)(actionUpdate);
+													consumed = (bool)(true);
+												}
+											}
+										}
+									}
+								}
+								if (eventType == ctx.Cmpvisuhandler.EventKind.MouseMove)
+								{
+									// Moves are handled only while AutoScale is set, which a
+									// preceding down event inside the plot sets.
+									if (ChartState.AutoScale)
+									{
+										handled = (bool)(true);
+										if (ChartState.ShowLegend)
+										{
+											if (Rotation == 1 & ChartState.IsCustom)
+											{
+												ChartState.PaddingRight = (short)(position.X);
+												ChartState.PaddingBottom = (short)(position.Y);
+												action = (short)(actionAlign);
+											}
+											else
+											{
+												if (Rotation == 2 & ChartState.IsLogScale)
+												{
+													ChartState.ClipRight = (short)(position.X);
+													ChartState.ClipBottom = (short)(position.Y);
+													ChartState.IsHidden = (bool)(true);
+												}
+												else
+												{
+													if (AxisConfig.CursorEnabled != 0)
+													{
+														if (AxisConfig.CursorMode == 0 | AxisConfig.CursorEnabled == 1)
+														{
+															ChartState.OffsetX = (short)(position.X);
+															ChartState.OffsetY = (short)(position.Y);
+														}
+														else
+														{
+															ChartState.DeltaX = (short)(position.X);
+															ChartState.DeltaY = (short)(position.Y);
+														}
+														action = (short)(actionUpdate);
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+						else
+						{
+							// A press outside the plot selects the first curve on the first
+							// enabled axis whose area contains the point. That curve's name
+							// becomes FocusName.
+							if (eventType == ctx.Cmpvisuhandler.EventKind.MouseDown)
+							{
+								success = (bool)(false);
+								{
+									index = (short)(0);
+									for (;;)
+									{
+										if (index > AxisCount - 1) break;
+										{
+											axis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(index, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+											if ((object)axis != ctx.Visuelembase.Constants2.NullObject)
+											{
+												if (axis.IsEnabled)
+												{
+													ctx.Visuelembase.SetRectangleCorners(ChartState.AxisSettings[index].AxisVisuHandler.TopLeft, ChartState.AxisSettings[index].AxisVisuHandler.BottomRight, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(axisArea), GlobalContext);
+													if (ctx.Visuelembase.IsPointInRegion(position, axisArea, GlobalContext))
+													{
+														{
+															subIndex = (short)(0);
+															for (;;)
+															{
+																if (subIndex > CurveCount - 1) break;
+																{
+																	curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(subIndex, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+																	if ((object)curve != ctx.Visuelembase.Constants2.NullObject)
+																	{
+																		if (curve.Category == index)
+																		{
+																			AxisConfig.FocusName = curve.VisuData.CurveName;
+																			if ((object)style != ctx.Visuelembase.Constants2.NullObject)
+																			{
+																				style.FocusName = AxisConfig.FocusName;
+																			}
+																			ChartState.AutoScale = (bool)(true);
+																			MarkDirtyClients((bool)(false), (bool)(true), GlobalContext);
+																			handled = (bool)(true);
+																			success = (bool)(true);
+																			consumed = (bool)(true);
+																			break;
+																		}
+																	}
+																}
+																subIndex = (short)((int)(subIndex) + 1);
+															}
+														}
+													}
+												}
+											}
+											// The inner break only leaves the curve loop, so
+											// success is needed to stop the axis loop as well.
+											if (success)
+											{
+												break;
+											}
+										}
+										index = (short)((int)(index) + 1);
+									}
+								}
+							}
+						}
+						// A release ends the drag. Only the release that follows a press setting
+						// AutoScale is handled.
+						if (eventType == ctx.Cmpvisuhandler.EventKind.MouseUp)
+						{
+							if (ChartState.AutoScale)
+							{
+								ChartState.AutoScale = (bool)(false);
+								handled = (bool)(true);
+								if (Rotation == 1 & ChartState.IsCustom)
+								{
+									// A selection narrower or shorter than abgk in either
+									// direction is dropped instead of applied.
+									if ((short)System.Math.Abs(ChartState.PaddingRight - ChartState.PaddingLeft) < ctx.Visuelemxychart.ChartDiagnosticInfo.Precision | (short)System.Math.Abs(ChartState.PaddingBottom - ChartState.PaddingTop) < ctx.Visuelemxychart.ChartDiagnosticInfo.Precision)
+									{
+										ChartState.IsCustom = (bool)(false);
+										EnablePan = (bool)(true);
+										ClearDirtyFlags(GlobalContext);
+									}
+								}
+								// If the selection was dropped above, IsCustom is now false, so
+								// this branch resets the layout and cursor state instead.
+								if (Rotation == 1 & ChartState.IsCustom)
+								{
+									ChartState.IsCustom = (bool)(false);
+									ChartState.ShowAxisLabels = (bool)(true);
+								}
+								else
+								{
+									ResetLayout(ChartState, GlobalContext);
+									ResetCursorState(ChartState, GlobalContext);
+									if (EnablePan)
+									{
+										EnablePan = (bool)(false);
+										MarkDirtyClients((bool)(false), (bool)(true), GlobalContext);
+									}
+								}
+							}
+						}
+						// DefaultClient keeps the Data of the last client that pressed. A change of client
+						// on an unconsumed press forces a redraw.
+						if (!consumed & eventType == ctx.Cmpvisuhandler.EventKind.MouseDown)
+						{
+							if ((object)DefaultClient == ctx.Visuelembase.Constants2.NullObject)
+							{
+								DefaultClient = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(Data);
+							}
+							else
+							{
+								if ((object)DefaultClient != (object)Data)
+								{
+									DefaultClient = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(Data);
+									ChartState.NeedsRedraw = (bool)(true);
+								}
+							}
+						}
+						if (consumed & eventType == ctx.Cmpvisuhandler.EventKind.MouseDown)
+						{
+							DefaultClient = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(Data);
+						}
+					}
+				}
+			}
+			if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
+			{
+				// Layout actions run once per event, after all state above has been updated.
+				if (action == actionUpdate)
+				{
+					UpdateAxisLayout(GlobalContext);
+					ChartState.IsFrozen = (bool)(true);
+					UpdateChartValues(GlobalContext);
+				}
+				else
+				{
+					if (action == actionAlign)
+					{
+						AlignLinkedCurves(GlobalContext);
+						ChartState.IsVisible = (bool)(true);
+					}
+				}
+			}
+			// kiy is called with the chart's own result before the fallback below may change
+			// handled.
+			ctx.Visuelembase.EndInputHandling(handled, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, this, GlobalContext);
+			if (!handled)
+			{
+				if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
+				{
+					if ((object)InputsAlias != ctx.Visuelembase.Constants2.NullObject)
+					{
+						// A negative InfoIndex disables dispatch to the inputs object. No fallback
+						// is used in that case.
+						if (InfoIndex >= 0)
+						{
+							handled = (bool)(inputs.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, this, InfoIndex, GlobalContext));
+						}
+					}
+					else
+					{
+						handled = (bool)(ctx.Visuelembase.Gv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, Owner, GlobalContext));
+					}
+				}
+			}
+			return handled;
+		}
+
+		/// <summary>
+		/// Benachrichtigt den Client-Manager über dieses Element.
+		/// </summary>
+		/// <returns>Zurückgegebene Werte: false</returns>
+		public virtual bool NotifyChanged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext globals = (__GlobalContext)GlobalContext;
+			// Deklaration der Rückgabevariablen
+			bool result = false;
+			// Deklaration der internen Variablen;
+			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
+			XYChartElement self = this;
+			element = self;
+			// The client manager is notified only when this element is not already the one
+			// registered in the input data, so repeated calls do not register it twice.
+			if ((self != null) && (object)Data.InputData.Animation.Element != (object)element)
+			{
+				globals.Visuelembase.Ct.aac.acz(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)element, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Prüft ob das gegebene Anzeigesegment im Zeichenbereich liegt.
+		/// </summary>
+		/// <param name="segment">zu prüfendes Anzeigesegment</param>
+		/// <returns>Wahr, wenn das Anzeigesegment im Zeichenbereich ist bzw. Falsch bei Fehler oder wenn das Anzeigesegment ganz oder teilweise außerhalb des Zeichenbereichs ist.
+		/// Zurückgegebene Werte: false, true</returns>
+		public virtual bool IsWithinBounds(ItemList2 segment, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			// Work is done on a deep copy of the segment list, so the caller's list is left
+			// unchanged.
+			__GlobalContext globals = (__GlobalContext)GlobalContext;
+			segment = segment.__getDeepCopy(globals) as ItemList2;
+			// Deklaration der Rückgabevariablen
+			bool result = false;
+			// Deklaration der internen Variablen;
+			bool inside = false;
+			ChildSlots area = new ChildSlots(GlobalContext);
+			short index = (short)0;
+			globals.Visuelembase.SetRectangleCorners(ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, area, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			// An empty segment list counts as inside. The first item that lies outside the area
+			// ends the check.
+			inside = true;
+			index = (short)0;
+			while ( ! (index > segment.Level - 1))
+			{
+				if ( ! globals.Visuelembase.IsPointInRegion(segment.Items[(int)index].Origin, area, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
+				{
+					inside = false;
+					break;
+				}
+				index = (short)(index + 1);
+			}
+			result = inside;
+			return result;
+		}
+
+		/// <summary>
+		/// The axis index runs through AxisCount inclusive. The current limits are always copied
+		/// into the tick fields, and into the label fields only while EnableZoom is false.
+		/// </summary>
+		public virtual  void SnapshotAxisRanges(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+			__GlobalContext ctx = (__GlobalContext)GlobalContext;
+			
+			short axisIndex = (short)(0);
+			XyChartAxisWorkingData axis = (XyChartAxisWorkingData)(null);
+		
+			{
+				axisIndex = (short)(0);
+				for (;;)
+				{
+					if (axisIndex > AxisCount) break;
+					{
+						axis = (XyChartAxisWorkingData)(DataProvider.GetPntWorkingDataAxis(axisIndex, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+						if ((object)axis != ctx.Visuelembase.Constants2.NullObject)
+						{
+							axis.TickLength = (float)((float)(axis.MinLimit));
+							axis.TickSpacing = (float)((float)(axis.MaxLimit));
+							if (!EnableZoom)
+							{
+								axis.LabelOffset = (float)((float)(axis.MinLimit));
+								axis.LabelSpacing = (float)((float)(axis.MaxLimit));
+							}
+						}
+					}
+					axisIndex = (short)((int)(axisIndex) + 1);
+				}
+			}
+			ShowAxes = (bool)(true);
+		}
 	}
 }
