@@ -123,8 +123,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      // Only enabled curves whose CurveId differs from the cached value count as
                      // changed. The cache is updated so the same difference is not reported again
                      // next cycle.
-                     if ( curve.Enabled & !(curve.VisuData.zsb==ChartState.SeriesSettings[curveIndex].CurveId) ) {
-                        ChartState.SeriesSettings[curveIndex].CurveId = curve.VisuData.zsb&65535;
+                     if ( curve.Enabled & !(curve.VisuData.Id==ChartState.SeriesSettings[curveIndex].CurveId) ) {
+                        ChartState.SeriesSettings[curveIndex].CurveId = curve.VisuData.Id&65535;
                         ChartState.SeriesSettings[curveIndex].IsVisible = true;
                         curvesChanged = true;
                      }
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       curve = null;
       curve = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve( curveIndex, GlobalContext );
       if ( !ReferenceEquals(curve,ctx.Visuelembase.Constants2.NullObject) ) {
-         if ( curve.Enabled & (curve.VisuData.aahb==0|curve.VisuData.aahb==1|curve.VisuData.aahb==2) ) {
+         if ( curve.Enabled & (curve.VisuData.ChartType==0|curve.VisuData.ChartType==1|curve.VisuData.ChartType==2) ) {
             if ( curve.VisuData.aahz==1 ) {
                startSegment = (short)(curve.SampleCount-1);
             }
@@ -361,11 +361,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                   segment = GetCurveSegment( curveIndex, segmentIndex, GlobalContext );
                   values = segment.Values;
                   if ( !ReferenceEquals(values,ctx.Visuelembase.Constants2.NullObject) ) {
-                     lineStyle = NormalizeMode( curve.VisuData.rkj, GlobalContext );
+                     lineStyle = NormalizeMode( curve.VisuData.LineStyle, GlobalContext );
                      lineWidth = curve.VisuData.LineWidth;
                      color = curve.MinX&4294967295;
-                     if ( curve.VisuData.aahb==0 ) {
-                        if ( curve.VisuData.Rhn==0 ) {
+                     if ( curve.VisuData.ChartType==0 ) {
+                        if ( curve.VisuData.LineType==0 ) {
                            if ( !ctx.Visuelembase.Commands.IsRunning ) {
                               valueIndex = 0;
                               pointIndex = 0;
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
 
                         // The step is drawn horizontal first: from (x0,y0) to (x1,y0), then to
                         // (x1,y1).
-                        if ( curve.VisuData.Rhn==1 ) {
+                        if ( curve.VisuData.LineType==1 ) {
                            if ( !ctx.Visuelembase.Commands.IsRunning ) {
                               valueIndex = 0;
                               pointIndex = 0;
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
 
                         // The step is drawn vertical first: from (x0,y0) to (x0,y1), then to
                         // (x1,y1).
-                        if ( curve.VisuData.Rhn==2 ) {
+                        if ( curve.VisuData.LineType==2 ) {
                            if ( !ctx.Visuelembase.Commands.IsRunning ) {
                               valueIndex = 0;
                               pointIndex = 0;
@@ -440,13 +440,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                            }
                         }
 
-                        if ( curve.VisuData.Rhn==3|!(curve.VisuData.aahi==0) ) {
+                        if ( curve.VisuData.LineType==3|!(curve.VisuData.PointStyle==0) ) {
                            DrawPoints( paint, curve, values, pointCount, color, fullRedraw, GlobalContext );
                         }
                      }
 
-                     if ( curve.VisuData.aahb==1 ) {
-                        if ( curve.VisuData.aahm==1 ) {
+                     if ( curve.VisuData.ChartType==1 ) {
+                        if ( curve.VisuData.BarType==1 ) {
                            lineStyle = NormalizeMode( 0, GlobalContext );
                            valueIndex = 0;
                            pointIndex = 0;
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                            }
                         }
 
-                        if ( curve.VisuData.aahm==0 ) {
+                        if ( curve.VisuData.BarType==0 ) {
                            lineStyle = NormalizeMode( 0, GlobalContext );
                            // The bar half-width is half the line width but at least 2. For
                            // example, a width of 3 gives 1, which is raised to 2, so the bar spans

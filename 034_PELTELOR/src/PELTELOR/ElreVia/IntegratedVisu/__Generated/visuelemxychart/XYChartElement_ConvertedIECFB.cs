@@ -689,7 +689,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 			{
 				if (!(ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint.Y == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint.Y == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint.X == -1) & !(ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint.X == -1))
 				{
-					lineMode = (short)NormalizeMode(axisData.VisuSettings.Levels[i - 1].rkj,GlobalContext);
+					lineMode = (short)NormalizeMode(axisData.VisuSettings.Levels[i - 1].LineStyle,GlobalContext);
 					__gctx.Visufplot.DrawLine(context,ChartState.AxisSettings[axisIndex].Series[i - 1].MinPoint,ChartState.AxisSettings[axisIndex].Series[i - 1].MaxPoint,ChartState.AxisSettings[axisIndex].Series[i - 1].Ordinal,ChartState.AxisSettings[axisIndex].Series[i - 1].Width,lineMode,active,GlobalContext);
 					// The child element is painted only when that level has a positive count.
 					if (ChartState.AxisSettings[axisIndex].Points[i - 1].Width > 0)
