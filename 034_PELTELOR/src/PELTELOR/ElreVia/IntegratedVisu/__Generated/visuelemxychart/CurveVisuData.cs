@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			FillingType = 1;
 			ColorFill = (int)(__globalContext.Visufplot.ColorPalette.NoColor);
 			// The cast to short truncates if the context value exceeds the short range.
-			FillTransparent = (short)(__globalContext.Visufplot.ColorPalette.tbc);
+			FillTransparent = (short)(__globalContext.Visufplot.ColorPalette.DefaultFillTransparency);
 			FillGradient = new XyChartGradientSettings(GlobalContext);
 			Priority = 0;
 			Visible = 0;

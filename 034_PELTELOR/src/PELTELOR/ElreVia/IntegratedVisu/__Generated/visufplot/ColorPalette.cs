@@ -94,6 +94,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 
     public int DefaultAxisBackground;
 
+    /// <summary>
+    /// The alpha byte that a curve's filling starts with (CurveVisuData.FillTransparent; the other versions' tbc and
+    /// rcq). No line gives it a value: this build's own is opaque, as ChartStyle's background starts.
+    /// </summary>
+    public int DefaultFillTransparency;
+
     public ColorPalette(IGlobalContext GlobalContext)
     {
       // -1 is the value used for "no colour".
@@ -137,6 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       this.DefaultMarker = 255;
       this.DefaultBackground = 16777215;
       this.DefaultAxisBackground = 15790320;
+      this.DefaultFillTransparency = 255;
     }
     
     public void __Init(IGlobalContext GlobalContext)
