@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								}
 								if (!(axis.GridDescriptor == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].IsAutoScale)
 								{
-									axis.GridDescriptor.SetHandler(ChartState.AxisSettings[i].ElementBase, GlobalContext);
+									axis.GridDescriptor.SetBaseElement(ChartState.AxisSettings[i].ElementBase, GlobalContext);
 								}
 								j = 1;
 								// Label slots are numbered from 1 to MinWidth and stored at j - 1.
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								{
 									if (!(axis.SeriesHolders[j - 1].SeriesRef == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[i].Series[j - 1].IsVisible)
 									{
-										axis.SeriesHolders[j - 1].SeriesRef.SetHandler(ChartState.AxisSettings[i].Series[j - 1].ElementBase, GlobalContext);
+										axis.SeriesHolders[j - 1].SeriesRef.SetBaseElement(ChartState.AxisSettings[i].Series[j - 1].ElementBase, GlobalContext);
 									}
 									j = (short)(j + 1);
 								}

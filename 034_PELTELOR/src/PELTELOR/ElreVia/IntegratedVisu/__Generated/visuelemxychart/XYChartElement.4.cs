@@ -661,12 +661,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          axis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
          if ( !ReferenceEquals(axis,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( axis.IsEnabled ) {
-               area = axis.CurrentPlotSettings.zwr( 0, GlobalContext );
+               area = axis.CurrentPlotSettings.GetEventHandler( 0, GlobalContext );
                paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
                axis.CurrentPlotSettings.Paint( paint, recalculated, GlobalContext );
                if ( axis.VisuSettings.Position!=0 ) {
                   if ( ChartState.AxisSettings[axisIndex].MainPoint.Width>0 ) {
-                     gridSlots = axis.GridDescriptor.zwr( GlobalContext );
+                     gridSlots = axis.GridDescriptor.GetBaseElement( GlobalContext );
                      paint = Plot.BeginDrawingFromElement( gridSlots, GlobalContext );
                      axis.GridDescriptor.Paint( paint, recalculated, GlobalContext );
                   }
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          axis = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis( axisIndex, GlobalContext );
          if ( !ReferenceEquals(axis,ctx.Visuelembase.Constants2.NullObject) ) {
             if ( axis.IsEnabled ) {
-               area = axis.CurrentPlotSettings.zwr( 0, GlobalContext );
+               area = axis.CurrentPlotSettings.GetEventHandler( 0, GlobalContext );
                paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
                PaintAxisCurves( paint, axisIndex, recalculated, GlobalContext );
             }

@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           plotElement.SetStyle(backgroundMode, axisData.Offset, axisData.TextStyle, GlobalContext);
           plotElement.SetColor(0, axisData.Ordinal, GlobalContext);
           plotElement.SetColor(1, axisData.Ordinal, GlobalContext);
-          paintContext = this.Plot.tur(plotElement.GetEventHandler(0, GlobalContext), GlobalContext);
+          paintContext = this.Plot.BeginDrawingFromHandler(plotElement.GetEventHandler(0, GlobalContext), GlobalContext);
           if ((stateElement = plotElement as PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuElementState) != null) {
             locked = stateElement.IsLocked(GlobalContext);
           }

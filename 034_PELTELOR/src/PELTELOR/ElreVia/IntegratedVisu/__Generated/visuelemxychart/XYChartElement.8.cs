@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								this.LayoutChartAxis(bounds, this.ActiveAxisIndex, false, GlobalContext);
 								axis.IsEnabled = false;
 								axis.IsActive = false;
-								viewport = axis.CurrentPlotSettings.zwh(GlobalContext);
+								viewport = axis.CurrentPlotSettings.GetElementHandle(GlobalContext);
 								if ((viewport.GridStep != globals.Visufplot.PlotConstants.UnsetSentinel))
 								{
 									// If the measured grid step reaches the current reservation,

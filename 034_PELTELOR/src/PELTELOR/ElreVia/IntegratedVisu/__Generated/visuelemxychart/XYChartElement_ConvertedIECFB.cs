@@ -694,7 +694,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 					// The child element is painted only when that level has a positive count.
 					if (ChartState.AxisSettings[axisIndex].Points[i - 1].Width > 0)
 					{
-						slots = axisData.SeriesHolders[i - 1].SeriesRef.zwr(GlobalContext);
+						slots = axisData.SeriesHolders[i - 1].SeriesRef.GetBaseElement(GlobalContext);
 						paintContext = Plot.BeginDrawingFromElement(slots,GlobalContext);
 						axisData.SeriesHolders[i - 1].SeriesRef.Paint(paintContext,active,GlobalContext);
 					}
