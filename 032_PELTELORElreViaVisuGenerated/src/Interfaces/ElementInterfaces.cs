@@ -14,12 +14,28 @@ namespace PELTELOR.ElreVia.VisuGenerated
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IClientManager2 { }
-    public interface IClientManager3 { }
-    public interface IClientManager4 { }
-    public interface IClientManager5 { }
-    /// <summary>What VisuClientManager implements; its callers cast it to IClientManager for the iteration.</summary>
-    public interface IClientManager6 : IClientManager { }
+    /// <summary>The client manager's listener registration and memory release (XYChartElement, TextEditorElement call them).</summary>
+    public interface IClientManager2 : IClientManager
+    {
+        bool AddClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void RemoveClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FreeMemoryForClient(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FreeMemoryForVisualElement(IVisualElementIEC visualElement, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IClientManager3 : IClientManager2 { }
+    /// <summary>The client manager's report of a client's changed size (__GlobalContext.3's edit box result).</summary>
+    public interface IClientManager4 : IClientManager3
+    {
+        bool ClientSizeChanged(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>The client manager's per element and client memory (XYChartElement's curve buffers, TextFieldElement's offsets).</summary>
+    public interface IClientManager5 : IClientManager4
+    {
+        object AllocateMemory2(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, long typeCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>What VisuClientManager implements, each version of the interface extending the one before (__GlobalContext.3 hands a 5 on as a 4).</summary>
+    public interface IClientManager6 : IClientManager5 { }
     public interface IClientManagerListener { }
     /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>
     public interface IComplexElementCall
