@@ -398,13 +398,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 							// Text flags 1 | 4, which gives 5.
 							flags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)) & 4294967295L;
-							// The label text Glyphs is passed in and read back after Deactivate,
+							// The label text Glyphs is passed in and read back after Release,
 							// so ChartState keeps whatever value the text helper leaves in it.
-							workingData.SeriesHolders[(int)level - 1].Series.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs;
-							workingData.SeriesHolders[(int)level - 1].Series.qoo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
-							workingData.SeriesHolders[(int)level - 1].Series.zzz = (long)flags;
-							workingData.SeriesHolders[(int)level - 1].Series.Deactivate(GlobalContext);
-							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs = workingData.SeriesHolders[(int)level - 1].Series.aagp;
+							workingData.SeriesHolders[(int)level - 1].Series.Text = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs;
+							workingData.SeriesHolders[(int)level - 1].Series.Style = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
+							workingData.SeriesHolders[(int)level - 1].Series.Flags = (long)flags;
+							workingData.SeriesHolders[(int)level - 1].Series.Release(GlobalContext);
+							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs = workingData.SeriesHolders[(int)level - 1].Series.Text;
 							labelText = workingData.SeriesHolders[(int)level - 1].SeriesRef;
 							if (!(labelText == globals.Visuelembase.Constants2.NullObject)) {
 								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].Timestamp, GlobalContext);

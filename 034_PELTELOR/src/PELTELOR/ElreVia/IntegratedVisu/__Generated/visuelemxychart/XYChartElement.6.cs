@@ -248,13 +248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else {
               plotFlags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) & 4294967295L;
             }
-            axisData.GridLabel.aagp = this.ChartState.AxisSettings[axisIndex].MainPoint.Glyphs;
-            axisData.GridLabel.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
-            axisData.GridLabel.zzz = plotFlags;
-            // Glyphs is handed to GridLabel, and whatever value GridLabel holds after Deactivate is written
+            axisData.GridLabel.Text = this.ChartState.AxisSettings[axisIndex].MainPoint.Glyphs;
+            axisData.GridLabel.Style = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
+            axisData.GridLabel.Flags = plotFlags;
+            // Glyphs is handed to GridLabel, and whatever value GridLabel holds after Release is written
             // back, so the call may update it.
-            axisData.GridLabel.Deactivate(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].MainPoint.Glyphs = axisData.GridLabel.aagp;
+            axisData.GridLabel.Release(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].MainPoint.Glyphs = axisData.GridLabel.Text;
             labelElement = axisData.GridDescriptor;
             if (!(labelElement == globals.Visuelembase.Constants2.NullObject)) {
               labelRotated = false;
