@@ -14,8 +14,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    /// <summary>The client manager's listeners and per-element client memory, as the text editor,
-    /// text field and XY chart call them through this cast.</summary>
+    /// <summary>The client manager's listener registration and memory release (XYChartElement, TextEditorElement call them).</summary>
     public interface IClientManager2 : IClientManager
     {
         bool AddClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -24,14 +23,18 @@ namespace PELTELOR.ElreVia.VisuGenerated
         bool FreeMemoryForVisualElement(IVisualElementIEC visualElement, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IClientManager3 : IClientManager2 { }
-    public interface IClientManager4 : IClientManager3 { }
-    /// <summary>Typed client memory of an element (the text field's cursor buffer), as its callers call it through this cast.</summary>
+    /// <summary>The client manager's report of a client's changed size (__GlobalContext.3's edit box result).</summary>
+    public interface IClientManager4 : IClientManager3
+    {
+        bool ClientSizeChanged(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>The client manager's per element and client memory (XYChartElement's curve buffers, TextFieldElement's offsets).</summary>
     public interface IClientManager5 : IClientManager4
     {
-        bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         object AllocateMemory2(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, long typeCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    /// <summary>What VisuClientManager implements; its callers cast it to IClientManager for the iteration.</summary>
+    /// <summary>What VisuClientManager implements, each version of the interface extending the one before (__GlobalContext.3 hands a 5 on as a 4).</summary>
     public interface IClientManager6 : IClientManager5 { }
     public interface IClientManagerListener { }
     /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>
@@ -160,16 +163,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long[] GetUsedLINTTextids(string textList);
     }
-    /// <summary>
-    /// The host's text measurer that the alarm table hands its cell texts to (AlarmElement, through its call
-    /// parameter's StringApproxMeasurer, and __GlobalContext's MeasureStringApproximately/MeasureRepresentativeCharacters).
-    /// </summary>
-    public interface IStringApproxMeasurer
-    {
-        char[] MeasureStringApproximately(short[] characterWidths, char[] text, short fontSize, string fontName, short fontHeight, long fontStyle, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper width, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper height, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void MeasureRepresentativeCharacters(short[] characterWidths, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool FinishMeasureRepresentativeCharacters(short[] characterWidths, IVisuStructEvent inputEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-    }
+    public interface IStringApproxMeasurer { }
     public interface IStringApproxMeasurer2 { }
     public interface ISysTimeDate4 { }
     public interface IVisu_EditboxInput2 { }

@@ -240,10 +240,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// swapped below.
 								if (((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].LabelRotation == 270)) {
 									rotated = true;
-									lineHeight = (short)Data.GlobalData.ChartMath.auv(lineHeight,GlobalContext);
-									charWidth = (short)Data.GlobalData.ChartMath.auu(charWidth,GlobalContext);
-									lineHeight = (short)Data.GlobalData.ChartMath.cgf(lineHeight,GlobalContext);
-									charWidth = (short)Data.GlobalData.ChartMath.bzj(charWidth,GlobalContext);
+									lineHeight = (short)Data.GlobalData.ChartMath.ForwardIndex(lineHeight,GlobalContext);
+									charWidth = (short)Data.GlobalData.ChartMath.ForwardCount(charWidth,GlobalContext);
+									lineHeight = (short)Data.GlobalData.ChartMath.ForwardCode(lineHeight,GlobalContext);
+									charWidth = (short)Data.GlobalData.ChartMath.ForwardLimit(charWidth,GlobalContext);
 								}
 							}
 							// Label length is charWidth * (1 + Row). Example: charWidth 7 and Row
@@ -392,19 +392,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if (visible) {
 							// The level font is used unless its face name is empty; then the font
 							// of the current axis style is used instead.
-							font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].rg.__getDeepCopy(GlobalContext);
+							font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Font.__getDeepCopy(GlobalContext);
 							if (font.FaceName.Equals((object)"")) {
 								font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)this.AxisStyles[(int)this.AxisStyleIndex].__getDeepCopy(GlobalContext);
 							}
 							// Text flags 1 | 4, which gives 5.
 							flags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4)) & 4294967295L;
-							// The cached text id oyd is passed in and read back after Deactivate,
+							// The label text Glyphs is passed in and read back after Release,
 							// so ChartState keeps whatever value the text helper leaves in it.
-							workingData.SeriesHolders[(int)level - 1].Series.aagp = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd;
-							workingData.SeriesHolders[(int)level - 1].Series.qoo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
-							workingData.SeriesHolders[(int)level - 1].Series.zzz = (long)flags;
-							workingData.SeriesHolders[(int)level - 1].Series.Deactivate(GlobalContext);
-							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].oyd = workingData.SeriesHolders[(int)level - 1].Series.aagp;
+							workingData.SeriesHolders[(int)level - 1].Series.Text = this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs;
+							workingData.SeriesHolders[(int)level - 1].Series.Style = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
+							workingData.SeriesHolders[(int)level - 1].Series.Flags = (long)flags;
+							workingData.SeriesHolders[(int)level - 1].Series.Release(GlobalContext);
+							this.ChartState.AxisSettings[(int)axisIndex].Points[(int)level - 1].Glyphs = workingData.SeriesHolders[(int)level - 1].Series.Text;
 							labelText = workingData.SeriesHolders[(int)level - 1].SeriesRef;
 							if (!(labelText == globals.Visuelembase.Constants2.NullObject)) {
 								labelText.SetColor((short)1, this.ChartState.AxisSettings[(int)axisIndex].Series[(int)level - 1].Timestamp, GlobalContext);

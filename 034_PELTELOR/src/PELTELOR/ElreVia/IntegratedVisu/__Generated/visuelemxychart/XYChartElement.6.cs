@@ -248,13 +248,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else {
               plotFlags = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(1) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) & 4294967295L;
             }
-            axisData.GridLabel.aagp = this.ChartState.AxisSettings[axisIndex].MainPoint.oyd;
-            axisData.GridLabel.ConfigBlock = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
-            axisData.GridLabel.zzz = plotFlags;
-            // oyd is handed to GridLabel, and whatever value GridLabel holds after Deactivate is written
+            axisData.GridLabel.Text = this.ChartState.AxisSettings[axisIndex].MainPoint.Glyphs;
+            axisData.GridLabel.Style = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)font.__getDeepCopy(GlobalContext);
+            axisData.GridLabel.Flags = plotFlags;
+            // Glyphs is handed to GridLabel, and whatever value GridLabel holds after Release is written
             // back, so the call may update it.
-            axisData.GridLabel.Deactivate(GlobalContext);
-            this.ChartState.AxisSettings[axisIndex].MainPoint.oyd = axisData.GridLabel.aagp;
+            axisData.GridLabel.Release(GlobalContext);
+            this.ChartState.AxisSettings[axisIndex].MainPoint.Glyphs = axisData.GridLabel.Text;
             labelElement = axisData.GridDescriptor;
             if (!(labelElement == globals.Visuelembase.Constants2.NullObject)) {
               labelRotated = false;
@@ -287,10 +287,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               // spacing is labelHeight/4 clamped to 2..4. For an upright label it is clamped to
               // 1..2. For example, a height of 12 gives 3 when rotated and 2 when upright.
               if (labelRotated) {
-                labelWidth = Data.GlobalData.ChartMath.auv(labelWidth, GlobalContext);
-                labelHeight = Data.GlobalData.ChartMath.auu(labelHeight, GlobalContext);
-                labelWidth = Data.GlobalData.ChartMath.cgf(labelWidth, GlobalContext);
-                labelHeight = Data.GlobalData.ChartMath.bzj(labelHeight, GlobalContext);
+                labelWidth = Data.GlobalData.ChartMath.ForwardIndex(labelWidth, GlobalContext);
+                labelHeight = Data.GlobalData.ChartMath.ForwardCount(labelHeight, GlobalContext);
+                labelWidth = Data.GlobalData.ChartMath.ForwardCode(labelWidth, GlobalContext);
+                labelHeight = Data.GlobalData.ChartMath.ForwardLimit(labelHeight, GlobalContext);
                 extent = (short)(labelHeight / 4);
                 if (extent < 2) {
                   extent = (short)2;
@@ -485,7 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           plotElement.SetStyle(backgroundMode, axisData.Offset, axisData.TextStyle, GlobalContext);
           plotElement.SetColor(0, axisData.Ordinal, GlobalContext);
           plotElement.SetColor(1, axisData.Ordinal, GlobalContext);
-          paintContext = this.Plot.tur(plotElement.GetEventHandler(0, GlobalContext), GlobalContext);
+          paintContext = this.Plot.BeginDrawingFromHandler(plotElement.GetEventHandler(0, GlobalContext), GlobalContext);
           if ((stateElement = plotElement as PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuElementState) != null) {
             locked = stateElement.IsLocked(GlobalContext);
           }
@@ -723,7 +723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
           }
           else {
-            this.ChartState.zqa = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scaleRect.__getDeepCopy(GlobalContext);
+            this.ChartState.TitleHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)scaleRect.__getDeepCopy(GlobalContext);
           }
           // An axis at Position 0 gives back all the space it recorded and hides its plot element,
           // so it occupies no room.

@@ -246,7 +246,7 @@ using System.Drawing;
                 points[3].Y = points[2].Y;
                 // The colour part and the expanded byte are ORed together, and the result is
                 // masked to 32 bits so the value stays in DWORD range.
-                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcl) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
+                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.DefaultForeground) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
                 __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
                 // The short casts wrap silently. A padding at the short limit would wrap instead
@@ -259,7 +259,7 @@ using System.Drawing;
                 points[1].Y = points[0].Y;
                 points[3].X = points[0].X;
                 points[3].Y = points[2].Y;
-                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.mcm) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
+                dwColor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(__applContext.Visufplot.ColorPalette.DefaultMarker) | this.ExpandByteToDword(__applContext.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext))
                             & 4294967295L);
                 __applContext.Visufplot.DrawPolygon(context, points, 4, dwColor, 1, 1, invalidate, GlobalContext);
             }
@@ -557,7 +557,7 @@ using System.Drawing;
                     // error code not matched below.
                     messageId = __applContext.Visuelemxychart.MessageIds.MessageId01;
                     info.__MOVE(__GlobalContext.SpaceText);
-                    if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abge))
+                    if ((this.CallData.Error == __applContext.Visuelemxychart.ElementCallErrors.InvalidCallType))
                     {
                         // For this error the call type number becomes the detail text. For the
                         // next error the curve number becomes the detail text.
@@ -566,14 +566,14 @@ using System.Drawing;
                     }
                     else
                     {
-                        if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abgf))
+                        if ((this.CallData.Error == __applContext.Visuelemxychart.ElementCallErrors.InvalidCurve))
                         {
                             messageId = __applContext.Visuelemxychart.MessageIds.MessageId20;
                             info.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.CallData.Curve));
                         }
                         else
                         {
-                            if ((this.CallData.Error == __applContext.Visuelemxychart.abgc.abgh))
+                            if ((this.CallData.Error == __applContext.Visuelemxychart.ElementCallErrors.InvalidCurveData))
                             {
                                 // This error uses the same message as the curve error but keeps
                                 // the space as detail text.
