@@ -99,9 +99,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// An element's step of the focus search (old name Ctn, the ComputeHitMask of the elements without children
 			/// of their own), the leaf form of the frames' and TabControlElement's lines: a request (StatusNine) hits the
 			/// element where the path names it at this level and ends there; a release (StatusSixteen) where it comes
-			/// from the element itself; a move where the element is not the one focused on this path (StatesEqual) and
-			/// takes its input itself (ShouldRedraw, as the frames test it). A hit is recorded with SetFocusedElement
-			/// on the element's surrounding rectangle; otherwise LevelOne, the search goes on.
+			/// from the element's owner (FrameVisualElement's caller == Owner); a move where the element is not the one
+			/// focused on this path (StatesEqual). As the frames, a hit counts only where the element takes its input
+			/// itself (ShouldRedraw &amp; the hit, for every command). A hit is recorded with SetFocusedElement on the
+			/// element's surrounding rectangle; otherwise LevelOne, the search goes on.
 			/// </summary>
 			public long Ctn(ClientData2 clientData, VisualElementState currentState, VisualElementState candidateState, long direction, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC sourceElement, short elementIndex, short elementId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
@@ -112,14 +113,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				else if (direction == Constants.StatusSixteen)
 				{
-					hit = (object) sourceElement == (object) element;
+					visuelembase.VisualElement2 owned = element as visuelembase.VisualElement2;
+					hit = owned != null && (object) sourceElement == (object) owned.Owner;
 				}
 				else
 				{
-					IElementLayoutHandler handler = element as IElementLayoutHandler;
-					hit = !StatesEqual(currentState, candidateState, elementIndex, elementId, level, GlobalContext) && handler != null && handler.ShouldRedraw(GlobalContext);
+					hit = !StatesEqual(currentState, candidateState, elementIndex, elementId, level, GlobalContext);
 				}
-				if (!hit)
+				IElementLayoutHandler handler = element as IElementLayoutHandler;
+				if (!hit || handler == null || !handler.ShouldRedraw(GlobalContext))
 				{
 					return Constants.LevelOne & 4294967295L;
 				}
@@ -158,13 +160,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The client, event and element of the last input handling reported handled (BeginInputHandling,
-			/// EndInputHandling); Gv consumes the event reported.
+			/// The event last reported handled, for each client (BeginInputHandling, EndInputHandling); Gv consumes it.
+			/// A report lives only as long as its event: the next event seen for the client (in EndInputHandling or
+			/// Gv) drops it, so it cannot consume a later event.
 			/// </summary>
-			public ClientData2 InputClient;
-			public cmpvisuhandler.VisuEvent InputEvent;
-			public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC InputElement;
-			public bool InputReported;
+			public System.Collections.Generic.Dictionary<ClientData2, cmpvisuhandler.VisuEvent> InputReports = new System.Collections.Generic.Dictionary<ClientData2, cmpvisuhandler.VisuEvent>();
 
 			/// <summary>
 			/// Opens an element's handling of an event for a client (old name mth): MeterElement9, SliderElement,
@@ -173,26 +173,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// </summary>
 			public void BeginInputHandling(ClientData2 clientData, IGlobalContext GlobalContext)
 			{
-				InputClient = clientData;
-				InputEvent = null;
-				InputElement = null;
-				InputReported = false;
+				if ((object) clientData != Constants2.NullObject)
+				{
+					InputReports.Remove(clientData);
+				}
 			}
 
 			/// <summary>
 			/// Reports the result of an element's handling of an event (old name kiy), with or without the bracket's
-			/// opening: a handled event is kept as the one reported, with its client and the element. The callers report
+			/// opening: a handled event is kept as the one reported for its client (another event for the client drops
+			/// an earlier report first). The callers report
 			/// at most once (CamDisplayerElement and PathElement3D hand "handled &amp; !notified", DateTimeElement4.6 ORs the
 			/// returned flag into the one that it hands next), so the result is whether it reported.
 			/// </summary>
 			public bool EndInputHandling(bool handled, cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
-				if (handled)
+				cmpvisuhandler.VisuEvent reported;
+				if ((object) clientData != Constants2.NullObject && InputReports.TryGetValue(clientData, out reported) && (object) reported != (object) visuEvent)
 				{
-					InputClient = clientData;
-					InputEvent = visuEvent;
-					InputElement = element;
-					InputReported = true;
+					InputReports.Remove(clientData);
+				}
+				if (handled && (object) clientData != Constants2.NullObject)
+				{
+					InputReports[clientData] = visuEvent;
 				}
 				return handled;
 			}
@@ -201,19 +204,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// The elements' default input handling (old name Gv), for an element without an input, or whose input defers to
 			/// it (GetElementInfo reports Fg.ali: ImageElement, VisuElementMisc). An event that the element's own handling
 			/// reported for this client is consumed: SliderElement returns Gv's result after it reported its press and
-			/// release. Else a pointer move over the element registers it in the client's pointer register (InputData.Timers,
-			/// whose CurrentElement's tooltip the client shows), as VisuFbInputBase2.DispatchMouseEvent registers an element
-			/// with an input, and is consumed where the element has a tooltip, as its ProcessMouseAction consumes the move.
+			/// release; any other event for the client drops the report. Else a pointer event (exs: down, up, move) over the
+			/// element registers it in the client's pointer register (InputData.Timers.AttachElement, whose CurrentElement's
+			/// tooltip the client shows), as VisuFbInputBase2.DispatchMouseEvent registers an element with an input on every
+			/// exs event, and is consumed where the element has a tooltip.
 			/// </summary>
 			public bool Gv(cmpvisuhandler.VisuEvent visuEvent, ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext)
 			{
-				__GlobalContext context = (__GlobalContext) GlobalContext;
-				if (InputReported && (object) InputClient == (object) clientData && (object) InputEvent == (object) visuEvent)
+				cmpvisuhandler.VisuEvent reported;
+				if ((object) clientData != Constants2.NullObject && InputReports.TryGetValue(clientData, out reported))
 				{
-					InputReported = false;
-					return true;
+					InputReports.Remove(clientData);
+					if ((object) reported == (object) visuEvent)
+					{
+						return true;
+					}
 				}
-				if ((object) element == Constants2.NullObject || (object) clientData == Constants2.NullObject || visuEvent.Source != context.Cmpvisuhandler.EventKind.MouseMove)
+				if ((object) element == Constants2.NullObject || (object) clientData == Constants2.NullObject || !exs(visuEvent, GlobalContext))
 				{
 					return false;
 				}

@@ -12,9 +12,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	/// call when the visualisation is set (een, CallType_0), the display options of one alarm (fyh, CallType_2,
 	/// with DataType_1), then the update's three calls (fyi, fyj, fyk: CallType_3..5; fyh..fyl are the old
 	/// names of CallType_2..10 in AlarmTableConstants' order, een/eeo named before them).
-	/// No line gives the other call types (nju, sxz, uzo..uzx): they are this build's own values, distinct,
-	/// counted on from uzm by the old names' order; the host's element call (this build's stand-in) only
-	/// tells them apart.
+	/// No line gives the other call types (nju, sxz, uzo, uzp, uzq, uzr, uzu, uzx) a value: they are this
+	/// build's own, 11..18 in the order the fields are declared, distinct and outside the call types that
+	/// lines give (0..5 and AlarmTableConstants' CallType_10); the host's element call (this build's
+	/// stand-in) only tells them apart.
 	/// </summary>
 	public class Sxq
 	{
@@ -48,14 +49,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			uzk = 3;
 			uzl = 4;
 			uzm = 5;
-			uzo = 7;
-			uzp = 8;
-			uzq = 9;
-			uzr = 10;
-			uzu = 13;
-			uzx = 16;
-			nju = 17;
-			sxz = 18;
+			uzo = 13;
+			uzp = 14;
+			uzq = 15;
+			uzr = 16;
+			uzu = 17;
+			uzx = 18;
+			nju = 11;
+			sxz = 12;
 			uzy = 0;
 			uzz = 1;
 			vaa = 7;

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					pointerPoint = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 					if (this.Owner.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) pointerPoint, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent focusEvent = evt;
-						this.Data.InputData.Timers.bmh(this.Owner, focusEvent, GlobalContext);
+						this.Data.InputData.Timers.AttachElement(this.Owner, focusEvent, GlobalContext);
 					}
 				}
 				if (this.IsScrollable(GlobalContext)) {

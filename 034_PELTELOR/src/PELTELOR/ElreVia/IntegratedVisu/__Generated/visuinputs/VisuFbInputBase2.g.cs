@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent trackEvent = visuEvent;
-                    clientData.InputData.Timers.bmh(element, trackEvent, GlobalContext);
+                    clientData.InputData.Timers.AttachElement(element, trackEvent, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent checkEvent = visuEvent;
                     bool isEntered = clientData.InputData.Timers.gaz(element, checkEvent, GlobalContext);
                     if (isEntered)

@@ -4,9 +4,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
     /// <summary>
     /// The input library's element info values (the _3S constructor creates this class as its holder Fg;
     /// the PELTELOR constructor did not). ali is the info that an input handler's GetElementInfo compares
-    /// with: equal, the element takes the default handling (Gv) and its input as it comes; other values
-    /// are the host input delegate's own. No line gives ali a value: this build's own, 0, the info that
-    /// VisuFbInputBase.GetElementInfo reports where the host set no input delegate.
+    /// with: equal, the input defers and the default handling (Gv) replaces its result (ImageElement,
+    /// VisualElement2, Hof); other values are the input's own. ali is 1, what the do-nothing input Nop's
+    /// GetElementInfo returns (visuelemswincontrols/VisuElemNop.g.cs, "info = 1"), the one input whose
+    /// info is a fixed value.
     /// </summary>
     public class VisuInputsFgHandler
     {
@@ -17,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         }
         public void __Init(IGlobalContext GlobalContext)
         {
-            this.ali = 0L;
+            this.ali = 1L;
         }
     }
 }
