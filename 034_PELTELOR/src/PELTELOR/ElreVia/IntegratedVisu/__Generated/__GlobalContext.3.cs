@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						clientData.InputData.Bindings.eou(elementEvent, GlobalContext);
 					}
 					
-					// eeo gates both NotifyInputEvent here and the fec call on bni below, so an
+					// exs gates both NotifyInputEvent here and the fec call on bni below, so an
 					// event passes through fea and, if still unhandled, through fec.
 					if (ctxt.Visuelembase.exs(elementEvent, GlobalContext))
 					{

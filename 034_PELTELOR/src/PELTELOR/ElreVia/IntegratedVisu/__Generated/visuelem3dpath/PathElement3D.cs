@@ -1301,7 +1301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 		}
 		
 		/// <summary>
-		/// Passes LastIndex through a wrapper so that Dlh can update it. The new value is written
+		/// Passes LastIndex through a wrapper so that HandleElementInfo can update it. The new value is written
 		/// back for the next call.
 		/// </summary>
 		public override Int16 ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

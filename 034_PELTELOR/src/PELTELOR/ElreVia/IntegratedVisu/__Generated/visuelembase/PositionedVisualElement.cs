@@ -381,8 +381,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// A status from GetElementStatus replaces the result unless it equals Cs.aqd or Cs.zi. The
-    /// default GetElementStatus returns Cs.aqd, so by default the Dlh result stands.
+    /// A status from GetElementStatus replaces the result unless it equals InfoCodeSet.aqd or InfoCodeSet.AccessNone. The
+    /// default GetElementStatus returns InfoCodeSet.aqd, so by default the HandleElementInfo result stands.
     /// </summary>
     public override short ElementInfo(IVisu_StructElementInfo info, IGlobalContext GlobalContext)
     { // Overriden definition
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
       short result = default(short);
       short status = default(short);
-      // LastIndex is passed through a wrapper so Dlh can change it; the new value is written back
+      // LastIndex is passed through a wrapper so HandleElementInfo can change it; the new value is written back
       // right after the call.
       IntWrapper lastIndex = new IntWrapper(LastIndex);
       ShapePoint position = Position;

@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
 
     /// <summary>
-    /// Always returns Cs.aqd here, which never overrides ElementInfo's result.
+    /// Always returns InfoCodeSet.aqd here, which never overrides ElementInfo's result.
     /// </summary>
     public virtual short GetVisibilityState(ElementInfo pInfo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
@@ -543,20 +543,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         short retVal = 0;
 
         short visibilityState = 0;
-        // InfoIndex is passed through a wrapper so that Dlh can change it; the new value is
+        // InfoIndex is passed through a wrapper so that HandleElementInfo can change it; the new value is
         // written back afterwards.
         IntWrapper infoIndex = new IntWrapper(InfoIndex);
         ShapePoint elementBounds = Bounds;
         short infoResult = __Global.Visuelembase.HandleElementInfo((ElementInfo)(object)pInfo, !IsPaintEnabled, false, null, this, infoIndex, elementBounds, GlobalContext);
         InfoIndex = infoIndex.value;
         retVal = infoResult;
-        // Attach handling runs only when the request is the one named by Cs.zd.
+        // Attach handling runs only when the request is the one named by InfoCodeSet.zd.
         if (((ElementInfo)(object)pInfo).RequestedInfo == __Global.Visuelembase.InfoCodeSet.zd)
         {
             OnVisualisationAttached(Visualisation, GlobalContext);
         }
         visibilityState = GetVisibilityState((ElementInfo)(object)pInfo, GlobalContext);
-        // A visibility state other than aqd or zi overrides the result from Dlh.
+        // A visibility state other than aqd or AccessNone overrides the result from HandleElementInfo.
         if (!(visibilityState == __Global.Visuelembase.InfoCodeSet.aqd) && !(visibilityState == __Global.Visuelembase.InfoCodeSet.AccessNone))
         {
             retVal = visibilityState;

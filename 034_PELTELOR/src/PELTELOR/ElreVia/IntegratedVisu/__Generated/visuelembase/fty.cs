@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// <summary>
 		/// Sets up the drawing context for one dialog before it is painted or given input, and fzd
 		/// must follow each call to undo it. Bit 65536 of wa is passed through as the last flag. A
-		/// dialog whose Cs.clz info reports at least 1 uses cli instead of rk.
+		/// dialog whose InfoCodeSet.TypeReference info reports at least 1 uses cli instead of rk.
 		/// </summary>
 		public virtual bool fvu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle og, long agl, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));

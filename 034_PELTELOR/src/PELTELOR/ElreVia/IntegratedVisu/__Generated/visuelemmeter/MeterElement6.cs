@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             IntWrapper indexWrapper = new IntWrapper(ClientIndex);
             visuelembase.ShapePoint rect = OriginalRect;
-            // Dlh may change the client index, so it is read back from the wrapper.
+            // HandleElementInfo may change the client index, so it is read back from the wrapper.
             short infoResult = globalContext.Visuelembase.HandleElementInfo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info), false, false, null, this, indexWrapper, rect, GlobalContext);
             ClientIndex = indexWrapper.value;
             __ElementInfo_result = infoResult;

@@ -634,7 +634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             return result;
         }
         /// <summary>
-        /// ClientIndex is passed through a wrapper so that Dlh can replace it. The new value is
+        /// ClientIndex is passed through a wrapper so that HandleElementInfo can replace it. The new value is
         /// stored back.
         /// </summary>
         public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

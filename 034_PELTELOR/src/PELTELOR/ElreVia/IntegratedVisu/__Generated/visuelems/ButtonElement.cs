@@ -3096,7 +3096,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             short ElementInfo = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2 provider= InputElement;
             
-            // The focus query is answered directly as 0 or 1, and Dlh is not called for it.
+            // The focus query is answered directly as 0 or 1, and HandleElementInfo is not called for it.
             if (Global.Visuelembase.InfoCodeSet.ToggleState == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).RequestedInfo)
             {
                 
@@ -3114,7 +3114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             (this),
             indexOut,
             geometry,GlobalContext);
-            // Dlh may reassign the index, and the new index is stored.
+            // HandleElementInfo may reassign the index, and the new index is stored.
             ElementIndex = indexOut.value;
             ElementInfo = result;
             return ElementInfo;

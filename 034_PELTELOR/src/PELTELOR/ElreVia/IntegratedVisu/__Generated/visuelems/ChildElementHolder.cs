@@ -139,7 +139,7 @@ public class ChildElementHolder : PELTELOR.ElreVia.VisuGenerated.IVisualElementI
 	public virtual short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo info, IGlobalContext GlobalContext) {
 		__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
 		short ret = (short)0;
-		// Cs.zi is the result unless one of the two requests below is answered.
+		// InfoCodeSet.AccessNone is the result unless one of the two requests below is answered.
 		ret = (short)__globalcontext.Visuelembase.InfoCodeSet.AccessNone;
 		if ( ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)info).RequestedInfo == __globalcontext.Visuelembase.InfoCodeSet.ToggleState ) {
 		   if ((object)Child != __globalcontext.Visuelembase.Constants2.NullObject) {

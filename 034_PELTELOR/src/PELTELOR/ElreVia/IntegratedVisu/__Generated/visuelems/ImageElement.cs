@@ -1998,7 +1998,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         }
         
         /// <summary>
-        /// Dlh may change the element index through the wrapper, and the new value is stored back
+        /// HandleElementInfo may change the element index through the wrapper, and the new value is stored back
         /// into ElementIndex.
         /// </summary>
         public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo elementInfo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

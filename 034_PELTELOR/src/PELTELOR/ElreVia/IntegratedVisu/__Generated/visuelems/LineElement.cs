@@ -2234,7 +2234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 		}
 		
 		/// <summary>
-		/// A focus query is answered directly with the focus flag. Every other query goes to Dlh,
+		/// A focus query is answered directly with the focus flag. Every other query goes to HandleElementInfo,
 		/// which may assign a new element index through the wrapper.
 		/// </summary>
 		public override short ElementInfo(IVisu_StructElementInfo info, IGlobalContext GlobalContext) {

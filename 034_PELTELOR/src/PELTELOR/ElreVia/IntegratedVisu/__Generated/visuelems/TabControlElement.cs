@@ -1031,7 +1031,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		bool hasClip = false;
 		VisuRectangle clipRect = new VisuRectangle(GlobalContext);
 		long checksum = ((long) (0));
-		// No update is done unless ald accepts the index against bw.
+		// No update is done unless ald accepts the index against Counter.
 		if( !lg.Visuelembase.IsUpdateRequired( index, lg.Visuelembase.Commands.Counter, GlobalContext ) )
 		{
 			return result;

@@ -2862,8 +2862,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
         
         /// <summary>
-        /// A request of kind Cs.bjf is answered directly with the focus flag as 0 or 1. All other
-        /// requests go to Dlh, which may update InputIndex through the wrapper.
+        /// A request of kind InfoCodeSet.ToggleState is answered directly with the focus flag as 0 or 1. All other
+        /// requests go to HandleElementInfo, which may update InputIndex through the wrapper.
         /// </summary>
         public override short ElementInfo(VisuGenerated.IVisu_StructElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {

@@ -3035,7 +3035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             var param1 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(ElementIndex);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint Reference4 = tempBArea;
             var param3 = Context.Visuelembase.HandleElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info), Toggle.IsEnabled, Toggle.IsFocused, pInput, this, param1, Reference4, GlobalContext);
-            // Dlh may assign the element index, so the value it writes back is kept.
+            // HandleElementInfo may assign the element index, so the value it writes back is kept.
             ElementIndex = param1.value;
             ret = param3;
             return ret;

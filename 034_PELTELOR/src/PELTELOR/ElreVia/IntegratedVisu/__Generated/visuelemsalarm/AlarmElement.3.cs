@@ -466,7 +466,7 @@ this,
 lastIndex,
 position,
 GlobalContext);
-// Dlh may change the index through the wrapper, so the value is copied back.
+// HandleElementInfo may change the index through the wrapper, so the value is copied back.
 this.LastIndex = lastIndex.value;
 
 			result = infoResult;

@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = false;
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 part = null;
-			// Returns false without touching rect when ald rejects index for Ct.bw.
+			// Returns false without touching rect when ald rejects index for Commands.Counter.
 			if (!context.Visuelembase.IsUpdateRequired(index, context.Visuelembase.Commands.Counter, GlobalContext))
 			{
 				return result;

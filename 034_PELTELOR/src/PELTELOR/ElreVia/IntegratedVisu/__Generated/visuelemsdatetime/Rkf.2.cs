@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			ReturnValue_Visuelemsdatetime_Cy_qqz = true;
 			// When the rre bit of rlc is clear, this is the first key typed into the field. The
 			// bit is set (XOR sets it because it is known to be clear, and the 255 mask keeps the
-			// low byte) and the field text is replaced with __lit3. A new entry therefore starts
+			// low byte) and the field text is replaced with EmptyText. A new entry therefore starts
 			// from that text and does not extend the old one.
 			if((Convert.ToBoolean(rag.rlc & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit0) == false)) {
 				rag.rlc = (System.Int16) ((rag.rlc ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit0) & (System.Int16) (System.Int32) 255);

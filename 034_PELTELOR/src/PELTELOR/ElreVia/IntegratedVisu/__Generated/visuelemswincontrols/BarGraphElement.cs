@@ -1101,7 +1101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       short _3s_returnvalue = 0;
       global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(infoIndex);
-      // Passes bounds itself, not a copy, so Dlh works on the live shape.
+      // Passes bounds itself, not a copy, so HandleElementInfo works on the live shape.
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = bounds;
       short result = l.Visuelembase.HandleElementInfo(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), false, false, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementInfoProvider2)(null)), this, indexWrapper, shape, GlobalContext);
       infoIndex = indexWrapper.value;

@@ -560,9 +560,9 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
   
 
   /// <summary>
-  /// Returns Cs.aqd unless a Cs.dez request asks about Param1 0 or 1. For 0, Param2 is 1 when
+  /// Returns InfoCodeSet.aqd unless a InfoCodeSet.dez request asks about Param1 0 or 1. For 0, Param2 is 1 when
   /// IsToggled is true; for 1, Param2 is 1 when an input handler is set. Otherwise Param2 is 0, and
-  /// in both of these cases the result is Cs.zf.
+  /// in both of these cases the result is InfoCodeSet.AccessRead.
   /// </summary>
   public override System.Int16 GetElementStatus(visuelembase.ElementInfo info, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
   {

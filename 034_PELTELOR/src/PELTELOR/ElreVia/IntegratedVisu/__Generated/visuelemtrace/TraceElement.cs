@@ -937,7 +937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 this.CursorState.Timestamp = (((uint)(this.CursorValue)) & 4294967295);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueOne, GlobalContext);
                 this.CurrentSnapshot.StartTime = (((uint)(this.CursorState.Timestamp)) & 4294967295);
-                // The trigger state must be sampled right after the ValueOne call, before the syc call
+                // The trigger state must be sampled right after the ValueOne call, before the ValueThirteen call
                 // below overwrites CursorState.
                 triggered = (this.CursorState.TriggerState == context.Cmptracemgr.Aic.ipz);
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueThirteen, GlobalContext);
@@ -1178,8 +1178,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             bool result = false;
             base.Initialize(visualisation, GlobalContext);
             if ((this.Trace != context.Visuelembase.Constants2.NullObject)) {
-                // The calls run in a fixed order: ValueZero, sxz and syh. errorSource is taken right
-                // after ValueZero, and the colours are copied into CursorState before syh.
+                // The calls run in a fixed order: ValueZero, ValueTen and ValueEighteen. errorSource is taken right
+                // after ValueZero, and the colours are copied into CursorState before ValueEighteen.
                 this.CursorState.FbConfigHelper = this.Host;
                 this.CursorState.IsOnline = context.Visuelembase.Commands.IsRunning;
                 this.ExecuteTraceCall(context.Visuelemtrace.ValueCodeTable.ValueZero, GlobalContext);

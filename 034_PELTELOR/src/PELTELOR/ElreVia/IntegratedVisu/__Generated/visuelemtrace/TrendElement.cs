@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             lnext = 0;
             if(f.Visuelembase.Constants2.NullObject != Trace)
             {
-                // The checksum is built only in ComplexCallState 8, 4 or 9. rah refreshes pwa and qsi first.
+                // The checksum is built only in ComplexCallState 8, 4 or 9. ValueTwelve refreshes pwa and qsi first.
                 // Each variable's IsVariableVisible answer is then folded in as 0 or 1. With pwa 0 the loop does
                 // not run.
                 if (TraceData.ComplexCallState == 8 || TraceData.ComplexCallState == 4 || TraceData.ComplexCallState == 9)
@@ -827,7 +827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
-                // qzv must be set before ram is sent. rdv is what HasStateChanged compares against
+                // qzv must be set before ValueSeventeen is sent. rdv is what HasStateChanged compares against
                 // PreviousViewRange.
                 TraceData.Position = vf;
                 NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueSeventeen, GlobalContext);
@@ -1155,7 +1155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			}
 			if (!(f.Visuelembase.Constants2.NullObject == Trace))
 			{
-				// FbConfigHelper and IsOnline must be set before ValueZero is sent, and ErrorContainer before raf. errorSource then refers
+				// FbConfigHelper and IsOnline must be set before ValueZero is sent, and ErrorContainer before ValueTen. errorSource then refers
 				// to the same TraceManagerState object.
 				TraceData.FbConfigHelper = ClientInfo;
 				TraceData.IsOnline = f.Visuelembase.Commands.IsRunning;
@@ -1165,7 +1165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueTen, GlobalContext);
 				TimeAxisFormatter.SetAbsoluteTimestamps(1 == TimeSettings.mode, GlobalContext);
 				TimeAxisFormatter.SetDateTimeFormattingOptions(false, TimeSettings.active, TimeSettings.texts.text1.GetString(), TimeSettings.texts.text2.GetString(), GlobalContext);
-				// qzw and qzx are cut to 32 bits before ran is sent.
+				// qzw and qzx are cut to 32 bits before ValueEighteen is sent.
 				TraceData.FirstColor = FillColor & (0xFFFFFFFF);
 				TraceData.SecondColor = BackColor & (0xFFFFFFFF);
                 NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueEighteen, GlobalContext);
@@ -1301,7 +1301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void UpdateTraceValues(IGlobalContext GlobalContext)
 		{
 			__GlobalContext f = (__GlobalContext)GlobalContext;
-			// LiTimestamp must hold the cursor value before rag is sent.
+			// LiTimestamp must hold the cursor value before ValueEleven is sent.
 			TraceData.LiTimestamp = ViewRange.rvx;
 			NotifyTraceElement( f.Visuelemtrace.ValueCodeTable.ValueEleven, GlobalContext);
 			// The animation reset and the cursor text happen only while live data is on and the
@@ -1562,7 +1562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == f.Visuelembase.InfoCodeSet.yy)
 			{
 				q = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1 || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3;
-				// Only the element-info kind Cs.yy is handled. IsHidden is true unless Param1 is 1 or 3.
+				// Only the element-info kind InfoCodeSet.yy is handled. IsHidden is true unless Param1 is 1 or 3.
 				TraceData.IsHidden = !q ? true : false;
 				NotifyTraceElement(f.Visuelemtrace.ValueCodeTable.ValueSixteen, GlobalContext);
 			}

@@ -103,8 +103,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
       short ext = (short) 0;
       short status = (short) 0;
       IElementInfoProvider2 provider = Owner2;
-      // Dlh may change the index through this wrapper, and the next line copies it back, so
-      // LastIndex follows whatever Dlh settles on.
+      // HandleElementInfo may change the index through this wrapper, and the next line copies it back, so
+      // LastIndex follows whatever HandleElementInfo settles on.
       IntWrapper indexWrapper = new IntWrapper(LastIndex);
       ShapePoint position = Position;
       // Both flags are passed inverted: the call receives "disabled" and "not pressed", not the
@@ -112,14 +112,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
       short result = __GLOBAL.Visuelembase.HandleElementInfo((ElementInfo) (object) info, !(bool) IsEnabled, !(bool) Pressed, provider, this, indexWrapper, position, GlobalContext);
       LastIndex = (int) indexWrapper.value;
       ext = (short) result;
-      // When the request is Cs.zd the visualisation is attached again after Dlh has run, so Dlh
+      // When the request is InfoCodeSet.zd the visualisation is attached again after HandleElementInfo has run, so HandleElementInfo
       // sees the element before the attach.
       if (((ElementInfo) (object) info).RequestedInfo == __GLOBAL.Visuelembase.InfoCodeSet.zd)
       {
         AttachVisualisation(Visualisation, GlobalContext);
       }
       status = GetElementStatus((ElementInfo) (object) info, GlobalContext);
-      // A status other than Cs.aqd overrides Dlh's result; Cs.aqd leaves Dlh's value in place.
+      // A status other than InfoCodeSet.aqd overrides HandleElementInfo's result; InfoCodeSet.aqd leaves HandleElementInfo's value in place.
       if (status != __GLOBAL.Visuelembase.InfoCodeSet.aqd)
       {
         ext = (short) status;
