@@ -63,12 +63,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 ReportError(source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(message, detail), logClass, GlobalContext);
             }
 
-            /// <summary>The same with a fourth text (old name Ge: FrameVisualElement logs "Frame: ", the frame's name and ", " with its message).</summary>
-            public void Ge(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString source, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString detail, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString extra, long logClass, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-            {
-                Gd(source, message, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(detail, extra), logClass, GlobalContext);
-            }
-
             /// <summary>
             /// The text textId of the text list textList in the current language (old name fsa): the dynamic text
             /// library's DynamicTextGetTextW, which asks the host. The callers fall back to the untranslated text

@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// and handleId is set to -1 only locally, so the caller's id does not change.
 			if ((handleId != -1)) {
 				// Hide old drag handle
-				ClientData.PaintBuffer.byf(handleId, GlobalContext);
+				ClientData.PaintBuffer.ReleaseBuffer(handleId, GlobalContext);
 				ClientData.Timer.evf(handleId, GlobalContext);
 				
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)bounds;

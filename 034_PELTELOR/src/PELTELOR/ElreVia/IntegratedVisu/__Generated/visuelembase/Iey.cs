@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			if ( handle != -1 )
 			{
-				ClientData.PaintBuffer.byf(handle, GlobalContext);
+				ClientData.PaintBuffer.ReleaseBuffer(handle, GlobalContext);
 				ClientData.Timer.Release(handle, GlobalContext);
 				
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = bounds;

@@ -869,7 +869,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (this.fyq.fyx)
             {
                 gd = this.Data.PaintBuffer;
-                gd.byf(this.fyq.fyy, GlobalContext);
+                gd.ReleaseBuffer(this.fyq.fyy, GlobalContext);
                 this.Data.Timer.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;

@@ -1978,7 +1978,7 @@ public void SetErrorText(string stError)
 			paintBuffer = this.Data.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
-				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
+				paintBuffer.ReleaseBuffer(this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
 				this.Data.Timer.Release( this.SelectionState.ListControl.Cells[selected].Index, GlobalContext);
 			}
 			

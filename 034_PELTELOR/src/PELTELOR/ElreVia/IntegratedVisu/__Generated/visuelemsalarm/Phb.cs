@@ -1593,7 +1593,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       index = 0;
       for (; !(index > 3); index++)
       {
-        device.byf(gox.pnq.jdh[index].byd, GlobalContext);
+        device.ReleaseBuffer(gox.pnq.jdh[index].byd, GlobalContext);
         ami.cdc.djk(gox.pnq.jdh[index].byd, GlobalContext);
       }
 

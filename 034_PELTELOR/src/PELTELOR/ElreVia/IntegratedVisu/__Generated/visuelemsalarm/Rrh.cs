@@ -975,7 +975,7 @@ buffer = Data.PaintBuffer;
 index = (short)(int)(0);
 // All four slots are released even when a header is hidden and its slot was never allocated.
 while(!(index > (short)((short)3))){
-buffer.byf(hvc.ryl.kzg[(int)index].byd, GlobalContext);
+buffer.ReleaseBuffer(hvc.ryl.kzg[(int)index].byd, GlobalContext);
 Data.Timer.Release(hvc.ryl.kzg[(int)index].byd, GlobalContext);
 index++;
 }

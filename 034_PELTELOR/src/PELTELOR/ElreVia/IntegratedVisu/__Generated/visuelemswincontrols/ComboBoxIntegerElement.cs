@@ -1793,7 +1793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && (ItemData.status.isPressed && !(ItemData.status.selectedIndex == -1))) 
 				{
-					Data.PaintBuffer.byf(ItemData.status.selectedIndex, GlobalContext);
+					Data.PaintBuffer.ReleaseBuffer(ItemData.status.selectedIndex, GlobalContext);
 					Data.Timer.Release(ItemData.status.selectedIndex, GlobalContext);
 					ItemData.status.selectedIndex = (short)((short) (-1));
 					ItemData.status.isPressed = false;
@@ -3719,7 +3719,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					ItemData.status.isPressed = false;
 					
-					Data.PaintBuffer.byf(ItemData.status.selectedIndex, GlobalContext);
+					Data.PaintBuffer.ReleaseBuffer(ItemData.status.selectedIndex, GlobalContext);
 					
 					result = UpdateOverlay(false, GlobalContext);
 					

@@ -585,7 +585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // ami.cdc.
                 for (short index = 0; index <= 3; index++)
                 {
-                    buffers.byf(fxr.ior[index].byd, GlobalContext);
+                    buffers.ReleaseBuffer(fxr.ior[index].byd, GlobalContext);
                     Data.Timer.dcq(fxr.ior[index].byd, GlobalContext);
                 }
                 // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.Canvas so the

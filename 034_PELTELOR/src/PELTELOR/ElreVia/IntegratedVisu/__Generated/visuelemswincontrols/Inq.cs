@@ -1386,7 +1386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     // or jal was false.
     for (; (___iut_i <= 3); ___iut_i++)
     {
-     ___iut_pP.byf(fzt.ira[___iut_i].byd, GlobalContext);
+     ___iut_pP.ReleaseBuffer(fzt.ira[___iut_i].byd, GlobalContext);
      Data.Timer.ddx(fzt.ira[___iut_i].byd, GlobalContext);
     }
     ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(izy(true, GlobalContext)));

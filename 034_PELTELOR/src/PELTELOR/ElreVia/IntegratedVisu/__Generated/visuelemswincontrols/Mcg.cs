@@ -2009,7 +2009,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			hll.mcr.mct = (IECBOOL)false;
-			Data.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
+			Data.PaintBuffer.ReleaseBuffer(hll.mcr.huv, GlobalContext);
 			// hvb runs twice. The first call rebuilds the layer, because mct was just cleared. The
 			// second call finds mct already set and returns false, so mcu always ends up false
 			// here.
@@ -2174,7 +2174,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct && hll.mcr.huv != -1)
 		{
-			Data.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
+			Data.PaintBuffer.ReleaseBuffer(hll.mcr.huv, GlobalContext);
 			Data.cdc.dqj(hll.mcr.huv, GlobalContext);
 			// The handle is reset to -1 after it is released, so hvb will request a new one on the
 			// next open.
