@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public CornerSet cornerSet;
         public IntPoint intPoint;
         public Point2D point2D;
-        public ValueRow valueRow;
+        public PointList valueRow;
         public PolygonData polygonData;
         public IndexRange baseElement75;
         public Rect rect;
@@ -1126,7 +1126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             cornerSet = new CornerSet(GlobalContext);
             intPoint = new IntPoint(GlobalContext);
             point2D = new Point2D(GlobalContext);
-            valueRow = new ValueRow(GlobalContext);
+            valueRow = new PointList(GlobalContext);
             polygonData = new PolygonData(GlobalContext);
             baseElement75 = new IndexRange(GlobalContext);
             rect = new Rect(GlobalContext);

@@ -409,20 +409,20 @@ public partial class __GlobalContext
 					bool Mpi_BOOL = false;
 
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow g;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList g;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineParams;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillParams;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement paletteEntry = null;
 					points = ( global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new int[] {2}, GlobalContext) );
 					points[0] = new cmpvisuhandler. VisuPoint(GlobalContext);
 					points[1] = new cmpvisuhandler. VisuPoint(GlobalContext);
-					g = new visuelembase. ValueRow(GlobalContext);
+					g = new visuelembase. PointList(GlobalContext);
 					lineParams = new visuelembase. ElementLook(GlobalContext);
 					fillParams = new visuelembase. FilledColorScheme(GlobalContext);
 					points[0] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(bjp).__getDeepCopy(GlobalContext);
 					points[1] = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iz).__getDeepCopy(GlobalContext);
-					(g).Entries = points;
-					(g).Flags = ( (short) 2 );
+					(g).Points = points;
+					(g).Count = ( (short) 2 );
 					(fillParams).SecondaryColor = ((System.UInt32)((((System.UInt32)(((System.UInt32)(ane)) & ((System.UInt32)(0xFFFFFFFF))))))) ;
 					(fillParams).PrimaryColor = ((System.UInt32)(((System.UInt32)((fillParams).SecondaryColor)) & ((System.UInt32)(0xFFFFFFFF))))  ;
 					(lineParams).Version = ((System.Int16)(vi)) ;
@@ -432,10 +432,10 @@ public partial class __GlobalContext
 					(lineParams).LineStyle = ((System.Int32)(xij)) ;
 					// ane was cut to its low 32 bits and used for both agp and qv. pmg was stored
 					// as its 32-bit pattern, so -1 becomes 0xFFFFFFFF.
-					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
+					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(xhc).GetPen(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(fillParams), ((System.Boolean)(xhd)), false, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(paletteEntry)).DrawPolygonEdges((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(fillParams), ((System.Boolean)(xhd)), false, (xhc.GetSurface(GlobalContext)), (xhc.GetBrush(GlobalContext)), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 					}
 
 					return Mpi_BOOL;
@@ -464,13 +464,13 @@ public partial class __GlobalContext
 					bool Mpi_BOOL;
 
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest(GlobalContext);;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement paletteEntry = null;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);;
-					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
+					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(xhc).GetPen(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
 						(__globalContext.Visuelembase).SetRectangleCorners(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
-						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext);
+						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.GetSurface(GlobalContext)), (xhc.GetBrush(GlobalContext)), GlobalContext);
 						Mpi_BOOL = true;
 					}
 					else
@@ -490,7 +490,7 @@ public partial class __GlobalContext
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots pWindowRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 					short cxTriangle;
 					short cyTriangle;
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement paletteEntry = null;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 					bool ret = false;
 					cxTriangle = ( (short) (__globalContext.Visufplot.xfp(rd, GlobalContext)) );
@@ -529,7 +529,7 @@ public partial class __GlobalContext
 						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).Y = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y))) ;
 						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).X = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X))) ;
 						(pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).Y = ((System.Int16)(((pWindowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y))) ;
-						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).GetPen(GlobalContext);
+						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(xhc).GetPen(GlobalContext);
 						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
 							// Only cbt 1, a solid fill with colours xsl and xsm, and cbt 2, a
@@ -541,12 +541,12 @@ public partial class __GlobalContext
 								(lineParams).ValueB = ((System.UInt32)(0)) ;
 								(fillParams).SecondaryColor = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsl)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
 								(fillParams).PrimaryColor = ((System.UInt32)(((System.UInt32)(((System.UInt32)(xsm)) & ((System.UInt32)(0xFFFFFFFF))))))  ;
-								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qj((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(fillParams), ((System.Boolean)(xhd)), (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
+								ret = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(paletteEntry)).DrawRegionEdges((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(fillParams), ((System.Boolean)(xhd)), (xhc.GetSurface(GlobalContext)), (xhc.GetBrush(GlobalContext)), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 								break;
 							case 2:
 								(lineParams).ValueA = ((System.UInt32)(0)) ;
 								(lineParams).ValueB = ((System.UInt32)(5)) ;
-								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.GetSurface(GlobalContext)), ((System.Int16)(xhc.GetBrush(GlobalContext))), GlobalContext) ) );
+								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.GetSurface(GlobalContext)), (xhc.GetBrush(GlobalContext)), GlobalContext) ) );
 								break;
 							default:
 								break;

@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	
 	public  partial class Connector
 	{
-		public ValueRow Source;
+		public PointList Source;
 		
 		public PolygonData Target;
 		
@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		public virtual void __init(IGlobalContext GlobalContext){
 			__GlobalContext global = (__GlobalContext)GlobalContext;
-			Source = new ValueRow(GlobalContext);
+			Source = new PointList(GlobalContext);
 			Target = new PolygonData(GlobalContext);
 		}
 		
@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		public virtual void __MOVE(object obj,IGlobalContext GlobalContext){
 			Connector __obj = (Connector) obj;
-			Source = (ValueRow)__obj.Source.__getDeepCopy(GlobalContext);
+			Source = (PointList)__obj.Source.__getDeepCopy(GlobalContext);
 			Target = (PolygonData)__obj.Target.__getDeepCopy(GlobalContext);
 		}
 		#region Actions
@@ -604,12 +604,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// CopyPointList reads from source into the Source member. Flags and Entries are then copied from that
 		/// member into target. Always returns false.
 		/// </summary>
-		public  virtual bool Copy(ValueRow source,ValueRow target,IGlobalContext GlobalContext){
+		public  virtual bool Copy(PointList source,PointList target,IGlobalContext GlobalContext){
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool Copy = false;
 			global.Visuelembase.CopyPointList( source , Source ,GlobalContext);
-			target.Flags = Source.Flags;
-			target.Entries = Source.Entries;
+			target.Count = Source.Count;
+			target.Points = Source.Points;
 			return Copy;
 		}
 		public  virtual void Cleanup(IGlobalContext GlobalContext){
@@ -621,11 +621,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Caf fills the Target member from source. PointCount is then forced to source.Flags
 		/// before PointCount and Points are handed on to target.
 		/// </summary>
-		public  virtual bool Connect(ValueRow source,PolygonData target,IGlobalContext GlobalContext){
+		public  virtual bool Connect(PointList source,PolygonData target,IGlobalContext GlobalContext){
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
-			global.Visuelembase.Caf(source.Flags,source.Entries,Target,GlobalContext);
-			Target.PointCount = source.Flags;
+			global.Visuelembase.Caf(source.Count,source.Points,Target,GlobalContext);
+			Target.PointCount = source.Count;
 			target.PointCount = Target.PointCount;
 			target.Points = Target.Points;
 			return result;

@@ -29,17 +29,17 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	bool
 	ApplyStyle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementStyle style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
-	/// pointCount is passed apart from the ValueRow and is a short, so one call can name at most
+	/// pointCount is passed apart from the PointList and is a short, so one call can name at most
 	/// 32767 points. Unlike DrawPolyline, there is no forceRedraw or closed flag.
 	/// </summary>
 	bool
-	DrawPolygon(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors,
+	DrawPolygon(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// Same inputs as DrawPolygon plus forceRedraw and closed.
 	/// </summary>
 	bool
-	DrawPolyline(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, bool forceRedraw,
+	DrawPolyline(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList points, short pointCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook drawStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, bool forceRedraw,
 	bool closed, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// DrawElement and DrawElementOverlay take identical parameters. In this contract they differ
@@ -49,7 +49,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, bool firstOption, bool secondOption, bool thirdOption,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
 	DrawElementOverlay(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle element, bool firstOption, bool secondOption, bool thirdOption,
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget commandBuffer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -88,7 +88,7 @@ public interface IElementPainter : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
 	/// Client-specific form of SetPoints. It adds the ClientData2 and a short index.
 	/// </summary>
 	bool
-	SetPointsForClient(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetPointsForClient(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList points, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// The outcome value comes back through the ShortWrapper result, separate from the bool return.
 	/// argumentCount is passed apart from the arguments array and is a short.
@@ -292,7 +292,7 @@ public interface IVisuStateHandler
 	/// two must behave differently.
 	/// </summary>
 	bool
-	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	SetPoints(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint
 	TransformPoint(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	short

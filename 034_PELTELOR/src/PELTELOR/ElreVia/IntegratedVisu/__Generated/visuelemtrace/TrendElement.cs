@@ -1331,7 +1331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             verts[3] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             verts[4] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             verts[5] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            ValueRow mce = new ValueRow(GlobalContext);
+            PointList mce = new PointList(GlobalContext);
             short w1x;
             short w2y;
             short x1x;
@@ -1344,8 +1344,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             if (ElementBindings.FirstChannel.isEnabled)
             {
                 posRect = f.Visuelembase.ToVisuRectangle(ChildElements.StartTime.GetScale(GlobalContext), GlobalContext);
-                mce.Flags = 6;
-                mce.Entries = verts;
+                mce.Count = 6;
+                mce.Points = verts;
                 if (ElementBindings.FirstChannel.order == 1)
                 {
                     verts[0].X = posRect.TopLeft.X;
