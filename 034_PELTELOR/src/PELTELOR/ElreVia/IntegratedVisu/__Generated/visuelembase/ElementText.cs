@@ -105,5 +105,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             return false;
         }
+
+        /// <summary>
+        /// Whether the rectangle meets the invalid area, so that what lies in it must be sent again: tj for a rectangle (old tk:
+        /// the tooltip handlers test the tooltip's area with it before they write the text).
+        /// </summary>
+        public virtual bool tk(VisuRectangle rect, IGlobalContext GlobalContext)
+        {
+            if (this.IsInfinite)
+            {
+                return true;
+            }
+            for (int i = 0; i < this.Count; i++)
+            {
+                VisuRectangle r = this.Rectangles[i];
+                if (rect.TopLeft.X <= r.BottomRight.X && r.TopLeft.X <= rect.BottomRight.X && rect.TopLeft.Y <= r.BottomRight.Y && r.TopLeft.Y <= rect.BottomRight.Y)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

@@ -527,12 +527,12 @@ public class Fbc
 						evh.GlobalData.ChartMath.DrawPixel(0, evh, GlobalContext);
 					}
 					__oevctx.Visuelembase.Commands.Log.ezv(evh, GlobalContext);
-					if (!(evh.InputData.Scale == evh.InputData.afa)) {
+					if (!(evh.InputData.Scale == evh.InputData.Opacity)) {
 						IntWrapper zoomValue = new IntWrapper();
 						zoomValue.value = evh.InputData.Scale;
 						evh.PaintBuffer.nt(zoomValue, GlobalContext);
 						evh.InputData.Scale = (Int16)zoomValue.value;
-						evh.InputData.afa = evh.InputData.Scale;
+						evh.InputData.Opacity = evh.InputData.Scale;
 					}
 					evh.PaintBuffer.pi(evh.GlobalData.Canvas, GlobalContext);
 					evh.GlobalData.dqh.dql = false;

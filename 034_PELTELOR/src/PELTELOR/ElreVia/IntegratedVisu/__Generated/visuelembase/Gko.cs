@@ -467,14 +467,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
-						if (!(euo.InputData.Scale == euo.InputData.afa))
+						if (!(euo.InputData.Scale == euo.InputData.Opacity))
 						{
 						IntWrapper indexWrapper = new IntWrapper();
 						indexWrapper.value = euo.InputData.Scale;
 							euo.PaintBuffer.nt( indexWrapper, GlobalContext);
 						euo.InputData.Scale = (short)indexWrapper.value;
 
-							euo.InputData.afa = euo.InputData.Scale;
+							euo.InputData.Opacity = euo.InputData.Scale;
 						}
 						
 						euo.PaintBuffer.pi(euo.GlobalData.Canvas, GlobalContext);

@@ -405,13 +405,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Commands.Log.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
-						if (!(ClientData.InputData.Scale == ClientData.InputData.afa))
+						if (!(ClientData.InputData.Scale == ClientData.InputData.Opacity))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.IntWrapper eventMaskWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
 							eventMaskWrapper.value = ClientData.InputData.Scale;
 							ClientData.PaintBuffer.nt(eventMaskWrapper, GlobalContext);
 							ClientData.InputData.Scale = (short)eventMaskWrapper.value;
-							ClientData.InputData.afa = ClientData.InputData.Scale;
+							ClientData.InputData.Opacity = ClientData.InputData.Scale;
 						}
 						if (!__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{

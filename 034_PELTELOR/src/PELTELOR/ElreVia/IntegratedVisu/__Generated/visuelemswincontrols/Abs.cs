@@ -2128,9 +2128,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if(((fmx))!=h.Visuelembase.Constants2.NullObject){
 								
 								IntWrapper fnd=new IntWrapper();
-								fnd.value=fmx.InputData.afa;
+								fnd.value=fmx.InputData.Opacity;
 								ami.PaintBuffer.nt(fnd,GlobalContext);
-								fmx.InputData.afa=((short)(fnd.value));
+								fmx.InputData.Opacity=((short)(fnd.value));
 							}
 						}
 						// A different cell: the old cell is told it lost focus (gcm) and the new

@@ -147,9 +147,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							clientData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) element.GetClientData((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 							if (!(clientData == ctx.Visuelembase.Constants2.NullObject)) {
 								PELTELOR.ElreVia.ConvertedIECCode.IntWrapper focusWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
-								focusWrapper.value = clientData.InputData.afa;
+								focusWrapper.value = clientData.InputData.Opacity;
 								this.Data.PaintBuffer.nt(focusWrapper, GlobalContext);
-								clientData.InputData.afa = (short) focusWrapper.value;
+								clientData.InputData.Opacity = (short) focusWrapper.value;
 							}
 						}
 						// Leaving one cell for another raises the leave event for the old indices
