@@ -81,7 +81,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
         short GetVisuIndex(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IFrameElementBase { }
+    /// <summary>The frame element's base (FrameVisualElement): the frame manager sets the visualisation shown for a client.</summary>
+    public interface IFrameElementBase
+    {
+        bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IFrameManagerBase { }
     /// <summary>Creates an element by its IEC type name (an extension factory that __VisuElementFactory asks in turn).</summary>
     public interface IGeneratedElementObjectFactory

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   //Interface implementation of 'FrameManager'
   public class FrameManager: IFrameController, IFrameManagerBase
   {
-    public Clk[] FrameElements;
+    public FrameEntry[] FrameElements;
     public FrameElementList ElementList;
 
     public FrameManager(IGlobalContext GlobalContext) 
@@ -25,11 +25,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext p = (__GlobalContext)GlobalContext;
       int elementIndex;
       int[] frameElements_bounds = new int[]{21};
-      FrameElements = __ArrayCopy.__CREATE_20(frameElements_bounds, GlobalContext);
+      FrameElements = __ArrayCopy.__CREATE_22(frameElements_bounds, GlobalContext);
       elementIndex = 0;
       while (elementIndex < 21)
       {
-        FrameElements[elementIndex] = new Clk(GlobalContext);
+        FrameElements[elementIndex] = new FrameEntry(GlobalContext);
         elementIndex++;
       }
 
@@ -66,10 +66,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext p = (__GlobalContext)GlobalContext;
       frameName = frameName.__getDeepCopy();
   short RESULT = 0;
-      Clk frame = null;
+      FrameEntry frame = null;
       ShortWrapper frameIndex = new ShortWrapper((short)0);
 
-      Clk found = FindElement(frameName, frameIndex, GlobalContext);
+      FrameEntry found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
       if (frame == p.Visuelembase.Constants2.NullObject)
       {
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         return RESULT;
       }
       
-      RESULT = frame.aqs.__getVisualizationCount(GlobalContext);
+      RESULT = frame.Frame.__getVisualizationCount(GlobalContext);
 return RESULT;
 }
 
@@ -101,7 +101,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
       short visuCount = 0;
-      Clk frame = null;
+      FrameEntry frame = null;
 
       frame = FindElement(frameName, frameIndex, GlobalContext);
       if (frame == p.Visuelembase.Constants2.NullObject)
@@ -110,7 +110,7 @@ return RESULT;
         return RESULT;
       }
       
-      visuCount = frame.aqs.__getVisualizationCount(GlobalContext);
+      visuCount = frame.Frame.__getVisualizationCount(GlobalContext);
       if (visuIndex < 0 || visuIndex >= visuCount)
       {
         RESULT = p.Visuelembase.ResultCodes2.IndexOutOfRange;
@@ -200,10 +200,10 @@ return RESULT;
       frameName = frameName.__getDeepCopy();
   __IecString RESULT = new __IecString();
       IVisualisationIEC visu = null;
-      Clk frame = null;
+      FrameEntry frame = null;
 
       ShortWrapper frameIndex = new ShortWrapper((short)0);
-      Clk found = FindElement(frameName, frameIndex, GlobalContext);
+      FrameEntry found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
       if (frame == p.Visuelembase.Constants2.NullObject)
       {
@@ -211,13 +211,13 @@ return RESULT;
         return RESULT;
       }
       
-      if (visuIndex < 0 || visuIndex >= frame.aqs.__getVisualizationCount(GlobalContext))
+      if (visuIndex < 0 || visuIndex >= frame.Frame.__getVisualizationCount(GlobalContext))
       {
         RESULT.__MOVE(__GlobalContext.InvalidIndexMessage);
         return RESULT;
       }
 
-      visu = frame.aqs.GetVisualization(visuIndex, GlobalContext);
+      visu = frame.Frame.GetVisualization(visuIndex, GlobalContext);
       RESULT.__MOVE(visu.GetName(qualified, GlobalContext));
 return RESULT;
 }
@@ -231,7 +231,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
       int elementIndex = 0;
-      Clk element = null;
+      FrameEntry element = null;
 
       if (target == p.Visuelembase.Constants2.NullObject || maxCount == 0)
       {
@@ -240,15 +240,15 @@ return RESULT;
       }
       
       elementIndex = 0;
-      while (elementIndex <= ElementList.czq(GlobalContext) - 1)
+      while (elementIndex <= ElementList.GetCount(GlobalContext) - 1)
       {
         if (elementIndex >= maxCount)
         {
           break;
         }
         
-        element = ElementList.cyi(elementIndex, GlobalContext);
-        target[(int)RESULT].__MOVE(element.aqr);
+        element = ElementList.GetAt(elementIndex, GlobalContext);
+        target[(int)RESULT].__MOVE(element.Path);
         RESULT = (short)(RESULT + 1);
         elementIndex = elementIndex + 1;
       }
@@ -260,7 +260,7 @@ return RESULT;
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
-      RESULT = __ConversionFunctions.DINT_TO_INT(ElementList.czq(GlobalContext));
+      RESULT = __ConversionFunctions.DINT_TO_INT(ElementList.GetCount(GlobalContext));
 return RESULT;
 }
 
@@ -268,19 +268,19 @@ return RESULT;
     /// Linear search in which the first match wins. When nothing matches it returns null and sets
     /// elementIndex to -1.
     /// </summary>
-    public virtual Clk FindElement(__IecString elementName, ShortWrapper elementIndex, IGlobalContext GlobalContext) 
+    public virtual FrameEntry FindElement(__IecString elementName, ShortWrapper elementIndex, IGlobalContext GlobalContext) 
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
-  Clk RESULT = null;
+  FrameEntry RESULT = null;
       int index = 0;
-      Clk element = null;
+      FrameEntry element = null;
 
       elementIndex.value = -1;
       index = 0;
-      while (index <= ElementList.czq(GlobalContext) - 1)
+      while (index <= ElementList.GetCount(GlobalContext) - 1)
       {
-        element = ElementList.cyi(index, GlobalContext);
-        if (p.Visuelembase.CompareIecStrings(element.aqr, elementName, GlobalContext) == 0)
+        element = ElementList.GetAt(index, GlobalContext);
+        if (p.Visuelembase.CompareIecStrings(element.Path, elementName, GlobalContext) == 0)
         {
           elementIndex.value = __ConversionFunctions.DINT_TO_INT(index);
           RESULT = element;
@@ -301,10 +301,10 @@ return RESULT;
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
-      Clk frame = null;
+      FrameEntry frame = null;
 
-      frame = ElementList.cyi(frameIndex, GlobalContext);
-      if (((IFrameElementBase)frame.aqs).SetVisuIndex((IVisuStructClientData)client, visuIndex, GlobalContext))
+      frame = ElementList.GetAt(frameIndex, GlobalContext);
+      if (((IFrameElementBase)frame.Frame).SetVisuIndex((IVisuStructClientData)client, visuIndex, GlobalContext))
       {
         RESULT = p.Visuelembase.ResultCodes2.Success;
       }
@@ -329,7 +329,7 @@ return RESULT;
         return RESULT;
       }
       
-      if (ElementList.cyh(elementName, element, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
+      if (ElementList.Add(elementName, element, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
         RESULT = p.Visuelembase.ResultCodes2.Success;
       }
@@ -362,10 +362,10 @@ return RESULT;
         return RESULT;
       }
       
-      elementIndex = ElementList.cyt(elementName, GlobalContext);
+      elementIndex = ElementList.IndexOfPath(elementName, GlobalContext);
       if (!(elementIndex < 0))
       {
-        ElementList.cyj(elementIndex, GlobalContext);
+        ElementList.RemoveAt(elementIndex, GlobalContext);
         RESULT = p.Visuelembase.ResultCodes2.Success;
       }
       else
@@ -385,10 +385,10 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
       frameName = frameName.__getDeepCopy();
   short RESULT = 0;
-      Clk frame = null;
+      FrameEntry frame = null;
 
       ShortWrapper frameIndex = new ShortWrapper((short)0);
-      Clk found = FindElement(frameName, frameIndex, GlobalContext);
+      FrameEntry found = FindElement(frameName, frameIndex, GlobalContext);
       frame = found;
       if (frame == p.Visuelembase.Constants2.NullObject)
       {
@@ -396,7 +396,7 @@ return RESULT;
         return RESULT;
       }
       
-      RESULT = frame.aqs.GetVisuIndex((IVisuStructClientData)clientData, GlobalContext);
+      RESULT = frame.Frame.GetVisuIndex((IVisuStructClientData)clientData, GlobalContext);
 return RESULT;
 }
 

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	/// frame. Status codes are values of Hmo.
 	/// </summary>
 	public class Hlu: Dbf, Fv, PELTELOR.ElreVia.VisuGenerated.IFrameManagerBase {
-		public Clk[] hlr;
+		public FrameEntry[] hlr;
 		public Dib eom;
 
 		public Hlu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// init.
 			hlr = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_22(new int[] { 21 }, GlobalContext);
 			for ( int __cnt = 0; __cnt < 21; __cnt++ ) {
-				hlr[__cnt] = new Clk(GlobalContext);
+				hlr[__cnt] = new FrameEntry(GlobalContext);
 			}
 			eom = new Dib(GlobalContext);
 		}
@@ -51,9 +51,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// caller's string.
 			aql = aql.__getDeepCopy();
 			short hlv = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
-			Clk __FC_RESULT = this.hmk(aql, byd, GlobalContext);
+			FrameEntry __FC_RESULT = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT;
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// -1 marks an unknown frame name. Otherwise the result is the number of
@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				hlv = -1;
 				return hlv;
 			}
-			hlv = fr.aqs.__getVisualizationCount(GlobalContext);
+			hlv = fr.Frame.__getVisualizationCount(GlobalContext);
 			return hlv;
 		}
 		public virtual bool arn(bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -71,27 +71,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString dbg(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __FC_RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			Clk fr = null;
+			FrameEntry fr = null;
 			fr = this.hmb(byd, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// An unknown position yields the fixed text __lit0 instead of a name.
 				__FC_RESULT.__MOVE(__GlobalContext.__lit0);
 				return __FC_RESULT;
 			}
-			__FC_RESULT.__MOVE(fr.aqr);
+			__FC_RESULT.__MOVE(fr.Path);
 			return __FC_RESULT;
 		}
 		public virtual short hlz(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aql, short hml, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper hmm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			short hvq = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			fr = this.hmk(aql, hmm, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.NotFound;
 				return __FC_RESULT;
 			}
-			hvq = fr.aqs.__getVisualizationCount(GlobalContext);
+			hvq = fr.Frame.__getVisualizationCount(GlobalContext);
 			// mm must lie in 0..count-1 of the frame's visualisations. Anything else gives hmv,
 			// even though the frame itself was found.
 			if ( hml < 0 || hml >= hvq ) {
@@ -140,13 +140,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short dbh(short byd, ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			fr = this.hmb(byd, GlobalContext);
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
 				return __FC_RESULT;
 			}
-			else if ( fr.aqs == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
+			else if ( fr.Frame == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
 				return __FC_RESULT;
 			}
@@ -155,15 +155,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__FC_RESULT = -1;
 			if ( !( qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
 				if ( !( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId(qo, GlobalContext) == -1 ) ) {
-					__FC_RESULT = fr.aqs.GetVisuIndex(qo, GlobalContext);
+					__FC_RESULT = fr.Frame.GetVisuIndex(qo, GlobalContext);
 				}
 			}
 			return __FC_RESULT;
 		}
 		///<summary> FPP-Eintrag  byd  finden und zurückgeben.
 		///</summary>
-		public virtual Clk hmb(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			Clk __FC_RESULT = null;
+		public virtual FrameEntry hmb(short byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			FrameEntry __FC_RESULT = null;
 			// Positions outside 0..count-1 return null instead of reaching the frame list.
 			if ( byd >= 0 && byd < this.eom.dix(GlobalContext) ) {
 				__FC_RESULT = this.eom.dht(byd, GlobalContext);
@@ -201,9 +201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			aql = aql.__getDeepCopy();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __FC_RESULT = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC hvt = null;
-			Clk fr = null;
+			FrameEntry fr = null;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
-			Clk __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
+			FrameEntry __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT1;
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// An unknown frame name and a bad index each return their own fixed text, __lit4
@@ -211,11 +211,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT.__MOVE(__GlobalContext.__lit4);
 				return __FC_RESULT;
 			}
-			else if ( mm < 0 || mm >= fr.aqs.__getVisualizationCount(GlobalContext) ) {
+			else if ( mm < 0 || mm >= fr.Frame.__getVisualizationCount(GlobalContext) ) {
 				__FC_RESULT.__MOVE(__GlobalContext.__lit5);
 				return __FC_RESULT;
 			}
-			hvt = fr.aqs.GetVisualization(mm, GlobalContext);
+			hvt = fr.Frame.GetVisualization(mm, GlobalContext);
 			// adz is passed to GetName and chooses the form of the name returned.
 			__FC_RESULT.__MOVE(hvt.GetName(adz, GlobalContext));
 			return __FC_RESULT;
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual short hmj(ClientData2 abs, short hmm, short hmy, bool dbj, bool dbk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			bool __FC_RESULT1 = false;
 			Hmf hvu = null;
 			// hmm is passed straight to the frame list without the range check that hmb does, so
@@ -236,11 +236,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The extended switch through Hmf runs only when dbj or dbk is set and the frame
 			// element is an Hmf. Otherwise the plain SetVisuIndex path is used and both flags are
 			// ignored.
-			if ( ( dbj || dbk ) && !( ( hvu = fr.aqs as Hmf ) == null ) ) {
+			if ( ( dbj || dbk ) && !( ( hvu = fr.Frame as Hmf ) == null ) ) {
 				__FC_RESULT1 = hvu.hmi(abs, hmy, dbj, dbk, GlobalContext);
 			}
 			else {
-				__FC_RESULT1 = ((PELTELOR.ElreVia.VisuGenerated.IFrameElementBase)fr.aqs).SetVisuIndex(abs, hmy, GlobalContext);
+				__FC_RESULT1 = ((PELTELOR.ElreVia.VisuGenerated.IFrameElementBase)fr.Frame).SetVisuIndex(abs, hmy, GlobalContext);
 			}
 			if ( __FC_RESULT1 == true ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.ResultCodes2.Success;
@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			short __FC_RESULT = 0;
 			int hvv = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			// A missing array or ey of 0 returns 0 with nothing written.
 			if ( aca == ConvertedGlobalContext.Visuelembase.Constants2.NullObject || ey == 0 ) {
 				__FC_RESULT = 0;
@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				fr = this.eom.dht(hvv, GlobalContext);
 				if ( !( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
-					aca[__FC_RESULT].__MOVE(fr.aqr);
+					aca[__FC_RESULT].__MOVE(fr.Path);
 					__FC_RESULT += (short) 1;
 				}
 			}
@@ -284,11 +284,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		///<summary> Frame  aqr  im FPP finden und dort den zugeh. Frameindex zurückgeben und als Ergebnis den zugeh. VP-Eintrag.
 		///</summary>
-		public virtual Clk hmk(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aqr, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual FrameEntry hmk(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString aqr, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
-			Clk __FC_RESULT = null;
+			FrameEntry __FC_RESULT = null;
 			int hvv = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			// hmk sets byd to -1 first, so it still reads -1 when no frame of that name exists.
 			// The first match in list order wins, which makes duplicate names resolve to the
 			// lowest position.
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fr = this.eom.dht(hvv, GlobalContext);
 				if ( !( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
 					// hne returning 0 is taken as equal names.
-					if ( ConvertedGlobalContext.Visuelembase.hne(fr.aqr, aqr, GlobalContext) == 0 ) {
+					if ( ConvertedGlobalContext.Visuelembase.hne(fr.Path, aqr, GlobalContext) == 0 ) {
 						byd.value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvv);
 						__FC_RESULT = fr;
 						return __FC_RESULT;
@@ -392,9 +392,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var ConvertedGlobalContext = (__GlobalContext)GlobalContext;
 			aql = aql.__getDeepCopy();
 			short __FC_RESULT = 0;
-			Clk fr = null;
+			FrameEntry fr = null;
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byd = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
-			Clk __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
+			FrameEntry __FC_RESULT1 = this.hmk(aql, byd, GlobalContext);
 			fr = __FC_RESULT1;
 			if ( fr == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				__FC_RESULT = -1;
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// -1 marks an unknown frame name. Otherwise the frame element reports its index for
 			// qo.
-			__FC_RESULT = fr.aqs.GetVisuIndex(qo, GlobalContext);
+			__FC_RESULT = fr.Frame.GetVisuIndex(qo, GlobalContext);
 			return __FC_RESULT;
 		}
 	}
