@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public TextVariableElement textVariable13;
 		public OnlineStringVariable stringVariable28;
 		public EditboxElement editbox28;
-		public TextElement textElement;
+		public visuelemswincontrols.TextElement textElement;
 		public OnlineVariableValue onlineVariableValue7;
 		public BarGraphElement barGraphElement;
 		public BoolVariable boolVariable11;
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public OnlineVariableValue2 secondaryOnlineValue1;
 		public AnalogClock analogClock;
 		public DateRangeSelector dateRangeSelector;
-		public OnlineValueElement onlineValueElement;
+		public visuelemsdatetime.OnlineValueElement onlineValueElement;
 		public TimeSelectorElement timeSelectorElement;
 		public DateTimeElement3 dateTimeElement3;
 		public OnlineValue onlineValue1;
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public FloatValueBase floatValueBase;
 		public FlaggedValue flaggedValue;
 		public DualElement dualElement;
-		public VariableBinding variableBinding;
+		public visuelembase.VariableBinding variableBinding;
 		public OnlineVariableBinding onlineVariableBinding2;
 		public RecordSlot recordSlot;
 		public DateTimeVariable dateTimeVariable;
@@ -411,12 +411,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public FormatVariable formatVariable;
 		public RealVariable realVariable11;
 		public ArrayElement arrayElement;
-		public Fo helperBlock6;
+		public PositionedVisualElement helperBlock6;
 		public visuelembase.VisualElement2 baseVisualElement2;
 		public StatefulVisualElement statefulVisualElement;
 		public PositionedVisualElement positionedVisualElement;
 		public RectangleElement rectangleElement;
-		public ElementOffset elementOffset;
+		public visuelembase.ElementOffset elementOffset;
 		/// <summary>
 		/// Every slot from here to visuEventHandler is an interface or reference type left null
 		/// after construction. This class never assigns them anything else, so a caller must check
@@ -552,9 +552,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public IVisualHandler visualHandler=null;
 		public Ciw helperInterface=null;
 		public IStateAccessor stateAccessor=null;
-		public IDataReader dataReader=null;
+		public datasourcesinterfaces.IDataReader dataReader=null;
 		public IStringValidator stringValidator=null;
-		public IDataWriter dataWriter=null;
+		public datasourcesinterfaces.IDataWriter dataWriter=null;
 		public IVisuTextTranslator textTranslator=null;
 		public IVisuEventHandler visuEventHandler=null;
 		/// <summary>
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public ColorMasks colorMasks;
 		public ElementSize elementSize;
 		public ElementOffsetState elementOffsetState;
-		public ItemList itemList;
+		public visuelembase.ItemList itemList;
 		public visuelembase.ViewRange viewRange;
 		public FlagState flagState;
 		public ElementReferenceHolder elementReferenceHolder;
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public ElementBuffer elementBuffer;
 		public ElementFlags2 elementFlags2;
 		public ElementTexts elementTexts;
-		public FontSettings fontSettings;
+		public visuelembase.FontSettings fontSettings;
 		public ElementLayer elementLayer;
 		public Ek helperBlock8;
 		public Hm barSettings;
@@ -610,14 +610,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public LineSegment lineSegment;
 		public HandlerState handlerState;
 		public ElementState4 elementState4;
-		public ColorValue colorValue;
+		public visuelembase.ColorValue colorValue;
 		public ShortPoint shortPoint;
 		public StyleSet styleSet;
 		public ScaleState scaleState;
 		public PlayState playState;
 		public GridPosition gridPosition;
 		public Offsets offsets;
-		public TextBuffer textBuffer;
+		public visuelembase.TextBuffer textBuffer;
 		public TextStyle textStyle;
 		public SysTimeDate sysTimeDate;
 		public SampleBuffer sampleBuffer;
@@ -796,7 +796,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			textVariable13=new TextVariableElement(GlobalContext);
 			stringVariable28=new OnlineStringVariable(GlobalContext);
 			editbox28=new EditboxElement(GlobalContext);
-			textElement=new TextElement(GlobalContext);
+			textElement=new visuelemswincontrols.TextElement(GlobalContext);
 			onlineVariableValue7=new OnlineVariableValue(GlobalContext);
 			barGraphElement=new BarGraphElement(GlobalContext);
 			boolVariable11=new BoolVariable(GlobalContext);
@@ -864,7 +864,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			secondaryOnlineValue1=new OnlineVariableValue2(GlobalContext);
 			analogClock=new AnalogClock(GlobalContext);
 			dateRangeSelector=new DateRangeSelector(GlobalContext);
-			onlineValueElement=new OnlineValueElement(GlobalContext);
+			onlineValueElement=new visuelemsdatetime.OnlineValueElement(GlobalContext);
 			timeSelectorElement=new TimeSelectorElement(GlobalContext);
 			dateTimeElement3=new DateTimeElement3(GlobalContext);
 			onlineValue1=new OnlineValue(GlobalContext);
@@ -913,7 +913,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			floatValueBase=new FloatValueBase(GlobalContext);
 			flaggedValue=new FlaggedValue(GlobalContext);
 			dualElement=new DualElement(GlobalContext);
-			variableBinding=new VariableBinding(GlobalContext);
+			variableBinding=new visuelembase.VariableBinding(GlobalContext);
 			onlineVariableBinding2=new OnlineVariableBinding(GlobalContext);
 			recordSlot=new RecordSlot(GlobalContext);
 			dateTimeVariable=new DateTimeVariable(GlobalContext);
@@ -933,12 +933,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			formatVariable=new FormatVariable(GlobalContext);
 			realVariable11=new RealVariable(GlobalContext);
 			arrayElement=new ArrayElement(GlobalContext);
-			helperBlock6=new Fo(GlobalContext);
+			helperBlock6=new PositionedVisualElement(GlobalContext);
 			baseVisualElement2=new visuelembase.VisualElement2(GlobalContext);
 			statefulVisualElement=new StatefulVisualElement(GlobalContext);
 			positionedVisualElement=new PositionedVisualElement(GlobalContext);
 			rectangleElement=new RectangleElement(GlobalContext);
-			elementOffset=new ElementOffset(GlobalContext);
+			elementOffset=new visuelembase.ElementOffset(GlobalContext);
 			// Each cast matches the declared field type: (short) for short fields, (int) for int
 			// fields and (long) for long fields. Changing a field's type without changing its cast
 			// here gives a compile error or a narrowing conversion.
@@ -1129,9 +1129,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			visualHandler=(IVisualHandler)null;
 			helperInterface=(Ciw)null;
 			stateAccessor=(IStateAccessor)null;
-			dataReader=(IDataReader)null;
+			dataReader=(datasourcesinterfaces.IDataReader)null;
 			stringValidator=(IStringValidator)null;
-			dataWriter=(IDataWriter)null;
+			dataWriter=(datasourcesinterfaces.IDataWriter)null;
 			textTranslator=(IVisuTextTranslator)null;
 			visuEventHandler=(IVisuEventHandler)null;
 			// This is reset to zero as a 64-bit value, and only after all interface slots are
@@ -1153,7 +1153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			colorMasks=new ColorMasks(GlobalContext);
 			elementSize=new ElementSize(GlobalContext);
 			elementOffsetState=new ElementOffsetState(GlobalContext);
-			itemList=new ItemList(GlobalContext);
+			itemList=new visuelembase.ItemList(GlobalContext);
 			viewRange=new visuelembase.ViewRange(GlobalContext);
 			flagState=new FlagState(GlobalContext);
 			elementReferenceHolder=new ElementReferenceHolder(GlobalContext);
@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			elementBuffer=new ElementBuffer(GlobalContext);
 			elementFlags2=new ElementFlags2(GlobalContext);
 			elementTexts=new ElementTexts(GlobalContext);
-			fontSettings=new FontSettings(GlobalContext);
+			fontSettings=new visuelembase.FontSettings(GlobalContext);
 			elementLayer=new ElementLayer(GlobalContext);
 			helperBlock8=new Ek(GlobalContext);
 			barSettings=new Hm(GlobalContext);
@@ -1188,14 +1188,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			lineSegment=new LineSegment(GlobalContext);
 			handlerState=new HandlerState(GlobalContext);
 			elementState4=new ElementState4(GlobalContext);
-			colorValue=new ColorValue(GlobalContext);
+			colorValue=new visuelembase.ColorValue(GlobalContext);
 			shortPoint=new ShortPoint(GlobalContext);
 			styleSet=new StyleSet(GlobalContext);
 			scaleState=new ScaleState(GlobalContext);
 			playState=new PlayState(GlobalContext);
 			gridPosition=new GridPosition(GlobalContext);
 			offsets=new Offsets(GlobalContext);
-			textBuffer=new TextBuffer(GlobalContext);
+			textBuffer=new visuelembase.TextBuffer(GlobalContext);
 			textStyle=new TextStyle(GlobalContext);
 			sysTimeDate=new SysTimeDate(GlobalContext);
 			// sampleBuffer is the last object created. If its constructor throws, every field
