@@ -300,5 +300,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections
         /// The popped item is not the return value.
         /// </summary>
         short Pop(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper item, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        /// <summary>
+        /// Takes the node out of the stack (old hdh: the element handler drops a handled event's store entry, on the lines
+        /// where the controller drops the watcher with RemoveElement).
+        /// </summary>
+        short RemoveElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections.IElementNode node, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The source is reported through the wrapper. The wrapper keeps its earlier
 					// value when nothing was dispatched.
 					dispatchedSource.value = (uint)queued_event.Source;
-					Store.Elements.hdh(candidate, GlobalContext);
+					Store.Elements.RemoveElement(candidate, GlobalContext);
 				}
 			}
 			return result;
@@ -754,7 +754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							return;
 						}
 						ProcessEvent(up_event, command, commandParam, GlobalContext);
-						Store.Elements.hdh(candidate, GlobalContext);
+						Store.Elements.RemoveElement(candidate, GlobalContext);
 						hasLeaveEntry = TryGetStoreEntry(leaveWrapper, GlobalContext);
 						candidate = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCollectionProvider)leaveWrapper.value;
 					}
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if (NeedsRefresh(up_event, GlobalContext))
 						{
 							ProcessEvent(up_event, command, commandParam, GlobalContext);
-							Store.Elements.hdh(candidate, GlobalContext);
+							Store.Elements.RemoveElement(candidate, GlobalContext);
 						}
 					}
 				}
@@ -803,7 +803,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						break;
 					}
 					ProcessEvent(up_event, command, commandParam, GlobalContext);
-					Store.Elements.hdh(candidate, GlobalContext);
+					Store.Elements.RemoveElement(candidate, GlobalContext);
 					hasQueueEntry = TryGetStoreEntry(queueWrapper, GlobalContext);
 					candidate = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCollectionProvider)queueWrapper.value;
 				}
@@ -1009,7 +1009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// whatever its source.
 			if (!(Store.Elements == __globalContext.Visuelembase.Constants2.NullObject) && !(Store.State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				Store.Elements.hdh(Store.State, GlobalContext);
+				Store.Elements.RemoveElement(Store.State, GlobalContext);
 				Store.State = null;
 			}
 			return result;
