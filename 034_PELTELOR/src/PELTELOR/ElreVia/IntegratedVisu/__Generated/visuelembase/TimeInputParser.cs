@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
-    public class TimeInputParser : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase2 {
+    public class TimeInputParser : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeFormatElement {
         
         public char[] TextBuffer;
         
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public TimeInputParser(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
                 base(GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            this.Prepare(false, false, GlobalContext);
+            this.Reset(false, false, GlobalContext);
         }
         
         public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -38,11 +38,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.TextPosition = ((short)(0));
             this.TextLength = ((int)(0));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeInputParser tmpObj = this;
-            // One slot per field type code from 0 to 28, so ParseField can index Slots by code
+            // One slot per field type code from 0 to 28, so OnCodeParsed can index Slots by code
             // directly.
             int[] slotRange = new int[] {
                     29};
-            tmpObj.Slots = ((int[])(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_9(slotRange, GlobalContext)));
+            tmpObj.Slots = ((int[])(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_11(slotRange, GlobalContext)));
             this.MaxLimit = ((int)(0));
             this.MinLimit = ((int)(0));
             this.HasError = false;
@@ -74,16 +74,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.EmptyMarker = p.EmptyMarker;
             this.AmMarker = p.AmMarker;
             this.PmMarker = p.PmMarker;
-            this.etv = p.etv;
-            this.etw = p.etw;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.etx, etx, GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.ety, ety, GlobalContext);
-            this.etz.__MOVE(p.etz);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.eua, eua, GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.eub, eub, GlobalContext);
+            this.StartIndex = p.StartIndex;
+            this.EndIndex = p.EndIndex;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.MonthNames, MonthNames, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.MonthAbbreviations, MonthAbbreviations, GlobalContext);
+            this.MayThreeLetter.__MOVE(p.MayThreeLetter);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.WeekdayAbbreviations, WeekdayAbbreviations, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(p.WeekdayNames, WeekdayNames, GlobalContext);
         }
         
-        public override bool Prepare(bool firstFlag, bool secondFlag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override bool Reset(bool firstFlag, bool secondFlag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.__init(GlobalContext);
             bool result = false;
             return result;
@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public virtual bool TryMatchCurrent(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper matchLength, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             LanguageTextBuffer textBuffer = new LanguageTextBuffer(GlobalContext);
-            this.ewa(textBuffer, GlobalContext);
+            this.WriteMayLabel(textBuffer, GlobalContext);
             result = this.TryMatchText(textBuffer.hvc(GlobalContext), matchLength, GlobalContext);
             return result;
         }
@@ -424,14 +424,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             return result;
         }
         
-        public override void Close(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override void OnReady(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }
         
         /// <summary>
         /// Does nothing once HasError is set. On a mismatch it still advances, so the position
         /// stays in step with the pattern.
         /// </summary>
-        public override void MatchChar(int expectedChar, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override void EmitChar(int expectedChar, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             if (this.HasError) {
                 return;
             }
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 return result;
             }
             // State left by an earlier call is reset here. Slots must be emptied before reading,
-            // because ParseField rejects a field whose slot already holds a different value.
+            // because OnCodeParsed rejects a field whose slot already holds a different value.
             this.HasError = false;
             this.TextPosition = ((short)(0));
             this.TextBuffer = ((char[])(text));
@@ -471,7 +471,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // ReadDayField reads the limits that SetRange sets, so SetRange has to run before any
             // input is read.
             this.SetRange(valueType, GlobalContext);
-            if ((this.eus(GlobalContext) == false)) {
+            if ((this.ParseFormat(GlobalContext) == false)) {
                 return result;
             }
             // All input must be consumed; trailing characters fail the parse.
@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public virtual int ReadCurrentChar(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             int result = 0;
-            result = ((int)((this.ewc(this.TextBuffer, this.TextLength, this.TextPosition, GlobalContext) & 65535)));
+            result = ((int)((this.GetWordAt(this.TextBuffer, this.TextLength, this.TextPosition, GlobalContext) & 65535)));
             return result;
         }
         
@@ -515,7 +515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// Dispatches on the field type code and stores the result in Slots[fieldType]. Codes 1 to
         /// 3, and any code outside 4 to 27, fail. Nothing is read once HasError is set.
         /// </summary>
-        public override void ParseField(short fieldType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override void OnCodeParsed(short fieldType, short value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             int fieldValue = 0;
             if (this.HasError) {
                 return;
@@ -642,7 +642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         public virtual void Initialize(char[] format, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            this.euj(format, GlobalContext);
+            this.SetText(format, GlobalContext);
         }
         
         /// <summary>
@@ -757,8 +757,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             Zug = ((short)(0));
             for (; (Zug <= (matchLength.value - 1)); Zug++) {
-                if ((__FBContext.Stringutils.ffu(this.ewc(this.TextBuffer, this.TextLength, ((short)((this.TextPosition + Zug))), GlobalContext), GlobalContext) 
-                            != __FBContext.Stringutils.ffu(this.ewc(expected, matchLength.value, Zug, GlobalContext), GlobalContext))) {
+                if ((__FBContext.Stringutils.ffu((short)this.GetWordAt(this.TextBuffer, this.TextLength, ((short)((this.TextPosition + Zug))), GlobalContext), GlobalContext) 
+                            != __FBContext.Stringutils.ffu((short)this.GetWordAt(expected, matchLength.value, Zug, GlobalContext), GlobalContext))) {
                     return result;
                 }
             }
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 month = 1;
                 for (; (month <= 12); month = ((int)(((month + 1) & 65535)))) {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-                    bool matched = this.TryMatchLanguageText(this.etx[(month - 1)], lengthWrapper, GlobalContext);
+                    bool matched = this.TryMatchLanguageText(this.MonthNames[(month - 1)], lengthWrapper, GlobalContext);
                     matchedLength = lengthWrapper.value;
                     if (matched) {
                         this.TextPosition += matchedLength;
@@ -904,9 +904,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     month = 1;
                     for (; (month <= 12); month = ((int)(((month + 1) & 65535)))) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper shortLengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-                        bool shortMatched = this.TryMatchLanguageText(this.ety[(month - 1)], shortLengthWrapper, GlobalContext);
+                        bool shortMatched = this.TryMatchLanguageText(this.MonthAbbreviations[(month - 1)], shortLengthWrapper, GlobalContext);
                         matchedLength = shortLengthWrapper.value;
-                        // The fifth entry of ety is never matched. Month 5 comes only from
+                        // The fifth entry of MonthAbbreviations is never matched. Month 5 comes only from
                         // TryMatchCurrent, after the other eleven entries have failed.
                         if (((month != 5) 
                                     && shortMatched)) {
