@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// through ipj(false), so it is applied once per request.
 			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.dwn.GetString(), __globalContext.Visuelembase.VariableNames.IsTouchEnabled, GlobalContext))
 			{
-				if (__globalContext.Visuelembase.Commands.Component.ipf(GlobalContext))
+				if (__globalContext.Visuelembase.Commands.Component.GetIsReady(GlobalContext))
 				{
 					__globalContext.Visuelembase.Commands.LanguageCode = __globalContext.Visuelembase.Commands.Component.ipk(GlobalContext).GetString();
 					__globalContext.Visuelembase.Commands.DefaultText.__MOVE(__globalContext.Visuelembase.Commands.Component.iow(GlobalContext));
@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					((IVisuManager)__globalContext.Visuelembase.Commands.Port).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.LanguageCode), GlobalContext);
 				}
-				__globalContext.Visuelembase.Commands.Component.ipj(false, GlobalContext);
+				__globalContext.Visuelembase.Commands.Component.SetReady(false, GlobalContext);
 			}
 		}
 	}

@@ -329,6 +329,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
         }
 
+        /// <summary>
+        /// Drops the clips that the pass opened and did not close, so that none carries into the next (the callers clear
+        /// after a child's or dialog's paint pass, when the shown visualisation changes, and when a cell switches between
+        /// its off-screen buffer and the client: byg/byh).
+        /// </summary>
+        public virtual void ClearBuffers(IGlobalContext GlobalContext)
+        {
+            savedClips.Clear();
+            savedHasClip.Clear();
+            HasClip = false;
+        }
+
         /// <summary>Closes the clip that auk opened (old auw) and restores the one before.</summary>
         public virtual void auw(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {

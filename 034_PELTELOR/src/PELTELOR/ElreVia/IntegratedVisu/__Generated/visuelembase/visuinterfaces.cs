@@ -569,6 +569,9 @@ public interface IDialogManager
 	void
 	CloseDialog(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, bool accepted, bool modal,
 	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	/// <summary>VisuController hands the dialog initializer to it (FbDialogManager's form).</summary>
+	void
+	RegisterDialogNotifier(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogArrayNotifier notifier, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface IIntRangeValidator
 {
