@@ -256,6 +256,9 @@ public sealed class __ConversionFunctions
 	public static long LINT_TO_LTIME(long value) { return (long)value;}
 	public static long LWORD_TO_LTIME(long value) { return (long)value;}
 	public static long LWORD_TO_LDATE(long value) { return (long)value;}
+	public static long LINT_TO_LDATE(long value) { return (long)value;}
+	public static long LINT_TO_LDATEANDTIME(long value) { return (long)value;}
+	public static long LINT_TO_LTIMEOFDAY(long value) { return (long)value;}
 	public static long SINT_TO_LTIME(sbyte value) { return (long)value;}
 	public static long UDINT_TO_LTIME(long value) { return (long)value;}
 	public static long UINT_TO_LTIME(int value) { return (long)value;}

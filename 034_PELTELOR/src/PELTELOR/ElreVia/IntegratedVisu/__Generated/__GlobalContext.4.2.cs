@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// crq is used as a zero-based index into the element array held in Info.cc. It is
 				// not range-checked here.
 				elements = ((visuelembase.ShapeElement[]) clientData.Info.Items);
-				element = elements[clientData.Info.crq];
+				element = elements[clientData.Info.Revision];
 				return element;
 			}
 
@@ -167,9 +167,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				int nextIndex = 0;
 				if ((!(clientData==__globalcontext.Visuelembase.Constants2.NullObject))) {
 					// A negative step can lower the index; only the upper bound cd is checked.
-					nextIndex = ((int) ((clientData.Info.crq + ((int) step))));
-					if ((nextIndex < clientData.Info.cd)) {
-						clientData.Info.crq = nextIndex;
+					nextIndex = ((int) ((clientData.Info.Revision + ((int) step))));
+					if ((nextIndex < clientData.Info.ItemCount)) {
+						clientData.Info.Revision = nextIndex;
 					}
 				}
 				return result;

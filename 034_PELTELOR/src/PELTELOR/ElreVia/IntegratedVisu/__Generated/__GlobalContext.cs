@@ -93,16 +93,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 		/// after a dot. It contains no quoted literals.
 		/// </summary>
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TimeOfDayFormat = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%t[TOD#H:m:s.ms]");
+		/// <summary>The long time-of-day pattern (LTOD/LDATE/LDT edit boxes), as the other copy's context declares it.</summary>
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString LongTimeOfDayFormat = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%t[LTOD#H:m:s.msusns]");
 		/// <summary>
 		/// Date pattern in year, month, day order, joined by dashes. Uppercase MM is the month
 		/// field here, while the time patterns use lowercase m between H and s, so keep the letter
 		/// case exactly as written.
 		/// </summary>
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DateFormat = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%t[D#yyyy-MM-dd]");
+		/// <summary>The long date pattern (LTOD/LDATE/LDT edit boxes), as the other copy's context declares it.</summary>
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString LongDateFormat = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%t[LD#yyyy-MM-dd]");
 		/// <summary>
 		/// Joins the date pattern and the time-of-day pattern, with a dash after the day field.
 		/// </summary>
 		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DateTimeFormat = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%t[DT#yyyy-MM-dd-H:m:s.ms]");
+		/// <summary>The long date-and-time pattern (LTOD/LDATE/LDT edit boxes), as the other copy's context declares it.</summary>
+		public static readonly global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString LongDateTimeFormat = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) "%t[LDT#yyyy-MM-dd-H:m:s.msusns]");
 		/// <summary>
 		/// Extends the duration pattern with microsecond and nanosecond fields, quoted as 'us' and
 		/// 'ns'. As in DurationFormat, every \' is a plain apostrophe and the apostrophes stay

@@ -109,8 +109,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             target = (FilledColorScheme)target.__getDeepCopy(GlobalContext);
             bool ApplyChange  = false;
             FilledColorScheme __loc = new FilledColorScheme(GlobalContext);
-            __loc.SecondaryColor = (long)(scheme.agp & 4294967295);
-            __loc.PrimaryColor = (long)(scheme.qv & 4294967295);
+            __loc.SecondaryColor = (long)(scheme.SecondaryColor & 4294967295);
+            __loc.PrimaryColor = (long)(scheme.PrimaryColor & 4294967295);
             if (!((ChangeFlags & __Global.Visuelembase.VariableNames.SizeOne) == 0) & IsDirty)
             {
                 FilledColorScheme __LOCAL__colors = __loc;
@@ -125,8 +125,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             // The colours that jgm or jgn left in the temporary scheme are written back to the
             // caller's scheme.
-            scheme.agp = (long)(__loc.SecondaryColor & 4294967295);
-            scheme.qv = (long)(__loc.PrimaryColor & 4294967295);
+            scheme.SecondaryColor = (long)(__loc.SecondaryColor & 4294967295);
+            scheme.PrimaryColor = (long)(__loc.PrimaryColor & 4294967295);
             ChangeFlags = 0;
             return ApplyChange;
         }

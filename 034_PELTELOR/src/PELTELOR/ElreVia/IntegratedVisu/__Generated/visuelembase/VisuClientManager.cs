@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.Info.Items = new VisuElement2[nBPP];
 			// The count stored in cd must match the length of the cc array, since the loop below
 			// fills exactly that many entries.
-			_theClient.Info.cd = nBPP;
+			_theClient.Info.ItemCount = nBPP;
 
 			// Paintbuffer nur als Platzhalter
 			_theClient.PaintBuffer.SetClientData(_theClient, GlobalContext);

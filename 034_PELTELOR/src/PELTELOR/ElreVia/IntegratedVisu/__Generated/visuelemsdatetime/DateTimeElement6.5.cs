@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Painting with the dropdown open clears the read-only mark that ProcessText set.
             if ((this.IsDropdownOpen(GlobalContext:GlobalContext)))
             {
-                this.Data.Info.crq = __CONTEXT.Visuelembase.Commands.cpp;
+                this.Data.Info.Revision = __CONTEXT.Visuelembase.Commands.cpp;
                 this.Host.Footer.Paint(
                     nb:mask,
                     GlobalContext:GlobalContext);

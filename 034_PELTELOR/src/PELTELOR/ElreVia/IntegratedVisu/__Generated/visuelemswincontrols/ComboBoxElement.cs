@@ -2986,7 +2986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.Core.UpdateState(this.SelectionChanged,GlobalContext);
 					this.SelectionChanged=false;
 				}
-				this.Data.Info.crq=global.Visuelembase.Commands.cpp;
+				this.Data.Info.Revision=global.Visuelembase.Commands.cpp;
 				// The pending-draw flag is accumulated from Core.Paint and then cleared.
 				this.IsPendingDraw|=this.Core.Paint(paintFlags,GlobalContext);
 				if(this.IsPendingDraw)
