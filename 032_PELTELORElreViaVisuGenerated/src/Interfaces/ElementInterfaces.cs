@@ -271,8 +271,12 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElementStaticIEC { }
     public interface IVisualElementText { }
     public interface IVisualElementTextColor { }
-    /// <summary>A dialog: its interface variables are copied in and out, and it gives a result (in the form of 034's Mpq).</summary>
-    public interface IVisualisationDialogIEC
+    /// <summary>
+    /// A dialog: its interface variables are copied in and out, and it gives a result (in the form of 034's Mpq). It is a
+    /// visualisation: both implementers (VisualDialog, Mpq) implement the two, and the dialog manager hands its dialogs on
+    /// where a visualisation is taken.
+    /// </summary>
+    public interface IVisualisationDialogIEC : IVisualisationIEC
     {
         bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 Client.InputData.Timers.Reset(GlobalContext);
                 VisuInputData vInputData = Client.InputData;
                 Client.InputData.Bindings.Reset(vInputData, GlobalContext);
-                Client.GlobalData.Application.OnDialogClosing(GlobalContext);
+                Client.GlobalData.eys.MarkDirty(GlobalContext);
                 bool vPendingClose = IsPendingClose(DialogEntries[ix], GlobalContext);
                 // A pending-close entry stays locked, so it can apply to more than one client.
                 // Each client runs it only once: the client's DialogElements timestamp is set to
@@ -2114,7 +2114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (!vActiveDialog.Payload.IsEnabled)
         {
           vDialogRect = BuildElementRect(vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, Client.IsPending && Client.HasFocus, GlobalContext);
-          Client.GlobalData.Application.InvalidateArea(2048L, vDialogRect, false, GlobalContext);
+          Client.GlobalData.eys.ComputeDrawResult(2048L, vDialogRect, false, GlobalContext);
         }
       }
       return ret;
@@ -2411,7 +2411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         PaintDialog(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
         if (vCounterDialog == ElementTree.Tracker.GetCount(GlobalContext) - 1)
         {
-          Client.GlobalData.Application.OnDialogProcessed(Client, vActiveDialog.Payload.Dialog, null, GlobalContext);
+          Client.GlobalData.eys.RenderFrame(Client, vActiveDialog.Payload.Dialog, null, GlobalContext);
         }
         ShowDialogWindow(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
       }
@@ -2866,7 +2866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Client.InputData.Timers.Reset(GlobalContext);
             VisuInputData vInputData = Client.InputData;
             Client.InputData.Bindings.Reset(vInputData, GlobalContext);
-            Client.GlobalData.Application.OnDialogClosing(GlobalContext);
+            Client.GlobalData.eys.MarkDirty(GlobalContext);
             bool vPendingClose = IsPendingClose(DialogEntries[ix], GlobalContext);
             if (vPendingClose)
             {

@@ -313,6 +313,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public virtual void auk(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {
+            bzi(rect, GlobalContext);
+            if (BeginCommand(target, CommandPushClip, GlobalContext))
+            {
+                WriteRect(target, Clip, GlobalContext);
+                target.WriteLengthField(GlobalContext);
+            }
+        }
+
+        /// <summary>
+        /// Opens the renderer's clip at the rectangle without writing a result (old bzi: its callers hand the paint buffer
+        /// the same rectangle with of just before; auk does both): the clip becomes its part inside the open one.
+        /// </summary>
+        public virtual void bzi(VisuRectangle rect, IGlobalContext GlobalContext)
+        {
             savedClips.Add(Clip);
             savedHasClip.Add(HasClip);
             VisuRectangle clip = CloneBounds(rect, GlobalContext);
@@ -322,10 +336,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             Clip = clip;
             HasClip = true;
-            if (BeginCommand(target, CommandPushClip, GlobalContext))
+        }
+
+        /// <summary>Closes the clip that bzi opened and restores the one before (old bzh: after the paint buffer's ps).</summary>
+        public virtual void bzh(IGlobalContext GlobalContext)
+        {
+            if (savedClips.Count > 0)
             {
-                WriteRect(target, Clip, GlobalContext);
-                target.WriteLengthField(GlobalContext);
+                Clip = savedClips[savedClips.Count - 1];
+                HasClip = savedHasClip[savedHasClip.Count - 1];
+                savedClips.RemoveAt(savedClips.Count - 1);
+                savedHasClip.RemoveAt(savedHasClip.Count - 1);
             }
         }
 
@@ -344,13 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>Closes the clip that auk opened (old auw) and restores the one before.</summary>
         public virtual void auw(VisuRectangle rect, RenderTarget target, IGlobalContext GlobalContext)
         {
-            if (savedClips.Count > 0)
-            {
-                Clip = savedClips[savedClips.Count - 1];
-                HasClip = savedHasClip[savedHasClip.Count - 1];
-                savedClips.RemoveAt(savedClips.Count - 1);
-                savedHasClip.RemoveAt(savedHasClip.Count - 1);
-            }
+            bzh(GlobalContext);
             if (BeginCommand(target, CommandPopClip, GlobalContext))
             {
                 target.WriteLengthField(GlobalContext);
