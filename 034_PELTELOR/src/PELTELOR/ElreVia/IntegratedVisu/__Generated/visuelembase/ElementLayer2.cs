@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			short GetPositionX=((short)0);
 			short @value=((short)0);
-			@value=((short)Data.Bounds.vf);
+			@value=((short)Data.Bounds.X);
 			GetPositionX=((short)@value);
 			return GetPositionX;
 		}
@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			short GetSourceY=((short)0);
 			short @value=((short)0);
-			@value=((short)Data.Bounds.ud);
+			@value=((short)Data.Bounds.TopOffset);
 			GetSourceY=((short)@value);
 			return GetSourceY;
 		}
@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool SetSourceX(short sourceX, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetSourceX=false;
-			Data.Bounds.uc=((short)sourceX);
+			Data.Bounds.LeftOffset=((short)sourceX);
 			return SetSourceX;
 		}
 		public virtual short GetLevel(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			@value=(ComputeChecksum(GlobalContext) & 4294967295L);
 			if(Data.Checksum != @value)
 			{
-				screenLeft=((short)Data.Bounds.uc);
+				screenLeft=((short)Data.Bounds.LeftOffset);
 				// A value of -1 marks an unset coordinate. It is passed on to cvi without
 				// conversion and without OffsetX or OffsetY.
 				if(screenLeft != ((short)-1))
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					screenLeft=((short)ClientData.GlobalData.ChartMath.ForwardIndex(screenLeft, GlobalContext));
 					screenLeft=((short)(screenLeft + OffsetX));
 				}
-				screenTop=((short)Data.Bounds.ud);
+				screenTop=((short)Data.Bounds.TopOffset);
 				if(screenTop != ((short)-1))
 				{
 					screenTop=((short)ClientData.GlobalData.ChartMath.ForwardCount(screenTop, GlobalContext));
@@ -148,8 +148,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// The checksum is stored before cvi is called, so if the paint call fails no retry
 				// follows until the checksum is cleared again.
 				Data.Checksum=(@value & 4294967295L);
-				outerSourceLeft=((short)ClientData.GlobalData.ChartMath.ForwardIndex(Data.Bounds.vf, GlobalContext));
-				outerSourceTop=((short)ClientData.GlobalData.ChartMath.ForwardCount(Data.Bounds.vg, GlobalContext));
+				outerSourceLeft=((short)ClientData.GlobalData.ChartMath.ForwardIndex(Data.Bounds.X, GlobalContext));
+				outerSourceTop=((short)ClientData.GlobalData.ChartMath.ForwardCount(Data.Bounds.Y, GlobalContext));
 				// Without a resolved region, clipRect stays a new rectangle and the source is not
 				// shifted. The clip passed is then built from that rectangle's initial corners.
 				if(IsResolved(GlobalContext))
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				// The width and height are the corner differences, cast to short. For example, X
 				// from 200 to 450 gives a width of 250.
-				ClientData.PaintBuffer.cvi(outerSourceLeft,outerSourceTop,screenLeft,screenTop,Data.Bounds.kjm,Data.Bounds.kjn,Index,clipRect.TopLeft.X ,clipRect.TopLeft.Y ,((short)(clipRect.BottomRight.X - clipRect.TopLeft.X)),((short)(clipRect.BottomRight.Y - clipRect.TopLeft.Y)), GlobalContext);
+				ClientData.PaintBuffer.cvi(outerSourceLeft,outerSourceTop,screenLeft,screenTop,Data.Bounds.IsFixedHeight,Data.Bounds.IsVisible,Index,clipRect.TopLeft.X ,clipRect.TopLeft.Y ,((short)(clipRect.BottomRight.X - clipRect.TopLeft.X)),((short)(clipRect.BottomRight.Y - clipRect.TopLeft.Y)), GlobalContext);
 			}
 		}
 		
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			short GetSourceX=((short)0);
 			short @value=((short)0);
-			@value=((short)Data.Bounds.uc);
+			@value=((short)Data.Bounds.LeftOffset);
 			GetSourceX=((short)@value);
 			return GetSourceX;
 		}
@@ -208,9 +208,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			{
 				// E.yd is compared by reference as a sentinel, and arm runs only when Data is not
 				// the sentinel and ila is not set.
-				if((Data != __globalContext.Visuelembase.Constants2.NullObject && !Data.Bounds.ila))
+				if((Data != __globalContext.Visuelembase.Constants2.NullObject && !Data.Bounds.IsFixedWidth))
 				{
-					Data.Bounds.arm(true, false,GlobalContext);
+					Data.Bounds.ResetState(true, false,GlobalContext);
 				}
 			}
 			return SetClientData;
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			bool IsVisible=false;
 			bool @value=false;
-			@value=((bool)Data.Bounds.kjn);
+			@value=((bool)Data.Bounds.IsVisible);
 			IsVisible=((bool)@value);
 			return IsVisible;
 		}
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool SetSourceY(short sourceY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetSourceY=false;
-			Data.Bounds.ud=((short)sourceY);
+			Data.Bounds.TopOffset=((short)sourceY);
 			return SetSourceY;
 		}
 		public virtual long GetTimestamp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -304,25 +304,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool SetVisible(bool visible, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetVisible=false;
-			Data.Bounds.kjn=((bool)visible);
+			Data.Bounds.IsVisible=((bool)visible);
 			return SetVisible;
 		}
 		public virtual bool SetEnabled(bool enabled, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetEnabled=false;
-			Data.Bounds.kjm=((bool)enabled);
+			Data.Bounds.IsFixedHeight=((bool)enabled);
 			return SetEnabled;
 		}
 		public virtual bool SetPositionX(short positionX, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetPositionX=false;
-			Data.Bounds.vf=((short)positionX);
+			Data.Bounds.X=((short)positionX);
 			return SetPositionX;
 		}
 		public virtual bool SetPositionY(short positionY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool SetPositionY=false;
-			Data.Bounds.vg=((short)positionY);
+			Data.Bounds.Y=((short)positionY);
 			return SetPositionY;
 		}
 		public virtual bool IsPaintPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			bool IsEnabled=false;
 			bool @value=false;
-			@value=((bool)Data.Bounds.kjm);
+			@value=((bool)Data.Bounds.IsFixedHeight);
 			IsEnabled=((bool)@value);
 			return IsEnabled;
 		}
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			short GetPositionY=((short)0);
 			short @value=((short)0);
-			@value=((short)Data.Bounds.vg);
+			@value=((short)Data.Bounds.Y);
 			GetPositionY=((short)@value);
 			return GetPositionY;
 		}
