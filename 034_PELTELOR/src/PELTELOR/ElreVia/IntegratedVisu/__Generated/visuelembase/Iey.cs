@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	/// </summary>
 	public class Iey
 	{
-		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cii iez;
+		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cii iez;
 		public System.Boolean bym;
 		public System.Boolean byn;
 		public System.Int16 bye;
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
-			this.iez = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cii)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cii)));
+			this.iez = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cii)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cii)));
 			this.bym = ((System.Boolean) false);
 			this.byn = ((System.Boolean) false);
 			this.bye = ((System.Int16) 0);

@@ -133,10 +133,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Only a local copy is made, and it is thrown away. The argument is not changed and the
         /// result is always false.
         /// </summary>
-        public virtual bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool su = false;
-            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
+            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
             return su;
         }
         #endregion
@@ -357,9 +357,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Same pattern as bzl: the shifts are applied to points of a deep copy of qs, and the
         /// result is always false.
         /// </summary>
-        public override bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool su(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement qs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
+            qs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(qs.__getDeepCopy(GlobalContext)));
             bool su = false;
             short index;
             index = 0;
