@@ -1677,10 +1677,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           if (vActiveDialog != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
           {
             PaintDialog(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
-            vBackup = Client.InputData.Styles.ActiveDialog;
-            Client.InputData.Styles.ActiveDialog = vActiveElement as IVisualisationDialogIEC;
+            vBackup = Client.InputData.Styles.Dialog;
+            Client.InputData.Styles.Dialog = vActiveElement as IVisualisationDialogIEC;
             ret = vActiveElement.HandleInput((IVisuStructEvent)p, GlobalContext);
-            Client.InputData.Styles.ActiveDialog = vBackup;
+            Client.InputData.Styles.Dialog = vBackup;
             ShowDialogWindow(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
           }
         }
