@@ -13,6 +13,8 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructClientData GetNextClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        /// <summary>The client of the handle (ClientCursor asks for it; VisuClientManager's form).</summary>
+        IVisuStructClientData GetClientData(short clientIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IClientManager2 { }
     public interface IClientManager3 { }
@@ -68,7 +70,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IComplexInputGenericAccess2 { }
     public interface IDialogInterface { }
     public interface IDialogManagerBase { }
-    public interface IDialogManagerSupportsCallingElement { }
+    /// <summary>A dialog manager that is told the element that opens a dialog (VisualDialog asks it; FbDialogManager's form).</summary>
+    public interface IDialogManagerSupportsCallingElement
+    {
+        bool OpenDialog4(IVisualisationDialogIEC pActiveDialog, IVisuStructClientData pVisuClientData, bool pAlwaysVisibleFlag, IVisuStructSimpleRectangle pDialogRectangle, IVisuStructDialogOutputInfoList pDialogOutputInfoList, long pInitialPositionFlags, IVisualElementIEC pLinkedParent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDynamicArrayElementGetterProvider { }
     public interface IECGenericAccess { }
     public interface IEmbeddedVisualElement { }
