@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 					else if (elementEvent.Flags == 3)
 					{
-						VisuErrorReturn = clientData.InputData.EditboxInput.eza(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
+						VisuErrorReturn = clientData.InputData.EditboxInput.WriteWideString(ctxt.Visuelembase.GetEditboxInputWString(elementEvent, GlobalContext).GetString(), clientData, GlobalContext);
 						clientData.PaintBuffer.nr(VisuErrorReturn, GlobalContext);
 						if (VisuErrorReturn == ctxt.Visuelembase.Constants2.ShortNone)
 						{

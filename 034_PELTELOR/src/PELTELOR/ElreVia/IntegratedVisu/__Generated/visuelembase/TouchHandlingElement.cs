@@ -1373,7 +1373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                    (int) ((short) (slot + (byte) 1)) & 
                    255
                  ))) {
-            View.Slots[slot].byd = - 1;
+            View.Slots[slot].Level = - 1;
         }
         // Both scroll axes are re-armed and set to position 0 before View is marked enabled.
         // SetClientData only calls this while View is disabled.

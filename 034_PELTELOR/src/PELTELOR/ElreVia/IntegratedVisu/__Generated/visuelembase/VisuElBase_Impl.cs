@@ -86,8 +86,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// lost here, so the bounds snap to whole pixels.
 			this.Left = __ConversionFunctions.REAL_TO_INT(position.X);
 			this.Top = __ConversionFunctions.REAL_TO_INT(position.Y);
-			this.Width = __ConversionFunctions.REAL_TO_INT(size.bye);
-			this.Height = __ConversionFunctions.REAL_TO_INT(size.ahb);
+			this.Width = __ConversionFunctions.REAL_TO_INT(size.X);
+			this.Height = __ConversionFunctions.REAL_TO_INT(size.Y);
 			return UpdateBounds;
 		}
 		public virtual void Paint(IGlobalContext GlobalContext)
