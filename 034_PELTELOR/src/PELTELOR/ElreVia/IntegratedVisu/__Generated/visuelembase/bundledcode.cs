@@ -23,8 +23,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            this.mpu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_35(new int[]{((int) (short) 1)}, GlobalContext);
-            this.mpv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(new int[]{((int) (short) 1)}, GlobalContext);
+            this.mpu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_40(new int[]{((int) (short) 1)}, GlobalContext);
+            this.mpv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new int[]{((int) (short) 1)}, GlobalContext);
             this.mpv[((int) (short) 0)] = ((short) 0);
             this.mpw = ((IVisibilityHandler) null);
             this.mpx = ((ClientData2) null);

@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var charString = new __IecString(1);
 			short[]  terminators;
 			int[]  dimensions = new int[] {14};
-			terminators = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_2(dimensions, GlobalContext);
+			terminators = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(dimensions, GlobalContext);
 			// This table lists the chars that end a format code. Its order does not matter,
 			// because dvq tests all entries.
 			terminators[0] = __local__.Visuelembase.CharCodes.CharLowerD;
