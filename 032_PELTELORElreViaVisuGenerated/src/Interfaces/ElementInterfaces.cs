@@ -18,10 +18,15 @@ namespace PELTELOR.ElreVia.VisuGenerated
     }
     public interface IClientManager2 { }
     public interface IClientManager3 { }
-    public interface IClientManager4 { }
-    public interface IClientManager5 { }
+    /// <summary>Told that a client's measured size changed (the edit box result handler; VisuClientManager's form).</summary>
+    public interface IClientManager4
+    {
+        bool ClientSizeChanged(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>The edit box result handler takes the IClientManager6 holder as an IClientManager5 and that as an IClientManager4.</summary>
+    public interface IClientManager5 : IClientManager4 { }
     /// <summary>What VisuClientManager implements; its callers cast it to IClientManager for the iteration.</summary>
-    public interface IClientManager6 : IClientManager { }
+    public interface IClientManager6 : IClientManager, IClientManager5 { }
     public interface IClientManagerListener { }
     /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>
     public interface IComplexElementCall
