@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {
-                            handler.acc(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
+                            handler.ApplyLayout(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
                         }
                     }
                 }
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // gje sees the event before yh is stripped, with the modifiers as delivered.
                 if (((object)context.Visuelembase.EventFlags.ParentBounds != context.Visuelembase.Constants2.NullObject)) {
-                    context.Visuelembase.EventFlags.ParentBounds.gje(keyEvent, clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ParentBounds.TryHandleEvent(keyEvent, clientData, GlobalContext);
                 }
                 // Returns false when afe.Element differs from Constants.yd and afe.IsLocked is set; no keys
                 // are processed then.
