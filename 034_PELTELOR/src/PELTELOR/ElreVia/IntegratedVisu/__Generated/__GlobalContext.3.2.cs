@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 element = ((visuelembase.VisuElement3)(element.__getDeepCopy(GlobalContext)));
                 bool result = false;
-                visuelembase.VisuElementHandler handler = new visuelembase.VisuElementHandler(GlobalContext);
+                visuelembase.VisualElementHandler handler = new visuelembase.VisualElementHandler(GlobalContext);
                 handler.Bind(visualisation, clientData, visuEvent, isPrimary, isLast, element, GlobalContext);
                 result = handler.ExecuteVisu(GlobalContext);
                 return result;
