@@ -467,13 +467,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// When changeArgs.ehq is set, bhy runs between giv.git and giv.giy, in that order.
+            /// When changeArgs.IsBusy is set, bhy runs between giv.git and giv.giy, in that order.
             /// Returns what fmq reports.
             /// </summary>
-            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
-                if (changeArgs.ehq) {
+                if (changeArgs.IsBusy) {
                     context.Visuelembase.EventFlags.ColorPalette.git(clientData, GlobalContext);
                     clientData.PaintBuffer.bhy(GlobalContext);
                     context.Visuelembase.EventFlags.ColorPalette.giy(clientData, GlobalContext);
