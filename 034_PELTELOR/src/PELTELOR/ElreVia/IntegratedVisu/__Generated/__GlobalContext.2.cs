@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {
-                            handler.acc(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
+                            handler.ApplyLayout(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
                         }
                     }
                 }
@@ -467,13 +467,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// When changeArgs.ehq is set, bhy runs between giv.git and giv.giy, in that order.
+            /// When changeArgs.IsBusy is set, bhy runs between giv.git and giv.giy, in that order.
             /// Returns what fmq reports.
             /// </summary>
-            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeArgs changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+            public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
-                if (changeArgs.ehq) {
+                if (changeArgs.IsBusy) {
                     context.Visuelembase.EventFlags.ColorPalette.git(clientData, GlobalContext);
                     clientData.PaintBuffer.bhy(GlobalContext);
                     context.Visuelembase.EventFlags.ColorPalette.giy(clientData, GlobalContext);
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // gje sees the event before yh is stripped, with the modifiers as delivered.
                 if (((object)context.Visuelembase.EventFlags.ParentBounds != context.Visuelembase.Constants2.NullObject)) {
-                    context.Visuelembase.EventFlags.ParentBounds.gje(keyEvent, clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ParentBounds.TryHandleEvent(keyEvent, clientData, GlobalContext);
                 }
                 // Returns false when afe.Element differs from Constants.yd and afe.IsLocked is set; no keys
                 // are processed then.

@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The source is reported through the wrapper. The wrapper keeps its earlier
 					// value when nothing was dispatched.
 					dispatchedSource.value = (uint)queued_event.Source;
-					Store.Elements.hdh(candidate, GlobalContext);
+					Store.Elements.RemoveElement(candidate, GlobalContext);
 				}
 			}
 			return result;
@@ -405,13 +405,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Commands.Log.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
-						if (!(ClientData.InputData.Scale == ClientData.InputData.afa))
+						if (!(ClientData.InputData.Scale == ClientData.InputData.Opacity))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.IntWrapper eventMaskWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
 							eventMaskWrapper.value = ClientData.InputData.Scale;
 							ClientData.PaintBuffer.nt(eventMaskWrapper, GlobalContext);
 							ClientData.InputData.Scale = (short)eventMaskWrapper.value;
-							ClientData.InputData.afa = ClientData.InputData.Scale;
+							ClientData.InputData.Opacity = ClientData.InputData.Scale;
 						}
 						if (!__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
@@ -754,7 +754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							return;
 						}
 						ProcessEvent(up_event, command, commandParam, GlobalContext);
-						Store.Elements.hdh(candidate, GlobalContext);
+						Store.Elements.RemoveElement(candidate, GlobalContext);
 						hasLeaveEntry = TryGetStoreEntry(leaveWrapper, GlobalContext);
 						candidate = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCollectionProvider)leaveWrapper.value;
 					}
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if (NeedsRefresh(up_event, GlobalContext))
 						{
 							ProcessEvent(up_event, command, commandParam, GlobalContext);
-							Store.Elements.hdh(candidate, GlobalContext);
+							Store.Elements.RemoveElement(candidate, GlobalContext);
 						}
 					}
 				}
@@ -803,7 +803,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						break;
 					}
 					ProcessEvent(up_event, command, commandParam, GlobalContext);
-					Store.Elements.hdh(candidate, GlobalContext);
+					Store.Elements.RemoveElement(candidate, GlobalContext);
 					hasQueueEntry = TryGetStoreEntry(queueWrapper, GlobalContext);
 					candidate = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementCollectionProvider)queueWrapper.value;
 				}
@@ -1009,7 +1009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// whatever its source.
 			if (!(Store.Elements == __globalContext.Visuelembase.Constants2.NullObject) && !(Store.State == __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				Store.Elements.hdh(Store.State, GlobalContext);
+				Store.Elements.RemoveElement(Store.State, GlobalContext);
 				Store.State = null;
 			}
 			return result;
