@@ -1154,7 +1154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short halfMargin = (short)(margin / 2);
             if (globals.Visuelembase.Commands.IsRunning && IsDefaultRange(GlobalContext)) {
             } else {
-                bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
+                bounds = globals.Visuelembase.GetRectangleFromPoints(WorkingRect, GlobalContext);
                 if (textStyle.Style == 0) {
                     left = System.Math.Max((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.X) + 1), bounds.X);
                     // Example: position.X 100, labelWidth 40, element spanning 0 to 400 with Style
@@ -2084,7 +2084,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             Data.GlobalData.ProtocolVersion = globals.Cmpvisuhandler.EventKind.akz & 4294967295L;
             base.Update(GlobalContext);
             Data.GlobalData.ProtocolVersion = savedFlags & 4294967295L;
-            bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
+            bounds = globals.Visuelembase.GetRectangleFromPoints(WorkingRect, GlobalContext);
             UpdateLayoutRects(bounds, GlobalContext);
             globals.Visuelembase.Hw(linkedElement, bounds, plotModel.Layout, 51, GlobalContext);
             ApplyDateFormat(false, GlobalContext);
@@ -2160,7 +2160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 look = valueProvider.GetSecondStyle(GlobalContext);
                 colors = valueProvider.GetFrameColors(GlobalContext);
             }
-            bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
+            bounds = globals.Visuelembase.GetRectangleFromPoints(WorkingRect, GlobalContext);
             top.X = x;
             top.Y = (short)(bounds.Y + 1);
             bottom.X = top.X;
@@ -2258,7 +2258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short margin = 10;
             handled = false;
-            bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
+            bounds = globals.Visuelembase.GetRectangleFromPoints(WorkingRect, GlobalContext);
             measured = false;
             // Label measurement finishes on the first input after painting. Until then state.stq
             // stays false.

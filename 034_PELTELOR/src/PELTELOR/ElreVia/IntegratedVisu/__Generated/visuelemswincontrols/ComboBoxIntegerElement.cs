@@ -2423,7 +2423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (ItemData.isInitialized & IsEnabled & RedrawIfChanged(flags, area, GlobalContext))
 					{
 							
-							frame = globals.Visuelembase.Cpi(area, GlobalContext);
+							frame = globals.Visuelembase.GetRectangleFromPoints(area, GlobalContext);
 						
 							target = Data.PaintBuffer;
 							

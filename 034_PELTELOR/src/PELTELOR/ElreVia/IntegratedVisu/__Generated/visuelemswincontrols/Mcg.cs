@@ -2989,7 +2989,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 			// The list is drawn only while it is open, visible, and in the clip region.
 			if (hll.mcn & IsEnabled & mkg(nb, i_rDisabledClipRegion, GlobalContext))
 			{
-				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
+				i_recArea = g.Visuelembase.GetRectangleFromPoints(i_rClipRegion, GlobalContext);
 				i_hmDrawDC = Data.PaintBuffer;
 				i_rCaptRect = (ShapePoint)(mci.__getDeepCopy(GlobalContext));
 				fmm_arcid.ValueB = 5;

@@ -949,7 +949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 // snapshot. Two consecutive false values make IsTraceChanged and HasTraceChanged
                 // report a change.
                 this.CurrentSnapshot.IsRepeated = (this.CurrentSnapshot.EndTime != this.PreviousSnapshot.EndTime | this.CurrentSnapshot.Duration != this.PreviousSnapshot.Duration);
-                this.Graph.ElementBase = context.Visuelembase.Cpi(this.WorkingRect, GlobalContext);
+                this.Graph.ElementBase = context.Visuelembase.GetRectangleFromPoints(this.WorkingRect, GlobalContext);
                 context.Visufplot.rhx(this.Graph, this.CursorState.StringApproxMeasurer, this.GetMeasureChars(GlobalContext), this.Data, GlobalContext);
                 // Each request binding that reads true issues its own trace call and records a
                 // distinct CallState. When several fire in one cycle, the last one (7 before 6

@@ -697,7 +697,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
                 region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
             }
-            Data.GlobalData.ChartMath.DrawRegionEdges(region, TargetGlobalContext.Visuelemtrace.Szh.qhu, look, colors, forceClockwise, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.DrawRegionEdges(region, TargetGlobalContext.Visuelemsdatetime.DefaultRange.Interval, look, colors, forceClockwise, Data, Data.PaintBuffer, GlobalContext);
         }
         
         public virtual void DrawDiagonalCross(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, short x, short y, IGlobalContext GlobalContext) {

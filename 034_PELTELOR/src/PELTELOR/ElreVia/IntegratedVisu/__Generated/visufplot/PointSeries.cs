@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     
     /// <summary>
     /// A factor of 0 returns and leaves every corner unchanged. Otherwise each corner is replaced
-    /// by the result of ilt, which gets the factor and the target point (x,y). The same target
+    /// by the result of RotateAround, which gets the factor and the target point (x,y). The same target
     /// object is passed for all four corners.
     /// </summary>
     public virtual void BlendToPoint(short x, short y, float factor, IGlobalContext GlobalContext)
@@ -137,7 +137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         for (index = 0; (index <= 3); index = ((short)((index + 1))))
         {
           RealPosition origPoint = xw_point;
-          RealPosition retVar = Points[index].ilt(factor, origPoint, GlobalContext);
+          RealPosition retVar = Points[index].RotateAround(factor, origPoint, GlobalContext);
           Points[index] = retVar;
         }
       }
