@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// The checksum is kept to 32 bits. It is stored in ce.agu at the end as the reference
 			// for the next call.
 			lorg = GetUpdateCounter( GlobalContext) & (0xFFFFFFFF);
-			ce = Data.Info.Items[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
+			ce = Data.Info.Items[acb];if ((this.HasStateChanged(lorg, ce.Flags, GlobalContext)))
 			{
 				if (Data.GlobalData.ChartMath.DrawElementHandle(nd2, GlobalContext))
 				{
@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				PreviousViewRange.rvy = ViewRange.rvy;
 				PreviousViewRange.rwa = ViewRange.rwa;
 			}
-			ce.agu = (lorg) & (0xFFFFFFFF);
+			ce.Flags = (lorg) & (0xFFFFFFFF);
 			return result;
 		}
 		public override long GetUpdateCounter(IGlobalContext GlobalContext)
@@ -1311,7 +1311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				if (f.Visuelembase.Constants2.NullObject != Data)
 				{
 					VisuInputData jg = Data.InputData;
-					Data.InputData.aey.Reset( jg, GlobalContext);
+					Data.InputData.Bindings.Reset( jg, GlobalContext);
 				}
 				tooltip.Hint = BuildCursorChars(ViewRange.rvx, IsDirty, GlobalContext);
 			}
