@@ -337,7 +337,7 @@ namespace __Generated.visuelemsalarm
             return __RESULT;
         }//GetScrollExtent//
         /// <summary>
-        /// Writes to ListControl.HoverIndex when ListControl.IsDragging is set and to RowState.qig otherwise.
+        /// Writes to ListControl.HoverIndex when ListControl.IsDragging is set and to RowState.RowIndex otherwise.
         /// GetRowOffsetIndex reads from the same pair, so these two methods must stay in step.
         /// </summary>
         public virtual bool SetRowOffset(int offset, IGlobalContext GlobalContext)
@@ -348,7 +348,7 @@ namespace __Generated.visuelemsalarm
                 if( this.TableStateValue.ListControl.IsDragging ) {
                     this.TableStateValue.ListControl.HoverIndex = offset;
                 } else {
-                    this.TableStateValue.RowState.qig = offset;
+                    this.TableStateValue.RowState.RowIndex = offset;
                 }
             } // if
             return __RESULT;
@@ -364,7 +364,7 @@ namespace __Generated.visuelemsalarm
             short return_0 = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.IsDragging ) {
-                    __temp_0 = this.TableStateValue.ListControl.nlu;
+                    __temp_0 = this.TableStateValue.ListControl.Width;
                 } else {
                     __temp_0 = this.TableStateValue.ScrollStep;
                 }
@@ -527,7 +527,7 @@ namespace __Generated.visuelemsalarm
                 if( this.TableStateValue.ListControl.IsDragging ) {
                     __temp_0 = this.TableStateValue.ListControl.HoverIndex;
                 } else {
-                    __temp_0 = this.TableStateValue.RowState.qig;
+                    __temp_0 = this.TableStateValue.RowState.RowIndex;
                 }
             }
             return_0 = __temp_0;
@@ -601,7 +601,7 @@ namespace __Generated.visuelemsalarm
             short colwidth = 0;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.Layout.IsEnabled ) {
-                    if( !( this.TableStateValue.Layout.ScrollX == this.TableStateValue.RowState.nll ) ) {
+                    if( !( this.TableStateValue.Layout.ScrollX == this.TableStateValue.RowState.StartRow ) ) {
                         ixsteps = this.Rows.GetSelectedRow( GlobalContext );
                         while( !rowfound & ix < ixsteps ) {
                             step = this.Rows.GetColumnWidth( ix, GlobalContext );
@@ -623,7 +623,7 @@ namespace __Generated.visuelemsalarm
                         // 0.
                         this.Rows.TryShowRow( partrow, GlobalContext );
                     } // if
-                    if( !( this.TableStateValue.Layout.ScrollY == this.TableStateValue.RowState.nlm ) ) {
+                    if( !( this.TableStateValue.Layout.ScrollY == this.TableStateValue.RowState.EndRow ) ) {
                         colsteps = this.Rows.GetAlarmState( GlobalContext );
                         ix = 0;
                         while( !colfound & ix < colsteps ) {
@@ -711,7 +711,7 @@ namespace __Generated.visuelemsalarm
             bool __RESULT = false;
             if( !( this.TableStateValue == __ctxt.Visuelembase.Constants2.NullObject ) ) {
                 if( this.TableStateValue.ListControl.IsDragging ) {
-                    this.TableStateValue.ListControl.nlu = row;
+                    this.TableStateValue.ListControl.Width = row;
                 } else {
                     this.TableStateValue.FirstVisibleColumn = row;
                     this.TableStateValue.ScrollStep = row;

@@ -133,8 +133,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // stored on the previous pass, so each one is true for a single pass only.
             entered = (SelectionState.ListControl.IsHovered & (!SelectionState.RowState.IsHighlighted));
             left = ((!SelectionState.ListControl.IsHovered) & SelectionState.RowState.IsHighlighted);
-            positionChanged = (!(SelectionState.RowState.nlm == SelectionState.Layout.ScrollY));
-            offsetChanged = (!(SelectionState.RowState.nll == SelectionState.Layout.ScrollX));
+            positionChanged = (!(SelectionState.RowState.EndRow == SelectionState.Layout.ScrollY));
+            offsetChanged = (!(SelectionState.RowState.StartRow == SelectionState.Layout.ScrollX));
             // The filter is switched on only around the visible-row sync on the pass that leaves,
             // and switched off right after.
             if ((left & IsEditable(GlobalContext))) {
@@ -237,9 +237,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     // The difference is narrowed to a 16-bit value before comparing it with zero.
                     // The stored counter is updated on every pass, so the next pass compares
                     // against this value, not against the first one seen.
-                    delta = __ConversionFunctions.DINT_TO_INT(((int)((CallData.AlarmStorageCounter - SelectionState.RowState.vem))));
+                    delta = __ConversionFunctions.DINT_TO_INT(((int)((CallData.AlarmStorageCounter - SelectionState.RowState.Capacity))));
                     counterChanged = (!((int)(0) == delta));
-                    SelectionState.RowState.vem = CallData.AlarmStorageCounter;
+                    SelectionState.RowState.Capacity = CallData.AlarmStorageCounter;
                     if (counterChanged) {
                         SelectionState.FilterState.Operator = ((short)((SelectionState.FilterState.Operator + 1)));
                         if (((!IsAcknowledgeable(GlobalContext)) 
@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             else {
                 // Without the layout flag, a relayout happens only when the selected row differs
                 // from the stored one.
-                if ((!(SelectionState.RowState.nlk == Rows.GetSelectedRow(GlobalContext)))) {
+                if ((!(SelectionState.RowState.ColumnIndex == Rows.GetSelectedRow(GlobalContext)))) {
                     LayoutRows(GlobalContext);
                 }
             }

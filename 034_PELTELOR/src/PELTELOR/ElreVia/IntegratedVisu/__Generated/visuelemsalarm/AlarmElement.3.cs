@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
 				// Any difference here, or a ModeCode above zero, forces kind 0. The element's
 				// update counter is then stored so the next call can compare against it.
-				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.IsPending & this.SelectionState.RowState.IsLocked == this.SelectionState.IsLatched & this.SelectionState.RowState.IsOpen == this.SelectionState.IsActive & updateCounter == element.Flags)
+				if (this.ModeCode <= 0 & this.SelectionState.RowState.Count == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.IsPending & this.SelectionState.RowState.IsLocked == this.SelectionState.IsLatched & this.SelectionState.RowState.IsOpen == this.SelectionState.IsActive & updateCounter == element.Flags)
 				{
 					if (this.SelectionState.ListControl.IsDragging)
 					{
@@ -211,38 +211,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						}
 						else
 						{
-							if (!this.SelectionState.Layout.IsEnabled & this.Rows.GetSelectedRow(GlobalContext) != this.SelectionState.RowState.FirstVisibleColumn | this.CellWidthSum != this.Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext))
+							if (!this.SelectionState.Layout.IsEnabled & this.Rows.GetSelectedRow(GlobalContext) != this.SelectionState.RowState.ColumnIndex | this.CellWidthSum != this.Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext))
 							{
 								changeKind = 2;
 								this.CellWidthSum = this.Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext) & 4294967295L;
 							}
 							else
 							{
-								if (this.SelectionState.Layout.IsEnabled & this.SelectionState.Layout.ScrollY != this.SelectionState.RowState.nlm)
+								if (this.SelectionState.Layout.IsEnabled & this.SelectionState.Layout.ScrollY != this.SelectionState.RowState.EndRow)
 								{
 									changeKind = 0;
 								}
 								else
 								{
-									if (this.SelectionState.Layout.IsEnabled & this.SelectionState.Layout.ScrollX != this.SelectionState.RowState.nll)
+									if (this.SelectionState.Layout.IsEnabled & this.SelectionState.Layout.ScrollX != this.SelectionState.RowState.StartRow)
 									{
 										changeKind = 2;
 									}
 									else
 									{
-										if (this.SelectionState.SortOrder != this.SelectionState.RowState.SortOrder | this.SelectionState.IsSorted != this.SelectionState.RowState.IsDirty)
+										if (this.SelectionState.SortOrder != this.SelectionState.RowState.Kind | this.SelectionState.IsSorted != this.SelectionState.RowState.IsDirty)
 										{
 											changeKind = 3;
 										}
 										else
 										{
-											if (this.GetFirstRow(GlobalContext) != this.SelectionState.RowState.SelectedIndex)
+											if (this.GetFirstRow(GlobalContext) != this.SelectionState.RowState.Severity)
 											{
 												changeKind = 4;
 											}
 											else
 											{
-												if (this.SelectionState.TextAlign != this.SelectionState.RowState.TextAlign | this.SelectionState.Padding != this.SelectionState.RowState.Padding)
+												if (this.SelectionState.TextAlign != this.SelectionState.RowState.Align | this.SelectionState.Padding != this.SelectionState.RowState.Margin)
 												{
 													changeKind = 5;
 												}
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// Called first with the stored alignment and padding, then with the current
 					// ones, so the areas for the old and the new settings are both handled.
-					this.SetRowFocus(this.SelectionState.RowState.TextAlign,this.SelectionState.RowState.Padding,GlobalContext);
+					this.SetRowFocus(this.SelectionState.RowState.Align,this.SelectionState.RowState.Margin,GlobalContext);
 					this.SetRowFocus(this.SelectionState.TextAlign,this.SelectionState.Padding,GlobalContext);
 				}
 				else if (changeKind == 0)
@@ -312,11 +312,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// vec still holds the change kind from the previous call here; it is overwritten
 				// only at the end. A row or link notification therefore follows one call after the
 				// change was seen.
-				if (this.SelectionState.RowState.vec == 1)
+				if (this.SelectionState.RowState.Category == 1)
 				{
 					this.NotifyRowChanged(GlobalContext);
 				}
-				else if (this.SelectionState.RowState.vec == 2)
+				else if (this.SelectionState.RowState.Category == 2)
 				{
 					this.RefreshLinks(GlobalContext);
 				}
@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			this.SaveLayoutState(GlobalContext);
 			// Stored even when the outer condition failed. In that case changeKind is still 0.
-			this.SelectionState.RowState.vec = changeKind;
+			this.SelectionState.RowState.Category = changeKind;
 			return result;
 		}
 		public virtual void ApplyRowVisibility(Int32 rowCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -405,7 +405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// rows.
 			if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.IsDragging)
 			{
-				count = this.SelectionState.ListControl.vfp;
+				count = this.SelectionState.ListControl.Alignment;
 			}
 			else
 			{
@@ -433,8 +433,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.SelectionState.HasSelection = true;
 					this.SetSelectionMode(-1,GlobalContext);
 					this.SelectionState.FocusedRow = -1;
-					this.SelectionState.RowState.SelectedIndex = -1;
-					this.SelectionState.RowState.FocusedRow = -1;
+					this.SelectionState.RowState.Severity = -1;
+					this.SelectionState.RowState.Group = -1;
 				}
 			}
 			// Every row is told about the new client data. With RowCount 0 the loop body never

@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short result = 0;
 			short rowCount = 0;
 			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.IsDragging) {
-				rowCount = SelectionState.ListControl.nlw;
+				rowCount = SelectionState.ListControl.Height;
 			}
 			else {
 				rowCount = SelectionState.Zoom;

@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if ( ( (object)SelectionState != globals.Visuelembase.Constants2.NullObject )
 				&& SelectionState.ListControl.IsDragging )
 			{
-				SelectionState.ListControl.vfp = offset;
+				SelectionState.ListControl.Alignment = offset;
 			}
 			else
 			{

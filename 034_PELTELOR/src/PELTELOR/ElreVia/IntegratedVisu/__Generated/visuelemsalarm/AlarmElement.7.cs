@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     
                     // Only rows whose state equals one of the two SortOrder values get their own
                     // rectangle. Every other visible row is covered by the body rectangle above.
-                    if (((GetRowState(row, GlobalContext) == SelectionState.SortOrder)) | ((GetRowState(row, GlobalContext) == SelectionState.RowState.SortOrder))) {
+                    if (((GetRowState(row, GlobalContext) == SelectionState.SortOrder)) | ((GetRowState(row, GlobalContext) == SelectionState.RowState.Kind))) {
                         
                         area = CreateRowElement(row, GlobalContext);
                         
@@ -1009,9 +1009,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
                 else {
                     
-                    lineIndex = SelectionState.RowState.Padding;
+                    lineIndex = SelectionState.RowState.Margin;
                     
-                    columnIndex = SelectionState.RowState.TextAlign;
+                    columnIndex = SelectionState.RowState.Align;
                 }
             }
             else {
@@ -1047,7 +1047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 
                 // IsVisible is true when the absolute focused line, meaning the window start plus
                 // the line, differs from the stored row state's absolute line.
-                SelectionState.IsVisible = ((SelectionState.Padding + Rows.__getFirstVisibleRow2(GlobalContext)) != (SelectionState.RowState.Padding + Rows.GetRowOffsetIndex(GlobalContext)));
+                SelectionState.IsVisible = ((SelectionState.Padding + Rows.__getFirstVisibleRow2(GlobalContext)) != (SelectionState.RowState.Margin + Rows.GetRowOffsetIndex(GlobalContext)));
             }
             
             // The result is masked to its low 32 bits, the same as the colours.

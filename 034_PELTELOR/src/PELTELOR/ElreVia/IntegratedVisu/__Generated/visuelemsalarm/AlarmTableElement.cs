@@ -1885,7 +1885,7 @@ public void SetErrorText(string stError)
 			{
 				ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
 				short visibleRowCount = this.ComputeVisibleRowCount( flagWrapper, GlobalContext);
-				this.Rows.UpdateScrollState( this.SelectionState.vfc, visibleRowCount, GlobalContext);
+				this.Rows.UpdateScrollState( this.SelectionState.Threshold, visibleRowCount, GlobalContext);
 			}
 			
 			this.CanApplyFilter( false, GlobalContext);
@@ -3322,8 +3322,8 @@ public void SetErrorText(string stError)
 			// If the previous selection qix.vdk now lies past the last row, the last row is
 			// selected. Both are taken relative to their row offsets. Example: maxRow 20 and first
 			// visible 15 allow offset 4, so a vdk of 8 selects row 19.
-			if ( ! ( 0 > this.SelectionState.RowState.vdk ) ) {
-				columnWidth = (short) (this.SelectionState.RowState.vdk - __ConversionFunctions.DINT_TO_INT(this.Rows.GetRowOffsetIndex(GlobalContext)));
+			if ( ! ( 0 > this.SelectionState.RowState.Severity ) ) {
+				columnWidth = (short) (this.SelectionState.RowState.Severity - __ConversionFunctions.DINT_TO_INT(this.Rows.GetRowOffsetIndex(GlobalContext)));
 				lastRowOffset = maxRow - this.Rows.__getFirstVisibleRow2(GlobalContext) - 1;
 				if ( lastRowOffset < __ConversionFunctions.INT_TO_DINT(columnWidth) ) {
 					this.SetSelectionMode( __ConversionFunctions.DINT_TO_INT((maxRow - 1)), GlobalContext);
@@ -3342,7 +3342,7 @@ public void SetErrorText(string stError)
 			if ( ! this.SelectionState.ListControl.IsHovered ) {
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
 					this.SelectionState.FocusedRow = this.AlarmTableState.GetDintValue(GlobalContext);
-					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.FocusedRow ) ) {
+					if ( ! ( this.SelectionState.RowState.Group == this.SelectionState.FocusedRow ) ) {
 						messageRelId = this.SelectionState.FocusedRow;
 						scrolledToTableAlready = true;
 					}
@@ -3359,7 +3359,7 @@ public void SetErrorText(string stError)
 				
 				if ( ! scrolledToTableAlready ) {
 					if ( ! this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
-						if ( ! ( this.SelectionState.RowState.vdk == this.GetFirstRow(GlobalContext) ) ) {
+						if ( ! ( this.SelectionState.RowState.Severity == this.GetFirstRow(GlobalContext) ) ) {
 							messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + __ConversionFunctions.INT_TO_DINT(this.GetFirstRow(GlobalContext));
 							scrolledToTableAlready = true;
 						}
@@ -3456,7 +3456,7 @@ public void SetErrorText(string stError)
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
-				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.IsDirty );
+				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.Kind ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.IsDirty );
 			}
 			
 			globals.Visuelemsalarm.xiv(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);

@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 if(SelectionState.ListControl.IsDragging)
                 {
-                    SelectionState.ListControl.nlw = nValue;
+                    SelectionState.ListControl.Height = nValue;
                 }
                 else
                 {

@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// the view, and lastRow is the stored focused row relative to the row offset.
 					focusedRow = GetFirstRow(GlobalContext) - Rows.__getFirstVisibleRow2(GlobalContext);
 					// invisible focused row
-					lastRow = SelectionState.RowState.vdk - Rows.GetRowOffsetIndex(GlobalContext);
+					lastRow = SelectionState.RowState.Severity - Rows.GetRowOffsetIndex(GlobalContext);
 					extracounter = 0;
 					// iterate through visible line from first to last
 					firstRow = Rows.__getFirstVisibleRow2(GlobalContext);
@@ -787,16 +787,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			alarmdt = GetTableData(GlobalContext);
 			// Update counters are masked to 32 bits to match how these RowState fields are
 			// compared elsewhere.
-			SelectionState.RowState.vea = ((long)(Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext)) & (long)(0xFFFFFFFF));
-			SelectionState.RowState.qiz = ((long)(Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext)) & (long)(0xFFFFFFFF));
-			SelectionState.RowState.nlk = Rows.GetSelectedRow(GlobalContext);
+			SelectionState.RowState.Duration = ((long)(Rows.GetColumnScrollBar(GlobalContext).GetUpdateCounter(GlobalContext)) & (long)(0xFFFFFFFF));
+			SelectionState.RowState.Timestamp = ((long)(Rows.GetRowScrollBar(GlobalContext).GetUpdateCounter(GlobalContext)) & (long)(0xFFFFFFFF));
+			SelectionState.RowState.ColumnIndex = Rows.GetSelectedRow(GlobalContext);
 			Rows.SetRowOffset(Rows.__getFirstVisibleRow2(GlobalContext),GlobalContext);
-			SelectionState.RowState.nll = SelectionState.Layout.ScrollX;
-			SelectionState.RowState.nlm = SelectionState.Layout.ScrollY;
+			SelectionState.RowState.StartRow = SelectionState.Layout.ScrollX;
+			SelectionState.RowState.EndRow = SelectionState.Layout.ScrollY;
 			SelectionState.RowState.IsHighlighted = SelectionState.ListControl.IsHovered;
-			SelectionState.RowState.vdf = SelectionState.SortOrder;
+			SelectionState.RowState.Kind = SelectionState.SortOrder;
 			SelectionState.RowState.IsDirty = SelectionState.IsSorted;
-			SelectionState.RowState.vdk = GetFirstRow(GlobalContext);
+			SelectionState.RowState.Severity = GetFirstRow(GlobalContext);
 			if (!(alarmdt == OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				HasAlarms = alarmdt.HasAlarms(GlobalContext);
@@ -806,13 +806,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if (HasAlarms)
 				{
-					SelectionState.RowState.vdm = SelectionState.FocusedRow;
+					SelectionState.RowState.Group = SelectionState.FocusedRow;
 					// Only provide Nothing Selected information if there are actually alarms available
 				}
 			}
-			SelectionState.RowState.vdx = SelectionState.Padding;
-			SelectionState.RowState.vdw = SelectionState.TextAlign;
-			SelectionState.RowState.vel = CallData.AlarmStateTransitionCounter;
+			SelectionState.RowState.Margin = SelectionState.Padding;
+			SelectionState.RowState.Align = SelectionState.TextAlign;
+			SelectionState.RowState.Count = CallData.AlarmStateTransitionCounter;
 			SelectionState.RowState.IsPending = IsEditable(GlobalContext);
 			SelectionState.RowState.IsLocked = SelectionState.IsLatched;
 			SelectionState.RowState.IsOpen = SelectionState.IsActive;
