@@ -18,6 +18,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableConstants AlarmTableConstants;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sxq Sxq;
 
+            /// <summary>The last number that wjj gave out.</summary>
+            private int requestNumber;
+
+            /// <summary>
+            /// A new number for a read of the alarm storage (old name, as the callers call it; no line gives its
+            /// body): AlarmElement.2's update takes one whenever it starts a new read (TimeoutMs, RetryCount) and
+            /// hands it to the host as CallData.Index with the read call, while a read still pending (IsLatched)
+            /// repeats the number it has; so each call gives the next number, from 1, back to 1 after the DINT's
+            /// last value.
+            /// </summary>
+            public int wjj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                requestNumber = requestNumber == int.MaxValue ? 1 : requestNumber + 1;
+                return requestNumber;
+            }
+
             /// <summary>
             /// The number of text lines of the alarm in the table's row (row counted from the first visible row
             /// first), as a USINT (old name, as the callers call it; no line gives its body). The table stores each
