@@ -2634,7 +2634,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString stTmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.SecondaryText, GlobalContext));
+		stTmpString.__MOVE(globals.Visuelembase.Translate(this.ConfigSettings.TitleTexts.SecondaryText, GlobalContext));
 		result.__MOVE(stTmpString);
 		return result;
 		}
@@ -2756,7 +2756,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString stTmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.PrimaryText, GlobalContext));
+		stTmpString.__MOVE(globals.Visuelembase.Translate(this.ConfigSettings.TitleTexts.PrimaryText, GlobalContext));
 		result.__MOVE(stTmpString);
 		return result;
 		}

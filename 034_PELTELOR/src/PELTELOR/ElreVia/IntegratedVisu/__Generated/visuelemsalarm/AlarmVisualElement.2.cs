@@ -1194,7 +1194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-      text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.PrimaryText, GlobalContext));
+      text.__MOVE(gc.Visuelembase.Translate(this.AlarmState.Data.PrimaryText, GlobalContext));
       result.__MOVE(text);
       return result;
     }
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-      text.__MOVE(gc.Visuelembase.ukw(this.AlarmState.Data.SecondaryText, GlobalContext));
+      text.__MOVE(gc.Visuelembase.Translate(this.AlarmState.Data.SecondaryText, GlobalContext));
       result.__MOVE(text);
       return result;
     }

@@ -2214,8 +2214,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString timeText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString dateText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            dateText.__MOVE(globals.Visuelembase.ukw(formatSettings.Text.Caption, GlobalContext));
-            timeText.__MOVE(globals.Visuelembase.ukw(formatSettings.Text.Label, GlobalContext));
+            dateText.__MOVE(globals.Visuelembase.Translate(formatSettings.Text.Caption, GlobalContext));
+            timeText.__MOVE(globals.Visuelembase.Translate(formatSettings.Text.Label, GlobalContext));
             if (initial) {
                 timeFormatter.SetDateTimeFormattingOptions(formatSettings.IsActive, formatSettings.IsLocked, dateText.GetString(), timeText.GetString(), GlobalContext);
             } else {

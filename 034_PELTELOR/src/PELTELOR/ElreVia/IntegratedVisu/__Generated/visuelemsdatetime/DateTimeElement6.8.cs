@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             if (!globalContext.Visuelembase.Commands.IsRunning)
             {
-                this.State.Format.__MOVE(globalContext.Visuelembase.ukw(this.FormatString, globalContext));
+                this.State.Format.__MOVE(globalContext.Visuelembase.Translate(this.FormatString, globalContext));
                 // A single fallback text replaces the cells only when there is exactly one cell;
                 // with more cells the format is drawn part by part.
                 if (lastIndex == 0)

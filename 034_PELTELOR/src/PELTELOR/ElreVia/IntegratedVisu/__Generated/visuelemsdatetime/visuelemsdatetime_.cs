@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         || (this.Position.Extra2 != 0))) {
                 if (ctx.Visuelembase.Commands.IsRunning) {
                     if (this.IsEditable(GlobalContext)) {
-                        format.__MOVE(ctx.Visuelembase.ukw(this.FormatString, GlobalContext));
+                        format.__MOVE(ctx.Visuelembase.Translate(this.FormatString, GlobalContext));
                         // The format is rebuilt when it differs from the current one and is not
                         // empty, or when the zly bit shows the element has not been set up yet.
                         if (((!((ctx.Stringutils.CompareChars(format.value, this.State.Format.value, GlobalContext) == 0)) 
