@@ -386,7 +386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // When ShouldRedraw is false, the element does not take part in navigation and always
             // returns Leave.
             if ((ShouldRedraw(GlobalContext) != false)) {
-                if ((__globalContext.Visuelembase.IsFocusContinued(sourceState, targetState, navX, navY, depth, GlobalContext) != false)) {
+                if ((__globalContext.Visuelembase.StatesEqual(sourceState, targetState, navX, navY, depth, GlobalContext) != false)) {
                     handledByDropdown = false;
                     // While the calendar is open and the event started in it, the calendar handles
                     // it first. When the calendar returns Leave, it is closed and focus returns to
@@ -513,14 +513,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // When focus arrives for the first time, the sub-focus goes to the first
                     // editable cell. If no cell has Length 1, the loop ends with cell equal to
                     // Column.
-                    __globalContext.Visuelembase.SetFocus(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
+                    __globalContext.Visuelembase.SetFocusedItem(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
                     for (cell = 0; (cell <= (Column - 1)); cell = ((short)((cell + 1)))) {
                         if ((Cells[cell].Length == 1)) {
                             break;
                         }
                     }
                     surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[cell], GlobalContext);
-                    __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 0, 0, ((short)((depth + 1))), this, GlobalContext);
+                    __globalContext.Visuelembase.SetFocusedElement(Data, targetState, surRect, 0, 0, ((short)((depth + 1))), this, GlobalContext);
                     rvo = __globalContext.Visuelembase.Constants.LevelZero & 4294967295L;
                     return rvo;
                 }
@@ -531,13 +531,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // the selected cell or, when the dropdown button was chosen, Geometry.
             if (((result == __globalContext.Visuelembase.Constants.LevelZero) 
                         | (result == __globalContext.Visuelembase.Constants.LevelFive))) {
-                __globalContext.Visuelembase.SetFocus(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
+                __globalContext.Visuelembase.SetFocusedItem(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
                 if ((dropdownSelected == false)) {
                     surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[State.SelectedItem], GlobalContext);
                 } else {
                     surRect = __globalContext.Visuelembase.RegionToRect(Geometry, GlobalContext);
                 }
-                __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 1, 1, ((short)((depth + 1))), this, GlobalContext);
+                __globalContext.Visuelembase.SetFocusedElement(Data, targetState, surRect, 1, 1, ((short)((depth + 1))), this, GlobalContext);
             }
             rvo = result & 4294967295L;
             return rvo;

@@ -1,0 +1,57 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+    public partial class __GlobalContext
+    {
+        public partial class __Visuelembase
+        {
+            /// <summary>
+            /// A configured text in the current language (the date/time picker's "translated FormatString",
+            /// DateTimeElement6.3; the same call under the old name ukw in DateTimeElement6.8, visuelemsdatetime_,
+            /// DateRangeSelector's format texts and the alarm table's title and caption texts; no line gives its
+            /// body): the entry of the global text list (Commands.GlobalTextListName) whose id is the text itself,
+            /// as LanguageTextTranslator translates a default caption; where the list gives no text, the text as
+            /// it stands.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Translate(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                char[] translated = fsa(Commands.GlobalTextListName.value, text.value, GlobalContext);
+                if (GetStringLength(translated, GlobalContext) > 0)
+                {
+                    return new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(translated);
+                }
+                return text.__getDeepCopy();
+            }
+
+            /// <summary>
+            /// A colour pair as the interface library's LONG pair (old name, as the range and time selectors call
+            /// it; no line gives its body): DateRangeSelector.SetTimeMode and TimeSelectorElement.SetConfig take the
+            /// base colours as a visuinterfaces.LongRange and run them back into a FilledColorScheme; the two records
+            /// hold the same two LWORDs in the same order.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange umg(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange(GlobalContext);
+                result.LowValue = colors.PrimaryColor;
+                result.HighValue = colors.SecondaryColor;
+                return result;
+            }
+
+            /// <summary>
+            /// An element look as the interface library's layout record (old name, beside umg on the same calls; no
+            /// line gives its body): the two records hold the same six fields in the same order and types (INT,
+            /// two LWORDs, two DINTs, INT), which SetTimeMode and SetConfig run back into an ElementLook.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord umh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord(GlobalContext);
+                result.KindCode = look.Version;
+                result.OffsetX = look.ValueA;
+                result.SizeX = look.ValueB;
+                result.Columns = look.LineWidth;
+                result.Rows = look.LineStyle;
+                result.Level = look.DefaultFlags;
+                return result;
+            }
+        }
+    }
+}
