@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								else
 								{
-									globals.Visuelembase.Commands.aqe.amx(rowRect, false, true, false, true, Data, timeValues, false, GlobalContext);
+									globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rowRect, false, true, false, true, Data, timeValues, false, GlobalContext);
 								}
 								// The row number is converted to text and copied into the
 								// character buffer on every pass, because the previous row's
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					if ( ( collection = stub as IAlarmCollection ) != null )
 					{
-						collectionString = new __Predefined.__IecString(globals.Visuelembase.Commands.zt);
+						collectionString = new __Predefined.__IecString(globals.Visuelembase.Commands.SourceBuffer);
 						collectionString.__MOVE(collection.GetTitle(GlobalContext));
 						collectionText.Initialize(collectionString.value, 17L, GlobalContext);
 						text.Copy(collectionText, GlobalContext);
@@ -660,7 +660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					if ( ( collection = stub as IAlarmCollection ) != null )
 					{
-						collectionString = new __Predefined.__IecString(globals.Visuelembase.Commands.zt);
+						collectionString = new __Predefined.__IecString(globals.Visuelembase.Commands.SourceBuffer);
 						collectionString.__MOVE(collection.GetKey(GlobalContext));
 						collectionText.Initialize(collectionString.value, 17L, GlobalContext);
 						text.Copy(collectionText, GlobalContext);

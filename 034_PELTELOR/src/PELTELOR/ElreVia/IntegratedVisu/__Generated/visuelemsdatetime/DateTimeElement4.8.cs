@@ -502,7 +502,7 @@ public partial class DateTimeElement4 : PELTELOR.ElreVia.IntegratedVisu.__Genera
                 blink = true;
                 times.DurationTicks = Style.Element.Appearance.Counter & 4294967295L;
             }
-            context.Visuelembase.Commands.aqe.amx(slots,false,true,blink,true,Data,times,false,GlobalContext);
+            context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(slots,false,true,blink,true,Data,times,false,GlobalContext);
         }
         // The body rectangle starts just below the header, and its height is the remainder plus 1.
         if (!useBounds)

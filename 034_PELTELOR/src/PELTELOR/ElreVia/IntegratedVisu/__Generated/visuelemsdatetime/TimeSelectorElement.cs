@@ -858,11 +858,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)BoundsData.__getDeepCopy(GlobalContext);
 				// Masked to 32 bits so that only the low 32 bits of the color are kept.
 				colors.CurrentTicks = ColorCode & 4294967295L;
-				gctx_0.Visuelembase.Commands.Drawer.amx(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
+				gctx_0.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
 			}
 			else
 			{
-				gctx_0.Visuelembase.Commands.Drawer.amx(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
+				gctx_0.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
 			}
 			caption = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)TextStyle.Font.__getDeepCopy(GlobalContext);
 			// {Draw the caption of a selected item using the face text color} 
