@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 value = values[key];
 	 // Unboxing takes only a boxed long; a boxed int throws InvalidCastException and the field
 	 // keeps its value.
-	 this.Timer.ViewSet.First.bwb = (long) value;
+	 this.Timer.ViewSet.First.Value = (long) value;
 	 }catch{}
 	}
 	 key = 385833877L;
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.ViewSet.Second.bwb = (long) value;
+	 this.Timer.ViewSet.Second.Value = (long) value;
 	 }catch{}
 	}
 	 key = 1046689941L;
@@ -1243,7 +1243,7 @@ public void SetErrorText(string stError)
 		// owner; xbp and xbq only when uxl holds.
 		for (; ! ( i > this.RowCount - 1 ); i ++ ) { 
 			if ( this.ItemCollection.Columns[i].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject ) { 
-				this.ItemCollection.Columns[i].ColorSettings.Anchor.SetOwningElement(this, GlobalContext);
+				this.ItemCollection.Columns[i].ColorSettings.Anchor.TryBindElement(this, GlobalContext);
 			}
 			
 			if ( this.ItemCollection.Columns[i].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Left.HasVariableName(GlobalContext) ) { 
@@ -2428,7 +2428,7 @@ public void SetErrorText(string stError)
 		for (; ! ( hashTableIndex > RowCount - 1 ); hashTableIndex ++ ) {
 			if ( this.IsRowVisible(hashTableIndex, GlobalContext) ) {
 				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor == globals.Visuelembase.Constants2.NullObject ) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.ReadValue(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
 				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.HasVariableName(GlobalContext) ) {
@@ -2524,7 +2524,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		result = false;
-		if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.IsGood(GlobalContext) ) {
+		if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.IsAttached(GlobalContext) ) {
 			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.GetValue(GlobalContext) ) {
 				result = true;
 			}
