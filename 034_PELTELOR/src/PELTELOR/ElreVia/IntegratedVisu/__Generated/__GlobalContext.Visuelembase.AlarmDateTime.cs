@@ -52,6 +52,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 result.Level = look.DefaultFlags;
                 return result;
             }
+
+            /// <summary>
+            /// The text of textId in the text list textList (old name, as the callers call it; no line gives its
+            /// body): the alarm table's column titles (the column names in VisuElemsAlarm.TL_AlarmTableColumnTitles,
+            /// AlarmElement.7) and the time selector's "none" item (TimeSelector_All) take it as the title they show,
+            /// with no fallback of their own; so the text in the current language, else the list's default language,
+            /// as PlotGraph reads its axis texts.
+            /// </summary>
+            public char[] Hx(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textList, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext context = (__GlobalContext) GlobalContext;
+                char[] text = context.Cmpdynamictext.DynamicTextGetTextW(textList, textId, GlobalContext).value;
+                if (GetStringLength(text, GlobalContext) <= 0)
+                {
+                    text = context.Cmpdynamictext.DynamicTextGetDefaultTextW(textList, textId, GlobalContext).value;
+                }
+                return text;
+            }
         }
     }
 }

@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
             }
             
-            char[] text = context.Visuelembase.Hx(context.Visuelemsalarm.Wjk.wjn, columnName, GlobalContext);
+            char[] text = context.Visuelembase.Hx(context.Visuelemsalarm.AlarmColumnTitles.ColumnTitles, columnName, GlobalContext);
             
             if ((((((102 <= columnId)) && ((columnId <= 110)))) == true)) {
                 
