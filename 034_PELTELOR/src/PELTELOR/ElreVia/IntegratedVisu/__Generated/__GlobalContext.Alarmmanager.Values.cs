@@ -40,6 +40,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 string[] names = { "Normal", "Pending", "Active", "WaitingForConfirmation", "ActiveAcknowledged", "InactiveUnacknowledged" };
                 return new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(state >= 0 && state < names.Length ? names[state] : "NotDefined");
             }
+
+            /// <summary>
+            /// Splits the manager's time pattern into its specifiers (old name, as aalarmmanager.jno calls it; no
+            /// line gives its body): jno fills the specifier texts and codes 60 to 65 on the lines where
+            /// TimeFormatter fills its nodes, and calls this in the form in which TimeFormatter calls
+            /// Stringutils.vrk (pattern, nodes, 1 + last code - first code, items, at most jpb items, the count);
+            /// so it is vrk over the manager's own records, Amz (code jfd, text jns) and Akm (code jfd, one-based
+            /// start jfe, length jff, as jpf reads them).
+            /// </summary>
+            public short jnz(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString pattern, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Amz[] specs, short specCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm[] items, sbyte maxItems, PELTELOR.ElreVia.ConvertedIECCode.SbyteWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                __GlobalContext global = (__GlobalContext) GlobalContext;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] nodes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[specs.Length];
+                for (int index = 0; index < specs.Length; index++)
+                {
+                    nodes[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode(GlobalContext);
+                    nodes[index].code = specs[index].jfd;
+                    nodes[index].text = specs[index].jns;
+                }
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] tokens = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[items.Length];
+                for (int index = 0; index < items.Length; index++)
+                {
+                    tokens[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken(GlobalContext);
+                }
+                short status = global.Stringutils.vrk(pattern, nodes, specCount, tokens, maxItems, count, GlobalContext);
+                for (int index = 0; index < count.value; index++)
+                {
+                    items[index].jfd = tokens[index].code;
+                    items[index].jfe = tokens[index].startIndex;
+                    items[index].jff = tokens[index].length;
+                }
+                return status;
+            }
         }
     }
 }
