@@ -4,6 +4,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
     {
         public partial class __Alarmmanager
         {
+            /// <summary>The manager's change stamp (old name, as AlarmElement.7 reads it; see Wkd).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd Wkd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Wkd();
+
             /// <summary>
             /// An alarm's value (current value or latch variable) as text, written into buffer by the manager's
             /// format set (old name, as the alarm table's cells call it; no line gives its body): the _3S

@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					valueType = TimeSource.ResolveType(GlobalContext);
 				}
 
-				if (valueType == context.Visuelembase.TypeClasses.LongDate)
+				if (valueType == context.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					DisplayYear = 2553;
 				}
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				Updater.AppendString(__GlobalContext.ShortDaySun, text.value, 0, lengthWrapper, GlobalContext);
 				length = lengthWrapper.value;
 			}
-			textLength = context.Visuelembase.StringLength(text.value, GlobalContext);
+			textLength = context.Visuelembase.GetStringLength(text.value, GlobalContext);
 			// Names longer than two characters are cut down by deleting up to three characters
 			// starting at position length - 2.
 			if (textLength > 2)
