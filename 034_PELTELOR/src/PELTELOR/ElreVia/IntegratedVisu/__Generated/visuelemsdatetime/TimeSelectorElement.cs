@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							Label.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+							Label.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 						}
 						catch
 						{
@@ -940,7 +940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						// The measured length goes into qjo, which HandleInput passes on when the
 						// label area is dragged.
-						DisplayState.qjo = Data.GlobalData.ChartMath.aui(TextStyle.Font, Label.Caption, (bool)on, Data.PaintBuffer, GlobalContext);
+						DisplayState.qjo = Data.GlobalData.ChartMath.MeasureText(TextStyle.Font, Label.Caption, (bool)on, Data.PaintBuffer, GlobalContext);
 					}
 					else
 					{
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool fnd = ((bool)false);
 			retVal = false;
 			// {Handle resizing of the label area by dragging}
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.awi)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.MeasureResult)
 			{
 				// TryGetMeasureResult decides whether the drag applies. qjo is then reset to -1, and the new width
 				// is the drag target minus the origin, both in client coordinates, along the
