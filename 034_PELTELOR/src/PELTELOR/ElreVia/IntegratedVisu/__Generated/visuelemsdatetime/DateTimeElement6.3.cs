@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // A length of -1 is treated as "no usable length". Both the delete step and the append
             // step are skipped in that case.
-            length = __globalContext.Stringutils.GetLength(Cells[State.SelectedItem].Text.value, GlobalContext);
+            length = __globalContext.Stringutils.esg(Cells[State.SelectedItem].Text.value, GlobalContext);
             // keyCode 8 clears the last character by writing a 0 terminator at length - 1. An
             // empty text is left unchanged.
             if ((keyCode == 8L)) {
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 for (; (cell <= lastCell); cell = ((short)((cell + 1)))) {
                     if ((Cells[cell].Length == 1)) {
                         strTmp = Cells[cell].Text.value;
-                        textLength = __globalContext.Stringutils.GetLength(Cells[cell].Text.value, GlobalContext);
+                        textLength = __globalContext.Stringutils.esg(Cells[cell].Text.value, GlobalContext);
                         checksum = __globalContext.Visuelembase.ComputeChecksum(strTmp, (textLength * 2), GlobalContext) & 4294967295L;
                         retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, checksum, GlobalContext) & 4294967295L;
                     }
