@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 value = values[key];
 	 // Unboxing takes only a boxed long; a boxed int throws InvalidCastException and the field
 	 // keeps its value.
-	 this.Timer.ViewSet.First.bwb = (long) value;
+	 this.Timer.ViewSet.First.Value = (long) value;
 	 }catch{}
 	}
 	 key = 385833877L;
@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.Timer.ViewSet.Second.bwb = (long) value;
+	 this.Timer.ViewSet.Second.Value = (long) value;
 	 }catch{}
 	}
 	 key = 1046689941L;
@@ -1243,7 +1243,7 @@ public void SetErrorText(string stError)
 		// owner; xbp and xbq only when uxl holds.
 		for (; ! ( i > this.RowCount - 1 ); i ++ ) { 
 			if ( this.ItemCollection.Columns[i].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject ) { 
-				this.ItemCollection.Columns[i].ColorSettings.Anchor.SetOwningElement(this, GlobalContext);
+				this.ItemCollection.Columns[i].ColorSettings.Anchor.TryBindElement(this, GlobalContext);
 			}
 			
 			if ( this.ItemCollection.Columns[i].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[i].ColorSettings.Left.HasVariableName(GlobalContext) ) { 
@@ -1885,7 +1885,7 @@ public void SetErrorText(string stError)
 			{
 				ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
 				short visibleRowCount = this.ComputeVisibleRowCount( flagWrapper, GlobalContext);
-				this.Rows.UpdateScrollState( this.SelectionState.vfc, visibleRowCount, GlobalContext);
+				this.Rows.UpdateScrollState( this.SelectionState.Threshold, visibleRowCount, GlobalContext);
 			}
 			
 			this.CanApplyFilter( false, GlobalContext);
@@ -2428,7 +2428,7 @@ public void SetErrorText(string stError)
 		for (; ! ( hashTableIndex > RowCount - 1 ); hashTableIndex ++ ) {
 			if ( this.IsRowVisible(hashTableIndex, GlobalContext) ) {
 				if ( ! ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor == globals.Visuelembase.Constants2.NullObject ) ) {
-					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+					result = globals.Visuelembase.VisuFctAddChecksum(result, this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Anchor.ReadValue(GlobalContext), GlobalContext) & 4294967295L;
 				}
 				
 				if ( this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) hashTableIndex].ColorSettings.Left.HasVariableName(GlobalContext) ) {
@@ -2524,7 +2524,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		result = false;
-		if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.IsGood(GlobalContext) ) {
+		if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor != globals.Visuelembase.Constants2.NullObject && this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.IsAttached(GlobalContext) ) {
 			if ( this.ItemCollection.Columns[(int) index].ColorSettings.Anchor.GetValue(GlobalContext) ) {
 				result = true;
 			}
@@ -2634,7 +2634,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString stTmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.SecondaryText, GlobalContext));
+		stTmpString.__MOVE(globals.Visuelembase.Translate(this.ConfigSettings.TitleTexts.SecondaryText, GlobalContext));
 		result.__MOVE(stTmpString);
 		return result;
 		}
@@ -2756,7 +2756,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString stTmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-		stTmpString.__MOVE(globals.Visuelembase.ukw(this.ConfigSettings.TitleTexts.PrimaryText, GlobalContext));
+		stTmpString.__MOVE(globals.Visuelembase.Translate(this.ConfigSettings.TitleTexts.PrimaryText, GlobalContext));
 		result.__MOVE(stTmpString);
 		return result;
 		}
@@ -3322,8 +3322,8 @@ public void SetErrorText(string stError)
 			// If the previous selection qix.vdk now lies past the last row, the last row is
 			// selected. Both are taken relative to their row offsets. Example: maxRow 20 and first
 			// visible 15 allow offset 4, so a vdk of 8 selects row 19.
-			if ( ! ( 0 > this.SelectionState.RowState.vdk ) ) {
-				columnWidth = (short) (this.SelectionState.RowState.vdk - __ConversionFunctions.DINT_TO_INT(this.Rows.GetRowOffsetIndex(GlobalContext)));
+			if ( ! ( 0 > this.SelectionState.RowState.Severity ) ) {
+				columnWidth = (short) (this.SelectionState.RowState.Severity - __ConversionFunctions.DINT_TO_INT(this.Rows.GetRowOffsetIndex(GlobalContext)));
 				lastRowOffset = maxRow - this.Rows.__getFirstVisibleRow2(GlobalContext) - 1;
 				if ( lastRowOffset < __ConversionFunctions.INT_TO_DINT(columnWidth) ) {
 					this.SetSelectionMode( __ConversionFunctions.DINT_TO_INT((maxRow - 1)), GlobalContext);
@@ -3342,7 +3342,7 @@ public void SetErrorText(string stError)
 			if ( ! this.SelectionState.ListControl.IsHovered ) {
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
 					this.SelectionState.FocusedRow = this.AlarmTableState.GetDintValue(GlobalContext);
-					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.FocusedRow ) ) {
+					if ( ! ( this.SelectionState.RowState.Group == this.SelectionState.FocusedRow ) ) {
 						messageRelId = this.SelectionState.FocusedRow;
 						scrolledToTableAlready = true;
 					}
@@ -3359,7 +3359,7 @@ public void SetErrorText(string stError)
 				
 				if ( ! scrolledToTableAlready ) {
 					if ( ! this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
-						if ( ! ( this.SelectionState.RowState.vdk == this.GetFirstRow(GlobalContext) ) ) {
+						if ( ! ( this.SelectionState.RowState.Severity == this.GetFirstRow(GlobalContext) ) ) {
 							messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + __ConversionFunctions.INT_TO_DINT(this.GetFirstRow(GlobalContext));
 							scrolledToTableAlready = true;
 						}
@@ -3456,7 +3456,7 @@ public void SetErrorText(string stError)
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
-				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.IsDirty );
+				this.SelectionState.IsGrouped = ( this.SelectionState.SortOrder == this.SelectionState.RowState.Kind ) & ! ( this.SelectionState.IsSorted == this.SelectionState.RowState.IsDirty );
 			}
 			
 			globals.Visuelemsalarm.xiv(this.SelectionState.SortOrder, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);

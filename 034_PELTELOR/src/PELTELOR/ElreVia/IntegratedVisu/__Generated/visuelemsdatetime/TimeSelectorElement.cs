@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						try
 						{
 							val = values[key];
-							Label.agz = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
+							Label.Hint = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray((string)val);
 						}
 						catch
 						{
@@ -858,11 +858,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)BoundsData.__getDeepCopy(GlobalContext);
 				// Masked to 32 bits so that only the low 32 bits of the color are kept.
 				colors.CurrentTicks = ColorCode & 4294967295L;
-				gctx_0.Visuelembase.Commands.Drawer.amx(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
+				gctx_0.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, selected, horz, false, clip, Data, colors, false, GlobalContext);
 			}
 			else
 			{
-				gctx_0.Visuelembase.Commands.Drawer.amx(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
+				gctx_0.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, selected, horz, false, clip, Data, defaultColors, true, GlobalContext);
 			}
 			caption = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)TextStyle.Font.__getDeepCopy(GlobalContext);
 			// {Draw the caption of a selected item using the face text color} 
@@ -940,7 +940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						// The measured length goes into qjo, which HandleInput passes on when the
 						// label area is dragged.
-						DisplayState.qjo = Data.GlobalData.ChartMath.aui(TextStyle.Font, Label.Caption, (bool)on, Data.PaintBuffer, GlobalContext);
+						DisplayState.qjo = Data.GlobalData.ChartMath.MeasureText(TextStyle.Font, Label.Caption, (bool)on, Data.PaintBuffer, GlobalContext);
 					}
 					else
 					{
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool fnd = ((bool)false);
 			retVal = false;
 			// {Handle resizing of the label area by dragging}
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.awi)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == gctx_0.Cmpvisuhandler.EventKind.MeasureResult)
 			{
 				// TryGetMeasureResult decides whether the drag applies. qjo is then reset to -1, and the new width
 				// is the drag target minus the origin, both in client coordinates, along the
