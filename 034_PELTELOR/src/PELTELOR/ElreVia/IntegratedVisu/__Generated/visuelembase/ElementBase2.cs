@@ -57,6 +57,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public ElementTexts Captions;
     public TimeValues Times;
     public ElementLook Look;
+    // The bar's own state; no line of the tree names these (see SetScrollRange, ban, kfm).
+    public long ScrollTotal;
+    public long ScrollPage;
+    public bool ValuesChanged;
+    public bool WholeSteps;
     #endregion
     
     #region General
@@ -103,6 +108,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Captions = new ElementTexts(GlobalContext);
       this.Times = new TimeValues(GlobalContext);
       this.Look = new ElementLook(GlobalContext);
+      this.ScrollTotal = (long)0;
+      this.ScrollPage = (long)0;
+      this.ValuesChanged = (bool)false;
+      this.WholeSteps = (bool)false;
+      // The drag helper works on a state record that its own __init leaves null.
+      this.Dragging.State = new DragState(GlobalContext);
       #pragma warning restore 219
       
     }
@@ -173,6 +184,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Captions = (ElementTexts)__item.Captions.__getDeepCopy(GlobalContext);
       this.Times = (TimeValues)__item.Times.__getDeepCopy(GlobalContext);
       this.Look = (ElementLook)__item.Look.__getDeepCopy(GlobalContext);
+      this.ScrollTotal = __item.ScrollTotal;
+      this.ScrollPage = __item.ScrollPage;
+      this.ValuesChanged = __item.ValuesChanged;
+      this.WholeSteps = __item.WholeSteps;
     }
 
     #pragma warning restore 219
@@ -212,6 +227,333 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       bottomRight.X = (short)(this.Position.X + this.Position.Extra1);
       bottomRight.Y = (short)(this.Position.Y + this.Position.Extra2);
       __globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.Bounds, GlobalContext);
+    }
+    
+    /// <summary>
+    /// Stores the content size and the visible part of it that the thumb shows: the thumb takes
+    /// page/total of the track (AlarmScrollBox passes the alarm count and its page step, or the
+    /// total and the visible width of the columns in pixels; ScrollListElement.4 the item heights
+    /// and the height available). A total of 0 leaves the thumb size to the page variable.
+    /// </summary>
+    public virtual void SetScrollRange(long total, long page, IGlobalContext GlobalContext)
+    {
+      this.ScrollTotal = total & 4294967295;
+      this.ScrollPage = page & 4294967295;
+      this.ValuesChanged = true;
+    }
+    
+    /// <summary>
+    /// Marks the bar's range and value as changed, so that the next Update lays out the thumb
+    /// from the variables again (old name ban: the owners call it with true just before Update
+    /// whenever they changed the range, the page size or the offset).
+    /// </summary>
+    public virtual void ban(bool changed, IGlobalContext GlobalContext)
+    {
+      this.ValuesChanged = changed;
+    }
+    
+    /// <summary>
+    /// Makes the bar follow its variables (old name beu, the name that the value bindings carry
+    /// for SetForced): with true a press or drag in progress is dropped and the bindings are
+    /// forced, so the next Update places the thumb from the bound value. The owners call it after
+    /// they bind new variables or client data (AlarmScrollBox.SetTableState,
+    /// TextEditorElement.SetClientData, ScrollBarElement.Initialize).
+    /// </summary>
+    public virtual void beu(bool forced, IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      if (forced)
+      {
+        this.Dragging.ResetDragState(GlobalContext);
+        this.Dragging.ResetEdgeHits(GlobalContext);
+        this.ValuesChanged = true;
+      }
+      if ((object)this.ValueVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        this.ValueVariable.SetForced(forced, GlobalContext);
+      }
+      if ((object)this.ScaleVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        this.ScaleVariable.SetForced(forced, GlobalContext);
+      }
+    }
+    
+    /// <summary>
+    /// Sets whole-number steps (old name kfm): the value that a drag or a page step gives is
+    /// rounded, as the owners bind the bar to row, column and pixel indices (the list, the table,
+    /// the combo box, the text editor, the alarm table and ScrollBarElement call it with true
+    /// during their set-up).
+    /// </summary>
+    public virtual void kfm(bool wholeSteps, IGlobalContext GlobalContext)
+    {
+      this.WholeSteps = wholeSteps;
+    }
+    
+    /// <summary>
+    /// The last user action on the bar (old name bam), the drag helper's state code: 1..4 an
+    /// arrow button (1/2 start/end of a bar with Counters.Row 1, 3/4 of the other orientation),
+    /// 5 a thumb drag, 6 a release after a page step, 7 a release of a locked press, 0 none.
+    /// Fyi and ScrollBarElement test it for non-zero; the text editor derives 1, 2 or 6 itself
+    /// when it is 0.
+    /// </summary>
+    public virtual short bam(IGlobalContext GlobalContext)
+    {
+      return this.Dragging.GetStateCode(GlobalContext);
+    }
+    
+    /// <summary>
+    /// True while the user holds the bar and pages it (old name jwc; ScrollBarElement.IsActive).
+    /// </summary>
+    public virtual bool jwc(IGlobalContext GlobalContext)
+    {
+      return this.Dragging.IsActive(GlobalContext);
+    }
+    
+    /// <summary>
+    /// Moves the bar to value (old name kfz; ScrollBarElement.SetOffsetFromPosition): clamped to
+    /// the range, rounded with whole steps, written to the value variable.
+    /// </summary>
+    public virtual void kfz(float value, IGlobalContext GlobalContext)
+    {
+      this.WriteBarValue(value, GlobalContext);
+    }
+    
+    public virtual float GetBarMinimum(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      if ((object)this.MinVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        return this.MinVariable.GetValue(GlobalContext);
+      }
+      return this.MinValue;
+    }
+    
+    public virtual float GetBarMaximum(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      if ((object)this.MaxVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        return this.MaxVariable.GetValue(GlobalContext);
+      }
+      return this.MaxValue;
+    }
+    
+    /// <summary>
+    /// The bound value; without a value variable the bar stands at its minimum.
+    /// </summary>
+    public virtual float GetBarValue(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      if ((object)this.ValueVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        return this.ValueVariable.GetValue(GlobalContext);
+      }
+      return this.GetBarMinimum(GlobalContext);
+    }
+    
+    /// <summary>
+    /// The page that one click on the track moves: the page variable (the owners bind their page
+    /// sizes as ScaleVariable), else 1.
+    /// </summary>
+    public virtual float GetBarPage(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      float page = 0f;
+      if ((object)this.ScaleVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        page = this.ScaleVariable.GetValue(GlobalContext);
+      }
+      return page > 0f ? page : 1f;
+    }
+    
+    public virtual void WriteBarValue(float value, IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      float minimum = this.GetBarMinimum(GlobalContext);
+      float maximum = this.GetBarMaximum(GlobalContext);
+      value = System.Math.Min(System.Math.Max(value, minimum), System.Math.Max(minimum, maximum));
+      if (this.WholeSteps)
+      {
+        value = (float)System.Math.Round(value);
+      }
+      if ((object)this.ValueVariable != __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        this.ValueVariable.WriteValue(value, this.Data, 0, GlobalContext);
+      }
+      this.ValuesChanged = true;
+    }
+    
+    /// <summary>
+    /// Lays out the bar's parts inside Bounds along its axis (Counters.Row 1: along Y, as the
+    /// owners give their vertical bars and the drag helper reads it): Slots1 and Slots2 the square
+    /// start and end buttons, Slots4 the track between them, Slots3 the thumb on it, page/total
+    /// of the track long (SetScrollRange, else the page variable over range plus page) and placed
+    /// by the value within the range. The drag helper is handed these parts.
+    /// </summary>
+    public virtual void LayoutParts(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      int topLeft = (int)__globalContext.Visuelembase.Constants2.CornerTopLeft;
+      int bottomRight = (int)__globalContext.Visuelembase.Constants2.CornerBottomRight;
+      bool alongY = this.Counters.Row == 1;
+      int x0 = this.Bounds.Items[topLeft].X;
+      int y0 = this.Bounds.Items[topLeft].Y;
+      int x1 = this.Bounds.Items[bottomRight].X;
+      int y1 = this.Bounds.Items[bottomRight].Y;
+      int length = alongY ? y1 - y0 : x1 - x0;
+      int thickness = alongY ? x1 - x0 : y1 - y0;
+      int button = System.Math.Max(0, System.Math.Min(thickness, length / 3));
+      int track = System.Math.Max(0, length - 2 * button);
+      float minimum = this.GetBarMinimum(GlobalContext);
+      float span = this.GetBarMaximum(GlobalContext) - minimum;
+      float page = this.GetBarPage(GlobalContext);
+      int thumb = button;
+      if (this.ScrollTotal > 0 && this.ScrollPage > 0)
+      {
+        thumb = (int)(track * System.Math.Min(1.0, (double)this.ScrollPage / this.ScrollTotal));
+      }
+      else if (span > 0f)
+      {
+        thumb = (int)(track * page / (span + page));
+      }
+      thumb = System.Math.Min(track, System.Math.Max(thumb, System.Math.Min(button, track)));
+      int offset = 0;
+      if (span > 0f)
+      {
+        offset = (int)((this.GetBarValue(GlobalContext) - minimum) / span * (track - thumb));
+        offset = System.Math.Min(track - thumb, System.Math.Max(0, offset));
+      }
+      this.SetBarPart(this.Slots1, alongY, x0, y0, 0, button, thickness, GlobalContext);
+      this.SetBarPart(this.Slots2, alongY, x0, y0, length - button, button, thickness, GlobalContext);
+      this.SetBarPart(this.Slots4, alongY, x0, y0, button, track, thickness, GlobalContext);
+      this.SetBarPart(this.Slots3, alongY, x0, y0, button + offset, thumb, thickness, GlobalContext);
+      this.Dragging.Initialize(this.Counters, this.Slots4, this.Slots1, this.Slots2, this.Slots1, this.Slots2, false, GlobalContext);
+      this.Dragging.Update(1f, GlobalContext);
+    }
+    
+    public virtual void SetBarPart(ChildSlots part, bool alongY, int x0, int y0, int start, int size, int thickness, IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      topLeft.X = (short)(alongY ? x0 : x0 + start);
+      topLeft.Y = (short)(alongY ? y0 + start : y0);
+      bottomRight.X = (short)(alongY ? x0 + thickness : x0 + start + size);
+      bottomRight.Y = (short)(alongY ? y0 + start + size : y0 + thickness);
+      __globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, part, GlobalContext);
+    }
+    
+    /// <summary>
+    /// Lays the thumb out again when ban or an input marked the values as changed; true then.
+    /// </summary>
+    public override bool Update(IGlobalContext GlobalContext)
+    {
+      bool __result = base.Update(GlobalContext);
+      if (this.ValuesChanged)
+      {
+        this.LayoutParts(GlobalContext);
+        this.ValuesChanged = false;
+        __result = true;
+      }
+      return __result;
+    }
+    
+    /// <summary>
+    /// Feeds mouse events inside the bar (or captured by it) to the drag helper and applies its
+    /// state code: an arrow button steps the value by 1, a press on the track beside the thumb by
+    /// a page towards the pointer, a thumb drag sets the value from the thumb's place on the track.
+    /// </summary>
+    public override bool HandleInput(IVisuStructEvent visuEvent, IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent mouseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent;
+      if (!this.Visible || (object)this.Data == __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        return false;
+      }
+      this.LayoutParts(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = __globalContext.Visuelembase.GetEventPoint(mouseEvent, GlobalContext);
+      bool captured = this.Data.InputData.Palette.IsElementBound(this, mouseEvent, GlobalContext);
+      if (!__globalContext.Visuelembase.IsPointInRegion(point, this.Bounds, GlobalContext) && !captured)
+      {
+        return false;
+      }
+      float value = this.GetBarValue(GlobalContext);
+      this.Dragging.State.Position = point;
+      this.Dragging.HandleInput(mouseEvent, this.Slots3, this.Data, this, true, GlobalContext);
+      this.Dragging.UpdateStateCode(GlobalContext);
+      short code = this.Dragging.GetStateCode(GlobalContext);
+      if (mouseEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseDown)
+      {
+        if (code == 1 || code == 3)
+        {
+          this.WriteBarValue(value - 1f, GlobalContext);
+        }
+        else if (code == 2 || code == 4)
+        {
+          this.WriteBarValue(value + 1f, GlobalContext);
+        }
+        else if (this.Dragging.State.MovedBackward)
+        {
+          this.WriteBarValue(value - this.GetBarPage(GlobalContext), GlobalContext);
+        }
+        else if (this.Dragging.State.MovedForward)
+        {
+          this.WriteBarValue(value + this.GetBarPage(GlobalContext), GlobalContext);
+        }
+      }
+      else if (mouseEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseMove && code == 5)
+      {
+        int topLeft = (int)__globalContext.Visuelembase.Constants2.CornerTopLeft;
+        int bottomRight = (int)__globalContext.Visuelembase.Constants2.CornerBottomRight;
+        bool alongY = this.Counters.Row == 1;
+        int trackStart = alongY ? this.Slots4.Items[topLeft].Y : this.Slots4.Items[topLeft].X;
+        int trackLength = alongY ? this.Slots4.Items[bottomRight].Y - trackStart : this.Slots4.Items[bottomRight].X - trackStart;
+        int thumbLength = alongY ? this.Slots3.Items[bottomRight].Y - this.Slots3.Items[topLeft].Y : this.Slots3.Items[bottomRight].X - this.Slots3.Items[topLeft].X;
+        int free = trackLength - thumbLength;
+        if (free > 0)
+        {
+          int thumbStart = (alongY ? point.Y : point.X) - this.Dragging.State.DragOffset - trackStart;
+          float minimum = this.GetBarMinimum(GlobalContext);
+          this.WriteBarValue(minimum + (float)thumbStart / free * (this.GetBarMaximum(GlobalContext) - minimum), GlobalContext);
+        }
+      }
+      else if (mouseEvent.Source == __globalContext.Cmpvisuhandler.EventKind.MouseUp)
+      {
+        this.Dragging.ResetEdgeHits(GlobalContext);
+        this.Dragging.UpdateStateCode(GlobalContext);
+      }
+      return true;
+    }
+    
+    /// <summary>
+    /// Draws the track in the bar's colour (Masks.ColorMaskHigh, which the owners set from their
+    /// back colour or the control colour), then the two buttons and the thumb with the colour set
+    /// Times, as SliderElement draws its thumb; a pressed part is drawn pressed.
+    /// </summary>
+    public override bool Paint(long paintContext, IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
+      bool __result = false;
+      if (!this.Visible || (object)this.Data == __globalContext.Visuelembase.Constants2.NullObject)
+      {
+        return __result;
+      }
+      this.LayoutParts(GlobalContext);
+      FilledColorScheme colors = new FilledColorScheme(GlobalContext);
+      ElementLook look = new ElementLook(GlobalContext);
+      colors.PrimaryColor = this.Masks.ColorMaskHigh & 4294967295;
+      colors.SecondaryColor = this.Masks.ColorMaskHigh & 4294967295;
+      this.Data.GlobalData.ChartMath.DrawRegionEdges(this.Bounds, 0, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+      DragState state = this.Dragging.State;
+      bool startPressed = state.IsPressed & (state.HorizontalStartHit | state.VerticalStartHit);
+      bool endPressed = state.IsPressed & (state.HorizontalEndHit | state.VerticalEndHit);
+      bool horizontal = this.Counters.Row == 0;
+      __globalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(this.Slots1, startPressed, horizontal, false, true, this.Data, this.Times, true, GlobalContext);
+      __globalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(this.Slots2, endPressed, horizontal, false, true, this.Data, this.Times, true, GlobalContext);
+      __globalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(this.Slots3, state.IsPressed & state.DragActive, horizontal, false, true, this.Data, this.Times, true, GlobalContext);
+      __result = true;
+      return __result;
     }
     
     public virtual bool SetVisible(bool visible, IGlobalContext GlobalContext)
