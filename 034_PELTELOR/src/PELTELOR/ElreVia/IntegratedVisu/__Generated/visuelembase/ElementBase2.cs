@@ -19,19 +19,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   {
     #region Interface variables
     public ElementFlags2 PreviousFlags;
+    // The fields marked (*) stand only in the copies (WinControlElement2, WinControlElement), which
+    // assign them and no more: no line gives their types; these are this build's own.
+    public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Parent; // (*)
     public FilledColorScheme ColorScheme;
     public int Index;
     public DragHandler Dragging;
+    public ScaleState Motion; // (*) WinControlElement2.UpdateValues writes its Position back
+    public short MotionMode; // (*)
     public float MotionStart;
     public float MotionEnd;
+    public bool MotionActive; // (*)
+    public bool MotionEnabled; // (*)
+    public short MotionCount; // (*)
     public ChildSlots Slots1;
     public ChildSlots Slots2;
     public ChildSlots Slots3;
     public ChildSlots Slots4;
     public ChildSlots Slots5;
+    public bool Selected; // (*)
+    public bool Hovered; // (*)
     public ChildSlots Slots6;
+    public bool IsPressed; // (*)
+    public bool IsToggled; // (*)
+    public bool IsHidden; // (*)
+    public bool IsDisabled; // (*)
+    public bool HasFocus; // (*)
+    public bool HasFrame; // (*)
+    public bool HasShadow; // (*)
+    public bool IsDirty; // (*) ban sets it
+    public bool IsMoved; // (*)
+    public bool IsResized; // (*)
+    public bool IsSelectable; // (*)
+    public bool IsTransparent; // (*)
+    public bool IsClipped; // (*)
     public ValueRecord2 Record;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] Points; // (*)
+    public short PointCount; // (*)
+    public short PointIndex; // (*)
     public ChildSlots Slots7;
+    public short Rotation; // (*)
+    public float Scale; // (*)
+    public short Angle; // (*)
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Pivot; // (*)
     public bool Visible;
     public OnlineVariableValue ValueVariable;
     public OnlineVariableValue MinVariable;
@@ -55,12 +85,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public ChildSlots Bounds;
     public TextStyle DefaultTextFormat;
     public ElementTexts Captions;
+    public bool IsInitialized; // (*)
     public TimeValues Times;
     public ElementLook Look;
+    public long Value; // (*) the DWORD of the copies' last slot
     // The bar's own state; no line of the tree names these (see SetScrollRange, ban, kfm).
     public long ScrollTotal;
     public long ScrollPage;
-    public bool ValuesChanged;
     public bool WholeSteps;
     #endregion
     
@@ -78,19 +109,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
       
       this.PreviousFlags = new ElementFlags2(GlobalContext);
+      this.Parent = null;
       this.ColorScheme = new FilledColorScheme(GlobalContext);
       this.Index = (int)0;
       this.Dragging = new DragHandler(GlobalContext);
+      this.Motion = new ScaleState(GlobalContext);
+      this.MotionMode = (short)0;
       this.MotionStart = (float)0;
       this.MotionEnd = (float)0;
+      this.MotionActive = (bool)false;
+      this.MotionEnabled = (bool)false;
+      this.MotionCount = (short)0;
       this.Slots1 = new ChildSlots(GlobalContext);
       this.Slots2 = new ChildSlots(GlobalContext);
       this.Slots3 = new ChildSlots(GlobalContext);
       this.Slots4 = new ChildSlots(GlobalContext);
       this.Slots5 = new ChildSlots(GlobalContext);
+      this.Selected = (bool)false;
+      this.Hovered = (bool)false;
       this.Slots6 = new ChildSlots(GlobalContext);
+      this.IsPressed = (bool)false;
+      this.IsToggled = (bool)false;
+      this.IsHidden = (bool)false;
+      this.IsDisabled = (bool)false;
+      this.HasFocus = (bool)false;
+      this.HasFrame = (bool)false;
+      this.HasShadow = (bool)false;
+      this.IsDirty = (bool)false;
+      this.IsMoved = (bool)false;
+      this.IsResized = (bool)false;
+      this.IsSelectable = (bool)false;
+      this.IsTransparent = (bool)false;
+      this.IsClipped = (bool)false;
       this.Record = new ValueRecord2(GlobalContext);
+      this.Points = __Predefined.__ArrayCopy.__CREATE_0(new int[] { 0 }, GlobalContext);
+      this.PointCount = (short)0;
+      this.PointIndex = (short)0;
       this.Slots7 = new ChildSlots(GlobalContext);
+      this.Rotation = (short)0;
+      this.Scale = (float)0;
+      this.Angle = (short)0;
+      this.Pivot = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       this.Visible = (bool)false;
       this.ValueVariable = (OnlineVariableValue)__globalContext.Visuelembase.Constants2.NullObject;
       this.MinVariable = (OnlineVariableValue)__globalContext.Visuelembase.Constants2.NullObject;
@@ -106,11 +165,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Bounds = new ChildSlots(GlobalContext);
       this.DefaultTextFormat = new TextStyle(GlobalContext);
       this.Captions = new ElementTexts(GlobalContext);
+      this.IsInitialized = (bool)false;
       this.Times = new TimeValues(GlobalContext);
       this.Look = new ElementLook(GlobalContext);
+      this.Value = (long)0;
       this.ScrollTotal = (long)0;
       this.ScrollPage = (long)0;
-      this.ValuesChanged = (bool)false;
       this.WholeSteps = (bool)false;
       // The drag helper works on a state record that its own __init leaves null.
       this.Dragging.State = new DragState(GlobalContext);
@@ -146,19 +206,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Owner = __item.Owner;
       this.Toggle = (ElementFlags2)__item.Toggle.__getDeepCopy(GlobalContext);
       this.PreviousFlags = (ElementFlags2)__item.PreviousFlags.__getDeepCopy(GlobalContext);
+      this.Parent = __item.Parent;
       this.ColorScheme = (FilledColorScheme)__item.ColorScheme.__getDeepCopy(GlobalContext);
       this.Index = __item.Index;
       this.Dragging = (DragHandler)__item.Dragging.__getDeepCopy(GlobalContext);
+      this.Motion = __item.Motion;
+      this.MotionMode = __item.MotionMode;
       this.MotionStart = __item.MotionStart;
       this.MotionEnd = __item.MotionEnd;
+      this.MotionActive = __item.MotionActive;
+      this.MotionEnabled = __item.MotionEnabled;
+      this.MotionCount = __item.MotionCount;
       this.Slots1 = (ChildSlots)__item.Slots1.__getDeepCopy(GlobalContext);
       this.Slots2 = (ChildSlots)__item.Slots2.__getDeepCopy(GlobalContext);
       this.Slots3 = (ChildSlots)__item.Slots3.__getDeepCopy(GlobalContext);
       this.Slots4 = (ChildSlots)__item.Slots4.__getDeepCopy(GlobalContext);
       this.Slots5 = (ChildSlots)__item.Slots5.__getDeepCopy(GlobalContext);
+      this.Selected = __item.Selected;
+      this.Hovered = __item.Hovered;
       this.Slots6 = (ChildSlots)__item.Slots6.__getDeepCopy(GlobalContext);
+      this.IsPressed = __item.IsPressed;
+      this.IsToggled = __item.IsToggled;
+      this.IsHidden = __item.IsHidden;
+      this.IsDisabled = __item.IsDisabled;
+      this.HasFocus = __item.HasFocus;
+      this.HasFrame = __item.HasFrame;
+      this.HasShadow = __item.HasShadow;
+      this.IsDirty = __item.IsDirty;
+      this.IsMoved = __item.IsMoved;
+      this.IsResized = __item.IsResized;
+      this.IsSelectable = __item.IsSelectable;
+      this.IsTransparent = __item.IsTransparent;
+      this.IsClipped = __item.IsClipped;
       this.Record = (ValueRecord2)__item.Record.__getDeepCopy(GlobalContext);
+      __Predefined.__ArrayCopy.__MOVE(__item.Points, this.Points, GlobalContext);
+      this.PointCount = __item.PointCount;
+      this.PointIndex = __item.PointIndex;
       this.Slots7 = (ChildSlots)__item.Slots7.__getDeepCopy(GlobalContext);
+      this.Rotation = __item.Rotation;
+      this.Scale = __item.Scale;
+      this.Angle = __item.Angle;
+      this.Pivot = __item.Pivot;
       this.Visible = __item.Visible;
       this.ValueVariable = __item.ValueVariable;
       this.MinVariable = __item.MinVariable;
@@ -182,11 +270,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Bounds = (ChildSlots)__item.Bounds.__getDeepCopy(GlobalContext);
       this.DefaultTextFormat = (TextStyle)__item.DefaultTextFormat.__getDeepCopy(GlobalContext);
       this.Captions = (ElementTexts)__item.Captions.__getDeepCopy(GlobalContext);
+      this.IsInitialized = __item.IsInitialized;
       this.Times = (TimeValues)__item.Times.__getDeepCopy(GlobalContext);
       this.Look = (ElementLook)__item.Look.__getDeepCopy(GlobalContext);
+      this.Value = __item.Value;
       this.ScrollTotal = __item.ScrollTotal;
       this.ScrollPage = __item.ScrollPage;
-      this.ValuesChanged = __item.ValuesChanged;
       this.WholeSteps = __item.WholeSteps;
     }
 
@@ -239,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     {
       this.ScrollTotal = total & 4294967295;
       this.ScrollPage = page & 4294967295;
-      this.ValuesChanged = true;
+      this.IsDirty = true;
     }
     
     /// <summary>
@@ -249,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// </summary>
     public virtual void ban(bool changed, IGlobalContext GlobalContext)
     {
-      this.ValuesChanged = changed;
+      this.IsDirty = changed;
     }
     
     /// <summary>
@@ -266,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         this.Dragging.ResetDragState(GlobalContext);
         this.Dragging.ResetEdgeHits(GlobalContext);
-        this.ValuesChanged = true;
+        this.IsDirty = true;
       }
       if ((object)this.ValueVariable != __globalContext.Visuelembase.Constants2.NullObject)
       {
@@ -380,7 +469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         this.ValueVariable.WriteValue(value, this.Data, 0, GlobalContext);
       }
-      this.ValuesChanged = true;
+      this.IsDirty = true;
     }
     
     /// <summary>
@@ -449,10 +538,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public override bool Update(IGlobalContext GlobalContext)
     {
       bool __result = base.Update(GlobalContext);
-      if (this.ValuesChanged)
+      if (this.IsDirty)
       {
         this.LayoutParts(GlobalContext);
-        this.ValuesChanged = false;
+        this.IsDirty = false;
         __result = true;
       }
       return __result;
