@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Marks the bar's range and value as changed, so that the next Update lays out the thumb
+    /// Marks the bar's range and value as changed (IsDirty), so that the next Update lays out the thumb
     /// from the variables again (old name ban: the owners call it with true just before Update
     /// whenever they changed the range, the page size or the offset).
     /// </summary>
@@ -379,11 +379,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// The last user action on the bar (old name bam), the drag helper's state code: 1..4 an
-    /// arrow button (1/2 start/end of a bar with Counters.Row 1, 3/4 of the other orientation),
-    /// 5 a thumb drag, 6 a release after a page step, 7 a release of a locked press, 0 none.
-    /// Fyi and ScrollBarElement test it for non-zero; the text editor derives 1, 2 or 6 itself
-    /// when it is 0.
+    /// The last user action on the bar (old name bam), the drag helper's state code, which runs
+    /// as __EnumValueLookup's VISUENUMSCROLLBARINTERACTION: 1..4 SCROLLED_UP/DOWN (the arrow
+    /// buttons of a bar with Counters.Row 1)/LEFT/RIGHT, 5 KNOB_DRAGGED, 6 PAGE_JUMP (a release
+    /// after a page step), 7 COMPLETE_JUMP, 0 NONE. Fyi and ScrollBarElement test it for non-zero;
+    /// the text editor derives 1, 2 or 6 itself when it is 0.
     /// </summary>
     public virtual short bam(IGlobalContext GlobalContext)
     {

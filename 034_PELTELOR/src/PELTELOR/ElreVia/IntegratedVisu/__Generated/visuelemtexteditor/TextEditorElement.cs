@@ -1178,6 +1178,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
         }
 
+        /// <summary>
+        /// The millisecond tick that the clipboard requests time their timer with (TimedRequest's
+        /// TryCopy/TryPaste, old name qnw), the same TickCount as the caret blink in Paint, kept
+        /// to 32 bits.
+        /// </summary>
+        public virtual long GetTickCount(IGlobalContext GlobalContext)
+        {
+            long result;
+            result = (System.Environment.TickCount & 4294967295L);
+            return result;
+        }
+
         public virtual long GetStatus(IGlobalContext GlobalContext)
         {
             long result;
@@ -2079,7 +2091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             state.Selection.RangeStart = (state.RangeStart & 4294967295);
             state.Selection.RangeEnd = (state.RangeEnd & 4294967295);
             state.Selection.IsFocused = state.IsFocused;
-            state.Selection.qja = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
+            state.Selection.Column = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
             ((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference2 = ((__GlobalContext)GlobalContext).Visuelemtexteditor.EditorReference1;
         }
 
@@ -2867,7 +2879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 handle = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
                 // The handle went to 0 while the last snapshot had one, which means the variable
                 // was lost.
-                if ((0 == handle) && !(0 == state.Selection.qja))
+                if ((0 == handle) && !(0 == state.Selection.Column))
                 {
                     this.HandleVariableLost(GlobalContext);
                 }

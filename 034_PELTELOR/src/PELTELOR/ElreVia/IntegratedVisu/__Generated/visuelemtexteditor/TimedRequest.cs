@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long now = 0;
             bool done = false;
             TimerState timer = null;
-            now = this.Host.qnw(GlobalContext);
+            now = this.Host.GetTickCount(GlobalContext);
             timer = this.Host.state.Timer;
             pending.value = false;
             if ((timer.IsExpired 
@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             if (((done & !timer.IsExpired) 
                         && (timer.State == this.ExpectedState)))
             {
-                this.Host.scrollBarState.Initialize(this.Host.nii, this.Host.state.BufferHandle, GlobalContext);
+                this.Host.scrollBarState.Initialize(this.Host.verticalScrollBar, this.Host.state.BufferHandle, GlobalContext);
                 // States are kept in the low byte, so a NextState of 257 is stored as 1.
                 timer.State = ((short)((this.NextState & 255)));
                 // Start, IsExpired and Elapsed are cleared together with the new state, so the
@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long now = 0;
             bool done = false;
             TimerState timer = null;
-            now = this.Host.qnw(GlobalContext);
+            now = this.Host.GetTickCount(GlobalContext);
             timer = this.Host.state.Timer;
             timer.State = ((short)((this.ExpectedState & 255)));
             timer.Start = 0;
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // unexpired.
             if ((done & !this.Host.state.Timer.IsExpired))
             {
-                this.Host.scrollBarState.Initialize(this.Host.nii, this.Host.state.BufferHandle, GlobalContext);
+                this.Host.scrollBarState.Initialize(this.Host.verticalScrollBar, this.Host.state.BufferHandle, GlobalContext);
                 timer.State = ((short)((this.NextState & 255)));
                 timer.Start = 0;
                 timer.IsExpired = false;
