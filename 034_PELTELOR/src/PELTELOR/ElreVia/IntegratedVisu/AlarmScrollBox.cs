@@ -573,8 +573,8 @@ namespace __Generated.visuelemsalarm
             this.HorizontalPageSizeBinding.SetForced( true, GlobalContext );
             this.HorizontalPageSizeBinding.RawValue = __ConversionFunctions.INT_TO_DWORD( 1 ) & 4294967295;
             this.ColumnScrollBar.ScaleVariable = this.HorizontalPageSizeBinding;
-            this.RowScrollBar.kfm( true, GlobalContext );
-            this.ColumnScrollBar.kfm( true, GlobalContext );
+            this.RowScrollBar.SetModified( true, GlobalContext );
+            this.ColumnScrollBar.SetModified( true, GlobalContext );
             this.RowScrollBar.Masks.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
             this.ColumnScrollBar.Masks.ColorMaskHigh = this.ValueSource.GetAlarmState( GlobalContext ) & 4294967295;
             return __RESULT;

@@ -89,10 +89,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public TimeValues Times;
     public ElementLook Look;
     public long Value; // (*) the DWORD of the copies' last slot
-    // The bar's own state; no line of the tree names these (see SetScrollRange, ban, kfm).
+    // The bar's own state; no line of the tree names these (see SetScrollRange).
     public long ScrollTotal;
     public long ScrollPage;
-    public bool WholeSteps;
     #endregion
     
     #region General
@@ -171,7 +170,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Value = (long)0;
       this.ScrollTotal = (long)0;
       this.ScrollPage = (long)0;
-      this.WholeSteps = (bool)false;
       // The drag helper works on a state record that its own __init leaves null.
       this.Dragging.State = new DragState(GlobalContext);
       #pragma warning restore 219
@@ -276,7 +274,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.Value = __item.Value;
       this.ScrollTotal = __item.ScrollTotal;
       this.ScrollPage = __item.ScrollPage;
-      this.WholeSteps = __item.WholeSteps;
     }
 
     #pragma warning restore 219
@@ -368,14 +365,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Sets whole-number steps (old name kfm): the value that a drag or a page step gives is
-    /// rounded, as the owners bind the bar to row, column and pixel indices (the list, the table,
-    /// the combo box, the text editor, the alarm table and ScrollBarElement call it with true
-    /// during their set-up).
+    /// Marks the bar as modified, so that its parts are laid out again from the range and the
+    /// value (old name kfm; ColumnsVisualElement calls it SetModified on the line where
+    /// ScrollListElement.10 calls kfm: after moving the bar, before Initialize). The list, the
+    /// table, the combo box, the text editor, the alarm table and ScrollBarElement call it with
+    /// true during their set-up.
     /// </summary>
-    public virtual void kfm(bool wholeSteps, IGlobalContext GlobalContext)
+    public virtual void SetModified(bool modified, IGlobalContext GlobalContext)
     {
-      this.WholeSteps = wholeSteps;
+      this.IsDirty = modified;
     }
     
     /// <summary>
@@ -400,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     
     /// <summary>
     /// Moves the bar to value (old name kfz; ScrollBarElement.SetOffsetFromPosition): clamped to
-    /// the range, rounded with whole steps, written to the value variable.
+    /// the range, written to the value variable.
     /// </summary>
     public virtual void kfz(float value, IGlobalContext GlobalContext)
     {
@@ -461,10 +459,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       float minimum = this.GetBarMinimum(GlobalContext);
       float maximum = this.GetBarMaximum(GlobalContext);
       value = System.Math.Min(System.Math.Max(value, minimum), System.Math.Max(minimum, maximum));
-      if (this.WholeSteps)
-      {
-        value = (float)System.Math.Round(value);
-      }
       if ((object)this.ValueVariable != __globalContext.Visuelembase.Constants2.NullObject)
       {
         this.ValueVariable.WriteValue(value, this.Data, 0, GlobalContext);

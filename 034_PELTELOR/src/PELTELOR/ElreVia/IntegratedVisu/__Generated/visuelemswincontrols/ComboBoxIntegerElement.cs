@@ -1569,7 +1569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				Tooltip.__MOVE(__GlobalContext.TrueText);
 				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 
-				ListBox2.kfm(true, GlobalContext);
+				ListBox2.SetModified(true, GlobalContext);
 				ListBox2.ValueVariable = FirstRowVariable;
 				// Both list variables are forced and start at 1 before ListBox2 is initialised.
 				// FirstRowVariable is bound to the client data later, in SetClientData.

@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					ContentElement.Position.Extra2 = (short)(ContentElement.Position.Extra2 - LastSelectedIndex);
 				}
 				
-				ContentElement.kfm(true, GlobalContext);
+				ContentElement.SetModified(true, GlobalContext);
 				ContentElement.Initialize(Visualisation, GlobalContext);
 			}
 			
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 				}
 				
-				EndColumn.kfm(true, GlobalContext);
+				EndColumn.SetModified(true, GlobalContext);
 				EndColumn.Initialize(Visualisation, GlobalContext);
 			}
 		}

@@ -1479,8 +1479,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 Temp.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
                 verticalScrollBar.Masks.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
                 horizontalScrollBar.Masks.ColorMaskHigh = this.editorState.GetBackColor(GlobalContext) & 4294967295;
-                verticalScrollBar.kfm(true, GlobalContext);
-                horizontalScrollBar.kfm(true, GlobalContext);
+                verticalScrollBar.SetModified(true, GlobalContext);
+                horizontalScrollBar.SetModified(true, GlobalContext);
                 // Orientation flags: the vertical bar gets 1, the horizontal bar gets 0.
                 verticalScrollBar.Counters.Row = (1);
                 verticalScrollBar.Counters.Layer = (0);
