@@ -2540,7 +2540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									globals.Visuelembase.InflateRegion(area, PendingRectParams.Version, GlobalContext);
 									globals.Visuelembase.DeflateRegion(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
 									Data.GlobalData.ChartMath.DrawRegionEdges(highlightArea, (short)((short) (0)), PendingRectParams, PendingItemOffset, true, Data, Data.PaintBuffer, GlobalContext);
-									ComboState.pfw = false;
+									IsPendingDraw = false;
 							}
 					}
 			}
