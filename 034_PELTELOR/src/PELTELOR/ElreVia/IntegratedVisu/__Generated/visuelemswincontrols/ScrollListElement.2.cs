@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         if (IsAnyEditing(GlobalContext)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
-                            ofx(spacing, rowRef, statusRef, GlobalContext);
+                            MoveUp(spacing, rowRef, statusRef, GlobalContext);
                             rowOffset = rowRef.value;
                             status = statusRef.value;
                         } else {
@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         } else if (command == context.Visuelembase.Constants.StatusSix) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
-                            ofx(spacing, rowRef, statusRef, GlobalContext);
+                            MoveUp(spacing, rowRef, statusRef, GlobalContext);
                             rowOffset = rowRef.value;
                             status = statusRef.value;
                         } else if (command == context.Visuelembase.Constants.StatusEight) {

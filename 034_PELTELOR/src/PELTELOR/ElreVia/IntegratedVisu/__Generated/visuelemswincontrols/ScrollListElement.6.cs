@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // font colour for style 8, affect neither the owner nor CachedParams.
             CachedParams = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)GetOwnerLink(GlobalContext).__getDeepCopy(GlobalContext);
             ElementData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)CachedParams.__getDeepCopy(GlobalContext);
-            ContentElement.nik = BorderStyle;
+            ContentElement.ControlType = BorderStyle;
             // Border styles 8, 9 and 10 take their colours from the style set. Any other border
             // style falls back to one background colour that is shared by the content and end
             // column.
@@ -149,7 +149,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     AccentColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableGridColorAlt.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // In this branch the highlight colour is also given to the content element and
                     // used as the primary background.
-                    ContentElement.nil = AccentColor & 4294967295L;
+                    ContentElement.LineColor = AccentColor & 4294967295L;
                     BackgroundRect.PrimaryColor = AccentColor & 4294967295L;
                 }
                 if (BorderStyle == 8) {
