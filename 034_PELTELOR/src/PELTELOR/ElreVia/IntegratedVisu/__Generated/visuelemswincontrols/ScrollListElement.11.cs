@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ColumnLayout.Priority = GetElementSpacing(GlobalContext);
 					ColumnLayout.ForeColor = ((long)((GetLayoutMask(GlobalContext) & 4294967295L)));
 					ColumnLayout.BackColor = ((long)((GetAuxValue(GlobalContext) & 4294967295L)));
-					ofl(GlobalContext);
+					UpdateLayout(GlobalContext);
 				}
 				HasChanged = false;
 				IsDisabled = false;

@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           this.ColumnLayout.Priority = this.GetElementSpacing(GlobalContext);
           this.ColumnLayout.ForeColor = this.GetLayoutMask(GlobalContext) & 0xFFFFFFFF;
           //Refresh listbar
-          this.ofl(GlobalContext);
+          this.UpdateLayout(GlobalContext);
         }
       }
     }

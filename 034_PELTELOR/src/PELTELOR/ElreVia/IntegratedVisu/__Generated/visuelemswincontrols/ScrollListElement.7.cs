@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     available = ((short)((ClipRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - ClipRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X)));
                     if (HasChildUpdate) {
                         // LastSelectedIndex is subtracted here as the scroll-bar width reserve.
-                        // UpdateLayout loads it from the ScrollBarWidth setting, default 20, when
+                        // UpdateElementLayout loads it from the ScrollBarWidth setting, default 20, when
                         // it is -1.
                         available = ((short)((available - LastSelectedIndex)));
                     }
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             return result;
         }
         
-        public virtual void UpdateLayout(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void UpdateElementLayout(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
