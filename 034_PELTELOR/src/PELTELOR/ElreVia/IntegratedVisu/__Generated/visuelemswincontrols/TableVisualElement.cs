@@ -2888,7 +2888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             returnValue = base.HandleInput(vk, GlobalContext);
             if (!returnValue && visuEvent.Source == ctx.Cmpvisuhandler.EventKind.DialogClosed)
             {
-                DialogVisualState dialogState = (DialogVisualState)visuEvent.__Data;
+                DialogVisualState dialogState = (DialogVisualState)visuEvent.__Flags;
                 if (dialogState != ctx.Visuelembase.Constants2.NullObject)
                 {
                     PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC dialogElement = dialogState.Element;
