@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cells = this.GetChildren2(GlobalContext);
             // Cells without a choice state count as unchecked.
             if(!(cells[index].ChoiceState == __inst.Visuelembase.Constants2.NullObject)) {
-                isChecked = cells[index].ChoiceState.State.IsChecked;
+                isChecked = cells[index].ChoiceState.Source.IsFocused;
             }
             result = isChecked;
             return result;

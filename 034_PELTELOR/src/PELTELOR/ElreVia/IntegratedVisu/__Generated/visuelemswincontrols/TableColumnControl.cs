@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             System.Boolean FunctionReturn = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] VisuelementTabTmp = null;
             VisuelementTabTmp = this.GetChildren2(GlobalContext);
-            FunctionReturn = VisuelementTabTmp[cellIndex].ChoiceState.Source.IsSet;
+            FunctionReturn = VisuelementTabTmp[cellIndex].ChoiceState.Source.IsFocused;
             return FunctionReturn;
         }
         
