@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public bool HasFocus; // (*)
     public bool HasFrame; // (*)
     public bool HasShadow; // (*)
-    public bool IsDirty; // (*) ban sets it
+    public bool IsDirty; // (*) ban and SetModified set it, Update clears it
     public bool IsMoved; // (*)
     public bool IsResized; // (*)
     public bool IsSelectable; // (*)
