@@ -1569,7 +1569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				Tooltip.__MOVE(__GlobalContext.TrueText);
 				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 
-				ListBox2.kfm(true, GlobalContext);
+				ListBox2.SetModified(true, GlobalContext);
 				ListBox2.ValueVariable = FirstRowVariable;
 				// Both list variables are forced and start at 1 before ListBox2 is initialised.
 				// FirstRowVariable is bound to the client data later, in SetClientData.
@@ -2540,7 +2540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									globals.Visuelembase.InflateRegion(area, PendingRectParams.Version, GlobalContext);
 									globals.Visuelembase.DeflateRegion(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
 									Data.GlobalData.ChartMath.DrawRegionEdges(highlightArea, (short)((short) (0)), PendingRectParams, PendingItemOffset, true, Data, Data.PaintBuffer, GlobalContext);
-									ComboState.pfw = false;
+									IsPendingDraw = false;
 							}
 					}
 			}
