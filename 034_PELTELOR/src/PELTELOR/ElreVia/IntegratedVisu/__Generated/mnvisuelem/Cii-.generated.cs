@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             System.Single rDeltaArcAngle = 0f;
             System.Single rArcAngleBalance = 0f;
             System.Int16 i = default(System.Int16);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement RenderArray = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList RenderArray = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook RenderOptions = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm PivotProperties = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint PivotOffset = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -671,10 +671,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if((ckw.cky.cel[byr].cld == 0x04)) {
                         
                         // An arc-type-4 array uses exactly the cnt offset points as its vertices.
-                        RenderArray.Index = cnt(byr, GlobalContext);
+                        RenderArray.Count = cnt(byr, GlobalContext);
                         
                         // RenderArray.apoVerticies := cii.RenderDataInternal.ArcOffset;
-                        RenderArray.Items = cir;
+                        RenderArray.Points = cir;
                         
                         // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
                         Data.GlobalData.ChartMath.DrawPolygonEdges(RenderArray, 1, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
@@ -692,7 +692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             // A pointer appends two more vertices at cir[cnt] and cir[cnt + 1].
                             // This means cir must hold at least cnt + 2 entries, and those two
                             // slots are overwritten on every draw.
-                            RenderArray.Index = ((short)((int)(cnt(byr, GlobalContext)) + (int)(2)));
+                            RenderArray.Count = ((short)((int)(cnt(byr, GlobalContext)) + (int)(2)));
                             
                             // The first extra vertex sits below the last offset point, at the tick
                             // base height ciq + cis - iTickLength.
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             cir[cnt(byr, GlobalContext) + 1].Y = cir[cnt(byr, GlobalContext)].Y;
                             
                             // RenderArray.apoVerticies := cii.RenderDataInternal.ArcOffset;
-                            RenderArray.Items = cir;
+                            RenderArray.Points = cir;
                             
                             // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                             if((!ckw.cky.cel[byr].clo)) {

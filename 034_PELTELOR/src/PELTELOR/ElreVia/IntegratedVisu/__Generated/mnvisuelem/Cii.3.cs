@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             float barWidth;
             float gap;
             short index;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polyline = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polyline = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm fillStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint offset = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -165,8 +165,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     // Line styles 4 and 5 draw the whole point buffer as one polyline of cnt
                     // points.
-                    polyline.Index = cnt(byr, GlobalContext);
-                    polyline.Items = cir;
+                    polyline.Count = cnt(byr, GlobalContext);
+                    polyline.Points = cir;
                     Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, 1, lineStyle, colors, true, false, Data, qp, GlobalContext);
                 }
                 else
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool result = default(bool);
             short tickLength;
             short tick;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             colors.SecondaryColor = ((long)(cjn.ane & 0xffffffff));
@@ -387,8 +387,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // Ticks past the right edge cit + cip are skipped.
                 if (cir[1].X <= cip + cit)
                 {
-                    line.Index = 2;
-                    line.Items = cir;
+                    line.Count = 2;
+                    line.Points = cir;
                     // Mode 1 or 3 puts ticks on the top edge, pointing outward; mode 2 or 3 puts
                     // them on the bottom edge.
                     if (cjn.cjx == 1 | cjn.cjx == 3)

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short tickY = 0;
             char[] caAxisText;
             short i = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             float value = 0f;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
@@ -65,8 +65,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 this.cir[1].Y = tickY;
                 // polyline holds a reference to cir, so later writes into cir change what the next
                 // qx call draws without setting ahv again.
-                polyline.Index = 2;
-                polyline.Items = this.cir;
+                polyline.Count = 2;
+                polyline.Points = this.cir;
                 // cjx 1 draws left ticks, 2 right ticks, 3 both; other values draw neither stub.
                 if (((this.ckb.cjx == 1) | (this.ckb.cjx == 3))) {
                     this.Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, ((short)(0)), lineStyle, colors, true, false, this.Data, qp, GlobalContext);

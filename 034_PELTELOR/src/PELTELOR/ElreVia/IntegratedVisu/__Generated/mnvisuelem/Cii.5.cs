@@ -73,15 +73,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		public virtual Int16 cns(IGlobalContext GlobalContext)
 		{
 			Int16 __retVal = 0;
-			visuelembase.ArrayElement hv_local = new visuelembase.ArrayElement(GlobalContext);
+			visuelembase.PointList hv_local = new visuelembase.PointList(GlobalContext);
 			// The two points are seeds handed to su, which overwrites them; only their vertical
 			// distance is used.
 			cir[0].X = 1;
 			cir[0].Y = 1;
 			cir[1].X = 2;
 			cir[1].Y = 2;
-			hv_local.Index = 2;
-			hv_local.Items = cir;
+			hv_local.Count = 2;
+			hv_local.Points = cir;
 			Data.GlobalData.ChartMath.DrawPolyline(hv_local, GlobalContext);
 			// One is taken off the distance, so points 10 and 30 apart give 19; anything below 1
 			// is raised to 1 so callers never divide by zero.
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			char[] clp_local;
 			float clr_local = 0F;
 			cmpvisuhandler.VisuPoint __vvar1 = new cmpvisuhandler.VisuPoint(GlobalContext);
-			visuelembase.ArrayElement __vvar2 = new visuelembase.ArrayElement(GlobalContext);
+			visuelembase.PointList __vvar2 = new visuelembase.PointList(GlobalContext);
 			Int16 __vvar3 = 0;
 			Int16 __vvar4 = 0;
 			Boolean __vvar5 = false;
@@ -174,15 +174,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__vvar16 = byr;
 			if (((ckw.cky.cel[byr].cll) == true))
 			{
-				__vvar2.Index = cnt(byr, GlobalContext);
-				__vvar2.Items = cir;
+				__vvar2.Count = cnt(byr, GlobalContext);
+				__vvar2.Points = cir;
 				if (((cki) != true))
 				{
 					__vvar16 = -1;
 				}
 				// The loop reads cir and ciy at every index below cnt(byr), so both arrays must
 				// hold at least that many entries.
-				for (clo_local = 0; clo_local <= (__vvar2.Index - 1); clo_local++)
+				for (clo_local = 0; clo_local <= (__vvar2.Count - 1); clo_local++)
 				{
 					if (((ckw.cky.cel[byr].cld == 4) | (ckw.cky.cel[byr].cld == 5)))
 					{
@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		{
 			__GlobalContext __context = (__GlobalContext)GlobalContext;
 			Boolean __retVal = false;
-			visuelembase.ArrayElement hv_local = new visuelembase.ArrayElement(GlobalContext);
+			visuelembase.PointList hv_local = new visuelembase.PointList(GlobalContext);
 			cmpvisuhandler.VisuPoint[] ahu_local;
 			visuelembase.FilledColorScheme agg_local;
 			visuelembase.ElementLook cls_local;
@@ -413,8 +413,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			ahu_local[2].Y = (Int16)((cis + ciq));
 			ahu_local[3].X = (Int16)((cit + cip));
 			ahu_local[3].Y = cis;
-			hv_local.Index = 4;
-			hv_local.Items = ahu_local;
+			hv_local.Count = 4;
+			hv_local.Points = ahu_local;
 			// Deep copies keep the rectangle independent of the corner array.
 			__vvar1.TopLeft = (cmpvisuhandler.VisuPoint)ahu_local[0].__getDeepCopy(GlobalContext);
 			__vvar1.BottomRight = (cmpvisuhandler.VisuPoint)ahu_local[2].__getDeepCopy(GlobalContext);

@@ -604,7 +604,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			{
 				points[pointIndex] = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			}
-			__Generated.visuelembase.ArrayElement polygon = new __Generated.visuelembase.ArrayElement(GlobalContext);
+			__Generated.visuelembase.PointList polygon = new __Generated.visuelembase.PointList(GlobalContext);
 			System.Int64 counter = (long)0;
 			__Generated.__Predefined.__IecString text = new __Generated.__Predefined.__IecString();
 			__Generated.visuelembase.FontSettings style = new __Generated.visuelembase.FontSettings(GlobalContext);

@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             short thumbPos = 0;
             short thumbSize = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement lockedParentRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList lockedParentRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cso rectManagement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cso(GlobalContext);
             short thumbSide = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString smallArrowString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();

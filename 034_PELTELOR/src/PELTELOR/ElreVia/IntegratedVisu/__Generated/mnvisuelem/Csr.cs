@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// the outline is transformed and drawn as a two-point line through qx.
         /// </summary>
         public bool css;
-        public visuelembase.ArrayElement aph;
+        public visuelembase.PointList aph;
         public cmpvisuhandler.VisuPoint[] api;
         
         /// <summary>
@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public virtual void __init(IGlobalContext GlobalContext)
         {
             __GlobalContext __context = (__GlobalContext)GlobalContext;
-            this.aph = new visuelembase.ArrayElement(GlobalContext);
+            this.aph = new visuelembase.PointList(GlobalContext);
             this.api = __Predefined.__ArrayCopyMnVisuElements.__CREATE_0(new int[] {
                         2}, GlobalContext);
             // Both slots start filled, so copying into api element by element never meets a null
@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             Csr source = (Csr)(obj);
-            this.aph = (visuelembase.ArrayElement)(source.aph.__getDeepCopy(GlobalContext));
+            this.aph = (visuelembase.PointList)(source.aph.__getDeepCopy(GlobalContext));
             // Each element is deep-copied, so the two objects never share a point after a move.
             __Predefined.__ArrayCopyMnVisuElements.__MOVE(source.api, api, GlobalContext);
             this.css = source.css;
@@ -120,8 +120,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
                 api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext));
                 // fl must match the number of points placed in api.
-                aph.Index = 2;
-                aph.Items = api;
+                aph.Count = 2;
+                aph.Points = api;
                 // This branch sets qv on the style, while the other branch sets agp.
                 setstyle.PrimaryColor = ((uint)(ane));
                 apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
@@ -142,8 +142,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // The end points are copied as well, so later changes to ape or apf do not alter api.
             api[0] = (cmpvisuhandler.VisuPoint)(ape.__getDeepCopy(GlobalContext));
             api[1] = (cmpvisuhandler.VisuPoint)(apf.__getDeepCopy(GlobalContext));
-            aph.Index = 2;
-            aph.Items = api;
+            aph.Count = 2;
+            aph.Points = api;
             apg.DrawPolygonEdges(aph, ((short)(0)), qm, on, true, true, qo, qo.PaintBuffer, GlobalContext);
             return result;
         }
@@ -181,8 +181,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // csv, which uses the other corner pair.
                 api[0] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
                 api[1] = (cmpvisuhandler.VisuPoint)(outline.Items[__context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext));
-                aph.Index = 2;
-                aph.Items = api;
+                aph.Count = 2;
+                aph.Points = api;
                 setstyle.PrimaryColor = ((uint)(ane));
                 apg.DrawPolygonEdges(aph, ((short)(0)), drawstyle, setstyle, true, true, qo, qo.PaintBuffer, GlobalContext);
             }

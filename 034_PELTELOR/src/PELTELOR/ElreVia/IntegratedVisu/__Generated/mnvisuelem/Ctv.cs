@@ -518,7 +518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             for ( int index = 0; index < 41; index++) {
                 points[index] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             }
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement shapeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList shapeInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             long tempValue = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tempText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);

@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool result = false;
             short tickLength = 0;
             short tick = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             colors.SecondaryColor = ckb.ane & 4294967295L;
@@ -135,8 +135,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 cir[0].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 cir[1].X = cit;
                 cir[1].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
-                polyline.Index = 2;
-                polyline.Items = cir;
+                polyline.Count = 2;
+                polyline.Points = cir;
                 // cjx picks the sides that get ticks: 1 means the left side, 2 the right side, and
                 // 3 both sides.
                 if (ckb.cjx == 1 | ckb.cjx == 3) {
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideLabel = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             bool useWideLabel = false;
             short tickIndex = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
             float value = 0f;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
@@ -206,8 +206,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     cir[0].Y = (short)(cis - tickLength);
                     cir[1].X = x;
                     cir[1].Y = cis;
-                    polyline.Index = 2;
-                    polyline.Items = cir;
+                    polyline.Count = 2;
+                    polyline.Points = cir;
                     if (cjn.cjx == 1 | cjn.cjx == 3) {
                         Data.GlobalData.ChartMath.DrawPolygonEdges(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
