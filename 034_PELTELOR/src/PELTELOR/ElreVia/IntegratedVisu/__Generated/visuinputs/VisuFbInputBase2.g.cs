@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             this.ResetMouseState(clientData, elementId, GlobalContext);
             if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseDown)
             {
-                if (this.ExecuteMouseDown(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
+                if (this.ExecuteMouseDown(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
                     globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 0, GlobalContext);
                 }
@@ -172,13 +172,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             }
             else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseUp)
             {
-                if (this.ExecuteMouseUp(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
+                if (this.ExecuteMouseUp(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
                     globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 1, GlobalContext);
                 }
                 if (isClick)
                 {
-                    if (this.ExecuteMouseClick(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
+                    if (this.ExecuteMouseClick(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                     {
                         globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 2, GlobalContext);
                     }
@@ -187,12 +187,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             }
             else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.aki)
             {
-                this.ExecuteMouseDblClick(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext);
+                this.ExecuteMouseDblClick(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext);
                 handled = !canReceive;
             }
             else if (visuEvent.Source == globals.Cmpvisuhandler.EventKind.MouseMove)
             {
-                if (this.ExecuteMouseMove(clientData, globals.Visuelembase.Cvz(visuEvent, GlobalContext), element, elementId, GlobalContext))
+                if (this.ExecuteMouseMove(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
                     globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 3, GlobalContext);
                 }

@@ -1,0 +1,65 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+	/// <summary>
+	/// The element base library's tests on the elements' texts and input events that no piece held and whose
+	/// body stands nowhere, each written from its callers (old names kept where no line gives another).
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// Whether a text holds a format placeholder, the '%' that Printf replaces by a variable's value (old name
+			/// Hk): VisualElement, ImageElement, VisualElement2, VisuElement2, ButtonElement, LineElement and
+			/// GroupElement take an element that is otherwise static out of the static state when its caption holds
+			/// one (its text changes with the variable), VisualElement marks such a caption for the text check of
+			/// its checksum, and EditBoxInput formats an input text only when it holds one.
+			/// </summary>
+			public bool Hk(char[] text, IGlobalContext GlobalContext)
+			{
+				if (text == null)
+				{
+					return false;
+				}
+				for (int index = 0; index < text.Length && text[index] != '\0'; index++)
+				{
+					if (text[index] == '%')
+					{
+						return true;
+					}
+				}
+				return false;
+			}
+
+			/// <summary>
+			/// Whether an event starts a capture of the pointer by the element under it (old name jhq): the press.
+			/// VisuFbInputBase2.HandleInput registers the event as the element's input event when its point lies in
+			/// the element; DragHandler and DateRangeSelector do the same inside their MouseDown branches, so that
+			/// the release arrives at the element even outside it.
+			/// </summary>
+			public bool jhq(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				return visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseDown;
+			}
+
+			/// <summary>
+			/// Whether an event is one that a capture routes to the capturing element wherever the pointer is (old
+			/// name gbu): the moves and the release that follow the press. VisuFbInputBase2.HandleInput hands them to
+			/// the captured element outside it (where its ProcessMouseAction handles MouseMove and MouseUp), the
+			/// alarm table's scroll bars take them outside their bounds (the dragged thumb), and the client's input
+			/// slot table looks the capturing element up only for them (ClientInputSlotTable.TryFindElement, the
+			/// input loop of __GlobalContext.3.2.cs).
+			/// </summary>
+			public bool gbu(cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				return visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove
+					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp;
+			}
+		}
+	}
+}
