@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// may redraw.
 			if (ShouldRedraw(GlobalContext) & hit)
 			{
-				COMPUTEHITMASK = __globalcontext.Visuelembase.ComputeElementHit(Data, newState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), stateFrom, stateTo, stateIndex, this, GlobalContext) & 4294967295L;
+				COMPUTEHITMASK = __globalcontext.Visuelembase.SetFocusedElement(Data, newState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), stateFrom, stateTo, stateIndex, this, GlobalContext) & 4294967295L;
 			}
 			return COMPUTEHITMASK;
 		}
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// Registry slots are released on a normal cancel but not during a startup check.
 				if (!(ClientDataIndex == -1))
 				{
-					__globalcontext.Visuelembase.Context.ClientDataRegistry.Release(ClientDataIndex, GlobalContext);
+					__globalcontext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
 					ClientDataIndex = 0;
 				}
 			}
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				{
 					// When an input slot exists, the element redraws unless that slot reports it
 					// inactive.
-					SHOULDREDRAW = !(input.GetElementInfo(Data, this, LastIndex, GlobalContext) == __globalcontext.Visuelembase.InputStates.Inactive);
+					SHOULDREDRAW = !(input.GetElementInfo(Data, this, LastIndex, GlobalContext) == __globalcontext.Visuinputs.Fg.ali);
 				}
 				else
 				{

@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__T1_Member_1.__MOVE(__GlobalContext.SwitchTransparentColorElement);
 			LongWrapper __refLong_128252 = new LongWrapper();
 			__refLong_128252.value = __T1_Member_2;
-			long __SAFETEMP_16862105 = __global.Visuelembase.StyleAccess.Current.GetUDINT(__T1_Member_1.GetString(), 4286578943L, (LongWrapper)__refLong_128252, (IGlobalContext)GlobalContext);
+			long __SAFETEMP_16862105 = __global.Visuelembase.Commands.Style.GetUDINT(__T1_Member_1.GetString(), 4286578943L, (LongWrapper)__refLong_128252, (IGlobalContext)GlobalContext);
 			__T1_Member_2 = __refLong_128252.value;
  
 			// Masking with 4294967295 keeps only the low 32 bits, so the value stays in the
