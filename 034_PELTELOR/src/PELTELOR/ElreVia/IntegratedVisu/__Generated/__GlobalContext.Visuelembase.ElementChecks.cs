@@ -60,6 +60,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				return visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove
 					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp;
 			}
+			/// <summary>
+			/// Moves a text region's edges inwards by the text margins (old name of the readable ApplyTextMargins):
+			/// the callers of GetTextMargins hand it the region that they then draw the text in, with the margins
+			/// that are above zero (a margin of zero or less moves no edge). A caption turned by its angle about the
+			/// origin (VisualElement, ImageElement, VisualElement2, VisuElement2) is turned back first, so that the
+			/// margins lie along the text, and turned again after. The text style is the one the text is drawn with.
+			/// </summary>
+			public void ApplyTextMargins(ChildSlots region, TextStyle style, short horizontal, short vertical, int angle, cmpvisuhandler.VisuPoint origin, IGlobalContext GlobalContext)
+			{
+				int left = System.Math.Max((short) 0, horizontal);
+				int top = System.Math.Max((short) 0, vertical);
+				bool turned = angle % 360 != 0 && (object) origin != null;
+				if (turned)
+				{
+					Cn(region, 360 - angle % 360, origin, GlobalContext);
+				}
+				DeflateRegion(region, top, left, top, left, GlobalContext);
+				if (turned)
+				{
+					Cn(region, angle, origin, GlobalContext);
+				}
+			}
 		}
 	}
 }

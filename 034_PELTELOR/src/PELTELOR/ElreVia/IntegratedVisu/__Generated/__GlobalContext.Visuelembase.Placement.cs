@@ -1,0 +1,68 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+	/// <summary>
+	/// The element base library's placement of an element's region by its animations and the style's text
+	/// margins, which no piece held and whose bodies stand nowhere, written from their callers. Left out of the
+	/// build with ElementTransform and the holder's Commands, which they take.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// The rectangle that an element covers with all of its placement applied (old name Clm), called by the
+			/// elements' GetCompleteSurroundingRect (ImageElement, VisualElement, VisuElement.2, ButtonElement,
+			/// LineElement, GroupElement, the native element, the XY chart) with their shape's region, its turn
+			/// (Extra3) about their origin, and their two animations, the transform (ElementTransform) and the
+			/// handles (RotationHandles). A copy of the region is placed as ImageElement's Update places its Region
+			/// (turned by Cn, then TransformPoints, then the handles' RotateHandles, which Refresh runs), and the
+			/// smallest rectangle that holds it comes back; the region itself is not changed. A missing origin is
+			/// the zero point, a missing animation is skipped.
+			/// </summary>
+			public cmpvisuhandler.VisuRectangle Clm(ChildSlots region, int angle, cmpvisuhandler.VisuPoint origin, ElementTransform transform, RotationHandles handles, IGlobalContext GlobalContext)
+			{
+				ChildSlots placed = (ChildSlots) region.__getDeepCopy(GlobalContext);
+				if ((object) origin == null)
+				{
+					origin = new cmpvisuhandler.VisuPoint(GlobalContext);
+				}
+				if (angle != 0)
+				{
+					Cn(placed, angle, origin, GlobalContext);
+				}
+				if ((object) transform != null)
+				{
+					transform.TransformPoints((short) placed.Items.Length, placed.Items, origin, GlobalContext);
+				}
+				if ((object) handles != null)
+				{
+					handles.RotateHandles(handles.StartHandle, handles.EndHandle, placed, GlobalContext);
+				}
+				return RegionToRect(placed, GlobalContext);
+			}
+
+			/// <summary>
+			/// The style's horizontal and vertical text margins (old name of the readable GetTextMargins), read
+			/// under the style keys Text-Margin-Horizontal and Text-Margin-Vertical with -1, no margin, where the
+			/// style has none (VisuController keeps the same two values at its first run). The callers (VisualElement,
+			/// ImageElement, VisualElement2, VisuElement2, ComboBoxIntegerElement, RadioButtonGroup,
+			/// StyledVisualElement) all ask with TRUE and apply a margin only where one is above zero; asked with
+			/// FALSE, no margin is given.
+			/// </summary>
+			public void GetTextMargins(bool useStyle, ShortWrapper horizontal, ShortWrapper vertical, IGlobalContext GlobalContext)
+			{
+				horizontal.value = -1;
+				vertical.value = -1;
+				if (useStyle)
+				{
+					horizontal.value = __ConversionFunctions.DINT_TO_INT(Commands.Style.GetDINT(StyleKeys.TextMarginHorizontal.GetString(), -1, (LongWrapper) null, GlobalContext));
+					vertical.value = __ConversionFunctions.DINT_TO_INT(Commands.Style.GetDINT(StyleKeys.TextMarginVertical.GetString(), -1, (LongWrapper) null, GlobalContext));
+				}
+			}
+		}
+	}
+}
