@@ -82,6 +82,45 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					Cn(region, angle, origin, GlobalContext);
 				}
 			}
+			/// <summary>
+			/// The smallest rectangle that holds the polygon's points (old names gna and By, the one function of that
+			/// form: the polygon element takes from it its screen rectangle and its surrounding rectangle, both of
+			/// ScreenPolygon, and the update rectangle of its scratch points; VisuElement2 that of its points, and
+			/// ShiftPolygonToOrigin the corner that it moves the polygon by). The rectangle of the region that Bx
+			/// builds from the same points.
+			/// </summary>
+			public cmpvisuhandler.VisuRectangle gna(PointList points, IGlobalContext GlobalContext)
+			{
+				return RegionToRect(Bx(points, GlobalContext), GlobalContext);
+			}
+
+			/// <summary>
+			/// True when the point lies inside the polygon (old name Cm): VisualElement2 hit-tests its polygon with
+			/// it, VisuElement2 the band around its line, the _3S Cvd its round shape's vertices. The polygon is
+			/// closed from its last point back to its first; a point is inside when a ray from it crosses the
+			/// edges an odd number of times, and a point on an edge counts as inside, as IsPointInRegion counts it.
+			/// </summary>
+			public bool Cm(cmpvisuhandler.VisuPoint point, PointList polygon, IGlobalContext GlobalContext)
+			{
+				bool inside = false;
+				int count = System.Math.Min((int) polygon.Count, polygon.Points == null ? 0 : polygon.Points.Length);
+				for (int index = 0, previous = count - 1; index < count; previous = index++)
+				{
+					cmpvisuhandler.VisuPoint from = polygon.Points[previous], to = polygon.Points[index];
+					long cross = (long)(to.X - from.X) * (point.Y - from.Y) - (long)(to.Y - from.Y) * (point.X - from.X);
+					if (cross == 0 && System.Math.Min(from.X, to.X) <= point.X && point.X <= System.Math.Max(from.X, to.X)
+						&& System.Math.Min(from.Y, to.Y) <= point.Y && point.Y <= System.Math.Max(from.Y, to.Y))
+					{
+						return true;
+					}
+					if ((from.Y > point.Y) != (to.Y > point.Y)
+						&& point.X < from.X + (double)(to.X - from.X) * (point.Y - from.Y) / (to.Y - from.Y))
+					{
+						inside = !inside;
+					}
+				}
+				return inside;
+			}
 		}
 	}
 }

@@ -2189,7 +2189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             visuelembase.ShapePoint __result =  new visuelembase.ShapePoint(GlobalContext);
             cmpvisuhandler.VisuRectangle xrcRect =  new cmpvisuhandler.VisuRectangle(GlobalContext);
-            xrcRect = __globalcontext.Visuelembase.By(this.PointData, GlobalContext);
+            xrcRect = __globalcontext.Visuelembase.gna(this.PointData, GlobalContext);
             __result.X = xrcRect.TopLeft.X;
             __result.Y = xrcRect.TopLeft.Y;
             __result.Extra1 = ((short)((xrcRect.BottomRight.X) - (xrcRect.TopLeft.X)));

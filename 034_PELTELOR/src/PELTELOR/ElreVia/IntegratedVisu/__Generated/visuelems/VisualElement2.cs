@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         haveToSkipLoad = true;
                         if (haveToSkipLoad)
                         {
-                            _EMS_ = Context.Visuelembase.By(ScratchPoints, GlobalContext);
+                            _EMS_ = Context.Visuelembase.gna(ScratchPoints, GlobalContext);
                         }
                         Context.Visuelembase.Cgk(_EMS_, this.ElementRect.Version, (float)Context.Visuelembase.gnk(this.Data, GlobalContext), GlobalContext);
                         // For Version above 1, the rectangle is adjusted by 4 on each side after
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            ret = Context.Visuelembase.By(ScreenPolygon, GlobalContext);
+            ret = Context.Visuelembase.gna(ScreenPolygon, GlobalContext);
             return ret;
         }
         //END_METHOD GetSurroundingRect
