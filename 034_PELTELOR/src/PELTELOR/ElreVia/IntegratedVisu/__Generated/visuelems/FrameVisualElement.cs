@@ -873,7 +873,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					reg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetFrameState(GlobalContext);
 					if (! ((Object)reg == __globalContext.Visuelembase.Constants2.NullObject)) {
 						erg = reg.RemoveElement(FrameName, GlobalContext);
-						if (erg != __globalContext.Visuelembase.Hvz.hwc) {
+						if (erg != __globalContext.Visuelembase.VisuResultCodes.Success) {
 							LogFrameError(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(40, "Unregistering the frame failed, reason: "), erg, GlobalContext);
 						} // if
 					} // if
@@ -1942,7 +1942,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// to switch between.
 		if (ChildElements.Level > 1) {
 			ret = regist.AddElement(FrameName, this, GlobalContext);
-			if (ret != __globalContext.Visuelembase.Hvz.hwc) {
+			if (ret != __globalContext.Visuelembase.VisuResultCodes.Success) {
 				LogFrameError((new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(40, "Registering a frame failed with result: ")), (ret), GlobalContext);
 			} // if
 		} // if

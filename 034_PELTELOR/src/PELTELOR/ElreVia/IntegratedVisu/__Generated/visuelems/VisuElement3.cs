@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			    if(!(
 					    SlotIndex == -1))
 			    {
-				    __global.Visuelembase.Shared.SlotPool.Release(
+				    __global.Visuelembase.Commands.Pump.Release(
 					    SlotIndex
 					    ,__GLOBAL);
 				    // After release SlotIndex becomes 0, not -1. A second call would therefore
@@ -361,7 +361,7 @@ DWORD_TO_INT(LayoutState.Offset);
 			    Metrics,ValueBinding,l
 			    ,__GLOBAL);
 		    Data.GlobalData.ChartMath.DrawCharText(k,l.Font
-			    ,text,__global.Visuelembase.Shared.DefaultFormat
+			    ,text,__global.Visuelembase.Commands.IsPaused
 			    ,l.Style | l.Size 
 			    | l.Alignment,true
 			    ,Data,target,__GLOBAL);

@@ -104,8 +104,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
       }
       // Both corners are moved in place in the caller's array, so the caller sees the laid-out
       // positions after this call returns.
-      points[0] = __globalContext.Visuelembase.Bsx(points[0], fFrame, GlobalContext);
-      points[1] = __globalContext.Visuelembase.Bsx(points[1], sFrame, GlobalContext);
+      points[0] = __globalContext.Visuelembase.AddPoints(points[0], fFrame, GlobalContext);
+      points[1] = __globalContext.Visuelembase.AddPoints(points[1], sFrame, GlobalContext);
       if (((object)(this.Parent) != __globalContext.Visuelembase.Constants2.NullObject)) {
         newInnerLeft = System.Math.Min(points[0].X, points[1].X);
         newInnerTop = System.Math.Min(points[0].Y, points[1].Y);
