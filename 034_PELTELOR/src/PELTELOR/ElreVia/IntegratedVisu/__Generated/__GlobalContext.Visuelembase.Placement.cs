@@ -5,9 +5,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's placement of an element's region by its animations and the style's text
-	/// margins, which no piece held and whose bodies stand nowhere, written from their callers. Left out of the
-	/// build with ElementTransform and the holder's Commands, which they take.
+	/// The element base library's placement of an element's region by its animations, the style's text
+	/// margins and the last fold of an element's update counter, which no piece held and whose bodies stand
+	/// nowhere, written from their callers. Left out of the build with ElementTransform, the holder's Commands
+	/// and StatefulVisualElement, which they take.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -62,6 +63,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					horizontal.value = __ConversionFunctions.DINT_TO_INT(Commands.Style.GetDINT(StyleKeys.TextMarginHorizontal.GetString(), -1, (LongWrapper) null, GlobalContext));
 					vertical.value = __ConversionFunctions.DINT_TO_INT(Commands.Style.GetDINT(StyleKeys.TextMarginVertical.GetString(), -1, (LongWrapper) null, GlobalContext));
 				}
+			}
+
+			/// <summary>
+			/// Finishes an element's update counter with its toggle flags (old name Dam): the elements' GetUpdateCounter
+			/// (ImageElement, VisualElement, VisualElement2, VisuElement2, ButtonElement, FrameVisualElement,
+			/// LineElement; the _3S Jco) fold their own parts into the counter and hand it here last, before the error
+			/// code, and GetUpdateRects repaints where the counter changed ("anything that changes the look must
+			/// contribute"). The flags that every element keeps in its base, Toggle (IsEnabled, IsFocused,
+			/// IsVisible, IsLocked), change its look and are in none of those parts.
+			/// </summary>
+			public long Dam(long checksum, StatefulVisualElement element, IGlobalContext GlobalContext)
+			{
+				if ((object) element.Toggle == Constants2.NullObject)
+				{
+					return checksum & 4294967295L;
+				}
+				return VisuFctAddChecksum(checksum, element.Toggle.__checksum(), GlobalContext) & 4294967295L;
 			}
 		}
 	}
