@@ -970,7 +970,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     				resList=resList_virt;
     			} // if
     			
-    			__result = __globalContext.Visuelembase.iif(this.Data, elem, id, elemCnt, current, target, action, mode, path, caller, elementIndex, elementId, (short)(level+1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, resList, resCount, GlobalContext)&4294967295L;
+    			__result = __globalContext.Visuelembase.FindNearestElement(this.Data, elem, id, elemCnt, current, target, action, mode, path, caller, elementIndex, elementId, (short)(level+1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, resList, resCount, GlobalContext)&4294967295L;
 
 			RefreshRootRegionFlags(false, GlobalContext);
 		} // if

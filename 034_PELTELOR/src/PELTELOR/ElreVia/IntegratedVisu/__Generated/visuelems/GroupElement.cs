@@ -2210,7 +2210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 							offsetCount=countWrapper.value;
 							offsets=array;
 						}
-						result = (globals.Visuelembase.iif(Data, ChildElements.Elements, this.ChildElements.Indices, this.ChildElements.Flags, state, hitState, mode, modeParam, path, target, primarySlot, secondarySlot, (short) (level + 1), Visualisation, false, offsets, offsetCount, GlobalContext) & 0xFFFFFFFFL);
+						result = (globals.Visuelembase.FindNearestElement(Data, ChildElements.Elements, this.ChildElements.Indices, this.ChildElements.Flags, state, hitState, mode, modeParam, path, target, primarySlot, secondarySlot, (short) (level + 1), Visualisation, false, offsets, offsetCount, GlobalContext) & 0xFFFFFFFFL);
 						// Clipping and the render pass are closed in reverse order of opening.
 						SetClipping((bool) false,dialogState,GlobalContext);
 						EndRenderPass((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) null, (long) 0, GlobalContext);

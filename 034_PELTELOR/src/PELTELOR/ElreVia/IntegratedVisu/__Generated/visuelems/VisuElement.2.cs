@@ -1658,7 +1658,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             f_scrollArray = tmp_scrollArray;
           }
-          f_acz = f_Context.Visuelembase.iif(Data, f_ChildArray, f_ChildIdArray, f_ChildCountWrap, oldState, newState, eventType, eventParam, elementPath, sourceElement, primaryId, secondaryId, (System.Int16)(depth + 1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, f_scrollArray, f_cnt, GlobalContext) & 0x00000000FFFFFFFF;
+          f_acz = f_Context.Visuelembase.FindNearestElement(Data, f_ChildArray, f_ChildIdArray, f_ChildCountWrap, oldState, newState, eventType, eventParam, elementPath, sourceElement, primaryId, secondaryId, (System.Int16)(depth + 1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, f_scrollArray, f_cnt, GlobalContext) & 0x00000000FFFFFFFF;
           SetInputScope(false, f_acttabelem, false, GlobalContext);
           if ((System.Object)LayoutHandler != f_Context.Visuelembase.Constants2.NullObject & LayoutHandle != -1) {
             if ((System.Object)f_FrameLink != f_Context.Visuelembase.Constants2.NullObject) {
