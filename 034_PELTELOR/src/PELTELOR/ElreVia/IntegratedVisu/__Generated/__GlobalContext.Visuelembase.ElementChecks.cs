@@ -4,8 +4,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 	/// <summary>
-	/// The element base library's tests on the elements' texts and input events that no piece held and whose
-	/// body stands nowhere, each written from its callers (old names kept where no line gives another).
+	/// The element base library's functions on the elements' texts, input events and shapes that no piece held
+	/// and whose body stands nowhere, each written from its callers (old names kept where no line gives another).
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -120,6 +120,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 				}
 				return inside;
+			}
+			/// <summary>
+			/// Turns each of the polygon's points by angle about the center, in place (old name Cgy, the polygon form
+			/// of Cn): VisualElement2.RefreshElementGeometry applies its static rotation to ScreenPolygon with it
+			/// before the rotate animation, on a polygon that UpdateLayout has refilled.
+			/// </summary>
+			public void Cgy(PointList polygon, int angle, cmpvisuhandler.VisuPoint center, IGlobalContext GlobalContext)
+			{
+				if (angle % 360 == 0)
+				{
+					return;
+				}
+				for (int index = 0; index < polygon.Count; index++)
+				{
+					polygon.Points[index] = Co(polygon.Points[index], center, angle, GlobalContext);
+				}
 			}
 		}
 	}

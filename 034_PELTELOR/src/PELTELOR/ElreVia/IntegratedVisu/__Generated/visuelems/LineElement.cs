@@ -1930,14 +1930,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems {
 				g.Visuelembase.jkt(fontLayout, valueLabel, valueState.IsFilled, styleTarget, GlobalContext);
 				ShortWrapper xWrapper=new ShortWrapper((short)0);
 				ShortWrapper yWrapper=new ShortWrapper((short)0);
-				g.Visuelembase.Dgg(true, xWrapper, yWrapper, GlobalContext);
+				g.Visuelembase.GetTextMargins(true, xWrapper, yWrapper, GlobalContext);
 				offsetX=xWrapper.value;
 				offsetY=yWrapper.value;
-				// The text box is shifted and rotated only when Dgg reports a positive offset on
+				// The text box is shifted and rotated only when GetTextMargins reports a positive offset on
 				// either axis.
 				if (offsetX>0|offsetY>0) {
 					rotation=g.Visuelems.jla(false, shape, null, geometry.Extra3, GlobalContext);
-					g.Visuelembase.jle(bounds, textStyle, offsetX, offsetY, rotation, pointValue, GlobalContext);
+					g.Visuelembase.ApplyTextMargins(bounds, textStyle, offsetX, offsetY, rotation, pointValue, GlobalContext);
 				}
 				// When bbh is set, the raw buffer is drawn with the visualisation namespace.
 				// Otherwise the caption is converted first.
