@@ -815,7 +815,7 @@ this.InputFlags = ((short)(flags));
             HasElementGone = ((bool)(false));
 // The element counts as gone only when one is bound. With no element bound, the answer is false.
 if ((!((object)(this.Element) == (object)(context.Visuelembase.Constants2.NullObject)))) {
-                HasElementGone = ((bool)(context.Visuelembase.gac(this.Element, GlobalContext)));
+                HasElementGone = ((bool)(context.Visuelembase.IsInputLocked(this.Element, GlobalContext)));
 }
             return HasElementGone;
         }

@@ -2624,7 +2624,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				// When this check is true the event is left unhandled, and the children are not
 				// asked either.
-				if (globals.Visuelembase.gac(this, GlobalContext))
+				if (globals.Visuelembase.IsInputLocked(this, GlobalContext))
 				{
 					return handled;
 				}

@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
         {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             bool enabled = false;
-            enabled = globals.Visuelembase.gac(element, GlobalContext);
+            enabled = globals.Visuelembase.IsInputLocked(element, GlobalContext);
             return enabled;
         }
     }
