@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // FalseText is the default passed to the style lookup, so a style with no pushed-state
             // entry leaves AltText unchanged.
             __iecString1.__MOVE(__GlobalContext.FalseText);
-            __IecString __iecString2 = new __IecString(gc.Visuelembase.Globals.Styles.GetString(gc.Visuelemsspecialcontrols.SwitchImageSettings.PushSwitchLedUsePushedImage.GetString(), __iecString1.GetString(), (LongWrapper)null, GlobalContext));
+            __IecString __iecString2 = new __IecString(gc.Visuelembase.Commands.Style.GetString(gc.Visuelemsspecialcontrols.SwitchImageSettings.PushSwitchLedUsePushedImage.GetString(), __iecString1.GetString(), (LongWrapper)null, GlobalContext));
             // The pushed label is set only when the style lookup returns "TRUE". Otherwise AltText
             // keeps its previous content.
             if (__iecString2.Equals("TRUE"))

@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// slot registration failed
 				if (RegistrationId == (-1))
 				{
-					f.Visuelembase.LogError(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((byte)73, "Visu.VisuFbWaitingCube.Initialize: Registering clientspecific data failed"), 0L, GlobalContext);
+					f.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((byte)73, "Visu.VisuFbWaitingCube.Initialize: Registering clientspecific data failed"), 0L, GlobalContext);
 				}
 			}
 			// Geometry is laid out during initialization, so Position must already be set by this
@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// The corner is inclusive, so a width of 10 starting at X=5 ends at 14.
 			l12_pt.X = (short)(area.X + area.Extra1 - 1);
 			l12_pt.Y = (short)(area.Y + area.Extra2 - 1);
-			f.Visuelembase.DrawRectangle(l12_pb, l12_pt, slots, GlobalContext);
+			f.Visuelembase.SetRectangleCorners(l12_pb, l12_pt, slots, GlobalContext);
 			#region RETURN
 			return l12_eax;
 			#endregion
