@@ -326,7 +326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else if (Config.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
 			{
-				styleName.__MOVE(context.Visuelembase.mdz(Config.Caption,GlobalContext));
+				styleName.__MOVE(context.Visuelembase.GetStyleIdentifier(Config.Caption,GlobalContext));
 				style.__MOVE(__IecString.__CONCAT("__VisualizationStyle.",styleName));
 			}
 			else

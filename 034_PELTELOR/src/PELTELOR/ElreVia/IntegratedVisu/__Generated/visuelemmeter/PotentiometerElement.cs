@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString styleName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             if (Parameters.Brush.Caption.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
-                styleName.__MOVE(context.Visuelembase.mdz(Parameters.Caption, GlobalContext));
+                styleName.__MOVE(context.Visuelembase.GetStyleIdentifier(Parameters.Caption, GlobalContext));
                 label.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", styleName));
             }
             else {

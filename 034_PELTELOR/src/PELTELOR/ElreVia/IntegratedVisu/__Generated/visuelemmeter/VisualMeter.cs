@@ -901,7 +901,7 @@ Activate(false, false, GlobalContext);
 					prop_link_1.__MOVE(__globalcontext.Visuelemmeter.MeterDefaults.EmptyText);
 					return RETVAL;
 				}
-				styleName.__MOVE(__globalcontext.Visuelembase.mdz(Settings.Name, GlobalContext));
+				styleName.__MOVE(__globalcontext.Visuelembase.GetStyleIdentifier(Settings.Name, GlobalContext));
 				// This builds the style key in two steps. For example, Settings.Name "Blue" with
 				// LeftMargin 3 gives "__VisualizationStyle." plus the mdz result for "Blue", then
 				// "-Horizontal". Only a LeftMargin of exactly 1 gives "-Vertical".

@@ -2099,7 +2099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __IecString styleName = new __IecString();
             if (this.settings.Label.xzm.mdj.Equals("<default>"))
             {
-                styleName.__MOVE(__globalcontext.Visuelembase.mdz(this.settings.Label.mdj, GlobalContext));
+                styleName.__MOVE(__globalcontext.Visuelembase.GetStyleIdentifier(this.settings.Label.mdj, GlobalContext));
                 // Example: a style name S gives "__VisualizationStyle.S".
                 ret_temp.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", styleName));
             }

@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             __IecString fcall_retVal = new __IecString();
             __IecString result = new __IecString();
             __IecString styleText = new __IecString();
-            styleText.__MOVE(__globalContext.Visuelembase.mdz(this.styleSource.Text, GlobalContext));
+            styleText.__MOVE(__globalContext.Visuelembase.GetStyleIdentifier(this.styleSource.Text, GlobalContext));
             // The prefix from styleSource.Text becomes a visual style key, and SetCaptions then
             // adds "-On" or "-Off" to form the two caption keys.
             result.__MOVE(__Predefined.__IecString.__CONCAT("__VisualizationStyle.", styleText));
