@@ -873,7 +873,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					reg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.Port).GetFrameState(GlobalContext);
 					if (! ((Object)reg == __globalContext.Visuelembase.Constants2.NullObject)) {
 						erg = reg.RemoveElement(FrameName, GlobalContext);
-						if (erg != __globalContext.Visuelembase.Hvz.hwc) {
+						if (erg != __globalContext.Visuelembase.VisuResultCodes.Success) {
 							LogFrameError(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(40, "Unregistering the frame failed, reason: "), erg, GlobalContext);
 						} // if
 					} // if
@@ -970,7 +970,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     				resList=resList_virt;
     			} // if
     			
-    			__result = __globalContext.Visuelembase.iif(this.Data, elem, id, elemCnt, current, target, action, mode, path, caller, elementIndex, elementId, (short)(level+1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, resList, resCount, GlobalContext)&4294967295L;
+    			__result = __globalContext.Visuelembase.FindNearestElement(this.Data, elem, id, elemCnt, current, target, action, mode, path, caller, elementIndex, elementId, (short)(level+1), ChildElements.Elements[GetCurrentElementIndex(GlobalContext)], false, resList, resCount, GlobalContext)&4294967295L;
 
 			RefreshRootRegionFlags(false, GlobalContext);
 		} // if
@@ -1942,7 +1942,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		// to switch between.
 		if (ChildElements.Level > 1) {
 			ret = regist.AddElement(FrameName, this, GlobalContext);
-			if (ret != __globalContext.Visuelembase.Hvz.hwc) {
+			if (ret != __globalContext.Visuelembase.VisuResultCodes.Success) {
 				LogFrameError((new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(40, "Registering a frame failed with result: ")), (ret), GlobalContext);
 			} // if
 		} // if
