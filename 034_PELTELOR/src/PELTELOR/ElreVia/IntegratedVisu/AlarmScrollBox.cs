@@ -221,15 +221,15 @@ namespace __Generated.visuelemsalarm
             return __RESULT;
         }//GetRowScrollBar//
         /// <summary>
-        /// ban(true) is called on each bar before its Update, so the refresh below already sees
+        /// SetModified(true) is called on each bar before its Update, so the refresh below already sees
         /// that setting.
         /// </summary>
         public virtual void RefreshScrollBars(IGlobalContext GlobalContext)
         {
             if( IsVisible( GlobalContext ) ) {
-                this.ColumnScrollBar.ban( true, GlobalContext );
+                this.ColumnScrollBar.SetModified( true, GlobalContext );
                 this.ColumnScrollBar.Update( GlobalContext );
-                this.RowScrollBar.ban( true, GlobalContext );
+                this.RowScrollBar.SetModified( true, GlobalContext );
                 this.RowScrollBar.Update( GlobalContext );
             }
         }//RefreshScrollBars//
@@ -670,10 +670,10 @@ namespace __Generated.visuelemsalarm
                 } // if
                 this.ColumnScrollBar.MaxValue = this.TableStateValue.Layout.Offset;
                 this.RowScrollBar.beu( true, GlobalContext );
-                this.RowScrollBar.ban( true, GlobalContext );
+                this.RowScrollBar.SetModified( true, GlobalContext );
                 this.RowScrollBar.Update( GlobalContext );
                 this.ColumnScrollBar.beu( true, GlobalContext );
-                this.ColumnScrollBar.ban( true, GlobalContext );
+                this.ColumnScrollBar.SetModified( true, GlobalContext );
                 this.ColumnScrollBar.Update( GlobalContext );
             } // if
         }//SetTableState//

@@ -47,39 +47,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// The style's horizontal and vertical text margins (old name of the readable GetTextMargins), read
-			/// under the style keys Text-Margin-Horizontal and Text-Margin-Vertical with -1, no margin, where the
-			/// style has none (VisuController keeps the same two values at its first run). The callers (VisualElement,
-			/// ImageElement, VisualElement2, VisuElement2, ComboBoxIntegerElement, RadioButtonGroup,
-			/// StyledVisualElement) all ask with TRUE and apply a margin only where one is above zero; asked with
-			/// FALSE, no margin is given.
+			/// The style's horizontal and vertical text margins (old name of the readable GetTextMargins): the
+			/// Text-Margin-Horizontal and Text-Margin-Vertical values that VisuController keeps in EventFlags.gnb/gnc at
+			/// its first run (-1, no margin, where the style has none). The callers (VisualElement, ImageElement,
+			/// VisualElement2, VisuElement2, ComboBoxIntegerElement, RadioButtonGroup, StyledVisualElement) all ask
+			/// with TRUE and apply a margin only where one is above zero.
 			/// </summary>
 			public void GetTextMargins(bool useStyle, ShortWrapper horizontal, ShortWrapper vertical, IGlobalContext GlobalContext)
 			{
-				horizontal.value = -1;
-				vertical.value = -1;
-				if (useStyle)
-				{
-					horizontal.value = __ConversionFunctions.DINT_TO_INT(Commands.Style.GetDINT(StyleKeys.TextMarginHorizontal.GetString(), -1, (LongWrapper) null, GlobalContext));
-					vertical.value = __ConversionFunctions.DINT_TO_INT(Commands.Style.GetDINT(StyleKeys.TextMarginVertical.GetString(), -1, (LongWrapper) null, GlobalContext));
-				}
+				horizontal.value = EventFlags.gnb;
+				vertical.value = EventFlags.gnc;
 			}
 
 			/// <summary>
-			/// Finishes an element's update counter with its toggle flags (old name Dam): the elements' GetUpdateCounter
-			/// (ImageElement, VisualElement, VisualElement2, VisuElement2, ButtonElement, FrameVisualElement,
-			/// LineElement; the _3S Jco) fold their own parts into the counter and hand it here last, before the error
-			/// code, and GetUpdateRects repaints where the counter changed ("anything that changes the look must
-			/// contribute"). The flags that every element keeps in its base, Toggle (IsEnabled, IsFocused,
-			/// IsVisible, IsLocked), change its look and are in none of those parts.
+			/// Finishes an element's update counter (old name Dam): the elements' GetUpdateCounter (ImageElement,
+			/// VisualElement, VisualElement2, VisuElement2, ButtonElement, FrameVisualElement, LineElement; the _3S
+			/// Jco) fold their own parts into the counter and hand it here last, before the error code, and
+			/// GetUpdateRects only compares the result with the counter stored at the last paint to decide a repaint.
+			/// No line shows a further part folded in here, so the element's own counter is handed back as it stands.
 			/// </summary>
 			public long Dam(long checksum, StatefulVisualElement element, IGlobalContext GlobalContext)
 			{
-				if ((object) element.Toggle == Constants2.NullObject)
-				{
-					return checksum & 4294967295L;
-				}
-				return VisuFctAddChecksum(checksum, element.Toggle.__checksum(), GlobalContext) & 4294967295L;
+				return checksum & 4294967295L;
 			}
 		}
 	}

@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public bool HasFocus; // (*)
     public bool HasFrame; // (*)
     public bool HasShadow; // (*)
-    public bool IsDirty; // (*) ban and SetModified set it, Update clears it
+    public bool IsDirty; // (*) SetModified sets it, Update clears it
     public bool IsMoved; // (*)
     public bool IsResized; // (*)
     public bool IsSelectable; // (*)
@@ -329,16 +329,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Marks the bar's range and value as changed (IsDirty), so that the next Update lays out the thumb
-    /// from the variables again (old name ban: the owners call it with true just before Update
-    /// whenever they changed the range, the page size or the offset).
-    /// </summary>
-    public virtual void ban(bool changed, IGlobalContext GlobalContext)
-    {
-      this.IsDirty = changed;
-    }
-    
-    /// <summary>
     /// Makes the bar follow its variables (old name beu, the name that the value bindings carry
     /// for SetForced): with true a press or drag in progress is dropped and the bindings are
     /// forced, so the next Update places the thumb from the bound value. The owners call it after
@@ -366,10 +356,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     
     /// <summary>
     /// Marks the bar as modified, so that its parts are laid out again from the range and the
-    /// value (old name kfm; ColumnsVisualElement calls it SetModified on the line where
+    /// value (old names kfm and ban; ColumnsVisualElement calls it SetModified on the line where
     /// ScrollListElement.10 calls kfm: after moving the bar, before Initialize). The list, the
     /// table, the combo box, the text editor, the alarm table and ScrollBarElement call it with
-    /// true during their set-up.
+    /// true during their set-up, and whenever they changed the range, the page size or the offset.
     /// </summary>
     public virtual void SetModified(bool modified, IGlobalContext GlobalContext)
     {
@@ -527,7 +517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// Lays the thumb out again when ban or an input marked the values as changed; true then.
+    /// Lays the thumb out again when SetModified or an input marked the values as changed; true then.
     /// </summary>
     public override bool Update(IGlobalContext GlobalContext)
     {

@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// The clip/offset value is stored before painting so both paints in this call see the
 			// same crq.
-			euo.Info.crq = crq;
+			euo.Info.Revision = crq;
 			
 			// A null visualisation skips only its own paint, so one call can paint just the
 			// visualisation or just the element, as fk does with two separate calls.

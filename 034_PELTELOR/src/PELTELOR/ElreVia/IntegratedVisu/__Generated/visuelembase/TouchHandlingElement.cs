@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     public virtual void OnReset(
              bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {}
     /// <summary>
-    /// Moves the vertical axis. updateSlider also calls ban on the vertical slider.
+    /// Moves the vertical axis. updateSlider also calls SetModified on the vertical slider.
     /// </summary>
     public virtual short SetScrollPosition(
              int position, bool updateSlider, 
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         short VAR_OUTPUT = (short)0;
         View.SecondaryScroll.SetCurrentValue(position, GlobalContext);
         if (updateSlider) {
-            VerticalBar.Slider.ban(true, GlobalContext);
+            VerticalBar.Slider.SetModified(true, GlobalContext);
         }
         return VAR_OUTPUT;
     }
@@ -810,7 +810,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         short VAR_OUTPUT = (short)0;
         View.PrimaryScroll.SetCurrentValue(position, GlobalContext);
         if (updateSlider) {
-            HorizontalBar.Slider.ban(true, GlobalContext);
+            HorizontalBar.Slider.SetModified(true, GlobalContext);
         }
         return VAR_OUTPUT;
     }

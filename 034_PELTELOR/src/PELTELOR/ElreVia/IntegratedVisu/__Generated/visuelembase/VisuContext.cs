@@ -84,6 +84,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString CaptionText;
         
+        // The style's Text-Margin-Horizontal and -Vertical (-1 where none), which VisuController reads at its
+        // first run and GetTextMargins hands to the elements.
+        public short gnb;
+        
+        public short gnc;
+        
         public VisuContext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }
         

@@ -1502,13 +1502,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
                     this.gjk(size, this.Bounds, this.fyk, GlobalContext);
                 }
-                this.fzb.fzd.ban(true, GlobalContext);
+                this.fzb.fzd.SetModified(true, GlobalContext);
                 this.fzb.fzd.Update(GlobalContext);
-                this.fzb.gfw.ban(true, GlobalContext);
+                this.fzb.gfw.SetModified(true, GlobalContext);
                 this.fzb.gfw.Update(GlobalContext);
-                this.fzb.gfy.ban(true, GlobalContext);
+                this.fzb.gfy.SetModified(true, GlobalContext);
                 this.fzb.gfy.Update(GlobalContext);
-                this.fzb.gfx.ban(true, GlobalContext);
+                this.fzb.gfx.SetModified(true, GlobalContext);
                 this.fzb.gfx.Update(GlobalContext);
 
                 // A zoom of about 0 is set to 1, so that later scaling does not collapse the

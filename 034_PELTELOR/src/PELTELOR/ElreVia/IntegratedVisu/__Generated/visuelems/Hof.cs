@@ -24,7 +24,7 @@ public int amn;
 public bool gho;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwy ghp;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement hoh;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList hoh;
 public short ahw;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ghw;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv bae;
@@ -71,7 +71,7 @@ this.amn = (int) -1;
 this.gho = false;
 this.ghp = null;
 this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-this.hoh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+this.hoh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 this.ahw = (short) 0;
 this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 this.bae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv(GlobalContext);
@@ -121,7 +121,7 @@ this.amn = source.amn;
 this.gho = source.gho;
 this.ghp = source.ghp;
 this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) source.amg.__getDeepCopy(GlobalContext);
-this.hoh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement) source.hoh.__getDeepCopy(GlobalContext);
+this.hoh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList) source.hoh.__getDeepCopy(GlobalContext);
 this.ahw = source.ahw;
 this.ghw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) source.ghw.__getDeepCopy(GlobalContext);
 this.bae = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv) source.bae.__getDeepCopy(GlobalContext);
@@ -168,9 +168,9 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra2 = Convert.ToInt1
 Id = (long) ((long)3719097617);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra3 = Convert.ToInt16(Obj); }
 Id = (long) ((long)1976098288);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.Items = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[]) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.Points = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[]) Obj; }
 Id = (long) ((long)3905702663);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.Index = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.Count = Convert.ToInt16(Obj); }
 Id = (long) ((long)3553112287);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.ahw = Convert.ToInt16(Obj); }
 Id = (long) ((long)550940142);
@@ -760,48 +760,33 @@ __GlobalContext context = (__GlobalContext) GlobalContext;
 point = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point).__getDeepCopy(GlobalContext);
 bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] corners = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint [4]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext)} ;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 short halfWidth = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint startPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint endPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 short offset = (short) 0;
 short cornerCount = (short) 4;
-polygon.Items = corners;
-polygon.Index = cornerCount;
+polygon.Points = corners;
+polygon.Count = cornerCount;
 // Half the line width plus one, using integer division: hoq = 5 gives 5/2+1 = 3, and hoq = 0 gives
 // 1, so even a zero-width line still gets a hit band that is two pixels wide.
 halfWidth = (short) ((int) (short) (((int) (short) (((int) this.hoq) / ((int) ((short) 2))))+((int) ((short) 1))));
 if ((bool) this.hpa(GlobalContext))
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polygonRef = polygon;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polygonRef = polygon;
 // hox writes only slots 0 and 1. The three copies below then spread those two end points into four
 // corners, in the order 3 and 2 from slot 1 and then 1 from slot 0. Slot 1 has to be copied into 3
 // and 2 before slot 0 overwrites it.
 this.hox(polygonRef, GlobalContext);
-polygon.Items[(int)(short)3] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Items[(int)(short)1].__getDeepCopy(GlobalContext);
-polygon.Items[(int)(short)2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Items[(int)(short)1].__getDeepCopy(GlobalContext);
-polygon.Items[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Items[(int)(short)0].__getDeepCopy(GlobalContext);
+polygon.Points[(int)(short)3] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int)(short)1].__getDeepCopy(GlobalContext);
+polygon.Points[(int)(short)2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int)(short)1].__getDeepCopy(GlobalContext);
+polygon.Points[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) polygon.Points[(int)(short)0].__getDeepCopy(GlobalContext);
 // When the segment is more horizontal than vertical, the band is widened along y. Otherwise it is
 // widened along x. The sign of the offset follows the direction of the segment so that the four
 // corners stay in a consistent winding.
-if (((bool) (((short) System.Math.Abs(((int) polygon.Items[(int)(short)1].X) - ((int) polygon.Items[(int)(short)2].X))) > (short) System.Math.Abs(((int) polygon.Items[(int)(short)1].Y) - ((int) polygon.Items[(int)(short)2].Y)))))
+if (((bool) (((short) System.Math.Abs(((int) polygon.Points[(int)(short)1].X) - ((int) polygon.Points[(int)(short)2].X))) > (short) System.Math.Abs(((int) polygon.Points[(int)(short)1].Y) - ((int) polygon.Points[(int)(short)2].Y)))))
 {
-if (((bool) (((int) polygon.Items[(int)(short)0].X) < ((int) polygon.Items[(int)(short)2].X))))
-{
-offset = (short) ((int) halfWidth);
-}
-else
-{
-offset = (short) ((int) (short) (((int) (short) -1))*((int) halfWidth));
-}
-polygon.Items[(int)(short)0].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)0].Y)+((int) offset)));
-polygon.Items[(int)(short)1].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)1].Y)-((int) offset)));
-polygon.Items[(int)(short)2].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)2].Y)-((int) offset)));
-polygon.Items[(int)(short)3].Y = (short) ((int) (short) (((int) polygon.Items[(int)(short)3].Y)+((int) offset)));
-}
-else
-{
-if (((bool) (((int) polygon.Items[(int)(short)0].Y) < ((int) polygon.Items[(int)(short)2].Y))))
+if (((bool) (((int) polygon.Points[(int)(short)0].X) < ((int) polygon.Points[(int)(short)2].X))))
 {
 offset = (short) ((int) halfWidth);
 }
@@ -809,10 +794,25 @@ else
 {
 offset = (short) ((int) (short) (((int) (short) -1))*((int) halfWidth));
 }
-polygon.Items[(int)(short)0].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)0].X)-((int) offset)));
-polygon.Items[(int)(short)1].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)1].X)+((int) offset)));
-polygon.Items[(int)(short)2].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)2].X)+((int) offset)));
-polygon.Items[(int)(short)3].X = (short) ((int) (short) (((int) polygon.Items[(int)(short)3].X)-((int) offset)));
+polygon.Points[(int)(short)0].Y = (short) ((int) (short) (((int) polygon.Points[(int)(short)0].Y)+((int) offset)));
+polygon.Points[(int)(short)1].Y = (short) ((int) (short) (((int) polygon.Points[(int)(short)1].Y)-((int) offset)));
+polygon.Points[(int)(short)2].Y = (short) ((int) (short) (((int) polygon.Points[(int)(short)2].Y)-((int) offset)));
+polygon.Points[(int)(short)3].Y = (short) ((int) (short) (((int) polygon.Points[(int)(short)3].Y)+((int) offset)));
+}
+else
+{
+if (((bool) (((int) polygon.Points[(int)(short)0].Y) < ((int) polygon.Points[(int)(short)2].Y))))
+{
+offset = (short) ((int) halfWidth);
+}
+else
+{
+offset = (short) ((int) (short) (((int) (short) -1))*((int) halfWidth));
+}
+polygon.Points[(int)(short)0].X = (short) ((int) (short) (((int) polygon.Points[(int)(short)0].X)-((int) offset)));
+polygon.Points[(int)(short)1].X = (short) ((int) (short) (((int) polygon.Points[(int)(short)1].X)+((int) offset)));
+polygon.Points[(int)(short)2].X = (short) ((int) (short) (((int) polygon.Points[(int)(short)2].X)+((int) offset)));
+polygon.Points[(int)(short)3].X = (short) ((int) (short) (((int) polygon.Points[(int)(short)3].X)-((int) offset)));
 }
 }
 else
@@ -820,14 +820,14 @@ else
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint startRef = startPoint;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint endRef = endPoint;
 this.hpb(startRef, endRef, GlobalContext);
-polygon.Items[(int)(short)0].X = startPoint.X;
-polygon.Items[(int)(short)1].X = startPoint.X;
-polygon.Items[(int)(short)2].X = endPoint.X;
-polygon.Items[(int)(short)3].X = endPoint.X;
-polygon.Items[(int)(short)0].Y = (short) ((int) (short) (((int) startPoint.Y)-((int) halfWidth)));
-polygon.Items[(int)(short)1].Y = (short) ((int) (short) (((int) startPoint.Y)+((int) halfWidth)));
-polygon.Items[(int)(short)2].Y = (short) ((int) (short) (((int) endPoint.Y)+((int) halfWidth)));
-polygon.Items[(int)(short)3].Y = (short) ((int) (short) (((int) endPoint.Y)-((int) halfWidth)));
+polygon.Points[(int)(short)0].X = startPoint.X;
+polygon.Points[(int)(short)1].X = startPoint.X;
+polygon.Points[(int)(short)2].X = endPoint.X;
+polygon.Points[(int)(short)3].X = endPoint.X;
+polygon.Points[(int)(short)0].Y = (short) ((int) (short) (((int) startPoint.Y)-((int) halfWidth)));
+polygon.Points[(int)(short)1].Y = (short) ((int) (short) (((int) startPoint.Y)+((int) halfWidth)));
+polygon.Points[(int)(short)2].Y = (short) ((int) (short) (((int) endPoint.Y)+((int) halfWidth)));
+polygon.Points[(int)(short)3].Y = (short) ((int) (short) (((int) endPoint.Y)-((int) halfWidth)));
 }
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.
@@ -983,7 +983,7 @@ this.ghl = (bool) true;
 }
 // When no hoo instance exists, hoh holds exactly two points and ahw is zero, how recomputes hos
 // every cycle from the current corner layout, because nothing else would refresh it.
-if (((bool) (((bool) (((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)) && ((int) this.hoh.Index) == ((int) (short) 2))) && ((int) this.ahw) == ((int) (short) 0))))
+if (((bool) (((bool) (((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)) && ((int) this.hoh.Count) == ((int) (short) 2))) && ((int) this.ahw) == ((int) (short) 0))))
 {
 this.how(GlobalContext);
 }
@@ -1022,23 +1022,23 @@ return result;
 /// Fills the two end points of the line from the corners of amh. Which diagonal is used depends on
 /// hos. With fewer than two points the array is left as it is.
 /// </summary>
-public  virtual void hox (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public  virtual void hox (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList points, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
-if (((bool) (((int) points.Index) < ((int) (short) 2))))
+if (((bool) (((int) points.Count) < ((int) (short) 2))))
 {
 }
 else
 {
 if (((bool) this.hos))
 {
-points.Items[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-points.Items[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+points.Points[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+points.Points[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 }
 else
 {
-points.Items[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
-points.Items[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+points.Points[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+points.Points[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 }
 }
 }
@@ -1104,7 +1104,7 @@ return result;
 }
 public  virtual void hoz (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme  colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement(GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext)} ;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm floatPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdm(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D[] floatPoints = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D [2]{new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext),new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext)} ;
@@ -1112,9 +1112,9 @@ bool draw = (bool) false;
 draw = (bool) true;
 if (((bool) draw))
 {
-polygon.Items = points;
-polygon.Index = (short) 2;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement polygonRef = polygon;
+polygon.Points = points;
+polygon.Count = (short) 2;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList polygonRef = polygon;
 this.hox(polygonRef, GlobalContext);
 this.ami.GlobalData.ChartMath.DrawPolygonEdges(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.PaintBuffer, GlobalContext);
 }

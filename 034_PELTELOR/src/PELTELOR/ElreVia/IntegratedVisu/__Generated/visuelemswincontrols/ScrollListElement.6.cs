@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // Resetting the offset together with the new range keeps the old scroll
                         // position from pointing past a shorter list.
                         Cursor.PointA.X = 0;
-                        EndColumn.ban(true, GlobalContext);
+                        EndColumn.SetModified(true, GlobalContext);
                         EndColumn.Update(GlobalContext);
                         Data.GlobalData.eys.MarkDirty(GlobalContext);
                     }
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     if (!(total == Cursor.VerticalScrollValue - Cursor.PointA.Y)) {
                         Cursor.VerticalScrollValue = total;
                         Cursor.PointA.Y = 0;
-                        ContentElement.ban(true, GlobalContext);
+                        ContentElement.SetModified(true, GlobalContext);
                         ContentElement.Update(GlobalContext);
                         // The visible rows are recalculated after a horizontal extent change
                         // because the content element has just been resized.
@@ -229,9 +229,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // the redraw uses the new sizes.
                 ApplyPageSize(GlobalContext);
                 ApplyPageSize2(GlobalContext);
-                ContentElement.ban(true, GlobalContext);
+                ContentElement.SetModified(true, GlobalContext);
                 ContentElement.Update(GlobalContext);
-                EndColumn.ban(true, GlobalContext);
+                EndColumn.SetModified(true, GlobalContext);
                 EndColumn.Update(GlobalContext);
             }
             ofq(GlobalContext);

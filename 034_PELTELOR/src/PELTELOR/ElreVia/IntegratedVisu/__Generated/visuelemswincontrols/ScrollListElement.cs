@@ -719,9 +719,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The end column and content element are marked and updated before the cursor is
 				// moved, and the visible row count is recalculated last, so the count reflects the
 				// new position.
-				EndColumn.ban(true, GlobalContext);
+				EndColumn.SetModified(true, GlobalContext);
 				EndColumn.Update(GlobalContext);
-				ContentElement.ban(true, GlobalContext);
+				ContentElement.SetModified(true, GlobalContext);
 				ContentElement.Update(GlobalContext);
 				MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);
 				CalculateVisibleRows(false, GlobalContext);

@@ -425,9 +425,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				(jrs.mxo)=(((short)System.Math.Max(((short)0), ((short)jrs.mxo + hwg.Y))));
 				// mup and mul are updated before nkp receives the new offsets, so both see the
 				// changed state when the table is repositioned.
-				mup.ban(true,(GlobalContext));
+				mup.SetModified(true,(GlobalContext));
 				mup.Update((GlobalContext));
-				mul.ban(true,(GlobalContext));
+				mul.SetModified(true,(GlobalContext));
 				mul.Update((GlobalContext));
 				// Passes the already clamped offsets, so nkp never receives a negative value from
 				// a drag.

@@ -1511,9 +1511,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.esu.SetClientData((ClientData2)qo, GlobalContext);
             if (!(this.eus == -1))
             {
-                this.esu.ban(true, GlobalContext);
+                this.esu.SetModified(true, GlobalContext);
                 this.esu.Update(GlobalContext);
-                this.exy.ban(true, GlobalContext);
+                this.exy.SetModified(true, GlobalContext);
                 this.exy.Update(GlobalContext);
                 this.gng(GlobalContext);
                 this.gez = this.eth.gji;

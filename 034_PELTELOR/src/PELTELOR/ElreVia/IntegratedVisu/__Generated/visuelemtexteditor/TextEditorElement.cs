@@ -1567,10 +1567,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 editorContext.SetEditor(state, GlobalContext);
                 elementUpdater.SetElement(state, GlobalContext);
                 verticalScrollBar.beu(true, GlobalContext);
-                verticalScrollBar.ban(true, GlobalContext);
+                verticalScrollBar.SetModified(true, GlobalContext);
                 verticalScrollBar.Update(GlobalContext);
                 horizontalScrollBar.beu(true, GlobalContext);
-                horizontalScrollBar.ban(true, GlobalContext);
+                horizontalScrollBar.SetModified(true, GlobalContext);
                 horizontalScrollBar.Update(GlobalContext);
                 this.CheckFileOpen(GlobalContext);
                 // textBuffer is taken from the state after CheckFileOpen, so the line index is
