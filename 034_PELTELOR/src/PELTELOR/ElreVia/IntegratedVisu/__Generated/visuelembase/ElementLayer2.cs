@@ -203,11 +203,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			
 			bool SetClientData=false;
 			ClientData=clientData;
-			// A handle of -1 means no client data is registered, and the arm call is skipped.
+			// A handle of -1 means no client data is registered, and the ResetState call is skipped.
 			if(ClientDataHandle != ((int)-1))
 			{
-				// E.yd is compared by reference as a sentinel, and arm runs only when Data is not
-				// the sentinel and ila is not set.
+				// Constants2.NullObject is compared by reference as a sentinel, and ResetState runs only when Data is not
+				// the sentinel and IsFixedWidth is not set.
 				if((Data != __globalContext.Visuelembase.Constants2.NullObject && !Data.Bounds.IsFixedWidth))
 				{
 					Data.Bounds.ResetState(true, false,GlobalContext);

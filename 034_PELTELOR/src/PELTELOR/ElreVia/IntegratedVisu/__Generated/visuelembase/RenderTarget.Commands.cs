@@ -6,9 +6,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// <summary>
     /// The calls that the element code makes on the client's paint buffer itself (not through the renderer): they stood
     /// nowhere and are written from their callers. Each writes one result, as the renderer's calls do: the command's number,
-    /// then its arguments in the order of the call (words for INT and BOOL, double words for the rest, points and
-    /// rectangles as their coordinates, already in client coordinates where the callers map them). The old names stay
-    /// where no line of either copy names the call otherwise.
+    /// then its arguments in the order of the call (words for INT and BOOL, the INT coordinates and sizes that some calls take
+    /// as long included, double words for the rest, points and rectangles as their coordinates, already in client
+    /// coordinates where the callers map them). The old names stay where no line of either copy names the call otherwise.
     /// </summary>
     public partial class RenderTarget
     {
@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public virtual bool byi(long handle, long index, long id, bool flagA, bool flagB, long x, long y, IGlobalContext GlobalContext)
         {
-            return WriteCall(CommandDrawBuffer, GlobalContext, handle, index, id, flagA, flagB, x, y);
+            return WriteCall(CommandDrawBuffer, GlobalContext, handle, index, id, flagA, flagB, (short)x, (short)y);
         }
 
         /// <summary>One remembered element id, from the bottom of the client's stacks upward (old cmz).</summary>
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>Old cmr: three points in client coordinates (Idz, the scroll value provider's positions).</summary>
         public virtual bool cmr(long x1, long y1, long x2, long y2, long x3, long y3, IGlobalContext GlobalContext)
         {
-            return WriteCall(CommandCmr, GlobalContext, x1, y1, x2, y2, x3, y3);
+            return WriteCall(CommandCmr, GlobalContext, (short)x1, (short)y1, (short)x2, (short)y2, (short)x3, (short)y3);
         }
 
         /// <summary>
@@ -206,13 +206,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public virtual bool cvi(long sourceX, long sourceY, long targetX, long targetY, bool enabled, bool visible, long index, long clipX, long clipY, long clipWidth, long clipHeight, IGlobalContext GlobalContext)
         {
-            return WriteCall(CommandCopyArea, GlobalContext, sourceX, sourceY, targetX, targetY, enabled, visible, index, clipX, clipY, clipWidth, clipHeight);
+            return WriteCall(CommandCopyArea, GlobalContext, (short)sourceX, (short)sourceY, (short)targetX, (short)targetY, enabled, visible, index, (short)clipX, (short)clipY, (short)clipWidth, (short)clipHeight);
         }
 
         /// <summary>The shade behind a dialog: its point and size, the alpha (0..255) and the colour.</summary>
         public virtual bool FillShadow(long x, long y, long width, long height, long alpha, long color, IGlobalContext GlobalContext)
         {
-            return WriteCall(CommandFillShadow, GlobalContext, x, y, width, height, alpha, color);
+            return WriteCall(CommandFillShadow, GlobalContext, (short)x, (short)y, (short)width, (short)height, alpha, color);
         }
 
         /// <summary>A client's container starts painting into this buffer (VisualContainer.Attach).</summary>

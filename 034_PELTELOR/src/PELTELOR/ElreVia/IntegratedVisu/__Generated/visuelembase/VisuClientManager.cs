@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 			// Paint colors
 			_theClient.Info.Items = new VisuElement2[nBPP];
-			// The count stored in cd must match the length of the cc array, since the loop below
+			// The count stored in ItemCount must match the length of the Items array, since the loop below
 			// fills exactly that many entries.
 			_theClient.Info.ItemCount = nBPP;
 

@@ -1746,7 +1746,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                             tmp = textStyle;
                             context.Visuelembase.ResolveTextStyle(this.TextLayout, this.Binding, tmp, GlobalContext);
                             // The caption uses a deep copy of Region, so the margin adjustment in
-                            // jle does not move the image region.
+                            // ApplyTextMargins does not move the image region.
                             textRegion = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Region.__getDeepCopy(GlobalContext)));
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper marginXWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper marginYWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));

@@ -2383,7 +2383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 __globalcontext.Visuelembase.GetTextMargins(true, __temp7, __temp8, GlobalContext);
                 wCorrection=__temp7.value;
                 wBorder=__temp8.value;
-                // The caption rectangle is adjusted for an arrow or border only when Dgg reports a
+                // The caption rectangle is adjusted for an arrow or border only when GetTextMargins reports a
                 // positive correction or border.
                 if (((((wCorrection) > (((short)(0))))) | (((wBorder) > (((short)(0)))))))
                 {
