@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       // Negative configured alpha values are raised to 0.
       vShadeAlpha = Math.Max((short)0, __ConversionFunctions.DINT_TO_INT(vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(vInstanceGlobalContext.Visuelembase.SettingKeys.ShadeAlpha.GetString(), 200, GlobalContext)));
-      vShadeBackground = vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.SettingKeys.ShadeBackground.GetString(), true, GlobalContext);
+      vShadeBackground = vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.VariableNames.UseBackgroundForModalDialogKey.GetString(), true, GlobalContext);
       if (vShadeBackground)
       {
         vShadeColor = vInstanceGlobalContext.Visuelembase.Commands.Style.GetColor(vInstanceGlobalContext.Visuelembase.ColorKeys.ShadeColor.GetString(), 1711276032L, (LongWrapper)null, GlobalContext) & 4294967295L;
@@ -1258,7 +1258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       cmpvisuhandler.VisuPoint vAvailableSize = new cmpvisuhandler.VisuPoint(GlobalContext);
       // With fullscreen dialogs enabled, the dialog always sits at 0,0 with its own size. The
       // available area and the flags are ignored.
-      if (vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.SettingKeys.FullscreenDialogs.GetString(), vInstanceGlobalContext.Visuelembase.SettingKeys.FullscreenDialogsDefault, GlobalContext))
+      if (vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.VariableNames.FixDialogPositionKey.GetString(), vInstanceGlobalContext.Visuelembase.VariableNames.IsFeatureOneEnabled, GlobalContext))
       {
         vNewPos.TopLeft.X = 0;
         vNewPos.TopLeft.Y = 0;
@@ -2452,7 +2452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         vDialog = GetDialogAt(pPosition, GlobalContext);
         vTestName.__MOVE(((IVisualisationIEC)vDialog).GetName(true, GlobalContext));
         vMatch = pNeedsInstance == IsDialogRegistered(vDialog, GlobalContext);
-        if (vInstanceGlobalContext.Visuelembase.CompareStrings(vTestName, vDialogName, GlobalContext) == 0 && vMatch)
+        if (vInstanceGlobalContext.Visuelembase.CompareIecStrings(vTestName, vDialogName, GlobalContext) == 0 && vMatch)
         {
           ret = vDialog;
           return ret;
@@ -2589,7 +2589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         vReferenceDialog = GetDialogAt(vCounterDialog, GlobalContext);
         vTestName.__MOVE(((IVisualisationIEC)vReferenceDialog).GetName(true, GlobalContext));
-        if (vInstanceGlobalContext.Visuelembase.CompareStrings(vTestName, pName, GlobalContext) == 0)
+        if (vInstanceGlobalContext.Visuelembase.CompareIecStrings(vTestName, pName, GlobalContext) == 0)
         {
           ret = vCounterDialog;
           return ret;
@@ -2598,7 +2598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
           vFilterName2.__MOVE(vInstanceGlobalContext.Visuelembase.RemoveInstanceNumber(pName, GlobalContext));
           vFilterName1.__MOVE(((IVisualisationIEC)vReferenceDialog).GetName(false, GlobalContext));
-          if (vInstanceGlobalContext.Visuelembase.CompareStrings(vFilterName1, vFilterName2, GlobalContext) == 0)
+          if (vInstanceGlobalContext.Visuelembase.CompareIecStrings(vFilterName1, vFilterName2, GlobalContext) == 0)
           {
             vLastMatch = vCounterDialog;
           }

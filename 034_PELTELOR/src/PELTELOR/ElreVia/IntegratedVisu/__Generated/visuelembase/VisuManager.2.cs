@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using visuinterfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
-using Cmperrors2interfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.Cmperrors2interfaces;
+using Cmperrors2interfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmperrors2interfaces;
 using Visuelembase = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
@@ -532,7 +532,7 @@ public virtual Int16 FindVisuIndex(__Predefined.__IecString name, IGlobalContext
 		// Only the first short-name match is kept, so later ones cannot replace it.
 		if ((partialMatch == -1))
 		{
-			searchName.__MOVE(__GLOBALS.Visuelembase.inz(name, GlobalContext));
+			searchName.__MOVE(__GLOBALS.Visuelembase.RemoveInstanceNumber(name, GlobalContext));
 			shortName.__MOVE(visu.GetName(false, (IGlobalContext)GlobalContext));
 			if ((__GLOBALS.Visuelembase.CompareIecStrings(shortName, searchName, GlobalContext) == 0))
 			{

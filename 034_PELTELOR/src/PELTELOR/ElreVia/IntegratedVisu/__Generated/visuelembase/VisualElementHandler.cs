@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					RefreshClientState(false, GlobalContext);
 					RequestUpdate(dialog_host, false, false, GlobalContext);
-					ClientData.GlobalData.fhx.fib = false;
+					ClientData.GlobalData.RedrawState.ForceRedraw = false;
 					if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).GetUpdateRects((short)0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						RefreshClientState(true, GlobalContext);
 						RefreshFrame(GlobalContext);
 					}
-					ClientData.GlobalData.fhx.fib = false;
+					ClientData.GlobalData.RedrawState.ForceRedraw = false;
 					if (IsTraceEnabled)
 					{
 						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							ClientData.PaintBuffer.pi(ClientData.GlobalData.Canvas, GlobalContext);
 						}
-						ClientData.GlobalData.fhx.fib = false;
+						ClientData.GlobalData.RedrawState.ForceRedraw = false;
 						if (!(opt_click_from_runtime) && !ClientData.GlobalData.Canvas.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
@@ -436,14 +436,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!(opt_click_from_runtime))
 					{
 						SetBusy(ClientData.IsPending, GlobalContext);
-						ClientData.GlobalData.fhx.fib = false;
+						ClientData.GlobalData.RedrawState.ForceRedraw = false;
 						// 458760 and 11 are the event masks forwarded to the dialog host. The cast
 						// to uint keeps the mask non-negative.
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						ClientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
-						ClientData.GlobalData.fhx.fib = false;
+						ClientData.GlobalData.RedrawState.ForceRedraw = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						dialog_host.RefreshActiveDialogs(GlobalContext);
@@ -673,7 +673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// from the bpm source, replacing their own Flags.
 			pt_fake.X = -32768;
 			pt_fake.Y = -32768;
-			ClientData.GlobalData.fhx.fia = false;
+			ClientData.GlobalData.RedrawState.BindPending = false;
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
 				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
