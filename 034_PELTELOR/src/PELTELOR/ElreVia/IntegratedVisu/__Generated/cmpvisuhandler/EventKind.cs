@@ -52,6 +52,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long bve;
         public long bvf;
         public long bvg;
+        /// <summary>
+        /// The pointer release that a modal dialog lets through (old akp; the dialog manager, where fty.cs' same lines read akp,
+        /// names it PointerUp) and the text-measure result (old awi, MeasureResult: the slider, the group box and the date/time
+        /// elements finish a pending measurement on it; the dialog manager's PointerMove on fty.cs' awi line). No line gives
+        /// their values: this build's own, akp the power of two that the old names' run leaves free between ako and akq,
+        /// MeasureResult the one free between the sources (2^22) and bve.
+        /// </summary>
+        public long akp;
+        public long MeasureResult;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -78,6 +87,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.bve = 16777216;
             this.bvf = 33554432;
             this.bvg = 67108864;
+            this.akp = 1024;
+            this.MeasureResult = 8388608;
         }
     }
 }

@@ -1552,11 +1552,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (vActiveDialog.Payload.IsEnabled)
         {
           ret = true;
-          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.PointerMove)
+          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.MeasureResult)
           {
             ret = false;
           }
-          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.PointerUp)
+          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.akp)
           {
             ret = false;
           }
