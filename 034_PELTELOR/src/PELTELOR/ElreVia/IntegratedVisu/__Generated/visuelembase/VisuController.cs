@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UpdateFirstRun(GlobalContext);
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.EventFlags.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.dwm.GetString(), __globalContext.Visuelembase.VariableNames.ApplicationName.GetString(), GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.VisuAppnameKey.GetString(), __globalContext.Visuelembase.VariableNames.ApplicationName.GetString(), GlobalContext));
 				__globalContext.Visuelembase.EventFlags.guo.__MOVE(__globalContext.Visuelembase.EventFlags.gun);
 				__globalContext.Stringutils.gup(__globalContext.Visuelembase.EventFlags.guo.value, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.eaq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.NoPoolObjectsKey.GetString(), false, GlobalContext);
@@ -575,12 +575,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The default is taken from VariableNames.IsTouchEnabled. After handling, the request is always cleared
 			// through ipj(false), so it is applied once per request.
-			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.dwn.GetString(), __globalContext.Visuelembase.VariableNames.IsTouchEnabled, GlobalContext))
+			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.UseCurrentVisuGloballyKey.GetString(), __globalContext.Visuelembase.VariableNames.IsTouchEnabled, GlobalContext))
 			{
 				if (__globalContext.Visuelembase.Commands.Component.GetIsReady(GlobalContext))
 				{
-					__globalContext.Visuelembase.Commands.LanguageCode = __globalContext.Visuelembase.Commands.Component.ipk(GlobalContext).GetString();
-					__globalContext.Visuelembase.Commands.DefaultText.__MOVE(__globalContext.Visuelembase.Commands.Component.iow(GlobalContext));
+					__globalContext.Visuelembase.Commands.LanguageCode = __globalContext.Visuelembase.Commands.Component.GetCurrentName(GlobalContext).GetString();
+					__globalContext.Visuelembase.Commands.DefaultText.__MOVE(__globalContext.Visuelembase.Commands.Component.GetMainName(GlobalContext));
 				}
 				else
 				{

@@ -173,7 +173,7 @@ public virtual VisuGenerated.IVisualisationIEC GetClientVisu(ClientData2 clientD
 	VisuGenerated.IVisualisationIEC result = null;
 	Int16 index = 0;
 
-	index = clientData.GlobalData.by.ewr(GlobalContext);
+	index = clientData.GlobalData.by.GetPrevious(GlobalContext);
 	result = this.GetVisualisationOrDefault(clientData, index, GlobalContext);
 	return result;
 }
@@ -361,7 +361,7 @@ public virtual VisuGenerated.IVisualisationIEC GetVisualisationByIndex(ClientDat
 	VisuGenerated.IVisualisationIEC result = null;
 	Int16 index = 0;
 
-	index = clientData.GlobalData.by.ewr(GlobalContext);
+	index = clientData.GlobalData.by.GetPrevious(GlobalContext);
 	// Unlike GetClientVisu, an out-of-range index here gives null rather than the first view.
 	if ((index < 0 | ((Int64)index) >= ((Int64)this.VisuList.GetCount(GlobalContext))))
 	{
@@ -394,7 +394,7 @@ public virtual VisuGenerated.IVisualisationIEC GetCurrentVisu(ClientData2 client
 	{
 		if ((__GLOBALS.Visuelembase.Commands.Clients.getClientId(clientData, GlobalContext) != -1))
 		{
-			index = clientData.GlobalData.by.ewv(GlobalContext);
+			index = clientData.GlobalData.by.GetStopPointItem(GlobalContext);
 			// The first view shown is stored only while none is stored yet and the client kind is
 			// 4.
 			if ((clientData.GlobalData.beg == -1 & clientData.GlobalData.ahn == 4))
@@ -437,7 +437,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 						__GLOBALS.Visuelembase.ino(((ClientData2)clientData), null, GlobalContext);
 						((ClientData2)clientData).GlobalData.by.Push(index, GlobalContext);
 						this.RefreshNames(((ClientData2)clientData), GlobalContext);
-						((ClientData2)clientData).GlobalData.by.exb(GlobalContext);
+						((ClientData2)clientData).GlobalData.by.SetStopPoint(GlobalContext);
 						((ClientData2)clientData).GlobalData.fig = (SByte)(((ClientData2)clientData).GlobalData.fig + 1);
 					}; // end_if
 					// The first main view set is kept as the client's starting view and never
@@ -477,7 +477,7 @@ public virtual VisuGenerated.IVisualisationIEC GetVisualisationByHandle(ClientDa
 	VisuGenerated.IVisualisationIEC result = null;
 	Int16 index = 0;
 
-	index = clientData.GlobalData.by.ews(GlobalContext);
+	index = clientData.GlobalData.by.GetNext(GlobalContext);
 	// Same bounds check as GetVisualisationByIndex, but on a different index read from the client.
 	if ((index < 0 | ((Int64)index) >= ((Int64)this.VisuList.GetCount(GlobalContext))))
 	{

@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						postProcessFlagWrapper.value = ClientData.Flags;
 						__globalContext.Visuelembase.ClearWrapperBits(postProcessFlagWrapper, 32, GlobalContext);
 						ClientData.Flags = postProcessFlagWrapper.value;
-						ClientData.GlobalData.by.ewy(GlobalContext);
+						ClientData.GlobalData.by.ResetStopPoint(GlobalContext);
 						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ClientData, GlobalContext);
 						// Flags 1 and 2 are cleared only when the current visualisation is still
 						// the one drawn. On a switch they stay set for the next cycle.
