@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// The dialog host that IVisuManager.GetDialogHost gives (VisuController.CurrentVisu): the members that its callers call,
     /// in the form of the dialog manager that implements it (the _3S FbDialogManager; fty.cs and Fcr.cs are its other versions).
     /// </summary>
-    public interface ElementCommand
+    public interface ElementCommand : IDialogManagerBase
     {
         bool Initialize(IGlobalContext GlobalContext);
         bool SetClientData(ClientData2 qo, IGlobalContext GlobalContext);
