@@ -13,6 +13,8 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructClientData GetNextClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        /// <summary>The client of the handle (ClientCursor asks for it; VisuClientManager's form).</summary>
+        IVisuStructClientData GetClientData(short clientIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     /// <summary>The client manager's listener registration and memory release (XYChartElement, TextEditorElement call them).</summary>
     public interface IClientManager2 : IClientManager
@@ -84,7 +86,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IComplexInputGenericAccess2 { }
     public interface IDialogInterface { }
     public interface IDialogManagerBase { }
-    public interface IDialogManagerSupportsCallingElement { }
+    /// <summary>A dialog manager that is told the element that opens a dialog (VisualDialog asks it; FbDialogManager's form).</summary>
+    public interface IDialogManagerSupportsCallingElement
+    {
+        bool OpenDialog4(IVisualisationDialogIEC pActiveDialog, IVisuStructClientData pVisuClientData, bool pAlwaysVisibleFlag, IVisuStructSimpleRectangle pDialogRectangle, IVisuStructDialogOutputInfoList pDialogOutputInfoList, long pInitialPositionFlags, IVisualElementIEC pLinkedParent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDynamicArrayElementGetterProvider { }
     public interface IECGenericAccess { }
     public interface IEmbeddedVisualElement { }
@@ -97,7 +103,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
         short GetVisuIndex(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IFrameElementBase { }
+    /// <summary>The frame element's base (FrameVisualElement): the frame manager sets the visualisation shown for a client.</summary>
+    public interface IFrameElementBase
+    {
+        bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IFrameManagerBase { }
     /// <summary>Creates an element by its IEC type name (an extension factory that __VisuElementFactory asks in turn).</summary>
     public interface IGeneratedElementObjectFactory
@@ -283,8 +293,12 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElementStaticIEC { }
     public interface IVisualElementText { }
     public interface IVisualElementTextColor { }
-    /// <summary>A dialog: its interface variables are copied in and out, and it gives a result (in the form of 034's Mpq).</summary>
-    public interface IVisualisationDialogIEC
+    /// <summary>
+    /// A dialog: its interface variables are copied in and out, and it gives a result (in the form of 034's Mpq). It is a
+    /// visualisation: both implementers (VisualDialog, Mpq) implement the two, and the dialog manager hands its dialogs on
+    /// where a visualisation is taken.
+    /// </summary>
+    public interface IVisualisationDialogIEC : IVisualisationIEC
     {
         bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
