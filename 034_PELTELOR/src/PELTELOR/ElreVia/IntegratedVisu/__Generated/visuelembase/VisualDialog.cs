@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 			short nLocalResult = (short) 0;
 		    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent lvh_evParam = evt;
-		    short llo_return = ldl_context.Visuelembase.iga( id, lvh_evParam, GlobalContext);
+		    short llo_return = ldl_context.Visuelembase.ResolveEventCode( id, lvh_evParam, GlobalContext);
 			nLocalResult = llo_return;
 						
 			return nLocalResult;
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 			bool nLocalResult = false;
 		    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent lvh_evParam = evt;
-		    bool llo_return = ldl_context.Visuelembase.lpe( lvh_evParam, GlobalContext);
+		    bool llo_return = ldl_context.Visuelembase.ProbeEventTarget( lvh_evParam, GlobalContext);
 			nLocalResult = llo_return;
 						
 			return nLocalResult;
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			    {
 			        this.Paint2.IsInitialized = true;
 			        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget lvh_buffer = this.Client.PaintBuffer;
-			        this.Client.InputData.Bindings.fkn( lvh_buffer, GlobalContext);
+			        this.Client.InputData.Bindings.ClearTooltip( lvh_buffer, GlobalContext);
 			        this.Client.InputData.Timers.Reset( GlobalContext);
 			    }
 			    else
@@ -399,10 +399,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			        {
 			            if (!(this.Child is PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementRenderer))
 			            {
-			                ldl_context.Visuelembase.iin( this.Client.InputData.Animation, (short) 0, GlobalContext);
+			                ldl_context.Visuelembase.FillDefaultRange( this.Client.InputData.Animation, (short) 0, GlobalContext);
 			            }
 			            
-			            ldl_context.Visuelembase.Commands.ItemHolder.ads( this.Client, ldl_context.Visuelembase.Constants.StatusOne, ldl_context.Visuelembase.Constants.ModeOne, GlobalContext);
+			            ldl_context.Visuelembase.Commands.ItemHolder.ReplacePage( this.Client, ldl_context.Visuelembase.Constants.StatusOne, ldl_context.Visuelembase.Constants.ModeOne, GlobalContext);
 			            this.Paint2.RedrawPending = false;
 			        }
 			    }

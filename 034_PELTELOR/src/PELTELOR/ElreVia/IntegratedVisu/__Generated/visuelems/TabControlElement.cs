@@ -1804,7 +1804,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		bool result = false;
 		VisuEvent inputEvent = visuEvent;
-		bool canHandle = lg.Visuelembase.lpe( inputEvent, GlobalContext );
+		bool canHandle = lg.Visuelembase.ProbeEventTarget( inputEvent, GlobalContext );
 		result = canHandle;
 		return result;
 	}
