@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Slots[slotIndex].Binding.ccf = RenderContext.GetDrawContext(GlobalContext);
             // Styles are deep-copied so the slot keeps a snapshot that later style changes do not
             // reach.
-            Slots[slotIndex].Binding.bxw = (DialogState2)ClientData.Styles.__getDeepCopy(GlobalContext);
+            Slots[slotIndex].Binding.Styles = (DialogState2)ClientData.Styles.__getDeepCopy(GlobalContext);
         }
 
         /// <summary>

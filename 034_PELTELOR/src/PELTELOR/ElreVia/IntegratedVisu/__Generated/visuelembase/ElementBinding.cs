@@ -15,6 +15,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public ZoomableElement ccf;
         public IVisualElementIEC eud;
         public bool eue;
+        /// <summary>
+        /// The client's dialog state when the element took the slot (old bxw, the name of VisuInputData's Styles, the one
+        /// field of that type: ClientInputSlotTable.OccupySlot keeps a deep copy of it here; nothing reads it back).
+        /// </summary>
+        public DialogState2 Styles;
 
         public ElementBinding(IGlobalContext GlobalContext)
         {
@@ -27,6 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ccf = null;
             eud = null;
             eue = false;
+            Styles = null;
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -43,6 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ccf = source.ccf;
             eud = source.eud;
             eue = source.eue;
+            Styles = source.Styles;
         }
     }
 }

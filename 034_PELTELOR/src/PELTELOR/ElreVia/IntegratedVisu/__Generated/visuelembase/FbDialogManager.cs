@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       int ret = 0;
       VisuEvent vEvent = pEvent;
-      short vId = vInstanceGlobalContext.Visuelembase.GetElementId(__ConversionFunctions.WORD_TO_INT(pDialogID), vEvent, GlobalContext);
+      short vId = vInstanceGlobalContext.Visuelembase.ResolveEventCode(__ConversionFunctions.WORD_TO_INT(pDialogID), vEvent, GlobalContext);
       ret = __ConversionFunctions.INT_TO_WORD(vId) & 65535;
       return ret;
     }
