@@ -516,10 +516,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (paintEvent.Source == globals.Cmpvisuhandler.EventKind.MouseDown )
 					{
 						paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseMove & 4294967295L; 
-						globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
+						globals.Visuelembase.DispatchInputEvent(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 						paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseDown & 4294967295L; 
 					}
-					globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
+					globals.Visuelembase.DispatchInputEvent(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 					if (clientData.InputData.EditboxInput.fte(GlobalContext))
 					{
 						clientData.InputData.EditboxInput.dpy(clientData.InputData.Animation.TempStore, GlobalContext);

@@ -676,21 +676,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientData.GlobalData.RedrawState.BindPending = false;
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
-				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
+				visuEvent.Flags = (uint)__globalContext.Visuelembase.PackSizeToDword(pt_fake, GlobalContext);
 			}
-			__globalContext.Visuelembase.hpm(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
+			__globalContext.Visuelembase.DispatchInputEvent(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
 			if (__globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseOne | __globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseThree)
 			{
-				__globalContext.Visuelembase.hrw(ClientData, visuEvent, GlobalContext);
+				__globalContext.Visuelembase.HandleHoverTarget(ClientData, visuEvent, GlobalContext);
 			} //end of if 
 			// An event from the bpm source is followed at once by a copy with source akh and the
 			// same fake-point flags, so each such event reaches the visualisation as a pair.
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
 				up_event = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent.__getDeepCopy(GlobalContext);
-				up_event.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
+				up_event.Flags = (uint)__globalContext.Visuelembase.PackSizeToDword(pt_fake, GlobalContext);
 				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
-				__globalContext.Visuelembase.hpm(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
+				__globalContext.Visuelembase.DispatchInputEvent(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
 			} //end of if 
 			ClientData.GlobalData.exf.exp(visuEvent, GlobalContext);
 			ClientData.InputData.dfl.exp(visuEvent, GlobalContext);
@@ -831,7 +831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
 			}
 			result.IsActive = true;
-			result.Flags = (uint)__globalContext.Visuelembase.hpl(state.Origin, GlobalContext);
+			result.Flags = (uint)__globalContext.Visuelembase.PackSizeToDword(state.Origin, GlobalContext);
 			result.Sequence = (uint)state.Id;
 			// Sequence packs the state Id into the upper 16 bits and ORs in bmq. bmr is added for
 			// active contacts. Example: Id 3 gives 3<<16 = 196608, ORed with bmq.
