@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (!((object)ClientData.InputData.Animation.Visualisation == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.Visualisation == (object)Visualisation)
 						{
-							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
+							__globalContext.Visuelembase.RefreshElementAt(Visualisation, ClientData, GlobalContext);
 						}
 					}
 					UpdateVisu(GlobalContext);
@@ -453,9 +453,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ClientData.InputData.cxp = false;
 							__globalContext.Visuelembase.Commands.ItemHolder.ReplacePage(ClientData, __globalContext.Visuelembase.Constants.StatusOne, __globalContext.Visuelembase.Constants.ModeOne, GlobalContext);
 						}
-						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
+						__globalContext.Visuelembase.ApplyLayout(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						__globalContext.Visuelembase.Commands.StyleFallback.NotifyTarget(3, ClientData, GlobalContext);
-						__globalContext.Visuelembase.hpg(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
+						__globalContext.Visuelembase.ApplyLayoutAlt(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						if (IsTraceEnabled)
 						{
 							ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThrottleLevel, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void SetBusy(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.how(Visualisation, ClientData, value, GlobalContext);
+			__globalContext.Visuelembase.ApplyLayout(Visualisation, ClientData, value, GlobalContext);
 		} //end of SetBusy
 		public virtual bool IsValidState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -908,7 +908,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void SetRedrawFlag(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.hpg(Visualisation, ClientData, value, GlobalContext);
+			__globalContext.Visuelembase.ApplyLayoutAlt(Visualisation, ClientData, value, GlobalContext);
 		} //end of SetRedrawFlag
 		public virtual void SetSpecialFlag(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
