@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!((object)Visualisation == (object)ClientData.GlobalData.RootVisu))
 					{
 						__globalContext.Visuelembase.Commands.StyleFallback.ClearTarget(ClientData, GlobalContext);
-						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
+						__globalContext.Visuelembase.SetElementIdArray(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.eys.MarkDirty(GlobalContext);
