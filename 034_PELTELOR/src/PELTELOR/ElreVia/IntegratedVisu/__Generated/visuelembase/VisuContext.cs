@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// Runtime state of one visualization. The constructor leaves every field at its default, and
     /// only __Init fills them, so fields are null or zero until __Init has run.
     /// </summary>
-    public class VisuContext {
+    public partial class VisuContext {
         
         public ICommandManager ParentContext;
         
