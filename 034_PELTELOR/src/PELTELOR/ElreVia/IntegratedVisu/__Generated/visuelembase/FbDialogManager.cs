@@ -773,8 +773,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (OverlayRects[vCounterActiveDialog].IsActive)
         {
           vRedrawRect = (VisuRectangle)OverlayRects[vCounterActiveDialog].Handler.__getDeepCopy(GlobalContext);
-          // The queued rectangle is shrunk by 10 on every side before it is invalidated.
-          vInstanceGlobalContext.Visuelembase.InflateRect(vRedrawRect, -10, -10, -10, -10, GlobalContext);
+          // The queued rectangle is widened by 10 on every side (DeflateRect moves the edges outwards for -10) before it is invalidated.
+          vInstanceGlobalContext.Visuelembase.DeflateRect(vRedrawRect, -10, -10, -10, -10, GlobalContext);
           Client.GlobalData.Canvas.SetClipping(false, GlobalContext);
           Client.GlobalData.Canvas.Invalidate(vRedrawRect, GlobalContext);
           OverlayRects[vCounterActiveDialog].IsActive = false;
@@ -1870,7 +1870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             vDialogRect = BuildElementRect(vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, Client.IsPending && Client.HasFocus, GlobalContext);
             if (vElementOwner == vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
             {
-              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Defaults.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.PointInRect(vEventPosition, vDialogRect, GlobalContext))
+              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Defaults.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.Cj(vEventPosition, vDialogRect, GlobalContext))
               {
                 ret = true;
                 return ret;
