@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       int vCounterDialog = 0;
       ListEntry vActiveDialog = null;
       ElementOwner vElementOwner = null;
-      if (vInstanceGlobalContext.Visuelembase.IsPointerEvent(vk, GlobalContext))
+      if (vInstanceGlobalContext.Visuelembase.exs(vk, GlobalContext))
       {
         for (vCounterDialog = ElementTree.Tracker.GetCount(GlobalContext) - 1; vCounterDialog >= 0; vCounterDialog--)
         {
@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
               ret = false;
               return ret;
             }
-            vEventPosition = vInstanceGlobalContext.Visuelembase.GetEventPosition(vk, GlobalContext);
+            vEventPosition = vInstanceGlobalContext.Visuelembase.GetEventPoint(vk, GlobalContext);
             vDialogSize = (cmpvisuhandler.VisuPoint)((IVisualisationIEC)vActiveDialog.Payload.Dialog).GetSize(GlobalContext);
             vDialogRect = (VisuRectangle)((IVisualElementIEC)vActiveDialog.Payload.Dialog).GetSurroundingRect(GlobalContext);
             vSurroundingSize.X = (short)(vDialogRect.BottomRight.X - vDialogRect.TopLeft.X);
