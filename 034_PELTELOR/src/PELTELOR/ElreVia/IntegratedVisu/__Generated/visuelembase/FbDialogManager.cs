@@ -1050,7 +1050,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 if (DialogEntries[ix].IsEnabled && ((IVisualisationIEC)DialogEntries[ix].Dialog).GetName(false, GlobalContext).Equals("FileOpenSave"))
                 {
                   HasFileDialogPending = false;
-                  vResult = vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.CommandTags.FileDialogClose, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext) & 4294967295L;
+                  vResult = vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.VisuConstants2.CommandL, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext) & 4294967295L;
                 }
                 // Restores the animation state that OpenPendingDialogs copied into Initializer. It
                 // must run before the close callbacks, so they see the input state from before the
@@ -2061,7 +2061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       ResetDialogState(GlobalContext);
       if (HasFileDialogPending)
       {
-        vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.CommandTags.FileDialogClose, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.VisuConstants2.CommandL, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext);
       }
       if (FocusedVisu != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
       {

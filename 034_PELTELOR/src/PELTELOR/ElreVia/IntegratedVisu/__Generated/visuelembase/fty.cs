@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// set.
 								if ((this.fva[ls].IsEnabled && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
 									this.fux = false;
-									wwy = (__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
+									wwy = (__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.VisuConstants2.CommandL, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
 								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.Payload.Initializer.__getDeepCopy(GlobalContext)));
 								this.csd.InputData.Animation.IsDirty = true;
@@ -1536,7 +1536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner qca = null;
 			this.fws(GlobalContext);
 			if (this.fux) {
-				__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
+				__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.VisuConstants2.CommandL, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
 			}
 			if ((this.fuw != __global.Visuelembase.Constants2.NullObject)) {
 				this.fzu(GlobalContext);
