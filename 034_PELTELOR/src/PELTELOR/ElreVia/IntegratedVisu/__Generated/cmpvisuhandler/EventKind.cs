@@ -61,6 +61,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         /// </summary>
         public long akp;
         public long MeasureResult;
+        /// <summary>
+        /// The controller's own event (old aog: VisuController.HandleEvent takes it and reads its Flags, aoh raising the cyclic
+        /// state's flag and aoi suspending the visualization) and the pointer press that the element handler replays at once
+        /// as a release at a point outside every element (old bpm). No line gives their values: this build's own, aog the
+        /// power of two after aks in the old names' run, aoh/aoi two distinct Flags codes, bpm the power of two above bvg.
+        /// </summary>
+        public long aog;
+        public long aoh;
+        public long aoi;
+        public long bpm;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -89,6 +99,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.bvg = 67108864;
             this.akp = 1024;
             this.MeasureResult = 8388608;
+            this.aog = 16384;
+            this.aoh = 1;
+            this.aoi = 2;
+            this.bpm = 134217728;
         }
     }
 }
