@@ -1540,7 +1540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           Client.GlobalData.ChartMath.CloneSummary(DefaultLayer, GlobalContext);
         }
         PaintDialog(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
-        vInstanceGlobalContext.Visuelembase.ResetStyles(Client.InputData.Styles, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.ClearEventCache(Client.InputData.Styles, GlobalContext);
         NotifyDialogState(true, vState, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.Sequence, GlobalContext);
         ret = ((IVisualElementIEC)vActiveDialog.Payload.Dialog).HandleInput((IVisuStructEvent)vk, GlobalContext);
         NotifyDialogState(false, vState, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.Sequence, GlobalContext);
@@ -2657,7 +2657,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       if (vIsOpen)
       {
         ret = -1;
-        vInstanceGlobalContext.Visuelembase.LogMessage3(new __IecString(51, "Visu_FbDialogManager: This instance of the dialog '"), new __IecString(((IVisualisationIEC)pActiveDialog).GetName(true, GlobalContext)), new __IecString(18, "' is already open."), vInstanceGlobalContext.Cmplog.EventFlags.FlagB, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.Gd(new __IecString(51, "Visu_FbDialogManager: This instance of the dialog '"), new __IecString(((IVisualisationIEC)pActiveDialog).GetName(true, GlobalContext)), new __IecString(18, "' is already open."), vInstanceGlobalContext.Cmplog.EventFlags.FlagB, GlobalContext);
         return ret;
       }
       // Clears bit 2 of the position flags before they are stored. ComputeCenteredRect reads bit 2

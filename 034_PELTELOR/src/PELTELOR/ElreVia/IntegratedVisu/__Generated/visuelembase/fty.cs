@@ -1073,7 +1073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.csd.GlobalData.ChartMath.CloneSummary(beq, GlobalContext);
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
-				__global.Visuelembase.ResetStyles(this.csd.InputData.Styles, GlobalContext);
+				__global.Visuelembase.ClearEventCache(this.csd.InputData.Styles, GlobalContext);
 				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-					__global.Visuelembase.ResetStyles(this.csd.InputData.Styles, GlobalContext);
+					__global.Visuelembase.ClearEventCache(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 					fsn.SetWithDivisors(((float)(0)), ((float)(0)), ((float)(fom.ScaleX)), ((float)(fom.ScaleY)), ((float)(1)), ((float)(1)), GlobalContext);
