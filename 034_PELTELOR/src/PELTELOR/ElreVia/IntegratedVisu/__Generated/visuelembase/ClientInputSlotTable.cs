@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // A Count of zero or less skips the loop and leaves MaxElementId unchanged.
             for (; !(i > (Count - 1)); i++)
             {
-                id = context.Visuelembase.iks(visualisations[i], GlobalContext) & 0xffffffff;
+                id = context.Visuelembase.GetElementCount(visualisations[i], GlobalContext) & 0xffffffff;
                 if ((id > MaxElementId))
                 {
                     MaxElementId = id & 0xffffffff;
@@ -598,7 +598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // Evaluates as (iks + MaxDialogId) & 0xffffffff because + binds tighter than &;
                 // for example 0xFFFFFFFF plus 2 wraps to 1.
-                MaxDialogId = context.Visuelembase.iks(dialogs[i], GlobalContext) + MaxDialogId & 0xffffffff;
+                MaxDialogId = context.Visuelembase.GetElementCount(dialogs[i], GlobalContext) + MaxDialogId & 0xffffffff;
             }
         }
 

@@ -22,6 +22,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 string text = name.GetString();
                 return new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, text.Substring(text.LastIndexOf('.') + 1));
             }
+
+            /// <summary>
+            /// The number of elements that a visualisation holds, as a DWORD (old name iks): the dialog manager
+            /// gives each shown dialog the element positions from its first one on by this count (and reads
+            /// GetElementArray's count for the same dialog beside it); the input slot table keeps the largest
+            /// count of the registered visualisations and the sum over the dialogs.
+            /// </summary>
+            public long GetElementCount(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper count = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
+                visualisation.GetElementArray(count, GlobalContext);
+                return count.value & 4294967295L;
+            }
         }
     }
 
