@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       int ret = 0;
       VisuEvent vEvent = pEvent;
-      short vId = vInstanceGlobalContext.Visuelembase.GetElementId(__ConversionFunctions.WORD_TO_INT(pDialogID), vEvent, GlobalContext);
+      short vId = vInstanceGlobalContext.Visuelembase.ResolveEventCode(__ConversionFunctions.WORD_TO_INT(pDialogID), vEvent, GlobalContext);
       ret = __ConversionFunctions.INT_TO_WORD(vId) & 65535;
       return ret;
     }
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       }
       // Negative configured alpha values are raised to 0.
       vShadeAlpha = Math.Max((short)0, __ConversionFunctions.DINT_TO_INT(vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(vInstanceGlobalContext.Visuelembase.SettingKeys.ShadeAlpha.GetString(), 200, GlobalContext)));
-      vShadeBackground = vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.SettingKeys.ShadeBackground.GetString(), true, GlobalContext);
+      vShadeBackground = vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.VariableNames.UseBackgroundForModalDialogKey.GetString(), true, GlobalContext);
       if (vShadeBackground)
       {
         vShadeColor = vInstanceGlobalContext.Visuelembase.Commands.Style.GetColor(vInstanceGlobalContext.Visuelembase.ColorKeys.ShadeColor.GetString(), 1711276032L, (LongWrapper)null, GlobalContext) & 4294967295L;
@@ -773,8 +773,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (OverlayRects[vCounterActiveDialog].IsActive)
         {
           vRedrawRect = (VisuRectangle)OverlayRects[vCounterActiveDialog].Handler.__getDeepCopy(GlobalContext);
-          // The queued rectangle is shrunk by 10 on every side before it is invalidated.
-          vInstanceGlobalContext.Visuelembase.InflateRect(vRedrawRect, -10, -10, -10, -10, GlobalContext);
+          // The queued rectangle is widened by 10 on every side (DeflateRect moves the edges outwards for -10) before it is invalidated.
+          vInstanceGlobalContext.Visuelembase.DeflateRect(vRedrawRect, -10, -10, -10, -10, GlobalContext);
           Client.GlobalData.Canvas.SetClipping(false, GlobalContext);
           Client.GlobalData.Canvas.Invalidate(vRedrawRect, GlobalContext);
           OverlayRects[vCounterActiveDialog].IsActive = false;
@@ -1050,7 +1050,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 if (DialogEntries[ix].IsEnabled && ((IVisualisationIEC)DialogEntries[ix].Dialog).GetName(false, GlobalContext).Equals("FileOpenSave"))
                 {
                   HasFileDialogPending = false;
-                  vResult = vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.CommandTags.FileDialogClose, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext) & 4294967295L;
+                  vResult = vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.VisuConstants2.CommandL, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext) & 4294967295L;
                 }
                 // Restores the animation state that OpenPendingDialogs copied into Initializer. It
                 // must run before the close callbacks, so they see the input state from before the
@@ -1258,7 +1258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       cmpvisuhandler.VisuPoint vAvailableSize = new cmpvisuhandler.VisuPoint(GlobalContext);
       // With fullscreen dialogs enabled, the dialog always sits at 0,0 with its own size. The
       // available area and the flags are ignored.
-      if (vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.SettingKeys.FullscreenDialogs.GetString(), vInstanceGlobalContext.Visuelembase.SettingKeys.FullscreenDialogsDefault, GlobalContext))
+      if (vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.VariableNames.FixDialogPositionKey.GetString(), vInstanceGlobalContext.Visuelembase.VariableNames.IsFeatureOneEnabled, GlobalContext))
       {
         vNewPos.TopLeft.X = 0;
         vNewPos.TopLeft.Y = 0;
@@ -1540,7 +1540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           Client.GlobalData.ChartMath.CloneSummary(DefaultLayer, GlobalContext);
         }
         PaintDialog(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
-        vInstanceGlobalContext.Visuelembase.ResetStyles(Client.InputData.Styles, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.ClearEventCache(Client.InputData.Styles, GlobalContext);
         NotifyDialogState(true, vState, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.Sequence, GlobalContext);
         ret = ((IVisualElementIEC)vActiveDialog.Payload.Dialog).HandleInput((IVisuStructEvent)vk, GlobalContext);
         NotifyDialogState(false, vState, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.Sequence, GlobalContext);
@@ -1552,11 +1552,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         if (vActiveDialog.Payload.IsEnabled)
         {
           ret = true;
-          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.PointerMove)
+          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.MeasureResult)
           {
             ret = false;
           }
-          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.PointerUp)
+          if (vk.Source == vInstanceGlobalContext.Cmpvisuhandler.EventKind.akp)
           {
             ret = false;
           }
@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       int vCounterDialog = 0;
       ListEntry vActiveDialog = null;
       ElementOwner vElementOwner = null;
-      if (vInstanceGlobalContext.Visuelembase.IsPointerEvent(vk, GlobalContext))
+      if (vInstanceGlobalContext.Visuelembase.exs(vk, GlobalContext))
       {
         for (vCounterDialog = ElementTree.Tracker.GetCount(GlobalContext) - 1; vCounterDialog >= 0; vCounterDialog--)
         {
@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
               ret = false;
               return ret;
             }
-            vEventPosition = vInstanceGlobalContext.Visuelembase.GetEventPosition(vk, GlobalContext);
+            vEventPosition = vInstanceGlobalContext.Visuelembase.GetEventPoint(vk, GlobalContext);
             vDialogSize = (cmpvisuhandler.VisuPoint)((IVisualisationIEC)vActiveDialog.Payload.Dialog).GetSize(GlobalContext);
             vDialogRect = (VisuRectangle)((IVisualElementIEC)vActiveDialog.Payload.Dialog).GetSurroundingRect(GlobalContext);
             vSurroundingSize.X = (short)(vDialogRect.BottomRight.X - vDialogRect.TopLeft.X);
@@ -1870,7 +1870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             vDialogRect = BuildElementRect(vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, Client.IsPending && Client.HasFocus, GlobalContext);
             if (vElementOwner == vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
             {
-              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Defaults.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.PointInRect(vEventPosition, vDialogRect, GlobalContext))
+              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Defaults.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.Cj(vEventPosition, vDialogRect, GlobalContext))
               {
                 ret = true;
                 return ret;
@@ -2061,7 +2061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       ResetDialogState(GlobalContext);
       if (HasFileDialogPending)
       {
-        vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.CommandTags.FileDialogClose, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.EventFlags.ParentContext.ExecuteByTag(vInstanceGlobalContext.Visuelembase.VisuConstants2.CommandL, (IVisu_InternCommandParameters)vInternCommandParameters, GlobalContext);
       }
       if (FocusedVisu != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
       {
@@ -2452,7 +2452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         vDialog = GetDialogAt(pPosition, GlobalContext);
         vTestName.__MOVE(((IVisualisationIEC)vDialog).GetName(true, GlobalContext));
         vMatch = pNeedsInstance == IsDialogRegistered(vDialog, GlobalContext);
-        if (vInstanceGlobalContext.Visuelembase.CompareStrings(vTestName, vDialogName, GlobalContext) == 0 && vMatch)
+        if (vInstanceGlobalContext.Visuelembase.CompareIecStrings(vTestName, vDialogName, GlobalContext) == 0 && vMatch)
         {
           ret = vDialog;
           return ret;
@@ -2589,7 +2589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         vReferenceDialog = GetDialogAt(vCounterDialog, GlobalContext);
         vTestName.__MOVE(((IVisualisationIEC)vReferenceDialog).GetName(true, GlobalContext));
-        if (vInstanceGlobalContext.Visuelembase.CompareStrings(vTestName, pName, GlobalContext) == 0)
+        if (vInstanceGlobalContext.Visuelembase.CompareIecStrings(vTestName, pName, GlobalContext) == 0)
         {
           ret = vCounterDialog;
           return ret;
@@ -2598,7 +2598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
           vFilterName2.__MOVE(vInstanceGlobalContext.Visuelembase.RemoveInstanceNumber(pName, GlobalContext));
           vFilterName1.__MOVE(((IVisualisationIEC)vReferenceDialog).GetName(false, GlobalContext));
-          if (vInstanceGlobalContext.Visuelembase.CompareStrings(vFilterName1, vFilterName2, GlobalContext) == 0)
+          if (vInstanceGlobalContext.Visuelembase.CompareIecStrings(vFilterName1, vFilterName2, GlobalContext) == 0)
           {
             vLastMatch = vCounterDialog;
           }
@@ -2657,7 +2657,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       if (vIsOpen)
       {
         ret = -1;
-        vInstanceGlobalContext.Visuelembase.LogMessage3(new __IecString(51, "Visu_FbDialogManager: This instance of the dialog '"), new __IecString(((IVisualisationIEC)pActiveDialog).GetName(true, GlobalContext)), new __IecString(18, "' is already open."), vInstanceGlobalContext.Cmplog.EventFlags.FlagB, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.Gd(new __IecString(51, "Visu_FbDialogManager: This instance of the dialog '"), new __IecString(((IVisualisationIEC)pActiveDialog).GetName(true, GlobalContext)), new __IecString(18, "' is already open."), vInstanceGlobalContext.Cmplog.EventFlags.FlagB, GlobalContext);
         return ret;
       }
       // Clears bit 2 of the position flags before they are stored. ComputeCenteredRect reads bit 2

@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UpdateFirstRun(GlobalContext);
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.EventFlags.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.dwm.GetString(), __globalContext.Visuelembase.VariableNames.ApplicationName.GetString(), GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.VisuAppnameKey.GetString(), __globalContext.Visuelembase.VariableNames.ApplicationName.GetString(), GlobalContext));
 				__globalContext.Visuelembase.EventFlags.guo.__MOVE(__globalContext.Visuelembase.EventFlags.gun);
 				__globalContext.Stringutils.gup(__globalContext.Visuelembase.EventFlags.guo.value, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.eaq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.NoPoolObjectsKey.GetString(), false, GlobalContext);
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			else
 			{
 				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ActiveClient, GlobalContext);
-				__globalContext.Visuelembase.hdo(currentVisu, ActiveClient, null, __globalContext.Visuelembase.hsj(ActiveClient, GlobalContext), false, element, GlobalContext);
+				__globalContext.Visuelembase.ProcessElementEventWithOwner(currentVisu, ActiveClient, null, __globalContext.Visuelembase.hsj(ActiveClient, GlobalContext), false, element, GlobalContext);
 			}
 			return __retval;
 		}
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						if (command.Source == __globalContext.Cmpvisuhandler.EventKind.akr)
 						{
-							__globalContext.Visuelembase.hqw(client, command, GlobalContext);
+							__globalContext.Visuelembase.HandleClientSizeEvent(client, command, GlobalContext);
 						}
 						if ((object)watcherList != __globalContext.Visuelembase.Constants2.NullObject && (object)watcher != __globalContext.Visuelembase.Constants2.NullObject)
 						{
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						element.Elements = watcherList;
 						element.State = watcher;
-						__globalContext.Visuelembase.hdo(currentVisu, client, command, __globalContext.Visuelembase.hsj(client, GlobalContext), redrawRequested, element, GlobalContext);
+						__globalContext.Visuelembase.ProcessElementEventWithOwner(currentVisu, client, command, __globalContext.Visuelembase.hsj(client, GlobalContext), redrawRequested, element, GlobalContext);
 						if (IsBatchMode)
 						{
 							return;
@@ -575,12 +575,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The default is taken from VariableNames.IsTouchEnabled. After handling, the request is always cleared
 			// through ipj(false), so it is applied once per request.
-			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.dwn.GetString(), __globalContext.Visuelembase.VariableNames.IsTouchEnabled, GlobalContext))
+			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.UseCurrentVisuGloballyKey.GetString(), __globalContext.Visuelembase.VariableNames.IsTouchEnabled, GlobalContext))
 			{
 				if (__globalContext.Visuelembase.Commands.Component.GetIsReady(GlobalContext))
 				{
-					__globalContext.Visuelembase.Commands.LanguageCode = __globalContext.Visuelembase.Commands.Component.ipk(GlobalContext).GetString();
-					__globalContext.Visuelembase.Commands.DefaultText.__MOVE(__globalContext.Visuelembase.Commands.Component.iow(GlobalContext));
+					__globalContext.Visuelembase.Commands.LanguageCode = __globalContext.Visuelembase.Commands.Component.GetCurrentName(GlobalContext).GetString();
+					__globalContext.Visuelembase.Commands.DefaultText.__MOVE(__globalContext.Visuelembase.Commands.Component.GetMainName(GlobalContext));
 				}
 				else
 				{

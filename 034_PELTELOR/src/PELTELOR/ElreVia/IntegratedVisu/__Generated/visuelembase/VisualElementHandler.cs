@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!((object)Visualisation == (object)ClientData.GlobalData.RootVisu))
 					{
 						__globalContext.Visuelembase.Commands.StyleFallback.ClearTarget(ClientData, GlobalContext);
-						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
+						__globalContext.Visuelembase.SetElementIdArray(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.eys.MarkDirty(GlobalContext);
@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					RefreshClientState(false, GlobalContext);
 					RequestUpdate(dialog_host, false, false, GlobalContext);
-					ClientData.GlobalData.fhx.fib = false;
+					ClientData.GlobalData.RedrawState.ForceRedraw = false;
 					if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).GetUpdateRects((short)0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						RefreshClientState(true, GlobalContext);
 						RefreshFrame(GlobalContext);
 					}
-					ClientData.GlobalData.fhx.fib = false;
+					ClientData.GlobalData.RedrawState.ForceRedraw = false;
 					if (IsTraceEnabled)
 					{
 						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							ClientData.PaintBuffer.pi(ClientData.GlobalData.Canvas, GlobalContext);
 						}
-						ClientData.GlobalData.fhx.fib = false;
+						ClientData.GlobalData.RedrawState.ForceRedraw = false;
 						if (!(opt_click_from_runtime) && !ClientData.GlobalData.Canvas.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
@@ -429,21 +429,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (!((object)ClientData.InputData.Animation.Visualisation == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.Visualisation == (object)Visualisation)
 						{
-							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
+							__globalContext.Visuelembase.RefreshElementAt(Visualisation, ClientData, GlobalContext);
 						}
 					}
 					UpdateVisu(GlobalContext);
 					if (!(opt_click_from_runtime))
 					{
 						SetBusy(ClientData.IsPending, GlobalContext);
-						ClientData.GlobalData.fhx.fib = false;
+						ClientData.GlobalData.RedrawState.ForceRedraw = false;
 						// 458760 and 11 are the event masks forwarded to the dialog host. The cast
 						// to uint keeps the mask non-negative.
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						ClientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
-						ClientData.GlobalData.fhx.fib = false;
+						ClientData.GlobalData.RedrawState.ForceRedraw = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						dialog_host.RefreshActiveDialogs(GlobalContext);
@@ -453,9 +453,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ClientData.InputData.cxp = false;
 							__globalContext.Visuelembase.Commands.ItemHolder.ReplacePage(ClientData, __globalContext.Visuelembase.Constants.StatusOne, __globalContext.Visuelembase.Constants.ModeOne, GlobalContext);
 						}
-						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
+						__globalContext.Visuelembase.ApplyLayout(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						__globalContext.Visuelembase.Commands.StyleFallback.NotifyTarget(3, ClientData, GlobalContext);
-						__globalContext.Visuelembase.hpg(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
+						__globalContext.Visuelembase.ApplyLayoutAlt(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						if (IsTraceEnabled)
 						{
 							ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThrottleLevel, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						postProcessFlagWrapper.value = ClientData.Flags;
 						__globalContext.Visuelembase.ClearWrapperBits(postProcessFlagWrapper, 32, GlobalContext);
 						ClientData.Flags = postProcessFlagWrapper.value;
-						ClientData.GlobalData.by.ewy(GlobalContext);
+						ClientData.GlobalData.by.ResetStopPoint(GlobalContext);
 						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ClientData, GlobalContext);
 						// Flags 1 and 2 are cleared only when the current visualisation is still
 						// the one drawn. On a switch they stay set for the next cycle.
@@ -673,24 +673,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// from the bpm source, replacing their own Flags.
 			pt_fake.X = -32768;
 			pt_fake.Y = -32768;
-			ClientData.GlobalData.fhx.fia = false;
+			ClientData.GlobalData.RedrawState.BindPending = false;
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
-				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
+				visuEvent.Flags = (uint)__globalContext.Visuelembase.PackSizeToDword(pt_fake, GlobalContext);
 			}
-			__globalContext.Visuelembase.hpm(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
+			__globalContext.Visuelembase.DispatchInputEvent(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
 			if (__globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseOne | __globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseThree)
 			{
-				__globalContext.Visuelembase.hrw(ClientData, visuEvent, GlobalContext);
+				__globalContext.Visuelembase.HandleHoverTarget(ClientData, visuEvent, GlobalContext);
 			} //end of if 
 			// An event from the bpm source is followed at once by a copy with source akh and the
 			// same fake-point flags, so each such event reaches the visualisation as a pair.
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bpm)
 			{
 				up_event = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent.__getDeepCopy(GlobalContext);
-				up_event.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
+				up_event.Flags = (uint)__globalContext.Visuelembase.PackSizeToDword(pt_fake, GlobalContext);
 				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
-				__globalContext.Visuelembase.hpm(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
+				__globalContext.Visuelembase.DispatchInputEvent(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
 			} //end of if 
 			ClientData.GlobalData.exf.exp(visuEvent, GlobalContext);
 			ClientData.InputData.dfl.exp(visuEvent, GlobalContext);
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void SetBusy(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.how(Visualisation, ClientData, value, GlobalContext);
+			__globalContext.Visuelembase.ApplyLayout(Visualisation, ClientData, value, GlobalContext);
 		} //end of SetBusy
 		public virtual bool IsValidState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -831,7 +831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
 			}
 			result.IsActive = true;
-			result.Flags = (uint)__globalContext.Visuelembase.hpl(state.Origin, GlobalContext);
+			result.Flags = (uint)__globalContext.Visuelembase.PackSizeToDword(state.Origin, GlobalContext);
 			result.Sequence = (uint)state.Id;
 			// Sequence packs the state Id into the upper 16 bits and ORs in bmq. bmr is added for
 			// active contacts. Example: Id 3 gives 3<<16 = 196608, ORed with bmq.
@@ -908,7 +908,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void SetRedrawFlag(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.hpg(Visualisation, ClientData, value, GlobalContext);
+			__globalContext.Visuelembase.ApplyLayoutAlt(Visualisation, ClientData, value, GlobalContext);
 		} //end of SetRedrawFlag
 		public virtual void SetSpecialFlag(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

@@ -753,7 +753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// set.
 								if ((this.fva[ls].IsEnabled && ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].Dialog)).GetName(false, GlobalContext).Equals("FileOpenSave"))) {
 									this.fux = false;
-									wwy = (__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
+									wwy = (__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.VisuConstants2.CommandL, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
 								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.Payload.Initializer.__getDeepCopy(GlobalContext)));
 								this.csd.InputData.Animation.IsDirty = true;
@@ -1073,7 +1073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.csd.GlobalData.ChartMath.CloneSummary(beq, GlobalContext);
 				}
 				this.fvu(null, seo.Payload.Dialog, seo.Payload.StateHandler, seo.Payload.Timestamp, ((long)(0)), GlobalContext);
-				__global.Visuelembase.ResetStyles(this.csd.InputData.Styles, GlobalContext);
+				__global.Visuelembase.ClearEventCache(this.csd.InputData.Styles, GlobalContext);
 				this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.Payload.Dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-					__global.Visuelembase.ResetStyles(this.csd.InputData.Styles, GlobalContext);
+					__global.Visuelembase.ClearEventCache(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.Payload.Dialog, seo.Payload.Sequence, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.GetDrawContext(GlobalContext);
 					fsn.SetWithDivisors(((float)(0)), ((float)(0)), ((float)(fom.ScaleX)), ((float)(fom.ScaleY)), ((float)(1)), ((float)(1)), GlobalContext);
@@ -1536,7 +1536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementOwner qca = null;
 			this.fws(GlobalContext);
 			if (this.fux) {
-				__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.CommandTags.FileDialogClose, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
+				__global.Visuelembase.EventFlags.ParentContext.ExecuteByTag(__global.Visuelembase.VisuConstants2.CommandL, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext);
 			}
 			if ((this.fuw != __global.Visuelembase.Constants2.NullObject)) {
 				this.fzu(GlobalContext);
