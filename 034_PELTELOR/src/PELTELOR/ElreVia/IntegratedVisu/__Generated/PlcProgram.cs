@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		/// edit box. When a block is added or removed, the matching fields and constructor lines
 		/// must be changed together so no field stays null.
 		/// </summary>
-		public Msg meterBlock;
+		public PotentiometerElement meterBlock;
 		public RealVariable realVariable8;
 		public OnlineStringVariable stringVariable18;
 		public EditboxElement editbox18;
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			stringVariable17=new OnlineStringVariable(GlobalContext);
 			editbox17=new EditboxElement(GlobalContext);
 			onlineVariableValue3=new OnlineVariableValue(GlobalContext);
-			meterBlock=new Msg(GlobalContext);
+			meterBlock=new PotentiometerElement(GlobalContext);
 			realVariable8=new RealVariable(GlobalContext);
 			stringVariable18=new OnlineStringVariable(GlobalContext);
 			editbox18=new EditboxElement(GlobalContext);

@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public OnlineStringVariable baseElement01_17;
         public EditboxElement baseElement02_17;
         public OnlineVariableValue baseElement03_3;
-        public Msg meterElement07;
+        public PotentiometerElement meterElement07;
 
         public RealVariable baseElement04_8;
         public OnlineStringVariable baseElement01_18;
@@ -734,7 +734,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement01_17 = new OnlineStringVariable(GlobalContext);
             baseElement02_17 = new EditboxElement(GlobalContext);
             baseElement03_3 = new OnlineVariableValue(GlobalContext);
-            meterElement07 = new Msg(GlobalContext);
+            meterElement07 = new PotentiometerElement(GlobalContext);
             baseElement04_8 = new RealVariable(GlobalContext);
             baseElement01_18 = new OnlineStringVariable(GlobalContext);
             baseElement02_18 = new EditboxElement(GlobalContext);

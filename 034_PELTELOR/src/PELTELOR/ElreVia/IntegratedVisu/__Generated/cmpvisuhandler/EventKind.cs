@@ -52,6 +52,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long bve;
         public long bvf;
         public long bvg;
+        /// <summary>
+        /// No line gives these values: this build's own, distinct powers of two in the old names' order. akp (the tooltip
+        /// request that carries its data; 1024, the place between ako and akq in the run above), aof (the element info
+        /// request, element id in Flags, info in Sequence), bkr (the mask that HasAllFlags tests), the gesture kinds
+        /// that the gesture reader sorts: bks scale, bkt move, bku point (ends it), bno/bnp the header that ends it,
+        /// bnq/bnr the header with the angle.
+        /// </summary>
+        public long akp;
+        public long aof;
+        public long bkr;
+        public long bks;
+        public long bkt;
+        public long bku;
+        public long bno;
+        public long bnp;
+        public long bnq;
+        public long bnr;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -78,6 +95,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.bve = 16777216;
             this.bvf = 33554432;
             this.bvg = 67108864;
+            this.akp = 1024;
+            this.aof = 16384;
+            this.bkr = 65536;
+            this.bks = 131072;
+            this.bkt = 262144;
+            this.bku = 524288;
+            this.bno = 8388608;
+            this.bnp = 134217728;
+            this.bnq = 268435456;
+            this.bnr = 536870912;
         }
     }
 }

@@ -1,0 +1,42 @@
+// The blocks of the converted program (PlcProgram) whose classes no file of either tree declares: the program creates one
+// of each with the global context (the Ciw slot it sets to null), and no line reads a member through them; members come
+// when a caller calls one.
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	public class Fk
+	{
+		public Fk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+	}
+
+	public class Ik
+	{
+		public Ik(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+	}
+
+	public class Im
+	{
+		public Im(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+	}
+
+	public class Ek
+	{
+		public Ek(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+	}
+
+	public class El
+	{
+		public El(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		{
+		}
+	}
+
+	public interface Ciw { }
+}
