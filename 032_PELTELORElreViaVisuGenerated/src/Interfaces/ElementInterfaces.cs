@@ -183,6 +183,8 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint CreateIVisuStructPoint(short sX, short sY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IVisuStructTextProperties CreateIVisuStructTextProperties(short sHorizontalAlignment, short sVerticalAlignment, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         IVisuStructFont CreateIVisuStructFont(short sSize, long lFlags, long lColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>Creates the complex input of that IEC type name, or null (the public object factory asks its extensions so).</summary>
+        IComplexInputGenericAccess CreateComplexInput(string stTypeName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
     public interface IVisuGlobalContextAccess7 { }
     public interface IVisuManagerBase { }

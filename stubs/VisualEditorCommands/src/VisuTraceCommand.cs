@@ -163,6 +163,7 @@ namespace ElreVia.VisualEditorCommands
             public IVisuStructPoint CreateIVisuStructPoint(short sX, short sY, IGlobalContext globalContext) => null;
             public IVisuStructTextProperties CreateIVisuStructTextProperties(short sHorizontalAlignment, short sVerticalAlignment, IGlobalContext globalContext) => null;
             public IVisuStructFont CreateIVisuStructFont(short sSize, long lFlags, long lColor, IGlobalContext globalContext) => null;
+            public IComplexInputGenericAccess CreateComplexInput(string stTypeName, IGlobalContext globalContext) => null;
 
             public void __setBindAllAxisX(bool bValue, IGlobalContext globalContext) { }
             public void __setSelected(bool bValue, IGlobalContext globalContext) { }

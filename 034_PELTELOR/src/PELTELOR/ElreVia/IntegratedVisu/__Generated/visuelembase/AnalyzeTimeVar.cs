@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// for Element on first use, as BoolVariable does for BOOL. The native control's method calls
 	/// read their call interval (m_pTime) through it.
 	/// </summary>
-	public class AnalyzeTimeVar
+	public class AnalyzeTimeVar : IGenericSetterProvider
 	{
 		public IVisuOnlineVariable Variable;
 		
@@ -38,6 +38,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			EnsureVariable(GlobalContext);
 			return Variable.IsGood(GlobalContext) ? (long)Variable.GetValueAsDouble(GlobalContext) : 0L;
+		}
+		
+		/// <summary>
+		/// The host sets the variable's name (pvar) and the owning element by their IEC names, as it does for the
+		/// array and parameter analysers (VisuFbAnalyzeArrayVarConverted, VisuFbAnalyzeParameter; the string one reads
+		/// pvariable). Keys are matched without regard to case; unknown keys are ignored; a bad cast is logged to the console.
+		/// </summary>
+		public void SetValueGeneric(string key, object value)
+		{
+			try {
+				var __mapKey = key.ToLowerInvariant();
+				
+				if (__mapKey.Equals("pvar")) { VariableName = (string)value; }
+				else if (__mapKey.Equals("_owningelement")) { Element = (IVisualElementIEC)value; }
+			} catch (System.Exception e) {
+				System.Console.WriteLine("Invalid assignment: key = " + key + ", value = " + value);
+				System.Console.WriteLine(e.StackTrace);
+			}
 		}
 	}
 }

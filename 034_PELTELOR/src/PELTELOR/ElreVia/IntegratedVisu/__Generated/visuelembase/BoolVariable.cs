@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// BOOL binding of an element property to a controller variable named VariableName, registered
 	/// for Element on first use, as OnlineVariableValue does for REAL.
 	/// </summary>
-	public class BoolVariable : ValueBinding
+	public class BoolVariable : ValueBinding, IGenericSetterProvider
 	{
 		public IVisuOnlineVariable Variable;
 		
@@ -87,6 +87,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (Variable.IsGood(GlobalContext))
 			{
 				Variable.WriteValueAsDouble(value ? 1.0 : 0.0, GlobalContext);
+			}
+		}
+		
+		/// <summary>
+		/// The host sets the variable's name (pvar) and the owning element by their IEC names, as it does for the
+		/// array and parameter analysers (VisuFbAnalyzeArrayVarConverted, VisuFbAnalyzeParameter; the string one reads
+		/// pvariable). Keys are matched without regard to case; unknown keys are ignored; a bad cast is logged to the console.
+		/// </summary>
+		public void SetValueGeneric(string key, object value)
+		{
+			try {
+				var __mapKey = key.ToLowerInvariant();
+				
+				if (__mapKey.Equals("pvar")) { VariableName = (string)value; }
+				else if (__mapKey.Equals("_owningelement")) { Element = (IVisualElementIEC)value; }
+			} catch (System.Exception e) {
+				System.Console.WriteLine("Invalid assignment: key = " + key + ", value = " + value);
+				System.Console.WriteLine(e.StackTrace);
 			}
 		}
 	}

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
     
 #pragma warning disable 1591
     
-    public class TraceElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayout, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess {
+    public class TraceElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceElement2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayout, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
 
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.VisuTraceElement CursorState;
 

@@ -18,7 +18,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
-	public class TrendElement:TraceElement2,ITimeRangeSetter,ITimeAxisEditor,IDateTimeSetter,IVisuDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess
+	public class TrendElement:TraceElement2,ITimeRangeSetter,ITimeAxisEditor,IDateTimeSetter,IVisuDataProvider,IElementBinding,IElementBase,IVisualElementIECGenericAccess,PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider
 	{
 		public TrendElement(IGlobalContext GlobalContext)
 			:base(GlobalContext)
