@@ -163,8 +163,18 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long[] GetUsedLINTTextids(string textList);
     }
-    public interface IStringApproxMeasurer { }
-    public interface IStringApproxMeasurer2 { }
+    /// <summary>The host's text measurer, in the form of its implementer (visuelembase's TextMeasurer) and its callers.</summary>
+    public interface IStringApproxMeasurer
+    {
+        char[] MeasureStringApproximately(short[] handle, char[] text, short insertLineBreaks, string fontName, short fontSize, long fontStyle, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper width, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void MeasureRepresentativeCharacters(short[] handle, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool FinishMeasureRepresentativeCharacters(short[] handle, IVisuStructEvent evt, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IStringApproxMeasurer2
+    {
+        char[] MeasureStringApproximately2(short[] handle, char[] text, bool option, short insertLineBreaks, string fontName, short fontSize, long fontStyle, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper width, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void MeasureRepresentativeCharacters2(short[] handle, IVisuStructClientData clientData, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ISysTimeDate4 { }
     public interface IVisu_EditboxInput2 { }
     /// <summary>The visualisation that runs: its elements as the editor holds them, its error texts.</summary>
