@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public short LookupTextIndex(string text, IGlobalContext GlobalContext)
 			{
 				/* private class platform support begins */
-				return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.prm(text);
+				return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.GetTextlistEntryCount(text);
 				/* private class platform support ends */
 			}
 
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public long[] LookupTextIds(string text, IGlobalContext GlobalContext)
 			{
 				/* private class platform support begins */
-				return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.prq(text);
+				return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.GetUsedLintTextIds(text);
 				/* private class platform support ends */
 			}
 
