@@ -249,14 +249,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// <param name="viewBox">The view box</param>
             /// <param name="GlobalContext">Handle to global context</param>
             /// <returns>True if the view box has an offset or a scale other than 1</returns>
-            public   bool IsTransformed(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect viewBox, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-                viewBox = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)viewBox.__getDeepCopy(GlobalContext));
+            public   bool IsTransformed(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState viewBox, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+                viewBox = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)viewBox.__getDeepCopy(GlobalContext));
                 bool result=default(bool);
                 // Only a zero offset on both axes together with a scale of exactly 1 counts as
                 // untransformed; a scale such as 1.0000001 already returns true.
-                if (((viewBox.bjq.vf == 0)
-                            & ((viewBox.bjq.vg == 0)
-                            & ((Convert.ToDouble(viewBox.bjv) == 1)))))  {
+                if (((viewBox.Point.X == 0)
+                            & ((viewBox.Point.Y == 0)
+                            & ((Convert.ToDouble(viewBox.Scale) == 1)))))  {
                     result = false;
                 }
                 else {
@@ -316,14 +316,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     }
                 }
                 // An untransformed view box ends the method here.
-                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.egs, GlobalContext)) {
+                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.State, GlobalContext)) {
                     return result;
                 }
-                layoutState.ght = clientData.GlobalData.bkc.egs;
+                layoutState.ght = clientData.GlobalData.bkc.State;
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
                 // egs and rect are read back only after alb has run on layoutState.
-                clientData.GlobalData.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
+                clientData.GlobalData.bkc.State = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)layoutState.ght.__getDeepCopy(GlobalContext));
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 // This call always uses rk with the boy argument true, whichever of cli or rk ran
                 // above.
@@ -381,13 +381,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         clientData.GlobalData.ChartMath.PopDialog((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)visu.GetSize(GlobalContext), rect, clientData.IsReady, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                     }
                 }
-                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.egs, GlobalContext)) {
+                if (!context.Visuelembase.IsTransformed(clientData.GlobalData.bkc.State, GlobalContext)) {
                     return result;
                 }
-                layoutState.ght = clientData.GlobalData.bkc.egs;
+                layoutState.ght = clientData.GlobalData.bkc.State;
                 layoutState.ghu = rect;
                 layoutState.alb(GlobalContext);
-                clientData.GlobalData.bkc.egs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaledRect)layoutState.ght.__getDeepCopy(GlobalContext));
+                clientData.GlobalData.bkc.State = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueState)layoutState.ght.__getDeepCopy(GlobalContext));
                 rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)layoutState.ghu.__getDeepCopy(GlobalContext));
                 clientData.GlobalData.ChartMath.PopDialog(layoutState.size, layoutState.rd, true, false, false, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), null, GlobalContext);
                 return result;
