@@ -467,16 +467,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
             /// <summary>
-            /// When changeArgs.IsBusy is set, bhy runs between giv.git and giv.giy, in that order.
+            /// When changeArgs.IsBusy is set, bhy runs between NotifyActiveIds and NotifyIdsReverse, in that order.
             /// Returns what fmq reports.
             /// </summary>
             public   bool RefreshAndRoute(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand changeArgs, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 if (changeArgs.IsBusy) {
-                    context.Visuelembase.EventFlags.ColorPalette.git(clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ColorPalette.NotifyActiveIds(clientData, GlobalContext);
                     clientData.PaintBuffer.bhy(GlobalContext);
-                    context.Visuelembase.EventFlags.ColorPalette.giy(clientData, GlobalContext);
+                    context.Visuelembase.EventFlags.ColorPalette.NotifyIdsReverse(clientData, GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent routedEvent=elementEvent;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 routedData=clientData;
