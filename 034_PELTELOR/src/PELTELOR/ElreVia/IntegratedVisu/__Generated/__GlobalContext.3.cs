@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				__IecString Visu_ElementEditResult = new __IecString(255);
-				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
+				__Generated.visuelembase.ByteBuffer tWSTRING_InputResult = new __Generated.visuelembase.ByteBuffer(GlobalContext);
 				
 				// When agc equals yd, the empty 255-character result is returned without reading
 				// the event.
@@ -28,11 +28,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp0 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
-				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
-				// versus czh, this is the only difference between the two methods.
+				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from AppendChars
+				// versus cnc, this is the only difference between the two methods.
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp0, (short) 1, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
-				tWSTRING_InputResult.dev(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
+				tWSTRING_InputResult.AppendChars(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
 				return Visu_ElementEditResult;
 			}
 			
@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				__IecString Visu_ElementEditResult = new __IecString(255);
-				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
+				__Generated.visuelembase.ByteBuffer tWSTRING_InputResult = new __Generated.visuelembase.ByteBuffer(GlobalContext);
 				short i = (short) (0);
 				
 				if (elementEvent.Data == ctxt.Visuelembase.Constants2.NullObject)
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long __PointerTemp1 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
-				tWSTRING_InputResult.czh(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
+				tWSTRING_InputResult.cnc(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
 				return Visu_ElementEditResult;
 			}
 			
