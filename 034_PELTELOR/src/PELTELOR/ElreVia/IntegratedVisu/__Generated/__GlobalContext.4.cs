@@ -463,7 +463,7 @@ public partial class __GlobalContext
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;xhv = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)xhv.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL;
 
-					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DisplayRequest(GlobalContext);;
+					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer fontParams = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement paletteEntry = null;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);;
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(xhc).GetPen(GlobalContext);
@@ -481,7 +481,7 @@ public partial class __GlobalContext
 
 					return Mpi_BOOL;
 									}
-									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientSettings qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+									public   bool xsi(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuPaintContext xhc, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rd, short cbt, long xsl, long xsm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientColor qas, bool xhd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 									{
 										__GlobalContext __globalContext = (__GlobalContext)GlobalContext;rd = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rd.__getDeepCopy(GlobalContext);
 					bool Mpi_BOOL = false;
@@ -546,7 +546,7 @@ public partial class __GlobalContext
 							case 2:
 								(lineParams).ValueA = ((System.UInt32)(0)) ;
 								(lineParams).ValueB = ((System.UInt32)(5)) ;
-								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (qas).asp, (qas).eac, (qas).wr, (qas).ws, (qas).pkf, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).asc, (qas).asd, (qas).pkg, (xhc.GetSurface(GlobalContext)), (xhc.GetBrush(GlobalContext)), GlobalContext) ) );
+								ret = ( (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement)(paletteEntry)).atz((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(pWindowRect), 0, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(lineParams), (qas).Source, (qas).StartColor, (qas).Steps, (qas).Handler, (qas).Offset, ((System.Boolean)(xhd)), ((System.Boolean)(true)), (qas).Angle, (qas).Direction, (qas).EndColor, (xhc.GetSurface(GlobalContext)), (xhc.GetBrush(GlobalContext)), GlobalContext) ) );
 								break;
 							default:
 								break;

@@ -249,36 +249,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				result = bits & 4294967295L;
 				return result;
 			}
-			public void ApplyGradientSettings(visufplot.GradientSettings gradient, VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 colorSettings, ConvertedIECCode.IGlobalContext GlobalContext) {
+			public void ApplyGradientSettings(visufplot.GradientColor gradient, VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 colorSettings, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				var color = 0L;
 				// Masks to the low 24 bits, so any top byte from the settings is replaced by the
 				// alpha from ToAlphaBits.
 				color = __Predefined.__ConversionFunctions.DINT_TO_DWORD(colorSettings.GetColor1(GlobalContext)) & 16777215L & 4294967295L;
-				gradient.asp.agp = (color | ctx.Visuelemtrace.ToAlphaBits(colorSettings.GetTranspColor1(GlobalContext), GlobalContext)) & 4294967295L;
-				gradient.asp.qv = gradient.asp.agp & 4294967295L;
+				gradient.Source.SecondaryColor = (color | ctx.Visuelemtrace.ToAlphaBits(colorSettings.GetTranspColor1(GlobalContext), GlobalContext)) & 4294967295L;
+				gradient.Source.PrimaryColor = gradient.Source.SecondaryColor & 4294967295L;
 				color = __Predefined.__ConversionFunctions.DINT_TO_DWORD(colorSettings.GetColor2(GlobalContext)) & 16777215L & 4294967295L;
-				gradient.eac = (color | ctx.Visuelemtrace.ToAlphaBits(colorSettings.GetTranspColor2(GlobalContext), GlobalContext)) & 4294967295L;
-				gradient.wr = colorSettings.GetAngle(GlobalContext);
-				gradient.ws.vf = colorSettings.GetCenterX(GlobalContext);
-				gradient.ws.vg = colorSettings.GetCenterY(GlobalContext);
+				gradient.StartColor = (color | ctx.Visuelemtrace.ToAlphaBits(colorSettings.GetTranspColor2(GlobalContext), GlobalContext)) & 4294967295L;
+				gradient.Steps = colorSettings.GetAngle(GlobalContext);
+				gradient.Handler.X = colorSettings.GetCenterX(GlobalContext);
+				gradient.Handler.Y = colorSettings.GetCenterY(GlobalContext);
 				// A gradient type other than 0, 1 or 2 leaves pkf at whatever value it already
 				// held.
 				if (colorSettings.GetGradientType(GlobalContext) == 0) {
-					gradient.pkf = 0;
+					gradient.Offset = 0;
 				} else if (colorSettings.GetGradientType(GlobalContext) == 1) {
-					gradient.pkf = 1;
+					gradient.Offset = 1;
 				} else if (colorSettings.GetGradientType(GlobalContext) == 2) {
-					gradient.pkf = 2;
+					gradient.Offset = 2;
 				}
-				gradient.asc = 0;
+				gradient.Angle = 0;
 				// asc is 1 only when the two-colour option is off.
 				if (!colorSettings.GetUseTwoColors(GlobalContext)) {
-					gradient.asc = 1;
+					gradient.Angle = 1;
 				}
-				gradient.asd = colorSettings.GetBrightness(GlobalContext);
+				gradient.Direction = colorSettings.GetBrightness(GlobalContext);
 				color = colorSettings.GetColorBrightness(GlobalContext) & 16777215 & 4294967295;
-				gradient.pkg = (color | ctx.Visuelemtrace.ToAlphaBits(ctx.Visufplot.ColorPalette.rbv, GlobalContext)) & 4294967295L;
+				gradient.EndColor = (color | ctx.Visuelemtrace.ToAlphaBits(ctx.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			}
 		}
 	}
