@@ -478,7 +478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseService09 baseService09;
         public VisualOwner visualOwner;
         public BaseService10 baseService10;
-        public ElementFilter elementFilter;
+        public ElementCommand elementFilter;
         public BaseService11 baseService11;
         public BaseService12 baseService12;
         public VisuTraversal visuTraversal;

@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
+			public bool TryHandleAsEditor(__Generated.visuelembase.ElementCommand parent, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool CheckEditableInput(__Generated.visuelembase.ElementFilter parent, IGlobalContext GlobalContext)
+			public bool CheckEditableInput(__Generated.visuelembase.ElementCommand parent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool resultModified = false;
 				bool continueChildSend = false;
 				__Generated.visuelembase.ZoomableElement fVisuDebugGuardTemp = new __Generated.visuelembase.ZoomableElement(GlobalContext);
-				__Generated.visuelembase.ElementFilter meVisuparent = null;
+				__Generated.visuelembase.ElementCommand meVisuparent = null;
 				__Generated.visuelembase.ParentRef rpVkVisuchild = null;
 				IVisualisationIEC miImg = null;
 				short activeScreenCounter = (short) (0);
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool IsHandledByIv(__Generated.visuelembase.ElementFilter parent, IGlobalContext GlobalContext)
+			public bool IsHandledByIv(__Generated.visuelembase.ElementCommand parent, IGlobalContext GlobalContext)
 			{
 				bool Visu_IsOpenedAsWindow = false;
 				__Generated.visuelembase.Iv rpVkVisuimage = null;

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	{
 		public partial class __Visuelembase
 		{
-			public bool ProcessInput(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFilter filter, long eventParam, IGlobalContext GlobalContext)
+			public bool ProcessInput(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent evt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand filter, long eventParam, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool handled = default(bool);

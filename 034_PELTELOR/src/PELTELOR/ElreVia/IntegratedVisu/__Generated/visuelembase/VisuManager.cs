@@ -336,10 +336,10 @@ return RESULT;
 return RESULT;
 }
 
-    public virtual ElementFilter GetDialogs(IGlobalContext GlobalContext) 
+    public virtual ElementCommand GetDialogs(IGlobalContext GlobalContext) 
 { 
       __GlobalContext p = (__GlobalContext)GlobalContext;
-  ElementFilter RESULT = null;
+  ElementCommand RESULT = null;
       RESULT = Dialogs;
 return RESULT;
 }

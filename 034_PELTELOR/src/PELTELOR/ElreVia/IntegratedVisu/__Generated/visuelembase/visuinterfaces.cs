@@ -251,7 +251,7 @@ public interface IVisualisationSelector : PELTELOR.ElreVia.VisuGenerated.IVisuMa
 	/// </summary>
 	short
 	CopyVisuList(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] visus, short maxCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFilter
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand
 	GetDialogs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// <summary>
