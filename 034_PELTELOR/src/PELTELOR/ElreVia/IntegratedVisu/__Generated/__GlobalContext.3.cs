@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// a standard event like kbd, mause or window event was sent from a client
 					if (ctxt.Visuelembase.EventFlags.IsVisible)
 					{
-						clientData.InputData.Bindings.eou(elementEvent, GlobalContext);
+						clientData.InputData.Bindings.HandleEvent(elementEvent, GlobalContext);
 					}
 					
 					// exs gates both NotifyInputEvent here and the fec call on bni below, so an
