@@ -1143,7 +1143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 center.X = x;
                 center.Y = y;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint centerRef = center;
-                Data.GlobalData.ChartMath.SetPoint(centerRef, GlobalContext);
+                Data.GlobalData.ChartMath.OnVisualChanged(centerRef, GlobalContext);
                 extent.X = size;
                 extent.Y = 0;
                 region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((center.X - size)));
@@ -1340,7 +1340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                             - 1)));
                 center.Y = position.Y;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint centerRef = center;
-                Data.GlobalData.ChartMath.SetPoint(centerRef, GlobalContext);
+                Data.GlobalData.ChartMath.OnVisualChanged(centerRef, GlobalContext);
                 extent.X = size;
                 extent.Y = 0;
                 region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((center.X - size)));

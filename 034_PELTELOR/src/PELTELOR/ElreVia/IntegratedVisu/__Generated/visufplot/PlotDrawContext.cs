@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 center.X = centerX;
                 center.Y = centerY;
                 global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = center;
-                this.Renderer.SetPoint(point, GlobalContext);
+                this.Renderer.OnVisualChanged(point, GlobalContext);
                 radiusPoint.X = radius;
                 radiusPoint.Y = 0;
                 // The radius is read back through a point, which has no effect on its value.
