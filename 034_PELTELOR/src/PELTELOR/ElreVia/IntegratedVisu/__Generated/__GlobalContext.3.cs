@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				__IecString Visu_ElementEditResult = new __IecString(255);
-				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
+				__Generated.visuelembase.ByteBuffer tWSTRING_InputResult = new __Generated.visuelembase.ByteBuffer(GlobalContext);
 				
 				// When agc equals yd, the empty 255-character result is returned without reading
 				// the event.
@@ -28,11 +28,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp0 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
-				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
-				// versus czh, this is the only difference between the two methods.
+				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from AppendChars
+				// versus cnc, this is the only difference between the two methods.
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp0, (short) 1, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
-				tWSTRING_InputResult.dev(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
+				tWSTRING_InputResult.AppendChars(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
 				return Visu_ElementEditResult;
 			}
 			
@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
 #pragma warning restore 219
 				__IecString Visu_ElementEditResult = new __IecString(255);
-				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
+				__Generated.visuelembase.ByteBuffer tWSTRING_InputResult = new __Generated.visuelembase.ByteBuffer(GlobalContext);
 				short i = (short) (0);
 				
 				if (elementEvent.Data == ctxt.Visuelembase.Constants2.NullObject)
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long __PointerTemp1 = ctxt.Visuelembase.fby(eventRef, GlobalContext);
 				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
-				tWSTRING_InputResult.czh(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
+				tWSTRING_InputResult.cnc(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
 				return Visu_ElementEditResult;
 			}
 			
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool TryHandleAsEditor(__Generated.visuelembase.ElementFilter parent, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
+			public bool TryHandleAsEditor(__Generated.visuelembase.ElementCommand parent, __Generated.cmpvisuhandler.VisuEvent elementEvent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool CheckEditableInput(__Generated.visuelembase.ElementFilter parent, IGlobalContext GlobalContext)
+			public bool CheckEditableInput(__Generated.visuelembase.ElementCommand parent, IGlobalContext GlobalContext)
 			{
 #pragma warning disable 219
 				__GlobalContext ctxt = (__GlobalContext) GlobalContext;
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool resultModified = false;
 				bool continueChildSend = false;
 				__Generated.visuelembase.ZoomableElement fVisuDebugGuardTemp = new __Generated.visuelembase.ZoomableElement(GlobalContext);
-				__Generated.visuelembase.ElementFilter meVisuparent = null;
+				__Generated.visuelembase.ElementCommand meVisuparent = null;
 				__Generated.visuelembase.ParentRef rpVkVisuchild = null;
 				IVisualisationIEC miImg = null;
 				short activeScreenCounter = (short) (0);
@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// a standard event like kbd, mause or window event was sent from a client
 					if (ctxt.Visuelembase.EventFlags.IsVisible)
 					{
-						clientData.InputData.Bindings.eou(elementEvent, GlobalContext);
+						clientData.InputData.Bindings.HandleEvent(elementEvent, GlobalContext);
 					}
 					
 					// exs gates both NotifyInputEvent here and the fec call on bni below, so an
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool IsHandledByIv(__Generated.visuelembase.ElementFilter parent, IGlobalContext GlobalContext)
+			public bool IsHandledByIv(__Generated.visuelembase.ElementCommand parent, IGlobalContext GlobalContext)
 			{
 				bool Visu_IsOpenedAsWindow = false;
 				__Generated.visuelembase.Iv rpVkVisuimage = null;

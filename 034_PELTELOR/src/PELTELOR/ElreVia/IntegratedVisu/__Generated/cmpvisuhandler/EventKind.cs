@@ -71,6 +71,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long aoh;
         public long aoi;
         public long bpm;
+        /// <summary>
+        /// No line gives these values: this build's own, distinct powers of two that the kinds above leave free. akp is
+        /// declared above (read here as the tooltip request that carries its data), aof (the element info request, element
+        /// id in Flags, info in Sequence; 2^15, beside aog), bkr (the mask that HasAllFlags tests), the gesture kinds
+        /// that the gesture reader sorts: bks scale, bkt move, bku point (ends it), bno/bnp the header that ends it,
+        /// bnq/bnr the header with the angle (2^28 to 2^31, above bpm).
+        /// </summary>
+        public long aof;
+        public long bkr;
+        public long bks;
+        public long bkt;
+        public long bku;
+        public long bno;
+        public long bnp;
+        public long bnq;
+        public long bnr;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -103,6 +119,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.aoh = 1;
             this.aoi = 2;
             this.bpm = 134217728;
+            this.aof = 32768;
+            this.bkr = 65536;
+            this.bks = 131072;
+            this.bkt = 262144;
+            this.bku = 524288;
+            this.bno = 268435456;
+            this.bnp = 536870912;
+            this.bnq = 1073741824;
+            this.bnr = 2147483648;
         }
     }
 }
