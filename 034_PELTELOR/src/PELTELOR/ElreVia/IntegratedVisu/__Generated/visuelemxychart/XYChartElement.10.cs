@@ -929,7 +929,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										curve = (CurveWorkingData)(DataProvider.GetPntWorkingDataCurve(curveNo, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 										if ((object)curve != ctx.Visuelembase.Constants2.NullObject)
 										{
-											if (curve.Enabled & !curve.VisuData.aagy)
+											if (curve.Enabled & !curve.VisuData.Filled)
 											{
 												axisIndex = (short)(GetCurveAxisIndex(curveNo, GlobalContext));
 												// A curve without an axis (index -1) is skipped.

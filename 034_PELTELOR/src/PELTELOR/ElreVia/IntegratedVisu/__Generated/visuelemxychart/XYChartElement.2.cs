@@ -208,8 +208,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (!__GC.Visuelembase.Commands.IsRunning)
 			{
 				// The chart data is reset from the stored defaults only after the first successful
-				// call, because aapa is set at the end of this method.
-				if (aapa)
+				// call, because IsPrepared is set at the end of this method.
+				if (IsPrepared)
 				{
 					ChartState.AxisSettings = __GC.Visuelemxychart.ChartDataBuffers.Points;
 					ChartState.SeriesSettings = __GC.Visuelemxychart.ChartDataBuffers.Markers;
@@ -377,7 +377,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			ResetBuffers(GlobalContext);
 			// This marks that a first SetClientData has finished. The check above relies on it.
-			aapa = true;
+			IsPrepared = true;
 			return result;
 		}
 		public virtual void ApplyTo(visuelembase.IItemsSink sink, ConvertedIECCode.IGlobalContext GlobalContext)

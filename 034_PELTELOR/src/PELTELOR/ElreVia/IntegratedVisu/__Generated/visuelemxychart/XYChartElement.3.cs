@@ -703,27 +703,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// MinX holds the curve line colour. The fill colour below and the cursor,
 						// line and grid fallbacks read it, so this must be set first.
 						curveData.MinX = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(curveData.VisuData.MarkerColor == global.Visufplot.ColorPalette.NoColor))  // IF
+						if (!(curveData.VisuData.ColorRef == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.MarkerColor) & 16777215L & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.ColorRef) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 						}  // END_IF
 						curveData.MaxX = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(curveData.VisuData.MarkerFillColor == global.Visufplot.ColorPalette.NoColor))  // IF
+						if (!(curveData.VisuData.ColorAlt == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.MarkerFillColor) & 16777215L & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.ColorAlt) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 						}  // END_IF
 						curveData.MinY = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(curveData.VisuData.ValueColor == global.Visufplot.ColorPalette.NoColor))  // IF
+						if (!(curveData.VisuData.ColorBorder == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.ValueColor) & 16777215L & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.ColorBorder) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
@@ -758,10 +758,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							curveData.VisuData.LineWidth = global.Visuelemxychart.ChartSizeLimits.MinHeight;  // INT
 						}  // END_IF
-						// AxisIndex is clamped to CurveCount - 1, not to the axis count.
-						if (curveData.VisuData.AxisIndex > CurveCount - 1)  // IF
+						// Priority is clamped to CurveCount - 1, the last drawing pass.
+						if (curveData.VisuData.Priority > CurveCount - 1)  // IF
 						{
-							curveData.VisuData.AxisIndex = (short)(CurveCount - 1);  // INT
+							curveData.VisuData.Priority = (short)(CurveCount - 1);  // INT
 						}  // END_IF
 					}  // END_IF
 					i = (short)(i + 1);  // INT

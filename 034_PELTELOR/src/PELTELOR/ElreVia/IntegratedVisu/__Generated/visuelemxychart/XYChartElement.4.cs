@@ -551,7 +551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       return;
     }
   /// <summary>
-  /// Limits value to 32767. The first overflow is reported only once, guarded by aata. Values below
+  /// Limits value to 32767. The first overflow is reported only once, guarded by HasLabel. Values below
   /// the short range are passed to DINT_TO_INT unchanged.
   /// </summary>
   public virtual short ClampToShort(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -560,8 +560,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
    var maxValue=(short)0;
       maxValue = 32767;
       if ( value>maxValue ) {
-         if ( !aata ) {
-            aata = true;
+         if ( !HasLabel ) {
+            HasLabel = true;
             ctx.Visuelembase.ReportError( LogPrefix, Accessor.GetMessageText( ctx.Visuelemxychart.MessageIds.MessageId26, false, GlobalContext ), ctx.Cmplog.EventFlags.FlagB, GlobalContext );
          }
 

@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
           plotElement.SetTimestamp(plotFlags, GlobalContext);
           plotElement.SetCanvas(this.AxisStyles[this.AxisStyleIndex], GlobalContext);
           plotElement.SetEnabledState(false, GlobalContext);
-          plotElement.SetNumericValue(this.aaue, GlobalContext);
+          plotElement.SetNumericValue(this.ScaleFactor, GlobalContext);
           plotElement.SetRange(tickLength, this.LineThickness, GlobalContext);
           valueElement = plotElement as PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IVisuValueElement;
           if (valueElement != null) {

@@ -362,9 +362,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						axis.ScaleFactor = ((float)(axis.MinLimit));
 						axis.Origin = ((float)(axis.MaxLimit));
 					}
-					slot = globals.Visuelemxychart.ChartSizeLimits.umu;
+					slot = globals.Visuelemxychart.ChartSizeLimits.Margin;
 					// The shift walks from the back so no value is overwritten before it is
-					// copied. With umu = 5, indices 4←3, 3←2, 2←1 and 1←0 are copied, then index 0
+					// copied. With Margin = 5, indices 4←3, 3←2, 2←1 and 1←0 are copied, then index 0
 					// takes the new value. Both arrays must hold at least umu entries.
 					for (; !((slot < ((short)(2)))); slot = ((short)((slot - 1))))
 					{
@@ -378,8 +378,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 			}
 			this.Alignment = ((short)((this.Alignment + 1)));
-			if ((this.Alignment > globals.Visuelemxychart.ChartSizeLimits.umu)) {
-				this.Alignment = globals.Visuelemxychart.ChartSizeLimits.umu;
+			if ((this.Alignment > globals.Visuelemxychart.ChartSizeLimits.Margin)) {
+				this.Alignment = globals.Visuelemxychart.ChartSizeLimits.Margin;
 			}
 		}
 		
