@@ -1446,7 +1446,7 @@ else
             // For every segment entry, the main-curve position is evaluated at its X value with
             // the same polynomial as DrawCurves. The small square then sits exactly on the drawn
             // curve.
-            mainCurve.CursorX = dataSeries.Segments[(int)segmentIndex].cml;
+            mainCurve.CursorX = dataSeries.Segments[(int)segmentIndex].Weight;
             // The point search restarts from the first point for each entry, so the segment X
             // values do not have to be sorted.
             pointIndex = 0;

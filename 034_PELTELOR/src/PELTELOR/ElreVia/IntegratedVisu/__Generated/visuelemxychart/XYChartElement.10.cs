@@ -1764,7 +1764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// registered in the input data, so repeated calls do not register it twice.
 			if ((self != null) && (object)Data.InputData.Animation.Element != (object)element)
 			{
-				globals.Visuelembase.Commands.ItemHolder.acz(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)element, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				globals.Visuelembase.Commands.ItemHolder.OpenElement(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)element, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			}
 			return result;
 		}

@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			if (!(PrimaryLink == __GC.Visuelembase.Constants2.NullObject))
 			{
-				checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, PrimaryLink.GetUpdateCounter(GlobalContext), GlobalContext) & 4294967295L;
+				checksum = __GC.Visuelembase.VisuFctAddChecksum(checksum, PrimaryLink.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
 			// In single-element mode, the value of variable 0 feeds the checksum, so a change of
 			// that one value counts as a change of the chart.

@@ -704,7 +704,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         visuelemxychart.XyChartAxisWorkingData axis = null;
         if ( ! Toggle.IsEnabled ) {
             if ( ! ( ChartState == globals.Visuelembase.Constants2.NullObject ) ) {
-                if ( ! ChartState.str ) {
+                if ( ! ChartState.IsActive ) {
                     // When cdd is 0, the dirty and grid flags and the label are cleared, which
                     // lets measurement run during this paint.
                     if ( Data.GlobalData.cdd == 0 & ( ChartState.IsDirty | ChartState.ShowGrid ) ) {

@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					this.ChartState.AxisHandleY.BottomRight.X = this.ChartState.TopMargin;
 					this.ChartState.AxisHandleY.BottomRight.Y = bounds.BottomRight.Y;
 				}
-				// For LabelStyle 2 or 3, the focus axis's plot settings get zwc(true), but only if
+				// For LabelStyle 2 or 3, the focus axis's plot settings get SetEnabledState(true) (filled labels), but only if
 				// its layout left it enabled.
 				if (((focusAxisIndex != ((short)((-1)))) 
 							&& ((this.AxisConfig.LabelStyle == ((short)(2))) 
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						if (axis.IsEnabled)
 						{
-							axis.CurrentPlotSettings.zwc(true, GlobalContext);
+							axis.CurrentPlotSettings.SetEnabledState(true, GlobalContext);
 						}
 					}
 				}

@@ -25,6 +25,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IAxisValueFormatter PrimaryFormatter;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IAxisValueFormatter SecondaryFormatter;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IAxisValueFormatter TertiaryFormatter;
+        /// <summary>
+        /// The shared tick state that VisuPlotAxis.DrawTickMarksAndGrid marks invalid after each
+        /// axis. No line gives its type; it is the plot library's one record with a Valid flag.
+        /// </summary>
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound TickState;
 
         public ChartComponents(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -47,6 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             this.Legend = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.SecondEnumerationTest(GlobalContext);
             this.Cursor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ThirdEnumerationTest(GlobalContext);
             this.Tooltip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.SequenceHolder(GlobalContext);
+            this.TickState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBound(GlobalContext);
             // The three interface fields refer to the same objects as the typed fields above, not
             // to copies. A change made through either field is seen through the other. The pairing
             // is by the field order shown, not by the similar names.

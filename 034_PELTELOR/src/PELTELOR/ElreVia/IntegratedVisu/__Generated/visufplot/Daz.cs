@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   char[] text = ((PlotAxisConfig)qca).ValueFormatter.TValueToStr((float)tickValue, (float)majorDistance, flagOut, GlobalContext);
                   labelFlag = (bool)(flagOut.value);
                   label = (char[])(text);
-                  visitor.DrawText((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.qkm(scale, GlobalContext), GlobalContext);
+                  visitor.DrawText((char[])label, (bool)labelFlag, tickPos, tickDirection, context.Visufplot.VectorNormalize(scale, GlobalContext), GlobalContext);
                }
             }
             if (!(!((bool)((object)minorTicks != context.Visuelembase.Constants2.NullObject)))) {
