@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Int64 result = default(System.Int64);
 			System.Int64 value = default(System.Int64);
-			value = globals.Visuelembase.Constants.ChecksumSeed & 4294967295L;
+			value = globals.Visuelembase.Constants2.Mask8192 & 4294967295L;
 			result = value & 4294967295L;
 			return result;
 		}

@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			bool result = false;
 			// The plot is rebuilt before base.Paint, so base drawing uses the current plot.
-			if (f.Visuelembase.Cxl(nb, GlobalContext) && measureState.qvt)
+			if (f.Visuelembase.Cxl(nb, GlobalContext) && measureState.IsArmed)
 			{
 				UpdatePlot( GlobalContext);
 			}
@@ -1557,7 +1557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext f = (__GlobalContext)GlobalContext;
 			short result = 0;
 			bool q;
-			ElementInfoHolder sactrec;
+			ShapePoint sactrec;
 			result = base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd, GlobalContext);
 			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == f.Visuelembase.InfoCodeSet.yy)
 			{

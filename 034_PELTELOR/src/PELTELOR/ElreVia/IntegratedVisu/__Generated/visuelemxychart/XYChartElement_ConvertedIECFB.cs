@@ -186,7 +186,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 	}
 	// Provider references and the curve and axis counts are only refreshed when the element call
 	// is handled. Otherwise the values from before stay in place.
-	if (HandleElementCall(__gctx.Visuelemxychart.ChartLifecyclePhases.abjm,GlobalContext))
+	if (HandleElementCall(__gctx.Visuelemxychart.ChartLifecyclePhases.Render,GlobalContext))
 	{
 		DataProvider = CallData.DataProvider;
 		DataProvider2 = DataProvider as IXYChartDataProvider2;
