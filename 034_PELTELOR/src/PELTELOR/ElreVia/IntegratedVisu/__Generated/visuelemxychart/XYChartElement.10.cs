@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 				if (!((object)inputs == ctx.Visuelembase.Constants2.NullObject) & InfoIndex >= 0)
 				{
-					redraw = (bool)(!(inputs.GetElementInfo(Data, this, InfoIndex, GlobalContext) == ctx.Visuelembase.Fg.ali));
+					redraw = (bool)(!(inputs.GetElementInfo(Data, this, InfoIndex, GlobalContext) == ctx.Visuinputs.Fg.ali));
 				}
 				else
 				{
