@@ -85,7 +85,7 @@ public class TraceElement3
         __GlobalContext pou = (__GlobalContext) GlobalContext;
         // Sources are loaded only while online; the loaded flags stay false offline, so loading is
         // tried again on a later call.
-        if (pou.Visuelembase.VisuState.IsOnline)
+        if (pou.Visuelembase.Commands.IsRunning)
         {
             // Each source is loaded until loading succeeds once, and is not reloaded after that.
             if ( ! PrimaryLoaded)

@@ -1276,9 +1276,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}
 				}
 			}
-			// ake acts as "no pointer event yet". The next stage replaces it with the raw event
+			// akf (no event) acts as "no pointer event yet". The next stage replaces it with the raw event
 			// source if the gesture stage did not set a pointer type.
-			eventType = (long)(ctx.Cmpvisuhandler.EventKind.ake & 4294967295L);
+			eventType = (long)(ctx.Cmpvisuhandler.EventKind.akf & 4294967295L);
 			action = actionNone;
 			if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
 			{
@@ -1434,7 +1434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					// Raw pointer events are used only when the gesture stage produced nothing.
 					// Their position is mapped and then scaled by ChartMath.
-					if (eventType == ctx.Cmpvisuhandler.EventKind.ake)
+					if (eventType == ctx.Cmpvisuhandler.EventKind.akf)
 					{
 						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseDown || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseUp || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseMove)
 						{
