@@ -163,8 +163,37 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long[] GetUsedLINTTextids(string textList);
     }
-    public interface IStringApproxMeasurer { }
-    public interface IStringApproxMeasurer2 { }
+    /// <summary>The host's text measurer (the generated TextMeasurer is one).</summary>
+    public interface IStringApproxMeasurer
+    {
+        /// <summary>
+        /// True once the widths of the representative characters have come back with the event (TraceElement2's
+        /// input handling, which then arms its measuring state).
+        /// </summary>
+        bool FinishMeasureRepresentativeCharacters(short[] handle, IVisuStructEvent evt, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+
+        /// <summary>Asks the client to measure the representative characters into handle (the alarm table, the
+        /// element base library's MeasureRepresentativeCharacters).</summary>
+        void MeasureRepresentativeCharacters(short[] handle, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+
+        /// <summary>The text measured with the given font, line breaks inserted up to maxWidth; width and line
+        /// count come back through the wrappers (the alarm table, the date/time pickers).</summary>
+        char[] MeasureStringApproximately(short[] handle, char[] text, short insertLineBreaks, string fontName, short fontSize, long fontStyle, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper width, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>The host's text measurer as the plot's paint context hands it out (TextMeasurer is one).</summary>
+    public interface IStringApproxMeasurer2
+    {
+        /// <summary>
+        /// Measures text with the font given by face name, size and style, from the measured widths of the
+        /// representative characters, in the form TextMeasurer implements (PlotGraph.MeasureTextWidth hands the
+        /// paint context's indexes, the label text and the label style's font, and reads the width back).
+        /// </summary>
+        char[] MeasureStringApproximately2(short[] handle, char[] text, bool option, short insertLineBreaks, string fontName, short fontSize, long fontStyle, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper width, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+
+        /// <summary>MeasureRepresentativeCharacters with the wide-character option (the element base library's
+        /// MeasureRepresentativeCharacters takes this form where the measurer has it).</summary>
+        void MeasureRepresentativeCharacters2(short[] handle, IVisuStructClientData clientData, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ISysTimeDate4 { }
     public interface IVisu_EditboxInput2 { }
     /// <summary>The visualisation that runs: its elements as the editor holds them, its error texts.</summary>

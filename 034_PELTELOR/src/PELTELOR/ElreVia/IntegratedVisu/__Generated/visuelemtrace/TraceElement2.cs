@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // it and sets IsArmed.
         if ((!this.measureState.IsArmed && !this.measureState.IsEnabled))
         {
-          context.Visuelembase.szf(measurer, false, this.GetMeasureChars(GlobalContext), this.Data, GlobalContext);
+          context.Visuelembase.MeasureRepresentativeCharacters(measurer, false, this.GetMeasureChars(GlobalContext), this.Data, GlobalContext);
           this.measureState.IsEnabled = true;
         }
       }
