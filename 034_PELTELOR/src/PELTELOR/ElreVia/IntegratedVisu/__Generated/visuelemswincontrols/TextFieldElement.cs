@@ -2751,7 +2751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // IsDirty is cleared, so that Paint transforms the new offsets.
             if (visuEvent.Source == _globalcontext.Cmpvisuhandler.EventKind.bve && CursorState.IsPressed)
             {
-                _globalcontext.Visuelembase.Cao(Data, visuEvent, CursorState.Flags, CursorState.Values, CursorState.Rotation, GlobalContext);
+                _globalcontext.Visuelembase.ReadWordArray(Data, visuEvent, CursorState.Flags, CursorState.Values, CursorState.Rotation, GlobalContext);
                 CursorState.Flags = -1;
                 CursorState.IsPressed = false;
                 CursorState.IsDirty = false;

@@ -712,11 +712,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             Result = ((bool)(false));
             zm = z3;
             if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
-                // A bve event while kpl is pending finishes the pending Cao exchange. kpm goes
-                // back to -1 and kpl is cleared whether or not Cao succeeded.
+                // A bve event while kpl is pending finishes the pending ReadWordArray exchange. kpm goes
+                // back to -1 and kpl is cleared whether or not ReadWordArray succeeded.
                 if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.bve) 
                             && (bool)(gxj.kpl))) {
-                    b = ((bool)(_globalContext.Visuelembase.Cao(Data, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
+                    b = ((bool)(_globalContext.Visuelembase.ReadWordArray(Data, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
                     gxj.kpm = ((short)(-1));
                     gxj.kpl = ((bool)(false));
                     if ((gxj.tod != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -763,7 +763,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             entry.ifj = ((short)(0));
                         }
                         // Both values are passed through bzj and cgf before use, even when they
-                        // were reset to 0 after a failed Cao.
+                        // were reset to 0 after a failed ReadWordArray.
                         entry.toh = ((short)(Data.GlobalData.ChartMath.bzj(entry.toh, GlobalContext)));
                         entry.ifj = ((short)(Data.GlobalData.ChartMath.cgf(entry.ifj, GlobalContext)));
                         gxj.tox = ((bool)(true));

@@ -1166,7 +1166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 													// The value passed is Style + 1, and the results are
 													// later read at SeriesValues[Style] and
 													// SeriesValues[Style - 1].
-													success = (bool)(ctx.Visuelembase.Cao(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, axisLabel.Length, ChartState.SeriesValues, (short)(axisLabel.Style + 1), GlobalContext));
+													success = (bool)(ctx.Visuelembase.ReadWordArray(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, axisLabel.Length, ChartState.SeriesValues, (short)(axisLabel.Style + 1), GlobalContext));
 													// Length is reset before success is checked, so a
 													// failed measurement is not retried on the next
 													// event.
@@ -1199,7 +1199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// succeeded.
 				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bve && ChartState.IsDirty)
 				{
-					success = (bool)(ctx.Visuelembase.Cao(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, ChartState.ChangeCount, ChartState.SeriesValues, ChartState.SeriesLength, GlobalContext));
+					success = (bool)(ctx.Visuelembase.ReadWordArray(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, ChartState.ChangeCount, ChartState.SeriesValues, ChartState.SeriesLength, GlobalContext));
 					ChartState.ChangeCount = (short)(-1);
 					ChartState.IsDirty = (bool)(false);
 					if ((object)ChartState.Label != ctx.Visuelembase.Constants2.NullObject)
