@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 				if (!((object)inputs == ctx.Visuelembase.Constants2.NullObject) & InfoIndex >= 0)
 				{
-					redraw = (bool)(!(inputs.GetElementInfo(Data, this, InfoIndex, GlobalContext) == ctx.Visuelembase.Fg.ali));
+					redraw = (bool)(!(inputs.GetElementInfo(Data, this, InfoIndex, GlobalContext) == ctx.Visuinputs.Fg.ali));
 				}
 				else
 				{
@@ -929,7 +929,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 										curve = (CurveWorkingData)(DataProvider.GetPntWorkingDataCurve(curveNo, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 										if ((object)curve != ctx.Visuelembase.Constants2.NullObject)
 										{
-											if (curve.Enabled & !curve.VisuData.aagy)
+											if (curve.Enabled & !curve.VisuData.Filled)
 											{
 												axisIndex = (short)(GetCurveAxisIndex(curveNo, GlobalContext));
 												// A curve without an axis (index -1) is skipped.
@@ -1166,7 +1166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 													// The value passed is Style + 1, and the results are
 													// later read at SeriesValues[Style] and
 													// SeriesValues[Style - 1].
-													success = (bool)(ctx.Visuelembase.Cao(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, axisLabel.Length, ChartState.SeriesValues, (short)(axisLabel.Style + 1), GlobalContext));
+													success = (bool)(ctx.Visuelembase.ReadWordArray(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, axisLabel.Length, ChartState.SeriesValues, (short)(axisLabel.Style + 1), GlobalContext));
 													// Length is reset before success is checked, so a
 													// failed measurement is not retried on the next
 													// event.
@@ -1199,7 +1199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// succeeded.
 				if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.bve && ChartState.IsDirty)
 				{
-					success = (bool)(ctx.Visuelembase.Cao(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, ChartState.ChangeCount, ChartState.SeriesValues, ChartState.SeriesLength, GlobalContext));
+					success = (bool)(ctx.Visuelembase.ReadWordArray(Data, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, ChartState.ChangeCount, ChartState.SeriesValues, ChartState.SeriesLength, GlobalContext));
 					ChartState.ChangeCount = (short)(-1);
 					ChartState.IsDirty = (bool)(false);
 					if ((object)ChartState.Label != ctx.Visuelembase.Constants2.NullObject)
@@ -1276,9 +1276,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}
 				}
 			}
-			// ake acts as "no pointer event yet". The next stage replaces it with the raw event
+			// akf (no event) acts as "no pointer event yet". The next stage replaces it with the raw event
 			// source if the gesture stage did not set a pointer type.
-			eventType = (long)(ctx.Cmpvisuhandler.EventKind.ake & 4294967295L);
+			eventType = (long)(ctx.Cmpvisuhandler.EventKind.akf & 4294967295L);
 			action = actionNone;
 			if ((object)ChartState != ctx.Visuelembase.Constants2.NullObject)
 			{
@@ -1434,7 +1434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					// Raw pointer events are used only when the gesture stage produced nothing.
 					// Their position is mapped and then scaled by ChartMath.
-					if (eventType == ctx.Cmpvisuhandler.EventKind.ake)
+					if (eventType == ctx.Cmpvisuhandler.EventKind.akf)
 					{
 						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseDown || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseUp || ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == ctx.Cmpvisuhandler.EventKind.MouseMove)
 						{
@@ -1764,7 +1764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// registered in the input data, so repeated calls do not register it twice.
 			if ((self != null) && (object)Data.InputData.Animation.Element != (object)element)
 			{
-				globals.Visuelembase.Commands.ItemHolder.acz(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)element, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				globals.Visuelembase.Commands.ItemHolder.OpenElement(Data, (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)element, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			}
 			return result;
 		}
