@@ -44,6 +44,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long akz;
         public long ExactSizeVersion;
         /// <summary>
+        /// The typed text of a key stroke (ElementSnapshot, Image.Runtime.visu.cs: it pairs with akm/akn, the key down and up,
+        /// in either order). No line gives its value: this build's own, the power of two free between MouseMove and akl.
+        /// </summary>
+        public long KeyText;
+        /// <summary>
         /// The drag kinds (old bve, bvf, bvg): bvf a press that starts a drag (the frames treat it as MouseDown, the tables
         /// start a copy on it inside their frame), bve a move while pressed (the text field extends its selection),
         /// bvg its release (the tables end the copy). No line gives their values: this build's own, in declaration order
@@ -75,6 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.awh = 1048576;
             this.akz = 1;
             this.ExactSizeVersion = 2;
+            this.KeyText = 32;
             this.bve = 16777216;
             this.bvf = 33554432;
             this.bvg = 67108864;

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool result = false;
-            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerMove && evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove)
+            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseMove && evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseMove)
             {
                 if (IsWithinReach(evt, GlobalContext))
                 {
@@ -109,44 +109,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 return result;
             }
-            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerDown)
+            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseDown)
             {
                 // After a press, a move or a release counts; a second press does not.
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerUp)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseUp)
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerMove)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseMove)
             {
                 // After a move, any pointer event counts as long as it stays close.
-                if (__globalCtx.Visuelembase.IsPointerEvent(evt, GlobalContext))
+                if (__globalCtx.Visuelembase.exs(evt, GlobalContext))
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerUp)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseUp)
             {
                 // After a release, a move or a press counts; a second release does not.
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerDown)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseDown)
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyDown)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.akm)
             {
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyUp)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akn)
                 {
                     result = MatchesKey(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyUp)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.akn)
             {
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyDown)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akm)
                 {
                     result = MatchesKey(evt, GlobalContext);
                     return result;
@@ -154,8 +154,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             // Text input and a key down or up always pair with each other in either order, without
             // comparing codes, so a typed character stays tied to its key stroke.
-            if ((evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyText && (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyDown || this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyUp))
-                || ((evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyDown || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyUp) && this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyText))
+            if ((evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyText && (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.akm || this.Kind == __globalCtx.Cmpvisuhandler.EventKind.akn))
+                || ((evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akm || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akn) && this.Kind == __globalCtx.Cmpvisuhandler.EventKind.KeyText))
             {
                 result = (bool)(true);
             }
@@ -176,10 +176,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-                accepted = (bool)(__globalCtx.Visuelembase.IsPointerEvent(evt, GlobalContext));
+                accepted = (bool)(__globalCtx.Visuelembase.exs(evt, GlobalContext));
                 if (!accepted)
                 {
-                    accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyDown || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.KeyUp);
+                    accepted = (bool)(evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akm || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.akn);
                 }
                 if (!accepted)
                 {
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool result = false;
             short tolerance = 3;
             cmpvisuhandler.VisuPoint eventPoint = __globalCtx.Visuelembase.GetEventPoint(evt, GlobalContext);
-            cmpvisuhandler.VisuPoint storedPoint = __globalCtx.Visuelembase.UnpackPoint(this.FirstCode, GlobalContext);
+            cmpvisuhandler.VisuPoint storedPoint = __globalCtx.Visuelembase.ext(this.FirstCode, GlobalContext);
             // The differences are cut to short after Abs, so very large distances may wrap around.
             result = (bool)((short)System.Math.Abs(eventPoint.X - storedPoint.X) < tolerance && (short)System.Math.Abs(eventPoint.Y - storedPoint.Y) < tolerance);
             return result;
@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             this.Source = clientData;
-            this.ThresholdMs = (int)(__globalCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globalCtx.Visuelembase.UpdateRateSetting.Key.GetString(), __globalCtx.Visuelembase.UpdateRateSetting.DefaultValue, GlobalContext));
+            this.ThresholdMs = (int)(__globalCtx.Visuelembase.Commands.SettingsManager.GetDintValue(__globalCtx.Visuelembase.VariableNames.UpdateRateMsKey.GetString(), __globalCtx.Visuelembase.VariableNames.UpdateRateMs, GlobalContext));
             // Above 100 ms it takes 10 ms off, for example 200 becomes 190; at 100 or below it
             // keeps nine tenths with integer division, for example 50 becomes 45 and 100 becomes
             // 90.

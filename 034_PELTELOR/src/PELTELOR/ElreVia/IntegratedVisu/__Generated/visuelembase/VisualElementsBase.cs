@@ -498,7 +498,7 @@ public class RealPosition
     // [BODY-BEGIN]
     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    point = __globalcontext.Visuelembase.UnpackPoint(packed, GlobalContext);
+    point = __globalcontext.Visuelembase.ext(packed, GlobalContext);
     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint unpacked = point;
 
     this.SetFromVisuPoint(unpacked, GlobalContext);
