@@ -173,7 +173,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; colors=(Fille
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
@@ -277,7 +277,7 @@ System.Boolean __function_result = default(System.Boolean);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 // The float steps are a tenth of the size, so the corners sit at ±3 and ±4 tenths. Example: width
@@ -757,7 +757,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; colors=(Fille
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = width / 10.0f;
@@ -940,7 +940,7 @@ System.Boolean __function_result = default(System.Boolean);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
@@ -1024,7 +1024,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; colors=(Fille
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
@@ -1052,7 +1052,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; colors=(Fille
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = width / 10.0f;
@@ -1110,7 +1110,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; colors=(Fille
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
@@ -1145,7 +1145,7 @@ __GlobalContext __globalcontext = (__GlobalContext) GlobalContext; colors=(Fille
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint center = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
-PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
+PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Constants2.TrianglePointCount;
 height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
 width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = width / 10.0f;

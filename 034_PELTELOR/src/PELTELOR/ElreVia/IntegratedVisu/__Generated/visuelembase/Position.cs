@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public  virtual long GetPackedScreenValue(IGlobalContext GlobalContext){
 			__GlobalContext __global=(__GlobalContext)GlobalContext;
 			long result = 0;
-			result = __global.Visuelembase.gih(ToIntPoint(GlobalContext),GlobalContext) & 0xFFFFFFFF;
+			result = __global.Visuelembase.PackSizeToDword(ToIntPoint(GlobalContext),GlobalContext) & 0xFFFFFFFF;
 			return result;
 		}
 		

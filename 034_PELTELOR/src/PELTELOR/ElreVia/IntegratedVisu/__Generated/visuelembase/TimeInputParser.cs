@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate speichern = source;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate bestimmen = target;
-            this.ApplyLimits(__FBContext.Visuelembase.Dct.dfr, speichern, bestimmen, GlobalContext);
+            this.ApplyLimits(__FBContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo, speichern, bestimmen, GlobalContext);
             // Beyond what ApplyLimits merges, Nanosecond and Microsecond are also copied when they were parsed.
             if ((source.Nanosecond != EmptyMarker)) {
                 target.Nanosecond = ((int)((source.Nanosecond & 65535L)));
@@ -302,14 +302,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         /// <summary>
-        /// current is passed to hxe together with value and valueType. parsedParams is then merged
-        /// into current by the rule for valueType, and the result goes to hxg.
+        /// current is passed to jdg together with value and valueType. parsedParams is then merged
+        /// into current by the rule for valueType, and the result goes to fwq.
         /// </summary>
-        public virtual void StoreValue(short valueType, ElementValue value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate parsedParams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void StoreValue(short valueType, ElementLayout value, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate parsedParams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate current = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate speichern2 = current;
-            __FBContext.Visuelembase.hxe(value, valueType, speichern2, GlobalContext);
+            __FBContext.Visuelembase.jdg(value, valueType, speichern2, GlobalContext);
             if ((valueType == 7)) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source1 = parsedParams;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target1 = current;
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             else {
                 // This branch is reached only when valueType is not 7, so the valueType 7 bound
                 // inside ApplyLimits does not apply here; only the copies happen.
-                if ((valueType == __FBContext.Visuelembase.Dct.dfr)) {
+                if ((valueType == __FBContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate source2 = parsedParams;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate target2 = current;
                     this.ApplyDeferredLimits(source2, target2, GlobalContext);
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                                 this.ValidateYear(source5, target5, GlobalContext);
                             }
                             else {
-                                // An unknown valueType marks the input invalid. hxg below still
+                                // An unknown valueType marks the input invalid. fwq below still
                                 // runs, on current without any merge.
                                 this.MarkInvalid(GlobalContext);
                             }
@@ -351,10 +351,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 }
             }
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate mergedParams = current;
-            ElementValue targetValue = value;
-            // A false return from hxg also fails the parse. TryParse reports success only if
+            ElementLayout targetValue = value;
+            // A false return from fwq also fails the parse. TryParse reports success only if
             // HasError is still clear after this call.
-            bool stored = __FBContext.Visuelembase.hxg(valueType, mergedParams, targetValue, GlobalContext);
+            bool stored = __FBContext.Visuelembase.fwq(valueType, mergedParams, targetValue, GlobalContext);
             if ((stored == false)) {
                 this.MarkInvalid(GlobalContext);
             }
@@ -401,8 +401,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         /// <summary>
-        /// valueType 7 allows 0 to 49, Dct.dfr allows 0 to 65534, and every other type allows 1 to
-        /// 31. The Dct.dfr limit stays one below EmptyMarker.
+        /// valueType 7 allows 0 to 49, ScalarCodeThirtyTwo allows 0 to 65534, and every other type allows 1 to
+        /// 31. The ScalarCodeThirtyTwo limit stays one below EmptyMarker.
         /// </summary>
         public virtual int SetRange(short valueType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 this.MaxLimit = ((int)(49));
             }
             else {
-                if ((valueType == __FBContext.Visuelembase.Dct.dfr)) {
+                if ((valueType == __FBContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                     this.MinLimit = ((int)(0));
                     this.MaxLimit = ((int)(65534));
                 }
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// only step here that is given value, and it runs only after reading, checking and
         /// building succeeded.
         /// </summary>
-        public virtual bool TryParse(char[] text, short valueType, ElementValue value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool TryParse(char[] text, short valueType, ElementLayout value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate parsed = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate(GlobalContext);
@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if (this.HasError) {
                 return result;
             }
-            ElementValue valueArg = value;
+            ElementLayout valueArg = value;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SysTimeDate paramsArg = parsedResult;
             this.StoreValue(valueType, valueArg, paramsArg, GlobalContext);
             result = (this.HasError == false);

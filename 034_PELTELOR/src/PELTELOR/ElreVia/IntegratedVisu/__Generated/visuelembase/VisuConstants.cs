@@ -260,6 +260,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public short CornerBottomRight;
         
         public short CornerBottomLeft;
+
+        /// <summary>
+        /// The point count of a triangle (old holder Izd.izc, standing nowhere): the eight arrow
+        /// triangles of visuelembase-VisualElements.cs set their polygon's count to it after making
+        /// their three vertices.
+        /// </summary>
+        public short TrianglePointCount;
         
         /// <summary>
         /// The event source whose events go straight to an element's input handler (old E.dew). No line gives its
@@ -478,6 +485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.CornerTopRight = 1;
             this.CornerBottomRight = 2;
             this.CornerBottomLeft = 3;
+            this.TrianglePointCount = 3;
             this.InputSource = 4194304;
             this.deu = 2097152;
             this.che = 3;

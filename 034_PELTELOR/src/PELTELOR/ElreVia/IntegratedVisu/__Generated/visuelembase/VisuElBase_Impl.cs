@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool Transfer = false;
 			// After conversion, the shape's kind is set to the source point count. The shape takes
 			// the vertices of the internal Target, so it shares them with this copier.
-			__globalContext.Visuelembase.Caf(source.Count, source.Points, this.Target, GlobalContext);
+			__globalContext.Visuelembase.PointsToPolygon(source.Count, source.Points, this.Target, GlobalContext);
 			this.Target.kind = source.Count;
 			shape.kind = this.Target.kind;
 			shape.vertices = this.Target.vertices;

@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// rewrites vertices from the original points, not from Transform, so it replaces
 			// rather than compounds. scaleX shifts the result, and scaleZ and offset are applied
 			// last.
-			context.Visuelembase.Caf(count, points, Transform, GlobalContext);
+			context.Visuelembase.PointsToPolygon(count, points, Transform, GlobalContext);
 			// The scaleY step is skipped whenever jer holds for scaleY minus VariableNames.LongFlagA.
 			if (!context.Visuelembase.jer((float) (Parameters.scaleY - context.Visuelembase.VariableNames.LongFlagA), GlobalContext))
 			{

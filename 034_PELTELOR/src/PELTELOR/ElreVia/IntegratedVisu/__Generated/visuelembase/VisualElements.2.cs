@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       SecondaryY = (float)(__typeInstance.SecondaryY);
       ExtraOffsetX = (float)(__typeInstance.ExtraOffsetX);
       ExtraOffsetY = (float)(__typeInstance.ExtraOffsetY);
-      Mode = (bool)(__typeInstance.Mode);
+      Mode = (short)(__typeInstance.Mode);
       GainX = (float)(__typeInstance.GainX);
       GainY = (float)(__typeInstance.GainY);
     }
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       toNext.Set((float)((float)(point.X - next.X)), (float)((float)(point.Y - next.Y)), GlobalContext);
       Vector2D angleFirst = toPrevious;
       Vector2D angleSecond = toNext;
-      float angleResult = (float)__Local.Visuelembase.ert(angleFirst, angleSecond, GlobalContext);
+      float angleResult = (float)__Local.Visuelembase.VectorAngle(angleFirst, angleSecond, GlobalContext);
       angle = angleResult;
       // Half the line width is split into two parts by the half-angle. With width 4 and a 90°
       // corner, both parts are 2·0.707 ≈ 1.41.
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       otherBisector = (Vector2D)bisector.__getDeepCopy(GlobalContext);
       halfWidthCos = (float)(((float)(LineWidth / 2f)) * ((float)System.Math.Cos((double)(angle / 2f))));
       Vector2D normalSource = bisector;
-      Vector2D normalResult = __Local.Visuelembase.erz(normalSource, GlobalContext);
+      Vector2D normalResult = __Local.Visuelembase.VectorNormal(normalSource, GlobalContext);
       normal = normalResult;
       normal.Scale((float)halfWidthCos, GlobalContext);
       Vector2D normalForFirst = normal;
@@ -394,11 +394,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       otherBisector.Subtract(normalForSecond, GlobalContext);
       Point2D firstOrigin = point;
       Vector2D firstOffset = bisector;
-      Point2D firstResult = __Local.Visuelembase.esa(firstOrigin, firstOffset, GlobalContext);
+      Point2D firstResult = __Local.Visuelembase.MovePoint(firstOrigin, firstOffset, GlobalContext);
       firstCorner = firstResult;
       Point2D secondOrigin = point;
       Vector2D secondOffset = otherBisector;
-      Point2D secondResult = __Local.Visuelembase.esa(secondOrigin, secondOffset, GlobalContext);
+      Point2D secondResult = __Local.Visuelembase.MovePoint(secondOrigin, secondOffset, GlobalContext);
       secondCorner = secondResult;
       // The bounds only ever grow. Both bevel corners are folded in together, and the running box
       // seeded in ComputeBounds is kept.
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           toNext.Set((float)((float)(point.X - next.X)), (float)((float)(point.Y - next.Y)), GlobalContext);
           Vector2D angleFirst = toPrevious;
           Vector2D angleSecond = toNext;
-          float angleResult = (float)__Local.Visuelembase.ert(angleFirst, angleSecond, GlobalContext);
+          float angleResult = (float)__Local.Visuelembase.VectorAngle(angleFirst, angleSecond, GlobalContext);
           angle = angleResult;
           // A corner angle within 0.0001 of pi means the neighbours are almost in line. Such a
           // point is left out of the bounds, because its stroke edges are covered by the
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             Point2D miterOrigin = point;
             Vector2D miterOffset = bisector;
-            Point2D miterResult = __Local.Visuelembase.esa(miterOrigin, miterOffset, GlobalContext);
+            Point2D miterResult = __Local.Visuelembase.MovePoint(miterOrigin, miterOffset, GlobalContext);
             miterPoint = miterResult;
             MinX = (float)((float)System.Math.Min((float)MinX, (float)miterPoint.X));
             MinY = (float)((float)System.Math.Min((float)MinY, (float)miterPoint.Y));
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // minus half the width, gives the two edges of the cap across the line.
       direction.Set((float)(((float)(point.X - neighbour.X))), (float)(((float)(point.Y - neighbour.Y))), GlobalContext);
       Vector2D normalSource = direction;
-      Vector2D normalResult = __Local.Visuelembase.erz(normalSource, GlobalContext);
+      Vector2D normalResult = __Local.Visuelembase.VectorNormal(normalSource, GlobalContext);
       firstNormal = normalResult;
       secondNormal = (Vector2D)firstNormal.__getDeepCopy(GlobalContext);
       firstNormal.Scale((float)((float)((LineWidth / 2f))), GlobalContext);
@@ -596,11 +596,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       secondNormal.Scale((float)((float)((-LineWidth / 2f))), GlobalContext);
       Point2D firstOrigin = point;
       Vector2D firstOffset = firstNormal;
-      Point2D firstResult = __Local.Visuelembase.esa(firstOrigin, firstOffset, GlobalContext);
+      Point2D firstResult = __Local.Visuelembase.MovePoint(firstOrigin, firstOffset, GlobalContext);
       firstEdge = firstResult;
       Point2D secondOrigin = point;
       Vector2D secondOffset = secondNormal;
-      Point2D secondResult = __Local.Visuelembase.esa(secondOrigin, secondOffset, GlobalContext);
+      Point2D secondResult = __Local.Visuelembase.MovePoint(secondOrigin, secondOffset, GlobalContext);
       secondEdge = secondResult;
       MinX = (float)((float)System.Math.Min((float)MinX, (float)((float)System.Math.Min((float)firstEdge.X, (float)secondEdge.X))));
       MinY = (float)((float)System.Math.Min((float)MinY, (float)((float)System.Math.Min((float)firstEdge.Y, (float)secondEdge.Y))));

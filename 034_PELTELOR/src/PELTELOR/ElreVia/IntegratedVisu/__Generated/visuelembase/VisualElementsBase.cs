@@ -403,7 +403,7 @@ public class RealPosition
     long result = 0L;
 
     // Only the low 32 bits of the packed value are kept.
-    result = (long)((long)(__globalcontext.Visuelembase.PackPoint(this.ToVisuPoint(GlobalContext), GlobalContext)) & 4294967295L);
+    result = (long)((long)(__globalcontext.Visuelembase.PackSizeToDword(this.ToVisuPoint(GlobalContext), GlobalContext)) & 4294967295L);
     return result;
     // [BODY-END]
   }

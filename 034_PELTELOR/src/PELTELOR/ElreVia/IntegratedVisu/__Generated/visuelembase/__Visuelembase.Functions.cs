@@ -1,0 +1,81 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using Point2D = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D;
+	using Vector2D = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Vector2D;
+	using PolygonShape = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PolygonShape;
+	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
+
+	/// <summary>
+	/// The element base library's own vector functions over its Vector2D (old names ert, erz, esa, the same
+	/// identifiers that the elements library's copies bear in __GlobalContext.Visuelems.Vectors.cs, over that
+	/// library's Vector2D); written from their callers, the polyline's corner geometry (PolylineBase in
+	/// VisualElements.2.cs), which runs the thick line's lines; and the polygon loader of the shape copiers.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// The angle between two vectors in radians, 0 to pi (old name ert): the polyline takes its half's sine
+			/// and cosine for the corner's offsets.
+			/// </summary>
+			public float VectorAngle(Vector2D first, Vector2D second, IGlobalContext GlobalContext)
+			{
+				double cosine = first.GetUnitX(GlobalContext) * second.GetUnitX(GlobalContext) + first.GetUnitY(GlobalContext) * second.GetUnitY(GlobalContext);
+				if (cosine > 1.0)
+				{
+					cosine = 1.0;
+				}
+				else if (cosine < -1.0)
+				{
+					cosine = -1.0;
+				}
+				return (float) System.Math.Acos(cosine);
+			}
+
+			/// <summary>
+			/// The unit normal of a vector, its direction turned by a quarter (old name erz): the polyline scales it
+			/// by half the width to reach the line's sides.
+			/// </summary>
+			public Vector2D VectorNormal(Vector2D vector, IGlobalContext GlobalContext)
+			{
+				Vector2D result = new Vector2D(GlobalContext);
+				result.Set(-vector.GetUnitY(GlobalContext), vector.GetUnitX(GlobalContext), GlobalContext);
+				return result;
+			}
+
+			/// <summary>
+			/// The point moved by the vector (old name esa), as a new point.
+			/// </summary>
+			public Point2D MovePoint(Point2D point, Vector2D offset, IGlobalContext GlobalContext)
+			{
+				Point2D result = new Point2D(GlobalContext);
+				result.X = point.X + offset.GetX(GlobalContext);
+				result.Y = point.Y + offset.GetY(GlobalContext);
+				return result;
+			}
+
+			/// <summary>
+			/// Loads a polygon's vertices from the first count points as float points (old name Caf): the point
+			/// list copier's Transfer hands it its points and then sets the polygon's kind to the count itself;
+			/// the transparency transform loads its polygon with it before it moves the vertices. The vertex array starts null: it is made when it is missing or
+			/// shorter than count, and reused otherwise.
+			/// </summary>
+			public void PointsToPolygon(short count, VisuPoint[] points, PolygonShape target, IGlobalContext GlobalContext)
+			{
+				if (target.vertices == null || target.vertices.Length < count)
+				{
+					target.vertices = new Point2D[count];
+				}
+				for (int index = 0; index < count; index++)
+				{
+					Point2D vertex = new Point2D(GlobalContext);
+					vertex.X = points[index].X;
+					vertex.Y = points[index].Y;
+					target.vertices[index] = vertex;
+				}
+			}
+		}
+	}
+}
