@@ -30,6 +30,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long akl;
         /// <summary>The edit box, file dialog and client size results that the client sends back (HandleInput's branches).</summary>
         public long ako;
+        /// <summary>
+        /// The event that brings an element its tooltip in Data (VisualElementBase.HandleEvent, TooltipController and
+        /// visuelembase.5.cs show it when Data is set; fty.cs' dialog filter drops it beside MeasureResult). No line gives
+        /// its value: this build's own, the power of two between ako and akq that its old name's place in the run gives.
+        /// </summary>
+        public long akp;
         public long akq;
         public long akr;
         /// <summary>The close of a dialog (old aks: Fcr marks the close event with it, and the inputs hand it to the element's input
@@ -74,6 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.aki = 8;
             this.akl = 64;
             this.ako = 512;
+            this.akp = 1024;
             this.akq = 2048;
             this.akr = 4096;
             this.DialogClosed = 8192;

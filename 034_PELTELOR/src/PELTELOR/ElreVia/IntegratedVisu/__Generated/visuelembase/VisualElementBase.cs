@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // Reset only marks a refresh as pending and calls the timer's fkt. Active and
             // CurrentElement are left as they are.
             this.NeedsRefresh = true;
-            inputData.Timers.fkt(GlobalContext);
+            inputData.Timers.Reset(GlobalContext);
             return __ret;
         }
         /// <summary>
@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // TickCount, a wrap makes the difference negative, so the check reads as not timed
             // out. Example: startTime 1000, TickCount 1600 and limit 500 give 600 > 500, which is
             // true.
-            __ret =  Environment.TickCount  - startTime > __global.Visuelembase.EventFlags.gaj;
+            __ret =  Environment.TickCount  - startTime > __global.Visuelembase.EventFlags.RefreshInterval;
             return __ret;
         }
         /// <summary>
@@ -317,12 +317,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool result = false;
             IVisualElementIEC element = null;
             
-            element = this.Client.InputData.Timers.gal(GlobalContext);
+            element = this.Client.InputData.Timers.GetTopElement(GlobalContext);
             // The element must be non-empty, must be the one already tracked (or nothing is
             // tracked yet), and must have hovered past the timeout. Only when all three hold is
             // the tooltip activated or updated; in every other case the else branch clears an
             // active tooltip.
-            if (element != __global.Visuelembase.Constants2.NullObject && this.IsElementTracked(element, GlobalContext) && this.HasTimedOut(this.Client.InputData.Timers.gam, GlobalContext))
+            if (element != __global.Visuelembase.Constants2.NullObject && this.IsElementTracked(element, GlobalContext) && this.HasTimedOut(this.Client.InputData.Timers.LastTickCount, GlobalContext))
             {
             // An empty tooltip text (length 0) shows nothing and keeps the current state, and it
             // does not clear the tooltip either.

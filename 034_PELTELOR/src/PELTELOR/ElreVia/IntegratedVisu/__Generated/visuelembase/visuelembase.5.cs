@@ -274,9 +274,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// stored area dsn.
 			this.dsq = true;
 			this.dsr = true;
-			this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.Timers.egy.__getDeepCopy(GlobalContext);
+			this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.Timers.Handler.__getDeepCopy(GlobalContext);
 			// The position is copied before egz is called on bni.
-			agk.Timers.egz(GlobalContext);
+			agk.Timers.Reset(GlobalContext);
 			return result;
 		}
 		//METH .Mouse
@@ -285,10 +285,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool result = false;
 			var area = new VisuRectangle(GlobalContext);
 			short mode = 0;
-			if (!__local__.Visuelembase.Cxy.ehb) {
+			if (!__local__.Visuelembase.EventFlags.IsVisible) {
 				return result;
 			}
-			// Code 4 selects mode 0 for ehc. Every other code selects mode 1.
+			// Code 4 selects mode 0 for gaf. Every other code selects mode 1.
 			if (ahn == (short)4) {
 				mode = (short)0;
 			}
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// For this event kind, the previous area is invalidated first and then the new area is
 			// stored. dsr remembers that dsn holds an area still to be redrawn.
 			if (vk.Source == __local__.Cmpvisuhandler.EventKind.akp & vk.Data != __local__.Visuelembase.Constants2.NullObject) {
-				__local__.Visuelembase.ehc(vk, (short)mode, area, GlobalContext);
+				__local__.Visuelembase.gaf(vk, (short)mode, area, GlobalContext);
 				if (this.dsr) {
 					eha.Invalidate(this.dsn, GlobalContext);
 					this.dsr = false;
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				this.dsr = true;
 				return result;
 			}
-			if (__local__.Visuelembase.djs(vk, GlobalContext)) {
+			if (__local__.Visuelembase.exs(vk, GlobalContext)) {
 				if (this.dsq) {
 					eha.Invalidate(this.dsn, GlobalContext);
 					this.dsq = false;
@@ -321,22 +321,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool            result = false;
 			char[] tooltip;
 			long flags = 0;
-			if (!__local__.Visuelembase.Cxy.ehb) {
+			if (!__local__.Visuelembase.EventFlags.IsVisible) {
 				return result;
 			}
 			// A tooltip is shown only when an element is hovered and the hover time, in TickCount
 			// milliseconds, has exceeded the configured delay.
-			if (agk.Timers.ehf != __local__.Visuelembase.Constants2.NullObject && Environment.TickCount - agk.Timers.ehg > __local__.Visuelembase.Cxy.ehh) {
+			if (agk.Timers.CurrentElement != __local__.Visuelembase.Constants2.NullObject && Environment.TickCount - agk.Timers.LastTickCount > __local__.Visuelembase.EventFlags.RefreshInterval) {
 				// The tooltip is opened the first time, or refreshed only while tk accepts the
 				// stored area dsn.
 				if (!this.dsp | this.dsp & ehe.tk(this.dsn, GlobalContext)) {
 					if (!this.dsp) {
 						// The tooltip position is captured once when it first opens, and flags=1
 						// marks that first show.
-						this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.Timers.egy.__getDeepCopy(GlobalContext);
+						this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.Timers.Handler.__getDeepCopy(GlobalContext);
 						flags = 1;
 					}
-					tooltip = agk.Timers.ehf.GetTooltip(GlobalContext);
+					tooltip = agk.Timers.CurrentElement.GetTooltip(GlobalContext);
 					// An empty tooltip text shows nothing and leaves dsp false, so the check
 					// repeats on the next call.
 					if (__local__.Visuelembase.GetStringLength(tooltip, GlobalContext) > 0) {
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			else {
-				// Losing hover resets the shown state and arms dsq, so that the next djs match
+				// Losing hover resets the shown state and arms dsq, so that the next exs match
 				// invalidates the old area through tf.
 				this.dsp = false;
 				this.dsq = true;
