@@ -13,6 +13,8 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructClientData GetNextClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        /// <summary>The client of a handle (ClientCursor asks it for the client of an event's handle; VisuClientManager's form).</summary>
+        IVisuStructClientData GetClientData(short clientIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     /// <summary>The client manager's listener registration and memory release (XYChartElement, TextEditorElement call them).</summary>
     public interface IClientManager2 : IClientManager

@@ -124,7 +124,7 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
     bool __result = false;
     this.Current = __global.Visuelembase.EventFlags.InputState.GetCurrent(GlobalContext);
     // This loop consumes every leading event whose source is bkv. It hands each one to gqb.bkj
-    // only when a client was found for it, then advances with guy.
+    // only when a client was found for it, then advances with ReleaseCurrent.
     while (!(this.Current == __global.Visuelembase.Constants2.NullObject) && this.Current.Source == __global.Cmpvisuhandler.EventKind.bkv)
     {
         RefreshClient(GlobalContext);
@@ -133,7 +133,7 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
             __global.Visuelembase.EventFlags.gqb.bkj(this.Current, this.Client, GlobalContext);
         }
         
-        __global.Visuelembase.EventFlags.InputState.guy(GlobalContext);
+        __global.Visuelembase.EventFlags.InputState.ReleaseCurrent(GlobalContext);
         this.Current = __global.Visuelembase.EventFlags.InputState.GetCurrent(GlobalContext);
     }
     

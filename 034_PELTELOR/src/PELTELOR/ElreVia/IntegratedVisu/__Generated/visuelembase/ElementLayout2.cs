@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if ((handleId != -1)) {
 				// Hide old drag handle
 				ClientData.PaintBuffer.ReleaseBuffer(handleId, GlobalContext);
-				ClientData.Timer.evf(handleId, GlobalContext);
+				ClientData.Timer.Release(handleId, GlobalContext);
 				
 				global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle firstBounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)bounds;
 				// firstRect is computed but not used. Only the second result is copied into
@@ -141,8 +141,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// Size stays 0,0 unless ezj succeeds. Each axis is how far the visible rect starts
 			// past the element, floored at 0. Example: visible left 30, element left 10 gives 20.
 			if (ClientData.GlobalData.ChartMath.qf.ezj(visibleRect, GlobalContext)) {
-				size.X = (short)(short)System.Math.Max(0, (short)(visibleRect.TopLeft.X - elementRect.TopLeft.X));
-				size.Y = (short)(short)System.Math.Max(0, (short)(visibleRect.TopLeft.Y - elementRect.TopLeft.Y));
+				size.X = (short)(short)System.Math.Max((short)0, (short)(visibleRect.TopLeft.X - elementRect.TopLeft.X));
+				size.Y = (short)(short)System.Math.Max((short)0, (short)(visibleRect.TopLeft.Y - elementRect.TopLeft.Y));
 			}
 			return size;
 		}
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint elementSize = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint handleExtent = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			// SET MOUSE/TOUCH HANDLE
-			handleId = ClientData.Timer.eve(GlobalContext);
+			handleId = ClientData.Timer.Allocate(GlobalContext);
 			// -1 from eve means no handle could be got. Nothing is computed or painted then and -1
 			// is returned.
 			if ((handleId != -1)) {
