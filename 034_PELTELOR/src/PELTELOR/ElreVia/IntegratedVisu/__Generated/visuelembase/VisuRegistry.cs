@@ -1,7 +1,7 @@
 using System;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using visuinterfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces;
-using Cmperrors2interfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.Cmperrors2interfaces;
+using Cmperrors2interfaces = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmperrors2interfaces;
 using Visuelembase = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
@@ -84,14 +84,14 @@ public virtual void Initialize(IGlobalContext GlobalContext)
 
 
 	// Register visible visulizations to VisuManager.
-	this.Count = (Int16)__GLOBALS.Visuinterfaces.ElementReferences.SecondaryReference.gxy(GlobalContext);
+	this.Count = (Int16)__GLOBALS.Visuinterfaces.ElementReferences.SecondaryReference.GetSelectedIndex(GlobalContext);
 	this.VisibleCount = 0;
 
 	this.Index = 0;
 	// Runs while Index is at most Count - 1, so a Count of zero runs no passes.
 	for (; !(this.Index > (this.Count - 1)); this.Index++)
 	{
-		this.Current = __GLOBALS.Visuinterfaces.ElementReferences.SecondaryReference.gyb(this.Index, GlobalContext);
+		this.Current = __GLOBALS.Visuinterfaces.ElementReferences.SecondaryReference.GetItem(this.Index, GlobalContext);
 
 		// Empty entries are skipped, so slots and elements stay packed: five entries with one
 		// empty give four slots at elements 14 to 17.
