@@ -5,12 +5,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 	using Vector2D = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Vector2D;
 	using PolygonShape = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PolygonShape;
 	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
+	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
 
 	/// <summary>
 	/// The element base library's own vector functions over its Vector2D (old names ert, erz, esa, the same
 	/// identifiers that the elements library's copies bear in __GlobalContext.Visuelems.Vectors.cs, over that
 	/// library's Vector2D); written from their callers, the polyline's corner geometry (PolylineBase in
-	/// VisualElements.2.cs), which runs the thick line's lines; and the polygon loader of the shape copiers.
+	/// VisualElements.2.cs), which runs the thick line's lines; the polygon loader of the shape copiers; and a
+	/// rectangle's size.
 	/// </summary>
 	public partial class __GlobalContext
 	{
@@ -57,10 +59,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The width and height of a rectangle whose corners are both inside it (GetRectSize, no body stands): the
+			/// dialog manager centres a dialog in an available rectangle with it, the top left at half the spare room and
+			/// the bottom right at the top left plus the size less one, and the visual container fits its view into
+			/// its bounds by it.
+			/// </summary>
+			public VisuPoint GetRectSize(VisuRectangle rectangle, IGlobalContext GlobalContext)
+			{
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = (short) (rectangle.BottomRight.X - rectangle.TopLeft.X + 1);
+				result.Y = (short) (rectangle.BottomRight.Y - rectangle.TopLeft.Y + 1);
+				return result;
+			}
+
+			/// <summary>
 			/// Loads a polygon's vertices from the first count points as float points (old name Caf): the point
 			/// list copier's Transfer hands it its points and then sets the polygon's kind to the count itself;
-			/// the transparency transform loads its polygon with it before it moves the vertices. The vertex array starts null: it is made when it is missing or
-			/// shorter than count, and reused otherwise.
+			/// the transparency transform loads its polygon with it before it moves the vertices. The vertex array
+			/// starts null: it is made when it is missing or shorter than count, and reused otherwise.
 			/// </summary>
 			public void PointsToPolygon(short count, VisuPoint[] points, PolygonShape target, IGlobalContext GlobalContext)
 			{
