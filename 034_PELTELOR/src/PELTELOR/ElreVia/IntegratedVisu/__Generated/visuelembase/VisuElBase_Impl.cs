@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				if ((focusHandler = clientData.GlobalData.bcb as IFocusHandler) != null)
 				{
-					TryHandle = focusHandler.bbl(visuEvent, GlobalContext);
+					TryHandle = focusHandler.TryHandle(visuEvent, GlobalContext);
 				}
 			}
 			return TryHandle;
