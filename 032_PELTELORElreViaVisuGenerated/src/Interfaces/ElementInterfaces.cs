@@ -92,14 +92,17 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IEmbeddedVisualElement { }
     public interface IEventQueue { }
     /// <summary>A frame element: the visualisations it shows and the one shown for a client (in FrameVisualElement's form).</summary>
-    public interface IFrameElement
+    public interface IFrameElement : IFrameElementBase
     {
         short __getVisualizationCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IVisualisationIEC GetVisualization(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short GetVisuIndex(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    /// <summary>The frame's switch of the visualisation shown for a client (the frame managers cast a frame to it to call it).</summary>
+    public interface IFrameElementBase
+    {
         bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IFrameElementBase { }
     public interface IFrameManagerBase { }
     /// <summary>Creates an element by its IEC type name (an extension factory that __VisuElementFactory asks in turn).</summary>
     public interface IGeneratedElementObjectFactory
