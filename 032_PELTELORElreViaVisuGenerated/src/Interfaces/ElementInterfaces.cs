@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.VisuGenerated
         IVisuStructClientData GetNextClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        /// <summary>The client of the handle (ClientCursor asks for it; VisuClientManager's form).</summary>
+        /// <summary>The client of a handle (ClientCursor asks it for the client of an event's handle; VisuClientManager's form).</summary>
         IVisuStructClientData GetClientData(short clientIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     /// <summary>The client manager's listener registration and memory release (XYChartElement, TextEditorElement call them).</summary>
@@ -96,14 +96,13 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IEmbeddedVisualElement { }
     public interface IEventQueue { }
     /// <summary>A frame element: the visualisations it shows and the one shown for a client (in FrameVisualElement's form).</summary>
-    public interface IFrameElement
+    public interface IFrameElement : IFrameElementBase
     {
         short __getVisualizationCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IVisualisationIEC GetVisualization(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short GetVisuIndex(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    /// <summary>The frame element's base (FrameVisualElement): the frame manager sets the visualisation shown for a client.</summary>
+    /// <summary>The frame's switch of the visualisation shown for a client (the frame managers cast a frame to it to call it).</summary>
     public interface IFrameElementBase
     {
         bool SetVisuIndex(IVisuStructClientData clientData, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);

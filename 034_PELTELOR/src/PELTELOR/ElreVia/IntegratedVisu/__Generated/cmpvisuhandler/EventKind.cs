@@ -30,6 +30,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long akl;
         /// <summary>The edit box, file dialog and client size results that the client sends back (HandleInput's branches).</summary>
         public long ako;
+        /// <summary>
+        /// The event that brings an element its tooltip in Data (VisualElementBase.HandleEvent, TooltipController and
+        /// visuelembase.5.cs show it when Data is set; fty.cs' dialog filter drops it beside MeasureResult). No line gives
+        /// its value: this build's own, the power of two between ako and akq that its old name's place in the run gives.
+        /// </summary>
+        public long akp;
         public long akq;
         public long akr;
         /// <summary>The close of a dialog (old aks: Fcr marks the close event with it, and the inputs hand it to the element's input
@@ -44,6 +50,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long akz;
         public long ExactSizeVersion;
         /// <summary>
+        /// The typed text of a key stroke (ElementSnapshot, Image.Runtime.visu.cs: it pairs with akm/akn, the key down and up,
+        /// in either order). No line gives its value: this build's own, the power of two free between MouseMove and akl.
+        /// </summary>
+        public long KeyText;
+        /// <summary>
         /// The drag kinds (old bve, bvf, bvg): bvf a press that starts a drag (the frames treat it as MouseDown, the tables
         /// start a copy on it inside their frame), bve a move while pressed (the text field extends its selection),
         /// bvg its release (the tables end the copy). No line gives their values: this build's own, in declaration order
@@ -56,10 +67,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         /// The pointer release that a modal dialog lets through (old akp; the dialog manager, where fty.cs' same lines read akp,
         /// names it PointerUp) and the text-measure result (old awi, MeasureResult: the slider, the group box and the date/time
         /// elements finish a pending measurement on it; the dialog manager's PointerMove on fty.cs' awi line). No line gives
-        /// their values: this build's own, akp the power of two that the old names' run leaves free between ako and akq,
-        /// MeasureResult the one free between the sources (2^22) and bve.
+        /// their values: this build's own, akp is declared above
+        /// (the tooltip event, the other reading), MeasureResult the one free between the sources (2^22) and bve.
         /// </summary>
-        public long akp;
         public long MeasureResult;
         /// <summary>
         /// The controller's own event (old aog: VisuController.HandleEvent takes it and reads its Flags, aoh raising the cyclic
@@ -104,16 +114,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.aki = 8;
             this.akl = 64;
             this.ako = 512;
+            this.akp = 1024;
             this.akq = 2048;
             this.akr = 4096;
             this.DialogClosed = 8192;
             this.awh = 1048576;
             this.akz = 1;
             this.ExactSizeVersion = 2;
+            this.KeyText = 32;
             this.bve = 16777216;
             this.bvf = 33554432;
             this.bvg = 67108864;
-            this.akp = 1024;
             this.MeasureResult = 8388608;
             this.aog = 16384;
             this.aoh = 1;

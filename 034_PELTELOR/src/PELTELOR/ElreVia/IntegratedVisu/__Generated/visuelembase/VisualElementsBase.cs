@@ -403,7 +403,7 @@ public class RealPosition
     long result = 0L;
 
     // Only the low 32 bits of the packed value are kept.
-    result = (long)((long)(__globalcontext.Visuelembase.PackPoint(this.ToVisuPoint(GlobalContext), GlobalContext)) & 4294967295L);
+    result = (long)((long)(__globalcontext.Visuelembase.PackSizeToDword(this.ToVisuPoint(GlobalContext), GlobalContext)) & 4294967295L);
     return result;
     // [BODY-END]
   }
@@ -498,7 +498,7 @@ public class RealPosition
     // [BODY-BEGIN]
     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    point = __globalcontext.Visuelembase.UnpackPoint(packed, GlobalContext);
+    point = __globalcontext.Visuelembase.ext(packed, GlobalContext);
     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint unpacked = point;
 
     this.SetFromVisuPoint(unpacked, GlobalContext);
