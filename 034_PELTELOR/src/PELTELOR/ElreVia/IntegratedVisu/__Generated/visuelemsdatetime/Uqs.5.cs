@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Boolean isActive = false;
             Fx self = this;
             handled = false;
-            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.awi)
+            if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.MeasureResult)
             {
                 if (context.Visuelembase.TryGetMeasureResult((VisuEvent)inputEvent, ust, resizePoint, GlobalContext))
                 {

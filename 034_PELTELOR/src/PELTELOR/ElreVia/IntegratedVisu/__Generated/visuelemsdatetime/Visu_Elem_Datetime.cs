@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             RETVAL0 = false;
             // Events of type awi always return false. After a hit found by TryGetMeasureResult they set the unit
             // rkx and relayout. The button part also receives them when hwe.baq is set.
-            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.awi)) {
+            if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.MeasureResult)) {
                 if (_Global.Visuelembase.TryGetMeasureResult(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)), this.rkw, position, GlobalContext)) {
                     this.rkw = -1;
                     this.rky = false;
