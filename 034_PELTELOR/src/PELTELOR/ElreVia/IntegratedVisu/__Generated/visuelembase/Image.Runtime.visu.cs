@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool result = false;
-            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseMove && evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseMove)
+            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerMove && evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove)
             {
                 if (IsWithinReach(evt, GlobalContext))
                 {
@@ -109,16 +109,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 return result;
             }
-            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseDown)
+            if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerDown)
             {
                 // After a press, a move or a release counts; a second press does not.
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseUp)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerUp)
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseMove)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerMove)
             {
                 // After a move, any pointer event counts as long as it stays close.
                 if (__globalCtx.Visuelembase.IsPointerEvent(evt, GlobalContext))
@@ -127,10 +127,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     return result;
                 }
             }
-            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.MouseUp)
+            else if (this.Kind == __globalCtx.Cmpvisuhandler.EventKind.PointerUp)
             {
                 // After a release, a move or a press counts; a second release does not.
-                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.MouseDown)
+                if (evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerMove || evt.Source == __globalCtx.Cmpvisuhandler.EventKind.PointerDown)
                 {
                     result = IsWithinReach(evt, GlobalContext);
                     return result;
