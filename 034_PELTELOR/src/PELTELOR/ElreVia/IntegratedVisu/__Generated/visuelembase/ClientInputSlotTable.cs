@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
             // fjh decides whether the event carries an order value; that result becomes IsLocked,
             // so it also decides how FindSlotIndex matches this slot later.
-            bool hasOrder = context.Visuelembase.fjh(evt, orderWrapper, flagWrapper, GlobalContext);
+            bool hasOrder = context.Visuelembase.GetTouchId(evt, orderWrapper, flagWrapper, GlobalContext);
             order = orderWrapper.value;
             Slots[slotIndex].IsLocked = hasOrder;
             if (Slots[slotIndex].IsLocked)
@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             cmpvisuhandler.VisuEvent evt = visuEvent;
             ConvertedIECCode.IntWrapper orderWrapper = new ConvertedIECCode.IntWrapper(0);
             ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
-            bool found = context.Visuelembase.fjh(evt, orderWrapper, flagWrapper, GlobalContext);
+            bool found = context.Visuelembase.GetTouchId(evt, orderWrapper, flagWrapper, GlobalContext);
             order = orderWrapper.value;
             hasOrder = found;
             j = 0;

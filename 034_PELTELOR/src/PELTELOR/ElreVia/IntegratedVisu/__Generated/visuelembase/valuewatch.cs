@@ -62,7 +62,7 @@ public class ValueWatch
 		VisuEvent eventCopy = visuEvent;
 		IntWrapper rawValueWrapper = new IntWrapper(0);
 		BoolWrapper stateWrapper = new BoolWrapper(false);
-		bool found = __ctx.Visuelembase.fjh(eventCopy, rawValueWrapper, stateWrapper, GlobalContext);
+		bool found = __ctx.Visuelembase.GetTouchId(eventCopy, rawValueWrapper, stateWrapper, GlobalContext);
 		rawValue = rawValueWrapper.value;
 		state = found;
 		if ((visuEvent.Source == __ctx.Cmpvisuhandler.EventKind.MouseDown))

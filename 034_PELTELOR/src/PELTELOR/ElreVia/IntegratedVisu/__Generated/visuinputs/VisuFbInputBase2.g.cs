@@ -278,12 +278,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent firstEvent = visuEvent;
                 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper firstValue = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper firstFlag = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                bool firstFound = globals.Visuelembase.fjh(firstEvent, firstValue, firstFlag, GlobalContext);
+                bool firstFound = globals.Visuelembase.GetTouchId(firstEvent, firstValue, firstFlag, GlobalContext);
                 flagSet = firstFlag.value;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent secondEvent = visuEvent;
                 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper secondValue = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper secondFlag = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
-                bool secondFound = globals.Visuelembase.fjh(secondEvent, secondValue, secondFlag, GlobalContext);
+                bool secondFound = globals.Visuelembase.GetTouchId(secondEvent, secondValue, secondFlag, GlobalContext);
                 flagSet = secondFlag.value;
                 notFound = !secondFound;
                 flagSet |= notFound;
