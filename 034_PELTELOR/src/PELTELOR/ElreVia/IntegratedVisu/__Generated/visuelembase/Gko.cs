@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						else
 						{
-							if (!(gkq.Source == global.Cmpvisuhandler.EventKind.awi))
+							if (!(gkq.Source == global.Cmpvisuhandler.EventKind.MeasureResult))
 							{
 								paintSkipped = true;
 							}
