@@ -81,6 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandDrawText2 = 70;
         public const long CommandBcm = 71;
         public const long CommandDrawPolygonFill = 72;
+        public const long CommandDrawArc = 73;
 
         /// <summary>The current view: the transform from element to client coordinates.</summary>
         public ZoomableElement Matrix;
@@ -683,6 +684,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual bool DrawPolygonFill(PointList polygon, ClientData2 clientData, short mode, IGlobalContext GlobalContext)
         {
             return WriteCommand(clientData.PaintBuffer, CommandDrawPolygonFill, GlobalContext, polygon, mode);
+        }
+
+        /// <summary>
+        /// An arc of the ellipse in the region, from startAngle over sweepAngle degrees (GroupBoxElement's rounded
+        /// corners: starts 0/90/180/270, 90 each; LineElement's arc element), in the mode (0 or 1: LineElement's
+        /// alternate and plain mode), with the look and colours; clip and closed as in DrawPolygonEdges.
+        /// </summary>
+        public virtual bool DrawArc(ChildSlots region, short startAngle, short sweepAngle, short mode, ElementLook look, FilledColorScheme colors, bool clip, bool closed, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandDrawArc, GlobalContext, region, startAngle, sweepAngle, mode, look, colors, clip, closed);
         }
 
         private PointList MapPoints(PointList polygon, IGlobalContext GlobalContext)
