@@ -195,14 +195,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// written back into this position. When scaled, X and Y are converted to int first, so the
 		/// stored result is integral.
 		/// </summary>
-		public  virtual void Draw(ElementBase element,IGlobalContext GlobalContext){
+		public  virtual void Draw(VisualElement element,IGlobalContext GlobalContext){
 			Point2D dum = new Point2D(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dumEo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if( IsScaled )           {
 				dumEo.X = __ConversionFunctions.REAL_TO_INT ( X );
 				dumEo.Y = __ConversionFunctions.REAL_TO_INT ( Y );
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint l__Dumeo = dumEo;
-				element.ctd( (int)3 , l__Dumeo , GlobalContext);
+				element.SetInnerValue( (int)3 , l__Dumeo , GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint l__Dumeo1 = dumEo;
 				SetFromIntPoint( l__Dumeo1 ,GlobalContext);
 			}
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				dum.X = X;
 				dum.Y = Y;
 				Point2D l__Dum = dum;
-				element.cvv( (int)3 , l__Dum , GlobalContext);
+				element.ApplyTransformToPoint( (int)3 , l__Dum , GlobalContext);
 				Point2D l__Dum1 = dum;
 				SetFromFloatPoint( l__Dum1 ,GlobalContext);
 			}
@@ -383,20 +383,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		
 		/// <summary>
 		/// Same pattern as Position.Draw, but with mode 1. A scaled offset is passed through
-		/// auv/auu per axis as ints, and an unscaled one goes through cvv as floats.
+		/// ForwardIndex/ForwardCount per axis as ints, and an unscaled one goes through ApplyTransformToPoint as floats.
 		/// </summary>
-		public  virtual void Transform(ElementBase element,IGlobalContext GlobalContext){
+		public  virtual void Transform(VisualElement element,IGlobalContext GlobalContext){
 			Point2D dum = new Point2D(GlobalContext);
 			
 			if( IsScaled )            {
-				DeltaX = element.auv( __ConversionFunctions.REAL_TO_INT ( DeltaX ), GlobalContext);
-				DeltaY = element.auu( __ConversionFunctions.REAL_TO_INT ( DeltaY ), GlobalContext);
+				DeltaX = element.ForwardIndex( __ConversionFunctions.REAL_TO_INT ( DeltaX ), GlobalContext);
+				DeltaY = element.ForwardCount( __ConversionFunctions.REAL_TO_INT ( DeltaY ), GlobalContext);
 			}
 			else            {
 				dum.X = DeltaX;
 				dum.Y = DeltaY;
 				Point2D l__Dum = dum;
-				element.cvv( (int)1 , l__Dum , GlobalContext);
+				element.ApplyTransformToPoint( (int)1 , l__Dum , GlobalContext);
 				DeltaX = (float) dum.X;
 				DeltaY = (float) dum.Y;
 			}
@@ -421,21 +421,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Mode 2 counterpart of Transform, using bzj/cgf for scaled offsets. It always returns
+		/// Mode 2 counterpart of Transform, using ForwardLimit/ForwardCode for scaled offsets. It always returns
 		/// false.
 		/// </summary>
-		public  virtual bool ApplyTransform(ElementBase element,IGlobalContext GlobalContext){
+		public  virtual bool ApplyTransform(VisualElement element,IGlobalContext GlobalContext){
 			bool result = false;
 			Point2D dum = new Point2D(GlobalContext);
 			if( IsScaled )            {
-				DeltaX = element.bzj( __ConversionFunctions.REAL_TO_INT ( DeltaX ), GlobalContext);
-				DeltaY = element.cgf( __ConversionFunctions.REAL_TO_INT ( DeltaY ), GlobalContext);
+				DeltaX = element.ForwardLimit( __ConversionFunctions.REAL_TO_INT ( DeltaX ), GlobalContext);
+				DeltaY = element.ForwardCode( __ConversionFunctions.REAL_TO_INT ( DeltaY ), GlobalContext);
 			}
 			else            {
 				dum.X = DeltaX;
 				dum.Y = DeltaY;
 				Point2D l__Dum = dum;
-				element.cvv( (int)2 , l__Dum , GlobalContext);
+				element.ApplyTransformToPoint( (int)2 , l__Dum , GlobalContext);
 				DeltaX = (float) dum.X;
 				DeltaY = (float) dum.Y;
 			}
