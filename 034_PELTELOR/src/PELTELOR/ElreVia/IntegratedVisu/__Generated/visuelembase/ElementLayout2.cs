@@ -169,10 +169,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				elementSize.X = (short)(short)(elementRect.BottomRight.X - elementRect.TopLeft.X + 1);
 				elementSize.Y = (short)(short)(elementRect.BottomRight.Y - elementRect.TopLeft.Y + 1);
 				// Calculate handle height/width
-				handleExtent.X = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)(__globalContext.Visuelembase.Commands.cho * elementSize.X)));
-				handleExtent.Y = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)(__globalContext.Visuelembase.Commands.cho * elementSize.Y)));
+				handleExtent.X = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)(__globalContext.Visuelembase.Commands.Gain * elementSize.X)));
+				handleExtent.Y = (short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)(__globalContext.Visuelembase.Commands.Gain * elementSize.Y)));
 				// Substract invisible area for scroll bars with fixed handle height/width
-				if (__globalContext.Visuelembase.Commands.chq) {
+				if (__globalContext.Visuelembase.Commands.IsEnabled) {
 					visibleRect.BottomRight = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)clientSize.__getDeepCopy(GlobalContext);
 				}
 				else {
