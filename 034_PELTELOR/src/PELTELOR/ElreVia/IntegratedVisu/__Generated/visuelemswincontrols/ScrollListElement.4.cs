@@ -37,7 +37,7 @@ Cursor.FlagD=true;
 Cursor.FlagC=true;
 contentSize.X=(short)(Data.PrimaryStore.BottomRight.X-Data.PrimaryStore.TopLeft.X+1);
 contentSize.Y=(short)(Data.PrimaryStore.BottomRight.Y-Data.PrimaryStore.TopLeft.Y+1);
-clientSize=GetClientSize(GlobalContext);
+clientSize=GetContentSize(GlobalContext);
 position=Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 boundsSize.X=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].X-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+1);
 boundsSize.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+1);
@@ -412,10 +412,10 @@ state.Point.X=(short)(state.Point.X* -1);
 state.Point.Y=(short)(state.Point.Y* -1);
 state.Scale=1f;
 
-contentRect=GetContentRect(false, GlobalContext);
+contentRect=GetContentBounds(false, GlobalContext);
 delta=GetDelta(false, GlobalContext);
 frame=CreateFrameBounds(false, GlobalContext);
-size=GetClientSize(GlobalContext);
+size=GetContentSize(GlobalContext);
 // The zoom target is the client size less both edge deltas and the frame on each axis.
 size.X=(short)(size.X-delta.TopLeft.X-delta.BottomRight.X-frame.X);
 size.Y=(short)(size.Y-delta.TopLeft.Y-delta.BottomRight.Y-frame.Y);

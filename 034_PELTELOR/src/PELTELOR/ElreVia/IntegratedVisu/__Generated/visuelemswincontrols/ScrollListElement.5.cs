@@ -877,11 +877,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
           if (layer==0)
           {
-            boundtooffrect = this.ogp(true, GlobalContext);
+            boundtooffrect = this.GetContentBounds(true, GlobalContext);
           }
           else
           {
-            boundtooffrect = this.oge(true, GlobalContext);
+            boundtooffrect = this.GetInnerBounds(true, GlobalContext);
           }
 
           if (this.HasElements(GlobalContext))
