@@ -4,7 +4,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
-	public class ExtendedControlData : Lzx {
+	public class ExtendedControlData : Mad {
 		
 		public short additionalValue;
 		
