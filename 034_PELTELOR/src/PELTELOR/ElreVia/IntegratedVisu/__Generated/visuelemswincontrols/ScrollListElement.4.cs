@@ -82,7 +82,7 @@ MoveCursor(scrollX, scrollY, GlobalContext);
 // ColumnCount2 of zero throws here.
 Cursor.VisibleRows=(short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(visibleHeight-scrollY)+ColumnCount2-1)/ColumnCount2);
 // The index is one less than the count of fitting items, so it is -1 when none fit.
-SetItemIndex((short)(CountFittingItems(GetFirstItem(GlobalContext), pageSize.X, GlobalContext)-1), GlobalContext);
+SetItemIndex((short)(CountFittingItems(GetFirstVisibleColumn(GlobalContext), pageSize.X, GlobalContext)-1), GlobalContext);
 
 // When layout is abandoned, both flags are reset, so the next call can start over from the guard
 // at the top.

@@ -2443,7 +2443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 width -= LastSelectedIndex;
             }
-            cells = Columns.Children[GetFirstColumnIndex(GlobalContext)].GetChildren2(GlobalContext);
+            cells = Columns.Children[GetFirstVisibleColumn(GlobalContext)].GetChildren2(GlobalContext);
             rowBounds = (ChildSlots)cells[row].CurrentRect.__getDeepCopy(GlobalContext);
             cells = Columns.Children[GetSelectedIndex(GlobalContext)].GetChildren2(GlobalContext);
             // Example: left 100, width 300 after a 20 offset, cell right 450 gives min(450,
