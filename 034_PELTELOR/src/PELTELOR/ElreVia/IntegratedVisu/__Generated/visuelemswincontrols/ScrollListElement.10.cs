@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 		public virtual void LayoutInto (IRenderHandler handler, IGlobalContext GlobalContext) 
 		{
-			handler.HandleRender(GetContentBounds(true, GlobalContext), false, GlobalContext);
+			handler.HandleRender(GetInnerBounds(true, GlobalContext), false, GlobalContext);
 		}
 
 		public virtual long HandleClick (RenderTarget target, short slot, IGlobalContext GlobalContext) 
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				
 				// Slot 0 uses one frame source and slots 1 to 3 the other; both corners are pulled
 				// in by one so the frame stays inside the element.
-				frame = (slot ==  0 ? GetContentBounds(true, GlobalContext) : GetInnerBounds(true, GlobalContext));
+				frame = (slot ==  0 ? GetInnerBounds(true, GlobalContext) : GetContentBounds(true, GlobalContext));
 				frame.BottomRight.X = (short)(frame.BottomRight.X - 1);
 				frame.BottomRight.Y = (short)(frame.BottomRight.Y - 1);
 				

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						return handled;
 					}
 					if (!handled && (evt.Source == ctx.Cmpvisuhandler.EventKind.bvf || evt.Source == ctx.Cmpvisuhandler.EventKind.bvg)) {
-						frontRect = this.GetInnerBounds(false, GlobalContext);
+						frontRect = this.GetContentBounds(false, GlobalContext);
 						// Pointer-Status holen
 						point = ctx.Visuelembase.ext(evt.Flags, GlobalContext);
 						relativePoint = this.Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);

@@ -877,11 +877,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
           if (layer==0)
           {
-            boundtooffrect = this.GetContentBounds(true, GlobalContext);
+            boundtooffrect = this.GetInnerBounds(true, GlobalContext);
           }
           else
           {
-            boundtooffrect = this.GetInnerBounds(true, GlobalContext);
+            boundtooffrect = this.GetContentBounds(true, GlobalContext);
           }
 
           if (this.HasElements(GlobalContext))
