@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.MaxRowHeight = ((ColumnsVisualElement)obj).MaxRowHeight;
 			this.IsDisabled = ((ColumnsVisualElement)obj).IsDisabled;
 			this.EditingIndex = ((ColumnsVisualElement)obj).EditingIndex;
-			this.CellEditor = (CellEditorControl)((ColumnsVisualElement)obj).CellEditor.__getDeepCopy(GlobalContext);
+			this.CellEditor = (Nop)((ColumnsVisualElement)obj).CellEditor.__getDeepCopy(GlobalContext);
 			this.HasUnboundBindings = ((ColumnsVisualElement)obj).HasUnboundBindings;
 			this.ParentIndex = ((ColumnsVisualElement)obj).ParentIndex;
 			this.Owner5 = ((ColumnsVisualElement)obj).Owner5;
@@ -1160,7 +1160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override void InitializeElement(System.Int16 column, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, long param1, long param2, long param3, long param4, bool flag1, bool flag2, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			elements.Columns[column].Initialize(visualisation, param1, param2, param3, param4, flag1, flag2, GlobalContext);
-			elements.Columns[column].SetParentBounds(parentBounds, GlobalContext);
+			elements.Columns[column].SetSelectedTextStyle(parentBounds, GlobalContext);
 		}
 
 		/// <summary>
@@ -1234,7 +1234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 iVisibleElements = 0;
 			if (elements.ColumnCount > 0)
 			{
-				iVisibleElements = elements.Columns[0].PageIndex;
+				iVisibleElements = elements.Columns[0].MaxVisibleRows;
 			}
 			else
 			{

@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.MaxRowHeight = source.MaxRowHeight;
             this.IsDisabled = source.IsDisabled;
             this.EditingIndex = source.EditingIndex;
-            this.CellEditor = (TableCellEditor)source.CellEditor.__getDeepCopy(GlobalContext);
+            this.CellEditor = (Nop)source.CellEditor.__getDeepCopy(GlobalContext);
             this.HasUnboundBindings = source.HasUnboundBindings;
             this.ParentIndex = source.ParentIndex;
             this.Owner5 = source.Owner5;
