@@ -1160,11 +1160,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			if ((object)Limits.SecondElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
-				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Limits.SecondElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Limits.SecondElement.ComputeChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
 			if ((object)Limits.FirstElement != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
-				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Limits.FirstElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				result = __GlobalContext.Visuelembase.VisuFctAddChecksum(result, Limits.FirstElement.ComputeChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
 			if ((object)ColorAnimation != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
