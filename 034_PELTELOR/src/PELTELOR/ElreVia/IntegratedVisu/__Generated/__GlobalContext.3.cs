@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					if (ctxt.Visuelembase.ffc(elementEvent, GlobalContext))
 					{
 						__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
-						clientData.InputData.Palette.blr(returnEvent, GlobalContext);
+						clientData.InputData.Palette.ReleaseSlot(returnEvent, GlobalContext);
 					}
 					performCopy = true;
 				}

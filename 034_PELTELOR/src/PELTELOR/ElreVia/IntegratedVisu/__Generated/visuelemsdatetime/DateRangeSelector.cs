@@ -772,9 +772,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             axisPlotter.UseMilliseconds = plotModel.IsEnabled;
             timeFormatter.SetMicroseconds(plotModel.IsEnabled, GlobalContext);
             if (plotModel.IsEnabled) {
-                plotModel.PlotData.LabelIndices = globals.Visufplot.Shl.snj.snc(GlobalContext);
+                plotModel.PlotData.LabelIndices = globals.Visufplot.ChartComponents.Legend.GetPrimaryEnumerable(GlobalContext);
             } else {
-                plotModel.PlotData.LabelIndices = globals.Visufplot.Shl.sms.snc(GlobalContext);
+                plotModel.PlotData.LabelIndices = globals.Visufplot.ChartComponents.FirstTest.GetPrimaryEnumerable(GlobalContext);
             }
         }
         public override bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1649,7 +1649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             plotModel.PlotData.DefaultLimits.Padding = (float)(plotModel.PlotData.Limits.Padding / 3d);
             plotModel.PlotData.DefaultLimits.IsLogarithmic = false;
             plotModel.PlotData.Spacing = 1f;
-            plotModel.PlotData.TickIndices = globals.Visufplot.Shl.snp.snt(GlobalContext);
+            plotModel.PlotData.TickIndices = globals.Visufplot.ChartComponents.Tooltip.GetEnumerable(GlobalContext);
             plotModel.PlotData.Step = 1f;
             plotModel.PlotData.Precision = 1;
             plotModel.PlotData.IsVisible = true;
@@ -2342,7 +2342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     } else {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.MouseUp) {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent releaseEvent = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent;
-                            Data.InputData.Palette.blr(releaseEvent, GlobalContext);
+                            Data.InputData.Palette.ReleaseSlot(releaseEvent, GlobalContext);
                             if (state.ydu.ydx) {
                                 // Pages the visible span and the selection back by one span, or
                                 // less if the lower limit is closer. Example: span 100 with 40

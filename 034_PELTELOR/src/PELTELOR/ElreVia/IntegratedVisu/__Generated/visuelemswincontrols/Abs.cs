@@ -1470,9 +1470,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					if(gdc&&(gbu.X!=0||gbu.Y!=0)){
 						
 						VisuEvent 			fzj=vk;
-						ami.InputData.Palette.blr(fzj,GlobalContext);
+						ami.InputData.Palette.ReleaseSlot(fzj,GlobalContext);
 						VisuEvent 			fzk=vk;
-						ami.InputData.Timers.blr(fzk,GlobalContext);
+						ami.InputData.Timers.ReleaseSlot(fzk,GlobalContext);
 						ami.InputData.Bindings.Reset(ami.InputData,GlobalContext);
 					}
 					gdc=((bool)(false));

@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        if ((Data.InputData.Palette.TryBindElementOnly(content, GlobalContext) | Data.InputData.Palette.TryBindElementOnly(endColumn, GlobalContext)))
 	        {
 	            VisuEvent forwarded = evt;
-	            Data.InputData.Timers.blr(forwarded, GlobalContext);
+	            Data.InputData.Timers.ReleaseSlot(forwarded, GlobalContext);
 	            return result;
 	        }
 	
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                if ((IsMultiSelect && !((point.X == 0) && (point.Y == 0))))
 	                {
 	                    VisuEvent released = evt;
-	                    Data.InputData.Timers.blr(released, GlobalContext);
+	                    Data.InputData.Timers.ReleaseSlot(released, GlobalContext);
 	                    VisuInputData releasedInput = Data.InputData;
 	                    Data.InputData.Bindings.Reset(releasedInput, GlobalContext);
 	                }
