@@ -618,8 +618,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // time. For all other styles it opens on the value being edited. The
                             // status from GetSystemTime is read but not checked.
                             if (((State.Style == 7) 
-                                        | ((State.Style == __globalContext.Visuelembase.EditorStyles.SystemDate) 
-                                        | ((State.Style == 19) | (State.Style == __globalContext.Visuelembase.EditorStyles.SystemDateTime))))) {
+                                        | ((State.Style == __globalContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) 
+                                        | ((State.Style == 19) | (State.Style == __globalContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))))) {
                                 systimertc.SystemTimeDateValues tmpVar0 = currentTime;
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmpVar1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(status);
                                 __globalContext.Visuelembase.GetSystemTime(tmpVar0, tmpVar1, GlobalContext);
