@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			 __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
 			return byk_ret;
 		}
-		public virtual Boolean bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual Boolean ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Boolean bkh_ret = (bool)false;
 			__Generated.cmpvisuhandler.VisuRectangle bounds = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			bounds.BottomRight.X = (short)(Position.X + Position.Extra1);
 			bounds.BottomRight.Y = (short)(Position.Y + Position.Extra2);
 			// Reports the element bounds to bki with the fixed value 16 as the first argument.
-			bki.bjy(16, bounds, GlobalContext);
+			bki.RouteEventWithFocus(16, bounds, GlobalContext);
 			return bkh_ret;
 		}
 		/// <summary>

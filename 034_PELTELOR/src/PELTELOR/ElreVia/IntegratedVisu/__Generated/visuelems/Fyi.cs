@@ -1398,7 +1398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual Boolean bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Boolean ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
@@ -1434,7 +1434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     else
                     {
                         rect = this.gid(GlobalContext);
-                        this.fyq.fyw = bki.bjy(1, rect, GlobalContext);
+                        this.fyq.fyw = bki.RouteEventWithFocus(1, rect, GlobalContext);
                     }
 
                     if (this.fyq.fyw == -1)

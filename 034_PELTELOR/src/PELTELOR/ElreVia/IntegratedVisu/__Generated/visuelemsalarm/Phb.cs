@@ -1886,7 +1886,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
   }
 
-  public virtual bool bkh (__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual bool ApplyBounds (__Generated.visuelembase.IElementBatch bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
     __GlobalContext context = (__GlobalContext) (object) GlobalContext;
     bool handled = false;

@@ -1470,7 +1470,7 @@ sex = (int)(-1);
 /// Configures the scroll element that handles this table. On an early exit it resets hvc.ryl.ryn to
 /// -1, which marks that no scroll handle exists.
 /// </summary>
-public virtual bool bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
+public virtual bool ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch bki, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);

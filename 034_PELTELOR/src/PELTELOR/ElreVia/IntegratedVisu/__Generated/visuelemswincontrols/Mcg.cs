@@ -3115,7 +3115,7 @@ public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 		}
 		return res;
 	}
-	public override BOOL cqu(Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override BOOL cqu(IElementBatch bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL res = false;

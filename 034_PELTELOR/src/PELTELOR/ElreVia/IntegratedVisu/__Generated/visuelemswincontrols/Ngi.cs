@@ -2054,7 +2054,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    return amw;
   }
-  public override bool cqu (Id bki, IGlobalContext GlobalContext)
+  public override bool cqu (IElementBatch bki, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool cqu = false;

@@ -397,13 +397,13 @@ public virtual void zqx(Sxa tei, short vf, bool thp, IGlobalContext GlobalContex
     }
 }
 
-public virtual bool bkh(Id bki, IGlobalContext GlobalContext) {
+public virtual bool ApplyBounds(IElementBatch bki, IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     var result = false;
     int id = -1;
     if (!ctx.Visuelembase.nnu(this, GlobalContext)) {
         // A registration is requested only when nnu reports false. Otherwise szc is set to -1.
-        id = bki.bjy(16l, ywv, GlobalContext);
+        id = bki.RouteEventWithFocus(16l, ywv, GlobalContext);
     }
     szc = id;
     return result;
