@@ -1149,15 +1149,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool cte = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample tmpBrush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            tmpBrush.lg = ((long)(tw));
-            tmpBrush.alb(GlobalContext);
+            tmpBrush.BaseValue = ((long)(tw));
+            tmpBrush.Update(GlobalContext);
             if (this.cry) {
                 recTest.SecondaryColor = ((long)(this.crz));
             }
             else {
-                recTest.SecondaryColor = ((long)(tmpBrush.li));
+                recTest.SecondaryColor = ((long)(tmpBrush.ResultLow));
             }
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1)));

@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			public virtual void Initialize(IGlobalContext GlobalContext) {
 				__GlobalContext context = (__GlobalContext)GlobalContext;
 				long color = (long)0;
-				Bd shade = new Bd(GlobalContext);
+				CounterSample shade = new CounterSample(GlobalContext);
 				long firstShade = (long)0;
 				long secondShade = (long)0;
 				long colorState = (long)0;
@@ -213,12 +213,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				fillState.value = colorState;
 				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), (long)13947080, fillState, GlobalContext)&(long)4294967295;
 				colorState = fillState.value;
-				// shade.alb derives lh and li from lg. Both values must be read before shade is
+				// shade.Update derives ResultHigh and ResultLow from BaseValue. Both values must be read before shade is
 				// reused, because the frame pass further down overwrites them.
-				shade.lg = color;
-				shade.alb(GlobalContext);
-				firstShade = shade.lh;
-				secondShade = shade.li;
+				shade.BaseValue = color;
+				shade.Update(GlobalContext);
+				firstShade = shade.ResultHigh;
+				secondShade = shade.ResultLow;
 				// exo stores the fill color and both derived shades. It has to be filled here,
 				// before the frame color replaces firstShade and secondShade.
 				exo.tw = color &(long)4294967295;
@@ -254,10 +254,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// The frame color is stored first, then fed to shade again. cxd and ejh therefore
 				// hold shades of the frame color, not of the fill color.
 				ejg = color &(long)4294967295;
-				shade.lg = ejg;
-				shade.alb(GlobalContext);
-				firstShade = shade.lh;
-				secondShade = shade.li;
+				shade.BaseValue = ejg;
+				shade.Update(GlobalContext);
+				firstShade = shade.ResultHigh;
+				secondShade = shade.ResultLow;
 				cxd = secondShade &(long)4294967295;
 				ejh = firstShade &(long)4294967295;
 				// eji is taken from E.apw, the same value used for gay.qv.

@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long styleResult = 0;
             visuelembase.FontSettings defaultFont = new visuelembase.FontSettings(GlobalContext);
-            Bd shades = new Bd(GlobalContext);
+            CounterSample shades = new CounterSample(GlobalContext);
             if (this.rnm == 0)
             {
                 LongWrapper elemBackRef = new LongWrapper();
@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             // kai.tw always follows the element back colour rkn.kjg. kai.lh and kai.afj then
             // depend on iqj: 8 copies tw, 9 uses Fq(tw, 225), 10 reads the style, and any other
-            // value goes through Bd.alb. For 8 and 9, kai.afj is left untouched.
+            // value goes through CounterSample.Update. For 8 and 9, kai.afj is left untouched.
             this.kai.tw = this.rki.rkn.kjg & 4294967295;
             if (this.iqj == 8)
             {
@@ -764,10 +764,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        shades.lg = this.kai.tw & 4294967295;
-                        shades.alb(GlobalContext);
-                        this.kai.lh = shades.lh & 4294967295 ;
-                        this.kai.afj = shades.li & 4294967295 ;
+                        shades.BaseValue = this.kai.tw & 4294967295;
+                        shades.Update(GlobalContext);
+                        this.kai.lh = shades.ResultHigh & 4294967295 ;
+                        this.kai.afj = shades.ResultLow & 4294967295 ;
                     }
                 }
             }

@@ -360,7 +360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		public virtual void Initialize(System.Int16 twe, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __getter = (__GlobalContext) GlobalContext;
-			Bd bd = new Bd(GlobalContext);
+			CounterSample bd = new CounterSample(GlobalContext);
 			System.Int64 firstDerived = 0L;
 			System.Int64 secondDerived = 0L;
 			System.Int64 lookupState = 0L;
@@ -516,10 +516,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						this.ttd.PrimaryColor = (System.Int64) ((colorTtd) & (System.Int64) (4294967295L));
 						// The helper reads lg and fills lh and li during alb. lh and li are read
 						// only after the alb call.
-						bd.lg = (System.Int64) (this.ttd.PrimaryColor);
-						bd.alb(GlobalContext);
-						firstDerived = (System.Int64) (bd.lh);
-						secondDerived = (System.Int64) (bd.li);
+						bd.BaseValue = (System.Int64) (this.ttd.PrimaryColor);
+						bd.Update(GlobalContext);
+						firstDerived = (System.Int64) (bd.ResultHigh);
+						secondDerived = (System.Int64) (bd.ResultLow);
 						this.ttd.SecondaryColor = (System.Int64) ((firstDerived) & (System.Int64) (4294967295L));
 						this.tte.PrimaryColor = (System.Int64) ((this.ttd.PrimaryColor) & (System.Int64) (4294967295L));
 						this.tte.SecondaryColor = (System.Int64) ((secondDerived) & (System.Int64) (4294967295L));

@@ -580,7 +580,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings( GlobalContext );
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample( GlobalContext );
 		// With uuh == 0, colours and fonts come from the theme, with built-in defaults. Otherwise
 		// they are copied from uui. Each LongWrapper passes i from one lookup into the next.
 		if ( uuh == 0 )
@@ -655,7 +655,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		mme.tw = uqz.ure.mwi & 4294967295L;
 		// mme.lh is derived from the back colour according to kkh. For 8 it is equal, for 9 it
 		// goes through Fq with 225, and for 10 it comes from the theme. Any other value goes
-		// through Bd.alb, which also supplies afj. For 8 and 9, afj is left unchanged.
+		// through CounterSample.Update, which also supplies afj. For 8 and 9, afj is left unchanged.
 		if ( kkh == 8 )
 		{
 			mme.lh = mme.tw & 4294967295L;
@@ -680,10 +680,10 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				}
 				else
 				{
-					k.lg = mme.tw & 4294967295L;
-					k.alb( GlobalContext );
-					mme.lh = k.lh & 4294967295L;
-					mme.afj = k.li & 4294967295L;
+					k.BaseValue = mme.tw & 4294967295L;
+					k.Update( GlobalContext );
+					mme.lh = k.ResultHigh & 4294967295L;
+					mme.afj = k.ResultLow & 4294967295L;
 				}
 			}
 		}

@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// format. The highlight pair exv and gep is derived from geo by flc.
 		/// </summary>
 		public virtual void ggk(IGlobalContext GlobalContext){
-			__GlobalContext h=(__GlobalContext)GlobalContext;Bd 			flc=new Bd(GlobalContext);
+			__GlobalContext h=(__GlobalContext)GlobalContext;CounterSample 			flc=new CounterSample(GlobalContext);
 			long 			fle=((long)(0));
 			long 			flf=((long)(0));
 			dth.SecondaryColor=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
@@ -463,10 +463,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gbd.bae.ColorMaskHigh=gem&4294967295;
 			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.Constants2.ColorArgbSilver,null,GlobalContext)&4294967295;
 			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.Constants2.ColorArgbGray,null,GlobalContext)&4294967295;
-			flc.lg=geo;
-			flc.alb(GlobalContext);
-			fle=flc.lh;
-			flf=flc.li;
+			flc.BaseValue=geo;
+			flc.Update(GlobalContext);
+			fle=flc.ResultHigh;
+			flf=flc.ResultLow;
 			exv=flf&4294967295;
 			gep=fle&4294967295;
 			geq=h.Visuelembase.Constants2.ColorWhite&4294967295;

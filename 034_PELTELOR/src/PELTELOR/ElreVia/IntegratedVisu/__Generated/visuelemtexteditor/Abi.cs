@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     {
       __GlobalContext __UseContext = (__GlobalContext) GlobalContext;
       long tempxLONG = (long) 0;
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd tempstVisuHelper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bd
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample tempstVisuHelper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample
         (GlobalContext);
       long tempxColorRef = (long) 0;
       long fentempgetColor0x = (long) 0;
@@ -236,12 +236,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       this.fbk = tempxLONG6 & (long) 4294967295L;
       // The helper receives the frame colour and, after alb runs, supplies its two outputs; the
       // first goes to fbl and the second to drd.
-      tempstVisuHelper.lg = this.fbk;
-      tempstVisuHelper.alb(GlobalContext);
+      tempstVisuHelper.BaseValue = this.fbk;
+      tempstVisuHelper.Update(GlobalContext);
       long tempxLONG7 = (long) 0;
       long tempxLONG8 = (long) 0;
-      tempxLONG7 = tempstVisuHelper.lh;
-      tempxLONG8 = tempstVisuHelper.li;
+      tempxLONG7 = tempstVisuHelper.ResultHigh;
+      tempxLONG8 = tempstVisuHelper.ResultLow;
       this.drd = tempxLONG8 & (long) 4294967295L;
       this.fbl = tempxLONG7 & (long) 4294967295L;
       this.fbm = __UseContext.Visuelembase.Constants2.ColorWhite & (long) 4294967295L;
