@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	/// remembers a checksum of its state in ieg so Paint can skip redraws, and reports drag
 	/// movement to the element in iei.
 	/// </summary>
-	public class ScrollValueProvider : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hod
+	public class ScrollValueProvider : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementView
 	{
 		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 htd;
 		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iec ieb;
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Int64 ieg;
 		public System.Int32 ieh;
 		
-		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi iei;
+		public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost iei;
 
 
 
@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.ieg = ((System.Int64) 0);
 			this.ieh = ((System.Int32) (-1));
 			
-			this.iei = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi)));
+			this.iei = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost)));
 		}
 
 		#pragma warning restore
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.ief = ((System.Int32) (_ResultObject.ief));
 			this.ieg = ((System.Int64) (_ResultObject.ieg));
 			this.ieh = ((System.Int32) (_ResultObject.ieh));
-			this.iei = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi)_ResultObject.iei;
+			this.iei = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost)_ResultObject.iei;
 		}
 
 		
@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 		
 		
-		public virtual void hok(System.Int32 MinValue, System.Int32 MaxValue, IGlobalContext GlobalContext)
+		public virtual void SetRange(System.Int32 MinValue, System.Int32 MaxValue, IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 		
 		
-		public virtual void hol(System.Int32 MinValue, System.Int32 MaxValue, IGlobalContext GlobalContext)
+		public virtual void SetLimits(System.Int32 MinValue, System.Int32 MaxValue, IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		
 		
-		public virtual System.Boolean hog(System.Int32 value, IGlobalContext GlobalContext)
+		public virtual System.Boolean TryMove(System.Int32 value, IGlobalContext GlobalContext)
 		{
 			System.Boolean _ResultObject = default(System.Boolean);
 			
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 		
 		
-		public virtual System.Boolean hoh(System.Int32 value, IGlobalContext GlobalContext)
+		public virtual System.Boolean TryResize(System.Int32 value, IGlobalContext GlobalContext)
 		{
 			System.Boolean _ResultObject = default(System.Boolean);
 			
@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			System.Int32 oldX = ((System.Int32) 0);
 			System.Int32 oldY = ((System.Int32) 0);
 			
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ien scrollTarget = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ien)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ien)));
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISeekable scrollTarget = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISeekable)(default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISeekable)));
 			
 			System.Boolean notify = ((System.Boolean) false);
 
@@ -195,14 +195,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The clamped positions are read before the change so the delta sent to iei is the
 			// real movement. It stays within cms..cmu and cmt..cmv and is not the raw drag
 			// distance.
-			oldX = this.hom(GlobalContext);
-			oldY = this.hon(GlobalContext);
+			oldX = this.GetWidth(GlobalContext);
+			oldY = this.GetHeight(GlobalContext);
 			
 			// The new raw position is the old clamped position plus the drag distance, where the
 			// distance is stored start minus current pointer. With oldX 100, ied 50 and a pointer
 			// now at 30, cmw becomes 120. Moving the pointer left or up therefore scrolls forward.
-			this.hog( oldX + ( this.ieb.ied - this.htd.GlobalData.ChartMath.ForwardLimit( position.X, GlobalContext ) ), GlobalContext );
-			this.hoh( oldY + ( this.ieb.iee - this.htd.GlobalData.ChartMath.ForwardCode( position.Y, GlobalContext ) ), GlobalContext );
+			this.TryMove( oldX + ( this.ieb.ied - this.htd.GlobalData.ChartMath.ForwardLimit( position.X, GlobalContext ) ), GlobalContext );
+			this.TryResize( oldY + ( this.ieb.iee - this.htd.GlobalData.ChartMath.ForwardCode( position.Y, GlobalContext ) ), GlobalContext );
 			
 			// ieg is brought forward only if the view was in sync before this event. A redraw that
 			// was already pending stays pending, because ieq keeps seeing a difference.
@@ -217,11 +217,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			{
 				notify = true;
 				
-				// If the target is an Ien, its ieo(0) answer can stop the notification. Targets of
+				// If the target is an ISeekable, its SetTime(0) answer can stop the notification. Targets of
 				// any other type are always notified.
-				if ( (scrollTarget = ( this.iei as global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ien )) != null )
+				if ( (scrollTarget = ( this.iei as global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISeekable )) != null )
 				{
-					if ( ! scrollTarget.ieo(0, GlobalContext) )
+					if ( ! scrollTarget.SetTime(0, GlobalContext) )
 					{
 						notify = false;
 					}
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// The deltas are differences between clamped positions, so they are 0 when the
 					// position is already at a range limit. DINT_TO_INT narrows each delta to
 					// Int16 before it is sent.
-					this.iei.hoj(((System.Int16)(__ConversionFunctions.DINT_TO_INT(((System.Int32) (((System.Int32) this.hom(GlobalContext)) - ((System.Int32) oldX)))))), ((System.Int16)(__ConversionFunctions.DINT_TO_INT(((System.Int32) (((System.Int32) this.hon(GlobalContext)) - ((System.Int32) oldY)))))), GlobalContext);
+					this.iei.SetPosition(((System.Int16)(__ConversionFunctions.DINT_TO_INT(((System.Int32) (((System.Int32) this.GetWidth(GlobalContext)) - ((System.Int32) oldX)))))), ((System.Int16)(__ConversionFunctions.DINT_TO_INT(((System.Int32) (((System.Int32) this.GetHeight(GlobalContext)) - ((System.Int32) oldY)))))), GlobalContext);
 				}
 			}
 			
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
 		
 		
-		public virtual void Initialize(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi target, IGlobalContext GlobalContext)
+		public virtual void Initialize(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost target, IGlobalContext GlobalContext)
 		{
 			__GlobalContext InternalContext = ((__GlobalContext) GlobalContext);
 			
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// cmu)). If cms is greater than cmu, the result is cms. Example: cms 0, cmu 500, cmw 620
 		/// gives 500.
 		/// </summary>
-		public virtual System.Int32 hom(IGlobalContext GlobalContext)
+		public virtual System.Int32 GetWidth(IGlobalContext GlobalContext)
 		{
 			System.Int32 _ResultObject = default(System.Int32);
 			
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// <summary>
 		/// Returns the vertical position clamped the same way, computed as Max(cmt, Min(cmx, cmv)).
 		/// </summary>
-		public virtual System.Int32 hon(IGlobalContext GlobalContext)
+		public virtual System.Int32 GetHeight(IGlobalContext GlobalContext)
 		{
 			System.Int32 _ResultObject = default(System.Int32);
 			
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// the clamped positions, not the raw cmw and cmx.
 				this.htd.PaintBuffer.cmr( this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.ieb.cms), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.ieb.cmt), GlobalContext ),
 				this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.ieb.cmu), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.ieb.cmv), GlobalContext ),
-				this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.hom(GlobalContext)), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.hon(GlobalContext)), GlobalContext ), GlobalContext );
+				this.htd.GlobalData.ChartMath.ForwardIndex( __ConversionFunctions.DINT_TO_INT(this.GetWidth(GlobalContext)), GlobalContext ), this.htd.GlobalData.ChartMath.ForwardCount( __ConversionFunctions.DINT_TO_INT(this.GetHeight(GlobalContext)), GlobalContext ), GlobalContext );
 			}
 		}
 

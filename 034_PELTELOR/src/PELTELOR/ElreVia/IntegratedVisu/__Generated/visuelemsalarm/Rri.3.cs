@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-    public partial class Rri : PositionedVisualElement , IVisualElementIEC , IVisualElementIEC2 , Cqb , IElementLayoutHandler , Rvp , Ix , IClientManagerListener , Hoi , Hqh
+    public partial class Rri : PositionedVisualElement , IVisualElementIEC , IVisualElementIEC2 , Cqb , IElementLayoutHandler , Rvp , Ix , IClientManagerListener , IElementHost , Hqh
     {
         /// <summary>
         /// Scrolls so rows fit the area height m. Example: m=100, kyv.vg 0, rows of 30 from the
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// When both values are zero nothing changes. Otherwise lja and lgx take them, lrv runs,
         /// and lbt, lbu and lbv are marked as not initialised.
         /// </summary>
-        public virtual void hoj ( short baw , short bax , IGlobalContext GlobalContext )
+        public virtual void SetPosition ( short baw , short bax , IGlobalContext GlobalContext )
         {
             if ( ! ( baw == 0 ) | ! ( bax == 0 ) )
             {
@@ -658,9 +658,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 f ++;
             }
         }
-        public virtual visuelembase.Hod hoc ( IGlobalContext GlobalContext )
+        public virtual visuelembase.IElementView GetView ( IGlobalContext GlobalContext )
         {
-            visuelembase.Hod f = null;
+            visuelembase.IElementView f = null;
             f = idy;
             return f;
         }

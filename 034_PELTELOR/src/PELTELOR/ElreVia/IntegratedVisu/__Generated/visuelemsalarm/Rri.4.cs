@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-	public partial class Rri : visuelembase.PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, visuelembase.Cqb, visuelembase.IElementLayoutHandler, Rvp, visuelembase.Ix, IClientManagerListener, visuelembase.Hoi, visuelembase.Hqh
+	public partial class Rri : visuelembase.PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, visuelembase.Cqb, visuelembase.IElementLayoutHandler, Rvp, visuelembase.Ix, IClientManagerListener, visuelembase.IElementHost, visuelembase.Hqh
 	{
 		public virtual bool spq(System.Int16 slk, ShortWrapper sll, IGlobalContext GlobalContext)
 		{

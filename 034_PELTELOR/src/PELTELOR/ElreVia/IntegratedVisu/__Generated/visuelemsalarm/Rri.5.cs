@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils;
 	
 	
-	public partial class Rri: PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Rvp, Ix, IClientManagerListener, Hoi, Hqh
+	public partial class Rri: PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Rvp, Ix, IClientManagerListener, IElementHost, Hqh
 	{
 		/// <summary>
 		/// Updates the visualization element.

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
          Rvp,
          PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, 
          PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,
-         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi,
+         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementHost,
          PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hqh
     {
         public virtual void svo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -10,7 +10,7 @@ using V = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	public partial class Rri
-		: PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Rvp, Ix, IClientManagerListener, Hoi, Hqh
+		: PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Rvp, Ix, IClientManagerListener, IElementHost, Hqh
 	{
 		/// <summary>
 		/// Per-instance state of the alarm table element. __init sets every field, and __MOVE

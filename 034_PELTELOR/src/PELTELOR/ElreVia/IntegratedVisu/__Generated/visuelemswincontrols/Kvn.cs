@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
   using PELTELOR.ElreVia.VisuGenerated;
   using PELTELOR.ElreVia.ConvertedIECCode;
-  public partial class Kvn : IVisualElementIEC3, IVisualElementIEC, IVisualElementIEC2, IElementLayoutHandler, Hl, Ie, Hoi, Hqh, Cqb, IVariableOwner
+  public partial class Kvn : IVisualElementIEC3, IVisualElementIEC, IVisualElementIEC2, IElementLayoutHandler, Hl, Ie, IElementHost, Hqh, Cqb, IVariableOwner
   {
     public virtual __IecString bgi(__IecString bgj, short lfm, IGlobalContext GlobalContext)
     {
