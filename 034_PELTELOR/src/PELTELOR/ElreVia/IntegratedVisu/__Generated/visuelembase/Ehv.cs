@@ -841,7 +841,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public Int16 csh;
 		public Int16 csi;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csj;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stdmisc.Dz qo;
+		public ClientData2 qo;
 		public Enm(IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
@@ -868,7 +868,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.csh = (Int16)__copy.csh;
 			this.csi = (Int16)__copy.csi;
 			this.csj.__MOVE(__copy.csj);
-			this.qo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.stdmisc.Dz)__copy.qo;
+			this.qo = (ClientData2)__copy.qo;
 		}
 		public virtual bool arm(bool dne, bool baj, IGlobalContext GlobalContext)
 		{
@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void alb(IGlobalContext GlobalContext)
 		{
 		}
-		public virtual bool enn(Int16 csh, Int16 csi, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csj, PELTELOR.ElreVia.IntegratedVisu.__Generated.stdmisc.Dz qo, IGlobalContext GlobalContext)
+		public virtual bool enn(Int16 csh, Int16 csi, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csj, ClientData2 qo, IGlobalContext GlobalContext)
 		{
 			__GlobalContext gctx=(__GlobalContext)GlobalContext;
 			// The text is copied first, so later changes by the caller do not alter the stored or
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.csh = (Int16)csh;
 			this.csj.__MOVE(csj);
 			this.csi = (Int16)csi;
-			this.qo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.stdmisc.Dz)qo;
+			this.qo = (ClientData2)qo;
 			gctx.Visuelembase.Ge(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(12, "Logmessage: "), csj, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), gctx.Cmplog.EventFlags.FlagB, GlobalContext);
 			return (Boolean)result;
 		}
