@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         int VAR_OUTPUT = (int)0;
         int count = (int)0;
         if (View.IsDirty) {}
-        count = View.SecondaryScroll.kas(GlobalContext);
+        count = View.SecondaryScroll.GetCurrentValue(GlobalContext);
         VAR_OUTPUT = count;
         return VAR_OUTPUT;
     }
@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         int VAR_OUTPUT = (int)0;
         int position = (int)0;
         if (View.IsDirty) {}
-        position = View.PrimaryScroll.kas(GlobalContext);
+        position = View.PrimaryScroll.GetCurrentValue(GlobalContext);
         VAR_OUTPUT = position;
         return VAR_OUTPUT;
     }
@@ -773,10 +773,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     cmpvisuhandler.VisuRectangle bounds = Bounds;
                     cmpvisuhandler.VisuRectangle rect = 
                       Segments[segmentIndex].ComputeRect(
-                        View.PrimaryScroll.kaz(
+                        View.PrimaryScroll.GetClampedValue(
                           GlobalContext
                         ),
-                        View.SecondaryScroll.kaz(
+                        View.SecondaryScroll.GetClampedValue(
                           GlobalContext
                         ),
                         bounds,
@@ -785,10 +785,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     cmpvisuhandler.VisuRectangle boundsAgain = Bounds;
                     cmpvisuhandler.VisuRectangle computed = 
                       Segments[segmentIndex].ComputeRect(
-                        View.PrimaryScroll.kaz(
+                        View.PrimaryScroll.GetClampedValue(
                           GlobalContext
                         ),
-                        View.SecondaryScroll.kaz(
+                        View.SecondaryScroll.GetClampedValue(
                           GlobalContext
                         ),
                         boundsAgain,
@@ -1148,7 +1148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 point.X - 
                 drawing.ForwardIndex(
                   __Predefined.__ConversionFunctions.DINT_TO_INT(
-                    View.PrimaryScroll.kaz(
+                    View.PrimaryScroll.GetClampedValue(
                       GlobalContext
                     )
                   ),
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 point.Y - 
                 drawing.ForwardCount(
                   __Predefined.__ConversionFunctions.DINT_TO_INT(
-                    View.SecondaryScroll.kaz(
+                    View.SecondaryScroll.GetClampedValue(
                       GlobalContext
                     )
                   ),
