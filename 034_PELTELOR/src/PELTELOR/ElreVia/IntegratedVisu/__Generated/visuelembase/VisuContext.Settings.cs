@@ -22,9 +22,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public bool gxq;
         /// <summary>General.ResponsiveVisualizationSize.</summary>
         public bool gwy;
-        /// <summary>The style's horizontal and vertical text margins (-1 when the style gives none).</summary>
-        public short gnb;
-        public short gnc;
         /// <summary>
         /// While set, SetMainVisu switches no client and the element handler does not swallow a release after a
         /// view change. No line sets it: false, as it starts, unless the host sets it.
