@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					SetBusy(ClientData.IsPending, GlobalContext);
 					AttachClient(dialog_host, true, GlobalContext);
 					SetRedrawFlag(ClientData.IsPending, GlobalContext);
-					ClientData.Handler.evi(GlobalContext);
+					ClientData.Handler.Send(GlobalContext);
 					// Reference comparison. The setup for a newly shown visualisation runs only
 					// when it differs from the one recorded in ahp, which is updated right after.
 					if (!((object)Visualisation == (object)ClientData.GlobalData.RootVisu))
