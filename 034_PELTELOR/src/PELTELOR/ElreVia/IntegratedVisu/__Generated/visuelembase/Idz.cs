@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// The checksum combines the scroll state in ieb with the checksum of htd.GlobalData.ChartMath.qe,
 			// so a change in either one counts as a change. The result is masked to 32 bits so it
 			// compares equal to the stored value in ieg, which is masked the same way.
-			_ResultObject = ((System.Int64)(InternalContext.Visuelembase.VisuFctAddChecksum(this.ieb.cs(GlobalContext), this.htd.GlobalData.ChartMath.Matrix.cs(GlobalContext), GlobalContext) & 0xFFFFFFFFL));
+			_ResultObject = ((System.Int64)(InternalContext.Visuelembase.VisuFctAddChecksum(this.ieb.cs(GlobalContext), this.htd.GlobalData.ChartMath.Matrix.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL));
 			
 			return _ResultObject;
 		}
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// matches bit for bit.
 			checksum = ((System.Int64) (((System.Int64) checksum) & 0xFFFFFFFFL));
 			
-			position = InternalContext.Visuelembase.dvl(inputEvent.Flags, GlobalContext);
+			position = InternalContext.Visuelembase.ext(inputEvent.Flags, GlobalContext);
 			
 			// For this event kind only the start point is recorded, converted by bzj and cgf, and
 			// the position stays as it is. Later events measure the drag from this point. The

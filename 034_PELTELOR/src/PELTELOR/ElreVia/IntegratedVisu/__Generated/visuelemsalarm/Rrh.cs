@@ -2123,7 +2123,7 @@ return retValue;
 }
 if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == f.Cmpvisuhandler.EventKind.bvg))) {
 frame = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
-point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
+point = f.Visuelembase.ext(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
 point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
