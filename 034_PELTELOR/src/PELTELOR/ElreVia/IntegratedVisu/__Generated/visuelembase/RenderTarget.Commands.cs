@@ -233,8 +233,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return WriteCall(CommandSubmitRegion, GlobalContext, flags, sequence, rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y);
         }
 
-        /// <summary>Starts a result with the command's number; false once the buffer has overflowed.</summary>
-        private bool BeginCall(long command, IGlobalContext GlobalContext)
+        /// <summary>Starts a result with the command's number; false once the buffer has overflowed (the renderer starts its
+        /// results here too).</summary>
+        internal bool BeginCall(long command, IGlobalContext GlobalContext)
         {
             if (Overflowed)
             {

@@ -905,12 +905,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>Starts a result with the command's number; false when there is no buffer or it has overflowed.</summary>
         private static bool BeginCommand(RenderTarget target, long command, IGlobalContext GlobalContext)
         {
-            if (target == null || target.Overflowed)
-            {
-                return false;
-            }
-            target.WriteDWordAligned(command, GlobalContext);
-            return true;
+            return target != null && target.BeginCall(command, GlobalContext);
         }
 
         /// <summary>The characters before the first zero (IEC strings are zero-terminated in their buffers).</summary>
