@@ -20,8 +20,21 @@ namespace ElreVia.Tests.Security
     /// <summary>The security manager's TLS certificate validator (090), reached by the online layer's TLS connection.</summary>
     public class TlsValidatorTests
     {
-        /// <summary>A self-signed controller certificate with its key, made with openssl; days &lt; 0: expired.</summary>
+        /// <summary>
+        /// A self-signed controller certificate with its key, made with openssl; days &lt; 0: expired.
+        /// Mono's PKCS#12 export loses some RSA keys (those with a leading zero byte in a private
+        /// part, about one in fifteen): a new key is made until Mono keeps it (README.md).
+        /// </summary>
         internal static X509Certificate2 MakeCertificate(string stName, int nDays, string stKeyUsage = null)
+        {
+            X509Certificate2 certificate;
+            do
+                certificate = MakeCertificateOnce(stName, nDays, stKeyUsage);
+            while (!new X509Certificate2(certificate.Export(X509ContentType.Pfx, "pw"), "pw").HasPrivateKey);
+            return certificate;
+        }
+
+        private static X509Certificate2 MakeCertificateOnce(string stName, int nDays, string stKeyUsage)
         {
             string dir = StandAlone.Tool.TempFolder();
             Func<string, string> f = s => Path.Combine(dir, s);
