@@ -1010,7 +1010,7 @@ namespace visuelemswincontrols {
       return _Result;
     }
     
-    public override void UpdateState(IGlobalContext GlobalContext) {
+    public virtual void UpdateState(IGlobalContext GlobalContext) {
     }
     
     /// <summary>
@@ -1045,7 +1045,7 @@ namespace visuelemswincontrols {
     /// <summary>
     /// Always reports input as enabled.
     /// </summary>
-    public override bool IsInputEnabled(IGlobalContext GlobalContext) {
+    public virtual bool IsInputEnabled(IGlobalContext GlobalContext) {
       bool _Result = false;
       bool _TmpComp1981 = false;
       _TmpComp1981 = true;
@@ -1067,20 +1067,20 @@ namespace visuelemswincontrols {
     /// <summary>
     /// Prepares the client's chart math on its paint buffer and always returns false.
     /// </summary>
-    public override bool PreparePaint(IGlobalContext GlobalContext) {
+    public virtual bool PreparePaint(IGlobalContext GlobalContext) {
       bool _Result = false;
       Data.GlobalData.ChartMath.Prepare(Data, Data.PaintBuffer, GlobalContext);
       return _Result;
     }
     
-    public override void Refresh(bool bSpecial, IGlobalContext GlobalContext) {
+    public virtual void Refresh(bool bSpecial, IGlobalContext GlobalContext) {
     }
     
     /// <summary>
     /// Prepares the client before the base state update, and then writes the current motion
     /// position back to the value variable.
     /// </summary>
-    public override void UpdateValues(IGlobalContext GlobalContext) {
+    public virtual void UpdateValues(IGlobalContext GlobalContext) {
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
       _GlobalContext.Visuelembase.PrepareClient(Data, GlobalContext);
       base.UpdateState(GlobalContext);
@@ -1093,13 +1093,13 @@ namespace visuelemswincontrols {
       }
     }
     
-    public override void Commit(IGlobalContext GlobalContext) {
+    public virtual void Commit(IGlobalContext GlobalContext) {
     }
     
     /// <summary>
     /// Always returns 0.
     /// </summary>
-    public override short GetPaintState(IGlobalContext GlobalContext) {
+    public virtual short GetPaintState(IGlobalContext GlobalContext) {
       short _Result = 0;
       _Result = 0;
       return _Result;
@@ -1109,7 +1109,7 @@ namespace visuelemswincontrols {
     /// Paints through the base element and passes on only the low 32 bits of its result. For
     /// example, a base result of -1 comes back as 4294967295, and 0x1_0000_0005 comes back as 5.
     /// </summary>
-    public override long Paint(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState parentState, long offsetX, long offsetY, short[] clip, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC parent, short layer, short options, short flags, IGlobalContext GlobalContext) {
+    public virtual long Paint(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState parentState, long offsetX, long offsetY, short[] clip, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC parent, short layer, short options, short flags, IGlobalContext GlobalContext) {
       __GlobalContext _GlobalContext = (__GlobalContext) GlobalContext;
       long _Result = 0;
       // The layer goes onto the element's own Data, not the client argument, and it is set

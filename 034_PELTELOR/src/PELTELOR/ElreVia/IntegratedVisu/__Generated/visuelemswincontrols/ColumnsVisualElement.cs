@@ -945,7 +945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 			char[] retVal = null;
-			retVal = k.Visuelembase.ResolveTooltip(ClickBinding, Binding.Hint, GlobalContext);
+			retVal = k.Visuelembase.Bm(ClickBinding, Binding.Hint, GlobalContext);
 			if (errorCode != 0)
 			{
 				retVal = k.Visuelembase.Visu_FctGetErrorTextConverted(errorCode, GlobalContext);
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 			long val = 0;
 			long dwDefaultColor = 4293454056;
-			val = k.Visuelembase.ColorHandling.ColorService.GetColor(k.Visuelembase.GlobalStrings.DefaultBackgroundColor.GetString(), dwDefaultColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, GlobalContext) & 0xFFFFFFFF;
+			val = k.Visuelembase.Commands.Style.GetColor(k.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), dwDefaultColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, GlobalContext) & 0xFFFFFFFF;
 			return val;
 		}
 
@@ -1316,7 +1316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 iMul = 0;
 			// Starts as NotHandled so that an ordinary highlight move inside the visible rows
 			// reaches the redraw block below.
-			long visuKeyHandlerResult = k.Visuelembase.Constants.NotHandled;
+			long visuKeyHandlerResult = k.Visuelembase.Constants.LevelZero;
 			System.Int16 iItemToHighlight = 0;
 			VisuRectangle rcItem = new VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots fl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
@@ -1331,24 +1331,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					rcItem = (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext);
 					k.Visuelembase.SetRectangleCorners(rcItem.TopLeft, rcItem.BottomRight, fl, GlobalContext);
 					ChildSlots kl = (ChildSlots)fl;
-					clientData.GlobalData.Renderer.InvalidateRect(kl, GlobalContext);
+					clientData.GlobalData.ChartMath.EnumerateElements(kl, GlobalContext);
 					state.TempStore = k.Visuelembase.RegionToRect((ChildSlots)fl, GlobalContext);
 				}
 				// With forceUpdate the key is not evaluated at all; the given highlightIndex is
 				// only redrawn by the block below.
 				if (!forceUpdate)
 				{
-					if (k.Visuelembase.CheckKeyState(state, previousState, posX, posY, depth, GlobalContext))
+					if (k.Visuelembase.StatesEqual(state, previousState, posX, posY, depth, GlobalContext))
 					{
 						// Item count of column 0, used as the bottom limit. With a scroll top of 3
 						// and 7 items, the highlight stops at row 4 (3 + 4 = 7).
 						iMul = GetItemSpacing(0, GlobalContext);
-						if (eventCode == k.Visuelembase.Constants.VkUp | eventCode == k.Visuelembase.Constants.VkLeft)
+						if (eventCode == k.Visuelembase.Constants.StatusSix | eventCode == k.Visuelembase.Constants.StatusFive)
 						{
 							//VK_UP, VK_LEFT
 							if (iItemToHighlight == 0 & GetFirstVisibleRow(GlobalContext) == 0)
 							{
-								if (eventCode == k.Visuelembase.Constants.VkUp)
+								if (eventCode == k.Visuelembase.Constants.StatusSix)
 								{
 									visuKeyHandlerResult = k.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 								}
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// makes the caller handle the key again against the new scroll
 									// position.
 									SetItemHeight((System.Int16)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
-									visuKeyHandlerResult = k.Visuelembase.Constants.Repeat & 0xFFFFFFFF;
+									visuKeyHandlerResult = k.Visuelembase.Constants.LevelFive & 0xFFFFFFFF;
 									// repities key handling
 								}
 								else
@@ -1375,14 +1375,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						else
 						{
-							if (eventCode == k.Visuelembase.Constants.VkDown || eventCode == k.Visuelembase.Constants.VkRight)
+							if (eventCode == k.Visuelembase.Constants.StatusEight || eventCode == k.Visuelembase.Constants.StatusSeven)
 							{
 								//VK_DOWN, VK_RIGHT
 								if (GetFirstVisibleRow(GlobalContext) + iItemToHighlight == iMul)
 								{
 									// As with VkUp, only VkDown is consumed at the bottom; VkRight
 									// falls through to the redraw.
-									if (eventCode == k.Visuelembase.Constants.VkDown)
+									if (eventCode == k.Visuelembase.Constants.StatusEight)
 									{
 										visuKeyHandlerResult = k.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 									}
@@ -1396,7 +1396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										// 1), so the list scrolls instead of moving the highlight
 										// off the visible area.
 										SetItemHeight((System.Int16)(GetFirstVisibleRow(GlobalContext) + 1), GlobalContext);
-										visuKeyHandlerResult = k.Visuelembase.Constants.Repeat & 0xFFFFFFFF;
+										visuKeyHandlerResult = k.Visuelembase.Constants.LevelFive & 0xFFFFFFFF;
 										// repities key handling
 									}
 									else
@@ -1420,11 +1420,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			// Redraws for a plain move, for a scroll step (Repeat) and for a forced update. A key
 			// consumed at the top or bottom skips the redraw.
-			if ((visuKeyHandlerResult == k.Visuelembase.Constants.NotHandled) || (visuKeyHandlerResult == k.Visuelembase.Constants.Repeat) || forceUpdate)
+			if ((visuKeyHandlerResult == k.Visuelembase.Constants.LevelZero) || (visuKeyHandlerResult == k.Visuelembase.Constants.LevelFive) || forceUpdate)
 			{
 				// The highlight is cleared over the whole element area before the new row is
 				// drawn, so no stale highlight remains after a scroll.
-				k.Visuelembase.ClearHighlight(Data, previousState, (VisuRectangle)this.GetSurroundingRect(GlobalContext), posX, posY, depth, GlobalContext);
+				k.Visuelembase.SetFocusedItem(Data, previousState, (VisuRectangle)this.GetSurroundingRect(GlobalContext), posX, posY, depth, GlobalContext);
 				iPos = GetItemPosition(0, iItemToHighlight, GlobalContext);
 				// The new row is reported through selectedIndex before the element lookup, so the
 				// caller gets it even when no element exists at that row.
@@ -1433,7 +1433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (pVisualElementIEC != k.Visuelembase.Constants2.NullObject)
 				{
 
-					k.Visuelembase.DrawHighlight(Data, previousState, (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext), iPos, iPos, (System.Int16)(depth + 1), this, GlobalContext);
+					k.Visuelembase.SetFocusedElement(Data, previousState, (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext), iPos, iPos, (System.Int16)(depth + 1), this, GlobalContext);
 				}
 				else
 				{

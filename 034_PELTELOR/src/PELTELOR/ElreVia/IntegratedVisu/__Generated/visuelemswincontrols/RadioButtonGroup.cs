@@ -764,7 +764,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                 // which is kept in the same unsigned range.
                 checksum = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
                 
-                clientState = Data.Info.Slots[(int)clientIndex];
+                clientState = Data.Info.Items[(int)clientIndex];
                 if (checksum != clientState.Flags)
                 {
                     // A drawn element handle (for example a selection handle) enlarges the repaint
@@ -988,7 +988,7 @@ public override bool PaintContent(long flags, PELTELOR.ElreVia.ConvertedIECCode.
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer layer;
  layer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
  long textFlags;
- textFlags = g.Visuelembase.Constants.DefaultDrawFlags;
+ textFlags = g.Visuelembase.Constants2.NoneLong;
  long textRange;
  textRange = 0;
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint itemRect;
@@ -1071,11 +1071,11 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
    ToBoundingBox(itemRect, region, GlobalContext);
    // The image flag is added every pass. OR-ing it in again leaves textFlags unchanged after the
    // first item.
-   textFlags = (textFlags | g.Visuelembase.Constants.ImageDrawFlag) & 0xFFFFFFFF;
+   textFlags = (textFlags | g.Visuelembase.Constants2.Mask8192) & 0xFFFFFFFF;
    textRange = 4286578943L;
-   painter.DrawTextWithRange(g.Visuelembase.Config.EmptyText, StyleKey, region, textFlags, layer, 0, textRange, true, Data, target, GlobalContext);
+   painter.DrawTextWithRange(g.Visuelembase.Commands.ResultString, StyleKey, region, textFlags, layer, 0, textRange, true, Data, target, GlobalContext);
 
-   if (g.Visuelembase.TextLength(Children.mas.jci[(int)ItemIndex].GetText(GlobalContext), GlobalContext) > 0)
+   if (g.Visuelembase.GetStringLength(Children.mas.jci[(int)ItemIndex].GetText(GlobalContext), GlobalContext) > 0)
    {
     // The label starts at least 5 pixels after the image. With left alignment a larger configured
     // horizontal margin is used as the indent instead, and it is then not applied a second time as
@@ -1727,11 +1727,11 @@ public override short GetElementStatus(PELTELOR.ElreVia.IntegratedVisu.__Generat
  short GenReturn;
  GenReturn = 0;
 
-GenReturn = g.Visuelembase.StatusCodes.NotHandled;
-if (g.Visuelembase.StatusCodes.FocusState == info.RequestedInfo)
+GenReturn = g.Visuelembase.InfoCodeSet.AccessNone;
+if (g.Visuelembase.InfoCodeSet.ToggleState == info.RequestedInfo)
 {
  info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xFFFFFFFF;
- GenReturn = g.Visuelembase.StatusCodes.Ok;
+ GenReturn = g.Visuelembase.InfoCodeSet.AccessRead;
  return GenReturn;
 }
 
@@ -1840,7 +1840,7 @@ if (!Toggle.IsEnabled & !Toggle.IsFocused & InputElement != g.Visuelembase.Const
 {
  if (inputHandler != g.Visuelembase.Constants2.NullObject & LastIndex >= 0)
  {
-  GenReturn = !(inputHandler.GetElementInfo(Data, this, LastIndex, GlobalContext) == g.Visuelembase.InputInfo.Disabled);
+  GenReturn = !(inputHandler.GetElementInfo(Data, this, LastIndex, GlobalContext) == g.Visuinputs.Fg.ali);
  }
  else
  {

@@ -3,12 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     using System;
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.IntegratedVisu;
-    using __Externals = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Externals;
-    using __External_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visu;
-    using __External_1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.haputvisutypes;
     using __External_2 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
     using __External_3 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
-    using __External_4 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemscommontypes;
     using __External_5 = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
 
   public class SyncChallengeBuf
