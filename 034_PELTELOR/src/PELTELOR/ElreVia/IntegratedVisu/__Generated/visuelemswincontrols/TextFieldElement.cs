@@ -1343,7 +1343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 else
                 {
-                    painter.DrawTextAligned(textRect, textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.IsPaused, tlSpecial, true, this.Data, paintBuffer, true, GlobalContext);
+                    painter.DrawTextAligned(textRect, textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.IsPaused, (int)tlSpecial, true, this.Data, paintBuffer, true, GlobalContext);
                 }
                 if (intersectpart)
                 {
