@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.SetText(format, GlobalContext);
             __Generated.systimertc.SystemTimeDateValues __0str1temp = values;
             global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0out1temp = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(__ret);
-            __context.Visuelembase.jll(__0str1temp, __0out1temp, GlobalContext);
+            __context.Visuelembase.GetSystemTime(__0str1temp, __0out1temp, GlobalContext);
             __ret = __0out1temp.value;
             __Generated.visuelembase.SysTimeDate __0con2temp = this.Time;
             __Generated.systimertc.SystemTimeDateValues __0str2temp = values;

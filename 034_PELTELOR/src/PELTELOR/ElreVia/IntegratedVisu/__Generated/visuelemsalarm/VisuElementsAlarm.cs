@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return result;
 		}
 	} 
-	public class Tnw : Tnx {
+	public class Tnw : ClientBoundElement {
 		public PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable rqi;
 		public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC ea;
 		public bool rqn;
@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public string rqr;
 		public Tnw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
-			arm(false, false, GlobalContext);
+			ResetState(false, false, GlobalContext);
 		}
 
 		public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -195,12 +195,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		}
 
 		/// <summary>
-		/// Only ami among the base fields is copied here, and base.__MOVE is not called, so the
+		/// Only Client among the base fields is copied here, and base.__MOVE is not called, so the
 		/// rest of the base state of a copy stays as its constructor left it.
 		/// </summary>
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Tnw source = (Tnw) obj;
-			ami = source.ami;
+			Client = source.Client;
 			rqi = source.rqi;
 			ea = source.ea;
 			rqn = source.rqn;
@@ -208,13 +208,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			rqr = source.rqr;
 		}
 
-		public override bool arm(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__init(GlobalContext);
 			bool result = false;
 			return result;
 		}
 
-		public override void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override void NotifyUpdate(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
 		public virtual void fh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			}
 		}
 
-		public override bool rps(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override bool ReadBool(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			bool result = false;
 			double value = 0.0D;
 			fh(GlobalContext);
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			return result;
 		}
 
-		public override void rpz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public override void ResetValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fh(GlobalContext);
 			if (rqn && rqi.IsGood(GlobalContext)) {
 				// Zero is only written while the variable reports good; otherwise the call does

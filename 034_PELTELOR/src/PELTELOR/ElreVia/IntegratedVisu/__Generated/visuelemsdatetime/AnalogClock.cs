@@ -1167,9 +1167,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The width value is three quarters of the length, cut to a whole number by the int
             // cast. Example: length 30 gives 22.
             handWidth = __ConversionFunctions.DINT_TO_INT(((int)((handLength * 0.75))));
-            // The angle is converted by Cc before the call. The pivot squares, centre colours, the
+            // The angle is converted to radians before the call. The pivot squares, centre colours, the
             // style value and the scale factor all go to the shared hand painter.
-            __globalcontext.Visuelembase.Commands.Drawer.DrawByMode(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
+            __globalcontext.Visuelembase.Commands.Drawer.DrawByMode(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.DegreesToRadians(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
             return msg;
         }
         

@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
   __GlobalContext gctx_0 = (__GlobalContext)GlobalContext;
   DisplayState = (new DisplayStateData( GlobalContext));
   ClientDataId = ((int)(-1));
-  PaintStyle = (new PaintStyleData( GlobalContext));
+  PaintStyle = (new visuelemtrace.Qtk( GlobalContext));
   LabelTexts = (new LabelTextProvider( GlobalContext));
   SelectorConfig = (new SelectorConfigData( GlobalContext));
   ValueSelection = (new ValueSelectionData( GlobalContext));
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		#region Fields
 		public DisplayStateData DisplayState; // struct
 		public int ClientDataId;
-		public PaintStyleData PaintStyle; // struct
+		public visuelemtrace.Qtk PaintStyle; // struct
 		public LabelTextProvider LabelTexts; // struct
 		public SelectorConfigData SelectorConfig; // struct
 		public ValueSelectionData ValueSelection; // struct
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.Toggle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)typecastTemp.Toggle.__getDeepCopy(GlobalContext);
 			this.DisplayState = typecastTemp.DisplayState;
 			this.ClientDataId = typecastTemp.ClientDataId;
-			this.PaintStyle = (PaintStyleData)typecastTemp.PaintStyle.__getDeepCopy(GlobalContext);
+			this.PaintStyle = (visuelemtrace.Qtk)typecastTemp.PaintStyle.__getDeepCopy(GlobalContext);
 			this.LabelTexts = (LabelTextProvider)typecastTemp.LabelTexts.__getDeepCopy(GlobalContext);
 			this.SelectorConfig = (SelectorConfigData)typecastTemp.SelectorConfig.__getDeepCopy(GlobalContext);
 			this.ValueSelection = (ValueSelectionData)typecastTemp.ValueSelection.__getDeepCopy(GlobalContext);
@@ -619,25 +619,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (!(idx < ((short)0)))
 				{
 					vit = GetItemRect(idx, GlobalContext);
-					DrawRegion(vit, PaintStyle.yhw(GlobalContext), GlobalContext);
+					DrawRegion(vit, PaintStyle.qtl(GlobalContext), GlobalContext);
 				}
 				idx = FindItemIndex(DisplayState.ovu.yqa.yqc, GlobalContext);
 				if (!(idx < ((short)0)))
 				{
 					vit = GetItemRect(idx, GlobalContext);
-					DrawRegion(vit, PaintStyle.yhw(GlobalContext), GlobalContext);
+					DrawRegion(vit, PaintStyle.qtl(GlobalContext), GlobalContext);
 				}
 			}
 			// The "none" field is repainted only if it exists and its flag has flipped.
 			if (SelectionList.yrq && !(DisplayState.ovl.yqa.ovq == DisplayState.ovu.yqa.ovq))
 			{
 				vit = GetItemRect(SelectionList.yro.yru, GlobalContext);
-				DrawRegion(vit, PaintStyle.yhw(GlobalContext), GlobalContext);
+				DrawRegion(vit, PaintStyle.qtl(GlobalContext), GlobalContext);
 			}
 			// A changed label width moves every item, so the whole element is redrawn.
 			if (!(DisplayState.ovl.ypz == DisplayState.ovu.ypz))
 			{
-				DrawRegion(ElementBounds, PaintStyle.tqi(GlobalContext), GlobalContext);
+				DrawRegion(ElementBounds, PaintStyle.qlc(GlobalContext), GlobalContext);
 			}
 			// The snapshots must be taken after the comparisons above. Copying them earlier would
 			// hide every change and nothing would be repainted.
@@ -1380,7 +1380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The background configuration is set up here only when Sink equals E.yd.
 			if ((object)Sink == gctx_0.Visuelembase.Constants2.NullObject)
 			{
-				SetConfig((bool)IsActive, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)gctx_0.Visuelembase.umg(PaintStyle.tqh(GlobalContext), GlobalContext), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)gctx_0.Visuelembase.umh(PaintStyle.tqi(GlobalContext), GlobalContext), GlobalContext);
+				SetConfig((bool)IsActive, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LongRange)gctx_0.Visuelembase.umg(PaintStyle.qlb(GlobalContext), GlobalContext), (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.LayoutRecord)gctx_0.Visuelembase.umh(PaintStyle.qlc(GlobalContext), GlobalContext), GlobalContext);
 			}
 			ElementKind = gctx_0.Visuelembase.GetVisuMode(GlobalContext);
 			// {Set up the colors depending on the rendering mode}

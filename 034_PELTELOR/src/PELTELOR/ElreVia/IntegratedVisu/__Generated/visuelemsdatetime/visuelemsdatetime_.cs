@@ -649,14 +649,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         monthValue = monthRef.value;
                     }
                 }
-                // When the element is inactive and has a date style, the day of week is worked out
-                // from timeValues. Durations of style 7 or dxw have no day of week.
+                // When the element is inactive and has a date style, timeValues is read from the
+                // system clock. Durations of style 7 or dxw keep their value.
                 if (((!(this.IsActive(GlobalContext)) 
                             && (this.State.Style != 7)) 
                             && (this.State.Style != ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo))) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues values = timeValues;
                     ShortWrapper dayRef = new ShortWrapper(dayOfWeek);
-                    ctx.Visuelembase.jll(values, dayRef, GlobalContext);
+                    ctx.Visuelembase.GetSystemTime(values, dayRef, GlobalContext);
                     dayOfWeek = dayRef.value;
                 }
                 this.State.TimerState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)(timeValues.__getDeepCopy(GlobalContext)));
@@ -760,7 +760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 && (this.State.Style != ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo))) {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues values = timeValues;
                         ShortWrapper dayRef = new ShortWrapper(dayOfWeek);
-                        ctx.Visuelembase.jll(values, dayRef, GlobalContext);
+                        ctx.Visuelembase.GetSystemTime(values, dayRef, GlobalContext);
                         dayOfWeek = dayRef.value;
                         valueChanged = true;
                     }
