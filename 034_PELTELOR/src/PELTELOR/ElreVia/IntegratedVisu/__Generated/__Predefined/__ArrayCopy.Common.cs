@@ -41,6 +41,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 		}
 
 		/// <summary>
+		/// The alarm manager's column descriptions (alarmmanager.Akm), copied entry by entry as deep copies, as the
+		/// other record arrays are; Anh.__MOVE (aalarmmanager.cs) copies its jnf with it.
+		/// </summary>
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			for (int i = 0; i < source.Length; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.Akm) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		/// <summary>
 		/// Value-type elements, so plain assignment already gives target an independent copy.
 		/// </summary>
 		public static void __MOVE(short[] source, short[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

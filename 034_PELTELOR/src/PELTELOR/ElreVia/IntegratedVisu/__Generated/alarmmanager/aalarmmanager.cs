@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
         public Anf(IGlobalContext GlobalContext) { __GlobalContext g = (__GlobalContext)GlobalContext; arm(false, false, GlobalContext); }
         public virtual void __init (IGlobalContext GlobalContext)
         {
-            __GlobalContext g = (__GlobalContext)GlobalContext; jnf = __ArrayCopy.__CREATE_32(new[]{6}, GlobalContext); this.jnf[0] = new Akm(GlobalContext);this.jnf[1] = new Akm(GlobalContext);this.jnf[2] = new Akm(GlobalContext);this.jnf[3] = new Akm(GlobalContext);this.jnf[4] = new Akm(GlobalContext);this.jnf[5] = new Akm(GlobalContext); jng = -1; jnh = (short)(0); jfg = new __IecString(jnn); jov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jox = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); joy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); joz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpb = (short)(6); jnn = (sbyte)(50); jjv = (sbyte)(3);
+            __GlobalContext g = (__GlobalContext)GlobalContext; jnf = new Akm[6]; this.jnf[0] = new Akm(GlobalContext);this.jnf[1] = new Akm(GlobalContext);this.jnf[2] = new Akm(GlobalContext);this.jnf[3] = new Akm(GlobalContext);this.jnf[4] = new Akm(GlobalContext);this.jnf[5] = new Akm(GlobalContext); jng = -1; jnh = (short)(0); jfg = new __IecString(jnn); jov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jox = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); joy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); joz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpb = (short)(6); jnn = (sbyte)(50); jjv = (sbyte)(3);
         }
 
         public virtual bool arm (bool biy, bool baj, IGlobalContext GlobalContext)
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			// __MOVE. jpf later reads literal characters from jfg at the specifier positions.
 			ihq = ihq.__getDeepCopy();
             __GlobalContext g = (__GlobalContext)GlobalContext;
-			Amz[] specs = __ArrayCopy.__CREATE_33(new[]{6}, GlobalContext);
+			Amz[] specs = new Amz[6];
 			specs[0] = new Amz(GlobalContext);specs[1] = new Amz(GlobalContext);specs[2] = new Amz(GlobalContext);specs[3] = new Amz(GlobalContext);specs[4] = new Amz(GlobalContext);specs[5] = new Amz(GlobalContext);
 			short column = (short)(0);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString formatString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, 16, GlobalContext);
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
         {
             // There are two column descriptions. jsb and jsc are the indices of the first and
             // second column, and jfc checks against them.
-            __GlobalContext g = (__GlobalContext)GlobalContext; jnf = __ArrayCopy.__CREATE_32(new[]{2}, GlobalContext); this.jnf[0] = new Akm(GlobalContext);this.jnf[1] = new Akm(GlobalContext); jsb = (short)(0); jsc = (short)(1);
+            __GlobalContext g = (__GlobalContext)GlobalContext; jnf = new Akm[2]; this.jnf[0] = new Akm(GlobalContext);this.jnf[1] = new Akm(GlobalContext); jsb = (short)(0); jsc = (short)(1);
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
