@@ -55,6 +55,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 			}
 
+			/// <summary>
+			/// The shape's rectangle into xy (old name Cbg, no body stands; DateTimeElement6.5.cs calls it with these
+			/// parameter names): the top left at X/Y, the bottom right at X + Extra1, Y + Extra2, as the elements build
+			/// their update rectangles from Position. The date pickers (DateTimeElement6.5.cs, VisuElems.DateTime.2.cs)
+			/// size their popup from the element's width so taken.
+			/// </summary>
+			public void Cbg(ShapePoint anl, VisuRectangle xy, IGlobalContext GlobalContext)
+			{
+				xy.TopLeft.X = anl.X;
+				xy.TopLeft.Y = anl.Y;
+				xy.BottomRight.X = (short) (anl.X + anl.Extra1);
+				xy.BottomRight.Y = (short) (anl.Y + anl.Extra2);
+			}
+
 			/// <summary>The smallest rectangle that holds every corner of the region (old name Cg).</summary>
 			public VisuRectangle RegionToRect(ChildSlots region, IGlobalContext GlobalContext)
 			{

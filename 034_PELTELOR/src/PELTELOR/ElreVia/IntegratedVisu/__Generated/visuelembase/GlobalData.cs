@@ -31,6 +31,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public ITimeNotifier bcb;
         public short exd;
         public short exe;
+        /// <summary>
+        /// The flag that the date/time picker hands its mouse hit test as activateOnly (a press then only activates the
+        /// element, visuelemsdatetime_.cs); no line gives it a value, so it stays false.
+        /// </summary>
+        public bool eyl;
         public bool eyq;
         /// <summary>
         /// The count of changes of what the client shows (raised on a new view, a frame's screen switch, a dialog opened or
@@ -74,6 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bcb = null;
             exd = 0;
             exe = 0;
+            eyl = false;
             eyq = false;
             fig = 0;
             fih = 0;
@@ -115,6 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bcb = source.bcb;
             exd = source.exd;
             exe = source.exe;
+            eyl = source.eyl;
             eyq = source.eyq;
             fig = source.fig;
             fih = source.fih;
