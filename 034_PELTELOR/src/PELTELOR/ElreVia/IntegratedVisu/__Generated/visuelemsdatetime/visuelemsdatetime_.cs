@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     fieldIndex = ((short)((fieldIndex + 1)));
                 }
                 // The data source is switched only after a successful compile.
-                this.DataSource.SetDataSource(ctx.Visuelembase.EventFlags.iss, GlobalContext);
+                this.DataSource.SetDataSource(ctx.Visuelembase.EventFlags.ResourceTable, GlobalContext);
             }
             if (this.Style.Dropdown.IsVisible) {
                 this.Column = ((short)((this.Column + 1)));
