@@ -148,9 +148,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 if (((object)element.GetClientData(GlobalContext) == context.Visuelembase.Constants2.NullObject)) {
                     return result;
                 }
-                // The as cast yields null for elements that do not implement ILayoutHandler;
+                // The as cast yields null for elements that do not implement IElementLayoutHandler;
                 // handler.value is then set to null and false is returned.
-                handler.value = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)((element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler));
+                handler.value = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler)((element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler));
                 result = !(handler.value == null);
                 return result;
             }
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 long result=default(long);
                 short count=default(short);
                 PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements=null;
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler=null;
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler handler=null;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState);
                 
                 // Nothing is done while adm reports abf.
@@ -182,10 +182,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 & (index.PrimarySlots[0] < count))) {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper wrapper=new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
                         bool found=context.Visuelembase.TryGetElement(elements[((int)index.PrimarySlots[0])], wrapper, GlobalContext);
-                        handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
+                        handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {
-                            handler.ApplyLayout(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
+                            handler.ProcessText(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
                         }
                     }
                 }

@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.ZoomableElement savedData = new __Generated.visuelembase.ZoomableElement(GlobalContext);
 				__Generated.visuelembase.ZoomableElement evVisuDebugGuardTemp = null;
 				IVisualElementIEC meClient = null;
-				__Generated.visuelembase.IResourceProvider mhClient = null;
+				__Generated.visuelembase.IProviderHost mhClient = null;
 				__Generated.visuelembase.DialogState2 dTemp = new __Generated.visuelembase.DialogState2(GlobalContext);
 				__Generated.visuelembase.DialogState2 tTemp = new __Generated.visuelembase.DialogState2(GlobalContext);
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
@@ -335,14 +335,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Both casts run before the success check, so they also run on whatever bmc left
 				// in the wrappers when it returned false.
 				meClient = (IVisualElementIEC) rSrcClient.value;
-				mhClient = (__Generated.visuelembase.IResourceProvider) rTrgMemberClient.value;
+				mhClient = (__Generated.visuelembase.IProviderHost) rTrgMemberClient.value;
 				
 				// The non-short-circuit & means ffb is evaluated even when the member link lookup
 				// failed; the block runs only when both are true.
 				if ((ctxt.Visuelembase.ffb(elementEvent, GlobalContext)) & tmpVisu_FindClientTypeMemberLink)
 				{
 					//clone the actual data into the client specific data information
-					savedData = clientData.GlobalData.ChartMath.CloneSummary(mhClient.fep(GlobalContext), GlobalContext);
+					savedData = clientData.GlobalData.ChartMath.CloneSummary(mhClient.GetValue(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
 					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants2.StepFour) & (long) (UInt32.MaxValue));
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (notDispatched)
 					{
-						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Commands.Port).GetDialogs(GlobalContext);
+						meVisuparent = ((__Generated.visuelembase.IVisuManager) ctxt.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.MouseDown))
 						{
 							// first try: send event for actual edited value with callback
