@@ -281,6 +281,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The element-position request (zd) that an element's ElementInfo hands the library with its position (stood
+			/// nowhere; called by Bl, FrameVisualElement, Fyi, TextEditorElement and Abh): the tab control sends it with
+			/// WriteAccess and its page rectangle in Param2Object to place its inner frame, which then attaches its
+			/// visualisation again (InputElement). With WriteAccess the position takes that rectangle (AccessWrite); without
+			/// it the rectangle receives the position (AccessRead); AccessNone when Param2Object holds no rectangle.
+			/// </summary>
+			public short Gf(ElementInfo info, ShapePoint position, IGlobalContext GlobalContext)
+			{
+				ShapePoint given = info.Param2Object as ShapePoint;
+				if (given == null)
+				{
+					return InfoCodeSet.AccessNone;
+				}
+				if (info.WriteAccess)
+				{
+					position.__MOVE(given, GlobalContext);
+					return InfoCodeSet.AccessWrite;
+				}
+				given.__MOVE(position, GlobalContext);
+				return InfoCodeSet.AccessRead;
+			}
+
+			/// <summary>
 			/// An element's error over it: the elements call it on a paint pass with flag 2 for an error code other than 0
 			/// without bit 31, with the client, the element's rectangle and the text that SetErrorText set. It outlines the
 			/// rectangle and writes the text centred in it through the client's renderer, as the elements draw their frames
