@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         }
                         if (drawLabel)
                         {
-                            graphics.DrawText(labelText, labelFlag, labelPosition, direction, context.Visufplot.sod(delta, GlobalContext), GlobalContext) /* FUNCTION CALL */;
+                            graphics.DrawText(labelText, labelFlag, labelPosition, direction, context.Visufplot.VectorNormalize(delta, GlobalContext), GlobalContext) /* FUNCTION CALL */;
                         }
                     }
                 }

@@ -53,6 +53,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// chosen by name is pushed when it differs from the current one.
         /// </summary>
         public RingBuffer by;
+        /// <summary>
+        /// The client's view transform tracker (old bkc; stood nowhere, no line gives it a readable name): an ObjectTracker,
+        /// whose State the layout functions of __GlobalContext.2.cs save and restore and whose Dispatch the event reader hands
+        /// the step command (__GlobalContext.3.2.cs); the input handlers reset it.
+        /// </summary>
+        public ObjectTracker bkc;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -86,6 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = false;
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
+            bkc = new ObjectTracker(GlobalContext);
             __initCore(GlobalContext);
         }
 
@@ -127,6 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = source.dwe;
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
+            bkc = (ObjectTracker)source.bkc.__getDeepCopy(GlobalContext);
             __MOVECore(source, GlobalContext);
         }
 
