@@ -376,16 +376,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 #pragma warning restore 219
 				bool Visu_HandleEventFromChild = false;
 				__Generated.visuelembase.ElementOwner rpVkVisuchild = null;
-				__Generated.visuelembase.Ctt visublas = null;
+				__Generated.visuelembase.IFullDialogManager visublas = null;
 				
-				// A parent that is not a Ctt, or that has no active element, yields false.
-				visublas = (object) parent as __Generated.visuelembase.Ctt;
+				// A parent that is not an IFullDialogManager, or that has no active element, yields false.
+				visublas = (object) parent as __Generated.visuelembase.IFullDialogManager;
 				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
 					rpVkVisuchild = ((__Generated.visuelembase.ParentRef) visublas).GetActiveElement(GlobalContext);
 					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
-						Visu_HandleEventFromChild = visublas.bbl(elementEvent, GlobalContext);
+						Visu_HandleEventFromChild = visublas.ApplyFullState(elementEvent, GlobalContext);
 					}
 				}
 				return Visu_HandleEventFromChild;
@@ -423,10 +423,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 #pragma warning restore 219
 				bool Visu_ExecuteUserActions = false;
 				__Generated.visuelembase.ElementOwner rpVkVisuchild = null;
-				__Generated.visuelembase.Ctt visublas = null;
+				__Generated.visuelembase.IFullDialogManager visublas = null;
 				
-				// A parent that is not a Ctt, or that has no active element, yields false.
-				visublas = (object) parent as __Generated.visuelembase.Ctt;
+				// A parent that is not an IFullDialogManager, or that has no active element, yields false.
+				visublas = (object) parent as __Generated.visuelembase.IFullDialogManager;
 				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
 					rpVkVisuchild = ((__Generated.visuelembase.ParentRef) visublas).GetActiveElement(GlobalContext);
@@ -639,12 +639,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool IsHandledByIv(__Generated.visuelembase.ElementCommand parent, IGlobalContext GlobalContext)
 			{
 				bool Visu_IsOpenedAsWindow = false;
-				__Generated.visuelembase.Iv rpVkVisuimage = null;
+				__Generated.visuelembase.IDialogProvider rpVkVisuimage = null;
 				
-				// A parent that is not an Iv yields false.
-				if ((rpVkVisuimage = (object) parent as __Generated.visuelembase.Iv) != null)
+				// A parent that is not an IDialogProvider yields false.
+				if ((rpVkVisuimage = (object) parent as __Generated.visuelembase.IDialogProvider) != null)
 				{
-					Visu_IsOpenedAsWindow = rpVkVisuimage.bmx(GlobalContext);
+					Visu_IsOpenedAsWindow = rpVkVisuimage.HasBlockingDialog(GlobalContext);
 				}
 				else
 				{

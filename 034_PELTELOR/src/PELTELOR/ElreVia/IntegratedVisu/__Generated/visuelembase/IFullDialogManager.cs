@@ -2,9 +2,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// An interface of the dialog host (FbDialogManager and the VisuAccess.cs interfaces name it as a base). It stood
-    /// nowhere; no caller reads a member through it.
+    /// nowhere; its one member is the one that __GlobalContext.3.cs (and the _3S __GlobalContext.3.2.cs on the same
+    /// line) calls through it, in FbDialogManager's form.
     /// </summary>
     public interface IFullDialogManager
     {
+        bool ApplyFullState(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }
