@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							CommitState(stateRect, isClipped, clipRect, GlobalContext);
 						}
 						else {
-							ogk(GlobalContext);
+							RedrawChanges(GlobalContext);
 						}
 					}
 					ResetSelection(null, GlobalContext);
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			short value = ((short)(0));
 			bool changed = default(bool);
 			bool callElement = true;
-			oft(GlobalContext);
+			Refresh(GlobalContext);
 			// The cursor is only moved when it exists and the flag checked here is not set.
 			if ((((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) && (Cursor.FlagC == false))) {
 				MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);

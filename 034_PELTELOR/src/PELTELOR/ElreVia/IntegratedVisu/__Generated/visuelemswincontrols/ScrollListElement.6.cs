@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 EndColumn.SetModified(true, GlobalContext);
                 EndColumn.Update(GlobalContext);
             }
-            ofq(GlobalContext);
+            PublishItems(GlobalContext);
             if (IsSelectable(GlobalContext)) {
                 OnDataChanged((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(object)clientData, GlobalContext);
             }

@@ -1578,9 +1578,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 textBuffer = state.PrimaryBuffer;
                 lineIndex.SetText(textBuffer.Data, GlobalContext);
                 // A matcher state of 0 is left unset, keeping the matcher's own default.
-                if (state.qkk != 0)
+                if (state.ActiveTabStop != 0)
                 {
-                    textMatcher.SetState(state.qkk, GlobalContext);
+                    textMatcher.SetState(state.ActiveTabStop, GlobalContext);
                 }
             }
             return result;
@@ -2006,7 +2006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
-            result = (((Temp.Visuelembase.Constants2.DefaultFour == state.qjn) & (keyCut == state.qjm)) | ((Temp.Visuelembase.Constants2.DefaultOne == state.qjn) & (46 == state.qjm)));
+            result = (((Temp.Visuelembase.Constants2.DefaultFour == state.LineEnd) & (keyCut == state.LineStart)) | ((Temp.Visuelembase.Constants2.DefaultOne == state.LineEnd) & (46 == state.LineStart)));
             return result;
         }
 
@@ -2274,7 +2274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                             targetY = (short)(bottom - __ConversionFunctions.REAL_TO_INT((float)(state.CharHeight / 2)));
                             this.PlaceCaretAt(inputEvent, targetY, GlobalContext);
                         }
-                        state.ovx = false;
+                        state.IsPressed = false;
                     }
                 }
             }
@@ -2987,7 +2987,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 // Caret position is published only when it actually changed, which keeps the
                 // variable writes down.
-                state.qkg = !(state.Selection.StartRow == state.SelectionStartRow) | !(state.Selection.StartColumn == state.SelectionStartColumn) | positionChanged;
+                state.IsDirty = !(state.Selection.StartRow == state.SelectionStartRow) | !(state.Selection.StartColumn == state.SelectionStartColumn) | positionChanged;
                 state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
                 if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.SecondaryFlag))
                 {
@@ -3148,7 +3148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result;
             result = false;
             base.Paint(paintFlags, GlobalContext);
-            state.qkk = textMatcher.GetState(GlobalContext);
+            state.ActiveTabStop = textMatcher.GetState(GlobalContext);
             // The error text is drawn only for a nonzero error with the top bit clear, and only
             // when paint flag bit 2 is set.
             if ((this.errorState != 0) && ((this.errorState & 2147483648) == 0) && ((paintFlags & 2) == 2))
@@ -3611,7 +3611,7 @@ linesRead;
             bool flagValue = false;
             bindings.NumericBinding.SetClientData(Data, GlobalContext);
             bindings.EventBinding.SetClientData(Data, GlobalContext);
-            if (state.qkg)
+            if (state.IsDirty)
             {
                 bindings.NumericBinding.SetInt((short)(GetFirstVisibleColumn(GlobalContext) + GetCaretColumn(GlobalContext)), GlobalContext);
                 bindings.NumericBinding.SetReal(state.SelectionStartRow + state.FirstVisibleRow, GlobalContext);
