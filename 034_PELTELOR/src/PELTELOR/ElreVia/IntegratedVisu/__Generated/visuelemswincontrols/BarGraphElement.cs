@@ -996,7 +996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       topLeft.Y = bounds.Y;
       // Platforms below version ala use an inclusive bottom-right corner, one pixel less than X +
       // width.
-      if ((Data.GlobalData.aho < l.Cmpvisuhandler.EventKind.ExactSizeVersion)) {
+      if ((Data.GlobalData.ProtocolVersion < l.Cmpvisuhandler.EventKind.ExactSizeVersion)) {
         bottomRight.X = ((short)(((bounds.X + bounds.Extra1) 
                         - 1)));
         bottomRight.Y = ((short)(((bounds.Y + bounds.Extra2) 

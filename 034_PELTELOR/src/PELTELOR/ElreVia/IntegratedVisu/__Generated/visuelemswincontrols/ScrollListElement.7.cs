@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // here. HasDirtyItems loops to SlotCount instead, so the two counts have to agree.
                 while ((slot <= 3)) {
                     buffer.ReleaseBuffer(Cursor.CellLayouts[((int)(slot))].Index, GlobalContext);
-                    Data.Timer.RemoveBuffer(Cursor.CellLayouts[((int)(slot))].Index, GlobalContext);
+                    Data.Timer.Release(Cursor.CellLayouts[((int)(slot))].Index, GlobalContext);
                     slot = ((short)((slot + 1)));
                 }
                 // The area is invalidated before the state is reset, so the region the edit

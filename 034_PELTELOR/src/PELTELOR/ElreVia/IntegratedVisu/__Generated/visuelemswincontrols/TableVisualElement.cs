@@ -2881,7 +2881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool returnValue = false;
             __Generated.cmpvisuhandler.VisuEvent visuEvent = (__Generated.cmpvisuhandler.VisuEvent)vk;
             // Empty events are ignored before reaching the base handler.
-            if (visuEvent.Source == ctx.Visuelembase.Constants.NoEvent)
+            if (visuEvent.Source == ctx.Cmpvisuhandler.EventKind.akf)
             {
                 return returnValue;
             }

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 #region Generated types
 
-public class ElementSettings : ElementBase
+public class ElementSettings : ChecksumBase
 {
   public System.Boolean IsActive;
   public System.Boolean IsLocked;
@@ -78,6 +78,34 @@ public class ElementSettings : ElementBase
 
 
 
+}
+
+/// <summary>
+/// The base of ElementSettings (first named ElementBase, which visuelembase's value-range base of three fields
+/// is not; that name would be ambiguous where both namespaces are imported), which stood nowhere: its one field
+/// is the checksum cs (long, as in Mad and Xoi), the one base field that ElementSettings' __MOVE copies; the
+/// hooks that ElementSettings overrides.
+/// </summary>
+public class ChecksumBase
+{
+  public long cs;
+
+  public ChecksumBase(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+  }
+
+  public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    cs = 0;
+  }
+
+  public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    ChecksumBase target = new ChecksumBase(GlobalContext);
+    target.__MOVE(this, GlobalContext);
+    return target;
+  }
+
+  public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    cs = ((ChecksumBase)obj).cs;
+  }
 }
 
 public class ElementPair

@@ -2069,7 +2069,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                Data.GlobalData.ChartMath.aud((short)(area.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X), (short)(area.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y), caretOffset, (0), (0), Temp.Visuelembase.Constants2.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.RenderPolyBounds((short)(area.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X), (short)(area.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y), caretOffset, (0), (0), Temp.Visuelembase.Constants2.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2106,7 +2106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             colors.PrimaryColor = (Temp.Visuelembase.Constants2.ColorArgbRed & 4294967295);
             // Caret is caretWidth wide and one line height tall, drawn at the current text
             // position.
-            Data.GlobalData.ChartMath.aud(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.CharHeight), (0), caretPadding, (0), Temp.Visuelembase.Constants2.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.RenderPolyBounds(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.CharHeight), (0), caretPadding, (0), Temp.Visuelembase.Constants2.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
         }
 
         public virtual IVisualElementIEC[] GetChildElements(ShortWrapper Count, IGlobalContext GlobalContext)
