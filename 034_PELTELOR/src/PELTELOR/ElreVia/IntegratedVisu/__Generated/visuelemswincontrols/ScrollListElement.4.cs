@@ -395,7 +395,7 @@ VisuRectangle delta = new VisuRectangle(GlobalContext);
 cmpvisuhandler.VisuPoint frame = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 if(Cursor!=f.Visuelembase.Constants2.NullObject){
-drawRect=GetDrawRect(true, GlobalContext);
+drawRect=GetContentBounds(true, GlobalContext);
 
 // Drawing only happens when the content is also a render handler; a draw handle of -1 stops before
 // any drawing.

@@ -363,7 +363,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 }
                 // The area is invalidated before the state is reset, so the region the edit
                 // covered is repainted.
-                area = GetInvalidateRect(true, GlobalContext);
+                area = GetContentBounds(true, GlobalContext);
                 Data.GlobalData.Canvas.Invalidate(area, GlobalContext);
                 HasPendingEdit(GlobalContext);
                 OnReset2(GlobalContext);
