@@ -43,12 +43,12 @@ boundsSize.X=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRig
 boundsSize.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+1);
 // The margin is a fraction of the bounds size, rounded to INT. Example: factor 0.1 on a width of
 // 200 gives 20.
-margin.X=REAL_TO_INT((float)(f.Visuelembase.ScrollMargin.Factor*boundsSize.X));
-margin.Y=REAL_TO_INT((float)(f.Visuelembase.ScrollMargin.Factor*boundsSize.Y));
+margin.X=REAL_TO_INT((float)(f.Visuelembase.Commands.Gain*boundsSize.X));
+margin.Y=REAL_TO_INT((float)(f.Visuelembase.Commands.Gain*boundsSize.Y));
 
 // With UseContentSize, only BottomRight comes from the content size; TopLeft keeps the freshly
 // constructed rectangle's value.
-if(f.Visuelembase.ScrollMargin.UseContentSize){
+if(f.Visuelembase.Commands.IsEnabled){
 frame.BottomRight=(cmpvisuhandler.VisuPoint)contentSize.__getDeepCopy(GlobalContext);
 }
 else {
@@ -400,9 +400,9 @@ drawRect=GetContentBounds(true, GlobalContext);
 // Drawing only happens when the content is also a render handler; a draw handle of -1 stops before
 // any drawing.
 if((renderer=content as IRenderHandler)!=null){
-Cursor.DrawHandle=renderer.ComputeDrawResult(1, drawRect, false, GlobalContext);
+Cursor.ValueC=renderer.ComputeDrawResult(1, drawRect, false, GlobalContext);
 
-if(Cursor.DrawHandle==-1){
+if(Cursor.ValueC==-1){
 return result;
 }
 
