@@ -132,6 +132,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       } while (vDeviceCount > 0);
     }
 
+    /// <summary>
+    /// IDialogManager's open and close (no body stood; nothing calls them through the interface yet): the
+    /// manager's own OpenDialog with no rectangle, the modal flag as its always-visible flag (AllocateDialogSlot
+    /// keeps it as the entry's IsEnabled, which marks a modal dialog), and its own CloseDialog, which queues the
+    /// close whatever the result.
+    /// </summary>
+    void IDialogManager.OpenDialog(ClientData2 clientData, IVisualisationDialogIEC dialog, bool modal, IGlobalContext GlobalContext)
+    {
+      OpenDialog(dialog, clientData, modal, null, GlobalContext);
+    }
+
+    void IDialogManager.CloseDialog(ClientData2 clientData, IVisualisationDialogIEC dialog, bool accepted, bool modal, IGlobalContext GlobalContext)
+    {
+      CloseDialog(dialog, clientData, GlobalContext);
+    }
+
     public virtual ElementOwner GetActiveElement(IGlobalContext GlobalContext)
     {
       ElementOwner ret = null;
@@ -260,21 +276,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         ret = true;
         return ret;
       }
-      else if (pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeCheck && pOldState.Slot == pDialogPtr)
+      else if (pMode == vInstanceGlobalContext.Visuelembase.Constants.UpdateModeCheck && pOldState.Slot == pDialogPtr)
       {
         ret = true;
         return ret;
       }
-      else if (pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeShift && pOldState.Slot == -1)
+      else if (pMode == vInstanceGlobalContext.Visuelembase.Constants.UpdateModeShift && pOldState.Slot == -1)
       {
         pNewState.Slot = __ConversionFunctions.DINT_TO_INT(pDialogPtr);
         pNewState.InputStore = (VisuRectangle)pClientData.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
         pNewState.OutputStore = (VisuRectangle)pClientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
-        vInstanceGlobalContext.Visuelembase.Theme.Notifier.Notify(pClientData, vInstanceGlobalContext.Visuelembase.VisuConstants.FocusChanged, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.Commands.Items.ShowPage(pClientData, vInstanceGlobalContext.Visuelembase.Constants.FocusChanged, GlobalContext);
         ret = true;
         return ret;
       }
-      else if (pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeShift && pOldState.Slot != pDialogPtr)
+      else if (pMode == vInstanceGlobalContext.Visuelembase.Constants.UpdateModeShift && pOldState.Slot != pDialogPtr)
       {
         if (!(pOldState.Slot > pDialogPtr))
         {
@@ -285,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           pNewState.Slot = (short)(pNewState.Slot - 1);
           pNewState.InputStore = (VisuRectangle)pClientData.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
           pNewState.OutputStore = (VisuRectangle)pClientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext);
-          vInstanceGlobalContext.Visuelembase.Theme.Notifier.Notify(pClientData, vInstanceGlobalContext.Visuelembase.VisuConstants.FocusChanged, GlobalContext);
+          vInstanceGlobalContext.Visuelembase.Commands.Items.ShowPage(pClientData, vInstanceGlobalContext.Visuelembase.Constants.FocusChanged, GlobalContext);
           ret = true;
           return ret;
         }
@@ -435,17 +451,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           vActiveElement = Client.GlobalData.DialogElements.Source;
           if (vActiveElement != vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
           {
-            vReturn = vActiveElement.ProcessInput(pVisuClientData, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, pOldState.PrimarySlots[pOldState.Level], pOldState.SecondarySlots[pOldState.Level], pOldState.Level, GlobalContext) & 4294967295L;
+            vReturn = vActiveElement.GetPaintFlags(pVisuClientData, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, pOldState.PrimarySlots[pOldState.Level], pOldState.SecondarySlots[pOldState.Level], pOldState.Level, GlobalContext) & 4294967295L;
             if (vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelFive || vReturn == vInstanceGlobalContext.Visuelembase.Constants.LevelZero)
             {
               vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
               return vReturn;
             }
           }
-          vReturn = vInstanceGlobalContext.Visuelembase.HandleStackInput(pVisuClientData, vCurStackElementList, vCurStackIDList, vCurStackLength, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, vInstanceGlobalContext.Visuelembase.Constants.NoIndex, vInstanceGlobalContext.Visuelembase.Constants.NoIndex, 0, vActiveDialog.Payload.Dialog, true, vKeyboardFocusStackArray, vKeyboardFocusStackLength, GlobalContext) & 4294967295L;
+          vReturn = vInstanceGlobalContext.Visuelembase.FindNearestElement(pVisuClientData, vCurStackElementList, vCurStackIDList, vCurStackLength, pOldState, pNewState, pHasKeyboardFocus, pMode, pStackArray, pVisualizationElement, vInstanceGlobalContext.Visuelembase.Constants.NoIndex, vInstanceGlobalContext.Visuelembase.Constants.NoIndex, 0, vActiveDialog.Payload.Dialog, true, vKeyboardFocusStackArray, vKeyboardFocusStackLength, GlobalContext) & 4294967295L;
           // In check mode, input that a non-modal dialog leaves unhandled becomes InputBlocked,
           // and the walk stops at this dialog.
-          if (vReturn != vInstanceGlobalContext.Visuelembase.Constants.LevelZero && !vActiveDialog.Payload.IsEnabled && pMode == vInstanceGlobalContext.Visuelembase.VisuConstants.UpdateModeCheck)
+          if (vReturn != vInstanceGlobalContext.Visuelembase.Constants.LevelZero && !vActiveDialog.Payload.IsEnabled && pMode == vInstanceGlobalContext.Visuelembase.Constants.UpdateModeCheck)
           {
             vReturn = vInstanceGlobalContext.Visuelembase.Constants.LevelFour & 4294967295L;
             vDone = true;
@@ -797,8 +813,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           {
             if ((vInputContext = vActiveDialog.Payload.Dialog as ElementOwner) != null)
             {
-              vStackPos = vInstanceGlobalContext.Visuelembase.Theme.FullRangeStart;
-              vStackPosNext = vInstanceGlobalContext.Visuelembase.Theme.FullRangeEnd;
+              vStackPos = vInstanceGlobalContext.Visuelembase.Commands.FullRangeStart;
+              vStackPosNext = vInstanceGlobalContext.Visuelembase.Commands.FullRangeEnd;
             }
             else
             {
@@ -952,7 +968,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     public virtual void SetEventSource(VisuEvent pEvent, DialogVisualState pDialogStruct, IGlobalContext GlobalContext)
     {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext vInstanceGlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-      pEvent.FlagsObject = pDialogStruct;
+      pEvent.__Flags = pDialogStruct;
       pEvent.Source = vInstanceGlobalContext.Cmpvisuhandler.EventKind.DialogClosed & 4294967295L;
     }
 
@@ -1103,7 +1119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 {
                   Client.GlobalData.RestorableCount = (short)(Client.GlobalData.RestorableCount - 1);
                 }
-                vInstanceGlobalContext.Visuelembase.Theme.Notifier.NotifyDialogClosed(Client, vInstanceGlobalContext.Visuelembase.VisuConstants.DialogListChanged, GlobalContext);
+                vInstanceGlobalContext.Visuelembase.Commands.Items.ClearFlagByte(Client, vInstanceGlobalContext.Visuelembase.Constants.DialogListChanged, GlobalContext);
                 break;
               }
             }
@@ -1228,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       ret = (ZoomableElement)pClientData.GlobalData.ChartMath.Matrix.__getDeepCopy(GlobalContext);
       vMatrix = (ZoomableElement)pClientData.GlobalData.ChartMath.Matrix.__getDeepCopy(GlobalContext);
       vMatrix.SetAll(0f, 0f, (float)vMatrix.ScaleX, (float)vMatrix.ScaleY, 0f, 0f, 0f, 0f, 0, GlobalContext);
-      pClientData.GlobalData.Transform.ApplyMatrix(vMatrix, GlobalContext);
+      pClientData.GlobalData.ChartMath.CloneSummary(vMatrix, GlobalContext);
       return ret;
     }
 
@@ -1805,7 +1821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       vActiveElement = GetActiveElement(GlobalContext);
       // For mouse input with an active element, the entry matches only when its dialog is that
       // element. For anything else, the entry matches when its Mode equals pLevel.
-      if (vActiveElement != vInstanceGlobalContext.Visuelembase.Constants2.NullObject && (vk.Sequence & vInstanceGlobalContext.Visuelembase.Defaults.MouseInputMask) != 0L)
+      if (vActiveElement != vInstanceGlobalContext.Visuelembase.Constants2.NullObject && (vk.Sequence & vInstanceGlobalContext.Visuelembase.Constants2.MouseInputMask) != 0L)
       {
         if ((vDialogElement = pDialogEntry.Payload.Dialog as ElementOwner) != null)
         {
@@ -1870,7 +1886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             vDialogRect = BuildElementRect(vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, Client.IsPending && Client.HasFocus, GlobalContext);
             if (vElementOwner == vInstanceGlobalContext.Visuelembase.Constants2.NullObject)
             {
-              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Defaults.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.Cj(vEventPosition, vDialogRect, GlobalContext))
+              if ((vk.Sequence & vInstanceGlobalContext.Visuelembase.Constants2.MouseInputMask) == 0L && !vInstanceGlobalContext.Visuelembase.Cj(vEventPosition, vDialogRect, GlobalContext))
               {
                 ret = true;
                 return ret;
@@ -2250,7 +2266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       vCurrentCanvas = Client.PaintBuffer;
       // Asserts that the paint level does not exceed the theme's minimum paint level before any
       // dialog is painted.
-      vInstanceGlobalContext.Visuelembase.Assert(Client.Info.PaintLevel <= vInstanceGlobalContext.Visuelembase.Theme.MinPaintLevel, GlobalContext);
+      vInstanceGlobalContext.Visuelembase.Assert(Client.Info.PaintLevel <= vInstanceGlobalContext.Visuelembase.Commands.MinPaintLevel, GlobalContext);
       for (vCounterActiveDialog = 0; vCounterActiveDialog <= ElementTree.Tracker.GetCount(GlobalContext) - 1; vCounterActiveDialog++)
       {
         vActiveDialog = ElementTree.Tracker.GetAt(vCounterActiveDialog, GlobalContext);
@@ -2266,7 +2282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PaintElement(nb, vActiveDialog, GlobalContext);
           }
           ShowDialogWindow(Client.PaintBuffer, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, nb, GlobalContext);
-          if (vInstanceGlobalContext.Visuelembase.IsFullRedraw(nb, GlobalContext))
+          if (vInstanceGlobalContext.Visuelembase.Dn(nb, GlobalContext))
           {
             // After a full redraw, bit 1 of Offset is cleared, so the next GetUpdateRects does not
             // invalidate the whole range again.
@@ -2610,7 +2626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
           vReferenceDialog = GetDialogAt(vCounterDialog, GlobalContext);
           vTestName.__MOVE(((IVisualisationIEC)vReferenceDialog).GetName(false, GlobalContext));
-          if (vInstanceGlobalContext.Stringutils.Find(pName, vTestName, 0, GlobalContext) > 0)
+          if (vInstanceGlobalContext.Stringutils.FindString(pName, vTestName, 0, GlobalContext) > 0)
           {
             ret = vCounterDialog;
             return ret;
@@ -2929,7 +2945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
               Client.GlobalData.RestorableCount = (short)(Client.GlobalData.RestorableCount + 1);
             }
             ListEntry vEntryToAdd = vNewEntry;
-            ElementTree.Tracker.Append(vEntryToAdd, GlobalContext);
+            ElementTree.Tracker.Add(vEntryToAdd, GlobalContext);
             vNewRect = BuildElementRect(vActiveDialog, vDialogRect, vFlags, Client.IsPending && Client.HasFocus, GlobalContext);
             InsertDialogRect(vActiveDialog, vDialogRect, vNewRect, vFlags, GlobalContext);
             vInstanceGlobalContext.Visuelembase.SetDialogOpen(vActiveDialog, true, true, GlobalContext);
@@ -2937,7 +2953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // when no element is currently active.
             if (Client.GlobalData.DialogElements.Source == vInstanceGlobalContext.Visuelembase.Constants2.NullObject && vNewEntry.Payload.IsEnabled)
             {
-              vInstanceGlobalContext.Visuelembase.Theme.Notifier.NotifyDialogOpened(Client, vInstanceGlobalContext.Visuelembase.VisuConstants.DialogListChanged, GlobalContext);
+              vInstanceGlobalContext.Visuelembase.Commands.Items.ProcessFlags(Client, vInstanceGlobalContext.Visuelembase.Constants.DialogListChanged, GlobalContext);
               if ((DialogEntries[ix].OffsetY & 2L) != 0L)
               {
                 vDialogInterface = GetClientInterface(vActiveDialog, Client, GlobalContext);
@@ -2946,7 +2962,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                   vActiveDialog.SetDialogInterface(vDialogInterface, GlobalContext);
                 }
                 ((IVisualElementIEC)vActiveDialog).Update(GlobalContext);
-                vInstanceGlobalContext.Visuelembase.Theme.Notifier.Notify(Client, vInstanceGlobalContext.Visuelembase.VisuConstants.FocusInit, GlobalContext);
+                vInstanceGlobalContext.Visuelembase.Commands.Items.ShowPage(Client, vInstanceGlobalContext.Visuelembase.Constants.FocusInit, GlobalContext);
                 Client.InputData.IsCaptured = true;
               }
             }

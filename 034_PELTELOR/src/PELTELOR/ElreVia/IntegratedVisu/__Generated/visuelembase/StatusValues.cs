@@ -41,6 +41,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public long StateTwo;
 		public long StateDefault;
 		public short MaxShort;
+		/// <summary>
+		/// The dialog manager's update modes (UpdateModeCheck: an element update that only checks the focused
+		/// dialog's slot; UpdateModeShift: one that moves the slots above a closed dialog down) and the flags that it
+		/// hands the page holder (Commands.Items): FocusChanged and FocusInit to ShowPage, DialogListChanged to
+		/// ProcessFlags/ClearFlagByte, which act on that bit only (old Cv.dfd). The manager only compares and hands them
+		/// on and no line gives them a value; this build's own, distinct modes and single bits.
+		/// </summary>
+		public long UpdateModeCheck;
+		public long UpdateModeShift;
+		public long DialogListChanged;
+		public long FocusChanged;
+		public long FocusInit;
 
 		public StatusValues(IGlobalContext GlobalContext) {
 			StatusOne = (long) 1;
@@ -77,6 +89,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The default state is 1, equal to StateOne.
 			StateDefault = (long) 1;
 			MaxShort = (short) 32767;
+			UpdateModeCheck = (long) 1;
+			UpdateModeShift = (long) 2;
+			DialogListChanged = (long) 1;
+			FocusChanged = (long) 2;
+			FocusInit = (long) 4;
 		}
 		public void __Init(IGlobalContext GlobalContext) {
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;

@@ -368,6 +368,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public long bto;
         
+        /// <summary>
+        /// The mouse bit of an event's Sequence (the dialog manager's MatchElement and hit test tell mouse input from
+        /// other input by it; the _3S copy reads it from the same holder, Defaults); no line gives it a value, this
+        /// build's own.
+        /// </summary>
+        public long MouseInputMask;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.BitOne = 1;
             this.BitTwo = 2;
@@ -513,6 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.btm = 2;
             this.btn = 3;
             this.bto = 4;
+            this.MouseInputMask = 65536;
         }
         
         /// <summary>

@@ -224,9 +224,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long result = 0;
 			VisualElementState state = null;
 			state = clientData.InputData.Animation;
-			// Only acts when the Cv.dfd bit is present in changedFlags; listeners are notified
-			// with Cv.dfd whether or not the bit was set.
-			if ((changedFlags & globals.Visuelembase.Constants.dfd) != 0 )
+			// Only acts when the DialogListChanged bit is present in changedFlags; listeners are notified
+			// with DialogListChanged whether or not the bit was set.
+			if ((changedFlags & globals.Visuelembase.Constants.DialogListChanged) != 0 )
 			{
 				// Order is passed through a wrapper because ClearWrapperBits changes it by reference; the value
 				// is written back and IsLocked is set so ClearFlagByte can undo it later.
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					state.IsLocked = true;
 				}
 			}
-			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, globals.Visuelembase.Constants.dfd, GlobalContext);
+			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, globals.Visuelembase.Constants.DialogListChanged, GlobalContext);
 			return result;
 		} // ProcessFlags
 		
@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long result = 0;
 			VisualElementState state = null;
 			state = clientData.InputData.Animation;
-			if ((changedFlags & globals.Visuelembase.Constants.dfd) != 0 )
+			if ((changedFlags & globals.Visuelembase.Constants.DialogListChanged) != 0 )
 			{
 				// Only a state locked by ProcessFlags is reverted, so calling this twice changes
 				// Order only once.
@@ -335,18 +335,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// Without the Cv.cwh bit, the pending element becomes the parent, and the three stored
 			// rectangles move down one step: input takes output, output takes temp, and temp
-			// becomes an empty rectangle; each move happens only when ewi reports true for the
+			// becomes an empty rectangle; each move happens only when IsEmptyRect reports true for the
 			// target.
 			if ((pageFlags & globals.Visuelembase.Constants.cwh) == 0 )
 			{
 				state.Element = null;
 				state.ParentElement = state.PendingElement;
 				state.PendingElement = null;
-				if (globals.Visuelembase.ewi(state.InputStore, GlobalContext))
+				if (globals.Visuelembase.IsEmptyRect(state.InputStore, GlobalContext))
 				{
 					state.InputStore = ((VisuRectangle)(state.OutputStore.__getDeepCopy(GlobalContext)));
 				}
-				if (globals.Visuelembase.ewi(state.OutputStore, GlobalContext))
+				if (globals.Visuelembase.IsEmptyRect(state.OutputStore, GlobalContext))
 				{
 					state.OutputStore = ((VisuRectangle)(state.TempStore.__getDeepCopy(GlobalContext)));
 				}

@@ -320,15 +320,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.InputStore.__getDeepCopy(GlobalContext);
 						// The InputStore and OutputStore rectangles are handled and reset to null_rect only when
-						// ewi rejects them. The TempStore rectangle is always handled and is not reset.
-						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
+						// IsEmptyRect rejects them. The TempStore rectangle is always handled and is not reset.
+						if (!(__globalContext.Visuelembase.IsEmptyRect(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.Animation.InputStore = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
-						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
+						if (!(__globalContext.Visuelembase.IsEmptyRect(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);

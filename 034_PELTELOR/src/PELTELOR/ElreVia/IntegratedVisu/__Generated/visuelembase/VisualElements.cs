@@ -81,6 +81,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// character per char.
 		/// </summary>
 		public bool dhn;
+		/// <summary>
+		/// The element range that the dialog manager invalidates for a dialog that draws its own elements
+		/// (FullRangeStart..FullRangeEnd) and the lowest paint level that it asserts before it paints its dialogs
+		/// (MinPaintLevel; the _3S copy reads them from the same holder, Theme, whose Settings and Colors are
+		/// SettingsManager and Style). No line gives them a value; this build's own: the whole range of element
+		/// indices, and level 0.
+		/// </summary>
+		public int FullRangeStart;
+		public int FullRangeEnd;
+		public short MinPaintLevel;
 
 		public VisuState(IGlobalContext GlobalContext) {
 		}
@@ -90,6 +100,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Resources = new DynamicTexts(GlobalContext);
 			Symbols = new TextHolder(GlobalContext);
 			IsRunning = true;
+			FullRangeStart = 0;
+			FullRangeEnd = 32767;
+			MinPaintLevel = 0;
 			IsPaused = false;
 			GlobalTextListName = new __IecString("GlobalTextList");
 			SystemName = new __IecString("System");

@@ -92,6 +92,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					target.vertices[index] = vertex;
 				}
 			}
+
+			/// <summary>
+			/// Whether a rectangle holds no area (IsEmptyRect, old name ewi; no body stands): both corners at the origin,
+			/// as a new rectangle and the null rectangle that the callers reset to, or the bottom right before the top
+			/// left. The element handler invalidates and resets a stored rectangle only when it is not empty, the page
+			/// change of VisualElement3 moves a stored rectangle into an empty one, and the dialog manager takes the
+			/// dialog's own size and rectangle for an empty background rectangle.
+			/// </summary>
+			public bool IsEmptyRect(VisuRectangle rectangle, IGlobalContext GlobalContext)
+			{
+				if (rectangle.TopLeft.X == 0 && rectangle.TopLeft.Y == 0 && rectangle.BottomRight.X == 0 && rectangle.BottomRight.Y == 0)
+				{
+					return true;
+				}
+				return rectangle.BottomRight.X < rectangle.TopLeft.X || rectangle.BottomRight.Y < rectangle.TopLeft.Y;
+			}
+
+			/// <summary>
+			/// Whether the outer rectangle holds the inner one, edges included (ContainsRect, no body stands): the dialog
+			/// manager tests a dialog's surrounding rectangle, its bottom right less one, against the new rectangle.
+			/// </summary>
+			public bool ContainsRect(VisuRectangle outer, VisuRectangle inner, IGlobalContext GlobalContext)
+			{
+				return inner.TopLeft.X >= outer.TopLeft.X && inner.TopLeft.Y >= outer.TopLeft.Y
+					&& inner.BottomRight.X <= outer.BottomRight.X && inner.BottomRight.Y <= outer.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// The library's assertion (Assert, no body stands): the dialog manager asserts that it holds dialogs before it
+			/// reads the topmost one and that the client's paint level does not exceed the lowest one before it paints.
+			/// </summary>
+			public void Assert(bool condition, IGlobalContext GlobalContext)
+			{
+				System.Diagnostics.Debug.Assert(condition);
+			}
 		}
 	}
 }

@@ -536,23 +536,6 @@ public interface IScheduler : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuel
 	void
 	OnTick(long time, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
-/// interface of visu dialog manager (visualization content), provides services for contacts and visualizations
-
-public interface IDialogManager
-{
-	void
-	OpenDialog(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, bool modal, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	/// <summary>
-	/// modal is passed again when closing rather than being carried over from OpenDialog in this
-	/// contract. accepted is added only here.
-	/// </summary>
-	void
-	CloseDialog(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, bool accepted, bool modal,
-	PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-	/// <summary>VisuController hands the dialog initializer to it (FbDialogManager's form).</summary>
-	void
-	RegisterDialogNotifier(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogArrayNotifier notifier, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-}
 public interface IIntRangeValidator
 {
 	/// <summary>
@@ -572,11 +555,6 @@ public interface IClientUpdater
 	/// </summary>
 	bool
 	ApplyEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent elementEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-}
-public interface IReadyCheck
-{
-	bool
-	IsReady(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface ISequenceCounter
 {
