@@ -118,6 +118,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctBufferPrintf_LRealConverted(format, value);
             }
 
+            /// <summary>The dialog's interface as the host converts it (DialogVisuElement.GetClientInterface).</summary>
+            public PELTELOR.ElreVia.VisuGenerated.IDialogInterface Visu_FctGetDialogInterfaceConverted(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctGetDialogInterfaceConverted(dialog);
+            }
+
             public PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.VisuFctMeasureStringOfflineSynchronously(text, fontName, fontSize, fontFlags, option, GlobalContext);

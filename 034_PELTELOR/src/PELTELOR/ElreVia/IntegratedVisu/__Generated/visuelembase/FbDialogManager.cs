@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             vMatrixBackup = pVisuClientData.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             pVisuClientData.GlobalData.ChartMath.CloneSummary(DefaultLayer, GlobalContext);
             vCurrentVisu = ((IVisuManager)vInstanceGlobalContext.Visuelembase.Commands.Port).GetCurrentVisu(pVisuClientData, GlobalContext);
-            vInstanceGlobalContext.Visuelembase.ApplyVisuTransform(vCurrentVisu, pVisuClientData, pVisuClientData.IsPending, GlobalContext);
+            vInstanceGlobalContext.Visuelembase.ApplyLayout(vCurrentVisu, pVisuClientData, pVisuClientData.IsPending, GlobalContext);
           }
           PaintDialog(null, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, 0L, GlobalContext);
           pOldState = pVisuClientData.InputData.Animation;
@@ -627,11 +627,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         vSize = vInstanceGlobalContext.Visuelembase.GetRectSize(vRect, GlobalContext);
       }
       // Negative configured alpha values are raised to 0.
-      vShadeAlpha = Math.Max((short)0, __ConversionFunctions.DINT_TO_INT(vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(vInstanceGlobalContext.Visuelembase.SettingKeys.ShadeAlpha.GetString(), 200, GlobalContext)));
+      vShadeAlpha = Math.Max((short)0, __ConversionFunctions.DINT_TO_INT(vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(vInstanceGlobalContext.Visuelembase.VariableNames.ShadeAlpha.GetString(), 200, GlobalContext)));
       vShadeBackground = vInstanceGlobalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(vInstanceGlobalContext.Visuelembase.VariableNames.UseBackgroundForModalDialogKey.GetString(), true, GlobalContext);
       if (vShadeBackground)
       {
-        vShadeColor = vInstanceGlobalContext.Visuelembase.Commands.Style.GetColor(vInstanceGlobalContext.Visuelembase.ColorKeys.ShadeColor.GetString(), 1711276032L, (LongWrapper)null, GlobalContext) & 4294967295L;
+        vShadeColor = vInstanceGlobalContext.Visuelembase.Commands.Style.GetColor(vInstanceGlobalContext.Visuelembase.StyleKeys.DialogModalBackgroundColor.GetString(), 1711276032L, (LongWrapper)null, GlobalContext) & 4294967295L;
       }
       if (Client.IsReady)
       {
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
           __tmpCallArg1.value = pUseConstantsIfNotMaxed.value;
         }
-        VisuRectangle _tmpAssignTarget1 = vInstanceGlobalContext.Visuelembase.CalcEditboxDialogRect(Client.InputData.EditboxInput.GetTarget(GlobalContext), ScreenRect, pTargetRelativeSize, __tmpCallArg1, GlobalContext);
+        VisuRectangle _tmpAssignTarget1 = vInstanceGlobalContext.Visuelembase.CalcEditboxDialogRect(Client.InputData.EditboxInput.GetDialogRect(GlobalContext), ScreenRect, pTargetRelativeSize, __tmpCallArg1, GlobalContext);
         if (pUseConstantsIfNotMaxed != null)
         {
           pUseConstantsIfNotMaxed.value = __tmpCallArg1.value;
@@ -2309,7 +2309,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 PaintDialog(vCurrentCanvas, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, nb, GlobalContext);
                 // Param1 returned by the EditElement query is used both as the index into the
                 // element array and as the element id.
-                Client.InputData.EditboxInput.PrepareElement(vCurStackElementList[vElementInfo.Param1], Client, vActiveDialog.Payload.Dialog, __ConversionFunctions.DWORD_TO_INT(vElementInfo.Param1), vActiveDialog.Payload.Mode, GlobalContext);
+                Client.InputData.EditboxInput.OpenDialog(vCurStackElementList[vElementInfo.Param1], Client, vActiveDialog.Payload.Dialog, __ConversionFunctions.DWORD_TO_INT(vElementInfo.Param1), vActiveDialog.Payload.Mode, GlobalContext);
                 ShowDialogWindow(vCurrentCanvas, vActiveDialog.Payload.Dialog, vActiveDialog.Payload.StateHandler, vActiveDialog.Payload.Timestamp, nb, GlobalContext);
                 if (vMatrixBackup.HasTransform(GlobalContext) && !(Client.HasFocus && Client.IsPending))
                 {
@@ -2320,7 +2320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           }
           if ((vActiveDialog.Payload.Timestamp & __ConversionFunctions.INT_TO_DWORD(4)) != 0L)
           {
-            Client.InputData.EditboxInput.Finish(GlobalContext);
+            Client.InputData.EditboxInput.MarkPendingIfOpen(GlobalContext);
           }
         }
       }

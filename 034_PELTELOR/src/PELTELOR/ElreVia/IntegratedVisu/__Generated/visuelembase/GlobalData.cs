@@ -53,6 +53,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// chosen by name is pushed when it differs from the current one.
         /// </summary>
         public RingBuffer by;
+        /// <summary>
+        /// The tracker of the client's position and scale (old bkc: the layout pushes and pops of the visualisation's
+        /// transform read and set its State, the input step hands it a StepCommand); its type is the top5 round's
+        /// pairing, no line declared the field.
+        /// </summary>
+        public ObjectTracker bkc;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -86,6 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = false;
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
+            bkc = new ObjectTracker(GlobalContext);
             __initCore(GlobalContext);
         }
 

@@ -122,6 +122,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public __IecString AnimationDurationKey;
 		public __IecString PaintDeactiveElementsGrayedOutKey;
 		/// <summary>
+		/// The setting of the shade's alpha that the dialog manager lays over the background of a modal dialog (read
+		/// beside UseBackgroundForModalDialogKey, default 200). No line gives its key text; this build's own, in the
+		/// form of the keys beside it.
+		/// </summary>
+		public __IecString ShadeAlpha;
+		/// <summary>
 		/// Creates a new initialized instance of the structure in the specified context.
 		/// Members of base-structs or blocks are enumerated at the beginning
 		/// </summary>
@@ -256,6 +262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UseBackgroundForModalDialogKey = new __IecString("General.UseBackgroundForModalDialog");
 			AnimationDurationKey = new __IecString("General.AnimationDuration");
 			PaintDeactiveElementsGrayedOutKey = new __IecString("General.PaintDeactiveElementsGrayedOut");
+			ShadeAlpha = new __IecString("General.ModalDialogShadeAlpha");
 		}
 		public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
