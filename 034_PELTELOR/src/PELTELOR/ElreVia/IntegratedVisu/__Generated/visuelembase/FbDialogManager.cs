@@ -1374,7 +1374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         vPaint = false;
         vDialogSize = (cmpvisuhandler.VisuPoint)((IVisualisationIEC)pDialogEntry.Payload.Dialog).GetSize(GlobalContext);
-        vInstanceGlobalContext.Visuelembase.CalcScaleTransform(vOrigin, vDialogSize, vSlots, GlobalContext);
+        vInstanceGlobalContext.Visuelembase.SetRectangleCorners(vOrigin, vDialogSize, vSlots, GlobalContext);
         if (Client.GlobalData.ChartMath.DrawRegion(vSlots, Client, GlobalContext))
         {
           vPaint = true;

@@ -59,6 +59,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// pairing, no line declared the field.
         /// </summary>
         public ObjectTracker bkc;
+        /// <summary>
+        /// The count of open dialogs that are RestorableDialog (the dialog manager raises it when it opens one and lowers it,
+        /// while positive, when it closes one); no line reads it beyond those, none declared it.
+        /// </summary>
+        public short RestorableCount;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -93,6 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
             bkc = new ObjectTracker(GlobalContext);
+            RestorableCount = 0;
             __initCore(GlobalContext);
         }
 
