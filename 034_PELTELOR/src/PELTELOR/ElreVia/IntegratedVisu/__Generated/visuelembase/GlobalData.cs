@@ -59,11 +59,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// </summary>
         public RingBuffer by;
         /// <summary>
-        /// The client's view transform tracker (old bkc; stood nowhere, no line gives it a readable name): an ObjectTracker,
-        /// whose State the layout functions of __GlobalContext.2.cs save and restore and whose Dispatch the event reader hands
-        /// the step command (__GlobalContext.3.2.cs); the input handlers reset it.
+        /// The tracker of the client's position and scale (old bkc: the layout pushes and pops of the visualisation's
+        /// transform read and set its State, the input step hands it a StepCommand); its type is the top5 round's
+        /// pairing, no line declared the field.
         /// </summary>
         public ObjectTracker bkc;
+        /// <summary>
+        /// The count of open dialogs that are RestorableDialog (the dialog manager raises it when it opens one and lowers it,
+        /// while positive, when it closes one); no line reads it beyond those, none declared it.
+        /// </summary>
+        public short RestorableCount;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -99,6 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
             bkc = new ObjectTracker(GlobalContext);
+            RestorableCount = 0;
             __initCore(GlobalContext);
         }
 
