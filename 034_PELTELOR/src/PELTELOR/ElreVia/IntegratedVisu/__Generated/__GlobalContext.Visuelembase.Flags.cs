@@ -62,6 +62,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				return equal;
 			}
+
+			/// <summary>
+			/// Whether a paint pass asks for the background to be painted always, VISUENUMPAINTFLAGS.BackgroundAllways
+			/// (131072) (old name Crk): FrameVisualElement then paints its current screen with the background flags
+			/// (458760: Background, BackgroundAllways, BackgroundInBackbuffer and CalledFromParentFramePaintBackground)
+			/// as on a repaint, and VisuElems.2's element commits its state outside the normal pass. The background
+			/// pass itself (65536) is Cxm.
+			/// </summary>
+			public bool Crk(long paintFlags, IGlobalContext GlobalContext)
+			{
+				return (paintFlags & 131072L) != 0;
+			}
+
+			/// <summary>
+			/// Whether a paint pass's flags hold the given flag (old name Crl): VisuElems.2's blocked element unlocks
+			/// and commits where the pass holds both Static (1) and Dynamic (2), as gwr tests one bit of a value.
+			/// </summary>
+			public bool Crl(long paintFlags, long flag, IGlobalContext GlobalContext)
+			{
+				return (paintFlags & flag) != 0;
+			}
 		}
 	}
 }

@@ -80,6 +80,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseUp
 					|| visuEvent.Source == context.Cmpvisuhandler.EventKind.MouseMove;
 			}
+
+			/// <summary>
+			/// The style name that an element's style text stands for (the readable name that elements5 gave the old
+			/// mdz; the other-version meters call it lue): VisualElementBase and VisuElementMisc (the special
+			/// controls), the meters (MeterElement5, PotentiometerElement, VisualMeter) and AnalogClock put
+			/// "__VisualizationStyle." before the result and read the style's entries by that key. No line shows a
+			/// change made to the text on the way, so the text itself is the identifier, handed back as a copy.
+			/// </summary>
+			public __Predefined.__IecString GetStyleIdentifier(__Predefined.__IecString text, IGlobalContext GlobalContext)
+			{
+				__Predefined.__IecString result = new __Predefined.__IecString();
+				result.__MOVE(text);
+				return result;
+			}
 		}
 	}
 }

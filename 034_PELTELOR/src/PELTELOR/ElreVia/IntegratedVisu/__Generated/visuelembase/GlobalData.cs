@@ -31,6 +31,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public ITimeNotifier bcb;
         public short exd;
         public short exe;
+        /// <summary>
+        /// Whether the elements' update rectangles grow by 2 more beyond their line width (VisuElement2; Hof, its other
+        /// generation, reads djw on the same line). No line sets it or gives its value: false, this build's own.
+        /// </summary>
+        public bool eyp;
         public bool eyq;
         /// <summary>
         /// The count of changes of what the client shows (raised on a new view, a frame's screen switch, a dialog opened or
