@@ -7,6 +7,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     
     public partial class Cdy {
         
+        /// <summary>
+        /// Two references that the record starts as null and copies by reference; no line reads them or gives
+        /// their type (nothing creates Cdy): object, this build's own.
+        /// </summary>
+        public object cdz;
+        
+        public object cea;
+        
         public short ceb;
         
         public bool cee;

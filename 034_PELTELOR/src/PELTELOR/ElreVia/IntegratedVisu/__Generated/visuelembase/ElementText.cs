@@ -126,5 +126,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             return false;
         }
+
+        /// <summary>
+        /// Whether the invalid area, within an element's surrounding rectangle, meets either of two rectangles of the
+        /// element, its part where it is now and where it was at the last paint (old name ant): the hands of
+        /// AnalogClock are tested one pair after the other inside the clock's surrounding rectangle, the meters
+        /// (MeterElement2, MeterElement6, MeterElement11) and the mnvisuelem element (Cii.3's cgw, which cii.2
+        /// joins to its DrawRegion test) hand one rectangle twice. A part to be drawn again is one that an
+        /// invalid rectangle reaches inside the surrounding; the whole client invalid reaches every part.
+        /// </summary>
+        public virtual bool ant(VisuRectangle surrounding, VisuRectangle current, VisuRectangle previous, IGlobalContext GlobalContext)
+        {
+            if (this.IsInfinite)
+            {
+                return true;
+            }
+            for (int i = 0; i < this.Count; i++)
+            {
+                VisuRectangle r = this.Rectangles[i];
+                int left = System.Math.Max(r.TopLeft.X, surrounding.TopLeft.X);
+                int top = System.Math.Max(r.TopLeft.Y, surrounding.TopLeft.Y);
+                int right = System.Math.Min(r.BottomRight.X, surrounding.BottomRight.X);
+                int bottom = System.Math.Min(r.BottomRight.Y, surrounding.BottomRight.Y);
+                if (left > right || top > bottom)
+                {
+                    continue;
+                }
+                foreach (VisuRectangle part in new VisuRectangle[] { current, previous })
+                {
+                    if (left <= part.BottomRight.X && part.TopLeft.X <= right && top <= part.BottomRight.Y && part.TopLeft.Y <= bottom)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
     }
 }
