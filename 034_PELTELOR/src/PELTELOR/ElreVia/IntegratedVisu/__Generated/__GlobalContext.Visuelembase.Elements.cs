@@ -96,6 +96,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Whether the visualisation handles touch input (SpecialControlElement's name; no body stood): the setting
+			/// General.TouchhandlingFlags, which VisuController reads once at its first run into EventFlags.gxp, the
+			/// one touch setting besides Daq's that no other line reads; nonzero where touch handling is on. Where it
+			/// holds, a pressed switch in a visualisation is released only by the touch that pressed it.
+			/// </summary>
+			public bool IsMultiTouchEnabled(IGlobalContext GlobalContext)
+			{
+				return EventFlags.gxp != 0;
+			}
+
+			/// <summary>
 			/// An element's step of the focus search (old name Ctn, the ComputeHitMask of the elements without children
 			/// of their own), the leaf form of the frames' and TabControlElement's lines: a request (StatusNine) hits the
 			/// element where the path names it at this level and ends there; a release (StatusSixteen) where it comes

@@ -41,6 +41,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public long StateTwo;
 		public long StateDefault;
 		public short MaxShort;
+		/// <summary>
+		/// The outline colour of WaitingCube's faces (its PaintContent draws them with it as the primary colour; the
+		/// _3S copy names the same member). No line gives its value: opaque black, this build's own.
+		/// </summary>
+		public long DefaultColor;
 
 		public StatusValues(IGlobalContext GlobalContext) {
 			StatusOne = (long) 1;
@@ -77,6 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The default state is 1, equal to StateOne.
 			StateDefault = (long) 1;
 			MaxShort = (short) 32767;
+			DefaultColor = 4278190080L;
 		}
 		public void __Init(IGlobalContext GlobalContext) {
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;

@@ -574,7 +574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				}
 				// The input state is reported after every processed event, locked or not, so
 				// observers see both press and release.
-				__globalcontext.Visuelembase.NotifyInputState(ToggleState.isLocked, ((VisuEvent)(vk)), Data, this, GlobalContext);
+				__globalcontext.Visuelembase.EndInputHandling(ToggleState.isLocked, ((VisuEvent)(vk)), Data, this, GlobalContext);
 				if (!((object)input == __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					// A negative LastIndex means no input slot has been resolved yet, so no event
