@@ -69,6 +69,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.Count++;
         }
 
+        /// <summary>
+        /// Invalidates a rectangle with its surface flags (old name cdu): VisualElement hands its update rectangle with
+        /// GetSurfaceFlags (the opaque flag of a plain element), the list's pieces (ScrollListElement.6, .8, .9, .11)
+        /// a cell's rectangle and flags, where the other elements call Invalidate on the same lines. The invalid area
+        /// keeps rectangles only, and an opaque rectangle must be drawn again as any other: the rectangle is invalidated.
+        /// </summary>
+        public virtual void cdu(VisuRectangle rect, long flags, IGlobalContext GlobalContext)
+        {
+            this.Invalidate(rect, GlobalContext);
+        }
+
         public virtual void Addinfinite(IGlobalContext GlobalContext)
         {
             this.IsInfinite = true;
