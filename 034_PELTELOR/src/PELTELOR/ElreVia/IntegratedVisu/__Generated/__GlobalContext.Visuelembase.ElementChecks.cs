@@ -147,6 +147,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{
 				return (paintFlags & 65536L) != 0;
 			}
+
+			/// <summary>
+			/// Numbers elements in order from a first number (GroupElement, for its children, on the numbering request
+			/// InfoCodeSet.zb: it then moves the request's Param1 on by CountElements, so that the next sibling goes on
+			/// after its subtree). Each element gets the numbering request with its number in Param1, which it keeps
+			/// (FrameVisualElement's LastIndex, Bl's index wrapper) or hands on to its own children (GroupElement,
+			/// TabControlElement); the number then moves on by the element and its subtree, as CountElements counts
+			/// them: the element's answer to InfoCodeSet.ze plus one where it answers, else one.
+			/// </summary>
+			public void Visu_FctAssignElemNumbers(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short count, int first, IGlobalContext GlobalContext)
+			{
+				long number = first;
+				for (int index = 0; index < count; index++)
+				{
+					ElementInfo numbering = new ElementInfo(GlobalContext);
+					numbering.RequestedInfo = InfoCodeSet.zb;
+					numbering.Param1 = number & 4294967295L;
+					elements[index].ElementInfo(numbering, GlobalContext);
+					ElementInfo size = new ElementInfo(GlobalContext);
+					size.Recursive = true;
+					size.WriteAccess = false;
+					size.RequestedInfo = InfoCodeSet.ze;
+					if (elements[index].ElementInfo(size, GlobalContext) == InfoCodeSet.AccessRead)
+					{
+						number = (number + (size.Param1 == 0 ? 1 : size.Param1 + 1)) & 4294967295L;
+					}
+					else
+					{
+						number = (number + 1) & 4294967295L;
+					}
+				}
+			}
 		}
 	}
 }
