@@ -36,6 +36,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// element, visuelemsdatetime_.cs); no line gives it a value, so it stays false.
         /// </summary>
         public bool eyl;
+        /// <summary>
+        /// Whether the elements' update rectangles grow by 2 more beyond their line width (VisuElement2; Hof, its other
+        /// generation, reads djw on the same line). No line sets it or gives its value: false, this build's own.
+        /// </summary>
+        public bool eyp;
         public bool eyq;
         /// <summary>
         /// The count of changes of what the client shows (raised on a new view, a frame's screen switch, a dialog opened or

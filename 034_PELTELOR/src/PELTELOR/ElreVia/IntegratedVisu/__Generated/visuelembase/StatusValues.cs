@@ -53,6 +53,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public long DialogListChanged;
 		public long FocusChanged;
 		public long FocusInit;
+		/// <summary>
+		/// The outline colour of WaitingCube's faces (its PaintContent draws them with it as the primary colour; the
+		/// _3S copy names the same member). No line gives its value: opaque black, this build's own.
+		/// </summary>
+		public long DefaultColor;
 
 		public StatusValues(IGlobalContext GlobalContext) {
 			StatusOne = (long) 1;
@@ -94,6 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			DialogListChanged = (long) 1;
 			FocusChanged = (long) 2;
 			FocusInit = (long) 4;
+			DefaultColor = 4278190080L;
 		}
 		public void __Init(IGlobalContext GlobalContext) {
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
