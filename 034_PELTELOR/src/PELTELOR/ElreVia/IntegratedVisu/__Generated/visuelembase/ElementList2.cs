@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // The mask is applied after each comparison, so a payload over 65535 is kept only
                 // as its low 16 bits, and such a reduced value may be lower than one seen before.
-                result = (System.Math.Max(result, this.Tracker.GetAt(i, GlobalContext).Payload.fft) & 65535);
+                result = (System.Math.Max(result, this.Tracker.GetAt(i, GlobalContext).Payload.Mode) & 65535);
                 i = (i + 1);
             }
             return result;

@@ -342,11 +342,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				state.Element = null;
 				state.ParentElement = state.PendingElement;
 				state.PendingElement = null;
-				if (globals.Visuelembase.ewi(state.InputStore, GlobalContext))
+				if (globals.Visuelembase.IsEmptyRect(state.InputStore, GlobalContext))
 				{
 					state.InputStore = ((VisuRectangle)(state.OutputStore.__getDeepCopy(GlobalContext)));
 				}
-				if (globals.Visuelembase.ewi(state.OutputStore, GlobalContext))
+				if (globals.Visuelembase.IsEmptyRect(state.OutputStore, GlobalContext))
 				{
 					state.OutputStore = ((VisuRectangle)(state.TempStore.__getDeepCopy(GlobalContext)));
 				}
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ( ! (this.handlers[index] == globals.Visuelembase.Constants2.NullObject) )
 				{
 					{
-						this.handlers[index].dmj(context, GlobalContext);
+						this.handlers[index].HandleState(context, GlobalContext);
 					}
 				}
 				index = (short)(index + 1);

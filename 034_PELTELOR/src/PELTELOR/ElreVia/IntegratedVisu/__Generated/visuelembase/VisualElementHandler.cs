@@ -321,14 +321,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.InputStore.__getDeepCopy(GlobalContext);
 						// The InputStore and OutputStore rectangles are handled and reset to null_rect only when
 						// ewi rejects them. The TempStore rectangle is always handled and is not reset.
-						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
+						if (!(__globalContext.Visuelembase.IsEmptyRect(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.Animation.InputStore = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.OutputStore.__getDeepCopy(GlobalContext);
-						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
+						if (!(__globalContext.Visuelembase.IsEmptyRect(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void SyncVisuState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.hpk(Visualisation, ClientData, GlobalContext);
+			__globalContext.Visuelembase.RequestLayout(Visualisation, ClientData, GlobalContext);
 		} //end of SyncVisuState
 		public virtual void ApplyFlagsIfNeeded(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -865,7 +865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void UpdateVisu(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.hry(Visualisation, ClientData, GlobalContext);
+			__globalContext.Visuelembase.RefreshElement2(Visualisation, ClientData, GlobalContext);
 		} //end of UpdateVisu
 		public virtual void UpdateStatusBits(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
