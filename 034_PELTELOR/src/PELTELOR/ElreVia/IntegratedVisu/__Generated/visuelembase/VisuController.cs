@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			else
 			{
 				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ActiveClient, GlobalContext);
-				__globalContext.Visuelembase.ProcessElementEventWithOwner(currentVisu, ActiveClient, null, __globalContext.Visuelembase.hsj(ActiveClient, GlobalContext), false, element, GlobalContext);
+				__globalContext.Visuelembase.ProcessElementEventWithOwner(currentVisu, ActiveClient, null, __globalContext.Visuelembase.IsElementEventEnabled(ActiveClient, GlobalContext), false, element, GlobalContext);
 			}
 			return __retval;
 		}
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						element.Elements = watcherList;
 						element.State = watcher;
-						__globalContext.Visuelembase.ProcessElementEventWithOwner(currentVisu, client, command, __globalContext.Visuelembase.hsj(client, GlobalContext), redrawRequested, element, GlobalContext);
+						__globalContext.Visuelembase.ProcessElementEventWithOwner(currentVisu, client, command, __globalContext.Visuelembase.IsElementEventEnabled(client, GlobalContext), redrawRequested, element, GlobalContext);
 						if (IsBatchMode)
 						{
 							return;

@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			state = null;
 			VisualElementState scratch = new VisualElementState(GlobalContext);
 			state = clientData.InputData.Animation;
-			globals.Visuelembase.ihf(pageName, slots, GlobalContext);
+			globals.Visuelembase.ParseElementIds(pageName, slots, GlobalContext);
 			// The result is masked to its low 32 bits, as a DWORD status, before it is passed on
 			// to the listeners.
 			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Constants.StatusNine, 0, slots, null, GlobalContext) & 4294967295L; 

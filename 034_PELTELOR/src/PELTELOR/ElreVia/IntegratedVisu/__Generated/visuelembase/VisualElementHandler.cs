@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (__globalContext.Visuelembase.EventFlags.grk)
 						{
-							ClientData.InputData.Bindings.fks(GlobalContext);
+							ClientData.InputData.Bindings.Execute(GlobalContext);
 						}
 					}
 					if (!(IsPrimary == ClientData.IsChanged))
@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
 			bool repeat = false;
-			__globalContext.Visuelembase.hsd(visuEvent, GlobalContext);
+			__globalContext.Visuelembase.ProbeEventTarget(visuEvent, GlobalContext);
 			if (visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bnq || visuEvent.Source == __globalContext.Cmpvisuhandler.EventKind.bnr)
 			{
 				ExecuteTouchToMouse(command, commandParam, visuEvent, GlobalContext);
