@@ -217,18 +217,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
-			/// True when the rectangle spans no area, as the null rectangle that a new VisuRectangle is (old name ewi). It stood
-			/// nowhere; written from its callers: FbDialogManager computes a dialog's own rectangle where the background
-			/// rectangle handed to it is empty, VisualElementHandler invalidates a stored rectangle of the client's element
-			/// state and resets it to the null rectangle only while it is not empty, VisualElement3 moves the stored rectangles
-			/// down into an empty one.
-			/// </summary>
-			public bool IsEmptyRect(VisuRectangle rect, IGlobalContext GlobalContext)
-			{
-				return rect.BottomRight.X <= rect.TopLeft.X || rect.BottomRight.Y <= rect.TopLeft.Y;
-			}
-
-			/// <summary>
 			/// True when the rectangles share a point, edges included, so that IntersectRects of them is not empty
 			/// (RadioButtonGroup skips an item whose bounds miss the clip rectangle).
 			/// </summary>

@@ -53,6 +53,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// chosen by name is pushed when it differs from the current one.
         /// </summary>
         public RingBuffer by;
+        /// <summary>
+        /// The client's position and scale of the touch gestures (old bkc, an ObjectTracker): the element handler resets it
+        /// when the client shows a new visualisation and takes its change (ConsumeDirty) for a layout pass, the input
+        /// dispatch hands it the step commands (Dispatch), the layout reads its State.
+        /// </summary>
+        public ObjectTracker bkc;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -86,6 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = false;
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
+            bkc = new ObjectTracker(GlobalContext);
             __initCore(GlobalContext);
         }
 
@@ -127,6 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             dwe = source.dwe;
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
+            bkc = (ObjectTracker)source.bkc.__getDeepCopy(GlobalContext);
             __MOVECore(source, GlobalContext);
         }
 

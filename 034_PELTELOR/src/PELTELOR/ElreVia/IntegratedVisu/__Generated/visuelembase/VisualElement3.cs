@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// Without the Cv.cwh bit, the pending element becomes the parent, and the three stored
 			// rectangles move down one step: input takes output, output takes temp, and temp
-			// becomes an empty rectangle; each move happens only when ewi reports true for the
+			// becomes an empty rectangle; each move happens only when IsEmptyRect reports true for the
 			// target.
 			if ((pageFlags & globals.Visuelembase.Constants.cwh) == 0 )
 			{
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					globals.Visuelembase.DispatchInputEvent(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 					if (clientData.InputData.EditboxInput.fte(GlobalContext))
 					{
-						clientData.InputData.EditboxInput.dpy(clientData.InputData.Animation.TempStore, GlobalContext);
+						clientData.InputData.EditboxInput.SetSurroundingRect(clientData.InputData.Animation.TempStore, GlobalContext);
 					}
 				}
 				paintEvent.Source = savedSource & 4294967295L; 

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool RefreshClientState(bool force, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			ClientData.GlobalData.Canvas.ckx(false, GlobalContext);
+			ClientData.GlobalData.Canvas.SetClipping(false, GlobalContext);
 			return result;
 		} //end of RefreshClientState
 		public virtual bool IsTouchEvent(long eventType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					UpdateStatusBits(GlobalContext);
 					SetStage(1, GlobalContext);
 					// Captures flag 2 before the update. The refresh below then runs only when the
-					// flag was newly set during this cycle and ckw is true.
+					// flag was newly set during this cycle and IsRedrawSuppressed is true.
 					LayoutForkTriggered = IsFlagTwoSet(GlobalContext);
 					ClientData.GlobalData.ChartMath.Matrix.Clear(GlobalContext);
 					SyncVisuState(GlobalContext);
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					RefreshClientState(false, GlobalContext);
 					RequestUpdate(dialog_host, false, false, GlobalContext);
 					ClientData.GlobalData.RedrawState.ForceRedraw = false;
-					if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
+					if (!ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).GetUpdateRects((short)0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					}
@@ -294,9 +294,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					SetBusy(ClientData.IsPending, GlobalContext);
 					dialog_host.GetUpdateRects(__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Flags), GlobalContext);
 					SetRedrawFlag(ClientData.IsPending, GlobalContext);
-					// The non-short-circuit & makes all three operands evaluate, so ckw is always
+					// The non-short-circuit & makes all three operands evaluate, so IsRedrawSuppressed is always
 					// called here.
-					if (!LayoutForkTriggered & IsFlagTwoSet(GlobalContext) & ClientData.GlobalData.Canvas.ckw(GlobalContext))
+					if (!LayoutForkTriggered & IsFlagTwoSet(GlobalContext) & ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext))
 					{
 						RefreshClientState(true, GlobalContext);
 						RefreshFrame(GlobalContext);
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.InputStore.__getDeepCopy(GlobalContext);
 						// The InputStore and OutputStore rectangles are handled and reset to null_rect only when
-						// ewi rejects them. The TempStore rectangle is always handled and is not reset.
+						// IsEmptyRect rejects them. The TempStore rectangle is always handled and is not reset.
 						if (!(__globalContext.Visuelembase.IsEmptyRect(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.DeflateRect(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
@@ -376,9 +376,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// Keeps the paint buffer's pt value so a later check can tell whether this
 						// cycle added output.
 						event_mask = (uint)ClientData.PaintBuffer.pt(GlobalContext);
-						if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
+						if (!ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext))
 						{
-							LayoutForkTriggered = ClientData.GlobalData.bkc.ezz(GlobalContext);
+							LayoutForkTriggered = ClientData.GlobalData.bkc.ConsumeDirty(GlobalContext);
 							if (IsFlagTwoSet(GlobalContext) | LayoutForkTriggered)
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper changedFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ClientData.PaintBuffer.pi(ClientData.GlobalData.Canvas, GlobalContext);
 						}
 						ClientData.GlobalData.RedrawState.ForceRedraw = false;
-						if (!(opt_click_from_runtime) && !ClientData.GlobalData.Canvas.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
+						if (!(opt_click_from_runtime) && !ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
 						}
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientData.ViewRange.dmr = true;
 			ClientData.ViewRange.agf = 0;
 			ClientData.ViewRange.ddl = partial;
-			if (!(ClientData.GlobalData.Canvas.ckw(GlobalContext)))
+			if (!(ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext)))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			}
