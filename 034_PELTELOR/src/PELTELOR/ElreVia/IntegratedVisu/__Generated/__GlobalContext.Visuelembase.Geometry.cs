@@ -407,6 +407,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Puts the point into a mouse event's first parameter (old name iju, which stood nowhere), X in the upper and
+			/// Y in the lower 16 bits, as GetEventPoint reads it back: VisualElement3.RequestMode sets the centre of the
+			/// focused element into the event before it dispatches it as a press.
+			/// </summary>
+			public void iju(VisuPoint point, VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				visuEvent.Flags = ((((long) point.X) & 65535L) << 16) | (((long) point.Y) & 65535L);
+			}
+
+			/// <summary>
 			/// Copies the points of source into target by value, with its count (WaitingCube copies each face
 			/// into a face list, and that into its scratch list, before it draws it): target keeps points of its
 			/// own, so what is done to them leaves the source's points as they are. Its array is reused while
