@@ -64,6 +64,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// dispatch hands it the step commands (Dispatch), the layout reads its State.
         /// </summary>
         public ObjectTracker bkc;
+        /// <summary>The value of the holder's Dex.dey that the client last saw (old fil): the element handler flags the client once when it changes.</summary>
+        public bool fil;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -99,6 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Canvas = new ElementText(GlobalContext);
             by = new RingBuffer(GlobalContext);
             bkc = new ObjectTracker(GlobalContext);
+            fil = false;
             __initCore(GlobalContext);
         }
 
@@ -142,6 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
             bkc = (ObjectTracker)source.bkc.__getDeepCopy(GlobalContext);
+            fil = source.fil;
             __MOVECore(source, GlobalContext);
         }
 
