@@ -66,6 +66,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public ObjectTracker bkc;
         /// <summary>The value of the holder's Dex.dey that the client last saw (old fil): the element handler flags the client once when it changes.</summary>
         public bool fil;
+        /// <summary>
+        /// A count that selects the element handler's drain-only path for the queued events while it is positive (old fiu); no
+        /// line gives it a value, so it stays 0.
+        /// </summary>
+        public short fiu;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -102,6 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             by = new RingBuffer(GlobalContext);
             bkc = new ObjectTracker(GlobalContext);
             fil = false;
+            fiu = 0;
             __initCore(GlobalContext);
         }
 
@@ -146,6 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
             bkc = (ObjectTracker)source.bkc.__getDeepCopy(GlobalContext);
             fil = source.fil;
+            fiu = source.fiu;
             __MOVECore(source, GlobalContext);
         }
 
