@@ -74,6 +74,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// while positive, when it closes one); no line reads it beyond those, none declared it.
         /// </summary>
         public short RestorableCount;
+        /// <summary>The value of the holder's Dex.dey that the client last saw (old fil): the element handler flags the client once when it changes.</summary>
+        public bool fil;
+        /// <summary>
+        /// A count that selects the element handler's drain-only path for the queued events while it is positive (old fiu); no
+        /// line gives it a value, so it stays 0.
+        /// </summary>
+        public short fiu;
 
         public GlobalData(IGlobalContext GlobalContext)
         {
@@ -110,6 +117,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             by = new RingBuffer(GlobalContext);
             bkc = new ObjectTracker(GlobalContext);
             RestorableCount = 0;
+            fil = false;
+            fiu = 0;
             __initCore(GlobalContext);
         }
 
@@ -153,6 +162,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             Canvas = (ElementText)source.Canvas.__getDeepCopy(GlobalContext);
             by = (RingBuffer)source.by.__getDeepCopy(GlobalContext);
             bkc = (ObjectTracker)source.bkc.__getDeepCopy(GlobalContext);
+            fil = source.fil;
+            fiu = source.fiu;
             __MOVECore(source, GlobalContext);
         }
 

@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			state = null;
 			VisualElementState scratch = new VisualElementState(GlobalContext);
 			state = clientData.InputData.Animation;
-			globals.Visuelembase.ihf(pageName, slots, GlobalContext);
+			globals.Visuelembase.ParseElementIds(pageName, slots, GlobalContext);
 			// The result is masked to its low 32 bits, as a DWORD status, before it is passed on
 			// to the listeners.
 			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Constants.StatusNine, 0, slots, null, GlobalContext) & 4294967295L; 
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					globals.Visuelembase.DispatchInputEvent(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 					if (clientData.InputData.EditboxInput.fte(GlobalContext))
 					{
-						clientData.InputData.EditboxInput.dpy(clientData.InputData.Animation.TempStore, GlobalContext);
+						clientData.InputData.EditboxInput.SetSurroundingRect(clientData.InputData.Animation.TempStore, GlobalContext);
 					}
 				}
 				paintEvent.Source = savedSource & 4294967295L; 
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ( ! (this.handlers[index] == globals.Visuelembase.Constants2.NullObject) )
 				{
 					{
-						this.handlers[index].dmj(context, GlobalContext);
+						this.handlers[index].HandleState(context, GlobalContext);
 					}
 				}
 				index = (short)(index + 1);
