@@ -300,9 +300,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
 			/// <summary>
 			/// The REAL point turned by angle degrees around center, with Co's formula unrounded (old name Cay: the
-			/// analog clock turns its Point2D ticks by it where it turns its VisuPoint ticks by Co).
+			/// analog clock turns its Point2D ticks by it where it turns its VisuPoint ticks by Co; GeometryTransform
+			/// in VisuElmtTransparency.cs turns by its REAL scaleX/scaleZ where ElementTransform turns by Co).
 			/// </summary>
-			public Point2D Cay(Point2D point, VisuPoint center, int angle, IGlobalContext GlobalContext)
+			public Point2D Cay(Point2D point, VisuPoint center, float angle, IGlobalContext GlobalContext)
 			{
 				double radians = DegreesToRadians(angle, GlobalContext);
 				double cosine = System.Math.Cos(radians), sine = System.Math.Sin(radians);
@@ -310,6 +311,65 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				Point2D result = new Point2D(GlobalContext);
 				result.X = (float) (center.X + cosine * dx - sine * dy);
 				result.Y = (float) (center.Y + sine * dx + cosine * dy);
+				return result;
+			}
+
+			/// <summary>
+			/// True when a REAL is zero within 0.0001 either way (old name jer: GeometryTransform in
+			/// VisuElmtTransparency.cs skips its scaling when scaleY less 1 is, and its turn when scaleZ is, where
+			/// ElementTransform compares its INT Scale with 1000 and its Rotation with 0; the bound is
+			/// Vector2D.IsNearZero's).
+			/// </summary>
+			public bool jer(float value, IGlobalContext GlobalContext)
+			{
+				return System.Math.Abs(value) < 0.0001f;
+			}
+
+			/// <summary>
+			/// The point scaled around origin by a REAL factor, unrounded (old name Cba: GeometryTransform scales each
+			/// point by its REAL scaleY, 1 the unscaled size, where ElementTransform scales by Cp).
+			/// </summary>
+			public Point2D Cba(VisuPoint point, VisuPoint origin, float scale, IGlobalContext GlobalContext)
+			{
+				Point2D result = new Point2D(GlobalContext);
+				result.X = origin.X + (point.X - origin.X) * scale;
+				result.Y = origin.Y + (point.Y - origin.Y) * scale;
+				return result;
+			}
+
+			/// <summary>
+			/// The REAL center of a rectangle (old name jes: GeometryTransform takes it of Dar's rectangle where
+			/// ElementTransform takes GetRectangleCenter).
+			/// </summary>
+			public Point2D jes(VisuRectangle rectangle, IGlobalContext GlobalContext)
+			{
+				Point2D result = new Point2D(GlobalContext);
+				result.X = (rectangle.TopLeft.X + rectangle.BottomRight.X) / 2f;
+				result.Y = (rectangle.TopLeft.Y + rectangle.BottomRight.Y) / 2f;
+				return result;
+			}
+
+			/// <summary>
+			/// The difference of two REAL points, first less second (old name jet: GeometryTransform's counterpart
+			/// of jgg on the same line of the turn).
+			/// </summary>
+			public Point2D jet(Point2D first, Point2D second, IGlobalContext GlobalContext)
+			{
+				Point2D result = new Point2D(GlobalContext);
+				result.X = first.X - second.X;
+				result.Y = first.Y - second.Y;
+				return result;
+			}
+
+			/// <summary>
+			/// The sum of two REAL points (old name Cab: GeometryTransform's counterpart of AddPoints, moving each
+			/// vertex by the turn's shift and by its offset).
+			/// </summary>
+			public Point2D Cab(Point2D first, Point2D second, IGlobalContext GlobalContext)
+			{
+				Point2D result = new Point2D(GlobalContext);
+				result.X = first.X + second.X;
+				result.Y = first.Y + second.Y;
 				return result;
 			}
 

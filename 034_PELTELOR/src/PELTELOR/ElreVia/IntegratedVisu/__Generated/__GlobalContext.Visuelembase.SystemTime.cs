@@ -26,6 +26,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				target.DayOfYear = now.DayOfYear;
 				status.value = 0;
 			}
+
+			/// <summary>
+			/// The hour of a 24-hour clock on a 12-hour clock, 12 for 0 and 12 (old name fwn: TextWriterElement
+			/// writes it for the format codes 17 and 18, beside the plain hour of codes 15 and 16 and the AM/PM
+			/// marker of codes 26 and 27, which takes Hour / 12).
+			/// </summary>
+			public int fwn(int hour, IGlobalContext GlobalContext)
+			{
+				int result = hour % 12;
+				return result == 0 ? 12 : result;
+			}
 		}
 	}
 }

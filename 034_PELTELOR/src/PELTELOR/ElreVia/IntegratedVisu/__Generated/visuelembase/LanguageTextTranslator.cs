@@ -190,8 +190,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     listKey = __globalcontext.Visuelembase.Commands.GlobalTextListName;
                 }
                 translated = __globalcontext.Visuelembase.fsa(listKey.value, defaultHint, GlobalContext);
-                // Unlike the caption, which is checked with Bs > 0, the hint is tested with Hv.
-                if ((__globalcontext.Visuelembase.Hv(translated, GlobalContext) == false)) {
+                // Unlike the caption, which is checked with Bs > 0, the hint is tested with eap.
+                if ((__globalcontext.Stringutils.eap(translated, GlobalContext) == false)) {
                     ((ElementTexts)(elementTexts)).Hint = translated;
                 }
             }

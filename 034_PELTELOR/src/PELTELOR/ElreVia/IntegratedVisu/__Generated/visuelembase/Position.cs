@@ -222,15 +222,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		}
 		
 		/// <summary>
-		/// Moves from origin toward this by factor / Dct.dfy. Example: origin (0,0), this (10,20)
-		/// and factor/dfy = 0.5 give (5,10). A factor of 0 gives origin. If dfy is 0, float
+		/// Moves from origin toward this by factor / Scaling.Divisor. Example: origin (0,0), this (10,20)
+		/// and factor/Divisor = 0.5 give (5,10). A factor of 0 gives origin. If Divisor is 0, float
 		/// division yields infinity or NaN instead of throwing.
 		/// </summary>
 		public  virtual Position LerpTo(float factor,Position origin,IGlobalContext GlobalContext){
 			__GlobalContext __global=(__GlobalContext)GlobalContext;
 			Position p__Result = new Position(GlobalContext);
-			p__Result.X = origin.X+factor*(X-origin.X)/__global.Visuelembase.Dct.dfy;
-			p__Result.Y = origin.Y+factor*(Y-origin.Y)/__global.Visuelembase.Dct.dfy;
+			p__Result.X = origin.X+factor*(X-origin.X)/__global.Visuelembase.Scaling.Divisor;
+			p__Result.Y = origin.Y+factor*(Y-origin.Y)/__global.Visuelembase.Scaling.Divisor;
 			return p__Result;
 		}
 		public  virtual Offset ToOffset(IGlobalContext GlobalContext){

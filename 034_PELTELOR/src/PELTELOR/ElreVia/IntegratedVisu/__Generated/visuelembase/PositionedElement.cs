@@ -23,8 +23,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext OBJECT_GlobalContext = (__GlobalContext)GlobalContext;
 			this.Origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Point2D(GlobalContext);
 			this.Rotation = (float)0;
-			// Scale starts from Dct.dfz in the context, not from a fixed literal.
-			this.Scale = (float)((float)OBJECT_GlobalContext.Visuelembase.Dct.dfz);
+			// Scale starts from Scaling.dfz in the context, not from a fixed literal.
+			this.Scale = (float)((float)OBJECT_GlobalContext.Visuelembase.Scaling.dfz);
 			this.Depth = (float)0;
 		}
 		

@@ -190,9 +190,9 @@ System.Int16 length = (System.Int16)0;
 translated = __InternalContext.Visuelembase.fsa(__InternalContext.Visuelembase.Commands.SystemName.value,source.value,GlobalContext);
 length = DINT_TO_INT(__InternalContext.Visuelembase.GetStringLength(translated,GlobalContext));
 if (length > (System.Int16)0) {
-__InternalContext.Visuelembase.iut(buffer,bufferSize,translated,GlobalContext);
+__InternalContext.Stringutils.CopyStringChars(buffer,bufferSize,translated,GlobalContext);
 } else {
-__InternalContext.Visuelembase.iut(buffer,bufferSize,source.value,GlobalContext);
+__InternalContext.Stringutils.CopyStringChars(buffer,bufferSize,source.value,GlobalContext);
 }
 }
 }

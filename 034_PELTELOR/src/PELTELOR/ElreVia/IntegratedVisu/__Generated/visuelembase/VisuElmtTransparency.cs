@@ -220,8 +220,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			if (HasChanged(GlobalContext))
 			{
-				// kva runs before the transform whenever Parameters differ from Baseline.
-				context.Visuelembase.kva(GlobalContext);
+				// InvalidateVisu runs before the transform whenever Parameters differ from Baseline.
+				context.Visuelembase.InvalidateVisu(GlobalContext);
 			}
 			base.ApplyTransform(count, points, center, GlobalContext);
 			// The snapshot is taken after applying, so the next call reports only newer edits. It

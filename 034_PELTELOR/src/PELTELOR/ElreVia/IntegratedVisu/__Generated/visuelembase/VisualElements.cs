@@ -475,11 +475,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool _RETVAL = false;
 			IVisualisationDialogIEC dialog = null;
 			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
-			// Only dialog visualisations are marked as dialogs and take their position from gwx;
+			// Only dialog visualisations are marked as dialogs and take their position from GetSize;
 			// otherwise the stored position is left unchanged.
 			if ((dialog = visualisation as IVisualisationDialogIEC) != null) {
 				IsDialog = true;
-				point = @__cGlobalContext.Visuelembase.gwx( visualisation,  false,  false,  GlobalContext);
+				point = (cmpvisuhandler.VisuPoint)(object)visualisation.GetSize(GlobalContext);
 				PosX = point.X;
 				PosY = point.Y;
 			}
@@ -577,12 +577,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short result = 0;
 			short coordinate = 0;
 			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
-			// With no visualisation (equal to yd) the method returns 0 without calling gwx.
+			// With no visualisation (equal to yd) the method returns 0 without calling GetSize.
 			if (Visualisation == @__cGlobalContext.Visuelembase.Constants2.NullObject) {
 				coordinate = (short) 0;
 				return _RETVAL;
 			}
-			point = @__cGlobalContext.Visuelembase.gwx( Visualisation,  false,  false,  GlobalContext);
+			point = (cmpvisuhandler.VisuPoint)(object)Visualisation.GetSize(GlobalContext);
 			coordinate = point.Y;
 			result = coordinate;
 			_RETVAL = result;
@@ -601,7 +601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				coordinate = (short) 0;
 				return _RETVAL;
 			}
-			point = @__cGlobalContext.Visuelembase.gwx( Visualisation,  false,  false,  GlobalContext);
+			point = (cmpvisuhandler.VisuPoint)(object)Visualisation.GetSize(GlobalContext);
 			coordinate = point.X;
 			result = coordinate;
 			_RETVAL = result;

@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public virtual void Render(char[] buffer, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
-            __context.Visuelembase.iut(this.Content.value, 81, buffer, GlobalContext);
+            __context.Stringutils.CopyStringChars(this.Content.value, 81, buffer, GlobalContext);
         }
     }
     #endregion

@@ -1117,7 +1117,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			// value stored for this depth. An unchanged frame skips the whole block.
 			if (cs != sPtr.Flags) {
 				/* delete background */
-				__globalContext.Visuelembase.kva(GlobalContext);
+				__globalContext.Visuelembase.InvalidateVisu(GlobalContext);
 
 				if (Data.GlobalData.ChartMath.DrawElementHandle(tRect, GlobalContext)) {
 					tBool = true;

@@ -1503,7 +1503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			cacheEntry = Data.Info.Items[(int)index];
 			if (!(checksum == cacheEntry.Flags))
 			{
-				globals.Visuelembase.kva(GlobalContext);
+				globals.Visuelembase.InvalidateVisu(GlobalContext);
 				if (Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext))
 				{
 					hasClip = true;

@@ -1042,7 +1042,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		// the element repaints both places.
 		if( checksum != element.Flags )
 		{
-			lg.Visuelembase.kva( GlobalContext );
+			lg.Visuelembase.InvalidateVisu( GlobalContext );
 			if( Data.GlobalData.ChartMath.DrawElementHandle( clipRect, GlobalContext ) )
 			{
 				hasClip = true;
