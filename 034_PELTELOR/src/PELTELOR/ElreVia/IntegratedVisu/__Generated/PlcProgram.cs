@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public OnlineStringVariable stringVariable2;
 		public EditboxElement editbox2;
 		public Job elementBlock1;
-		public VisuElement visuElement;
+		public visuelembase.VisuElement visuElement;
 		public ToggleVariableInput toggleVariableInput2;
 		public ToggleInputVariable toggleInputVariable2;
 		public TextVariableElement textVariable3;
@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			stringVariable2=new OnlineStringVariable(GlobalContext);
 			editbox2=new EditboxElement(GlobalContext);
 			elementBlock1=new Job(GlobalContext);
-			visuElement=new VisuElement(GlobalContext);
+			visuElement=new visuelembase.VisuElement(GlobalContext);
 			toggleVariableInput2=new ToggleVariableInput(GlobalContext);
 			toggleInputVariable2=new ToggleInputVariable(GlobalContext);
 			textVariable3=new TextVariableElement(GlobalContext);

@@ -123,14 +123,14 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
     __GlobalContext @__global = (__GlobalContext)GlobalContext;
     bool __result = false;
     this.Current = __global.Visuelembase.EventFlags.InputState.GetCurrent(GlobalContext);
-    // This loop consumes every leading event whose source is bkv. It hands each one to gqb.bkj
+    // This loop consumes every leading event whose source is bkv. It hands each one to RenderSettings.HandleInvalidation
     // only when a client was found for it, then advances with ReleaseCurrent.
     while (!(this.Current == __global.Visuelembase.Constants2.NullObject) && this.Current.Source == __global.Cmpvisuhandler.EventKind.bkv)
     {
         RefreshClient(GlobalContext);
         if (!(this.Client == __global.Visuelembase.Constants2.NullObject))
         {
-            __global.Visuelembase.EventFlags.gqb.bkj(this.Current, this.Client, GlobalContext);
+            __global.Visuelembase.EventFlags.RenderSettings.HandleInvalidation(this.Current, this.Client, GlobalContext);
         }
         
         __global.Visuelembase.EventFlags.InputState.ReleaseCurrent(GlobalContext);

@@ -2,11 +2,8 @@ using System;
 using System.Runtime.CompilerServices; 
 using static System.Math;
 using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
-using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Functions;
-using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecLibFunctions;
 using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy;
 using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess;
-using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__StringFunctions;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 /// <summary>

@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				else
 				{
-					__globalContext.Visuelembase.EventFlags.TimerState.alb(GlobalContext);
+					__globalContext.Visuelembase.EventFlags.TimerState.Update(GlobalContext);
 					BoolWrapper __tempvar0 = new BoolWrapper(false);
 					InitGateState.Refresh(__tempvar0, GlobalContext);
 					// InitGateState reports through the wrapper whether the visu must stop. Once
@@ -463,15 +463,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.EventFlags.TimerState.gsa(false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.TimerState.SetChanged(false, GlobalContext);
 			}
 			else
 			{
-				if (__globalContext.Visuelembase.EventFlags.TimerState.gsb(GlobalContext))
+				if (__globalContext.Visuelembase.EventFlags.TimerState.IsChanged(GlobalContext))
 				{
 					IsFirstRun = true;
 					OnRestart(GlobalContext);
-					__globalContext.Visuelembase.EventFlags.TimerState.gsa(false, GlobalContext);
+					__globalContext.Visuelembase.EventFlags.TimerState.SetChanged(false, GlobalContext);
 				}
 			}
 		}

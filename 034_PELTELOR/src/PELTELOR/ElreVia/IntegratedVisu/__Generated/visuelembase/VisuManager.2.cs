@@ -622,7 +622,7 @@ public virtual void Cleanup(IGlobalContext GlobalContext)
 public virtual void RefreshDialogs(IGlobalContext GlobalContext)
 {
 	__GlobalContext __GLOBALS = (__GlobalContext)GlobalContext;
-	__GLOBALS.Visuelembase.EventFlags.TimerState.gsa(true, GlobalContext);
+	__GLOBALS.Visuelembase.EventFlags.TimerState.SetChanged(true, GlobalContext);
 }
 
 

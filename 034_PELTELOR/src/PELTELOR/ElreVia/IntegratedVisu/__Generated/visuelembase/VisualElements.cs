@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Style = @__cGlobalContext.Visuelembase.EventFlags.Style;
 			Styler = new ElementLink(GlobalContext);
 			StyleFallback = Styler;
-			ThemeRef = @__cGlobalContext.Visuelembase.EventFlags.gqb;
+			ThemeRef = @__cGlobalContext.Visuelembase.EventFlags.RenderSettings;
 			Source = null;
 			Pump = new ItemPool(GlobalContext);
 			Handle = null;

@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 if (this.ExecuteMouseDown(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
-                    globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 0, GlobalContext);
+                    globals.Visuelembase.EventFlags.RenderSettings.GetPropertyValue(clientData, element, 0, GlobalContext);
                 }
                 handled = !canReceive;
             }
@@ -174,13 +174,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 if (this.ExecuteMouseUp(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
-                    globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 1, GlobalContext);
+                    globals.Visuelembase.EventFlags.RenderSettings.GetPropertyValue(clientData, element, 1, GlobalContext);
                 }
                 if (isClick)
                 {
                     if (this.ExecuteMouseClick(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                     {
-                        globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 2, GlobalContext);
+                        globals.Visuelembase.EventFlags.RenderSettings.GetPropertyValue(clientData, element, 2, GlobalContext);
                     }
                 }
                 handled = !canReceive;
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 if (this.ExecuteMouseMove(clientData, globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext), element, elementId, GlobalContext))
                 {
-                    globals.Visuelembase.EventFlags.gqb.cyl(clientData, element, 3, GlobalContext);
+                    globals.Visuelembase.EventFlags.RenderSettings.GetPropertyValue(clientData, element, 3, GlobalContext);
                 }
                 if (canReceive)
                 {
