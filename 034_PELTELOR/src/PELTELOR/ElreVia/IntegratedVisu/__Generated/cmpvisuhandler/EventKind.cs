@@ -97,6 +97,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         public long bnp;
         public long bnq;
         public long bnr;
+        /// <summary>
+        /// No line gives its value either: this build's own, 2^21, a power of two that the kinds above leave free. The
+        /// client cursor (ClientCursor.ProcessPending) hands each leading event of this kind to the visualisation's
+        /// RenderSettings.HandleInvalidation.
+        /// </summary>
+        public long bkv;
 
         public EventKind(IGlobalContext GlobalContext)
         {
@@ -139,6 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
             this.bnp = 536870912;
             this.bnq = 1073741824;
             this.bnr = 2147483648;
+            this.bkv = 2097152;
         }
     }
 }

@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			float cosine = 0;
 			float sine = 0;
 			float tmp = 0;
-			RotDegree = __global.Visuelembase.Caj( (float)angle , GlobalContext);
+			RotDegree = (float)__global.Visuelembase.DegreesToRadians( (float)angle , GlobalContext);
 			cosine = (float)System.Math.Cos((double)(float)RotDegree);
 			sine = (float)System.Math.Sin((double)(float)RotDegree);
 			// DeltaX is overwritten on the next line, so its old value must be kept for the DeltaY
