@@ -262,11 +262,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Converts the event's point into the client's coordinate space; client and its global
         /// data must not be null.
         /// </summary>
-        public virtual VisuPoint TransformEventPosition(VisuEvent visuEvent, ClientData2 client, IGlobalContext GlobalContext)
+        public virtual cmpvisuhandler.VisuPoint TransformEventPosition(VisuEvent visuEvent, ClientData2 client, IGlobalContext GlobalContext)
         {
             __GlobalContext __globCtx = ((__GlobalContext)(GlobalContext));
-            VisuPoint result = new VisuPoint(GlobalContext);
-            VisuPoint eventPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint result = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             eventPoint = __globCtx.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
             result = client.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext);
             return result;
