@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			var f = (__GlobalContext)GlobalContext;
 			short _ret = (short)0;
 			PrintfFormatElement formatter = new PrintfFormatElement(GlobalContext);
-			DateTimeInput parser = new DateTimeInput(GlobalContext);
+			TimeInputParser parser = new TimeInputParser(GlobalContext);
 			ElementLayout layout = new ElementLayout(GlobalContext);
 			__IecString format = new __IecString();
 			TypedValue typedValue = new TypedValue(GlobalContext);
@@ -291,8 +291,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				currentText.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(ResultText));
 				// The parser is seeded with ResultText, so parts missing from the input can come
 				// from the current value.
-				parser.Initialize(currentText.value, GetType(GlobalContext), GlobalContext);
-				bool parsed = parser.TryParseText(input.value, GetType(GlobalContext), layout, GlobalContext);
+				parser.Assign(currentText.value, GetType(GlobalContext), GlobalContext);
+				bool parsed = parser.TryParse(input.value, GetType(GlobalContext), layout, GlobalContext);
 				// If the text cannot be parsed, the raw input is written unchanged and the write
 				// checks decide whether it is accepted.
 				if( !parsed ) {

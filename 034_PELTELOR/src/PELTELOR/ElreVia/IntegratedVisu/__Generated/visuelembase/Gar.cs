@@ -826,7 +826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short sourceLength = 0;
             short localizedLength = 0;
             sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.eba(fim.value, GlobalContext));
-            localized = __CurrentContext.Visuelembase.dxi(__CurrentContext.Visuelembase.Commands.SystemName.value, fim.value, GlobalContext);
+            localized = __CurrentContext.Visuelembase.fsa(__CurrentContext.Visuelembase.Commands.SystemName.value, fim.value, GlobalContext);
             localizedLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(localized, GlobalContext));
             // A localized result of length 0 is treated as "not found".
             if (localizedLength > 0)
