@@ -292,6 +292,58 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				return result & 4294967295L;
 			}
+
+			/// <summary>
+			/// Splits an ARGB colour into hue (degrees, 0..359), saturation and lightness (0..255 each) and its alpha
+			/// byte (old name gko: CounterSample.Update, the 3D frame's edge colours that TextEditorState takes for its
+			/// cursor frame, splits its BaseValue so and rebuilds it with glh at the lightness 128 + L / 2 for the light
+			/// edge and L / 3 for the dark one; no line gives the ranges, so lightness spans the byte that those two
+			/// lines take it as).
+			/// </summary>
+			public void gko(long color, ShortWrapper hue, ShortWrapper saturation, ShortWrapper lightness, ShortWrapper alpha, IGlobalContext GlobalContext)
+			{
+				int red = (int) ((color >> 16) & 255L), green = (int) ((color >> 8) & 255L), blue = (int) (color & 255L);
+				int max = Math.Max(red, Math.Max(green, blue)), min = Math.Min(red, Math.Min(green, blue));
+				int delta = max - min;
+				double h = 0.0;
+				if (delta > 0)
+				{
+					if (max == red) h = 60.0 * (((green - blue) / (double) delta + 6.0) % 6.0);
+					else if (max == green) h = 60.0 * ((blue - red) / (double) delta + 2.0);
+					else h = 60.0 * ((red - green) / (double) delta + 4.0);
+				}
+				int sum = max + min;
+				double s = delta == 0 ? 0.0 : delta / (double) (sum <= 255 ? sum : 510 - sum);
+				hue.value = (short) (Math.Round(h) % 360);
+				saturation.value = (short) Math.Round(s * 255.0);
+				lightness.value = (short) Math.Round(sum / 2.0);
+				alpha.value = (short) ((color >> 24) & 255L);
+			}
+
+			/// <summary>
+			/// The ARGB colour of a hue, saturation and lightness in gko's ranges and an alpha byte (old name glh: the
+			/// light and dark edge colours of CounterSample.Update).
+			/// </summary>
+			public long glh(short hue, short saturation, short lightness, short alpha, IGlobalContext GlobalContext)
+			{
+				double l = Math.Max(0, Math.Min(255, (int) lightness)) / 255.0, s = Math.Max(0, Math.Min(255, (int) saturation)) / 255.0;
+				double c = (1.0 - Math.Abs(2.0 * l - 1.0)) * s;
+				double hp = (((hue % 360) + 360) % 360) / 60.0;
+				double x = c * (1.0 - Math.Abs(hp % 2.0 - 1.0));
+				double r = 0, g = 0, b = 0;
+				if (hp < 1) { r = c; g = x; }
+				else if (hp < 2) { r = x; g = c; }
+				else if (hp < 3) { g = c; b = x; }
+				else if (hp < 4) { g = x; b = c; }
+				else if (hp < 5) { r = x; b = c; }
+				else { r = c; b = x; }
+				double m = l - c / 2.0;
+				long result = ((long) (alpha & 255)) << 24;
+				result |= ((long) Math.Round((r + m) * 255.0)) << 16;
+				result |= ((long) Math.Round((g + m) * 255.0)) << 8;
+				result |= (long) Math.Round((b + m) * 255.0);
+				return result & 4294967295L;
+			}
 		}
 	}
 }
