@@ -118,6 +118,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// The checksum of the first count points, each point's X and Y folded in turn into a CRC-32 as
+			/// VisuFctAddChecksum folds a value (old name lae: the polygon animation's ArrayElement.ComputeValue, which
+			/// VisualElement2 folds into the element's update counter so that moved points repaint it).
+			/// </summary>
+			public long lae(cmpvisuhandler.VisuPoint[] points, short count, IGlobalContext GlobalContext)
+			{
+				long checksum = 0L;
+				for (int index = 0; index < count; index++)
+				{
+					checksum = VisuFctAddChecksum(checksum, points[index].X, GlobalContext);
+					checksum = VisuFctAddChecksum(checksum, points[index].Y, GlobalContext);
+				}
+				return checksum;
+			}
+
+			/// <summary>
 			/// The checksum of a text by which the elements see that it changed (old names jjs, fqe and gyw: each
 			/// generation of the date/time and alarm elements hashes its texts on the same lines, with a length of
 			/// the character count times the character size, or a STRING's 81): the text's characters up to its
