@@ -55,9 +55,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler
         /// </summary>
         public long KeyText;
         /// <summary>
-        /// The drag kinds (old bve, bvf, bvg): bvf a press that starts a drag (the frames treat it as MouseDown, the tables
-        /// start a copy on it inside their frame), bve a move while pressed (the text field extends its selection),
-        /// bvg its release (the tables end the copy). No line gives their values: this build's own, in declaration order
+        /// The drag kinds (old bvf, bvg) and bve: bvf a press that starts a drag (the frames treat it as MouseDown, the tables
+        /// start a copy on it inside their frame), bvg its release (the tables end the copy); bve the host's answer to a
+        /// batch of VisualElement.AppendTextRecord records (the text field and the XY chart read it with ReadWordArray,
+        /// which reads no other kind, and the input dispatcher closes the batch after it with dhh). No line gives their values: this build's own, in declaration order
         /// above awh and the sources InputSource/deu (2^21, 2^22).
         /// </summary>
         public long bve;

@@ -82,6 +82,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandBcm = 71;
         public const long CommandDrawPolygonFill = 72;
         public const long CommandDrawArc = 73;
+        // The text measuring requests and the text-block calls (MeasureText, AppendTextRecord, RenderPolyBounds,
+        // RenderTextBlock): no line gives their numbers either, so they are this build's own, the next free after DrawArc's
+        // (the paint buffer's own calls, RenderTarget.Command*, start at 78).
+        public const long CommandMeasureText = 74;
+        public const long CommandAppendTextRecord = 75;
+        public const long CommandRenderPolyBounds = 76;
+        public const long CommandRenderTextBlock = 77;
 
         /// <summary>The current view: the transform from element to client coordinates.</summary>
         public ZoomableElement Matrix;
@@ -98,6 +105,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public bool PaintFlag;
         public bool SwapFlag;
         public short RenderLocation;
+        /// <summary>The handle that the last MeasureText request received (1..32767, then again from 1).</summary>
+        public short MeasureHandle;
+        /// <summary>The byte offset in the batch's answer at which the next AppendTextRecord record's answer stands.</summary>
+        public short RecordOffset;
         private List<VisuRectangle> savedClips = new List<VisuRectangle>();
         private List<bool> savedHasClip = new List<bool>();
 
@@ -115,6 +126,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PaintFlag = false;
             SwapFlag = false;
             RenderLocation = 0;
+            MeasureHandle = 0;
+            RecordOffset = 0;
             savedClips.Clear();
             savedHasClip.Clear();
         }
@@ -136,6 +149,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PaintFlag = source.PaintFlag;
             SwapFlag = source.SwapFlag;
             RenderLocation = source.RenderLocation;
+            MeasureHandle = source.MeasureHandle;
+            RecordOffset = source.RecordOffset;
         }
 
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
@@ -694,6 +709,107 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual bool DrawArc(ChildSlots region, short startAngle, short sweepAngle, short mode, ElementLook look, FilledColorScheme colors, bool clip, bool closed, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
         {
             return WriteCommand(target, CommandDrawArc, GlobalContext, region, startAngle, sweepAngle, mode, look, colors, clip, closed);
+        }
+
+        /// <summary>
+        /// Asks the host for the size of the text in the font (the readable name of the first commit's picker,
+        /// DateTimeElement6.3; old aui in the time selector; GroupBoxElement's RequestMeasureText and SliderElement's
+        /// RenderIndexedText are the same call, renamed to it): unicode is the visualisation's unicode setting (the callers'
+        /// Commands.IsPaused). It returns the request's handle, which the element keeps until the host's answer arrives,
+        /// or -1 when the paint buffer has no room for the request.
+        /// The command (CommandMeasureText, 74), after the result's size and number: the handle (word); the font (its height
+        /// in client units as a word, style, weight and colour as double words, the face as UTF-8 with its byte count as
+        /// a double word); the unicode flag (word); the text up to its zero as UTF-8 with its byte count.
+        /// The answer: one event of kind EventKind.MeasureResult, the handle in Flags and the text's width and height in
+        /// client units in Sequence (width in the upper, height in the lower 16 bits, as GetEventPoint reads a point);
+        /// the elements take it with Visuelembase.TryGetMeasureResult.
+        /// </summary>
+        public virtual short MeasureText(FontSettings font, char[] text, bool unicode, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            short handle = (short)(MeasureHandle >= short.MaxValue ? 1 : MeasureHandle + 1);
+            if (!WriteCommand(target, CommandMeasureText, GlobalContext, handle, font, unicode, text))
+            {
+                return -1;
+            }
+            MeasureHandle = handle;
+            return handle;
+        }
+
+        /// <summary>
+        /// Asks the host for the offsets of the text's characters in the font (the readable name of the first commit's text
+        /// field, TextFieldElement; old bzd in the XY chart, renamed to it): the records of a pass form one batch, which the
+        /// element handler closes with bzc at the end of the cycle (GlobalData.cdd 1, then 2), and which the host answers
+        /// with one event of kind EventKind.bve. The first record of a batch starts it (cdd 0 to 1); while a batch waits
+        /// for its answer (cdd 2) no record joins it and the result is -1, which the callers read from cdd (the text field
+        /// leaves its layout, the chart marks its label -1). The result is the byte offset of the record's answer in the
+        /// event's Data, which the elements hand to Visuelembase.ReadWordArray with the count (length + 1); the count of
+        /// records that wait for their answer is GlobalData.exe, which ReadWordArray counts down.
+        /// The command (CommandAppendTextRecord, 75), after the result's size and number: the offset (word); the count,
+        /// the text's length in characters + 1 (word); the font, the unicode flag and the text as in MeasureText.
+        /// The answer at the offset: the count (word), then one word per character, the right edge of the text up to and
+        /// including that character, and last the text's height, all in client units.
+        /// </summary>
+        public virtual short AppendTextRecord(FontSettings font, char[] text, bool unicode, ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            if (clientData.GlobalData.cdd == 2)
+            {
+                return -1;
+            }
+            if (clientData.GlobalData.cdd == 0)
+            {
+                RecordOffset = 0;
+                clientData.GlobalData.exe = 0;
+            }
+            short offset = RecordOffset;
+            short count = (short)(TextLength(text) + 1);
+            if (!WriteCommand(clientData.PaintBuffer, CommandAppendTextRecord, GlobalContext, offset, count, font, unicode, text))
+            {
+                return -1;
+            }
+            clientData.GlobalData.cdd = 1;
+            clientData.GlobalData.exe = (short)(clientData.GlobalData.exe + 1);
+            RecordOffset = (short)(RecordOffset + 2 + count * 2);
+            return offset;
+        }
+
+        /// <summary>
+        /// Closes the batch of AppendTextRecord's records once its answer is in (old dhh; no line gives its readable name):
+        /// the input dispatcher calls it after each bve event, ReadWordArray when the last waiting record has read its
+        /// answer. The client's phase goes back to idle (cdd 0), so the next pass starts a new batch.
+        /// </summary>
+        public virtual void dhh(ClientData2 clientData, IGlobalContext GlobalContext)
+        {
+            clientData.GlobalData.cdd = 0;
+            clientData.GlobalData.exe = 0;
+            RecordOffset = 0;
+        }
+
+        /// <summary>
+        /// A block of width by height at the place where the text drawn last ends (the text editor's old aud, the
+        /// readable name the text field's first commit gives it): the caret and the selection's highlight of the text
+        /// editor and the text field, with three offsets that they pass (the caret offset, the padding), the text flags
+        /// (Constants2.avq, the block at the text's place), the look and the colours.
+        /// The command (CommandRenderPolyBounds, 76), after the result's size and number: width, height and the three
+        /// values (words), the flags (double word), the look's line width and style and the two colours (double words).
+        /// </summary>
+        public virtual bool RenderPolyBounds(short width, short height, short value1, short value2, short value3, long textFlags, ElementLook look, FilledColorScheme colors, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderPolyBounds, GlobalContext, width, height, value1, value2, value3, textFlags, look, colors);
+        }
+
+        /// <summary>
+        /// A block as high as height and as wide as the text in the font, plus spacing, at the place where the text drawn
+        /// last ends (TextFieldElement: the background of the selected or whole text before the text is drawn over it), with
+        /// two values (1, 0 at every call), the block flags (Constants2.cbm), the look and colours, the text with its unicode
+        /// flag, the region, the font and the text flags that the text itself is drawn with next.
+        /// The command (CommandRenderTextBlock, 77), after the result's size and number: height, spacing and the two
+        /// values (words), the block flags (double word), the look and colours (double words), the text as UTF-8 with its
+        /// byte count, the unicode flag (word), the region's four corners in client coordinates, the font as in
+        /// MeasureText and the text flags (double word).
+        /// </summary>
+        public virtual bool RenderTextBlock(short height, short spacing, short value1, short value2, long blockFlags, ElementLook look, FilledColorScheme colors, char[] text, bool unicode, ChildSlots region, FontSettings font, long textFlags, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandRenderTextBlock, GlobalContext, height, spacing, value1, value2, blockFlags, look, colors, text, unicode, region, font, textFlags);
         }
 
         private PointList MapPoints(PointList polygon, IGlobalContext GlobalContext)

@@ -2407,7 +2407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle tmpVar0 = textStyle;
                         f.Visuelembase.ResolveTextStyle(this.Metrics, this.ValueBinding, tmpVar0, GlobalContext);
-                        this.MeasureState.MeasureHandle = Data.GlobalData.ChartMath.RequestMeasureText(textStyle.Font, TextState.Caption, 
+                        this.MeasureState.MeasureHandle = Data.GlobalData.ChartMath.MeasureText(textStyle.Font, TextState.Caption, 
                                 f.Visuelembase.Commands.IsPaused, paintBuffer, 
                                 GlobalContext);
                         // IsMeasured now means "request outstanding". HandleInput accepts a

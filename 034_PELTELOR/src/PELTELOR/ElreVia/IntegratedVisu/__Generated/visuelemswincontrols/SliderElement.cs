@@ -1425,7 +1425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ValueFormatter.TextFlags = (context.Visuelemmeter.MeterThresholds.LowLimit & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
-				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
+				Geometry.avh = Data.GlobalData.ChartMath.MeasureText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
 			}
 			result = base.Paint(paintFlags, GlobalContext);
 			// The error text overlays the element only for nonzero codes with bit 31 clear, and

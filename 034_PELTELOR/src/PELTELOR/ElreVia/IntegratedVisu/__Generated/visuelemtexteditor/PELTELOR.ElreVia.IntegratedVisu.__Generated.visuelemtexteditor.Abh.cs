@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill = new FilledColorScheme(GlobalContext);
             fill.SecondaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
             fill.PrimaryColor = context.Visuelembase.Constants2.ColorArgbRed & 4294967295L;
-            this.Data.GlobalData.ChartMath.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.Constants2.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.RenderPolyBounds(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.Constants2.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
         /// <summary>
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                this.Data.GlobalData.ChartMath.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].X - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].X), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].Y), gqs, 0, 0, context.Visuelembase.Constants2.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.RenderPolyBounds((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].X - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].X), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].Y), gqs, 0, 0, context.Visuelembase.Constants2.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
         }
 

@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						if (globals.Visuelembase.Commands.IsRunning)
 						{
-							ChartState.ChangeCount = Data.GlobalData.ChartMath.bzd(font, (char[])text, true, Data, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+							ChartState.ChangeCount = Data.GlobalData.ChartMath.AppendTextRecord(font, (char[])text, true, Data, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 							if (Data.GlobalData.cdd == 1)
 							{
 								ChartState.IsDirty = true;

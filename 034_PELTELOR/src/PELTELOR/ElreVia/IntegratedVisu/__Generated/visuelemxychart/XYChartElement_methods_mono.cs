@@ -671,7 +671,7 @@ using System.Drawing;
                     label.Style = textLength;
                     if (__applContext.Visuelembase.Commands.IsRunning)
                     {
-                        label.Length = this.Data.GlobalData.ChartMath.bzd(font, label.Text, true, this.Data, GlobalContext);
+                        label.Length = this.Data.GlobalData.ChartMath.AppendTextRecord(font, label.Text, true, this.Data, GlobalContext);
                         // The cdd value decides the outcome here. A value of 1 accepts the
                         // measurement, and a value of 2 marks both the index and the length as -1.
                         // Any other value keeps status -1.
