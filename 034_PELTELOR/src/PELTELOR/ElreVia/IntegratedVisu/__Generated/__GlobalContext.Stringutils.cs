@@ -67,6 +67,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 return character;
             }
+
+            /// <summary>
+            /// Folds a terminated buffer to upper case in place, character by character through ffu (old name gup; no line
+            /// gives its readable name or body): VisuController hands it the copy of the application name (EventFlags.guo)
+            /// that it takes at its first run, to convert in place; IEC names compare without case, and upper case is the
+            /// fold that the library has (ffu, ToUpperCase).
+            /// </summary>
+            public void gup(char[] text, IGlobalContext GlobalContext)
+            {
+                for (int index = 0; index < text.Length && text[index] != '\0'; index++)
+                {
+                    text[index] = (char)ffu((short)text[index], GlobalContext);
+                }
+            }
         }
     }
 }

@@ -138,9 +138,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle elementRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visibleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			elementRect = ClientData.GlobalData.ChartMath.CloneBounds(bounds, GlobalContext);
-			// Size stays 0,0 unless ezj succeeds. Each axis is how far the visible rect starts
+			// Size stays 0,0 unless DrawElementHandle succeeds. Each axis is how far the visible rect starts
 			// past the element, floored at 0. Example: visible left 30, element left 10 gives 20.
-			if (ClientData.GlobalData.ChartMath.qf.ezj(visibleRect, GlobalContext)) {
+			if (ClientData.GlobalData.ChartMath.DrawElementHandle(visibleRect, GlobalContext)) {
 				size.X = (short)(short)System.Math.Max((short)0, (short)(visibleRect.TopLeft.X - elementRect.TopLeft.X));
 				size.Y = (short)(short)System.Math.Max((short)0, (short)(visibleRect.TopLeft.Y - elementRect.TopLeft.Y));
 			}
@@ -228,11 +228,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// Set handle rect
 				handleRect.BottomRight.X = (short)(short)(handleRect.TopLeft.X + size.X);
 				handleRect.BottomRight.Y = (short)(short)(handleRect.TopLeft.Y + size.Y);
-				// Both corners go through cgg after the bottom-right is built from the unconverted
+				// Both corners go through ResolveVisuHandle after the bottom-right is built from the unconverted
 				// top-left, so this order must stay: converting top-left first would shift the
 				// bottom-right.
-				handleRect.TopLeft = ClientData.GlobalData.ChartMath.cgg(handleRect.TopLeft, GlobalContext);
-				handleRect.BottomRight = ClientData.GlobalData.ChartMath.cgg(handleRect.BottomRight, GlobalContext);
+				handleRect.TopLeft = ClientData.GlobalData.ChartMath.ResolveVisuHandle(handleRect.TopLeft, GlobalContext);
+				handleRect.BottomRight = ClientData.GlobalData.ChartMath.ResolveVisuHandle(handleRect.BottomRight, GlobalContext);
 				// The handle is sized from size.X and size.Y, not from the converted rect corners.
 				ClientData.PaintBuffer.byc(handleId, size.X, size.Y, 1, GlobalContext);
 			}

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// to the capacity that the client manager hands to Initialize; Addinfinite, or a rectangle beyond the capacity, makes
     /// the whole client invalid. It stood nowhere and is written from its callers, with the members that they call.
     /// </summary>
-    public class ElementText
+    public partial class ElementText
     {
         public VisuRectangle[] Rectangles;
         public short Count;
@@ -44,6 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             this.Count = source.Count;
             this.IsInfinite = source.IsInfinite;
+            this.RedrawSuppressed = source.RedrawSuppressed;
         }
 
         /// <summary>The client manager gives each client room for size rectangles.</summary>
@@ -78,6 +79,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void cdu(VisuRectangle rect, long flags, IGlobalContext GlobalContext)
         {
             this.Invalidate(rect, GlobalContext);
+        }
+
+        /// <summary>
+        /// Invalidates a rectangle with flags and a bool (old name cvx; no line gives its readable name): the element
+        /// handler hands it the animated focus frame's stored rectangles, grown by the frame's margin, with 0 and true,
+        /// where the other callers call Invalidate and cdu. The invalid area keeps rectangles only: the rectangle is invalidated.
+        /// </summary>
+        public virtual void cvx(VisuRectangle rect, long flags, bool force, IGlobalContext GlobalContext)
+        {
+            this.Invalidate(rect, GlobalContext);
+        }
+
+        /// <summary>Whether the client's redraw is suppressed: SetClipping sets it.</summary>
+        public bool RedrawSuppressed;
+
+        /// <summary>
+        /// Whether the client's redraw is suppressed (old ckw; the element handler and the dialog manager skip the
+        /// visualisation's GetUpdateRects and Update while it is). No line gives its body: it reports what SetClipping set.
+        /// </summary>
+        public virtual bool IsRedrawSuppressed(IGlobalContext GlobalContext)
+        {
+            return this.RedrawSuppressed;
+        }
+
+        /// <summary>
+        /// Sets whether the client's redraw is suppressed (old ckx; the element handler's RefreshClientState and the dialog
+        /// manager call it with false). No line gives its body: the flag that IsRedrawSuppressed reports.
+        /// </summary>
+        public virtual void SetClipping(bool suppressed, IGlobalContext GlobalContext)
+        {
+            this.RedrawSuppressed = suppressed;
         }
 
         public virtual void Addinfinite(IGlobalContext GlobalContext)

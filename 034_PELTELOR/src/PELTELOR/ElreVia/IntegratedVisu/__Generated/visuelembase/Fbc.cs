@@ -62,7 +62,7 @@ public class Fbc
 		}
 		// agf is cleared before the element and its path update. The element's own Update is
 		// skipped while fbh is set.
-		this.evh.ViewRange.agf = 0;
+		this.evh.ViewRange.Offset = 0;
 		if (!this.fbh) {
 			((IVisualElementIEC)fbd).Update(GlobalContext);
 		}

@@ -907,7 +907,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				so(GlobalContext);
 			}
 			
-			euo.ViewRange.agf = 0;
+			euo.ViewRange.Offset = 0;
 			
 			if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 			{

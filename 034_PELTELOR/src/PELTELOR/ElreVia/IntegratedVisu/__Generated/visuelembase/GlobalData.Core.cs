@@ -19,12 +19,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// status bits are sent, and while dirty the input routing draws the frame through it (RenderFrame).
         /// </summary>
         public VisualContainer eys;
+        /// <summary>
+        /// The output channels of the clients of kind 4 and 8 (old exv/fiv; ClientChannel.cs): no line gives their readable
+        /// names; VisuController flushes the exception screen through the one of the client's kind, the element handler logs
+        /// and resets exv's retries.
+        /// </summary>
+        public ClientChannel exv;
+        public ClientChannel fiv;
+        /// <summary>
+        /// The client's last input event (old exf, as VisuInputData.dfl): an ElementSnapshot, whose Capture is exp; the
+        /// element handler hands it each event that it has sent. No line gives its readable name.
+        /// </summary>
+        public ElementSnapshot exf;
 
         partial void __initCore(IGlobalContext GlobalContext)
         {
             ChartMath = new VisualElement(GlobalContext);
             DialogElements = new ElementList2(GlobalContext);
             eys = new VisualContainer(GlobalContext);
+            exv = new ClientChannel(GlobalContext);
+            fiv = new ClientChannel(GlobalContext);
+            exf = new ElementSnapshot(GlobalContext);
         }
 
         partial void __MOVECore(GlobalData source, IGlobalContext GlobalContext)
@@ -32,6 +47,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             ChartMath = (VisualElement)source.ChartMath.__getDeepCopy(GlobalContext);
             DialogElements = (ElementList2)source.DialogElements.__getDeepCopy(GlobalContext);
             eys = (VisualContainer)source.eys.__getDeepCopy(GlobalContext);
+            exv = (ClientChannel)source.exv.__getDeepCopy(GlobalContext);
+            fiv = (ClientChannel)source.fiv.__getDeepCopy(GlobalContext);
+            exf = (ElementSnapshot)source.exf.__getDeepCopy(GlobalContext);
         }
     }
 }

@@ -275,8 +275,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// with cgg, and byc receives the size before conversion.
 				result.BottomRight.X = (short)( result.TopLeft.X + size.X );
 				result.BottomRight.Y = (short)( result.TopLeft.Y + size.Y );
-				result.TopLeft = ClientData.GlobalData.ChartMath.cgg(result.TopLeft, GlobalContext);
-				result.BottomRight = ClientData.GlobalData.ChartMath.cgg(result.BottomRight, GlobalContext);
+				result.TopLeft = ClientData.GlobalData.ChartMath.ResolveVisuHandle(result.TopLeft, GlobalContext);
+				result.BottomRight = ClientData.GlobalData.ChartMath.ResolveVisuHandle(result.BottomRight, GlobalContext);
 				ClientData.PaintBuffer.byc(handle, size.X, size.Y, 1, GlobalContext);
 			}
 			

@@ -24,5 +24,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             return (int)Storage.TertiaryValue;
         }
+
+        /// <summary>
+        /// Whether the cycle must end before its input and update steps (old name fenvavel; no line gives its readable
+        /// name or body): the element handler then writes only cdr's one result and marks the buffer busy. No line of
+        /// the buffer sets a state that would hold a cycle back, so it reports false.
+        /// </summary>
+        public virtual bool fenvavel(IGlobalContext GlobalContext)
+        {
+            return false;
+        }
     }
 }

@@ -58,6 +58,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// _3S copy names the same member). No line gives its value: opaque black, this build's own.
 		/// </summary>
 		public long DefaultColor;
+		/// <summary>
+		/// The page holder's own flags (VisualElement3): cwg the one that Activate hands ShowPage, cwh and cwi the two bits
+		/// that ShowPage tests (without cwh the stored rectangles move down, without cwi the parent element is cleared).
+		/// No line gives them a value or a readable name, nor ties them to the dialog manager's FocusChanged/FocusInit:
+		/// this build's own, single bits beside those.
+		/// </summary>
+		public long cwg;
+		public long cwh;
+		public long cwi;
 
 		public StatusValues(IGlobalContext GlobalContext) {
 			StatusOne = (long) 1;
@@ -100,6 +109,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			FocusChanged = (long) 2;
 			FocusInit = (long) 4;
 			DefaultColor = 4278190080L;
+			cwg = (long) 8;
+			cwh = (long) 16;
+			cwi = (long) 32;
 		}
 		public void __Init(IGlobalContext GlobalContext) {
 			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;

@@ -393,17 +393,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// against it every cycle.
 				WasVisuReady = __globalContext.Visuelembase.Commands.IsPaused;
 				InitializeVisu(GlobalContext);
-				__globalContext.Visuelembase.EventFlags.ipp.ipn(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.RootObject.InitializeElements(GlobalContext);
 				__globalContext.Visuelembase.ipv(GlobalContext);
-				__globalContext.Visuelembase.Commands.Clients.drl(GlobalContext);
+				__globalContext.Visuelembase.Commands.Clients.CloseManager(GlobalContext);
 				__globalContext.Visuelembase.EventFlags.TimerState.Initialize(GlobalContext);
 				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.VisuStartupLanguageKey.GetString(), __globalContext.Visuelembase.VariableNames.EmptyKey.GetString(), GlobalContext));
-				// The configured text replaces Ct.ahj and Ct.dma only when it is not empty. An
+				// The configured text replaces Ct.Title and Ct.Caption only when it is not empty. An
 				// empty setting keeps the values already there.
 				if (!__globalContext.Stringutils.eap(ErrorText.value, GlobalContext))
 				{
-					__globalContext.Visuelembase.Commands.ahj.__MOVE(ErrorText);
-					__globalContext.Visuelembase.Commands.dma.__MOVE(__globalContext.Visuelembase.Commands.ahj);
+					__globalContext.Visuelembase.Commands.Title.__MOVE(ErrorText);
+					__globalContext.Visuelembase.Commands.Caption.__MOVE(__globalContext.Visuelembase.Commands.Title);
 				}
 				OnResume(GlobalContext);
 			}

@@ -25,6 +25,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public System.Boolean IsLocked;
 		public System.Int64 Ticks;
 		public System.Boolean IsCaptured;
+		/// <summary>
+		/// The client's input flags that no line pairs with a declared field (old names; no line gives a readable name, nor
+		/// ties one to IsDirty, IsVisible or IsEnabled, which nothing reads): cub arms the tab key between its press and
+		/// release (__GlobalContext.2.cs), cuf swallows the next release after a combo box or date/time popup opened
+		/// (__GlobalContext.3.cs, the element handler), bbv marks a press that the pointer moves after (__GlobalContext.3.2.cs,
+		/// VisuFbInputBase2.g.cs, the scroll list and date/time elements), cxn is set while the page holder replays a
+		/// focused element's click (VisualElement3.RequestMode), cxp asks the element handler to replace the page once.
+		/// </summary>
+		public System.Boolean cub;
+		public System.Boolean cuf;
+		public System.Boolean bbv;
+		public System.Boolean cxn;
+		public System.Boolean cxp;
+		/// <summary>An element that the element handler clears at the start of each painting cycle (old cro; no line reads it or gives its type or name).</summary>
+		public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC cro;
+		/// <summary>
+		/// The client's last input event (old dfl; GlobalData.exf is the same): the element handler hands each event that it
+		/// has sent to the visualisation to its exp, which is ElementSnapshot.Capture (Image.Runtime.visu.cs: it keeps the
+		/// pointer and key events and drops the others; nothing else created an ElementSnapshot).
+		/// </summary>
+		public ElementSnapshot dfl;
 		
 		public VisuInputData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 			__GlobalContext localGL;localGL = (__GlobalContext)GlobalContext;
@@ -59,6 +80,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = false;
 			Ticks = 0;
 			IsCaptured = false;
+			cub = false;
+			cuf = false;
+			bbv = false;
+			cxn = false;
+			cxp = false;
+			cro = null;
+			dfl = new ElementSnapshot(GlobalContext);
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 			__GlobalContext localGL;localGL = (__GlobalContext)GlobalContext;
@@ -97,6 +125,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			IsLocked = _inst_.IsLocked;
 			Ticks = _inst_.Ticks;
 			IsCaptured = _inst_.IsCaptured;
+			cub = _inst_.cub;
+			cuf = _inst_.cuf;
+			bbv = _inst_.bbv;
+			cxn = _inst_.cxn;
+			cxp = _inst_.cxp;
+			cro = _inst_.cro;
+			dfl = (ElementSnapshot)_inst_.dfl.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Flags are ignored; every call rebuilds all members and returns false.

@@ -136,6 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PaintFlag = source.PaintFlag;
             SwapFlag = source.SwapFlag;
             RenderLocation = source.RenderLocation;
+            PendingOutput = source.PendingOutput;
         }
 
         /// <summary>Sets the view (old ss) and returns the one that it replaces, which the callers set back afterwards.</summary>
@@ -361,6 +362,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             savedClips.Clear();
             savedHasClip.Clear();
             HasClip = false;
+        }
+
+        /// <summary>
+        /// The output that a paint pass left pending (old aut sets it, aus reports it; no line gives their readable names or
+        /// bodies): the element handler sets it to 0 before it paints the visualisation and the dialogs with the paint flag 4,
+        /// and enters its runtime-click mode, skipping the rest of the cycle's painting, while aus reports more than 0.
+        /// Nothing else sets it.
+        /// </summary>
+        public int PendingOutput;
+
+        public virtual void aut(int value, IGlobalContext GlobalContext)
+        {
+            PendingOutput = value;
+        }
+
+        public virtual int aus(RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return PendingOutput;
         }
 
         /// <summary>Closes the clip that auk opened (old auw) and restores the one before.</summary>

@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						paintEvent.Source = globals.Cmpvisuhandler.EventKind.MouseDown & 4294967295L; 
 					}
 					globals.Visuelembase.DispatchInputEvent(visualisation, clientData, paintEvent, command, 0, GlobalContext);
-					if (clientData.InputData.EditboxInput.fte(GlobalContext))
+					if (clientData.InputData.EditboxInput.IsPending2(GlobalContext))
 					{
 						clientData.InputData.EditboxInput.SetSurroundingRect(clientData.InputData.Animation.TempStore, GlobalContext);
 					}

@@ -112,12 +112,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections.IElementNode list = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper firstWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-			// hdj is called twice in a row. Any change in the store's state made by the first call
+			// Pop is called twice in a row. Any change in the store's state made by the first call
 			// happens before the second call, whose values are the ones used.
-			short firstResult = Store.Elements.hdj(firstWrapper, GlobalContext);
+			short firstResult = Store.Elements.Pop(firstWrapper, GlobalContext);
 			list = (PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections.IElementNode)firstWrapper.value;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper secondWrapper = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-			short secondResult = Store.Elements.hdj(secondWrapper, GlobalContext);
+			short secondResult = Store.Elements.Pop(secondWrapper, GlobalContext);
 			list = (PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections.IElementNode)secondWrapper.value;
 			// Only the second lookup's status and node decide the result. The first call's result
 			// and node are discarded. The entry is set only when the node also implements
@@ -266,11 +266,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Commands.ItemHolder.RequestMode(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fis = false;
 					}
-					if (ClientData.InputData.EditboxInput.fte(GlobalContext))
+					if (ClientData.InputData.EditboxInput.IsPending2(GlobalContext))
 					{
 						__globalContext.Visuelembase.hhn(ClientData, GlobalContext);
 					}
-					__globalContext.Visuelembase.hhr(ClientData, GlobalContext);
+					__globalContext.Visuelembase.CheckClientData(ClientData, GlobalContext);
 					UpdateStatusBits(GlobalContext);
 					SetStage(1, GlobalContext);
 					// Captures flag 2 before the update. The refresh below then runs only when the
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								updateFlagWrapper.value = ClientData.Flags;
 								__globalContext.Visuelembase.Visu_FctSetByteFlag(updateFlagWrapper, 1, GlobalContext);
 								ClientData.Flags = updateFlagWrapper.value;
-								__globalContext.Visuelembase.hib(ClientData, GlobalContext);
+								__globalContext.Visuelembase.ResetElementState(ClientData, GlobalContext);
 								ApplyFlagsIfNeeded(GlobalContext);
 								if (LayoutForkTriggered)
 								{
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
 						}
-						__globalContext.Visuelembase.Commands.Log.hja(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.Log.UnregisterElement(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
 						if (!(ClientData.InputData.Scale == ClientData.InputData.Opacity))
@@ -585,11 +585,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					i = (short)(i + 1);
 				}
-				// bmg runs only when every contact has Index 1; an empty contact list also counts
+				// DetachFlagged runs only when every contact has Index 1; an empty contact list also counts
 				// as all Index 1. Example: Index values {1,1} call it, while {1,3} does not.
 				if (IsLeftMouseClick)
 				{
-					ClientData.InputData.Timers.bmg(GlobalContext);
+					ClientData.InputData.Timers.DetachFlagged(GlobalContext);
 				}
 				i = 0;
 				while (!(i > creator.Data.Anchor2.Level - 1))
@@ -692,8 +692,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				up_event.Source = (uint)__globalContext.Cmpvisuhandler.EventKind.MouseUp;
 				__globalContext.Visuelembase.DispatchInputEvent(Visualisation, ClientData, up_event, command, commandParam, GlobalContext);
 			} //end of if 
-			ClientData.GlobalData.exf.exp(visuEvent, GlobalContext);
-			ClientData.InputData.dfl.exp(visuEvent, GlobalContext);
+			ClientData.GlobalData.exf.Capture(visuEvent, GlobalContext);
+			ClientData.InputData.dfl.Capture(visuEvent, GlobalContext);
 		} //end of SendEventToVisu
 		public virtual void SetBusy(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -928,11 +928,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				SyncVisuState(GlobalContext);
 			}
-			// dmr is true only while the updates run. partial is recorded in ddl for the same
+			// IsActive is true only while the updates run. partial is recorded in IsOpen for the same
 			// span.
-			ClientData.ViewRange.dmr = true;
-			ClientData.ViewRange.agf = 0;
-			ClientData.ViewRange.ddl = partial;
+			ClientData.ViewRange.IsActive = true;
+			ClientData.ViewRange.Offset = 0;
+			ClientData.ViewRange.IsOpen = partial;
 			if (!(ClientData.GlobalData.Canvas.IsRedrawSuppressed(GlobalContext)))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
@@ -941,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				command.Update(GlobalContext);
 			}
-			ClientData.ViewRange.dmr = false;
+			ClientData.ViewRange.IsActive = false;
 			if (sync)
 			{
 				UpdateVisu(GlobalContext);

@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             System.Boolean offsetChanged = false;
             System.Int32 offset = 0;
             // When both conditions hold, the whole update is skipped and nothing is refreshed.
-            if ((IsEditable(GlobalContext) & Data.ViewRange.ddl)) {
+            if ((IsEditable(GlobalContext) & Data.ViewRange.IsOpen)) {
                 return result;
             } 
             tableData = GetTableData(GlobalContext);
