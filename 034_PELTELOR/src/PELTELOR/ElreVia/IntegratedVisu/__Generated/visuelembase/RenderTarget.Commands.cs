@@ -41,6 +41,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandBeginPaint = 101;
         public const long CommandEndPaint = 102;
         public const long CommandSubmitRegion = 103;
+        /// <summary>This build's own number for app's result (no line gives it).</summary>
+        public const long CommandApp = 104;
 
         /// <summary>
         /// Opens a clip at the rectangle around what the caller paints next (old of: the draw contexts' AddClipRect, the
@@ -231,6 +233,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual bool SubmitRegion(long flags, long sequence, VisuRectangle rect, IGlobalContext GlobalContext)
         {
             return WriteCall(CommandSubmitRegion, GlobalContext, flags, sequence, rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y);
+        }
+
+        /// <summary>
+        /// Hands the buffer an element's surrounding rectangle with a flag (old name app; no line gives its readable name or
+        /// body): PathElement3D calls it with true where its frame lies outside the area to paint, and then skips its grid,
+        /// axes and path. One result with the rectangle and the flag, as SubmitRegion writes its region.
+        /// </summary>
+        public virtual bool app(VisuRectangle rect, bool flag, IGlobalContext GlobalContext)
+        {
+            return WriteCall(CommandApp, GlobalContext, rect.TopLeft.X, rect.TopLeft.Y, rect.BottomRight.X, rect.BottomRight.Y, flag);
         }
 
         /// <summary>Starts a result with the command's number; false once the buffer has overflowed (the renderer starts its

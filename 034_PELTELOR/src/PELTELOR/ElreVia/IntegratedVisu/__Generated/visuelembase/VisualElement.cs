@@ -82,6 +82,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public const long CommandBcm = 71;
         public const long CommandDrawPolygonFill = 72;
         public const long CommandDrawArc = 73;
+        /// <summary>This build's own number for the result of aun (no line gives it).</summary>
+        public const long CommandAun = 74;
 
         /// <summary>The current view: the transform from element to client coordinates.</summary>
         public ZoomableElement Matrix;
@@ -695,6 +697,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             return WriteCommand(target, CommandDrawArc, GlobalContext, region, startAngle, sweepAngle, mode, look, colors, clip, closed);
         }
+
+        /// <summary>
+        /// An arc of the ellipse in the region with a gradient fill (old name aun; no line gives its readable name): LineElement's
+        /// arc element in its multi-value mode, where its plain modes call DrawArc with the same region, angles and look; the
+        /// fill colour, the gradient's angle, centre offset, mode and offsets and the frame colour as DrawStatusSymbol takes
+        /// them, and three flags. Written as the other shapes, one result with its arguments.
+        /// </summary>
+        public virtual bool aun(ChildSlots region, short startAngle, short sweepAngle, short mode, ElementLook look, FilledColorScheme colors, long fillColor, short angle, cmpvisuhandler.VisuPoint offset, short gradientMode, short offsetX, short offsetY, long frameColor, bool flag1, bool flag2, bool flag3, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return WriteCommand(target, CommandAun, GlobalContext, region, startAngle, sweepAngle, mode, look, colors, fillColor, angle, offset, gradientMode, offsetX, offsetY, frameColor, flag1, flag2, flag3);
+        }
+
+        /// <summary>
+        /// The text in the region, clipped (GroupBoxElement's caption; no line gives its body): DrawCharText's result. The
+        /// second flag, handed in true by the one caller, is read by no line.
+        /// </summary>
+        public virtual bool DrawTextInRect(ChildSlots region, FontSettings font, char[] text, bool unicode, long textFlags, bool clip, bool flag, ClientData2 clientData, RenderTarget target, IGlobalContext GlobalContext)
+        {
+            return DrawCharText(region, font, text, unicode, textFlags, clip, clientData, target, GlobalContext);
+        }
+
+        /// <summary>
+        /// Whether this renderer draws a focus highlight (GroupBoxElement asks before it switches one on around its paint; no
+        /// line gives the body): it does, through SetFocusHighlight.
+        /// </summary>
+        public virtual bool IsFocusHighlightSupported(IGlobalContext GlobalContext)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Switches the focus highlight on or off (GroupBoxElement: on around its base paint, off right after; no line gives
+        /// the body): kept in FocusHighlight, as bim keeps its flag, while the paint between runs.
+        /// </summary>
+        public virtual void SetFocusHighlight(bool enabled, IGlobalContext GlobalContext)
+        {
+            FocusHighlight = enabled;
+        }
+
+        /// <summary>The focus highlight that SetFocusHighlight switches (no line reads it in the drawing).</summary>
+        public bool FocusHighlight;
 
         private PointList MapPoints(PointList polygon, IGlobalContext GlobalContext)
         {

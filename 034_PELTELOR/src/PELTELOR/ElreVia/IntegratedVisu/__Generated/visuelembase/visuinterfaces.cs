@@ -170,6 +170,11 @@ public interface IRangeChecker
 {
 	bool
 	CheckRange(bool enabled, long lowerBound, long upperBound, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+	/// <summary>
+	/// Whether the group's child lies in the layer range for the selected index (GroupElement sets the renderer's layer
+	/// state around the child's paint where it does; no line gives the body: no class implements the interface).
+	/// </summary>
+	bool IsInRange(int selectedIndex, int childIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 public interface ILayoutHandler
 {

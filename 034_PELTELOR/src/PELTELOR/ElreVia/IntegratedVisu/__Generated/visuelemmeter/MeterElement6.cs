@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 }
             }
             // The configured count is truncated to 16 bits.
-            RangeCount = __Predefined.__ConversionFunctions.DINT_TO_UINT(globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(globalContext.Visuelembase.Dri.dwe.GetString(), 0, GlobalContext)) & 0xFFFF;
+            RangeCount = __Predefined.__ConversionFunctions.DINT_TO_UINT(globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(globalContext.Visuelembase.VariableNames.AntiAliasingKey.GetString(), 0, GlobalContext)) & 0xFFFF;
             return __Initialize_result;
         }
         public virtual short GetStartAngle(IGlobalContext GlobalContext)  {

@@ -1843,7 +1843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					// With a visibility table, the event goes through a helper that also receives
 					// the child's state from the table for the selected index, instead of going
 					// straight to the child.
-					handled = globals.Visuelembase.ldv(inputEvent, this.ChildElements.Elements[(int)childIndex], VisibilityTable.bcz(SelectedIndex, childIndex, GlobalContext), GlobalContext);
+					handled = globals.Visuelembase.ldv(inputEvent, this.ChildElements.Elements[(int)childIndex], VisibilityTable.SetRange(SelectedIndex, childIndex, GlobalContext), GlobalContext);
 					if (handled)
 					{
 						handled = true;
@@ -2064,9 +2064,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				dimmed = false;
 				if (HasVisibilityTable)
 				{
-					visible = VisibilityTable.bdb(SelectedIndex, childIndex, GlobalContext);
+					visible = VisibilityTable.CheckRange(SelectedIndex, childIndex, GlobalContext);
 					// A child that the table shows but does not report as active is drawn dimmed.
-					dimmed = !VisibilityTable.bcz(SelectedIndex, childIndex, GlobalContext);
+					dimmed = !VisibilityTable.SetRange(SelectedIndex, childIndex, GlobalContext);
 				}
 				else
 				{

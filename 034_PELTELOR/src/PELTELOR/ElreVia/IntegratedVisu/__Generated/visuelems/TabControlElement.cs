@@ -2122,7 +2122,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			self = this;
 			if (((Object) (Data.InputData.Animation.Element)) == ((Object) (self))) 
 			{
-				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Constants.cwi, GlobalContext );
+				lg.Visuelembase.Commands.Items.ShowPage( Data, lg.Visuelembase.Constants.FocusChanged, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			if( Pages.ItemCount > ((short) (0)) )
